@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+
+namespace NetSocket.Request
+{
+	[MessagePortalAttribute(60113)]
+	public class c2s_auto_comit_mis : Protocol_base
+	{
+		public const ushort t_msg_type = 60113;
+		public uint misid;
+		public bool double_awd;
+
+		public c2s_auto_comit_mis()
+		{
+			this.msg_type_ = 60113;
+		}
+
+		public override byte[] writebyte()
+		{
+			base.writebyte();
+			BitsArray m_stream = new BitsArray();
+			// The layout is misid in 15 bits followed by one double-reward bit.
+			m_stream.write_uint(this.misid, 15);
+			m_stream.write_bool(this.double_awd);
+			MemoryStream tmp = new MemoryStream();
+			byte[] t_buff = System.BitConverter.GetBytes(113);
+			tmp.Write(t_buff, 0, 1);
+			tmp.Write(m_stream.byte_ary, 0, (int)m_stream.get_byte_size());
+			t_buff = tmp.ToArray();
+			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((uint)(t_buff.Length + 2), 0u));
+			ms.WriteBytes(t_buff);
+			return ms.OutByte();
+		}
+
+		public override Iclient_requst readbyte(BitsArray buff)
+		{
+			base.readbyte(buff);
+			return this;
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Text;
+using System.IO;
+using Ionic.Zlib;
+using UnityEngine;
+
+
+namespace NetSocket.Request 
+{
+    /// <summary>
+    /// 60202
+    /// 买拍卖物品
+    /// </summary>
+    [MessagePortalAttribute(60202)]
+    public class c2s_buy_auc_itm : Protocol_base
+    { 
+        public const UInt16 t_msg_type = 60202;
+        public UInt32 auctp;//拍卖类型
+		public UInt32 itmid;//物品ID
+		public UInt32 cid;
+        public c2s_buy_auc_itm()
+        {
+	   	  msg_type_ = 60202;
+	    }
+
+        /// <summary>
+        /// cid is written first, ahead of auctp, even though it is declared last. The wire order is
+        /// cid 24, auctp 4, itmid 32.
+        /// </summary>
+        public   override byte[] writebyte()
+        {
+            base.writebyte();
+            BitsArray bits = new BitsArray();
+            bits.write_uint(cid,24);
+			bits.write_uint(auctp,4);
+			bits.write_uint(itmid,32);
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            // The command byte is 202, the low byte of 60202 minus 60000.
+            byte[] data = System.BitConverter.GetBytes(202);
+            stream.Write(data , 0 , 1);
+            stream.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
+
+            data = stream.ToArray();
+            ms.WriteBytes((UInt16)Protocol_base.make_rpc_pkg_header((uint)(data.Length + 2), 0U));
+            ms.WriteBytes(data);
+            return ms.OutByte();
+        }
+        public   override Iclient_requst readbyte(BitsArray buff)
+        {
+            base.readbyte(buff);
+                        
+                        return this;
+        } 
+       
+    }
+}

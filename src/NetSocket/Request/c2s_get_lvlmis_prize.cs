@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+
+namespace NetSocket.Request
+{
+	[MessagePortalAttribute(60116)]
+	public class c2s_get_lvlmis_prize : Protocol_base
+	{
+		public const ushort t_msg_type = 60116;
+		public uint lmisid;
+
+		public c2s_get_lvlmis_prize()
+		{
+			this.msg_type_ = 60116;
+		}
+
+		public override byte[] writebyte()
+		{
+			base.writebyte();
+			BitsArray m_stream = new BitsArray();
+			// lmisid takes 12 bits, range 0 to 4095.
+			m_stream.write_uint(this.lmisid, 12);
+			MemoryStream tmp = new MemoryStream();
+			byte[] t_buff = System.BitConverter.GetBytes(116);
+			tmp.Write(t_buff, 0, 1);
+			tmp.Write(m_stream.byte_ary, 0, (int)m_stream.get_byte_size());
+			t_buff = tmp.ToArray();
+			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((uint)(t_buff.Length + 2), 0u));
+			ms.WriteBytes(t_buff);
+			return ms.OutByte();
+		}
+
+		public override Iclient_requst readbyte(BitsArray buff)
+		{
+			base.readbyte(buff);
+			return this;
+		}
+	}
+}

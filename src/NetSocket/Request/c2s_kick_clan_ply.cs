@@ -1,0 +1,49 @@
+using System;
+using System.Text;
+using System.IO;
+using Ionic.Zlib;
+using UnityEngine;
+
+
+namespace NetSocket.Request 
+{
+    /// <summary>
+    /// 60217
+    /// 会长踢人
+    /// </summary>
+    [MessagePortalAttribute(60217)]
+    public class c2s_kick_clan_ply : Protocol_base
+    { 
+        public const UInt16 t_msg_type = 60217;
+        public UInt32 cid;
+        public c2s_kick_clan_ply()
+        {
+	   	  msg_type_ = 60217;
+	    }
+
+        public   override byte[] writebyte()
+        {
+            base.writebyte();
+            BitsArray bits = new BitsArray();
+            // The target character id is sent in 24 bits and is the whole body.
+            bits.write_uint(cid,24);
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            // The command byte is 217, the low byte of 60217 minus 60000.
+            byte[] data = System.BitConverter.GetBytes(217);
+            stream.Write(data , 0 , 1);
+            stream.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
+
+            data = stream.ToArray();
+            ms.WriteBytes((UInt16)Protocol_base.make_rpc_pkg_header((uint)(data.Length + 2), 0U));
+            ms.WriteBytes(data);
+            return ms.OutByte();
+        }
+        public   override Iclient_requst readbyte(BitsArray buff)
+        {
+            base.readbyte(buff);
+                        
+                        return this;
+        } 
+       
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+namespace NetSocket.Request
+{
+    [MessagePortalAttribute(c2s_select_char.t_msg_type)]
+    public class c2s_select_char : Protocol_base
+    {
+        public  const ushort t_msg_type = 20003;
+        public uint cid;
+
+        public c2s_select_char() {
+            msg_type_ = 20003;
+        }
+
+        private Dictionary<string, object> dict = new Dictionary<string, object>();
+        public override byte[] writebyte()
+        {
+            base.writebyte();
+            // This and the other keyed requests add to a field dictionary, so each instance can
+            // send only once.
+            dict.Add("cid", cid);
+            byte[] bytes = Package.ins.pack_type_package((uint)PKG_TP.select_char, dict);
+            ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0));
+            ms.WriteBytes(bytes);
+            return ms.OutByte();
+        }
+
+        public override Iclient_requst readbyte(BitsArray buff)
+        {
+            return this;
+        }
+    }
+
+}

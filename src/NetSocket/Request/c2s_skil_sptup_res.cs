@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+
+namespace NetSocket.Request
+{
+	[MessagePortalAttribute(60092)]
+	public class c2s_skil_sptup_res : Protocol_base
+	{
+		public const ushort t_msg_type = 60092;
+
+		public c2s_skil_sptup_res()
+		{
+			this.msg_type_ = 60092;
+		}
+
+		public override byte[] writebyte()
+		{
+			base.writebyte();
+			BitsArray m_stream = new BitsArray();
+			MemoryStream tmp = new MemoryStream();
+			// This message has no fields. Only the type byte 92 follows the header, so the length
+			// passed is 1 + 2 = 3.
+			byte[] t_buff = System.BitConverter.GetBytes(92);
+			tmp.Write(t_buff, 0, 1);
+			tmp.Write(m_stream.byte_ary, 0, (int)m_stream.get_byte_size());
+			t_buff = tmp.ToArray();
+			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((uint)(t_buff.Length + 2), 0u));
+			ms.WriteBytes(t_buff);
+			return ms.OutByte();
+		}
+
+		public override Iclient_requst readbyte(BitsArray buff)
+		{
+			base.readbyte(buff);
+			return this;
+		}
+	}
+}

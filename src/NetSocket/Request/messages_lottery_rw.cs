@@ -1,0 +1,208 @@
+using System.Collections.Generic;
+
+namespace NetSocket.Request
+{
+	[MessagePortal((ushort)50162)]
+	public class s2c_add_self_lottery_log : Protocol_base
+	{
+		public const ushort t_msg_type = 50162;
+
+		public List<msg_lotterylogs> logs;
+		public List<msg_lottery_tmp_awd> tmp_awd;
+		public List<msg_lottery_all_tmp_awd> all_tmp_awd;
+		/// <summary>
+		/// A default of -9999999 marks each of these fields as not sent, because the reader sets
+		/// them only when their presence bit is on.
+		/// </summary>
+		public int tp = -9999999;
+		public int lolvl = -9999999;
+		public int day_cnt = -9999999;
+
+		//-------protocol----------
+		public s2c_add_self_lottery_log()
+		{
+			msg_type_ = t_msg_type;
+		}
+		public override byte[] writebyte()
+		{
+			base.writebyte();
+			return ms.OutByte();
+		}
+
+		public override VelraRen.Cross.Iclient_requst readbyte(VelraRen.BitsArray buff)
+		{
+			base.readbyte(buff);
+			uint count=0;
+			uint j=0;
+			if(buff.read_bits_available() > 1 && buff.read_bool())
+			{
+				tp = (int)buff.read_uint(4);
+			}
+			if(buff.read_bits_available() > 1 && buff.read_bool())
+			{
+				if(buff.read_bits_available() >= 8)
+				{
+					logs = new List<msg_lotterylogs>();
+					count = (uint)buff.read_uint(8);
+					for(j=0;j<count;j++)
+					{
+						msg_lotterylogs outlogs;
+						outlogs = new msg_lotterylogs();
+						outlogs.id = (uint)buff.read_uint(32);
+						outlogs.tpid = (uint)buff.read_uint(16);
+						outlogs.lolvl = (uint)buff.read_uint(8);
+						outlogs.cnt = (uint)buff.read_uint(10);
+						if(buff.read_bits_available() > 1 && buff.read_bool())
+						{
+							// exatt, make_att and par are each optional per entry. Entries that
+							// omit them keep the defaults of msg_lotterylogs.
+							outlogs.exatt = (int)buff.read_uint(22);
+						}
+						if(buff.read_bits_available() > 1 && buff.read_bool())
+						{
+							outlogs.make_att = (int)buff.read_uint(22);
+						}
+						if(buff.read_bits_available() > 1 && buff.read_bool())
+						{
+							outlogs.par = (int)buff.read_uint(5);
+						}
+						logs.Add(outlogs);
+					}
+				}
+			}
+			if(buff.read_bits_available() > 1 && buff.read_bool())
+			{
+				lolvl = (int)buff.read_uint(8);
+			}
+			if(buff.read_bits_available() > 1 && buff.read_bool())
+			{
+				if(buff.read_bits_available() >= 8)
+				{
+					tmp_awd = new List<msg_lottery_tmp_awd>();
+					count = (uint)buff.read_uint(8);
+					for(j=0;j<count;j++)
+					{
+						msg_lottery_tmp_awd outtmp_awd;
+						outtmp_awd = new msg_lottery_tmp_awd();
+						outtmp_awd.id = (uint)buff.read_uint(32);
+						outtmp_awd.cnt = (uint)buff.read_uint(10);
+						if(buff.read_bits_available() > 1 && buff.read_bool())
+						{
+							outtmp_awd.bnd = (int)buff.read_uint(2);
+						}
+						if(buff.read_bits_available() > 1 && buff.read_bool())
+						{
+							outtmp_awd.vip_awd = new VelraRen.Cross.Variant();
+							// The new Variant is replaced right away by the one converted from the
+							// bool read.
+							outtmp_awd.vip_awd = (VelraRen.Cross.Variant)buff.read_bool();
+						}
+						tmp_awd.Add(outtmp_awd);
+					}
+				}
+			}
+			if(buff.read_bits_available() > 1 && buff.read_bool())
+			{
+				// day_cnt is 12 bits wide, from 0 to 4095.
+				day_cnt = (int)buff.read_uint(12);
+			}
+			if(buff.read_bits_available() > 1 && buff.read_bool())
+			{
+				if(buff.read_bits_available() >= 8)
+				{
+					all_tmp_awd = new List<msg_lottery_all_tmp_awd>();
+					count = (uint)buff.read_uint(8);
+					for(j=0;j<count;j++)
+					{
+						msg_lottery_all_tmp_awd outall_tmp_awd;
+						outall_tmp_awd = new msg_lottery_all_tmp_awd();
+						outall_tmp_awd.lolvl = (uint)buff.read_uint(8);
+						// The inner reward list has no presence bit. It is read only when 8 bits
+						// remain for its count, and is otherwise left null.
+						if(buff.read_bits_available() >= 8)
+						{
+							outall_tmp_awd.tmp_awd = new List<msg_lottery_tmp_awd>();
+							uint countout_tmp_awd;
+							countout_tmp_awd = (uint)buff.read_uint(8);
+							for(uint out_tmp_awdi=0;out_tmp_awdi<countout_tmp_awd;out_tmp_awdi++)
+							{
+								msg_lottery_tmp_awd outall_tmp_awdout_tmp_awd;
+								outall_tmp_awdout_tmp_awd = new msg_lottery_tmp_awd();
+								outall_tmp_awdout_tmp_awd.id = (uint)buff.read_uint(32);
+								outall_tmp_awdout_tmp_awd.cnt = (uint)buff.read_uint(10);
+								if(buff.read_bits_available() > 1 && buff.read_bool())
+								{
+									outall_tmp_awdout_tmp_awd.bnd = (int)buff.read_uint(2);
+								}
+								if(buff.read_bits_available() > 1 && buff.read_bool())
+								{
+									outall_tmp_awdout_tmp_awd.vip_awd = new VelraRen.Cross.Variant();
+									outall_tmp_awdout_tmp_awd.vip_awd = (VelraRen.Cross.Variant)buff.read_bool();
+								}
+								outall_tmp_awd.tmp_awd.Add(outall_tmp_awdout_tmp_awd);
+							}
+						}
+						all_tmp_awd.Add(outall_tmp_awd);
+					}
+				}
+			}
+			return this;
+		}
+	}
+	[MessagePortal((ushort)50163)]
+	public class s2c_other_lottery_log : Protocol_base
+	{
+		public const ushort t_msg_type = 50163;
+
+		public uint curid;
+		public List<msg_lotterylogs> logs;
+		public uint lolvl;
+
+		//-------protocol----------
+		public s2c_other_lottery_log()
+		{
+			msg_type_ = t_msg_type;
+		}
+		public override byte[] writebyte()
+		{
+			base.writebyte();
+			return ms.OutByte();
+		}
+
+		public override VelraRen.Cross.Iclient_requst readbyte(VelraRen.BitsArray buff)
+		{
+			base.readbyte(buff);
+			uint count=0;
+			uint j=0;
+			lolvl = (uint)buff.read_uint(8);
+			curid = (uint)buff.read_uint(32);
+			// This check needs strictly more than 8 bits, so a buffer holding exactly an 8-bit
+			// zero count leaves logs null rather than empty.
+			if(buff.read_bits_available() > 8)
+			{
+				logs = new List<msg_lotterylogs>();
+				count = (uint)buff.read_uint(8);
+				for(j=0;j<count;j++)
+				{
+					msg_lotterylogs outlogs;
+					outlogs = new msg_lotterylogs();
+					outlogs.id = (uint)buff.read_uint(32);
+					outlogs.tpid = (uint)buff.read_uint(16);
+					outlogs.lolvl = (uint)buff.read_uint(8);
+					// Here make_att comes before cnt and is required, unlike the self log, where
+					// it is optional and comes after cnt.
+					outlogs.make_att = (int)buff.read_uint(22);
+					outlogs.cnt = (uint)buff.read_uint(10);
+					if(buff.read_bits_available() > 1 && buff.read_bool())
+					{
+						outlogs.exatt = (int)buff.read_uint(22);
+					}
+					// Each entry ends with the name string, read after the optional exatt.
+					outlogs.name = buff.read_str();
+					logs.Add(outlogs);
+				}
+			}
+			return this;
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using Cross;
+
+namespace NetSocket.Request {
+	[MessagePortalAttribute((ushort)50225)]
+	public class s2c_join_clan_req_res: Protocol_base{
+		public const ushort t_msg_type = 50225;
+		/// <summary>
+		/// The -9999999 default lies outside the signed 16-bit range, so it marks a reply that was
+		/// not decoded.
+		/// </summary>
+		public int res = -9999999;
+		
+		public uint clid;
+
+		public s2c_join_clan_req_res(){
+            msg_type_ = t_msg_type;
+		}
+		
+		public override byte[] writebyte(){
+            base.writebyte();
+            return ms.OutByte();
+		}
+
+		public override Iclient_requst readbyte(BitsArray buff)
+		{
+			base.readbyte(buff);
+			// res is read before clid, and clid is always read, whatever res holds.
+			res=buff.read_int(16);
+			clid=buff.read_uint(20);
+			return this;
+		}
+	}
+}

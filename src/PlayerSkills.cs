@@ -1,0 +1,2557 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PlayerSkills : PadBase
+{
+  public Transform tfLeftList;
+
+  public Transform tfLeftList2;
+
+  public Transform tfLeftList3;
+
+  public Transform tfLeftList4;
+
+  public GameObject rightList;
+
+  public GameObject rightList2;
+
+  public GameObject rightList3;
+
+  public GameObject rightList4;
+
+  public UIScrollView QIscrollview;
+
+  public UIScrollView ATTscrollview;
+
+  public UIScrollView Assscrollview;
+
+  public UIGrid LeftToggles;
+
+  public UIToggle LeftTog1;
+
+  public UIToggle LeftTog2;
+
+  public UIToggle LeftTog3;
+
+  public UIToggle LeftTog4;
+
+  public GameObject QISkillPrefab;
+
+  public GameObject AttSkillPrefab;
+
+  public GameObject CloakSkillPrefab;
+
+  public CloakTips tips;
+
+  public List<QiskillPrefab> qiSkill = new List<QiskillPrefab>();
+
+  private List<GuiSkillTemple> attSkill = new List<GuiSkillTemple>();
+
+  private List<GuiSkillTemple> assisSkill = new List<GuiSkillTemple>();
+
+  private List<skillCloakprefab> cloakSkill = new List<skillCloakprefab>();
+
+  public PlayerSkillsIntro ShowATTTipPanel;
+
+  public PlayerSkillsIntro ShowASSTipPanel;
+
+  public int curTogID;
+
+  public int curTogTitleID;
+
+  public skillsInfo CurrSkinfo;
+
+  public skillbooks CurrBook;
+
+  private bool FirstOpen = true;
+
+  public GameObject ShowQiPanel;
+
+  public skillprefabpanel _skillprefabpanel;
+
+  public UILabel QiSkillPageCarrName;
+
+  public UILabel QiSkillQexp;
+
+  public GameObject QiPoint;
+
+  public GameObject AttPoint;
+
+  public GameObject AuxPoint;
+
+  private int _AttIDIndex = 0;
+
+  public UIScrollView Attcurskill;
+
+  public UIScrollView Attnextskill;
+
+  private Dictionary<int, List<PlayerSkills.cur_process>> assprocesslist = new Dictionary<int, List<PlayerSkills.cur_process>>();
+
+  private int _AssIDIndex = 0;
+
+  public UIScrollView Asscurskill;
+
+  public UIScrollView Assnextskill;
+
+  public List<skillsInfo> skindex = new List<skillsInfo>(3);
+
+  public UILabel CloakSkillName;
+
+  public GameObject NoCloakSkillMsg;
+
+  public GuiBagItem CloakBagItem;
+
+  public UIGrid gridOne;
+
+  private bool firstopentog2 = true;
+
+  private bool firstopentog3 = true;
+
+  private bool firstopentog4 = true;
+
+  public int limitAddNum;
+
+  public UISpriteAnimation bomEffect;
+
+  public UIPlayTween playTween;
+
+  public UILabel QigongPiontLab;
+
+  public UILabel RepairLab;
+
+  public UISprite Repair;
+
+  public UISprite unRepair;
+
+  public UILabel RepairItem;
+
+  public UILabel PopWindowlab0;
+
+  public UILabel PopWindowlab1;
+
+  public UILabel PopWindowlab2;
+
+  public UILabel CloakNowTitle;
+
+  public UILabel CloakMs;
+
+  public UILabel CloakNo;
+
+  public UILabel CloakBtnName;
+
+  public Transform AttChildList;
+
+  public GameObject AttRise1;
+
+  public GameObject AttRise2;
+
+  public Transform AssChildList;
+
+  public GameObject AssRise1;
+
+  public GameObject AssRise2;
+
+  public UITexture bg;
+
+  public UILabel cloakName;
+
+  public UILabel titleName;
+
+  public UILabel btnName;
+
+  private BagItem item;
+
+  public GameObject jiahao;
+
+  public GameObject goToTips;
+
+  public GuiBagItem Item;
+
+  public UILabel ItemName;
+  protected List<skillsInfo> _skillArr;
+  protected List<skillsInfo> _attkSkillArr;
+  protected List<skillsInfo> _assisSkillArr;
+  protected List<skillsInfo> _cloakSkillArr;
+  protected List<skillbooks> _atkBookArr = new List<skillbooks>();
+  protected List<skillbooks> _assisBookArr = new List<skillbooks>();
+  private List<skillsInfo> _resetSkillListarr;
+  private int[] curCarrLVL = new int[]
+{
+    0,
+    1,
+    2,
+    3,
+    5,
+    6,
+    8,
+    9,
+    11,
+    12,
+    13,
+    15,
+    17
+};
+  private Dictionary<int, List<skillsInfo>> _qiGongSkillData = new Dictionary<int, List<skillsInfo>>();
+  private List<skillbooks> _resetAttkBookListarr = new List<skillbooks>();
+  private List<skillbooks> _resetAssisBookListArr = new List<skillbooks>();
+  private List<skillsInfo> _resetAttkSkillList;
+  private List<skillsInfo> _resetAssisSkillList;
+  private bool isAddNewSkill;
+  public List<string> arrFailedMsg = new List<string>();
+  private bool _showEff;
+  private skillbooks _curShowAttkSkillData;
+  private List<cfg_general_education> cloakConf = new List<cfg_general_education>();
+  private List<skillsInfo> _cloakSkillList = new List<skillsInfo>();
+  private int skillCont;
+  private bool isBreak;
+
+  [Header("读表")]
+  public UILabel[] leftLabel;
+
+  /// <summary>
+  /// 修复刘海屏适配
+  /// </summary>
+  [Header("X适配")]
+  public UIAnchor anchorFit;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        this.QigongPiontLab.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab1");
+        this.RepairLab.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab2");
+        this.unRepair.transform.GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab2");
+        this.CloakNowTitle.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab8");
+        this.CloakMs.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab9");
+        this.CloakNo.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab10");
+        this.CloakBtnName.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab13");
+        this.cloakName.text = SystemManager.database.GetLanguagePark("skillPanel", "lab1");
+        this.titleName.text = SystemManager.database.GetLanguagePark("tool_tip", "tool_tip_21");
+        if ((UnityEngine.Object)this.PopWindowlab0 != (UnityEngine.Object)null)
+            this.PopWindowlab0.text = SystemManager.database.GetLanguagePark("tooltippanel", "getpath");
+        if ((UnityEngine.Object)this.PopWindowlab1 != (UnityEngine.Object)null)
+            this.PopWindowlab1.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab-1");
+        if ((UnityEngine.Object)this.PopWindowlab2 != (UnityEngine.Object)null)
+            this.PopWindowlab2.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab-2");
+        UILabel uiLabel1 = this.leftLabel[0];
+        string languagePark = SystemManager.database.GetLanguagePark("skill", "qigong_skill");
+        this.leftLabel[1].text = languagePark;
+        string str1 = languagePark;
+        uiLabel1.text = str1;
+        UILabel uiLabel2 = this.leftLabel[2];
+        string str2 = SystemManager.database.GetLanguagePark("skill", "attk_skill");
+        this.leftLabel[3].text = str2;
+        string str3 = str2;
+        uiLabel2.text = str3;
+        UILabel uiLabel3 = this.leftLabel[4];
+        string str4 = SystemManager.database.GetLanguagePark("skill", "assistant_skill");
+        this.leftLabel[5].text = str4;
+        string str5 = str4;
+        uiLabel3.text = str5;
+        UILabel uiLabel4 = this.leftLabel[6];
+        string str6 = SystemManager.database.GetLanguagePark("skill", "cloak_skill");
+        this.leftLabel[7].text = str6;
+        string str7 = str6;
+        uiLabel4.text = str7;
+        this.btnName.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab3");
+
+        AdjustForIpx(anchorFit);
+    }
+
+  private void Update()
+  {
+    // Hides the explosion effect once its animation has finished playing.
+    if (!((UnityEngine.Component) this.bomEffect).gameObject.activeSelf || this.bomEffect.isPlaying)
+      return;
+    ((UnityEngine.Component) this.bomEffect).gameObject.SetActive(false);
+  }
+
+  private void _setBGTexeutre(Texture2D txt)
+  {
+    if (!((UnityEngine.Object) txt != (UnityEngine.Object) null))
+      return;
+    this.bg.mainTexture = (Texture) txt;
+  }
+
+  public void SetQIskILL(Dictionary<int, List<skillsInfo>> QI)
+  {
+    if (this.FirstOpen)
+    {
+      if ((UnityEngine.Object)this.QiSkillPageCarrName != (UnityEngine.Object) null)
+        this.QiSkillPageCarrName.text = SystemManager.database.GetLanguagePark("carr", "carr_" + (object) PlayerManager.characterInfo.carr);
+      if ((UnityEngine.Object)this.QiSkillQexp != (UnityEngine.Object) null)
+        this.QiSkillQexp.text = PlayerManager.characterInfo.qexp.ToString();
+      this.RefreshQiDate(QI);
+    }
+    else
+      this.RefreshQiDate(QI);
+  }
+
+  public void RefreshQiDate(Dictionary<int, List<skillsInfo>> _QI)
+  {
+    if (this.qiSkill == null || _QI == null)
+      return;
+    this.QiSkillQexp.text = PlayerManager.characterInfo.qexp.ToString();
+    int eqpAddLevel = this.GetEqpAddLevel();
+    // The qiSkill widget count must equal the number of groups. If not, nothing refreshes, so the
+    // list widgets and curCarrLVL must stay the same length.
+    if (this.qiSkill == null || this.qiSkill.Count != _QI.Count)
+      return;
+    for (int index = 0; index < _QI.Count; ++index)
+      this.qiSkill[index].SetData(_QI[index], index, eqpAddLevel);
+  }
+
+    public int GetEqpAddLevel()
+    {
+        int num = 0;
+        // Adds the technique level bonus from equipped items whose first add_skil_lvl entry has
+        // skid 601 or above.
+        using (Dictionary<uint, EquipmentItem>.Enumerator enumerator = PlayerManager.bagPacks.EquipmentPackIndexs.GetEnumerator())
+        {
+            while (enumerator.MoveNext())
+            {
+                EquipmentItem equipmentItem = enumerator.Current.Value;
+                if (equipmentItem.baseItemTemp.ContainsKey("add_skil_lvl"))
+                {
+                    List<cfg_item_add_skil_lvl> addSkilLvl = equipmentItem.baseItemTemp.GetObj("add_skil_lvl") as List<cfg_item_add_skil_lvl>;
+                    // Only the first entry of each item's list counts. The skid > 0 check is
+                    // always covered by skid >= 601.
+                    if (addSkilLvl[0].skid > 0 && addSkilLvl[0].skid >= 601)
+                        num += addSkilLvl[0].lvl;
+                }
+            }
+        }
+        return num;
+    }
+
+    private QiskillPrefab CreatQiPrefab()
+  {
+    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.QISkillPrefab);
+    gameObject.transform.parent = this.tfLeftList;
+    gameObject.transform.localScale = Vector3.one;
+    return gameObject.GetComponent<QiskillPrefab>();
+  }
+
+  private GuiSkillTemple Creatattack_Skills()
+  {
+    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.AttSkillPrefab);
+    gameObject.transform.parent = this.tfLeftList2;
+    gameObject.transform.localScale = Vector3.one;
+    return gameObject.GetComponent<GuiSkillTemple>();
+  }
+
+  private GuiSkillTemple Creatassis_Skills()
+  {
+    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.AttSkillPrefab);
+    gameObject.transform.parent = this.tfLeftList3;
+    gameObject.transform.localScale = Vector3.one;
+    return gameObject.GetComponent<GuiSkillTemple>();
+  }
+
+  public void ShowRule()
+  {
+    string msg = string.Empty;
+    if (this.curTogID == 1)
+      msg = UIUtility.tansformTxt("bookItem", "help_1");
+    else if (this.curTogID == 2)
+      msg = UIUtility.tansformTxt("bookItem", "help_2");
+    else if (this.curTogID == 3)
+      msg = UIUtility.tansformTxt("bookItem", "help_3");
+    UIToolTipManager.Instance.ShowHelpTip(msg);
+    GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
+  }
+
+  protected override void OnEnable()
+  {
+    // Recounted on every enable from equipped items in slot pos 1. Each listed item id adds a
+    // fixed amount to the technique level cap.
+    this.limitAddNum = 0;
+    using (Dictionary<uint, EquipmentItem>.Enumerator enumerator = PlayerManager.bagPacks.EquipmentPackIndexs.GetEnumerator())
+    {
+      while (enumerator.MoveNext())
+      {
+        if (enumerator.Current.Value.GetBaseItemTempValueInt("pos") == 1 && enumerator.Current.Value.GetBaseItemTempValueInt("id") == 42510)
+          ++this.limitAddNum;
+        if (enumerator.Current.Value.GetBaseItemTempValueInt("pos") == 1 && enumerator.Current.Value.GetBaseItemTempValueInt("id") == 42511)
+          this.limitAddNum += 2;
+        if (enumerator.Current.Value.GetBaseItemTempValueInt("pos") == 1 && enumerator.Current.Value.GetBaseItemTempValueInt("id") == 42517)
+          ++this.limitAddNum;
+        if (enumerator.Current.Value.GetBaseItemTempValueInt("pos") == 1 && enumerator.Current.Value.GetBaseItemTempValueInt("id") == 42518)
+          this.limitAddNum += 3;
+        if (enumerator.Current.Value.GetBaseItemTempValueInt("pos") == 1 && enumerator.Current.Value.GetBaseItemTempValueInt("id") == 43522)
+          this.limitAddNum += 3;
+        if (enumerator.Current.Value.GetBaseItemTempValueInt("pos") == 1 && enumerator.Current.Value.GetBaseItemTempValueInt("id") == 42523)
+          this.limitAddNum += 2;
+        if (enumerator.Current.Value.GetBaseItemTempValueInt("pos") == 1 && enumerator.Current.Value.GetBaseItemTempValueInt("id") == 42524)
+          this.limitAddNum += 3;
+        if (enumerator.Current.Value.GetBaseItemTempValueInt("pos") == 1 && enumerator.Current.Value.GetBaseItemTempValueInt("id") == 42525)
+          this.limitAddNum += 4;
+      }
+    }
+    base.OnEnable();
+    // Skill info is requested from the server only at player level 60 or above.
+    if (PlayerManager.characterInfo.level >= 60U)
+      this.AskSkillInfo();
+    LuaHelper.LoadTexture("bg1", new Action<Texture2D>(this._setBGTexeutre));
+    // Every enable starts with tab 1 selected. OnDisable clears all four toggles.
+    LeftTog1.Set(true);
+    LeftTog2.Set(false);
+    LeftTog3.Set(false);
+    LeftTog4.Set(false);
+  }
+
+  private void AskSkillInfo()
+  {
+    NetSocket.Request.c2s_get_skill_info request = new NetSocket.Request.c2s_get_skill_info();
+    NetworkManager.ClientHandle.Send(request);
+  }
+
+  protected override void OnDisable()
+  {
+    base.OnDisable();
+    LuaHelper.UnloadObject("skillqibg", false);
+    LuaHelper.UnloadObject("bg1", false);
+    LeftTog1.Set(false);
+    LeftTog2.Set(false);
+    LeftTog3.Set(false);
+    LeftTog4.Set(false);
+  }
+
+  public void SetATTSKillData(List<skillbooks> attbook, Dictionary<int, List<skillsInfo>> att)
+  {
+    if (attbook == null || att == null)
+      return;
+    // Widgets are rebuilt only before the tab's first open. Later calls reuse them, so a change in
+    // book count would leave too few or too many widgets.
+    if (this.firstopentog2)
+    {
+      if (this.attSkill.Count > 0)
+      {
+        NGUITools.DestroyChildren(this.tfLeftList2);
+        this.attSkill.Clear();
+      }
+      for (int index = 0; index < attbook.Count; ++index)
+        this.attSkill.Add(this.Creatattack_Skills());
+      this.RefreshAttData(attbook, att);
+    }
+    else
+      this.RefreshAttData(attbook, att);
+  }
+
+  private void RefreshAttData(List<skillbooks> attbook, Dictionary<int, List<skillsInfo>> att)
+  {
+        if (attSkill == null)
+            return;
+        for (int index = 0; index < attbook.Count; ++index)
+        {
+            // List index order must match the widget order created in SetATTSKillData.
+            // attSkill[index] assumes at least attbook.Count widgets.
+            List<PlayerSkills.cur_process> bookSkillIdx = this.getCurProcessBarValue(this.getBookSkillForBkid(attbook[index]));
+            attSkill[index].SetBookSkill(attbook[index], bookSkillIdx);
+            // Selects the last learned book in list order, which becomes the book shown by default
+            // on this tab.
+            if (attbook[index].islearn)
+                _AttIDIndex = index;
+            attSkill[index].SetChildSkills(att[(int)attbook[index].bkid]);
+        }
+        if (!this.isAddNewSkill)
+            return;
+        // After a new attack skill arrives, the view jumps to the default book.
+        // _resetAttkBookListarr must line up with attbook for _AttIDIndex to point to the same
+        // book.
+        this.changebookTxt(this._resetAttkBookListarr[this._AttIDIndex], att[(int)attbook[_AttIDIndex].bkid]);
+        this.isAddNewSkill = false;
+    }
+
+    public void SetASSISSKillData(List<skillbooks> attbook, Dictionary<int, List<skillsInfo>> att)
+  {
+    // Both values must be null for the early return. A null attbook alone is dereferenced below.
+    if (attbook == null && att == null)
+      return;
+    if (this.firstopentog3)
+    {
+      if (this.assisSkill.Count > 0)
+      {
+        NGUITools.DestroyChildren(this.tfLeftList3);
+        this.assisSkill.Clear();
+      }
+      for (int index = 0; index < attbook.Count; ++index)
+        this.assisSkill.Add(this.Creatassis_Skills());
+      // On the first open the refresh runs twice, because the call after the if block is not in an
+      // else.
+      this.RefreshASSISData(attbook, att);
+    }
+    this.RefreshASSISData(attbook, att);
+  }
+
+  private void RefreshASSISData(List<skillbooks> attbook, Dictionary<int, List<skillsInfo>> att)
+  {
+        if (this.assisSkill == null)
+            return;
+        for (int index = 0; index < attbook.Count; ++index)
+        {
+            List<PlayerSkills.cur_process> bookSkillIdx = this.getCurProcessBarValue(this.getBookSkillForBkid(attbook[index]));
+            this.assisSkill[index].SetBookSkill(attbook[index], bookSkillIdx);
+            if (attbook[index].islearn)
+                this._AssIDIndex = index;
+            this.assisSkill[index].SetChildSkills(att[(int)attbook[index].bkid]);
+        }
+        if (!this.isAddNewSkill)
+            return;
+        this.changebookTxt(this._resetAssisBookListArr[this._AssIDIndex], att[(int)attbook[_AssIDIndex].bkid]);
+        this.isAddNewSkill = false;
+    }
+
+  public void changebookTxt(skillbooks books, List<skillsInfo> skinfo = null, bool isEffect = true)
+  {
+    if (this.curTogID == 2)
+    {
+      if (skinfo != null)
+      {
+        this.skindex.Clear();
+        // skindex keeps only the learned skills of the selected book.
+        for (int index = 0; index < skinfo.Count; ++index)
+        {
+          if (skinfo[index].islearn)
+            this.skindex.Add(skinfo[index]);
+        }
+                // AttChildList must have at least as many children as skinfo has entries, because
+                // GetChild throws when the index is out of range.
+                for (int index = 0; index < skinfo.Count; ++index)
+                {
+                    AttChildList.GetChild(index).GetComponent<actskillprefab>().SetData(skinfo[index], isEffect);
+                    AttChildList.GetChild(index).GetComponent<actskillprefab>().index = index;
+                }
+      }
+      for (int index = 0; index < this._resetAttkBookListarr.Count; ++index)
+      {
+                this.attSkill[index].SetSelectFrame(false);
+                // The match also requires the tip panel. Without it, no frame is selected and
+                // CurrBook stays unchanged.
+                if (this._resetAttkBookListarr[index].bkid == books.bkid && (UnityEngine.Object) this.ShowATTTipPanel != (UnityEngine.Object) null)
+        {
+          this.curTogTitleID = index;
+          this.CurrBook = this._resetAttkBookListarr[index];
+          this.ShowATTTipPanel.Setdata(books);
+          this.attSkill[index].SetSelectFrame(true);
+          // Both skill description views scroll back to the top on every selection.
+          this.Attcurskill.SetDragAmount(0f, 0f, false);
+				  this.Attnextskill.SetDragAmount(0.0f, 0.0f, false);
+        }
+      }
+    }
+    else
+    {
+      if (this.curTogID != 3)
+        return;
+      if (skinfo != null)
+      {
+        // Shows only as many assist child slots as the book has skills, from 1 to 3. Counts
+        // outside that range leave the slots as they were.
+        this.skiinfoShow(skinfo.Count);
+        this.skindex.Clear();
+        for (int index = 0; index < skinfo.Count; ++index)
+        {
+          if (skinfo[index].islearn)
+            this.skindex.Add(skinfo[index]);
+        }
+        for (int index = 0; index < skinfo.Count; ++index)
+        {
+          this.AssChildList.GetChild(index).GetComponent<actskillprefab>().SetData(skinfo[index], isEffect);
+          this.AssChildList.GetChild(index).GetComponent<actskillprefab>().index = index;
+
+                }
+      }
+      for (int index = 0; index < this._resetAssisBookListArr.Count; ++index)
+      {
+                this.assisSkill[index].SetSelectFrame(false);
+                if (this._resetAssisBookListArr[index].bkid == books.bkid)
+        {
+          if ((UnityEngine.Object) this.ShowASSTipPanel != (UnityEngine.Object) null)
+          {
+            this.curTogTitleID = index;
+            this.CurrBook = this._resetAssisBookListArr[index];
+            this.ShowASSTipPanel.Setdata(books);
+            this.assisSkill[index].SetSelectFrame(true);
+                    Asscurskill.SetDragAmount(0f, 0f, false);
+                    Assnextskill.SetDragAmount(0.0f, 0.0f, false);
+                }
+        }
+      }
+    }
+  }
+
+  private void skiinfoShow(int number)
+  {
+    // AssChildList must have at least three children for the GetChild(2) calls below.
+    if (number <= 0 || number > 3)
+      return;
+    switch (number)
+    {
+      case 1:
+        this.AssRise1.SetActive(false);
+        this.AssRise2.SetActive(false);
+        ((Component) this.AssChildList.GetChild(1)).gameObject.SetActive(false);
+        ((Component) this.AssChildList.GetChild(2)).gameObject.SetActive(false);
+        break;
+      case 2:
+        this.AssRise1.SetActive(true);
+        this.AssRise2.SetActive(false);
+        ((Component) this.AssChildList.GetChild(1)).gameObject.SetActive(true);
+        ((Component) this.AssChildList.GetChild(2)).gameObject.SetActive(false);
+        break;
+      case 3:
+        this.AssRise1.SetActive(true);
+        this.AssRise2.SetActive(true);
+        ((Component) this.AssChildList.GetChild(1)).gameObject.SetActive(true);
+        ((Component) this.AssChildList.GetChild(2)).gameObject.SetActive(true);
+        break;
+    }
+  }
+
+  public void RefreshPanel()
+  {
+    if (this.curTogID == 1)
+      this.showTog1();
+    else if (this.curTogID == 2)
+      this.showTog2();
+    else if (this.curTogID == 3)
+      this.showTog3();
+    else if (this.curTogID == 4)
+      this.showTog4();
+  }
+
+  public void showTog1(int i = 0)
+  {
+        if (i == 0)
+        {
+            this.curTogID = 1;
+            // The first open builds the technique widgets from cached data. Later opens also ask
+            // the server for fresh skill info.
+            if (this.FirstOpen)
+            {
+                SetQIskILL(_qiGongSkillData);
+                this.closAllTog();
+                this.rightList.SetActive(true);
+                ((Component)this.tfLeftList).gameObject.SetActive(true);
+                refreshSkillData();
+                this.FirstOpen = false;
+            }
+            else
+            {
+                AskSkillInfo();
+                this.closAllTog();
+                RefreshQiDate(_qiGongSkillData);
+                this.rightList.SetActive(true);
+                ((Component)this.tfLeftList).gameObject.SetActive(true);
+                ResetList();
+            }
+        }
+        else
+        {
+            this.closAllTog();
+            RefreshQiDate(_qiGongSkillData);
+            this.rightList.SetActive(true);
+            ((Component)this.tfLeftList).gameObject.SetActive(true);
+            ResetList();
+        }
+  }
+
+    public void showTog2()
+    {
+        curTogID = 2;
+        if (this.firstopentog2)
+        {
+            this.closAllTog();
+            this.rightList2.SetActive(true);
+            ((Component)this.tfLeftList2).gameObject.SetActive(true);
+            refreshSkillData();
+            // Opens on the last learned attack book. _AttIDIndex is set in RefreshAttData, which
+            // refreshSkillData reaches through SetATTSKillData.
+            if (this._resetAttkBookListarr.Count > 0)
+                this.changebookTxt(_resetAttkBookListarr[this._AttIDIndex], this.getAllrNeedShowBookSkill(_resetAttkBookListarr)[(int)this._resetAttkBookListarr[this._AttIDIndex].bkid], false);
+            this.firstopentog2 = false;
+        }
+        else
+        {
+            this.closAllTog();
+            this.rightList2.SetActive(true);
+            ((Component)this.tfLeftList2).gameObject.SetActive(true);
+            this.refreshSkillData();
+            if (this._resetAttkBookListarr.Count > 0)
+                this.changebookTxt(_resetAttkBookListarr[this._AttIDIndex], this.getAllrNeedShowBookSkill(_resetAttkBookListarr)[(int)this._resetAttkBookListarr[this._AttIDIndex].bkid], false);
+        }
+        // The scroll position is reset after a short delay, giving the grid time to lay out newly
+        // enabled items first.
+        this.Invoke("ResetList", 0.05f);
+  }
+
+  public void showTog3()
+  {
+        // Reopening the current tab does nothing. curTogID is not reset on disable, so opening the
+        // pad on tab 3 again after closing it on tab 3 skips the refresh.
+        if (curTogID == 3)
+            return;
+        curTogID = 3;
+        if (this.firstopentog3)
+        {
+            this.closAllTog();
+            ((Component)this.tfLeftList3).gameObject.SetActive(true);
+            this.rightList3.SetActive(true);
+            this.refreshSkillData();
+            if (this._resetAssisBookListArr.Count > 0)
+                this.changebookTxt(_resetAssisBookListArr[this._AssIDIndex], this.getAllrNeedShowBookSkill(this._resetAssisBookListArr)[(int)this._resetAssisBookListArr[this._AssIDIndex].bkid], false);
+            this.firstopentog3 = false;
+        }
+        else
+        {
+            this.closAllTog();
+            this.ResetList();
+            ((Component)this.tfLeftList3).gameObject.SetActive(true);
+            this.rightList3.SetActive(true);
+            this.refreshSkillData();
+            if (this._resetAssisBookListArr.Count > 0)
+                this.changebookTxt(this._resetAssisBookListArr[this._AssIDIndex], this.getAllrNeedShowBookSkill(this._resetAssisBookListArr)[(int)this._resetAssisBookListArr[this._AssIDIndex].bkid], false);
+        }
+  }
+
+  public void showTog4()
+  {
+        if (this.curTogID == 4)
+            return;
+        this.curTogID = 4;
+        if (this.firstopentog4)
+        {
+            // Cloak widgets are built only on the first open of this tab. Later opens just refresh
+            // them.
+            this.initCloakSkillData();
+            this.SetCloakSkill(_cloakSkillList);
+            this.closAllTog();
+            ((Component)this.tfLeftList4).gameObject.SetActive(true);
+            this.rightList4.SetActive(true);
+            this.refreshSkillData();
+            this.firstopentog4 = false;
+        }
+        else
+        {
+            this.closAllTog();
+            this.ResetList();
+            ((Component)this.tfLeftList4).gameObject.SetActive(true);
+            this.rightList4.SetActive(true);
+            this.refreshSkillData();
+        }
+    }
+
+  public void OnClikToggle()
+  {
+    GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
+  }
+
+  public void closAllTog()
+  {
+        ((Component)this.tfLeftList).gameObject.SetActive(false);
+        ((Component)this.tfLeftList2).gameObject.SetActive(false);
+        this.rightList.gameObject.SetActive(false);
+        this.rightList2.SetActive(false);
+        ((Component)this.tfLeftList3).gameObject.SetActive(false);
+        this.rightList3.SetActive(false);
+        ((Component)this.tfLeftList4).gameObject.SetActive(false);
+        this.rightList4.SetActive(false);
+    }
+
+  public void closebtn()
+  {
+    this.ShowPad(false);
+  }
+
+  public void btn_UPbook()
+  {
+        if (this.CurrBook != null)
+        {
+            // The selected book is reselected first, so the frame and tip panel match CurrBook
+            // before the upgrade request is sent.
+            if (this.curTogID == 2)
+            {
+                if (this._resetAttkBookListarr.Count > 0)
+                    this.changebookTxt(this._resetAttkBookListarr[this.curTogTitleID]);
+            }
+            else if (this.curTogID == 3 && this._resetAssisBookListArr.Count>0)
+                this.changebookTxt(this._resetAssisBookListArr[this.curTogTitleID]);
+            // Allows the skill data to send the next upgrade message.
+            this.setIsCanSendSkillUpMsg();
+            this.upLvlBook(this.CurrBook);
+            GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
+        }
+    }
+
+    private void ResetList()
+    {
+        if (this.curTogID == 1)
+            return;
+        if (this.curTogID == 2)
+        {
+            if (PlayerManager.characterInfo.carrlvl < 3)
+                this.ATTscrollview.SetDragAmount(0f, 0f, false);
+            else if (PlayerManager.characterInfo.carrlvl >= 3)
+            {
+                // The attack list scrolls down as class level grows. For example, class level 4
+                // gives (4-2)/2.5 = 0.8. Class level 5 and above gives 1.2 or more, beyond the
+                // usual 0 to 1 drag range.
+                float y = (PlayerManager.characterInfo.carrlvl - 2) / 2.5f;
+                this.ATTscrollview.SetDragAmount(0f, y, false);
+            }
+            return;
+        }
+        if (this.curTogID == 3)
+            this.Assscrollview.SetDragAmount(0.0f, 0.0f, false);
+    }
+    public void OpenShowPad(bool isShow, int tog)
+    {
+        ShowPad(isShow);
+        if (tog == 1)
+        {
+            LeftTog1.value = true;
+            LeftTog3.value = false;
+            LeftTog4.value = false;
+            LeftTog2.value = false;
+            showTog1();
+        }
+        else if (tog == 2)
+        {
+            LeftTog1.value = false;
+            LeftTog3.value = false;
+            LeftTog4.value = false;
+            LeftTog2.value = true;
+            showTog2();
+        }
+        else if (tog == 3)
+        {
+            LeftTog1.value = false;
+            LeftTog3.value = true;
+            LeftTog4.value = false;
+            LeftTog2.value = false;
+            showTog3();
+        }
+        else if (tog == 4)
+        {
+            LeftTog1.value = false;
+            LeftTog3.value = false;
+            LeftTog2.value = false;
+            LeftTog4.value = true;
+            // Tab 4 also calls Set(true) because only setting value did not apply here.
+            LeftTog4.Set(true);
+            showTog4();
+        }
+    }
+
+    public void setBar(float x)
+  {
+    UIScrollView component = ((Component) this.QIscrollview).GetComponent<UIScrollView>();
+    component.SetDragAmount(x, 0.0f, false);
+  }
+
+  public override void ShowPad(bool isShow)
+  {
+    base.ShowPad(isShow);
+    // Refreshed on both show and hide, so the reset item state is current when the pad opens.
+    this.checkrepairitem();
+    if (!isShow)
+      return;
+    OpenSystemPageData systemPageDataById = SystemManager.database.getOpenSystemPageDataById(1, 2);
+    if (this.FirstOpen)
+    {
+      // Below the technique page's open level, the pad opens on the attack tab instead. Both
+      // branches do the same thing on first and later opens.
+      if ((long) PlayerManager.characterInfo.level >= (long) systemPageDataById.OpenLevel)
+        this.showTog1(0);
+      else
+        this.showTog2();
+    }
+    else if ((long) PlayerManager.characterInfo.level >= (long) systemPageDataById.OpenLevel)
+      this.showTog1(0);
+    else
+      this.showTog2();
+    // The toggle states set here replace the ones just chosen. With enough levels for both pages,
+    // tab 1 ends up selected.
+    this.Levellimit();
+  }
+
+  public void Levellimit()
+  {
+    OpenSystemPageData systemPageDataById1 = SystemManager.database.getOpenSystemPageDataById(1, 1);
+    if (!UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, systemPageDataById1.OpenLevel, PlayerManager.characterInfo.carrlvl, systemPageDataById1.OpenCarrlvl))
+    {
+      ((Component) this.LeftTog1).gameObject.SetActive(false);
+      this.LeftTog1.Set(false);
+      this.LeftTog3.Set(false);
+      this.LeftTog2.Set(true);
+      this.LeftTog4.Set(false);
+    }
+    else
+    {
+      ((Component) this.LeftTog1).gameObject.SetActive(true);
+      this.LeftTog2.Set(false);
+      this.LeftTog2.value = false;
+      this.LeftTog3.Set(false);
+      this.LeftTog1.Set(true);
+      this.LeftTog4.Set(false);
+    }
+    // This result overrides the page (1,1) result above, because both blocks set the same toggles.
+    OpenSystemPageData systemPageDataById3 = SystemManager.database.getOpenSystemPageDataById(1, 2);
+    if (!UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, systemPageDataById3.OpenLevel, PlayerManager.characterInfo.carrlvl, systemPageDataById3.OpenCarrlvl))
+    {
+      ((Component) this.LeftTog1).gameObject.SetActive(false);
+      this.LeftTog1.Set(false);
+      this.LeftTog3.Set(false);
+      this.LeftTog2.Set(true);
+      this.LeftTog4.Set(false);
+    }
+    else
+    {
+      ((Component) this.LeftTog1).gameObject.SetActive(true);
+      this.LeftTog2.Set(false);
+      this.LeftTog2.value = false;
+      this.LeftTog3.Set(false);
+      this.LeftTog1.Set(true);
+      this.LeftTog4.Set(false);
+    }
+    // The assist tab toggle is hidden until page (1,3) opens. The cloak tab toggle is never hidden
+    // here.
+    OpenSystemPageData systemPageDataById4 = SystemManager.database.getOpenSystemPageDataById(1, 3);
+    if (!UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, systemPageDataById4.OpenLevel, PlayerManager.characterInfo.carrlvl, systemPageDataById4.OpenCarrlvl))
+      ((Component) this.LeftTog3).gameObject.SetActive(false);
+    else
+      ((Component) this.LeftTog3).gameObject.SetActive(true);
+    ((Behaviour) this.LeftToggles).enabled = true;
+  }
+
+  public void checkrepairitem()
+  {
+    int num = CfgDatabase.clientGeneralConfig.GetCommonConfInt("clear_qexp_need_itemid");
+    this.item = PlayerManager.bagPacks.GetItemDataBytpid((uint) num);
+    if (this.item != null && this.item.info.cnt > 0U)
+    {
+      ((Component) this.unRepair).gameObject.SetActive(false);
+      ((Component) this.Repair).gameObject.SetActive(true);
+      this.RepairItem.text = SystemManager.database.GetLanguagePark("uiskill", "ownxidian");
+    }
+    else
+    {
+      ((Component) this.unRepair).gameObject.SetActive(true);
+      ((Component) this.Repair).gameObject.SetActive(false);
+      this.RepairItem.text = SystemManager.database.GetLanguagePark("uiskill", "nonexidian");
+    }
+  }
+
+  public void buyRepairItem()
+  {
+    this.goToTips.SetActive(true);
+    this.Item.SetValue(291);
+    // 291 is the item offered on the buy tip, shown with a fixed color prefix.
+    this.ItemName.text = "[d200ff]" + SystemManager.database.GetLanguagePark("itemname", "291");
+  }
+
+  public void CloseGotoTips()
+  {
+    this.goToTips.SetActive(false);
+  }
+
+  public void BuyRepairItemFirst()
+  {
+    PadBase.needCallBack = true;
+    this.CloseGotoTips();
+    // needCallBack lets this pad run its callback when the shop, opened on page 6, closes.
+    GUIManager.PadShop.ShowPad(true, 6);
+    GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
+  }
+
+  public void BuyRepairItemarrivelevel()
+  {
+    PadBase.needCallBack = true;
+    this.CloseGotoTips();
+  }
+
+  public void clearQexp()
+  {
+    int itpidInt = CfgDatabase.clientGeneralConfig.GetCommonConfInt("clear_qexp_need_itemid");
+    cfg_var_base itemConf = CfgDatabase.svrItemConfig.get_item_conf((uint) itpidInt);
+    if (itemConf == null)
+      return;
+    string str = UIUtility.GetItemColorbyQual(itemConf.GetInt("qual"));
+    this.item = PlayerManager.bagPacks.GetItemDataBytpid((uint) itpidInt);
+    if (this.item == null || this.item.info.cnt <= 0U)
+      return;
+    UIToolTipManager.Instance.ShowDialogTip(SystemManager.database.GetLanguagePark("newpanel", "skill5") + str + SystemManager.database.GetLanguagePark("itemname", itpidInt.ToString()) + "[-]*1", new System.Action(this.Doclear), (System.Action) null, true);
+  }
+
+  private void Doclear()
+  {
+    // The large negative values pass no target arguments to UseItem. The item used is the one
+    // found by checkrepairitem or clearQexp.
+    PlayerManager.bagPacks.UseItem(this.item.info.id, -9999999, -9999999);
+  }
+
+  private void useClearQexp()
+  {
+    int num = CfgDatabase.clientGeneralConfig.GetCommonConfInt("clear_qexp_need_itemid");
+    PlayerManager.bagPacks.UseItem((uint) num, -9999999, -9999999);
+  }
+
+  public void refreshSkillList(Dictionary<uint, skillsInfo> skillList)
+  {
+    this._skillArr = new List<skillsInfo>();
+    this._attkSkillArr = new List<skillsInfo>();
+    this._assisSkillArr = new List<skillsInfo>();
+    this._cloakSkillArr = new List<skillsInfo>();
+    using (Dictionary<uint, skillsInfo>.Enumerator enumerator = skillList.GetEnumerator())
+    {
+      while (enumerator.MoveNext())
+      {
+        uint key = enumerator.Current.Key;
+        // Skills without config are dropped. The rest are split by skill_type into the technique,
+        // attack, assist and cloak lists.
+        cfg_skill_skill skillConf = CfgDatabase.svrSkillConfig.get_skill_conf((int) skillList[key].skid);
+        if (skillConf == null)
+        {
+        }
+        else if ((long) skillConf.skill_type == (long) Const.SKILL_TYPE_BREATH)
+        {
+            this._skillArr.Add(skillList[key]);
+        }
+        else if ((long) skillConf.skill_type == (long) Const.SKILL_TYPE_CHEATS)
+          this._attkSkillArr.Add(skillList[key]);
+        else if ((long) skillConf.skill_type == (long) Const.SKILL_TYPE_CHEATS_OTHER)
+          this._assisSkillArr.Add(skillList[key]);
+        else if ((long) skillConf.skill_type == (long) Const.SKILL_TYPE_CLOAK)
+          this._cloakSkillArr.Add(skillList[key]);
+      }
+    }
+    // The rebuild order matters: the lists must be rebuilt before setChinfo redraws the shown tab.
+    this._resetSkillList();
+    this._resetAttkSkill();
+    this._resetAssisSkill();
+    this.setChinfo();
+  }
+
+  public void refreshBookList(Dictionary<uint, skillbooks> bookList)
+  {
+    this._atkBookArr = new List<skillbooks>();
+    this._assisBookArr = new List<skillbooks>();
+    using (Dictionary<uint, skillbooks>.Enumerator enumerator = bookList.GetEnumerator())
+    {
+      while (enumerator.MoveNext())
+      {
+        uint key = enumerator.Current.Key;
+        cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf((int) bookList[key].bkid);
+        if (bookConf != null)
+        {
+          bookList[key].carr_lvl = (uint) bookConf.carr_lvl;
+          if (bookConf.bk_type == 1)
+            this._atkBookArr.Add(bookList[key]);
+          if (bookConf.bk_type == 2)
+            this._assisBookArr.Add(bookList[key]);
+        }
+      }
+    }
+    this._resetAttkBookList();
+    this._resetAssisBookList();
+  }
+
+  protected void _resetSkillList()
+  {
+    this._resetSkillListarr = new List<skillsInfo>();
+    Dictionary<uint, skillsInfo> skillList = GameDataManager.skillData.get_skill_list();
+    for (int index = 0; index < this._skillArr.Count; ++index)
+    {
+      skillsInfo skillsInfo = this._skillArr[index];
+      // The indexer throws when the skid is not a key, so every skid in _skillArr must exist in
+      // the skill data's skill list.
+      if (skillList[skillsInfo.skid] != null)
+        skillsInfo.islearn = true;
+      else
+        skillsInfo.islearn = false;
+        }
+    for (int index = 0; index < this._skillArr.Count; ++index)
+    {
+      skillsInfo skillsInfo = this._skillArr[index];
+      // Skills marked "general" are left out of the displayed technique list.
+      if (skillsInfo.mark != "general")
+        this._resetSkillListarr.Add(skillsInfo);
+    }
+    this.initQiGongSkillData(this._resetSkillListarr);
+  }
+
+    protected void initQiGongSkillData(List<skillsInfo> skillArr)
+    {
+        int index1;
+        // The per-group template lists are built only once, on the first call or when empty. Later
+        // calls only overwrite entries with the player's learned data.
+        if (this._qiGongSkillData == null || this._qiGongSkillData.Count == 0)
+        {
+            this._qiGongSkillData = new Dictionary<int, List<skillsInfo>>();
+            index1 = 0;
+            // Group index i holds the technique skills for class level curCarrLVL[i]. For example,
+            // group 4 is class level 5.
+            for (; index1 < this.curCarrLVL.Length; ++index1)
+                this._qiGongSkillData[index1] = CfgDatabase.svrSkillConfig.get_qigong_skill(this.curCarrLVL[index1], PlayerManager.characterInfo.carr);
+        }
+        for (int index2 = 0; index2 < skillArr.Count; ++index2)
+        {
+            cfg_skill_skill skillConf = CfgDatabase.svrSkillConfig.get_skill_conf((int)skillArr[index2].skid);
+            if (skillConf != null)
+            {
+                int num = 0;
+                for (int index3 = 0; index3 < this.curCarrLVL.Length; ++index3)
+                {
+                    if (skillConf.carr_lvl == curCarrLVL[index3])
+                    {
+                        num = index3;
+                        break;
+                    }
+                }
+                List<skillsInfo> skillsInfoList = this._qiGongSkillData[num];
+                index1 = 0;
+                // A learned skill replaces the template entry with the same skid. A learned skill
+                // not found in its group is not added.
+                while (index1 < skillsInfoList.Count)
+                {
+                    if (skillsInfoList[index1].skid == skillArr[index2].skid)
+                    {
+                        skillsInfoList[index1] = skillArr[index2];
+                        break;
+                    }
+                    else
+                    {
+                        ++index1;
+                        continue;
+                    }
+                }
+            }
+        }
+        index1 = 0;
+        while (index1 < this.curCarrLVL.Length)
+        {
+            // Each group is sorted by skid so slots stay in the same order across refreshes.
+            this._qiGongSkillData[index1].Sort((Comparison<skillsInfo>)((small, big) => small.skid.CompareTo(big.skid)));
+            ++index1;
+        }
+    }
+
+    protected void _resetAttkBookList()
+  {
+    this._resetAttkBookListarr = new List<skillbooks>();
+    int carr = PlayerManager.characterInfo.carr;
+    int camp = (int) PlayerManager.characterInfo.camp;
+    List<int> bookListCampId = CfgDatabase.clientGeneralConfig.getBookListCampId(1, carr, camp);
+    List<int> generalConfIntListForce = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("need_hide_bkid");
+    for (int index = 0; index < this._atkBookArr.Count; ++index)
+    {
+      skillbooks skillbooks = this._atkBookArr[index];
+      // Every book the server sent counts as learned. Only placeholders created below are
+      // unlearned.
+      skillbooks.islearn = true;
+    }
+    bool flag = false;
+    // With no camp book list, the displayed attack list stays empty.
+    if (bookListCampId == null)
+      return;
+    for (int index1 = 0; index1 < bookListCampId.Count; ++index1)
+    {
+      int num = bookListCampId[index1];
+      // Books in the need_hide_bkid list are never shown.
+      if (!generalConfIntListForce.Contains(num))
+      {
+        flag = false;
+        for (int index2 = 0; index2 < this._atkBookArr.Count; ++index2)
+        {
+          skillbooks skillbooks = this._atkBookArr[index2];
+          if (System.Convert.ToUInt32(num) == skillbooks.bkid)
+          {
+            flag = true;
+            this._resetAttkBookListarr.Add(skillbooks);
+            break;
+          }
+        }
+        // A book the player lacks still gets a placeholder at level 0 with islearn false, so it
+        // shows in the list as locked.
+        if (!flag)
+        {
+          cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf(System.Convert.ToInt32(num));
+          skillbooks skillbooks = new skillbooks();
+          skillbooks.bkid = System.Convert.ToUInt32(num);
+          skillbooks.bk_lvl = 0U;
+          skillbooks.islearn = false;
+          if (cfgSkillSkillBook != null)
+              skillbooks.carr_lvl = (uint)cfgSkillSkillBook.carr_lvl;
+          this._resetAttkBookListarr.Add(skillbooks);
+        }
+      }
+    }
+  }
+
+  protected void _resetAssisBookList()
+  {
+    this._resetAssisBookListArr.Clear();
+    int carr = PlayerManager.characterInfo.carr;
+    int camp = (int) PlayerManager.characterInfo.camp;
+    List<int> bookListCampId = CfgDatabase.clientGeneralConfig.getBookListCampId(2, carr, camp);
+    List<int> generalConfIntList = CfgDatabase.clientGeneralConfig.GetCommonConfIntList("need_hide_bkid");
+    for (int index = 0; index < this._assisBookArr.Count; ++index)
+    {
+      skillbooks skillbooks = this._assisBookArr[index];
+      skillbooks.islearn = true;
+    }
+    bool flag = false;
+    if (bookListCampId != null)
+    {
+      using (List<int>.Enumerator enumerator1 = bookListCampId.GetEnumerator())
+      {
+        while (enumerator1.MoveNext())
+        {
+          int current = enumerator1.Current;
+          // A null hide list shows no assist books, unlike the attack path, which reads the list
+          // with GetCommonConfIntListForce.
+          if (generalConfIntList != null)
+          {
+            if (!generalConfIntList.Contains(current))
+            {
+              flag = false;
+              using (List<skillbooks>.Enumerator enumerator2 = this._assisBookArr.GetEnumerator())
+              {
+                while (enumerator2.MoveNext())
+                {
+                  skillbooks current1 = enumerator2.Current;
+                  if (System.Convert.ToUInt32(current) == current1.bkid)
+                  {
+                    flag = true;
+                    this._resetAssisBookListArr.Add(current1);
+                    break;
+                  }
+                }
+              }
+              if (!flag)
+              {
+                cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf(System.Convert.ToInt32(current));
+                // A missing book config stops the whole build. Any remaining camp books are
+                // skipped, and the sort at the end does not run.
+                if (cfgSkillSkillBook == null)
+                  return;
+                skillbooks skillbooks = new skillbooks();
+                skillbooks.bkid = System.Convert.ToUInt32(current);
+                skillbooks.bk_lvl = 0U;
+                skillbooks.islearn = false;
+                skillbooks.carr_lvl = (uint) cfgSkillSkillBook.carr_lvl;
+                this._resetAssisBookListArr.Add(skillbooks);
+              }
+            }
+          }
+        }
+      }
+    }
+    // Assist books are ordered by required class level. Attack books keep the camp list order.
+    this._resetAssisBookListArr.Sort((Comparison<skillbooks>) ((small, big) => small.carr_lvl.CompareTo(big.carr_lvl)));
+  }
+
+  protected void _resetAttkSkill()
+  {
+    this._resetAttkSkillList = new List<skillsInfo>();
+    for (int index = 0; index < this._attkSkillArr.Count; ++index)
+    {
+      skillsInfo skillsInfo = this._attkSkillArr[index];
+      skillsInfo.islearn = true;
+    }
+    for (int index = 0; index < this._attkSkillArr.Count; ++index)
+    {
+      skillsInfo skillsInfo = this._attkSkillArr[index];
+      if (skillsInfo.mark != "general")
+        this._resetAttkSkillList.Add(skillsInfo);
+    }
+  }
+
+  protected void _resetAssisSkill()
+  {
+    this._resetAssisSkillList = new List<skillsInfo>();
+    for (int index = 0; index < this._assisSkillArr.Count; ++index)
+    {
+      skillsInfo skillsInfo = this._assisSkillArr[index];
+      skillsInfo.islearn = true;
+    }
+    for (int index = 0; index < this._assisSkillArr.Count; ++index)
+    {
+      skillsInfo skillsInfo = this._assisSkillArr[index];
+      if (skillsInfo.mark != "general")
+        this._resetAssisSkillList.Add(skillsInfo);
+    }
+  }
+
+  public void refreshSkillData()
+  {
+    // curTogID 0 means no tab has been shown yet, so there is nothing to draw.
+    if (this.curTogID == 0)
+      return;
+    if (this.curTogID == 1)
+      this.RefreshQiDate(this._qiGongSkillData);
+    else if (this.curTogID == 2)
+      this.SetATTSKillData(this._resetAttkBookListarr, this.getAllrNeedShowBookSkill(this._resetAttkBookListarr));
+    else if (this.curTogID == 3)
+      this.SetASSISSKillData(this._resetAssisBookListArr, this.getAllrNeedShowBookSkill(this._resetAssisBookListArr));
+    else if (this.curTogID == 4)
+      this.RefreshCloakDate(this._cloakSkillList);
+  }
+
+  public Dictionary<int, List<skillsInfo>> getAllrNeedShowBookSkill(List<skillbooks> books)
+  {
+    Dictionary<int, List<skillsInfo>> dictionary = new Dictionary<int, List<skillsInfo>>();
+    // Maps each book id to its skill entries. A book without config maps to null.
+    for (int index = 0; index < books.Count; ++index)
+      dictionary[(int) books[index].bkid] = this.getBookSkillForBkid(books[index]);
+    return dictionary;
+  }
+
+  public void setSkillInfo()
+  {
+    if (this._resetSkillListarr == null || this._resetSkillListarr.Count == 0)
+      return;
+    this.refreshSkillData();
+  }
+
+  protected void setChinfo()
+  {
+    if (!this.IsShow())
+      return;
+    this.setSkillInfo();
+  }
+
+  public void setfunbarInfo()
+  {
+  }
+
+  public void showAllCnt()
+  {
+    }
+
+    public void addNewSkill(NetSocket.Request.s2c_skill_learn msgData)
+  {
+    cfg_skill_skill skillConf = CfgDatabase.svrSkillConfig.get_skill_conf((int) msgData.skid);
+    if (skillConf == null)
+      return;
+    // New skills are sorted by type. Each type switches the tab id, so the refresh that follows
+    // draws that type's tab.
+    skillsInfo data = this.changeMsgDataForSkillsInfo(msgData);
+    if (this._skillArr != null && (long) skillConf.skill_type == (long) Const.SKILL_TYPE_BREATH)
+    {
+      this._skillArr.Add(data);
+      this._changeSkillListArr(data);
+      // Technique skills refresh through _changeSkillListArr, which also calls setChinfo, instead
+      // of calling refreshSkillData directly.
+      this.curTogID = 1;
+    }
+    else if (this._attkSkillArr != null && (long) skillConf.skill_type == (long) Const.SKILL_TYPE_CHEATS)
+    {
+      this._attkSkillArr.Add(data);
+      this.curTogID = 2;
+      this._changeAttkSkillListArr(data);
+      this.isAddNewSkill = true;
+      this.refreshSkillData();
+    }
+    else if (this._assisSkillArr != null && (long) skillConf.skill_type == (long) Const.SKILL_TYPE_CHEATS_OTHER)
+    {
+      this._assisSkillArr.Add(data);
+      this.curTogID = 3;
+      this._changeAssisSkillListArr(data);
+      this.isAddNewSkill = true;
+      this.refreshSkillData();
+    }
+    else
+    {
+      if (this._cloakSkillArr == null || (long) skillConf.skill_type != (long) Const.SKILL_TYPE_CLOAK)
+        return;
+      this._cloakSkillArr.Add(data);
+      this.curTogID = 4;
+      this._changeCloakSkillListArr(data);
+      this.refreshSkillData();
+      // Learning a cloak skill also updates the cloak strengthening panel's image lock when that
+      // panel exists.
+      if ((UnityEngine.Object) skillPiFengStr._instance != (UnityEngine.Object) null)
+        skillPiFengStr._instance.LockImgSystem(true);
+    }
+  }
+
+  public void addNewBook(NetSocket.Request.s2c_skillup_res msgData)
+  {
+    skillbooks data = new skillbooks();
+    data.bkid = msgData.bkid;
+    data.bk_lvl = msgData.bk_lvl;
+    this._changeBookListArr(data);
+    this.setChinfo();
+  }
+
+  public void SetBookUpLvl(skillbooks bookData)
+  {
+    this._changeBookListArr(bookData);
+    // The book list is updated even when the pad is hidden. The visible widgets refresh only while
+    // it is shown.
+    if (!this.IsShow())
+      return;
+    if (this.curTogID == 2)
+    {
+      this.ShowSkillslvl(bookData);
+      this.refreshAttkSkillInfo(bookData, this.ShowATTTipPanel);
+    }
+    else
+    {
+      if (this.curTogID != 3)
+        return;
+      this.ShowAssisslvl(bookData);
+      this.refreshAttkSkillInfo(bookData, this.ShowASSTipPanel);
+    }
+  }
+
+  public void setSkillUp(skillsInfo skillData)
+  {
+    if (!this.IsShow())
+      return;
+  }
+
+  public void SetQiGongUpLvl(skillsInfo skillData)
+  {
+    this._changeSkillListArr(skillData);
+  }
+
+  public void SetQiGongExp(int value)
+  {
+  }
+
+  private void isCanSendMsg()
+  {
+    GameDataManager.skillData.isCanSendMsg = true;
+  }
+
+  protected List<skillsInfo> getBookSkillForBkid(skillbooks bkdata)
+  {
+    cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf((int) bkdata.bkid);
+    List<cfg_client_general_id> bookSkillForIndex = CfgDatabase.clientGeneralConfig.GetBookSkillForIndex((int) bkdata.bkid);
+    List<skillsInfo> skillsInfoList = new List<skillsInfo>();
+    // A missing book config returns null. Callers that index the result or loop over it need a
+    // non-null list.
+    if (cfgSkillSkillBook == null)
+      return (List<skillsInfo>) null;
+    if (cfgSkillSkillBook.bk_lvl != null)
+    {
+      // The book's current level row must exist in bk_lvl. Its bk_skill list says which skill
+      // slots the current level has opened.
+      cfg_skill_bk_lvl cfgSkillBkSkill1 = cfgSkillSkillBook.bk_lvl[(int) bkdata.bk_lvl];
+      List<cfg_skill_bk_skill> bkSkill = (List<cfg_skill_bk_skill>) null;
+      if (cfgSkillBkSkill1 != null && cfgSkillBkSkill1.bk_skill != null)
+        bkSkill = cfgSkillBkSkill1.bk_skill;
+      // Every slot listed for the book gets an entry. Slots with no row at the current book level
+      // stay unlearned at level 0.
+      if (bookSkillForIndex != null)
+      {
+        for (int index1 = 0; index1 < bookSkillForIndex.Count; ++index1)
+        {
+          skillsInfo data = new skillsInfo();
+          data.skid = (uint) bookSkillForIndex[index1].skid;
+          data.idx = bookSkillForIndex[index1].idx;
+          bool flag = false;
+          if (bkSkill != null)
+          {
+            for (int index2 = 0; index2 < bkSkill.Count; ++index2)
+            {
+              cfg_skill_bk_skill cfgSkillBkSkill2 = bkSkill[index2];
+              if (cfgSkillBkSkill2.idx == data.idx)
+              {
+                flag = true;
+                data.idx = cfgSkillBkSkill2.idx;
+                data.sklvl = (uint) cfgSkillBkSkill2.sklvl;
+                data.bkid = bkdata.bkid;
+                data.bk_lvl = bkdata.bk_lvl;
+                data.islearn = true;
+                data.can_up_lvl = this.isBookSkillCanLearn(bkdata, data);
+                skillsInfoList.Add(data);
+                break;
+              }
+            }
+          }
+          if (!flag)
+          {
+            data.islearn = false;
+            data.sklvl = 0U;
+            data.bkid = bkdata.bkid;
+            data.bk_lvl = bkdata.bk_lvl;
+            data.can_up_lvl = this.isBookSkillCanLearn(bkdata, data);
+            skillsInfoList.Add(data);
+          }
+        }
+      }
+      return skillsInfoList;
+    }
+    return (List<skillsInfo>) null;
+  }
+
+  protected bool isBookSkillCanLearn(skillbooks bkdata, skillsInfo skillData)
+  {
+    if (!bkdata.islearn)
+      return false;
+    cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf((int) bkdata.bkid);
+    // The highest configured book level is taken as the source of each skill's maximum level. It
+    // is indexed by Count - 1, so the level keys are expected to run from 0 with no gaps.
+    List<cfg_skill_bk_skill> bkSkill = cfgSkillSkillBook.bk_lvl[cfgSkillSkillBook.bk_lvl.Count - 1].bk_skill;
+    uint sklvl = skillData.sklvl;
+    uint num = skillData.sklvl + 1U;
+    for (int index = 0; index < bkSkill.Count; ++index)
+    {
+      if ((long) bkSkill[index].skid == (long) skillData.skid)
+      {
+        skillData.maxlvl = (uint) bkSkill[index].sklvl;
+        break;
+      }
+    }
+    // A skill already at its maximum level cannot be raised, so the cost lookup is skipped.
+    if ((int) skillData.sklvl == (int) skillData.maxlvl)
+      return false;
+    baseSkillInfo skillData1 = new baseSkillInfo();
+    skillData1.skid = skillData.skid;
+    skillData1.sklvl = num;
+    // Finds the book level that unlocks the next skill level, then totals the cost of every book
+    // level needed to reach it.
+    int nextSkilllvlBooklvl = this.getNextSKilllvlBooklvl(skillData1, cfgSkillSkillBook);
+    PlayerSkills.MultiNeed multiBookUpData = this.getMultiBookUpData(bkdata.bk_lvl, nextSkilllvlBooklvl, cfgSkillSkillBook);
+    List<string> arrFailedMsg = new List<string>();
+    return this.isCanUpSkillLvl(multiBookUpData, out arrFailedMsg, -1, 0U);
+  }
+
+  protected int getNextSKilllvlBooklvl(baseSkillInfo skillData, cfg_skill_skill_book bookConf)
+  {
+    cfg_skill_bk_lvl_dict bkLvl = bookConf.bk_lvl;
+    if (bkLvl != null)
+    {
+      using (Dictionary<int, cfg_skill_bk_lvl>.Enumerator enumerator1 = bkLvl.GetEnumerator())
+      {
+        while (enumerator1.MoveNext())
+        {
+          KeyValuePair<int, cfg_skill_bk_lvl> current1 = enumerator1.Current;
+          cfg_skill_bk_lvl cfgSkillBkLvl = current1.Value;
+          if (cfgSkillBkLvl.bk_skill != null)
+          {
+            int index = 0;
+            while (index < cfgSkillBkLvl.bk_skill.Count)
+            {
+              cfg_skill_bk_skill cfgSkillBkSkill = cfgSkillBkLvl.bk_skill[index];
+              if ((long) cfgSkillBkSkill.skid == (long) skillData.skid && (long) cfgSkillBkSkill.sklvl == (long) skillData.sklvl)
+                return cfgSkillBkLvl.lvl;
+              ++index;
+            }
+          }
+        }
+      }
+    }
+    return 0;
+    }
+
+  public PlayerSkills.MultiNeed getMultiBookUpData(uint curbooklvl, int nextbookLvl, cfg_skill_skill_book bookConf)
+  {
+        PlayerSkills.MultiNeed multiNeed = new PlayerSkills.MultiNeed();
+        List<PlayerSkills.multiNeedItm> multiNeedItmList = new List<PlayerSkills.multiNeedItm>();
+        cfg_skill_bk_lvl bookConfForLvl1 = this.getBookConfForLvl(bookConf, curbooklvl);
+        multiNeed.plv = curbooklvl;
+        // Sums costs over every book level after the current one up to the target level. For
+        // example, current level 2 and target 5 add the gold and skill experience of levels 3, 4
+        // and 5. up_level keeps only the last level's value and is not summed.
+        for (uint index1 = curbooklvl + 1; index1 < nextbookLvl+1; ++index1)
+        {
+            cfg_skill_bk_lvl bookConfForLvl2 = this.getBookConfForLvl(bookConf, index1);
+            if (bookConfForLvl2 != null && bookConfForLvl1 != null)
+            {
+                multiNeed.up_level = (uint)bookConfForLvl2.up_level;
+                // The first level assigns and later levels add. Starting from zero, this gives the
+                // same total as adding every time.
+                if (multiNeed.up_skexp > 0U)
+                    multiNeed.up_skexp += (uint)bookConfForLvl2.up_skexp;
+                else
+                    multiNeed.up_skexp = (uint)bookConfForLvl2.up_skexp;
+                if (multiNeed.gld_cost > 0U)
+                    multiNeed.gld_cost += (uint)bookConfForLvl2.up_gold;
+                else
+                    multiNeed.gld_cost = (uint)bookConfForLvl2.up_gold;
+                if (bookConfForLvl2.cost_item.Count > 0)
+                {
+                    cfg_skill_cost_item costItem = bookConfForLvl2.cost_item[0];
+                    bool flag = false;
+                    // Item costs with the same tpid are merged by adding their counts. Only the
+                    // first cost item of each level is counted.
+                    for (int index2 = 0; index2 < multiNeedItmList.Count; ++index2)
+                    {
+                        PlayerSkills.multiNeedItm multiNeedItm = multiNeedItmList[index2];
+                        if ((long)multiNeedItm.upitm == (long)costItem.tpid)
+                        {
+                            multiNeedItm.upitmcnt += (uint)costItem.cnt;
+                            flag = true;
+                        }
+                    }
+                    // A cost item adds a new entry only when no earlier level has already listed
+                    // the same item.
+                    if (!flag)
+                    {
+                        PlayerSkills.multiNeedItm multiNeedItm = new PlayerSkills.multiNeedItm();
+                        multiNeedItm.upitm = (uint)costItem.tpid;
+                        multiNeedItm.upitmcnt = (uint)costItem.cnt;
+                        multiNeedItmList.Add(multiNeedItm);
+                    }
+                }
+                multiNeed.needItm = multiNeedItmList;
+            }
+        }
+        return multiNeed;
+    }
+
+  protected cfg_skill_bk_lvl getBookConfForLvl(cfg_skill_skill_book bookConf, uint bookLvl)
+  {
+    if (bookConf != null)
+    {
+      using (Dictionary<int, cfg_skill_bk_lvl>.Enumerator enumerator = bookConf.bk_lvl.GetEnumerator())
+      {
+        while (enumerator.MoveNext())
+        {
+          KeyValuePair<int, cfg_skill_bk_lvl> current = enumerator.Current;
+          cfg_skill_bk_lvl cfgSkillBkLvl = current.Value;
+          if ((long) bookLvl == (long) cfgSkillBkLvl.lvl)
+            return cfgSkillBkLvl;
+        }
+      }
+    }
+    return (cfg_skill_bk_lvl) null;
+  }
+
+  /// <summary>
+  /// The overload without messages also checks needCarrlvl, which the message version does not. The
+  /// red dot and the upgrade button can therefore disagree on the class-level gate.
+  /// </summary>
+  protected bool isCanUpSkillLvl(PlayerSkills.MultiNeed objSkillUpRequire, int maxlvl = -1, uint CurSkillLvl = 0)
+  {
+    bool flag = true;
+    if (objSkillUpRequire == null)
+    {
+      flag = false;
+      return flag;
+    }
+    // plv and up_level are both minimum player levels, and either one can block the upgrade.
+    if ((long) PlayerManager.characterInfo.level < (long) objSkillUpRequire.plv || (long) PlayerManager.characterInfo.level < (long) objSkillUpRequire.up_level)
+      flag = false;
+    if (PlayerManager.characterInfo.skexp < (long) objSkillUpRequire.up_skexp)
+      flag = false;
+    if (PlayerManager.characterInfo.gold < (long) objSkillUpRequire.gld_cost)
+      flag = false;
+    if (objSkillUpRequire.needItm != null && objSkillUpRequire.needItm.Count > 0)
+    {
+      for (int index = 0; index < objSkillUpRequire.needItm.Count; ++index)
+      {
+        PlayerSkills.multiNeedItm multiNeedItm = objSkillUpRequire.needItm[index];
+        if (PlayerManager.bagPacks.GetItemCount((int) multiNeedItm.upitm) < (int) multiNeedItm.upitmcnt)
+        {
+          flag = false;
+          break;
+        }
+      }
+    }
+    if (PlayerManager.characterInfo.qexp < (long) objSkillUpRequire.qexp)
+      flag = false;
+    if ((long) PlayerManager.characterInfo.carrlvl < (long) objSkillUpRequire.needCarrlvl)
+      flag = false;
+    return flag;
+  }
+
+  protected bool isCanUpSkillLvl(PlayerSkills.MultiNeed objSkillUpRequire, out List<string> arrFailedMsg, int maxlvl = -1, uint CurSkillLvl = 0)
+  {
+    bool flag = true;
+    string format = SystemManager.database.GetLanguagePark("skillPanel", "unableToUpgrade");
+    List<string> stringList = new List<string>();
+    // A maxlvl of -1 skips the level cap check. Otherwise a current level at or above the cap ends
+    // the check at once, with only the "no next level" message.
+    if (maxlvl != -1 && maxlvl <= (int) CurSkillLvl)
+    {
+      format = SystemManager.database.GetLanguagePark("skillPanel", "noNextLvl");
+      stringList.Add(format);
+      arrFailedMsg = stringList;
+      flag = false;
+      return flag;
+    }
+    // A null requirement means the next level has no config. It is reported as no next level
+    // rather than as a missing resource.
+    if (objSkillUpRequire == null)
+    {
+      format = SystemManager.database.GetLanguagePark("skillPanel", "noNextLvl");
+      stringList.Add(format);
+      arrFailedMsg = stringList;
+      flag = false;
+      return flag;
+    }
+    if ((long) PlayerManager.characterInfo.level < (long) objSkillUpRequire.plv || (long) PlayerManager.characterInfo.level < (long) objSkillUpRequire.up_level)
+    {
+      // format is replaced by each formatted message in turn, so each later message is built from
+      // the one before it, not from the base template.
+      format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerLvl"));
+      stringList.Add(format);
+      flag = false;
+    }
+    if (PlayerManager.characterInfo.skexp < (long) objSkillUpRequire.up_skexp)
+    {
+      format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerSkilExp"));
+      stringList.Add(format);
+      flag = false;
+    }
+    if (PlayerManager.characterInfo.gold < (long) objSkillUpRequire.gld_cost)
+    {
+      format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerGold"));
+      stringList.Add(format);
+      flag = false;
+    }
+    // _showEff records whether a missing upgrade item caused the failure. upLvlBook reads it
+    // afterwards to decide whether to play the hint tween.
+    if (objSkillUpRequire.needItm != null && objSkillUpRequire.needItm.Count > 0)
+    {
+      this._showEff = false;
+      for (int index = 0; index < objSkillUpRequire.needItm.Count; ++index)
+      {
+        PlayerSkills.multiNeedItm multiNeedItm = objSkillUpRequire.needItm[index];
+        if (PlayerManager.bagPacks.GetItemCount((int) multiNeedItm.upitm) < (int) multiNeedItm.upitmcnt)
+        {
+          format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerItem"));
+          stringList.Add(format);
+          flag = false;
+          this._showEff = true;
+          break;
+        }
+      }
+    }
+    else
+    {
+      this._showEff = false;
+      ((Component) this.playTween).gameObject.SetActive(false);
+      ((Component) this.bomEffect).gameObject.SetActive(false);
+    }
+    if (PlayerManager.characterInfo.qexp < (long) objSkillUpRequire.qexp)
+    {
+      format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerQexp"));
+      stringList.Add(format);
+      flag = false;
+    }
+    // The failure list can be empty while the result is still true. Callers show msg[0] only after
+    // a false result, which always has an entry.
+    arrFailedMsg = stringList;
+    return flag;
+  }
+
+  public void upLvlQiGong(baseSkillInfo skillData)
+  {
+    List<string> arrFailedMsg = new List<string>();
+    uint sklvl = skillData.sklvl;
+    uint skid = skillData.skid;
+    if (skid == 0U)
+      return;
+    cfg_skill_skill skillConf = CfgDatabase.svrSkillConfig.get_skill_conf((int) skid);
+    PlayerSkills.MultiNeed skillUpData = this.getSkillUpData(skillConf, sklvl);
+    // The technique level cap is the configured cap plus the bonus from equipped items counted in
+    // OnEnable.
+    int maxlvl = CfgDatabase.svrSkillConfig.get_qexp_max_qigong_lvl((int) skid) + this.limitAddNum;
+    // num is 1 when the upgrade is blocked and 0 when the upgrade request is sent.
+    int num = !this.isCanUpSkillLvl(skillUpData, out arrFailedMsg, maxlvl, skillData.sklvl) ? 1 : 0;
+    if (num != 0)
+      this.showSysMsg(arrFailedMsg, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+    else
+      GameDataManager.skillData.SendSkillUpMsg(skillData.skid, (byte) 0);
+  }
+
+  protected void upLvlBook(skillbooks bookData)
+  {
+        if (bookData == null || bookData.bkid <= 0U)
+            return;
+        List<string> arrFailedMsg = new List<string>();
+        cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf((int)bookData.bkid);
+        PlayerSkills.MultiNeed bookUpData = this.getBookUpData(bookConf, bookData.bk_lvl);
+        // Type code 2 marks a book upgrade. Technique skills use code 0 in upLvlQiGong.
+        if (this.isCanUpSkillLvl(bookUpData, out arrFailedMsg, -1, 0U))
+            GameDataManager.skillData.SendSkillUpMsg(bookData.bkid, (byte)2);
+        else
+        {
+            this.showSysMsg(arrFailedMsg);
+            if (!this._showEff)
+                return;
+            this.ShowTipEff();
+        }
+    }
+
+    private void ShowTipEff()
+  {
+    ((Component) this.playTween).gameObject.SetActive(true);
+    if (!((Component) this.playTween).gameObject.activeSelf)
+      return;
+        foreach (TweenPosition componentsInChild in ((Component)playTween).GetComponentsInChildren<TweenPosition>())
+            componentsInChild.ResetToBeginning();
+        playTween.Play(true);
+  }
+
+  public void PlayBomEff()
+  {
+    ((Component) this.playTween).gameObject.SetActive(false);
+    ((Component) this.bomEffect).gameObject.SetActive(true);
+    this.bomEffect.ResetToBeginning();
+  }
+
+  private void showSysMsg(List<string> msg, PopTipMsgType tp = PopTipMsgType.SYSMSG_TYPE_MIDMSG)
+  {
+    // Shows only the first failure message. The list must not be empty.
+    UIToolTipManager.Instance.ShowPopTipMessage(msg[0], tp);
+  }
+
+  public PlayerSkills.MultiNeed getSkillUpData(cfg_skill_skill objSkillConf, uint uintLvl)
+  {
+    PlayerSkills.MultiNeed multiNeed = (PlayerSkills.MultiNeed) null;
+    // Costs come from the current level's row, except the player level requirement, which comes
+    // from the next level's row. Both rows must exist, so a null result means the skill has no
+    // next level.
+    cfg_skill_lv skillConfForSkillLvl1 = this.getSkillConfForSkillLvl(objSkillConf, (int) uintLvl);
+    cfg_skill_lv skillConfForSkillLvl2 = this.getSkillConfForSkillLvl(objSkillConf, (int) uintLvl + 1);
+    if (skillConfForSkillLvl1 != null && skillConfForSkillLvl2 != null)
+    {
+      multiNeed = new PlayerSkills.MultiNeed();
+      multiNeed.plv = (uint) skillConfForSkillLvl2.plv;
+      multiNeed.lvexp = (uint) skillConfForSkillLvl1.lvexp;
+      multiNeed.gld_cost = (uint) skillConfForSkillLvl1.gld_cost;
+      List<PlayerSkills.multiNeedItm> multiNeedItmList = new List<PlayerSkills.multiNeedItm>();
+      PlayerSkills.multiNeedItm multiNeedItm = new PlayerSkills.multiNeedItm();
+      multiNeedItm.upitm = 0U;
+      multiNeedItm.upitmcnt = 0U;
+      multiNeedItmList.Add(multiNeedItm);
+      multiNeed.needItm = multiNeedItmList;
+      multiNeed.qexp = (uint) skillConfForSkillLvl1.qexp;
+      multiNeed.need_skill = 0U;
+      multiNeed.need_skill = 0U;
+    }
+    return multiNeed;
+  }
+
+  public void getQiSkilllvl(uint carrlvl, uint skid)
+  {
+  }
+
+  protected cfg_skill_lv getSkillConfForSkillLvl(cfg_skill_skill objSkillConf, int uintLvl)
+  {
+        cfg_skill_lv cfgSkillLv = null;
+        cfg_skill_lv_dict skillLv = null;
+        if (objSkillConf.lv != null)
+            skillLv = objSkillConf.lv;
+        if (skillLv != null)
+        {
+            // A direct key lookup is used when the key matches the row's own level. Otherwise
+            // every row is scanned by its lv field, and the last match wins.
+            if (skillLv.ContainsKey(uintLvl))
+            {
+                cfgSkillLv = skillLv[uintLvl];
+                uint lv = (uint)cfgSkillLv.lv;
+                if ((long)lv == (long)uintLvl)
+                    return cfgSkillLv;
+            }
+            List<cfg_skill_lv> valueList = skillLv.ValueList;
+            for (int index = 0; index != valueList.Count; ++index)
+            {
+                cfg_skill_lv cfgSkillLv1 = valueList[index];
+                if (cfgSkillLv1 != null && cfgSkillLv1.lv == uintLvl)
+                    cfgSkillLv = cfgSkillLv1;
+            }
+        }
+        return cfgSkillLv;
+  }
+
+  public PlayerSkills.MultiNeed getBookUpData(cfg_skill_skill_book bookConf, uint bookLvl)
+  {
+    PlayerSkills.MultiNeed multiNeed = (PlayerSkills.MultiNeed) null;
+    cfg_skill_bk_lvl bookConfForLvl1 = this.getBookConfForLvl(bookConf, bookLvl);
+    cfg_skill_bk_lvl bookConfForLvl2 = this.getBookConfForLvl(bookConf, bookLvl + 1U);
+    // A null result means the book has no next level. The item requirement is set only when that
+    // level lists a cost item, so needItm can stay null.
+    if (bookConfForLvl2 != null && bookConfForLvl1 != null)
+    {
+      multiNeed = new PlayerSkills.MultiNeed();
+      multiNeed.up_level = (uint) bookConfForLvl2.up_level;
+      multiNeed.up_skexp = (uint) bookConfForLvl2.up_skexp;
+      multiNeed.needCarrlvl = (uint) bookConf.carr_lvl;
+      multiNeed.gld_cost = (uint) bookConfForLvl2.up_gold;
+      if (bookConfForLvl2.cost_item.Count > 0)
+      {
+        cfg_skill_cost_item costItem = bookConfForLvl2.cost_item[0];
+        List<PlayerSkills.multiNeedItm> multiNeedItmList = new List<PlayerSkills.multiNeedItm>();
+        PlayerSkills.multiNeedItm multiNeedItm = new PlayerSkills.multiNeedItm();
+        multiNeedItm.upitm = (uint) costItem.tpid;
+        multiNeedItm.upitmcnt = (uint) costItem.cnt;
+        multiNeedItmList.Add(multiNeedItm);
+        multiNeed.needItm = multiNeedItmList;
+      }
+    }
+    return multiNeed;
+  }
+
+  protected void _changeBookListArr(skillbooks data)
+  {
+    cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf((int) data.bkid);
+    int index = 0;
+    List<int> generalConfIntList = CfgDatabase.clientGeneralConfig.GetCommonConfIntList("need_hide_bkid");
+    // Hidden books, or a missing hide list, are ignored, so updates never add them to either list.
+    if (generalConfIntList == null || generalConfIntList.Contains((int) data.bkid))
+      return;
+    if (cfgSkillSkillBook.bk_type == 1)
+    {
+      for (index = 0; index < this._resetAttkBookListarr.Count; ++index)
+      {
+        if (this._resetAttkBookListarr[index].bkid == data.bkid)
+        {
+          this._resetAttkBookListarr[index] = data;
+          this._resetAttkBookListarr[index].islearn = true;
+          // A known book is replaced in place by the new data object. An unknown one is appended
+          // to the end.
+          return;
+        }
+      }
+      data.islearn = true;
+      this._resetAttkBookListarr.Add(data);
+    }
+    // Attack books with bk_type 1 fall through to here and stop because of this type check.
+    if (cfgSkillSkillBook.bk_type != 2)
+      return;
+    for (index = 0; index < this._resetAssisBookListArr.Count; ++index)
+    {
+      if (this._resetAssisBookListArr[index].bkid == data.bkid)
+      {
+        this._resetAssisBookListArr[index] = data;
+        this._resetAssisBookListArr[index].islearn = true;
+        return;
+      }
+    }
+    data.islearn = true;
+    this._resetAssisBookListArr.Add(data);
+  }
+
+  protected void _changeSkillListArr(skillsInfo data)
+  {
+    this.refreshQiGongSkillData(data);
+    for (int index = 0; index < this._resetSkillListarr.Count; ++index)
+    {
+      if (this._resetSkillListarr[index].skid == data.skid)
+      {
+        this._resetSkillListarr[index] = data;
+        this._resetSkillListarr[index].islearn = true;
+        return;
+      }
+    }
+    data.islearn = true;
+    this._resetSkillListarr.Add(data);
+  }
+
+    protected void refreshQiGongSkillData(skillsInfo data)
+    {
+        cfg_skill_skill skillConf = CfgDatabase.svrSkillConfig.get_skill_conf((int)data.skid);
+        if (skillConf != null)
+        {
+            int num = 0;
+            for (int index = 0; index < curCarrLVL.Length; ++index)
+            {
+                if (skillConf.carr_lvl == curCarrLVL[index])
+                {
+                    num = index;
+                    break;
+                }
+            }
+            // A skill whose class level matches no curCarrLVL entry is filed under group 0.
+            List<skillsInfo> skillsInfoList = this._qiGongSkillData[num];
+            for (int index = 0; index < skillsInfoList.Count; ++index)
+            {
+                if (skillsInfoList[index].skid == data.skid)
+                {
+                    skillsInfoList[index] = data;
+                    skillsInfoList[index].islearn = true;
+                    return;
+                }
+            }
+            data.islearn = true;
+            skillsInfoList.Add(data);
+        }
+        // Refreshes the shown tab only when the skill has config and was not already in the list.
+        // The early return skips it when an existing entry is replaced.
+        this.setChinfo();
+    }
+
+  protected void _changeAttkSkillListArr(skillsInfo data)
+  {
+    for (int index = 0; index < this._resetAttkSkillList.Count; ++index)
+    {
+      if (this._resetAttkSkillList[index].skid == data.skid)
+      {
+        this._resetAttkSkillList[index] = data;
+        this._resetAttkSkillList[index].islearn = true;
+        return;
+      }
+    }
+    data.islearn = true;
+    this._resetAttkSkillList.Add(data);
+  }
+
+  protected void _changeAssisSkillListArr(skillsInfo data)
+  {
+    for (int index = 0; index < this._resetAssisSkillList.Count; ++index)
+    {
+      if (this._resetAssisSkillList[index].skid == data.skid)
+      {
+        this._resetAssisSkillList[index] = data;
+        this._resetAssisSkillList[index].islearn = true;
+        return;
+      }
+    }
+    data.islearn = true;
+    this._resetAssisSkillList.Add(data);
+  }
+
+  protected void _changeCloakSkillListArr(skillsInfo data)
+  {
+    for (int index = 0; index < this._cloakSkillList.Count; ++index)
+    {
+      if (this._cloakSkillList[index].skid == data.skid)
+      {
+        this._cloakSkillList[index] = data;
+        this._cloakSkillList[index].islearn = true;
+        return;
+      }
+    }
+    data.islearn = true;
+    this._cloakSkillList.Add(data);
+  }
+
+  protected void refreshAttkSkillInfo(skillbooks data, PlayerSkillsIntro page)
+  {
+    if (data == null)
+      return;
+    this._curShowAttkSkillData = data;
+    uint bkid = data.bkid;
+    uint bkLvl = data.bk_lvl;
+    cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf((int) bkid);
+    PlayerSkills.MultiNeed bookUpData = this.getBookUpData(bookConf, bkLvl);
+    ShowBookTip showBookTip = new ShowBookTip();
+    showBookTip.skillname = SystemManager.database.GetLanguagePark("bookName", data.bkid.ToString());
+    showBookTip.needitem = string.Empty;
+    if (bookUpData == null)
+    {
+    }
+    else
+    {
+      showBookTip.needSkexp = bookUpData.up_skexp;
+      showBookTip.needlevel = bookUpData.up_level;
+      showBookTip.needgold = bookUpData.gld_cost;
+      if (bookUpData.needItm != null)
+      {
+        // Only the first required item is shown. A zero count turns its name red.
+        uint upitm = bookUpData.needItm[0].upitm;
+        int itemCount = PlayerManager.bagPacks.GetItemCount((int) upitm);
+        string str = string.Empty;
+        if (itemCount == 0)
+          str = "[ff0000]";
+        showBookTip.needitem = str + SystemManager.database.GetLanguagePark("itemname", upitm.ToString());
+        showBookTip.needitemTpid = upitm;
+      }
+    }
+    // The cost fields above are filled in even when no page is given, but only a page receives
+    // them.
+    if (!((UnityEngine.Object) page != (UnityEngine.Object) null))
+      return;
+    TipDatas skillTipsData = this.getSkillTipsData(data, this.getCurNeedShowBookSkill());
+    showBookTip.curskilllevel = skillTipsData.curSkillName;
+    showBookTip.curskilldcr = skillTipsData.curSkillTips;
+    showBookTip.nextskilllevel = skillTipsData.nextSkillName;
+    showBookTip.nextskilldcr = skillTipsData.nextSkillTips;
+    page.updateSkill(showBookTip);
+  }
+
+    public void ShowSkillslvl(skillbooks data)
+    {
+        for (int index = 0; index < this._resetAttkBookListarr.Count; ++index)
+        {
+            if (data.bkid == this._resetAttkBookListarr[index].bkid)
+            {
+                List<PlayerSkills.cur_process> bookSkillIdx = this.getCurProcessBarValue(this.getCurNeedShowBookSkill());
+                this.attSkill[index].SetBookSkill(data, bookSkillIdx);
+            }
+        }
+    }
+
+  public void ShowAssisslvl(skillbooks data)
+  {
+    for (int index = 0; index < this._resetAssisBookListArr.Count; ++index)
+    {
+      if (data.bkid == this._resetAssisBookListArr[index].bkid)
+      {
+        List<PlayerSkills.cur_process> bookSkillIdx = this.getCurProcessBarValue(this.getCurNeedShowBookSkill());
+        this.assisSkill[index].SetBookSkill(data, bookSkillIdx);
+      }
+    }
+  }
+
+  public List<skillsInfo> getCurNeedShowBookSkill()
+  {
+    List<skillsInfo> showArr = new List<skillsInfo>();
+    if (this.curTogID == 2)
+    {
+      if (this._resetAttkBookListarr.Count == 0)
+        return (List<skillsInfo>) null;
+      // curTogTitleID must be a valid index in the current tab's list. It is set when a book is
+      // selected.
+      showArr = this.getBookSkillForBkid(this._resetAttkBookListarr[this.curTogTitleID]);
+    }
+    else if (this.curTogID == 3)
+      showArr = this.getBookSkillForBkid(this._resetAssisBookListArr[this.curTogTitleID]);
+    return showArr;
+  }
+
+  public void setIsCanSendSkillUpMsg()
+  {
+    GameDataManager.skillData.isCanSendMsg = true;
+  }
+
+  public TipDatas getQiSkillTipData(skillsInfo data)
+  {
+    string str2 = SystemManager.database.GetLanguagePark("skill", "skill_lvl_name");
+    TipDatas tipDatas = new TipDatas();
+    string str3 = SystemManager.database.GetLanguagePark("skillName", data.skid.ToString());
+    if (data.islearn)
+    {
+      tipDatas.curSkillName = DebugTrace.Printf(str2, str3, data.sklvl.ToString());
+      tipDatas.curSkillTips = UIUtility.GetContentSkill(data, (int) data.sklvl);
+    }
+    tipDatas.nextSkillName = DebugTrace.Printf(str2, str3, (data.sklvl + 1U).ToString());
+    tipDatas.nextSkillTips = UIUtility.GetContentSkill(data, (int)data.sklvl + 1);
+    tipDatas.nextIdx = data.idx;
+    return tipDatas;
+  }
+
+  public TipDatas getSkillTipsData(skillbooks data, List<skillsInfo> arr)
+  {
+    cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf((int) data.bkid);
+    if (cfgSkillSkillBook == null)
+      return (TipDatas) null;
+    TipDatas tipDatas = new TipDatas();
+    // The next skill shown is the last skill slot in the next book level's row.
+    int lvl = (int) data.bk_lvl + 1;
+    List<cfg_skill_bk_skill> bkSkillForBkLvl = this.getBookSkillForBkLvl(cfgSkillSkillBook, lvl);
+    cfg_skill_bk_skill cfgSkillBkSkill = (cfg_skill_bk_skill) null;
+    if (bkSkillForBkLvl != null && bkSkillForBkLvl.Count > 0)
+      cfgSkillBkSkill = bkSkillForBkLvl[bkSkillForBkLvl.Count - 1];
+    for (int index = 0; index < arr.Count; ++index)
+    {
+      skillsInfo skillsInfo = arr[index];
+      // When several skills are learned, the current skill shown is the last one in the list.
+      if (skillsInfo.islearn)
+      {
+        string str2 = SystemManager.database.GetLanguagePark("skillName", skillsInfo.skid.ToString());
+        // Here fatallvl is appended as plain text. The next level line below uses it as a format
+        // string.
+        tipDatas.curSkillName = str2 + skillsInfo.sklvl.ToString() + SystemManager.database.GetLanguagePark("ui_text", "fatallvl");
+        tipDatas.curSkillTips = UIUtility.GetContentSkill(skillsInfo, (int) skillsInfo.sklvl);
+        tipDatas.curIdx = skillsInfo.idx;
+      }
+      if (cfgSkillBkSkill != null)
+      {
+        string str2 = SystemManager.database.GetLanguagePark("skillName", cfgSkillBkSkill.skid.ToString());
+        tipDatas.nextSkillName = str2 + DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), cfgSkillBkSkill.sklvl.ToString());
+        tipDatas.nextSkillTips = UIUtility.GetContentSkill(this.changeVariantForSkillsInfo(cfgSkillBkSkill), cfgSkillBkSkill.sklvl);
+        tipDatas.nextIdx = cfgSkillBkSkill.idx;
+      }
+      int bookQual = CfgDatabase.clientGeneralConfig.getBookQual((int) data.bkid);
+    }
+    return tipDatas;
+  }
+
+  protected List<cfg_skill_bk_skill> getBookSkillForBkLvl(cfg_skill_skill_book bookConf, int lvl)
+  {
+    if (bookConf.bk_lvl != null)
+    {
+      cfg_skill_bk_lvl_dict bkLvl = bookConf.bk_lvl;
+      using (List<cfg_skill_bk_lvl>.Enumerator enumerator = bkLvl.ValueList.GetEnumerator())
+      {
+        while (enumerator.MoveNext())
+        {
+          cfg_skill_bk_lvl current = enumerator.Current;
+          if (current.lvl == lvl)
+            return current.bk_skill;
+        }
+      }
+    }
+    return (List<cfg_skill_bk_skill>) null;
+  }
+
+  protected List<PlayerSkills.cur_process> getCurProcessBarValue(List<skillsInfo> showArr)
+  {
+    // When given null, this falls back to the list for the selected book, which is itself null if
+    // the attack tab has no books.
+    if (showArr == null)
+      showArr = this.getCurNeedShowBookSkill();
+    List<PlayerSkills.cur_process> curProcessList = new List<PlayerSkills.cur_process>();
+    for (int index = 0; index < showArr.Count; ++index)
+    {
+      skillsInfo skill = showArr[index];
+      // Only skills with idx 0 and, in a list of more than two, idx 1 produce a bar entry. idx 1
+      // is dropped from a two-entry list, and idx 2 is always dropped.
+      if (showArr.Count == 2 && (int) skill.idx == 1)
+      {
+      }
+      else
+      {
+                if (skill.idx == 2)
+                {
+                    continue;
+                }
+                PlayerSkills.cur_process curProcess = new PlayerSkills.cur_process();
+                curProcess.idx = (int)skill.idx;
+                curProcess.max = 100U;
+                curProcess.cur = this.getProcessNum(skill);
+                curProcessList.Add(curProcess);
+            }
+
+    }
+    return curProcessList;
+  }
+
+  protected int getProcessNum(skillsInfo skill)
+  {
+    cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf((int) skill.bkid);
+    if (cfgSkillSkillBook == null)
+      return 0;
+    cfg_skill_bk_lvl_dict bkLvl = cfgSkillSkillBook.bk_lvl;
+    // The maximum level is read from the last configured book level, as in isBookSkillCanLearn.
+    List<cfg_skill_bk_skill> bkSkill = bkLvl[bkLvl.Count - 1].bk_skill;
+    for (int index = 0; index < bkSkill.Count; ++index)
+    {
+      cfg_skill_bk_skill cfgSkillBkSkill = bkSkill[index];
+      if (cfgSkillBkSkill.skid == (long) skill.skid)
+      {
+        // The bar fill is a percentage of the skill's maximum level, rounded up. For example,
+        // level 1 of a maximum of 3 gives ceil(33.3) = 34.
+        double num1 = 100f * ((float) skill.sklvl / cfgSkillBkSkill.sklvl);
+        double num2 = System.Math.Ceiling(num1);
+        return (int) num2;
+      }
+    }
+    return 0;
+  }
+
+  public skillsInfo changeMsgDataForSkillsInfo(NetSocket.Request.s2c_skill_learn msgData)
+  {
+    return new skillsInfo() { bkid = msgData.bkid, bk_lvl = msgData.bk_lvl, skid = msgData.skid, sklvl = msgData.sklvl, spt = msgData.spt, edu_id = msgData.edu_id };
+  }
+
+  public skillsInfo changeVariantForSkillsInfo(cfg_skill_bk_skill va)
+  {
+    return new skillsInfo() { skid = (uint) va.skid, sklvl = (uint) va.sklvl, idx = va.idx };
+  }
+
+  protected uint getLevelTxt(Cross.Variant objSkillConf)
+  {
+    uint num2 = 0;
+    Cross.Variant variant = objSkillConf["bk_lvl"];
+    if (variant != null)
+    {
+      using (List<Cross.Variant>.Enumerator enumerator = variant._intDct.GetEnumerator())
+      {
+        while (enumerator.MoveNext())
+        {
+          Cross.Variant current = enumerator.Current;
+          if (current != null)
+            ++num2;
+        }
+      }
+    }
+    // Counts non-null book levels minus one. With no levels this wraps to uint.MaxValue.
+    return num2 - 1U;
+  }
+
+  public void OnSelfLvlup(uint lvl)
+  {
+    uint carr = (uint) PlayerManager.characterInfo.carr;
+    uint camp = PlayerManager.characterInfo.camp;
+    cfg_client_general_lvlupbk lvlupBookdata = CfgDatabase.clientGeneralConfig.GetLvlupBookdata(carr, camp, lvl);
+    // Acts only when the config lists a book for this player level above the level the player
+    // already has.
+    if (lvlupBookdata == null || (long) lvlupBookdata.bk_lvl <= (long) GameDataManager.skillData.get_book_lvl((uint) lvlupBookdata.bkid))
+      return;
+    cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf(lvlupBookdata.bkid);
+    // The cost is taken for raising from bk_lvl - 1 to bk_lvl, which assumes the book is exactly
+    // one level below the target.
+    PlayerSkills.MultiNeed bookUpData = this.getBookUpData(bookConf, (uint) (lvlupBookdata.bk_lvl - 1));
+    // The failure messages go into the arrFailedMsg field, not a local variable, and nothing here
+    // shows them.
+    if (!this.isCanUpSkillLvl(bookUpData, out this.arrFailedMsg, -1, 0U))
+      return;
+    GameDataManager.skillData.SendSkillUpMsg((uint) lvlupBookdata.bkid, (byte) 2);
+  }
+
+  public override bool CheckRedPoint()
+    {
+        if (UIUtility.GetOpenFlagByName("技能"))
+        {
+            bool b = this._canLearnQiSkills();
+            bool c = this._CanlearnSkill();
+            bool d = this._CanLeaNAsss();
+        return b||c||d;
+        }
+    return false;
+  }
+
+  public bool _canLearnQiSkills()
+  {
+    OpenSystemPageData systemPageDataById = SystemManager.database.getOpenSystemPageDataById(1, 2);
+    if (PlayerManager.characterInfo.qexp > 0 && (long) PlayerManager.characterInfo.level >= (long) systemPageDataById.OpenLevel)
+    {
+      List<string> arrFailedMsg = new List<string>();
+      using (Dictionary<int, List<skillsInfo>>.Enumerator enumerator1 = this._qiGongSkillData.GetEnumerator())
+      {
+        while (enumerator1.MoveNext())
+        {
+          KeyValuePair<int, List<skillsInfo>> current1 = enumerator1.Current;
+          int key = current1.Key;
+          List<skillsInfo> skillsInfoList = current1.Value;
+          // Groups are checked in dictionary order. The first group whose key is above carrlvl
+          // ends the check with no red dot. The key is the group index, not the class level in
+          // curCarrLVL.
+          if (PlayerManager.characterInfo.carrlvl >= key)
+          {
+            for (int index = 0; index < skillsInfoList.Count; ++index)
+            {
+              cfg_skill_skill skillConf = CfgDatabase.svrSkillConfig.get_skill_conf((int) skillsInfoList[index].skid);
+              // The cost is read through GUIManager.SkillPanel, not this instance.
+              PlayerSkills.MultiNeed skillUpData = GUIManager.SkillPanel.getSkillUpData(skillConf, skillsInfoList[index].sklvl);
+              int maxlvl = CfgDatabase.svrSkillConfig.get_qexp_max_qigong_lvl((int) skillsInfoList[index].skid) + this.limitAddNum;
+              bool flag = this.isCanUpSkillLvl(skillUpData, out arrFailedMsg, maxlvl, skillsInfoList[index].sklvl);
+              if (flag)
+              {
+                if ((UnityEngine.Object) this.QiPoint != (UnityEngine.Object) null)
+                  this.QiPoint.SetActive(true);
+                return flag;
+              }
+            }
+          }
+          else
+          {
+            if ((UnityEngine.Object) this.QiPoint != (UnityEngine.Object) null)
+              this.QiPoint.SetActive(false);
+            return false;
+          }
+        }
+      }
+    }
+    if ((UnityEngine.Object) this.QiPoint != (UnityEngine.Object) null)
+      this.QiPoint.SetActive(false);
+    return false;
+  }
+
+  private bool _CanLeaNAsss()
+  {
+    // Assist red dots need player level 35 and check only books the player owns. Locked
+    // placeholders are not checked.
+    if (PlayerManager.characterInfo.level >= 35U)
+    {
+            List<string> arrFailedMsg = new List<string>();
+            for (int index = 0; index < this._assisBookArr.Count; ++index)
+            {
+                cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf((int)this._assisBookArr[index].bkid);
+                PlayerSkills.MultiNeed bookUpData = this.getBookUpData(bookConf, this._assisBookArr[index].bk_lvl);
+                bool flag = this.isCanUpSkillLvl(bookUpData, out arrFailedMsg, -1, 0U);
+                if (flag)
+                {
+                    this.AuxPoint.SetActive(true);
+                    return flag;
+                }
+            }
+        }
+    this.AuxPoint.SetActive(false);
+    return false;
+  }
+
+  private bool _CanlearnSkill()
+  {
+    if (this._atkBookArr == null)
+      return false;
+    if (this._resetAttkBookListarr == null)
+      return false;
+    for (int index = 0; index < this._resetAttkBookListarr.Count; ++index)
+    {
+      cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf((int) this._resetAttkBookListarr[index].bkid);
+      PlayerSkills.MultiNeed bookUpData = this.getBookUpData(bookConf, this._resetAttkBookListarr[index].bk_lvl);
+      // Attack red dots use the overload without messages, which also checks the class-level gate
+      // and includes locked placeholder books.
+      bool flag = this.isCanUpSkillLvl(bookUpData, -1, 0U);
+      if (flag)
+      {
+        this.AttPoint.SetActive(true);
+        return flag;
+      }
+    }
+    this.AttPoint.SetActive(false);
+    return false;
+  }
+
+    private void Creatcloak_Skills(Transform tf)
+  {
+    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.CloakSkillPrefab);
+    ((UnityEngine.Object) gameObject).name = 99.ToString("D10");
+    gameObject.transform.parent = tf;
+    gameObject.transform.localScale = Vector3.one;
+    this.cloakSkill.Add(gameObject.GetComponent<skillCloakprefab>());
+  }
+
+    public void initCloakSkillData()
+    {
+        if (this.firstopentog4)
+        {
+            ((Component)this.tips).gameObject.SetActive(true);
+            ((Component)this.tips).gameObject.SetActive(false);
+            cfg_general_education_dict educationConf = CfgDatabase.svrGeneralConfig.GetAllEducationConf();
+            for (int index1 = 0; index1 < educationConf.ValueList.Count; ++index1)
+            {
+                cfg_general_education education = educationConf.ValueList[index1];
+                if (education.skid > 0)
+                {
+                    this.isBreak = false;
+                    // Deduplicates education rows by skid, so each cloak skill gets one widget.
+                    for (int index2 = 0; index2 < this.cloakConf.Count; ++index2)
+                    {
+                        if (this.cloakConf[index2].skid == education.skid)
+                        {
+                            this.isBreak = true;
+                            break;
+                        }
+                    }
+                    if (!this.isBreak)
+                        this.cloakConf.Add(education);
+                }
+            }
+            // skillCont must match the number of widgets created in SetCloakSkill.
+            // RefreshCloakDate indexes cloakSkill up to it.
+            this.skillCont = this.cloakConf.Count;
+            this._cloakSkillList = GameDataManager.skillData.GetCloakSkillInfo();
+        }
+        this.SetNowCloakItem();
+    }
+
+  public void SetNowCloakItem()
+  {
+    // The current cloak slot is shown only when the main HUD's fourth skill button is visible and
+    // not locked.
+    if (GUIManager.MainGUIPanel.playerskillusec.skillbutton4.skillGo.activeSelf && GUIManager.MainGUIPanel.playerskillusec.skillbutton4.skillbtnState != SKillBtnState.Locked)
+    {
+      this.CloakSkillName.text = SystemManager.database.GetLanguagePark("itemname", GUIManager.MainGUIPanel.playerskillusec.skillbutton4.skillId.ToString());
+      this.CloakBagItem.SetValue(GUIManager.MainGUIPanel.playerskillusec.skillbutton4.skillId);
+      this.CloakBagItem.SetBgActive(false);
+    }
+    else
+    {
+      this.CloakSkillName.text = SystemManager.database.GetLanguagePark("account", "text_3");
+      this.CloakBagItem.SetValue((BagItem) null);
+      this.CloakBagItem.SetBgActive(false);
+    }
+  }
+
+  public void SetCloakSkill(List<skillsInfo> cloak)
+  {
+    if (!this.firstopentog4)
+      return;
+    for (int index = 0; index < this.cloakConf.Count; ++index)
+    {
+      cfg_general_education education = this.cloakConf[index];
+      if (education.skid > 0)
+        this.Creatcloak_Skills(this.tfLeftList4);
+    }
+    this.RefreshCloakDate(cloak);
+  }
+
+  public void RefreshCloakDate(List<skillsInfo> cloak)
+    {
+        if (this.cloakSkill == null || cloak == null)
+            return;
+        for (int index1 = 0; index1 < this.skillCont; ++index1)
+        {
+            cfg_general_education education = this.cloakConf[index1];
+            if (education.skid > 0)
+            {
+                this.cloakSkill[index1].SetData((uint)education.skid);
+                this.cloakSkill[index1]._setMlus(false);
+                ((Component)this.cloakSkill[index1]).transform.parent = this.tfLeftList4;
+                ((Component)this.cloakSkill[index1]).transform.localScale = Vector3.one;
+            }
+        }
+        // Learned cloak skills overwrite their placeholder widget, matched by id. The widget is
+        // renamed with its index so the grid sorts it.
+        for (int index1 = 0; index1 < cloak.Count; ++index1)
+        {
+            uint skid = cloak[index1].skid;
+            for (int index2 = 0; index2 < this.skillCont; ++index2)
+            {
+                if ((int)this.cloakSkill[index2].id == (int)skid)
+                {
+                    this.cloakSkill[index2].SetData(cloak[index1]);
+                    this.cloakSkill[index2]._setMlus(true);
+                    ((UnityEngine.Object)((Component)this.cloakSkill[index2]).gameObject).name = index2.ToString("D10");
+                    ((Component)this.cloakSkill[index2]).transform.parent = this.tfLeftList4;
+                    ((Component)this.cloakSkill[index2]).transform.localScale = Vector3.one;
+                    break;
+                }
+            }
+        }
+        this.gridOne.repositionNow = true;
+        // The message checks the child count, not learned skills, so it shows only when no cloak
+        // widget exists at all.
+        if (this.tfLeftList4.childCount == 0)
+            this.NoCloakSkillMsg.SetActive(true);
+        else
+            this.NoCloakSkillMsg.SetActive(false);
+    }
+
+    public void OnClickOpenCloak()
+  {
+    // The callback reopens this pad on the cloak tab when the cloak pad closes.
+    needCallBack = true;
+	  callback = (() =>
+	  {
+		  this.LeftTog1.Set(false);
+		  this.LeftTog2.Set(false);
+		  this.LeftTog3.Set(false);
+		  this.LeftTog4.Set(true);
+		  this.showTog4();
+	  });
+    // This pad is hidden before the cloak pad is shown, so the two are never open together.
+    GUIManager.SkillPanel.ShowPad(false);
+    GUIManager.PadCloak.ShowPad(true);
+  }
+
+  public class MultiNeed
+  {
+    public uint up_level;
+    public uint up_skexp;
+    public uint gld_cost;
+    public List<PlayerSkills.multiNeedItm> needItm;
+    public uint plv;
+    public uint qexp;
+    public uint lvexp;
+    public uint need_skill;
+    public uint need_skill_lvl;
+    public uint needCarrlvl;
+  }
+
+  public class multiNeedItm
+  {
+    public uint upitm;
+    public uint upitmcnt;
+  }
+
+  public class cur_process
+  {
+    public int idx;
+    public int cur;
+    public uint max = 100;
+  }
+}

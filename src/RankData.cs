@@ -1,0 +1,372 @@
+using System;
+using System.Collections.Generic;
+using NetSocket;
+using NetSocket.Request;
+using XLua;
+[Hotfix]
+public class RankData
+{
+	/// <summary>
+	/// Cached ranking pages keyed by rnk_tp. Later pages of the same type are merged into the first
+	/// response object stored for that type.
+	/// </summary>
+	protected Dictionary<uint, s2c_get_rank_info_res> _rankData;
+
+	protected s2c_get_rank_info_res _curRankData;
+
+	public s2c_get_rank_info_res curRankData
+	{
+		get
+		{
+			return _curRankData;
+		}
+	}
+
+	public RankData()
+	{
+		_rankData = new Dictionary<uint, s2c_get_rank_info_res>();
+	}
+
+	/// <summary>
+	/// A response holding exactly one entry that is the local character is treated as the player's
+	/// own row. It goes straight to the panel and leaves the cache and curRankData untouched.
+	/// </summary>
+	public void setRankData(s2c_get_rank_info_res msgData)
+	{
+		bool flag = msgData.infos.Count == 1 && (long)msgData.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
+		if (flag)
+		{
+			GUIManager.PadRank.refreshRank(msgData);
+		}
+		else
+		{
+			_curRankData = msgData;
+			// The first response for a type is stored as is. Later ones are merged into it by
+			// absolute position, begin_idx + i.
+			bool flag2 = !_rankData.ContainsKey(msgData.rnk_tp);
+			if (flag2)
+			{
+				_rankData[msgData.rnk_tp] = msgData;
+			}
+			else
+			{
+				for (int i = 0; i < msgData.infos.Count; i++)
+				{
+					// A position at or past the end of the cached list is appended rather than
+					// indexed. With 10 cached entries and begin_idx 20, the new rows land at 10,
+					// 11 and so on, not at 20, so pages must arrive in order to keep positions
+					// true.
+					bool flag3 = _rankData[msgData.rnk_tp].infos.Count <= i + (long)((ulong)msgData.begin_idx);
+					if (flag3)
+					{
+						_rankData[msgData.rnk_tp].infos.Add(msgData.infos[i]);
+					}
+					else
+					{
+						_rankData[msgData.rnk_tp].infos[i + (int)msgData.begin_idx] = msgData.infos[i];
+					}
+				}
+				s2c_get_rank_info_res cachedData = _rankData[msgData.rnk_tp];
+				// A later page that omits the player's own index keeps the one already cached
+				// instead of clearing it.
+				bool flag4 = msgData.self_idx <= 0 && cachedData.self_idx > 0;
+				if (flag4)
+				{
+					msgData.self_idx = cachedData.self_idx;
+				}
+				// Header fields are copied onto the cached object so that expire_tm and self_idx
+				// reflect the latest page while infos keeps the merged rows.
+				cachedData.rnk_tp = msgData.rnk_tp;
+				cachedData.begin_idx = msgData.begin_idx;
+				cachedData.expire_tm = msgData.expire_tm;
+				cachedData.sub_tp = msgData.sub_tp;
+				cachedData.max_cnt = msgData.max_cnt;
+				cachedData.self_idx = msgData.self_idx;
+				cachedData.arenaid = msgData.arenaid;
+			}
+			// Type 27 is cached but never pushed to the ranking panel from here.
+			bool flag5 = msgData.rnk_tp != 27u;
+			if (flag5)
+			{
+				GUIManager.PadRank.refreshRank(msgData);
+			}
+		}
+	}
+
+	/// <summary>
+	/// end_idx stays 0. needLoadAgain therefore only checks presence and expiry, and when it
+	/// reports no reload the loop below runs for a negative count cast from uint, so no rows are
+	/// added for begin_idx of 0.
+	/// </summary>
+	public void get_rank_info_by_cross_war(c2s_get_rank_info data)
+	{
+		uint rnk_tp = data.rnk_tp;
+		uint begin_idx = data.begin_idx;
+		uint end_idx = 0u;
+		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
+		c2s_get_rank_info.rnk_tp = rnk_tp;
+		c2s_get_rank_info.begin_idx = begin_idx;
+		bool flag = data.rnk_cnt > 0u;
+		if (flag)
+		{
+			c2s_get_rank_info.rnk_cnt = data.rnk_cnt;
+		}
+		bool flag2 = needLoadAgain(rnk_tp, begin_idx, end_idx);
+		if (flag2)
+		{
+			get_rank_info(c2s_get_rank_info);
+		}
+		else
+		{
+			s2c_get_rank_info_res s2c_get_rank_info_res = new s2c_get_rank_info_res();
+			s2c_get_rank_info_res.infos = new List<msg_rank_info>();
+			for (int i = 0; i < (int)(end_idx - begin_idx); i++)
+			{
+				s2c_get_rank_info_res.infos.Add(_rankData[rnk_tp].infos[(int)begin_idx + i]);
+			}
+			s2c_get_rank_info_res.self_idx = 0;
+			bool flag3 = _rankData[rnk_tp].self_idx > 0;
+			if (flag3)
+			{
+				s2c_get_rank_info_res.self_idx = _rankData[rnk_tp].self_idx;
+			}
+			s2c_get_rank_info_res.rnk_tp = rnk_tp;
+			s2c_get_rank_info_res.begin_idx = begin_idx;
+			bool flag4 = rnk_tp != 27u;
+			if (flag4)
+			{
+				GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The count is turned into an inclusive end index. For example, cnt 10 sends end_idx 9. A cnt
+	/// of 0 wraps to uint.MaxValue.
+	/// </summary>
+	public void GetOleraneInfo(uint tp, uint begin_index, uint cnt)
+	{
+		cnt -= 1u;
+		sendGetchallengePlayerMsg(tp, begin_index, cnt);
+	}
+
+	/// <summary>
+	/// Converts arena ladder rows into ranking entries and caches them under the ladder's tp. The
+	/// merge rules are the same as setRankData, but the header fields are not refreshed and type 27
+	/// is not filtered.
+	/// </summary>
+	public void refreshOleraneInfo(s2c_olarena_ladder tempMsgData)
+	{
+		s2c_get_rank_info_res s2c_get_rank_info_res = new s2c_get_rank_info_res();
+		s2c_get_rank_info_res.rnk_tp = (uint)tempMsgData.tp;
+		s2c_get_rank_info_res.begin_idx = tempMsgData.begin_idx;
+		s2c_get_rank_info_res.infos = new List<msg_rank_info>();
+		for (int i = 0; i < tempMsgData.ldr.Count; i++)
+		{
+			msg_rank_info msg_rank_info = new msg_rank_info();
+			msg_rank_info.cid = (int)tempMsgData.ldr[i].id;
+			msg_rank_info.rnkv = (uint)tempMsgData.ldr[i].combpt;
+			msg_rank_info.name = tempMsgData.ldr[i].name;
+			bool ismon = tempMsgData.ldr[i].ismon;
+			if (ismon)
+			{
+				// For monsters the name comes from the localized table, keyed by the ldr id.
+				msg_rank_info.name = SystemManager.database.GetLanguagePark("monName", tempMsgData.ldr[i].id.ToString());
+			}
+			msg_rank_info.carr = tempMsgData.ldr[i].carr;
+			msg_rank_info.camp = tempMsgData.ldr[i].camp;
+			msg_rank_info.isMon = tempMsgData.ldr[i].ismon;
+			msg_rank_info.carrlvl = tempMsgData.ldr[i].carrlv;
+			s2c_get_rank_info_res.infos.Add(msg_rank_info);
+		}
+		bool flag = s2c_get_rank_info_res.infos.Count == 1 && (long)s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
+		if (flag)
+		{
+			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+		}
+		else
+		{
+			_curRankData = s2c_get_rank_info_res;
+			bool flag2 = !_rankData.ContainsKey(s2c_get_rank_info_res.rnk_tp);
+			if (flag2)
+			{
+				_rankData[s2c_get_rank_info_res.rnk_tp] = s2c_get_rank_info_res;
+			}
+			else
+			{
+				for (int i = 0; i < s2c_get_rank_info_res.infos.Count; i++)
+				{
+					bool flag3 = _rankData[s2c_get_rank_info_res.rnk_tp].infos.Count <= i + (long)((ulong)s2c_get_rank_info_res.begin_idx);
+					if (flag3)
+					{
+						_rankData[s2c_get_rank_info_res.rnk_tp].infos.Add(s2c_get_rank_info_res.infos[i]);
+					}
+					else
+					{
+						_rankData[s2c_get_rank_info_res.rnk_tp].infos[i + (int)s2c_get_rank_info_res.begin_idx] = s2c_get_rank_info_res.infos[i];
+					}
+				}
+			}
+			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+		}
+	}
+
+	public void GetOleraneSelfInfo()
+	{
+		// Arena ladder tp 4 requests the player's own ladder info, with no index range.
+		sendSelfChallengeInfoMsg(4);
+	}
+
+	public void refreshOleraneSelfInfo(s2c_olarena_ladder msgdata)
+	{
+		bool flag = msgdata != null;
+		if (flag)
+		{
+			GUIManager.PadRank.SetMyPvpRank(msgdata);
+		}
+	}
+
+	public void sendGetchallengePlayerMsg(uint tp, uint begin_idx, uint end_idx)
+	{
+		c2s_olarena_ladder c2s_olarena_ladder = new c2s_olarena_ladder();
+		c2s_olarena_ladder.tp = (int)tp;
+		c2s_olarena_ladder.begin_idx = begin_idx;
+		c2s_olarena_ladder.end_idx = end_idx;
+		NetworkManager.ClientHandle.Send(c2s_olarena_ladder);
+	}
+
+	public void sendSelfChallengeInfoMsg(int tp)
+	{
+		c2s_olarena_ladder c2s_olarena_ladder = new c2s_olarena_ladder();
+		c2s_olarena_ladder.tp = tp;
+		NetworkManager.ClientHandle.Send(c2s_olarena_ladder);
+	}
+
+	private bool needLoadAgain(uint type, uint begin_idx, uint end_idx)
+	{
+		bool flag = !_rankData.ContainsKey(type);
+		bool result;
+		if (flag)
+		{
+			result = true;
+		}
+		else
+		{
+			// The uint comparison reloads when fewer entries are cached than the requested end.
+			bool flag2 = _rankData[type].infos.Count < end_idx;
+			if (flag2)
+			{
+				result = true;
+			}
+			else
+			{
+				// expire_tm is scaled from seconds to milliseconds to compare with server time.
+				// The uint product wraps once expire_tm exceeds about 4.29 million seconds.
+				uint num = _rankData[type].expire_tm * 1000u;
+				uint num2 = Convert.ToUInt32(Connection.cur_server_tm);
+				result = (num2 > num);
+			}
+		}
+		return result;
+	}
+
+	public void get_rank_info(c2s_get_rank_info data)
+	{
+		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
+		c2s_get_rank_info.rnk_tp = data.rnk_tp;
+		c2s_get_rank_info.begin_idx = data.begin_idx;
+		bool flag = data.rnk_cnt > 0u;
+		if (flag)
+		{
+			c2s_get_rank_info.rnk_cnt = data.rnk_cnt;
+		}
+		NetworkManager.ClientHandle.Send(c2s_get_rank_info);
+	}
+
+	public void get_rank_info_by_tp(uint tp, uint begin_index, uint cnt)
+	{
+		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
+		c2s_get_rank_info.rnk_tp = tp;
+		c2s_get_rank_info.begin_idx = begin_index;
+		c2s_get_rank_info.rnk_cnt = cnt;
+		NetworkManager.ClientHandle.Send(c2s_get_rank_info);
+	}
+
+	public void get_rank_info_with_carr(uint tp, uint begin_idx, uint end_idx, uint rnk_carr)
+	{
+		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
+		c2s_get_rank_info.rnk_tp = tp;
+		c2s_get_rank_info.begin_idx = begin_idx;
+		// The count is derived as end minus begin. For example, 0..20 asks for 20 entries. An end
+		// below begin wraps around.
+		c2s_get_rank_info.rnk_cnt = end_idx - begin_idx;
+		c2s_get_rank_info.condition = new msg_condition();
+		c2s_get_rank_info.condition.carr = (int)rnk_carr;
+		NetworkManager.ClientHandle.Send(c2s_get_rank_info);
+	}
+
+	public void refreshCrossHallData(s2c_award_res tempMsgData)
+	{
+		s2c_get_rank_info_res s2c_get_rank_info_res = new s2c_get_rank_info_res();
+		s2c_get_rank_info_res.rnk_tp = tempMsgData.tp;
+		s2c_get_rank_info_res.begin_idx = tempMsgData.begin_idx;
+		// selfidx takes precedence over self_idx when both are set. If both are 0, self_idx stays
+		// at its default.
+		bool flag = tempMsgData.self_idx > 0u;
+		if (flag)
+		{
+			s2c_get_rank_info_res.self_idx = tempMsgData.self_idx;
+		}
+		bool flag2 = tempMsgData.selfidx > 0u;
+		if (flag2)
+		{
+			s2c_get_rank_info_res.self_idx = tempMsgData.selfidx;
+		}
+		s2c_get_rank_info_res.infos = new List<msg_rank_info>();
+		for (int i = 0; i < tempMsgData.w_hexp_rnks.Count; i++)
+		{
+			msg_rank_info msg_rank_info = new msg_rank_info();
+			msg_rank_info.cid = (int)tempMsgData.w_hexp_rnks[i].cid;
+			msg_rank_info.rnkv = tempMsgData.w_hexp_rnks[i].hexpt;
+			msg_rank_info.name = tempMsgData.w_hexp_rnks[i].nm;
+			msg_rank_info.carr = (int)tempMsgData.w_hexp_rnks[i].carr;
+			msg_rank_info.camp = (int)tempMsgData.w_hexp_rnks[i].camp;
+			msg_rank_info.isMon = false;
+			// carrlvl takes the same carr value, because hall rows carry no separate level.
+			msg_rank_info.carrlvl = (int)tempMsgData.w_hexp_rnks[i].carr;
+			s2c_get_rank_info_res.infos.Add(msg_rank_info);
+		}
+		bool flag3 = s2c_get_rank_info_res.infos.Count == 1 && (long)s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
+		if (flag3)
+		{
+			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+		}
+		else
+		{
+			_curRankData = s2c_get_rank_info_res;
+			bool flag4 = !_rankData.ContainsKey(s2c_get_rank_info_res.rnk_tp);
+			if (flag4)
+			{
+				_rankData[s2c_get_rank_info_res.rnk_tp] = s2c_get_rank_info_res;
+			}
+			else
+			{
+				for (int i = 0; i < s2c_get_rank_info_res.infos.Count; i++)
+				{
+					bool flag5 = _rankData[s2c_get_rank_info_res.rnk_tp].infos.Count <= i + (long)((ulong)s2c_get_rank_info_res.begin_idx);
+					if (flag5)
+					{
+						_rankData[s2c_get_rank_info_res.rnk_tp].infos.Add(s2c_get_rank_info_res.infos[i]);
+					}
+					else
+					{
+						_rankData[s2c_get_rank_info_res.rnk_tp].infos[i + (int)s2c_get_rank_info_res.begin_idx] = s2c_get_rank_info_res.infos[i];
+					}
+				}
+			}
+			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+			// Only cross-hall data also refreshes the player's own info panel.
+			GUIManager.PadRank.refreshMyInfo(s2c_get_rank_info_res);
+		}
+	}
+}

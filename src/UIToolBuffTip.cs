@@ -1,0 +1,229 @@
+using System.Collections.Generic;
+using System;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Tooltip for one active state or bless. ShowData fills and shows it; Update keeps the countdown
+/// line fresh while a bless has under a day left.
+/// </summary>
+public class UIToolBuffTip : MonoBehaviour
+{
+    public UILabel BuffStr;
+
+    public Transform pos;
+
+    public UILabel Bufftime;
+
+    private float _endtime;
+
+    private string _timestr;
+
+    /// <summary>
+    /// Builds the same text as ShowData without touching position or label. On the pet-skill path
+    /// it returns after the name and only the first desc line; with no desc entries it falls
+    /// through and hides the tooltip.
+    /// </summary>
+    public string StartShowDatas(msg_state_par _data)
+    {
+        _timestr = String.Empty;
+        String str = String.Empty;
+        if (_data.petSkillId > 0)
+        {
+            str += SystemManager.database.GetLanguagePark("buffStateName", "state_" + _data.petSkillId) + "\n";
+            for (int j = 0; j < _data.desc.Count; j++)
+            {
+                str += _data.desc[j]._str + "\n";
+                return str;
+            }
+        }
+        else
+        {
+            return str = _openbuff(_data);
+        }
+
+        gameObject.SetActive(false);
+
+        return str;
+    }
+
+    /// <summary>
+    /// flag false only hides the tooltip. _timestr is cleared first so a countdown from the
+    /// previous buff stops unless _openbuff sets it again.
+    /// </summary>
+    public void ShowData(bool flag, msg_state_par _data,Transform _pos)
+    {
+        if (flag)
+        {
+            _timestr = String.Empty;
+            pos.position = _pos.position;
+            String str = String.Empty;
+            if (_data.petSkillId > 0)
+            {
+                str += SystemManager.database.GetLanguagePark("buffStateName", "state_" + _data.petSkillId) + "\n";
+                for (int j = 0; j < _data.desc.Count; j++)
+                {
+                    str += _data.desc[j]._str + "\n";
+                }
+            }
+            else
+            {
+                str = _openbuff(_data);
+            }
+            BuffStr.text = str;
+
+            gameObject.SetActive(true);
+        }
+        else
+        {
+            gameObject.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// Bless entries read their config by id and show days or a live countdown. Other states list
+    /// each sub-state and a fixed seconds value. An unknown bless id yields an empty body.
+    /// </summary>
+    private string _openbuff(msg_state_par data)
+    {
+        String str = String.Empty;
+        if (data.bless)
+        {
+            cfg_skill_bstate _cfg = CfgDatabase.svrSkillConfig.get_bless_data((int)data.id);
+            if (_cfg != null)
+            {
+                str = UIUtility.GetHtmlText("UITileBuff", "buffTip");
+                str = DebugTrace.Printf(str, SystemManager.database.GetLanguagePark("buffStateName", (_cfg.name)));
+                string desc = UIUtility.GetBlessDesc(data);
+                str += desc;
+                float timeEnd = data.end_tm;
+                _endtime = timeEnd;
+                // cur_server_tm is divided by 1000 here to compare it with end_tm as seconds; only
+                // the absolute gap is used for the day count.
+                float fromPresentTime = (NetSocket.Connection.cur_server_tm / 1000) - timeEnd;
+                int day = UIUtility.get_day((int)Mathf.Abs(fromPresentTime));
+                if (day > 0)
+                {
+                    string dayStr = SystemManager.database.GetLanguagePark("tool_tip", "t_day");
+                    string durationText = SystemManager.database.GetLanguagePark("UITileBuff", "duration");
+                    string time = DebugTrace.Printf(dayStr, day.ToString());
+                    str += durationText + "[9cb3ff]" + time + "\n";
+                }
+                else
+                {
+                    string durationText = SystemManager.database.GetLanguagePark("UITileBuff", "duration");
+                    // Under a day left: the text without the duration line is kept in _timestr so
+                    // Update can rebuild the line each frame. The uint cast assumes end_tm has not
+                    // passed yet.
+                    string durationTime = UIUtility.get_time((uint)(timeEnd - (NetSocket.Connection.cur_server_tm / 1000)), true, true);
+                    _timestr = str;
+                    str += durationText + "[9cb3ff]" + durationTime + "\n";
+                }
+            }
+        }
+        else
+        {
+            uint stateId = data.id;
+            var state_desc = CfgDatabase.svrSkillConfig.get_state_desc((int)data.id);
+            int i = 0;
+            str = UIUtility.GetHtmlText("UITileBuff", "buffTip");
+            str = DebugTrace.Printf(str, SystemManager.database.GetLanguagePark("buffStateName", (state_desc.name)));
+            List<cfg_skill_s_states> statelist = state_desc.s_states;
+            for (i = 0; i < statelist.Count; i++)
+            {
+                cfg_skill_s_states t = statelist[i];
+                var content = UIUtility.GetHtmlText("UITileBuff", "stateStr");
+                str += DebugTrace.Printf(content, get_s_state_str(t));
+            }
+            // This branch uses the millisecond server clock, so the difference is divided by 1000
+            // and floored. For example a 12,400 ms gap shows as 12.
+            float fromPresentTime = Mathf.Floor((NetSocket.Connection.cur_server_ms_tm - data.end_tm) / 1000);
+
+            string durationTime = SystemManager.database.GetLanguagePark("UITileBuff", "durationTime");
+            string time = DebugTrace.Printf(durationTime, Mathf.Abs(fromPresentTime).ToString());
+            // The two templates are joined first and then formatted together, filling their
+            // placeholders with time and strDesc in that order.
+            str += UIUtility.GetHtmlText("UITileBuff","stateTime")+ UIUtility.GetHtmlText("UITileBuff","stateDesc");
+            string strDesc =UIUtility.GetHtmlText("UITileBuff","state_desc_" + stateId);
+            str = DebugTrace.Printf(str, time, strDesc);
+        }
+
+        // State 425 alone gets one more language line appended, keyed by its id.
+        if (data.id == 425)
+        {
+            str += SystemManager.database.GetLanguagePark("UITileBuff", data.id.ToString());
+        }
+        return str;
+    }
+
+    public void Update()
+    {
+        // Runs only while the label is visible and a countdown has been set, so closed or day-long
+        // tooltips cost nothing per frame.
+        if ((BuffStr != null) && BuffStr.gameObject.activeInHierarchy && !string.IsNullOrEmpty(_timestr))
+        {
+            string durationText = SystemManager.database.GetLanguagePark("UITileBuff", "duration");
+            string durationTime = UIUtility.get_time((uint)(_endtime - (NetSocket.Connection.cur_server_tm / 1000)), true, true);
+            string color = durationText + "[9cb3ff]" + durationTime + "\n";
+            BuffStr.text = _timestr + color;
+        }
+    }
+
+    /// <summary>
+    /// Maps bit flags to a single phrase. The first matching bit wins in the order 1, 2, 4, 8, 256,
+    /// 512, 1024, 2048, 4096, so an entry with several bits set shows one phrase.
+    /// </summary>
+    private string get_s_state_str(cfg_skill_s_states s_state)
+    {
+        int val = 0;
+        int state = 0;
+        string str = "";
+        string str1 = SystemManager.database.GetLanguagePark("UITileBuff", "cantMove");
+        string str2 = SystemManager.database.GetLanguagePark("UITileBuff", "cantAttack");
+        string str3 = SystemManager.database.GetLanguagePark("UITileBuff", "cantSkills");
+        string str4 = SystemManager.database.GetLanguagePark("UITileBuff", "cantUseItems");
+        string str5 = SystemManager.database.GetLanguagePark("UITileBuff", "recoveryStrengthPerSecond");
+        string str6 = SystemManager.database.GetLanguagePark("UITileBuff", "recoveryPowerPerSecond");
+        string str7 = SystemManager.database.GetLanguagePark("UITileBuff", "immunityMagic");
+        string str8 = SystemManager.database.GetLanguagePark("UITileBuff", "immunityPhysic");
+        string str9 = SystemManager.database.GetLanguagePark("UITileBuff", "hurtTransform");
+        if ((state & 1) == 1)
+        {
+            str = str1;
+        }
+        else if ((state & 2) == 2)
+        {
+            str = str2;
+        }
+        else if ((state & 4) == 4)
+        {
+            str = str3;
+        }
+        else if ((state & 8) == 8)
+        {
+            str = str4;
+        }
+        else if ((state & 256) == 256)
+        {
+            str = str5 + val;
+        }
+        else if ((state & 512) == 512)
+        {
+            str = str6 + val;
+        }
+        else if ((state & 1024) == 1024)
+        {
+            str = str7;
+        }
+        else if ((state & 2048) == 2048)
+        {
+            str = str8;
+        }
+        else if ((state & 4096) == 4096)
+        {
+            str = str9;
+        }
+        return str;
+    }
+ }

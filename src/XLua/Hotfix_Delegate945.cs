@@ -1,0 +1,9 @@
+namespace XLua
+{
+    /// <summary>
+    /// The patch returns a list of msg_cards.
+    /// </summary>
+    [HotfixDelegateAttribute]
+    public delegate System.Collections.Generic.List<msg_cards> __Gen_Hotfix_Delegate945(object p0);
+
+}

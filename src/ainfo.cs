@@ -1,0 +1,16 @@
+/// <summary>
+/// Holds a single pt value; the constructor may be hotfixed.
+/// </summary>
+public class ainfo
+{
+   public uint pt;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+
+   public ainfo()
+   {
+       if (_c__Hitfix0_ctor != null)
+       {
+           _c__Hitfix0_ctor.Invoke(this);
+       }
+   }
+}

@@ -1,0 +1,17 @@
+using System;
+#if UNITY_EDITOR
+using UnityEditor;
+#endif
+using UnityEngine;
+
+[Serializable]
+public class cfg_client_general_combpt
+{
+    public string attname;
+    public int per;
+
+    public cfg_client_general_combpt()
+    {
+        this.attname = string.Empty;
+    }
+}

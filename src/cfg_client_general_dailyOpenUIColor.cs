@@ -1,0 +1,15 @@
+using System;
+
+
+/// <summary>
+/// val starts empty when the data gives no colour.
+/// </summary>
+[Serializable]
+public class cfg_client_general_dailyOpenUIColor
+{
+    public string val;
+    public cfg_client_general_dailyOpenUIColor()
+    {
+        val = string.Empty;
+    }
+}

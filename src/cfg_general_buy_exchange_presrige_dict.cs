@@ -1,0 +1,10 @@
+using System;
+
+/// <summary>
+/// Table of cfg_general_buy_exchange_presrige records keyed by integer id. It has no members of its
+/// own.
+/// </summary>
+[Serializable]
+public class cfg_general_buy_exchange_presrige_dict : SerializableDictionary<int,cfg_general_buy_exchange_presrige>
+{
+}

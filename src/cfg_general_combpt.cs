@@ -1,0 +1,3 @@
+[System.Serializable]
+public partial class cfg_general_combpt {
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Table of cfg_general_marrydlg records keyed by integer id. It has no members of its own.
+/// </summary>
+[Serializable]
+public class cfg_general_marrydlg_dict : SerializableDictionary<int,cfg_general_marrydlg>
+{
+}

@@ -1,0 +1,10 @@
+using System;
+
+/// <summary>
+/// Table of cfg_general_pmkt_yb records keyed by integer id. It gives the generic dictionary a
+/// concrete serializable type.
+/// </summary>
+[Serializable]
+public class cfg_general_pmkt_yb_dict : SerializableDictionary<int,cfg_general_pmkt_yb>
+{
+}

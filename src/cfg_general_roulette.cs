@@ -1,0 +1,12 @@
+using System;
+using XLua;
+
+[System.Serializable]
+public class cfg_general_roulette {
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    public cfg_general_roulette() {
+        if (_c__Hitfix0_ctor != null) {
+            _c__Hitfix0_ctor.Invoke(this);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class cfg_item_itm_merge_grp_dict : SerializableDictionary<int, cfg_item_itm_merge_grp>{
+  private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+  public cfg_item_itm_merge_grp_dict() {
+    if (_c__Hitfix0_ctor != null) {
+      _c__Hitfix0_ctor(this);
+    }
+  }
+}

@@ -1,0 +1,15 @@
+using System;
+using DG.Tweening;
+using UnityEngine;
+using XLua;
+using LuaInterface;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds daily quest records keyed by int.
+/// </summary>
+[Serializable]
+public class cfg_mission_dmis_dict : SerializableDictionary<int, cfg_mission_dmis>
+{
+    public cfg_mission_dmis_dict() : base() {}
+}

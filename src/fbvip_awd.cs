@@ -1,0 +1,17 @@
+/// <summary>
+/// Pairs a lvl with its get_state.
+/// </summary>
+public class fbvip_awd
+{
+   public uint lvl;
+   public uint get_state;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+
+   public fbvip_awd()
+   {
+       if (_c__Hitfix0_ctor != null)
+       {
+           _c__Hitfix0_ctor.Invoke(this);
+       }
+   }
+}

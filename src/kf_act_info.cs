@@ -1,0 +1,31 @@
+using BehaviorDesigner.Runtime;
+using XLua;
+using NetSocket.Proto;
+using logic;
+using libx;
+using Cross;
+using APP = Cross.APP;
+
+/// <summary>
+/// Activity entry; all fields start at their defaults unless a constructor patch sets them.
+/// </summary>
+public class kf_act_info {
+    public int id;
+
+    public int mode;
+
+    public string type;
+
+    public bool cangetcnt;
+
+    public int loacl_act_id;
+
+
+
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    public kf_act_info() {
+        if (_c__Hitfix0_ctor != null) {
+            _c__Hitfix0_ctor(this);
+        }
+    }
+}

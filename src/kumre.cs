@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// winkpl and losekpl may each be null.
+/// </summary>
+public class kumre
+{
+   public bool ko;
+   public List<rndkpls> losekpl;
+   public rndkpls winkpl;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+
+   public kumre()
+   {
+       if (_c__Hitfix0_ctor != null)
+       {
+           _c__Hitfix0_ctor.Invoke(this);
+       }
+   }
+}

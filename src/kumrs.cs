@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// rndkpls stays null until filled by the message.
+/// </summary>
+public class kumrs
+{
+   public uint preptm;
+   public uint rndtm;
+   public List<rndkpls> rndkpls;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+
+   public kumrs()
+   {
+       if (_c__Hitfix0_ctor != null)
+       {
+           _c__Hitfix0_ctor.Invoke(this);
+       }
+   }
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// 飞行功能 
+///</summary>
+
+public class msg_fly
+{
+	// 地图编号
+	public uint tm;
+	
+	// X 坐标
+	public uint to_x;
+	
+	// Y 坐标
+	public uint to_y;
+	
+}

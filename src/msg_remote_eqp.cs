@@ -1,0 +1,7 @@
+/// <summary>
+/// 别人装备
+/// </summary>
+
+public class msg_remote_eqp:EquipInfo
+{
+}

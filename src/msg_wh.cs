@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds no fields; it only marks the message type.
+/// </summary>
+public class msg_wh
+{
+
+}

@@ -1,0 +1,17 @@
+/// <summary>
+/// Base of msg_cply_res; its hotfix also runs when a subclass is built.
+/// </summary>
+public class rndkpls
+{
+   public uint cid;
+   public uint pt;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+
+   public rndkpls()
+   {
+       if (_c__Hitfix0_ctor != null)
+       {
+           _c__Hitfix0_ctor.Invoke(this);
+       }
+   }
+}

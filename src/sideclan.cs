@@ -1,0 +1,18 @@
+/// <summary>
+/// clname stays null until assigned.
+/// </summary>
+public class sideclan
+{
+   public uint sideid;
+   public uint clanlvl;
+   public string clname;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+
+   public sideclan()
+   {
+       if (_c__Hitfix0_ctor != null)
+       {
+           _c__Hitfix0_ctor.Invoke(this);
+       }
+   }
+}
