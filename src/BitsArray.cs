@@ -219,7 +219,7 @@ public class BitsArray
         }
         // Scans for the null terminator. If none is found, the string comes back empty and the
         // position is unchanged.
-        for (uint i = read_byte_pos; i <= byte_ary.Length; i++)
+        for (uint i = read_byte_pos; i < byte_ary.Length; i++)
         {
             if (Convert.ToInt32(byte_ary.GetValue(i)) == 0)
             {
