@@ -916,6 +916,32 @@ public class CharacterBuilder : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Enters the world with the selected character: selects it on the server and waits in
+    /// _DoEnterGame for the login. isAuto is true when the code enters by itself (after creating a
+    /// character or reconnecting), so no button click is reported.
+    /// </summary>
+    public void OnClickEnter(bool isAuto)
+    {
+        // As with creation, a lost connection is reopened and the enter is run again after
+        // reconnecting.
+        if (!NetworkManager.ClientHandle.IsConnected)
+        {
+            NetworkManager.ClientHandle.needReConnect = true;
+            NetworkManager.ClientHandle.reChose = true;
+            NetworkManager.ClientHandle.EnterDo = new System.Action(() => OnClickEnter(isAuto));
+            StartCoroutine(SystemManager.instance.DoEnter((string)SystemManager.GetServerData(SystemManager.sid)["url"]));
+            return;
+        }
+        clickEnterTime = Time.realtimeSinceStartup;
+        SystemManager.instance.DoJoinGame();
+        StartCoroutine(_DoEnterGame());
+        if (!isAuto)
+        {
+            PlatformSdkManager.Instance.SDKEventPoint("Click_" + name + "_OnClickEnter", 1);
+        }
+    }
+
     private IEnumerator _DoEnterGame()
     {
         // Entering waits until the login flag is set and then until the object cache has nothing

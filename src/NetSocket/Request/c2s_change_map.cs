@@ -25,7 +25,7 @@ namespace NetSocket.Request{
 				message_stream.Write(byte_buffer,0,1);
 				message_stream.Write(tmp_bit_acs.byte_ary,0,(int)tmp_bit_acs.get_byte_size());
 				byte_buffer = message_stream.ToArray();
-				ms.WriteBytes(Protocol_base.make_rpc_pkg_header((uint)byte_buffer.Length+2,0));
+				ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((uint)byte_buffer.Length+2,0));
 				ms.WriteBytes(byte_buffer);
 				return ms.OutByte();
 			}

@@ -30,7 +30,7 @@ namespace NetSocket.Request
 			tmp.Write(t_buff, 0, 1);
 			tmp.Write(m_stream.byte_ary, 0, (int)m_stream.get_byte_size());
 			t_buff = tmp.ToArray();
-			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((uint)(t_buff.Length + 2), 0u));
+			ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((uint)(t_buff.Length + 2), 0u));
 			ms.WriteBytes(t_buff);
 			return ms.OutByte();
 		}

@@ -40,7 +40,7 @@ namespace NetSocket.Request
 			t_buff = tmp.ToArray();
 			// The header length counts the type byte and the bit stream plus 2. An empty stream
 			// gives 1 + 0 + 2 = 3.
-			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((uint)(t_buff.Length + 2), 0u));
+			ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((uint)(t_buff.Length + 2), 0u));
 			ms.WriteBytes(t_buff);
 			return ms.OutByte();
 		}

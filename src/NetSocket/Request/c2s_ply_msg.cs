@@ -1281,7 +1281,7 @@ namespace NetSocket.Request{
 				byte_buffer = message_stream.ToArray();
 				// The header is given the body length plus 2 and is written into ms before the
 				// body. Worked: a type byte plus 7 payload bytes is 8, passed as 10.
-				ms.WriteBytes(Protocol_base.make_rpc_pkg_header((uint)byte_buffer.Length+2,0));
+				ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((uint)byte_buffer.Length+2,0));
 				ms.WriteBytes(byte_buffer);
 				return ms.OutByte();
 			}
