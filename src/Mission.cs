@@ -2563,7 +2563,7 @@ public class Mission
         if (cntinfo == null)
             return 0;
         // Today's allowance for the level is bought count plus free count.
-        return cntinfo["buy_cnt"] + cntinfo["free_cnt"];
+        return cntinfo["buy_cnt"]._int + cntinfo["free_cnt"]._int;
     }
     //获取传功任务技能
     protected Variant getTranserMisLearnSkillName(cfg_var_base mis_data)
