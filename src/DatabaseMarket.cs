@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The server's market table (market): the shop's goods by kind.
+/// </summary>
+[Serializable]
+public class DatabaseMarket : MonoBehaviour
+{
+	public cfg_market_root data;
+	public DatabaseMarket()
+	{
+		data = new cfg_market_root();
+	}
+
+	public cfg_market_sell_dict get_sell_items()
+	{
+		return data.sell;
+	}
+
+	public List<cfg_market_hot> get_hot_items()
+	{
+		return data.hot;
+	}
+
+	public List<cfg_market_lottery> get_lottery_items()
+	{
+		return data.lottery;
+	}
+
+	public cfg_market_clan_dict get_clan_items()
+	{
+		return data.clan;
+	}
+
+	public cfg_market_bndsell_dict get_bndsell_items()
+	{
+		return data.bndsell;
+	}
+
+	public cfg_market_tmgx_sell_dict get_tmgx_sell_items()
+	{
+		return data.tmgx_sell;
+	}
+
+	public cfg_market_hsell_dict get_hexpShop_items()
+	{
+		return data.hsell;
+	}
+}
