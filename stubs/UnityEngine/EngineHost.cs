@@ -1,0 +1,272 @@
+// Not Unity API: the stand-in engine's face to the host program and the tests. The host sets the
+// folders, registers its scenes and calls RunFrame in its loop; this class drives the behaviours'
+// lifecycle (Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy),
+// coroutines, Invoke and the end-of-frame destroys.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public static class EngineHost
+    {
+        static string s_StreamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+        static string s_PersistentDataPath = Path.Combine(AppContext.BaseDirectory, "PersistentData");
+        static string s_DataPath = AppContext.BaseDirectory;
+        static float s_FrameSeconds = 1f / 30f;
+
+        /// <summary>Folder that Application.streamingAssetsPath gives (the game's shipped data).</summary>
+        public static string StreamingAssetsPath { get { return s_StreamingAssetsPath; } set { s_StreamingAssetsPath = value; } }
+
+        /// <summary>Folder that Application.persistentDataPath gives (writable; PlayerPrefs live here).</summary>
+        public static string PersistentDataPath { get { return s_PersistentDataPath; } set { s_PersistentDataPath = value; PlayerPrefs.Unload(); } }
+
+        /// <summary>Folder that Application.dataPath gives.</summary>
+        public static string DataPath { get { return s_DataPath; } set { s_DataPath = value; } }
+
+        /// <summary>Seconds that one RunFrame advances game time by (Time.deltaTime at timeScale 1); default 1/30.</summary>
+        public static float FrameSeconds { get { return s_FrameSeconds; } set { s_FrameSeconds = value; } }
+
+        /// <summary>True once the game has called Application.Quit; the host ends its loop.</summary>
+        public static bool QuitRequested { get; internal set; }
+
+        /// <summary>Registers what builds the scene of that name when SceneManager loads it (replaces an earlier one).</summary>
+        public static void RegisterScene(string name, Action build)
+        {
+            SceneManager.s_Builders[name] = build;
+        }
+
+        // Destroys queued with their due time (game time).
+        static readonly List<KeyValuePair<Object, float>> s_Destroys = new List<KeyValuePair<Object, float>>();
+        // Every behaviour that the frame loop updates, in the order they were added.
+        static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
+        static float s_FixedAccumulator;
+
+        /// <summary>Runs one frame: scene loads, Start, FixedUpdate, Update, coroutines, Invoke, LateUpdate, end-of-frame routines, destroys.</summary>
+        public static void RunFrame()
+        {
+            Time.s_FrameCount++;
+            Time.s_UnscaledDeltaTime = s_FrameSeconds;
+            Time.s_DeltaTime = s_FrameSeconds * Time.timeScale;
+            Time.s_UnscaledTime += Time.s_UnscaledDeltaTime;
+            Time.s_Time += Time.s_DeltaTime;
+
+            SceneManager.RunPendingLoads();
+
+            MonoBehaviour[] all = s_Behaviours.ToArray();
+            foreach (MonoBehaviour b in all)
+            {
+                if (!b.m_Destroyed && !b.m_Started && b.isActiveAndEnabled)
+                {
+                    b.m_Started = true;
+                    Call(b, "Start");
+                }
+            }
+
+            s_FixedAccumulator += Time.s_DeltaTime;
+            while (s_FixedAccumulator >= Time.fixedDeltaTime)
+            {
+                s_FixedAccumulator -= Time.fixedDeltaTime;
+                Time.s_FixedTime += Time.fixedDeltaTime;
+                foreach (MonoBehaviour b in all)
+                    if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) Call(b, "FixedUpdate");
+                StepCoroutines(all, c => c.WaitsForFixedUpdate);
+            }
+
+            foreach (MonoBehaviour b in all)
+                if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) Call(b, "Update");
+
+            StepCoroutines(all, c => !c.WaitsForEndOfFrame && !c.WaitsForFixedUpdate);
+            RunInvokes(all);
+
+            foreach (MonoBehaviour b in all)
+                if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) Call(b, "LateUpdate");
+
+            StepCoroutines(s_Behaviours.ToArray(), c => c.WaitsForEndOfFrame);
+            RunDestroys();
+        }
+
+        /// <summary>For tests: destroys every object, forgets the scenes, and puts time back to zero.</summary>
+        public static void Reset()
+        {
+            foreach (Object o in Object.LiveObjects())
+                if (o is GameObject && ((GameObject)o).transform.parent == null) Object.DestroyImmediate(o);
+            foreach (Object o in Object.LiveObjects()) Object.DestroyImmediate(o);
+            Object.s_Live.Clear();
+            Transform.ClearRoots();
+            s_Behaviours.Clear();
+            s_Destroys.Clear();
+            s_FixedAccumulator = 0f;
+            SceneManager.Reset();
+            Time.Reset();
+            QuitRequested = false;
+        }
+
+        static void StepCoroutines(MonoBehaviour[] behaviours, Predicate<Coroutine> which)
+        {
+            foreach (MonoBehaviour b in behaviours)
+            {
+                if (b.m_Destroyed || b.m_Coroutines.Count == 0) continue;
+                foreach (Coroutine co in b.m_Coroutines.ToArray())
+                    if (!co.m_Done && which(co)) co.Step();
+            }
+        }
+
+        static void RunInvokes(MonoBehaviour[] behaviours)
+        {
+            foreach (MonoBehaviour b in behaviours)
+            {
+                if (b.m_Destroyed || b.m_Invokes.Count == 0) continue;
+                foreach (InvokeEntry e in b.m_Invokes.ToArray())
+                {
+                    if (Time.time < e.Due || !b.m_Invokes.Contains(e)) continue;
+                    if (e.Rate > 0f) e.Due += e.Rate;
+                    else b.m_Invokes.Remove(e);
+                    MethodInfo m = Messages.Find(b.GetType(), e.MethodName, null);
+                    if (m == null || m.GetParameters().Length != 0)
+                    {
+                        Debug.LogError("Trying to Invoke method: " + b.GetType().Name + "." + e.MethodName + " couldn't be called.");
+                        continue;
+                    }
+                    Invoke(b, m);
+                    if (b.m_Destroyed) break;
+                }
+            }
+        }
+
+        static void RunDestroys()
+        {
+            float now = Time.time;
+            List<Object> due = new List<Object>();
+            for (int i = s_Destroys.Count - 1; i >= 0; i--)
+            {
+                if (s_Destroys[i].Value > now) continue;
+                due.Add(s_Destroys[i].Key);
+                s_Destroys.RemoveAt(i);
+            }
+            for (int i = due.Count - 1; i >= 0; i--)
+                if (due[i] != null) due[i].DestroyNow();
+        }
+
+        internal static void QueueDestroy(Object obj, float delay)
+        {
+            s_Destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + Mathf.Max(0f, delay)));
+        }
+
+        // Lifecycle messages found by name on the behaviour's class, cached per class.
+        static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_Methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
+
+        static MethodInfo Lifecycle(Type type, string name)
+        {
+            Dictionary<string, MethodInfo> byName;
+            if (!s_Methods.TryGetValue(type, out byName))
+            {
+                byName = new Dictionary<string, MethodInfo>();
+                s_Methods[type] = byName;
+            }
+            MethodInfo m;
+            if (!byName.TryGetValue(name, out m))
+            {
+                for (Type t = type; t != null && t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
+                    m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                byName[name] = m;
+            }
+            return m;
+        }
+
+        static void Call(MonoBehaviour b, string name)
+        {
+            MethodInfo m = Lifecycle(b.GetType(), name);
+            if (m != null) Invoke(b, m);
+        }
+
+        // Runs a message as the engine does: an exception is logged and the frame goes on. A routine it returns is started.
+        static void Invoke(MonoBehaviour b, MethodInfo m)
+        {
+            try
+            {
+                object result = m.Invoke(b, null);
+                System.Collections.IEnumerator routine = result as System.Collections.IEnumerator;
+                if (routine != null && !b.m_Destroyed) b.StartCoroutine(routine);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException ?? e);
+            }
+        }
+
+        // Brings a behaviour's Awake/OnEnable/OnDisable in line with its enabled flag and its object's activity.
+        static void Sync(MonoBehaviour b)
+        {
+            if (b.m_Destroyed || b.gameObject == null) return;
+            bool active = b.gameObject.activeInHierarchy;
+            if (active && !b.m_Awoken)
+            {
+                b.m_Awoken = true;
+                Call(b, "Awake");
+                if (b.m_Destroyed) return;
+            }
+            bool shouldRun = active && b.enabled;
+            if (shouldRun && !b.m_OnEnableCalled)
+            {
+                b.m_OnEnableCalled = true;
+                Call(b, "OnEnable");
+            }
+            else if (!shouldRun && b.m_OnEnableCalled)
+            {
+                b.m_OnEnableCalled = false;
+                Call(b, "OnDisable");
+            }
+            if (!active) b.StopAllCoroutines();
+        }
+
+        internal static void ComponentAdded(Component c)
+        {
+            MonoBehaviour b = c as MonoBehaviour;
+            if (b == null) return;
+            s_Behaviours.Add(b);
+            Sync(b);
+        }
+
+        internal static void EnabledChanged(Behaviour c)
+        {
+            MonoBehaviour b = c as MonoBehaviour;
+            if (b != null) Sync(b);
+        }
+
+        // A game object's activity may have changed (SetActive, or a new parent): every behaviour below it follows.
+        internal static void ActiveChanged(GameObject go, bool wasActive)
+        {
+            if (go.activeInHierarchy == wasActive) return;
+            SyncTree(go);
+        }
+
+        static void SyncTree(GameObject go)
+        {
+            foreach (Component c in go.m_Components.ToArray())
+            {
+                MonoBehaviour b = c as MonoBehaviour;
+                if (b != null) Sync(b);
+            }
+            foreach (Transform child in go.transform.m_Children.ToArray())
+                if (child.gameObject.activeSelf) SyncTree(child.gameObject);
+        }
+
+        internal static void ComponentDestroying(Component c)
+        {
+            MonoBehaviour b = c as MonoBehaviour;
+            if (b == null) return;
+            if (b.m_OnEnableCalled)
+            {
+                b.m_OnEnableCalled = false;
+                Call(b, "OnDisable");
+            }
+            if (b.m_Awoken) Call(b, "OnDestroy");
+            b.StopAllCoroutines();
+            b.CancelInvoke();
+            s_Behaviours.Remove(b);
+        }
+    }
+}
