@@ -166,6 +166,8 @@ namespace UnityEngine
         readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         object m_Waiting;
         float m_WaitUntil;
+        // A yield resumes on a later frame than the one it was made in (except at the end of that frame).
+        int m_YieldFrame = -1;
         internal bool m_Done;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
@@ -190,6 +192,7 @@ namespace UnityEngine
         bool Blocked()
         {
             object w = m_Waiting;
+            if (m_YieldFrame == Time.frameCount && !(w is WaitForEndOfFrame)) return true;
             if (w == null) return false;
             if (w is WaitForSeconds) return Time.time < m_WaitUntil;
             Coroutine other = w as Coroutine;
@@ -228,12 +231,21 @@ namespace UnityEngine
                 IEnumerator nested = y as IEnumerator;
                 if (nested != null)
                 {
-                    if (top is CustomYieldInstruction) return;
+                    if (top is CustomYieldInstruction)
+                    {
+                        m_YieldFrame = Time.frameCount;
+                        return;
+                    }
                     m_Stack.Push(nested);
                     continue;
                 }
-                if (top is CustomYieldInstruction) return;
+                if (top is CustomYieldInstruction)
+                {
+                    m_YieldFrame = Time.frameCount;
+                    return;
+                }
                 m_Waiting = y;
+                m_YieldFrame = Time.frameCount;
                 WaitForSeconds wfs = y as WaitForSeconds;
                 if (wfs != null) m_WaitUntil = Time.time + wfs.m_Seconds;
                 return;

@@ -85,7 +85,7 @@ namespace UnityEngine
             angle %= 360f;
             if (angle < 0f) angle += 360f;
             if (angle >= 360f) angle -= 360f;
-            return angle;
+            return angle + 0f;
         }
 
         public static Quaternion Euler(float x, float y, float z)
