@@ -159,7 +159,7 @@ namespace NetSocket
                 {
                     uint cnt = reader.ReadUInt32();
                     Variant dct = new Variant();
-                    dct.setToDct();
+                    dct.useDct();
                     for (uint i = 0; i < cnt; i++)
                     {
                         string key = read_str(reader);
