@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cross;
-using xys;
 
 /// <summary>
 /// Walks onto a dropped item's grid position, then picks it up by dpid.

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Mogo.GameData;
-using Games.GlobeDefine;
 using Mogo.Util;
 
 public class Achivedata

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Mogo.Util;
-using ProtoBuf;
 using UnityEngine;
 using NetSocket.Request;
 

@@ -1,8 +1,6 @@
-using NetSocket.Response;
 using System;
 using Cross;
 using UnityEngine;
-using Config;
 
 /// <summary>
 /// One activity card in the activity hall. Its parent object's name must parse as an integer,

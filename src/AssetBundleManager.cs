@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
-using Res2;
-using Framework;
-using ScrollMapEditor;
 using UnityEngine;
 
 //新的资源管理

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using NetSocket.Response;
 using NetSocket.Request;
 using XLua;
 

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Behavior;
-using Mogo.Game;
 using Mogo.Util;
-using Mogo.GameData;
 using Nordarix;
 
 public class BaseController : MonoBehaviour

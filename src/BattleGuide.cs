@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameChat;
 using Cross;
 
 /// <summary>

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System;
-using Mogo.GameData;
-using Mogo.FSM;
 using Mogo.Util;
 using Mogo;
-using Mogo.Game;
 using UnityEngine;
 using System.Collections;
 using UnityStandardAssets.ImageEffects;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using NetSocket.Request;
-using NetSocket.Response;
 using Cross;
-using Config;
 
 public class ChallengeData
 {

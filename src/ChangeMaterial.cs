@@ -1,7 +1,4 @@
 using System;
-using GameLoader.Config.PathConfig;
-using GameLoader.Utils;
-using GameLoader.Utils.CustomType;
 using Mogo.Util;
 using UnityEngine;
 using UnityEngine.SceneManagement;

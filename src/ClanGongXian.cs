@@ -1,5 +1,4 @@
 using UnityEngine;
-using NetProtocol;
 using NetSocket;
 using NetSocket.Request;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using Cross;
-using libx;
 using System;
 using System.Collections.Generic;
-using TableConfig;
 using UnityEngine;
 
 /// <summary>

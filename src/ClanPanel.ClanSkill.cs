@@ -1,7 +1,6 @@
 using Cross;
 using System;
 using System.Collections.Generic;
-using TableConfig;
 using UnityEngine;
 
 /// <summary>

@@ -1,16 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using LuaInterface;
-using Games.GlobeDefine;
-using Games.Global;
-using Games.LogicObj;
-using Games.Events;
-using GameLogic;
-using Games.UseRecharge;
 using NetSocket.Request;
-using Games.RedTip;
-using Games.ItemOpenDatabase;
 using System.Linq;
 
 public class ClanPanel : PadBase

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Config;
-using GameMessage;
 using NetSocket.Request;
 /// <summary>
 /// Crafting screen: eight category tabs, each holding recipe groups (items) with recipes (info)

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System;
-using Mogo.Utils;
-using XmlConfigLib;
-using Mogo.Game;
 using Mogo.Util;
-using MogoEngine.Events;
 
 
 /// <summary>

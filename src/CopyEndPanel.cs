@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Mogo.Util;
-using Mogo.Game;
 using Cross;
-using Mogo.FSM;
 
-using GameData;
 
 /// <summary>
 /// Result screen shown when a stage ends. One of three pages is active at a time: SimplePage,

@@ -1,7 +1,5 @@
 using UnityEngine;
 using NetSocket.Request;
-using DataBuddy;
-using GameClan;
 
 /// <summary>
 /// One row of the end-of-dungeon teammate list; SetPlayerData must run before the button setup

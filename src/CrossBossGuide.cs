@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Cross;
-using GameCmd;
 using XLua;
 public class CrossBossGuide : MonoBehaviour
 {   

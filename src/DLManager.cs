@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Welrovo.Util;
 
 /// <summary>
 /// Queued downloader. At most CountMax files are active at once, and each file gets up to ReTryMax

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameResource;
 using NetSocket.Request;
 using Cross;
 using XLua;

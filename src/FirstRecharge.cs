@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Cross;
 using UnityEngine;
 using XLua;
-using CSProtocol;
 
 /// <summary>
 /// First top-up gift pad: shows rewards once the player has paid, otherwise sends them to the shop.

@@ -2,7 +2,6 @@ using System;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
-using AOT;
 using Cross;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WelriDor.Util;
 using UnityEngine;
 public partial class ForgePanel : PadBase
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using NetSocket.Request;
-using LuaInterface;
 
 public partial class ForgePanel : PadBase {
 	

@@ -1,10 +1,8 @@
 using UnityEngine;
 using System;
 using Cross;
-using SPacket;
 using NetSocket.Request;
 using NetSocket;
-using Config;
 
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MSGProtoBuf;
 using NetSocket.Request;
 using XLua;
 

@@ -1,4 +1,3 @@
-using msg;
 using System.Collections.Generic;
 
 /// <summary>

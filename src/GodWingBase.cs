@@ -3,9 +3,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using CConst;
-using CData;
-using CUI;
 
 #endregion
 

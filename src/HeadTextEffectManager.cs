@@ -1,7 +1,5 @@
 using System;
-using Game.UI;
 using System.Collections.Generic;
-using Mogo.AssetManage;
 using System.Text;
 using Mogo.Util;
 using UnityEngine;

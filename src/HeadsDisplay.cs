@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
-using Mogo.PandaAI;
-using Mogo.GameData;
-using Mogo.FSM;
 using Mogo.Util;
-using Mogo.Skill;
-using Mogo.Game;
 
 public class HeadsDisplay : MonoBehaviour
 {

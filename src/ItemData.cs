@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NetSocket.Request;
-using StdLib;
 using Cross;
-using GameSvrData;
 using UnityEngine;
 
 public class ItemData {

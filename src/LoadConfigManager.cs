@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using Mogo.Resource;
 using UnityEngine;
 
 public class LoadConfigManager : MonoBehaviour {

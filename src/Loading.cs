@@ -1,7 +1,6 @@
 using Mogo.Util;
 using UnityEngine;
 using LitJson;
-using Mogo.Game;
 
 /// <summary>
 /// Loading screen singleton. It animates the progress bar toward the target step, fades the panel

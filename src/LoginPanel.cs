@@ -10,7 +10,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
 using Object = UnityEngine.Object;
 using Mogo.Util;
-using Mogo.GameData;
 using NetSocket;
 using SimpleJSON;
 

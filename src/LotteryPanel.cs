@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Protocol;
 
 using Cross;
-using msg;
 
-using table;
 
 public class LotteryPanel : PadBase
 {

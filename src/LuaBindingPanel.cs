@@ -1,6 +1,3 @@
-using com.tencent.pandora;
-using com.tencent.pandora.tools;
-using GSPUI;
 using Mogo.Util;
 using UnityEngine;
 using XLua;

@@ -1,5 +1,4 @@
 //Lua里非得要有一个TimerManager
-using Ds;
 using Mogo.Util;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using LuaInterface;
 using XLua;
 
 /// <summary>

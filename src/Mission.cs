@@ -7,7 +7,6 @@ using UnityEngine;
 using XLua;
 
 using NetSocket.Request;
-using NetSocket.Response;
 
 /*
 在写剧情任务的时候根据地图-任务对应表找大的项目排序

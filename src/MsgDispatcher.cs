@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using LuaInterface;
 using NetSocket.Request;
 using UnityEngine;
 using XLua;

@@ -2,10 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using NetSocket.Request;
-using assistant;
-using enums;
-using cmd;
-using tip;
 
 public partial class MsgManager : MonoBehaviour
 {

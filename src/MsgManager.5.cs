@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using NetSocket;
 using NetSocket.Request;
-using Mogo.RPC;
 using Mogo.Util;
-using Mogo.Game;
 using LitJson;
 
 

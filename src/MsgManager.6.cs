@@ -6,7 +6,6 @@ using Object = System.Object;
 using XLua;
 using Action = System.Action;
 using Random = UnityEngine.Random;
-using Local.Mod.Db;
 
 
 public partial class MsgManager : MonoBehaviour

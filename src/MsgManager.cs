@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using XLua;
 using LitJson;
-using ProtoBuf;
 
 [Hotfix]
 public partial class MsgManager : MonoBehaviour 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LuaInterface;
 using Cross;
 /// <summary>
 /// Strengthen tab with ten equipment slots: it shows each slot's level, the next level's stats and

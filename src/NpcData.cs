@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using XLua;
-using LuaInterface;
 
 /// <summary>
 /// NPC definition; the three sound columns are merged lazily into soundNames.

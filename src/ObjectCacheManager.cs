@@ -6,10 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using AssetBundles;
-using DG.Tweening;
-using CustomSkinMaterialSpace;
-using MobaActorSpace;
-using Helper;
 
 // 缓存对象
 public class ObjectCacheManager : MonoBehaviour

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
 using XLua;
-using NetSocket.Proto;
-using logic;
-using libx;
 using Cross;
 using APP = Cross.APP;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cross;
-using UI;
 using UnityEngine;
 
 /// <summary>

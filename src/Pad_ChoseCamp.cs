@@ -1,4 +1,3 @@
-using Module;
 using UnityEngine;
 
 /// <summary>

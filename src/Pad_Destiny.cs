@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Message;
 
 #region item数据
 /// <summary>

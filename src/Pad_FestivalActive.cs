@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using GameData;
-using Welrovo.Game;
-using Welrovo.Util;
+using Mogo.Util;
 
 public class Pad_FestivalActive : PadBase
 {

@@ -4,9 +4,7 @@ using System;
 using Cross;
 using NetSocket;
 using NetSocket.Request;
-using LuaInterface;
 
-using SLua;
 
 using XLua;
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using LuaInterface;
 using UnityEngine;
-using protocol.game;
 
 public partial class Pad_NewServerActive : PadBase
 {

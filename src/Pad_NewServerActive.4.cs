@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using VALLALINBinarys;
 using UnityEngine.UI;
 
 public partial class Pad_NewServerActive : PadBase

@@ -1,14 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Cross;
-using FastBuf;
-using Proto;
-using Games.GlobeDefine;
-using Games;
 using System;
-using GCGame;
-using GCGame.Table;
-using Module.Log;
 
 public partial class Pad_NewServerActive : PadBase
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CsCfg;
-using CsCfg.Fields;
 using UnityEngine;
 using XLua;
 

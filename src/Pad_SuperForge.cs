@@ -2,10 +2,8 @@ using XLua;
 using System.Collections.Generic;
 using UnityEngine;
 using Cross;
-using NetSocket.Response;
 using System;
 using System.Linq;
-using Alrivel.GameItem;
 
 [LuaCallCSharp]
 [Hotfix]

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Cross;
-using LuaInterface;
-using Table;
 using UnityEngine;
 using XLua;
 using NetSocket.Request;
-using DataCenter.OpenSys;
 
 /// <summary>
 /// Panel for the dice-board event: requests board state on enable, plays the book animation after a

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Cross;
 using UnityEngine;
 using NetSocket.Request;
-using NetSocket.Response;
 
 /// <summary>
 /// Team-ready dialog: the leader gets the cancel button and members the confirm button, then a

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
-using LuaInterface;
 using XLua;
 using Cross;
 using NUMBER_TYPE = System.UInt32;

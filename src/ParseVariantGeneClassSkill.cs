@@ -1,4 +1,3 @@
-using UnityEngine.ResourceManagement;
 using UnityEngine;
 using System.Collections.Generic;
 using Cross;

@@ -1,12 +1,8 @@
-using Assets.Scripts.GUI.CommonGetPath;
-using Game;
-using GameResource;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using XLua;
-using AlveVel;
 
 [AddComponentMenu("Scripts/GameManager/ParticleManager")]
 public class ParticleManager : MonoBehaviour

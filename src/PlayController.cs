@@ -2,14 +2,9 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using NetSocket.Request;
-using NetSocket.Server.Handler;
-using SoundSystem;
 using XLua;
 using UnityEngine.UI;
-using GamePool;
-using TableConfig;
 using System;
-using UnityEngine.Events;
 
 /// <summary>
 /// Player controller.

@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Cross;
-using Mogo.GameData;
 using Mogo.Util;
 using UnityEngine;
-using GameLoader.Utils;
 using NetSocket.Request;
 
 public class PlayCrapsPanel : MonoBehaviour 

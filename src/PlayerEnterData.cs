@@ -1,8 +1,5 @@
 using BehaviorDesigner.Runtime;
 using XLua;
-using NetSocket.Proto;
-using logic;
-using libx;
 using Cross;
 using APP = Cross.APP;
 

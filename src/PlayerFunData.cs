@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using NetSocket.Request;
-using Brararen.PlatformSdk.Utils;
 using Cross;
 using UnityEngine;
 using XLua;

@@ -1,9 +1,7 @@
 using UnityEngine;
 using Mogo.Util;
-using GameData;
 using System;
 using System.Collections.Generic;
-using Mogo.GameData;
 
 public class PlayerSkillUseController : MonoBehaviour
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using AssetBundles;
-using Common.Utils;
 using Mogo.Util;
 using UnityEngine;
 using UnityEngine.SceneManagement;

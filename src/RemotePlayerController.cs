@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Nordarix;
 using System;
 using Object = UnityEngine.Object;
-using Nordarix.ProtoMessage;
 using XLua;
 
 public class RemotePlayerController : MovCharacterController

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Cross;
-using LuaInterface;
 using NetSocket.Request;
 
 ///*** hotfix_patch ***///

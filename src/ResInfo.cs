@@ -1,5 +1,4 @@
 using XLua;
-using LuaInterface;
 
 
 

@@ -1,7 +1,4 @@
-using GameData;
-using GameLogic;
 using NetSocket.Request;
-using PathologicalGames;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SerializableDic;
 using System.Collections;
 using UnityEngine;
 using System;

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using GameLoader.Utils.CustomType;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using GameLoader.Config.PathConfig;
 using System;
-using Mogo.GameData;
 using Mogo.Util;
 
 /// <summary>

@@ -4,7 +4,6 @@ using System;
 using NetSocket;
 using NetSocket.Request;
 using Cross;
-using Localization;
 
 public class channel_styles
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using NetSocket.Response;
-using LuaInterface;
 using XLua;
 /// <summary>
 /// 查看技能升级

@@ -1,6 +1,5 @@
 using System;
 using XLua;
-using LuaInterface;
 
 [System.Serializable]
 public class SkillAnimConfig {

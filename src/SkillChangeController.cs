@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using XLua;
-using Models;
 using System.Collections.Generic;
 
 [LuaCallCSharp]

@@ -1,9 +1,7 @@
-using Config;
 using NetSocket;
 using NetSocket.Request;
 using System;
 using System.Collections.Generic;
-using CondTable;
 using UnityEngine;
 
 public class SkillMgr

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using Cross;
-using Cross.EnumMap;
-using ExtensionNetWork;
 using OpCode = Cross.OpCode;
 using Random = UnityEngine.Random;
 

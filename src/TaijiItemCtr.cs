@@ -1,5 +1,4 @@
 using Cross;
-using LuaInterface;
 using System;
 using UnityEngine;
 using XLua;

@@ -1,9 +1,6 @@
 using UnityEngine;
 using Cross;
-using ExtensionNetWork;
 using System;
-using Kernel;
-using Cross.EnumMap;
 
 /// <summary>
 /// A stage card showing rewards, difficulty, lock state and background art, which also drives the

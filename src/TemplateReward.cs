@@ -1,6 +1,5 @@
 using UnityEngine;
 using NetSocket.Request;
-using LinqTools;
 using XLua;
 /// <summary>
 /// 每日排行奖励

@@ -2,15 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Welrovo.GameData;
-using Welrovo.Game;
-using Welrovo.Util;
-using Welrovo.Utils;
-using GameMain.GlobalManager;
-using Welrovo.Mission;
+using Mogo.Util;
 using AssetBundles;
 using System.Security.Cryptography;
-using ProtoBuf;
 using UnityEngine.SceneManagement;
 using XLua;
 

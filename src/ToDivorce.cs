@@ -1,7 +1,5 @@
 using UnityEngine;
-using JaldeLio;
 using XLua;
-using LuaInterface;
 /// <summary>
 /// 夫妻离婚管理
 /// to_divorce

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Welrovo.Util;
-using Game.UI;
 using Cross;
 using System;
 

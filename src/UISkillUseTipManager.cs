@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Welrovo.FSM;
-using Welrovo.GameData;
-using Welrovo.Util;
 using UnityEngine;
 
 /// <summary>

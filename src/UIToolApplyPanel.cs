@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Welrovo.Util;
-using Common.Data;
-using Welrovo.GameData;
 
 /// <summary>
 /// Panel listing join requests to the player's team, reusing row objects under listPos.

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using NetSocket.Request;
-using Welrovo.Util;
-using Common.Data;
-using Welrovo.GameData;
 
 /// <summary>
 /// Dialog for using or opening several of one bag item at once, honouring the item's cooldown.

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Tooltip for one active state or bless. ShowData fills and shows it; Update keeps the countdown

@@ -1,7 +1,5 @@
 using Mogo.Util;
 using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// PK mode picker. Each toggle is named "Toggle" plus the numeric mode it sends.

@@ -3,7 +3,6 @@ using NetSocket;
 using System;
 using System.Collections.Generic;
 using NetworkManager;
-using LuaInterface;
 using XLua;
 
 [Hotfix]

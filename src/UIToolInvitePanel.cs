@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using NetSocket.ResponseDataHandler;
 using NetSocket.Request;
 using NetSocket;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using NetSocket;
 using NetSocket.Request;
-using NetSocket.ResponseDataHandler;
 
 /// <summary>
 /// Confirmation window for buying one player-market listing at its listed price.

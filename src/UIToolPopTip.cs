@@ -1,13 +1,3 @@
-using Common.Base;
-using Common.Data;
-using Common.ExtformBean;
-using Common.Structs;
-using Common.Structs.ProtoBuf;
-using Common.Utils;
-using Game.UI.UIComponent;
-using GameData;
-using GameLoader.Utils;
-using Mogo.GameData;
 using Mogo.Util;
 using System;
 using System.Collections.Generic;

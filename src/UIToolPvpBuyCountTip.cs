@@ -1,11 +1,3 @@
-using Common.ClientConfig;
-using Common.Data;
-using Common.ExtendComponent;
-using Common.Structs.ProtoBuf;
-using Game.UI.UIComponent;
-using GameData;
-using GameLoader.Utils;
-using Mogo.GameData;
 using Mogo.Util;
 using System;
 using UnityEngine;

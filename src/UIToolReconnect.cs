@@ -1,7 +1,3 @@
-using Common.Base;
-using Game.UI.UIComponent;
-using GameData;
-using MogoEngine.Events;
 using UnityEngine;
 
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Assets.Scripts.UISystem;
 /// <summary>
 /// Confirm/cancel dialog; each button hides this object and the shared tooltip layer before running
 /// its callback.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Assets.Scripts.UISystem;
 
 public class UIToolTeamPanel : MonoBehaviour
 {

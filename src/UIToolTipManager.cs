@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Cross;
-using JetBrains.Annotations;
 using NetSocket.Request;
 using UnityEngine;
 using XLua;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using CSProtocol;
 using System.Linq;
 
 public class UIToolWareHouse : MonoBehaviour {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using CSProtocol;
 
 public class UIToolmissonTip : MonoBehaviour {
     [SerializeField] 

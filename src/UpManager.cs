@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using AssetBundles;
 using UnityEngine;
-using UnityEngine.Profiling;
 using XLua;
 using Random = UnityEngine.Random;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Cross;
-using UI_Common;
 using NetSocket.Request;
 using LitJson;
 using Debug = UnityEngine.Debug;

@@ -1,7 +1,4 @@
 using UnityEngine;
-using ZhuXian;
-using ZhuXian.UI;
-using MyCompany.Common;
 
 /// <summary>
 /// Skill icon with a name that greys out while the skill is not learned and can play a short effect

@@ -1,7 +1,4 @@
 using UnityEngine;
-using MyCompany.Common;
-using ZhuXian.Config;
-using ZhuXian.Character;
 
 /// <summary>
 /// Book icon with a name, a grey state for unlearned books and a selection marker.

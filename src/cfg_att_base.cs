@@ -1,5 +1,4 @@
 using System;
-using CSharpUtils;
 using System.Collections.Generic;
 using Cross;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Framework.Data;
 
 /// <summary>
 /// Root of the general configuration. After the serializer fills the fields, DeserializeAll must

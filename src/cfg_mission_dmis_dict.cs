@@ -1,8 +1,6 @@
 using System;
-using DG.Tweening;
 using UnityEngine;
 using XLua;
-using LuaInterface;
 using UnityEngine.UI;
 
 /// <summary>

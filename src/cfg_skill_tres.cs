@@ -1,4 +1,3 @@
-using LuaInterface;
 using System;
 using UnityEngine;
 using XLua;

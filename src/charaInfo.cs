@@ -1,7 +1,5 @@
-using SimpleJson;
 using UnityEngine;
 using XLua;
-using LuaInterface;
 
 /// <summary>
 /// Plain data record for a character's appearance; fields are read and written elsewhere.

@@ -1,5 +1,4 @@
 using Cross;
-using CSProtocol;
 using UnityEngine;
 using XLua;
 

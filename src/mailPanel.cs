@@ -4,7 +4,6 @@ using System;
 using Cross;
 
 using System.Linq;
-using DG.Tweening;
 
 public class mailPanel : PadBase
 {

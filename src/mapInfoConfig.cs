@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using XLua;
-using LuaInterface;
 
 /// <summary>
 /// Each field tagged with ColumnMappingAttribute is filled from the table column whose header

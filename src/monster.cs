@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using LuaInterface;
 using XLua;
 /// <summary>
 /// Static monster definition; the equipment columns below describe how the model is dressed when

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Cross;
-using GameLoader.Utils;
 using UnityEngine;
 
 public class pad_npc : PadBase

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cross;
-using NetSocket.Response;
 
 /// <summary>
 /// One member slot in the team-ready dialog: name, head sprite, leader mark and wait or ready

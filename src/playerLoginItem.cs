@@ -1,5 +1,4 @@
 using UnityEngine;
-using CsCfg;
 using XLua;
 
 [Hotfix]

@@ -1,6 +1,5 @@
 using System;
 using XLua;
-using LuaInterface;
 
 /// <summary>
 /// Recharge offer; Price is a float in the currency shown by symbol, and each item slot pairs an id

@@ -1,4 +1,3 @@
-using LuaFramework;
 using System;
 using UnityEngine;
 using XLua;

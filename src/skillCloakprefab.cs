@@ -1,8 +1,4 @@
 using UnityEngine;
-using MyCompany.Common;
-using ZhuXian;
-using ZhuXian.Config;
-using ZhuXian.Character;
 /// <summary>
 /// Cloak skill icon with a lock marker; a click shows the bag-item tip with the current activation
 /// state.

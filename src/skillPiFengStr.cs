@@ -1,6 +1,4 @@
 using UnityEngine;
-using ZhuXian;
-using MyCompany.Common;
 
 /// <summary>
 /// Cloak skill entry on the main panel; it opens the skill pad once unlocked, or else shows a

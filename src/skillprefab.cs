@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MyCompany.Common;
-using ZhuXian.Config;
 
 /// <summary>
 /// Skill entry with a level, a plus button and hold-to-repeat upgrades.

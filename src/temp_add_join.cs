@@ -1,5 +1,4 @@
 using UnityEngine;
-using CSProtocol;
 
 public class temp_add_join : MonoBehaviour {
     [SerializeField]

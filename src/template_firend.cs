@@ -1,5 +1,4 @@
 using UnityEngine;
-using MessageID;
 using System.Collections.Generic;
 /// <summary>
 /// One row in the friend or friend-request list; the layout depends on the list type passed to

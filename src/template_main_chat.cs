@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using NetSocket.Proto;
 using NetSocket;
 using Cross;
 using NetSocket.Request;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using UI;
-using Welrovo.Util;
 using System.Collections.Generic;
 using AssetBundles;
 

@@ -1,4 +1,3 @@
-using NetSocket.Response;
 
 namespace NetSocket
 {

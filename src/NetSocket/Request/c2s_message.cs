@@ -1,5 +1,4 @@
 using Cross;
-using NetSocket.Response;
 using System;
 using System.Collections.Generic;
 using System.IO;

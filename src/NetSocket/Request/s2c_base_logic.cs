@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Security.AccessControl;
 using Cross;
-using GAMEAPI;
 
 namespace NetSocket.Request
 {

@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using NetSocket;
 using NetSocket.Request;
-using ExitGames.Client.Photon;
-using Framework.Scripts.Net;
-using Framework.Scripts.Common;
-using Framework.Scripts.Common.JsonMgr;
-using Framework.Scripts.Net._Prefab;
 using Cross;
 
 namespace NetSocket.Request

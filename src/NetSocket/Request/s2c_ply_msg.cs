@@ -1,12 +1,8 @@
 using System.Collections.Generic;
-using GFrame.Model;
-using Main.Model.Item;
 using NetSocket;
 using NetSocket.Request;
-using NetSocket.Response;
 using Cross;
 using NetSocket.Request.Prepared;
-using NetSocket.Request.Proto;
 namespace NetSocket.Request
 {
     /// <summary>
