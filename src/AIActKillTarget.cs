@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using CfgDatabase;
 
 /// <summary>
 /// Keeps the player's skill target locked on one character by IID until that character is gone or

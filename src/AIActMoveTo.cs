@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using CfgDatabase;
 
 /// <summary>
 /// Walks the player to the map point in "x"/"y", optionally stopping early near a monster of the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CfgDatabase;
 
 /// <summary>
 /// Its process body is empty, so this state has no effect as shown.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using CfgDatabase;
 
 /// <summary>
 /// Idle routine: drinks or buys health and mana potions when they run low, and suggests an

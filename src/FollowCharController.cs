@@ -1,13 +1,11 @@
 using System;
 using System.Runtime;
 using System.Runtime.CompilerServices;
-using System.Runtime.Remoting;
 using Cross;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 using XLua;
 using XLua.LuaDLL;
-using XLua.TypeExtensions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

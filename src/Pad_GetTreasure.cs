@@ -6,7 +6,6 @@ using System;
 using Mogo.Util;
 using Cross;
 using System.Linq;
-using APP;
 using Object = UnityEngine.Object;
 using NetSocket;
 using NetSocket.Request;

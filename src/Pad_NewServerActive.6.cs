@@ -1,5 +1,4 @@
 using UnityEngine;
-using SystemData;
 using System;
 using NetSocket.Request;
 using System.Linq;

@@ -2,7 +2,6 @@ using UnityEngine;
 using NetSocket;
 using System;
 using System.Collections.Generic;
-using NetworkManager;
 using XLua;
 
 [Hotfix]
