@@ -276,7 +276,7 @@ public class AIActDoMission : BaseMultiActAI
                 bool inArea = false;
                 if (collect.mpid == MapManager.Instance.currentId)
                 {
-                    xys.battle.Monster m_currentPet = PlayController.Instance.GetReadyBc();
+                    BaseController m_currentPet = PlayController.Instance.GetReadyBc();
                     // Area bounds are stored in pixel units. Dividing by 100 compares them to
                     // world units, for example x=1200, width=300 covers world x 12 to 15.
                     if (m_currentPet.CacheTrans.position.x >= (mapareaex.x / 100f) && m_currentPet.CacheTrans.position.x <= mapareaex.width / 100f + (mapareaex.x / 100f) && m_currentPet.CacheTrans.position.z >= mapareaex.y / 100f && m_currentPet.CacheTrans.position.z <= mapareaex.height / 100f + mapareaex.y / 100f)

@@ -58,9 +58,9 @@ public class AskMarry : MonoBehaviour {
         string carr = SystemManager.database.GetLanguagePark("viewPlayerInfo", "carr");
         // The localized "carr" pattern is filled with the career name, keyed by camp, career and
         // career level.
-        carr = LitJson.DebugTrace.Printf(carr, SystemManager.database.GetLanguagePark("carr", "carr_" + data.camp + "_" + data.carr + "_" + data.carrlvl));
+        carr = DebugTrace.Printf(carr, SystemManager.database.GetLanguagePark("carr", "carr_" + data.camp + "_" + data.carr + "_" + data.carrlvl));
         string sStr = SystemManager.database.GetLanguagePark("marry", "proposalInfo1");
-        sStr = LitJson.DebugTrace.Printf(sStr, new string[] { name, sexStr, level.ToString(), carr });
+        sStr = DebugTrace.Printf(sStr, new string[] { name, sexStr, level.ToString(), carr });
         Desc.text = sStr;
 
         _Ido.text = SystemManager.database.GetLanguagePark("clanpanel", "clanpanellab77");

@@ -312,16 +312,16 @@ public class GetMarry : MonoBehaviour
         {
             RoleInfo currInfo = PlayerManager.characterInfo;
             string carr_detail = SystemManager.database.GetLanguagePark("viewPlayerInfo", "carr");
-            carr_detail = LitJson.DebugTrace.Printf(carr_detail, SystemManager.database.GetLanguagePark("carr", "carr_" + currInfo.camp + "_" + currInfo.carr + "_" + currInfo.carrlvl));
+            carr_detail = DebugTrace.Printf(carr_detail, SystemManager.database.GetLanguagePark("carr", "carr_" + currInfo.camp + "_" + currInfo.carr + "_" + currInfo.carrlvl));
             if (currInfo.sex == 1)
             {
                 _sendMsg = SystemManager.database.GetLanguagePark("marry", "contentTxtGirl");
-                _sendMsg = LitJson.DebugTrace.Printf(_sendMsg, carr_detail, currInfo.combpt.ToString());
+                _sendMsg = DebugTrace.Printf(_sendMsg, carr_detail, currInfo.combpt.ToString());
             }
             else
             {
                 _sendMsg = SystemManager.database.GetLanguagePark("marry", "contentTxtboy");
-                _sendMsg = LitJson.DebugTrace.Printf(_sendMsg, carr_detail, currInfo.combpt.ToString());
+                _sendMsg = DebugTrace.Printf(_sendMsg, carr_detail, currInfo.combpt.ToString());
             }
         }
 

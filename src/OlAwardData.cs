@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
 using XLua;
 using Cross;
-using APP = Cross.APP;
 
 /// <summary>
 /// Holds online-award state and offline-time data. Each method runs its script patch instead of the

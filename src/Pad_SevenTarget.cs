@@ -1343,12 +1343,12 @@ public class Pad_SevenTarget : PadBase
 
     void GmInit()
     {
-        GameDataManager.playerFunData.GetSevenTargetData((uint)GarreVo.Net.Data.XGameTargetOptscope.kInit, 0, 0, 0, 0);
+        GameDataManager.playerFunData.GetSevenTargetData((uint)XGameTargetOptscope.kInit, 0, 0, 0, 0);
     }
 
     void GmGetInfo()
     {
-        GameDataManager.playerFunData.GetSevenTargetData((uint)GarreVo.Net.Data.XGameTargetOptscope.kLoginData, 0, 0, 0, 0);
+        GameDataManager.playerFunData.GetSevenTargetData((uint)XGameTargetOptscope.kLoginData, 0, 0, 0, 0);
     }
 
     void GmClearAll()

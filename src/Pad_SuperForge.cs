@@ -618,8 +618,8 @@ public class Pad_SuperForge : PadBase
 
         if (!strengItem.bagItem.ContainsBaseItemTempValue("eqp_forge_grp"))
             return;
-        Cross.cfg_item_eqp_forge_grp grpConf = CfgDatabase.svrItemConfig.GetForgeLvlByGrp(strengItem.bagItem.GetBaseItemTempValueInt("eqp_forge_grp"));
-        Cross.cfg_item_forge_lvl_dict confDict = grpConf.forge_lvl;
+        cfg_item_eqp_forge_grp grpConf = CfgDatabase.svrItemConfig.GetForgeLvlByGrp(strengItem.bagItem.GetBaseItemTempValueInt("eqp_forge_grp"));
+        cfg_item_forge_lvl_dict confDict = grpConf.forge_lvl;
         // Entries are read at level + 1, so a level equal to the table count steps back one to
         // stay in range. For example, with 26 entries and level 26, entry 26 is read instead of
         // entry 27.
@@ -766,8 +766,8 @@ public class Pad_SuperForge : PadBase
 
         if (!bi.ContainsBaseItemTempValue("eqp_forge_grp"))
             return;
-        Cross.cfg_item_eqp_forge_grp grpConf = CfgDatabase.svrItemConfig.GetForgeLvlByGrp(bi.GetBaseItemTempValueInt("eqp_forge_grp"));
-        Cross.cfg_item_forge_lvl_dict confDict = grpConf.forge_lvl;
+        cfg_item_eqp_forge_grp grpConf = CfgDatabase.svrItemConfig.GetForgeLvlByGrp(bi.GetBaseItemTempValueInt("eqp_forge_grp"));
+        cfg_item_forge_lvl_dict confDict = grpConf.forge_lvl;
         bool isHigh = false;
         // isHigh marks an item at or past the last table level, which switches the panel to its
         // max layout.
@@ -1100,7 +1100,7 @@ public class Pad_SuperForge : PadBase
 
     public void OnClickFastGet(GuiBagItem gbi)
     {
-        Cross.cfg_client_general_composeMaterial_itm_dict ccm = CfgDatabase.clientGeneralConfig.GetComposeMaterialConf();
+        cfg_client_general_composeMaterial_itm_dict ccm = CfgDatabase.clientGeneralConfig.GetComposeMaterialConf();
         if (ccm.ContainsKey((int)gbi.bagItem.info.tpid))
         {
             needCallBack = true;
@@ -1116,7 +1116,7 @@ public class Pad_SuperForge : PadBase
 
     public void OnClickFun(GuiBagItem gbi)
     {
-        Cross.cfg_client_general_composeMaterial_itm_dict ccm = CfgDatabase.clientGeneralConfig.GetComposeMaterialConf();
+        cfg_client_general_composeMaterial_itm_dict ccm = CfgDatabase.clientGeneralConfig.GetComposeMaterialConf();
         if (ccm.ContainsKey((int)gbi.bagItem.info.tpid) && !string.IsNullOrEmpty(ccm[(int)gbi.bagItem.info.tpid].fun))
         {
             string funstr = ccm[(int)gbi.bagItem.info.tpid].fun;
@@ -1326,7 +1326,7 @@ public class Pad_SuperForge : PadBase
 
         if (bi.ContainsBaseItemTempValue("normal_att"))
         {
-            Cross.cfg_item_normal_att spAtt =
+            cfg_item_normal_att spAtt =
                 ((List<cfg_item_normal_att>)(bi.GetBaseItemTempValueObj("normal_att")))[0];
             for (int i = 0; i < spAtt.datas.Count; i++)
             {
@@ -1491,7 +1491,7 @@ public class Pad_SuperForge : PadBase
 
 
 
-        Cross.cfg_client_general_composeMaterial_itm_dict daic =
+        cfg_client_general_composeMaterial_itm_dict daic =
           CfgDatabase.clientGeneralConfig.GetComposeMaterialConf();
 
         needMaterials.Clear();
@@ -1610,7 +1610,7 @@ public class Pad_SuperForge : PadBase
             return;
         cfg_item_awaken grpConf = CfgDatabase.svrItemConfig.GetAwakenLvlByGrp(
             awakenItem.bagItem.GetBaseItemTempValueInt("awaken_id"));
-        Cross.cfg_item_lvl_dict confDict = grpConf.lvl;
+        cfg_item_lvl_dict confDict = grpConf.lvl;
         if (tempLevel == confDict.Count)
         {
             tempLevel -= 1;

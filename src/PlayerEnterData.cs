@@ -1,7 +1,6 @@
 using BehaviorDesigner.Runtime;
 using XLua;
 using Cross;
-using APP = Cross.APP;
 
 public class PlayerEnterData {
     private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;

@@ -487,7 +487,7 @@ public class SkillManager : MonoBehaviour
         if (msg.hpchange == null || msg.hpchange.sid == 0) return;
 
         DelayActPerformInfo info = null;
-        NetSocket.Request.msg_hpchange hittedMsg = msg.hpchange;
+        msg_hpchange hittedMsg = msg.hpchange;
 		SkillDamageShowConfig damageShowConfig = SystemManager.database.GetSkillDamageShowConfig((int)msg.hpchange.sid);
         // With no display config for the skill, or when the hit kills, the whole hpchange message
         // is shown once, 0.3 seconds after now, instead of being split into steps.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Cross;
-using OpCode = Cross.OpCode;
 /// <summary>
 /// Lists one row per sweepable chapter, with the free and buyable sweep counts shown above the
 /// list.

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Cross;
-using OpCode = Cross.OpCode;
 using Random = UnityEngine.Random;
 
 /// <summary>

@@ -155,7 +155,7 @@ public class TerrainWorldManager : MonoBehaviour
         // reset isLoadingMap or later loads are refused for good.
         if (isLoadingMap)
         {
-            Welrovo.Util.LoggerHelper.Warning("warning !!!!!!!! " + mapId + " map is Loading , who want to load it again !!!???");
+            Mogo.Util.LoggerHelper.Warning("warning !!!!!!!! " + mapId + " map is Loading , who want to load it again !!!???");
             yield break;
         }
 

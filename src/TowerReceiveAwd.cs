@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Cross;
-using OpCode = Cross.OpCode;
-using msg_itm = Cross.msg_itm;
 
 
 /// <summary>

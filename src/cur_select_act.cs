@@ -1,7 +1,6 @@
 using BehaviorDesigner.Runtime;
 using XLua;
 using Cross;
-using APP = Cross.APP;
 
 /// <summary>
 /// Currently selected activity. The patched constructor runs before type is set, so type is always

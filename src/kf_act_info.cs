@@ -1,7 +1,6 @@
 using BehaviorDesigner.Runtime;
 using XLua;
 using Cross;
-using APP = Cross.APP;
 
 /// <summary>
 /// Activity entry; all fields start at their defaults unless a constructor patch sets them.

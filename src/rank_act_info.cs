@@ -1,7 +1,6 @@
 using BehaviorDesigner.Runtime;
 using XLua;
 using Cross;
-using APP = Cross.APP;
 
 /// <summary>
 /// Ranking reward entry; if a script patch replaces the constructor it runs first and the fields

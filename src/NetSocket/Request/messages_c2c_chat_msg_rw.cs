@@ -179,7 +179,7 @@ namespace NetSocket.Request
 			return ms.OutByte();
 		}
 
-		public override VelraRen.Cross.Iclient_requst readbyte(VelraRen.BitsArray buff)
+		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
 			uint count=0;
@@ -559,7 +559,7 @@ namespace NetSocket.Request
 			return ms.OutByte();
 		}
 
-		public override VelraRen.Cross.Iclient_requst readbyte(VelraRen.BitsArray buff)
+		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
 			// res is read as a signed 16-bit value: 0 means sent, and positive values are error

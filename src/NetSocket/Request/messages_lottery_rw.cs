@@ -29,7 +29,7 @@ namespace NetSocket.Request
 			return ms.OutByte();
 		}
 
-		public override VelraRen.Cross.Iclient_requst readbyte(VelraRen.BitsArray buff)
+		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
 			uint count=0;
@@ -92,10 +92,10 @@ namespace NetSocket.Request
 						}
 						if(buff.read_bits_available() > 1 && buff.read_bool())
 						{
-							outtmp_awd.vip_awd = new VelraRen.Cross.Variant();
+							outtmp_awd.vip_awd = new Cross.Variant();
 							// The new Variant is replaced right away by the one converted from the
 							// bool read.
-							outtmp_awd.vip_awd = (VelraRen.Cross.Variant)buff.read_bool();
+							outtmp_awd.vip_awd = (Cross.Variant)buff.read_bool();
 						}
 						tmp_awd.Add(outtmp_awd);
 					}
@@ -136,8 +136,8 @@ namespace NetSocket.Request
 								}
 								if(buff.read_bits_available() > 1 && buff.read_bool())
 								{
-									outall_tmp_awdout_tmp_awd.vip_awd = new VelraRen.Cross.Variant();
-									outall_tmp_awdout_tmp_awd.vip_awd = (VelraRen.Cross.Variant)buff.read_bool();
+									outall_tmp_awdout_tmp_awd.vip_awd = new Cross.Variant();
+									outall_tmp_awdout_tmp_awd.vip_awd = (Cross.Variant)buff.read_bool();
 								}
 								outall_tmp_awd.tmp_awd.Add(outall_tmp_awdout_tmp_awd);
 							}
@@ -169,7 +169,7 @@ namespace NetSocket.Request
 			return ms.OutByte();
 		}
 
-		public override VelraRen.Cross.Iclient_requst readbyte(VelraRen.BitsArray buff)
+		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
 			uint count=0;

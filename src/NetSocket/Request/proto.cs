@@ -2,7 +2,7 @@ namespace NetSocket.Request {
 	using global::System;
 	using System.Collections.Generic;
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50014)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50014)]
 	public class s2c_cast_ground_skill : Protocol_base {
 		public const ushort t_msg_type = 50014;
 		public UInt32 start_tm;
@@ -92,7 +92,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50015)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50015)]
 	public class s2c_cast_self_skill : Protocol_base {
 		public const ushort t_msg_type = 50015;
 		public UInt32 start_tm;
@@ -124,7 +124,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50016)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50016)]
 	public class s2c_equip_change : Protocol_base {
 		public const ushort t_msg_type = 50016;
 		public UInt32 iid;
@@ -190,7 +190,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50018)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50018)]
 	public class s2c_single_damage : Protocol_base {
 		public const ushort t_msg_type = 50018;
 		public UInt32 hited;
@@ -220,7 +220,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50019)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50019)]
 	public class s2c_bstate_change : Protocol_base {
 		public const ushort t_msg_type = 50019;
 		public msg_state_par mod;
@@ -283,7 +283,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50020)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50020)]
 	public class s2c_monster_spawn : Protocol_base {
 		public const ushort t_msg_type = 50020;
 		public UInt32 mid;
@@ -376,7 +376,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50021)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50021)]
 	public class s2c_player_respawn : Protocol_base {
 		public const ushort t_msg_type = 50021;
 		public UInt32 iid;
@@ -428,7 +428,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50022)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50022)]
 	public class s2c_single_skill_res : Protocol_base {
 		public const ushort t_msg_type = 50022;
 		public UInt32 sid;
@@ -479,7 +479,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50023)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50023)]
 	public class s2c_item_card_res : Protocol_base {
 		public const ushort t_msg_type = 50023;
 		public msg_cards card_fetch;
@@ -669,7 +669,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50024)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50024)]
 	public class s2c_add_state : Protocol_base {
 		public const ushort t_msg_type = 50024;
 		public UInt32 iid;
@@ -708,7 +708,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50025)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50025)]
 	public class s2c_die : Protocol_base {
 		public const ushort t_msg_type = 50025;
 		public UInt32 iid;
@@ -736,7 +736,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50026)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50026)]
 	public class s2c_attchange : Protocol_base {
 		public const ushort t_msg_type = 50026;
 		public UInt32 iid;
@@ -936,7 +936,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50027)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50027)]
 	public class s2c_cast_skill_res : Protocol_base {
 		public const ushort t_msg_type = 50027;
 		public Int32 res = -9999999 ;
@@ -1008,7 +1008,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50028)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50028)]
 	public class s2c_casting_skill_res : Protocol_base {
 		public const ushort t_msg_type = 50028;
 		public UInt32 iid;
@@ -1051,7 +1051,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50029)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50029)]
 	public class s2c_cancel_casting_res : Protocol_base {
 		public const ushort t_msg_type = 50029;
 		public UInt32 iid;
@@ -1072,7 +1072,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50030)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50030)]
 	public class s2c_sprite_invisible : Protocol_base {
 		public const ushort t_msg_type = 50030;
 		public UInt32 iid;
@@ -1096,7 +1096,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.Request.MessagePortalAttribute((ushort)50031)]
+	[global::NetSocket.MessagePortalAttribute((ushort)50031)]
 	public class s2c_rmv_state : Protocol_base {
 		public const ushort t_msg_type = 50031;
 		public UInt32 iid;

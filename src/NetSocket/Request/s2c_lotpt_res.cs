@@ -24,7 +24,7 @@ namespace NetSocket.Request
 			return ms.OutByte();
 		}
 
-		public override VelraRen.Cross.Iclient_requst readbyte(VelraRen.BitsArray buff)
+		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
 			uint count=0;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using NetSocket;
 using NetSocket.Request;
 using Cross;
-using NetSocket.Request.Prepared;
 namespace NetSocket.Request
 {
     /// <summary>
@@ -461,7 +460,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_retbndyb msg_retbndyb = new NetSocket.Request.Prepared.msg_retbndyb();
+                                        msg_retbndyb msg_retbndyb = new msg_retbndyb();
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
                                             msg_retbndyb.id = buff.read_uint(16);
@@ -484,7 +483,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_noretbndyb nretyb = new NetSocket.Request.Prepared.msg_noretbndyb();
+                                        msg_noretbndyb nretyb = new msg_noretbndyb();
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
                                             nretyb.id = buff.read_uint(16);
@@ -521,7 +520,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_noretbndyb nretyb2 = new NetSocket.Request.Prepared.msg_noretbndyb();
+                                        msg_noretbndyb nretyb2 = new msg_noretbndyb();
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
                                             nretyb2.id = buff.read_uint(6);
@@ -572,7 +571,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_invest_logs invest_logs = new NetSocket.Request.Prepared.msg_invest_logs();
+                                        msg_invest_logs invest_logs = new msg_invest_logs();
                                         invest_logs.costyb = buff.read_uint(16);
                                         invest_logs.bndyb = buff.read_uint(16);
                                         invest_logs.cid = buff.read_uint(16);
@@ -801,7 +800,7 @@ namespace NetSocket.Request
                             y = 0;
                             while (y < i)
                             {
-                                NetSocket.Request.Prepared.Pkgs pkgs = new NetSocket.Request.Prepared.Pkgs();
+                                Pkgs pkgs = new Pkgs();
                                 pkgs.val = buff.read_uint(32);
                                 pkgs.name = buff.read_str();
                                 this.itm.pkgs.Add(pkgs);
@@ -830,7 +829,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.education education = new NetSocket.Request.Prepared.education();
+                                        education education = new education();
                                         education.id = buff.read_uint(12);
                                         education.line = buff.read_uint(12);
                                         education.line_lvl = buff.read_uint(12);
@@ -901,7 +900,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.del_education del_education = default(NetSocket.Request.Prepared.del_education);
+                                        del_education del_education = default(del_education);
                                         del_education.id = buff.read_uint(12);
                                         del_education.line = buff.read_uint(12);
                                         del_education.line_lvl = buff.read_uint(12);
@@ -969,7 +968,7 @@ namespace NetSocket.Request
                                     // An 8-bit count fits either way.
                                     for (int j = 0; j < i; j++)
                                     {
-                                        NetSocket.Request.Prepared.msg_edu_evo msg_edu_evo = new NetSocket.Request.Prepared.msg_edu_evo();
+                                        msg_edu_evo msg_edu_evo = new msg_edu_evo();
                                         msg_edu_evo.id = buff.read_uint(12);
                                         msg_edu_evo.losecnt = buff.read_uint(8);
                                         this.edu_evo.Add(msg_edu_evo);
@@ -1005,7 +1004,7 @@ namespace NetSocket.Request
                                 this.level_iid = buff.read_uint(14);
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.mon = new NetSocket.Request.Prepared.monC();
+                                    this.mon = new monC();
                                     this.mon.mon_id = buff.read_uint(16);
                                     this.mon.mon_iid = buff.read_uint(16);
                                     this.mon.respawn_tm = buff.read_uint(32);
@@ -1014,12 +1013,12 @@ namespace NetSocket.Request
                                 // to 255 monsters.
                                 if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 8)
                                 {
-                                    this.mons = new List<NetSocket.Request.Prepared.monC>();
+                                    this.mons = new List<monC>();
                                     i = buff.read_uint(8);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.monC monC = new NetSocket.Request.Prepared.monC();
+                                        monC monC = new monC();
                                         monC.mon_id = buff.read_uint(16);
                                         monC.mon_iid = buff.read_uint(16);
                                         monC.respawn_tm = buff.read_uint(32);
@@ -1057,7 +1056,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.monC monC2 = new NetSocket.Request.Prepared.monC();
+                                        monC monC2 = new monC();
                                         monC2.mon_id = buff.read_uint(16);
                                         monC2.mon_iid = buff.read_uint(16);
                                         monC2.hp_per = buff.read_uint(32);
@@ -1073,11 +1072,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 8)
                                 {
                                     i = buff.read_uint(8);
-                                    this.awdact_killmon = new List<NetSocket.Request.Prepared.km>();
+                                    this.awdact_killmon = new List<km>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.km km = default(NetSocket.Request.Prepared.km);
+                                        km km = default(km);
                                         km.monid = buff.read_uint(16);
                                         km.cnt = buff.read_uint(10);
                                         this.awdact_killmon.Add(km);
@@ -1097,11 +1096,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 8)
                                 {
                                     i = buff.read_uint(8);
-                                    this.bndsell = new Dictionary<uint, NetSocket.Request.Prepared.sell>();
+                                    this.bndsell = new Dictionary<uint, sell>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.sell sell = new NetSocket.Request.Prepared.sell();
+                                        sell sell = new sell();
                                         sell.tpid = buff.read_uint(16);
                                         sell.left_cnt = buff.read_uint(10);
                                         this.bndsell[sell.tpid] = sell;
@@ -1111,11 +1110,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 8)
                                 {
                                     i = buff.read_uint(8);
-                                    this.sell = new Dictionary<uint, NetSocket.Request.Prepared.sell>();
+                                    this.sell = new Dictionary<uint, sell>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.sell sell2 = new NetSocket.Request.Prepared.sell();
+                                        sell sell2 = new sell();
                                         sell2.tpid = buff.read_uint(16);
                                         sell2.left_cnt = buff.read_uint(10);
                                         this.sell[sell2.tpid] = sell2;
@@ -1125,11 +1124,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 8)
                                 {
                                     i = buff.read_uint(8);
-                                    this.clan = new Dictionary<uint, NetSocket.Request.Prepared.sell>();
+                                    this.clan = new Dictionary<uint, sell>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.sell sell3 = new NetSocket.Request.Prepared.sell();
+                                        sell sell3 = new sell();
                                         sell3.tpid = buff.read_uint(16);
                                         sell3.left_cnt = buff.read_uint(10);
                                         this.clan[sell3.tpid] = sell3;
@@ -1139,11 +1138,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 8)
                                 {
                                     i = buff.read_uint(8);
-                                    this.hsell = new Dictionary<uint, NetSocket.Request.Prepared.sell>();
+                                    this.hsell = new Dictionary<uint, sell>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.sell sell4 = new NetSocket.Request.Prepared.sell();
+                                        sell sell4 = new sell();
                                         sell4.tpid = buff.read_uint(16);
                                         sell4.left_cnt = buff.read_uint(10);
                                         this.hsell[sell4.tpid] = sell4;
@@ -1154,7 +1153,7 @@ namespace NetSocket.Request
                                 // left_cnt is 0–1023.
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.market_data = new NetSocket.Request.Prepared.market_data();
+                                    this.market_data = new market_data();
                                     this.market_data.mk_type = buff.read_uint(4);
                                     this.market_data.tpid = buff.read_uint(16);
                                     this.market_data.left_cnt = buff.read_uint(10);
@@ -1240,12 +1239,12 @@ namespace NetSocket.Request
                                 // no width check. Entries are 16 + 10 = 26 bits.
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.self_trade_to_other_cnt_data = new List<NetSocket.Request.Prepared.trade_to_cnt_data>();
+                                    this.self_trade_to_other_cnt_data = new List<trade_to_cnt_data>();
                                     i = buff.read_uint(10);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.trade_to_cnt_data trade_to_cnt_data = new NetSocket.Request.Prepared.trade_to_cnt_data();
+                                        trade_to_cnt_data trade_to_cnt_data = new trade_to_cnt_data();
                                         trade_to_cnt_data.tpid = buff.read_uint(16);
                                         trade_to_cnt_data.can_trade_cnt = buff.read_uint(10);
                                         this.self_trade_to_other_cnt_data.Add(trade_to_cnt_data);
@@ -1255,12 +1254,12 @@ namespace NetSocket.Request
                                 // Same layout as the list above, in the other direction.
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.other_trade_to_self_cnt_data = new List<NetSocket.Request.Prepared.trade_to_cnt_data>();
+                                    this.other_trade_to_self_cnt_data = new List<trade_to_cnt_data>();
                                     i = buff.read_uint(10);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.trade_to_cnt_data trade_to_cnt_data2 = new NetSocket.Request.Prepared.trade_to_cnt_data();
+                                        trade_to_cnt_data trade_to_cnt_data2 = new trade_to_cnt_data();
                                         trade_to_cnt_data2.tpid = buff.read_uint(16);
                                         trade_to_cnt_data2.can_trade_cnt = buff.read_uint(10);
                                         this.other_trade_to_self_cnt_data.Add(trade_to_cnt_data2);
@@ -1297,7 +1296,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_lvlshare msg_lvlshare = new NetSocket.Request.Prepared.msg_lvlshare();
+                                        msg_lvlshare msg_lvlshare = new msg_lvlshare();
                                         msg_lvlshare.tp = buff.read_uint(4);
                                         msg_lvlshare.cntleft = buff.read_uint(8);
                                         msg_lvlshare.buycnt = buff.read_uint(8);
@@ -1311,7 +1310,7 @@ namespace NetSocket.Request
                                 }
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.misacept = new List<NetSocket.Request.Prepared.misacept>();
+                                    this.misacept = new List<misacept>();
                                     // The 8-bit count allows up to 255 entries. misid is 15 bits
                                     // (0–32767) and is followed by seven optional parts in fixed
                                     // order: cntleft, km, colm, kp, pzkp, pzckp, fintm.
@@ -1319,7 +1318,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.misacept misacept = new NetSocket.Request.Prepared.misacept();
+                                        misacept misacept = new misacept();
                                         misacept.misid = buff.read_uint(15);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
@@ -1327,7 +1326,7 @@ namespace NetSocket.Request
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            misacept.km = new List<NetSocket.Request.Prepared.km>();
+                                            misacept.km = new List<km>();
                                             // This inner list uses x and z, so the outer y loop is
                                             // left intact. The 4-bit count allows up to 15
                                             // entries, each 16 + 9 bits; the cnt here is 9 bits
@@ -1336,7 +1335,7 @@ namespace NetSocket.Request
                                             z = 0;
                                             while (z < x)
                                             {
-                                                NetSocket.Request.Prepared.km km2 = default(NetSocket.Request.Prepared.km);
+                                                km km2 = default(km);
                                                 km2.monid = buff.read_uint(16);
                                                 km2.cnt = buff.read_uint(9);
                                                 misacept.km.Add(km2);
@@ -1345,13 +1344,13 @@ namespace NetSocket.Request
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            misacept.colm = new List<NetSocket.Request.Prepared.colm>();
+                                            misacept.colm = new List<colm>();
                                             // 4-bit count; each entry is 16 + 8 = 24 bits.
                                             x = buff.read_uint(4);
                                             z = 0;
                                             while (z < x)
                                             {
-                                                NetSocket.Request.Prepared.colm colm = default(NetSocket.Request.Prepared.colm);
+                                                colm colm = default(colm);
                                                 colm.monid = buff.read_uint(16);
                                                 colm.cnt = buff.read_uint(8);
                                                 misacept.colm.Add(colm);
@@ -1422,12 +1421,12 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 10)
                                 {
                                     i = buff.read_uint(10);
-                                    this.itms = new List<NetSocket.Request.Prepared.msg_itm>();
+                                    this.itms = new List<msg_itm>();
                                     y = 0;
                                     while (y < i)
                                     {
                                         // Item entries are a 16-bit id and a 12-bit cnt (0–4095).
-                                        NetSocket.Request.Prepared.msg_itm msg_itm = new NetSocket.Request.Prepared.msg_itm();
+                                        msg_itm msg_itm = new msg_itm();
                                         msg_itm.id = buff.read_uint(16);
                                         msg_itm.cnt = buff.read_uint(12);
                                         this.itms.Add(msg_itm);
@@ -1437,12 +1436,12 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 10)
                                 {
                                     i = buff.read_uint(10);
-                                    this.eqp = new List<NetSocket.Request.Prepared.msg_eqp>();
+                                    this.eqp = new List<msg_eqp>();
                                     y = 0;
                                     while (y < i)
                                     {
                                         // Equipment entries carry only a 16-bit id.
-                                        NetSocket.Request.Prepared.msg_eqp msg_eqp = new NetSocket.Request.Prepared.msg_eqp();
+                                        msg_eqp msg_eqp = new msg_eqp();
                                         msg_eqp.id = buff.read_uint(16);
                                         this.eqp.Add(msg_eqp);
                                         y++;
@@ -1475,7 +1474,7 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_pet_breeder_awd msg_pet_breeder_awd = new NetSocket.Request.Prepared.msg_pet_breeder_awd();
+                                        msg_pet_breeder_awd msg_pet_breeder_awd = new msg_pet_breeder_awd();
                                         msg_pet_breeder_awd.level = buff.read_uint(6);
                                         msg_pet_breeder_awd.awd = buff.read_uint(2);
                                         this.pet_breeder_awd.Add(msg_pet_breeder_awd);
@@ -1535,11 +1534,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 10)
                                 {
                                     i = buff.read_uint(10);
-                                    this.k_boss = new Dictionary<uint, NetSocket.Request.Prepared.msg_k_boss>();
+                                    this.k_boss = new Dictionary<uint, msg_k_boss>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_k_boss msg_k_boss = new NetSocket.Request.Prepared.msg_k_boss();
+                                        msg_k_boss msg_k_boss = new msg_k_boss();
                                         msg_k_boss.monid = buff.read_uint(16);
                                         msg_k_boss.cid = buff.read_uint(24);
                                         msg_k_boss.name = buff.read_str();
@@ -1554,12 +1553,12 @@ namespace NetSocket.Request
                                 // leading four-field group.
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.self_trade_to_other_cnt_data = new List<NetSocket.Request.Prepared.trade_to_cnt_data>();
+                                    this.self_trade_to_other_cnt_data = new List<trade_to_cnt_data>();
                                     i = buff.read_uint(10);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.trade_to_cnt_data trade_to_cnt_data = new NetSocket.Request.Prepared.trade_to_cnt_data();
+                                        trade_to_cnt_data trade_to_cnt_data = new trade_to_cnt_data();
                                         trade_to_cnt_data.tpid = buff.read_uint(16);
                                         trade_to_cnt_data.can_trade_cnt = buff.read_uint(10);
                                         this.self_trade_to_other_cnt_data.Add(trade_to_cnt_data);
@@ -1568,12 +1567,12 @@ namespace NetSocket.Request
                                 }
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.other_trade_to_self_cnt_data = new List<NetSocket.Request.Prepared.trade_to_cnt_data>();
+                                    this.other_trade_to_self_cnt_data = new List<trade_to_cnt_data>();
                                     i = buff.read_uint(10);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.trade_to_cnt_data trade_to_cnt_data2 = new NetSocket.Request.Prepared.trade_to_cnt_data();
+                                        trade_to_cnt_data trade_to_cnt_data2 = new trade_to_cnt_data();
                                         trade_to_cnt_data2.tpid = buff.read_uint(16);
                                         trade_to_cnt_data2.can_trade_cnt = buff.read_uint(10);
                                         this.other_trade_to_self_cnt_data.Add(trade_to_cnt_data2);
@@ -1605,7 +1604,7 @@ namespace NetSocket.Request
                                 // frm_iid is 12 bits. The cross block is always created: cross_id
                                 // (14), tm (32), to_x (14), to_y (14), 74 bits.
                                 this.frm_iid = buff.read_uint(12);
-                                this.cross = new NetSocket.Request.Prepared.cross();
+                                this.cross = new cross();
                                 this.cross.cross_id = buff.read_uint(14);
                                 this.cross.tm = buff.read_uint(32);
                                 this.cross.to_x = buff.read_uint(14);
@@ -1657,12 +1656,12 @@ namespace NetSocket.Request
                                 this.fin_cnt = buff.read_uint(6);
                                 if (buff.read_bits_available() >= 10)
                                 {
-                                    this.itms = new List<NetSocket.Request.Prepared.msg_itm>();
+                                    this.itms = new List<msg_itm>();
                                     i = buff.read_uint(10);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_itm msg_itm2 = new NetSocket.Request.Prepared.msg_itm();
+                                        msg_itm msg_itm2 = new msg_itm();
                                         msg_itm2.id = buff.read_uint(16);
                                         msg_itm2.cnt = buff.read_uint(12);
                                         this.itms.Add(msg_itm2);
@@ -1671,12 +1670,12 @@ namespace NetSocket.Request
                                 }
                                 if (buff.read_bits_available() >= 10)
                                 {
-                                    this.eqp = new List<NetSocket.Request.Prepared.msg_eqp>();
+                                    this.eqp = new List<msg_eqp>();
                                     i = buff.read_uint(10);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_eqp msg_eqp2 = new NetSocket.Request.Prepared.msg_eqp();
+                                        msg_eqp msg_eqp2 = new msg_eqp();
                                         msg_eqp2.id = buff.read_uint(16);
                                         this.eqp.Add(msg_eqp2);
                                         y++;
@@ -1703,12 +1702,12 @@ namespace NetSocket.Request
                                 // Carries only an item list, with 28-bit entries.
                                 if (buff.read_bits_available() >= 10)
                                 {
-                                    this.itms = new List<NetSocket.Request.Prepared.msg_itm>();
+                                    this.itms = new List<msg_itm>();
                                     i = buff.read_uint(10);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_itm msg_itm3 = new NetSocket.Request.Prepared.msg_itm();
+                                        msg_itm msg_itm3 = new msg_itm();
                                         msg_itm3.id = buff.read_uint(16);
                                         msg_itm3.cnt = buff.read_uint(12);
                                         this.itms.Add(msg_itm3);
@@ -1745,7 +1744,7 @@ namespace NetSocket.Request
                             y = 0;
                             while (y < i)
                             {
-                                NetSocket.Request.Prepared.msg_data_lst msg_data_lst = new NetSocket.Request.Prepared.msg_data_lst();
+                                msg_data_lst msg_data_lst = new msg_data_lst();
                                 msg_data_lst.day = buff.read_str();
                                 // This length guard is checked for each day on its own. A day
                                 // whose inner count does not fit is still added, with can_get_lst
@@ -1757,7 +1756,7 @@ namespace NetSocket.Request
                                     z = 0;
                                     while (z < x)
                                     {
-                                        NetSocket.Request.Prepared.msg_can_get_lst msg_can_get_lst = new NetSocket.Request.Prepared.msg_can_get_lst();
+                                        msg_can_get_lst msg_can_get_lst = new msg_can_get_lst();
                                         msg_can_get_lst.tp = buff.read_uint(10);
                                         msg_can_get_lst.cnt = buff.read_uint(3);
                                         msg_data_lst.can_get_lst.Add(msg_can_get_lst);
@@ -1804,11 +1803,11 @@ namespace NetSocket.Request
                                     // sends yb before crossawd and uses a 3-bit count, so the two
                                     // loops are not interchangeable.
                                     i = buff.read_uint(8);
-                                    this.richmanlog = new List<NetSocket.Request.Prepared.msg_richmanlog>();
+                                    this.richmanlog = new List<msg_richmanlog>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_richmanlog msg_richmanlog = new NetSocket.Request.Prepared.msg_richmanlog();
+                                        msg_richmanlog msg_richmanlog = new msg_richmanlog();
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
                                             msg_richmanlog.gld = (int)buff.read_uint(24);
@@ -1898,11 +1897,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 3)
                                 {
                                     i = buff.read_uint(3);
-                                    this.richmanlog = new List<NetSocket.Request.Prepared.msg_richmanlog>();
+                                    this.richmanlog = new List<msg_richmanlog>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_richmanlog msg_richmanlog2 = new NetSocket.Request.Prepared.msg_richmanlog();
+                                        msg_richmanlog msg_richmanlog2 = new msg_richmanlog();
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
                                             msg_richmanlog2.gld = (int)buff.read_uint(24);
@@ -2000,11 +1999,11 @@ namespace NetSocket.Request
                             // The 5-bit count allows up to 31 entries. Each is cid (32 bits here),
                             // a name string, dmg (32), and an optional 4-bit carr.
                             x = buff.read_uint(5);
-                            this.ply_fun_list = new List<NetSocket.Request.Prepared.msg_ply_fun_list>();
+                            this.ply_fun_list = new List<msg_ply_fun_list>();
                             z = 0;
                             while (z < x)
                             {
-                                NetSocket.Request.Prepared.msg_ply_fun_list msg_ply_fun_list = new NetSocket.Request.Prepared.msg_ply_fun_list();
+                                msg_ply_fun_list msg_ply_fun_list = new msg_ply_fun_list();
                                 msg_ply_fun_list.cid = buff.read_uint(32);
                                 msg_ply_fun_list.name = buff.read_str();
                                 msg_ply_fun_list.dmg = buff.read_uint(32);
@@ -2120,11 +2119,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 5)
                                 {
                                     i = buff.read_uint(5);
-                                    this.answer_list = new List<NetSocket.Request.Prepared.msg_answer_list>();
+                                    this.answer_list = new List<msg_answer_list>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_answer_list msg_answer_list = new NetSocket.Request.Prepared.msg_answer_list();
+                                        msg_answer_list msg_answer_list = new msg_answer_list();
                                         msg_answer_list.id = buff.read_uint(32);
                                         msg_answer_list.flag = buff.read_uint(3);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -2138,11 +2137,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 5)
                                 {
                                     i = buff.read_uint(5);
-                                    this.sec_answer_list = new List<NetSocket.Request.Prepared.msg_answer_list>();
+                                    this.sec_answer_list = new List<msg_answer_list>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_answer_list msg_answer_list2 = new NetSocket.Request.Prepared.msg_answer_list();
+                                        msg_answer_list msg_answer_list2 = new msg_answer_list();
                                         msg_answer_list2.id = buff.read_uint(32);
                                         msg_answer_list2.flag = buff.read_uint(3);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -2203,12 +2202,12 @@ namespace NetSocket.Request
                             this.subtp = buff.read_uint(2);
                             if (this.subtp == 1 && buff.read_bits_available() >= 5)
                             {
-                                this.level_info = new List<NetSocket.Request.Prepared.msg_level_info>();
+                                this.level_info = new List<msg_level_info>();
                                 i = buff.read_uint(5);
                                 y = 0;
                                 while (y < i)
                                 {
-                                    NetSocket.Request.Prepared.msg_level_info msg_level_info = new NetSocket.Request.Prepared.msg_level_info();
+                                    msg_level_info msg_level_info = new msg_level_info();
                                     msg_level_info.ltpid = buff.read_uint(32);
                                     msg_level_info.optm = buff.read_uint(32);
                                     msg_level_info.endtm = buff.read_uint(32);
@@ -2231,12 +2230,12 @@ namespace NetSocket.Request
                                 // 0–1048575) and nobtp (4), 32 bits.
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.nob_break = new List<NetSocket.Request.Prepared.msg_nob_break>();
+                                    this.nob_break = new List<msg_nob_break>();
                                     i = buff.read_uint(4);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_nob_break item = new NetSocket.Request.Prepared.msg_nob_break();
+                                        msg_nob_break item = new msg_nob_break();
                                         item.lvl = buff.read_uint(8);
                                         item.exp = buff.read_uint(20);
                                         item.nobtp = buff.read_uint(4);
@@ -2258,12 +2257,12 @@ namespace NetSocket.Request
                                 // Same layout as sub-type 1.
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.nob_break = new List<NetSocket.Request.Prepared.msg_nob_break>();
+                                    this.nob_break = new List<msg_nob_break>();
                                     i = buff.read_uint(4);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_nob_break item2 = new NetSocket.Request.Prepared.msg_nob_break();
+                                        msg_nob_break item2 = new msg_nob_break();
                                         item2.lvl = buff.read_uint(8);
                                         item2.exp = buff.read_uint(20);
                                         item2.nobtp = buff.read_uint(4);
@@ -2289,23 +2288,23 @@ namespace NetSocket.Request
                                 this.isgot = buff.read_bool();
                                 if (buff.read_bits_available() >= 6)
                                 {
-                                    this.ques = new List<NetSocket.Request.Prepared.msg_ques>();
+                                    this.ques = new List<msg_ques>();
                                     i = buff.read_uint(6);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_ques msg_ques = new NetSocket.Request.Prepared.msg_ques();
+                                        msg_ques msg_ques = new msg_ques();
                                         msg_ques.id = buff.read_uint(6);
                                         msg_ques.title = buff.read_str();
                                         msg_ques.multi = buff.read_uint(2);
                                         if (buff.read_bits_available() >= 3)
                                         {
-                                            msg_ques.answer = new List<NetSocket.Request.Prepared.msg_ques_answer>();
+                                            msg_ques.answer = new List<msg_ques_answer>();
                                             x = buff.read_uint(3);
                                             z = 0;
                                             while (z < x)
                                             {
-                                                NetSocket.Request.Prepared.msg_ques_answer msg_ques_answer = new NetSocket.Request.Prepared.msg_ques_answer();
+                                                msg_ques_answer msg_ques_answer = new msg_ques_answer();
                                                 // An answer is a 3-bit id, an option string and a
                                                 // 10-bit per (0–1023).
                                                 msg_ques_answer.id = buff.read_uint(3);
@@ -2324,11 +2323,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 3)
                                 {
                                     i = buff.read_uint(3);
-                                    this.ques_itm = new List<NetSocket.Request.Prepared.msg_itm>();
+                                    this.ques_itm = new List<msg_itm>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_itm msg_itm4 = new NetSocket.Request.Prepared.msg_itm();
+                                        msg_itm msg_itm4 = new msg_itm();
                                         msg_itm4.id = buff.read_uint(16);
                                         msg_itm4.cnt = buff.read_uint(12);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -2350,23 +2349,23 @@ namespace NetSocket.Request
                                 this.id = buff.read_uint(8);
                                 if (buff.read_bits_available() >= 6)
                                 {
-                                    this.ques = new List<NetSocket.Request.Prepared.msg_ques>();
+                                    this.ques = new List<msg_ques>();
                                     i = buff.read_uint(6);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_ques msg_ques2 = new NetSocket.Request.Prepared.msg_ques();
+                                        msg_ques msg_ques2 = new msg_ques();
                                         msg_ques2.id = buff.read_uint(6);
                                         msg_ques2.title = buff.read_str();
                                         msg_ques2.multi = buff.read_uint(2);
                                         if (buff.read_bits_available() >= 3)
                                         {
-                                            msg_ques2.answer = new List<NetSocket.Request.Prepared.msg_ques_answer>();
+                                            msg_ques2.answer = new List<msg_ques_answer>();
                                             x = buff.read_uint(3);
                                             z = 0;
                                             while (z < x)
                                             {
-                                                NetSocket.Request.Prepared.msg_ques_answer msg_ques_answer2 = new NetSocket.Request.Prepared.msg_ques_answer();
+                                                msg_ques_answer msg_ques_answer2 = new msg_ques_answer();
                                                 msg_ques_answer2.id = buff.read_uint(3);
                                                 msg_ques_answer2.option = buff.read_str();
                                                 msg_ques_answer2.per = buff.read_uint(10);
@@ -2402,11 +2401,11 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 6)
                                 {
                                     i = buff.read_uint(6);
-                                    this.selfboss = new List<NetSocket.Request.Prepared.msg_selfboss>();
+                                    this.selfboss = new List<msg_selfboss>();
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_selfboss msg_selfboss = new NetSocket.Request.Prepared.msg_selfboss();
+                                        msg_selfboss msg_selfboss = new msg_selfboss();
                                         msg_selfboss.mid = buff.read_uint(16);
                                         msg_selfboss.cd = buff.read_uint(32);
                                         this.selfboss.Add(msg_selfboss);
@@ -2435,7 +2434,7 @@ namespace NetSocket.Request
                             y = 0;
                             while (y < i)
                             {
-                                NetSocket.Request.Prepared.msg_ply_fun_list msg_ply_fun_list2 = new NetSocket.Request.Prepared.msg_ply_fun_list();
+                                msg_ply_fun_list msg_ply_fun_list2 = new msg_ply_fun_list();
                                 msg_ply_fun_list2.cid = buff.read_uint(32);
                                 msg_ply_fun_list2.name = buff.read_str();
                                 msg_ply_fun_list2.dmg = buff.read_uint(32);
@@ -2472,12 +2471,12 @@ namespace NetSocket.Request
                             {
                                 if (buff.read_bits_available() >= 5)
                                 {
-                                    this.app_act_data = new List<NetSocket.Request.Prepared.msg_app_act>();
+                                    this.app_act_data = new List<msg_app_act>();
                                     i = buff.read_uint(5);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_app_act msg_app_act = new NetSocket.Request.Prepared.msg_app_act();
+                                        msg_app_act msg_app_act = new msg_app_act();
                                         msg_app_act.id = buff.read_uint(8);
                                         msg_app_act.starttm = buff.read_uint(32);
                                         msg_app_act.endtm = buff.read_uint(32);
@@ -2490,12 +2489,12 @@ namespace NetSocket.Request
                             {
                                 if (buff.read_bits_available() >= 5)
                                 {
-                                    this.hf_act_data = new List<NetSocket.Request.Prepared.msg_app_act>();
+                                    this.hf_act_data = new List<msg_app_act>();
                                     i = buff.read_uint(5);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_app_act msg_app_act2 = new NetSocket.Request.Prepared.msg_app_act();
+                                        msg_app_act msg_app_act2 = new msg_app_act();
                                         msg_app_act2.id = buff.read_uint(8);
                                         msg_app_act2.starttm = buff.read_uint(32);
                                         msg_app_act2.endtm = buff.read_uint(32);
@@ -2508,12 +2507,12 @@ namespace NetSocket.Request
                             {
                                 if (buff.read_bits_available() >= 5)
                                 {
-                                    this.doubleexp = new List<NetSocket.Request.Prepared.msg_app_act>();
+                                    this.doubleexp = new List<msg_app_act>();
                                     i = buff.read_uint(5);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_app_act msg_app_act3 = new NetSocket.Request.Prepared.msg_app_act();
+                                        msg_app_act msg_app_act3 = new msg_app_act();
                                         msg_app_act3.id = buff.read_uint(8);
                                         msg_app_act3.starttm = buff.read_uint(32);
                                         msg_app_act3.endtm = buff.read_uint(32);
@@ -2526,12 +2525,12 @@ namespace NetSocket.Request
                             {
                                 if (buff.read_bits_available() >= 5)
                                 {
-                                    this.dropitm = new List<NetSocket.Request.Prepared.msg_app_act>();
+                                    this.dropitm = new List<msg_app_act>();
                                     i = buff.read_uint(5);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_app_act msg_app_act4 = new NetSocket.Request.Prepared.msg_app_act();
+                                        msg_app_act msg_app_act4 = new msg_app_act();
                                         msg_app_act4.id = buff.read_uint(8);
                                         msg_app_act4.starttm = buff.read_uint(32);
                                         msg_app_act4.endtm = buff.read_uint(32);
@@ -2544,12 +2543,12 @@ namespace NetSocket.Request
                             {
                                 if (buff.read_bits_available() >= 5)
                                 {
-                                    this.add_probability = new List<NetSocket.Request.Prepared.msg_app_act>();
+                                    this.add_probability = new List<msg_app_act>();
                                     i = buff.read_uint(5);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_app_act msg_app_act5 = new NetSocket.Request.Prepared.msg_app_act();
+                                        msg_app_act msg_app_act5 = new msg_app_act();
                                         msg_app_act5.id = buff.read_uint(8);
                                         msg_app_act5.starttm = buff.read_uint(32);
                                         msg_app_act5.endtm = buff.read_uint(32);
@@ -2562,12 +2561,12 @@ namespace NetSocket.Request
                             {
                                 if (buff.read_bits_available() >= 5)
                                 {
-                                    this.app_chargeback_data = new List<NetSocket.Request.Prepared.msg_app_act>();
+                                    this.app_chargeback_data = new List<msg_app_act>();
                                     i = buff.read_uint(5);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_app_act msg_app_act6 = new NetSocket.Request.Prepared.msg_app_act();
+                                        msg_app_act msg_app_act6 = new msg_app_act();
                                         msg_app_act6.id = buff.read_uint(8);
                                         msg_app_act6.starttm = buff.read_uint(32);
                                         msg_app_act6.endtm = buff.read_uint(32);
@@ -2580,12 +2579,12 @@ namespace NetSocket.Request
                             {
                                 if (buff.read_bits_available() >= 5)
                                 {
-                                    this.app_cloak_evo = new List<NetSocket.Request.Prepared.msg_app_act>();
+                                    this.app_cloak_evo = new List<msg_app_act>();
                                     i = buff.read_uint(5);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_app_act msg_app_act7 = new NetSocket.Request.Prepared.msg_app_act();
+                                        msg_app_act msg_app_act7 = new msg_app_act();
                                         msg_app_act7.id = buff.read_uint(8);
                                         msg_app_act7.starttm = buff.read_uint(32);
                                         msg_app_act7.endtm = buff.read_uint(32);
@@ -2598,12 +2597,12 @@ namespace NetSocket.Request
                             {
                                 // For sub-type 8 the length check is part of the else-if
                                 // condition; when it fails, no branch runs.
-                                this.app_special = new List<NetSocket.Request.Prepared.msg_app_act>();
+                                this.app_special = new List<msg_app_act>();
                                 i = buff.read_uint(5);
                                 y = 0;
                                 while (y < i)
                                 {
-                                    NetSocket.Request.Prepared.msg_app_act msg_app_act8 = new NetSocket.Request.Prepared.msg_app_act();
+                                    msg_app_act msg_app_act8 = new msg_app_act();
                                     msg_app_act8.id = buff.read_uint(8);
                                     msg_app_act8.starttm = buff.read_uint(32);
                                     msg_app_act8.endtm = buff.read_uint(32);
@@ -2630,11 +2629,11 @@ namespace NetSocket.Request
                                 // awds can be empty but not null.
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.ugoal = new NetSocket.Request.Prepared.msg_ugoal();
+                                    this.ugoal = new msg_ugoal();
                                     this.ugoal.id = buff.read_uint(32);
                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                     {
-                                        this.ugoal.awds = new List<NetSocket.Request.Prepared.msg_ugoal_awd>();
+                                        this.ugoal.awds = new List<msg_ugoal_awd>();
                                         if (buff.read_bits_available() >= 15)
                                         {
                                             // The 15-bit count allows up to 32767 awards. Each
@@ -2644,25 +2643,25 @@ namespace NetSocket.Request
                                             i = buff.read_uint(15);
                                             for (int j = 0; j < i; j++)
                                             {
-                                                NetSocket.Request.Prepared.msg_ugoal_awd msg_ugoal_awd = new NetSocket.Request.Prepared.msg_ugoal_awd();
+                                                msg_ugoal_awd msg_ugoal_awd = new msg_ugoal_awd();
                                                 msg_ugoal_awd.equal = buff.read_uint(10);
                                                 if (buff.read_bits_available() >= 8)
                                                 {
                                                     uint lenitems = buff.read_uint(8);
-                                                    msg_ugoal_awd.items = new List<NetSocket.Request.Prepared.msg_ugoal_awd_items>();
+                                                    msg_ugoal_awd.items = new List<msg_ugoal_awd_items>();
                                                     for (int k = 0; k < lenitems; k++)
                                                     {
-                                                        NetSocket.Request.Prepared.msg_ugoal_awd_items msg_ugoal_awd_items = new NetSocket.Request.Prepared.msg_ugoal_awd_items();
+                                                        msg_ugoal_awd_items msg_ugoal_awd_items = new msg_ugoal_awd_items();
                                                         // idx is 8 bits, followed by an inner list of up to
                                                         // 255 items.
                                                         msg_ugoal_awd_items.idx = buff.read_uint(8);
                                                         if (buff.read_bits_available() >= 8)
                                                         {
                                                             uint leniteml = buff.read_uint(8);
-                                                            msg_ugoal_awd_items.item = new List<NetSocket.Request.Prepared.msg_ugoal_item>();
+                                                            msg_ugoal_awd_items.item = new List<msg_ugoal_item>();
                                                             for (int l = 0; l < leniteml; l++)
                                                             {
-                                                                NetSocket.Request.Prepared.msg_ugoal_item msg_ugoal_item = new NetSocket.Request.Prepared.msg_ugoal_item();
+                                                                msg_ugoal_item msg_ugoal_item = new msg_ugoal_item();
                                                                 // An item is tpid (32) and cnt (10), then bnd, sex,
                                                                 // camp and carr, each 4 bits behind its own flag.
                                                                 // That is 46 bits with no optional parts and 62 with
@@ -2710,20 +2709,20 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 15)
                                 {
                                     i = buff.read_uint(15);
-                                    this.loginawd = new List<NetSocket.Request.Prepared.msg_loginawd>();
+                                    this.loginawd = new List<msg_loginawd>();
                                     for (int m = 0; m < i; m++)
                                     {
-                                        NetSocket.Request.Prepared.msg_loginawd msg_loginawd = new NetSocket.Request.Prepared.msg_loginawd();
+                                        msg_loginawd msg_loginawd = new msg_loginawd();
                                         msg_loginawd.id = buff.read_uint(20);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
                                             // recharge: an optional tm (opregtm then clregtm, 32
                                             // bits each), a 32-bit id that is always read, and an
                                             // optional grade list with a 15-bit count.
-                                            msg_loginawd.recharge = new NetSocket.Request.Prepared.msg_loginawd_recharge();
+                                            msg_loginawd.recharge = new msg_loginawd_recharge();
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                msg_loginawd.recharge.tm = new NetSocket.Request.Prepared.msg_server_tm();
+                                                msg_loginawd.recharge.tm = new msg_server_tm();
                                                 msg_loginawd.recharge.tm.opregtm = buff.read_uint(32);
                                                 msg_loginawd.recharge.tm.clregtm = buff.read_uint(32);
                                             }
@@ -2731,30 +2730,30 @@ namespace NetSocket.Request
                                             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 15)
                                             {
                                                 uint lengrade = buff.read_uint(15);
-                                                msg_loginawd.recharge.grade = new List<NetSocket.Request.Prepared.msg_loginawd_recharge_grade>();
+                                                msg_loginawd.recharge.grade = new List<msg_loginawd_recharge_grade>();
                                                 for (int n = 0; n < lengrade; n++)
                                                 {
-                                                    NetSocket.Request.Prepared.msg_loginawd_recharge_grade msg_loginawd_recharge_grade = new NetSocket.Request.Prepared.msg_loginawd_recharge_grade();
+                                                    msg_loginawd_recharge_grade msg_loginawd_recharge_grade = new msg_loginawd_recharge_grade();
                                                     // A grade's yb and idx are read only inside the
                                                     // item-count guard, after the items. A grade whose
                                                     // count does not fit is still added, with items null
                                                     // and yb and idx at their defaults.
                                                     if (buff.read_bits_available() >= 8)
                                                     {
-                                                        msg_loginawd_recharge_grade.items = new List<NetSocket.Request.Prepared.msg_seven_Items>();
+                                                        msg_loginawd_recharge_grade.items = new List<msg_seven_Items>();
                                                         uint lenitems2 = buff.read_uint(8);
                                                         for (int itemsIdx = 0; itemsIdx < lenitems2; itemsIdx++)
                                                         {
-                                                            NetSocket.Request.Prepared.msg_seven_Items msg_seven_Items = new NetSocket.Request.Prepared.msg_seven_Items();
+                                                            msg_seven_Items msg_seven_Items = new msg_seven_Items();
                                                             // idx is 10 bits here and comes before the items.
                                                             msg_seven_Items.idx = buff.read_uint(10);
                                                             if (buff.read_bits_available() >= 8)
                                                             {
                                                                 uint leniteml2 = buff.read_uint(8);
-                                                                msg_seven_Items.item = new List<NetSocket.Request.Prepared.msg_ugoal_item>();
+                                                                msg_seven_Items.item = new List<msg_ugoal_item>();
                                                                 for (int itemIdx = 0; itemIdx < leniteml2; itemIdx++)
                                                                 {
-                                                                    NetSocket.Request.Prepared.msg_ugoal_item msg_ugoal_item2 = new NetSocket.Request.Prepared.msg_ugoal_item();
+                                                                    msg_ugoal_item msg_ugoal_item2 = new msg_ugoal_item();
                                                                     msg_ugoal_item2.tpid = buff.read_uint(32);
                                                                     msg_ugoal_item2.cnt = buff.read_uint(10);
                                                                     if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -2789,28 +2788,28 @@ namespace NetSocket.Request
                                         {
                                             // day: an optional tm, a 20-bit id, and an optional
                                             // awditem list with a 15-bit count.
-                                            msg_loginawd.day = new NetSocket.Request.Prepared.msg_loginawd_day();
+                                            msg_loginawd.day = new msg_loginawd_day();
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                msg_loginawd.day.tm = new NetSocket.Request.Prepared.msg_server_tm();
+                                                msg_loginawd.day.tm = new msg_server_tm();
                                                 msg_loginawd.day.tm.opregtm = buff.read_uint(32);
                                                 msg_loginawd.day.tm.clregtm = buff.read_uint(32);
                                             }
                                             msg_loginawd.day.id = buff.read_uint(20);
                                             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 15)
                                             {
-                                                msg_loginawd.day.awditem = new List<NetSocket.Request.Prepared.msg_seven_Items>();
+                                                msg_loginawd.day.awditem = new List<msg_seven_Items>();
                                                 uint lenawditem = buff.read_uint(15);
                                                 for (int awdIdx = 0; awdIdx < lenawditem; awdIdx++)
                                                 {
-                                                    NetSocket.Request.Prepared.msg_seven_Items msg_seven_Items2 = new NetSocket.Request.Prepared.msg_seven_Items();
+                                                    msg_seven_Items msg_seven_Items2 = new msg_seven_Items();
                                                     if (buff.read_bits_available() >= 8)
                                                     {
                                                         uint lenitems3 = buff.read_uint(8);
-                                                        msg_seven_Items2.item = new List<NetSocket.Request.Prepared.msg_ugoal_item>();
+                                                        msg_seven_Items2.item = new List<msg_ugoal_item>();
                                                         for (int itemIdx = 0; itemIdx < lenitems3; itemIdx++)
                                                         {
-                                                            NetSocket.Request.Prepared.msg_ugoal_item msg_ugoal_item3 = new NetSocket.Request.Prepared.msg_ugoal_item();
+                                                            msg_ugoal_item msg_ugoal_item3 = new msg_ugoal_item();
                                                             msg_ugoal_item3.tpid = buff.read_uint(32);
                                                             msg_ugoal_item3.cnt = buff.read_uint(10);
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -2844,27 +2843,27 @@ namespace NetSocket.Request
                                         {
                                             // The target list is created when its flag is set,
                                             // before the 15-bit count is checked.
-                                            msg_loginawd.target = new List<NetSocket.Request.Prepared.msg_loginawd_target>();
+                                            msg_loginawd.target = new List<msg_loginawd_target>();
                                             if (buff.read_bits_available() >= 15)
                                             {
                                                 uint lentarget = buff.read_uint(15);
                                                 for (int targetIdx = 0; targetIdx < lentarget; targetIdx++)
                                                 {
-                                                    NetSocket.Request.Prepared.msg_loginawd_target msg_loginawd_target = new NetSocket.Request.Prepared.msg_loginawd_target();
+                                                    msg_loginawd_target msg_loginawd_target = new msg_loginawd_target();
                                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                                     {
-                                                        msg_loginawd_target.tm = new NetSocket.Request.Prepared.msg_server_tm();
+                                                        msg_loginawd_target.tm = new msg_server_tm();
                                                         msg_loginawd_target.tm.opregtm = buff.read_uint(32);
                                                         msg_loginawd_target.tm.clregtm = buff.read_uint(32);
                                                     }
                                                     msg_loginawd_target.id = buff.read_uint(32);
                                                     if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 15)
                                                     {
-                                                        msg_loginawd_target.tar = new List<NetSocket.Request.Prepared.msg_loginawd_target_tar>();
+                                                        msg_loginawd_target.tar = new List<msg_loginawd_target_tar>();
                                                         uint lentar = buff.read_uint(15);
                                                         for (int tarIdx = 0; tarIdx < lentar; tarIdx++)
                                                         {
-                                                            NetSocket.Request.Prepared.msg_loginawd_target_tar msg_loginawd_target_tar = new NetSocket.Request.Prepared.msg_loginawd_target_tar();
+                                                            msg_loginawd_target_tar msg_loginawd_target_tar = new msg_loginawd_target_tar();
                                                             // A tar entry is tp (32), three strings (par, par1,
                                                             // fun), equal (32), then a reward list with a 32-bit
                                                             // count.
@@ -2880,20 +2879,20 @@ namespace NetSocket.Request
                                                                 // bound holds over the full range of 0 to
                                                                 // 4294967295.
                                                                 uint lenawd = buff.read_uint(32);
-                                                                msg_loginawd_target_tar.awd = new List<NetSocket.Request.Prepared.msg_seven_Items>();
+                                                                msg_loginawd_target_tar.awd = new List<msg_seven_Items>();
                                                                 for (int awdIdx = 0; awdIdx < lenawd; awdIdx++)
                                                                 {
-                                                                    NetSocket.Request.Prepared.msg_seven_Items msg_seven_Items3 = new NetSocket.Request.Prepared.msg_seven_Items();
+                                                                    msg_seven_Items msg_seven_Items3 = new msg_seven_Items();
                                                                     // The item list is created before its guard, so
                                                                     // every reward entry has a non-null item list. The
                                                                     // 32-bit idx follows the items, inside the guard.
-                                                                    msg_seven_Items3.item = new List<NetSocket.Request.Prepared.msg_ugoal_item>();
+                                                                    msg_seven_Items3.item = new List<msg_ugoal_item>();
                                                                     if (buff.read_bits_available() >= 32)
                                                                     {
                                                                         uint lenitems4 = buff.read_uint(32);
                                                                         for (int itemIdx = 0; itemIdx < lenitems4; itemIdx++)
                                                                         {
-                                                                            NetSocket.Request.Prepared.msg_ugoal_item msg_ugoal_item4 = new NetSocket.Request.Prepared.msg_ugoal_item();
+                                                                            msg_ugoal_item msg_ugoal_item4 = new msg_ugoal_item();
                                                                             msg_ugoal_item4.tpid = buff.read_uint(32);
                                                                             msg_ugoal_item4.cnt = buff.read_uint(10);
                                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -2931,23 +2930,23 @@ namespace NetSocket.Request
                                             // market: an optional tm, a 32-bit id, and an optional
                                             // gear list created before its 15-bit count is
                                             // checked.
-                                            msg_loginawd.market = new NetSocket.Request.Prepared.msg_loginawd_market();
+                                            msg_loginawd.market = new msg_loginawd_market();
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                msg_loginawd.market.tm = new NetSocket.Request.Prepared.msg_server_tm();
+                                                msg_loginawd.market.tm = new msg_server_tm();
                                                 msg_loginawd.market.tm.opregtm = buff.read_uint(32);
                                                 msg_loginawd.market.tm.clregtm = buff.read_uint(32);
                                             }
                                             msg_loginawd.market.id = buff.read_uint(32);
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                msg_loginawd.market.gear = new List<NetSocket.Request.Prepared.msg_loginawd_market_gear>();
+                                                msg_loginawd.market.gear = new List<msg_loginawd_market_gear>();
                                                 if (buff.read_bits_available() >= 15)
                                                 {
                                                     uint lengear = buff.read_uint(15);
                                                     for (int gearIdx = 0; gearIdx < lengear; gearIdx++)
                                                     {
-                                                        NetSocket.Request.Prepared.msg_loginawd_market_gear msg_loginawd_market_gear = new NetSocket.Request.Prepared.msg_loginawd_market_gear();
+                                                        msg_loginawd_market_gear msg_loginawd_market_gear = new msg_loginawd_market_gear();
                                                         // A gear entry is gear_idx (8), price, real_price
                                                         // and canbuycnt (32 each), and bndyb (2): 106 bits,
                                                         // then optional items.
@@ -2958,20 +2957,20 @@ namespace NetSocket.Request
                                                         msg_loginawd_market_gear.bndyb = buff.read_uint(2);
                                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                                         {
-                                                            msg_loginawd_market_gear.items = new List<NetSocket.Request.Prepared.msg_loginawd_market_items>();
+                                                            msg_loginawd_market_gear.items = new List<msg_loginawd_market_items>();
                                                             if (buff.read_bits_available() >= 15)
                                                             {
                                                                 uint lenitems5 = buff.read_uint(15);
                                                                 for (int itemsIdx = 0; itemsIdx < lenitems5; itemsIdx++)
                                                                 {
-                                                                    NetSocket.Request.Prepared.msg_loginawd_market_items msg_loginawd_market_items = new NetSocket.Request.Prepared.msg_loginawd_market_items();
+                                                                    msg_loginawd_market_items msg_loginawd_market_items = new msg_loginawd_market_items();
                                                                     if (buff.read_bits_available() >= 15)
                                                                     {
-                                                                        msg_loginawd_market_items.item = new List<NetSocket.Request.Prepared.msg_ugoal_item>();
+                                                                        msg_loginawd_market_items.item = new List<msg_ugoal_item>();
                                                                         uint leniteml3 = buff.read_uint(15);
                                                                         for (int itemIdx = 0; itemIdx < leniteml3; itemIdx++)
                                                                         {
-                                                                            NetSocket.Request.Prepared.msg_ugoal_item msg_ugoal_item5 = new NetSocket.Request.Prepared.msg_ugoal_item();
+                                                                            msg_ugoal_item msg_ugoal_item5 = new msg_ugoal_item();
                                                                             msg_ugoal_item5.tpid = buff.read_uint(32);
                                                                             // In this reader cnt takes 32 bits, not the 10 that
                                                                             // the other item readers in this sub-type use.
@@ -3015,31 +3014,31 @@ namespace NetSocket.Request
                                 // leaves awds null.
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.goal = new NetSocket.Request.Prepared.msg_ugoal();
+                                    this.goal = new msg_ugoal();
                                     this.goal.id = buff.read_uint(32);
                                     if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 15)
                                     {
-                                        this.goal.awds = new List<NetSocket.Request.Prepared.msg_ugoal_awd>();
+                                        this.goal.awds = new List<msg_ugoal_awd>();
                                         i = buff.read_uint(15);
                                         for (int awdIdx = 0; awdIdx < i; awdIdx++)
                                         {
-                                            NetSocket.Request.Prepared.msg_ugoal_awd msg_ugoal_awd2 = new NetSocket.Request.Prepared.msg_ugoal_awd();
+                                            msg_ugoal_awd msg_ugoal_awd2 = new msg_ugoal_awd();
                                             msg_ugoal_awd2.equal = buff.read_uint(10);
                                             if (buff.read_bits_available() >= 8)
                                             {
-                                                msg_ugoal_awd2.items = new List<NetSocket.Request.Prepared.msg_ugoal_awd_items>();
+                                                msg_ugoal_awd2.items = new List<msg_ugoal_awd_items>();
                                                 uint lenitems6 = buff.read_uint(8);
                                                 for (int itemsIdx = 0; itemsIdx < lenitems6; itemsIdx++)
                                                 {
-                                                    NetSocket.Request.Prepared.msg_ugoal_awd_items msg_ugoal_awd_items2 = new NetSocket.Request.Prepared.msg_ugoal_awd_items();
+                                                    msg_ugoal_awd_items msg_ugoal_awd_items2 = new msg_ugoal_awd_items();
                                                     msg_ugoal_awd_items2.idx = buff.read_uint(8);
                                                     if (buff.read_bits_available() >= 8)
                                                     {
-                                                        msg_ugoal_awd_items2.item = new List<NetSocket.Request.Prepared.msg_ugoal_item>();
+                                                        msg_ugoal_awd_items2.item = new List<msg_ugoal_item>();
                                                         uint leniteml4 = buff.read_uint(8);
                                                         for (int itemIdx = 0; itemIdx < leniteml4; itemIdx++)
                                                         {
-                                                            NetSocket.Request.Prepared.msg_ugoal_item msg_ugoal_item6 = new NetSocket.Request.Prepared.msg_ugoal_item();
+                                                            msg_ugoal_item msg_ugoal_item6 = new msg_ugoal_item();
                                                             msg_ugoal_item6.tpid = buff.read_uint(32);
                                                             msg_ugoal_item6.cnt = buff.read_uint(10);
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -3086,13 +3085,13 @@ namespace NetSocket.Request
                                     this.seven_loginawd = new msg_seven_loginawd();
                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                     {
-                                        this.seven_loginawd.day = new List<NetSocket.Request.Prepared.msg_seven_day_res>();
+                                        this.seven_loginawd.day = new List<msg_seven_day_res>();
                                         if (buff.read_bits_available() >= 12)
                                         {
                                             i = buff.read_uint(12);
                                             for (int dayIdx = 0; dayIdx < i; dayIdx++)
                                             {
-                                                NetSocket.Request.Prepared.msg_seven_day_res msg_seven_day_res = new NetSocket.Request.Prepared.msg_seven_day_res();
+                                                msg_seven_day_res msg_seven_day_res = new msg_seven_day_res();
                                                 // clregtm comes first, then opregtm, then a 4-bit
                                                 // flag: 68 bits per day.
                                                 msg_seven_day_res.clregtm = buff.read_uint(32);
@@ -3104,26 +3103,26 @@ namespace NetSocket.Request
                                     }
                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                     {
-                                        this.seven_loginawd.target = new List<NetSocket.Request.Prepared.msg_seven_target>();
+                                        this.seven_loginawd.target = new List<msg_seven_target>();
                                         if (buff.read_bits_available() >= 12)
                                         {
                                             i = buff.read_uint(12);
                                             for (int targetIdx = 0; targetIdx < i; targetIdx++)
                                             {
-                                                NetSocket.Request.Prepared.msg_seven_target msg_seven_target = new NetSocket.Request.Prepared.msg_seven_target();
+                                                msg_seven_target msg_seven_target = new msg_seven_target();
                                                 // tm is always created and read here, clregtm first,
                                                 // with no flag.
-                                                msg_seven_target.tm = new NetSocket.Request.Prepared.msg_server_tm();
+                                                msg_seven_target.tm = new msg_server_tm();
                                                 msg_seven_target.tm.clregtm = buff.read_uint(32);
                                                 msg_seven_target.tm.opregtm = buff.read_uint(32);
                                                 msg_seven_target.id = buff.read_uint(32);
                                                 if (buff.read_bits_available() >= 12)
                                                 {
                                                     uint lenres = buff.read_uint(12);
-                                                    msg_seven_target.res = new List<NetSocket.Request.Prepared.msg_seven_target_res>();
+                                                    msg_seven_target.res = new List<msg_seven_target_res>();
                                                     for (int resIdx = 0; resIdx < lenres; resIdx++)
                                                     {
-                                                        NetSocket.Request.Prepared.msg_seven_target_res msg_seven_target_res = new NetSocket.Request.Prepared.msg_seven_target_res();
+                                                        msg_seven_target_res msg_seven_target_res = new msg_seven_target_res();
                                                         // A res entry is con, tp and equal (32 bits each),
                                                         // the par string, and a 4-bit flag.
                                                         msg_seven_target_res.con = buff.read_uint(32);
@@ -3140,22 +3139,22 @@ namespace NetSocket.Request
                                     }
                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                     {
-                                        this.seven_loginawd.market = new List<NetSocket.Request.Prepared.msg_seven_market>();
+                                        this.seven_loginawd.market = new List<msg_seven_market>();
                                         if (buff.read_bits_available() >= 12)
                                         {
                                             i = buff.read_uint(12);
                                             for (int marketIdx = 0; marketIdx < i; marketIdx++)
                                             {
-                                                NetSocket.Request.Prepared.msg_seven_market msg_seven_market = new NetSocket.Request.Prepared.msg_seven_market();
+                                                msg_seven_market msg_seven_market = new msg_seven_market();
                                                 msg_seven_market.clregtm = buff.read_uint(32);
                                                 msg_seven_market.opregtm = buff.read_uint(32);
                                                 if (buff.read_bits_available() >= 12)
                                                 {
                                                     uint lengear2 = buff.read_uint(12);
-                                                    msg_seven_market.gear = new List<NetSocket.Request.Prepared.msg_seven_market_items>();
+                                                    msg_seven_market.gear = new List<msg_seven_market_items>();
                                                     for (int gearIdx = 0; gearIdx < lengear2; gearIdx++)
                                                     {
-                                                        NetSocket.Request.Prepared.msg_seven_market_items msg_seven_market_items = new NetSocket.Request.Prepared.msg_seven_market_items();
+                                                        msg_seven_market_items msg_seven_market_items = new msg_seven_market_items();
                                                         // A gear entry is price (32), gear_idx (8) and
                                                         // buycnt (32): 72 bits.
                                                         msg_seven_market_items.price = buff.read_uint(32);
@@ -3171,19 +3170,19 @@ namespace NetSocket.Request
                                     if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 12)
                                     {
                                         i = buff.read_uint(12);
-                                        this.seven_loginawd.recharge = new List<NetSocket.Request.Prepared.msg_seven_recharge>();
+                                        this.seven_loginawd.recharge = new List<msg_seven_recharge>();
                                         for (int rechargeIdx = 0; rechargeIdx < i; rechargeIdx++)
                                         {
-                                            NetSocket.Request.Prepared.msg_seven_recharge msg_seven_recharge = new NetSocket.Request.Prepared.msg_seven_recharge();
+                                            msg_seven_recharge msg_seven_recharge = new msg_seven_recharge();
                                             msg_seven_recharge.clregtm = buff.read_uint(32);
                                             msg_seven_recharge.opregtm = buff.read_uint(32);
                                             if (buff.read_bits_available() >= 12)
                                             {
                                                 uint lengrade2 = buff.read_uint(12);
-                                                msg_seven_recharge.grade = new List<NetSocket.Request.Prepared.msg_seven_recharge_grade>();
+                                                msg_seven_recharge.grade = new List<msg_seven_recharge_grade>();
                                                 for (int gradeIdx = 0; gradeIdx < lengrade2; gradeIdx++)
                                                 {
-                                                    NetSocket.Request.Prepared.msg_seven_recharge_grade msg_seven_recharge_grade = new NetSocket.Request.Prepared.msg_seven_recharge_grade();
+                                                    msg_seven_recharge_grade msg_seven_recharge_grade = new msg_seven_recharge_grade();
                                                     // A grade entry is flag (4), yb (32), conyb (32) and
                                                     // idx (8): 76 bits.
                                                     msg_seven_recharge_grade.flag = buff.read_uint(4);
@@ -3209,13 +3208,13 @@ namespace NetSocket.Request
                                     this.seven_loginawd_goal = new msg_seven_loginawd_goal();
                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                     {
-                                        this.seven_loginawd_goal.goal = new List<NetSocket.Request.Prepared.msg_seven_goal_res>();
+                                        this.seven_loginawd_goal.goal = new List<msg_seven_goal_res>();
                                         if (buff.read_bits_available() >= 12)
                                         {
                                             i = buff.read_uint(12);
                                             for (int goalIdx = 0; goalIdx < i; goalIdx++)
                                             {
-                                                NetSocket.Request.Prepared.msg_seven_goal_res msg_seven_goal_res = new NetSocket.Request.Prepared.msg_seven_goal_res();
+                                                msg_seven_goal_res msg_seven_goal_res = new msg_seven_goal_res();
                                                 msg_seven_goal_res.flag = buff.read_uint(4);
                                                 msg_seven_goal_res.equal = buff.read_uint(32);
                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -3228,13 +3227,13 @@ namespace NetSocket.Request
                                     }
                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                     {
-                                        this.seven_loginawd_goal.ugoal = new List<NetSocket.Request.Prepared.msg_seven_goal_res>();
+                                        this.seven_loginawd_goal.ugoal = new List<msg_seven_goal_res>();
                                         if (buff.read_bits_available() >= 12)
                                         {
                                             i = buff.read_uint(12);
                                             for (int ugoalIdx = 0; ugoalIdx < i; ugoalIdx++)
                                             {
-                                                NetSocket.Request.Prepared.msg_seven_goal_res msg_seven_goal_res2 = new NetSocket.Request.Prepared.msg_seven_goal_res();
+                                                msg_seven_goal_res msg_seven_goal_res2 = new msg_seven_goal_res();
                                                 msg_seven_goal_res2.flag = buff.read_uint(4);
                                                 msg_seven_goal_res2.equal = buff.read_uint(32);
                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -3287,7 +3286,7 @@ namespace NetSocket.Request
                                     this.send = new List<msg_seven_monInfo>();
                                     for (int monIdx = 0; monIdx < i; monIdx++)
                                     {
-                                        NetSocket.Request.Prepared.msg_seven_monInfo msg_seven_monInfo = new NetSocket.Request.Prepared.msg_seven_monInfo();
+                                        msg_seven_monInfo msg_seven_monInfo = new msg_seven_monInfo();
                                         msg_seven_monInfo.ltarid = buff.read_str();
                                         msg_seven_monInfo.con = buff.read_uint(32);
                                         this.send.Add(msg_seven_monInfo);
@@ -3316,20 +3315,20 @@ namespace NetSocket.Request
                                 // lists follow, each behind its own 12-bit count guard.
                                 if (buff.read_bits_available() >= 12)
                                 {
-                                    this.recharge_info = new List<NetSocket.Request.Prepared.msg_recharge_info>();
+                                    this.recharge_info = new List<msg_recharge_info>();
                                     i = buff.read_uint(12);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_recharge_info msg_recharge_info = new NetSocket.Request.Prepared.msg_recharge_info();
+                                        msg_recharge_info msg_recharge_info = new msg_recharge_info();
                                         msg_recharge_info.id = buff.read_uint(12);
                                         msg_recharge_info.type = buff.read_uint(12);
                                         msg_recharge_info.tpval = buff.read_uint(12);
-                                        msg_recharge_info.attchk = new NetSocket.Request.Prepared.msg_recharge_info_attack();
+                                        msg_recharge_info.attchk = new msg_recharge_info_attack();
                                         msg_recharge_info.attchk.type = buff.read_uint(12);
                                         msg_recharge_info.attchk.min = buff.read_uint(32);
                                         msg_recharge_info.attchk.max = buff.read_uint(32);
-                                        msg_recharge_info.awd = new NetSocket.Request.Prepared.msg_recharge_info_awd();
+                                        msg_recharge_info.awd = new msg_recharge_info_awd();
                                         msg_recharge_info.awd.gold = buff.read_uint(32);
                                         msg_recharge_info.awd.bndyb = buff.read_uint(32);
                                         if (buff.read_bits_available() >= 12)
@@ -3394,12 +3393,12 @@ namespace NetSocket.Request
                                 // 15) has no width check; its entries are 32 + 6 = 38 bits.
                                 if (buff.read_bits_available() >= 12)
                                 {
-                                    this.recharge_infos = new List<NetSocket.Request.Prepared.msg_recharge_info>();
+                                    this.recharge_infos = new List<msg_recharge_info>();
                                     i = buff.read_uint(12);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_recharge_info msg_recharge_info2 = new NetSocket.Request.Prepared.msg_recharge_info();
+                                        msg_recharge_info msg_recharge_info2 = new msg_recharge_info();
                                         msg_recharge_info2.id = buff.read_uint(32);
                                         msg_recharge_info2.yb = buff.read_uint(32);
                                         msg_recharge_info2.begin = buff.read_uint(32);
@@ -3411,12 +3410,12 @@ namespace NetSocket.Request
                                 }
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    this.recharge_continuity = new List<NetSocket.Request.Prepared.msg_recharge_continuity>();
+                                    this.recharge_continuity = new List<msg_recharge_continuity>();
                                     i = buff.read_uint(4);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_recharge_continuity msg_recharge_continuity = new NetSocket.Request.Prepared.msg_recharge_continuity();
+                                        msg_recharge_continuity msg_recharge_continuity = new msg_recharge_continuity();
                                         msg_recharge_continuity.id = buff.read_uint(32);
                                         msg_recharge_continuity.flag = buff.read_uint(6);
                                         this.recharge_continuity.Add(msg_recharge_continuity);
@@ -3445,12 +3444,12 @@ namespace NetSocket.Request
                                 this.php_awd = new msg_php_awd();
                                 if (buff.read_bits_available() >= 12)
                                 {
-                                    this.php_awd.itm = new List<NetSocket.Request.Prepared.msg_php_itm>();
+                                    this.php_awd.itm = new List<msg_php_itm>();
                                     i = buff.read_uint(12);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_php_itm msg_php_itm = new NetSocket.Request.Prepared.msg_php_itm();
+                                        msg_php_itm msg_php_itm = new msg_php_itm();
                                         msg_php_itm.bnd = buff.read_uint(2);
                                         msg_php_itm.id = buff.read_uint(32);
                                         msg_php_itm.cnt = buff.read_uint(8);
@@ -3469,12 +3468,12 @@ namespace NetSocket.Request
                                 if (buff.read_bits_available() >= 12)
                                 {
                                     // eqp entries carry only bnd and id, 34 bits each.
-                                    this.php_awd.eqp = new List<NetSocket.Request.Prepared.msg_php_itm>();
+                                    this.php_awd.eqp = new List<msg_php_itm>();
                                     i = buff.read_uint(12);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_php_itm msg_php_itm2 = new NetSocket.Request.Prepared.msg_php_itm();
+                                        msg_php_itm msg_php_itm2 = new msg_php_itm();
                                         msg_php_itm2.bnd = buff.read_uint(2);
                                         msg_php_itm2.id = buff.read_uint(32);
                                         this.php_awd.eqp.Add(msg_php_itm2);
@@ -3492,24 +3491,24 @@ namespace NetSocket.Request
                                 this.shopping_act.id = buff.read_uint(32);
                                 if (buff.read_bits_available() >= 12)
                                 {
-                                    this.shopping_act.itm = new List<NetSocket.Request.Prepared.msg_php_itm_arr>();
+                                    this.shopping_act.itm = new List<msg_php_itm_arr>();
                                     i = buff.read_uint(12);
                                     y = 0;
                                     while (y < i)
                                     {
-                                        NetSocket.Request.Prepared.msg_php_itm_arr msg_php_itm_arr = new NetSocket.Request.Prepared.msg_php_itm_arr();
+                                        msg_php_itm_arr msg_php_itm_arr = new msg_php_itm_arr();
                                         // aid (12) and idx (12), then an inner item list with a
                                         // 12-bit count (up to 4095).
                                         msg_php_itm_arr.aid = buff.read_uint(12);
                                         msg_php_itm_arr.idx = buff.read_uint(12);
                                         if (buff.read_bits_available() >= 12)
                                         {
-                                            msg_php_itm_arr.arr = new List<NetSocket.Request.Prepared.msg_php_itm>();
+                                            msg_php_itm_arr.arr = new List<msg_php_itm>();
                                             x = buff.read_uint(12);
                                             z = 0;
                                             while (z < x)
                                             {
-                                                NetSocket.Request.Prepared.msg_php_itm msg_php_itm3 = new NetSocket.Request.Prepared.msg_php_itm();
+                                                msg_php_itm msg_php_itm3 = new msg_php_itm();
                                                 // A shop item is bnd (2), id (32), cnt (12),
                                                 // real_prices (32), prices (32), buycnt (12) and
                                                 // broadcast (2), 124 bits. Then come optional sex,
@@ -3542,7 +3541,7 @@ namespace NetSocket.Request
                                         this.shopping_act.itm.Add(msg_php_itm_arr);
                                         y++;
                                     }
-                                    this.shopping_act.tmchk = new NetSocket.Request.Prepared.msg_php_tmchk();
+                                    this.shopping_act.tmchk = new msg_php_tmchk();
                                     this.shopping_act.tmchk.tb = buff.read_uint(32);
                                     this.shopping_act.tmchk.te = buff.read_uint(32);
                                 }
@@ -3552,22 +3551,22 @@ namespace NetSocket.Request
                                 // 12-bit count. Each landing entry is a 32-bit id, tmchk (64
                                 // bits), then a target list with a 12-bit count.
                                 uint arrcnt = buff.read_uint(12);
-                                this.landing_act = new List<NetSocket.Request.Prepared.msg_php_landing_act>();
+                                this.landing_act = new List<msg_php_landing_act>();
                                 for (uint curarr = 0u; curarr < arrcnt; curarr += 1u)
                                 {
-                                    NetSocket.Request.Prepared.msg_php_landing_act msg_php_landing_act = new NetSocket.Request.Prepared.msg_php_landing_act();
+                                    msg_php_landing_act msg_php_landing_act = new msg_php_landing_act();
                                     msg_php_landing_act.id = buff.read_uint(32);
-                                    msg_php_landing_act.tmchk = new NetSocket.Request.Prepared.msg_php_tmchk();
+                                    msg_php_landing_act.tmchk = new msg_php_tmchk();
                                     msg_php_landing_act.tmchk.tb = buff.read_uint(32);
                                     msg_php_landing_act.tmchk.te = buff.read_uint(32);
                                     if (buff.read_bits_available() >= 12)
                                     {
-                                        msg_php_landing_act.target = new List<NetSocket.Request.Prepared.msg_php_target>();
+                                        msg_php_landing_act.target = new List<msg_php_target>();
                                         i = buff.read_uint(12);
                                         y = 0;
                                         while (y < i)
                                         {
-                                            NetSocket.Request.Prepared.msg_php_target msg_php_target = new NetSocket.Request.Prepared.msg_php_target();
+                                            msg_php_target msg_php_target = new msg_php_target();
                                             // tid (8) and maxply (20, 0–1048575), then a condition
                                             // list with a 4-bit count (up to 15) and a reward list
                                             // with a 12-bit count.
@@ -3575,12 +3574,12 @@ namespace NetSocket.Request
                                             msg_php_target.maxply = buff.read_uint(20);
                                             if (buff.read_bits_available() >= 4)
                                             {
-                                                msg_php_target.attchk = new List<NetSocket.Request.Prepared.msg_php_attchk>();
+                                                msg_php_target.attchk = new List<msg_php_attchk>();
                                                 x = buff.read_uint(4);
                                                 z = 0;
                                                 while (z < x)
                                                 {
-                                                    NetSocket.Request.Prepared.msg_php_attchk msg_php_attchk = new NetSocket.Request.Prepared.msg_php_attchk();
+                                                    msg_php_attchk msg_php_attchk = new msg_php_attchk();
                                                     // name comes first, then min, max and equal, each 32
                                                     // bits behind its own flag. These guards ask for
                                                     // only one remaining bit, not more than one.
@@ -3603,22 +3602,22 @@ namespace NetSocket.Request
                                             }
                                             if (buff.read_bits_available() >= 12)
                                             {
-                                                msg_php_target.awd = new List<NetSocket.Request.Prepared.msg_php_awdact_awd>();
+                                                msg_php_target.awd = new List<msg_php_awdact_awd>();
                                                 x = buff.read_uint(12);
                                                 z = 0;
                                                 while (z < x)
                                                 {
-                                                    NetSocket.Request.Prepared.msg_php_awdact_awd msg_php_awdact_awd = new NetSocket.Request.Prepared.msg_php_awdact_awd();
+                                                    msg_php_awdact_awd msg_php_awdact_awd = new msg_php_awdact_awd();
                                                     msg_php_awdact_awd.awdid = buff.read_uint(32);
                                                     if (buff.read_bits_available() >= 4)
                                                     {
-                                                        msg_php_awdact_awd.attchk = new List<NetSocket.Request.Prepared.msg_php_attchk>();
+                                                        msg_php_awdact_awd.attchk = new List<msg_php_attchk>();
                                                         // tlen is read once, in the initializer, so the loop
                                                         // runs a fixed number of times. The 4-bit count
                                                         // gives up to 15 conditions.
                                                         for (uint tlen = buff.read_uint(4), t = 0u; t < tlen; t += 1u)
                                                         {
-                                                            NetSocket.Request.Prepared.msg_php_attchk msg_php_attchk2 = new NetSocket.Request.Prepared.msg_php_attchk();
+                                                            msg_php_attchk msg_php_attchk2 = new msg_php_attchk();
                                                             msg_php_attchk2.name = buff.read_str();
                                                             if (buff.read_bits_available() > 0 && buff.read_bool())
                                                             {
@@ -3637,13 +3636,13 @@ namespace NetSocket.Request
                                                     }
                                                     if (buff.read_bits_available() >= 8)
                                                     {
-                                                        msg_php_awdact_awd.itm = new List<NetSocket.Request.Prepared.msg_php_itm>();
+                                                        msg_php_awdact_awd.itm = new List<msg_php_itm>();
                                                         // A reward item is id (32), cnt (10) and bnd (2), 44
                                                         // bits. bnd comes last here but first in the php_awd
                                                         // items.
                                                         for (uint ilen = buff.read_uint(8), u = 0u; u < ilen; u += 1u)
                                                         {
-                                                            NetSocket.Request.Prepared.msg_php_itm msg_php_itm4 = new NetSocket.Request.Prepared.msg_php_itm();
+                                                            msg_php_itm msg_php_itm4 = new msg_php_itm();
                                                             msg_php_itm4.id = buff.read_uint(32);
                                                             msg_php_itm4.cnt = buff.read_uint(10);
                                                             msg_php_itm4.bnd = buff.read_uint(2);

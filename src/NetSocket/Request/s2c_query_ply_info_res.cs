@@ -410,7 +410,7 @@ namespace NetSocket.Request
                 {
                     // Qualified because, inside this class, the simple name education refers to
                     // the list field.
-                    NetSocket.Request.education tmp3 = new NetSocket.Request.education();
+                    global::education tmp3 = new global::education();
                     tmp3.id = (uint)buff.read_uint((uint)12);
                     tmp3.line = (uint)buff.read_uint((uint)12);
                     tmp3.line_lvl = (uint)buff.read_uint((uint)12);

@@ -32,7 +32,7 @@ namespace NetSocket.Request
 			return ms.OutByte();
 		}
 
-		public override VelraRen.Cross.Iclient_requst readbyte(VelraRen.BitsArray buff)
+		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
 			uint count=0;
@@ -163,7 +163,7 @@ namespace NetSocket.Request
 									outgod_Epsout_Eqps.tpid = (uint)buff.read_uint(16);
 									outgod_Epsout_Eqps.bnd = buff.read_bool();
 									outgod_Epsout_Eqps.idx = (uint)buff.read_uint(3);
-									outgod_Epsout_Eqps.is_active = (VelraRen.Cross.Variant)buff.read_bool();
+									outgod_Epsout_Eqps.is_active = (Cross.Variant)buff.read_bool();
 									outgod_Eqps.stn.Add(outgod_Epsout_Eqps);
 								}
 							}
