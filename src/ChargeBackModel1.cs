@@ -872,6 +872,10 @@ public class ChargeBackModel1:MonoBehaviour
     }
 }
 
+/// <summary>
+/// Display data for one recharge reward row, consumed by DailyChargeAwdModel.SetData; BtnType picks
+/// the claim request sent when CanGet is true.
+/// </summary>
 public class RechargeShowInfo
 {
     public uint id;

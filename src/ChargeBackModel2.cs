@@ -3,22 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Display data for one recharge reward row, consumed by DailyChargeAwdModel.SetData; BtnType picks
-/// the claim request sent when CanGet is true.
-/// </summary>
-public class RechargeShowInfo {
-    public string TitleDesc;
-    public string LeftCount;
-    public string RechargeDesc;
-    public List<ItemInfo> ShowItems;
-    public string BtnDesc;
-    public string AgainDesc;
-    public bool CanGet;
-    public int BtnType;
-    public uint id;
-}
-
-/// <summary>
 /// Exchange view: shows redeemable items on pooled child rows and the player's count of token item
 /// 6685.
 /// </summary>
