@@ -421,7 +421,7 @@ public class ClanTask  : MonoBehaviour
         }
 
         awarddata["award"] = UIUtility.GetAwardItems(awardsChanged);
-        cfg_mission_awards_qual combinAwand = qualGrps[qual].awards;
+        cfg_mission_awards combinAwand = qualGrps[qual].awards;
         if (combinAwand.award.Count > 0)
         {
             cfg_mission_award one_combin = combinAwand.award[0];

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Cross;
 
 /// <summary>
 /// Tooltip for a cloak skill, reached through the static Instance that the last Awake sets;

@@ -3407,7 +3407,7 @@ public class DatabaseClientGeneral : MonoBehaviour
         attObj.Add("carr_n", carr);
         // The config is cloned before filtering, because RemoveAt below would otherwise strip
         // entries from the shared data for every later call.
-        var res = ListClone.Clone(data.compose);
+        var res = ListClone.Clone<cfg_client_general_compose>(data.compose);
         for (int i = 0; i < res.Count; i++)
         {
             // 一个合成条

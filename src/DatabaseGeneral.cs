@@ -912,7 +912,7 @@ public class DatabaseGeneral:MonoBehaviour{
 		}
 		else if (shieldStr == "iron_shield")
 		{
-			cfg_general_pro_shield pro_shield = data.iron_shield;
+			cfg_general_iron_shield pro_shield = data.iron_shield;
 			if (pro_shield.line.Count > 0 && pro_shield.line.Count >= line)
 			{
 				return pro_shield.line[line];

@@ -430,7 +430,7 @@ public class ParseVariantBase
         return target.Assembly.CreateInstance(target.FullName);
     }
 
-    public static object Invoke(object inst, string methodName, object[] argss)
+    public static object Invoke(object inst, string methodName, params object[] argss)
     {
         System.Type type = inst.GetType();
         MethodInfo method = type.GetMethod(methodName);
@@ -586,13 +586,13 @@ public class ParseVariantBase
         return false;
     }
 
-    protected void AddMemberListToDict(string parentClassName, string className, string KeyMemberName, bool ToIntDict)
+    protected void AddMemberListToDict(string parentClassName, string className, string KeyMemberName, bool isID_Int)
     {
         MemberListToDictInfo md = new MemberListToDictInfo();
         md.ParentClassName = parentClassName;
         md.ClassName = className;
         md.KeyMemberName = KeyMemberName;
-        md.ToIntDict = ToIntDict;
+        md.ToIntDict = isID_Int;
         MemberListToDictList.Add(md);
     }
 

@@ -4,7 +4,7 @@ using XLua;
 
 
 [System.Serializable]
-public class cfg_mission_camp : ICfgPublicBase, cfg_var_base
+public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
 {
     public int awards_pid;
     /// <summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 [System.Serializable]
-public class cfg_mission_mission : ICfgPublicBase , cfg_var_base
+public class cfg_mission_mission : cfg_var_base , ICfgPublicBase
 {
 //auto_END
 public cfg_mission_mission()

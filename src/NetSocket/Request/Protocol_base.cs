@@ -43,7 +43,7 @@ namespace NetSocket.Request
         {
             return 0x80 | ((comp & 1) << 5) | ((leng & 0x1F000000) >> 24) | ((leng & 0xFFFFFF) << 8);
         }
-        static public uint make_rpc_pkg_header(uint leng, uint comp)
+        static public uint make_rpc_pkg_header(uint leng, uint comp = 0)
         {
             return 0x40 | ((comp & 1) << 5) | ((leng & 0x1F00) >> 8) | ((leng & 0xFF) << 8);
         }
