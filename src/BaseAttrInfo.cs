@@ -261,7 +261,7 @@ public class BaseAttrInfo
 			{
 				var state = _states[i];
 				
-				var desc = CfgDatabase.svrSkillConfig.get_state_desc((int)state.id);
+				cfg_var_base desc = CfgDatabase.svrSkillConfig.get_state_desc((int)state.id);
 				if (desc == null)
 					desc = CfgDatabase.svrSkillConfig.get_bless_data((int)state.id);// 尝试读取祝福表
 				

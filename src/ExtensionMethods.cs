@@ -216,11 +216,11 @@ public static class ExtensionMethods
         }
     }
 
-    public static string[] split(this string s, string p)
+    public static string[] split(this string s, params string[] p)
     {
         // The separator is matched as a whole string and empty parts are kept: "a,,b" split on ","
         // gives "a", "", "b".
-        return s.Split(new string[] { p }, StringSplitOptions.None);
+        return s.Split(p, StringSplitOptions.None);
     }
 
     public static bool IsNullOrEmpty(this string s)

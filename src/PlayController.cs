@@ -552,7 +552,7 @@ public class PlayController : MovCharacterController
     }
 
     //技能
-    public void HandleCastSkill(uint frm_iid, uint to_iid, uint skillid, int hp, msg_jump jump, msg_fly fly, msg_telep telep, uint targetx = 0, uint targety = 0)
+    public void HandleCastSkill(uint frm_iid, uint to_iid, uint skillid, int hp, msg_jump jump = null, msg_fly fly = null, msg_telep telep = null, uint targetx = 0, uint targety = 0)
     {
         if (IID == frm_iid && components != null && skillid != 0)
         {

@@ -239,7 +239,7 @@ public class RemotePlayerManager : MonoBehaviour {
     /// <summary>
     /// 施放技能
     /// </summary>
-    public void HandleCastSkill(uint frm_iid, uint to_iid, uint skillid, int hp, msg_jump jump, msg_fly fly, msg_telep telep, uint targetx = 0, uint targety = 0)
+    public void HandleCastSkill(uint frm_iid, uint to_iid, uint skillid, int hp, msg_jump jump = null, msg_fly fly = null, msg_telep telep = null, uint targetx = 0, uint targety = 0)
     {
         if (RemotePlayerControllers.ContainsKey(frm_iid) && RemotePlayerControllers[frm_iid].IsValid() && RemotePlayerControllers[frm_iid].IsInitialedAndNotHide()&& !RemotePlayerControllers[frm_iid].IsShield())
         {

@@ -574,7 +574,7 @@ public class UIToolTipManager : PadBase
     /// <param name="cancel">Cancel.</param>
 
     [HotFix]
-    public void ShowDialogTip(string title, Action sure, Action cancel, bool isCancle = true, string surStr = "", string cacelStr = "")
+    public void ShowDialogTip(string title, Action sure = null, Action cancel = null, bool isCancle = true, string surStr = "", string cacelStr = "")
     {
         bg.SetActive(true);
         base.ShowPad(true);
@@ -583,7 +583,7 @@ public class UIToolTipManager : PadBase
     }
 
     [HotFix]
-    public void ShowSystemTip(string desc, Action sure, Action cancel, string surelabel = "", string cancellabel = "")
+    public void ShowSystemTip(string desc, Action sure, Action cancel = null, string surelabel = "", string cancellabel = "")
     {
         ToolPopTip.Hide();
         ToolSystemTip.Show(desc, sure, cancel, surelabel, cancellabel);
