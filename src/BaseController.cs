@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Mogo.Util;
 using Nordarix;
+using NL;
 
 public class BaseController : MonoBehaviour
 {

@@ -432,7 +432,7 @@ public class NewStrengthen : MonoBehaviour {
     }
     private void eqp_strengthen(int pos,int costtp)
     {
-        c2s_eqp_forge send = new c2s_eqp_forge();
+        NetSocket.Request.c2s_eqp_forge send = new NetSocket.Request.c2s_eqp_forge();
 		send.tp = (uint)NetSocket.Request.EqpForgeSubTp.STRENGTHEN;
         send.pos = (uint)pos;
         send.costtp = (uint)costtp;

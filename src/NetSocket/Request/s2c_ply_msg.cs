@@ -3338,7 +3338,7 @@ namespace NetSocket.Request
                                             x = 0;
                                             while (x < itemCnt)
                                             {
-                                                NetSocket.Response.ItemInfo itemInfo = new NetSocket.Response.ItemInfo();
+                                                ItemInfo itemInfo = new ItemInfo();
                                                 // Only a raw value of 1 gives true. A raw 0, 2 or 3
                                                 // all give false.
                                                 itemInfo.bnd = (buff.read_uint(2) == 1);
@@ -3356,7 +3356,7 @@ namespace NetSocket.Request
                                             x = 0;
                                             while (x < eqpCnt)
                                             {
-                                                NetSocket.Response.ItemInfo itemInfo2 = new NetSocket.Response.ItemInfo();
+                                                ItemInfo itemInfo2 = new ItemInfo();
                                                 itemInfo2.bnd = (buff.read_uint(2) == 1);
                                                 itemInfo2.tpid = buff.read_uint(32);
                                                 // eqp entries carry flvl (5 bits, 0–31) in place of
