@@ -1,10 +1,6 @@
 using BehaviorDesigner.Runtime;
 using XLua;
-using NetSocket.Proto;
-using logic;
-using libx;
 using Cross;
-using APP = Cross.APP;
 
 /// <summary>
 /// Ranking reward entry; if a script patch replaces the constructor it runs first and the fields
