@@ -88,7 +88,7 @@ public class cfg_client_general_worldbossDrop_boss_item : cfg_var_base {
 	/// Returns 0 both for an unknown key and for a field ContainsKey rejects, so a 0 result does
 	/// not prove the field is present.
 	/// </summary>
-	public int GetInt(String key) {
+	public override int GetInt(String key) {
 		if (!ContainsKey(key)) {
 			return 0;
 		}
@@ -115,7 +115,7 @@ public class cfg_client_general_worldbossDrop_boss_item : cfg_var_base {
 	/// <summary>
 	/// There are no string members, so the result is always empty.
 	/// </summary>
-	public string GetStr(String key) {
+	public override string GetStr(String key) {
 		if (!ContainsKey(key)) {
 			return string.Empty;
 		}
@@ -124,7 +124,7 @@ public class cfg_client_general_worldbossDrop_boss_item : cfg_var_base {
 	/// <summary>
 	/// There are no int-list members, so the result is always null.
 	/// </summary>
-	public List< int > GetIntList(String key) {
+	public override List< int > GetIntList(String key) {
 		if (!ContainsKey(key)) {
 			return null;
 		}
@@ -134,7 +134,7 @@ public class cfg_client_general_worldbossDrop_boss_item : cfg_var_base {
 	/// A field counts as present only when cfg_root_base.ContainsValue accepts its value; an
 	/// unknown name returns false.
 	/// </summary>
-	public bool ContainsKey(String key) {
+	public override bool ContainsKey(String key) {
 		switch (key) {
 		case "carr":
 			if (cfg_root_base.ContainsValue(carr)) return true;
@@ -165,7 +165,7 @@ public class cfg_client_general_worldbossDrop_boss_item : cfg_var_base {
 	/// <summary>
 	/// The int is boxed as an Object; absent or unknown keys return null.
 	/// </summary>
-	public Object GetObj(String key) {
+	public override Object GetObj(String key) {
 		if (!ContainsKey(key)) {
 			return null;
 		}
@@ -192,7 +192,7 @@ public class cfg_client_general_worldbossDrop_boss_item : cfg_var_base {
 	/// <summary>
 	/// Names come back in declaration order, keeping them index-aligned with GetAllMemberObjs.
 	/// </summary>
-	public List< string > GetAllMemberNames() {
+	public override List< string > GetAllMemberNames() {
 		List< string > keys = new List< string >();
 		if(ContainsKey("carr")) {
 			keys.Add("carr");
@@ -221,7 +221,7 @@ public class cfg_client_general_worldbossDrop_boss_item : cfg_var_base {
 	/// Follows the same order and filter as GetAllMemberNames, so both lists always have equal
 	/// length.
 	/// </summary>
-	public List< Object > GetAllMemberObjs() {
+	public override List< Object > GetAllMemberObjs() {
 		List< Object > objs = new List< Object >();
 		if(ContainsKey("carr")) {
 			objs.Add(carr);
@@ -249,10 +249,10 @@ public class cfg_client_general_worldbossDrop_boss_item : cfg_var_base {
 	/// <summary>
 	/// This type has no attribute or item-check members, so both lookups always return null.
 	/// </summary>
-	public cfg_att_base GetAtt(String key) {
+	public override cfg_att_base GetAtt(String key) {
 		return null;
 	}
-	public List< cfg_item_attchk > GetItemAttchks(String key) {
+	public override List< cfg_item_attchk > GetItemAttchks(String key) {
 		return null;
 	}
 }

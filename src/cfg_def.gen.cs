@@ -511,7 +511,7 @@ public class cfg_empty_var : cfg_var_base {
 		}
 	}
 	private static XLua.__Gen_Hotfix_Delegate142 __Hitfix0_GetInt;
-	public int GetInt(string key)
+	public override int GetInt(string key)
 	{
 		if (__Hitfix0_GetInt != null)
 		{
@@ -520,7 +520,7 @@ public class cfg_empty_var : cfg_var_base {
 		return 0;
 	}
 	private static XLua.__Gen_Hotfix_Delegate71 __Hitfix0_GetStr;
-	public string GetStr(string key)
+	public override string GetStr(string key)
 	{
 		if (__Hitfix0_GetStr != null)
 		{
@@ -529,7 +529,7 @@ public class cfg_empty_var : cfg_var_base {
 		return string.Empty;
 	}
 	private static XLua.__Gen_Hotfix_Delegate164 __Hitfix0_GetIntList;
-	public List<int> GetIntList(string key)
+	public override List<int> GetIntList(string key)
 	{
 		if (__Hitfix0_GetIntList != null)
 		{
@@ -540,7 +540,7 @@ public class cfg_empty_var : cfg_var_base {
 		return null;
 	}
 	private static XLua.__Gen_Hotfix_Delegate24 __Hitfix0_ContainsKey;
-	public bool ContainsKey(string key)
+	public override bool ContainsKey(string key)
 	{
 		if (__Hitfix0_ContainsKey != null)
 		{
@@ -549,7 +549,7 @@ public class cfg_empty_var : cfg_var_base {
 		return false;
 	}
 	private static XLua.__Gen_Hotfix_Delegate476 __Hitfix0_GetObj;
-	public object GetObj(string key)
+	public override object GetObj(string key)
 	{
 		if (__Hitfix0_GetObj != null)
 		{
@@ -558,7 +558,7 @@ public class cfg_empty_var : cfg_var_base {
 		return null;
 	}
 	private static XLua.__Gen_Hotfix_Delegate498 __Hitfix0_GetAllMemberNames;
-	public List<string> GetAllMemberNames()
+	public override List<string> GetAllMemberNames()
 	{
 		if (__Hitfix0_GetAllMemberNames != null)
 		{
@@ -570,7 +570,7 @@ public class cfg_empty_var : cfg_var_base {
 		return tmp;
 	}
 	private static XLua.__Gen_Hotfix_Delegate499 __Hitfix0_GetAllMemberObjs;
-	public List<object> GetAllMemberObjs()
+	public override List<object> GetAllMemberObjs()
 	{
 		if (__Hitfix0_GetAllMemberObjs != null)
 		{
@@ -580,7 +580,7 @@ public class cfg_empty_var : cfg_var_base {
 		return tmp;
 	}
 	private static XLua.__Gen_Hotfix_Delegate500 __Hitfix0_GetAtt;
-	public cfg_att_base GetAtt(string key)
+	public override cfg_att_base GetAtt(string key)
 	{
 		if (__Hitfix0_GetAtt != null)
 		{
@@ -589,7 +589,7 @@ public class cfg_empty_var : cfg_var_base {
 		return null;
 	}
 	private static XLua.__Gen_Hotfix_Delegate501 __Hitfix0_GetItemAttchks;
-	public List<cfg_item_attchk> GetItemAttchks(string key)
+	public override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
 		if (__Hitfix0_GetItemAttchks != null)
 		{

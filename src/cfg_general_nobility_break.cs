@@ -29,7 +29,7 @@ public class cfg_general_nobility_break : cfg_var_base
 	/// </summary>
 	/// <param name="key">变量 key</param>
 	/// <returns></returns>
-	public int GetInt(string key)
+	public override int GetInt(string key)
 	{
 		// Every getter first goes through ContainsKey, so a key whose value is not accepted by
 		// cfg_root_base.ContainsValue reads as 0 here.
@@ -91,7 +91,7 @@ public class cfg_general_nobility_break : cfg_var_base
 	/// </summary>
 	/// <param name="key">变量 key</param>
 	/// <returns></returns>
-	public string GetStr(string key)
+	public override string GetStr(string key)
 	{
 		// This row has no string fields, so this method always returns an empty string.
 		if (!ContainsKey(key))
@@ -111,7 +111,7 @@ public class cfg_general_nobility_break : cfg_var_base
 	/// </summary>
 	/// <param name="key">变量 key</param>
 	/// <returns></returns>
-	public List<int> GetIntList(string key)
+	public override List<int> GetIntList(string key)
 	{
 		// This row has no int-list fields, so this method always returns null.
 		if (!ContainsKey(key))
@@ -137,7 +137,7 @@ public class cfg_general_nobility_break : cfg_var_base
 	/// </summary>
 	/// <param name="key">变量 key</param>
 	/// <returns></returns>
-	public bool ContainsKey(string key)
+	public override bool ContainsKey(string key)
 	{
 		// The map is built lazily, with no lock around the check and the assignment.
 		if (afm == null)
@@ -295,7 +295,7 @@ public class cfg_general_nobility_break : cfg_var_base
 	/// </summary>
 	/// <param name="key">变量 key</param>
 	/// <returns></returns>
-	public object GetObj(string key)
+	public override object GetObj(string key)
 	{
 		// Returns null when the key is missing or its value is not accepted. Int fields come back
 		// boxed, and lists are returned by reference.
@@ -374,7 +374,7 @@ public class cfg_general_nobility_break : cfg_var_base
 	/// 获取所有属性的名字
 	/// </summary>
 	/// <returns></returns>
-	public List<string> GetAllMemberNames()
+	public override List<string> GetAllMemberNames()
 	{
 		// Names are added in declaration order, so the result lines up one to one with
 		// GetAllMemberObjs.
@@ -447,7 +447,7 @@ public class cfg_general_nobility_break : cfg_var_base
 	/// 获取所有属性
 	/// </summary>
 	/// <returns></returns>
-	public List<object> GetAllMemberObjs()
+	public override List<object> GetAllMemberObjs()
 	{
 		// Values are added in the same order and under the same checks as in GetAllMemberNames, so
 		// the two lists line up by index.
@@ -529,7 +529,7 @@ public class cfg_general_nobility_break : cfg_var_base
 	/// </summary>
 	/// <param name="key">属性 key</param>
 	/// <returns></returns>
-	public cfg_att_base GetAtt(string key)
+	public override cfg_att_base GetAtt(string key)
 	{
 		if (afo == null)
 		{
@@ -563,7 +563,7 @@ public class cfg_general_nobility_break : cfg_var_base
 	/// </summary>
 	/// <param name="key">属性 key</param>
 	/// <returns></returns>
-	public List<cfg_item_attchk> GetItemAttchks(string key)
+	public override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
 
 		// This row has no item attribute groups, so this method always returns null.

@@ -149,7 +149,7 @@ public class cfg_item_equip : cfg_var_base
 	/// Returns 0 both for an unknown key and for a field that is not set. Callers cannot tell those
 	/// cases from a stored 0, so they should ask ContainsKey first when that matters.
 	/// </summary>
-	public int GetInt(string key)
+	public override int GetInt(string key)
 	{
 		// This check runs before the switch, so a placeholder value never reaches the caller. A
 		// string or list key such as "name" passes this check but matches no case, and falls
@@ -216,7 +216,7 @@ public class cfg_item_equip : cfg_var_base
 	/// Returns an empty string for an unknown key, an unset field, or a non-string key. An empty
 	/// string is also the unset value, so a caller cannot tell "no text" from "text not given".
 	/// </summary>
-	public string GetStr(string key)
+	public override string GetStr(string key)
 	{
 		if (!this.ContainsKey(key)) { return String.Empty;}
 		switch (key)
@@ -230,7 +230,7 @@ public class cfg_item_equip : cfg_var_base
 		return (string)String.Empty;
 	}
 
-	public List<int> GetIntList(string key)
+	public override List<int> GetIntList(string key)
 	{
 		if (!this.ContainsKey(key)) { return null;}
 		return null;
@@ -242,7 +242,7 @@ public class cfg_item_equip : cfg_var_base
 	/// ContainsValue, which is inherited from cfg_var_base. Every field needs a case here. A field
 	/// with no case is treated as never set and disappears from every lookup.
 	/// </summary>
-	public bool ContainsKey(string key)
+	public override bool ContainsKey(string key)
 	{
 		switch (key)
 		{
@@ -568,7 +568,7 @@ public class cfg_item_equip : cfg_var_base
 	/// forge_lvl_att come back as the stored instances, so changing a returned list changes this
 	/// row.
 	/// </summary>
-	public object GetObj(string key)
+	public override object GetObj(string key)
 	{
 		// Returns null for an unset field as well as for an unknown key. A set field therefore
 		// always returns a non-null object.
@@ -647,7 +647,7 @@ public class cfg_item_equip : cfg_var_base
 	/// Names are added in declaration order, and only for fields that ContainsKey reports as set.
 	/// The result can be empty when nothing is set.
 	/// </summary>
-	public List<string> GetAllMemberNames()
+	public override List<string> GetAllMemberNames()
 	{
 		// A new list is built on every call, so callers may modify it freely.
 		List<string> tmp = new List<string>();
@@ -721,7 +721,7 @@ public class cfg_item_equip : cfg_var_base
 	/// there. Any field added to one method must be added to the other at the same position, or the
 	/// two lists go out of step.
 	/// </summary>
-	public List<object> GetAllMemberObjs()
+	public override List<object> GetAllMemberObjs()
 	{
 		List<object> tmp = new List<object>();
 		if(ContainsKey("hole_grp")){tmp.Add(this.hole_grp);}
@@ -793,7 +793,7 @@ public class cfg_item_equip : cfg_var_base
 	/// Returns only the first entry of the named attribute list, and returns null when that list is
 	/// empty. Later entries are never returned through this method.
 	/// </summary>
-	public cfg_att_base GetAtt(string key)
+	public override cfg_att_base GetAtt(string key)
 	{
 		// Only these five lists are reachable here. Any other key, including "attchk" and
 		// "add_skil_lvl", gives null. This method does not consult ContainsKey.
@@ -832,7 +832,7 @@ public class cfg_item_equip : cfg_var_base
 	/// Returns the stored list itself, not a copy, and does not check ContainsKey. The result can
 	/// therefore be an empty list. Any key other than "attchk" gives null.
 	/// </summary>
-	public List<cfg_item_attchk> GetItemAttchks(string key)
+	public override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
 		switch (key)
 		{

@@ -133,7 +133,7 @@ public class cfg_item_item : cfg_var_base
 	/// stored 0 cannot be told apart from a missing field; use ContainsKey to tell them apart. A
 	/// non-null hotfix delegate replaces the whole body.
 	/// </summary>
-	public int GetInt(string key)
+	public override int GetInt(string key)
 	{
 		if (cfg_item_item.__Hitfix0_GetInt != null)
 		{
@@ -309,7 +309,7 @@ public class cfg_item_item : cfg_var_base
 	/// Returns one of the four string fields. Unknown, null or unset keys give string.Empty, never
 	/// null, unless a hotfix delegate returns otherwise.
 	/// </summary>
-	public string GetStr(string key)
+	public override string GetStr(string key)
 	{
 		if (cfg_item_item.__Hitfix0_GetStr != null)
 		{
@@ -353,7 +353,7 @@ public class cfg_item_item : cfg_var_base
 	/// returns an empty string. The list is returned by reference, so changes a caller makes show
 	/// up in this record.
 	/// </summary>
-	public List<int> GetIntList(string key)
+	public override List<int> GetIntList(string key)
 	{
 		if (cfg_item_item.__Hitfix0_GetIntList != null)
 		{
@@ -384,7 +384,7 @@ public class cfg_item_item : cfg_var_base
 	/// This is the check every other getter relies on. Keys are case-sensitive: "needModel" matches
 	/// but "needmodel" does not. A null key returns false without touching the index.
 	/// </summary>
-	public bool ContainsKey(string key)
+	public override bool ContainsKey(string key)
 	{
 		if (cfg_item_item.__Hitfix0_ContainsKey != null)
 		{
@@ -576,7 +576,7 @@ public class cfg_item_item : cfg_var_base
 	/// Int fields come back boxed. List fields come back as the record's own list objects, not
 	/// copies. An unset or unknown key gives null.
 	/// </summary>
-	public object GetObj(string key)
+	public override object GetObj(string key)
 	{
 		if (cfg_item_item.__Hitfix0_GetObj != null)
 		{
@@ -769,7 +769,7 @@ public class cfg_item_item : cfg_var_base
 	/// GetAllMemberObjs follows the same order and test, so index i in each list refers to the same
 	/// field. Keep the two methods in step when adding fields.
 	/// </summary>
-	public List<string> GetAllMemberNames()
+	public override List<string> GetAllMemberNames()
 	{
 		if (cfg_item_item.__Hitfix0_GetAllMemberNames != null)
 		{
@@ -995,7 +995,7 @@ public class cfg_item_item : cfg_var_base
 	/// Each entry pairs by position with GetAllMemberNames. A skipped field shifts every later
 	/// entry, so both methods must use the same keys in the same order.
 	/// </summary>
-	public List<object> GetAllMemberObjs()
+	public override List<object> GetAllMemberObjs()
 	{
 		if (cfg_item_item.__Hitfix0_GetAllMemberObjs != null)
 		{
@@ -1219,7 +1219,7 @@ public class cfg_item_item : cfg_var_base
 	/// <summary>
 	/// Without a hotfix delegate this always returns null, whatever the key.
 	/// </summary>
-	public cfg_att_base GetAtt(string key)
+	public override cfg_att_base GetAtt(string key)
 	{
 		if (cfg_item_item.__Hitfix0_GetAtt != null)
 		{
@@ -1231,7 +1231,7 @@ public class cfg_item_item : cfg_var_base
 	/// Unlike the other getters, this does not call ContainsKey. "attchk" always returns the list,
 	/// even when it is empty; any other key returns null.
 	/// </summary>
-	public List<cfg_item_attchk> GetItemAttchks(string key)
+	public override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
 		if (cfg_item_item.__Hitfix0_GetItemAttchks != null)
 		{

@@ -789,7 +789,7 @@ public class cfg_item_uitem:cfg_var_base
 	/// lookups it does not consult ContainsKey, so it can hand back the list even when
 	/// ContainsKey("attchk") is false.
 	/// </summary>
-	public  List<cfg_item_attchk> GetItemAttchks(string key)
+	public  override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
 		if(__Hitfix0_GetItemAttchks!=null)
 		{

@@ -12,7 +12,7 @@ public class cfg_mission_eqpchk :cfg_var_base
     /// Only cnt, flvl and qual are readable here. Absent keys and unknown names both return 0, so 0
     /// alone does not show the field was set.
     /// </summary>
-    public int GetInt(string key)
+    public override int GetInt(string key)
     {
         if (!ContainsKey(key))
             {
@@ -43,7 +43,7 @@ public class cfg_mission_eqpchk :cfg_var_base
     /// <summary>
     /// Absent or unknown keys return string.Empty rather than null.
     /// </summary>
-    public string GetStr(string key)
+    public override string GetStr(string key)
     {
         if (!ContainsKey(key))
             {
@@ -67,7 +67,7 @@ public class cfg_mission_eqpchk :cfg_var_base
     /// Returns the live list, not a copy, so changes by the caller alter this config. Absent or
     /// unknown keys return null.
     /// </summary>
-    public List<int> GetIntList(string key)
+    public override List<int> GetIntList(string key)
     {
         if (!ContainsKey(key))
             {
@@ -96,7 +96,7 @@ public class cfg_mission_eqpchk :cfg_var_base
     /// accepts. The int fields start at -22222 so an unset field can be told apart from a real 0.
     /// Unknown keys return false.
     /// </summary>
-    public bool ContainsKey(string key)
+    public override bool ContainsKey(string key)
     {
         switch (key)
         {
@@ -159,7 +159,7 @@ public class cfg_mission_eqpchk :cfg_var_base
     /// <summary>
     /// Ints come back boxed. Absent keys give null, the same as unknown names.
     /// </summary>
-    public object GetObj(string key)
+    public override object GetObj(string key)
     {
         if (!ContainsKey(key))
             {
@@ -202,7 +202,7 @@ public class cfg_mission_eqpchk :cfg_var_base
     /// Names follow declaration order and skip absent fields, so the list can be shorter than the
     /// field count and line up with GetAllMemberObjs by index.
     /// </summary>
-    public List<string> GetAllMemberNames()
+    public override List<string> GetAllMemberNames()
     {
         List<string> allNames = new List<string>();
 		if(ContainsKey("name")) allNames.Add("name");
@@ -218,7 +218,7 @@ public class cfg_mission_eqpchk :cfg_var_base
     /// Same order and filtering as GetAllMemberNames, so index i of both lists describes the same
     /// field.
     /// </summary>
-    public List<object> GetAllMemberObjs()
+    public override List<object> GetAllMemberObjs()
     {
         List<object> allValues = new List<object>();
 		if(ContainsKey("name")) allValues.Add(name);
@@ -233,12 +233,12 @@ public class cfg_mission_eqpchk :cfg_var_base
     /// <summary>
     /// Always returns null: this type has no attribute or item-check fields.
     /// </summary>
-    public cfg_att_base GetAtt(string key)
+    public override cfg_att_base GetAtt(string key)
     {
         return null;
     }
 
-    public List<cfg_item_attchk> GetItemAttchks(string key)
+    public override List<cfg_item_attchk> GetItemAttchks(string key)
     {
         return null;
     }
@@ -310,7 +310,7 @@ public class cfg_mission_carr_goal :cfg_var_base
     /// <summary>
     /// carr is the only int field. Absent or unknown keys return 0.
     /// </summary>
-    public int GetInt(string key)
+    public override int GetInt(string key)
     {
         if (!ContainsKey(key))
             {
@@ -333,7 +333,7 @@ public class cfg_mission_carr_goal :cfg_var_base
     /// <summary>
     /// No string fields exist, so every key returns string.Empty.
     /// </summary>
-    public string GetStr(string key)
+    public override string GetStr(string key)
     {
         if (!ContainsKey(key))
             {
@@ -346,7 +346,7 @@ public class cfg_mission_carr_goal :cfg_var_base
     /// No int-list fields exist, so every key returns null. eqpchk and ownskil are reached through
     /// GetObj.
     /// </summary>
-    public List<int> GetIntList(string key)
+    public override List<int> GetIntList(string key)
     {
         if (!ContainsKey(key))
             {
@@ -358,7 +358,7 @@ public class cfg_mission_carr_goal :cfg_var_base
     /// <summary>
     /// Same presence rule as cfg_mission_eqpchk.ContainsKey, over carr, eqpchk and ownskil only.
     /// </summary>
-    public bool ContainsKey(string key)
+    public override bool ContainsKey(string key)
     {
         switch (key)
         {
@@ -394,7 +394,7 @@ public class cfg_mission_carr_goal :cfg_var_base
         return false;
     }
 
-    public object GetObj(string key)
+    public override object GetObj(string key)
     {
         if (!ContainsKey(key))
             {
@@ -424,7 +424,7 @@ public class cfg_mission_carr_goal :cfg_var_base
     /// <summary>
     /// Order is carr, eqpchk, ownskil, matching GetAllMemberObjs.
     /// </summary>
-    public List<string> GetAllMemberNames()
+    public override List<string> GetAllMemberNames()
     {
         List<string> allNames = new List<string>();
 		if(ContainsKey("carr")) allNames.Add("carr");
@@ -433,7 +433,7 @@ public class cfg_mission_carr_goal :cfg_var_base
         return allNames;
     }
 
-    public List<object> GetAllMemberObjs()
+    public override List<object> GetAllMemberObjs()
     {
         List<object> allValues = new List<object>();
 		if(ContainsKey("carr")) allValues.Add(carr);
@@ -442,12 +442,12 @@ public class cfg_mission_carr_goal :cfg_var_base
         return allValues;
     }
 
-    public cfg_att_base GetAtt(string key)
+    public override cfg_att_base GetAtt(string key)
     {
         return null;
     }
 
-    public List<cfg_item_attchk> GetItemAttchks(string key)
+    public override List<cfg_item_attchk> GetItemAttchks(string key)
     {
         return null;
     }

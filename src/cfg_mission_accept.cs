@@ -47,7 +47,7 @@ public class cfg_mission_accept : cfg_var_base
         this.skill_book_chk = new List<cfg_mission_skill_book_chk>();
 
 	}
-    public int GetInt(string key)
+    public override int GetInt(string key)
     {
         if (null != __Hitfix0_GetInt)
             return __Hitfix0_GetInt(this,key);
@@ -74,7 +74,7 @@ public class cfg_mission_accept : cfg_var_base
         }
         return val;
     }
-	public string GetStr(string key)
+	public override string GetStr(string key)
     {
         if (null != __Hitfix0_GetStr)
             return __Hitfix0_GetStr(this,key);
@@ -83,7 +83,7 @@ public class cfg_mission_accept : cfg_var_base
 		return string.Empty; 
         
     }
-	public List<int> GetIntList(string key)
+	public override List<int> GetIntList(string key)
     {
         if (null != __Hitfix0_GetIntList)
             return __Hitfix0_GetIntList(this,key);
@@ -91,7 +91,7 @@ public class cfg_mission_accept : cfg_var_base
 			return null;
         return null; 
     }
-	public bool ContainsKey(string key)
+	public override bool ContainsKey(string key)
     {
         if (null != __Hitfix0_ContainsKey)
             return __Hitfix0_ContainsKey(this,key);
@@ -118,7 +118,7 @@ public class cfg_mission_accept : cfg_var_base
         }
         return false;
     }
-    public object GetObj(string key)
+    public override object GetObj(string key)
     {
         if (null != __Hitfix0_GetObj)
             return __Hitfix0_GetObj(this,key);
@@ -141,7 +141,7 @@ public class cfg_mission_accept : cfg_var_base
         }
         return null;
     }
-    public List<string> GetAllMemberNames()
+    public override List<string> GetAllMemberNames()
     {
         if (null != __Hitfix0_GetAllMemberNames)
             return __Hitfix0_GetAllMemberNames(this);
@@ -160,7 +160,7 @@ public class cfg_mission_accept : cfg_var_base
             list.Add("skill_book_chk");
         return list;
     }
-    public List<object> GetAllMemberObjs()
+    public override List<object> GetAllMemberObjs()
     {
         if (null != __Hitfix0_GetAllMemberObjs)
             return __Hitfix0_GetAllMemberObjs(this);
@@ -180,14 +180,14 @@ public class cfg_mission_accept : cfg_var_base
         return list;
     }
 	// class to another class
-    public cfg_att_base GetAtt(string key)
+    public override cfg_att_base GetAtt(string key)
     {
         if (null != __Hitfix0_GetAtt)
             return __Hitfix0_GetAtt(this,key);
         return null;
     }
     // class to List<another class>
-    public List<cfg_item_attchk> GetItemAttchks(string key)
+    public override List<cfg_item_attchk> GetItemAttchks(string key)
     {
         if (null != __Hitfix0_GetItemAttchks)
             return __Hitfix0_GetItemAttchks(this,key);

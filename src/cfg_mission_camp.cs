@@ -159,7 +159,7 @@ public class cfg_mission_camp : ICfgPublicBase, cfg_var_base
 
     }
 
-    public int GetInt(string key)
+    public override int GetInt(string key)
     {
         if (null != __Hitfix0_GetInt)
             return __Hitfix0_GetInt(this,key);
@@ -228,7 +228,7 @@ public class cfg_mission_camp : ICfgPublicBase, cfg_var_base
         }
         return val;
     }
-	public string GetStr(string key)
+	public override string GetStr(string key)
     {
         if (null != __Hitfix0_GetStr)
             return __Hitfix0_GetStr(this,key);
@@ -242,7 +242,7 @@ public class cfg_mission_camp : ICfgPublicBase, cfg_var_base
 		return string.Empty; 
         
     }
-	public List<int> GetIntList(string key)
+	public override List<int> GetIntList(string key)
     {
         if (null != __Hitfix0_GetIntList)
             return __Hitfix0_GetIntList(this,key);
@@ -250,7 +250,7 @@ public class cfg_mission_camp : ICfgPublicBase, cfg_var_base
 			return null;
         return null; 
     }
-	public bool ContainsKey(string key)
+	public override bool ContainsKey(string key)
     {
         if (null != __Hitfix0_ContainsKey)
             return __Hitfix0_ContainsKey(this,key);
@@ -328,7 +328,7 @@ public class cfg_mission_camp : ICfgPublicBase, cfg_var_base
         }
         return false;
     }
-    public object GetObj(string key)
+    public override object GetObj(string key)
     {
         if (null != __Hitfix0_GetObj)
             return __Hitfix0_GetObj(this,key);
@@ -386,7 +386,7 @@ public class cfg_mission_camp : ICfgPublicBase, cfg_var_base
         }
         return null;
     }
-    public List<string> GetAllMemberNames()
+    public override List<string> GetAllMemberNames()
     {
         if (null != __Hitfix0_GetAllMemberNames)
             return __Hitfix0_GetAllMemberNames(this);
@@ -439,7 +439,7 @@ public class cfg_mission_camp : ICfgPublicBase, cfg_var_base
             list.Add("goal");
         return list;
     }
-    public List<object> GetAllMemberObjs()
+    public override List<object> GetAllMemberObjs()
     {
         if (null != __Hitfix0_GetAllMemberObjs)
             return __Hitfix0_GetAllMemberObjs(this);
@@ -493,14 +493,14 @@ public class cfg_mission_camp : ICfgPublicBase, cfg_var_base
         return list;
     }
 	// class to another class
-    public cfg_att_base GetAtt(string key)
+    public override cfg_att_base GetAtt(string key)
     {
         if (null != __Hitfix0_GetAtt)
             return __Hitfix0_GetAtt(this,key);
         return null;
     }
     // class to List<another class>
-    public List<cfg_item_attchk> GetItemAttchks(string key)
+    public override List<cfg_item_attchk> GetItemAttchks(string key)
     {
         if (null != __Hitfix0_GetItemAttchks)
             return __Hitfix0_GetItemAttchks(this,key);

@@ -152,7 +152,7 @@ public cfg_mission_mission()
 	/// Returns 0 both for keys that ContainsKey rejects and for keys that hold no int, so a result
 	/// of 0 cannot tell "absent" from a stored zero.
 	/// </summary>
-	public int GetInt(string key)
+	public override int GetInt(string key)
 	{
 //auto_t_GetInt
 		if(!ContainsKey(key))
@@ -208,7 +208,7 @@ public cfg_mission_mission()
 	/// <summary>
 	/// Only name is a string field. Every other key yields an empty string.
 	/// </summary>
-	public string GetStr(string key)
+	public override string GetStr(string key)
 	{
 //auto_t_GetStr
 		if(!ContainsKey(key))
@@ -225,7 +225,7 @@ public cfg_mission_mission()
 	/// <summary>
 	/// This record has no int-list fields, so every key gives null.
 	/// </summary>
-	public List<int> GetIntList(string key)
+	public override List<int> GetIntList(string key)
 	{
 //auto_t_GetIntList
 		if(!ContainsKey(key))
@@ -239,7 +239,7 @@ public cfg_mission_mission()
 	/// accepts its current value. A new field must be added here as well as to the getters, or
 	/// every lookup on it will fail.
 	/// </summary>
-	public bool ContainsKey(string key)
+	public override bool ContainsKey(string key)
 	{
 //auto_t_ContainsKey
 		switch(key)
@@ -408,7 +408,7 @@ public cfg_mission_mission()
 	/// <summary>
 	/// Value-type fields come back boxed; callers must cast back to int or bool.
 	/// </summary>
-	public object GetObj(string key)
+	public override object GetObj(string key)
 	{
 //auto_t_GetObj
 		if(!ContainsKey(key))
@@ -476,7 +476,7 @@ public cfg_mission_mission()
 	/// The names are added in declaration order, and only for keys that ContainsKey accepts.
 	/// GetAllMemberObjs follows the same order, so its entries line up with these by index.
 	/// </summary>
-	public List<string> GetAllMemberNames()
+	public override List<string> GetAllMemberNames()
 	{
 //auto_t_GetAllMemberNames
 		List<string> members= new List<string>();
@@ -590,7 +590,7 @@ public cfg_mission_mission()
 	/// The values are kept in the same order as GetAllMemberNames so that both lists can be zipped.
 	/// Any change to one must be made to the other too.
 	/// </summary>
-	public List<object> GetAllMemberObjs()
+	public override List<object> GetAllMemberObjs()
 	{
 //auto_t_GetAllMemberObjs
 		List<object> members= new List<object>();
@@ -703,7 +703,7 @@ public cfg_mission_mission()
 	/// <summary>
 	/// This record has no attribute fields, so the result is always null.
 	/// </summary>
-	public cfg_att_base GetAtt(string key)
+	public override cfg_att_base GetAtt(string key)
 	{
 //auto_t_GetAtt
 		return null;
@@ -711,7 +711,7 @@ public cfg_mission_mission()
 	/// <summary>
 	/// This record has no item checks, so the result is always null.
 	/// </summary>
-	public List<cfg_item_attchk> GetItemAttchks(string key)
+	public override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
 //auto_t_GetItemAttchks
 		return null;

@@ -96,7 +96,7 @@ public class cfg_skill_bstate : cfg_var_base
 	/// Returns 0 both for unknown keys and for fields ContainsKey rejects, so a 0 result cannot
 	/// tell "absent" from a stored 0. Only the six int fields are served; "eff" gives 0.
 	/// </summary>
-	public int GetInt(string key)
+	public override int GetInt(string key)
 	{
 		if(false==ContainsKey(key))
 			return 0;
@@ -121,7 +121,7 @@ public class cfg_skill_bstate : cfg_var_base
 	/// <summary>
 	/// Only icon and name are served; any other key gives an empty string, never null.
 	/// </summary>
-	public string GetStr(string key)
+	public override string GetStr(string key)
 	{
 		if(false==ContainsKey(key))
 			return string.Empty;
@@ -138,7 +138,7 @@ public class cfg_skill_bstate : cfg_var_base
 	/// <summary>
 	/// No buff-state field is an int list, so this gives null for every key.
 	/// </summary>
-	public List<int> GetIntList(string key)
+	public override List<int> GetIntList(string key)
 	{
 		if(false==ContainsKey(key))
 			return null;
@@ -149,7 +149,7 @@ public class cfg_skill_bstate : cfg_var_base
 	/// True only for a listed field whose value cfg_root_base.ContainsValue accepts; unknown keys
 	/// give false. GetInt, GetStr, GetObj and the member lists all filter through this.
 	/// </summary>
-	public bool ContainsKey(string key)
+	public override bool ContainsKey(string key)
 	{
 		switch(key)
 		{
@@ -196,7 +196,7 @@ public class cfg_skill_bstate : cfg_var_base
 	/// <summary>
 	/// Int fields come back boxed; eff comes back as the same instance the state holds.
 	/// </summary>
-	public object GetObj(string key)
+	public override object GetObj(string key)
 	{
 		if(false==ContainsKey(key))
 			return null;
@@ -228,7 +228,7 @@ public class cfg_skill_bstate : cfg_var_base
 	/// Names follow field declaration order, and GetAllMemberObjs uses the same order, so the two
 	/// lists line up index by index.
 	/// </summary>
-	public List<string> GetAllMemberNames()
+	public override List<string> GetAllMemberNames()
 	{
 		List<string> names = new List<string>();
 		if(ContainsKey("eff"))
@@ -252,7 +252,7 @@ public class cfg_skill_bstate : cfg_var_base
 		return names;
 	}
 
-	public List<object> GetAllMemberObjs()
+	public override List<object> GetAllMemberObjs()
 	{
 		List<object> objs = new List<object>();
 		if(ContainsKey("eff"))
@@ -280,12 +280,12 @@ public class cfg_skill_bstate : cfg_var_base
 	/// Buff states carry no attribute or item check data, so both of these lookups always give
 	/// null.
 	/// </summary>
-	public cfg_att_base GetAtt(string key)
+	public override cfg_att_base GetAtt(string key)
 	{
 		return null;
 	}
 
-	public List<cfg_item_attchk> GetItemAttchks(string key)
+	public override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
 		return null;
 	}

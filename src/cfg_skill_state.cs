@@ -48,7 +48,7 @@ public class cfg_skill_state : cfg_var_base
 	/// Returns 0 both for an absent key and for a key that isn't an int field, so 0 alone can't
 	/// tell the two apart.
 	/// </summary>
-	public int GetInt(string key)
+	public override int GetInt(string key)
 	{
 		if (!this.ContainsKey(key))
 		{
@@ -93,7 +93,7 @@ public class cfg_skill_state : cfg_var_base
 	/// <summary>
 	/// An absent or non-string key yields an empty string, never null.
 	/// </summary>
-	public string GetStr(string key)
+	public override string GetStr(string key)
 	{
 		if (!this.ContainsKey(key))
 		{
@@ -123,7 +123,7 @@ public class cfg_skill_state : cfg_var_base
 	/// Only "avatar" is an int list. Any other key, or an avatar value that counts as absent, gives
 	/// null.
 	/// </summary>
-	public List<int> GetIntList(string key)
+	public override List<int> GetIntList(string key)
 	{
 		if (!this.ContainsKey(key))
 		{
@@ -144,7 +144,7 @@ public class cfg_skill_state : cfg_var_base
 	/// Every readable key must have a case here. A key without one always reports false, and then
 	/// all getters and both member lists skip it.
 	/// </summary>
-	public bool ContainsKey(string key)
+	public override bool ContainsKey(string key)
 	{
 		string a;
 		if ((a = key) != null)
@@ -204,7 +204,7 @@ public class cfg_skill_state : cfg_var_base
 	/// Ints come back boxed. Lists and nested objects come back as the same instances the record
 	/// holds, so changes made through them change the record.
 	/// </summary>
-	public object GetObj(string key)
+	public override object GetObj(string key)
 	{
 		if (!this.ContainsKey(key))
 		{
@@ -268,7 +268,7 @@ public class cfg_skill_state : cfg_var_base
 	/// Names follow field-declaration order and include only keys that ContainsKey accepts. This
 	/// order must match GetAllMemberObjs so the two lists line up index by index.
 	/// </summary>
-	public List<string> GetAllMemberNames()
+	public override List<string> GetAllMemberNames()
 	{
 		List<string> list = new List<string>();
 		if (this.ContainsKey("max_cnt"))
@@ -366,7 +366,7 @@ public class cfg_skill_state : cfg_var_base
 	/// Values come out in the same order as GetAllMemberNames. Adding a field means adding it to
 	/// both methods at the same position.
 	/// </summary>
-	public List<object> GetAllMemberObjs()
+	public override List<object> GetAllMemberObjs()
 	{
 		List<object> list = new List<object>();
 		if (this.ContainsKey("max_cnt"))
@@ -463,7 +463,7 @@ public class cfg_skill_state : cfg_var_base
 	/// <summary>
 	/// Always returns null for this record type, whatever the key.
 	/// </summary>
-	public cfg_att_base GetAtt(string key)
+	public override cfg_att_base GetAtt(string key)
 	{
 		return null;
 	}
@@ -471,7 +471,7 @@ public class cfg_skill_state : cfg_var_base
 	/// <summary>
 	/// Always returns null, whatever the key.
 	/// </summary>
-	public List<cfg_item_attchk> GetItemAttchks(string key)
+	public override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
 		return null;
 	}

@@ -92,7 +92,7 @@ public class cfg_item_stone: cfg_var_base {
 	/// Returns 0 both when the field is judged absent and when the key names a non-int field. A
 	/// stored 0 cannot be told apart from these cases without ContainsKey.
 	/// </summary>
-	public int GetInt(string key){
+	public override int GetInt(string key){
 		if(!ContainsKey(key)){
 			return 0;
 		}
@@ -122,7 +122,7 @@ public class cfg_item_stone: cfg_var_base {
 	/// <summary>
 	/// Returns an empty string for absent fields and for non-string keys alike.
 	/// </summary>
-	public string GetStr(string key){
+	public override string GetStr(string key){
 		if(!ContainsKey(key)){
 			return string.Empty;
 		}
@@ -139,7 +139,7 @@ public class cfg_item_stone: cfg_var_base {
 	/// Returns null, not an empty list, for absent or non-list keys, so callers must check for
 	/// null. The returned list is the field itself, so changing it changes this config entry.
 	/// </summary>
-	public List<int> GetIntList(string key){
+	public override List<int> GetIntList(string key){
 		if(!ContainsKey(key)){
 			return null;
 		}
@@ -154,7 +154,7 @@ public class cfg_item_stone: cfg_var_base {
 	/// Unknown keys return false. This is the single gate every getter and both GetAll methods pass
 	/// through.
 	/// </summary>
-	public bool ContainsKey(string key){
+	public override bool ContainsKey(string key){
 		switch(key){
 		case "type": return cfg_root_base.ContainsValue(type);
 		case "mul": return cfg_root_base.ContainsValue(mul);
@@ -189,7 +189,7 @@ public class cfg_item_stone: cfg_var_base {
 	/// <summary>
 	/// Int fields come back boxed. List fields come back as the live field objects.
 	/// </summary>
-	public object GetObj(string key){
+	public override object GetObj(string key){
 		if(!ContainsKey(key)){
 			return null;
 		}
@@ -224,7 +224,7 @@ public class cfg_item_stone: cfg_var_base {
 		return null;
 	}
 
-	public List<string> GetAllMemberNames(){
+	public override List<string> GetAllMemberNames(){
 		List<string> names = new List<string>();
 		foreach(string key in memberKeys){
 			if(ContainsKey(key)){
@@ -238,7 +238,7 @@ public class cfg_item_stone: cfg_var_base {
 	/// GetObj repeats the ContainsKey check, so each present key is tested twice. Results stay
 	/// aligned with GetAllMemberNames because both walk memberKeys with the same filter.
 	/// </summary>
-	public List<object> GetAllMemberObjs(){
+	public override List<object> GetAllMemberObjs(){
 		List<object> objs = new List<object>();
 		foreach(string key in memberKeys){
 			if(ContainsKey(key)){
@@ -252,7 +252,7 @@ public class cfg_item_stone: cfg_var_base {
 	/// Only the first stone_att entry is returned. Any later entries are not reachable here. An
 	/// empty list or any other key gives null.
 	/// </summary>
-	public cfg_att_base GetAtt(string key){
+	public override cfg_att_base GetAtt(string key){
 		if(key == "att" && stone_att.Count > 0){
 			return stone_att[0];
 		}
@@ -262,7 +262,7 @@ public class cfg_item_stone: cfg_var_base {
 	/// <summary>
 	/// Stones carry no attchk data, so this always returns null.
 	/// </summary>
-	public List<cfg_item_attchk> GetItemAttchks(string key){
+	public override List<cfg_item_attchk> GetItemAttchks(string key){
 		return null;
 	}
 }
@@ -330,7 +330,7 @@ public class cfg_item_specialitm: cfg_var_base {
 	/// </summary>
 	public int bcastitm = -22222;
 
-	public int GetInt(string key){
+	public override int GetInt(string key){
 		if(!ContainsKey(key)){
 			return 0;
 		}
@@ -340,22 +340,22 @@ public class cfg_item_specialitm: cfg_var_base {
 		return 0;
 	}
 
-	public string GetStr(string key){
+	public override string GetStr(string key){
 		return string.Empty;
 	}
 
-	public List<int> GetIntList(string key){
+	public override List<int> GetIntList(string key){
 		return null;
 	}
 
-	public bool ContainsKey(string key){
+	public override bool ContainsKey(string key){
 		if(key == "bcastitm"){
 			return cfg_root_base.ContainsValue(bcastitm);
 		}
 		return false;
 	}
 
-	public object GetObj(string key){
+	public override object GetObj(string key){
 		if(!ContainsKey(key)){
 			return null;
 		}
@@ -365,7 +365,7 @@ public class cfg_item_specialitm: cfg_var_base {
 		return null;
 	}
 
-	public List<string> GetAllMemberNames(){
+	public override List<string> GetAllMemberNames(){
 		List<string> names = new List<string>();
 		if(ContainsKey("bcastitm")){
 			names.Add("bcastitm");
@@ -377,7 +377,7 @@ public class cfg_item_specialitm: cfg_var_base {
 	/// Adds bcastitm directly rather than through GetObj. The result matches GetAllMemberNames
 	/// because both use the same ContainsKey test.
 	/// </summary>
-	public List<object> GetAllMemberObjs(){
+	public override List<object> GetAllMemberObjs(){
 		List<object> objs = new List<object>();
 		if(ContainsKey("bcastitm")){
 			objs.Add(bcastitm);
@@ -385,11 +385,11 @@ public class cfg_item_specialitm: cfg_var_base {
 		return objs;
 	}
 
-	public cfg_att_base GetAtt(string key){
+	public override cfg_att_base GetAtt(string key){
 		return null;
 	}
 
-	public List<cfg_item_attchk> GetItemAttchks(string key){
+	public override List<cfg_item_attchk> GetItemAttchks(string key){
 		return null;
 	}
 }
