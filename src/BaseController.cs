@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Behavior;
-using Mogo.Game;
 using Mogo.Util;
-using Mogo.GameData;
 using Nordarix;
+using NL;
 
 public class BaseController : MonoBehaviour
 {

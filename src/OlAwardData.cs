@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
 using XLua;
-using NetSocket.Proto;
-using logic;
-using libx;
 using Cross;
-using APP = Cross.APP;
 
 /// <summary>
 /// Holds online-award state and offline-time data. Each method runs its script patch instead of the
