@@ -72,7 +72,7 @@ namespace NetSocket.Request
 
 			// The length passed to the header is the payload plus 2. For example, one command byte
 			// plus 2 payload bytes gives 5.
-			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
+			ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
 			ms.WriteBytes(tempB);
 
 			return ms.OutByte();
@@ -120,7 +120,7 @@ namespace NetSocket.Request
 
 			tempB = tempMs.ToArray();
 
-			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
+			ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
 			ms.WriteBytes(tempB);
 
 			return ms.OutByte();
@@ -167,7 +167,7 @@ namespace NetSocket.Request
 
 			tempB = tempMs.ToArray();
 
-			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
+			ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
 			ms.WriteBytes(tempB);
 
 			return ms.OutByte();
@@ -225,7 +225,7 @@ namespace NetSocket.Request
 
 			tempB = tempMs.ToArray();
 
-			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
+			ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
 			ms.WriteBytes(tempB);
 
 			return ms.OutByte();
@@ -314,7 +314,7 @@ namespace NetSocket.Request
 
 			tempB = tempMs.ToArray();
 
-			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
+			ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
 			ms.WriteBytes(tempB);
 
 			return ms.OutByte();
@@ -405,7 +405,7 @@ namespace NetSocket.Request
 
 			tempB = tempMs.ToArray();
 
-			ms.WriteBytes(Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
+			ms.WriteBytes((ushort)Protocol_base.make_rpc_pkg_header((UInt32)(tempB.Length + 2)));
 			ms.WriteBytes(tempB);
 
 			return ms.OutByte();
