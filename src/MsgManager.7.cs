@@ -235,4 +235,30 @@ public partial class MsgManager : MonoBehaviour
         ListenMessage<s2c_trade_rmv_itm>(WhenTradeRmvItm);
         ListenMessage<s2c_combine_item_res>(When_Combine_item_res);
     }
+
+    /// <summary>
+    /// Cross-server news: tp 3 is a boss killed, with its killer and the damage list.
+    /// </summary>
+    private void WhenBsserverMsgRes(s2c_bsserver_msg_res msg)
+    {
+        if (msg.tp == 3)
+        {
+            GUIManager.crossServiceHall.RefreshKillBoos(msg);
+        }
+    }
+
+    /// <summary>
+    /// The cross-server battle level: tp 1 checks the player in to it, and the player enters it.
+    /// </summary>
+    private void WhenBsBattleLvlRes(s2c_bs_battlelvl_res msg)
+    {
+        if (msg.tp == 1)
+        {
+            c2s_enter_lvl req = new c2s_enter_lvl();
+            req.tp = 1;
+            req.llid = (uint)msg.llid;
+            req.bslvl = true;
+            NetworkManager.ClientHandle.Send(req);
+        }
+    }
 }

@@ -7,7 +7,6 @@ public struct colm
 	public uint cnt;
 }
 
-
 namespace NetSocket.Request
 {
 	public static partial class msg_bits

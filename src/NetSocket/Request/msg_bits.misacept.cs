@@ -8,6 +8,13 @@ namespace NetSocket.Request
 		{
 			ba.write_uint(v.misid, 16);
 			ba.write_uint(v.cntleft, 32);
+			ba.write_bool(v.km != null);
+			if (v.km != null)
+			{
+				ba.write_uint((uint)v.km.Count, 10);
+				foreach (km e0 in v.km)
+					msg_bits.write_km(ba, e0);
+			}
 			ba.write_bool(v.colm != null);
 			if (v.colm != null)
 			{
@@ -30,6 +37,12 @@ namespace NetSocket.Request
 			misacept v = new misacept();
 			v.misid = buff.read_uint(16);
 			v.cntleft = buff.read_uint(32);
+			if (buff.read_bool())
+			{
+				v.km = new List<km>();
+				for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
+					v.km.Add(msg_bits.read_km(buff));
+			}
 			if (buff.read_bool())
 			{
 				v.colm = new List<colm>();
