@@ -218,7 +218,7 @@ using UnityEngine;
                     bool needDialog = GameDataManager.missionData.IsNeedMissionPrompt(msg.mis.misid);
                     if(needDialog)
                     {
-                        UIToolTipManager.Instance.ShowMissTransTip(msg.mis.misid);    
+                        UIToolTipManager.Instance.ShowMissTransTip(msg.mis.misid, true);    
                     }
                 
 				}

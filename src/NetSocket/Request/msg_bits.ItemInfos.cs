@@ -295,5 +295,65 @@ namespace NetSocket.Request
 				v.idx = buff.read_int(32);
 			return v;
 		}
+
+		public static void write_ShopItmsInfo(BitsArray ba, ShopItmsInfo v)
+		{
+			write_ItemInfo(ba, v);
+			ba.write_uint(v.cntleft, 32);
+			ba.write_uint(v.stm, 32);
+			ba.write_uint(v.estm, 32);
+			ba.write_uint(v.dstm, 32);
+			ba.write_uint(v.destm, 32);
+			ba.write_uint(v.sl_stm, 32);
+			ba.write_uint(v.sl_estm, 32);
+			ba.write_uint(v.yb, 32);
+			ba.write_uint(v.pcnt, 32);
+			ba.write_uint(v.item_id, 32);
+			ba.write_uint(v.broadcast, 32);
+			ba.write_uint(v.idx, 32);
+			ba.write_uint(v.showeff, 32);
+			ba.write_uint(v.daycanbuy, 32);
+			ba.write_uint(v.discnt, 32);
+			ba.write_uint(v.page, 32);
+			ba.write_uint(v.bndyb, 32);
+			ba.write_uint(v.hexp, 32);
+			ba.write_bool(v.desc != null);
+			if (v.desc != null)
+				ba.write_str(v.desc);
+			ba.write_bool(v.showred);
+		}
+
+		public static ShopItmsInfo read_ShopItmsInfo(BitsArray buff)
+		{
+			ShopItmsInfo v = new ShopItmsInfo();
+			fill_ShopItmsInfo(buff, v);
+			return v;
+		}
+
+		public static void fill_ShopItmsInfo(BitsArray buff, ShopItmsInfo v)
+		{
+			fill_ItemInfo(buff, v);
+			v.cntleft = buff.read_uint(32);
+			v.stm = buff.read_uint(32);
+			v.estm = buff.read_uint(32);
+			v.dstm = buff.read_uint(32);
+			v.destm = buff.read_uint(32);
+			v.sl_stm = buff.read_uint(32);
+			v.sl_estm = buff.read_uint(32);
+			v.yb = buff.read_uint(32);
+			v.pcnt = buff.read_uint(32);
+			v.item_id = buff.read_uint(32);
+			v.broadcast = buff.read_uint(32);
+			v.idx = buff.read_uint(32);
+			v.showeff = buff.read_uint(32);
+			v.daycanbuy = buff.read_uint(32);
+			v.discnt = buff.read_uint(32);
+			v.page = buff.read_uint(32);
+			v.bndyb = buff.read_uint(32);
+			v.hexp = buff.read_uint(32);
+			if (buff.read_bool())
+				v.desc = buff.read_str();
+			v.showred = buff.read_bool();
+		}
 	}
 }

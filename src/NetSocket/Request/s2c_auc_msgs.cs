@@ -125,7 +125,7 @@ namespace NetSocket.Request
 	{
 		public const ushort t_msg_type = 50203;
 		public int auctp;
-		public int cid;
+		public uint cid;
 		public uint yb;
 		public uint maxi;
 		public List<auc_itm> itms;
@@ -140,7 +140,7 @@ namespace NetSocket.Request
 			base.writebyte();
 			BitsArray ba = new BitsArray();
 			ba.write_int(auctp, 4);
-			ba.write_int(cid, 32);
+			ba.write_uint(cid, 24);
 			ba.write_uint(yb, 32);
 			ba.write_uint(maxi, 8);
 			ba.write_bool(itms != null);
@@ -157,7 +157,7 @@ namespace NetSocket.Request
 		{
 			base.readbyte(buff);
 			auctp = buff.read_int(4);
-			cid = buff.read_int(32);
+			cid = buff.read_uint(24);
 			yb = buff.read_uint(32);
 			maxi = buff.read_uint(8);
 			if (buff.read_bool())

@@ -165,7 +165,7 @@ namespace NetSocket.Request
 	public class s2c_check_in_lvl_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50240;
-		public uint llid;
+		public int llid;
 		public m_ply m_ply;
 
 		public s2c_check_in_lvl_res()
@@ -177,7 +177,7 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
-			ba.write_uint(llid, 14);
+			ba.write_int(llid, 16);
 			ba.write_bool(m_ply != null);
 			if (m_ply != null)
 				msg_bits.write_m_ply(ba, m_ply);
@@ -187,7 +187,7 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-			llid = buff.read_uint(14);
+			llid = buff.read_int(16);
 			if (buff.read_bool())
 				m_ply = msg_bits.read_m_ply(buff);
 			return this;
@@ -533,6 +533,7 @@ namespace NetSocket.Request
 		public List<msg_olarena_ldr> ldr;
 		public List<msg_olarena_logs> logs;
 		public List<msg_olarena_challenge> challenge;
+		public msg_olarena_rank self;
 		public int cawdcnt = -9999999;
 		public int buycnt;
 		public uint cd;
@@ -571,6 +572,9 @@ namespace NetSocket.Request
 				foreach (msg_olarena_challenge e0 in challenge)
 					msg_bits.write_msg_olarena_challenge(ba, e0);
 			}
+			ba.write_bool(self != null);
+			if (self != null)
+				msg_bits.write_msg_olarena_rank(ba, self);
 			ba.write_bool(cawdcnt > -9999999);
 			if (cawdcnt > -9999999)
 				ba.write_int(cawdcnt, 32);
@@ -608,6 +612,8 @@ namespace NetSocket.Request
 				for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
 					challenge.Add(msg_bits.read_msg_olarena_challenge(buff));
 			}
+			if (buff.read_bool())
+				self = msg_bits.read_msg_olarena_rank(buff);
 			if (buff.read_bool())
 				cawdcnt = buff.read_int(32);
 			buycnt = buff.read_int(16);

@@ -310,8 +310,8 @@ namespace NetSocket.Request
 
 		public class mislineC
 		{
-			public uint misid;
-			public uint state;
+			public uint lineid;
+			public uint lmisid;
 		}
 	}
 
@@ -515,15 +515,15 @@ namespace NetSocket.Request
 	{
 		public static void write_s2c_get_lvlmis_res_mislineC(BitsArray ba, s2c_get_lvlmis_res.mislineC v)
 		{
-			ba.write_uint(v.misid, 16);
-			ba.write_uint(v.state, 4);
+			ba.write_uint(v.lineid, 16);
+			ba.write_uint(v.lmisid, 16);
 		}
 
 		public static s2c_get_lvlmis_res.mislineC read_s2c_get_lvlmis_res_mislineC(BitsArray buff)
 		{
 			s2c_get_lvlmis_res.mislineC v = new s2c_get_lvlmis_res.mislineC();
-			v.misid = buff.read_uint(16);
-			v.state = buff.read_uint(4);
+			v.lineid = buff.read_uint(16);
+			v.lmisid = buff.read_uint(16);
 			return v;
 		}
 	}

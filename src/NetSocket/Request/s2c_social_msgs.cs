@@ -195,9 +195,9 @@ namespace NetSocket.Request
 	{
 		public const ushort t_msg_type = 50167;
 		public uint cid;
-		public uint id;
+		public int id;
 		public int lvl;
-		public uint pt;
+		public int pt;
 		public msg_marry_mate mate;
 		public int swlvl;
 		public uint mateswlvl;
@@ -215,9 +215,9 @@ namespace NetSocket.Request
 			base.writebyte();
 			BitsArray ba = new BitsArray();
 			ba.write_uint(cid, 24);
-			ba.write_uint(id, 32);
+			ba.write_int(id, 32);
 			ba.write_int(lvl, 10);
-			ba.write_uint(pt, 32);
+			ba.write_int(pt, 32);
 			ba.write_bool(mate != null);
 			if (mate != null)
 				msg_bits.write_msg_marry_mate(ba, mate);
@@ -245,9 +245,9 @@ namespace NetSocket.Request
 		{
 			base.readbyte(buff);
 			cid = buff.read_uint(24);
-			id = buff.read_uint(32);
+			id = buff.read_int(32);
 			lvl = buff.read_int(10);
-			pt = buff.read_uint(32);
+			pt = buff.read_int(32);
 			if (buff.read_bool())
 				mate = msg_bits.read_msg_marry_mate(buff);
 			swlvl = buff.read_int(10);
@@ -344,7 +344,7 @@ namespace NetSocket.Request
 	public class s2c_get_dbmkt_itm_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50094;
-		public List<msg_dmktitm_buy> itms;
+		public List<ShopItmsInfo> itms;
 		public ybmktC ybmkt;
 
 		public s2c_get_dbmkt_itm_res()
@@ -360,8 +360,8 @@ namespace NetSocket.Request
 			if (itms != null)
 			{
 				ba.write_uint((uint)itms.Count, 10);
-				foreach (msg_dmktitm_buy e0 in itms)
-					msg_bits.write_msg_dmktitm_buy(ba, e0);
+				foreach (ShopItmsInfo e0 in itms)
+					msg_bits.write_ShopItmsInfo(ba, e0);
 			}
 			ba.write_bool(ybmkt != null);
 			if (ybmkt != null)
@@ -374,9 +374,9 @@ namespace NetSocket.Request
 			base.readbyte(buff);
 			if (buff.read_bool())
 			{
-				itms = new List<msg_dmktitm_buy>();
+				itms = new List<ShopItmsInfo>();
 				for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
-					itms.Add(msg_bits.read_msg_dmktitm_buy(buff));
+					itms.Add(msg_bits.read_ShopItmsInfo(buff));
 			}
 			if (buff.read_bool())
 				ybmkt = msg_bits.read_s2c_get_dbmkt_itm_res_ybmktC(buff);

@@ -416,7 +416,7 @@ namespace NetSocket.Request
 	public class s2c_get_pubed_team_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50131;
-		public List<team_teammate> teaminfo;
+		public List<team_info> teaminfo;
 
 		public s2c_get_pubed_team_res()
 		{
@@ -431,8 +431,8 @@ namespace NetSocket.Request
 			if (teaminfo != null)
 			{
 				ba.write_uint((uint)teaminfo.Count, 10);
-				foreach (team_teammate e0 in teaminfo)
-					msg_bits.write_team_teammate(ba, e0);
+				foreach (team_info e0 in teaminfo)
+					msg_bits.write_team_info(ba, e0);
 			}
 			return msg_bits.pack_rpc(131, ba);
 		}
@@ -442,9 +442,9 @@ namespace NetSocket.Request
 			base.readbyte(buff);
 			if (buff.read_bool())
 			{
-				teaminfo = new List<team_teammate>();
+				teaminfo = new List<team_info>();
 				for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
-					teaminfo.Add(msg_bits.read_team_teammate(buff));
+					teaminfo.Add(msg_bits.read_team_info(buff));
 			}
 			return this;
 		}
