@@ -114,7 +114,7 @@ public partial class MsgManager : MonoBehaviour
         GameDataManager.playerFunData.JoinWorldExp = (int)msg.exp;
 
         //获取头像聊天气泡状态
-        GameDataManager.playerFunData.sendChessMsg();//基本数据回来之后发送头像聊天框所有属性
+        GameDataManager.playerFunData.sendChessMsg(1);//基本数据回来之后发送头像聊天框所有属性
         GameDataManager.playerFunData.GetCurrFeedBackInfo();
         GameDataManager.itemData.temp_get_items();
         GameDataManager.awardData.GetPvpRankInfo((uint)CfgDatabase.clientGeneralConfig.GetCommonConfInt("campid"));
