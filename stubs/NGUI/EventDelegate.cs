@@ -1,0 +1,95 @@
+// Stand-in for NGUI's EventDelegate: a callback held in a list of a widget (a button's onClick,
+// a toggle's onChange, a tween's onFinished), run by Execute; a oneShot one is removed once run.
+using System.Collections.Generic;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+
+    Callback mCallback;
+
+    public bool oneShot;
+
+    public EventDelegate(Callback call)
+    {
+        mCallback = call;
+    }
+
+    public bool Execute()
+    {
+        if (mCallback == null) return false;
+        mCallback();
+        return true;
+    }
+
+    public override bool Equals(object obj)
+    {
+        if (obj is Callback) return mCallback == (Callback)obj;
+        EventDelegate del = obj as EventDelegate;
+        return del != null && mCallback == del.mCallback;
+    }
+
+    public override int GetHashCode()
+    {
+        return mCallback != null ? mCallback.GetHashCode() : 0;
+    }
+
+    /// <summary>Runs each callback of the list in order; a oneShot one leaves the list first.</summary>
+    public static void Execute(List<EventDelegate> list)
+    {
+        if (list == null) return;
+        for (int i = 0; i < list.Count; )
+        {
+            EventDelegate del = list[i];
+            if (del == null)
+            {
+                list.RemoveAt(i);
+                continue;
+            }
+            if (del.oneShot) list.RemoveAt(i);
+            else ++i;
+            del.Execute();
+        }
+    }
+
+    /// <summary>Runs the list with the sender as its kind's current one (UIButton.current...)
+    /// while it runs.</summary>
+    public static void Execute<T>(List<EventDelegate> list, ref T current, T sender)
+    {
+        T prev = current;
+        current = sender;
+        try
+        {
+            Execute(list);
+        }
+        finally
+        {
+            current = prev;
+        }
+    }
+
+    /// <summary>Adds the callback unless the list holds it already; returns its entry.</summary>
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+    {
+        if (list == null) return null;
+        foreach (EventDelegate del in list)
+            if (del != null && del.Equals(callback)) return del;
+        EventDelegate ed = new EventDelegate(callback);
+        list.Add(ed);
+        return ed;
+    }
+
+    public static void Add(List<EventDelegate> list, EventDelegate ev)
+    {
+        if (list == null || ev == null) return;
+        foreach (EventDelegate del in list)
+        {
+            if (del != null && del.Equals(ev))
+            {
+                del.oneShot = ev.oneShot;
+                return;
+            }
+        }
+        list.Add(ev);
+    }
+}
