@@ -66,7 +66,7 @@ public abstract class UITweener : MonoBehaviour
                 mDirection = -mDirection;
             }
         }
-        bool done = style == Style.Once && (mFactor >= 1f || mFactor <= 0f);
+        bool done = style == Style.Once && (mDirection > 0f ? mFactor >= 1f : mFactor <= 0f);
         if (!done)
         {
             Sample(mFactor, false);
