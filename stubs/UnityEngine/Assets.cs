@@ -96,6 +96,9 @@ namespace UnityEngine
     // Makes the blank stand-in of an asset that is not there.
     internal static class Placeholders
     {
+        // The extensions of the files that the engine imports as text assets.
+        static readonly string[] s_TextExtensions = { ".txt", ".bytes", ".xml", ".json", ".csv", ".htm", ".html", ".yaml", ".fnt" };
+
         internal static string AssetName(string path)
         {
             if (string.IsNullOrEmpty(path)) return "";
@@ -105,16 +108,27 @@ namespace UnityEngine
             return file;
         }
 
+        // The asset's name: its file name up to the first dot ("pad_bag.prefab.unity3d" is "pad_bag").
+        internal static string BaseName(string path)
+        {
+            string file = AssetName(path);
+            int dot = file.IndexOf('.');
+            return dot > 0 ? file.Substring(0, dot) : file;
+        }
+
+        internal static bool IsText(string path)
+        {
+            string ext = Path.GetExtension(AssetName(path)).ToLowerInvariant();
+            return Array.IndexOf(s_TextExtensions, ext) >= 0;
+        }
+
         internal static Object Make(string path, Type type)
         {
-            string name = Path.GetFileNameWithoutExtension(AssetName(path));
+            string name = BaseName(path);
             if (type == null || type == typeof(Object) || type == typeof(GameObject) || type.IsAbstract && !typeof(Component).IsAssignableFrom(type))
-                return GameObject.Prefab(name);
+                return Prefabs.Make(name, null);
             if (typeof(Component).IsAssignableFrom(type))
-            {
-                GameObject prefab = GameObject.Prefab(name);
-                return prefab.GetComponent(type) ?? (type.IsAbstract ? null : prefab.AddComponent(type));
-            }
+                return Prefabs.Make(name, type).GetComponent(type);
             if (type == typeof(TextAsset)) return new TextAsset(name, new byte[0]);
             Object asset = (Object)Activator.CreateInstance(type, true);
             asset.name = name;
@@ -122,11 +136,37 @@ namespace UnityEngine
         }
     }
 
+    // Resources.Load("a/b") of a text asset reads the file Resources/a/b.* (a text extension) under
+    // EngineHost.DataPath; any other asset, or a missing one, is a placeholder. The same path and type give the same asset until it is destroyed.
     public static class Resources
     {
+        static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+
         public static Object Load(string path) { return Load(path, typeof(Object)); }
-        public static Object Load(string path, Type systemTypeInstance) { return Placeholders.Make(path, systemTypeInstance); }
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            Type type = systemTypeInstance ?? typeof(Object);
+            string key = type.FullName + ":" + path;
+            Object asset;
+            if (s_Loaded.TryGetValue(key, out asset) && asset != null) return asset;
+            string file = type == typeof(TextAsset) || type == typeof(Object) ? FindFile(path) : null;
+            if (file != null) asset = new TextAsset(Placeholders.BaseName(path), File.ReadAllBytes(file));
+            else asset = Placeholders.Make(path, type);
+            s_Loaded[key] = asset;
+            return asset;
+        }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+
+        // The file that a Resources path names, whatever its extension (Resources paths have none).
+        static string FindFile(string path)
+        {
+            string full = Path.Combine(EngineHost.DataPath, "Resources", path ?? "");
+            string dir = Path.GetDirectoryName(full);
+            if (!Directory.Exists(dir)) return null;
+            foreach (string f in Directory.GetFiles(dir, Path.GetFileName(full) + ".*"))
+                if (Placeholders.IsText(f)) return f;
+            return null;
+        }
 
         public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
         public static ResourceRequest LoadAsync(string path, Type type)
@@ -172,8 +212,9 @@ namespace UnityEngine
         public static bool operator !=(Hash128 a, Hash128 b) { return !a.Equals(b); }
     }
 
-    // A bundle made from a file or from bytes. Its assets are placeholders, except a text asset, which
-    // holds the bundle's bytes.
+    // A bundle made from a file or from bytes. Its assets are placeholders, except a text asset, which holds the
+    // bundle's bytes, and the manifest, which reads them. A bundle API (LoadFromFile, WWW.LoadFromCacheOrDownload)
+    // given a file that is not there makes a blank bundle named after it (art is not rebuilt).
     public class AssetBundle : Object
     {
         internal byte[] m_Bytes;
@@ -183,14 +224,13 @@ namespace UnityEngine
         {
             AssetBundle b = new AssetBundle();
             b.name = Placeholders.AssetName(url);
-            b.m_Bytes = bytes;
+            b.m_Bytes = bytes ?? new byte[0];
             return b;
         }
 
         public static AssetBundle LoadFromFile(string path)
         {
-            if (!File.Exists(path)) return null;
-            return FromDownload(path, File.ReadAllBytes(path));
+            return FromDownload(path, File.Exists(path) ? File.ReadAllBytes(path) : null);
         }
         public static AssetBundle LoadFromFile(string path, uint crc) { return LoadFromFile(path); }
         public static AssetBundle LoadFromFile(string path, uint crc, ulong offset) { return LoadFromFile(path); }
@@ -211,11 +251,11 @@ namespace UnityEngine
             return r;
         }
 
-        public Object mainAsset { get { return LoadAsset(Path.GetFileNameWithoutExtension(name), typeof(Object)); } }
+        public Object mainAsset { get { return LoadAsset(Placeholders.BaseName(name), typeof(Object)); } }
 
         public bool Contains(string name) { return !string.IsNullOrEmpty(name); }
 
-        public string[] GetAllAssetNames() { return new string[] { Path.GetFileNameWithoutExtension(name) }; }
+        public string[] GetAllAssetNames() { return new string[] { Placeholders.BaseName(name) }; }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
@@ -225,8 +265,8 @@ namespace UnityEngine
             string key = type.FullName + ":" + name;
             Object asset;
             if (m_Loaded.TryGetValue(key, out asset) && asset != null) return asset;
-            if (type == typeof(TextAsset)) asset = new TextAsset(Path.GetFileNameWithoutExtension(Placeholders.AssetName(name)), m_Bytes);
-            else if (type == typeof(AssetBundleManifest)) asset = new AssetBundleManifest();
+            if (type == typeof(TextAsset) || type == typeof(Object) && Placeholders.IsText(name)) asset = new TextAsset(Placeholders.BaseName(name), m_Bytes);
+            else if (type == typeof(AssetBundleManifest)) asset = AssetBundleManifest.Read(m_Bytes);
             else asset = Placeholders.Make(name, type);
             m_Loaded[key] = asset;
             return asset;
@@ -245,7 +285,7 @@ namespace UnityEngine
 
         public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
         public T[] LoadAllAssets<T>() where T : Object { return Array.ConvertAll(LoadAllAssets(typeof(T)), o => (T)o); }
-        public Object[] LoadAllAssets(Type type) { return new Object[] { LoadAsset(Path.GetFileNameWithoutExtension(name), type) }; }
+        public Object[] LoadAllAssets(Type type) { return new Object[] { LoadAsset(Placeholders.BaseName(name), type) }; }
 
         // Unloading the bundle keeps what was loaded from it unless unloadAllLoadedObjects.
         public void Unload(bool unloadAllLoadedObjects)
@@ -257,24 +297,50 @@ namespace UnityEngine
         }
     }
 
-    // The bundles' names, dependencies and hashes; a placeholder manifest knows of no bundle.
+    // The bundles' names and dependencies, read from the manifest bundle's bytes as text: one line per bundle,
+    // its name and then the names of the bundles it depends on, apart by blanks. A blank manifest knows of no bundle.
     public class AssetBundleManifest : Object
     {
-        internal readonly Dictionary<string, string[]> m_Dependencies = new Dictionary<string, string[]>();
-        internal readonly Dictionary<string, Hash128> m_Hashes = new Dictionary<string, Hash128>();
+        readonly Dictionary<string, string[]> m_Dependencies = new Dictionary<string, string[]>();
+
+        internal static AssetBundleManifest Read(byte[] bytes)
+        {
+            AssetBundleManifest m = new AssetBundleManifest();
+            m.name = "AssetBundleManifest";
+            string text = new TextAsset("", bytes).text;
+            foreach (string line in text.Split('\n'))
+            {
+                string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0) continue;
+                string[] deps = new string[words.Length - 1];
+                Array.Copy(words, 1, deps, 0, deps.Length);
+                m.m_Dependencies[words[0]] = deps;
+            }
+            return m;
+        }
 
         public string[] GetAllAssetBundles() { return new List<string>(m_Dependencies.Keys).ToArray(); }
         public string[] GetAllAssetBundlesWithVariant() { return new string[0]; }
+
+        // The bundle's dependencies and theirs, each once.
         public string[] GetAllDependencies(string assetBundleName)
         {
-            string[] deps;
-            return m_Dependencies.TryGetValue(assetBundleName, out deps) ? deps : new string[0];
+            List<string> all = new List<string>();
+            Queue<string> next = new Queue<string>(GetDirectDependencies(assetBundleName));
+            while (next.Count > 0)
+            {
+                string d = next.Dequeue();
+                if (d == assetBundleName || all.Contains(d)) continue;
+                all.Add(d);
+                foreach (string dd in GetDirectDependencies(d)) next.Enqueue(dd);
+            }
+            return all.ToArray();
         }
-        public string[] GetDirectDependencies(string assetBundleName) { return GetAllDependencies(assetBundleName); }
-        public Hash128 GetAssetBundleHash(string assetBundleName)
+        public string[] GetDirectDependencies(string assetBundleName)
         {
-            Hash128 h;
-            return m_Hashes.TryGetValue(assetBundleName, out h) ? h : new Hash128();
+            string[] deps;
+            return assetBundleName != null && m_Dependencies.TryGetValue(assetBundleName, out deps) ? (string[])deps.Clone() : new string[0];
         }
+        public Hash128 GetAssetBundleHash(string assetBundleName) { return new Hash128(); }
     }
 }

@@ -2,6 +2,8 @@
 // folders, registers its scenes and calls RunFrame in its loop; this class drives the behaviours'
 // lifecycle (Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy),
 // coroutines, Invoke and the end-of-frame destroys.
+// Assets on the host's folders: a text asset is the bytes of the file it names (in a bundle, the bundle file
+// under StreamingAssetsPath or PersistentDataPath that the game loads; Resources.Load("a/b"), DataPath/Resources/a/b.*).
 using System;
 using System.Collections.Generic;
 using System.IO;

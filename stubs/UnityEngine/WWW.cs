@@ -71,10 +71,22 @@ namespace UnityEngine
                 ReadFile();
         }
 
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash, uint crc) { return new WWW(url); }
+        // Nothing is cached: the bundle is loaded, and a local bundle file that is not there is a blank bundle.
+        public static WWW LoadFromCacheOrDownload(string url, int version) { return BundleFrom(url); }
+        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return BundleFrom(url); }
+        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash) { return BundleFrom(url); }
+        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash, uint crc) { return BundleFrom(url); }
+
+        static WWW BundleFrom(string url)
+        {
+            WWW www = new WWW(url);
+            if (www.m_Task == null && www.m_Bytes == null)
+            {
+                www.m_Error = null;
+                www.m_Bytes = new byte[0];
+            }
+            return www;
+        }
 
         void ReadFile()
         {

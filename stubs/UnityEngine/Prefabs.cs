@@ -1,0 +1,114 @@
+// Stand-in for the Unity engine's prefab assets: not the engine. Prefabs are not rebuilt: a prefab asset is a
+// blank placeholder game object named after the asset, carrying the game's MonoBehaviour of that name where
+// there is one (the script that the prefab would hold). A component on a placeholder has its engine-object
+// fields (public or [SerializeField] fields of GameObject, Transform or a component type) filled with blank
+// children named after the field, one level deep: a child's own component gets no children of its own.
+// Serialized arrays and lists are empty and strings "", as the engine leaves them. The placeholder is an
+// asset: its components wake up only on the copies that Object.Instantiate makes.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class Prefabs
+    {
+        const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        const string GameAssembly = "Assembly-CSharp";
+
+        // The game's MonoBehaviour of each asset name (null where there is none).
+        static readonly Dictionary<string, Type> s_Scripts = new Dictionary<string, Type>();
+
+        // The placeholder of a prefab asset; with a component type, one that carries that component too.
+        internal static GameObject Make(string name, Type component)
+        {
+            GameObject prefab = GameObject.Prefab(name);
+            Type script = ScriptNamed(name);
+            if (script != null) Add(prefab, script, true);
+            if (component != null && !component.IsAbstract && prefab.GetComponent(component) == null) Add(prefab, component, true);
+            return prefab;
+        }
+
+        static Component Add(GameObject go, Type type, bool withChildren)
+        {
+            Component c;
+            try
+            {
+                c = go.CreateComponent(type);
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+                return null;
+            }
+            Fill(c, withChildren);
+            return c;
+        }
+
+        // Gives the component's serialized fields what a prefab would hold; only those still unset.
+        static void Fill(Component c, bool withChildren)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(Fields))
+                {
+                    if (f.IsLiteral || f.IsInitOnly || !Cloner.IsSerialized(f) || f.GetValue(c) != null) continue;
+                    Type ft = f.FieldType;
+                    object value = null;
+                    if (ft == typeof(string)) value = "";
+                    else if (ft.IsArray) value = Array.CreateInstance(ft.GetElementType(), 0);
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) value = Activator.CreateInstance(ft);
+                    else if (withChildren) value = Child(c.gameObject, f.Name, ft);
+                    if (value != null) f.SetValue(c, value);
+                }
+            }
+        }
+
+        // A blank child named after the field, as the field's type asks: the game object, its transform, or a component on it.
+        static object Child(GameObject parent, string name, Type type)
+        {
+            bool isComponent = typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !typeof(Transform).IsAssignableFrom(type)
+                && type != typeof(Component) && type != typeof(Behaviour) && type != typeof(MonoBehaviour);
+            if (type != typeof(GameObject) && type != typeof(Transform) && !isComponent) return null;
+            GameObject child = new GameObject(name);
+            child.transform.AttachUnder(parent.transform);
+            if (type == typeof(GameObject)) return child;
+            if (type == typeof(Transform)) return child.transform;
+            return Add(child, type, false);
+        }
+
+        // Looks the script up by name among the loaded assemblies, the game's first; an exact name before one that differs in case only.
+        static Type ScriptNamed(string name)
+        {
+            Type found;
+            if (s_Scripts.TryGetValue(name, out found)) return found;
+            List<Assembly> assemblies = new List<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
+            assemblies.Sort((a, b) => (b.GetName().Name == GameAssembly).CompareTo(a.GetName().Name == GameAssembly));
+            foreach (StringComparison cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
+            {
+                foreach (Assembly a in assemblies)
+                {
+                    if (a == typeof(Object).Assembly || a.IsDynamic) continue;
+                    Type[] types;
+                    try
+                    {
+                        types = a.GetTypes();
+                    }
+                    catch (ReflectionTypeLoadException e)
+                    {
+                        types = Array.FindAll(e.Types, t => t != null);
+                    }
+                    foreach (Type t in types)
+                    {
+                        if (!string.Equals(t.Name, name, cmp) || t.IsAbstract || t.IsGenericTypeDefinition || !typeof(MonoBehaviour).IsAssignableFrom(t)) continue;
+                        if (found == null || found.IsNested && !t.IsNested || found.Namespace != null && t.Namespace == null) found = t;
+                    }
+                    if (found != null) break;
+                }
+                if (found != null) break;
+            }
+            s_Scripts[name] = found;
+            return found;
+        }
+    }
+}
