@@ -34,6 +34,8 @@ public class TweenScale : TweenValue<Vector3>
     /// <summary>Lays the table holding the object out again as the scale changes.</summary>
     public bool updateTable;
 
+    public Transform cachedTransform { get { return transform; } }
+
     public override Vector3 value
     {
         get { return transform.localScale; }
