@@ -237,6 +237,12 @@ namespace UnityEngine
                         return;
                     }
                     m_Stack.Push(nested);
+                    // A yield instruction (WWW, WaitUntil ...) is first asked on a later frame; a routine runs now.
+                    if (nested is CustomYieldInstruction)
+                    {
+                        m_YieldFrame = Time.frameCount;
+                        return;
+                    }
                     continue;
                 }
                 if (top is CustomYieldInstruction)
