@@ -1,5 +1,5 @@
 using UnityEngine;
-using Welrovo.Util;
+using Mogo.Util;
 using System.Collections.Generic;
 using System;
 

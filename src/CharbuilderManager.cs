@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Welrovo.Util;
+using Mogo.Util;
 
 /// <summary>
 /// Keeps the character-creation objects alive across scene loads. The newest instance replaces any

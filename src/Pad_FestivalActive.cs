@@ -5,7 +5,7 @@ using System.Text;
 using UnityEngine;
 using GameData;
 using Welrovo.Game;
-using Welrovo.Util;
+using Mogo.Util;
 
 public class Pad_FestivalActive : PadBase
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 using System.Collections;
 
-using Welrovo.Util;
+using Mogo.Util;
 using System;
 
 /*推送消息类*/

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using Welrovo.Util;
+using Mogo.Util;
 
 public class PushMessage_Android : IPushMessage
 {

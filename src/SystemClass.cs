@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Welrovo.Util;
+using Mogo.Util;
 using Object = UnityEngine.Object;
 using XLua;
 

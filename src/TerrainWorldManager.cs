@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Welrovo.GameData;
 using Welrovo.Game;
-using Welrovo.Util;
+using Mogo.Util;
 using Welrovo.Utils;
 using GameMain.GlobalManager;
 using Welrovo.Mission;
@@ -161,7 +161,7 @@ public class TerrainWorldManager : MonoBehaviour
         // reset isLoadingMap or later loads are refused for good.
         if (isLoadingMap)
         {
-            Welrovo.Util.LoggerHelper.Warning("warning !!!!!!!! " + mapId + " map is Loading , who want to load it again !!!???");
+            Mogo.Util.LoggerHelper.Warning("warning !!!!!!!! " + mapId + " map is Loading , who want to load it again !!!???");
             yield break;
         }
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Welrovo.Util;
+using Mogo.Util;
 using Game.UI;
 using Cross;
 using System;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using NetSocket.Request;
-using Welrovo.Util;
+using Mogo.Util;
 using Common.Data;
 using Welrovo.GameData;
 

@@ -61,7 +61,7 @@ namespace AssetBundles
 			// allocating.
 			if(sPool.Available < 50)
 			{
-				Welrovo.Util.LoggerHelper.Info("LoadedGoInfo ReleaseMapCacheMemory", true);
+				Mogo.Util.LoggerHelper.Info("LoadedGoInfo ReleaseMapCacheMemory", true);
 
 				if(GameManager.Instance != null)
 					GameManager.Instance.ReleaseMapCacheMemory();

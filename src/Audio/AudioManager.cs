@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using UI;
-using Welrovo.Util;
+using Mogo.Util;
 using System.Collections.Generic;
 using AssetBundles;
 
