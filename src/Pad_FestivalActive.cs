@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using GameData;
-using Welrovo.Game;
 using Mogo.Util;
 
 public class Pad_FestivalActive : PadBase

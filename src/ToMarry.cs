@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Mogo.Util;
-using Game.UI;
 using Cross;
 using System;
 

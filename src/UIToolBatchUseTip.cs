@@ -3,8 +3,6 @@ using System;
 using UnityEngine;
 using NetSocket.Request;
 using Mogo.Util;
-using Common.Data;
-using Welrovo.GameData;
 
 /// <summary>
 /// Dialog for using or opening several of one bag item at once, honouring the item's cooldown.

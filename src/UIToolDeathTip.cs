@@ -2,8 +2,6 @@ using UnityEngine;
 using NetSocket;
 using System;
 using System.Collections.Generic;
-using NetworkManager;
-using LuaInterface;
 using XLua;
 
 [Hotfix]

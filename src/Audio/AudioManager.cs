@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using UI;
 using Mogo.Util;
 using System.Collections.Generic;
 using AssetBundles;
