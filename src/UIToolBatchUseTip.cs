@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using NetSocket.Request;
+using Mogo.Util;
 
 /// <summary>
 /// Dialog for using or opening several of one bag item at once, honouring the item's cooldown.

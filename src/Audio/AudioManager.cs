@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
+using Mogo.Util;
 using System.Collections.Generic;
 using AssetBundles;
 
