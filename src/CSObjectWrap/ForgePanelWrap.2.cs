@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using XLua;
+using LuaDLL = XLua.LuaDLL;
 using LuaAPI = XLua.LuaDLL.Lua;
 
 namespace CSObjectWrap

@@ -1,5 +1,6 @@
 using System;
 using XLua;
+using LuaDLL = XLua.LuaDLL;
 using LuaAPI = XLua.LuaDLL.Lua;
 
 namespace CSObjectWrap
@@ -9,7 +10,7 @@ namespace CSObjectWrap
     /// index 1 (the Lua "self" of a colon call), and the real arguments start at index 2. Each
     /// returns 0 because none of these methods pushes a result back to Lua.
     /// </summary>
-    public class ForgePanelWrap 
+    public partial class ForgePanelWrap 
 	{         
 		/// <summary>
 		/// The MonoPInvokeCallback attribute lets the runtime call this static method from native

@@ -1,5 +1,6 @@
 using System;
 using XLua;
+using LuaDLL = XLua.LuaDLL;
 namespace CSObjectWrap
 {
     public partial class ForgePanelWrap

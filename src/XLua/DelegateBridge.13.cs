@@ -1,23 +1,7 @@
 using LuaAPI = XLua.LuaDLL.Lua;
-using ObjectPool;
-using ECS;
-using Game.Misc;
-using LuaBinder;
-using DblBufEngin2D;
-using Actor;
 using Spine.Unity;
-using Map;
-using WXB;
 using Cross;
-using UI.Control;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions.Examples.TableView;
-using UnityEngine.UI.Extensions;
-using Game.UI.UIControl;
-using UI;
-using zlib;
-using zlib.Libs;
-using UI.WelFareActivity;
 using XLua;
 using System.Collections.Generic;
 

@@ -8,7 +8,7 @@ namespace XLua
     /// Each method calls the one script function held by luaReference; the method names encode only
     /// the delegate signature, so several overloads share a name and differ by parameter list.
     /// </summary>
-    public class DelegateBridge : DelegateBridgeBase
+    public partial class DelegateBridge : DelegateBridgeBase
     {
 public System.Collections.Generic.List<msg_quickbar> SystemCollectionsGenericList_1msg_quickbar(object self)
 {

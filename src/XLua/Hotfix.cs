@@ -3,7 +3,6 @@ namespace XLua
 	using UnityEngine;
 	using UnityEngine.UI;
 	using System.Collections.Generic;
-	using Nornemex;
 
 	/// <summary>
 	/// Each delegate here is one callback shape a Lua patch can take over. HotfixDelegate marks it
