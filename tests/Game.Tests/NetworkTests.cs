@@ -134,6 +134,40 @@ public class NetworkTests : IDisposable
         Assert.Equal("hero", (string)Body(Next(), "type", 5)["name"]);
     }
 
+    /// <summary>
+    /// The receive path below ClientHandler and NetworkManager: the bits of an rpc frame become
+    /// their message class by its portal id, and MsgProcesser hands it to the listener of its
+    /// class name, as MsgManager listens.
+    /// </summary>
+    [Fact]
+    public void AnRpcMessageWrittenByTheServerReachesItsListener()
+    {
+        Connect();
+        s2c_trade_req sent = new s2c_trade_req();
+        sent.cid = 4242;
+        sent.name = "trader";
+        _server.Send(sent.writebyte());
+        byte[] data = (byte[])Next();
+
+        BitsArray bits = new BitsArray();
+        bits.set_byte_ary(data[1..]);
+        Iclient_requst icr = MessageHandler.Handler(bits, data[0], 50000);
+
+        s2c_trade_req got = null;
+        Callback<s2c_trade_req> listener = msg => got = msg;
+        Messenger<s2c_trade_req>.AddListener(typeof(s2c_trade_req).Name, listener);
+        try
+        {
+            new MsgProcesser().ProceedMsg(data[0] + 50000u, icr);
+        }
+        finally
+        {
+            Messenger<s2c_trade_req>.RemoveListener(typeof(s2c_trade_req).Name, listener);
+        }
+        Assert.Equal(4242u, got.cid);
+        Assert.Equal("trader", got.name);
+    }
+
     [Fact]
     public void ALengthShorterThanItsHeaderEndsTheConnection()
     {
