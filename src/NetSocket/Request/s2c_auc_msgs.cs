@@ -118,7 +118,8 @@ namespace NetSocket.Request
 	}
 
 	/// <summary>
-	/// A shop's list: auctp 0 with a cid is that player's shop, with its income (yb) and size (maxi).
+	/// A shop's list: auctp 0 with a cid is that player's shop, with its income (yb) and size
+	/// (maxi).
 	/// </summary>
 	[MessagePortalAttribute((ushort)50203)]
 	public class s2c_get_ply_auc_list_res : Protocol_base

@@ -522,7 +522,8 @@ namespace NetSocket.Request
 	}
 
 	/// <summary>
-	/// The online arena, by tp: 2 the ladder, 3 the logs, 4 one's own place, 6 the award, 7 the players to challenge, 8 the challenge count.
+	/// The online arena, by tp: 2 the ladder, 3 the logs, 4 one's own place, 6 the award, 7 the
+	/// players to challenge, 8 the challenge count.
 	/// </summary>
 	[MessagePortalAttribute((ushort)50177)]
 	public class s2c_olarena_ladder : Protocol_base

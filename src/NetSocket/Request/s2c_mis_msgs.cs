@@ -27,7 +27,8 @@ namespace NetSocket.Request
 	}
 
 	/// <summary>
-	/// Daily missions: the accepted and finished ids, the progress, and the one asked about with its count.
+	/// Daily missions: the accepted and finished ids, the progress, and the one asked about with
+	/// its count.
 	/// </summary>
 	[MessagePortalAttribute((ushort)50109)]
 	public class s2c_dmis_res : Protocol_base
@@ -340,7 +341,8 @@ namespace NetSocket.Request
 	}
 
 	/// <summary>
-	/// Awards, by tp: 1 daily and sign-in awards, 3 the cross-server week ranks, 4 awded, 5 id, 16 sign-in, 21/22 the win streak, 25 the camp points, 28 the arena's yesterday award.
+	/// Awards, by tp: 1 daily and sign-in awards, 3 the cross-server week ranks, 4 awded, 5 id, 16
+	/// sign-in, 21/22 the win streak, 25 the camp points, 28 the arena's yesterday award.
 	/// </summary>
 	[MessagePortalAttribute((ushort)50100)]
 	public class s2c_award_res : Protocol_base

@@ -173,7 +173,8 @@ namespace NetSocket.Request
 	}
 
 	/// <summary>
-	/// Skill experience reply: res 1, 2 and 3 are the three kinds of level-up, each with what it cost.
+	/// Skill experience reply: res 1, 2 and 3 are the three kinds of level-up, each with what it
+	/// cost.
 	/// </summary>
 	[MessagePortalAttribute((ushort)50090)]
 	public class s2c_skexp_up_res : Protocol_base

@@ -188,7 +188,8 @@ namespace NetSocket.Request
 	}
 
 	/// <summary>
-	/// The marriage: its level and points, the mate, the sweet level and points of both, and the logs.
+	/// The marriage: its level and points, the mate, the sweet level and points of both, and the
+	/// logs.
 	/// </summary>
 	[MessagePortalAttribute((ushort)50167)]
 	public class s2c_marry_res : Protocol_base

@@ -49,7 +49,8 @@ namespace NetSocket.Request
 	}
 
 	/// <summary>
-	/// Team replies by tp: 1 created, 3/4 asking a team, 5/6 the players near the centre, 7/8, 10/11 team teleport, 12 the leader lacks the skill.
+	/// Team replies by tp: 1 created, 3/4 asking a team, 5/6 the players near the centre, 7/8,
+	/// 10/11 team teleport, 12 the leader lacks the skill.
 	/// </summary>
 	[MessagePortalAttribute((ushort)50120)]
 	public class s2c_create_team_res : Protocol_base
