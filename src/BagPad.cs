@@ -1227,7 +1227,7 @@ public class BagPad : PadBase
                 if (bi != null && gbisBagItem[i].upSprite != null
                     && bi.baseItemTemp.ContainsKey("tp") && bi.baseItemTemp.GetInt("tp") == 3)
                 {
-                    List<cfg_attchk_base> attchkLists = bi.baseItemTemp.GetItemAttchks("attchk");
+                    List<cfg_item_attchk> attchkLists = bi.baseItemTemp.GetItemAttchks("attchk");
                     if(checks.is_attchk_bagPad(attchkLists, PlayerManager.characterInfo) == false) continue;
 
                     int isBetter = PlayerManager.bagPacks.is_better_equip_BagPad(bi.info, PlayerManager.characterInfo, bi.baseItemTemp as cfg_item_equip);
@@ -1318,7 +1318,7 @@ public class BagPad : PadBase
                              && bi.baseItemTemp != null && bi.baseItemTemp.ContainsKey("tp")
                              && bi.baseItemTemp.GetInt("tp") == 3)
                         {
-                            List<cfg_attchk_base> attchkLists = bi.baseItemTemp.GetItemAttchks("attchk");
+                            List<cfg_item_attchk> attchkLists = bi.baseItemTemp.GetItemAttchks("attchk");
                             if (checks.is_attchk_bagPad(attchkLists, PlayerManager.characterInfo))
                             {
                                 int isBetter = PlayerManager.bagPacks.is_better_equip_BagPad(bi.info, PlayerManager.characterInfo, bi.baseItemTemp as cfg_item_equip);

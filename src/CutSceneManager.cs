@@ -108,7 +108,7 @@ public class CutSceneManager : MonoBehaviour {
             EnterCutscene("cutsce003", () => { GUIManager.CutscenePad.StartClock(60f * 10); });
             // Recorded as seen as soon as the load starts, so a scene that fails to load or is cut
             // short is not offered again.
-            PlayerPrefs.SetInt(key, PlayerManager.characterInfo.cid);
+            PlayerPrefs.SetInt(key, (int)PlayerManager.characterInfo.cid);
             return true;
         }
         else if (mapid == 66)
@@ -129,7 +129,7 @@ public class CutSceneManager : MonoBehaviour {
             GUIManager.MainGUIPanel.HideMainUIPart(1, true);
             GUIManager.headsDisplay.panel.gameObject.SetActive(false);
             EnterCutscene("cutsce004", () => { GUIManager.CutscenePad.StartClock(60f * 10); });
-            PlayerPrefs.SetInt(key, PlayerManager.characterInfo.cid);
+            PlayerPrefs.SetInt(key, (int)PlayerManager.characterInfo.cid);
             return true;
         }
         else if (mapid == 67)
@@ -150,7 +150,7 @@ public class CutSceneManager : MonoBehaviour {
             GUIManager.MainGUIPanel.HideMainUIPart(1, true);
             GUIManager.headsDisplay.panel.gameObject.SetActive(false);
             EnterCutscene("cutsce005", () => { GUIManager.CutscenePad.StartClock(60f * 10); });
-            PlayerPrefs.SetInt(key, PlayerManager.characterInfo.cid);
+            PlayerPrefs.SetInt(key, (int)PlayerManager.characterInfo.cid);
             return true;
         }
         else if (mapid == 795)
@@ -171,7 +171,7 @@ public class CutSceneManager : MonoBehaviour {
             GUIManager.MainGUIPanel.HideMainUIPart(1, true);
             GUIManager.headsDisplay.panel.gameObject.SetActive(false);
             EnterCutscene("cutsce006", () => { GUIManager.CutscenePad.StartClock(60f * 10); });
-            PlayerPrefs.SetInt(key, PlayerManager.characterInfo.cid);
+            PlayerPrefs.SetInt(key, (int)PlayerManager.characterInfo.cid);
             return true;
         }
         else if (mapid == 69)
@@ -190,7 +190,7 @@ public class CutSceneManager : MonoBehaviour {
             GUIManager.CutscenePad.ResetCutScenePad();
             GUIManager.MainGUIPanel.HideMainUIPart(1, true);
             EnterCutscene("cutsce007", () => { GUIManager.CutscenePad.StartClock(60f * 10); });
-            PlayerPrefs.SetInt(key, PlayerManager.characterInfo.cid);
+            PlayerPrefs.SetInt(key, (int)PlayerManager.characterInfo.cid);
             return true;
         }
 

@@ -269,7 +269,7 @@ public partial class MsgManager : MonoBehaviour
 	private void WhenGetItemsRes(s2c_get_items_res msg)
 	{
 		// prepo is stored for every sold value, including ones that do not match any case.
-		PlayerManager.characterInfo.prepo = msg.prepo;
+		PlayerManager.characterInfo.prepo = msg.prepo != 0;
 
 		// The sold value picks the target store: 0 is the bag, 2 the warehouse, 3 the temporary
 		// store, and 1 is ignored.
@@ -297,7 +297,7 @@ public partial class MsgManager : MonoBehaviour
 		if(msg.res == 1){
 			// The split-off stack copies the source item's info, then takes the new id and count
 			// from msg.to. The source stack count is then set to msg.frm.cnt.
-			EquipInfo newItem = PlayerManager.bagPacks.BagItemPackIndexs[(int)msg.frm.id].info.Clone();
+			EquipInfo newItem = PlayerManager.bagPacks.BagItemPackIndexs[msg.frm.id].info.Clone();
 			newItem.id = msg.to.id;
 			newItem.cnt = msg.to.cnt;
 			PlayerManager.bagPacks.AddBagItem(newItem);
