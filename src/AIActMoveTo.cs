@@ -77,7 +77,7 @@ public class AIActMoveTo : BaseAI
             if (_par.ContainsKey("setangleY"))
             {
                 BaseController bc = PlayController.Instance.GetReadyBc();
-                if (bc != null && bc.IsCompInitialed)
+                if (bc != null && bc.IsCompInitialed_get)
                 {
                     Vector3 curAngle = bc.CacheTrans.localEulerAngles;
                     bc.CacheTrans.localEulerAngles = new Vector3(curAngle.x, (float)_par["setangleY"], curAngle.z);

@@ -263,7 +263,7 @@ public class FollowCharController : BaseController
 
 	void Update ()
 	{
-        if(!IsCompInitialed)return;
+        if(!IsCompInitialed_get)return;
         if(_followChar != null && _followChar.ObType == ObjectType.MajorCharacter && ObType == ObjectType.Baobao)
         {
             UpdateSpeak();
@@ -277,12 +277,12 @@ public class FollowCharController : BaseController
 
 
 
-        if(IsCompInitialed){
+        if(IsCompInitialed_get){
             	// Snaps the pet to the terrain height, since movement keeps the current y.
             	MainObject.transform.position = TerrainWorldManager.RaycastPos(MainObject.transform.position);
         }
 		timer = Time.time + timertick;
-		if (!IsCompInitialed) return;
+		if (!IsCompInitialed_get) return;
 		// Both branches set the same speed, as the multiplier is 1.
 		float _limitValue = _followDistance * 1.5f;
 		if (GetDisWhthFollow () > _limitValue) {
