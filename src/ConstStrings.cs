@@ -4,7 +4,7 @@ using UnityEngine;
 /// Names shared between C# and Lua; each value must match the string the receiving side compares
 /// against, so a rename here needs the same change there.
 /// </summary>
-[XLua.LuaCallCs]
+[XLua.LuaCallCSharp]
 [XLua.ReflectionUse]
 [XLua.GCOptimize]
 public class ConstStrings

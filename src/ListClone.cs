@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections.Generic;
 
-[XLua.LuaCallCs]
+[XLua.LuaCallCSharp]
 [XLua.ReflectionUse]
 [XLua.GCOptimize]
 public class ListClone

@@ -7,6 +7,7 @@ using UnityEngine.SceneManagement;
 using SimpleJSON;
 using Object = UnityEngine.Object;
 using AssetBundles;
+using XLua;
 
 /// <summary>
 /// Central login, server-list and map-change coordinator. The static fields carry login and server
