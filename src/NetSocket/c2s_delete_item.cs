@@ -33,6 +33,7 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			id = buff.read_uint(32);
 			return this;
 		} 
 	}

@@ -49,6 +49,12 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			sold = buff.read_uint(2);
+			if (buff.read_bool())
+			{
+			begin_idx = (int)buff.read_uint(10);
+			end_idx = buff.read_uint(10);
+			}
 			return this;
 		} 
 	}

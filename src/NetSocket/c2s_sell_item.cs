@@ -36,6 +36,8 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			npcid = buff.read_uint(16);
+			id = buff.read_uint(32);
 			return this;
 		} 
 	}

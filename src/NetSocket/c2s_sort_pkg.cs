@@ -33,6 +33,7 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			tp = buff.read_uint(2);
 			return this;
 		} 
 	}

@@ -35,6 +35,8 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			id = buff.read_uint(32);
+			spcnt = buff.read_uint(10);
 			return this;
 		} 
 	}

@@ -64,6 +64,14 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			id = buff.read_uint(32);
+			if (buff.read_bool())
+				idx = (int)buff.read_uint(4);
+			if (buff.read_bool())
+				batch = (int)buff.read_uint(8);
+			// bslvl goes without a false bit when it is 0, so its bit is only read when one is left.
+			if (buff.read_bits_available() > 1 && buff.read_bool())
+				bslvl = buff.read_uint(4);
 			return this;
 		} 
 	}

@@ -1358,6 +1358,7 @@ namespace NetSocket.Request
 		{
 			base.readbyte(buff);
 
+			gto = buff.read_uint(12);
 			return this;
 		}
 	}

@@ -28,6 +28,20 @@ namespace NetSocket.Request
             return ms.OutByte();
         }
 
+        public override Iclient_requst readbyte(Cross.Variant buff)
+        {
+            base.readbyte(buff);
+            if (buff.ContainsKey("name"))
+                name = (string)buff["name"];
+            if (buff.ContainsKey("carr"))
+                carr = (uint)buff["carr"];
+            if (buff.ContainsKey("sex"))
+                sex = (uint)buff["sex"];
+            if (buff.ContainsKey("camp"))
+                camp = (uint)buff["camp"];
+            return this;
+        }
+
         public override Iclient_requst readbyte(BitsArray buff)
         {
             return this;

@@ -24,6 +24,14 @@ namespace NetSocket.Request
             return ms.OutByte();
         }
 
+        public override Iclient_requst readbyte(Cross.Variant buff)
+        {
+            base.readbyte(buff);
+            if (buff.ContainsKey("cid"))
+                cid = (uint)buff["cid"];
+            return this;
+        }
+
         public override Iclient_requst readbyte(BitsArray buff)
         {
             return this;

@@ -194,8 +194,238 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-        
-            return this.ms.OutByte();
+
+            // The mirror of readbyte: a presence bit before each part, set for a part that is not
+            // at its default (null, 0, or -9999999 where that marks "not sent").
+            BitsArray buff = new BitsArray();
+            uint i = 0;
+            uint j = 0;
+            uint k = 0;
+            List<itmidx>[] idxs = { pkgitmidx, repoitmidx, temprepoitmidx };
+            foreach (List<itmidx> idx in idxs)
+            {
+                buff.write_bool(idx != null);
+                if (idx != null)
+                {
+                    buff.write_uint((uint)idx.Count, 10);
+                    foreach (itmidx itmp in idx)
+                    {
+                        buff.write_int(itmp.itemid, 32);
+                        buff.write_int(itmp.itemidx, 10);
+                    }
+                }
+            }
+
+            buff.write_bool(gold != 0);
+            if (gold != 0)
+                buff.write_int(gold, 32);
+            buff.write_bool(yb != 0);
+            if (yb != 0)
+                buff.write_int(yb, 32);
+            buff.write_bool(ybpt != 0);
+            if (ybpt != 0)
+                buff.write_int(ybpt, 32);
+            buff.write_bool(ybcharge != -9999999);
+            if (ybcharge != -9999999)
+                buff.write_uint((uint)ybcharge, 1);
+            buff.write_bool(bndyb != 0);
+            if (bndyb != 0)
+                buff.write_int(bndyb, 32);
+            buff.write_bool(petpt != 0);
+            if (petpt != 0)
+                buff.write_uint(petpt, 32);
+            buff.write_bool(fhpt != 0);
+            if (fhpt != 0)
+                buff.write_int(fhpt, 32);
+            buff.write_bool(clang != 0);
+            if (clang != 0)
+                buff.write_int(clang, 16);
+            buff.write_bool(tp != 0);
+            if (tp != 0)
+                buff.write_uint(tp, 2);
+            buff.write_bool(flag != 0);
+            if (flag != 0)
+                buff.write_uint(flag, 24);
+
+            buff.write_bool(this.id != 0);
+            if (this.id != 0)
+            {
+                buff.write_uint(this.id, 32);
+                buff.write_bool(expire != 0);
+                if (expire != 0)
+                    buff.write_uint(expire, 32);
+                buff.write_bool(bnd);
+                if (bnd)
+                    buff.write_bool(bnd);
+                buff.write_bool(tpid != 0);
+                if (tpid != 0)
+                    buff.write_uint(tpid, 16);
+            }
+
+            buff.write_bool(this.add != null);
+            if (this.add != null)
+            {
+                buff.write_uint((uint)this.add.Count, 10);
+                foreach (EquipInfo itmp in this.add)
+                {
+                    buff.write_uint(itmp.id, 32);
+                    buff.write_uint(itmp.tpid, 16);
+                    buff.write_bool(itmp.bnd);
+
+                    buff.write_bool(itmp.cnt != 0);
+                    if (itmp.cnt != 0)
+                        buff.write_uint(itmp.cnt, 10);
+
+                    bool forged = itmp.flvl != 0 || itmp.flvl_exp != -9999999 || itmp.fpt != 0 || itmp.fp != 0 || itmp.exatt != 0 || itmp.flag != 0 || itmp.stn != null || itmp.veriex_cnt != 0;
+                    buff.write_bool(forged);
+                    if (forged)
+                    {
+                        buff.write_uint(itmp.flvl, 5);
+                        buff.write_bool(itmp.flvl_exp != -9999999);
+                        if (itmp.flvl_exp != -9999999)
+                            buff.write_uint((uint)itmp.flvl_exp, 32);
+                        buff.write_uint(itmp.fpt, 30);
+                        buff.write_uint(itmp.fp, 22);
+                        buff.write_uint((uint)itmp.exatt, 22);
+                        buff.write_uint(itmp.flag, 24);
+                        k = itmp.stn == null ? 0 : (uint)itmp.stn.Count;
+                        buff.write_uint(k, 3);
+                        for (j = 0; j < k; j++)
+                        {
+                            StoneInfo eqp_stn = itmp.stn[(int)j];
+                            buff.write_uint(eqp_stn.id, 32);
+                            buff.write_uint(eqp_stn.tpid, 16);
+                            buff.write_bool(eqp_stn.bnd);
+                            buff.write_uint(eqp_stn.idx, 3);
+                            buff.write_bool(eqp_stn.is_active);
+                        }
+                        buff.write_bool(itmp.veriex_cnt != 0);
+                        if (itmp.veriex_cnt != 0)
+                            buff.write_uint(itmp.veriex_cnt, 3);
+                    }
+
+                    buff.write_bool(itmp.dura != 0);
+                    if (itmp.dura != 0)
+                        buff.write_uint(itmp.dura, 16);
+                    buff.write_bool(itmp.expire != 0);
+                    if (itmp.expire != 0)
+                        buff.write_uint(itmp.expire, 32);
+                    buff.write_bool(itmp.wh != null);
+                    if (itmp.wh != null)
+                    {
+                        buff.write_uint(itmp.bcnt, 24);
+                        buff.write_uint(itmp.kcnt, 24);
+                        buff.write_bool(itmp.brk);
+                    }
+                    buff.write_bool(itmp.addition_att != null);
+                    if (itmp.addition_att != null)
+                    {
+                        buff.write_uint(itmp.addition_att.att_id, 32);
+                        buff.write_uint(itmp.addition_att.att_lvl, 32);
+                    }
+                    buff.write_bool(itmp.fh != 0);
+                    if (itmp.fh != 0)
+                        buff.write_uint(itmp.fh, 5);
+
+                    int[] vals = { itmp.aw, itmp.aw_sk, itmp.aw_sk_lvl, itmp.grdlvl, itmp.fpe_lvl, itmp.fpe_exp, itmp.suit_lvl, itmp.gs_lvl, itmp.gs_exp, itmp.gs_achive, itmp.gs_lock };
+                    uint[] bits = { 10, 12, 10, 5, 5, 5, 5, 16, 32, 5, 5 };
+                    for (i = 0; i < vals.Length; i++)
+                    {
+                        buff.write_bool(vals[i] != -9999999);
+                        if (vals[i] != -9999999)
+                            buff.write_uint((uint)vals[i], bits[i]);
+                    }
+
+                    buff.write_bool(itmp.btatt != null);
+                    if (itmp.btatt != null)
+                    {
+                        buff.write_uint((uint)itmp.btatt.Count, 3);
+                        foreach (Btatt btatt in itmp.btatt)
+                        {
+                            buff.write_int(btatt.id, 7);
+                            buff.write_int(btatt.lvl, 10);
+                        }
+                    }
+                    buff.write_bool(itmp.tmpbtatt != null);
+                    if (itmp.tmpbtatt != null)
+                    {
+                        buff.write_uint((uint)itmp.tmpbtatt.Count, 3);
+                        foreach (Btatt btatt in itmp.tmpbtatt)
+                        {
+                            buff.write_int(btatt.idx, 3);
+                            buff.write_int(btatt.id, 7);
+                            buff.write_int(btatt.lvl, 10);
+                        }
+                    }
+
+                    buff.write_bool(itmp.t_lvl != 0);
+                    if (itmp.t_lvl != 0)
+                        buff.write_uint(itmp.t_lvl, 5);
+                    buff.write_bool(itmp.avatar_id != 0 || itmp.avatar_expire != 0);
+                    if (itmp.avatar_id != 0 || itmp.avatar_expire != 0)
+                    {
+                        buff.write_uint(itmp.avatar_id, 32);
+                        buff.write_uint(itmp.avatar_expire, 32);
+                    }
+                }
+            }
+
+            //modcnts
+            buff.write_bool(this.modcnts != null);
+            if (this.modcnts != null)
+            {
+                buff.write_uint((uint)this.modcnts.Count, 10);
+                foreach (modcnts kk in this.modcnts)
+                {
+                    buff.write_uint(kk.id, 32);
+                    buff.write_uint(kk.cnt, 16);
+                }
+            }
+
+            //modatts
+            buff.write_bool(this.modatts != null);
+            if (this.modatts != null)
+            {
+                buff.write_uint((uint)this.modatts.Count, 10);
+                foreach (modatts kk in this.modatts)
+                {
+                    buff.write_uint(kk.id, 32);
+                    buff.write_uint(kk.flvl, 5);
+                    int[] vals = { kk.flvl_exp, kk.usecnt, kk.ins_daycnt_die_tm, kk.ins_daycnt };
+                    uint[] bits = { 32, 10, 32, 8 };
+                    for (i = 0; i < vals.Length; i++)
+                    {
+                        buff.write_bool(vals[i] != -9999999);
+                        if (vals[i] != -9999999)
+                            buff.write_uint((uint)vals[i], bits[i]);
+                    }
+                    buff.write_uint(kk.fp, 22);
+                }
+            }
+
+            //rmvids
+            buff.write_bool(this.rmvids != null);
+            if (this.rmvids != null)
+            {
+                buff.write_uint((uint)this.rmvids.Count, 10);
+                foreach (uint rmvid in this.rmvids)
+                    buff.write_uint(rmvid, 32);
+            }
+
+            //kin
+            buff.write_bool(this.kcid != 0 || this.knm != null);
+            if (this.kcid != 0 || this.knm != null)
+            {
+                buff.write_uint(this.kcid, 24);
+                buff.write_str(this.knm ?? string.Empty);
+            }
+
+            // team: tmgx
+            buff.write_bool(this.tmgx_pt != 0);
+            if (this.tmgx_pt != 0)
+                buff.write_uint(this.tmgx_pt, 32);
+
+            return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
         }
         
         public override Iclient_requst readbyte(BitsArray buff)

@@ -31,6 +31,12 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 
+			Dictionary<string, object> dict = new Dictionary<string, object>();
+			dict.Add("res", res);
+			dict.Add("cid", cid);
+			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_TYPE_BASE_ID), dict);
+			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0));
+			ms.WriteBytes(bytes);
 			return ms.OutByte();
 		}
 
@@ -81,7 +87,33 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 
+			Dictionary<string, object> dict = new Dictionary<string, object>();
+			dict.Add("res", res);
+			if (chas != null)
+			{
+				dict.Add("cha", write_cha(chas));
+			}
+			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_TYPE_BASE_ID), dict);
+			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0));
+			ms.WriteBytes(bytes);
 			return ms.OutByte();
+		}
+
+		/// <summary>
+		/// The keys of a character that this reply and the login reply both carry.
+		/// </summary>
+		public static Dictionary<string, object> write_cha(CharInfo chas)
+		{
+			Dictionary<string, object> cha = new Dictionary<string, object>();
+			cha.Add("name", chas.name);
+			cha.Add("carr", chas.carr);
+			cha.Add("cid", chas.cid);
+			cha.Add("lvl", chas.lvl);
+			cha.Add("mpid", chas.mpid);
+			cha.Add("camp", chas.camp);
+			cha.Add("sex", chas.sex);
+			cha.Add("crtm", chas.crtm);
+			return cha;
 		}
 
 		public override Iclient_requst readbyte(Cross.Variant buff)
@@ -145,6 +177,53 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 
+			Dictionary<string, object> dict = new Dictionary<string, object>();
+			dict.Add("res", res);
+			dict.Add("time", time);
+			dict.Add("safe", safe);
+			dict.Add("gm", gm);
+			List<object> vars = new List<object>();
+			for (int i = 0; i < this.chas.Count; i++)
+			{
+				CharInfo chas = this.chas[i];
+				Dictionary<string, object> cha = s2c_ret_create_cha_res.write_cha(chas);
+				cha.Add("last", chas.last);
+				cha.Add("letm", chas.letm);
+				cha.Add("clvl", chas.clvl);
+				cha.Add("blk", chas.blktm);
+
+				List<object> eqp = new List<object>();
+				for (int j = 0; j < chas.eqp.Count; j++)
+				{
+					Dictionary<string, object> eqin = new Dictionary<string, object>();
+					eqin.Add("tpid", chas.eqp[j].tpid);
+					eqin.Add("ava", chas.eqp[j].ava);
+					eqin.Add("pos", chas.eqp[j].pos);
+					eqp.Add(eqin);
+				}
+				cha.Add("eqp", eqp);
+
+				// "edue" and "eduw" are always sent; "id" and the rest only for an education that is set.
+				EduInfo[] edus = { chas.edue, chas.eduw };
+				string[] eduKeys = { "edue", "eduw" };
+				for (int j = 0; j < edus.Length; j++)
+				{
+					Dictionary<string, object> edu = new Dictionary<string, object>();
+					if (edus[j] != null && edus[j].tpid > 0)
+					{
+						edu.Add("id", edus[j].tpid);
+						edu.Add("line", edus[j].line);
+						edu.Add("act", edus[j].act);
+					}
+					cha.Add(eduKeys[j], edu);
+				}
+
+				vars.Add(cha);
+			}
+			dict.Add("chas", vars);
+			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_TYPE_BASE_ID), dict);
+			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0));
+			ms.WriteBytes(bytes);
 			return ms.OutByte();
 		}
 
@@ -277,6 +356,10 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 
+			Dictionary<string, object> dict = new Dictionary<string, object>();
+			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_TYPE_BASE_ID), dict);
+			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0));
+			ms.WriteBytes(bytes);
 			return ms.OutByte();
 		}
 
@@ -424,6 +507,27 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 
+			Dictionary<string, object> dict = new Dictionary<string, object>();
+			dict.Add("sver", rvi.sver);
+			dict.Add("rpcver", rvi.rpcver);
+			dict.Add("tilver", rvi.tilver);
+			dict.Add("mpver", rvi.mpver);
+			dict.Add("npcver", rvi.npcver);
+			dict.Add("monver", rvi.monver);
+			dict.Add("mitmver", rvi.mitmver);
+			dict.Add("sklver", rvi.sklver);
+			dict.Add("itmver", rvi.itmver);
+			dict.Add("lver", rvi.lver);
+			dict.Add("meriver", rvi.meriver);
+			dict.Add("misver", rvi.misver);
+			dict.Add("petver", rvi.petver);
+			dict.Add("lvlver", rvi.lvlver);
+			dict.Add("mktver", rvi.mktver);
+			dict.Add("genver", rvi.genver);
+			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_FULL_TYPE_BASE_ID), dict);
+			// A full type package: the type header with the 0x40 bit set as well, kind 0xC0.
+			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0) | 0x40);
+			ms.WriteBytes(bytes);
 			return ms.OutByte();
 		}
 

@@ -18,7 +18,10 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-            return ms.OutByte();
+
+            BitsArray buff = new BitsArray();
+            buff.write_int(res, 16);
+            return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
         }
 
         public override Iclient_requst readbyte(BitsArray buff)

@@ -218,13 +218,473 @@ namespace NetSocket.Request
 			msg_type_ = t_msg_type;
 		}
 
-		/// <summary>
-		/// Only the base header is written. No field of this reply is encoded on this side.
-		/// </summary>
 		public override byte[] writebyte()
 		{
-			base.writebyte();				
-			return ms.OutByte();
+			base.writebyte();
+
+			// The mirror of readbyte, field for field. An optional field is sent when it holds
+			// something other than its default (0, null, an empty string, or -9999999 where that
+			// marks "not sent"); a count that has no presence bit before it is always sent, 0 for a
+			// null list.
+			BitsArray buff = new BitsArray();
+			uint arrayLen = 0;
+			uint j = 0;
+			void opt(bool barrayExist, uint val, uint bits)
+			{
+				buff.write_bool(barrayExist);
+				if( barrayExist )
+					buff.write_uint(val, bits);
+			}
+			void optInt(int val, uint bits)
+			{
+				opt(val != -9999999, (uint)val, bits);
+			}
+			void optEdu(bool barrayExist, uint id, uint line, uint line_lvl, bool is_active)
+			{
+				buff.write_bool(barrayExist);
+				if( barrayExist ) {
+					buff.write_uint(id, 12);
+					buff.write_uint(line, 12);
+					buff.write_uint(line_lvl, 12);
+					buff.write_bool(is_active);
+				}
+			}
+			void optWing(msg_wing_info info, bool wear)
+			{
+				buff.write_bool(info != null);
+				if( info != null ) {
+					buff.write_uint(info.exp, 32);
+					buff.write_uint(info.line, 32);
+					buff.write_uint(info.line_lvl, 32);
+					if( wear ) {
+						buff.write_uint(info.wear_id, 32);
+						buff.write_uint(info.wear_flag, 4);
+					}
+					buff.write_uint(info.auto, 4);
+					buff.write_uint(info.lucky, 32);
+				}
+			}
+
+			buff.write_uint(prestige, 24);
+			buff.write_uint(tcyb_lott, 24);
+			buff.write_uint(tcyb_lott_cost, 24);
+			buff.write_uint(room, 4);
+			buff.write_uint(map_id, 12);
+			buff.write_uint(iid, 12);
+			buff.write_uint(cid, 24);
+			buff.write_uint(uid, 32);
+			buff.write_uint(gold, 32);
+			buff.write_uint(yb, 32);
+			buff.write_uint(ybpt, 32);
+			buff.write_uint(bndyb, 32);
+			buff.write_uint(batpt, 32);
+			buff.write_uint(nobpt, 32);
+			buff.write_uint(fhpt, 32);
+			buff.write_str(name ?? string.Empty);
+			buff.write_uint(level, 10);
+			buff.write_uint(congcnt, 5);
+			buff.write_uint(congexp, 32);
+			buff.write_uint(cexp_get, 1);
+			buff.write_uint(exp, 32);
+			buff.write_uint(expex, 8);
+			buff.write_uint(hp, 32);
+			buff.write_uint(mp, 24);
+			buff.write_uint(max_hp, 32);
+			buff.write_uint(max_mp, 24);
+			buff.write_uint(dp, 32);
+			buff.write_uint(max_dp, 32);
+			buff.write_uint(angery_v, 32);
+			buff.write_uint(x, 15);
+			buff.write_uint(y, 15);
+			buff.write_uint(speed, 10);
+			buff.write_uint(face, 3);
+			buff.write_uint(invisible, 2);
+			buff.write_uint(carr, 4);
+			buff.write_uint(carrlvl, 5);
+			buff.write_uint(resetlvl, 4);
+			buff.write_uint(meriv, 24);
+			buff.write_uint(skilv, 24);
+			buff.write_uint(noblv, 8);
+			buff.write_bool(nobshow != null);
+			if( nobshow != null )
+				buff.write_bool(nobshow._bool);
+			optInt(shield, 32);
+			optInt(max_shield, 32);
+			opt(extra_add_all_atk != 0, extra_add_all_atk, 32);
+			opt(extra_sub_all_atk != 0, extra_sub_all_atk, 32);
+			opt(shield_recovery_add != 0, (uint)shield_recovery_add, 32);
+			opt(shield_in_add != 0, (uint)shield_in_add, 32);
+			opt(shield_subdmg != 0, (uint)shield_subdmg, 32);
+			buff.write_uint(pet_breeder_lvl, 8);
+			buff.write_uint(pet_breeder_pt, 32);
+			arrayLen = pet_breeder_awd == null ? 0 : (uint)pet_breeder_awd.Count;
+			buff.write_uint(arrayLen, 6);
+			for( j = 0; j < arrayLen; j++){
+				buff.write_uint(pet_breeder_awd[(int)j].level, 6);
+				buff.write_uint(pet_breeder_awd[(int)j].awd, 2);
+			}
+			buff.write_uint(achpt, 32);
+			buff.write_uint(sex, 1);
+			buff.write_int(pk_v, 10);
+			buff.write_uint(rednm, 3);
+			buff.write_uint(adult, 1);
+			buff.write_uint(freelot, 1);
+			buff.write_uint(gm, 3);
+			buff.write_uint(platid, 5);
+			buff.write_uint(guid_gm, 2);
+			buff.write_uint(line, 4);
+			buff.write_bool(in_pczone);
+			buff.write_uint(vip, 4);
+			buff.write_uint(pvip, 4);
+			buff.write_uint(ypvip, 4);
+			opt(platvip != 0, platvip, 5);
+			opt(platyvip != 0, platyvip, 5);
+			opt(supervip != 0, supervip, 2);
+			buff.write_str(pf ?? string.Empty);
+			buff.write_bool(pvipinfo != null);
+			if( pvipinfo != null ) {
+				buff.write_uint((uint)pvipinfo.Count, 4);
+				foreach( msg_pvipinfo info in pvipinfo ) {
+					buff.write_str(info.pf ?? string.Empty);
+					opt(info.pvip != 0, info.pvip, 5);
+					opt(info.ypvip != 0, info.ypvip, 5);
+					opt(info.platvip != 0, info.platvip, 5);
+					opt(info.platyvip != 0, info.platyvip, 5);
+				}
+			}
+			buff.write_uint(prizelvl, 8);
+			buff.write_uint(crttm, 32);
+			buff.write_uint(mlmisid, 16);
+			buff.write_uint(mline_awd, 16);
+			buff.write_bool(carrchief);
+			buff.write_bool(fjoin);
+			buff.write_uint(camp, 2);
+			buff.write_uint(free_frgcnt, 4);
+			buff.write_uint(resetlvl_cnt, 8);
+			buff.write_uint(worldlvl, 8);
+			buff.write_uint(marryid, 16);
+			buff.write_uint(mate_cid, 24);
+			buff.write_int(soulpt, 24);
+			buff.write_int(shoppt, 24);
+			buff.write_int(lotexpt, 24);
+			buff.write_int(hexp, 24);
+			buff.write_uint(total_cost_yb, 32);
+			buff.write_uint(cdol_tm, 32);
+			optInt(db_marryid, 16);
+			optInt(db_divorced, 2);
+			optInt(db_marry_lv, 16);
+			opt(vip_grow_val != 0, vip_grow_val, 32);
+			opt(teamid != 0, teamid, 12);
+			bool inClan = clanid != 0 || cltechcnt != 0 || cltecdtm != 0 || clanawd != 0 || clanstat != null;
+			buff.write_bool(inClan);
+			if( inClan ) {
+				buff.write_uint(clanid, 20);
+				buff.write_uint(cltechcnt, 4);
+				buff.write_uint(cltecdtm, 32);
+				buff.write_uint(clanawd, 1);
+				arrayLen = clanstat == null ? 0 : (uint)clanstat.Count;
+				buff.write_uint(arrayLen, 4);
+				for( j = 0; j < arrayLen; j++){
+					buff.write_uint(clanstat[(int)j].id, 8);
+					buff.write_uint(clanstat[(int)j].lvl, 7);
+					buff.write_uint(clanstat[(int)j].end_tm, 32);
+				}
+			}
+			buff.write_bool(clanskill != null);
+			if( clanskill != null ) {
+				buff.write_uint((uint)clanskill.Count, 4);
+				foreach( msg_clanskill clsk in clanskill ) {
+					buff.write_uint(clsk.skid, 8);
+					buff.write_uint(clsk.sklvl, 8);
+				}
+			}
+			buff.write_bool(merge_rate != null);
+			if( merge_rate != null ) {
+				buff.write_uint((uint)merge_rate.Count, 8);
+				foreach( msg_merge_rate rate in merge_rate ) {
+					buff.write_uint(rate.id, 16);
+					opt(rate.succ_subrate != 0, rate.succ_subrate, 10);
+					opt(rate.fail_addrate != 0, rate.fail_addrate, 10);
+				}
+			}
+			buff.write_uint(olawd == null ? 0 : olawd.aid, 6);
+			buff.write_uint(olawd == null ? 0 : olawd.gid, 6);
+			buff.write_uint(olawd == null ? 0 : olawd.tmleft, 20);
+			opt(maxdmis != 0, maxdmis, 4);
+			opt(mergstnlvl != 0, mergstnlvl, 4);
+			opt(autofinlvl != 0, autofinlvl, 1);
+			arrayLen = eqp == null ? 0 : (uint)eqp.Count;
+			buff.write_uint(arrayLen, 5);
+			for( j = 0; j < arrayLen; j++){
+				EquipInfo e = eqp[(int)j];
+				buff.write_uint(e.tpid, 16);
+				buff.write_uint(e.flvl, 5);
+				buff.write_bool(e.exatt == 0);
+				optInt(e.flvl_exp, 32);
+				buff.write_bool(e.avatar_id != 0 || e.avatar_expire != 0);
+				if( e.avatar_id != 0 || e.avatar_expire != 0 ) {
+					buff.write_uint(e.avatar_id, 32);
+					buff.write_uint(e.avatar_expire, 32);
+				}
+				buff.write_bool(e.addition_att != null);
+				if( e.addition_att != null ) {
+					buff.write_uint(e.addition_att.att_id, 32);
+					buff.write_uint(e.addition_att.att_lvl, 32);
+				}
+				opt(e.fh != 0, e.fh, 5);
+			}
+			buff.write_bool(states != null);
+			if( states != null ) {
+				arrayLen = states.state_par == null ? 0 : (uint)states.state_par.Count;
+				buff.write_uint(arrayLen, 7);
+				for( j = 0; j < arrayLen; j++){
+					msg_state_par state = states.state_par[(int)j];
+					buff.write_uint(state.id, 9);
+					buff.write_uint((uint)state.par, 16);
+					buff.write_uint((uint)state.start_tm, 32);
+					buff.write_uint((uint)state.end_tm, 32);
+				}
+			}
+			buff.write_bool(bstates != null);
+			if( bstates != null ) {
+				buff.write_uint((uint)bstates.Count, 4);
+				foreach( msg_state_par state in bstates ) {
+					buff.write_uint(state.id, 6);
+					buff.write_uint((uint)state.par, 32);
+					buff.write_uint((uint)state.end_tm, 32);
+				}
+			}
+			buff.write_bool(dmktitm_buy_lottery != null);
+			if( dmktitm_buy_lottery != null ) {
+				buff.write_uint((uint)dmktitm_buy_lottery.Count, 4);
+				foreach( msg_dmktitm_buy_lottery buy in dmktitm_buy_lottery ) {
+					buff.write_uint(buy.cnt, 6);
+					buff.write_uint(buy.item_id, 16);
+				}
+			}
+			buff.write_bool(dmktitm_buy != null);
+			if( dmktitm_buy != null ) {
+				buff.write_uint((uint)dmktitm_buy.Count, 4);
+				foreach( msg_dmktitm_buy buy in dmktitm_buy ) {
+					buff.write_uint(buy.cnt, 6);
+					buff.write_uint(buy.item_id, 16);
+				}
+			}
+			buff.write_bool(dmktitm_buy_hexp != null);
+			if( dmktitm_buy_hexp != null ) {
+				buff.write_uint((uint)dmktitm_buy_hexp.Count, 4);
+				foreach( msg_dmktitm_buy_hexp buy in dmktitm_buy_hexp ) {
+					buff.write_uint(buy.cnt, 6);
+					buff.write_uint(buy.item_id, 16);
+				}
+			}
+			buff.write_bool(skcds != null);
+			if( skcds != null ) {
+				buff.write_uint((uint)skcds.Count, 7);
+				foreach( msg_skcds cd in skcds ) {
+					buff.write_uint(cd.cdtp, 9);
+					buff.write_uint(cd.cdtm, 32);
+					buff.write_uint(cd.id, 16);
+				}
+			}
+			buff.write_bool(itmcds != null);
+			if( itmcds != null ) {
+				buff.write_uint((uint)itmcds.Count, 7);
+				foreach( msg_itmcds cd in itmcds ) {
+					buff.write_uint(cd.cdtp, 9);
+					buff.write_uint(cd.cdtm, 32);
+					buff.write_uint(cd.id, 16);
+				}
+			}
+			arrayLen = this.misacept == null ? 0 : (uint)this.misacept.Count;
+			buff.write_uint(arrayLen, 8);
+			for( j = 0; j < arrayLen; j++){
+				misacept mis = this.misacept[(int)j];
+				buff.write_uint(mis.misid, 15);
+				opt(mis.cntleft != 0, mis.cntleft, 7);
+				buff.write_bool(mis.km != null);
+				if( mis.km != null ) {
+					buff.write_uint((uint)mis.km.Count, 4);
+					foreach( km k in mis.km ) {
+						buff.write_uint(k.monid, 16);
+						buff.write_uint(k.cnt, 9);
+					}
+				}
+				buff.write_bool(mis.colm != null);
+				if( mis.colm != null ) {
+					buff.write_uint((uint)mis.colm.Count, 4);
+					foreach( colm c in mis.colm ) {
+						buff.write_uint(c.monid, 16);
+						buff.write_uint(c.cnt, 8);
+					}
+				}
+				opt(mis.kp != uint.MaxValue, mis.kp, 7);
+				opt(mis.pzkp != uint.MaxValue, mis.pzkp, 7);
+				opt(mis.pzckp != uint.MaxValue, mis.pzckp, 1);
+				opt(mis.fintm != uint.MaxValue, mis.fintm, 32);
+			}
+			buff.write_bool(curpet != null);
+			if( curpet != null ) {
+				buff.write_uint(curpet.petid, 16);
+				buff.write_uint(curpet.tpid, 12);
+				buff.write_uint(curpet.qual, 4);
+				buff.write_uint(curpet.lvl, 10);
+				buff.write_uint(curpet.attper, 7);
+				buff.write_uint(curpet.exp, 32);
+				buff.write_uint(curpet.actp, 7);
+				buff.write_str(curpet.name ?? string.Empty);
+			}
+			arrayLen = lvlprize == null ? 0 : (uint)lvlprize.Count;
+			buff.write_uint(arrayLen, 6);
+			for( j = 0; j < arrayLen; j++){
+				buff.write_uint(lvlprize[(int)j].ltpid, 12);
+				opt(lvlprize[(int)j].diff_lvl != 0, lvlprize[(int)j].diff_lvl, 7);
+			}
+			opt(mount_skil_act != 0, mount_skil_act, 12);
+			buff.write_bool(mount != null);
+			if( mount != null ) {
+				buff.write_uint(mount.lvl, 12);
+				buff.write_uint(mount.qual, 4);
+				buff.write_uint(mount.exp, 32);
+				buff.write_bool(mount.ride);
+			}
+			buff.write_bool(mount_quals != null);
+			if( mount_quals != null ) {
+				buff.write_uint((uint)mount_quals.Count, 4);
+				foreach( msg_mount_quals qual in mount_quals ) {
+					buff.write_uint(qual.lvl, 12);
+					buff.write_uint(qual.qual, 4);
+				}
+			}
+			buff.write_bool(rmis_fin != null);
+			if( rmis_fin != null ) {
+				buff.write_uint((uint)rmis_fin.Count, 5);
+				foreach( rmis_fin fin in rmis_fin ) {
+					buff.write_uint(fin.rid, 10);
+					buff.write_uint(fin.fcnt, 3);
+				}
+			}
+			buff.write_bool(lvlshare != null);
+			if( lvlshare != null ) {
+				buff.write_uint((uint)lvlshare.Count, 5);
+				foreach( msg_lvlshare share in lvlshare ) {
+					buff.write_uint(share.tp, 4);
+					buff.write_uint(share.cntleft, 8);
+					buff.write_uint(share.buycnt, 8);
+					optInt(share.costbuycnt, 8);
+				}
+			}
+			optEdu(edu_monster != null, edu_monster?.id ?? 0, edu_monster?.line ?? 0, edu_monster?.line_lvl ?? 0, edu_monster?.is_active ?? false);
+			optEdu(edu_equip != null, edu_equip?.id ?? 0, edu_equip?.line ?? 0, edu_equip?.line_lvl ?? 0, edu_equip?.is_active ?? false);
+			optEdu(edu_weapon != null, edu_weapon?.id ?? 0, edu_weapon?.line ?? 0, edu_weapon?.line_lvl ?? 0, edu_weapon?.is_active ?? false);
+			optEdu(edu_pet != null, edu_pet?.id ?? 0, edu_pet?.line ?? 0, edu_pet?.line_lvl ?? 0, edu_pet?.is_active ?? false);
+			optEdu(edu_baobao != null, edu_baobao?.id ?? 0, edu_baobao?.line ?? 0, edu_baobao?.line_lvl ?? 0, edu_baobao?.is_active ?? false);
+			optEdu(edu_wing != null, edu_wing?.id ?? 0, edu_wing?.line ?? 0, edu_wing?.line_lvl ?? 0, edu_wing?.is_active ?? false);
+			opt(eqp_flvl_total_lvl != 0, eqp_flvl_total_lvl, 24);
+			opt(eqp_stone_total_lvl != 0, eqp_stone_total_lvl, 24);
+			opt(eqp_talent_total_lvl != 0, eqp_talent_total_lvl, 24);
+			opt(eqp_fh_total_lvl != 0, eqp_fh_total_lvl, 24);
+			optInt(eqp_grdlvl_total_lvl, 24);
+			optInt(eqp_suit_total_lvl, 24);
+			optInt(eqp_aw_total_lvl_id, 24);
+			optInt(eqp_fpe_total_lvl_id, 24);
+			opt(extra_add_all_atk_val != 0, extra_add_all_atk_val, 24);
+			optInt(extra_sub_all_atk_val, 24);
+			opt(direct_sub_def != 0, direct_sub_def, 24);
+			opt(direct_add_all_atk != 0, direct_add_all_atk, 24);
+			opt(mexatk != 0, mexatk, 24);
+			opt(mexper_add != 0, mexper_add, 24);
+			opt(direct_sub_all_atk_bak != 0, direct_sub_all_atk_bak, 24);
+			opt(direct_sub_atker_atk != 0, direct_sub_atker_atk, 24);
+			opt(matk != 0, matk, 24);
+			opt(mdef != 0, mdef, 24);
+			opt(phoneverify != 0, phoneverify, 2);
+			opt(mdef_add != 0, mdef_add, 16);
+			buff.write_bool(rmis_mis_tar != null);
+			if( rmis_mis_tar != null ) {
+				buff.write_uint((uint)rmis_mis_tar.Count, 5);
+				foreach( msg_rmis_tar tar in rmis_mis_tar ) {
+					buff.write_uint(tar.mistarid, 16);
+					buff.write_uint(tar.cnt_type, 8);
+					buff.write_uint(tar.cnt, 8);
+					buff.write_uint(tar.cnt_tar, 16);
+					buff.write_uint(tar.acpmis, 16);
+					buff.write_uint(tar.type, 4);
+				}
+			}
+			msg_pro_shield[] shields = { pro_shield, iron_shield };
+			foreach( msg_pro_shield sh in shields ) {
+				buff.write_bool(sh != null);
+				if( sh != null ) {
+					buff.write_uint(sh.line, 7);
+					buff.write_uint(sh.line_lvl, 7);
+					buff.write_uint(sh.pt, 32);
+				}
+			}
+			buff.write_bool(!string.IsNullOrEmpty(user_name));
+			if( !string.IsNullOrEmpty(user_name) )
+				buff.write_str(user_name);
+			buff.write_bool(nob_break != null);
+			if( nob_break != null ) {
+				buff.write_uint((uint)nob_break.Count, 4);
+				foreach( msg_nob_break nob in nob_break ) {
+					buff.write_uint(nob.lvl, 8);
+					buff.write_uint(nob.exp, 20);
+					buff.write_uint(nob.nobtp, 4);
+				}
+			}
+			opt(tmgx_pt != 0, tmgx_pt, 32);
+			optInt(extra_add_all_atk_val_permill, 24);
+			optInt(gs_eqp_bpt, 24);
+			optInt(mexdmg, 24);
+			optInt(mexdmg_add, 24);
+			optInt(client_atkrange, 24);
+			optInt(direct_sub_atker_matk, 24);
+			optInt(fix_create_cha, 2);
+			optInt(create_cha_id, 6);
+			optInt(create_cha_extend_awd, 6);
+			optInt(real_mexatk_add_dmg_permill, 24);
+			optInt(def_die_rate, 24);
+			optInt(def_die_recover_hp, 24);
+			optInt(low_hp_per_extra_add_all_atk_val, 24);
+			optInt(low_hp_per_extra_add_all_atk_rate, 24);
+			optInt(low_hp_per_extra_add_all_atk, 24);
+			optInt(low_hp_per_mp2def_val, 24);
+			optInt(low_hp_per_cost_mp_val, 24);
+			optInt(low_hp_per_mp2def_rate, 24);
+			optInt(low_hp_per_mp2def, 24);
+			optInt(tar_low_hp_per_mexper_add_val, 24);
+			optInt(tar_low_hp_per_mexper_add, 24);
+			optInt(def_exper_add, 24);
+			optInt(def_atk_times_add_atk, 24);
+			optInt(low_hp_per_extra_sub_all_atk_val, 24);
+			optInt(low_hp_per_extra_sub_all_atk, 24);
+			optInt(next_add_hp_tm, 24);
+			optInt(passive_add_hp_per, 24);
+			optInt(gs_lot_low_pt, 14);
+			optWing(wing_info, true);
+			optWing(magic_info, true);
+			optWing(guard_info, false);
+			opt(magicbpt != 0, magicbpt, 32);
+			buff.write_bool(new_flvl != null);
+			if( new_flvl != null ) {
+				buff.write_uint((uint)new_flvl.Count, 4);
+				foreach( msg_strengthen_lv lv in new_flvl ) {
+					buff.write_uint(lv.pos, 8);
+					buff.write_uint(lv.lvl, 12);
+				}
+			}
+			buff.write_bool(dmispt != -9999999);
+			if( dmispt != -9999999 )
+				buff.write_int(dmispt, 24);
+			opt(add_login_days != 0, add_login_days, 32);
+			buff.write_bool(month_card != null);
+			if( month_card != null ) {
+				buff.write_uint(month_card.actice, 4);
+				buff.write_uint(month_card.day, 8);
+				optInt(month_card.can_fatch, 4);
+			}
+			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
 		}
 
 		/// <summary>

@@ -27,7 +27,75 @@ namespace NetSocket.Request
         {
             base.writebyte();
 
-            return ms.OutByte();
+            BitsArray buff = new BitsArray();
+            buff.write_uint(mapid, 12);
+            buff.write_uint(iid, 12);
+            buff.write_uint(gpid, 4);
+            buff.write_uint(x, 15);
+            buff.write_uint(y, 15);
+            buff.write_uint(speed, 10);
+            buff.write_uint(maxHp, 32);
+            buff.write_uint(maxMp, 24);
+            buff.write_bool(in_pczone);
+            buff.write_bool(is_first > 0);
+            if(is_first > 0)
+            {
+                buff.write_uint(is_first, 4);
+            }
+
+            // An empty drop list goes as no list, which readbyte gives back as null.
+            buff.write_bool(dpitms != null && dpitms.Count > 0);
+            if(dpitms != null && dpitms.Count > 0)
+            {
+                buff.write_uint((uint)dpitms.Count, 10);
+                for(int i=0;i<dpitms.Count;i++)
+                {
+                    dropItem pp=dpitms[i];
+
+                    buff.write_uint(pp.dpid, 10);
+                    buff.write_uint(pp.left_tm, 7);
+                    buff.write_uint(pp.x, 8);
+                    buff.write_uint(pp.y, 8);
+
+                    buff.write_bool(pp.eqp != null);
+                    if(pp.eqp != null)
+                    {
+                        buff.write_uint(pp.eqp.id, 16);
+                        buff.write_bool(pp.eqp.flvl != 0);
+                        if(pp.eqp.flvl != 0)
+                            buff.write_uint(pp.eqp.flvl, 5);
+                        buff.write_bool(pp.eqp.flvl_exp != -9999999);
+                        if(pp.eqp.flvl_exp != -9999999)
+                            buff.write_uint((uint)pp.eqp.flvl_exp, 32);
+                        buff.write_bool(pp.eqp.fpe_exp != -9999999);
+                        if(pp.eqp.fpe_exp != -9999999)
+                            buff.write_uint((uint)pp.eqp.fpe_exp, 32);
+                        buff.write_bool(pp.eqp.flag != 0);
+                        if(pp.eqp.flag != 0)
+                            buff.write_uint(pp.eqp.flag, 24);
+                        buff.write_bool(pp.eqp.exatt_show);
+                        if(pp.eqp.exatt_show)
+                            buff.write_bool(pp.eqp.exatt_show);
+                    }
+
+                    buff.write_bool(pp.itm != null);
+                    if(pp.itm != null)
+                    {
+                        buff.write_uint(pp.itm.id, 16);
+                        buff.write_bool(pp.itm.cnt != 0);
+                        if(pp.itm.cnt != 0)
+                            buff.write_uint(pp.itm.cnt, 4);
+                    }
+
+                    buff.write_bool(pp.gold != null);
+                    if(pp.gold != null)
+                    {
+                        buff.write_uint(pp.gold.gold, 16);
+                    }
+                }
+            }
+
+            return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
         }
 
         /// <summary>

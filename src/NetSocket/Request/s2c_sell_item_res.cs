@@ -18,7 +18,14 @@ namespace NetSocket.Request
         {
             base.writebyte();
 
-            return ms.OutByte();
+            BitsArray buff = new BitsArray();
+            buff.write_int(res, 16);
+            if(res == 1)
+            {
+                buff.write_uint(id, 32);
+                buff.write_uint(earn, 24);
+            }
+            return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
         }
 
         /// <summary>
