@@ -312,9 +312,15 @@ namespace NetSocket.Request
 			optInt(max_shield, 32);
 			opt(extra_add_all_atk != 0, extra_add_all_atk, 32);
 			opt(extra_sub_all_atk != 0, extra_sub_all_atk, 32);
-			opt(shield_recovery_add != 0, (uint)shield_recovery_add, 32);
-			opt(shield_in_add != 0, (uint)shield_in_add, 32);
-			opt(shield_subdmg != 0, (uint)shield_subdmg, 32);
+			buff.write_bool(shield_recovery_add != 0);
+			if( shield_recovery_add != 0 )
+				buff.write_int(shield_recovery_add, 32);
+			buff.write_bool(shield_in_add != 0);
+			if( shield_in_add != 0 )
+				buff.write_int(shield_in_add, 32);
+			buff.write_bool(shield_subdmg != 0);
+			if( shield_subdmg != 0 )
+				buff.write_int(shield_subdmg, 32);
 			buff.write_uint(pet_breeder_lvl, 8);
 			buff.write_uint(pet_breeder_pt, 32);
 			arrayLen = pet_breeder_awd == null ? 0 : (uint)pet_breeder_awd.Count;
