@@ -1,0 +1,161 @@
+// Stands in for the game's server: login with the entry's token, the account's roles (create, delete, select), the
+// world count and the resource versions. Selecting a role puts it in the world: join_world, then the map change into
+// its map. (Server.csproj keeps this file out while the game's build keeps s2c_base_logic.cs or
+// s2c_join_world_res.cs out.)
+using System.Collections.Generic;
+using NetSocket.Request;
+
+namespace ServerStandIn
+{
+    public partial class GameSession
+    {
+        partial void OnTypeRequest(Iclient_requst req, ref bool handled)
+        {
+            handled = true;
+            switch (req)
+            {
+                case c2s_ask_login m:
+                    OnLogin(m);
+                    break;
+                case c2s_creat_char m:
+                    OnCreate(m);
+                    break;
+                case c2s_delete_char m:
+                    OnDeleteRole(m);
+                    break;
+                case c2s_select_char m:
+                    OnSelect(m);
+                    break;
+                case c2s_ask_worldcount _:
+                    Send(new s2c_ret_world_count());
+                    break;
+                default:
+                    handled = false;
+                    break;
+            }
+        }
+
+        static CharInfo Info(Role role)
+        {
+            CharInfo cha = new CharInfo();
+            cha.name = role.name;
+            cha.carr = (ushort)role.carr;
+            cha.cid = (int)role.cid;
+            cha.lvl = (int)role.level;
+            cha.mpid = (int)role.map;
+            cha.camp = role.camp;
+            cha.sex = (int)role.sex;
+            cha.last = role.last;
+            cha.crtm = role.crtm;
+            foreach (Settings.Worn worn in role.equip)
+                cha.eqp.Add(new EquipIn { tpid = worn.tpid, pos = worn.pos });
+            return cha;
+        }
+
+        /// <summary>
+        /// The token must be the one that the account's last entry gave out; the reply carries the account's roles
+        /// on the server of that entry.
+        /// </summary>
+        void OnLogin(c2s_ask_login m)
+        {
+            s2c_ret_login res = new s2c_ret_login();
+            res.time = World.Now();
+            Account a = _world.CheckToken(m.uid, m.token);
+            if (a == null)
+            {
+                res.res = World.ERR_BAD_TOKEN;
+                Send(res);
+                return;
+            }
+            _account = a;
+            _sid = a.tokenSid;
+            res.res = World.OK;
+            res.safe = string.Empty;
+            foreach (Role role in _world.Roles(a, _sid))
+                res.chas.Add(Info(role));
+            Send(res);
+            _server.Log("tcp: " + a.name + " logged in on server " + _sid);
+        }
+
+        void OnCreate(c2s_creat_char m)
+        {
+            s2c_ret_create_cha_res res = new s2c_ret_create_cha_res();
+            Role role = null;
+            res.res = _account == null ? World.ERR_REFUSED : _world.CreateRole(_account, _sid, m.name, m.carr, m.sex, m.camp, out role);
+            if (role != null)
+                res.chas = Info(role);
+            Send(res);
+        }
+
+        void OnDeleteRole(c2s_delete_char m)
+        {
+            s2c_ret_del_cha_res res = new s2c_ret_del_cha_res();
+            res.cid = m.cid;
+            res.res = _account != null && _world.DeleteRole(_account, _sid, m.cid) ? World.OK : World.ERR_REFUSED;
+            Send(res);
+        }
+
+        /// <summary>
+        /// The role joins the world: its state, then the map change into the map it is on.
+        /// </summary>
+        void OnSelect(c2s_select_char m)
+        {
+            Role role = _account == null ? null : _world.RoleOf(_account, _sid, m.cid);
+            if (role == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            _role = role;
+            _role.last = World.Now();
+            s2c_ret_map_change change = MapChange();
+            Settings.NewRole n = _world.settings.newRole;
+            s2c_join_world_res res = new s2c_join_world_res();
+            res.map_id = role.map;
+            res.iid = _iid;
+            res.cid = role.cid;
+            res.uid = role.uid;
+            res.gold = role.gold;
+            res.name = role.name;
+            res.level = role.level;
+            res.exp = role.exp;
+            res.hp = n.hp;
+            res.mp = n.mp;
+            res.max_hp = n.hp;
+            res.max_mp = n.mp;
+            res.x = role.x;
+            res.y = role.y;
+            res.speed = n.speed;
+            res.carr = role.carr;
+            res.carrlvl = 1;
+            res.sex = role.sex;
+            res.camp = role.camp;
+            res.line = 1;
+            res.crttm = role.crtm;
+            res.user_name = _account.name;
+            res.eqp = new List<EquipInfo>();
+            foreach (Settings.Worn worn in role.equip)
+                res.eqp.Add(new EquipInfo { tpid = worn.tpid });
+            Send(res);
+            Send(change);
+            _server.Log("tcp: " + role.name + " joined the world on map " + role.map);
+        }
+
+        partial void OnAskVersion()
+        {
+            s2c_ret_ver res = new s2c_ret_ver();
+            res.rvi.sver = (uint)_world.settings.releaseVersion;
+            res.rvi.mpver = _world.TableVersion("maps");
+            res.rvi.npcver = _world.TableVersion("npcs");
+            res.rvi.monver = _world.TableVersion("mons");
+            res.rvi.sklver = _world.TableVersion("skils");
+            res.rvi.itmver = _world.TableVersion("items");
+            res.rvi.lver = _world.TableVersion("carr_lvl");
+            res.rvi.misver = _world.TableVersion("mis");
+            res.rvi.lvlver = _world.TableVersion("level");
+            res.rvi.mktver = _world.TableVersion("market");
+            res.rvi.genver = _world.TableVersion("general");
+            Send(res);
+        }
+    }
+}

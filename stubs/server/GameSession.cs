@@ -1,0 +1,399 @@
+// Stands in for the game's server: one client's TCP connection. It splits what comes in into the frames that the
+// game's Protocol_base headers make, reads each request with the game's own message classes (Package and
+// MessageHandler for type packages, the BitsArray readbyte of the c2s classes for rpc packages) and answers with the
+// writebyte of the s2c classes.
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Cross;
+using Ionic.Zlib;
+using NetSocket;
+using NetSocket.Request;
+
+namespace ServerStandIn
+{
+    public partial class GameSession
+    {
+        /// <summary>The heartbeat signal: the client sends it with 0 and gets it back with the server's time.</summary>
+        const uint SGN_HEARTBEAT = 1;
+        /// <summary>The signal that asks for the server's resource versions (MsgManager.Requie_ServerVer).</summary>
+        const uint SGN_ASK_VER = 16;
+
+        readonly GameServerStandIn _server;
+        readonly World _world;
+        readonly Socket _socket;
+        readonly object _sendLock = new object();
+
+        Account _account;
+        int _sid;
+        Role _role;
+        uint _iid;
+        uint _pendingMap;
+
+        public GameSession(GameServerStandIn server, Socket socket)
+        {
+            _server = server;
+            _world = server.world;
+            _socket = socket;
+        }
+
+        public void Close()
+        {
+            try
+            {
+                _socket.Shutdown(SocketShutdown.Both);
+            }
+            catch (SocketException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            _socket.Close();
+        }
+
+        public async Task Run()
+        {
+            byte[] buf = new byte[64 * 1024];
+            int count = 0;
+            try
+            {
+                while (true)
+                {
+                    if (count == buf.Length)
+                        Array.Resize(ref buf, buf.Length * 2);
+                    int n = await _socket.ReceiveAsync(new ArraySegment<byte>(buf, count, buf.Length - count), SocketFlags.None);
+                    if (n == 0)
+                        break;
+                    count += n;
+                    int used = Split(buf, count);
+                    Buffer.BlockCopy(buf, used, buf, 0, count - used);
+                    count -= used;
+                }
+            }
+            catch (SocketException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (Exception e)
+            {
+                _server.Log("session: " + e);
+            }
+            Close();
+        }
+
+        void Send(Iclient_requst msg)
+        {
+            byte[] frame = msg.writebyte();
+            lock (_sendLock)
+                _socket.Send(frame);
+        }
+
+        /// <summary>
+        /// Handles each whole frame at the start of buf and returns the number of bytes they took. The first byte
+        /// of a frame holds its kind (0x80 type, 0xC0 full type, 0x40 rpc, 0x00 signal) and the zlib bit 0x20; a type
+        /// header is 4 bytes with a 29-bit length of the whole frame, an rpc header 2 bytes with a 13-bit length, and
+        /// a signal is 1 byte of command and a UInt32.
+        /// </summary>
+        int Split(byte[] buf, int count)
+        {
+            int pos = 0;
+            while (pos < count)
+            {
+                int kind = buf[pos] & 0xC0;
+                int head = kind == 0x00 ? 1 : kind == 0x40 ? 2 : 4;
+                if (count - pos < head)
+                    break;
+                int len = kind == 0x00 ? 5
+                    : kind == 0x40 ? ((buf[pos] & 0x1F) << 8) | buf[pos + 1]
+                    : ((buf[pos] & 0x1F) << 24) | buf[pos + 1] | (buf[pos + 2] << 8) | (buf[pos + 3] << 16);
+                if (len < head)
+                    throw new InvalidOperationException("bad frame length " + len);
+                if (count - pos < len)
+                    break;
+                byte[] body = new byte[len - head];
+                Buffer.BlockCopy(buf, pos + head, body, 0, body.Length);
+                if (kind != 0x00 && (buf[pos] & 0x20) != 0)
+                    body = ZlibStream.UncompressBuffer(body);
+                lock (_world)
+                {
+                    if (kind == 0x00)
+                        OnSignal(buf[pos] & 0x3Fu, BitConverter.ToUInt32(body, 0));
+                    else if (kind == 0x40)
+                        OnRpc(body);
+                    else
+                        OnType(Package.ins.unpack_type_package(body));
+                }
+                pos += len;
+            }
+            return pos;
+        }
+
+        void OnSignal(uint cmd, uint arg)
+        {
+            if (cmd == SGN_HEARTBEAT)
+            {
+                MsgStream ms = new MsgStream();
+                ms.WriteByte((int)Protocol_base._make_sgn_pkg_header(SGN_HEARTBEAT));
+                ms.WriteBytes(World.Now());
+                lock (_sendLock)
+                    _socket.Send(ms.OutByte());
+            }
+            else if (cmd == SGN_ASK_VER)
+                OnAskVersion();
+            else
+                _server.Log("tcp: signal " + cmd + " not answered");
+        }
+
+        void OnType(Dictionary<uint, Variant> dict)
+        {
+            foreach (KeyValuePair<uint, Variant> kv in dict)
+            {
+                Iclient_requst req = MessageHandler.Handler(kv.Value, kv.Key, message_define.C2S_TYPE_BASE_ID);
+                bool handled = false;
+                OnTypeRequest(req, ref handled);
+                if (!handled)
+                    _server.Log("tcp: type request " + (kv.Key + message_define.C2S_TYPE_BASE_ID) + " not answered");
+            }
+        }
+
+        /// <summary>
+        /// Login, roles and world count (GameSession.Roles.cs); leaves handled false for any other request.
+        /// </summary>
+        partial void OnTypeRequest(Iclient_requst req, ref bool handled);
+
+        partial void OnAskVersion();
+
+        void OnRpc(byte[] data)
+        {
+            BitsArray bits = new BitsArray();
+            byte[] rest = new byte[data.Length - 1];
+            Buffer.BlockCopy(data, 1, rest, 0, rest.Length);
+            bits.set_byte_ary(rest);
+            Iclient_requst req = MessageHandler.Handler(bits, data[0], message_define.C2S_RPC_BASE_ID);
+            if (_role == null)
+            {
+                _server.Log("tcp: rpc " + (data[0] + message_define.C2S_RPC_BASE_ID) + " before a role is in the world");
+                return;
+            }
+            switch (req)
+            {
+                case c2s_get_items m:
+                    OnGetItems(m);
+                    break;
+                case c2s_sell_item m:
+                    OnSell(m);
+                    break;
+                case c2s_use_uitem m:
+                    OnUse(m);
+                    break;
+                case c2s_split_item m:
+                    OnSplit(m);
+                    break;
+                case c2s_sort_pkg m:
+                    OnSort(m);
+                    break;
+                case c2s_delete_item m:
+                    OnDelete(m);
+                    break;
+                case c2s_begin_change_map m:
+                    OnBeginChangeMap(m);
+                    break;
+                case c2s_end_change_map m:
+                    OnEndChangeMap();
+                    break;
+                default:
+                    _server.Log("tcp: rpc " + (data[0] + message_define.C2S_RPC_BASE_ID) + " not answered");
+                    break;
+            }
+        }
+
+        // ---- the world ----
+
+        /// <summary>
+        /// The role enters the map it is on, with a new instance id.
+        /// </summary>
+        s2c_ret_map_change MapChange()
+        {
+            _iid = _world.NewIid();
+            s2c_ret_map_change msg = new s2c_ret_map_change();
+            msg.mapid = _role.map;
+            msg.iid = _iid;
+            msg.x = _role.x;
+            msg.y = _role.y;
+            msg.speed = _world.settings.newRole.speed;
+            msg.maxHp = _world.settings.newRole.hp;
+            msg.maxMp = _world.settings.newRole.mp;
+            return msg;
+        }
+
+        /// <summary>
+        /// A map that this one links to, or 0 for the way back to the start map.
+        /// </summary>
+        void OnBeginChangeMap(c2s_begin_change_map m)
+        {
+            uint to = m.gto == 0 ? _world.settings.newRole.map : m.gto;
+            s2c_begin_change_map_res res = new s2c_begin_change_map_res();
+            res.res = _world.MapExists(to) && (m.gto == 0 || _world.MapLinked(_role.map, to)) ? World.OK : World.ERR_REFUSED;
+            _pendingMap = res.res == World.OK ? to : 0;
+            Send(res);
+        }
+
+        void OnEndChangeMap()
+        {
+            if (_pendingMap == 0)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            _role.map = _pendingMap;
+            _role.x = _world.settings.newRole.x;
+            _role.y = _world.settings.newRole.y;
+            _pendingMap = 0;
+            Send(MapChange());
+        }
+
+        void Error(int res)
+        {
+            s2c_err_msg msg = new s2c_err_msg();
+            msg.res = res;
+            Send(msg);
+        }
+
+        // ---- the bag ----
+
+        static ItemInfo Info(BagItem item, ItemInfo info)
+        {
+            info.id = item.id;
+            info.tpid = item.tpid;
+            info.cnt = item.cnt;
+            info.bnd = item.bnd;
+            info.index = item.index;
+            return info;
+        }
+
+        /// <summary>
+        /// sold 0 is the bag: its stacks (from begin_idx to end_idx when asked), items and worn pieces apart. The
+        /// warehouse (2) and the temporary store (3) are empty.
+        /// </summary>
+        void OnGetItems(c2s_get_items m)
+        {
+            s2c_get_items_res res = new s2c_get_items_res();
+            res.sold = m.sold;
+            res.info = new itemInfo();
+            res.info.itm = new List<ItemInfo>();
+            res.info.eqp = new List<EquipInfo>();
+            if (m.sold == 0)
+            {
+                res.info.maxi = (uint)_world.settings.bagSize;
+                foreach (BagItem item in _role.bag)
+                {
+                    if (m.begin_idx > -1 && (item.index < m.begin_idx || item.index >= m.end_idx))
+                        continue;
+                    ItemConf conf = _world.Item(item.tpid);
+                    if (conf != null && conf.equip)
+                        res.info.eqp.Add((EquipInfo)Info(item, new EquipInfo()));
+                    else
+                        res.info.itm.Add(Info(item, new ItemInfo()));
+                }
+                res.info.begin_idx = (uint)Math.Max(m.begin_idx, 0);
+            }
+            res.info.total_cnt = (uint)(res.info.itm.Count + res.info.eqp.Count);
+            Send(res);
+        }
+
+        /// <summary>
+        /// The whole stack goes for its price; the bag change carries the stack that is gone and the money earned.
+        /// </summary>
+        void OnSell(c2s_sell_item m)
+        {
+            long earn = _world.Sell(_role, m.id);
+            s2c_sell_item_res res = new s2c_sell_item_res();
+            if (earn < 0)
+            {
+                res.res = (int)earn;
+                Send(res);
+                return;
+            }
+            s2c_item_change change = new s2c_item_change();
+            change.rmvids = new List<uint> { m.id };
+            change.gold = (int)earn;
+            Send(change);
+            res.res = World.OK;
+            res.id = m.id;
+            res.earn = (uint)earn;
+            Send(res);
+        }
+
+        /// <summary>
+        /// Uses one of the stack, or batch of them; the bag change carries the count left, or the stack that is gone.
+        /// </summary>
+        void OnUse(c2s_use_uitem m)
+        {
+            long left = _world.Use(_role, m.id, m.batch > 0 ? (uint)m.batch : 1);
+            s2c_use_uitem_res res = new s2c_use_uitem_res();
+            if (left < 0)
+            {
+                res.res = (int)left;
+                Send(res);
+                return;
+            }
+            s2c_item_change change = new s2c_item_change();
+            if (left == 0)
+                change.rmvids = new List<uint> { m.id };
+            else
+                change.modcnts = new List<modcnts> { new modcnts { id = m.id, cnt = (uint)left } };
+            Send(change);
+            res.res = World.OK;
+            Send(res);
+        }
+
+        void OnSplit(c2s_split_item m)
+        {
+            BagItem from, to;
+            s2c_split_item_res res = new s2c_split_item_res();
+            res.res = _world.Split(_role, m.id, m.spcnt, out from, out to);
+            if (res.res == World.OK)
+            {
+                res.frm = new s2c_split_item_res.frmC { id = from.id, cnt = from.cnt };
+                res.to = new s2c_split_item_res.toC { id = to.id, cnt = to.cnt };
+            }
+            Send(res);
+        }
+
+        /// <summary>
+        /// tp 0 sorts the bag and sends every stack's new slot; the warehouse (2) and temporary store (3) are empty.
+        /// </summary>
+        void OnSort(c2s_sort_pkg m)
+        {
+            s2c_item_change change = new s2c_item_change();
+            List<itmidx> idx = new List<itmidx>();
+            if (m.tp == 0)
+            {
+                _world.Sort(_role);
+                foreach (BagItem item in _role.bag)
+                    idx.Add(new itmidx { itemid = (int)item.id, itemidx = item.index });
+                change.pkgitmidx = idx;
+            }
+            else if (m.tp == 3)
+            {
+                change.tp = 3;
+                change.temprepoitmidx = idx;
+            }
+            else
+                change.repoitmidx = idx;
+            Send(change);
+        }
+
+        void OnDelete(c2s_delete_item m)
+        {
+            s2c_delete_item_res res = new s2c_delete_item_res();
+            res.res = _world.Delete(_role, m.id) ? World.OK : World.ERR_REFUSED;
+            res.id = m.id;
+            Send(res);
+        }
+    }
+}

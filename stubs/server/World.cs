@@ -1,0 +1,459 @@
+// Stands in for the game's server: its accounts, roles and bags in memory, the server tables it reads, and the rules
+// of the requests that the stand-in answers. Every method is called under the lock of the World.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text.Json;
+
+namespace ServerStandIn
+{
+    /// <summary>
+    /// The stand-in's settings (data/settings.json beside it).
+    /// </summary>
+    public class Settings
+    {
+        public int httpPort;
+        public int tcpPort;
+        public int releaseVersion;
+        public int svrClosed;
+        public string svrClosedTips;
+        public string hintContent;
+        public string gameConfigName;
+        public string tables;
+        public string assets;
+        public int bagSize;
+        public List<ServerEntry> servers;
+        public List<Announcement> announcement;
+        public NewRole newRole;
+
+        public class ServerEntry
+        {
+            public int sid;
+            public string srv_name;
+            public string srv_status;
+            public int combine_sid;
+            public string country;
+            public string lanname;
+        }
+
+        public class Announcement
+        {
+            public string type;
+            public string anouncement_content;
+        }
+
+        /// <summary>
+        /// What a new role starts with: its map and place there (the place a map change also puts it at), its level,
+        /// money, hp, mp and speed, its bag and what it wears.
+        /// </summary>
+        public class NewRole
+        {
+            public uint map;
+            public uint x;
+            public uint y;
+            public uint level;
+            public uint gold;
+            public uint hp;
+            public uint mp;
+            public uint speed;
+            public List<Stack> items;
+            public List<Worn> equip;
+        }
+
+        public class Stack
+        {
+            public uint tpid;
+            public uint cnt;
+        }
+
+        public class Worn
+        {
+            public uint tpid;
+            public uint pos;
+        }
+
+        public static Settings Load(string path)
+        {
+            return JsonSerializer.Deserialize<Settings>(File.ReadAllText(path), new JsonSerializerOptions { IncludeFields = true });
+        }
+    }
+
+    public class Account
+    {
+        public uint uid;
+        public string name;
+        public string password;
+        /// <summary>The last login's ticket, which the server list's entry urls carry.</summary>
+        public string ticket;
+        /// <summary>The last entry's token and server, which ask_login must bring.</summary>
+        public string token;
+        public int tokenSid;
+    }
+
+    public class BagItem
+    {
+        public uint id;
+        public uint tpid;
+        public uint cnt;
+        public bool bnd;
+        public int index;
+    }
+
+    public class Role
+    {
+        public int sid;
+        public uint uid;
+        public uint cid;
+        public string name;
+        public uint carr;
+        public uint sex;
+        public uint camp;
+        public uint level;
+        public uint exp;
+        public uint map;
+        public uint x;
+        public uint y;
+        public uint gold;
+        public uint crtm;
+        public uint last;
+        public List<BagItem> bag = new List<BagItem>();
+        public List<Settings.Worn> equip = new List<Settings.Worn>();
+        public uint nextItemId = 1;
+    }
+
+    /// <summary>
+    /// What the server's item table says of one item: the items of its "item" part are used up, those of its "equip"
+    /// part are worn; sellprice is what one of it sells for.
+    /// </summary>
+    public class ItemConf
+    {
+        public bool equip;
+        public uint sellprice;
+    }
+
+    public class World
+    {
+        public const int OK = 1;
+        /// <summary>The request is refused: no such role or item, too few of it, or a value out of range.</summary>
+        public const int ERR_REFUSED = -1;
+        /// <summary>The role name is taken on this server.</summary>
+        public const int ERR_NAME_TAKEN = -118;
+        /// <summary>The login's token is not the one the entry gave out.</summary>
+        public const int ERR_BAD_TOKEN = -161;
+        /// <summary>The bag has no free slot.</summary>
+        public const int ERR_BAG_FULL = -1101;
+
+        public readonly Settings settings;
+        public readonly string tablesDir;
+        readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
+        readonly List<Role> _roles = new List<Role>();
+        readonly Dictionary<uint, ItemConf> _items = new Dictionary<uint, ItemConf>();
+        readonly HashSet<uint> _carrs = new HashSet<uint>();
+        readonly Dictionary<uint, List<uint>> _mapLinks = new Dictionary<uint, List<uint>>();
+        uint _nextUid = 10001;
+        uint _nextCid = 1;
+        uint _nextIid = 0;
+
+        public World(Settings settings, string tablesDir)
+        {
+            this.settings = settings;
+            this.tablesDir = tablesDir;
+            using (JsonDocument doc = ReadTable("items"))
+            {
+                foreach (string part in new[] { "item", "equip" })
+                {
+                    JsonElement section;
+                    if (!doc.RootElement.TryGetProperty(part, out section))
+                        continue;
+                    foreach (JsonProperty p in section.EnumerateObject())
+                    {
+                        ItemConf conf = new ItemConf();
+                        conf.equip = part == "equip";
+                        conf.sellprice = Number(p.Value, "sellprice", 0);
+                        _items[uint.Parse(p.Name)] = conf;
+                    }
+                }
+            }
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                foreach (JsonProperty p in doc.RootElement.GetProperty("carr").EnumerateObject())
+                    _carrs.Add(uint.Parse(p.Name));
+            }
+            using (JsonDocument doc = ReadTable("maps"))
+            {
+                foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+                {
+                    List<uint> links = new List<uint>();
+                    JsonElement l;
+                    if (p.Value.TryGetProperty("links", out l))
+                        links.AddRange(l.EnumerateArray().Select(e => e.GetUInt32()));
+                    _mapLinks[uint.Parse(p.Name)] = links;
+                }
+            }
+        }
+
+        JsonDocument ReadTable(string name)
+        {
+            return JsonDocument.Parse(File.ReadAllBytes(TablePath(name)));
+        }
+
+        static uint Number(JsonElement e, string key, uint missing)
+        {
+            JsonElement v;
+            return e.TryGetProperty(key, out v) ? v.GetUInt32() : missing;
+        }
+
+        /// <summary>
+        /// The file of a server table (name.cxml), or null for a name that is not a plain table name.
+        /// </summary>
+        public string TablePath(string name)
+        {
+            if (string.IsNullOrEmpty(name) || !name.All(c => char.IsLetterOrDigit(c) || c == '_'))
+                return null;
+            return Path.Combine(tablesDir, name + ".cxml");
+        }
+
+        /// <summary>
+        /// A table's version: the time it was last written, in seconds since 1970.
+        /// </summary>
+        public uint TableVersion(string name)
+        {
+            return (uint)new DateTimeOffset(File.GetLastWriteTimeUtc(TablePath(name))).ToUnixTimeSeconds();
+        }
+
+        public static uint Now()
+        {
+            return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        static string NewSecret()
+        {
+            return Convert.ToHexString(RandomNumberGenerator.GetBytes(16)).ToLowerInvariant();
+        }
+
+        public Settings.ServerEntry Server(int sid)
+        {
+            return settings.servers.FirstOrDefault(s => s.sid == sid);
+        }
+
+        public ItemConf Item(uint tpid)
+        {
+            ItemConf conf;
+            return _items.TryGetValue(tpid, out conf) ? conf : null;
+        }
+
+        public bool MapExists(uint map)
+        {
+            return _mapLinks.ContainsKey(map);
+        }
+
+        public bool MapLinked(uint from, uint to)
+        {
+            List<uint> links;
+            return _mapLinks.TryGetValue(from, out links) && links.Contains(to);
+        }
+
+        // ---- accounts ----
+
+        /// <summary>
+        /// A new account; false when the name is empty or taken, or the password is empty.
+        /// </summary>
+        public bool Register(string name, string password)
+        {
+            if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(password) || _accounts.ContainsKey(name))
+                return false;
+            Account a = new Account();
+            a.uid = _nextUid++;
+            a.name = name;
+            a.password = password;
+            _accounts[name] = a;
+            return true;
+        }
+
+        /// <summary>
+        /// The account with this name and password, with a new ticket; null when there is none.
+        /// </summary>
+        public Account Login(string name, string password)
+        {
+            Account a;
+            if (name == null || !_accounts.TryGetValue(name, out a) || a.password != password)
+                return null;
+            a.ticket = NewSecret();
+            return a;
+        }
+
+        /// <summary>
+        /// A new token for the account whose ticket this is, on a server of the list; null when the ticket or the
+        /// server is wrong.
+        /// </summary>
+        public Account Enter(uint uid, string ticket, int sid)
+        {
+            Account a = _accounts.Values.FirstOrDefault(x => x.uid == uid);
+            if (a == null || a.ticket == null || a.ticket != ticket || Server(sid) == null)
+                return null;
+            a.token = NewSecret();
+            a.tokenSid = sid;
+            return a;
+        }
+
+        /// <summary>
+        /// The account whose last entry gave out this token; null for any other.
+        /// </summary>
+        public Account CheckToken(uint uid, string token)
+        {
+            Account a = _accounts.Values.FirstOrDefault(x => x.uid == uid);
+            if (a == null || a.token == null || a.token != token)
+                return null;
+            return a;
+        }
+
+        // ---- roles ----
+
+        public List<Role> Roles(Account a, int sid)
+        {
+            return _roles.Where(r => r.uid == a.uid && r.sid == sid).ToList();
+        }
+
+        public Role RoleOf(Account a, int sid, uint cid)
+        {
+            return _roles.FirstOrDefault(r => r.uid == a.uid && r.sid == sid && r.cid == cid);
+        }
+
+        /// <summary>
+        /// A new role of the account on the server, as settings.newRole sets it up; the result code says why not.
+        /// </summary>
+        public int CreateRole(Account a, int sid, string name, uint carr, uint sex, uint camp, out Role role)
+        {
+            role = null;
+            if (string.IsNullOrEmpty(name) || !_carrs.Contains(carr) || sex > 1 || camp > 3)
+                return ERR_REFUSED;
+            if (_roles.Any(r => r.sid == sid && r.name == name))
+                return ERR_NAME_TAKEN;
+            Settings.NewRole n = settings.newRole;
+            role = new Role();
+            role.sid = sid;
+            role.uid = a.uid;
+            role.cid = _nextCid++;
+            role.name = name;
+            role.carr = carr;
+            role.sex = sex;
+            role.camp = camp;
+            role.level = n.level;
+            role.map = n.map;
+            role.x = n.x;
+            role.y = n.y;
+            role.gold = n.gold;
+            role.crtm = Now();
+            foreach (Settings.Stack s in n.items)
+                AddItem(role, s.tpid, s.cnt);
+            role.equip.AddRange(n.equip);
+            _roles.Add(role);
+            return OK;
+        }
+
+        public bool DeleteRole(Account a, int sid, uint cid)
+        {
+            return _roles.Remove(RoleOf(a, sid, cid));
+        }
+
+        /// <summary>
+        /// The next instance id on the maps (12 bits, never 0).
+        /// </summary>
+        public uint NewIid()
+        {
+            _nextIid = _nextIid % 4095 + 1;
+            return _nextIid;
+        }
+
+        // ---- bags ----
+
+        public BagItem Find(Role role, uint id)
+        {
+            return role.bag.FirstOrDefault(i => i.id == id);
+        }
+
+        /// <summary>
+        /// A new stack in the first free slot; null when the bag is full.
+        /// </summary>
+        public BagItem AddItem(Role role, uint tpid, uint cnt)
+        {
+            if (role.bag.Count >= settings.bagSize)
+                return null;
+            int index = 0;
+            while (role.bag.Any(i => i.index == index))
+                index++;
+            BagItem item = new BagItem();
+            item.id = role.nextItemId++;
+            item.tpid = tpid;
+            item.cnt = cnt;
+            item.index = index;
+            role.bag.Add(item);
+            return item;
+        }
+
+        /// <summary>
+        /// Sells the whole stack for its table price; the earnings, or a result code below 0.
+        /// </summary>
+        public long Sell(Role role, uint id)
+        {
+            BagItem item = Find(role, id);
+            ItemConf conf = item == null ? null : Item(item.tpid);
+            if (item == null || conf == null || item.cnt == 0)
+                return ERR_REFUSED;
+            uint earn = conf.sellprice * item.cnt;
+            role.gold += earn;
+            role.bag.Remove(item);
+            return earn;
+        }
+
+        /// <summary>
+        /// Uses up count of an item of the table's "item" part; what is left of the stack, or a result code below 0.
+        /// </summary>
+        public long Use(Role role, uint id, uint count)
+        {
+            BagItem item = Find(role, id);
+            ItemConf conf = item == null ? null : Item(item.tpid);
+            if (item == null || conf == null || conf.equip || count == 0 || item.cnt < count)
+                return ERR_REFUSED;
+            item.cnt -= count;
+            if (item.cnt == 0)
+                role.bag.Remove(item);
+            return item.cnt;
+        }
+
+        /// <summary>
+        /// Takes count off a stack into a new one in the first free slot.
+        /// </summary>
+        public int Split(Role role, uint id, uint count, out BagItem from, out BagItem to)
+        {
+            from = Find(role, id);
+            to = null;
+            if (from == null || count == 0 || count >= from.cnt)
+                return ERR_REFUSED;
+            to = AddItem(role, from.tpid, count);
+            if (to == null)
+                return ERR_BAG_FULL;
+            to.bnd = from.bnd;
+            from.cnt -= count;
+            return OK;
+        }
+
+        public bool Delete(Role role, uint id)
+        {
+            return role.bag.Remove(Find(role, id));
+        }
+
+        /// <summary>
+        /// Puts the bag in order of item and stack id, in slots from 0.
+        /// </summary>
+        public void Sort(Role role)
+        {
+            List<BagItem> sorted = role.bag.OrderBy(i => i.tpid).ThenBy(i => i.id).ToList();
+            for (int i = 0; i < sorted.Count; i++)
+                sorted[i].index = i;
+            role.bag = sorted;
+        }
+    }
+}
