@@ -7,7 +7,6 @@ using System.IO;
 using UnityEngine;
 using XLua;
 using UnityEngine.SceneManagement;
-using UnityEngine.Networking;
 using Object = UnityEngine.Object;
 using Mogo.Util;
 using NetSocket;

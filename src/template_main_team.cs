@@ -1,5 +1,6 @@
 using Cross;
 using NetSocket;
+using NetSocket.Request;
 using UnityEngine;
 using System;
 using XLua;

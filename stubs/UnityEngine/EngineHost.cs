@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -45,6 +46,8 @@ namespace UnityEngine
         // Every behaviour that the frame loop updates, in the order they were added.
         static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         static float s_FixedAccumulator;
+        // As in the engine, the frame thread has a synchronization context whose posts run in the frame's Update phase.
+        static readonly FrameContext s_Context = new FrameContext();
 
         /// <summary>Runs one frame: scene loads, Start, FixedUpdate, Update, coroutines, Invoke, LateUpdate, end-of-frame routines, destroys.</summary>
         public static void RunFrame()
@@ -55,6 +58,7 @@ namespace UnityEngine
             Time.s_UnscaledTime += Time.s_UnscaledDeltaTime;
             Time.s_Time += Time.s_DeltaTime;
 
+            SynchronizationContext.SetSynchronizationContext(s_Context);
             SceneManager.RunPendingLoads();
 
             MonoBehaviour[] all = s_Behaviours.ToArray();
@@ -80,6 +84,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in all)
                 if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) Call(b, "Update");
 
+            s_Context.RunPosted();
             StepCoroutines(all, c => !c.WaitsForEndOfFrame && !c.WaitsForFixedUpdate);
             RunInvokes(all);
 
@@ -101,6 +106,7 @@ namespace UnityEngine
             s_Behaviours.Clear();
             s_Destroys.Clear();
             s_FixedAccumulator = 0f;
+            s_Context.Clear();
             SceneManager.Reset();
             Time.Reset();
             QuitRequested = false;
@@ -270,5 +276,31 @@ namespace UnityEngine
             b.CancelInvoke();
             s_Behaviours.Remove(b);
         }
+    }
+
+    // The frame thread's synchronization context: Post queues the callback for the next Update phase.
+    sealed class FrameContext : SynchronizationContext
+    {
+        readonly Queue<KeyValuePair<SendOrPostCallback, object>> m_Posted = new Queue<KeyValuePair<SendOrPostCallback, object>>();
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            lock (m_Posted) m_Posted.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+        }
+
+        public override SynchronizationContext CreateCopy() { return this; }
+
+        internal void RunPosted()
+        {
+            KeyValuePair<SendOrPostCallback, object>[] due;
+            lock (m_Posted) { due = m_Posted.ToArray(); m_Posted.Clear(); }
+            foreach (KeyValuePair<SendOrPostCallback, object> p in due)
+            {
+                try { p.Key(p.Value); }
+                catch (Exception e) { Debug.LogException(e); }
+            }
+        }
+
+        internal void Clear() { lock (m_Posted) m_Posted.Clear(); }
     }
 }
