@@ -1,72 +1,112 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
-using System.Text;
-using Cross;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The steps of the config load that are in the build so far, on the shipped StreamingAssets
-/// files: the client XML tables, the server tables and the language CSV.
+/// The config load job: LoadConfigManager.LoadFromLocal on the desktop path, where
+/// CfgDatabase.LoadAll builds every table from the config server's do.php and the client XML
+/// files, and the language table comes from the shipped CSV.
 /// </summary>
 public class ConfigTests
 {
-    static byte[] Shipped(string path)
+    static string StreamingAssets()
     {
         for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
         {
-            string file = Path.Combine(dir.FullName, "StreamingAssets", path);
-            if (File.Exists(file))
-                return File.ReadAllBytes(file);
+            string path = Path.Combine(dir.FullName, "StreamingAssets");
+            if (Directory.Exists(Path.Combine(path, "DataBase")))
+                return path;
         }
-        throw new FileNotFoundException(path);
+        throw new DirectoryNotFoundException("StreamingAssets");
+    }
+
+    /// <summary>
+    /// do.php on loopback: get_conf&amp;name=X, get_mons and get_maps answer the table file of
+    /// that name from the server tables' folder.
+    /// </summary>
+    sealed class ConfigServer : IDisposable
+    {
+        readonly HttpListener _listener = new HttpListener();
+        public readonly string Url;
+
+        public ConfigServer(string tables)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Url = "http://127.0.0.1:" + port + "/do.php";
+            _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            _listener.Start();
+            new Thread(() =>
+            {
+                while (_listener.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = _listener.GetContext(); }
+                    catch (Exception) { return; }
+                    string query = ctx.Request.Url.Query;
+                    string name = query.Contains("get_mons") ? "mons" : query.Contains("get_maps") ? "maps" : ctx.Request.QueryString["name"];
+                    string file = Path.Combine(tables, name + ".cxml");
+                    byte[] body = File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
+                    ctx.Response.StatusCode = body.Length > 0 ? 200 : 404;
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+        }
     }
 
     [Fact]
-    public void ClientXmlBecomesOrderedDictionariesWithRepeatedChildrenAsArrays()
+    public void LoadFromLocalFillsTheServerAndClientTables()
     {
-        var conf = new ClientGeneralConfig();
-        conf._loadConifg(Shipped("DataBase/general.xml"));
+        EngineHost.Reset();
+        EngineHost.StreamingAssetsPath = StreamingAssets();
+        using (var server = new ConfigServer(Path.Combine(EngineHost.StreamingAssetsPath, "assetbundles_android", "config")))
+        {
+            SystemManager.sid = 1;
+            SystemManager.server_config_url = server.Url;
 
-        Variant cfgs = conf.conf["common"][0]["cfg"];
-        Assert.True(cfgs.isArr);
-        Assert.Equal(4, cfgs.Count);
-        Assert.Null(cfgs[0]._udct);
-        Assert.Equal(new[] { "id", "val" }, cfgs[0].StrKeys.ToArray());
-        Assert.Equal("no_comlete_mis", cfgs[3]["id"]._str);
-        Assert.Equal("3,4", cfgs[3]["val"]._str);
+            GameObject game = new GameObject("GameManager");
+            game.AddComponent<CfgDatabase>().dbObjs = new List<GameObject>();
+            game.AddComponent<GameManager>();
+            game.AddComponent<DLManager>();
+            SystemManager system = game.AddComponent<SystemManager>();
+            system.SetDatabase(new GameObject("DataBase").AddComponent<DataBase>());
+            system.BindDB();
+            LoadConfigManager loader = game.AddComponent<LoadConfigManager>();
+
+            bool done = false;
+            loader.StartCoroutine(Run(loader, () => done = true));
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!done && clock.Elapsed < TimeSpan.FromSeconds(30))
+                EngineHost.RunFrame();
+            Assert.True(done);
+
+            Assert.Equal("Healing Potion", CfgDatabase.svrItemConfig.get_item_conf(1001).GetStr("itemname"));
+            Assert.Equal("Boar King", CfgDatabase.svrMonsterConfig.get_monster_data(3002).name);
+            Assert.Equal(600, CfgDatabase.svrLevelConfig.get_level_data(101u).tm);
+            Assert.Equal("30", CfgDatabase.clientGeneralConfig.GetCommonConf("curlvl"));
+            Assert.Equal("Connecting to the server...", SystemManager.database.GetLanguagePark("systemprompt", "0"));
+        }
+        EngineHost.Reset();
     }
 
-    [Fact]
-    public void ServerTableKeepsIntKeysAndValueKinds()
+    static IEnumerator Run(LoadConfigManager loader, Action done)
     {
-        var items = new SvrItemsConfig();
-        items.LoadItemConfig(Shipped("assetbundles_android/config/items.cxml"));
-
-        Variant item = items._svrConfig["item"];
-        Assert.True(item.isIntkeyDct);
-        Assert.Equal(new[] { 1001, 1002 }, item.IntKeys.ToArray());
-        Assert.True(item[1001]["mul"].isInteger);
-        Assert.Equal("Healing Potion", item[1001]["itemname"]._str);
-        Assert.Equal(new[] { "item", "equip" }, items._svrConfig.StrKeys.ToArray());
-
-        // Empty containers and nulls are left out, so the record keeps its defaults.
-        var table = new SvrLevelConfig();
-        table.LoadLevelConfig(Encoding.UTF8.GetBytes("{\"lvl\":{\"1\":{\"tpid\":1,\"map\":[],\"pvp\":{},\"x\":null}}}"));
-        Assert.Equal(new[] { "tpid" }, table._svrConfig["lvl"][1].StrKeys.ToArray());
-    }
-
-    [Fact]
-    public void CsvRowsFillMappedColumnsAndQuotedCells()
-    {
-        LanguagePackConfig[] rows = CsvImporter.Parser<LanguagePackConfig>(Shipped("DataBase/LanguagePack.csv"));
-        Assert.Contains(rows, r => r.id == "UI_Character_create" && r.key == "entergame" && r.val == "Enter Game");
-
-        byte[] csv = Encoding.UTF8.GetBytes("\uFEFFval,id,other\r\n\"a, \"\"b\"\"\nc\",s1,x\r\n,s2,\n");
-        rows = CsvImporter.Parser<LanguagePackConfig>(csv);
-        Assert.Equal(2, rows.Length);
-        Assert.Equal("a, \"b\"\nc", rows[0].val);
-        Assert.Equal("s1", rows[0].id);
-        Assert.Null(rows[1].val);
-        Assert.Null(rows[1].key);
+        yield return loader.StartCoroutine(loader.LoadFromLocal());
+        done();
     }
 }
