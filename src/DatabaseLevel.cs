@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -26,5 +27,139 @@ public class DatabaseLevel : MonoBehaviour
 	public cfg_level_lvl get_level_data(int ltpid)
 	{
 		return get_level_data((uint)ltpid);
+	}
+
+	/// <summary>
+	/// Whether the map belongs to a level (is one of a level's maps).
+	/// </summary>
+	public bool is_level_map(uint mapid)
+	{
+		foreach (cfg_level_lvl lvl in data.lvl.Values)
+		{
+			if (lvl.map.Exists(m => m.id == (int)mapid))
+				return true;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Whether a role of that level and carr level may enter the level at that difficulty: the
+	/// difficulty's level and carrlvl checks (min, max, equal where set) must pass.
+	/// </summary>
+	public bool isEnterLevel(uint ltpid, int level, int carrlvl, int diff)
+	{
+		cfg_level_lvl lvl = get_level_data(ltpid);
+		cfg_level_diff_lvl conf;
+		if (lvl == null || !lvl.diff_lvl.TryGetValue(diff, out conf))
+			return false;
+		foreach (cfg_attchk_base chk in conf.attchk)
+		{
+			int val;
+			if (chk.name == "level")
+				val = level;
+			else if (chk.name == "carrlvl")
+				val = carrlvl;
+			else
+				continue;
+			if (!cfg_root_base.IsNullValue(chk.min) && val < chk.min)
+				return false;
+			if (!cfg_root_base.IsNullValue(chk.max) && val > chk.max)
+				return false;
+			if (!cfg_root_base.IsNullValue(chk.equal) && val != chk.equal)
+				return false;
+		}
+		return true;
+	}
+
+	public cfg_level_lvlmis get_levelmis_info(int id)
+	{
+		cfg_level_lvlmis ret;
+		data.lvlmis.TryGetValue(id, out ret);
+		return ret;
+	}
+
+	/// <summary>
+	/// The tower floor (lvlmis) that is played in the level ltpid; null when it is none.
+	/// </summary>
+	public cfg_level_lvlmis get_levelmis_data(uint ltpid)
+	{
+		foreach (cfg_level_lvlmis mis in data.lvlmis.Values)
+		{
+			if (mis.tpid == (int)ltpid)
+				return mis;
+		}
+		return null;
+	}
+
+	public int get_levelmis_datalen()
+	{
+		return data.lvlmis.Count;
+	}
+
+	/// <summary>
+	/// The floors of a chapter in their order (idx); null when the chapter has none.
+	/// </summary>
+	public List<cfg_level_lvlmis> get_levelmis_byChapter(uint chapter)
+	{
+		List<cfg_level_lvlmis> ret = data.lvlmis.ValueList.FindAll(m => m.chapter == (int)chapter);
+		if (ret.Count == 0)
+			return null;
+		ret.Sort((a, b) => a.idx.CompareTo(b.idx));
+		return ret;
+	}
+
+	/// <summary>
+	/// The floor number of a tower floor within its chapter, from 1.
+	/// </summary>
+	public uint GetLevelMisFloor(cfg_level_lvlmis mis)
+	{
+		List<cfg_level_lvlmis> floors = get_levelmis_byChapter((uint)mis.chapter);
+		return floors == null ? 0u : (uint)(floors.IndexOf(mis) + 1);
+	}
+
+	public int GetlvlmisLine(uint id)
+	{
+		cfg_level_lvlmis mis = get_levelmis_info((int)id);
+		return mis != null ? mis.line : 0;
+	}
+
+	public cfg_level_clan_territory get_clan_territory(uint id)
+	{
+		cfg_level_clan_territory ret;
+		data.clan_territory.TryGetValue((int)id, out ret);
+		return ret;
+	}
+
+	public cfg_level_arena_dict GetArenaConf()
+	{
+		return data.arena;
+	}
+
+	/// <summary>
+	/// The map mapid of a level's difficulty; null when it has none.
+	/// </summary>
+	public cfg_level_diff_lvl_map GetLevelMapById(uint ltpid, uint diff, uint mapid)
+	{
+		cfg_level_lvl lvl = get_level_data(ltpid);
+		cfg_level_diff_lvl conf;
+		if (lvl == null || !lvl.diff_lvl.TryGetValue((int)diff, out conf))
+			return null;
+		return conf.map.Find(m => m.id == (int)mapid);
+	}
+
+	/// <summary>
+	/// The map that the map mapid of a level's difficulty leads on to (its first direct entry).
+	/// </summary>
+	public cfg_level_dir_enter_km GetLevelNextMapById(uint ltpid, uint diff, uint mapid)
+	{
+		cfg_level_diff_lvl_map map = GetLevelMapById(ltpid, diff, mapid);
+		if (map == null)
+			return null;
+		foreach (cfg_level_dir_enter enter in map.dir_enter)
+		{
+			if (enter.km.Count > 0)
+				return enter.km[0];
+		}
+		return null;
 	}
 }
