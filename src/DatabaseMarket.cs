@@ -48,4 +48,35 @@ public class DatabaseMarket : MonoBehaviour
 	{
 		return data.hsell;
 	}
+
+	public cfg_market_sell get_market_sellitem_by_tpid(int tpid)
+	{
+		return data.sell.ValueList.Find(s => s.item_id == tpid);
+	}
+
+	public cfg_market_bndsell get_market_bnd_by_tpid(int tpid)
+	{
+		return data.bndsell.ValueList.Find(s => s.item_id == tpid);
+	}
+
+	public cfg_market_hsell get_market_hexp_by_tpid(int tpid)
+	{
+		return data.hsell.ValueList.Find(s => s.item_id == tpid);
+	}
+
+	/// <summary>
+	/// The markets that sell the item, one bit each: 1 the ingot shop (sell), 8 the honour shop
+	/// (hsell), 16 the bound-ingot shop (bndsell); 16 alone means it is bought with bound ingots only.
+	/// </summary>
+	public int IsMultiType(int tpid)
+	{
+		int tp = 0;
+		if (get_market_sellitem_by_tpid(tpid) != null)
+			tp |= 1;
+		if (get_market_hexp_by_tpid(tpid) != null)
+			tp |= 8;
+		if (get_market_bnd_by_tpid(tpid) != null)
+			tp |= 16;
+		return tp;
+	}
 }
