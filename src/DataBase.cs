@@ -20,6 +20,40 @@ public class DataBase : MonoBehaviour
     public LoadingTips[] LoadingTips = new LoadingTips[0];
     public SystemSettingConfig[] SystemSettingConfigs = new SystemSettingConfig[0];
     public ShieldWord[] ShieldWords = new ShieldWord[0];
+    public OpenSystemData[] OpenSystemDatas = new OpenSystemData[0];
+    public OpenSystemPageData[] OpenSystemPageDatas = new OpenSystemPageData[0];
+    public FestivalAcitveData[] FestivalAcitveDatas = new FestivalAcitveData[0];
+    public GuildData[] GuildDatas = new GuildData[0];
+    public GuildData[] EXGuildDatas = new GuildData[0];
+    public ActiveIconData[] ActiveIconDatas = new ActiveIconData[0];
+    public Rechargeinfo[] Recharges = new Rechargeinfo[0];
+    public Questions[] questioinsAs = new Questions[0];
+    public Questions[] questioinsBs = new Questions[0];
+    public LoadingTips[] PandaTalkTipsConfigs = new LoadingTips[0];
+    public Surname[] Surnames = new Surname[0];
+    public NameColor[] NameColors = new NameColor[0];
+    public HeadColorConifg[] HeadColors = new HeadColorConifg[0];
+    public MonsterModel[] MonsterModels = new MonsterModel[0];
+    public NpcModel[] NpcModels = new NpcModel[0];
+    public ItemModel[] ItemModels = new ItemModel[0];
+    public MountModel[] MountModels = new MountModel[0];
+    public PlayerAndEquipModel[] PlayerModels = new PlayerAndEquipModel[0];
+    public Monster[] Monsters = new Monster[0];
+    public NpcData[] Npcs = new NpcData[0];
+    public ArtRes[] ArtResList = new ArtRes[0];
+    public AtlasCtrlConfig[] AtlasConfigs = new AtlasCtrlConfig[0];
+    public ShakeParamConfig[] ShakeParamConfigs = new ShakeParamConfig[0];
+    public CameraViewParamConfig[] CameraViewParamConfigs = new CameraViewParamConfig[0];
+    public LockBossCameraConfig[] LockBossCameraConfigs = new LockBossCameraConfig[0];
+    public CameraCurve[] CameraCurves = new CameraCurve[0];
+
+    public Dictionary<int, Monster> monsterIndexs = new Dictionary<int, Monster>();
+    public Dictionary<int, NpcData> npcIndexs = new Dictionary<int, NpcData>();
+    public Dictionary<int, ShakeParamConfig> shakeParamConfigList = new Dictionary<int, ShakeParamConfig>();
+    public Dictionary<int, CameraViewParamConfig> cmViewParamCongfiglist = new Dictionary<int, CameraViewParamConfig>();
+    public List<string> Surname_surname_list = new List<string>();
+    public List<string> Surname_boyname_List = new List<string>();
+    public List<string> Surname_girlname_List = new List<string>();
 
     private Dictionary<string, Dictionary<string, string>> _languages;
 
@@ -29,6 +63,18 @@ public class DataBase : MonoBehaviour
     {
         [ColumnMapping(new []{"word"})]
         public string word;
+    }
+
+    /// <summary>A row of the random-name table (Surname.csv): a family name, a boy's and a girl's name, each may be empty.</summary>
+    [System.Serializable]
+    public class Surname
+    {
+        [ColumnMapping(new []{"surname"})]
+        public string surname;
+        [ColumnMapping(new []{"boyname"})]
+        public string boyname;
+        [ColumnMapping(new []{"girlname"})]
+        public string girlname;
     }
 
     /// <summary>
@@ -49,6 +95,62 @@ public class DataBase : MonoBehaviour
             LoadingTips = Load<LoadingTips>("LoadingTips");
             SystemSettingConfigs = Load<SystemSettingConfig>("SystemSetting");
             ShieldWords = Load<ShieldWord>("ShieldWords");
+            OpenSystemDatas = Load<OpenSystemData>("OpenSystem");
+            OpenSystemPageDatas = Load<OpenSystemPageData>("OpenSystemPage");
+            FestivalAcitveDatas = Load<FestivalAcitveData>("FestivalActive");
+            GuildDatas = Load<GuildData>("Guild");
+            EXGuildDatas = Load<GuildData>("EXGuild");
+            ActiveIconDatas = Load<ActiveIconData>("ActiveIcon");
+            Recharges = Load<Rechargeinfo>("Recharge");
+            questioinsAs = Load<Questions>("QuestionsA");
+            questioinsBs = Load<Questions>("QuestionsB");
+            PandaTalkTipsConfigs = Load<LoadingTips>("PandaTalkTips");
+            Surnames = Load<Surname>("Surname");
+            NameColors = Load<NameColor>("NameColor");
+            HeadColors = Load<HeadColorConifg>("HeadColor");
+            MonsterModels = Load<MonsterModel>("MonsterModel");
+            NpcModels = Load<NpcModel>("NpcModel");
+            ItemModels = Load<ItemModel>("ItemModel");
+            MountModels = Load<MountModel>("MountModel");
+            PlayerModels = Load<PlayerAndEquipModel>("PlayerModel");
+            Monsters = Load<Monster>("Monster");
+            Npcs = Load<NpcData>("Npc");
+            ArtResList = Load<ArtRes>("ArtRes");
+            AtlasConfigs = Load<AtlasCtrlConfig>("AtlasCtrl");
+            ShakeParamConfigs = Load<ShakeParamConfig>("ShakeParam");
+            CameraViewParamConfigs = Load<CameraViewParamConfig>("CameraViewParam");
+            LockBossCameraConfigs = Load<LockBossCameraConfig>("LockBossCamera");
+            CameraCurves = Load<CameraCurve>("CameraCurve");
+        }
+
+        monsterIndexs = new Dictionary<int, Monster>();
+        foreach (Monster row in Monsters)
+        {
+            monsterIndexs[row.id] = row;
+        }
+        npcIndexs = new Dictionary<int, NpcData>();
+        foreach (NpcData row in Npcs)
+        {
+            npcIndexs[row.id] = row;
+        }
+        shakeParamConfigList = new Dictionary<int, ShakeParamConfig>();
+        foreach (ShakeParamConfig row in ShakeParamConfigs)
+        {
+            shakeParamConfigList[row.ShakeLevel] = row;
+        }
+        cmViewParamCongfiglist = new Dictionary<int, CameraViewParamConfig>();
+        foreach (CameraViewParamConfig row in CameraViewParamConfigs)
+        {
+            cmViewParamCongfiglist[row.CameraMoveID] = row;
+        }
+        Surname_surname_list = new List<string>();
+        Surname_boyname_List = new List<string>();
+        Surname_girlname_List = new List<string>();
+        foreach (Surname row in Surnames)
+        {
+            if (!string.IsNullOrEmpty(row.surname)) Surname_surname_list.Add(row.surname);
+            if (!string.IsNullOrEmpty(row.boyname)) Surname_boyname_List.Add(row.boyname);
+            if (!string.IsNullOrEmpty(row.girlname)) Surname_girlname_List.Add(row.girlname);
         }
 
         _languages = new Dictionary<string, Dictionary<string, string>>();
@@ -162,5 +264,140 @@ public class DataBase : MonoBehaviour
             }
         }
         return text;
+    }
+
+    /// <summary>
+    /// The opening condition of page page of the system type; null when the table has none.
+    /// </summary>
+    public OpenSystemPageData getOpenSystemPageDataById(int type, int page)
+    {
+        return System.Array.Find(OpenSystemPageDatas, d => d.SystemType == type && d.SystemPage == page);
+    }
+
+    public FestivalAcitveData[] getFestivalActiveDatasbyType(int type)
+    {
+        return System.Array.FindAll(FestivalAcitveDatas, d => d.activeType == type);
+    }
+
+    /// <summary>
+    /// The step index of the guide guildId.
+    /// </summary>
+    public GuildData GetGuildDataByID(int guildId, int index)
+    {
+        return System.Array.Find(GuildDatas, d => d.GuildID == guildId && d.GuildIndex == index);
+    }
+
+    /// <summary>
+    /// The experience guide that opens at that level with that mission.
+    /// </summary>
+    public GuildData GetEXGuildDataByID(int level, int missionId)
+    {
+        return System.Array.Find(EXGuildDatas, d => d.OpenLevel == level && d.OpenTaskID1 == missionId);
+    }
+
+    public ActiveIconData GetActiveIconByID(int taskId)
+    {
+        return System.Array.Find(ActiveIconDatas, d => d.TaskID == taskId);
+    }
+
+    public Rechargeinfo GetRechargeIndex(int id)
+    {
+        return System.Array.Find(Recharges, d => d.id == id);
+    }
+
+    /// <summary>
+    /// The panda's lines for a role of that level; null when none fits.
+    /// </summary>
+    public List<LoadingTips> PandaTalkTips(int level)
+    {
+        List<LoadingTips> ret = new List<LoadingTips>(System.Array.FindAll(PandaTalkTipsConfigs, t => t.minlevel <= level && level <= t.maxlevel));
+        return ret.Count > 0 ? ret : null;
+    }
+
+    /// <summary>
+    /// The colour tag of name colour i; empty when the table has none.
+    /// </summary>
+    public string GetNameColor(int i)
+    {
+        return i >= 0 && i < NameColors.Length ? NameColors[i].color : string.Empty;
+    }
+
+    public HeadColorConifg GetHeadColor(int job, int kind)
+    {
+        return System.Array.Find(HeadColors, c => c.JobId == job && c.ColorKindID == kind);
+    }
+
+    /// <summary>
+    /// A model of any kind, from the first model table that has the id.
+    /// </summary>
+    public BaseModelTemplate GetModle(int id)
+    {
+        foreach (BaseModelTemplate[] table in new BaseModelTemplate[][] { PlayerModels, MonsterModels, NpcModels, ItemModels, MountModels })
+        {
+            BaseModelTemplate model = System.Array.Find(table, m => m.id == id);
+            if (model != null)
+            {
+                return model;
+            }
+        }
+        return null;
+    }
+
+    public PlayerAndEquipModel GetPlayerModel(int id)
+    {
+        return System.Array.Find(PlayerModels, m => m.id == id);
+    }
+
+    public Monster GetMonster(int id)
+    {
+        Monster ret;
+        monsterIndexs.TryGetValue(id, out ret);
+        return ret;
+    }
+
+    public NpcData GetNpcDataById(int id)
+    {
+        NpcData ret;
+        npcIndexs.TryGetValue(id, out ret);
+        return ret;
+    }
+
+    public NpcData GetNpcDataByType(int id)
+    {
+        return GetNpcDataById(id);
+    }
+
+    public ArtRes GetArtRes(string matName)
+    {
+        return System.Array.Find(ArtResList, r => r.matName == matName);
+    }
+
+    public AtlasCtrlConfig GetAtlasConfig(string atlasName)
+    {
+        return System.Array.Find(AtlasConfigs, a => a.atlasName == atlasName);
+    }
+
+    public ShakeParamConfig GetShakeParam(int level)
+    {
+        ShakeParamConfig ret;
+        shakeParamConfigList.TryGetValue(level, out ret);
+        return ret;
+    }
+
+    public CameraViewParamConfig GetCameraViewParam(int moveId)
+    {
+        CameraViewParamConfig ret;
+        cmViewParamCongfiglist.TryGetValue(moveId, out ret);
+        return ret;
+    }
+
+    public LockBossCameraConfig GetLockBossCameraConfig(int level)
+    {
+        return System.Array.Find(LockBossCameraConfigs, c => c.ShakeLevel == level);
+    }
+
+    public CameraCurve GetCameraCurve(int id)
+    {
+        return System.Array.Find(CameraCurves, c => c.curveID == id);
     }
 }
