@@ -8,7 +8,7 @@ using UnityEngine;
 /// bundle). GetLanguagePark is the language-string table: LanguagePack.csv, one string a row,
 /// found by its section (column id) and key.
 /// </summary>
-public class DataBase : MonoBehaviour
+public partial class DataBase : MonoBehaviour
 {
     public bool disableCsvImporter = false;
     public bool loadDataBaseFromStreamingAsset = true;
@@ -20,11 +20,7 @@ public class DataBase : MonoBehaviour
     public LoadingTips[] LoadingTips = new LoadingTips[0];
     public SystemSettingConfig[] SystemSettingConfigs = new SystemSettingConfig[0];
     public ShieldWord[] ShieldWords = new ShieldWord[0];
-    public OpenSystemData[] OpenSystemDatas = new OpenSystemData[0];
     public OpenSystemPageData[] OpenSystemPageDatas = new OpenSystemPageData[0];
-    public FestivalAcitveData[] FestivalAcitveDatas = new FestivalAcitveData[0];
-    public GuildData[] GuildDatas = new GuildData[0];
-    public GuildData[] EXGuildDatas = new GuildData[0];
     public ActiveIconData[] ActiveIconDatas = new ActiveIconData[0];
     public Rechargeinfo[] Recharges = new Rechargeinfo[0];
     public Questions[] questioinsAs = new Questions[0];
@@ -95,11 +91,7 @@ public class DataBase : MonoBehaviour
             LoadingTips = Load<LoadingTips>("LoadingTips");
             SystemSettingConfigs = Load<SystemSettingConfig>("SystemSetting");
             ShieldWords = Load<ShieldWord>("ShieldWords");
-            OpenSystemDatas = Load<OpenSystemData>("OpenSystem");
             OpenSystemPageDatas = Load<OpenSystemPageData>("OpenSystemPage");
-            FestivalAcitveDatas = Load<FestivalAcitveData>("FestivalActive");
-            GuildDatas = Load<GuildData>("Guild");
-            EXGuildDatas = Load<GuildData>("EXGuild");
             ActiveIconDatas = Load<ActiveIconData>("ActiveIcon");
             Recharges = Load<Rechargeinfo>("Recharge");
             questioinsAs = Load<Questions>("QuestionsA");
@@ -121,6 +113,7 @@ public class DataBase : MonoBehaviour
             CameraViewParamConfigs = Load<CameraViewParamConfig>("CameraViewParam");
             LockBossCameraConfigs = Load<LockBossCameraConfig>("LockBossCamera");
             CameraCurves = Load<CameraCurve>("CameraCurve");
+            LoadGuideTables();
         }
 
         monsterIndexs = new Dictionary<int, Monster>();
@@ -165,6 +158,11 @@ public class DataBase : MonoBehaviour
             section[row.key] = row.val;
         }
     }
+
+    /// <summary>
+    /// The tables whose rows carry game logic of their own (DataBase.Guides.cs).
+    /// </summary>
+    partial void LoadGuideTables();
 
     /// <summary>
     /// A missing file gives an empty table.
@@ -274,26 +272,8 @@ public class DataBase : MonoBehaviour
         return System.Array.Find(OpenSystemPageDatas, d => d.SystemType == type && d.SystemPage == page);
     }
 
-    public FestivalAcitveData[] getFestivalActiveDatasbyType(int type)
-    {
-        return System.Array.FindAll(FestivalAcitveDatas, d => d.activeType == type);
-    }
 
-    /// <summary>
-    /// The step index of the guide guildId.
-    /// </summary>
-    public GuildData GetGuildDataByID(int guildId, int index)
-    {
-        return System.Array.Find(GuildDatas, d => d.GuildID == guildId && d.GuildIndex == index);
-    }
 
-    /// <summary>
-    /// The experience guide that opens at that level with that mission.
-    /// </summary>
-    public GuildData GetEXGuildDataByID(int level, int missionId)
-    {
-        return System.Array.Find(EXGuildDatas, d => d.OpenLevel == level && d.OpenTaskID1 == missionId);
-    }
 
     public ActiveIconData GetActiveIconByID(int taskId)
     {

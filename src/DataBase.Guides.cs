@@ -1,0 +1,40 @@
+/// <summary>
+/// The client tables whose row classes carry game logic of their own (open systems, festival
+/// acts, guides), read with the other CSV tables by Initial.
+/// </summary>
+public partial class DataBase
+{
+    public OpenSystemData[] OpenSystemDatas = new OpenSystemData[0];
+    public FestivalAcitveData[] FestivalAcitveDatas = new FestivalAcitveData[0];
+    public GuildData[] GuildDatas = new GuildData[0];
+    public GuildData[] EXGuildDatas = new GuildData[0];
+
+    partial void LoadGuideTables()
+    {
+        OpenSystemDatas = Load<OpenSystemData>("OpenSystem");
+        FestivalAcitveDatas = Load<FestivalAcitveData>("FestivalActive");
+        GuildDatas = Load<GuildData>("Guild");
+        EXGuildDatas = Load<GuildData>("EXGuild");
+    }
+
+    public FestivalAcitveData[] getFestivalActiveDatasbyType(int type)
+    {
+        return System.Array.FindAll(FestivalAcitveDatas, d => d.activeType == type);
+    }
+
+    /// <summary>
+    /// The step index of the guide guildId.
+    /// </summary>
+    public GuildData GetGuildDataByID(int guildId, int index)
+    {
+        return System.Array.Find(GuildDatas, d => d.GuildID == guildId && d.GuildIndex == index);
+    }
+
+    /// <summary>
+    /// The experience guide that opens at that level with that mission.
+    /// </summary>
+    public GuildData GetEXGuildDataByID(int level, int missionId)
+    {
+        return System.Array.Find(EXGuildDatas, d => d.OpenLevel == level && d.OpenTaskID1 == missionId);
+    }
+}
