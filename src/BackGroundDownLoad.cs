@@ -301,7 +301,7 @@ public class BackGroundDownLoad : MonoBehaviour
         LoggerHelper.Info("WriteFailCallBack " + Time.time, true);
     }
 
-    public void CheckDownLoadFileTime(DownloadFilesManager.DownloadFile dowload)
+    public void CheckDownLoadFileTime(DownLoadFile dowload)
     {
     }
 
@@ -313,7 +313,7 @@ public class BackGroundDownLoad : MonoBehaviour
         _isPaused = false;
     }
 
-    public IEnumerator CheckFileDownloadingProgress(DownloadFilesManager.DownloadFile item)
+    public IEnumerator CheckFileDownloadingProgress(DownLoadFile item)
     {
         // One check per file after 300 seconds. A file still unfinished is restarted up to 3
         // times; from the third timeout on, only an error is logged.
@@ -364,7 +364,7 @@ public class BackGroundDownLoad : MonoBehaviour
 
         for (int i = 0, max = downloadManager.totalDownloadFiles.Count; i < max; ++i)
         {
-            DownloadFilesManager.DownloadFile file = downloadManager.totalDownloadFiles[i];
+            DownLoadFile file = downloadManager.totalDownloadFiles[i];
 
             if (file.www != null)
             {
@@ -374,7 +374,7 @@ public class BackGroundDownLoad : MonoBehaviour
             }
             else
             {
-                downloadedSize += (file.state == DownloadFilesManager.DownloadState.Success) ?
+                downloadedSize += (file.state == DownloadState.Success) ?
                     file.gameFile.fileSize : 0;
             }
         }
