@@ -1,0 +1,7 @@
+public partial class GUIManager
+{
+	public static ClanPanel ClanPanel
+	{
+		get { return Screen<ClanPanel>("Pad_Clan"); }
+	}
+}

@@ -1,0 +1,48 @@
+using System.Collections;
+using UnityEngine;
+
+public partial class GUIManager
+{
+	partial void StartCreating(string name)
+	{
+		StartCoroutine(CreateScreen(name));
+	}
+
+	/// <summary>
+	/// The prefab comes from its UI bundle and is copied while it is inactive, so the screen
+	/// wakes (Awake, OnEnable) on its first ShowPad(true), as a screen kept hidden does.
+	/// </summary>
+	private IEnumerator CreateScreen(string name)
+	{
+		GameObject uiRoot = GameObject.Find("UI Root/Camera");
+		if (uiRoot == null || GameManager.assetBundleNew == null)
+		{
+			Debug.LogError("cannot load " + name + ": UI Root/Camera or the bundle manager is missing");
+			loading.Remove(name);
+			yield break;
+		}
+		AssetBundles.ABLoadInfo abinfo = GameManager.assetBundleNew.CreatUIAB(screenScripts[name], true);
+		while (!abinfo.IsDone)
+		{
+			yield return null;
+		}
+		loading.Remove(name);
+		GameObject prefab = abinfo.objInst as GameObject;
+		if (prefab == null)
+		{
+			Debug.LogError("abinfo.objInst is null  assetBundle path is " + abinfo.AssetbundleName);
+			yield break;
+		}
+		bool active = prefab.activeSelf;
+		prefab.SetActive(false);
+		GameObject go = (GameObject)Instantiate(prefab);
+		prefab.SetActive(active);
+		go.name = name;
+		Vector3 scale = go.transform.localScale;
+		Vector3 position = go.transform.localPosition;
+		go.transform.parent = uiRoot.transform;
+		go.transform.localScale = scale;
+		go.transform.localPosition = position;
+		screens[name] = go;
+	}
+}

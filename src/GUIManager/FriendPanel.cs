@@ -1,0 +1,7 @@
+public partial class GUIManager
+{
+	public static FriendPanel FriendPanel
+	{
+		get { return Screen<FriendPanel>("FriendPanel"); }
+	}
+}

@@ -1,0 +1,7 @@
+public partial class GUIManager
+{
+	public static TeamScript Teampanel
+	{
+		get { return Screen<TeamScript>("Pad_Team"); }
+	}
+}

@@ -1,0 +1,7 @@
+public partial class GUIManager
+{
+	public static ChatRoom chattingroomPanel
+	{
+		get { return Screen<ChatRoom>("ChatRoom"); }
+	}
+}
