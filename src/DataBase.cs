@@ -42,6 +42,9 @@ public partial class DataBase : MonoBehaviour
     public CameraViewParamConfig[] CameraViewParamConfigs = new CameraViewParamConfig[0];
     public LockBossCameraConfig[] LockBossCameraConfigs = new LockBossCameraConfig[0];
     public CameraCurve[] CameraCurves = new CameraCurve[0];
+    public TalkWordsConfig[] TalkWords = new TalkWordsConfig[0];
+    public SkillDamageShowConfig[] SkillDamageShowConfigs = new SkillDamageShowConfig[0];
+    public JumpActionConfig[] JumpActionConfigs = new JumpActionConfig[0];
 
     public Dictionary<int, Monster> monsterIndexs = new Dictionary<int, Monster>();
     public Dictionary<int, NpcData> npcIndexs = new Dictionary<int, NpcData>();
@@ -113,6 +116,9 @@ public partial class DataBase : MonoBehaviour
             CameraViewParamConfigs = Load<CameraViewParamConfig>("CameraViewParam");
             LockBossCameraConfigs = Load<LockBossCameraConfig>("LockBossCamera");
             CameraCurves = Load<CameraCurve>("CameraCurve");
+            TalkWords = Load<TalkWordsConfig>("TalkWords");
+            SkillDamageShowConfigs = Load<SkillDamageShowConfig>("SkillDamageShow");
+            JumpActionConfigs = Load<JumpActionConfig>("JumpAction");
             LoadGuideTables();
         }
 
@@ -160,7 +166,7 @@ public partial class DataBase : MonoBehaviour
     }
 
     /// <summary>
-    /// The tables whose rows carry game logic of their own (DataBase.Guides.cs).
+    /// The tables whose rows carry game logic of their own (DataBase.Game.cs).
     /// </summary>
     partial void LoadGuideTables();
 
@@ -379,5 +385,27 @@ public partial class DataBase : MonoBehaviour
     public CameraCurve GetCameraCurve(int id)
     {
         return System.Array.Find(CameraCurves, c => c.curveID == id);
+    }
+
+    /// <summary>
+    /// The line whose words are the talk key; null when the table has none.
+    /// </summary>
+    public TalkWordsConfig GetTalkWords(string key)
+    {
+        return System.Array.Find(TalkWords, t => t.speakWords == key);
+    }
+
+    public SkillDamageShowConfig GetSkillDamageShowConfig(int skid)
+    {
+        return System.Array.Find(SkillDamageShowConfigs, c => c.skid == skid);
+    }
+
+    /// <summary>
+    /// A jump move of the carr and kind: the first of them, or the one with the id that the
+    /// previous move chains to.
+    /// </summary>
+    public JumpActionConfig GetJumpConfig(int carr, int actionType, int jumpId = -1)
+    {
+        return System.Array.Find(JumpActionConfigs, j => j.CarrType == carr && j.JumpActionType == actionType && (jumpId < 0 || j.JumpId == jumpId));
     }
 }

@@ -60,6 +60,25 @@ public class DatabaseItem : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Whether the role passes every attribute check of the list (name with equal, min, max; a
+	/// missing bound is unset).
+	/// </summary>
+	public bool CheckItmAttNew(RoleInfo role, List<Variant> attchk)
+	{
+		foreach (Variant chk in attchk)
+		{
+			if (!checks.attchk(role, chk["name"], Bound(chk, "equal"), Bound(chk, "min"), Bound(chk, "max")))
+				return false;
+		}
+		return true;
+	}
+
+	static int Bound(Variant chk, string key)
+	{
+		return chk.ContainsKey(key) ? chk[key]._int : cfg_root_base.NullValue;
+	}
+
+	/// <summary>
 	/// The avatar (model) of an equipment; -1 for anything that has none.
 	/// </summary>
 	public int getEqpAvatarByTpid(uint tpid)

@@ -1,6 +1,7 @@
 /// <summary>
-/// The client tables whose row classes carry game logic of their own (open systems, festival
-/// acts, guides), read with the other CSV tables by Initial.
+/// The parts of the client tables that reach the game's own state: the tables whose row classes
+/// carry game logic (open systems, festival acts, guides), read with the other CSV tables by
+/// Initial, and the server's age that their conditions count in.
 /// </summary>
 public partial class DataBase
 {
@@ -36,5 +37,14 @@ public partial class DataBase
     public GuildData GetEXGuildDataByID(int level, int missionId)
     {
         return System.Array.Find(EXGuildDatas, d => d.OpenLevel == level && d.OpenTaskID1 == missionId);
+    }
+
+    /// <summary>
+    /// The day of the server's life, from 1 on the day of its first activity time (0 before it).
+    /// </summary>
+    public int GetServerDays()
+    {
+        long seconds = NetSocket.Connection.cur_server_tm / 1000 - GameDataManager.activityData.firstracttmt;
+        return (int)System.Math.Ceiling((double)seconds / 86400);
     }
 }
