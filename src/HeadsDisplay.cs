@@ -282,7 +282,7 @@ public class HeadsDisplay : MonoBehaviour
     #endregion
 
     #region 传送点头顶(用法通用)
-    public int AddHeadInfo_delivery(GameObject owner, string name, string colorstr)
+    public int AddHeadInfo_delivery(GameObject owner, string name, string colorstr = "")
     {
         if (owner == null || owner.transform == null) return -1;
 

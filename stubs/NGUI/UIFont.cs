@@ -37,6 +37,11 @@ public class UIFont : MonoBehaviour
     public UIAtlas atlas
     {
         get { return replacement != null ? replacement.atlas : mAtlas; }
+        set
+        {
+            if (replacement != null) replacement.atlas = value;
+            else mAtlas = value;
+        }
     }
 
     /// <summary>The material glyphs are drawn with: the dynamic font's, else the atlas's, else its own.</summary>
