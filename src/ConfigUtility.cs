@@ -111,11 +111,10 @@ public class ConfigUtility
 
     private static void Bound(long baseTm, int fromDay, int toDay, ref long begin, ref long end)
     {
-        long day0 = DayStart(baseTm);
-        begin = Math.Max(begin, day0 + DaySeconds * fromDay);
+        begin = Math.Max(begin, baseTm + DaySeconds * fromDay);
         if (toDay != cfg_root_base.NullValue)
         {
-            end = Math.Min(end, day0 + DaySeconds * (toDay + 1));
+            end = Math.Min(end, baseTm + DaySeconds * (toDay + 1));
         }
     }
 
@@ -128,8 +127,8 @@ public class ConfigUtility
         List<long> candidates = new List<long>();
         candidates.Add(t);
         if (chk.tb > t) candidates.Add(chk.tb);
-        if (chk.optm != cfg_root_base.NullValue && first > 0) candidates.Add(DayStart(first) + DaySeconds * chk.optm);
-        if (chk.cb_optm != cfg_root_base.NullValue && comb > 0) candidates.Add(DayStart(comb) + DaySeconds * chk.cb_optm);
+        if (chk.optm != cfg_root_base.NullValue && first > 0) candidates.Add(first + DaySeconds * chk.optm);
+        if (chk.cb_optm != cfg_root_base.NullValue && comb > 0) candidates.Add(comb + DaySeconds * chk.cb_optm);
         foreach (long c in candidates)
         {
             if (c >= t && Inside(chk, c, first, comb))
@@ -194,19 +193,18 @@ public class ConfigUtility
         return true;
     }
 
-    /// <summary>Days counted from the day of base (day 0); the last day counts in full.</summary>
+    /// <summary>Whole days counted from base (day 0); the last day counts in full.</summary>
     private static bool InDays(long sec, long baseTm, int fromDay, int toDay)
     {
         if (baseTm <= 0)
         {
             return false;
         }
-        long day0 = DayStart(baseTm);
-        if (sec < day0 + DaySeconds * fromDay)
+        if (sec < baseTm + DaySeconds * fromDay)
         {
             return false;
         }
-        return toDay == cfg_root_base.NullValue || sec < day0 + DaySeconds * (toDay + 1);
+        return toDay == cfg_root_base.NullValue || sec < baseTm + DaySeconds * (toDay + 1);
     }
 
     /// <summary>The local midnight that begins the day of sec.</summary>
