@@ -100,7 +100,7 @@ public class ConfigUtility
         long day = DayStart(start);
         long begin = chk.dtb >= 0 ? day + chk.dtb : (chk.wd.Count > 0 ? day : long.MinValue);
         long end = chk.dte >= 0 ? day + chk.dte : (chk.wd.Count > 0 ? day + DaySeconds : long.MaxValue);
-        begin = Math.Max(begin, chk.tb);
+        if (chk.tb >= 0) begin = Math.Max(begin, chk.tb);
         if (chk.te >= 0) end = Math.Min(end, chk.te);
         if (chk.optm != cfg_root_base.NullValue) Bound(first, chk.optm, chk.cltm, ref begin, ref end);
         if (chk.cb_optm != cfg_root_base.NullValue) Bound(comb, chk.cb_optm, chk.cb_cltm, ref begin, ref end);
