@@ -37,7 +37,7 @@ public class MovieUgui : MonoBehaviour
     /// </summary>
     public void PlayCgWithName(string path, Action onEnd)
     {
-        LoggerHelper.Info("play cg " + path, true);
+        LoggerHelper.Info("play cg " + path);
         cgEnd = false;
         scrMedia.SetCgShow(true);
         scrMedia.OnEnd = () =>

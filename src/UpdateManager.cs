@@ -91,7 +91,7 @@ public class UpdateManager : MonoBehaviour
 
     public void SkipToStep(UpdateStep_Base.Step step)
     {
-        LoggerHelper.Info("UpdateManager ==> step " + step, true);
+        LoggerHelper.Info("UpdateManager ==> step " + step);
         switch (step)
         {
             case UpdateStep_Base.Step.GetServerIp:
@@ -161,7 +161,7 @@ public class UpdateManager : MonoBehaviour
     public void UpdateLoadResStep(float add, string step)
     {
         loadResProgress = Mathf.Clamp01(loadResProgress + add);
-        LoggerHelper.Info("UpdateLoadResStep " + step + " " + loadResProgress, true);
+        LoggerHelper.Info("UpdateLoadResStep " + step + " " + loadResProgress);
         if (ProgressSlider != null)
         {
             ProgressSlider.value = loadResProgress;
@@ -205,7 +205,7 @@ public class UpdateManager : MonoBehaviour
         TextAsset text = config != null ? Resources.Load<TextAsset>(config.txtname) : null;
         if (text == null)
         {
-            LoggerHelper.Warning("no update strings", true);
+            LoggerHelper.Warning("no update strings");
             return;
         }
         foreach (string line in text.text.Split('\n'))

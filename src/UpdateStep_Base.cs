@@ -55,7 +55,7 @@ public class UpdateStep_Base
     /// </summary>
     protected void ShowConfirm(string title, string content, string confirmText, Action confirmAction, string errorContent)
     {
-        LoggerHelper.Error(CurStep + ": " + errorContent, true);
+        LoggerHelper.Error(CurStep + ": " + errorContent);
         if (ConfirmDialogUpdate.Instance != null)
         {
             ConfirmDialogUpdate.Instance.ShowConfirm(title, content, confirmText, confirmAction);
@@ -66,7 +66,7 @@ public class UpdateStep_Base
     {
         if (www != null)
         {
-            LoggerHelper.Error(CurStep + ": " + www.url + " ==> " + www.error, true);
+            LoggerHelper.Error(CurStep + ": " + www.url + " ==> " + www.error);
         }
     }
 }

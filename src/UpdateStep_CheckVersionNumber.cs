@@ -36,7 +36,7 @@ public class UpdateStep_CheckVersionNumber : UpdateStep_Base
         int localVersion = 0;
         if (www.error != null || !int.TryParse(www.text.Trim(), out localVersion))
         {
-            LoggerHelper.Warning("no local resource version at " + localPath, true);
+            LoggerHelper.Warning("no local resource version at " + localPath);
         }
         www.Dispose();
 
@@ -51,7 +51,7 @@ public class UpdateStep_CheckVersionNumber : UpdateStep_Base
         www.Dispose();
 
         GameManager.ResourceVersion = localVersion;
-        LoggerHelper.Info("resource version local " + localVersion + " server " + ServerVersion, true);
+        LoggerHelper.Info("resource version local " + localVersion + " server " + ServerVersion);
         if (ServerVersion > localVersion)
         {
             UpdateStep_Base.Event_SkipToStep(UpdateStep_Base.Step.CompareAndLoadFiles);
