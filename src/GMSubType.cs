@@ -1,0 +1,7 @@
+/// <summary>
+/// The GM request of the seven-day targets.
+/// </summary>
+public enum GMSubType
+{
+	kTargetGmAdmin = 1
+}
