@@ -304,15 +304,15 @@ public class MonsterManager : MonoBehaviour
     /// <summary>
     /// Gatherable monsters have yellow names, monsters of the player's own camp blue ones.
     /// </summary>
-    public SpecialNameColorType CheckMonNameColorSpecial(uint mid)
+    public SpecialNameColorType CheckMonNameColorSpecial(int mid)
     {
-        cfg_monster_mon conf = CfgDatabase.svrMonsterConfig.get_monster_data(mid);
+        cfg_monster_mon conf = CfgDatabase.svrMonsterConfig.get_monster_data((uint)mid);
         if (conf != null && conf.collect_tar > 0)
         {
             return SpecialNameColorType.yellow;
         }
         Monster mon;
-        if (SystemManager.database.monsterIndexs.TryGetValue((int)mid, out mon) && mon.camp > 0 && mon.camp == PlayerManager.characterInfo.camp)
+        if (SystemManager.database.monsterIndexs.TryGetValue(mid, out mon) && mon.camp > 0 && mon.camp == PlayerManager.characterInfo.camp)
         {
             return SpecialNameColorType.blue;
         }

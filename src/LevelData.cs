@@ -1,0 +1,540 @@
+using System;
+using System.Collections.Generic;
+using Cross;
+using NetSocket.Request;
+
+/// <summary>
+/// The copies (levels): the one the player is in (ltpid, difficulty, its kill counts), the
+/// copies the player has opened (llid), the counts left to enter each kind of copy (lvlshare),
+/// the player's records in them, the copy-line (lvlmis), the camp and city wars' boards; and the
+/// requests to go in and out.
+/// </summary>
+public class LevelData
+{
+    public bool in_level;
+    public int current_lvl;
+    public uint current_diff;
+    public uint Curltpid;
+    public s2c_enter_lvl_res _cur_level;
+
+    private Dictionary<uint, msg_lvlshare> _lvlshare = new Dictionary<uint, msg_lvlshare>();
+    private Dictionary<uint, msg_lvls> _lvls = new Dictionary<uint, msg_lvls>();
+    private Dictionary<uint, msg_lvls_info> _lvlinfos = new Dictionary<uint, msg_lvls_info>();
+    private Dictionary<uint, s2c_clanter_res> _clanter = new Dictionary<uint, s2c_clanter_res>();
+    private Dictionary<uint, int> _vkmKills = new Dictionary<uint, int>();
+    private Dictionary<uint, Variant> _bsBoss = new Dictionary<uint, Variant>();
+    private List<uint> _enteredLvls = new List<uint>();
+    private List<msg_pvipinfo_board> _pvpBoard = new List<msg_pvipinfo_board>();
+    private s2c_get_lvlmis_res _lvlmis;
+    private Action _outLevelAction;
+    private List<tmtrigs> _tmtrigs;
+    private List<kmtrigs> _kmtrigs;
+
+    #region 当前副本
+    public void on_enter_lvl_res(s2c_enter_lvl_res msg)
+    {
+        _cur_level = msg;
+        in_level = true;
+        Curltpid = msg.ltpid;
+        current_lvl = (int)msg.ltpid;
+        current_diff = msg.diff_lvl;
+        _vkmKills.Clear();
+        if (!_enteredLvls.Contains(msg.ltpid))
+        {
+            _enteredLvls.Add(msg.ltpid);
+        }
+    }
+
+    public s2c_enter_lvl_res get_curr_lvl_info()
+    {
+        return _cur_level;
+    }
+
+    public cfg_level_lvl get_curr_lvl_conf()
+    {
+        return in_level ? CfgDatabase.svrLevelConfig.get_level_data(Curltpid) : null;
+    }
+
+    /// <summary>
+    /// Whether the copy the player is in is one of the servers' battle copies (bstp).
+    /// </summary>
+    public bool IsInBattleSrvLvl()
+    {
+        cfg_level_lvl conf = get_curr_lvl_conf();
+        return conf != null && conf.bstp > 0;
+    }
+
+    public bool in_travel_script()
+    {
+        cfg_level_lvl conf = get_curr_lvl_conf();
+        return conf != null && conf.lmtp == 3;
+    }
+
+    public bool is_city_war(uint cltwarid, uint ltpid)
+    {
+        return in_level && cltwarid != 0 && Curltpid == ltpid;
+    }
+
+    /// <summary>
+    /// Whether the player has been in a copy of this kind.
+    /// </summary>
+    public bool has_enter_lvl(int ltpid)
+    {
+        return _enteredLvls.Contains((uint)ltpid);
+    }
+
+    public void on_leave_lvl()
+    {
+        in_level = false;
+        _cur_level = null;
+        current_lvl = 0;
+        current_diff = 0;
+        Curltpid = 0;
+        _vkmKills.Clear();
+    }
+
+    /// <summary>
+    /// The player came out of the copy: what was to be done then is done.
+    /// </summary>
+    public void OnOutLevel()
+    {
+        on_leave_lvl();
+        if (_outLevelAction != null)
+        {
+            Action act = _outLevelAction;
+            _outLevelAction = null;
+            act();
+        }
+    }
+
+    public void SetOutLevelAction(Action act)
+    {
+        _outLevelAction = act;
+    }
+
+    public void OutLevel()
+    {
+        NetworkManager.ClientHandle.Send(new c2s_leave_lvl());
+    }
+
+    public void enter_scritp(uint ltpid, uint npcid, int diff, bool isOffline = false, int cost_tp = 0, bool buy_enter_lvl = false, int rank = -1, uint mapid = 0)
+    {
+        current_diff = (uint)diff;
+        NetworkManager.ClientHandle.Send(new c2s_enter_lvl());
+    }
+
+    public void on_lvl_fin(s2c_lvl_fin msg)
+    {
+        if (GUIManager.CopyEndPanel != null && _cur_level != null)
+        {
+            GUIManager.CopyEndPanel.OnLevelFinish(get_curr_lvl_conf(), msg);
+        }
+    }
+
+    public void on_lvl_res(s2c_lvl_res msg)
+    {
+    }
+
+    public void on_lvl_km(s2c_lvl_km msg)
+    {
+        if (GUIManager.CopyGuidePanel != null)
+        {
+            GUIManager.CopyGuidePanel.RefreshVkmData();
+        }
+    }
+
+    public void on_lvl_side_info(s2c_lvl_side_info msg)
+    {
+    }
+
+    public void on_check_in_lvl_res(s2c_check_in_lvl_res msg)
+    {
+        if (msg.llid > 0)
+        {
+            NetworkManager.ClientHandle.Send(new c2s_enter_lvl());
+        }
+    }
+
+    public void on_create_lvl_res(s2c_create_lvl_res msg)
+    {
+        NetworkManager.ClientHandle.Send(new c2s_enter_lvl());
+    }
+
+    public void collectItem(uint itmid)
+    {
+        c2s_check_in_lvl msg = new c2s_check_in_lvl();
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    /// <summary>
+    /// The monsters of the copy the player killed (the copy's "kill" goals), by template.
+    /// </summary>
+    public void addVkmKillMonData(uint mid)
+    {
+        int n;
+        _vkmKills.TryGetValue(mid, out n);
+        _vkmKills[mid] = n + 1;
+    }
+
+    public int get_vkm_kill_num(uint mid)
+    {
+        int n;
+        return _vkmKills.TryGetValue(mid, out n) ? n : 0;
+    }
+
+    public int get_level_kilmon_count(uint ltpid)
+    {
+        if (_cur_level == null || _cur_level.ltpid != ltpid)
+        {
+            return 0;
+        }
+        return (int)_cur_level.cur_km_cnt;
+    }
+
+    /// <summary>
+    /// Whether the player passes a drop's checks.
+    /// </summary>
+    public bool _checkAwdAtt(List<cfg_client_general_attchk> attchk)
+    {
+        return checks.is_attchk(attchk, PlayerManager.characterInfo);
+    }
+
+    public void SetTmtrigArr(List<tmtrigs> tmtrigs)
+    {
+        _tmtrigs = tmtrigs;
+    }
+
+    public void SetKillMonTrigs(List<kmtrigs> kmtrigs)
+    {
+        _kmtrigs = kmtrigs;
+    }
+
+    public void OnKillTrigMon(uint mid)
+    {
+        addVkmKillMonData(mid);
+    }
+    #endregion
+
+    #region 副本次数
+    public void SetLvlShare(List<msg_lvlshare> shares)
+    {
+        _lvlshare.Clear();
+        if (shares == null)
+        {
+            return;
+        }
+        for (int i = 0; i < shares.Count; i++)
+        {
+            _lvlshare[shares[i].tp] = shares[i];
+        }
+    }
+
+    public void RefreshLvlShare(msg_lvlshare share)
+    {
+        _lvlshare[share.tp] = share;
+    }
+
+    public msg_lvlshare GetLvlShareByTp(uint tp)
+    {
+        msg_lvlshare share;
+        return _lvlshare.TryGetValue(tp, out share) ? share : null;
+    }
+
+    /// <summary>
+    /// How many more times the player may go into this kind of copy.
+    /// </summary>
+    public int get_lvl_residue_cnt(uint ltpid)
+    {
+        msg_lvlshare share = GetLvlShareByTp(ltpid);
+        return share != null ? (int)share.cntleft : 0;
+    }
+
+    /// <summary>
+    /// How many more times the player may buy.
+    /// </summary>
+    public int GetCanBuyCnt(uint ltpid)
+    {
+        msg_lvlshare share = GetLvlShareByTp(ltpid);
+        return share != null ? (int)share.buycnt : 0;
+    }
+
+    /// <summary>
+    /// What the next buy costs.
+    /// </summary>
+    public int BuyCnt(uint ltpid)
+    {
+        msg_lvlshare share = GetLvlShareByTp(ltpid);
+        return share != null ? share.costbuycnt : 0;
+    }
+
+    public void buy_lvl_cnt(uint ltpid, int cnt)
+    {
+        GameDataManager.itemData.BuyItemNormal(0, ltpid, (uint)cnt, 0);
+    }
+
+    public void LvlTmCost(s2c_item_change msg)
+    {
+    }
+
+    public void RecBuyLevelTm(s2c_ply_msg msg)
+    {
+    }
+
+    public void RecSweepSingleLvl(s2c_ply_msg msg)
+    {
+    }
+
+    public void SingleSweep(uint ltpid, int tp, int cost_tp)
+    {
+        enter_scritp(ltpid, 0, tp, false, cost_tp);
+    }
+    #endregion
+
+    #region 已开副本与记录
+    public msg_lvls get_lvl_llid(uint ltpid)
+    {
+        foreach (msg_lvls l in _lvls.Values)
+        {
+            if (l.ltpid == ltpid)
+            {
+                return l;
+            }
+        }
+        return null;
+    }
+
+    public void _rmv_lvl_llid(uint llid)
+    {
+        _lvls.Remove(llid);
+    }
+
+    public msg_lvls_info get_lvl_cnt(uint ltpid)
+    {
+        msg_lvls_info info;
+        return _lvlinfos.TryGetValue(ltpid, out info) ? info : null;
+    }
+
+    public Dictionary<uint, msg_lvls_info> get_lvlinfos()
+    {
+        return _lvlinfos;
+    }
+
+    public void get_ply_lvlinfo()
+    {
+        NetworkManager.ClientHandle.Send(new c2s_get_associate_lvls());
+    }
+
+    public void get_associate_lvls()
+    {
+        NetworkManager.ClientHandle.Send(new c2s_get_associate_lvls());
+    }
+
+    public void get_associate_lvls_res(s2c_get_associate_lvls_res msg)
+    {
+    }
+
+    public void get_lvl_info_res(s2c_get_lvl_info_res msg)
+    {
+    }
+
+    public void lvl_get_prize_res(s2c_lvl_get_prize_res msg)
+    {
+    }
+
+    public void UpdateLvlInfo(s2c_ply_msg msg)
+    {
+    }
+
+    /// <summary>
+    /// The items a copy's difficulty gives on a win, as an array of { tpid, cnt }.
+    /// </summary>
+    public Variant GetItems(int ltpid, int diff)
+    {
+        Variant ret = new Variant();
+        cfg_level_lvl conf = CfgDatabase.svrLevelConfig.get_level_data(ltpid);
+        cfg_level_diff_lvl d;
+        if (conf == null || conf.diff_lvl == null || !conf.diff_lvl.TryGetValue(diff, out d) || d.win_awd == null)
+        {
+            return ret;
+        }
+        for (int i = 0; i < d.win_awd.Count; i++)
+        {
+            if (d.win_awd[i].itm == null)
+            {
+                continue;
+            }
+            for (int j = 0; j < d.win_awd[i].itm.Count; j++)
+            {
+                ret.pushBack(APP.createGroup("tpid", d.win_awd[i].itm[j].id, "cnt", d.win_awd[i].itm[j].cnt));
+            }
+        }
+        return ret;
+    }
+
+    public Variant GetLvlCollectCnt(uint ltpid)
+    {
+        Variant ret = new Variant();
+        cfg_level_lvl conf = CfgDatabase.svrLevelConfig.get_level_data(ltpid);
+        ret["cnt"] = conf != null ? conf.collect_cnt : 0;
+        return ret;
+    }
+    #endregion
+
+    #region 副本线
+    public void get_lvlmis_res(s2c_get_lvlmis_res msg)
+    {
+        _lvlmis = msg;
+    }
+
+    public s2c_get_lvlmis_res get_lvlmis_data()
+    {
+        return _lvlmis;
+    }
+
+    public void lvlmis_changed(s2c_lvlmis_changed msg)
+    {
+    }
+
+    public void UpdateLvlmisInfo(s2c_ply_msg msg)
+    {
+        if (_lvlmis != null)
+        {
+            _lvlmis.idx = msg.idx;
+            _lvlmis.maxidx = msg.maxidx;
+            _lvlmis.chapter = msg.chapter;
+            _lvlmis.is_enter = msg.is_enter;
+        }
+    }
+
+    /// <summary>
+    /// The records of the copy-line from the floor begin, count of them.
+    /// </summary>
+    public List<Variant> GetRecord(int tp, int begin, int count)
+    {
+        List<Variant> ret = new List<Variant>();
+        if (_lvlmis == null || _lvlmis.misline == null)
+        {
+            return ret;
+        }
+        for (int i = begin; i < _lvlmis.misline.Count && ret.Count < count; i++)
+        {
+            ret.Add(cfg_root_base.ObjToVariant(_lvlmis.misline[i]));
+        }
+        return ret;
+    }
+
+    public void Synchrdata(s2c_ply_msg msg)
+    {
+    }
+    #endregion
+
+    #region 阵营战、领地战
+    public void lvl_pvpinfo_board_msg(s2c_lvl_pvpinfo_board_res msg)
+    {
+        _pvpBoard = msg.infos != null ? msg.infos : new List<msg_pvipinfo_board>();
+        _pvpBoard.Sort((a, b) => b.pt.CompareTo(a.pt));
+    }
+
+    public void mod_lvl_selfpvpinfo(s2c_mod_lvl_selfpvpinfo msg)
+    {
+    }
+
+    public void get_lvl_pvpinfo_pt()
+    {
+        NetworkManager.ClientHandle.Send(new c2s_get_lvl_pvpinfo_board());
+    }
+
+    public int Get_self_campPt_rankIdx()
+    {
+        return _pvpBoard.FindIndex(b => b.cid == PlayerManager.characterInfo.cid);
+    }
+
+    public int GetSelfPt()
+    {
+        msg_pvipinfo_board self = _pvpBoard.Find(b => b.cid == PlayerManager.characterInfo.cid);
+        return self != null ? (int)self.pt : 0;
+    }
+
+    public void on_clanter_res(s2c_clanter_res msg)
+    {
+        _clanter[Curltpid] = msg;
+    }
+
+    public s2c_clanter_res GetClanTerrInfo(uint id)
+    {
+        s2c_clanter_res res;
+        return _clanter.TryGetValue(id, out res) ? res : null;
+    }
+
+    public void update_clanter_office_info(s2c_clanter_res data, bool refresh)
+    {
+    }
+
+    public msg_clanter_office_awd get_clanter_office_info(uint tp, int cid)
+    {
+        return null;
+    }
+
+    public void get_clter_office_awd(uint tp)
+    {
+    }
+
+    public void GetTerritory()
+    {
+    }
+
+    public void GetWorship(int tp, int id)
+    {
+    }
+
+    /// <summary>
+    /// Whether no clan holds the territory.
+    /// </summary>
+    public bool IsCltNotOwn(uint territory)
+    {
+        return IsClanHasClte(territory) == 0;
+    }
+
+    /// <summary>
+    /// The clan holding the territory (0: none): the first one shown on it.
+    /// </summary>
+    public uint IsClanHasClte(uint territory)
+    {
+        s2c_clanter_res res = GetClanTerrInfo(territory);
+        return res != null && res.show_ply_list != null && res.show_ply_list.Count > 0 ? res.show_ply_list[0].clanid : 0;
+    }
+
+    public s2c_clanter_res GetCitywarInfo()
+    {
+        return GetClanTerrInfo(Curltpid);
+    }
+    #endregion
+
+    #region 跨服
+    public void check_in_arena(uint arenaid, bool isMatch = true, bool isCancel = false)
+    {
+        NetworkManager.ClientHandle.Send(new c2s_check_in_lvl());
+    }
+
+    public void EnterArenaLvl(Variant data)
+    {
+        enter_scritp(data["ltpid"]._uint, 0, data.ContainsKey("diff") ? data["diff"]._int : 1);
+    }
+
+    public Variant GetBSBossInfo(uint mid, bool ask)
+    {
+        Variant info;
+        if (!_bsBoss.TryGetValue(mid, out info))
+        {
+            info = new Variant();
+            _bsBoss[mid] = info;
+        }
+        return info;
+    }
+
+    public void check_in_bs_boss(uint ltpid)
+    {
+        NetworkManager.ClientHandle.Send(new c2s_check_in_lvl());
+    }
+    #endregion
+}

@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using NetSocket.Request;
+
+/// <summary>
+/// The player's marriage: the state the server sends (s2c_marry_res: the mate, sweetness, the
+/// rings worn, the couple's copies) and the marriage requests, all one message (c2s_marry) told
+/// apart by its tp.
+/// </summary>
+public class MarryData
+{
+    // c2s_marry's tp: what the request is.
+    private const uint TP_INFO = 0;
+    private const uint TP_APPLY_MARRY = 1;
+    private const uint TP_REPLY_MARRY = 2;
+    private const uint TP_APPLY_DIVORCE = 3;
+    private const uint TP_REPLY_DIVORCE = 4;
+    private const uint TP_FORCE_DIVORCE = 5;
+    private const uint TP_SWEET_LVLUP = 6;
+    private const uint TP_LOVERS_LVLUP = 7;
+    private const uint TP_CHANGE_RING = 8;
+    private const uint TP_FLOWERS = 9;
+    private const uint TP_INTERACT = 10;
+    private const uint TP_TREE_INFO = 11;
+    private const uint TP_TREE_TRAIN = 12;
+    private const uint TP_TREE_UPGRADE = 13;
+    private const uint TP_LEVELS = 14;
+    private const uint TP_TRANS = 15;
+
+    public List<msg_marry_marryeqp> marryeqp = new List<msg_marry_marryeqp>();
+
+    private s2c_marry_res _marry;
+    private List<msg_marry_marry_levels> _levels = new List<msg_marry_marry_levels>();
+
+    public s2c_marry_res getMarryData()
+    {
+        return _marry;
+    }
+
+    public s2c_marry_res GetSweetData()
+    {
+        return _marry != null ? _marry : new s2c_marry_res();
+    }
+
+    public int getMatelvl()
+    {
+        return _marry != null ? _marry.lvl : 0;
+    }
+
+    public List<msg_marry_marry_levels> marryLevelInfo()
+    {
+        return _levels;
+    }
+
+    /// <summary>
+    /// The couple's points spent on a skill (s2c_skexp_up_res).
+    /// </summary>
+    public void SetMarryPt(int cost)
+    {
+        if (cost > -9999999 && _marry != null)
+        {
+            _marry.pt -= cost;
+        }
+    }
+
+    public void MarryS2cBack(s2c_marry_res msg)
+    {
+        _marry = msg;
+    }
+
+    private static void Send(uint tp, uint cid = 0, uint id = 0, bool agree = false)
+    {
+        c2s_marry msg = new c2s_marry();
+        msg.tp = tp;
+        msg.cid = cid;
+        msg.id = id;
+        msg.agree = agree;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    public void GetMarrylevelInfo() { Send(TP_LEVELS); }
+    public void Get_MarryTreeInfo() { Send(TP_TREE_INFO); }
+    public void ApplyMarry(uint cid, uint ringid) { Send(TP_APPLY_MARRY, cid, ringid); }
+    public void ReplyMarry(uint cid, bool agree, uint ringid) { Send(TP_REPLY_MARRY, cid, ringid, agree); }
+    public void ApplyDivorce() { Send(TP_APPLY_DIVORCE); }
+    public void ReplyDivorce(bool agree) { Send(TP_REPLY_DIVORCE, 0, 0, agree); }
+    public void ForceDivorce(bool agree) { Send(TP_FORCE_DIVORCE, 0, 0, agree); }
+    public void LvlupSweetlvl() { Send(TP_SWEET_LVLUP); }
+    public void UpLoversLvl() { Send(TP_LOVERS_LVLUP); }
+    public void ChangeRing(uint ringid) { Send(TP_CHANGE_RING, 0, ringid); }
+    public void LoversInteract(uint id) { Send(TP_INTERACT, 0, id); }
+    /// <summary>
+    /// Goes to the mate (or, with a non-zero tp, where the mate asks).
+    /// </summary>
+    public void TransToLovers(uint tp = 0) { Send(TP_TRANS, PlayerManager.characterInfo.mate_cid, tp); }
+
+    public void SendFlowers(uint tpid, uint cnt, bool autobuy, uint cid)
+    {
+        c2s_marry msg = new c2s_marry();
+        msg.tp = TP_FLOWERS;
+        msg.tpid = tpid;
+        msg.cnt = cnt;
+        msg.autobuy = autobuy;
+        msg.cid = cid;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    /// <summary>
+    /// Feeds the couple's tree with an item (cnt of it).
+    /// </summary>
+    public void TrainMarryTree(uint itmtpid, uint cnt, uint startid, uint end_idx)
+    {
+        c2s_marry msg = new c2s_marry();
+        msg.tp = TP_TREE_TRAIN;
+        msg.itmtpid = itmtpid;
+        msg.cnt = cnt;
+        msg.startid = startid;
+        msg.end_idx = end_idx;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    public void UpGradeMarryTree(uint id) { Send(TP_TREE_UPGRADE, 0, id); }
+}
