@@ -55,7 +55,6 @@ public class PlayerManager : MonoBehaviour
     private Dictionary<uint, skillbooks> _books = new Dictionary<uint, skillbooks>();
     private List<msg_quickbar> _quickbar;
     private List<uint> _actAchives;
-    private List<msg_achives> _achives;
 
     // The looks that PlayerManager hangs on the characters, kept by the particle manager under
     // these ids (below the state ids) so that they can be taken off.
@@ -516,7 +515,7 @@ public class PlayerManager : MonoBehaviour
     #region 成就
     public void initAchives(List<msg_achives> achs)
     {
-        _achives = achs;
+        GameDataManager.achivesData.SetAchives(achs);
         _actAchives = new List<uint>();
     }
 

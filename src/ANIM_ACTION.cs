@@ -1,0 +1,7 @@
+/// <summary>
+/// Animation actions by id that the game plays by name.
+/// </summary>
+public enum ANIM_ACTION
+{
+    Boxdie = 43,
+}

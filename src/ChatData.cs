@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using NetSocket.Request;
+
+/// <summary>
+/// The chat: the messages received (shown in the chat room) and the player's own, sent as
+/// c2s_chat_msg on a channel (tp).
+/// </summary>
+public class ChatData
+{
+    public List<s2c_chat_msg> msgs = new List<s2c_chat_msg>();
+
+    private const int MaxMsgs = 100;
+    private c2s_chat_msg _sending;
+
+    public void on_chat_msg(s2c_chat_msg msg)
+    {
+        msgs.Add(msg);
+        if (msgs.Count > MaxMsgs)
+        {
+            msgs.RemoveAt(0);
+        }
+        if (GUIManager.chattingroomPanel != null)
+        {
+            GUIManager.chattingroomPanel.ShowChatMessage(msg);
+        }
+    }
+
+    /// <summary>
+    /// Says text on channel tp (to cid for a private message).
+    /// </summary>
+    public void chat_msg(uint tp, string text, uint cid = 0, bool withtid = false, uint sub_tp = 0, List<itm_broadC> itm_broad = null)
+    {
+        c2s_chat_msg msg = new c2s_chat_msg();
+        msg.tp = tp;
+        msg.msg = text;
+        msg.cid = (int)cid;
+        msg.withtid_flag = withtid;
+        msg.withtid = withtid;
+        msg.sub_tp = (int)sub_tp;
+        msg.itm_broad = itm_broad;
+        _sending = msg;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    /// <summary>
+    /// The server took the message: the player's own words are shown.
+    /// </summary>
+    public void sendMsgSuccess()
+    {
+        if (_sending == null)
+        {
+            return;
+        }
+        s2c_chat_msg own = new s2c_chat_msg();
+        own.tp = _sending.tp;
+        own.cid = PlayerManager.characterInfo.cid;
+        own.msg = _sending.msg;
+        _sending = null;
+        on_chat_msg(own);
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Where a skill's effect comes from.
+/// </summary>
+public enum EffectOrigin
+{
+}

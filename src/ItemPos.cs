@@ -1,0 +1,7 @@
+/// <summary>
+/// Where a timed item is.
+/// </summary>
+public enum ItemPos
+{
+    bag,
+}

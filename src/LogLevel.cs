@@ -1,0 +1,7 @@
+/// <summary>
+/// How much the game logs.
+/// </summary>
+public enum LogLevel
+{
+    Info,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The particles a map hangs on the camera.
+/// </summary>
+public enum MapCameraParticleType
+{
+    RainParticle = 1,
+}

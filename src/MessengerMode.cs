@@ -1,0 +1,6 @@
+/// <summary>
+/// Whether a message with no listener is an error.
+/// </summary>
+public enum MessengerMode
+{
+}

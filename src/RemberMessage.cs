@@ -1,0 +1,6 @@
+/// <summary>
+/// A chat line kept to show again.
+/// </summary>
+public class RemberMessage
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The groups the repeatable missions are refreshed by.
+/// </summary>
+public enum RmissionRefreshGroupT
+{
+    HT_TASK = 2,
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using NetSocket.Request;
+
+/// <summary>
+/// The player's VIP: its level (the role's vip), when it ends, the copies' extra counts it gives,
+/// and the VIP data asked for by the screens.
+/// </summary>
+public class VipInfoData
+{
+    /// <summary>
+    /// Days until the VIP ends.
+    /// </summary>
+    public int expireDay;
+
+    private List<Action<vip_info>> _backs = new List<Action<vip_info>>();
+    private vip_info _info;
+
+    public bool isVip()
+    {
+        return PlayerManager.characterInfo.vip > 0;
+    }
+
+    public uint GetVIPlvl()
+    {
+        return PlayerManager.characterInfo.vip;
+    }
+
+    /// <summary>
+    /// Asks for the VIP data; back gets it.
+    /// </summary>
+    public void getVipData(int awdtp, int lvl, Action<vip_info> back)
+    {
+        if (back != null)
+        {
+            _backs.Add(back);
+        }
+        c2s_get_vip msg = new c2s_get_vip();
+        msg.awdtp = awdtp;
+        msg.lvl = lvl;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    public void set_vipData(s2c_get_vip_res msg)
+    {
+        _info = new vip_info();
+        _info.vip = (int)PlayerManager.characterInfo.vip;
+        List<Action<vip_info>> backs = _backs;
+        _backs = new List<Action<vip_info>>();
+        for (int i = 0; i < backs.Count; i++)
+        {
+            backs[i](_info);
+        }
+    }
+
+    /// <summary>
+    /// The extra times a VIP may go into the copy ltpid.
+    /// </summary>
+    public int getLtpcntByID(int ltpid)
+    {
+        msg_lvlshare share = GameDataManager.levelData.GetLvlShareByTp((uint)ltpid);
+        return isVip() && share != null ? (int)share.buycnt : 0;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// What a monster's AI condition watches.
+/// </summary>
+public enum eAiConditionType
+{
+}
