@@ -151,18 +151,80 @@ public class CardData
         }
     }
 
+    /// <summary>
+    /// The level fund's state (PlayerFunData's invest reply 4), shown on the charge-back page.
+    /// </summary>
+    public s2c_ply_msg uplvlInvest
+    {
+        get { return _uplvlInvest; }
+    }
+
+    public s2c_ply_msg weekInvest
+    {
+        get { return _weekInvest; }
+    }
+
     public void RefreshUplvlInvest(s2c_ply_msg msg)
     {
         _uplvlInvest = msg;
+        GameDataManager.lguiNewKfActivityData.ShowUplvlInvest(msg);
     }
 
+    /// <summary>
+    /// A level's fund return was claimed (reply 6): that level's return is no longer owed, and the
+    /// fund's state is asked again.
+    /// </summary>
     public void OnGetUplvlInvestBack(s2c_ply_msg msg)
     {
-        _uplvlInvest = msg;
+        GameDataManager.playerFunData.GetUplvlInvestInfo();
     }
 
     public void RefreshTouziState(s2c_ply_msg msg)
     {
         _weekInvest = msg;
+        GameDataManager.lguiNewKfActivityData.ShowWeekInvest(msg);
+    }
+
+    /// <summary>
+    /// The cards of an activity page (award kinds whose functp is that page), as the pages show
+    /// them: awd the kind's items, num its level, st -1 when fetched, 1 when the player holds a
+    /// card of the kind (claimable), else 0.
+    /// </summary>
+    public List<msg_cards> GetActCards(uint functp)
+    {
+        List<msg_cards> list = new List<msg_cards>();
+        for (int i = 0; i < _tpawds.Count; i++)
+        {
+            msg_tpawds a = _tpawds[i];
+            if (a.functp != functp)
+            {
+                continue;
+            }
+            msg_cards c = new msg_cards();
+            c.tp = a.tp;
+            c.functp = a.functp;
+            c.cardid = a.cardid;
+            c.awd = a.itm != null ? a.itm : new List<msg_itm>();
+            c.eqp = a.eqp;
+            c.num = a.lvl;
+            if (is_card_fetched(a.tp) != 0)
+            {
+                c.st = -1;
+            }
+            else
+            {
+                c.st = _cards.Exists(x => x.tp == a.tp) ? 1 : 0;
+            }
+            c.btn_state = c.st;
+            for (int k = 0; k < _cards.Count; k++)
+            {
+                if (_cards[k].tp == a.tp && !string.IsNullOrEmpty(_cards[k].cardid))
+                {
+                    c.cards.Add(_cards[k].cardid);
+                }
+            }
+            list.Add(c);
+        }
+        return list;
     }
 }

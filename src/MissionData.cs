@@ -37,7 +37,7 @@ public class MissionData
         }
         for (int i = 0; i < accepted.Count; i++)
         {
-            misacept[(int)accepted[i].misid] = cfg_root_base.ObjToVariant(accepted[i]);
+            misacept[(int)accepted[i].misid] = AcceptedRecord(accepted[i]);
         }
     }
 
@@ -53,8 +53,30 @@ public class MissionData
         {
             return;
         }
-        misacept[(int)mis.misid] = cfg_root_base.ObjToVariant(mis);
+        misacept[(int)mis.misid] = AcceptedRecord(mis);
         RefreshTrack();
+    }
+
+    /// <summary>
+    /// A taken mission as kept: the server's record, and (configdata) which config it follows.
+    /// </summary>
+    private static Variant AcceptedRecord(misacept mis)
+    {
+        Variant rec = cfg_root_base.ObjToVariant(mis);
+        rec["configdata"] = APP.createGroup("misid", mis.misid, "camp", PlayerManager.characterInfo.camp);
+        return rec;
+    }
+
+    /// <summary>
+    /// The config a taken mission follows (its camp's entry where it has one).
+    /// </summary>
+    public static cfg_var_base GetMisConfByConfigData(Variant configdata)
+    {
+        if (configdata == null)
+        {
+            return null;
+        }
+        return CfgDatabase.svrMissionConfig.get_mission_conf(configdata["misid"]._uint, configdata["camp"]._uint);
     }
 
     public Variant get_accept_mis_info(uint misid)

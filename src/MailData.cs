@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using NetSocket.Request;
+
+/// <summary>
+/// The player's mails: its own (_mail_list) and the ones to all players (_Gmail_list), their
+/// contents once read; asking for the lists and mails, taking the items, deleting.
+/// </summary>
+public class MailData
+{
+    public List<mails> _mail_list = new List<mails>();
+    public List<mails> _Gmail_list = new List<mails>();
+
+    private Dictionary<uint, s2c_get_mail> _read = new Dictionary<uint, s2c_get_mail>();
+
+    public void get_mail_list(int begin, uint cnt, int glbmail)
+    {
+        c2s_get_mail_list msg = new c2s_get_mail_list();
+        msg.begin = begin;
+        msg.cnt = cnt;
+        msg.glbmail = glbmail;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    public void get_mail(uint id, uint glbmail)
+    {
+        c2s_get_mail msg = new c2s_get_mail();
+        msg.mailid = id;
+        msg.glbmail = (int)glbmail;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    public void get_mail_item(uint id, int glbmail)
+    {
+        c2s_get_mail_item msg = new c2s_get_mail_item();
+        msg.mailid = id;
+        msg.glbmail = glbmail;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    public void del_mail(uint id)
+    {
+        c2s_del_mail msg = new c2s_del_mail();
+        msg.mailid = id;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    /// <summary>
+    /// The ids of the mails to all players; each is asked for.
+    /// </summary>
+    public void set_glbMailList(s2c_get_mail_list msg)
+    {
+        if (msg.glbmaillist == null)
+        {
+            return;
+        }
+        for (int i = 0; i < msg.glbmaillist.Count; i++)
+        {
+            if (!_Gmail_list.Exists(m => m.id == msg.glbmaillist[i]))
+            {
+                get_mail(msg.glbmaillist[i], 1);
+            }
+        }
+    }
+
+    public void set_ptMailList(s2c_get_mail_list msg)
+    {
+        if (msg.glbmaillist == null)
+        {
+            return;
+        }
+        for (int i = 0; i < msg.glbmaillist.Count; i++)
+        {
+            if (!_mail_list.Exists(m => m.id == msg.glbmaillist[i]))
+            {
+                get_mail(msg.glbmaillist[i], 0);
+            }
+        }
+    }
+
+    public void get_glbMail(s2c_get_mail msg)
+    {
+        Read(msg, _Gmail_list, 1);
+    }
+
+    public void get_ptMail(s2c_get_mail msg)
+    {
+        Read(msg, _mail_list, 0);
+    }
+
+    private void Read(s2c_get_mail msg, List<mails> list, int glbmail)
+    {
+        _read[msg.id] = msg;
+        mails m = list.Find(x => x.id == msg.id);
+        if (m == null)
+        {
+            m = new mails();
+            m.id = msg.id;
+            list.Add(m);
+        }
+        m.tm = msg.tm;
+        m.title = msg.title;
+        m.frmcid = msg.frmcid;
+        m.flag = msg.flag;
+        m.glbmail = glbmail;
+        m.msg = msg.msg;
+    }
+
+    public void got_newGlbMail(s2c_got_new_mail msg)
+    {
+        Add(_Gmail_list, msg.glbmail);
+    }
+
+    public void got_newPtMail(s2c_got_new_mail msg)
+    {
+        Add(_mail_list, msg.mail);
+    }
+
+    private static void Add(List<mails> list, mails m)
+    {
+        if (m == null)
+        {
+            return;
+        }
+        list.RemoveAll(x => x.id == m.id);
+        list.Insert(0, m);
+    }
+
+    public void lockMail(s2c_lock_mail_res msg)
+    {
+    }
+
+    /// <summary>
+    /// The mail's items were taken.
+    /// </summary>
+    public void getMailItem(uint id)
+    {
+        mails m = _mail_list.Find(x => x.id == id);
+        if (m == null)
+        {
+            m = _Gmail_list.Find(x => x.id == id);
+        }
+        if (m != null)
+        {
+            m.itms_cnt = 0;
+        }
+    }
+
+    public void delMailSuccess(uint id)
+    {
+        _mail_list.RemoveAll(x => x.id == id);
+        _Gmail_list.RemoveAll(x => x.id == id);
+        _read.Remove(id);
+    }
+}

@@ -1,0 +1,169 @@
+using System.Collections.Generic;
+using NetSocket.Request;
+
+/// <summary>
+/// A trade between the player and another: who asked, whether it runs, what each side put in and
+/// whether it is locked; the trade requests (ask, answer, put in, take out, lock, done, cancel) and
+/// the day's trade limits.
+/// </summary>
+public class TradeData
+{
+    public uint tradeCid;
+    public string tradeName;
+    public bool isTrading;
+    public bool isLocked;
+
+    private List<EquipInfo> _mine = new List<EquipInfo>();
+    private List<EquipInfo> _theirs = new List<EquipInfo>();
+    private s2c_ply_msg _limit;
+
+    public void trade_req(uint cid)
+    {
+        c2s_trade_req msg = new c2s_trade_req();
+        msg.cid = cid;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    public void trade_req_confirm(uint cid, bool confirm)
+    {
+        c2s_trade_req_confirm msg = new c2s_trade_req_confirm();
+        msg.cid = cid;
+        msg.confirm = confirm;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    /// <summary>
+    /// Puts gold and items (by instance id) into the trade.
+    /// </summary>
+    public void trade_add_itm(uint gold, int yb = 0, List<uint> ids = null)
+    {
+        c2s_trade_add_itm msg = new c2s_trade_add_itm();
+        msg.gold = (int)gold;
+        msg.addids = ids;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    public void trade_rmv_itm(List<uint> ids)
+    {
+        c2s_trade_rmv_itm msg = new c2s_trade_rmv_itm();
+        msg.rmvids = ids;
+        NetworkManager.ClientHandle.Send(msg);
+    }
+
+    public void trade_lock()
+    {
+        NetworkManager.ClientHandle.Send(new c2s_trade_lock());
+    }
+
+    public void trade_done()
+    {
+        NetworkManager.ClientHandle.Send(new c2s_trade_done());
+    }
+
+    public void cancel_trade()
+    {
+        NetworkManager.ClientHandle.Send(new c2s_cancel_trade());
+        initStatus();
+    }
+
+    /// <summary>
+    /// Someone asks the player to trade.
+    /// </summary>
+    public void setTradeReqData(s2c_trade_req msg)
+    {
+        tradeCid = msg.cid;
+        tradeName = msg.name;
+        if (GUIManager.TradPanel != null)
+        {
+            GUIManager.TradPanel.addTradeApply(msg);
+        }
+    }
+
+    public void startTrade(s2c_trade_req_confirm_res msg)
+    {
+        tradeCid = msg.cid;
+        isTrading = true;
+        isLocked = false;
+        _mine.Clear();
+        _theirs.Clear();
+    }
+
+    public void initStatus()
+    {
+        tradeCid = 0;
+        tradeName = null;
+        isTrading = false;
+        isLocked = false;
+        _mine.Clear();
+        _theirs.Clear();
+    }
+
+    /// <summary>
+    /// Items put in: the player's own (they are in its bag) or the other's.
+    /// </summary>
+    public void addItem(s2c_trade_add_itm msg)
+    {
+        bool mine = msg.add != null && msg.add.Count > 0 && PlayerManager.bagPacks.BagItemPackIndexs.ContainsKey(msg.add[0].id);
+        if (msg.add != null)
+        {
+            (mine ? _mine : _theirs).AddRange(msg.add);
+        }
+        if (GUIManager.TradPanel == null)
+        {
+            return;
+        }
+        if (mine)
+        {
+            GUIManager.TradPanel.addSelfTrade(msg);
+        }
+        else
+        {
+            GUIManager.TradPanel.addOppTradeBag(msg);
+        }
+    }
+
+    public void rmvItem(s2c_trade_rmv_itm msg)
+    {
+        if (msg.rmv == null)
+        {
+            return;
+        }
+        bool mine = msg.rmv.Count > 0 && _mine.Exists(e => e.id == msg.rmv[0].id);
+        for (int i = 0; i < msg.rmv.Count; i++)
+        {
+            uint id = msg.rmv[i].id;
+            (mine ? _mine : _theirs).RemoveAll(e => e.id == id);
+        }
+        if (GUIManager.TradPanel == null)
+        {
+            return;
+        }
+        if (mine)
+        {
+            GUIManager.TradPanel.rmvMyItem(msg);
+        }
+        else
+        {
+            GUIManager.TradPanel.rmvOppoItem(msg);
+        }
+    }
+
+    public void lockTrade(s2c_trade_lock_state msg)
+    {
+        isLocked = true;
+    }
+
+    public void tradeDone(s2c_trade_done msg)
+    {
+        initStatus();
+        if (GUIManager.TradPanel != null)
+        {
+            GUIManager.TradPanel.OnCloseTradePanel();
+        }
+    }
+
+    public void SetTradeLimitInfo(s2c_ply_msg msg)
+    {
+        _limit = msg;
+    }
+}
