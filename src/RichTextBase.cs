@@ -7,13 +7,16 @@ global using ArrDescr = RichTextBase.ArrDescr;
 public class RichTextBase : UILabel
 {
 	/// <summary>
-	/// One line of a described attribute: its place in the sort and its text.
+	/// One line of a described attribute: its place in the sort, its text and, where the value
+	/// stands apart from the name, the value's text.
 	/// </summary>
 	public class ArrDescr
 	{
 		public int index;
 
 		public string str;
+
+		public string str2;
 	}
 
 	public virtual void SetText(string content)
