@@ -304,14 +304,19 @@ namespace Cross
             return ContainsKey(key.ToString());
         }
 
+        /// <summary>Array mode; a Variant that is not an array becomes an empty one.</summary>
+        public void setToArr()
+        {
+            if (m_mode == Mode.Array)
+                return;
+            Reset(Mode.Array);
+            m_list = new List<Variant>();
+        }
+
         /// <summary>Appends to an array; a Variant that is not one becomes an empty array first.</summary>
         public void pushBack(Variant val)
         {
-            if (m_mode != Mode.Array)
-            {
-                Reset(Mode.Array);
-                m_list = new List<Variant>();
-            }
+            setToArr();
             m_list.Add(val);
         }
 

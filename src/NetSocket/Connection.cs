@@ -197,6 +197,32 @@ namespace NetSocket
         /// </summary>
         private int Split(byte[] buf, int count)
         {
+            return SplitFrames(buf, count, (first, body) =>
+            {
+                uint kind = first & 0xC0u;
+                if (kind == 0x00)
+                    OnSignal(first & 0x3Fu, BitConverter.ToUInt32(body, 0));
+                else if (kind == 0x40)
+                    Raise(() => OnRpcDataReceive?.Invoke(body));
+                else
+                {
+                    Dictionary<uint, Variant> dict = Package.ins.unpack_type_package(body);
+                    if (kind == 0x80)
+                        Raise(() => OnTypeDataReceive?.Invoke(dict));
+                    else
+                        Raise(() => OnFullTypeDataReceive?.Invoke(dict));
+                }
+            });
+        }
+
+        /// <summary>
+        /// Hands on each whole frame at the start of buf, by its first byte and its body (unzipped where bit 5
+        /// says so), and returns the number of bytes they took. The first byte holds the kind (0x80 type, 0xC0
+        /// full type, 0x40 rpc, 0x00 signal); a type header is 4 bytes with a 29-bit length of the whole frame,
+        /// an rpc header 2 bytes with a 13-bit length, and a signal is 1 byte of command and a UInt32.
+        /// </summary>
+        public static int SplitFrames(byte[] buf, int count, Action<byte, byte[]> frame)
+        {
             int pos = 0;
             while (pos < count)
             {
@@ -229,23 +255,9 @@ namespace NetSocket
 
                 byte[] body = new byte[len - head];
                 Buffer.BlockCopy(buf, pos + head, body, 0, body.Length);
-                if (kind == 0x00)
-                    OnSignal(buf[pos] & 0x3Fu, BitConverter.ToUInt32(body, 0));
-                else
-                {
-                    if (comp)
-                        body = ZlibStream.UncompressBuffer(body);
-                    if (kind == 0x40)
-                        Raise(() => OnRpcDataReceive?.Invoke(body));
-                    else
-                    {
-                        Dictionary<uint, Variant> dict = Package.ins.unpack_type_package(body);
-                        if (kind == 0x80)
-                            Raise(() => OnTypeDataReceive?.Invoke(dict));
-                        else
-                            Raise(() => OnFullTypeDataReceive?.Invoke(dict));
-                    }
-                }
+                if (kind != 0x00 && comp)
+                    body = ZlibStream.UncompressBuffer(body);
+                frame(buf[pos], body);
                 pos += len;
             }
             return pos;

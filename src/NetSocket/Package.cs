@@ -151,6 +151,7 @@ namespace NetSocket
                 {
                     uint cnt = reader.ReadUInt32();
                     Variant arr = new Variant();
+                    arr.setToArr();
                     for (uint i = 0; i < cnt; i++)
                         arr.pushBack(read_value(reader));
                     return arr;

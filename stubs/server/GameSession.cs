@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using Cross;
-using Ionic.Zlib;
 using NetSocket;
 using NetSocket.Request;
 
@@ -93,43 +92,24 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Handles each whole frame at the start of buf and returns the number of bytes they took. The first byte
-        /// of a frame holds its kind (0x80 type, 0xC0 full type, 0x40 rpc, 0x00 signal) and the zlib bit 0x20; a type
-        /// header is 4 bytes with a 29-bit length of the whole frame, an rpc header 2 bytes with a 13-bit length, and
-        /// a signal is 1 byte of command and a UInt32.
+        /// Handles each whole frame at the start of buf, split by the game's own Connection, and returns the number
+        /// of bytes they took.
         /// </summary>
         int Split(byte[] buf, int count)
         {
-            int pos = 0;
-            while (pos < count)
+            return Connection.SplitFrames(buf, count, (first, body) =>
             {
-                int kind = buf[pos] & 0xC0;
-                int head = kind == 0x00 ? 1 : kind == 0x40 ? 2 : 4;
-                if (count - pos < head)
-                    break;
-                int len = kind == 0x00 ? 5
-                    : kind == 0x40 ? ((buf[pos] & 0x1F) << 8) | buf[pos + 1]
-                    : ((buf[pos] & 0x1F) << 24) | buf[pos + 1] | (buf[pos + 2] << 8) | (buf[pos + 3] << 16);
-                if (len < head)
-                    throw new InvalidOperationException("bad frame length " + len);
-                if (count - pos < len)
-                    break;
-                byte[] body = new byte[len - head];
-                Buffer.BlockCopy(buf, pos + head, body, 0, body.Length);
-                if (kind != 0x00 && (buf[pos] & 0x20) != 0)
-                    body = ZlibStream.UncompressBuffer(body);
+                int kind = first & 0xC0;
                 lock (_world)
                 {
                     if (kind == 0x00)
-                        OnSignal(buf[pos] & 0x3Fu, BitConverter.ToUInt32(body, 0));
+                        OnSignal(first & 0x3Fu, BitConverter.ToUInt32(body, 0));
                     else if (kind == 0x40)
                         OnRpc(body);
                     else
                         OnType(Package.ins.unpack_type_package(body));
                 }
-                pos += len;
-            }
-            return pos;
+            });
         }
 
         void OnSignal(uint cmd, uint arg)

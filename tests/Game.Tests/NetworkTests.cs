@@ -210,6 +210,7 @@ public class NetworkTests : IDisposable
             { "rate", 0.25f },
             { "skip", null },
             { "ids", new List<object> { 1u, 2u, 3u } },
+            { "eqp", new List<object>() },
             { "cha", new Dictionary<string, object> { { "lvl", 30 }, { "tags", new string[] { "a", "b" } } } },
         };
         Dictionary<uint, Variant> decoded = Package.ins.unpack_type_package(Package.ins.pack_type_package(50, dict));
@@ -225,9 +226,10 @@ public class NetworkTests : IDisposable
         Assert.Equal(0.25f, v["rate"]._float);
         Assert.False(v.ContainsKey("skip"));
         Assert.Equal(new uint[] { 1, 2, 3 }, v["ids"]._arr.ConvertAll(x => x._uint));
+        Assert.Empty(v["eqp"]._arr);
         Assert.Equal(30, v["cha"]["lvl"]._int);
         Assert.Equal("b", v["cha"]["tags"][1]._str);
-        Assert.Equal(new List<string> { "neg", "big", "name", "ok", "rate", "ids", "cha" }, v.StrKeys);
+        Assert.Equal(new List<string> { "neg", "big", "name", "ok", "rate", "ids", "eqp", "cha" }, v.StrKeys);
 
         Assert.Throws<OverflowException>(() => Package.ins.pack_type_package(1, new Dictionary<string, object> { { "t", 1L << 40 } }));
     }
