@@ -1,0 +1,7 @@
+/// <summary>
+/// Screens opened by name through UIManager.
+/// </summary>
+public enum PadName
+{
+	CampUpGradePad
+}
