@@ -45,6 +45,12 @@ public partial class DataBase : MonoBehaviour
     public TalkWordsConfig[] TalkWords = new TalkWordsConfig[0];
     public SkillDamageShowConfig[] SkillDamageShowConfigs = new SkillDamageShowConfig[0];
     public JumpActionConfig[] JumpActionConfigs = new JumpActionConfig[0];
+    public SkillTemplate[] Skills = new SkillTemplate[0];
+    // The effect and state tables hold nested rows; they come filled with the object (as from a
+    // bundle), not from CSV.
+    public Skill[] PlayerSkillEffs = new Skill[0];
+    public Skill[] MonsterSkillEffs = new Skill[0];
+    public StateConfig[] StateConfigs = new StateConfig[0];
 
     public Dictionary<int, Monster> monsterIndexs = new Dictionary<int, Monster>();
     public Dictionary<int, NpcData> npcIndexs = new Dictionary<int, NpcData>();
@@ -119,6 +125,7 @@ public partial class DataBase : MonoBehaviour
             TalkWords = Load<TalkWordsConfig>("TalkWords");
             SkillDamageShowConfigs = Load<SkillDamageShowConfig>("SkillDamageShow");
             JumpActionConfigs = Load<JumpActionConfig>("JumpAction");
+            Skills = Load<SkillTemplate>("Skill");
             LoadGuideTables();
         }
 
@@ -407,5 +414,42 @@ public partial class DataBase : MonoBehaviour
     public JumpActionConfig GetJumpConfig(int carr, int actionType, int jumpId = -1)
     {
         return System.Array.Find(JumpActionConfigs, j => j.CarrType == carr && j.JumpActionType == actionType && (jumpId < 0 || j.JumpId == jumpId));
+    }
+
+    public SkillTemplate GetSkill(int skillId)
+    {
+        return System.Array.Find(Skills, t => t.skillID == skillId);
+    }
+
+    public Skill GetPlayerSkillEff(int resourceId)
+    {
+        return System.Array.Find(PlayerSkillEffs, e => e.id == resourceId);
+    }
+
+    public Skill GetMonsterSkillEff(int resourceId)
+    {
+        return System.Array.Find(MonsterSkillEffs, e => e.id == resourceId);
+    }
+
+    /// <summary>
+    /// The effects of a resource id, the player's table first, then the monsters'.
+    /// </summary>
+    public Skill GetSkillEff(int resourceId)
+    {
+        return GetPlayerSkillEff(resourceId) ?? GetMonsterSkillEff(resourceId);
+    }
+
+    /// <summary>
+    /// The player effects of the skill skillId (through its resource id).
+    /// </summary>
+    public Skill GetPlayerRealSkillEffBySkillid(int skillId)
+    {
+        SkillTemplate skill = GetSkill(skillId);
+        return skill != null ? GetPlayerSkillEff(skill.resourceId) : null;
+    }
+
+    public StateConfig GetStateConfig(int type, int stateId)
+    {
+        return System.Array.Find(StateConfigs, c => c.type == type && c.stateId == stateId);
     }
 }
