@@ -30,7 +30,14 @@ public partial class UIUtility
 	/// </summary>
 	public static int GetCombpt(ItemInfo info)
 	{
-		cfg_var_base conf = CfgDatabase.svrItemConfig.get_item_conf(info.tpid);
+		return GetCombpt(info, CfgDatabase.svrItemConfig.get_item_conf(info.tpid));
+	}
+
+	/// <summary>
+	/// An equipment's combat power from the template given.
+	/// </summary>
+	public static int GetCombpt(ItemInfo info, cfg_var_base conf)
+	{
 		if (conf == null)
 		{
 			return 0;
@@ -321,6 +328,11 @@ public partial class UIUtility
 	/// The name of the career of a check {carr, camp, carrlvl}, as the career table names it for
 	/// that camp and tier.
 	/// </summary>
+	public static string DecodeCarrNew(RoleInfo role)
+	{
+		return DecodeCarrNew(APP.createGroup("carr", role.carr, "camp", role.camp, "carrlvl", role.carrlvl));
+	}
+
 	public static string DecodeCarrNew(Variant subs)
 	{
 		string key = subs["carr"]._str;
@@ -386,11 +398,21 @@ public partial class UIUtility
 	}
 
 	/// <summary>
-	/// A skill's description at a level (the skill description of that skill and level).
+	/// A skill's description at a level (the skill description of that skill and level), in the
+	/// colour given (none keeps the text's own), after the skill's name and level when asked.
 	/// </summary>
-	public static string GetContentSkill(skillsInfo data, int lvl)
+	public static string GetContentSkill(skillsInfo data, int lvl, string color = null, bool withName = false)
 	{
-		return tansformTxt("skillDesc", data.skid + "_" + lvl);
+		string desc = tansformTxt("skillDesc", data.skid + "_" + lvl);
+		if (!string.IsNullOrEmpty(color))
+		{
+			desc = "[" + color + "]" + desc + "[-]";
+		}
+		if (withName)
+		{
+			desc = DebugTrace.Printf(SystemManager.database.GetLanguagePark("skill", "skill_lvl_name"), SystemManager.database.GetLanguagePark("skillName", data.skid.ToString()), lvl.ToString()) + "\n" + desc;
+		}
+		return desc;
 	}
 
 	/// <summary>

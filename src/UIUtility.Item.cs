@@ -92,26 +92,50 @@ public partial class UIUtility
 		return desc;
 	}
 
+	private static readonly string[] awardMoneyKeys = { "exp", "gold", "gld", "yb", "bndyb", "openSpace", "skexp", "meript", "nobpt" };
+
 	/// <summary>
-	/// The items of an award to show: a list of {tpid, cnt} (the award's money as their money
-	/// items).
+	/// The entries of an award (or a list of awards) to show one per cell: each money it gives as
+	/// {key: amount} (GuiBagItem.ShowAwdInfo shows it as its money item), each of its items (itm)
+	/// as {tpid, cnt}.
 	/// </summary>
-	public static Variant GetAwardItems(cfg_general_awd awd)
+	public static Variant GetAwardItems(Variant awd)
 	{
 		Variant items = new Variant();
-		if (awd.gld > 0)
-		{
-			items.pushBack(APP.createGroup("tpid", 453, "cnt", awd.gld));
-		}
-		if (awd.bndyb > 0)
-		{
-			items.pushBack(APP.createGroup("tpid", 1610, "cnt", awd.bndyb));
-		}
-		for (int i = 0; i < awd.itm.data.Count; i++)
-		{
-			items.pushBack(APP.createGroup("tpid", awd.itm.data[i].id, "cnt", awd.itm.data[i].cnt));
-		}
+		items.setToArr();
+		AddAwardItems(items, awd);
 		return items;
+	}
+
+	private static void AddAwardItems(Variant items, Variant awd)
+	{
+		if (awd == null)
+		{
+			return;
+		}
+		if (awd.isArr)
+		{
+			for (int i = 0; i < awd.Count; i++)
+			{
+				AddAwardItems(items, awd[i]);
+			}
+			return;
+		}
+		for (int i = 0; i < awardMoneyKeys.Length; i++)
+		{
+			if (awd.ContainsKey(awardMoneyKeys[i]) && awd[awardMoneyKeys[i]]._int > 0)
+			{
+				items.pushBack(APP.createGroup(awardMoneyKeys[i], awd[awardMoneyKeys[i]]));
+			}
+		}
+		if (awd.ContainsKey("itm") && awd["itm"].isArr)
+		{
+			Variant itm = awd["itm"];
+			for (int i = 0; i < itm.Count; i++)
+			{
+				items.pushBack(APP.createGroup("tpid", itm[i].ContainsKey("tpid") ? itm[i]["tpid"] : itm[i]["id"], "cnt", itm[i]["cnt"]));
+			}
+		}
 	}
 
 	/// <summary>

@@ -26,6 +26,11 @@ public partial class UIUtility
 		return "[" + CfgDatabase.clientGeneralConfig.GetColorByType(type) + "]";
 	}
 
+	public static string GetItemColorbyQual(uint qual, bool bright = true)
+	{
+		return GetItemColorbyQual((int)qual, bright);
+	}
+
 	/// <summary>
 	/// The sprite of an item cell's quality frame.
 	/// </summary>
@@ -233,7 +238,7 @@ public partial class UIUtility
 	/// A name is valid when it is not empty, is at most maxLength as the server counts it, at least
 	/// minLength, and holds no shielded word.
 	/// </summary>
-	public static bool verify(string name, int maxLength, uint minLength)
+	public static bool verify(string name, uint maxLength, uint minLength)
 	{
 		if (string.IsNullOrEmpty(name))
 		{
