@@ -187,7 +187,7 @@ public struct msgStruct
 /// <summary>
 /// GiftPanel is 32 by position, and NewServerActivePanel = 33 keeps that sequence. 36 has no member
 /// because CloakConvertPanel jumps to 37. Pad_DestinyExchange = 44 matches its position, so adding
-/// a member before it creates a duplicate value.
+/// a member before it creates a duplicate value; e_dlg_taiji (the taiji dial) follows it.
 /// </summary>
 public enum open_window_type
 {
@@ -234,7 +234,8 @@ public enum open_window_type
 	SheildPanel,
 	MarryPanel,
 	DestinyPanel,
-	Pad_DestinyExchange = 44
+	Pad_DestinyExchange = 44,
+	e_dlg_taiji
 }
 
 /// <summary>

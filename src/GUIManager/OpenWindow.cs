@@ -47,7 +47,8 @@ public partial class GUIManager
 		{ open_window_type.SheildPanel, "Pad_Sheild" },
 		{ open_window_type.MarryPanel, "Pad_Marry" },
 		{ open_window_type.DestinyPanel, "Pad_Destiny" },
-		{ open_window_type.Pad_DestinyExchange, "Pad_DestinyExchange" }
+		{ open_window_type.Pad_DestinyExchange, "Pad_DestinyExchange" },
+		{ open_window_type.e_dlg_taiji, "Pad_TaijiPan" }
 	};
 
 	/// <summary>
