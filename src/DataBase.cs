@@ -22,6 +22,7 @@ public partial class DataBase : MonoBehaviour
     public ShieldWord[] ShieldWords = new ShieldWord[0];
     public OpenSystemPageData[] OpenSystemPageDatas = new OpenSystemPageData[0];
     public ActiveIconData[] ActiveIconDatas = new ActiveIconData[0];
+    public NewServerActiveData[] NewServerActiveDatas = new NewServerActiveData[0];
     public Rechargeinfo[] Recharges = new Rechargeinfo[0];
     public Questions[] questioinsAs = new Questions[0];
     public Questions[] questioinsBs = new Questions[0];
@@ -102,6 +103,7 @@ public partial class DataBase : MonoBehaviour
             ShieldWords = Load<ShieldWord>("ShieldWords");
             OpenSystemPageDatas = Load<OpenSystemPageData>("OpenSystemPage");
             ActiveIconDatas = Load<ActiveIconData>("ActiveIcon");
+            NewServerActiveDatas = Load<NewServerActiveData>("NewServerActive");
             Recharges = Load<Rechargeinfo>("Recharge");
             questioinsAs = Load<Questions>("QuestionsA");
             questioinsBs = Load<Questions>("QuestionsB");
@@ -287,6 +289,14 @@ public partial class DataBase : MonoBehaviour
 
 
 
+
+    /// <summary>
+    /// The rows of a new-server activity page, in the table's order.
+    /// </summary>
+    public NewServerActiveData[] getNewServerActiveDatasbyType(int type)
+    {
+        return System.Array.FindAll(NewServerActiveDatas, d => d.type == type);
+    }
 
     public ActiveIconData GetActiveIconByID(int taskId)
     {

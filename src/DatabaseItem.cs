@@ -39,6 +39,11 @@ public class DatabaseItem : MonoBehaviour
 		return null;
 	}
 
+	public cfg_var_base get_item_conf(int tpid)
+	{
+		return get_item_conf((uint)tpid);
+	}
+
 	public List<cfg_var_base> getAllItemData()
 	{
 		List<cfg_var_base> ret = new List<cfg_var_base>();

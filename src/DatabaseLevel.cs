@@ -46,7 +46,7 @@ public class DatabaseLevel : MonoBehaviour
 	/// Whether a role of that level and carr level may enter the level at that difficulty: the
 	/// difficulty's level and carrlvl checks (min, max, equal where set) must pass.
 	/// </summary>
-	public bool isEnterLevel(uint ltpid, int level, int carrlvl, int diff)
+	public bool isEnterLevel(uint ltpid, uint level, int carrlvl, int diff)
 	{
 		cfg_level_lvl lvl = get_level_data(ltpid);
 		cfg_level_diff_lvl conf;
@@ -56,7 +56,7 @@ public class DatabaseLevel : MonoBehaviour
 		{
 			int val;
 			if (chk.name == "level")
-				val = level;
+				val = (int)level;
 			else if (chk.name == "carrlvl")
 				val = carrlvl;
 			else
