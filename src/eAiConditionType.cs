@@ -1,6 +1,5 @@
 /// <summary>
-/// The kind of a monster AI rule's condition (AiConditionInfo, monsterAI); the table gives it as a
-/// number.
+/// What a monster's AI condition watches.
 /// </summary>
 public enum eAiConditionType
 {
