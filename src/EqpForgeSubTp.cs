@@ -1,14 +1,14 @@
 namespace NetSocket.Request
 {
 	/// <summary>
-	/// The sub-types (tp) of c2s_eqp_forge that the forge screens send: 11 opens a stone slot
-	/// (it carries stn_idx), 15 recovers the attached soul (it carries nothing more) and 29
-	/// strengthens a worn position (it carries pos and costtp).
+	/// The forge panel's names for the kinds (tp) of c2s_eqp_forge it sends (Army_ForgeType's):
+	/// open a stone slot, recover the attached soul, and 29, strengthen a worn position (it
+	/// carries pos and costtp).
 	/// </summary>
 	public enum EqpForgeSubTp
 	{
-		OPEN = 11,
-		RECOVER = 15,
+		OPEN = Army_ForgeType.OPEN_SLOT,
+		RECOVER = Army_ForgeType.ARMY_FORGE_FUHUN_RECOVER,
 		STRENGTHEN = 29
 	}
 }
