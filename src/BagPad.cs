@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using XLua;
 
 [Hotfix]
-public class BagPad : PadBase
+public partial class BagPad : PadBase
 {
     #region unity elements
     public UITexture MainBg;

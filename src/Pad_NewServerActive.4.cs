@@ -497,7 +497,7 @@ public partial class Pad_NewServerActive : PadBase
         }
     }
 
-    public void QuickUpgrade(bool isShow)
+    public void QuickUpgrade(bool isShow = false)
     {
         UpgradepathPad.SetActive(isShow);
     }
