@@ -22,6 +22,7 @@ public partial class DataBase : MonoBehaviour
     public ShieldWord[] ShieldWords = new ShieldWord[0];
     public OpenSystemPageData[] OpenSystemPageDatas = new OpenSystemPageData[0];
     public ActiveIconData[] ActiveIconDatas = new ActiveIconData[0];
+    public NewServerActiveData[] NewServerActiveDatas = new NewServerActiveData[0];
     public Rechargeinfo[] Recharges = new Rechargeinfo[0];
     public Questions[] questioinsAs = new Questions[0];
     public Questions[] questioinsBs = new Questions[0];
@@ -45,6 +46,12 @@ public partial class DataBase : MonoBehaviour
     public TalkWordsConfig[] TalkWords = new TalkWordsConfig[0];
     public SkillDamageShowConfig[] SkillDamageShowConfigs = new SkillDamageShowConfig[0];
     public JumpActionConfig[] JumpActionConfigs = new JumpActionConfig[0];
+    public SkillTemplate[] Skills = new SkillTemplate[0];
+    // The effect and state tables hold nested rows; they come filled with the object (as from a
+    // bundle), not from CSV.
+    public Skill[] PlayerSkillEffs = new Skill[0];
+    public Skill[] MonsterSkillEffs = new Skill[0];
+    public StateConfig[] StateConfigs = new StateConfig[0];
 
     public Dictionary<int, Monster> monsterIndexs = new Dictionary<int, Monster>();
     public Dictionary<int, NpcData> npcIndexs = new Dictionary<int, NpcData>();
@@ -96,6 +103,7 @@ public partial class DataBase : MonoBehaviour
             ShieldWords = Load<ShieldWord>("ShieldWords");
             OpenSystemPageDatas = Load<OpenSystemPageData>("OpenSystemPage");
             ActiveIconDatas = Load<ActiveIconData>("ActiveIcon");
+            NewServerActiveDatas = Load<NewServerActiveData>("NewServerActive");
             Recharges = Load<Rechargeinfo>("Recharge");
             questioinsAs = Load<Questions>("QuestionsA");
             questioinsBs = Load<Questions>("QuestionsB");
@@ -119,6 +127,7 @@ public partial class DataBase : MonoBehaviour
             TalkWords = Load<TalkWordsConfig>("TalkWords");
             SkillDamageShowConfigs = Load<SkillDamageShowConfig>("SkillDamageShow");
             JumpActionConfigs = Load<JumpActionConfig>("JumpAction");
+            Skills = Load<SkillTemplate>("Skill");
             LoadGuideTables();
         }
 
@@ -281,6 +290,14 @@ public partial class DataBase : MonoBehaviour
 
 
 
+    /// <summary>
+    /// The rows of a new-server activity page, in the table's order.
+    /// </summary>
+    public NewServerActiveData[] getNewServerActiveDatasbyType(int type)
+    {
+        return System.Array.FindAll(NewServerActiveDatas, d => d.type == type);
+    }
+
     public ActiveIconData GetActiveIconByID(int taskId)
     {
         return System.Array.Find(ActiveIconDatas, d => d.TaskID == taskId);
@@ -407,5 +424,42 @@ public partial class DataBase : MonoBehaviour
     public JumpActionConfig GetJumpConfig(int carr, int actionType, int jumpId = -1)
     {
         return System.Array.Find(JumpActionConfigs, j => j.CarrType == carr && j.JumpActionType == actionType && (jumpId < 0 || j.JumpId == jumpId));
+    }
+
+    public SkillTemplate GetSkill(int skillId)
+    {
+        return System.Array.Find(Skills, t => t.skillID == skillId);
+    }
+
+    public Skill GetPlayerSkillEff(int resourceId)
+    {
+        return System.Array.Find(PlayerSkillEffs, e => e.id == resourceId);
+    }
+
+    public Skill GetMonsterSkillEff(int resourceId)
+    {
+        return System.Array.Find(MonsterSkillEffs, e => e.id == resourceId);
+    }
+
+    /// <summary>
+    /// The effects of a resource id, the player's table first, then the monsters'.
+    /// </summary>
+    public Skill GetSkillEff(int resourceId)
+    {
+        return GetPlayerSkillEff(resourceId) ?? GetMonsterSkillEff(resourceId);
+    }
+
+    /// <summary>
+    /// The player effects of the skill skillId (through its resource id).
+    /// </summary>
+    public Skill GetPlayerRealSkillEffBySkillid(int skillId)
+    {
+        SkillTemplate skill = GetSkill(skillId);
+        return skill != null ? GetPlayerSkillEff(skill.resourceId) : null;
+    }
+
+    public StateConfig GetStateConfig(int type, int stateId)
+    {
+        return System.Array.Find(StateConfigs, c => c.type == type && c.stateId == stateId);
     }
 }

@@ -7,14 +7,22 @@ global using ArrDescr = RichTextBase.ArrDescr;
 public class RichTextBase : UILabel
 {
 	/// <summary>
-	/// One line of a described attribute: its place in the sort and its text.
+	/// One line of a described attribute: its place in the sort, its text and, where the value
+	/// stands apart from the name, the value's text.
 	/// </summary>
 	public class ArrDescr
 	{
 		public int index;
 
 		public string str;
+
+		public string str2;
 	}
+
+	/// <summary>
+	/// The space between the lines of the text, in pixels.
+	/// </summary>
+	public int spacingY;
 
 	public virtual void SetText(string content)
 	{
