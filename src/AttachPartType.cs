@@ -1,8 +1,9 @@
 /// <summary>
-/// The bind points things are put in (the name is the bone's).
+/// The bind points things are put in: each is the bone's name, as EquipModelMgr.HideOrShowEquip
+/// and PartBindTransform take it.
 /// </summary>
-public enum AttachPartType
+public static class AttachPartType
 {
-    addon_righthand,
-    addon_lefthand,
+    public const string addon_righthand = "addon_righthand";
+    public const string addon_lefthand = "addon_lefthand";
 }

@@ -773,11 +773,11 @@ public class BaseController : MonoBehaviour
                         if (currLvl.die_out > 0)
                         {
                             GUIManager.CopyEndPanel.SetLeveTpid(currLvl.tpid);
-                            GUIManager.CopyEndPanel.ShowPad(bVictory: true, type: CopyEndOpType.PvpFail);
+                            GUIManager.CopyEndPanel.ShowPad(true, (int)CopyEndOpType.PvpFail);
                         } //pve一命闯关
                         else if (GameDataManager.levelData.in_travel_script())
                         {
-                            GUIManager.CopyEndPanel.ShowPad(bVictory: true, type: CopyEndOpType.NextArea);
+                            GUIManager.CopyEndPanel.ShowPad(true, (int)CopyEndOpType.NextArea);
                         } 
                         else if (!_doAutoRespawn())
                         { 
@@ -878,7 +878,7 @@ public class BaseController : MonoBehaviour
                 // cached under the "shadow" key instead, so it is never destroyed with the model.
                 if (!GameManager.objectCacheMgr.DeSpawnGameobject(CacheType.ResName_Particle,shadow.gameObject))
                 {
-                    GameManager.objectCacheMgr.CacheExsistGOToCachePool(cachePoolId: 20, itemPoolId: 0, keyStr: "shadow", unityobject: shadow.gameObject, trace: true);
+                    GameManager.objectCacheMgr.CacheExsistGOToCachePool(20, 0, "shadow", shadow.gameObject, true, true);
                 }
             }
             else
@@ -892,7 +892,7 @@ public class BaseController : MonoBehaviour
                     {
                         if (!GameManager.objectCacheMgr.DeSpawnGameobject(CacheType.ResName_Particle, child.gameObject))
                         {
-                            GameManager.objectCacheMgr.CacheExsistGOToCachePool(cachePoolId: 20, itemPoolId: 0, keyStr: "shadow", unityobject: child.gameObject, trace: true);
+                            GameManager.objectCacheMgr.CacheExsistGOToCachePool(20, 0, "shadow", child.gameObject, true, true);
                         }
                         break;
                     }

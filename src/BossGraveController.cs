@@ -86,7 +86,7 @@ public class BossGraveController : BaseController
         // If the cache does not take the model back, it is pooled under modelId instead.
         if (!GameManager.objectCacheMgr.DeSpawnGameobject(CacheType.ResName_Model, CoreModel, false))
         {
-            GameManager.objectCacheMgr.CacheExsistGOToCachePool(CacheType.ResName_Model, modelId, string.Empty, CoreModel, false, false);
+            GameManager.objectCacheMgr.CacheExsistGameObjectToCache(CacheType.ResName_Model, modelId, string.Empty, CoreModel, false);
         }
         GUIManager.headsDisplay.RemoveHeadInfo_bossgrave(mHeadInfoIndex);
         // Marks the label as gone so UpdateBossGraveData stops pushing countdown text.

@@ -141,5 +141,8 @@ public class CacheType
     public static string ResName_Particle = "particle";
     public static string ResName_Model = "model";
     public static string ResName_DropShot = "dropshot";
+    public static string ResName_DropItem = "dropitem";
+    // The size of a dynamic by-name pool of particles (as ParticleManager keeps them).
+    public static int DynamicPool = 5;
     public static string ResName_Audio = "audio";
 }

@@ -397,7 +397,7 @@ public class CameraController : MonoBehaviour
     /// <param name="bspeed">Bspeed.</param>
     /// <param name="stay">Stay.</param>
     /// <param name="action">Action.</param>
-    public void ChangeCameraView(float targetView, float tspeed, float bspeed, float stay, System.Action action, bool keepStay = false)
+    public void ChangeCameraView(float targetView, float tspeed, float bspeed, float stay, System.Action action = null, bool keepStay = false)
 	{
 		CurrentState = eCameraState.CameraView;
 		TargetView = targetView;

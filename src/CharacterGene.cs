@@ -230,9 +230,9 @@ public class CharacterGene
     /// <summary>
     /// Puts a thing (an NPC carried) in the hand of the character.
     /// </summary>
-    public void AddGoToPartObj(Transform thing, AttachPartType part, string name)
+    public void AddGoToPartObj(Transform thing, string part, string name)
     {
-        Transform parent = partBindTransform != null ? partBindTransform.GetBindParent(part.ToString()) : null;
+        Transform parent = partBindTransform != null ? partBindTransform.GetBindParent(part) : null;
         thing.parent = parent != null ? parent : normalRoot.transform;
         thing.localPosition = Vector3.zero;
         thing.name = name;
@@ -242,9 +242,9 @@ public class CharacterGene
     /// Takes the thing back out of the hand: it goes under parent at pos and angle (or is
     /// destroyed).
     /// </summary>
-    public void RmvGoInPartObj(AttachPartType part, string name, bool destroy, Transform parent, Vector3 pos, Vector3 angle)
+    public void RmvGoInPartObj(string part, string name, bool destroy, Transform parent, Vector3 pos, Vector3 angle)
     {
-        Transform point = partBindTransform != null ? partBindTransform.GetBindParent(part.ToString()) : null;
+        Transform point = partBindTransform != null ? partBindTransform.GetBindParent(part) : null;
         Transform thing = point != null ? point.Find(name) : null;
         if (thing == null)
         {

@@ -1,7 +1,8 @@
 /// <summary>
-/// How an item's count is shown.
+/// How an item's count is shown, as GuiBagItem.SetItemNum's second value (the amount needed):
+/// New shows the count alone, with no amount needed.
 /// </summary>
-public enum CountType
+public static class CountType
 {
-    New = 1,
+    public const int New = 0;
 }

@@ -162,4 +162,18 @@ public class DatabaseLevel : MonoBehaviour
 		}
 		return null;
 	}
+
+	/// <summary>
+	/// Counts the monsters alive on a map; the world's monster manager sets it. Without a world
+	/// every map has none.
+	/// </summary>
+	public static System.Func<int, int> monstersAlive;
+
+	/// <summary>
+	/// The monsters still alive on map mapid (a level's floor).
+	/// </summary>
+	public int GetMonCntLeft(int mapid)
+	{
+		return monstersAlive != null ? monstersAlive(mapid) : 0;
+	}
 }

@@ -110,7 +110,7 @@ public class DropItemController : BaseController
         if (!GameManager.objectCacheMgr.DeSpawnGameobject(CacheType.ResName_Model, this.gameObject, false))
         {
             //这些类型必然缓存
-            GameManager.objectCacheMgr.CacheExsistGOToCachePool(CacheType.ResName_DropItem, modelId, string.Empty, this.gameObject, false, false);
+            GameManager.objectCacheMgr.CacheExsistGameObjectToCache(CacheType.ResName_DropItem, modelId, string.Empty, this.gameObject, false);
         }
     }
 }

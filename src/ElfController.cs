@@ -171,7 +171,7 @@ public class ElfController : FollowCharController
         // before RemoveFromScene.
         if (!GameManager.objectCacheMgr.DeSpawnGameobject(CacheType.ResName_Model, CoreModel, false))
         {
-            GameManager.objectCacheMgr.CacheExsistGOToCachePool(CacheType.ResName_Model, modelId, string.Empty, CoreModel, false, false);
+            GameManager.objectCacheMgr.CacheExsistGameObjectToCache(CacheType.ResName_Model, modelId, string.Empty, CoreModel, false);
         }
         RemoveFromScene();
     }

@@ -177,7 +177,7 @@ public class HeadsDisplay : MonoBehaviour
     }
 
     #region 道具头顶(用法通用)
-    public int AddHeadInfo_item(GameObject owner, string name, string colorstr)
+    public int AddHeadInfo_item(GameObject owner, string name, string colorstr = "")
     {
         if (owner == null || owner.transform == null) return -1;
 

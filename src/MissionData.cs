@@ -243,22 +243,35 @@ public class MissionData
             List<cfg_var_base> ret = new List<cfg_var_base>();
             foreach (cfg_mission_mission m in CfgDatabase.svrMissionConfig.get_missions().ValueList)
             {
-                if (is_accepted_mis((uint)m.id) || (m.rep == 0 && is_mis_complete(m.id)))
+                if (IsAcceptable(m))
                 {
-                    continue;
+                    ret.Add(CfgDatabase.svrMissionConfig.get_mission_conf((uint)m.id, PlayerManager.characterInfo.camp));
                 }
-                if (m.accept != null && m.accept.premis > 0 && !is_mis_complete(m.accept.premis))
-                {
-                    continue;
-                }
-                if (m.accept != null && !checks.is_attchk(m.accept.attchk, PlayerManager.characterInfo))
-                {
-                    continue;
-                }
-                ret.Add(CfgDatabase.svrMissionConfig.get_mission_conf((uint)m.id, PlayerManager.characterInfo.camp));
             }
             return ret;
         }
+    }
+
+    /// <summary>
+    /// Whether the player may take this mission now (as acceptable_mis counts them).
+    /// </summary>
+    public bool is_accept_able_mis_by_id(uint misid)
+    {
+        cfg_mission_mission m = MissionConf(misid);
+        return m != null && IsAcceptable(m);
+    }
+
+    private bool IsAcceptable(cfg_mission_mission m)
+    {
+        if (is_accepted_mis((uint)m.id) || (m.rep == 0 && is_mis_complete(m.id)))
+        {
+            return false;
+        }
+        if (m.accept != null && m.accept.premis > 0 && !is_mis_complete(m.accept.premis))
+        {
+            return false;
+        }
+        return m.accept == null || checks.is_attchk(m.accept.attchk, PlayerManager.characterInfo);
     }
 
     public bool is_can_accept_able_rmis(cfg_var_base conf)

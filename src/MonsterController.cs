@@ -227,7 +227,7 @@ public class MonsterController : MovCharacterController
 			}
 			else//正常怪物头顶显示
 			{
-				mHeadInfoIndex = GUIManager.headsDisplay.AddHeadInfo(CoreModel, (int)ObType, HeadName);
+				mHeadInfoIndex = GUIManager.headsDisplay.AddHeadInfo(CoreModel, (int)ObType, HeadName, (string)null);
 			}
 			GUIManager.headsDisplay.UpdateHeadDisplay(this, false, mid);
 		}

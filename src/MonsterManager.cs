@@ -31,6 +31,7 @@ public class MonsterManager : MonoBehaviour
         {
             monsterParent = gameObject;
         }
+        DatabaseLevel.monstersAlive = MonstersAlive;
     }
 
     private void OnDestroy()
@@ -38,7 +39,20 @@ public class MonsterManager : MonoBehaviour
         if (_instance == this)
         {
             _instance = null;
+            DatabaseLevel.monstersAlive = null;
         }
+    }
+
+    /// <summary>
+    /// The monsters alive on map mapid: those held while it is the current map.
+    /// </summary>
+    private int MonstersAlive(int mapid)
+    {
+        if (MapManager.Instance == null || MapManager.Instance.currentId != (uint)mapid)
+        {
+            return 0;
+        }
+        return MonsterControllers.Count;
     }
 
     public void AddMonster(s2c_monster_enter_zone msg)

@@ -203,7 +203,7 @@ public class ObjectCacheManager : MonoBehaviour
     }
 
     //维护一个最大缓存数量的DyCachePool。最大容量maxcount。多余的直接销毁
-    public void CacheExsistGOToCachePool(int maxcount,int modelId ,string name,GameObject obj,bool persist,bool byName)
+    public void CacheExsistGOToCachePool(int maxcount,int modelId ,string name,GameObject obj,bool persist = false,bool byName = false)
     {
         if (obj == null)
             return;

@@ -1164,12 +1164,12 @@ public class PlayerFunData
             {
                 if (GUIManager.MainGUIPanel.FirstIcons[5].activeSelf)
                 {
-                    GUIManager.FestivalPanel.ShowPad();
+                    GUIManager.FestivalPanel.ShowPad(true);
                 }
                 else if (GUIManager.MainGUIPanel.FirstIcons[13].activeSelf)
                 {
 
-                    GUIManager.CbActPanel.ShowPad();
+                    GUIManager.CbActPanel.ShowPad(true);
 
                 }
                 else
@@ -2351,7 +2351,7 @@ public class PlayerFunData
         for (int i = 0; i < landing_act.Count; i++)
         {
             msg_php_landing_act cur_act = landing_act[i];
-            cur_act.day = UIUtility.GetShowActDay(cur_act.tmchk.tb, start_tm);
+            cur_act.day = (uint)UIUtility.GetShowActDay(cur_act.tmchk.tb, start_tm);
             // Only the first target's conditions decide whether the reward can be claimed.
             cur_act.can_get = checkAwdCondition(cur_act.target[0].attchk) ? true : false;
 

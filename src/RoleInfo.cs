@@ -607,11 +607,11 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
                 continue;
             }
             int p = conf.GetInt("pos");
-            if (p == 6)
+            if (p == (int)Nordarix.Protobuf.EQUIP_POSITION.EQU_POS_WPNR || p == (int)Nordarix.Protobuf.EQUIP_POSITION.EQU_POS_WPNL)
             {
                 weapon_right_ = (int)eqp[i].tpid;
             }
-            else if (p == 3)
+            else if (p == (int)Nordarix.Protobuf.EQUIP_POSITION.EQU_POS_COAT)
             {
                 clothing = (int)eqp[i].tpid;
             }

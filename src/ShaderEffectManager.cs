@@ -47,7 +47,7 @@ public class ShaderEffectManager : MonoBehaviour {
 		Instance = null;
 	}
 
-	public static void PlayerHitEffect(BaseController target, float duration)
+	public static void PlayerHitEffect(BaseController target, float duration = 0.2f)
 	{
 		if(target == null || target.cacheModelInfo == null)
 			return;

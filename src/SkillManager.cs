@@ -104,7 +104,7 @@ public class SkillManager : MonoBehaviour
     /// <param name="es"></param>
     /// <param name="sk"></param>
     /// <param name="hittedLevel"></param>
-    public static void PlayBCHittedEffect(BaseController es, Skill sk, int hittedLevel)
+    public static void PlayBCHittedEffect(BaseController es, Skill sk, int hittedLevel = 0)
     {
         if (sk == null) return;    
         for (int i = 0; i < sk.data.Length; i++)
@@ -132,7 +132,7 @@ public class SkillManager : MonoBehaviour
     /// <param name="es"></param>
     /// <param name="sk"></param>
     /// <param name="dielevel"></param>
-    public static void PlayBCDieEffect(BaseController es, Skill sk, int dielevel)
+    public static void PlayBCDieEffect(BaseController es, Skill sk, int dielevel = 0)
     {
         if (sk == null) return;
         string filterName = "die_01";

@@ -34,6 +34,15 @@ public class TQueue<T>
             return _queue.Peek();
     }
 
+    /// <summary>
+    /// Goes through a copy of the items as they are now.
+    /// </summary>
+    public IEnumerator<T> GetEnumerator()
+    {
+        lock (_queue)
+            return new List<T>(_queue).GetEnumerator();
+    }
+
     public void Clear()
     {
         lock (_queue)

@@ -10,7 +10,7 @@ public class ToolQuickTip : MonoBehaviour {
     /// Restarts the message at the centre, and time sets both how long it lasts and how fast it
     /// rises.
     /// </summary>
-    public void Show(string msg,float time)
+    public void Show(string msg,float time = 0)
     {
         lab.text = msg;
         lab.transform.localPosition = new Vector3(0,0,0);

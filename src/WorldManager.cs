@@ -34,7 +34,7 @@ public class WorldManager : MonoBehaviour
     /// <summary>
     /// Shows or hides the joystick; withGui does the same to the main screen's joystick part.
     /// </summary>
-    public void ShowJoyStick(bool isShow, bool withGui)
+    public void ShowJoyStick(bool isShow, bool withGui = true)
     {
         if (controlmanager != null)
         {

@@ -1180,7 +1180,7 @@ namespace AssetBundles
         #endregion
 
         #region
-        public static void AddToMapRelDyUnloadAbInfos(ABLoadInfo info, bool ismaprel)
+        public static void AddToMapRelDyUnloadAbInfos(ABLoadInfo info, bool ismaprel = true)
         {
             LoadedGoInfo loadInfo = LoadedGoInfo.Allocate(info, ismaprel);
             curMapRelDyUnloadAbInfos.Add(loadInfo);
