@@ -19,11 +19,6 @@ public class RichTextBase : UILabel
 		public string str2;
 	}
 
-	/// <summary>
-	/// The space between the lines of the text, in pixels.
-	/// </summary>
-	public int spacingY;
-
 	public virtual void SetText(string content)
 	{
 		base.text = content;

@@ -23,6 +23,7 @@ public class UILabel : UIWidget
     public Overflow overflowMethod = Overflow.ShrinkContent;
     public bool supportEncoding = true;
     public int spacingX;
+    public int spacingY;
 
     public string text
     {

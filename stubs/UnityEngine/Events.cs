@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine's UnityEvent (UnityEngine.Events): not the engine; the members the
-// skill bar's buttons use until the engine stand-in has them.
+// Stand-in for the Unity engine (UnityEngine.Events): UnityAction and UnityEvent, whose listeners run on Invoke.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
