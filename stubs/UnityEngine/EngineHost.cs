@@ -4,6 +4,7 @@
 // coroutines, Invoke and the end-of-frame destroys.
 // Assets on the host's folders: a text asset is the bytes of the file it names (in a bundle, the bundle file
 // under StreamingAssetsPath or PersistentDataPath that the game loads; Resources.Load("a/b"), DataPath/Resources/a/b.*).
+// A prefab is a blank placeholder (Prefabs): on it and its copies, Transform.Find and GetComponent make what is missing.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -21,6 +21,9 @@ namespace UnityEngine
         bool m_ActiveSelf = true;
         // An asset (a prefab): never in the scene, never active in the hierarchy, only copied by Instantiate.
         internal bool m_IsAsset;
+        // Made from a prefab placeholder (the placeholder, its copies, the children made under them): GetComponent and
+        // Transform.Find make there what is missing (Prefabs).
+        internal bool m_FromPrefab;
         int m_Layer;
         string m_Tag = "Untagged";
 
@@ -34,10 +37,11 @@ namespace UnityEngine
                 foreach (Type t in components) AddComponent(t);
         }
 
-        // Takes a copy's activity, layer, tag and flags from the original (not its asset mark).
+        // Takes a copy's activity, layer, tag, flags and prefab mark from the original (not its asset mark).
         internal void CopyStateFrom(GameObject original)
         {
             m_ActiveSelf = original.m_ActiveSelf;
+            m_FromPrefab = original.m_FromPrefab;
             m_Layer = original.m_Layer;
             m_Tag = original.m_Tag;
             isStatic = original.isStatic;
@@ -49,6 +53,7 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(name);
             go.m_IsAsset = true;
+            go.m_FromPrefab = true;
             go.m_Transform.Detach();
             return go;
         }
@@ -128,18 +133,15 @@ namespace UnityEngine
         }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-        public Component GetComponent(Type type)
+        // The component of the type that is there (none is made).
+        internal Component FindComponent(Type type)
         {
             foreach (Component c in m_Components)
                 if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public T GetComponent<T>()
-        {
-            foreach (Component c in m_Components)
-                if (!c.m_Destroyed && c is T) return (T)(object)c;
-            return default(T);
-        }
+        public Component GetComponent(Type type) { return FindComponent(type) ?? Prefabs.AddMissing(this, type); }
+        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(string type)
         {
             foreach (Component c in m_Components)
@@ -170,32 +172,27 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
-            if (includeInactive || activeInHierarchy)
-            {
-                Component c = GetComponent(type);
-                if (c != null) return c;
-            }
-            foreach (Transform child in m_Transform.m_Children.ToArray())
-            {
-                Component c = child.gameObject.GetComponentInChildren(type, includeInactive);
-                if (c != null) return c;
-            }
-            return null;
+            Component c = FindInChildren(type, includeInactive);
+            // None anywhere below a prefab's part: made on the object itself (an inactive one answers only when asked to).
+            if (c == null && (includeInactive || activeInHierarchy) && FindInChildren(type, true) == null) c = Prefabs.AddMissing(this, type);
+            return c;
         }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive)
+        public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
+
+        Component FindInChildren(Type type, bool includeInactive)
         {
             if (includeInactive || activeInHierarchy)
             {
-                T c = GetComponent<T>();
+                Component c = FindComponent(type);
                 if (c != null) return c;
             }
             foreach (Transform child in m_Transform.m_Children.ToArray())
             {
-                T c = child.gameObject.GetComponentInChildren<T>(includeInactive);
+                Component c = child.gameObject.FindInChildren(type, includeInactive);
                 if (c != null) return c;
             }
-            return default(T);
+            return null;
         }
 
         public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
@@ -233,21 +230,12 @@ namespace UnityEngine
             for (Transform t = m_Transform; t != null; t = t.parent)
             {
                 if (!t.gameObject.activeInHierarchy) continue;
-                Component c = t.gameObject.GetComponent(type);
+                Component c = t.gameObject.FindComponent(type);
                 if (c != null) return c;
             }
             return null;
         }
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = m_Transform; t != null; t = t.parent)
-            {
-                if (!t.gameObject.activeInHierarchy) continue;
-                T c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default(T);
-        }
+        public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
         public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
         public T[] GetComponentsInParent<T>(bool includeInactive)
         {
@@ -313,7 +301,7 @@ namespace UnityEngine
                 foreach (Transform root in Transform.Roots())
                 {
                     if (root.name != first || !root.gameObject.activeInHierarchy) continue;
-                    Transform t = slash < 0 ? root : root.Find(path.Substring(slash + 1));
+                    Transform t = slash < 0 ? root : root.FindPath(path.Substring(slash + 1), false);
                     if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
                 }
                 if (fromRoot) return null;
@@ -321,7 +309,7 @@ namespace UnityEngine
                 {
                     GameObject go = o as GameObject;
                     if (go == null || go.name != first || !go.activeInHierarchy) continue;
-                    Transform t = slash < 0 ? go.transform : go.transform.Find(path.Substring(slash + 1));
+                    Transform t = slash < 0 ? go.transform : go.transform.FindPath(path.Substring(slash + 1), false);
                     if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
                 }
                 return null;

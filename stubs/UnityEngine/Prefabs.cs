@@ -5,6 +5,10 @@
 // children named after the field, one level deep: a child's own component gets no children of its own.
 // Serialized arrays and lists are empty and strings "", as the engine leaves them. The placeholder is an
 // asset: its components wake up only on the copies that Object.Instantiate makes.
+// Its parts (the placeholder, its copies, the children made under them) answer what the code asks: Transform.Find of
+// a missing path makes blank children along it; GetComponent(InChildren) of a missing concrete component type adds
+// it, filled as the script is. Arrays of components and childCount give only what is there.
+// Game code that tests such a part for null now finds it there: acceptable for a stand-in.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -25,8 +29,35 @@ namespace UnityEngine
             GameObject prefab = GameObject.Prefab(name);
             Type script = ScriptNamed(name);
             if (script != null) Add(prefab, script, true);
-            if (component != null && !component.IsAbstract && prefab.GetComponent(component) == null) Add(prefab, component, true);
+            if (component != null && !component.IsAbstract && prefab.FindComponent(component) == null) Add(prefab, component, true);
             return prefab;
+        }
+
+        // The component that the code asks a prefab's part for and that is not there, added as AddComponent adds it
+        // (it wakes when its object is active; on the asset itself, only on the copies).
+        internal static Component AddMissing(GameObject go, Type type)
+        {
+            if (!go.m_FromPrefab || go.m_Destroyed || !IsPart(type)) return null;
+            Component c = Add(go, type, true);
+            if (c != null && !go.transform.root.gameObject.m_IsAsset) EngineHost.ComponentAdded(c);
+            return c;
+        }
+
+        // A blank child of a prefab's part, named as asked; the children of other objects are not made.
+        internal static Transform MakeChild(GameObject parent, string name)
+        {
+            if (!parent.m_FromPrefab || parent.m_Destroyed) return null;
+            GameObject child = new GameObject(name);
+            child.m_FromPrefab = true;
+            child.transform.AttachUnder(parent.transform);
+            return child.transform;
+        }
+
+        // A component type that a prefab's object can be given: concrete, not a Transform nor an engine base class.
+        static bool IsPart(Type type)
+        {
+            return typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !typeof(Transform).IsAssignableFrom(type)
+                && type != typeof(Component) && type != typeof(Behaviour) && type != typeof(MonoBehaviour);
         }
 
         static Component Add(GameObject go, Type type, bool withChildren)
@@ -67,14 +98,11 @@ namespace UnityEngine
         // A blank child named after the field, as the field's type asks: the game object, its transform, or a component on it.
         static object Child(GameObject parent, string name, Type type)
         {
-            bool isComponent = typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !typeof(Transform).IsAssignableFrom(type)
-                && type != typeof(Component) && type != typeof(Behaviour) && type != typeof(MonoBehaviour);
-            if (type != typeof(GameObject) && type != typeof(Transform) && !isComponent) return null;
-            GameObject child = new GameObject(name);
-            child.transform.AttachUnder(parent.transform);
-            if (type == typeof(GameObject)) return child;
-            if (type == typeof(Transform)) return child.transform;
-            return Add(child, type, false);
+            if (type != typeof(GameObject) && type != typeof(Transform) && !IsPart(type)) return null;
+            Transform child = MakeChild(parent, name);
+            if (child == null || type == typeof(Transform)) return child;
+            if (type == typeof(GameObject)) return child.gameObject;
+            return Add(child.gameObject, type, false);
         }
 
         // Looks the script up by name among the loaded assemblies, the game's first; an exact name before one that differs in case only.

@@ -227,8 +227,15 @@ namespace UnityEngine
             return false;
         }
 
-        // A name, or a path of names ("a/b/c") down the children; inactive children count too.
+        // A name, or a path of names ("a/b/c") down the children; inactive children count too. On a prefab's part a
+        // missing path is made (Prefabs).
         public Transform Find(string n)
+        {
+            return FindPath(n, false) ?? (gameObject.m_FromPrefab ? FindPath(n, true) : null);
+        }
+
+        // With make, each missing name on the path becomes a blank child of a prefab's part.
+        internal Transform FindPath(string n, bool make)
         {
             if (n == null) return null;
             Transform t = this;
@@ -240,6 +247,7 @@ namespace UnityEngine
                 else
                     foreach (Transform child in t.m_Children)
                         if (child.name == part) { next = child; break; }
+                if (next == null && make && part != "..") next = Prefabs.MakeChild(t.gameObject, part);
                 if (next == null) return null;
                 t = next;
             }
