@@ -115,9 +115,8 @@ public static class NGUITools
     /// has none.</summary>
     public static void UpdateWidgetCollider(GameObject go)
     {
-        BoxCollider box = go.GetComponent<BoxCollider>();
-        if (box == null) return;
-        UIWidget w = go.GetComponent<UIWidget>();
+        if (!go.TryGetComponent(out BoxCollider box)) return;
+        go.TryGetComponent(out UIWidget w);
         Bounds b;
         if (w != null)
         {
@@ -150,8 +149,7 @@ public static class NGUITools
     {
         for (Transform t = trans; t != null; t = t.parent)
         {
-            T comp = t.GetComponent<T>();
-            if (comp != null) return comp;
+            if (t.TryGetComponent(out T comp)) return comp;
         }
         return null;
     }

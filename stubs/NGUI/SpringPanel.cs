@@ -18,7 +18,7 @@ public class SpringPanel : MonoBehaviour
         bool arrived = (after - target).sqrMagnitude < 0.01f;
         if (arrived) after = target;
         transform.localPosition = after;
-        UIPanel p = GetComponent<UIPanel>();
+        TryGetComponent(out UIPanel p);
         if (p != null)
         {
             Vector2 co = p.clipOffset;

@@ -115,8 +115,9 @@ public class TweenAlpha : TweenValue<float>
     {
         get
         {
-            UIRect rect = GetComponent<UIWidget>();
-            return rect != null ? rect : GetComponent<UIPanel>();
+            if (TryGetComponent(out UIWidget w)) return w;
+            TryGetComponent(out UIPanel p);
+            return p;
         }
     }
 
@@ -137,12 +138,12 @@ public class TweenColor : TweenValue<Color>
     {
         get
         {
-            UIWidget w = GetComponent<UIWidget>();
+            TryGetComponent(out UIWidget w);
             return w != null ? w.color : Color.white;
         }
         set
         {
-            UIWidget w = GetComponent<UIWidget>();
+            TryGetComponent(out UIWidget w);
             if (w != null) w.color = value;
         }
     }

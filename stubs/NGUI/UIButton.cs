@@ -17,13 +17,13 @@ public class UIButton : UIButtonColor
         get
         {
             if (!enabled) return false;
-            Collider col = GetComponent<Collider>();
+            TryGetComponent(out Collider col);
             return col == null || col.enabled;
         }
         set
         {
             if (isEnabled == value) return;
-            Collider col = GetComponent<Collider>();
+            TryGetComponent(out Collider col);
             if (col != null) col.enabled = value;
             else enabled = value;
             SetState(value ? State.Normal : State.Disabled, false);
@@ -36,7 +36,7 @@ public class UIButton : UIButtonColor
         {
             if (mNormalSprite == null)
             {
-                UISprite sp = target.GetComponent<UISprite>();
+                target.TryGetComponent(out UISprite sp);
                 if (sp != null) mNormalSprite = sp.spriteName;
             }
             return mNormalSprite;
@@ -56,7 +56,7 @@ public class UIButton : UIButtonColor
 
     void ShowNormalSprite()
     {
-        UISprite sp = target.GetComponent<UISprite>();
+        target.TryGetComponent(out UISprite sp);
         if (sp != null && mNormalSprite != null) sp.spriteName = mNormalSprite;
     }
 

@@ -28,7 +28,7 @@ public class UIButtonColor : UIWidgetContainer
     /// duration. The colour it had before the first change is the normal one.</summary>
     public virtual void SetState(State state, bool instant)
     {
-        UIWidget w = target.GetComponent<UIWidget>();
+        target.TryGetComponent(out UIWidget w);
         if (!mInitDone)
         {
             mInitDone = true;

@@ -19,7 +19,7 @@ public class UIEventListener : MonoBehaviour
     {
         get
         {
-            Collider col = GetComponent<Collider>();
+            TryGetComponent(out Collider col);
             return col == null || col.enabled;
         }
     }

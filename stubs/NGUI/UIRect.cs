@@ -44,7 +44,7 @@ public abstract class UIRect : MonoBehaviour
     protected float AnchorEdge(AnchorPoint a, bool horizontal)
     {
         Transform parent = transform.parent;
-        UIWidget w = a.target.GetComponent<UIWidget>();
+        a.target.TryGetComponent(out UIWidget w);
         Vector3 lo = a.target.position, hi = lo;
         if (w != null)
         {

@@ -46,7 +46,7 @@ public class UIToggle : UIWidgetContainer
     void OnClick()
     {
         if (!enabled) return;
-        Collider col = GetComponent<Collider>();
+        TryGetComponent(out Collider col);
         if (col != null && !col.enabled) return;
         // The one that is on in a group stays on when clicked, unless the group may have none on.
         if (group != 0 && value && !optionCanBeNone) return;

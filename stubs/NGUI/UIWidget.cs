@@ -98,7 +98,7 @@ public class UIWidget : UIRect
 
     public void ResizeCollider()
     {
-        if (GetComponent<BoxCollider>() != null) NGUITools.UpdateWidgetCollider(gameObject);
+        if (TryGetComponent(out BoxCollider box)) NGUITools.UpdateWidgetCollider(gameObject);
     }
 
     /// <summary>Puts the widget on whole pixels at scale one; a sprite or texture also takes

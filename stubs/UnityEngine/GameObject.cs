@@ -142,6 +142,9 @@ namespace UnityEngine
         }
         public Component GetComponent(Type type) { return FindComponent(type) ?? Prefabs.AddMissing(this, type); }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+        // Unlike GetComponent, never adds to a placeholder: what is there, or nothing.
+        public bool TryGetComponent(Type type, out Component component) { component = FindComponent(type); return component != null; }
+        public bool TryGetComponent<T>(out T component) { component = (T)(object)FindComponent(typeof(T)); return component != null; }
         public Component GetComponent(string type)
         {
             foreach (Component c in m_Components)
