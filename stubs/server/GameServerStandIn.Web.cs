@@ -69,11 +69,11 @@ namespace ServerStandIn
             byte[] body;
             lock (world)
             {
-                body = path == "/" + world.settings.gameConfigName ? GameConfig()
+                body = path.EndsWith("/" + world.settings.gameConfigName, StringComparison.Ordinal) ? GameConfig()
                     : path == "/register" ? Register(fields)
                     : path == "/login" ? Login(fields)
                     : path == "/enter" ? Enter(fields)
-                    : path == "/announcement" ? Json(world.settings.announcement)
+                    : path == "/announcement" || path.EndsWith("/anouncementFile.txt", StringComparison.Ordinal) ? Json(world.settings.announcement)
                     : path == "/do.php" ? Table(fields)
                     : FileBytes(path);
             }
