@@ -69,6 +69,7 @@ namespace NetSocket
         public int serverPing = -1;
 
         private Socket _socket;
+        private volatile Socket _connecting;
         private SynchronizationContext _context;
         private readonly object _sendLock = new object();
         private long _heartbeatSent;
@@ -78,14 +79,21 @@ namespace NetSocket
             return (long)(DateTime.Now - new DateTime(1970, 1, 1)).TotalMilliseconds;
         }
 
+        /// <summary>
+        /// Connects to ip:port on the socket thread. A connect that is still under way (its event not yet raised) is
+        /// not started again: the frame loop's reconnect check sees no connection until then.
+        /// </summary>
         public void Connect(string ip, int port, int type)
         {
+            if (_connecting != null && _connecting == _socket)
+                return;
             Disconnect();
             recon = type;
             _context = SynchronizationContext.Current;
             Socket s = new Socket(SocketType.Stream, ProtocolType.Tcp);
             s.NoDelay = true;
             _socket = s;
+            _connecting = s;
             Task.Run(() => Run(s, ip, port));
         }
 
@@ -152,13 +160,21 @@ namespace NetSocket
                 {
                     _socket = null;
                     s.Close();
-                    Raise(() => OnError?.Invoke("connect " + ip + ":" + port + " failed: " + e.Message));
+                    Raise(() =>
+                    {
+                        _connecting = null;
+                        OnError?.Invoke("connect " + ip + ":" + port + " failed: " + e.Message);
+                    });
                 }
                 return;
             }
             if (_socket != s)
                 return;
-            Raise(() => OnConnect?.Invoke());
+            Raise(() =>
+            {
+                _connecting = null;
+                OnConnect?.Invoke();
+            });
 
             byte[] buf = new byte[64 * 1024];
             int count = 0;
