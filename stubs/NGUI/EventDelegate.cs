@@ -1,22 +1,34 @@
 // Stand-in for NGUI's EventDelegate: a callback held in a list of a widget (a button's onClick,
 // a toggle's onChange, a tween's onFinished), run by Execute; a oneShot one is removed once run.
+// As in the kit, a callback of a behaviour's method is kept as its target and method name, so that a copy of the
+// widget (Instantiate) calls the same method (on the copy of the target, when the target was copied with it).
 using System.Collections.Generic;
+using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
+    [SerializeField] MonoBehaviour mTarget;
+    [SerializeField] string mMethodName;
     Callback mCallback;
 
     public bool oneShot;
 
+    public EventDelegate() { }
+
     public EventDelegate(Callback call)
     {
         mCallback = call;
+        mTarget = call != null ? call.Target as MonoBehaviour : null;
+        mMethodName = mTarget != null ? call.Method.Name : null;
     }
 
     public bool Execute()
     {
+        if (mCallback == null && mTarget != null && !string.IsNullOrEmpty(mMethodName))
+            mCallback = (Callback)System.Delegate.CreateDelegate(typeof(Callback), mTarget, mMethodName);
         if (mCallback == null) return false;
         mCallback();
         return true;
