@@ -85,7 +85,7 @@ namespace ServerStandIn
         public uint uid;
         public string name;
         public string password;
-        /// <summary>The last login's ticket, which the server list's entry urls carry.</summary>
+        /// <summary>The account's ticket (from its first login), which the server list's entry urls carry.</summary>
         public string ticket;
         /// <summary>The last entry's token and server, which ask_login must bring.</summary>
         public string token;
@@ -273,14 +273,16 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The account with this name and password, with a new ticket; null when there is none.
+        /// The account with this name and password, with its ticket (made at its first login: the client signs in
+        /// again through the platform's login while the first list is in use); null when there is none.
         /// </summary>
         public Account Login(string name, string password)
         {
             Account a;
             if (name == null || !_accounts.TryGetValue(name, out a) || a.password != password)
                 return null;
-            a.ticket = NewSecret();
+            if (a.ticket == null)
+                a.ticket = NewSecret();
             return a;
         }
 
