@@ -17,6 +17,8 @@ namespace Host
         public const string Login = "LoginStep";
         public const string Role = "CharacterBuilder";
         public const string Map = "Map";
+        /// <summary>The role scene's backdrop (its models and camera), which CharacterBuilder loads from its bundle.</summary>
+        public const string RoleBackdrop = "land0_2";
 
         /// <summary>The client's release version (the server stand-in's game config must not be newer).</summary>
         public const int ReleaseVersion = 1;
@@ -36,6 +38,9 @@ namespace Host
         {
             EngineHost.RegisterScene(First, UpdateStep);
             EngineHost.RegisterScene(Login, LoginStep);
+            EngineHost.RegisterScene(Role, RoleScene);
+            EngineHost.RegisterScene(RoleBackdrop, Land);
+            EngineHost.RegisterScene(Map, World);
         }
 
         /// <summary>
@@ -54,7 +59,8 @@ namespace Host
             movie.SetActive(false);
             movie.transform.parent = managers.transform;
             managers.AddComponent<MovieUgui>().scrMedia = movie.AddComponent<MovieUgui.CgMediaPlayer>();
-            managers.AddComponent<GameManager>();
+            GameManager game = managers.AddComponent<GameManager>();
+            Set(game, "_terrainWorldManager", managers.AddComponent<TerrainWorldManager>());
 
             SystemManager system = managers.AddComponent<SystemManager>();
             system.Login_url = server + "login";
@@ -74,6 +80,13 @@ namespace Host
             managers.AddComponent<LoadConfigManager>();
             managers.AddComponent<LocalizationManager>();
             managers.AddComponent<LuaPanelManager>();
+            managers.AddComponent<PreLoadUIManager>();
+            managers.AddComponent<BackGroundDownLoad>();
+            managers.AddComponent<ShaderEffectManager>();
+            managers.AddComponent<BossPushMesMgr>();
+            managers.AddComponent<LocalVirtualBroadcastControl>();
+            managers.AddComponent<audioMgr>().audioSource = managers.AddComponent<AudioSource>();
+            Wire(managers.AddComponent<GuiBagItemTools>());
 
             GameObject uiRoot = Root("UI Root");
             uiRoot.AddComponent<UIRoot>();
@@ -82,10 +95,11 @@ namespace Host
             camera.AddComponent<UICamera>();
             UnityEngine.Object.DontDestroyOnLoad(uiRoot);
 
+            // The loading screen, shown by the game when a scene loads.
             GameObject loadingObj = Child(camera, "Loading");
+            loadingObj.SetActive(false);
             loadingObj.AddComponent<UIPanel>();
-            Loading loading = Wire(loadingObj.AddComponent<Loading>());
-            system._loading = loading;
+            system._loading = Wire(loadingObj.AddComponent<Loading>());
 
             Root("PreloadObjectManager").AddComponent<PreloadObjectManager>();
             Root("PlatformSdkManager").AddComponent<PlatformSdkManager>();
@@ -94,7 +108,12 @@ namespace Host
             GameObject dialog = Child(camera, "ConfirmDialogUpdate");
             Wire(dialog.AddComponent<ConfirmDialogUpdate>());
 
+            // The update's own screen: its progress.
+            GameObject updateRoot = Root("UI Root(update)");
+            updateRoot.AddComponent<UIRoot>();
             UpdateManager update = Root("UpdateManager").AddComponent<UpdateManager>();
+            update.ProgressLabel = Label(updateRoot, "ProgressLabel");
+            update.ProgressSlider = Child(updateRoot, "ProgressSlider").AddComponent<UISlider>();
             update.resAssetIp = server.Authority;
             update.GameConfigPath = "GameConfig.json";
             update.ReleaseVersion = ReleaseVersion;
@@ -210,8 +229,10 @@ namespace Host
             panel.server = Child(panelObj, "server");
             panel.server.SetActive(false);
             panel.titleLanel = Label(panel.server, "titleLanel");
-            panel.btn_tuijian = Toggle(panel.server, "btn_tuijian", 2, false, panel.OnClickTuijian);
-            panel.btn_lastLogin = Toggle(panel.server, "btn_lastLogin", 2, false, panel.OnClickLastLogin);
+            panel.btn_tuijian = Toggle(panel.server, "btn_tuijian", 2, false, null);
+            panel.btn_tuijian.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.OnClickTuijian));
+            panel.btn_lastLogin = Toggle(panel.server, "btn_lastLogin", 2, false, null);
+            panel.btn_lastLogin.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.OnClickLastLogin));
             Label(panel.btn_tuijian.gameObject, "Label");
             Label(panel.btn_lastLogin.gameObject, "Label");
             panel.titleBtn = new UILabel[6];
@@ -275,6 +296,175 @@ namespace Host
             Show();
         }
 
+        /// <summary>
+        /// The role scene (loaded on top of the sign-in scene): the role list and the role builder under their own UI
+        /// root, and the scripts that drive them.
+        /// </summary>
+        void RoleScene()
+        {
+            GameObject uiRoot = Root("UI Root(charbuilder)");
+            uiRoot.AddComponent<UIRoot>();
+            GameObject camera = Child(uiRoot, "Camera");
+            GameObject scripts = Root("CharBuilderScripts");
+            CharacterBuilder builder = scripts.AddComponent<CharacterBuilder>();
+            Root("CharbuilderManager").AddComponent<CharbuilderManager>();
+            builder.UiCamera = camera.AddComponent<Camera>();
+            camera.AddComponent<UICamera>();
+
+            // The role list: three roles (toggles char_c_0..2, the index into the list), three free places.
+            builder.mCharChoosePanel = Child(camera, "CharChoosePanel");
+            builder.mCharName = Label(builder.mCharChoosePanel, "mCharName");
+            GameObject[] roles = new GameObject[3];
+            UILabel[] jobs = new UILabel[3];
+            UILabel[] levels = new UILabel[3];
+            UISprite[] heads = new UISprite[3];
+            builder.mChar_c_blk = new UILabel[3];
+            for (int i = 0; i < 3; i++)
+            {
+                UIToggle role = Toggle(builder.mCharChoosePanel, "char_c_" + i, 4, false, builder.OnClickChar);
+                roles[i] = role.gameObject;
+                jobs[i] = Label(roles[i], "job");
+                levels[i] = Label(roles[i], "level");
+                heads[i] = Child(roles[i], "head").AddComponent<UISprite>();
+                builder.mChar_c_blk[i] = Label(roles[i], "blk");
+            }
+            builder.mChar_c_1 = roles[0];
+            builder.mChar_c_2 = roles[1];
+            builder.mChar_c_3 = roles[2];
+            builder.mChar_c_1_job = jobs[0];
+            builder.mChar_c_2_job = jobs[1];
+            builder.mChar_c_3_job = jobs[2];
+            builder.mChar_c_1_level = levels[0];
+            builder.mChar_c_2_level = levels[1];
+            builder.mChar_c_3_level = levels[2];
+            builder.mChar_c_1_head = heads[0];
+            builder.mChar_c_2_head = heads[1];
+            builder.mChar_c_3_head = heads[2];
+            builder.mChar_1 = Button(builder.mCharChoosePanel, "char_new_0", builder.OnClickCreatChar).gameObject;
+            builder.mChar_2 = Button(builder.mCharChoosePanel, "char_new_1", builder.OnClickCreatChar).gameObject;
+            builder.mChar_3 = Button(builder.mCharChoosePanel, "char_new_2", builder.OnClickCreatChar).gameObject;
+            Button(builder.mCharChoosePanel, "btn_enter", () => builder.OnClickEnter(false));
+            Button(builder.mCharChoosePanel, "btn_del", builder.OnClickDel);
+            Button(builder.mCharChoosePanel, "btn_back", builder.OnClickBack);
+            builder.delTip = Child(builder.mCharChoosePanel, "delTip").AddComponent<UIPanel>();
+            Button(builder.delTip.gameObject, "btn_sure", builder.OnClickSureDel);
+            Button(builder.delTip.gameObject, "btn_cancel", builder.OnClickCancelDel);
+            builder.delTip.gameObject.SetActive(false);
+            builder.dragobj = Child(builder.mCharChoosePanel, "dragobj");
+
+            // The role builder: the classes (btn_job1..3), the sexes (btn_sex0/1), the name.
+            builder.mCharBuilderPanel = Child(camera, "CharBuilderPanel");
+            builder.carrToggleParent = Child(builder.mCharBuilderPanel, "carr");
+            builder.jobLab = new UILabel[3];
+            builder.builderJobLab = new UILabel[3];
+            for (int i = 1; i <= 3; i++)
+            {
+                UIToggle job = Toggle(builder.carrToggleParent, "btn_job" + i, 5, false, null);
+                job.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(builder.OnClickJob));
+                builder.jobLab[i - 1] = Label(job.gameObject, "Label");
+                builder.builderJobLab[i - 1] = builder.jobLab[i - 1];
+            }
+            builder.sexToggleParent = Child(builder.mCharBuilderPanel, "sex");
+            builder.charSex = new UILabel[2];
+            for (int i = 0; i < 2; i++)
+                builder.charSex[i] = Label(Toggle(builder.sexToggleParent, "btn_sex" + i, 6, i == 0, builder.OnToggleSex).gameObject, "Label");
+            builder.mJobTop = Child(builder.mCharBuilderPanel, "mJobTop").AddComponent<UISprite>();
+            builder.mJobTop.atlas = Child(builder.mCharBuilderPanel, "CharBuilder_Atlas").AddComponent<UIAtlas>();
+            builder.playerName = Input(builder.mCharBuilderPanel, "playerName");
+            Button(builder.mCharBuilderPanel, "btn_random", builder.OnClickRandomName);
+            Button(builder.mCharBuilderPanel, "btn_create", builder.OnClickCreat);
+            Button(builder.mCharBuilderPanel, "btn_back", builder.OnClickBack);
+            builder.mChoseCampDialog = Child(builder.mCharBuilderPanel, "ChoseCampDialog");
+            builder.campToggleParent = Child(builder.mChoseCampDialog, "camp");
+            Toggle(builder.campToggleParent, "btn_good", 7, true, builder.OnToggleCamp);
+            Toggle(builder.campToggleParent, "btn_evil", 7, false, builder.OnToggleCamp);
+            builder.mChoseCampDialog.SetActive(false);
+            builder.dragobj2 = Child(builder.mCharBuilderPanel, "dragobj2");
+            builder.mCharBuilderPanel.SetActive(false);
+
+            builder.createBox = Child(camera, "createBox").AddComponent<UIPanel>();
+            builder.tipsPanel = Child(camera, "tipsPanel").AddComponent<UIPanel>();
+            builder.tipsText = Label(builder.tipsPanel.gameObject, "tipsText");
+            builder.tipsPanel.gameObject.SetActive(false);
+            builder.mask = Child(camera, "mask").AddComponent<UIPanel>();
+            builder.mask.gameObject.SetActive(false);
+            Show();
+        }
+
+        /// <summary>
+        /// The role scene's backdrop: the ground, its music, and the binds of the models shown for each class and sex,
+        /// with their effects and the scene's camera.
+        /// </summary>
+        void Land()
+        {
+            Root(RoleBackdrop);
+            Root("Music");
+            CharBuildSceneBinds binds = Wire(Root("GameObjectBinds").AddComponent<CharBuildSceneBinds>());
+            for (int carr = 1; carr <= 4; carr++)
+            {
+                for (int sex = 1; sex <= 2; sex++)
+                {
+                    GameObject model = (GameObject)typeof(CharBuildSceneBinds).GetField("char_" + carr + "_" + sex).GetValue(binds);
+                    model.AddComponent<Animator>();
+                    model.SetActive(false);
+                    ((GameObject)typeof(CharBuildSceneBinds).GetField("showeffect_" + carr + "_" + sex).GetValue(binds)).SetActive(false);
+                }
+            }
+            Show();
+        }
+
+        /// <summary>
+        /// The world (loaded on top of the first scene during the preload, and kept): the world's managers, the screens'
+        /// registry, the player with its joystick, and the camera that follows it.
+        /// </summary>
+        void World()
+        {
+            GameObject world = Root("World");
+            world.AddComponent<DonNotDestroy>();
+            GameObject cameraObj = Child(world, "Main Camera");
+            cameraObj.tag = "MainCamera";
+            Camera camera = cameraObj.AddComponent<Camera>();
+            WorldManager manager = world.AddComponent<WorldManager>();
+            manager.controlmanager = Child(world, "controlmanager");
+            ETCJoystick joystick = Child(manager.controlmanager, "Joystick").AddComponent<ETCJoystick>();
+            world.AddComponent<GUIManager>();
+            world.AddComponent<MapManager>();
+            PlayerManager players = world.AddComponent<PlayerManager>();
+            players.cameraCurrent = camera;
+            players.PlayerController = Child(world, "Player").AddComponent<PlayController>();
+            players.PlayerController.gameObject.AddComponent<DirParticleShow>();
+            players.PlayerController.Joystick = joystick;
+            players.PlayerController.cameraCurrent = camera;
+            world.AddComponent<RemotePlayerManager>().remotePlayerParent = Child(world, "remotePlayers");
+            world.AddComponent<MonsterManager>().monsterParent = Child(world, "monsters");
+            world.AddComponent<DropItemManager>();
+            world.AddComponent<NpcManager>();
+            world.AddComponent<BossGraveManager>();
+            world.AddComponent<HeadTextEffectManager>();
+            // The tips' panel under the screens' camera: each tip hidden until the game shows it.
+            GameObject tipsObj = Root("UIToolTipManager");
+            tipsObj.AddComponent<UIPanel>();
+            UIToolTipManager tips = Wire(tipsObj.AddComponent<UIToolTipManager>(), 3);
+            foreach (UIToggle tab in new[] { tips.ToolInvitePanelTip.togFriend, tips.ToolInvitePanelTip.togNearby })
+            {
+                Child(tab.gameObject, "Background").AddComponent<UISprite>();
+                Label(tab.gameObject, "Label");
+            }
+            tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
+            for (int i = 0; i < tipsObj.transform.childCount; i++)
+                tipsObj.transform.GetChild(i).gameObject.SetActive(false);
+            // The small map of the main screen: the map's picture, its name and the player's place.
+            GameObject miniMap = Root("MiniMap");
+            Wire(miniMap.AddComponent<MiniMap>());
+            CameraController follow = Child(world, "CameraController").AddComponent<CameraController>();
+            follow.theCamera = camera;
+            follow.TargetTransform = players.PlayerController.transform;
+            Show();
+            Transform screens = GameObject.Find("UI Root/Camera").transform;
+            tipsObj.transform.parent = screens;
+            miniMap.transform.parent = screens;
+        }
+
         static UILabel Label(GameObject parent, string name)
         {
             return Child(parent, name).AddComponent<UILabel>();
@@ -298,15 +488,24 @@ namespace Host
         }
 
         /// <summary>
-        /// A toggle of a group (0: none) whose change (its onChange, set in the inspector) calls the handler.
+        /// A toggle of a group (0: none) whose change (its onChange, set in the inspector) calls the handler, if any.
         /// </summary>
         static UIToggle Toggle(GameObject parent, string name, int group, bool startsActive, EventDelegate.Callback onChange)
         {
             UIToggle toggle = Child(parent, name).AddComponent<UIToggle>();
             toggle.group = group;
             toggle.startsActive = startsActive;
-            toggle.onChange.Add(new EventDelegate(onChange));
+            if (onChange != null)
+                toggle.onChange.Add(new EventDelegate(onChange));
             return toggle;
+        }
+
+        /// <summary>
+        /// A widget of the UI kit (its fields are the kit's own, not objects of the scene).
+        /// </summary>
+        static bool IsKitWidget(Type type)
+        {
+            return typeof(UIRect).IsAssignableFrom(type) || typeof(UIWidgetContainer).IsAssignableFrom(type) || typeof(UITweener).IsAssignableFrom(type);
         }
 
         static LanguageConfig Language(LanguageType type, string txtname)
@@ -334,9 +533,10 @@ namespace Host
 
         /// <summary>
         /// The objects that the component's inspector fields point at: for each field of a game object, a transform or
-        /// a component that is still unset, a child named after the field (with that component).
+        /// a component that is still unset, a child named after the field (with that component); depth levels deep, a
+        /// game component made so is wired in turn.
         /// </summary>
-        static T Wire<T>(T component) where T : Component
+        static T Wire<T>(T component, int depth = 1) where T : Component
         {
             for (Type t = component.GetType(); t != null && t.Assembly != typeof(MonoBehaviour).Assembly; t = t.BaseType)
             {
@@ -353,7 +553,12 @@ namespace Host
                     else if (type == typeof(Transform))
                         f.SetValue(component, child.transform);
                     else if (!type.IsAbstract && type != typeof(Component))
-                        f.SetValue(component, child.AddComponent(type));
+                    {
+                        Component part = child.AddComponent(type);
+                        f.SetValue(component, part);
+                        if (depth > 1 && type.Assembly == typeof(GameManager).Assembly && !IsKitWidget(type))
+                            Wire(part, depth - 1);
+                    }
                 }
             }
             return component;
