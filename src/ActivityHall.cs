@@ -622,7 +622,7 @@ public class ActivityHall : PadBase
                 template.transform.parent = clanWarParent.transform;
                 template.transform.localPosition = Vector3.zero;
                 template.transform.localScale = Vector3.one;
-                template.name = "rank" + i;
+                template.gameObject.name = "rank" + i;
                 template.gameObject.SetActive(true);
                 template.CleanClanWar();
                 SetTitleAtlas(template.appellationName);
@@ -644,7 +644,7 @@ public class ActivityHall : PadBase
                 template.transform.parent = campWarParent.transform;
                 template.transform.localPosition = Vector3.zero;
                 template.transform.localScale = Vector3.one;
-                template.name = "rank" + i;
+                template.gameObject.name = "rank" + i;
                 template.gameObject.SetActive(true);
                 template.Clean();
                 SetTitleAtlas(template.appellationName);

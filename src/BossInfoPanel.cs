@@ -29,7 +29,7 @@ public class BossInfoPanel : MonoBehaviour
 		LuaHelper.UnloadObject("gettreasure_gwzj");
 	}
 
-	public void SetValue(string name, string desc, int[] itemIds)
+	public void SetValue(string name, string desc, int[] itemIds = null)
 	{
 		bossName.text = name;
 		descLabel.text = desc;

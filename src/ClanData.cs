@@ -10,11 +10,11 @@ using NetSocket.Request;
 public class ClanData
 {
     // Ranks (clanc) in a clan.
-    public const uint LEADER = 4;
-    public const uint PRESBYTER = 3;
-    public const uint HUFA = 2;
-    public const uint ZHANGLAO = 1;
-    public const uint MEMBER = 0;
+    public const int LEADER = 4;
+    public const int PRESBYTER = 3;
+    public const int HUFA = 2;
+    public const int ZHANGLAO = 1;
+    public const int MEMBER = 0;
 
     // The kinds of c2s_get_clan_info.
     private const uint InfoBase = 1;

@@ -1299,7 +1299,7 @@ public class ComposePanel : PadBase
     {
         doCompMul();
         PlayerManager.bagPacks.SetEqpChangeBack(() => { InitPanelByName(currentPage); });
-        GUIManager.effectManager.ShowEffect("合成成功");
+        GUIManager.effectManager.ShowEffect("合成成功", true);
     }
     public void CompFail()
     {

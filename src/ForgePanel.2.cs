@@ -231,7 +231,7 @@ public partial class ForgePanel : PadBase
         // The while loop runs at most once because of the yield break; a null item plays no sound.
         while (item != null)
         {
-            GameManager.audioManager.PlaySound("sell_equip");
+            GameManager.audioManager.PlayAndCacheSoundWithName("sell_equip");
             yield break;
         }
     }

@@ -101,13 +101,13 @@ public class NGUICheckRay : MonoBehaviour
                      "[00ff00]有的被大浪冲到沙滩，暴晒终年,要非常的幸运才可以到达人类面前，被人类拾起。[-]",
                      "普利茅斯的一位生物学家于1906\n年将漂流瓶投入\n大海，后来被一位德国[0000ff]妇女[-]发现，它被确认为是世界上最古老的漂流瓶。"                   
                 };
-            GUIManager.BlackTalkPad.Show(mess, 10f, 2, null);
+            GUIManager.BlackTalkPad.Show(mess, 10, 2, null);
         }
 
         // Runs every frame C is held; D calls the same method with false.
         if (Input.GetKey(KeyCode.C))
         {
-            GUIManager.MainGUIPanel.HideMainUIPart(1);
+            GUIManager.MainGUIPanel.HideMainUIPart(1, true);
         }
         
         // Ctrl+D also meets this check, so it runs in the same frame as the Ctrl+D message.

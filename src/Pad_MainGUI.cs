@@ -2051,7 +2051,7 @@ public class Pad_MainGUI : PadBase
 		}
 		this.SetHeadRed();
 	}
-	public void ShowBottomTip(int index, bool isshow, int mid = 0)
+	public void ShowBottomTip(int index, bool isshow = true, int mid = 0)
 	{
 		// Indices 2 and 7 return early, so the index-7 branch below never runs.
 		if (index == 2 || index == 7)

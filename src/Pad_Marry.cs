@@ -1516,7 +1516,7 @@ public class Pad_Marry : PadBase
     {
 		string str1 = SystemManager.database.GetLanguagePark("marry", "Divorce_1");
 
-		UIToolTipManager.Instance.ShowDialogTip(str1, OpenDivorce, null, true, "", "", false);
+		UIToolTipManager.Instance.ShowDialogTip(str1, OpenDivorce, null, true, "", "");
     }
 	public void DivorForceSucess()
 	{
@@ -1570,7 +1570,7 @@ public class Pad_Marry : PadBase
 		UIToolTipManager.Instance.ShowDialogTip(txt, () =>
 		{
 			opennextbox(data);
-		}, null, true, "", "", false);
+		}, null, true, "", "");
 	}
 
 

@@ -116,7 +116,7 @@ public class Pad_TeamConfirm : PadBase {
 		int cid =  data.cid;
 		if (cid == PlayerManager.characterInfo.cid) {
 			string hintstr = DebugTrace.Printf (SystemManager.database.GetLanguagePark ("ServerErrorCode", errID.ToString ()));
-			UIToolTipManager.Instance.ShowPopTipMessage (hintstr, PopTipMsgType.SYSMSG_TYPE_RB1,0.0f,false);	
+			UIToolTipManager.Instance.ShowPopTipMessage (hintstr, PopTipMsgType.SYSMSG_TYPE_RB1,0,false);	
 		} else {
 			RemotePlayerManager.Instance.GetPlayerInfoByCid ((uint)cid, onGetPlyNameInfoRes);
 		}
@@ -127,7 +127,7 @@ public class Pad_TeamConfirm : PadBase {
 	private void onGetPlyNameInfoRes(uint cid, s2c_query_ply_info_res data)
 	{
 				string hintstr = DebugTrace.Printf (SystemManager.database.GetLanguagePark ("ServerErrorCode", errID.ToString ()), data.name);	
-				UIToolTipManager.Instance.ShowPopTipMessage (hintstr, PopTipMsgType.SYSMSG_TYPE_RB1,0.0f,false);		
+				UIToolTipManager.Instance.ShowPopTipMessage (hintstr, PopTipMsgType.SYSMSG_TYPE_RB1,0,false);		
 				if (RemotePlayerManager.Instance.backActlist.ContainsKey (cid)) {
 					RemotePlayerManager.Instance.backActlist.Remove(cid);
 				}
@@ -235,9 +235,9 @@ public class Pad_TeamConfirm : PadBase {
 				if(playerItems[i].data.cid == PlayerManager.characterInfo.cid 
 				   && PlayerManager.characterInfo.cid != GameDataManager.teamData.team_leader)
 				{
-					UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("lan_panel","teamconfirm1"), PopTipMsgType.SYSMSG_TYPE_RB1,0.0f,false);
+					UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("lan_panel","teamconfirm1"), PopTipMsgType.SYSMSG_TYPE_RB1,0,false);
 				}else{
-					UIToolTipManager.Instance.ShowPopTipMessage(playerItems[i].plname + SystemManager.database.GetLanguagePark("lan_panel","teamconfirm1"), PopTipMsgType.SYSMSG_TYPE_RB1,0.0f,false);
+					UIToolTipManager.Instance.ShowPopTipMessage(playerItems[i].plname + SystemManager.database.GetLanguagePark("lan_panel","teamconfirm1"), PopTipMsgType.SYSMSG_TYPE_RB1,0,false);
 				}
 			}
 		}

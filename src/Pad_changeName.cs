@@ -1,6 +1,7 @@
 using XLua;
 using System;
 using NetSocket;
+using Request = NetSocket.Request;
 
 public class Pad_changeName : PadBase
     {

@@ -135,7 +135,7 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
     public uint eqp_stone_total_lvl;
     public uint eqp_talent_total_lvl;
     public uint eqp_fh_total_lvl;
-    public int eqp_aw_total_lvl;
+    public uint eqp_aw_total_lvl;
 
     // Education models worn in place of the equipment.
     public bool isEduCloth;
@@ -204,7 +204,7 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
         eqp_stone_total_lvl = msg.eqp_stone_total_lvl;
         eqp_talent_total_lvl = msg.eqp_talent_total_lvl;
         eqp_fh_total_lvl = msg.eqp_fh_total_lvl;
-        if (msg.eqp_aw_total_lvl_id > NotSent) eqp_aw_total_lvl = msg.eqp_aw_total_lvl_id;
+        if (msg.eqp_aw_total_lvl_id > NotSent) eqp_aw_total_lvl = (uint)msg.eqp_aw_total_lvl_id;
 
         gold = msg.gold;
         yb = msg.yb;
@@ -328,7 +328,7 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
         if (p.eqp_stone_total_lvl > NotSent) eqp_stone_total_lvl = (uint)p.eqp_stone_total_lvl;
         if (p.eqp_talent_total_lvl > NotSent) eqp_talent_total_lvl = (uint)p.eqp_talent_total_lvl;
         if (p.eqp_fh_total_lvl > NotSent) eqp_fh_total_lvl = (uint)p.eqp_fh_total_lvl;
-        if (p.eqp_aw_total_lvl_id > NotSent) eqp_aw_total_lvl = p.eqp_aw_total_lvl_id;
+        if (p.eqp_aw_total_lvl_id > NotSent) eqp_aw_total_lvl = (uint)p.eqp_aw_total_lvl_id;
         if (GUIManager.MainGUIPanel != null)
         {
             GUIManager.MainGUIPanel.UpdateRolePower();

@@ -500,7 +500,7 @@ public class UIExperienceTip : PadBase
 				CloakSprite.LoadTextureNow("jiutianweizunzhanpao");
 				CloakDesc.text =  SystemManager.database.GetLanguagePark("pifeng","1");
 			}
-			CloakModel.SpawnGuiCharModel(CloakModel.transform,(int)PlayerManager.characterInfo.camp, (int)PlayerManager.characterInfo.sex, (int)ClothID);
+			CloakModel.SpawnGuiCharModel(CloakModel.transform,(int)PlayerManager.characterInfo.camp, (int)PlayerManager.characterInfo.sex, (int)ClothID, 0);
 			CloakModel.transform.localRotation = Quaternion.Euler(0,0,0);
 		}
 		// A null act keeps any earlier callback, so a previous caller's action may still run in

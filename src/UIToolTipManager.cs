@@ -627,7 +627,7 @@ public class UIToolTipManager : PadBase
     }
 
     [HotFix]
-    public void ShowWriteTip(string title, string titleBtn, string msg, Action<string> act, bool isFirsst)
+    public void ShowWriteTip(string title, string titleBtn, string msg, Action<string> act, bool isFirsst = true)
     {
         bg.SetActive(false);
         ToolPopTip.Hide();

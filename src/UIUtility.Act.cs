@@ -68,6 +68,19 @@ public partial class UIUtility
 	}
 
 	/// <summary>
+	/// The same for time checks that come as config Variants.
+	/// </summary>
+	public static bool IsLvlClosed(List<Variant> tmchk)
+	{
+		Variant arr = new Variant();
+		foreach (Variant chk in tmchk)
+		{
+			arr.pushBack(chk);
+		}
+		return !ConfigUtility.check_tm(NetSocket.Connection.cur_server_tm, arr, GameDataManager.activityData.firstracttmt, GameDataManager.activityData.combracttm);
+	}
+
+	/// <summary>
 	/// Whether an NPC serves the player's camp: an NPC of camp 0 serves everyone.
 	/// </summary>
 	public static bool IsNpcSameCamp(uint npcid)

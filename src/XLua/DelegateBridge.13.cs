@@ -1,5 +1,4 @@
 using LuaAPI = XLua.LuaDLL.Lua;
-using Spine.Unity;
 using Cross;
 using UnityEngine.UI;
 using XLua;
