@@ -218,6 +218,10 @@ public class cfg_level_lvl
 {
 	public int lptp;
 	public int maxply;
+	/// <summary>
+	/// The team room (the general table's room) the level is played in; 0 for none.
+	/// </summary>
+	public int room;
 	public int gld;
 	public int hexp;
 	public int premis;

@@ -167,7 +167,7 @@ public class CopyEndPlayerItem : MonoBehaviour
 
     void _addFrd(GameObject go)
     {
-        GUIManager.FriendPanel.changeFriendType((uint)btype.add, (uint)bfriendrelation.Friend, this.cid);
+        GUIManager.FriendPanel.changeFriendType((uint)btype.add, (uint)FriendType.Friend, this.cid);
         GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
     }
     void _addMenpai(GameObject go)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Cross;
 using UnityEngine;
 
 /// <summary>
@@ -133,6 +134,36 @@ public class DatabaseLevel : MonoBehaviour
 	public cfg_level_arena_dict GetArenaConf()
 	{
 		return data.arena;
+	}
+
+	/// <summary>
+	/// The challenge level of the level ltpid: the first level (chlvl) of its challenge arena
+	/// (charena); ltpid itself when it names none.
+	/// </summary>
+	public uint GetChallengelvl(uint ltpid)
+	{
+		cfg_level_lvl lvl = get_level_data(ltpid);
+		cfg_level_arena arena;
+		if (lvl != null && data.arena.TryGetValue(lvl.charena, out arena) && arena.chlvl.Count > 0)
+			return (uint)arena.chlvl[0].tpid;
+		return ltpid;
+	}
+
+	/// <summary>
+	/// The levels played in a room (a team copy's room of the general table), one entry each:
+	/// tpid, room and its first difficulty (diff_lvl).
+	/// </summary>
+	public List<Variant> GetMultiLevel()
+	{
+		List<Variant> ret = new List<Variant>();
+		foreach (cfg_level_lvl lvl in data.lvl.ValueList)
+		{
+			if (lvl.room <= 0)
+				continue;
+			int diff = lvl.diff_lvl.ValueList.Count > 0 ? lvl.diff_lvl.ValueList[0].lv : 0;
+			ret.Add(APP.createGroup("tpid", lvl.tpid, "room", lvl.room, "diff_lvl", diff));
+		}
+		return ret;
 	}
 
 	/// <summary>

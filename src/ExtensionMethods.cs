@@ -223,6 +223,14 @@ public static class ExtensionMethods
         return s.Split(p, StringSplitOptions.None);
     }
 
+    /// <summary>
+    /// The text with each "%s" replaced by the next argument, as DebugTrace.Printf does.
+    /// </summary>
+    public static string Printf(this string s, params string[] rest)
+    {
+        return DebugTrace.Printf(s, rest);
+    }
+
     public static bool IsNullOrEmpty(this string s)
     {
         return string.IsNullOrEmpty(s);

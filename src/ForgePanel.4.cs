@@ -716,6 +716,18 @@ public partial class ForgePanel : PadBase
     }
 
     /// <summary>
+    /// Back from the material's origin tip the pet page shows the chosen item again, so the counts
+    /// of its materials are current.
+    /// </summary>
+    void ffp()
+    {
+        if (petGuiBagItem.bagItem != null)
+        {
+            SetPetPanelByBageItem(petGuiBagItem.bagItem);
+        }
+    }
+
+    /// <summary>
     /// Same layout as the enchant bag, but for items with a transfer group, skipping timed-out
     /// items. Equipment slots here leave the level label, child 12, unset.
     /// </summary>

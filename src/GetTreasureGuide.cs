@@ -188,8 +188,8 @@ public class GetTreasureGuide : MonoBehaviour
                     if (PlayerManager.characterInfo.yb >= _curAddConf.costyb)
                     {
 						NetSocket.Request.c2s_ply_msg request = new NetSocket.Request.c2s_ply_msg();
-                        request.tp = (int)NetSocket.Request.c2s_ply_msg._RequestType.playertimelvl;
-                        request.subtp = (UInt32)NetSocket.Request.c2s_ply_msg._RequestSubType.subOne;
+                        request.tp = (int)ply_msg_type.PLY_MSG_LEVELING_BUY_TIME;
+                        request.subtp = (UInt32)ply_msg_subtype.LEVELING_BUY_TIME_BEGIN;
                         request.add_time_id = (UInt32)_curAddConf.id;
                         request.buy_cnt = (UInt32)1;
 						NetworkManager.ClientHandle.Send(request);
@@ -514,8 +514,8 @@ public class GetTreasureGuide : MonoBehaviour
                    else
                    {
 					   NetSocket.Request.c2s_ply_msg request = new NetSocket.Request.c2s_ply_msg();
-                        request.tp = (int)NetSocket.Request.c2s_ply_msg._RequestType.playertimelvl;
-                        request.subtp = (UInt32)NetSocket.Request.c2s_ply_msg._RequestSubType.subOne;
+                        request.tp = (int)ply_msg_type.PLY_MSG_LEVELING_BUY_TIME;
+                        request.subtp = (UInt32)ply_msg_subtype.LEVELING_BUY_TIME_BEGIN;
                         request.add_time_id = (UInt32)_curAddConf.id;
                         request.buy_cnt = (UInt32)1;
 						NetworkManager.ClientHandle.Send(request);

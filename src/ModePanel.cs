@@ -253,15 +253,15 @@ public class ModePanel : MonoBehaviour
             {
                 var equipinfo = msg.equip[i];
                 int equipPos = CfgDatabase.svrItemConfig.getEqpPosByTpid(equipinfo.tpid);
-                if (equipPos == (int)eBagPageIndex.EQUIP_WEAPON_R)
+                if (equipPos == (int)Ewhere.bt_ep_cl_wap_right)
                 {
                     weapon_right_ = (int)equipinfo.tpid;
                 }
-                else if (equipPos == (int)eBagPageIndex.EQUIP_COSTUME)
+                else if (equipPos == (int)Ewhere.bt_ep_cl_cloth)
                 {
                     clothing = (int)equipinfo.tpid;
                 }
-                else if (equipPos == (int)eBagPageIndex.EQUIP_TREASURE) //宝宝
+                else if (equipPos == (int)Ewhere.bt_ep_pet) //宝宝
                 {
                     BaoBao_id = (int)equipinfo.tpid;
                 }

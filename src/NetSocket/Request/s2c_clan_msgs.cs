@@ -276,6 +276,7 @@ namespace NetSocket.Request
 	{
 		public const ushort t_msg_type = 50232;
 		public uint cltwar_wincnt;
+		public uint defside;
 		public List<msg_clanter_show_ply> show_ply_list;
 
 		public s2c_clanter_res()
@@ -288,6 +289,7 @@ namespace NetSocket.Request
 			base.writebyte();
 			BitsArray ba = new BitsArray();
 			ba.write_uint(cltwar_wincnt, 16);
+			ba.write_uint(defside, 4);
 			ba.write_bool(show_ply_list != null);
 			if (show_ply_list != null)
 			{
@@ -302,6 +304,7 @@ namespace NetSocket.Request
 		{
 			base.readbyte(buff);
 			cltwar_wincnt = buff.read_uint(16);
+			defside = buff.read_uint(4);
 			if (buff.read_bool())
 			{
 				show_ply_list = new List<msg_clanter_show_ply>();

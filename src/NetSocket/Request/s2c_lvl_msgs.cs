@@ -219,13 +219,15 @@ namespace NetSocket.Request
 	}
 
 	/// <summary>
-	/// The level entered, its end and join times, and the kills left.
+	/// The level entered (its template and instance llid), its end and join times, and the kills
+	/// left.
 	/// </summary>
 	[MessagePortalAttribute((ushort)50242)]
 	public class s2c_enter_lvl_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50242;
 		public uint ltpid;
+		public uint llid;
 		public uint diff_lvl;
 		public uint end_tm;
 		public uint jointm;
@@ -245,6 +247,7 @@ namespace NetSocket.Request
 			base.writebyte();
 			BitsArray ba = new BitsArray();
 			ba.write_uint(ltpid, 12);
+			ba.write_uint(llid, 14);
 			ba.write_uint(diff_lvl, 4);
 			ba.write_uint(end_tm, 32);
 			ba.write_uint(jointm, 32);
@@ -280,6 +283,7 @@ namespace NetSocket.Request
 		{
 			base.readbyte(buff);
 			ltpid = buff.read_uint(12);
+			llid = buff.read_uint(14);
 			diff_lvl = buff.read_uint(4);
 			end_tm = buff.read_uint(32);
 			jointm = buff.read_uint(32);
