@@ -13,6 +13,7 @@ using Xunit;
 /// files, and the language table comes from the shipped CSV. The config server is the
 /// game-server stand-in's do.php.
 /// </summary>
+[Collection("Engine")]
 public class ConfigTests
 {
     static string RepoRoot()

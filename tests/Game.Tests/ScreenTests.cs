@@ -10,6 +10,7 @@ using Xunit;
 /// "UI Root/Camera"; ShowPad(true) shows it as PadBase does; the game's data shows in its labels
 /// and a click on its button runs the handler its code wired up.
 /// </summary>
+[Collection("Engine")]
 public class ScreenTests : IDisposable
 {
     private readonly string dir = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
