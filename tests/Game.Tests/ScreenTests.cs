@@ -27,6 +27,8 @@ public class ScreenTests : IDisposable
 
     public void Dispose()
     {
+        // The bundle manager's cache is the game's own (static) and outlives the engine's reset.
+        AssetBundleManagerNew.ReleaseAllAssetbundles();
         EngineHost.Reset();
         Directory.Delete(dir, true);
     }
