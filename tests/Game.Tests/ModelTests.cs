@@ -18,6 +18,7 @@ using Xunit;
 /// started once (GameWorld) with the config the game-server stand-in serves; a loopback listener
 /// plays the server's socket.
 /// </summary>
+[Collection("Engine")]
 public class ModelTests : IClassFixture<ModelTests.GameWorld>
 {
     public class GameWorld : IDisposable
@@ -107,6 +108,8 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
             serverSide.Close();
             listener.Stop();
             configServer.Stop();
+            // The bundle manager's cache is the game's own (static) and outlives the engine's reset.
+            AssetBundleManagerNew.ReleaseAllAssetbundles();
             EngineHost.Reset();
             Directory.Delete(dir, true);
         }

@@ -10,6 +10,7 @@ using Xunit;
 /// "UI Root/Camera"; ShowPad(true) shows it as PadBase does; the game's data shows in its labels
 /// and a click on its button runs the handler its code wired up.
 /// </summary>
+[Collection("Engine")]
 public class ScreenTests : IDisposable
 {
     private readonly string dir = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
@@ -26,6 +27,8 @@ public class ScreenTests : IDisposable
 
     public void Dispose()
     {
+        // The bundle manager's cache is the game's own (static) and outlives the engine's reset.
+        AssetBundleManagerNew.ReleaseAllAssetbundles();
         EngineHost.Reset();
         Directory.Delete(dir, true);
     }
