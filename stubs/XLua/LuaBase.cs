@@ -35,13 +35,29 @@ namespace XLua
     }
 
     /// <summary>A Lua function, called through the error handler of its LuaEnv.</summary>
-    public abstract class DelegateBridgeBase : LuaBase
+    public abstract class DelegateBridgeBase : LuaBase, IDisposable
     {
+        const int LUA_NOREF = -2;
+
         protected int errorFuncRef;
 
         public DelegateBridgeBase(int reference, LuaEnv luaenv) : base(reference, luaenv)
         {
             errorFuncRef = luaenv.errorFuncRef;
+        }
+
+        /// <summary>
+        /// Releases the function from the registry (xlua.hotfix does, when it replaces or removes
+        /// the patch); a delegate of this bridge that is still called then calls nil, a Lua error.
+        /// </summary>
+        public void Dispose()
+        {
+            lock (luaEnv.luaEnvLock)
+            {
+                if (luaEnv.L != IntPtr.Zero)
+                    LuaAPI.State(luaEnv.L).Unref(KeraLua.LuaRegistry.Index, luaReference);
+                luaReference = LUA_NOREF;
+            }
         }
     }
 
@@ -50,17 +66,10 @@ namespace XLua
         static Dictionary<string, MethodInfo> methodsBySignature;
 
         /// <summary>
-        /// The translator's way to make a bridge: the public constructor is in the generated
-        /// DelegateBridge.cs, which needs many of the game's classes to compile.
-        /// </summary>
-        internal DelegateBridge(LuaEnv luaenv, int reference) : base(reference, luaenv)
-        {
-        }
-
-        /// <summary>
         /// A delegate of type that calls this bridge's Lua function: made on the generated method
-        /// whose parameter and return types are the delegate's, or, when the file that has it is
-        /// kept out of the build, on Call. Null when type is not a delegate type.
+        /// whose parameter and return types are the delegate's, or, for the delegate types that the
+        /// generated parts have no method for (10 of the 45 types of the game's hotfix fields, e.g.
+        /// bool(object) of ABInfo.IsDestroy), on Call. Null when type is not a delegate type.
         /// </summary>
         public Delegate GetDelegateByType(Type type)
         {

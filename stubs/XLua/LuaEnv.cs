@@ -28,13 +28,14 @@ namespace XLua
         internal int errorFuncRef;
         KeraLua.Lua state;
 
+        /// <summary>The bridge that each patched method (class, method name) calls, released when the patch goes.</summary>
+        readonly Dictionary<(Type, string), DelegateBridge> hotfixes = new Dictionary<(Type, string), DelegateBridge>();
+
         static LuaEnv()
         {
             // The generated registration (src/CSObjectWrap) adds its initer from its static
-            // constructor; run it, when that class is in the build, before the first state is made.
-            Type register = typeof(LuaEnv).Assembly.GetType("CSObjectWrap.XLua_Gen_Initer_Register__");
-            if (register != null)
-                RuntimeHelpers.RunClassConstructor(register.TypeHandle);
+            // constructor: run it before the first state is made.
+            RuntimeHelpers.RunClassConstructor(typeof(CSObjectWrap.XLua_Gen_Initer_Register__).TypeHandle);
         }
 
         public LuaEnv()
@@ -121,9 +122,8 @@ namespace XLua
         /// hotfix fields of that method, __Hitfix0_Method, __Hitfix1_Method (overloads), ..., or
         /// _c__Hitfix0_ctor for '.ctor', each to a delegate of its own type that calls the function.
         /// </summary>
-        static int Hotfix(IntPtr L)
+        int Hotfix(IntPtr L)
         {
-            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             Type type = translator.GetClassType(L, 1);
             string method = LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING ? LuaAPI.lua_tostring(L, 2) : null;
             LuaTypes patch = LuaAPI.lua_type(L, 3);
@@ -142,6 +142,11 @@ namespace XLua
             DelegateBridge bridge = patch == LuaTypes.LUA_TFUNCTION ? translator.CreateDelegateBridge(L, 3) : null;
             foreach (FieldInfo field in fields)
                 field.SetValue(null, bridge == null ? null : bridge.GetDelegateByType(field.FieldType));
+            DelegateBridge old;
+            if (hotfixes.Remove((type, method), out old))
+                old.Dispose();
+            if (bridge != null)
+                hotfixes[(type, method)] = bridge;
             return 0;
         }
     }

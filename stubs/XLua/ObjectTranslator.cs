@@ -385,7 +385,7 @@ return helpers
         {
             KeraLua.Lua s = LuaAPI.State(L);
             s.PushCopy(index);
-            return new DelegateBridge(luaEnv, s.Ref(KeraLua.LuaRegistry.Index));
+            return new DelegateBridge(s.Ref(KeraLua.LuaRegistry.Index), luaEnv);
         }
 
         // ---- Lua to C#

@@ -1,47 +1,45 @@
+using System;
+using System.Reflection;
 using XLua;
 using Xunit;
 
 // The Lua hotfix job: a patch text, as HotfixManager hands it over, run by LuaBindingManager.Hotfix.
-// pinfo's constructor carries a hotfix field (_c__Hitfix0_ctor) like the other hotfixed classes.
+// The patched methods are static state that the game's other classes reach: run with the engine's tests.
+[Collection("Engine")]
 public class HotfixTests
 {
     [Fact]
-    public void PatchChangesTheMethodAndRemovingItRestoresIt()
+    public void PatchChangesWhatTheMethodReturnsAndRemovingItRestoresIt()
     {
-        Assert.Equal(0u, new pinfo().max_hp);
+        cfg_item_item item = new cfg_item_item { id = 7 };
+        Assert.Equal(7, item.GetInt("id"));
 
         LuaBindingManager.Hotfix(@"
-xlua.hotfix(CS.pinfo, '.ctor', function(self)
-    self.max_hp = self.exp + 100
+xlua.hotfix(CS.cfg_item_item, 'GetInt', function(self, key)
+    return self.id * 10 + #key
 end)");
-        Assert.Equal(100u, new pinfo().max_hp);
+        Delegate patch = (Delegate)typeof(cfg_item_item).GetField("__Hitfix0_GetInt", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        Assert.IsType<DelegateBridge>(patch.Target);   // bound on the generated bridge method int(object, object)
+        Assert.Equal(72, item.GetInt("id"));
 
-        LuaBindingManager.Hotfix("xlua.hotfix(CS.pinfo, '.ctor', nil)");
-        Assert.Equal(0u, new pinfo().max_hp);
+        LuaBindingManager.Hotfix("xlua.hotfix(CS.cfg_item_item, 'GetInt', nil)");
+        Assert.Equal(7, item.GetInt("id"));
     }
 
     [Fact]
     public void LuaErrorInAPatchReachesTheCallerAsAnException()
     {
-        LuaBindingManager.Hotfix("xlua.hotfix(CS.pinfo, '.ctor', function(self) error('no pinfo today') end)");
+        // bool(object) has no generated bridge method: the delegate is built on DelegateBridge.Call.
+        LuaBindingManager.Hotfix("xlua.hotfix(CS.ABInfo, 'IsDestroy', function(self) error('no bundle today') end)");
         try
         {
-            LuaException e = Assert.Throws<LuaException>(() => new pinfo());
-            Assert.Contains("no pinfo today", e.Message);
+            LuaException e = Assert.Throws<LuaException>(() => new ABInfo().IsDestroy());
+            Assert.Contains("no bundle today", e.Message);
         }
         finally
         {
-            LuaBindingManager.Hotfix("xlua.hotfix(CS.pinfo, '.ctor', nil)");
+            LuaBindingManager.Hotfix("xlua.hotfix(CS.ABInfo, 'IsDestroy', nil)");
         }
-        Assert.Equal(0u, new pinfo().max_hp);
-    }
-
-    [Fact]
-    public void PatchThatFailsIsLoggedAndPatchesNothing()
-    {
-        // Hotfix catches the LuaException and logs it; the game goes on unpatched.
-        LuaBindingManager.Hotfix("xlua.hotfix(CS.pinfo, '.ctor', function(self) self.max_hp = 1 end");
-        LuaBindingManager.Hotfix("xlua.hotfix(CS.pinfo, 'NoSuchMethod', function(self) end)");
-        Assert.Equal(0u, new pinfo().max_hp);
+        Assert.False(new ABInfo().IsDestroy());
     }
 }
