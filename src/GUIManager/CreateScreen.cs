@@ -9,8 +9,10 @@ public partial class GUIManager
 	}
 
 	/// <summary>
-	/// The prefab comes from its UI bundle and is copied while it is inactive, so the screen
-	/// wakes (Awake, OnEnable) on its first ShowPad(true), as a screen kept hidden does.
+	/// The prefab comes from its UI bundle, named after the screen in lower case as the game's
+	/// panels name theirs (LuaPanelManager), and must carry the screen's script; it is copied while
+	/// it is inactive, so the screen wakes (Awake, OnEnable) on its first ShowPad(true), as a
+	/// screen kept hidden does.
 	/// </summary>
 	private IEnumerator CreateScreen(string name)
 	{
@@ -21,7 +23,7 @@ public partial class GUIManager
 			loading.Remove(name);
 			yield break;
 		}
-		AssetBundles.ABLoadInfo abinfo = GameManager.assetBundleNew.CreatUIAB(screenScripts[name], true);
+		AssetBundles.ABLoadInfo abinfo = GameManager.assetBundleNew.CreatUIAB(name.ToLower(), true);
 		while (!abinfo.IsDone)
 		{
 			yield return null;
@@ -31,6 +33,11 @@ public partial class GUIManager
 		if (prefab == null)
 		{
 			Debug.LogError("abinfo.objInst is null  assetBundle path is " + abinfo.AssetbundleName);
+			yield break;
+		}
+		if (prefab.GetComponent(screenScripts[name]) == null)
+		{
+			Debug.LogError(abinfo.AssetbundleName + " does not carry " + screenScripts[name].Name);
 			yield break;
 		}
 		bool active = prefab.activeSelf;

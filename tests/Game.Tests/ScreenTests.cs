@@ -1,96 +1,73 @@
-using System;
-using System.IO;
-using AssetBundles;
-using CinemaDirector;
+using System.Collections.Generic;
+using NetSocket.Request;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The screens job: GUIManager hands out a screen loaded from its UI bundle and kept hidden under
-/// "UI Root/Camera"; ShowPad(true) shows it as PadBase does; the game's data shows in its labels
-/// and a click on its button runs the handler its code wired up.
+/// The screens job: GUIManager hands out a screen loaded from its UI bundle; ShowPad shows it as
+/// PadBase does (closing the others, setting the layer), the game's data shows in its labels, a
+/// click on its button runs the handler its code wired up, and hiding it brings back the screen
+/// it replaced. The game runs as ModelTests starts it.
 /// </summary>
 [Collection("Engine")]
-public class ScreenTests : IDisposable
+public class ScreenTests : IClassFixture<ModelTests.GameWorld>
 {
-    private readonly string dir = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
-
-    public ScreenTests()
+    private static void Receive(Protocol_base msg)
     {
-        EngineHost.Reset();
-        // The UI bundles' manifest, as the update step leaves it in the persistent folder (no
-        // bundle listed: each screen's bundle is the engine's placeholder of its script).
-        Directory.CreateDirectory(dir + AssetBundleManagerNew.AssetBundleDir);
-        File.WriteAllText(dir + AssetBundleManagerNew.AssetBundleDir + AssetBundleManagerNew.GetManifestName(AssetType.UI), string.Empty);
-        EngineHost.PersistentDataPath = dir;
-    }
-
-    public void Dispose()
-    {
-        // The bundle manager's cache is the game's own (static) and outlives the engine's reset.
-        AssetBundleManagerNew.ReleaseAllAssetbundles();
-        EngineHost.Reset();
-        Directory.Delete(dir, true);
-    }
-
-    private static void RunUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 300 && !done(); i++)
-        {
-            EngineHost.RunFrame();
-        }
-        Assert.True(done());
-    }
-
-    /// <summary>
-    /// The managers a screen needs, made as the start makes them, and the UI manifest loaded.
-    /// </summary>
-    private static void StartGame()
-    {
-        GameObject uiRoot = new GameObject("UI Root");
-        new GameObject("Camera").transform.parent = uiRoot.transform;
-        GameObject game = new GameObject("GameManager");
-        game.AddComponent<Audio.AudioManager>();
-        game.AddComponent<CutSceneManager>();
-        game.AddComponent<GameManager>();
-        new GameObject("SystemManager").AddComponent<SystemManager>();
-        new GameObject("PlatformSdkManager").AddComponent<PlatformSdkManager>();
-        new GameObject("LuaPanelManager").AddComponent<LuaPanelManager>();
-        AssetBundleManagerNew.LoadAssetbundleFromStreamAssets = false;
-        AssetBundleManagerNew.LoadAssetbundleFromPersistPath = true;
-        AssetBundleManagerNew.SetSourceAssetBundleDirectory();
-        AssetBundleLoadManifestOperation load = AssetBundleManagerNew.Initialize(AssetType.UI);
-        RunUntil(() => load.IsDone());
+        new MsgProcesser().ProceedMsg(msg.msg_type_, msg);
     }
 
     [Fact]
-    public void TheCutsceneScreenShowsTheGuidesWordsAndItsSkipButtonEndsTheTalk()
+    public void TheBagListsTheRolesItemsAClickPutsOneUpForSaleAndHidingItBringsBackTheScreenBefore()
     {
-        StartGame();
-        new GameObject("GUIManager").AddComponent<GUIManager>();
-        RunUntil(() => GUIManager.CutscenePad != null);
+        // The scene's parts that the screens draw on: the item cells' maker with its cell prefab,
+        // the tooltip layer (a slot's click asks it first) and GUIManager's title bar.
+        Transform camera = GameObject.Find("UI Root/Camera").transform;
+        GuiBagItemTools tools = Object.Instantiate(Resources.Load<GuiBagItemTools>("GuiBagItemTools").gameObject, camera).GetComponent<GuiBagItemTools>();
+        tools.templateBg = Resources.Load<GuiBagItem>("GuiBagItem");
+        Object.Instantiate(Resources.Load<UIToolTipManager>("ToolTipsManager").gameObject, camera);
+        GUIManager.Instance.titleShow = new GameObject("TitleShow").AddComponent<TitleShow>();
+        EngineHost.RunFrame();
 
-        Pad_cutscene pad = GUIManager.CutscenePad;
-        Assert.Equal("Pad_CutScene", pad.gameObject.name);
-        Assert.Equal("Camera", pad.transform.parent.name);
-        Assert.False(pad.gameObject.activeSelf);
-        Assert.Same(pad, GUIManager.CutscenePad);
+        Receive(new s2c_join_world_res { cid = 77, iid = 5001, name = "hero", level = 2, carr = 1, map_id = 1001, hp = 900, max_hp = 1000 });
+        Receive(new s2c_ply_msg { tp = 14, subtp = 1, offline_robot_start_data = new msg_offline_robot_start_data() });
+        BagPad bag = GUIManager.BagPanel;
+        Assert.Equal("Pad_Bag", bag.gameObject.name);
+        Assert.Equal("Camera", bag.transform.parent.name);
+        // The bag's grid, as the prefab carries it (built by the editor's "creatBag" menu).
+        bag.creatBag();
+        s2c_get_items_res res = new s2c_get_items_res();
+        res.info = new itemInfo { maxi = 30 };
+        res.info.itm = new List<ItemInfo> { new ItemInfo { id = 11, tpid = 1001, cnt = 5 }, new ItemInfo { id = 12, tpid = 1002, cnt = 3 } };
+        Receive(res);
 
-        // The scene's talk event pauses the scene and shows the guide's words on the screen.
-        ShowGuildNpcTalk talk = new GameObject("talk").AddComponent<ShowGuildNpcTalk>();
-        talk.showWords = "Follow the road to the gate.";
-        talk.canSkip = true;
-        talk.showTime = 30f;
-        talk.ifShowMainUiEnd = false;
-        talk.Trigger();
+        Assert.True(GUIManager.OpenWindow(open_window_type.CloakPanel, true));
+        Pad_Cloak cloak = GUIManager.PadCloak;
+        Assert.True(cloak.IsShow());
 
-        Assert.True(pad.gameObject.activeSelf);
-        Assert.True(pad.talkPanel.activeSelf);
-        Assert.Equal("Follow the road to the gate.", pad.talkWords.text);
-        Assert.Equal(23, pad.talkWords.gameObject.layer);
+        // The bag opens from a screen that asks to come back when the bag closes (as the mail's
+        // bag link does): PadBase closes that screen and keeps it.
+        PadBase.needCallBack = true;
+        Assert.True(GUIManager.OpenWindow(open_window_type.BagPanel, true));
+        Assert.True(bag.IsShow());
+        Assert.False(cloak.IsShow());
+        Assert.Equal(23, bag.labRoleName.gameObject.layer);
+        Assert.Equal("hero", bag.labRoleName.text);
+        Assert.Equal("2/30", bag.labCapCount.text);
+        GuiBagItem slot = bag.gbisBagItem[0];
+        Assert.Equal("Healing Potion", slot.name);
+        Assert.Equal("5", slot.transform.Find("LabelCount").GetComponent<UILabel>().text);
 
-        // A click on the skip button (the handler Awake wired through UIEventListener) ends it.
-        pad.skipBtn.SendMessage("OnClick");
-        Assert.False(pad.talkPanel.activeSelf);
+        // On its sale page (the tab's handler) a click on a slot (its UIEventListener, to the
+        // handler the bag gave it) puts the item up for sale.
+        bag.OnClickSale();
+        slot.gameObject.SendMessage("OnClick");
+        Assert.True(slot.isSelected);
+        Assert.Equal("Healing Potion", bag.tfSaleTtems.GetChild(0).GetComponent<GuiBagItem>().name);
+
+        // Hidden, the bag gives the screen back.
+        bag.ShowPad(false);
+        Assert.False(bag.IsShow());
+        Assert.True(cloak.IsShow());
     }
 }
