@@ -88,12 +88,12 @@ namespace Host
             managers.AddComponent<audioMgr>().audioSource = managers.AddComponent<AudioSource>();
             Wire(managers.AddComponent<GuiBagItemTools>());
 
-            GameObject uiRoot = Root("UI Root");
+            // The screens' root, kept with the managers: the game's screens go under its camera.
+            GameObject uiRoot = Child(managers, "UI Root");
             uiRoot.AddComponent<UIRoot>();
             GameObject camera = Child(uiRoot, "Camera");
             camera.AddComponent<Camera>();
             camera.AddComponent<UICamera>();
-            UnityEngine.Object.DontDestroyOnLoad(uiRoot);
 
             // The loading screen, shown by the game when a scene loads.
             GameObject loadingObj = Child(camera, "Loading");
