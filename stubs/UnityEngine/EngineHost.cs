@@ -42,6 +42,15 @@ namespace UnityEngine
             SceneManager.s_Builders[name] = build;
         }
 
+        /// <summary>
+        /// Registers what a prefab asset of that name holds beyond its placeholder (the name compared without case):
+        /// fill gets the placeholder, with the game's script of that name, each time the asset is made.
+        /// </summary>
+        public static void RegisterPrefab(string name, Action<GameObject> fill)
+        {
+            Prefabs.s_Fillers[name] = fill;
+        }
+
         // Destroys queued with their due time (game time).
         static readonly List<KeyValuePair<Object, float>> s_Destroys = new List<KeyValuePair<Object, float>>();
         // Every behaviour that the frame loop updates, in the order they were added.
@@ -109,6 +118,7 @@ namespace UnityEngine
             s_FixedAccumulator = 0f;
             s_Context.Clear();
             SceneManager.Reset();
+            Prefabs.s_Fillers.Clear();
             Time.Reset();
             QuitRequested = false;
         }

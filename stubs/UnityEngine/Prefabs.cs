@@ -9,6 +9,7 @@
 // a missing path makes blank children along it; GetComponent(InChildren) of a missing concrete component type adds
 // it, filled as the script is. Arrays of components and childCount give only what is there.
 // Game code that tests such a part for null now finds it there: acceptable for a stand-in.
+// A host may say what a prefab holds beyond that (EngineHost.RegisterPrefab), e.g. the buttons of a screen's arrays.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -22,6 +23,8 @@ namespace UnityEngine
 
         // The game's MonoBehaviour of each asset name (null where there is none).
         static readonly Dictionary<string, Type> s_Scripts = new Dictionary<string, Type>();
+        // What a host says a prefab of that name holds (EngineHost.RegisterPrefab).
+        internal static readonly Dictionary<string, Action<GameObject>> s_Fillers = new Dictionary<string, Action<GameObject>>(StringComparer.OrdinalIgnoreCase);
 
         // The placeholder of a prefab asset; with a component type, one that carries that component too.
         internal static GameObject Make(string name, Type component)
@@ -30,6 +33,8 @@ namespace UnityEngine
             Type script = ScriptNamed(name);
             if (script != null) Add(prefab, script, true);
             if (component != null && !component.IsAbstract && prefab.FindComponent(component) == null) Add(prefab, component, true);
+            Action<GameObject> fill;
+            if (s_Fillers.TryGetValue(name, out fill)) fill(prefab);
             return prefab;
         }
 
