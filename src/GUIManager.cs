@@ -104,11 +104,21 @@ public partial class GUIManager : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The screens that it loaded go with it (a role change destroys it and reloads the screens).
+	/// </summary>
 	private void OnDestroy()
 	{
 		if (Instance == this)
 		{
 			Instance = null;
+		}
+		foreach (GameObject go in screens.Values)
+		{
+			if (go != null)
+			{
+				Destroy(go);
+			}
 		}
 	}
 
