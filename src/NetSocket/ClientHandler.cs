@@ -140,7 +140,10 @@ namespace NetSocket
                 {
                     SystemManager.instance.isLogin = false;
                     this.reChose = false;
-                    CharacterBuilder.instance.OnClickEnter(true);
+                    // The role screen's action that found the connection down (create, delete, enter) runs now.
+                    Action enterDo = this.EnterDo ?? (() => CharacterBuilder.instance.OnClickEnter(true));
+                    this.EnterDo = null;
+                    enterDo();
                 }
                 if (!APP.Instance.timer.hasTimer(this._csocket.HeartBeat))
                 {
