@@ -41,6 +41,53 @@ namespace Host
             EngineHost.RegisterScene(Role, RoleScene);
             EngineHost.RegisterScene(RoleBackdrop, Land);
             EngineHost.RegisterScene(Map, World);
+            EngineHost.RegisterPrefab("Pad_MainGUI", MainScreen);
+            EngineHost.RegisterPrefab("Pad_Bag", BagScreen);
+            EngineHost.RegisterPrefab("Pad_System", SystemScreen);
+        }
+
+        /// <summary>
+        /// The system screen's prefab: its change-role button.
+        /// </summary>
+        static void SystemScreen(GameObject prefab)
+        {
+            Button(prefab, "btn_changerole", prefab.GetComponent<pad_system>().OnClickChangeRole);
+        }
+
+        /// <summary>
+        /// The bag screen's prefab: saved on its bag page (the attribute page hidden), with its grid of cells (built by
+        /// the editor's "creatBag" menu) and the arrange button.
+        /// </summary>
+        static void BagScreen(GameObject prefab)
+        {
+            BagPad bag = prefab.GetComponent<BagPad>();
+            bag.goAttributePanel.SetActive(false);
+            bag.creatBag();
+            Button(prefab, "btn_arrange", bag.OnClickBtnArrange);
+        }
+
+        /// <summary>
+        /// The main screen's prefab: its rows of buttons and marks, as many as the screen's code counts on.
+        /// </summary>
+        static void MainScreen(GameObject prefab)
+        {
+            Pad_MainGUI main = prefab.GetComponent<Pad_MainGUI>();
+            main.FirstIcons = Objects(prefab, "FirstIcons", 14);
+            main.IconAllBtn = Objects(prefab, "IconAllBtn", 23);
+            main.ArrButton = Objects(prefab, "ArrButton", 7);
+            main.MessageRedPoint = Objects(prefab, "MessageRedPoint", 11);
+            main.SelfRedPoint = Objects(prefab, "SelfRedPoint", 13);
+        }
+
+        /// <summary>
+        /// n children named NAME_0.. of the parent.
+        /// </summary>
+        static GameObject[] Objects(GameObject parent, string name, int n)
+        {
+            GameObject[] objects = new GameObject[n];
+            for (int i = 0; i < n; i++)
+                objects[i] = Child(parent, name + "_" + i);
+            return objects;
         }
 
         /// <summary>
@@ -86,7 +133,8 @@ namespace Host
             managers.AddComponent<BossPushMesMgr>();
             managers.AddComponent<LocalVirtualBroadcastControl>();
             managers.AddComponent<audioMgr>().audioSource = managers.AddComponent<AudioSource>();
-            Wire(managers.AddComponent<GuiBagItemTools>());
+            // The item cells' maker, with the cell's prefab.
+            managers.AddComponent<GuiBagItemTools>().templateBg = Resources.Load<GuiBagItem>("GuiBagItem");
 
             // The screens' root, kept with the managers: the game's screens go under its camera.
             GameObject uiRoot = Child(managers, "UI Root");
@@ -427,7 +475,7 @@ namespace Host
             WorldManager manager = world.AddComponent<WorldManager>();
             manager.controlmanager = Child(world, "controlmanager");
             ETCJoystick joystick = Child(manager.controlmanager, "Joystick").AddComponent<ETCJoystick>();
-            world.AddComponent<GUIManager>();
+            world.AddComponent<GUIManager>().titleShow = Child(world, "TitleShow").AddComponent<TitleShow>();
             world.AddComponent<MapManager>();
             PlayerManager players = world.AddComponent<PlayerManager>();
             players.cameraCurrent = camera;
@@ -442,7 +490,7 @@ namespace Host
             world.AddComponent<BossGraveManager>();
             world.AddComponent<HeadTextEffectManager>();
             // The tips' panel under the screens' camera: each tip hidden until the game shows it.
-            GameObject tipsObj = Root("UIToolTipManager");
+            GameObject tipsObj = Root("ToolTipsManager");
             tipsObj.AddComponent<UIPanel>();
             UIToolTipManager tips = Wire(tipsObj.AddComponent<UIToolTipManager>(), 3);
             foreach (UIToggle tab in new[] { tips.ToolInvitePanelTip.togFriend, tips.ToolInvitePanelTip.togNearby })
@@ -451,6 +499,7 @@ namespace Host
                 Label(tab.gameObject, "Label");
             }
             tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
+            tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
             for (int i = 0; i < tipsObj.transform.childCount; i++)
                 tipsObj.transform.GetChild(i).gameObject.SetActive(false);
             // The small map of the main screen: the map's picture, its name and the player's place.
@@ -460,9 +509,16 @@ namespace Host
             follow.theCamera = camera;
             follow.TargetTransform = players.PlayerController.transform;
             Show();
+            // Under the screens' camera, in place of those of the world before (a role change destroys the world and
+            // loads it again).
             Transform screens = GameObject.Find("UI Root/Camera").transform;
-            tipsObj.transform.parent = screens;
-            miniMap.transform.parent = screens;
+            foreach (GameObject part in new[] { tipsObj, miniMap })
+            {
+                Transform before = screens.Find(part.name);
+                if (before != null)
+                    UnityEngine.Object.DestroyImmediate(before.gameObject);
+                part.transform.parent = screens;
+            }
         }
 
         static UILabel Label(GameObject parent, string name)
