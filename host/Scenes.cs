@@ -77,6 +77,8 @@ namespace Host
             main.ArrButton = Objects(prefab, "ArrButton", 7);
             main.MessageRedPoint = Objects(prefab, "MessageRedPoint", 11);
             main.SelfRedPoint = Objects(prefab, "SelfRedPoint", 13);
+            // The progress shortcut: its labels and its pulse.
+            Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
         }
 
         /// <summary>

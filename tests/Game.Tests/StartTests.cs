@@ -1,0 +1,42 @@
+using System.IO;
+using System.Text.RegularExpressions;
+using AssetBundles;
+using Host;
+using Xunit;
+
+/// <summary>
+/// The start: the host (GameHost) starts the game and the game-server stand-in on loopback and runs the example
+/// script's commands as a player types them: the update and preload, account login and registration, the server list,
+/// creating, deleting and selecting roles and entering the world, and the bag. Each of its waits checks a shown label.
+/// </summary>
+[Collection("Engine")]
+public class StartTests
+{
+    [Fact]
+    public void TheExampleScriptRunsTheStartsJobsAgainstTheServerStandIn()
+    {
+        HostOptions options = new HostOptions();
+        options.FramePace = 1f / 200f;
+        GameHost host = GameHost.Start(options);
+        try
+        {
+            foreach (string line in File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", "start.txt")))
+            {
+                // A command that fails says so as "command: ..." (a wait whose label never showed, a click on nothing).
+                string result = host.Execute(line);
+                Assert.False(Regex.IsMatch(result, "^(click|type|frames|wait|unknown command)\\b"), line + " -> " + result);
+            }
+            Assert.True(host.HasQuit);
+        }
+        finally
+        {
+            // The bundle loads under way finish first: the bundle manager's queue is static and outlives the engine.
+            for (int i = 0; i < 60; i++)
+                host.RunFrame();
+            NetworkManager.ClientHandle.Disconnect(false);
+            host.Dispose();
+            // The bundle manager's cache is the game's own (static) and outlives the engine's reset.
+            AssetBundleManagerNew.ReleaseAllAssetbundles();
+        }
+    }
+}
