@@ -74,6 +74,13 @@ public class AImgr : MonoBehaviour
         {
             _curAct = null;
         }
+        // While an act keeps the skill target (kill a target, auto-battle), the player fights it:
+        // the next skill of the auto-fight order, which walks into range first.
+        SkillMgr skills = _inst.components.skillmgr;
+        if (_curAct != null && isTargeKill && skills != null && skills.target != null && skills.target.IsValid())
+        {
+            skills.UseSkill(skills.getNextSkillId(), true);
+        }
     }
 
     #region 行为

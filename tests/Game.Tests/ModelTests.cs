@@ -49,12 +49,12 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
             game.AddComponent<CfgDatabase>().dbObjs = new List<GameObject>();
             game.AddComponent<GameManager>();
             game.AddComponent<DLManager>();
+            game.AddComponent<LocalizationManager>();
             SystemManager system = game.AddComponent<SystemManager>();
             system.SetDatabase(new GameObject("DataBase").AddComponent<DataBase>());
             system.BindDB();
             new GameObject("PlatformSdkManager").AddComponent<PlatformSdkManager>();
             new GameObject("LuaPanelManager").AddComponent<LuaPanelManager>();
-            new GameObject("PreLoadUIManager").AddComponent<PreLoadUIManager>().StartPreloadUI();
             LoadConfigManager loader = game.AddComponent<LoadConfigManager>();
             bool loaded = false;
             loader.StartCoroutine(Load(loader, () => loaded = true));
@@ -67,14 +67,21 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
             RunUntil(() => load.IsDone());
             load = AssetBundleManagerNew.Initialize(AssetType.Normal);
             RunUntil(() => load.IsDone());
+            // The common atlases load once the manifests are in.
+            new GameObject("PreLoadUIManager").AddComponent<PreLoadUIManager>().StartPreloadUI();
             // GUIManager starts loading every screen when it starts.
             new GameObject("GUIManager").AddComponent<GUIManager>();
             RunUntil(() => GUIManager.MainGUIPanel != null && GUIManager.WuxunPanel != null && GUIManager.BagPanel != null);
+            // The title bar above the big screens, an object of the UI root that the manager points at.
+            GUIManager.Instance.titleShow = new GameObject("TitleShow").AddComponent<TitleShow>();
+            GUIManager.Instance.titleShow.transform.parent = GameObject.Find("UI Root/Camera").transform;
             // The main screen's mission track shows the main line in its first row, which its
             // prefab carries.
             UnityEngine.Object.Instantiate(Resources.Load<missionTemplate>("missionTemplate").gameObject, GUIManager.MainGUIPanel._taskList.transform);
             // Its rows of icons and buttons (arrays in the prefab; the placeholder leaves them empty).
             FillArrays(GUIManager.MainGUIPanel, 40);
+            // The skill bar's buttons, as the main screen's prefab carries them.
+            AsThePrefab(GUIManager.MainGUIPanel.playerskillusec);
             new GameObject("MsgManager").AddComponent<MsgManager>();
             new GameObject("WorldManager").AddComponent<WorldManager>();
             new GameObject("PlayerManager").AddComponent<PlayerManager>();
@@ -95,11 +102,56 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
             }
             heads.InitialHudtext();
 
+            MapScene(game);
+
             listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             NetworkManager.ClientHandle.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
             serverSide = listener.AcceptSocket();
             RunUntil(() => NetworkManager.ClientHandle.IsConnected);
+        }
+
+        /// <summary>
+        /// What the "Map" scene holds for the player in the world: the terrain manager (GameManager's
+        /// field), the camera that follows the player, the player with its joystick (the world
+        /// manager's controls), the mini map and the loading screen.
+        /// </summary>
+        private static void MapScene(GameObject game)
+        {
+            typeof(GameManager).GetField("_terrainWorldManager", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(game.GetComponent<GameManager>(), game.AddComponent<TerrainWorldManager>());
+            Loading loading = new GameObject("Loading").AddComponent<Loading>();
+            AsThePrefab(loading, 1);
+            SystemManager.instance._loading = loading;
+            // The loading screen's tips (the LoadingTips table): it shows one as it opens.
+            SystemManager.database.LoadingTips = new[] { new LoadingTips { id = 1, str = "Rest in town to heal." }, new LoadingTips { id = 2, str = "Potions sell at the shop." } };
+            new GameObject("DirParticleShow").AddComponent<DirParticleShow>();
+            new GameObject("BossGraveManager").AddComponent<BossGraveManager>();
+            new GameObject("NpcManager").AddComponent<NpcManager>();
+            new GameObject("DropItemManager").AddComponent<DropItemManager>();
+            GameObject camera = new GameObject("Main Camera");
+            camera.AddComponent<Camera>();
+            camera.tag = "MainCamera";
+            GameObject rig = new GameObject("CameraController");
+            rig.SetActive(false);
+            CameraController follow = rig.AddComponent<CameraController>();
+            follow.theCamera = camera.GetComponent<Camera>();
+            GameObject joystick = new GameObject("Joystick");
+            WorldManager.Instance.controlmanager = joystick;
+            GameObject player = new GameObject("Player");
+            player.SetActive(false);
+            PlayController pc = player.AddComponent<PlayController>();
+            pc.Joystick = joystick.AddComponent<ETCJoystick>();
+            pc.cameraCurrent = follow.theCamera;
+            follow.TargetTransform = player.transform;
+            rig.SetActive(true);
+            player.SetActive(true);
+            GameObject mini = new GameObject("MiniMap");
+            mini.transform.parent = GameObject.Find("UI Root/Camera").transform;
+            AsThePrefab(mini.AddComponent<MiniMap>(), 1);
+            // The world's roots carry DonNotDestroy: they outlive the terrain scenes that map changes load.
+            foreach (GameObject root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects())
+                root.AddComponent<DonNotDestroy>();
         }
 
         public void Dispose()
@@ -345,6 +397,17 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
     }
 
     /// <summary>
+    /// Monster 3002 (a boar) as the server shows it (x and y in hundredths of a tile).
+    /// </summary>
+    private static MonsterInfo Boar(uint iid, uint x, uint y)
+    {
+        // The client's monster table row (Monster.csv) of the server's monster 3002.
+        SystemManager.database.monsterIndexs[3002] = new Monster { id = 3002, name = "Boar King", modelId = 301, monLvl = 5 };
+        SystemManager.database.MonsterModels = new[] { new MonsterModel { id = 301, bundlelName = "mon_boar" } };
+        return new MonsterInfo { iid = iid, mid = 3002, x = x, y = y, hp = 500, max_hp = 500 };
+    }
+
+    /// <summary>
     /// The monsters job: a monster the server shows enters the monster manager with its place
     /// and life; the server's blow that kills it marks it dead, and it goes when it leaves the
     /// player's sight.
@@ -353,17 +416,7 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
     public void MonstersAppearDieAndLeave()
     {
         JoinWorld();
-        // The client's monster table row (Monster.csv) of the server's monster 3002.
-        SystemManager.database.monsterIndexs[3002] = new Monster { id = 3002, name = "Boar King", modelId = 301, monLvl = 5 };
-        SystemManager.database.MonsterModels = new[] { new MonsterModel { id = 301, bundlelName = "mon_boar" } };
-        MonsterInfo boar = new MonsterInfo();
-        boar.iid = 9001;
-        boar.mid = 3002;
-        boar.x = 44;
-        boar.y = 62;
-        boar.hp = 500;
-        boar.max_hp = 500;
-        Receive(new s2c_monster_enter_zone { monsters = new List<MonsterInfo> { boar } });
+        Receive(new s2c_monster_enter_zone { monsters = new List<MonsterInfo> { Boar(9001, 44, 62) } });
         EngineHost.RunFrame();
         MonsterController mc = MonsterManager.Instance.MonsterControllers[9001];
         Assert.Same(mc, PlayerManager.Instance.Recipients[9001]);
@@ -388,8 +441,6 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
     public void TheSkillListArrivesAndASkillLevelsUp()
     {
         JoinWorld();
-        // The skill bar's buttons, as the main screen's prefab carries them.
-        AsThePrefab(GUIManager.MainGUIPanel.playerskillusec);
         s2c_get_skill_info_res info = new s2c_get_skill_info_res();
         info.skills = new List<skillsInfo> { new skillsInfo { skid = 1, sklvl = 1, islearn = true } };
         Receive(info);
@@ -399,5 +450,85 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
         AssertSent(new c2s_skexp_up { skid = 1 });
         Receive(new s2c_skillup_res { skid = 1, sklvl = 2 });
         Assert.Equal(2u, GameDataManager.skillData.get_skill_list()[1].sklvl);
+    }
+
+    /// <summary>
+    /// The server's answer that puts the player on a map (x and y in hundredths of a tile).
+    /// </summary>
+    private static void MapChange(uint mapid, uint iid, uint x, uint y)
+    {
+        // The client's map table rows and the map's tiles (all walkable), as the map's config gives them.
+        SystemManager.database.MapInfos = new[]
+        {
+            new MapInfoConfig { id = 1001, fileName = "map_village", name = "Newbie Village" },
+            new MapInfoConfig { id = 1002, fileName = "map_plains", name = "Green Plains" },
+        };
+        mapInfo grid = new mapInfo { param = new mapInfo.paramC { id = mapid, tile_size = 1, width = 100, height = 100 } };
+        grid.gridData = new List<ushort>(new ushort[100 * 100]);
+        grid.Link = new List<LinkInfo>();
+        grid.Npc = new List<Map_npcInfo>();
+        MapManager.Instance._mapInfo = grid;
+        Receive(new s2c_ret_map_change { mapid = mapid, iid = iid, x = x, y = y, speed = 5 });
+        RunUntil(() => !SystemManager.IsChangingMap && PlayController.Instance.IsValid());
+    }
+
+    /// <summary>
+    /// Entering a new map: the game asks to begin the change, the server's yes ends it, and the
+    /// server's map change puts the player on the new map at its place.
+    /// </summary>
+    [Fact]
+    public void AMapChangeSetsThePlayersMapAndPosition()
+    {
+        JoinWorld();
+        MapChange(1001, 5001, 4000, 6000);
+        MsgManager.instance.reqChangeMap(1002);
+        AssertSent(new c2s_begin_change_map { gto = 1002 });
+        Receive(new s2c_begin_change_map_res { res = 1 });
+        AssertSent(new c2s_end_change_map());
+        MapChange(1002, 5002, 1000, 2000);
+
+        Assert.Equal(1002u, PlayerManager.characterInfo.map_id);
+        Assert.Equal(1002u, MapManager.Instance.currentId);
+        Assert.Same(PlayController.Instance, PlayerManager.Instance.Recipients[5002]);
+        Vector3 pos = PlayController.Instance.GetReadyBc().CacheTrans.position;
+        Assert.Equal(10f, pos.x);
+        Assert.Equal(20f, pos.z);
+        Assert.Equal("10,20", MiniMap.instance.mapPos.text);
+    }
+
+    /// <summary>
+    /// Auto-battle (the main screen's button): the AI picks the nearest monster around the player
+    /// as its target, walks the player toward it, frame by frame, telling the server, and strikes it.
+    /// </summary>
+    [Fact]
+    public void AutoBattleWalksToTheNearestMonsterAndStrikesIt()
+    {
+        JoinWorld();
+        MapChange(1001, 5001, 4000, 6000);
+        Receive(new s2c_monster_enter_zone { monsters = new List<MonsterInfo> { Boar(9102, 4000, 6700), Boar(9101, 4500, 6000) } });
+        MonsterController near = MonsterManager.Instance.MonsterControllers[9101];
+        RunUntil(() => near.IsValid() && MonsterManager.Instance.MonsterControllers[9102].IsValid());
+        world.Sent();
+
+        // The client's skill table row of the warrior's basic attack (skill 100): at one enemy within 3 tiles.
+        // and the server's row (skils): cast at a target.
+        SystemManager.database.Skills = new[] { new SkillTemplate { skillID = 100, skillUseTarget = 1, rangeType = 1, effectRadius = 3f } };
+        CfgDatabase.svrSkillConfig.data.skill[100] = new cfg_skill_skill { id = 100, tar_tp = 1 };
+        GUIManager.MainGUIPanel.OnClickAutoGame();
+        Assert.True(GUIManager.MainGUIPanel.autoEffect.activeSelf);
+        SkillMgr skills = PlayController.Instance.components.skillmgr;
+        RunUntil(() => skills.target != null);
+        Assert.Same(near, skills.target);
+
+        // It walks toward the target until the basic attack reaches (3 tiles and a half, on the ground), then strikes.
+        Transform player = PlayController.Instance.GetReadyBc().CacheTrans;
+        Func<float> apart = () => Vector2.Distance(new Vector2(player.position.x, player.position.z), new Vector2(near.CacheTrans.position.x, near.CacheTrans.position.z));
+        float start = apart();
+        Assert.Equal(ObjectState.Run, PlayController.Instance.ObState);
+        RunUntil(() => PlayController.Instance.ObState != ObjectState.Run);
+        Assert.True(start > 3.5f && apart() < 3.5f);
+        byte[] sent = world.Sent();
+        Assert.True(Contains(sent, new c2s_move().writebyte().AsSpan(0, 3).ToArray()), "the game did not tell the server of the move");
+        Assert.True(Contains(sent, new c2s_cast_target_skill().writebyte().AsSpan(0, 3).ToArray()), "the game did not strike the target");
     }
 }
