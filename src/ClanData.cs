@@ -156,7 +156,10 @@ public class ClanData
 
     public void get_clan_list(uint begin, uint end, uint camp)
     {
-        NetworkManager.ClientHandle.Send(new c2s_get_clans_list());
+        c2s_get_clans_list msg = new c2s_get_clans_list();
+        msg.begin_idx = begin;
+        msg.end_idx = end;
+        NetworkManager.ClientHandle.Send(msg);
     }
 
     public void get_all_clan_plys(uint begin, uint end)
