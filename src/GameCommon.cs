@@ -9,7 +9,7 @@ public static class GameCommon
     /// </summary>
     public enum EVEQUIP
     {
-        CLOAK = 3,
-        COAT = 6,
+        CLOAK = 6,
+        COAT = 3,
     }
 }
