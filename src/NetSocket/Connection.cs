@@ -19,9 +19,10 @@ namespace NetSocket
     ///     command byte and the bits, handed on as they are;
     ///   kind 0x00, signal: one byte with the command in its low 6 bits, then a UInt32.
     /// Bit 5 of a type or rpc header marks a zlib-compressed body.
-    /// The socket runs on its own thread. Its events are posted to the SynchronizationContext that
-    /// was current when Connect was called (the frame loop's), or, without one, raised on the
-    /// socket thread.
+    /// Connect connects before it returns and raises OnConnect there, as NetworkManager's retry loop
+    /// expects (it tries again while the client is not connected). Then the socket reads on its own
+    /// thread; its events are posted to the SynchronizationContext that was current when Connect was
+    /// called (the frame loop's), or, without one, raised on the socket thread.
     /// </summary>
     public class Connection
     {
@@ -86,7 +87,19 @@ namespace NetSocket
             Socket s = new Socket(SocketType.Stream, ProtocolType.Tcp);
             s.NoDelay = true;
             _socket = s;
-            Task.Run(() => Run(s, ip, port));
+            try
+            {
+                s.Connect(ip, port);
+            }
+            catch (Exception e)
+            {
+                _socket = null;
+                s.Close();
+                Raise(() => OnError?.Invoke("connect " + ip + ":" + port + " failed: " + e.Message));
+                return;
+            }
+            OnConnect?.Invoke();
+            Task.Run(() => Run(s));
         }
 
         public void Disconnect()
@@ -140,26 +153,8 @@ namespace NetSocket
                 evt();
         }
 
-        private async Task Run(Socket s, string ip, int port)
+        private async Task Run(Socket s)
         {
-            try
-            {
-                await s.ConnectAsync(ip, port);
-            }
-            catch (Exception e)
-            {
-                if (_socket == s)
-                {
-                    _socket = null;
-                    s.Close();
-                    Raise(() => OnError?.Invoke("connect " + ip + ":" + port + " failed: " + e.Message));
-                }
-                return;
-            }
-            if (_socket != s)
-                return;
-            Raise(() => OnConnect?.Invoke());
-
             byte[] buf = new byte[64 * 1024];
             int count = 0;
             string err = "connection closed by the server";

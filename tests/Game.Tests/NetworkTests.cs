@@ -9,12 +9,14 @@ using Cross;
 using Ionic.Zlib;
 using NetSocket;
 using NetSocket.Request;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// The socket layer against a loopback listener that plays the server: Connection's framing,
-/// the type package and the heartbeat.
+/// the type package and the heartbeat; and the game's round trip through NetworkManager and MsgManager.
 /// </summary>
+[Collection("Engine")]
 public class NetworkTests : IDisposable
 {
     private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
@@ -135,37 +137,61 @@ public class NetworkTests : IDisposable
     }
 
     /// <summary>
-    /// The receive path below ClientHandler and NetworkManager: the bits of an rpc frame become
-    /// their message class by its portal id, and MsgProcesser hands it to the listener of its
-    /// class name, as MsgManager listens.
+    /// The round trip through the game's objects as the first scene holds them: NetworkManager's
+    /// ClientHandle connects as the login path calls it and sends c2s_ask_login (not as a reconnect,
+    /// though NetworkManager's retry loop is live); an rpc message that the server writes reaches
+    /// MsgManager's handler on the frame loop.
     /// </summary>
     [Fact]
-    public void AnRpcMessageWrittenByTheServerReachesItsListener()
+    public void TheGameLogsInAndAnRpcMessageReachesItsHandler()
     {
-        Connect();
-        s2c_trade_req sent = new s2c_trade_req();
-        sent.cid = 4242;
-        sent.name = "trader";
-        _server.Send(sent.writebyte());
-        byte[] data = (byte[])Next();
-
-        BitsArray bits = new BitsArray();
-        bits.set_byte_ary(data[1..]);
-        Iclient_requst icr = MessageHandler.Handler(bits, data[0], 50000);
-
-        s2c_trade_req got = null;
-        Callback<s2c_trade_req> listener = msg => got = msg;
-        Messenger<s2c_trade_req>.AddListener(typeof(s2c_trade_req).Name, listener);
+        EngineHost.Reset();
+        GameObject managers = new GameObject("ManagerControl");
+        managers.AddComponent<APP>();
+        managers.AddComponent<NetworkManager>();
+        managers.AddComponent<MsgManager>();
+        EngineHost.RunFrame();
         try
         {
-            new MsgProcesser().ProceedMsg(data[0] + 50000u, icr);
+            // As in a running game, more than NetworkManager's first retry gap (1 s) has passed since
+            // the start, so its FixedUpdate reconnects whenever the client is not connected.
+            while (Time.realtimeSinceStartup <= 1.1f)
+                Thread.Sleep(50);
+            NetworkManager.ClientHandle.Connect("127.0.0.1", ((IPEndPoint)_listener.LocalEndpoint).Port, "token-1", 77u, 3);
+            _server = _listener.AcceptSocket();
+            _server.ReceiveTimeout = 5000;
+
+            byte[] buf = new byte[4096];
+            int count = 0;
+            byte[] login = null;
+            while (login == null)
+            {
+                count += _server.Receive(buf, count, buf.Length - count, SocketFlags.None);
+                Connection.SplitFrames(buf, count, (first, body) => login = body);
+            }
+            Variant ask = Package.ins.unpack_type_package(login)[(uint)PKG_TP.login];
+            Assert.Equal("token-1", ask["token"]._str);
+            Assert.Equal(77u, ask["uid"]._uint);
+            Assert.Equal(3, ask["clnt"]._int);
+            Assert.Equal(0, ask["recon"]._int);
+
+            s2c_trade_req sent = new s2c_trade_req();
+            sent.cid = 4242;
+            sent.name = "trader";
+            _server.Send(sent.writebyte());
+            for (int i = 0; i < 200 && GameDataManager.tradeData.tradeCid != 4242; i++)
+            {
+                Thread.Sleep(10);
+                EngineHost.RunFrame();
+            }
+            Assert.Equal(4242u, GameDataManager.tradeData.tradeCid);
+            Assert.Equal("trader", GameDataManager.tradeData.tradeName);
         }
         finally
         {
-            Messenger<s2c_trade_req>.RemoveListener(typeof(s2c_trade_req).Name, listener);
+            NetworkManager.ClientHandle.Disconnect(false);
+            EngineHost.Reset();
         }
-        Assert.Equal(4242u, got.cid);
-        Assert.Equal("trader", got.name);
     }
 
     [Fact]
@@ -262,14 +288,15 @@ public class NetworkTests : IDisposable
         SynchronizationContext.SetSynchronizationContext(frame);
         _conn.Connect("127.0.0.1", ((IPEndPoint)_listener.LocalEndpoint).Port, 0);
         SynchronizationContext.SetSynchronizationContext(saved);
+        // Connect itself raises the connect, before it returns.
+        Assert.Equal("connect", Next());
         _server = _listener.AcceptSocket();
         _server.Send(RpcFrame(3, new byte[0]));
 
-        for (int i = 0; i < 100 && frame.Posted.Count < 2; i++)
+        for (int i = 0; i < 100 && frame.Posted.IsEmpty; i++)
             Thread.Sleep(20);
         Assert.Empty(_events);
         frame.Run();
-        Assert.Equal("connect", Next());
         Assert.Equal(new byte[] { 3 }, (byte[])Next());
     }
 }
