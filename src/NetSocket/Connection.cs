@@ -19,9 +19,10 @@ namespace NetSocket
     ///     command byte and the bits, handed on as they are;
     ///   kind 0x00, signal: one byte with the command in its low 6 bits, then a UInt32.
     /// Bit 5 of a type or rpc header marks a zlib-compressed body.
-    /// The socket runs on its own thread. Its events are posted to the SynchronizationContext that
-    /// was current when Connect was called (the frame loop's), or, without one, raised on the
-    /// socket thread.
+    /// Connect connects before it returns and raises OnConnect there, as NetworkManager's retry loop
+    /// expects (it tries again while the client is not connected). Then the socket reads on its own
+    /// thread; its events are posted to the SynchronizationContext that was current when Connect was
+    /// called (the frame loop's), or, without one, raised on the socket thread.
     /// </summary>
     public class Connection
     {
@@ -69,7 +70,6 @@ namespace NetSocket
         public int serverPing = -1;
 
         private Socket _socket;
-        private volatile Socket _connecting;
         private SynchronizationContext _context;
         private readonly object _sendLock = new object();
         private long _heartbeatSent;
@@ -79,22 +79,27 @@ namespace NetSocket
             return (long)(DateTime.Now - new DateTime(1970, 1, 1)).TotalMilliseconds;
         }
 
-        /// <summary>
-        /// Connects to ip:port on the socket thread. A connect that is still under way (its event not yet raised) is
-        /// not started again: the frame loop's reconnect check sees no connection until then.
-        /// </summary>
         public void Connect(string ip, int port, int type)
         {
-            if (_connecting != null && _connecting == _socket)
-                return;
             Disconnect();
             recon = type;
             _context = SynchronizationContext.Current;
             Socket s = new Socket(SocketType.Stream, ProtocolType.Tcp);
             s.NoDelay = true;
             _socket = s;
-            _connecting = s;
-            Task.Run(() => Run(s, ip, port));
+            try
+            {
+                s.Connect(ip, port);
+            }
+            catch (Exception e)
+            {
+                _socket = null;
+                s.Close();
+                Raise(() => OnError?.Invoke("connect " + ip + ":" + port + " failed: " + e.Message));
+                return;
+            }
+            OnConnect?.Invoke();
+            Task.Run(() => Run(s));
         }
 
         public void Disconnect()
@@ -148,34 +153,8 @@ namespace NetSocket
                 evt();
         }
 
-        private async Task Run(Socket s, string ip, int port)
+        private async Task Run(Socket s)
         {
-            try
-            {
-                await s.ConnectAsync(ip, port);
-            }
-            catch (Exception e)
-            {
-                if (_socket == s)
-                {
-                    _socket = null;
-                    s.Close();
-                    Raise(() =>
-                    {
-                        _connecting = null;
-                        OnError?.Invoke("connect " + ip + ":" + port + " failed: " + e.Message);
-                    });
-                }
-                return;
-            }
-            if (_socket != s)
-                return;
-            Raise(() =>
-            {
-                _connecting = null;
-                OnConnect?.Invoke();
-            });
-
             byte[] buf = new byte[64 * 1024];
             int count = 0;
             string err = "connection closed by the server";
