@@ -1,5 +1,7 @@
 // What each scene of the game holds, in the plainest form: its game objects with the game's own components and the
-// inspector fields that the scene sets. The engine stand-in runs a scene's builder when the game loads it by name.
+// inspector fields that the scene sets; and what the prefabs of the screens that the jobs use hold beyond the engine's
+// placeholder (their rows of buttons, the buttons whose handlers the inspector sets). The engine stand-in runs a
+// scene's builder when the game loads it by name, a prefab's when it makes the placeholder.
 // As when the engine loads a scene, every object is made and its fields set first, and then the roots are shown in
 // order (Awake and OnEnable run then). An object that a component's field points at is a child of that component's
 // object named after the field (Wire).
@@ -77,6 +79,10 @@ namespace Host
             main.ArrButton = Objects(prefab, "ArrButton", 7);
             main.MessageRedPoint = Objects(prefab, "MessageRedPoint", 11);
             main.SelfRedPoint = Objects(prefab, "SelfRedPoint", 13);
+            // The collect shortcut's button.
+            Child(main.CollectIcon, "button");
+            // The mission track's first row (the main line).
+            Wire(Child(main._taskList, "missionTemplate").AddComponent<missionTemplate>());
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
         }
@@ -502,6 +508,12 @@ namespace Host
             }
             tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
             tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
+            // An item's and an equipment's tip show the item in a cell of the bag's cell prefab.
+            foreach (UIToolTipBase tip in new[] { tips.ToolTipItem, tips.ToolTipEquip })
+            {
+                UnityEngine.Object.DestroyImmediate(tip.guiBagItem.gameObject);
+                tip.guiBagItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), tip.transform);
+            }
             for (int i = 0; i < tipsObj.transform.childCount; i++)
                 tipsObj.transform.GetChild(i).gameObject.SetActive(false);
             // The small map of the main screen: the map's picture, its name and the player's place.
