@@ -46,6 +46,26 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_MainGUI", MainScreen);
             EngineHost.RegisterPrefab("Pad_Bag", BagScreen);
             EngineHost.RegisterPrefab("Pad_System", SystemScreen);
+            EngineHost.RegisterPrefab("Panel_HeadsDisplay", HeadsDisplayScreen);
+        }
+
+        /// <summary>
+        /// The head display's prefab: the panel of its root, its templates (hidden, each bound by the editor's
+        /// "bindheadInfo" menu, named as that menu asks) and the pools of labels made from them (its "InitialHeadInfos"
+        /// menu).
+        /// </summary>
+        static void HeadsDisplayScreen(GameObject prefab)
+        {
+            HeadsDisplay heads = prefab.GetComponent<HeadsDisplay>();
+            heads.mRootObj.AddComponent<UIPanel>();
+            heads.cloneBodyDelyvery.name = "cloneBodyDeliveryName";
+            heads.cloneBodyGrave.name = "cloneBodyGraveName";
+            foreach (GameObject template in new[] { heads.cloneBody, heads.cloneBodyName, heads.cloneBodyDelyvery, heads.cloneBodyGrave })
+            {
+                template.AddComponent<HeadTexInfo>().BindHeadinfo();
+                template.SetActive(false);
+            }
+            heads.InitialHeadInfos();
         }
 
         /// <summary>
@@ -496,7 +516,8 @@ namespace Host
             world.AddComponent<DropItemManager>();
             world.AddComponent<NpcManager>();
             world.AddComponent<BossGraveManager>();
-            world.AddComponent<HeadTextEffectManager>();
+            // The head texts (hit points, numbers), made from their prefab.
+            world.AddComponent<HeadTextEffectManager>().HudTextPrefab = Resources.Load<HeadTextDisplay>("HudText").gameObject;
             // The tips' panel under the screens' camera: each tip hidden until the game shows it.
             GameObject tipsObj = Root("ToolTipsManager");
             tipsObj.AddComponent<UIPanel>();

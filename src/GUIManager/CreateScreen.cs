@@ -12,7 +12,8 @@ public partial class GUIManager
 	/// The prefab comes from its UI bundle, named after the screen in lower case as the game's
 	/// panels name theirs (LuaPanelManager), and must carry the screen's script; it is copied while
 	/// it is inactive, so the screen wakes (Awake, OnEnable) on its first ShowPad(true), as a
-	/// screen kept hidden does.
+	/// screen kept hidden does. A screen that has no ShowPad (the head display; nothing shows it)
+	/// is copied as its prefab is, shown or hidden.
 	/// </summary>
 	private IEnumerator CreateScreen(string name)
 	{
@@ -41,7 +42,7 @@ public partial class GUIManager
 			yield break;
 		}
 		bool active = prefab.activeSelf;
-		prefab.SetActive(false);
+		prefab.SetActive(active && screenScripts[name].GetMethod("ShowPad", new[] { typeof(bool) }) == null);
 		GameObject go = (GameObject)Instantiate(prefab);
 		prefab.SetActive(active);
 		go.name = name;
