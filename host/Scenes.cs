@@ -12,7 +12,7 @@ using UnityEngine;
 
 namespace Host
 {
-    public class Scenes
+    public partial class Scenes
     {
         /// <summary>The first scene, which the engine loads at start.</summary>
         public const string First = "UpdateStep";
@@ -47,7 +47,23 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Bag", BagScreen);
             EngineHost.RegisterPrefab("Pad_System", SystemScreen);
             EngineHost.RegisterPrefab("Panel_HeadsDisplay", HeadsDisplayScreen);
+            RegisterCombat();
+            RegisterEquipment();
+            RegisterCharacter();
+            RegisterSocial();
+            RegisterCommerce();
+            RegisterMissions();
+            RegisterActivities();
         }
+
+        /// <summary>Each area's prefabs, in its own file (Scenes.AREA.cs).</summary>
+        partial void RegisterCombat();
+        partial void RegisterEquipment();
+        partial void RegisterCharacter();
+        partial void RegisterSocial();
+        partial void RegisterCommerce();
+        partial void RegisterMissions();
+        partial void RegisterActivities();
 
         /// <summary>
         /// The head display's prefab: the panel of its root, its templates (hidden, each bound by the editor's

@@ -136,6 +136,8 @@ namespace ServerStandIn
                 bool handled = false;
                 OnTypeRequest(req, ref handled);
                 if (!handled)
+                    handled = _role != null && OnArea(req);
+                if (!handled)
                     _server.Log("tcp: type request " + (kv.Key + message_define.C2S_TYPE_BASE_ID) + " not answered");
             }
         }
@@ -146,6 +148,37 @@ namespace ServerStandIn
         partial void OnTypeRequest(Iclient_requst req, ref bool handled);
 
         partial void OnAskVersion();
+
+        /// <summary>
+        /// Each area's requests, in its own file (GameSession.AREA.cs); c2s_ply_msg goes to the area of its tp. Each
+        /// sets handled for what it answers.
+        /// </summary>
+        partial void OnCombat(Iclient_requst req, ref bool handled);
+        partial void OnEquipment(Iclient_requst req, ref bool handled);
+        partial void OnCharacter(Iclient_requst req, ref bool handled);
+        partial void OnSocial(Iclient_requst req, ref bool handled);
+        partial void OnCommerce(Iclient_requst req, ref bool handled);
+        partial void OnMissions(Iclient_requst req, ref bool handled);
+        partial void OnActivities(Iclient_requst req, ref bool handled);
+
+        bool OnArea(Iclient_requst req)
+        {
+            bool handled = false;
+            OnCombat(req, ref handled);
+            if (!handled)
+                OnEquipment(req, ref handled);
+            if (!handled)
+                OnCharacter(req, ref handled);
+            if (!handled)
+                OnSocial(req, ref handled);
+            if (!handled)
+                OnCommerce(req, ref handled);
+            if (!handled)
+                OnMissions(req, ref handled);
+            if (!handled)
+                OnActivities(req, ref handled);
+            return handled;
+        }
 
         void OnRpc(byte[] data)
         {
@@ -186,7 +219,8 @@ namespace ServerStandIn
                     OnEndChangeMap();
                     break;
                 default:
-                    _server.Log("tcp: rpc " + (data[0] + message_define.C2S_RPC_BASE_ID) + " not answered");
+                    if (!OnArea(req))
+                        _server.Log("tcp: rpc " + (data[0] + message_define.C2S_RPC_BASE_ID) + " not answered");
                     break;
             }
         }
