@@ -161,6 +161,12 @@ namespace ServerStandIn
         partial void OnMissions(Iclient_requst req, ref bool handled);
         partial void OnActivities(Iclient_requst req, ref bool handled);
 
+        /// <summary>
+        /// A monster of tpid mid that this session's role killed (the combat area calls it), for the areas that count
+        /// kills (the missions area implements it).
+        /// </summary>
+        partial void OnKilled(uint mid);
+
         bool OnArea(Iclient_requst req)
         {
             bool handled = false;
