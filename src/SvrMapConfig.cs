@@ -4,8 +4,8 @@ using Cross;
 
 /// <summary>
 /// The server's map table (do.php get_maps), JSON like the other server tables: an object keyed by
-/// map id, each map with its name, links (the map ids its portals lead to) and npcs (npc_id, npc_x,
-/// npc_y, r).
+/// map id, each map with its name, width and height (tiles), links (the map ids its portals lead to)
+/// and npcs (npc_id, npc_x, npc_y, r).
 /// </summary>
 public class SvrMapConfig
 {
@@ -27,6 +27,11 @@ public class SvrMapConfig
 			info.id = (uint)ids[i];
 			if (map.ContainsKey("name"))
 				info.name = map["name"]._str;
+			if (map.ContainsKey("width"))
+			{
+				info.width = (uint)map["width"]._int;
+				info.height = (uint)map["height"]._int;
+			}
 			if (map.ContainsKey("links"))
 			{
 				foreach (Variant link in map["links"]._arr)
@@ -51,10 +56,27 @@ public class SvrMapConfig
 	}
 
 	/// <summary>
-	/// The map table already holds every map whole, so entering a map has nothing more to load.
+	/// The grid of the map being entered, for the map manager: its size in tiles of one unit, every
+	/// tile walkable, and its NPCs.
 	/// </summary>
 	public IEnumerator LoadMapConfig(uint mapid)
 	{
+		mapsInfo info = getMapConfigByMapid(mapid);
+		if (info != null && MapManager.Instance != null)
+		{
+			mapInfo grid = new mapInfo();
+			grid.param = new mapInfo.paramC { id = mapid, tile_size = 1, width = info.width, height = info.height };
+			grid.gridData = new List<ushort>();
+			grid.Link = new List<LinkInfo>();
+			grid.Npc = new List<Map_npcInfo>();
+			foreach (KeyValuePair<uint, uint> npc in _npcMap)
+			{
+				NpcsInfo n = _npcs[npc.Key];
+				if (npc.Value == mapid)
+					grid.Npc.Add(new Map_npcInfo { nid = n.npc_id, nr = n.r, x = (ushort)n.npc_x, y = (ushort)n.npc_y });
+			}
+			MapManager.Instance._mapInfo = grid;
+		}
 		yield break;
 	}
 

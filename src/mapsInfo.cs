@@ -1,13 +1,15 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// One map of the server's map table (get_maps): its name and the maps that its portals lead to.
-/// parent is scratch space for MapManager's route search.
+/// One map of the server's map table (get_maps): its name, its size in tiles and the maps that its
+/// portals lead to. parent is scratch space for MapManager's route search.
 /// </summary>
 public class mapsInfo
 {
 	public uint id;
 	public string name = string.Empty;
+	public uint width;
+	public uint height;
 	public List<ushort> links = new List<ushort>();
 	public uint parent;
 }

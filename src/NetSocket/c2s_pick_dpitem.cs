@@ -32,6 +32,7 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			id = buff.read_uint(10);
 			return this;
 		} 
 	}

@@ -138,6 +138,7 @@ namespace ServerStandIn
                 res.eqp.Add(new EquipInfo { tpid = worn.tpid });
             Send(res);
             Send(change);
+            OnEnteredMap();
             _server.Log("tcp: " + role.name + " joined the world on map " + role.map);
         }
 

@@ -167,6 +167,11 @@ namespace ServerStandIn
         /// </summary>
         partial void OnKilled(uint mid);
 
+        /// <summary>
+        /// After the map change into a map has gone out (the combat area shows the map's monsters).
+        /// </summary>
+        partial void OnEnteredMap();
+
         bool OnArea(Iclient_requst req)
         {
             bool handled = false;
@@ -274,6 +279,7 @@ namespace ServerStandIn
             _role.y = _world.settings.newRole.y;
             _pendingMap = 0;
             Send(MapChange());
+            OnEnteredMap();
         }
 
         void Error(int res)

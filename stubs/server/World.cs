@@ -12,7 +12,7 @@ namespace ServerStandIn
     /// <summary>
     /// The stand-in's settings (data/settings.json beside it).
     /// </summary>
-    public class Settings
+    public partial class Settings
     {
         public int httpPort;
         public int tcpPort;
@@ -133,7 +133,7 @@ namespace ServerStandIn
         public uint sellprice;
     }
 
-    public class World
+    public partial class World
     {
         public const int OK = 1;
         /// <summary>The request is refused: no such role or item, too few of it, or a value out of range.</summary>

@@ -354,6 +354,9 @@ namespace NetSocket.Request
 		{
 			base.readbyte(buff);
 
+			itmtp = buff.read_uint(16);
+			if (buff.read_bool())
+				type = (int)buff.read_uint(3);
 			return this;
 		}
 	}

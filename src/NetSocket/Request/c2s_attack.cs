@@ -89,6 +89,11 @@ namespace NetSocket.Request
         }
         public override Iclient_requst readbyte(BitsArray buff)
         {
+            start_tm = buff.read_uint(32);
+            to_iid = buff.read_uint(12);
+            sid = buff.read_uint(12);
+            x = buff.read_uint(14);
+            y = buff.read_uint(14);
             return this;
         }
     };
@@ -194,6 +199,9 @@ namespace NetSocket.Request
         }
         public override Iclient_requst readbyte(BitsArray buff)
         {
+            start_tm = buff.read_uint(32);
+            sid = buff.read_uint(12);
+            to_iid = buff.read_uint(12);
             return this;
         }
     };

@@ -305,7 +305,20 @@ namespace NetSocket.Request {
 
 		public override byte[] writebyte(){
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_bool(true);
+			ba.write_uint(mid, 16);
+			ba.write_bool(false);
+			ba.write_bool(true);
+			ba.write_uint(iid, 12);
+			ba.write_bool(true);
+			ba.write_uint(hp, 32);
+			ba.write_uint(max_hp, 32);
+			ba.write_uint(x, 16);
+			ba.write_uint(y, 16);
+			ba.write_uint(speed, 10);
+			ba.write_uint(face, 3);
+			return msg_bits.pack_rpc(20, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff){
@@ -398,7 +411,15 @@ namespace NetSocket.Request {
 
 		public override byte[] writebyte(){
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint(iid, 12);
+			ba.write_uint(hp, 32);
+			ba.write_uint(dp, 32);
+			ba.write_uint(mp, 24);
+			ba.write_uint(x, 16);
+			ba.write_uint(y, 16);
+			ba.write_uint(face, 3);
+			return msg_bits.pack_rpc(21, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff){
@@ -767,7 +788,28 @@ namespace NetSocket.Request {
 
 		public override byte[] writebyte(){
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint(iid, 12);
+			ba.write_bool(hpchange != null);
+			if (hpchange != null)
+			{
+				ba.write_bool(false);
+				ba.write_bool(true);
+				ba.write_int(hpchange.hpadd, 32);
+				ba.write_bool(hpchange.die);
+				ba.write_bool(false);
+				ba.write_bool(hpchange.frm_iid > 0);
+				if (hpchange.frm_iid > 0)
+					ba.write_uint(hpchange.frm_iid, 12);
+				ba.write_bool(hpchange.sid > 0);
+				if (hpchange.sid > 0)
+					ba.write_uint(hpchange.sid, 12);
+				ba.write_bool(false);
+			}
+			ba.write_bool(maxhp > 0);
+			if (maxhp > 0)
+				ba.write_uint(maxhp, 32);
+			return msg_bits.pack_rpc(26, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff){
@@ -954,7 +996,26 @@ namespace NetSocket.Request {
 
 		public override byte[] writebyte(){
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_int(res, 16);
+			if (res == 1)
+			{
+				ba.write_uint(sid, 12);
+				ba.write_bool(mp_c > -9999999);
+				if (mp_c > -9999999)
+					ba.write_int(mp_c, 12);
+				ba.write_bool(false);
+				ba.write_bool(false);
+				ba.write_bool(cdtm > 0);
+				if (cdtm > 0)
+					ba.write_uint(cdtm, 24);
+			}
+			else if (res == 2)
+			{
+				ba.write_uint(frm_iid, 12);
+				ba.write_uint(sid, 12);
+			}
+			return msg_bits.pack_rpc(27, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff){

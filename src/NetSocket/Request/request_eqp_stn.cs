@@ -781,8 +781,23 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-        
-            return this.ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(dpid, 10);
+            ba.write_uint(left_tm, 32);
+            ba.write_uint(x, 8);
+            ba.write_uint(y, 8);
+            ba.write_bool(false);
+            ba.write_bool(itm != null);
+            if (itm != null)
+            {
+                ba.write_uint(itm.id, 16);
+                ba.write_bool(true);
+                ba.write_uint(itm.cnt, 4);
+            }
+            ba.write_bool(gold > 0);
+            if (gold > 0)
+                ba.write_uint(gold, 16);
+            return msg_bits.pack_rpc(76, ba);
         }
         
         public override Iclient_requst readbyte(BitsArray buff)
@@ -854,8 +869,10 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-        
-            return this.ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_int(res, 16);
+            ba.write_uint(id, 16);
+            return msg_bits.pack_rpc(77, ba);
         }
         
         /// <summary>

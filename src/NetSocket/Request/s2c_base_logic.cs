@@ -1242,8 +1242,13 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(tm, 32);
+            ba.write_uint(iid, 12);
+            ba.write_uint(x, 14);
+            ba.write_uint(y, 14);
+            ba.write_uint(face, 3);
+            return msg_bits.pack_rpc(10, ba);
         }
 
         public override Iclient_requst readbyte(BitsArray buff) 
@@ -1323,8 +1328,11 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(start_tm, 32);
+            ba.write_uint(frm_iid, 12);
+            ba.write_uint(to_iid, 12);
+            return msg_bits.pack_rpc(12, ba);
         }
 
         public override Iclient_requst readbyte(BitsArray buff) 
@@ -1375,8 +1383,23 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(start_tm, 32);
+            ba.write_uint(frm_iid, 12);
+            ba.write_uint(to_iid, 12);
+            ba.write_uint(sid, 12);
+            ba.write_bool(x > 0);
+            if (x > 0)
+                ba.write_uint(x, 14);
+            ba.write_bool(y > 0);
+            if (y > 0)
+                ba.write_uint(y, 14);
+            ba.write_bool(false);
+            ba.write_bool(false);
+            ba.write_bool(hp_c != 0);
+            if (hp_c != 0)
+                ba.write_int(hp_c, 32);
+            return msg_bits.pack_rpc(13, ba);
         }
 
         public override Iclient_requst readbyte(BitsArray buff) 

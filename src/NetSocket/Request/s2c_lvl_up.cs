@@ -19,8 +19,21 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(iid, 12);
+            ba.write_uint(level, 10);
+            ba.write_bool(pinfo != null);
+            if (pinfo != null)
+            {
+                ba.write_uint(pinfo.exp, 32);
+                ba.write_uint(pinfo.expex, 8);
+                ba.write_uint(pinfo.max_hp, 32);
+                ba.write_uint(pinfo.max_mp, 24);
+                ba.write_uint(pinfo.max_dp, 32);
+                ba.write_uint(pinfo.att_pt, 16);
+                ba.write_int(mod_exp, 32);
+            }
+            return msg_bits.pack_rpc(60, ba);
         }
 
         /// <summary>

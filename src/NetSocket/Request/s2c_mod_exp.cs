@@ -16,8 +16,12 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_int(mod_exp, 32);
+            ba.write_bool(is_mon != null);
+            if (is_mon != null)
+                ba.write_bool(is_mon._bool);
+            return msg_bits.pack_rpc(61, ba);
         }
 
         /// <summary>

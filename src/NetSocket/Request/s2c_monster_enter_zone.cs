@@ -20,8 +20,27 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint((uint)monsters.Count, 7);
+            foreach (MonsterInfo pp in monsters)
+            {
+                ba.write_uint(pp.mid, 16);
+                ba.write_uint(pp.level, 10);
+                ba.write_uint(pp.iid, 12);
+                ba.write_uint(pp.x, 15);
+                ba.write_uint(pp.y, 15);
+                ba.write_uint((uint)pp._speed, 10);
+                ba.write_uint(pp.face, 3);
+                ba.write_uint(pp.invisible, 2);
+                ba.write_uint(pp.lvlsideid, 4);
+                ba.write_bool(pp.isdie);
+                ba.write_uint((uint)pp.hp, 32);
+                ba.write_uint((uint)pp.max_hp, 32);
+                // No owner, move, attack, states or looks.
+                for (int i = 0; i < 5; i++)
+                    ba.write_bool(false);
+            }
+            return msg_bits.pack_rpc(55, ba);
         }
 
         /// <summary>

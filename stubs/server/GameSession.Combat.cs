@@ -1,0 +1,286 @@
+// Stands in for the game's server: one role's fights (World.Combat.cs keeps the monsters and drops). Entering a map
+// shows its monsters; a cast hits its target monster with the damage of the skill's row and the two sides' values; a
+// kill gives experience (and levels, by the level table), drops, and the kill to the areas that count kills; a monster
+// that was hit strikes back on the session's clock until the role dies; the respawn brings the role back full. The
+// skill list is the class's rows of the skill table; moves keep the role's place.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using NetSocket.Request;
+
+namespace ServerStandIn
+{
+    public partial class GameSession
+    {
+        /// <summary>How often (milliseconds) the monsters of the role's map act.</summary>
+        const int COMBAT_TICK_MS = 250;
+
+        readonly Random _roll = new Random();
+        Timer _combatClock;
+        Role _fighter;
+        uint _hp;
+        uint _mp;
+
+        partial void OnCombat(Iclient_requst req, ref bool handled)
+        {
+            handled = true;
+            switch (req)
+            {
+                case c2s_get_skill_info _:
+                    OnSkillInfo();
+                    break;
+                case c2s_cast_target_skill m:
+                    OnCast(m.sid, m.to_iid);
+                    break;
+                case c2s_cast_self_skill m:
+                    OnCast(m.sid, m.to_iid);
+                    break;
+                case c2s_pick_dpitem m:
+                    OnPick(m.id);
+                    break;
+                case c2s_respawn m:
+                    OnRespawn(m.type == 2);
+                    break;
+                case c2s_move m:
+                    _role.x = m.to_x;
+                    _role.y = m.to_y;
+                    break;
+                default:
+                    handled = false;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// After each map change: a role is full as it enters the world, and the map's monsters show; the clock that
+        /// moves them runs from the first entry.
+        /// </summary>
+        partial void OnEnteredMap()
+        {
+            if (_fighter != _role)
+            {
+                _fighter = _role;
+                _hp = _world.MaxHp(_role);
+                _mp = _world.MaxMp(_role);
+            }
+            if (_combatClock == null)
+                _combatClock = new Timer(_ => CombatTick(), null, COMBAT_TICK_MS, COMBAT_TICK_MS);
+            s2c_monster_enter_zone zone = new s2c_monster_enter_zone();
+            zone.monsters = _world.Monsters(_role.map).Select(Info).ToList();
+            if (zone.monsters.Count > 0)
+                Send(zone);
+        }
+
+        static MonsterInfo Info(Monster m)
+        {
+            MonsterInfo info = new MonsterInfo();
+            info.mid = m.mid;
+            info.iid = m.iid;
+            info.level = m.conf.level;
+            info.x = m.x;
+            info.y = m.y;
+            info._speed = m.conf.speed;
+            info.isdie = m.hp == 0;
+            info.hp = (int)m.hp;
+            info.max_hp = (int)m.conf.hp;
+            return info;
+        }
+
+        /// <summary>
+        /// The skills of the role's class that its level has reached, each at level 1.
+        /// </summary>
+        void OnSkillInfo()
+        {
+            s2c_get_skill_info_res res = new s2c_get_skill_info_res();
+            res.skills = new List<skillsInfo>();
+            foreach (KeyValuePair<uint, SkillConf> s in _world.Skills())
+            {
+                if ((s.Value.carr == 0 || s.Value.carr == _role.carr) && s.Value.plv <= _role.level)
+                    res.skills.Add(new skillsInfo { skid = s.Key, sklvl = 1, islearn = true });
+            }
+            Send(res);
+        }
+
+        /// <summary>
+        /// A cast of one of the role's skills at a monster of its map (to_iid 0: at nothing): the answer with its cost
+        /// and cooldown, then the monster's hp change; at 0 it dies.
+        /// </summary>
+        void OnCast(uint sid, uint toIid)
+        {
+            SkillConf skill = _world.Skill(sid);
+            Monster mon = _world.MonsterOf(_role.map, toIid);
+            s2c_cast_skill_res res = new s2c_cast_skill_res();
+            bool refused = _hp == 0 || skill == null || (skill.carr != 0 && skill.carr != _role.carr) || skill.plv > _role.level
+                || (toIid != 0 && (mon == null || mon.hp == 0)) || skill.mp > _mp;
+            res.res = refused ? World.ERR_NO_TARGET : World.OK;
+            res.sid = sid;
+            if (!refused)
+            {
+                _mp -= (uint)skill.mp;
+                res.mp_c = skill.mp;
+                res.cdtm = skill.cd;
+            }
+            Send(res);
+            if (refused || mon == null)
+                return;
+            uint dmg = Math.Min(mon.hp, World.Damage(skill, _world.Attack(_role), mon.conf.def, _roll));
+            mon.hp -= dmg;
+            if (mon.target == null)
+            {
+                mon.target = _role;
+                mon.strikeAt = World.NowMs() + _world.settings.combat.strikeMs;
+            }
+            Send(HpChange(mon.iid, -(int)dmg, mon.hp == 0, _iid, sid));
+            if (mon.hp == 0)
+                OnMonsterDied(mon);
+        }
+
+        static s2c_attchange HpChange(uint iid, int add, bool die, uint from, uint sid)
+        {
+            s2c_attchange change = new s2c_attchange();
+            change.iid = iid;
+            change.hpchange = new msg_hpchange { hpadd = add, die = die, frm_iid = from, sid = sid };
+            return change;
+        }
+
+        /// <summary>
+        /// The kill: its experience, its drops on the ground, the kill to the areas that count them; it comes back
+        /// after its respawn time.
+        /// </summary>
+        void OnMonsterDied(Monster mon)
+        {
+            mon.target = null;
+            mon.respawnAt = World.NowMs() + mon.conf.respawn * 1000L;
+            foreach (Drop d in _world.DropsOf(mon))
+            {
+                s2c_item_droped drop = new s2c_item_droped();
+                drop.dpid = d.dpid;
+                drop.left_tm = 60;
+                drop.x = d.x;
+                drop.y = d.y;
+                drop.itm = new ItemInfo { id = d.tpid, cnt = d.cnt };
+                Send(drop);
+            }
+            AddExp(mon.conf.exp);
+            OnKilled(mon.mid);
+        }
+
+        /// <summary>
+        /// Experience for the role: each level's need (the level table) that it fills is a level up, shown with the
+        /// new maxima; what is left over is the new level's experience. A level the table lacks ends the rise.
+        /// </summary>
+        void AddExp(long exp)
+        {
+            long have = _role.exp + exp;
+            uint level = _role.level;
+            long need;
+            while ((need = _world.LevelExp(_role.carr, level)) > 0 && have >= need && _world.LevelExp(_role.carr, level + 1) > 0)
+            {
+                have -= need;
+                level++;
+            }
+            _role.exp = (uint)have;
+            if (level == _role.level)
+            {
+                Send(new s2c_mod_exp { mod_exp = (int)exp });
+                return;
+            }
+            _role.level = level;
+            _hp = _world.MaxHp(_role);
+            _mp = _world.MaxMp(_role);
+            s2c_lvl_up up = new s2c_lvl_up();
+            up.iid = _iid;
+            up.level = level;
+            up.mod_exp = (int)exp;
+            up.pinfo = new pinfo { exp = _role.exp, max_hp = _hp, max_mp = _mp };
+            Send(up);
+            Send(HpChange(_iid, 0, false, 0, 0));
+            _server.Log("tcp: " + _role.name + " reached level " + level);
+        }
+
+        /// <summary>
+        /// A drop of the role's map into its bag: the bag's new stack, then the answer.
+        /// </summary>
+        void OnPick(uint dpid)
+        {
+            int res;
+            BagItem item = _world.Pick(_role, dpid, out res);
+            if (item != null)
+            {
+                s2c_item_change change = new s2c_item_change();
+                change.add = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
+                Send(change);
+            }
+            Send(new s2c_pick_dpitem_res { res = res, id = dpid });
+        }
+
+        /// <summary>
+        /// The dead role comes back with hp and mp full: where it fell (in place), else at the map's entry point.
+        /// </summary>
+        void OnRespawn(bool inPlace)
+        {
+            if (_hp > 0)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            _hp = _world.MaxHp(_role);
+            _mp = _world.MaxMp(_role);
+            if (!inPlace)
+            {
+                _role.x = _world.settings.newRole.x;
+                _role.y = _world.settings.newRole.y;
+            }
+            Send(new s2c_player_respawn { iid = _iid, hp = _hp, mp = _mp, x = _role.x, y = _role.y });
+        }
+
+        /// <summary>
+        /// The session's clock: the dead monsters of the role's map whose time has come are back; each monster that
+        /// fights the role strikes it, while it is near, until it dies.
+        /// </summary>
+        void CombatTick()
+        {
+            try
+            {
+                lock (_world)
+                {
+                    if (_role == null)
+                        return;
+                    long now = World.NowMs();
+                    foreach (Monster mon in _world.Monsters(_role.map))
+                    {
+                        if (mon.hp == 0 && now >= mon.respawnAt)
+                        {
+                            mon.hp = mon.conf.hp;
+                            Send(new s2c_monster_spawn { mid = mon.mid, iid = mon.iid, hp = mon.hp, max_hp = mon.hp, x = mon.x, y = mon.y, speed = mon.conf.speed });
+                        }
+                        if (mon.target == _role && now >= mon.strikeAt && mon.hp > 0)
+                            Strike(mon, now);
+                    }
+                }
+            }
+            catch (Exception e) when (e is System.Net.Sockets.SocketException || e is ObjectDisposedException)
+            {
+                _combatClock.Dispose();
+            }
+        }
+
+        void Strike(Monster mon, long now)
+        {
+            long dx = (long)_role.x - mon.x, dy = (long)_role.y - mon.y;
+            if (_hp == 0 || dx * dx + dy * dy > (long)_world.settings.combat.chase * _world.settings.combat.chase * 10000)
+            {
+                mon.target = null;
+                return;
+            }
+            mon.strikeAt = now + _world.settings.combat.strikeMs;
+            uint dmg = Math.Min(_hp, World.Damage(null, mon.conf.atk, _world.Defence(_role), _roll));
+            _hp -= dmg;
+            Send(new s2c_attack { start_tm = (uint)now, frm_iid = mon.iid, to_iid = _iid });
+            Send(HpChange(_iid, -(int)dmg, _hp == 0, mon.iid, 0));
+            if (_hp == 0)
+                _server.Log("tcp: " + _role.name + " was killed by monster " + mon.mid);
+        }
+    }
+}

@@ -1,0 +1,276 @@
+// Stands in for the game's server: the fights on its maps. The monsters of a map stand where the map table's "mons"
+// put them (tiles), with the fight values of settings.combat.monsters; they fall to the skills of the skill table, drop
+// what their row says, strike back at the role that hit them, and come back after their respawn time. The classes'
+// attack and defence (settings.combat.carr) grow with the level, whose experience the level table (carr_lvl) gives.
+// Places are in hundredths of a tile, as the messages carry them. Every method is called under the lock of the World.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+
+namespace ServerStandIn
+{
+    public partial class Settings
+    {
+        public CombatSettings combat;
+
+        public class CombatSettings
+        {
+            /// <summary>Each class's attack and defence at level 1, and what a level adds to them and to hp and mp.</summary>
+            public Dictionary<string, CarrConf> carr;
+            /// <summary>Each monster's fight values, by its id in the monster table.</summary>
+            public Dictionary<string, MonsterConf> monsters;
+            /// <summary>Milliseconds between two blows of a monster, and how far (tiles) it follows the role it fights.</summary>
+            public uint strikeMs;
+            public uint chase;
+        }
+
+        public class CarrConf
+        {
+            public uint atk;
+            public uint def;
+            public uint lvl_atk;
+            public uint lvl_def;
+            public uint lvl_hp;
+            public uint lvl_mp;
+        }
+
+        public class MonsterConf
+        {
+            public uint level;
+            public uint hp;
+            public uint atk;
+            public uint def;
+            public uint exp;
+            public uint speed;
+            /// <summary>Seconds from its death to its return.</summary>
+            public uint respawn;
+            public List<Stack> drops;
+        }
+    }
+
+    public class Monster
+    {
+        public uint iid;
+        public uint mid;
+        public uint map;
+        public uint x;
+        public uint y;
+        public uint hp;
+        public Settings.MonsterConf conf;
+        /// <summary>The role it fights (null: none), and when it strikes next and comes back (milliseconds).</summary>
+        public Role target;
+        public long strikeAt;
+        public long respawnAt;
+    }
+
+    public class Drop
+    {
+        public uint dpid;
+        public uint map;
+        public uint tpid;
+        public uint cnt;
+        /// <summary>Tiles.</summary>
+        public uint x;
+        public uint y;
+    }
+
+    /// <summary>
+    /// What the skill table says of one skill: its class (0: any), the level it needs, its cost, its cooldown and the
+    /// damage of its first level.
+    /// </summary>
+    public class SkillConf
+    {
+        public uint carr;
+        public uint plv;
+        public int mp;
+        public uint cd;
+        public uint dmgMin;
+        public uint dmgMax;
+    }
+
+    public partial class World
+    {
+        /// <summary>The target is not there, dead, or the skill is not the role's.</summary>
+        public const int ERR_NO_TARGET = -1;
+        /// <summary>The drop is gone (ItemData.pick_dropitem_res), or the bag cannot hold it.</summary>
+        public const int ERR_DROP_GONE = -822;
+        public const int ERR_DROP_FULL = -824;
+
+        Dictionary<uint, List<Monster>> _monsters;
+        Dictionary<uint, SkillConf> _skills;
+        Dictionary<uint, Dictionary<uint, long>> _levelExp;
+        readonly List<Drop> _drops = new List<Drop>();
+        uint _nextDpid;
+
+        public static long NowMs()
+        {
+            return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        }
+
+        void LoadCombat()
+        {
+            if (_monsters != null)
+                return;
+            _monsters = new Dictionary<uint, List<Monster>>();
+            using (JsonDocument doc = ReadTable("maps"))
+            {
+                foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+                {
+                    List<Monster> list = new List<Monster>();
+                    JsonElement mons;
+                    if (p.Value.TryGetProperty("mons", out mons))
+                    {
+                        foreach (JsonElement m in mons.EnumerateArray())
+                        {
+                            Monster mon = new Monster();
+                            mon.mid = Number(m, "mid", 0);
+                            mon.conf = settings.combat.monsters[mon.mid.ToString()];
+                            mon.map = uint.Parse(p.Name);
+                            mon.x = Number(m, "x", 0) * 100;
+                            mon.y = Number(m, "y", 0) * 100;
+                            mon.iid = NewIid();
+                            mon.hp = mon.conf.hp;
+                            list.Add(mon);
+                        }
+                    }
+                    _monsters[uint.Parse(p.Name)] = list;
+                }
+            }
+            _skills = new Dictionary<uint, SkillConf>();
+            using (JsonDocument doc = ReadTable("skils"))
+            {
+                foreach (JsonProperty p in doc.RootElement.GetProperty("skill").EnumerateObject())
+                {
+                    SkillConf s = new SkillConf();
+                    s.carr = Number(p.Value, "carr_id", 0);
+                    JsonElement lv = p.Value.GetProperty("lv").GetProperty("1");
+                    s.plv = Number(lv, "plv", 0);
+                    s.mp = (int)Number(lv, "mp_c", 0);
+                    s.cd = Number(lv, "cd", 0);
+                    JsonElement tres;
+                    if (lv.TryGetProperty("tres", out tres))
+                    {
+                        s.dmgMin = Number(tres[0], "dmg_min", 0);
+                        s.dmgMax = Number(tres[0], "dmg_max", s.dmgMin);
+                    }
+                    _skills[uint.Parse(p.Name)] = s;
+                }
+            }
+            _levelExp = new Dictionary<uint, Dictionary<uint, long>>();
+            using (JsonDocument doc = ReadTable("carr_lvl"))
+            {
+                foreach (JsonProperty c in doc.RootElement.EnumerateObject())
+                    _levelExp[uint.Parse(c.Name)] = c.Value.EnumerateObject().ToDictionary(l => uint.Parse(l.Name), l => l.Value.GetProperty("exp").GetInt64());
+            }
+        }
+
+        /// <summary>
+        /// The monsters of a map, dead ones too (they come back).
+        /// </summary>
+        public List<Monster> Monsters(uint map)
+        {
+            LoadCombat();
+            List<Monster> list;
+            return _monsters.TryGetValue(map, out list) ? list : new List<Monster>();
+        }
+
+        public Monster MonsterOf(uint map, uint iid)
+        {
+            return Monsters(map).FirstOrDefault(m => m.iid == iid);
+        }
+
+        public Dictionary<uint, SkillConf> Skills()
+        {
+            LoadCombat();
+            return _skills;
+        }
+
+        public SkillConf Skill(uint sid)
+        {
+            SkillConf s;
+            return Skills().TryGetValue(sid, out s) ? s : null;
+        }
+
+        /// <summary>
+        /// The experience that a level of the class needs to reach the next (0: the table has no next level).
+        /// </summary>
+        public long LevelExp(uint carr, uint level)
+        {
+            LoadCombat();
+            Dictionary<uint, long> levels;
+            long exp;
+            return _levelExp.TryGetValue(carr, out levels) && levels.TryGetValue(level, out exp) ? exp : 0;
+        }
+
+        Settings.CarrConf Carr(Role role)
+        {
+            return settings.combat.carr[role.carr.ToString()];
+        }
+
+        public uint Attack(Role role)
+        {
+            return Carr(role).atk + Carr(role).lvl_atk * (role.level - 1);
+        }
+
+        public uint Defence(Role role)
+        {
+            return Carr(role).def + Carr(role).lvl_def * (role.level - 1);
+        }
+
+        public uint MaxHp(Role role)
+        {
+            return settings.newRole.hp + Carr(role).lvl_hp * (role.level - 1);
+        }
+
+        public uint MaxMp(Role role)
+        {
+            return settings.newRole.mp + Carr(role).lvl_mp * (role.level - 1);
+        }
+
+        /// <summary>
+        /// A blow's damage: what the skill's row deals (a roll between its least and most), plus the attack, less the
+        /// defence; at least 1.
+        /// </summary>
+        public static uint Damage(SkillConf skill, uint attack, uint defence, Random roll)
+        {
+            long dmg = (skill == null ? 0 : roll.Next((int)skill.dmgMin, (int)Math.Max(skill.dmgMin, skill.dmgMax) + 1)) + (long)attack - defence;
+            return (uint)Math.Max(1, dmg);
+        }
+
+        /// <summary>
+        /// What the dead monster drops, each at its place (in tiles), as its row says.
+        /// </summary>
+        public List<Drop> DropsOf(Monster mon)
+        {
+            List<Drop> drops = new List<Drop>();
+            foreach (Settings.Stack s in mon.conf.drops ?? new List<Settings.Stack>())
+            {
+                Drop d = new Drop();
+                _nextDpid = _nextDpid % 1023 + 1;
+                d.dpid = _nextDpid;
+                d.map = mon.map;
+                d.tpid = s.tpid;
+                d.cnt = s.cnt;
+                d.x = mon.x / 100;
+                d.y = mon.y / 100;
+                _drops.Add(d);
+                drops.Add(d);
+            }
+            return drops;
+        }
+
+        /// <summary>
+        /// Picks a drop of the map into the role's bag: the new stack, or a result code in res.
+        /// </summary>
+        public BagItem Pick(Role role, uint dpid, out int res)
+        {
+            Drop d = _drops.FirstOrDefault(x => x.map == role.map && x.dpid == dpid);
+            BagItem item = d == null ? null : AddItem(role, d.tpid, d.cnt);
+            res = d == null ? ERR_DROP_GONE : item == null ? ERR_DROP_FULL : OK;
+            if (item != null)
+                _drops.Remove(d);
+            return item;
+        }
+    }
+}
