@@ -53,6 +53,11 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			npcid = buff.read_uint(16);
+			tpid = buff.read_uint(16);
+			cnt = buff.read_uint(10);
+			mktp = buff.read_uint(8);
+			gift_cid = buff.read_bool() ? (int)buff.read_uint(24) : -1;
 			return this;
 		} 
 	}

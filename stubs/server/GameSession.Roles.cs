@@ -116,6 +116,8 @@ namespace ServerStandIn
             res.cid = role.cid;
             res.uid = role.uid;
             res.gold = role.gold;
+            res.yb = role.yb;
+            res.bndyb = role.bndyb;
             res.name = role.name;
             res.level = role.level;
             res.exp = role.exp;

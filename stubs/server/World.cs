@@ -55,6 +55,8 @@ namespace ServerStandIn
             public uint y;
             public uint level;
             public uint gold;
+            public uint yb;
+            public uint bndyb;
             public uint hp;
             public uint mp;
             public uint speed;
@@ -116,6 +118,8 @@ namespace ServerStandIn
         public uint x;
         public uint y;
         public uint gold;
+        public uint yb;
+        public uint bndyb;
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();
@@ -133,7 +137,7 @@ namespace ServerStandIn
         public uint sellprice;
     }
 
-    public class World
+    public partial class World
     {
         public const int OK = 1;
         /// <summary>The request is refused: no such role or item, too few of it, or a value out of range.</summary>
@@ -347,6 +351,8 @@ namespace ServerStandIn
             role.x = n.x;
             role.y = n.y;
             role.gold = n.gold;
+            role.yb = n.yb;
+            role.bndyb = n.bndyb;
             role.crtm = Now();
             foreach (Settings.Stack s in n.items)
                 AddItem(role, s.tpid, s.cnt);

@@ -1,0 +1,98 @@
+// The commerce screens' prefabs (the shop, the player shop, the lottery and destiny, the gift bag and its exchange, the
+// reward popup, the payment screens): what the code looks up or binds beyond the engine's placeholder.
+using UnityEngine;
+
+namespace Host
+{
+    public partial class Scenes
+    {
+        partial void RegisterCommerce()
+        {
+            EngineHost.RegisterPrefab("Pad_OnlineShop", ShopScreen);
+        }
+
+        /// <summary>
+        /// n labels named NAME_0.. of the parent.
+        /// </summary>
+        static UILabel[] Labels(GameObject parent, string name, int n)
+        {
+            UILabel[] labels = new UILabel[n];
+            for (int i = 0; i < n; i++)
+                labels[i] = Label(parent, name + "_" + i);
+            return labels;
+        }
+
+        /// <summary>
+        /// A page of goods: a grid in a scroll view of three to a row.
+        /// </summary>
+        static void GoodsPage(GameObject page)
+        {
+            page.AddComponent<UIPanel>();
+            page.AddComponent<UIGrid>();
+            page.AddComponent<UIScrollView>();
+            page.AddComponent<ScrollViewLimitControl>().ColumnLimit = 3;
+        }
+
+        /// <summary>
+        /// The shop's prefab: its left tabs (the shop, recharge, VIP, month card: BtnOnline.. in group 51), the shop's
+        /// pages (hot.. in group 52) with their goods pages, the goods cell template (whose click opens the buy tip),
+        /// and the labels that its Awake fills.
+        /// </summary>
+        static void ShopScreen(GameObject prefab)
+        {
+            OnlineShop shop = prefab.GetComponent<OnlineShop>();
+            GameObject tabs = Child(prefab, "TogglesObj");
+            shop.TogglesObj = new GameObject[4];
+            string[] tabNames = { "BtnOnline", "Btnschool", "BtnOnVip", "BtnMonthCard" };
+            for (int i = 0; i < 4; i++)
+                shop.TogglesObj[i] = Toggle(tabs, tabNames[i], 51, false, shop.ToggleValueChanged).gameObject;
+            shop.ShopToggle = shop.TogglesObj[0].GetComponent<UIToggle>();
+            shop.RecToggle = shop.TogglesObj[1].GetComponent<UIToggle>();
+            shop.VipToggle = shop.TogglesObj[2].GetComponent<UIToggle>();
+            shop.MonthToggle = shop.TogglesObj[3].GetComponent<UIToggle>();
+            shop.toggleParent = Child(prefab, "toggleParent");
+            foreach (string page in new[] { "hot", "grow", "consumables", "BndSell", "needBnd", "limitBnd" })
+                Toggle(shop.toggleParent, page, 52, false, shop.ShopValueChanged);
+            shop.hometog = shop.toggleParent.transform.GetChild(0).GetComponent<UIToggle>();
+            shop.vipInfoLab = Labels(prefab, "vipInfoLab", 3);
+            shop.rechargeLab = Labels(prefab, "rechargeLab", 2);
+            shop.titleLeftlab = Labels(prefab, "titleLeftlab", 8);
+            shop.monthCardLab = Labels(prefab, "monthCardLab", 5);
+            shop.otherLab = Labels(prefab, "otherLab", 4);
+
+            GameObject cellObj = Child(prefab, "ItemPrefab");
+            shopItem cell = Wire(cellObj.AddComponent<shopItem>());
+            UnityEngine.Object.DestroyImmediate(cell.item.gameObject);
+            cell.item = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), cellObj.transform);
+            cellObj.AddComponent<UIButton>().onClick.Add(new EventDelegate(cell.OpenShopitem));
+            cellObj.SetActive(false);
+            shop.ItemPrefab = cellObj;
+            Wire(shop);
+            foreach (GameObject page in new[] { shop.Hot_panel, shop.Grow_panel, shop.consumables_panel, shop.BndSell_panel, shop.needBnd_panel, shop.limitBnd_panel })
+                GoodsPage(page);
+            shop.bg.AddComponent<UIDragScrollView>();
+        }
+
+        /// <summary>
+        /// The tips' panel's parts that the shop uses: the buy tip (UIToolTipShop: its item's cell of the bag's cell
+        /// prefab, its count buttons and its buy button) and the pop tip's three rows of notices and money gains.
+        /// </summary>
+        static void ShopTips(UIToolTipManager tips)
+        {
+            UIToolTipShop tip = tips.ToolTipShop;
+            UnityEngine.Object.DestroyImmediate(tip.item.gameObject);
+            tip.item = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), tip.transform);
+            Button(tip.gameObject, "btn_add", tip.OnClickAdd);
+            Button(tip.gameObject, "btn_max", tip.OnClickAddMax);
+            Button(tip.gameObject, "btn_minus", tip.OnClickMinus);
+            Button(tip.gameObject, "btn_buy", tip.OnClickBuy);
+            UIToolPopTip pop = tips.ToolPopTip;
+            pop.bg = Objects(pop.gameObject, "bg", 3);
+            pop.expAdd = Objects(pop.gameObject, "expAdd", 3);
+            pop.expAddSp = Labels(pop.gameObject, "expAddSp", 3);
+            pop.Icon = new UISprite[3];
+            for (int i = 0; i < 3; i++)
+                pop.Icon[i] = Child(pop.gameObject, "Icon_" + i).AddComponent<UISprite>();
+        }
+    }
+}

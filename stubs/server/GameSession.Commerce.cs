@@ -1,0 +1,53 @@
+// Stands in for the game's server: the commerce requests (the shop, the player shop, the lottery, the gift bag, the
+// awards), answered from the role's state and the shipped tables.
+using System.Collections.Generic;
+using Cross;
+using NetSocket.Request;
+
+namespace ServerStandIn
+{
+    public partial class GameSession
+    {
+        partial void OnCommerce(Iclient_requst req, ref bool handled)
+        {
+            handled = true;
+            switch (req)
+            {
+                case c2s_buy_item m:
+                    OnBuy(m);
+                    break;
+                case c2s_get_dbmkt_itm m:
+                    // The discounted goods: the market table has none.
+                    Send(new s2c_get_dbmkt_itm_res { itms = new List<ShopItmsInfo>() });
+                    break;
+                default:
+                    handled = false;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// A purchase in the shop of the request's market type: the cost paid (in ingots or bound ingots) and the new
+        /// stack, or the result code alone.
+        /// </summary>
+        void OnBuy(c2s_buy_item m)
+        {
+            BagItem item;
+            long cost = _world.Buy(_role, m.mktp, m.tpid, m.cnt, out item);
+            s2c_buy_item_res res = new s2c_buy_item_res();
+            if (cost < 0)
+            {
+                res.res = (int)cost;
+                Send(res);
+                return;
+            }
+            res.res = World.OK;
+            if (m.mktp == World.MKTP_YB)
+                res.yb = (int)cost;
+            else
+                res.bndyb = (int)cost;
+            res.itms = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
+            Send(res);
+        }
+    }
+}
