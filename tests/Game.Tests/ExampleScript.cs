@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text.RegularExpressions;
+using Host;
+using Xunit;
+
+/// <summary>
+/// An example script of host/examples, run by the host program in a process of its own, as a player starts the game
+/// (the game's static state new, as at every start), against the server stand-in that the host starts. Each part of
+/// the script ("# N." and the lines after it) keeps the commands that failed (their "command: ..." results).
+/// </summary>
+public class ExampleScript
+{
+    public readonly Dictionary<int, List<string>> failures = new Dictionary<int, List<string>>();
+    public readonly string output;
+
+    public ExampleScript(string name, params string[] hostArgs)
+    {
+        string root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Game.csproj")))
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        ProcessStartInfo start = new ProcessStartInfo("dotnet");
+        start.ArgumentList.Add(typeof(GameHost).Assembly.Location);
+        start.ArgumentList.Add("--frame-pace");
+        start.ArgumentList.Add("0.005");
+        foreach (string arg in hostArgs)
+            start.ArgumentList.Add(arg);
+        start.RedirectStandardInput = true;
+        start.RedirectStandardOutput = true;
+        start.RedirectStandardError = true;
+        using (Process host = Process.Start(start))
+        {
+            host.ErrorDataReceived += (s, e) => { };
+            host.BeginErrorReadLine();
+            host.StandardInput.Write(File.ReadAllText(Path.Combine(root, "host", "examples", name)));
+            host.StandardInput.Close();
+            output = host.StandardOutput.ReadToEnd();
+            host.WaitForExit();
+        }
+        int part = 0;
+        failures[part] = new List<string>();
+        string command = null;
+        foreach (string line in output.Split('\n'))
+        {
+            Match m = Regex.Match(line, "^> # (\\d+)\\.");
+            if (m.Success)
+            {
+                part = int.Parse(m.Groups[1].Value);
+                if (!failures.ContainsKey(part))
+                    failures[part] = new List<string>();
+            }
+            if (line.StartsWith("> "))
+                command = line.Substring(2);
+            else if (command != null && Regex.IsMatch(line, "^(click|type|frames|wait|unknown command)\\b"))
+                failures[part].Add(command + " -> " + line);
+        }
+    }
+
+    /// <summary>The commands of the part all did what they say.</summary>
+    public void Passed(int part)
+    {
+        Assert.True(failures.ContainsKey(part), "part " + part + " of the script did not run");
+        Assert.True(failures[part].Count == 0, string.Join("\n", failures[part]));
+    }
+}
