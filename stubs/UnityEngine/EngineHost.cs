@@ -71,6 +71,8 @@ namespace UnityEngine
             SynchronizationContext.SetSynchronizationContext(s_Context);
             SceneManager.RunPendingLoads();
 
+            // The destroyed leave the list here, at once (removing each as it goes costs the square of their number).
+            s_Behaviours.RemoveAll(b => b.m_Destroyed);
             MonoBehaviour[] all = s_Behaviours.ToArray();
             foreach (MonoBehaviour b in all)
             {
@@ -285,7 +287,6 @@ namespace UnityEngine
             if (b.m_Awoken) Call(b, "OnDestroy");
             b.StopAllCoroutines();
             b.CancelInvoke();
-            s_Behaviours.Remove(b);
         }
     }
 

@@ -2,7 +2,8 @@
 // blank placeholder game object named after the asset, carrying the game's MonoBehaviour of that name where
 // there is one (the script that the prefab would hold). A component on a placeholder has its engine-object
 // fields (public or [SerializeField] fields of GameObject, Transform or a component type) filled with blank
-// children named after the field, one level deep: a child's own component gets no children of its own.
+// children named after the field, and so the fields of the components that those children carry, down the tree; a
+// component whose type is already being filled above it (a type that holds itself) gets no children of its own.
 // Serialized arrays and lists are empty and strings "", as the engine leaves them. The placeholder is an
 // asset: its components wake up only on the copies that Object.Instantiate makes.
 // Its parts (the placeholder, its copies, the children made under them) answer what the code asks: Transform.Find of
@@ -31,8 +32,8 @@ namespace UnityEngine
         {
             GameObject prefab = GameObject.Prefab(name);
             Type script = ScriptNamed(name);
-            if (script != null) Add(prefab, script, true);
-            if (component != null && !component.IsAbstract && prefab.FindComponent(component) == null) Add(prefab, component, true);
+            if (script != null) Add(prefab, script, new List<Type>());
+            if (component != null && !component.IsAbstract && prefab.FindComponent(component) == null) Add(prefab, component, new List<Type>());
             Action<GameObject> fill;
             if (s_Fillers.TryGetValue(name, out fill)) fill(prefab);
             return prefab;
@@ -43,7 +44,7 @@ namespace UnityEngine
         internal static Component AddMissing(GameObject go, Type type)
         {
             if (!go.m_FromPrefab || go.m_Destroyed || !IsPart(type)) return null;
-            Component c = Add(go, type, true);
+            Component c = Add(go, type, new List<Type>());
             if (c != null && !go.transform.root.gameObject.m_IsAsset) EngineHost.ComponentAdded(c);
             return c;
         }
@@ -65,7 +66,8 @@ namespace UnityEngine
                 && type != typeof(Component) && type != typeof(Behaviour) && type != typeof(MonoBehaviour);
         }
 
-        static Component Add(GameObject go, Type type, bool withChildren)
+        // Adds the component and fills it; filling: the types being filled above it, null when it gets no children.
+        static Component Add(GameObject go, Type type, List<Type> filling)
         {
             Component c;
             try
@@ -77,13 +79,14 @@ namespace UnityEngine
                 Debug.LogException(e);
                 return null;
             }
-            Fill(c, withChildren);
+            Fill(c, filling);
             return c;
         }
 
         // Gives the component's serialized fields what a prefab would hold; only those still unset.
-        static void Fill(Component c, bool withChildren)
+        static void Fill(Component c, List<Type> filling)
         {
+            if (filling != null) filling.Add(c.GetType());
             for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(Fields))
@@ -94,20 +97,21 @@ namespace UnityEngine
                     if (ft == typeof(string)) value = "";
                     else if (ft.IsArray) value = Array.CreateInstance(ft.GetElementType(), 0);
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) value = Activator.CreateInstance(ft);
-                    else if (withChildren) value = Child(c.gameObject, f.Name, ft);
+                    else if (filling != null) value = Child(c.gameObject, f.Name, ft, filling);
                     if (value != null) f.SetValue(c, value);
                 }
             }
+            if (filling != null) filling.RemoveAt(filling.Count - 1);
         }
 
         // A blank child named after the field, as the field's type asks: the game object, its transform, or a component on it.
-        static object Child(GameObject parent, string name, Type type)
+        static object Child(GameObject parent, string name, Type type, List<Type> filling)
         {
             if (type != typeof(GameObject) && type != typeof(Transform) && !IsPart(type)) return null;
             Transform child = MakeChild(parent, name);
             if (child == null || type == typeof(Transform)) return child;
             if (type == typeof(GameObject)) return child.gameObject;
-            return Add(child.gameObject, type, false);
+            return Add(child.gameObject, type, filling.Contains(type) ? null : filling);
         }
 
         // Looks the script up by name among the loaded assemblies, the game's first; an exact name before one that differs in case only.
