@@ -110,8 +110,11 @@ namespace Host
         static void MainScreen(GameObject prefab)
         {
             Pad_MainGUI main = prefab.GetComponent<Pad_MainGUI>();
-            main.FirstIcons = Objects(prefab, "FirstIcons", 14);
-            main.IconAllBtn = Objects(prefab, "IconAllBtn", 23);
+            main.FirstIcons = Objects(prefab, "FirstIcons", "Treasure Hunt", "Welfare", "Activities", "Dungeons", "Market",
+                "Festival", "New Server", "First Top-up", "Shop", "Lottery", "", "Web Shop", "Rebates", "Events", "Seven-Day Goals");
+            main.IconAllBtn = Objects(prefab, "IconAllBtn", "Bag", "Skills", "Cloak", "Forge", "Compose", "Merits", "Pets", "Partner",
+                "", "Clan", "Friends", "Rankings", "Shield", "Cloak Exchange", "System", "Class Change", "Rebirth", "Mail",
+                "Legend Forge", "Divine Feather", "Cross-Server", "Facebook", "Promotions");
             main.ArrButton = Objects(prefab, "ArrButton", 7);
             main.MessageRedPoint = Objects(prefab, "MessageRedPoint", 11);
             main.SelfRedPoint = Objects(prefab, "SelfRedPoint", 13);
@@ -131,6 +134,18 @@ namespace Host
             GameObject[] objects = new GameObject[n];
             for (int i = 0; i < n; i++)
                 objects[i] = Child(parent, name + "_" + i);
+            return objects;
+        }
+
+        /// <summary>
+        /// Buttons named NAME_0.., each with its caption on a label (none when empty).
+        /// </summary>
+        static GameObject[] Objects(GameObject parent, string name, params string[] captions)
+        {
+            GameObject[] objects = Objects(parent, name, captions.Length);
+            for (int i = 0; i < captions.Length; i++)
+                if (captions[i].Length > 0)
+                    Label(objects[i], "Label").text = captions[i];
             return objects;
         }
 

@@ -7,7 +7,7 @@ public class UILabel : UIWidget
     public enum Effect { None, Shadow, Outline, Outline8 }
     public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
 
-    string mText = "";
+    [SerializeField] string mText = "";
 
     public UIFont bitmapFont;
     public Font trueTypeFont;

@@ -224,6 +224,9 @@ namespace ServerStandIn
                 case c2s_end_change_map m:
                     OnEndChangeMap();
                     break;
+                case c2s_get_ract m when m.tp == 0:
+                    OnFirstActivityTimes();
+                    break;
                 default:
                     if (!OnArea(req))
                         _server.Log("tcp: rpc " + (data[0] + message_define.C2S_RPC_BASE_ID) + " not answered");
@@ -322,6 +325,17 @@ namespace ServerStandIn
                 res.info.begin_idx = (uint)Math.Max(m.begin_idx, 0);
             }
             res.info.total_cnt = (uint)(res.info.itm.Count + res.info.eqp.Count);
+            Send(res);
+        }
+
+        /// <summary>
+        /// The server's first activity time (c2s_get_ract tp 0): when it opened, from which the client counts its days
+        /// (the open-system table's server-day conditions) and checks which features are open.
+        /// </summary>
+        void OnFirstActivityTimes()
+        {
+            s2c_get_ract_res res = new s2c_get_ract_res();
+            res.firstracttm = (int)_world.opened;
             Send(res);
         }
 

@@ -16,7 +16,7 @@ using Xunit;
 [Collection("Engine")]
 public class ConfigTests
 {
-    static string RepoRoot()
+    internal static string RepoRoot()
     {
         for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
         {

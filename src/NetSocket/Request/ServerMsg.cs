@@ -1076,7 +1076,26 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			ractid = buff.read_uint(16);
+			if (buff.read_bits_available() >= 5)
+			{
+				tp = (int)buff.read_uint(5);
+				if (tp == 3)
+				{
+					begin_idx = buff.read_uint(8);
+					end_idx = buff.read_uint(8);
+				}
+				else if (tp == 5 || tp == 11 || tp == 15)
+				{
+					awdid = buff.read_uint(5);
+				}
+				else if (tp == 7 || tp == 13)
+				{
+					tid = buff.read_uint(4);
+					if (tp == 7)
+						awdid = buff.read_uint(5);
+				}
+			}
 			return this;
 		}
 	}

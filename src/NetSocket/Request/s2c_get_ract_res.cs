@@ -63,12 +63,35 @@ namespace NetSocket.Request
 		public	List<first_mode>	finAwdState;	//	充值奖励领取状态
 		public	List<first_mode>	encAwdState;	//	限时充值奖励领取状态
 		/// <summary>
-		/// Client-bound reply; it writes only the base header and carries no body of its own.
+		/// The mirror of readbyte's head: the activity id, the first activity times (when set), the result and the
+		/// sub-protocol type with the rank value of tp 1 and the flags of tp 4 and 5; the lists of the other types
+		/// are not written.
 		/// </summary>
 		public	override byte[] writebyte()
 		{
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray buff = new BitsArray();
+			buff.write_bool(true);
+			buff.write_uint(ractid, 16);
+			buff.write_bool(firstracttm > -9999999);
+			if (firstracttm > -9999999)
+			{
+				buff.write_uint((uint)firstracttm, 32);
+				buff.write_uint((uint)combracttm, 32);
+			}
+			buff.write_bool(false);
+			buff.write_bool(false);
+			buff.write_bool(true);
+			buff.write_int(res, 16);
+			buff.write_bool(true);
+			buff.write_uint(tp, 5);
+			if (tp == 1)
+				buff.write_uint(rnkv, 32);
+			else if (tp == 4)
+				buff.write_uint(dget, 1);
+			else if (tp == 5)
+				buff.write_uint((uint)fget, 1);
+			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
 		}
 		public	override Iclient_requst	readbyte(BitsArray buff)
 		{
