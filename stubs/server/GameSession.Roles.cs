@@ -116,6 +116,8 @@ namespace ServerStandIn
             res.cid = role.cid;
             res.uid = role.uid;
             res.gold = role.gold;
+            res.yb = role.yb;
+            res.bndyb = role.bndyb;
             res.name = role.name;
             res.level = role.level;
             res.exp = role.exp;
@@ -138,6 +140,7 @@ namespace ServerStandIn
                 res.eqp.Add(new EquipInfo { tpid = worn.tpid });
             Send(res);
             Send(change);
+            OnEnteredMap();
             _server.Log("tcp: " + role.name + " joined the world on map " + role.map);
         }
 
