@@ -121,6 +121,7 @@ namespace Host
             Wire(Child(main._taskList, "missionTemplate").AddComponent<missionTemplate>());
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
+            MainScreenCombat(main);
         }
 
         /// <summary>

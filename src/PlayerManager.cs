@@ -327,6 +327,12 @@ public class PlayerManager : MonoBehaviour
         {
             bar.RefreshAllSkillBtn();
         }
+        // The bar's layout (asked of the server once) puts the skills on their buttons.
+        List<msg_quickbar> conf = GameDataManager.generalData.getClientConf();
+        if (conf != null)
+        {
+            setClientConfig(conf);
+        }
     }
 
     public void addNewSkill(s2c_skill_learn msg)
@@ -452,7 +458,8 @@ public class PlayerManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The skill bar layout the server keeps for the player (s2c_get_conf_res).
+    /// The skill bar layout the server keeps for the player (s2c_get_conf_res): place 49 is the
+    /// normal attack's button (as GetQuickBarArr writes it), the skills go to their own buttons.
     /// </summary>
     public void setClientConfig(List<msg_quickbar> quickbar)
     {
@@ -464,7 +471,11 @@ public class PlayerManager : MonoBehaviour
         }
         for (int i = 0; i < quickbar.Count; i++)
         {
-            if (quickbar[i].id != 0)
+            if (quickbar[i].pos == 49)
+            {
+                bar.SetNormalSkil((int)quickbar[i].id, 1);
+            }
+            else if (quickbar[i].id != 0)
             {
                 bar.AddSkill((int)quickbar[i].id, 0, true);
             }

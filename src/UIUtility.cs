@@ -214,11 +214,12 @@ public partial class UIUtility
 	}
 
 	/// <summary>
-	/// A world coordinate on the minimap's scale, the map cell (a hundredth of it).
+	/// A world coordinate as the minimap shows it: the map cell of one unit, as MiniMap shows the
+	/// player's place on entering the map.
 	/// </summary>
 	public static uint get00to100(uint pos)
 	{
-		return pos / 100;
+		return pos;
 	}
 
 	/// <summary>

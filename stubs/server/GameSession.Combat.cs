@@ -30,6 +30,9 @@ namespace ServerStandIn
                 case c2s_get_skill_info _:
                     OnSkillInfo();
                     break;
+                case c2s_get_conf _:
+                    OnQuickbar();
+                    break;
                 case c2s_cast_target_skill m:
                     OnCast(m.sid, m.to_iid);
                     break;
@@ -99,6 +102,19 @@ namespace ServerStandIn
                 if ((s.Value.carr == 0 || s.Value.carr == _role.carr) && s.Value.plv <= _role.level)
                     res.skills.Add(new skillsInfo { skid = s.Key, sklvl = 1, islearn = true });
             }
+            Send(res);
+        }
+
+        /// <summary>
+        /// The skill bar: the class's skills in the order of their ids, the first (the normal attack) on its button
+        /// (place 49), the others on the places after it.
+        /// </summary>
+        void OnQuickbar()
+        {
+            s2c_get_conf_res res = new s2c_get_conf_res();
+            res.quickbar = new List<msg_quickbar>();
+            foreach (uint sid in _world.Skills().Where(s => s.Value.carr == _role.carr).Select(s => s.Key).OrderBy(s => s))
+                res.quickbar.Add(new msg_quickbar { pos = 49 + (uint)res.quickbar.Count, linktp = 1, id = sid });
             Send(res);
         }
 
@@ -187,6 +203,7 @@ namespace ServerStandIn
                 return;
             }
             _role.level = level;
+            int healed = (int)(_world.MaxHp(_role) - _hp);
             _hp = _world.MaxHp(_role);
             _mp = _world.MaxMp(_role);
             s2c_lvl_up up = new s2c_lvl_up();
@@ -195,7 +212,7 @@ namespace ServerStandIn
             up.mod_exp = (int)exp;
             up.pinfo = new pinfo { exp = _role.exp, max_hp = _hp, max_mp = _mp };
             Send(up);
-            Send(HpChange(_iid, 0, false, 0, 0));
+            Send(HpChange(_iid, healed, false, 0, 0));
             _server.Log("tcp: " + _role.name + " reached level " + level);
         }
 
