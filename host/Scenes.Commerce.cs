@@ -9,6 +9,7 @@ namespace Host
         partial void RegisterCommerce()
         {
             EngineHost.RegisterPrefab("Pad_OnlineShop", ShopScreen);
+            EngineHost.RegisterPrefab("Pad_Lottery", LotteryScreen);
         }
 
         /// <summary>
@@ -71,6 +72,26 @@ namespace Host
             foreach (GameObject page in new[] { shop.Hot_panel, shop.Grow_panel, shop.consumables_panel, shop.BndSell_panel, shop.needBnd_panel, shop.limitBnd_panel })
                 GoodsPage(page);
             shop.bg.AddComponent<UIDragScrollView>();
+        }
+
+        /// <summary>
+        /// The lottery's prefab: its first tab (the low draw, "lotty" in group 56), its draw buttons, the prize tip's
+        /// cells (hidden until a draw's prizes show), and its temporary store (shown beside it: its labels, its grid and
+        /// its take-all button).
+        /// </summary>
+        static void LotteryScreen(GameObject prefab)
+        {
+            LotteryPanel lottery = prefab.GetComponent<LotteryPanel>();
+            UnityEngine.Object.DestroyImmediate(lottery.firsttog.gameObject);
+            lottery.firsttog = Toggle(prefab, "lotty", 56, false, lottery.LeftOptionValueChanged);
+            Button(prefab, "btn_one", lottery.getOneBack);
+            Button(prefab, "btn_ten", lottery.getTenBack);
+            for (int i = 0; i < 10; i++)
+                UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), lottery.tipItemsParent);
+            Button(lottery.tipPanel, "btn_close", lottery.OnCloseGetTip);
+            lottery.tipPanel.SetActive(false);
+            UIToolWareHouse store = Wire(lottery.ToolWareHouse);
+            Button(store.gameObject, "btn_takeall", store.RemoveAlltoBagItem);
         }
 
         /// <summary>

@@ -20,6 +20,12 @@ namespace ServerStandIn
                     // The discounted goods: the market table has none.
                     Send(new s2c_get_dbmkt_itm_res { itms = new List<ShopItmsInfo>() });
                     break;
+                case c2s_lottery m:
+                    OnDraw(m);
+                    break;
+                case c2s_trans_repo_itm m:
+                    OnTakeFromTempStore(m);
+                    break;
                 default:
                     handled = false;
                     break;
@@ -48,6 +54,38 @@ namespace ServerStandIn
                 res.bndyb = (int)cost;
             res.itms = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
             Send(res);
+        }
+
+        /// <summary>
+        /// A lottery draw (tp 0) of cnt: the ingots paid and the prizes, in the temporary store (tp 3), as one bag change.
+        /// </summary>
+        void OnDraw(c2s_lottery m)
+        {
+            List<BagItem> prizes = null;
+            long cost = m.tp == 0 && m.lolvl > 0 && m.cnt > 0 ? _world.Draw(_role, (uint)m.lolvl, (uint)m.cnt, out prizes) : World.ERR_REFUSED;
+            if (cost < 0)
+            {
+                Error((int)cost);
+                return;
+            }
+            s2c_item_change change = new s2c_item_change();
+            change.tp = 3;
+            change.yb = -(int)cost;
+            change.add = prizes.ConvertAll(p => (EquipInfo)Info(p, new EquipInfo()));
+            Send(change);
+        }
+
+        /// <summary>
+        /// A stack of the temporary store into the bag (the store's "take" sends repotp 1).
+        /// </summary>
+        void OnTakeFromTempStore(c2s_trans_repo_itm m)
+        {
+            if (!_world.TakeFromTempStore(_role, m.item_id))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_trans_repo_itm_res { item_id = m.item_id, repotp = 1 });
         }
     }
 }

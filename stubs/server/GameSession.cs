@@ -296,8 +296,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// sold 0 is the bag: its stacks (from begin_idx to end_idx when asked), items and worn pieces apart. The
-        /// warehouse (2) and the temporary store (3) are empty.
+        /// sold 0 is the bag: its stacks (from begin_idx to end_idx when asked), items and worn pieces apart; 3 the
+        /// temporary store. The warehouse (2) is empty.
         /// </summary>
         void OnGetItems(c2s_get_items m)
         {
@@ -320,6 +320,11 @@ namespace ServerStandIn
                         res.info.itm.Add(Info(item, new ItemInfo()));
                 }
                 res.info.begin_idx = (uint)Math.Max(m.begin_idx, 0);
+            }
+            else if (m.sold == 3)
+            {
+                foreach (BagItem item in _world.TempStore(_role))
+                    res.info.itm.Add(Info(item, new ItemInfo()));
             }
             res.info.total_cnt = (uint)(res.info.itm.Count + res.info.eqp.Count);
             Send(res);

@@ -1,6 +1,8 @@
 // Stands in for the game's server: the commerce rules (the shop's goods and prices from the market and item tables),
 // called under the lock of the World.
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 
 namespace ServerStandIn
@@ -68,6 +70,101 @@ namespace ServerStandIn
             else
                 role.bndyb -= (uint)cost;
             return cost;
+        }
+
+        /// <summary>One draw's cost and count (general.cxml lottery.N.lot_cnt), and the prizes (itm: id, cnt, rate).</summary>
+        class LotteryConf
+        {
+            public Dictionary<uint, uint> costs = new Dictionary<uint, uint>();
+            public List<uint[]> prizes = new List<uint[]>();
+        }
+
+        /// <summary>The temporary store's slots (as many as the client's warehouse counts on).</summary>
+        const int TempStoreSize = 250;
+
+        Dictionary<uint, LotteryConf> _lotteries;
+        readonly Dictionary<Role, List<BagItem>> _tempStores = new Dictionary<Role, List<BagItem>>();
+        readonly Random _random = new Random();
+
+        /// <summary>
+        /// The role's temporary store (where the lottery's prizes wait), slot by slot.
+        /// </summary>
+        public List<BagItem> TempStore(Role role)
+        {
+            List<BagItem> store;
+            if (!_tempStores.TryGetValue(role, out store))
+                _tempStores[role] = store = new List<BagItem>();
+            return store;
+        }
+
+        LotteryConf Lottery(uint lolvl)
+        {
+            if (_lotteries == null)
+            {
+                _lotteries = new Dictionary<uint, LotteryConf>();
+                using (JsonDocument doc = ReadTable("general"))
+                {
+                    JsonElement rows;
+                    if (doc.RootElement.TryGetProperty("lottery", out rows))
+                        foreach (JsonProperty p in rows.EnumerateObject())
+                        {
+                            LotteryConf conf = new LotteryConf();
+                            foreach (JsonElement c in p.Value.GetProperty("lot_cnt").EnumerateArray())
+                                conf.costs[Number(c, "cnt", 0)] = Number(c, "ybcost", 0);
+                            foreach (JsonElement i in p.Value.GetProperty("itm").EnumerateArray())
+                                conf.prizes.Add(new[] { Number(i, "id", 0), Number(i, "cnt", 1), Number(i, "rate", 1) });
+                            _lotteries[uint.Parse(p.Name)] = conf;
+                        }
+                }
+            }
+            LotteryConf found;
+            return _lotteries.TryGetValue(lolvl, out found) ? found : null;
+        }
+
+        /// <summary>
+        /// cnt draws of the lottery of that level, paid in ingots (its lot_cnt row of that count): each draw picks a
+        /// prize by its rate into the temporary store. The cost, or a result code below 0 (no such lottery or count,
+        /// too little money, too few free slots in the store).
+        /// </summary>
+        public long Draw(Role role, uint lolvl, uint cnt, out List<BagItem> prizes)
+        {
+            prizes = new List<BagItem>();
+            LotteryConf conf = Lottery(lolvl);
+            uint cost;
+            if (conf == null || !conf.costs.TryGetValue(cnt, out cost) || cost > role.yb || conf.prizes.Count == 0)
+                return ERR_REFUSED;
+            List<BagItem> store = TempStore(role);
+            if (store.Count + cnt > TempStoreSize)
+                return ERR_BAG_FULL;
+            role.yb -= cost;
+            uint total = (uint)conf.prizes.Sum(p => p[2]);
+            for (uint n = 0; n < cnt; n++)
+            {
+                long roll = _random.NextInt64(total);
+                uint[] prize = conf.prizes.First(p => (roll -= p[2]) < 0);
+                BagItem item = new BagItem { id = role.nextItemId++, tpid = prize[0], cnt = prize[1], index = store.Count };
+                store.Add(item);
+                prizes.Add(item);
+            }
+            return cost;
+        }
+
+        /// <summary>
+        /// Moves a stack of the temporary store into the bag's first free slot; false when it is not there or the bag is
+        /// full.
+        /// </summary>
+        public bool TakeFromTempStore(Role role, uint id)
+        {
+            List<BagItem> store = TempStore(role);
+            BagItem item = store.FirstOrDefault(i => i.id == id);
+            if (item == null || role.bag.Count >= settings.bagSize)
+                return false;
+            store.Remove(item);
+            item.index = 0;
+            while (role.bag.Any(i => i.index == item.index))
+                item.index++;
+            role.bag.Add(item);
+            return true;
         }
     }
 }

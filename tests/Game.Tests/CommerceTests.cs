@@ -71,4 +71,10 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         run.Passed(0);
         run.Passed(1);
     }
+
+    [Fact]
+    public void TheLotteryDrawsForIngotsIntoThePrizeStoreAndItsPrizesGoToTheBag()
+    {
+        run.Passed(2);
+    }
 }

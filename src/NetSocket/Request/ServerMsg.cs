@@ -585,7 +585,10 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			item_id = buff.read_uint(32);
+			npcid = buff.read_uint(16);
+			direct = buff.read_uint(1);
+			repotp = buff.read_bool() ? (int)buff.read_uint(1) : -9999999;
 			return this;
 		}
 	}

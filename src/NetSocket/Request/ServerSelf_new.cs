@@ -477,7 +477,12 @@ public class s2c_trans_repo_itm_res: Protocol_base
     public override byte[] writebyte()
     {
         base.writebyte();
-        return ms.OutByte();
+        BitsArray ba = new BitsArray();
+        ba.write_uint(item_id, 32);
+        ba.write_uint(direct, 1);
+        ba.write_bool(true);
+        ba.write_uint(repotp, 1);
+        return msg_bits.pack_rpc(33, ba);
     }
     /// <summary>
     /// item_id and direct are always present. Only repotp is optional, so it stays 0 when absent,

@@ -495,6 +495,14 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					lolvl = buff.read_bool() ? (int)buff.read_uint(8) : -9999999;
+					cnt = buff.read_bool() ? (int)buff.read_uint(10) : -9999999;
+					usetp = buff.read_bool() ? (int)buff.read_uint(6) : -9999999;
+					use_itm2yb = buff.read_bool() ? new Cross.Variant(buff.read_bool()) : null;
+					tp = buff.read_bool() ? (int)buff.read_uint(4) : -9999999;
+					idx = buff.read_bool() ? (int)buff.read_uint(6) : -9999999;
+					tpid = buff.read_bool() ? (int)buff.read_uint(32) : -9999999;
+					change_all = buff.read_bool() ? new Cross.Variant(buff.read_bool()) : null;
 					return this;
 				}
 			}
