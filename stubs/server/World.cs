@@ -12,7 +12,7 @@ namespace ServerStandIn
     /// <summary>
     /// The stand-in's settings (data/settings.json beside it).
     /// </summary>
-    public class Settings
+    public partial class Settings
     {
         public int httpPort;
         public int tcpPort;
