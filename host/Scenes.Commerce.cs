@@ -68,6 +68,18 @@ namespace Host
             cellObj.AddComponent<UIButton>().onClick.Add(new EventDelegate(cell.OpenShopitem));
             cellObj.SetActive(false);
             shop.ItemPrefab = cellObj;
+            // The recharge page: a package cell template (its click pays for it) and the package's five item cells.
+            GameObject package = Child(prefab, "YBPrefab");
+            Toggle(package, "select", 0, false, null);
+            Ybprefab packageCell = package.AddComponent<Ybprefab>();
+            packageCell.giftPackageItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), package.transform);
+            Wire(packageCell);
+            package.AddComponent<UIButton>().onClick.Add(new EventDelegate(packageCell.OnClickThis));
+            package.SetActive(false);
+            shop.YBPrefab = package;
+            shop.Items = new GuiBagItem[5];
+            for (int i = 0; i < 5; i++)
+                shop.Items[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), prefab.transform);
             Wire(shop);
             foreach (GameObject page in new[] { shop.Hot_panel, shop.Grow_panel, shop.consumables_panel, shop.BndSell_panel, shop.needBnd_panel, shop.limitBnd_panel })
                 GoodsPage(page);

@@ -194,7 +194,8 @@ namespace Host
             system._loading = Wire(loadingObj.AddComponent<Loading>());
 
             Root("PreloadObjectManager").AddComponent<PreloadObjectManager>();
-            Root("PlatformSdkManager").AddComponent<PlatformSdkManager>();
+            // The app's bundle identifier, which the recharge table's rows name as their area.
+            Root("PlatformSdkManager").AddComponent<PlatformSdkManager>()._bundleIdentifier = "com.loopback.game";
             Root("HotfixManager").AddComponent<HotfixManager>();
 
             GameObject dialog = Child(camera, "ConfirmDialogUpdate");

@@ -18,6 +18,10 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     public class Run
     {
         public readonly Dictionary<int, List<string>> failures = new Dictionary<int, List<string>>();
+        /// <summary>The last payment asked of the platform, whether it was answered paid, and the role's ingots then.</summary>
+        public string order;
+        public bool orderPaid;
+        public uint yb;
 
         public Run()
         {
@@ -43,6 +47,10 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
             }
             finally
             {
+                PlatformSdkConnector_standin platform = (PlatformSdkConnector_standin)PlatformSdkManager.Instance.Connector;
+                order = platform.LastOrder;
+                orderPaid = platform.LastOrderPaid;
+                yb = PlayerManager.characterInfo.yb;
                 for (int i = 0; i < 60; i++)
                     host.RunFrame();
                 NetworkManager.ClientHandle.Disconnect(false);
@@ -76,5 +84,14 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     public void TheLotteryDrawsForIngotsIntoThePrizeStoreAndItsPrizesGoToTheBag()
     {
         run.Passed(2);
+    }
+
+    [Fact]
+    public void APaymentStaysUnpaidAndGrantsNothing()
+    {
+        run.Passed(3);
+        Assert.Contains("\"itemID\":\"1\"", run.order);
+        Assert.False(run.orderPaid);
+        Assert.Equal(0u, run.yb);
     }
 }
