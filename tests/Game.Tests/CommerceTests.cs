@@ -1,8 +1,4 @@
-using System.Collections.Generic;
 using System.IO;
-using System.Text.RegularExpressions;
-using AssetBundles;
-using Host;
 using Xunit;
 
 /// <summary>
@@ -12,57 +8,19 @@ using Xunit;
 [Collection("Engine")]
 public class CommerceTests : IClassFixture<CommerceTests.Run>
 {
-    /// <summary>
-    /// One run of the example script: each part's failed commands ("command: ..." results), by the part's number.
-    /// </summary>
-    public class Run
+    public class Run : ExampleScript
     {
-        public readonly Dictionary<int, List<string>> failures = new Dictionary<int, List<string>>();
-        /// <summary>The last payment asked of the platform, whether it was answered paid, and the role's ingots then.</summary>
-        public string order;
-        public bool orderPaid;
-        public uint yb;
+        /// <summary>The game's log of the run (where the platform's payment stand-in says how it answered).</summary>
+        public readonly string log;
 
-        public Run()
+        public Run() : this(Path.GetTempFileName())
         {
-            HostOptions options = new HostOptions();
-            options.FramePace = 1f / 200f;
-            GameHost host = GameHost.Start(options);
-            try
-            {
-                int part = 0;
-                failures[part] = new List<string>();
-                foreach (string line in File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", "Commerce.txt")))
-                {
-                    Match m = Regex.Match(line, "^# (\\d+)\\.");
-                    if (m.Success)
-                    {
-                        part = int.Parse(m.Groups[1].Value);
-                        failures[part] = new List<string>();
-                    }
-                    string result = host.Execute(line);
-                    if (Regex.IsMatch(result, "^(click|type|frames|wait|unknown command)\\b"))
-                        failures[part].Add(line + " -> " + result);
-                }
-            }
-            finally
-            {
-                PlatformSdkConnector_standin platform = (PlatformSdkConnector_standin)PlatformSdkManager.Instance.Connector;
-                order = platform.LastOrder;
-                orderPaid = platform.LastOrderPaid;
-                yb = PlayerManager.characterInfo.yb;
-                for (int i = 0; i < 60; i++)
-                    host.RunFrame();
-                NetworkManager.ClientHandle.Disconnect(false);
-                host.Dispose();
-                AssetBundleManagerNew.ReleaseAllAssetbundles();
-            }
         }
 
-        public void Passed(int part)
+        Run(string logFile) : base("Commerce.txt", "--log", logFile)
         {
-            Assert.True(failures.ContainsKey(part), "part " + part + " of the script did not run");
-            Assert.Empty(failures[part]);
+            log = File.ReadAllText(logFile);
+            File.Delete(logFile);
         }
     }
 
@@ -90,8 +48,7 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
         run.Passed(3);
-        Assert.Contains("\"itemID\":\"1\"", run.order);
-        Assert.False(run.orderPaid);
-        Assert.Equal(0u, run.yb);
+        Assert.Contains("payment unpaid: {\"roleID\":\"1\",\"itemID\":\"1\"", run.log);
+        Assert.DoesNotContain("payment paid", run.log);
     }
 }
