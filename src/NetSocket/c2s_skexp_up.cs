@@ -65,6 +65,12 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			if (buff.read_bool())
+				skid = (int)buff.read_uint(12);
+			if (buff.read_bool())
+				tp = (int)buff.read_uint(4);
+			if (buff.read_bool())
+				bkid = (int)buff.read_uint(12);
 			return this;
 		} 
 	}

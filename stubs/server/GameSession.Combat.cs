@@ -88,7 +88,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The skills of the role's class that its level has reached, each at level 1.
+        /// The skills of the role's class that its level has reached, each at its level (GameSession.Character.cs).
         /// </summary>
         void OnSkillInfo()
         {
@@ -97,7 +97,7 @@ namespace ServerStandIn
             foreach (KeyValuePair<uint, SkillConf> s in _world.Skills())
             {
                 if ((s.Value.carr == 0 || s.Value.carr == _role.carr) && s.Value.plv <= _role.level)
-                    res.skills.Add(new skillsInfo { skid = s.Key, sklvl = 1, islearn = true });
+                    res.skills.Add(new skillsInfo { skid = s.Key, sklvl = SkillLevel(s.Key), islearn = true });
             }
             Send(res);
         }

@@ -1,0 +1,62 @@
+// What the prefabs of the role's own screens hold beyond the engine's placeholder (see Scenes.cs): the skill screen,
+// and the parts of the other screens that their code looks up or binds.
+using UnityEngine;
+
+namespace Host
+{
+    public partial class Scenes
+    {
+        partial void RegisterCharacter()
+        {
+            EngineHost.RegisterPrefab("Pad_Skills", SkillsScreen);
+        }
+
+        /// <summary>
+        /// The skill screen: its tab names, its sub-panels' own parts, the inner-force page's rows (one a class level
+        /// of PlayerSkills.curCarrLVL, three skills each, a skill's click opening its upgrade panel) and the upgrade
+        /// panel's button.
+        /// </summary>
+        static void SkillsScreen(GameObject prefab)
+        {
+            PlayerSkills skills = prefab.GetComponent<PlayerSkills>();
+            Label(skills.unRepair.gameObject, "Label");
+            skills.CloakBagItem = BagCell(skills.CloakBagItem);
+            skills.Item = BagCell(skills.Item);
+            skills.leftLabel = new UILabel[8];
+            for (int i = 0; i < skills.leftLabel.Length; i++)
+                skills.leftLabel[i] = Label(skills.LeftToggles.gameObject, "leftLabel_" + i);
+            Wire(skills.tips).guiBagItem = BagCell(skills.tips.guiBagItem);
+            foreach (PlayerSkillsIntro intro in new[] { skills.ShowATTTipPanel, skills.ShowASSTipPanel })
+                Wire(intro).SkillItem = BagCell(intro.SkillItem);
+            skillprefabpanel panel = Wire(skills._skillprefabpanel);
+            panel.gameObject.SetActive(false);
+            panel.upgradeBtn.AddComponent<UISprite>();
+            panel.upgradeBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.btn_QiSkill));
+            panel.btnName.transform.parent = panel.upgradeBtn.transform;
+            Button(prefab, "closebtn", skills.closebtn);
+            for (int i = 0; i < 13; i++)
+            {
+                QiskillPrefab row = Wire(Child(skills.tfLeftList.gameObject, "qi_" + i).AddComponent<QiskillPrefab>());
+                foreach (skillprefab skill in new[] { row.template1, row.template2, row.template3 })
+                {
+                    Wire(skill);
+                    skill.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(skill.ShowSkillInfo));
+                }
+                skills.qiSkill.Add(row);
+            }
+        }
+
+        /// <summary>
+        /// An item cell of a screen, a copy of the bag's cell prefab in place of the placeholder's blank one.
+        /// </summary>
+        static GuiBagItem BagCell(GuiBagItem blank)
+        {
+            Transform parent = blank.transform.parent;
+            string name = blank.name;
+            Object.DestroyImmediate(blank.gameObject);
+            GuiBagItem cell = Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), parent);
+            cell.name = name;
+            return cell;
+        }
+    }
+}

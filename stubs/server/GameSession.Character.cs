@@ -1,0 +1,104 @@
+// Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
+// the skill list, GameSession.Combat.cs, gives them).
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
+using NetSocket.Request;
+
+namespace ServerStandIn
+{
+    /// <summary>
+    /// What the role's own screens keep of a role: the levels that its skills were raised to.
+    /// </summary>
+    public class RoleSkills
+    {
+        public readonly Dictionary<uint, uint> skills = new Dictionary<uint, uint>();
+    }
+
+    public partial class GameSession
+    {
+        /// <summary>Not enough gold (the code's ServerErrorCode).</summary>
+        const int ERR_NO_GOLD = -1219;
+
+        /// <summary>The character state of each role, kept as long as the role.</summary>
+        static readonly ConditionalWeakTable<Role, RoleSkills> s_roleSkills = new ConditionalWeakTable<Role, RoleSkills>();
+
+        RoleSkills Skills
+        {
+            get { return s_roleSkills.GetValue(_role, r => new RoleSkills()); }
+        }
+
+        partial void OnCharacter(Iclient_requst req, ref bool handled)
+        {
+            handled = true;
+            switch (req)
+            {
+                case c2s_skexp_up m:
+                    OnSkillUp(m);
+                    break;
+                default:
+                    handled = false;
+                    break;
+            }
+        }
+
+        JsonDocument Table(string name)
+        {
+            return JsonDocument.Parse(File.ReadAllBytes(_world.TablePath(name)));
+        }
+
+        /// <summary>
+        /// The level of a skill of the role's class: the one it was raised to, else 1 (as the skill list gives it).
+        /// </summary>
+        uint SkillLevel(uint skid)
+        {
+            uint lvl;
+            return Skills.skills.TryGetValue(skid, out lvl) ? lvl : 1;
+        }
+
+        /// <summary>
+        /// Raises a skill of the role by one level: the next level's row must be there and allow the role's level
+        /// (plv); the current level's row gives the gold it costs (gld_cost). The cost comes first (res 3), then the
+        /// new level.
+        /// </summary>
+        void OnSkillUp(c2s_skexp_up m)
+        {
+            s2c_skexp_up_res res = new s2c_skexp_up_res();
+            uint skid = (uint)m.skid;
+            uint lvl = 0;
+            uint cost = 0;
+            res.res = World.ERR_REFUSED;
+            using (JsonDocument doc = Table("skils"))
+            {
+                JsonElement skill, lv, cur, next;
+                if (m.tp <= 0 && doc.RootElement.GetProperty("skill").TryGetProperty(skid.ToString(), out skill) && Int(skill, "carr_id") == _role.carr
+                    && skill.TryGetProperty("lv", out lv))
+                {
+                    lvl = SkillLevel(skid);
+                    if (lv.TryGetProperty(lvl.ToString(), out cur) && lv.TryGetProperty((lvl + 1).ToString(), out next) && _role.level >= Int(next, "plv"))
+                    {
+                        cost = Int(cur, "gld_cost");
+                        res.res = _role.gold >= cost ? 3 : ERR_NO_GOLD;
+                    }
+                }
+            }
+            if (res.res != 3)
+            {
+                Send(res);
+                return;
+            }
+            _role.gold -= cost;
+            Skills.skills[skid] = lvl + 1;
+            res.gld_cost = cost;
+            Send(res);
+            Send(new s2c_skillup_res { skid = skid, sklvl = lvl + 1 });
+        }
+
+        static uint Int(JsonElement e, string key)
+        {
+            JsonElement v;
+            return e.TryGetProperty(key, out v) ? v.GetUInt32() : 0;
+        }
+    }
+}
