@@ -9,6 +9,7 @@ namespace Host
         partial void RegisterCharacter()
         {
             EngineHost.RegisterPrefab("Pad_Skills", SkillsScreen);
+            EngineHost.RegisterPrefab("Pad_changeName", RenameScreen);
         }
 
         /// <summary>
@@ -44,6 +45,17 @@ namespace Host
                 }
                 skills.qiSkill.Add(row);
             }
+        }
+
+        /// <summary>
+        /// The rename screen: the new name's input, its OK and close buttons.
+        /// </summary>
+        static void RenameScreen(GameObject prefab)
+        {
+            Pad_changeName rename = prefab.GetComponent<Pad_changeName>();
+            rename.LbNewName.label = Label(rename.LbNewName.gameObject, "Label");
+            Button(prefab, "btn_yes", rename.OnClickYes);
+            Button(prefab, "btn_close", rename.closeChangeName);
         }
 
         /// <summary>

@@ -85,11 +85,12 @@ namespace Host
         }
 
         /// <summary>
-        /// The system screen's prefab: its change-role button.
+        /// The system screen's prefab: its change-role and rename buttons.
         /// </summary>
         static void SystemScreen(GameObject prefab)
         {
             Button(prefab, "btn_changerole", prefab.GetComponent<pad_system>().OnClickChangeRole);
+            Button(prefab, "btn_changename", prefab.GetComponent<pad_system>().OnClickChangeName);
         }
 
         /// <summary>

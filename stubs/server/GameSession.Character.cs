@@ -1,5 +1,5 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
-// the skill list, GameSession.Combat.cs, gives them).
+// the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost).
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -36,6 +36,9 @@ namespace ServerStandIn
             {
                 case c2s_skexp_up m:
                     OnSkillUp(m);
+                    break;
+                case c2s_ply_msg m when m.tp == 1:
+                    OnRename(m.name);
                     break;
                 default:
                     handled = false;
@@ -93,6 +96,42 @@ namespace ServerStandIn
             res.gld_cost = cost;
             Send(res);
             Send(new s2c_skillup_res { skid = skid, sklvl = lvl + 1 });
+        }
+
+        /// <summary>
+        /// A new name for the role: refused when empty or borne by a role of the server (-118); it costs what the
+        /// general table's rename_cost row asks (its first item), taken from a stack of the bag. The bag's change,
+        /// then the name (s2c_ply_msg tp 17).
+        /// </summary>
+        void OnRename(string name)
+        {
+            uint tpid, cnt;
+            using (JsonDocument doc = Table("general"))
+            {
+                JsonElement itm = doc.RootElement.GetProperty("rename_cost").GetProperty("itm")[0];
+                tpid = Int(itm, "id");
+                cnt = Int(itm, "cnt");
+            }
+            if (string.IsNullOrEmpty(name) || _world.NameTaken(_role.sid, name))
+            {
+                Error(string.IsNullOrEmpty(name) ? World.ERR_REFUSED : World.ERR_NAME_TAKEN);
+                return;
+            }
+            BagItem stack = _role.bag.Find(b => b.tpid == tpid && b.cnt >= cnt);
+            if (stack == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            long left = _world.Use(_role, stack.id, cnt);
+            s2c_item_change change = new s2c_item_change();
+            if (left == 0)
+                change.rmvids = new List<uint> { stack.id };
+            else
+                change.modcnts = new List<modcnts> { new modcnts { id = stack.id, cnt = (uint)left } };
+            Send(change);
+            _role.name = name;
+            Send(new s2c_ply_msg { tp = 17, name = name });
         }
 
         static uint Int(JsonElement e, string key)

@@ -158,6 +158,7 @@ namespace NetSocket.Request{
 						case 0:
 							break;
 						case 1:
+							tmp_bit_acs.write_str(name);
 							break;
 						case 3:
 							break;
@@ -1286,8 +1287,20 @@ namespace NetSocket.Request{
 				return ms.OutByte();
 			}
 			/// <summary>
-			/// Client-to-server only: nothing is parsed, and the instance itself is returned.
+			/// The server's side: tp, and what writebyte puts after it for the rename (1) and the pet breeder (31).
 			/// </summary>
-			public override Iclient_requst readbyte(BitsArray buff) { return this; }
+			public override Iclient_requst readbyte(BitsArray buff)
+			{
+				tp = (int)buff.read_uint(8);
+				if (tp == 1)
+					name = buff.read_str();
+				else if (tp == 31)
+				{
+					subtp = buff.read_uint(4);
+					if (subtp == 2)
+						level = buff.read_uint(6);
+				}
+				return this;
+			}
 		};
 }

@@ -303,13 +303,35 @@ namespace NetSocket.Request
         }
 
         /// <summary>
-        /// None of the fields declared in this class are written to ms here. Only what
-        /// Protocol_base.writebyte puts there is returned.
+        /// The server's side, in readbyte's form: tp, and after it the new name (17) and the pet breeder's level,
+        /// points and awards (31, subtp 1).
         /// </summary>
         public override byte[] writebyte()
         {
             base.writebyte();
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(tp, 8);
+            if (tp == 17)
+            {
+                ba.write_str(name);
+            }
+            else if (tp == 31)
+            {
+                ba.write_uint(subtp, 4);
+                if (subtp == 1)
+                {
+                    ba.write_uint(pet_breeder_lvl, 8);
+                    ba.write_uint(pet_breeder_pt, 32);
+                    List<msg_pet_breeder_awd> awd = pet_breeder_awd ?? new List<msg_pet_breeder_awd>();
+                    ba.write_uint((uint)awd.Count, 6);
+                    foreach (msg_pet_breeder_awd a in awd)
+                    {
+                        ba.write_uint(a.level, 6);
+                        ba.write_uint(a.awd, 2);
+                    }
+                }
+            }
+            return msg_bits.pack_rpc(255, ba);
         }
 
         /// <summary>
