@@ -102,6 +102,9 @@ namespace Host
             bag.goAttributePanel.SetActive(false);
             bag.creatBag();
             Button(prefab, "btn_arrange", bag.OnClickBtnArrange);
+            // The tabs by kind of item: all, equipment.
+            Toggle(prefab, "BtnAll", 202, true, bag.SwitchToggleShowItemByType);
+            Toggle(prefab, "BtnEquipment", 202, false, bag.SwitchToggleShowItemByType);
         }
 
         /// <summary>
@@ -546,9 +549,12 @@ namespace Host
             tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
             tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
             ShopTips(tips);
-            // An item's and an equipment's tip show the item in a cell of the bag's cell prefab.
+            // An item's and an equipment's tip show the item in a cell of the bag's cell prefab; the wear button's label.
             foreach (UIToolTipBase tip in new[] { tips.ToolTipItem, tips.ToolTipEquip })
             {
+                Label(tip.ButtonPutOnEquipment, "lab");
+                tip.pfLeft.AddComponent<UILabel>();
+                tip.pfRight.AddComponent<UILabel>();
                 UnityEngine.Object.DestroyImmediate(tip.guiBagItem.gameObject);
                 tip.guiBagItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), tip.transform);
             }

@@ -97,12 +97,13 @@ public class BagPacks
     }
 
     /// <summary>
-    /// The equipment worn, from the role's list (the world entry's eqp).
+    /// The equipment worn, from the role's details (with their ids), else the role's list (the
+    /// world entry's eqp).
     /// </summary>
     public void SetEquipment(s2c_player_detail_info msg)
     {
         EquipmentPackIndexs.Clear();
-        List<EquipInfo> eqp = PlayerManager.characterInfo.eqp;
+        List<EquipInfo> eqp = msg.pinfo != null && msg.pinfo.eqp != null ? msg.pinfo.eqp : PlayerManager.characterInfo.eqp;
         for (int i = 0; i < eqp.Count; i++)
         {
             EquipmentItem item = (EquipmentItem)BagItem.Create(BagItemType.Equement);
@@ -514,11 +515,27 @@ public class BagPacks
     }
 
     /// <summary>
-    /// The answer to c2s_change_eqp carries no item; the bag and the worn equipment are asked
-    /// again, and whoever waits on the change (SetEqpChangeBack) is told.
+    /// The answer to c2s_change_eqp: the pieces taken off go from the body to the bag and the
+    /// piece put on from the bag to its slot, the bag is asked again (its places), and whoever
+    /// waits on the change (SetEqpChangeBack) is told.
     /// </summary>
     public void WhenTryOnEquipmentRes(s2c_change_eqp_res msg)
     {
+        if (msg.res != 1)
+        {
+            UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ServerErrorCode", msg.res.ToString()), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+            return;
+        }
+        for (int i = 0; msg.rmv != null && i < msg.rmv.Count; i++)
+        {
+            GUIManager.BagPanel.AddBagItemForEquipmentPack(msg.rmv[i]);
+            GUIManager.BagPanel.RemoveEquipments(msg.rmv[i]);
+        }
+        if (msg.add != null)
+        {
+            GUIManager.BagPanel.UpdateEquipments(msg.add.id);
+            pkg_remove_items(msg.add.id);
+        }
         GameDataManager.itemData.get_items(0);
         if (_eqpChangeBack != null)
         {

@@ -35,7 +35,7 @@ namespace ServerStandIn
             }
         }
 
-        static CharInfo Info(Role role)
+        CharInfo Info(Role role)
         {
             CharInfo cha = new CharInfo();
             cha.name = role.name;
@@ -47,8 +47,8 @@ namespace ServerStandIn
             cha.sex = (int)role.sex;
             cha.last = role.last;
             cha.crtm = role.crtm;
-            foreach (Settings.Worn worn in role.equip)
-                cha.eqp.Add(new EquipIn { tpid = worn.tpid, pos = worn.pos });
+            foreach (BagItem worn in role.equip)
+                cha.eqp.Add(new EquipIn { tpid = worn.tpid, pos = _world.Item(worn.tpid).pos });
             return cha;
         }
 
@@ -136,8 +136,8 @@ namespace ServerStandIn
             res.crttm = role.crtm;
             res.user_name = _account.name;
             res.eqp = new List<EquipInfo>();
-            foreach (Settings.Worn worn in role.equip)
-                res.eqp.Add(new EquipInfo { tpid = worn.tpid });
+            foreach (BagItem worn in role.equip)
+                res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));
             Send(res);
             Send(change);
             OnEnteredMap();

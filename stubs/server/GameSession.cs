@@ -298,6 +298,7 @@ namespace ServerStandIn
             info.cnt = item.cnt;
             info.bnd = item.bnd;
             info.index = item.index;
+            info.flvl = item.flvl;
             return info;
         }
 

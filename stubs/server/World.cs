@@ -73,7 +73,6 @@ namespace ServerStandIn
         public class Worn
         {
             public uint tpid;
-            public uint pos;
         }
 
         public static Settings Load(string path)
@@ -101,6 +100,8 @@ namespace ServerStandIn
         public uint cnt;
         public bool bnd;
         public int index;
+        /// <summary>A piece's forge (strengthen) level.</summary>
+        public uint flvl;
     }
 
     public class Role
@@ -123,17 +124,19 @@ namespace ServerStandIn
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();
-        public List<Settings.Worn> equip = new List<Settings.Worn>();
+        /// <summary>The pieces worn, with their ids as in the bag.</summary>
+        public List<BagItem> equip = new List<BagItem>();
         public uint nextItemId = 1;
     }
 
     /// <summary>
     /// What the server's item table says of one item: the items of its "item" part are used up, those of its "equip"
-    /// part are worn; sellprice is what one of it sells for.
+    /// part are worn, in the slot pos; sellprice is what one of it sells for.
     /// </summary>
     public class ItemConf
     {
         public bool equip;
+        public uint pos;
         public uint sellprice;
     }
 
@@ -176,6 +179,7 @@ namespace ServerStandIn
                         ItemConf conf = new ItemConf();
                         conf.equip = part == "equip";
                         conf.sellprice = Number(p.Value, "sellprice", 0);
+                        conf.pos = Number(p.Value, "pos", 0);
                         _items[uint.Parse(p.Name)] = conf;
                     }
                 }
@@ -356,7 +360,8 @@ namespace ServerStandIn
             role.crtm = Now();
             foreach (Settings.Stack s in n.items)
                 AddItem(role, s.tpid, s.cnt);
-            role.equip.AddRange(n.equip);
+            foreach (Settings.Worn w in n.equip)
+                role.equip.Add(new BagItem { id = role.nextItemId++, tpid = w.tpid, cnt = 1 });
             _roles.Add(role);
             return OK;
         }

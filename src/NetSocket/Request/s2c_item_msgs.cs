@@ -280,10 +280,16 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// The answer to c2s_change_eqp: rmv lists the worn ids taken off (to the bag), add the piece put on.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50069)]
 	public class s2c_change_eqp_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50069;
+		public int res;
+		public List<uint> rmv;
+		public EquipInfo add;
 
 		public s2c_change_eqp_res()
 		{
@@ -294,12 +300,16 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_int(res, 16);
+			msg_bits.write_eqp_change(ba, rmv, add);
 			return msg_bits.pack_rpc(69, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			res = buff.read_int(16);
+			msg_bits.read_eqp_change(buff, out rmv, out add);
 			return this;
 		}
 	}
@@ -325,16 +335,7 @@ namespace NetSocket.Request
 			base.writebyte();
 			BitsArray ba = new BitsArray();
 			ba.write_uint(iid, 12);
-			ba.write_bool(rmv != null);
-			if (rmv != null)
-			{
-				ba.write_uint((uint)rmv.Count, 10);
-				foreach (uint e0 in rmv)
-					ba.write_uint(e0, 32);
-			}
-			ba.write_bool(add != null);
-			if (add != null)
-				msg_bits.write_EquipInfo(ba, add);
+			msg_bits.write_eqp_change(ba, rmv, add);
 			return msg_bits.pack_rpc(70, ba);
 		}
 
@@ -342,14 +343,7 @@ namespace NetSocket.Request
 		{
 			base.readbyte(buff);
 			iid = buff.read_uint(12);
-			if (buff.read_bool())
-			{
-				rmv = new List<uint>();
-				for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
-					rmv.Add(buff.read_uint(32));
-			}
-			if (buff.read_bool())
-				add = msg_bits.read_EquipInfo(buff);
+			msg_bits.read_eqp_change(buff, out rmv, out add);
 			return this;
 		}
 	}
@@ -500,6 +494,37 @@ namespace NetSocket.Request
 			v.id = buff.read_uint(32);
 			v.left = buff.read_uint(16);
 			return v;
+		}
+
+		/// <summary>
+		/// An equipment change as s2c_change_eqp_res and s2c_other_eqp_change carry it: the ids taken off, the piece put on.
+		/// </summary>
+		public static void write_eqp_change(BitsArray ba, List<uint> rmv, EquipInfo add)
+		{
+			ba.write_bool(rmv != null);
+			if (rmv != null)
+			{
+				ba.write_uint((uint)rmv.Count, 10);
+				foreach (uint e0 in rmv)
+					ba.write_uint(e0, 32);
+			}
+			ba.write_bool(add != null);
+			if (add != null)
+				msg_bits.write_EquipInfo(ba, add);
+		}
+
+		public static void read_eqp_change(BitsArray buff, out List<uint> rmv, out EquipInfo add)
+		{
+			rmv = null;
+			add = null;
+			if (buff.read_bool())
+			{
+				rmv = new List<uint>();
+				for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
+					rmv.Add(buff.read_uint(32));
+			}
+			if (buff.read_bool())
+				add = msg_bits.read_EquipInfo(buff);
 		}
 	}
 }

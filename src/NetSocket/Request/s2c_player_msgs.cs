@@ -72,6 +72,8 @@ namespace NetSocket.Request
 		public class pinfoC
 		{
 			public List<msg_achives> achs;
+			/// <summary>The pieces worn, with their ids (the world entry's list has none).</summary>
+			public List<EquipInfo> eqp;
 		}
 	}
 
@@ -127,6 +129,13 @@ namespace NetSocket.Request
 				foreach (msg_achives e0 in v.achs)
 					msg_bits.write_msg_achives(ba, e0);
 			}
+			ba.write_bool(v.eqp != null);
+			if (v.eqp != null)
+			{
+				ba.write_uint((uint)v.eqp.Count, 5);
+				foreach (EquipInfo e0 in v.eqp)
+					msg_bits.write_EquipInfo(ba, e0);
+			}
 		}
 
 		public static s2c_player_detail_info.pinfoC read_s2c_player_detail_info_pinfoC(BitsArray buff)
@@ -137,6 +146,12 @@ namespace NetSocket.Request
 				v.achs = new List<msg_achives>();
 				for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
 					v.achs.Add(msg_bits.read_msg_achives(buff));
+			}
+			if (buff.read_bool())
+			{
+				v.eqp = new List<EquipInfo>();
+				for (uint n0 = buff.read_uint(5); n0 > 0; n0--)
+					v.eqp.Add(msg_bits.read_EquipInfo(buff));
 			}
 			return v;
 		}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// The equipment jobs, as the example script (host/examples/Equipment.txt) types them against the server stand-in: the
+/// script runs once, and each job's test checks that the commands of its part ("# N." and what follows) did what they
+/// say.
+/// </summary>
+[Collection("Engine")]
+public class EquipmentTests : IClassFixture<EquipmentTests.Run>
+{
+    public class Run : ExampleScript
+    {
+        public Run() : base("Equipment.txt")
+        {
+        }
+    }
+
+    readonly Run run;
+
+    public EquipmentTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void TheBagsTipTakesOffAndWearsAPiece()
+    {
+        run.Passed(0);
+        run.Passed(1);
+    }
+}
+
+namespace ServerStandIn
+{
+    /// <summary>
+    /// The server stand-in's equipment rules that the jobs rest on, on a new role of its shipped settings and tables.
+    /// </summary>
+    public class EquipmentRulesTests
+    {
+        readonly World world;
+        readonly Role role;
+
+        public EquipmentRulesTests()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Game.csproj")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            string folder = Path.Combine(root, "stubs", "server");
+            Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+            world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+            world.Register("alice", "secret1");
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
+        }
+
+        [Fact]
+        public void APieceInAFullSlotSendsTheWornOneToItsPlaceInTheBag()
+        {
+            BagItem sword = world.AddItem(role, 2001, 1);
+            BagItem worn = role.equip[0];
+            List<BagItem> off = new List<BagItem>();
+            Assert.Equal(World.OK, world.Wear(role, sword.id, off));
+            Assert.Equal(new[] { sword }, role.equip);
+            Assert.Equal(new[] { worn }, off);
+            Assert.Same(worn, world.Find(role, worn.id));
+            Assert.Equal(sword.index, worn.index);
+        }
+
+        [Fact]
+        public void WhatIsNotAPieceOrNotWornIsRefusedAndAFullBagKeepsThePieceOn()
+        {
+            BagItem potion = role.bag[0];
+            Assert.Equal(World.ERR_REFUSED, world.Wear(role, potion.id, new List<BagItem>()));
+            Assert.Equal(World.ERR_REFUSED, world.TakeOff(role, potion.id));
+            while (world.AddItem(role, 1001, 1) != null)
+            {
+            }
+            Assert.Equal(World.ERR_BAG_FULL, world.TakeOff(role, role.equip[0].id));
+            Assert.Single(role.equip);
+        }
+    }
+}
