@@ -118,7 +118,9 @@ namespace Host
             // The collect shortcut's button.
             Child(main.CollectIcon, "button");
             // The mission track's first row (the main line).
-            Wire(Child(main._taskList, "missionTemplate").AddComponent<missionTemplate>());
+            GameObject track = Child(main._taskList, "missionTemplate");
+            Wire(track.AddComponent<missionTemplate>());
+            track.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickMain));
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
         }

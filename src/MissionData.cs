@@ -58,11 +58,16 @@ public class MissionData
     }
 
     /// <summary>
-    /// A taken mission as kept: the server's record, and (configdata) which config it follows.
+    /// A taken mission as the track and the mission acts read it: its id, the server's record
+    /// (data: kills, collected...), whether its goals are met (isComplete: nothing left, cntleft 0)
+    /// and (configdata) which config it follows.
     /// </summary>
     private static Variant AcceptedRecord(misacept mis)
     {
-        Variant rec = cfg_root_base.ObjToVariant(mis);
+        Variant rec = new Variant();
+        rec["misid"] = mis.misid;
+        rec["data"] = cfg_root_base.ObjToVariant(mis);
+        rec["isComplete"] = mis.cntleft == 0;
         rec["configdata"] = APP.createGroup("misid", mis.misid, "camp", PlayerManager.characterInfo.camp);
         return rec;
     }
@@ -110,7 +115,7 @@ public class MissionData
 
     public void mis_data_modify(s2c_mis_data_modify msg)
     {
-        RefreshTrack();
+        accept_mis_res(msg.mis);
     }
 
     private void RefreshTrack()
@@ -313,13 +318,17 @@ public class MissionData
     }
 
     /// <summary>
-    /// 0 not taken, 1 taken, 2 done.
+    /// 0 not taken, 1 taken, MisState.Argee taken with its goals met, MisState.Complete handed in.
     /// </summary>
     public int get_mis_state(uint misid)
     {
         if (is_mis_complete((int)misid))
         {
-            return 2;
+            return (int)MisState.Complete;
+        }
+        if (is_attchk_commit_mis(misid))
+        {
+            return (int)MisState.Argee;
         }
         return is_accepted_mis(misid) ? 1 : 0;
     }
@@ -404,9 +413,13 @@ public class MissionData
         AImgr.goto_map(LoadConfigManager.svrMapConfig.get_npc_map_id(npcid), 0, 0, true, APP.createGroup("npcid", npcid));
     }
 
+    /// <summary>
+    /// A mission whose goals are met and that no NPC takes back is handed in by itself.
+    /// </summary>
     public bool IsMIsCanAutocommit(uint misid)
     {
-        return is_attchk_commit_mis(misid);
+        cfg_mission_mission conf = MissionConf(misid);
+        return is_attchk_commit_mis(misid) && conf != null && conf.awards.npc <= 0;
     }
 
     /// <summary>
@@ -415,7 +428,7 @@ public class MissionData
     public bool is_attchk_commit_mis(uint misid)
     {
         Variant info = get_accept_mis_info(misid);
-        return info != null && info.ContainsKey("cntleft") && info["cntleft"]._int == 0;
+        return info != null && info["isComplete"]._bool;
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ using Cross;
 
 /// <summary>
 /// The server's map table (do.php get_maps), JSON like the other server tables: an object keyed by
-/// map id, each map with its name, links (the map ids its portals lead to) and npcs (npc_id, npc_x,
+/// map id, each map with its name, size in tiles (width, height), links (the map ids its portals lead to) and npcs (npc_id, npc_x,
 /// npc_y, r).
 /// </summary>
 public class SvrMapConfig
@@ -27,6 +27,11 @@ public class SvrMapConfig
 			info.id = (uint)ids[i];
 			if (map.ContainsKey("name"))
 				info.name = map["name"]._str;
+			if (map.ContainsKey("width"))
+			{
+				info.width = (uint)map["width"]._int;
+				info.height = (uint)map["height"]._int;
+			}
 			if (map.ContainsKey("links"))
 			{
 				foreach (Variant link in map["links"]._arr)
@@ -51,10 +56,29 @@ public class SvrMapConfig
 	}
 
 	/// <summary>
-	/// The map table already holds every map whole, so entering a map has nothing more to load.
+	/// The map being entered as MapManager reads it (_mapInfo), from the map table: its size in tiles
+	/// (width, height; every tile walkable) and its NPCs.
 	/// </summary>
 	public IEnumerator LoadMapConfig(uint mapid)
 	{
+		mapsInfo conf = getMapConfigByMapid(mapid);
+		mapInfo info = new mapInfo();
+		info.param = new mapInfo.paramC();
+		info.param.id = mapid;
+		info.param.tile_size = 1;
+		info.param.width = conf != null ? conf.width : 0;
+		info.param.height = conf != null ? conf.height : 0;
+		info.gridData = new List<ushort>();
+		info.Link = new List<LinkInfo>();
+		info.Npc = new List<Map_npcInfo>();
+		foreach (KeyValuePair<uint, uint> npc in _npcMap)
+		{
+			if (npc.Value != mapid)
+				continue;
+			NpcsInfo n = _npcs[npc.Key];
+			info.Npc.Add(new Map_npcInfo { nid = n.npc_id, nr = n.r, x = (ushort)n.npc_x, y = (ushort)n.npc_y });
+		}
+		MapManager.Instance._mapInfo = info;
 		yield break;
 	}
 

@@ -10,4 +10,6 @@ public class mapsInfo
 	public string name = string.Empty;
 	public List<ushort> links = new List<ushort>();
 	public uint parent;
+	public uint width;
+	public uint height;
 }

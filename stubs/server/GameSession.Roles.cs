@@ -136,6 +136,7 @@ namespace ServerStandIn
             res.eqp = new List<EquipInfo>();
             foreach (Settings.Worn worn in role.equip)
                 res.eqp.Add(new EquipInfo { tpid = worn.tpid });
+            res.misacept = TakenMissions();
             Send(res);
             Send(change);
             _server.Log("tcp: " + role.name + " joined the world on map " + role.map);

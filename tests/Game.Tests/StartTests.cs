@@ -15,18 +15,29 @@ public class StartTests
     [Fact]
     public void TheExampleScriptRunsTheStartsJobsAgainstTheServerStandIn()
     {
+        RunExample("start.txt", null);
+    }
+
+    /// <summary>
+    /// Runs an example script of host/examples through GameHost: its commands before the line that starts with stop,
+    /// or all of them (the script then quits the game).
+    /// </summary>
+    public static void RunExample(string file, string stop)
+    {
         HostOptions options = new HostOptions();
         options.FramePace = 1f / 200f;
         GameHost host = GameHost.Start(options);
         try
         {
-            foreach (string line in File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", "start.txt")))
+            foreach (string line in File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", file)))
             {
+                if (stop != null && line.StartsWith(stop))
+                    break;
                 // A command that fails says so as "command: ..." (a wait whose label never showed, a click on nothing).
                 string result = host.Execute(line);
                 Assert.False(Regex.IsMatch(result, "^(click|type|frames|wait|unknown command)\\b"), line + " -> " + result);
             }
-            Assert.True(host.HasQuit);
+            Assert.True(stop != null || host.HasQuit);
         }
         finally
         {

@@ -33,6 +33,7 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			this.misid = buff.read_uint(15);
 			return this;
 		}
 	}

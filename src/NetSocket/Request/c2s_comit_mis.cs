@@ -38,6 +38,9 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			this.misid = buff.read_uint(15);
+			this.double_awd = buff.read_bool();
+			this.cost_bndyb = buff.read_bool();
 			return this;
 		}
 	}

@@ -114,6 +114,12 @@ namespace NetSocket.Request
 
         public override Iclient_requst readbyte(BitsArray buff)
         {
+            if (buff.read_bits_available() >= 8) {
+                lineids = new List<uint>();
+                for (uint n = buff.read_uint(8); n > 0; n--) {
+                    lineids.Add(buff.read_uint(8));
+                }
+            }
             return this;
         }
     };

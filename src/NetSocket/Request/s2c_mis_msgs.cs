@@ -165,10 +165,14 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// A taken mission's progress changed (a monster of its goal killed): its record as it is now.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50112)]
 	public class s2c_mis_data_modify : Protocol_base
 	{
 		public const ushort t_msg_type = 50112;
+		public misacept mis;
 
 		public s2c_mis_data_modify()
 		{
@@ -179,12 +183,17 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_bool(mis != null);
+			if (mis != null)
+				msg_bits.write_misacept(ba, mis);
 			return msg_bits.pack_rpc(112, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			if (buff.read_bool())
+				mis = msg_bits.read_misacept(buff);
 			return this;
 		}
 	}
