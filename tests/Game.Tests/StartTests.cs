@@ -24,6 +24,9 @@ public class StartTests
     /// </summary>
     public static void RunExample(string file, string stop)
     {
+        // The login's statics as a new process has them (after a login, the login screen shows that server list).
+        SystemManager.serverData = new SimpleJSON.JSONClass();
+        SystemManager.Username = null;
         HostOptions options = new HostOptions();
         options.FramePace = 1f / 200f;
         GameHost host = GameHost.Start(options);
