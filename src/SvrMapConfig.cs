@@ -4,8 +4,8 @@ using Cross;
 
 /// <summary>
 /// The server's map table (do.php get_maps), JSON like the other server tables: an object keyed by
-/// map id, each map with its name, size in tiles (width, height), links (the map ids its portals lead to) and npcs (npc_id, npc_x,
-/// npc_y, r).
+/// map id, each map with its name, width and height (tiles), links (the map ids its portals lead to)
+/// and npcs (npc_id, npc_x, npc_y, r).
 /// </summary>
 public class SvrMapConfig
 {
@@ -56,29 +56,27 @@ public class SvrMapConfig
 	}
 
 	/// <summary>
-	/// The map being entered as MapManager reads it (_mapInfo), from the map table: its size in tiles
-	/// (width, height; every tile walkable) and its NPCs.
+	/// The grid of the map being entered, for the map manager: its size in tiles of one unit, every
+	/// tile walkable, and its NPCs.
 	/// </summary>
 	public IEnumerator LoadMapConfig(uint mapid)
 	{
-		mapsInfo conf = getMapConfigByMapid(mapid);
-		mapInfo info = new mapInfo();
-		info.param = new mapInfo.paramC();
-		info.param.id = mapid;
-		info.param.tile_size = 1;
-		info.param.width = conf != null ? conf.width : 0;
-		info.param.height = conf != null ? conf.height : 0;
-		info.gridData = new List<ushort>();
-		info.Link = new List<LinkInfo>();
-		info.Npc = new List<Map_npcInfo>();
-		foreach (KeyValuePair<uint, uint> npc in _npcMap)
+		mapsInfo info = getMapConfigByMapid(mapid);
+		if (info != null && MapManager.Instance != null)
 		{
-			if (npc.Value != mapid)
-				continue;
-			NpcsInfo n = _npcs[npc.Key];
-			info.Npc.Add(new Map_npcInfo { nid = n.npc_id, nr = n.r, x = (ushort)n.npc_x, y = (ushort)n.npc_y });
+			mapInfo grid = new mapInfo();
+			grid.param = new mapInfo.paramC { id = mapid, tile_size = 1, width = info.width, height = info.height };
+			grid.gridData = new List<ushort>();
+			grid.Link = new List<LinkInfo>();
+			grid.Npc = new List<Map_npcInfo>();
+			foreach (KeyValuePair<uint, uint> npc in _npcMap)
+			{
+				NpcsInfo n = _npcs[npc.Key];
+				if (npc.Value == mapid)
+					grid.Npc.Add(new Map_npcInfo { nid = n.npc_id, nr = n.r, x = (ushort)n.npc_x, y = (ushort)n.npc_y });
+			}
+			MapManager.Instance._mapInfo = grid;
 		}
-		MapManager.Instance._mapInfo = info;
 		yield break;
 	}
 

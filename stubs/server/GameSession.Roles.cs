@@ -116,6 +116,8 @@ namespace ServerStandIn
             res.cid = role.cid;
             res.uid = role.uid;
             res.gold = role.gold;
+            res.yb = role.yb;
+            res.bndyb = role.bndyb;
             res.name = role.name;
             res.level = role.level;
             res.exp = role.exp;
@@ -139,6 +141,7 @@ namespace ServerStandIn
             res.misacept = TakenMissions();
             Send(res);
             Send(change);
+            OnEnteredMap();
             _server.Log("tcp: " + role.name + " joined the world on map " + role.map);
         }
 

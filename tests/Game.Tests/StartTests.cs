@@ -15,32 +15,18 @@ public class StartTests
     [Fact]
     public void TheExampleScriptRunsTheStartsJobsAgainstTheServerStandIn()
     {
-        RunExample("start.txt", null);
-    }
-
-    /// <summary>
-    /// Runs an example script of host/examples through GameHost: its commands before the line that starts with stop,
-    /// or all of them (the script then quits the game).
-    /// </summary>
-    public static void RunExample(string file, string stop)
-    {
-        // The login's statics as a new process has them (after a login, the login screen shows that server list).
-        SystemManager.serverData = new SimpleJSON.JSONClass();
-        SystemManager.Username = null;
         HostOptions options = new HostOptions();
         options.FramePace = 1f / 200f;
         GameHost host = GameHost.Start(options);
         try
         {
-            foreach (string line in File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", file)))
+            foreach (string line in File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", "start.txt")))
             {
-                if (stop != null && line.StartsWith(stop))
-                    break;
                 // A command that fails says so as "command: ..." (a wait whose label never showed, a click on nothing).
                 string result = host.Execute(line);
                 Assert.False(Regex.IsMatch(result, "^(click|type|frames|wait|unknown command)\\b"), line + " -> " + result);
             }
-            Assert.True(stop != null || host.HasQuit);
+            Assert.True(host.HasQuit);
         }
         finally
         {
