@@ -138,6 +138,7 @@ namespace ServerStandIn
             res.eqp = new List<EquipInfo>();
             foreach (BagItem worn in role.equip)
                 res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));
+            res.misacept = TakenMissions();
             Send(res);
             Send(change);
             OnEnteredMap();
