@@ -43,8 +43,10 @@ namespace Host
             }
 
             TextWriter output = Console.Out;
-            TextWriter gameLog = log != null ? new StreamWriter(log) { AutoFlush = true } : Console.Error;
+            TextWriter gameLog = TextWriter.Synchronized(log != null ? new StreamWriter(log) { AutoFlush = true } : Console.Error);
             Console.SetOut(gameLog);
+            // The in-process server stand-in's lines (its threads) go to the game's log too, marked as its own.
+            options.ServerLog = line => gameLog.WriteLine("server: " + line);
 
             // Standard input is read on its own thread, so that the frames run while nothing is typed.
             BlockingCollection<string> lines = new BlockingCollection<string>();

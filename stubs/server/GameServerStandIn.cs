@@ -25,6 +25,9 @@ namespace ServerStandIn
         TcpListener _tcp;
         readonly List<GameSession> _sessions = new List<GameSession>();
         readonly List<Task> _tasks = new List<Task>();
+        // The roles in the world, by cid and by name: through them an answer reaches another role's session.
+        readonly Dictionary<uint, GameSession> _online = new Dictionary<uint, GameSession>();
+        readonly Dictionary<string, GameSession> _onlineByName = new Dictionary<string, GameSession>();
 
         GameServerStandIn(string folder)
         {
@@ -84,6 +87,64 @@ namespace ServerStandIn
             lock (_sessions)
                 tasks = _tasks.ToArray();
             Task.WaitAll(tasks, 5000);
+        }
+
+        /// <summary>
+        /// The session of the role of that cid in the world, or null.
+        /// </summary>
+        public GameSession Online(uint cid)
+        {
+            GameSession s;
+            lock (_online)
+                return _online.TryGetValue(cid, out s) ? s : null;
+        }
+
+        /// <summary>
+        /// The session of the role of that name in the world, or null.
+        /// </summary>
+        public GameSession Online(string name)
+        {
+            GameSession s;
+            lock (_online)
+                return _onlineByName.TryGetValue(name, out s) ? s : null;
+        }
+
+        /// <summary>
+        /// The sessions of the roles on that map, but for one.
+        /// </summary>
+        public List<GameSession> OnMap(uint map, GameSession but)
+        {
+            List<GameSession> on = new List<GameSession>();
+            lock (_online)
+            {
+                foreach (GameSession s in _online.Values)
+                {
+                    if (s != but && s.Role.map == map)
+                        on.Add(s);
+                }
+            }
+            return on;
+        }
+
+        /// <summary>
+        /// The session's role enters the world (online true) or leaves it; a role is left only by the session that
+        /// holds it.
+        /// </summary>
+        internal void SetOnline(GameSession session, Role role, bool online)
+        {
+            lock (_online)
+            {
+                if (online)
+                {
+                    _online[role.cid] = session;
+                    _onlineByName[role.name] = session;
+                }
+                else if (Online(role.cid) == session)
+                {
+                    _online.Remove(role.cid);
+                    _onlineByName.Remove(role.name);
+                }
+            }
         }
 
         public void Log(string line)

@@ -106,6 +106,7 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
+            LeaveWorld();
             _role = role;
             _role.last = World.Now();
             s2c_ret_map_change change = MapChange();
@@ -138,6 +139,7 @@ namespace ServerStandIn
                 res.eqp.Add(new EquipInfo { tpid = worn.tpid });
             Send(res);
             Send(change);
+            EnterMap();
             _server.Log("tcp: " + role.name + " joined the world on map " + role.map);
         }
 

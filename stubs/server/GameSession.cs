@@ -81,6 +81,8 @@ namespace ServerStandIn
             {
                 _server.Log("session: " + e);
             }
+            lock (_world)
+                LeaveWorld();
             Close();
         }
 
@@ -224,6 +226,15 @@ namespace ServerStandIn
                 case c2s_end_change_map m:
                     OnEndChangeMap();
                     break;
+                case c2s_get_player_show_info m:
+                    OnShowInfo(m);
+                    break;
+                case c2s_move m:
+                    OnMove(m);
+                    break;
+                case c2s_stop m:
+                    OnStop(m);
+                    break;
                 default:
                     if (!OnArea(req))
                         _server.Log("tcp: rpc " + (data[0] + message_define.C2S_RPC_BASE_ID) + " not answered");
@@ -269,11 +280,13 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
+            LeaveMap();
             _role.map = _pendingMap;
             _role.x = _world.settings.newRole.x;
             _role.y = _world.settings.newRole.y;
             _pendingMap = 0;
             Send(MapChange());
+            EnterMap();
         }
 
         void Error(int res)

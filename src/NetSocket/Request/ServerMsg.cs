@@ -1278,7 +1278,9 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			cidary = new List<uint>();
+			for (uint n = buff.read_uint(7); n > 0; n--)
+				cidary.Add(buff.read_uint(24));
 			return this;
 		}
 	}

@@ -52,6 +52,14 @@ namespace NetSocket.Request
 
         public override Iclient_requst readbyte(BitsArray buff)
         {
+            base.readbyte(buff);
+            start_tm = buff.read_uint(32);
+            frm_x = buff.read_uint(14);
+            frm_y = buff.read_uint(14);
+            to_x = buff.read_uint(14);
+            to_y = buff.read_uint(14);
+            is_rocker = buff.read_bool();
+            is_skill_move = buff.read_bool();
             return this;
         }
     };

@@ -44,6 +44,11 @@ namespace NetSocket.Request
 
         public override Iclient_requst readbyte(BitsArray buff)
         {
+            base.readbyte(buff);
+            tm = buff.read_uint(32);
+            x = buff.read_uint(14);
+            y = buff.read_uint(14);
+            face = buff.read_uint(3);
             return this;
         }
     };

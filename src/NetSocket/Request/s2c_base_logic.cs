@@ -1184,8 +1184,16 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(start_tm, 32);
+            ba.write_uint(iid, 12);
+            ba.write_uint(frm_x, 14);
+            ba.write_uint(frm_y, 14);
+            ba.write_uint(to_x, 14);
+            ba.write_uint(to_y, 14);
+            ba.write_bool(true);
+            ba.write_bool(is_rocker);
+            return msg_bits.pack_rpc(9, ba);
         }
 
         public override Iclient_requst readbyte(BitsArray buff) 
@@ -1242,8 +1250,13 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(tm, 32);
+            ba.write_uint(iid, 12);
+            ba.write_uint(x, 14);
+            ba.write_uint(y, 14);
+            ba.write_uint(face, 3);
+            return msg_bits.pack_rpc(10, ba);
         }
 
         public override Iclient_requst readbyte(BitsArray buff) 

@@ -16,8 +16,11 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint((uint)iidary.Count, 7);
+            foreach (uint iid in iidary)
+                ba.write_uint(iid, 12);
+            return msg_bits.pack_rpc(56, ba);
         }
 
         /// <summary>
