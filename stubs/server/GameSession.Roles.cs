@@ -117,6 +117,8 @@ namespace ServerStandIn
             res.cid = role.cid;
             res.uid = role.uid;
             res.gold = role.gold;
+            res.yb = role.yb;
+            res.bndyb = role.bndyb;
             res.name = role.name;
             res.level = role.level;
             res.exp = role.exp;
@@ -140,6 +142,7 @@ namespace ServerStandIn
             Send(res);
             Send(change);
             EnterMap();
+            OnEnteredMap();
             _server.Log("tcp: " + role.name + " joined the world on map " + role.map);
         }
 

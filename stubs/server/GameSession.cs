@@ -169,6 +169,11 @@ namespace ServerStandIn
         /// </summary>
         partial void OnKilled(uint mid);
 
+        /// <summary>
+        /// After the map change into a map has gone out (the combat area shows the map's monsters).
+        /// </summary>
+        partial void OnEnteredMap();
+
         bool OnArea(Iclient_requst req)
         {
             bool handled = false;
@@ -230,7 +235,9 @@ namespace ServerStandIn
                     OnShowInfo(m);
                     break;
                 case c2s_move m:
+                    // The others on the map see it move; the areas (combat) keep the role's place.
                     OnMove(m);
+                    OnArea(req);
                     break;
                 case c2s_stop m:
                     OnStop(m);
@@ -287,6 +294,7 @@ namespace ServerStandIn
             _pendingMap = 0;
             Send(MapChange());
             EnterMap();
+            OnEnteredMap();
         }
 
         void Error(int res)

@@ -52,7 +52,6 @@ namespace NetSocket.Request
 
         public override Iclient_requst readbyte(BitsArray buff)
         {
-            base.readbyte(buff);
             start_tm = buff.read_uint(32);
             frm_x = buff.read_uint(14);
             frm_y = buff.read_uint(14);
