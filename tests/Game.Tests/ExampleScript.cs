@@ -18,9 +18,7 @@ public class ExampleScript
 
     public ExampleScript(string name, params string[] hostArgs)
     {
-        string root = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "Game.csproj")))
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        string root = Root();
         ProcessStartInfo start = new ProcessStartInfo("dotnet");
         start.ArgumentList.Add(typeof(GameHost).Assembly.Location);
         start.ArgumentList.Add("--frame-pace");
@@ -56,6 +54,15 @@ public class ExampleScript
             else if (command != null && Regex.IsMatch(line, "^(click|type|frames|wait|unknown command)\\b"))
                 failures[part].Add(command + " -> " + line);
         }
+    }
+
+    /// <summary>The repository's root: the nearest folder above the tests that holds Game.csproj.</summary>
+    public static string Root()
+    {
+        string root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Game.csproj")))
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        return root;
     }
 
     /// <summary>The commands of the part all did what they say.</summary>

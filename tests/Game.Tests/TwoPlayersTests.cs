@@ -3,52 +3,42 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
-using AssetBundles;
-using Host;
 using NetSocket;
 using NetSocket.Request;
 using ServerStandIn;
 using Xunit;
 
 /// <summary>
-/// Two players on one server: the game (GameHost, running the example two-a.txt) and a second client on the stand-in
-/// that the host starts, a raw socket speaking the game's own message classes, see each other's role on the map.
+/// Two players on one server: the game (the host, running the example two-a.txt in a process of its own) and a second
+/// client, a raw socket speaking the game's own message classes, on one stand-in, see each other's role on the map.
 /// </summary>
-[Collection("Engine")]
 public class TwoPlayersTests
 {
     [Fact]
     public void TwoClientsOnOneServerSeeEachOthersRoleOnTheMap()
     {
-        HostOptions options = new HostOptions();
-        options.FramePace = 1f / 200f;
-        GameHost host = GameHost.Start(options);
+        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ExampleScript.Root(), "stubs", "server"));
         // The second client's connection stays open until the end, so that its role stays in the world.
         Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        Task<List<string>> second = null;
         try
         {
-            foreach (string line in File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", "two-a.txt")))
+            // The second player enters the map once the first is there; the first's script waits for its name.
+            Task<List<string>> second = Task.Run(() =>
             {
-                // The second player enters the map once the first is there; the script waits for its name.
-                if (second == null && line.Contains("mRootObj/Bert/name"))
-                    second = Task.Run(() => RolesSeen(host.Server, "Bert", socket));
-                string result = host.Execute(line);
-                Assert.False(Regex.IsMatch(result, "^(click|type|frames|wait|unknown command)\\b"), line + " -> " + result);
-            }
+                for (int i = 0; i < 1200 && server.Online("Anna") == null; i++)
+                    Thread.Sleep(50);
+                return RolesSeen(server, "Bert", socket);
+            });
+            new ExampleScript("two-a.txt", "--server", server.BaseUrl).Passed(0);
             Assert.True(second.Wait(10000));
             Assert.Equal(new List<string> { "Anna" }, second.Result);
         }
         finally
         {
             socket.Dispose();
-            for (int i = 0; i < 60; i++)
-                host.RunFrame();
-            NetworkManager.ClientHandle.Disconnect(false);
-            host.Dispose();
-            AssetBundleManagerNew.ReleaseAllAssetbundles();
+            server.Stop();
         }
     }
 
