@@ -106,6 +106,7 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
+            LeaveWorld();
             _role = role;
             _role.last = World.Now();
             s2c_ret_map_change change = MapChange();
@@ -141,6 +142,7 @@ namespace ServerStandIn
             res.misacept = TakenMissions();
             Send(res);
             Send(change);
+            EnterMap();
             OnEnteredMap();
             _server.Log("tcp: " + role.name + " joined the world on map " + role.map);
         }

@@ -81,6 +81,8 @@ namespace ServerStandIn
             {
                 _server.Log("session: " + e);
             }
+            lock (_world)
+                LeaveWorld();
             Close();
         }
 
@@ -232,6 +234,17 @@ namespace ServerStandIn
                 case c2s_get_ract m when m.tp == 0:
                     OnFirstActivityTimes();
                     break;
+                case c2s_get_player_show_info m:
+                    OnShowInfo(m);
+                    break;
+                case c2s_move m:
+                    // The others on the map see it move; the areas (combat) keep the role's place.
+                    OnMove(m);
+                    OnArea(req);
+                    break;
+                case c2s_stop m:
+                    OnStop(m);
+                    break;
                 default:
                     if (!OnArea(req))
                         _server.Log("tcp: rpc " + (data[0] + message_define.C2S_RPC_BASE_ID) + " not answered");
@@ -277,11 +290,13 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
+            LeaveMap();
             _role.map = _pendingMap;
             _role.x = _world.settings.newRole.x;
             _role.y = _world.settings.newRole.y;
             _pendingMap = 0;
             Send(MapChange());
+            EnterMap();
             OnEnteredMap();
         }
 
