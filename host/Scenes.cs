@@ -119,6 +119,9 @@ namespace Host
             main.IconAllBtn = Objects(prefab, "IconAllBtn", "Bag", "Skills", "Cloak", "Forge", "Compose", "Merits", "Pets", "Partner",
                 "", "Clan", "Friends", "Rankings", "Shield", "Cloak Exchange", "System", "Class Change", "Rebirth", "Mail",
                 "Legend Forge", "Divine Feather", "Cross-Server", "Facebook", "Promotions");
+            // The festival and merged-server icons: their sprite, which the screen names as the events open.
+            main.FirstIcons[5].AddComponent<UISprite>();
+            main.FirstIcons[13].AddComponent<UISprite>();
             main.ArrButton = Objects(prefab, "ArrButton", 7);
             main.MessageRedPoint = Objects(prefab, "MessageRedPoint", 11);
             main.SelfRedPoint = Objects(prefab, "SelfRedPoint", 13);

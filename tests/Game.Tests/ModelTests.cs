@@ -80,6 +80,9 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
             UnityEngine.Object.Instantiate(Resources.Load<missionTemplate>("missionTemplate").gameObject, GUIManager.MainGUIPanel._taskList.transform);
             // Its rows of icons and buttons (arrays in the prefab; the placeholder leaves them empty).
             FillArrays(GUIManager.MainGUIPanel, 40);
+            // The festival and merged-server icons carry their sprite.
+            GUIManager.MainGUIPanel.FirstIcons[5].AddComponent<UISprite>();
+            GUIManager.MainGUIPanel.FirstIcons[13].AddComponent<UISprite>();
             // The skill bar's buttons, as the main screen's prefab carries them.
             AsThePrefab(GUIManager.MainGUIPanel.playerskillusec);
             new GameObject("MsgManager").AddComponent<MsgManager>();
