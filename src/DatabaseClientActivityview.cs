@@ -60,8 +60,12 @@ public class DatabaseClientActivityview : MonoBehaviour
 		foreach (int id in ids)
 		{
 			cfg_client_activityview_a act;
-			if (data.activitys.a.TryGetValue(id, out act))
-				ret.Add(cfg_root_base.ObjToVariant(act));
+			if (!data.activitys.a.TryGetValue(id, out act))
+				continue;
+			// Hashed, as the hall enumerates a row's parts (_udct); it reads the time checks (tmchk) as act_tmchk.
+			Cross.Variant row = cfg_root_base.ObjToVariant(act, string.Empty, true);
+			row["act_tmchk"] = row["tmchk"];
+			ret.Add(row);
 		}
 	}
 }
