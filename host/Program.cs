@@ -12,12 +12,13 @@ namespace Host
     public static class Program
     {
         const string Usage =
-            "usage: dotnet run --project host [-- --server URL] [--log FILE] [--persistent DIR] [--frame-pace S]\n" +
+            "usage: dotnet run --project host [-- --server URL] [--log FILE] [--persistent DIR] [--frame-pace S] [--updates DIR]\n" +
             "  --server URL      use a game-server stand-in started separately (its web side, e.g. http://127.0.0.1:18080/);\n" +
             "                    also from the environment variable GAME_SERVER_URL; by default the host starts one itself\n" +
             "  --log FILE        where the game's log goes (default: standard error)\n" +
             "  --persistent DIR  the game's persistent data folder (default: a new one under the temp folder)\n" +
-            "  --frame-pace S    real seconds that a frame takes at least (default: 1/30)";
+            "  --frame-pace S    real seconds that a frame takes at least (default: 1/30)\n" +
+            "  --updates DIR     the in-process server stand-in serves a newer version from DIR (e.g. host/examples/update)";
 
         public static int Main(string[] args)
         {
@@ -35,6 +36,8 @@ namespace Host
                     log = value;
                 else if (args[i] == "--persistent" && value != null)
                     options.PersistentPath = value;
+                else if (args[i] == "--updates" && value != null)
+                    options.Updates = value;
                 else if (args[i] == "--frame-pace" && value != null)
                     options.FramePace = float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                 else

@@ -193,15 +193,17 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A file under www/ beside the stand-in (a hotfix patch is placed there), or else in the assets folder that
+        /// A file of the newer version's folder (updates), or under www/ beside the stand-in (a hotfix patch is placed there), or else in the assets folder that
         /// the game config names as the asset host.
         /// </summary>
         byte[] FileBytes(string urlPath)
         {
             string rel = Uri.UnescapeDataString(urlPath).TrimStart('/');
-            string[] roots = { Path.Combine(folder, "www"), Path.GetFullPath(Path.Combine(folder, world.settings.assets)) };
+            string[] roots = { updates != null ? Path.GetFullPath(updates) : null, Path.Combine(folder, "www"), Path.GetFullPath(Path.Combine(folder, world.settings.assets)) };
             foreach (string root in roots)
             {
+                if (root == null)
+                    continue;
                 string full = Path.GetFullPath(Path.Combine(root, rel));
                 if (full.StartsWith(root + Path.DirectorySeparatorChar) && File.Exists(full))
                     return File.ReadAllBytes(full);

@@ -15,6 +15,9 @@ namespace ServerStandIn
         public const string Host = "127.0.0.1";
 
         public readonly string folder;
+        /// <summary>A newer version's files (its version, file list, changed bundles and hotfix patch), served before
+        /// those of www/ and the assets; none when null.</summary>
+        public string updates;
         public readonly World world;
         public int HttpPort { get; private set; }
         public int TcpPort { get; private set; }

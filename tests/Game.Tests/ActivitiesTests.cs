@@ -1,16 +1,28 @@
+using System.IO;
 using Xunit;
 
 /// <summary>
 /// The activity jobs, as the example script (host/examples/Activities.txt) types them against the server stand-in: the
-/// script runs once, and each job's test checks the commands of its part ("# N." and what follows) did what they say.
+/// script runs once, with the server stand-in pointed at the example's update folder (host/examples/update: version 2, one
+/// changed bundle, the hotfix patch), and each job's test checks the commands of its part ("# N." and what follows) did
+/// what they say.
 /// </summary>
 [Collection("Engine")]
 public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
 {
     public class Run : ExampleScript
     {
-        public Run() : base("Activities.txt")
+        /// <summary>The game's log of the run (the update's steps and the stand-in's requests).</summary>
+        public readonly string log;
+
+        public Run() : this(Path.GetTempFileName())
         {
+        }
+
+        Run(string logFile) : base("Activities.txt", "--updates", Path.Combine(Root(), "host", "examples", "update"), "--log", logFile)
+        {
+            log = File.ReadAllText(logFile);
+            File.Delete(logFile);
         }
     }
 
@@ -24,7 +36,21 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     [Fact]
     public void TheActivityHallListsTodaysActivitiesAndRefusesOneAboveTheRolesLevel()
     {
-        run.Passed(0);
         run.Passed(1);
+    }
+
+    [Fact]
+    public void TheUpdateDownloadsTheChangedBundleOfTheServersNewerVersion()
+    {
+        // Part 5 (the start) waits for the login screen's "Res v2".
+        run.Passed(5);
+        Assert.Contains("resource version local 0 server 2", run.log);
+        Assert.Contains("GET /assetbundles_android/test_bundle.unity3d 200", run.log);
+    }
+
+    [Fact]
+    public void TheServersLuaPatchReplacesAMethodWithAHotfixSlot()
+    {
+        run.Passed(6);
     }
 }
