@@ -135,6 +135,7 @@ namespace ServerStandIn
             res.line = 1;
             res.crttm = role.crtm;
             res.user_name = _account.name;
+            res.vip = _world.Vip(role);
             res.eqp = new List<EquipInfo>();
             foreach (Settings.Worn worn in role.equip)
                 res.eqp.Add(new EquipInfo { tpid = worn.tpid });

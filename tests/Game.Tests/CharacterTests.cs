@@ -1,70 +1,67 @@
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Text.RegularExpressions;
-using Host;
 using ServerStandIn;
 using Xunit;
 
 /// <summary>
-/// The role's own screens, through the host (GameHost) and the game-server stand-in: the example script
-/// host/examples/Character.txt, its start and then one of its "## " parts a job, as a player types them.
+/// The role's own screens, as the example script (host/examples/Character.txt) types them against the server stand-in:
+/// the script runs once, and each job's test checks that the commands of its part ("# N." and what follows) did what
+/// they say (each wait shows what the server computed).
 /// </summary>
-[Collection("Engine")]
-public class CharacterTests
+public class CharacterTests : IClassFixture<CharacterTests.Run>
 {
-    /// <summary>
-    /// Runs the script's start and its part that begins with "## N.", then the checks, with the game still running.
-    /// </summary>
-    static void RunPart(int job, System.Action<GameHost> check)
+    public class Run : ExampleScript
     {
-        HostOptions options = new HostOptions();
-        options.FramePace = 1f / 200f;
-        GameHost host = GameHost.Start(options);
-        try
+        public Run() : base("Character.txt")
         {
-            List<string> lines = File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", "Character.txt")).ToList();
-            int first = lines.FindIndex(l => l.StartsWith("## "));
-            int part = lines.FindIndex(l => l.StartsWith("## " + job + "."));
-            int end = lines.FindIndex(part + 1, l => l.StartsWith("## ") || l == "quit");
-            Run(host, lines.Take(first).Concat(lines.Skip(part).Take(end - part)).ToArray());
-            check(host);
-        }
-        finally
-        {
-            StartTests.Stop(host);
         }
     }
 
-    static void Run(GameHost host, params string[] lines)
+    readonly Run run;
+
+    public CharacterTests(Run run)
     {
-        foreach (string line in lines)
-        {
-            string result = host.Execute(line);
-            Assert.False(Regex.IsMatch(result, "^(click|type|frames|wait|unknown command)\\b"), line + " -> " + result);
-        }
+        this.run = run;
+    }
+
+    [Fact]
+    public void RenamingIsForVipRolesOnly()
+    {
+        run.Passed(5);
     }
 
     [Fact]
     public void AVipRoleIsRenamedForARenameCardOnceItsNameIsNotTaken()
     {
-        RunPart(5, host =>
+        string root = System.AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Game.csproj")))
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(root, "stubs", "server"));
+        try
         {
-            // Behind the VIP check, which the example shows: the role is made a VIP by the test's own call (no payment
-            // is made here), and the server puts a Rename Card in its bag.
-            PlayerManager.characterInfo.isVip = true;
-            World world = host.Server.world;
+            World world = server.world;
+            Role vera, wolf;
             lock (world)
-                world.AddItem(world.RoleOf(world.Login("alice", "secret1"), 1, PlayerManager.characterInfo.cid), 868, 1);
-            GameDataManager.itemData.get_items(0);
-            Run(host, "frames 30", "click UI Root/Camera/Pad_System/btn_changename", "frames 5",
-                "type UI Root/Camera/Pad_changeName/LbNewName = Alpha", "click UI Root/Camera/Pad_changeName/btn_yes",
-                "wait 60 This name is already taken.");
-            Assert.Equal(1, PlayerManager.bagPacks.GetItemCount(868));
-            Run(host, "type UI Root/Camera/Pad_changeName/LbNewName = Gamma", "click UI Root/Camera/Pad_changeName/btn_yes",
-                "wait 60 /name = Gamma");
-            Assert.Equal("Gamma", PlayerManager.characterInfo.name);
-            Assert.Equal(0, PlayerManager.bagPacks.GetItemCount(868));
-        });
+            {
+                world.Register("vera", "secret1");
+                Account account = world.Login("vera", "secret1");
+                world.CreateRole(account, 1, "Wolf", 2, 0, 0, out wolf);
+                world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
+                // The test's own call: no payment is made here.
+                world.SetVip(vera, 1);
+                world.AddItem(vera, 868, 1);
+            }
+            ExampleScript script = new ExampleScript("CharacterVip.txt", "--server", server.BaseUrl);
+            script.Passed(0);
+            script.Passed(1);
+            lock (world)
+            {
+                Assert.Equal("Gamma", vera.name);
+                Assert.DoesNotContain(vera.bag, b => b.tpid == 868);
+            }
+        }
+        finally
+        {
+            server.Stop();
+        }
     }
 }

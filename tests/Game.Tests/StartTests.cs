@@ -30,21 +30,13 @@ public class StartTests
         }
         finally
         {
-            Stop(host);
+            // The bundle loads under way finish first: the bundle manager's queue is static and outlives the engine.
+            for (int i = 0; i < 60; i++)
+                host.RunFrame();
+            NetworkManager.ClientHandle.Disconnect(false);
+            host.Dispose();
+            // The bundle manager's cache is the game's own (static) and outlives the engine's reset.
+            AssetBundleManagerNew.ReleaseAllAssetbundles();
         }
-    }
-
-    /// <summary>
-    /// Ends a host's game and what of it outlives the engine.
-    /// </summary>
-    internal static void Stop(GameHost host)
-    {
-        // The bundle loads under way finish first: the bundle manager's queue is static and outlives the engine.
-        for (int i = 0; i < 60; i++)
-            host.RunFrame();
-        NetworkManager.ClientHandle.Disconnect(false);
-        host.Dispose();
-        // The bundle manager's cache is the game's own (static) and outlives the engine's reset.
-        AssetBundleManagerNew.ReleaseAllAssetbundles();
     }
 }
