@@ -9,6 +9,7 @@ namespace Host
         partial void RegisterCommerce()
         {
             EngineHost.RegisterPrefab("Pad_OnlineShop", ShopScreen);
+            EngineHost.RegisterPrefab("Pad_Lottery", LotteryScreen);
         }
 
         /// <summary>
@@ -67,10 +68,42 @@ namespace Host
             cellObj.AddComponent<UIButton>().onClick.Add(new EventDelegate(cell.OpenShopitem));
             cellObj.SetActive(false);
             shop.ItemPrefab = cellObj;
+            // The recharge page: a package cell template (its click pays for it) and the package's five item cells.
+            GameObject package = Child(prefab, "YBPrefab");
+            Toggle(package, "select", 0, false, null);
+            Ybprefab packageCell = package.AddComponent<Ybprefab>();
+            packageCell.giftPackageItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), package.transform);
+            Wire(packageCell);
+            package.AddComponent<UIButton>().onClick.Add(new EventDelegate(packageCell.OnClickThis));
+            package.SetActive(false);
+            shop.YBPrefab = package;
+            shop.Items = new GuiBagItem[5];
+            for (int i = 0; i < 5; i++)
+                shop.Items[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), prefab.transform);
             Wire(shop);
             foreach (GameObject page in new[] { shop.Hot_panel, shop.Grow_panel, shop.consumables_panel, shop.BndSell_panel, shop.needBnd_panel, shop.limitBnd_panel })
                 GoodsPage(page);
             shop.bg.AddComponent<UIDragScrollView>();
+        }
+
+        /// <summary>
+        /// The lottery's prefab: its first tab (the low draw, "lotty" in group 56), its draw buttons, the prize tip's
+        /// cells (hidden until a draw's prizes show), and its temporary store (shown beside it: its labels, its grid and
+        /// its take-all button).
+        /// </summary>
+        static void LotteryScreen(GameObject prefab)
+        {
+            LotteryPanel lottery = prefab.GetComponent<LotteryPanel>();
+            UnityEngine.Object.DestroyImmediate(lottery.firsttog.gameObject);
+            lottery.firsttog = Toggle(prefab, "lotty", 56, false, lottery.LeftOptionValueChanged);
+            Button(prefab, "btn_one", lottery.getOneBack);
+            Button(prefab, "btn_ten", lottery.getTenBack);
+            for (int i = 0; i < 10; i++)
+                UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), lottery.tipItemsParent);
+            Button(lottery.tipPanel, "btn_close", lottery.OnCloseGetTip);
+            lottery.tipPanel.SetActive(false);
+            UIToolWareHouse store = Wire(lottery.ToolWareHouse);
+            Button(store.gameObject, "btn_takeall", store.RemoveAlltoBagItem);
         }
 
         /// <summary>

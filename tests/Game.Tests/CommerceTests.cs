@@ -1,8 +1,4 @@
-using System.Collections.Generic;
 using System.IO;
-using System.Text.RegularExpressions;
-using AssetBundles;
-using Host;
 using Xunit;
 
 /// <summary>
@@ -14,8 +10,17 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
 {
     public class Run : ExampleScript
     {
-        public Run() : base("Commerce.txt")
+        /// <summary>The game's log of the run (where the platform's payment stand-in says how it answered).</summary>
+        public readonly string log;
+
+        public Run() : this(Path.GetTempFileName())
         {
+        }
+
+        Run(string logFile) : base("Commerce.txt", "--log", logFile)
+        {
+            log = File.ReadAllText(logFile);
+            File.Delete(logFile);
         }
     }
 
@@ -31,5 +36,19 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     {
         run.Passed(0);
         run.Passed(1);
+    }
+
+    [Fact]
+    public void TheLotteryDrawsForIngotsIntoThePrizeStoreAndItsPrizesGoToTheBag()
+    {
+        run.Passed(2);
+    }
+
+    [Fact]
+    public void APaymentStaysUnpaidAndGrantsNothing()
+    {
+        run.Passed(3);
+        Assert.Contains("payment unpaid: {\"roleID\":\"1\",\"itemID\":\"1\"", run.log);
+        Assert.DoesNotContain("payment paid", run.log);
     }
 }
