@@ -24,6 +24,13 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>
     }
 
     [Fact]
+    public void ASkillIsRaisedForTheGoldOfItsLevelRowsUpToTheRoleLevelThatTheyAsk()
+    {
+        run.Passed(0);
+        run.Passed(1);
+    }
+
+    [Fact]
     public void RenamingIsForVipRolesOnly()
     {
         run.Passed(5);
