@@ -10,6 +10,7 @@ namespace Host
         {
             EngineHost.RegisterPrefab("Pad_Skills", SkillsScreen);
             EngineHost.RegisterPrefab("Pad_changeName", RenameScreen);
+            EngineHost.RegisterPrefab("Pad_Xunshou", PetScreen);
         }
 
         /// <summary>
@@ -56,6 +57,29 @@ namespace Host
             rename.LbNewName.label = Label(rename.LbNewName.gameObject, "Label");
             Button(prefab, "btn_yes", rename.OnClickYes);
             Button(prefab, "btn_close", rename.closeChangeName);
+        }
+
+        /// <summary>
+        /// The pet screen: its tab names, the preview's caption, the attribute rows (name, value, next value), the
+        /// grade's five stars, the pet's item cells, its advance and close buttons.
+        /// </summary>
+        static void PetScreen(GameObject prefab)
+        {
+            XunshouScript pets = prefab.GetComponent<XunshouScript>();
+            pets.leftLab = new[] { Label(prefab, "leftLab_0"), Label(prefab, "leftLab_1") };
+            Label(pets.previewGo, "Label");
+            for (int i = 0; i < 6; i++)
+            {
+                GameObject row = Child(pets.attrlist.gameObject, "attr_" + i);
+                foreach (string part in new[] { "name", "value", "next" })
+                    Label(row, part);
+            }
+            for (int i = 0; i < 5; i++)
+                Child(pets.StarList.gameObject, "star_" + i).AddComponent<UISprite>();
+            pets.Curorb = BagCell(pets.Curorb);
+            pets.Item = BagCell(pets.Item);
+            Button(prefab, "btn_up", pets.UpPetBreederLevel);
+            Button(prefab, "btn_close", pets.ClosePanel);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
-// the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost).
+// the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
+// its pet (raised by the general table's pet_breeder rows).
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -9,11 +10,14 @@ using NetSocket.Request;
 namespace ServerStandIn
 {
     /// <summary>
-    /// What the role's own screens keep of a role: the levels that its skills were raised to.
+    /// What the role's own screens keep of a role: the levels that its skills were raised to, its pet's level and
+    /// its breeding points.
     /// </summary>
-    public class RoleSkills
+    public class RoleCharacter
     {
         public readonly Dictionary<uint, uint> skills = new Dictionary<uint, uint>();
+        public uint petLevel;
+        public uint petPoints;
     }
 
     public partial class GameSession
@@ -22,11 +26,11 @@ namespace ServerStandIn
         const int ERR_NO_GOLD = -1219;
 
         /// <summary>The character state of each role, kept as long as the role.</summary>
-        static readonly ConditionalWeakTable<Role, RoleSkills> s_roleSkills = new ConditionalWeakTable<Role, RoleSkills>();
+        static readonly ConditionalWeakTable<Role, RoleCharacter> s_characters = new ConditionalWeakTable<Role, RoleCharacter>();
 
-        RoleSkills Skills
+        static RoleCharacter CharacterOf(Role role)
         {
-            get { return s_roleSkills.GetValue(_role, r => new RoleSkills()); }
+            return s_characters.GetValue(role, r => new RoleCharacter());
         }
 
         partial void OnCharacter(Iclient_requst req, ref bool handled)
@@ -39,6 +43,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 1:
                     OnRename(m.name);
+                    break;
+                case c2s_ply_msg m when m.tp == 31 && m.subtp == 1:
+                    OnPetUp();
                     break;
                 default:
                     handled = false;
@@ -57,7 +64,7 @@ namespace ServerStandIn
         uint SkillLevel(uint skid)
         {
             uint lvl;
-            return Skills.skills.TryGetValue(skid, out lvl) ? lvl : 1;
+            return CharacterOf(_role).skills.TryGetValue(skid, out lvl) ? lvl : 1;
         }
 
         /// <summary>
@@ -92,7 +99,7 @@ namespace ServerStandIn
                 return;
             }
             _role.gold -= cost;
-            Skills.skills[skid] = lvl + 1;
+            CharacterOf(_role).skills[skid] = lvl + 1;
             res.gld_cost = cost;
             Send(res);
             Send(new s2c_skillup_res { skid = skid, sklvl = lvl + 1 });
@@ -132,6 +139,38 @@ namespace ServerStandIn
             Send(change);
             _role.name = name;
             Send(new s2c_ply_msg { tp = 17, name = name });
+        }
+
+        /// <summary>
+        /// Raises the role's pet a level: the general table's pet_breeder row of the next level must be there, its
+        /// level checks (attchk "level" min) must allow the role's, and its breeding points (pet_breeder_pt) are
+        /// taken. The pet's level and points come back (s2c_ply_msg tp 31, subtp 1).
+        /// </summary>
+        void OnPetUp()
+        {
+            RoleCharacter c = CharacterOf(_role);
+            JsonElement next;
+            bool ok;
+            uint cost = 0;
+            using (JsonDocument doc = Table("general"))
+            {
+                ok = doc.RootElement.GetProperty("pet_breeder").TryGetProperty((c.petLevel + 1).ToString(), out next);
+                if (ok)
+                {
+                    cost = Int(next, "pet_breeder_pt");
+                    foreach (JsonElement chk in next.GetProperty("attchk").EnumerateArray())
+                        ok &= chk.GetProperty("name").GetString() != "level" || _role.level >= Int(chk, "min");
+                    ok &= c.petPoints >= cost;
+                }
+            }
+            if (!ok)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            c.petLevel++;
+            c.petPoints -= cost;
+            Send(new s2c_ply_msg { tp = 31, subtp = 1, pet_breeder_lvl = c.petLevel, pet_breeder_pt = c.petPoints });
         }
 
         static uint Int(JsonElement e, string key)

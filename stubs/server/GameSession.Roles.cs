@@ -136,6 +136,8 @@ namespace ServerStandIn
             res.crttm = role.crtm;
             res.user_name = _account.name;
             res.vip = _world.Vip(role);
+            res.pet_breeder_lvl = CharacterOf(role).petLevel;
+            res.pet_breeder_pt = CharacterOf(role).petPoints;
             res.eqp = new List<EquipInfo>();
             foreach (BagItem worn in role.equip)
                 res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));

@@ -31,6 +31,12 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>
     }
 
     [Fact]
+    public void APetGrowsByItsBreederRowsWhileTheRoleHasThePointsTheyAsk()
+    {
+        run.Passed(3);
+    }
+
+    [Fact]
     public void RenamingIsForVipRolesOnly()
     {
         run.Passed(5);
