@@ -47,6 +47,9 @@ namespace ServerStandIn
                 case c2s_ply_msg m when m.tp == 31 && m.subtp == 1:
                     OnPetUp();
                     break;
+                case c2s_camp_msg m when m.tp == 2:
+                    OnChooseCamp(m.camp);
+                    break;
                 default:
                     handled = false;
                     break;
@@ -171,6 +174,20 @@ namespace ServerStandIn
             c.petLevel++;
             c.petPoints -= cost;
             Send(new s2c_ply_msg { tp = 31, subtp = 1, pet_breeder_lvl = c.petLevel, pet_breeder_pt = c.petPoints });
+        }
+
+        /// <summary>
+        /// A role without a camp joins camp 1 or 2; the camp comes back in the role's attributes (s2c_self_attchange).
+        /// </summary>
+        void OnChooseCamp(uint camp)
+        {
+            if (_role.camp != 0 || camp < 1 || camp > 2)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            _role.camp = camp;
+            Send(new s2c_self_attchange { camp = (int)camp });
         }
 
         static uint Int(JsonElement e, string key)

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using ServerStandIn;
 using Xunit;
 
@@ -9,11 +10,31 @@ using Xunit;
 /// </summary>
 public class CharacterTests : IClassFixture<CharacterTests.Run>
 {
-    public class Run : ExampleScript
+    /// <summary>
+    /// One run of the script, against a server stand-in of the test's own, whose state the tests read after it.
+    /// </summary>
+    public class Run : System.IDisposable
     {
-        public Run() : base("Character.txt")
+        public readonly GameServerStandIn server = StartServer();
+        public readonly ExampleScript script;
+
+        public Run()
         {
+            script = new ExampleScript("Character.txt", "--server", server.BaseUrl);
         }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+    }
+
+    static GameServerStandIn StartServer()
+    {
+        string root = System.AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Game.csproj")))
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        return GameServerStandIn.Start(Path.Combine(root, "stubs", "server"));
     }
 
     readonly Run run;
@@ -26,29 +47,42 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>
     [Fact]
     public void ASkillIsRaisedForTheGoldOfItsLevelRowsUpToTheRoleLevelThatTheyAsk()
     {
-        run.Passed(0);
-        run.Passed(1);
+        run.script.Passed(0);
+        run.script.Passed(1);
+        // Levels 1 and 2 cost the 100 and 200 gold of their rows, of the 1000 a new role has.
+        World world = run.server.world;
+        lock (world)
+            Assert.Equal(700u, world.Roles(world.Login("alice", "secret1"), 1)[0].gold);
     }
 
     [Fact]
     public void APetGrowsByItsBreederRowsWhileTheRoleHasThePointsTheyAsk()
     {
-        run.Passed(3);
+        run.script.Passed(3);
+    }
+
+    [Fact]
+    public void ARoleOfLevelTwoWithoutACampIsGivenOneThatTheServerKeepsAndTheNameLineShows()
+    {
+        run.script.Passed(7);
+        World world = run.server.world;
+        Role alpha;
+        lock (world)
+            alpha = world.Roles(world.Login("alice", "secret1"), 1)[0];
+        Assert.InRange(alpha.camp, 1u, 2u);
+        Assert.EndsWith("Lable_Name = 2 Lv(Tier 1) " + (alpha.camp == 1 ? "Order" : "Chaos"), run.script.output.Split('\n').Last(l => l.Contains("Lable_Name")).Trim());
     }
 
     [Fact]
     public void RenamingIsForVipRolesOnly()
     {
-        run.Passed(5);
+        run.script.Passed(5);
     }
 
     [Fact]
     public void AVipRoleIsRenamedForARenameCardOnceItsNameIsNotTaken()
     {
-        string root = System.AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "Game.csproj")))
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(root, "stubs", "server"));
+        GameServerStandIn server = StartServer();
         try
         {
             World world = server.world;

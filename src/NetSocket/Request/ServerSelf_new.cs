@@ -152,10 +152,20 @@ public class s2c_self_attchange: Protocol_base
 
     public List<mcard_awds> mcard_awds;
 
+    /// <summary>
+    /// The server's side, in readbyte's form, of what the stand-in sends: the camp (the 33rd optional field); each
+    /// optional field before it is absent (its presence bit 0).
+    /// </summary>
     public override byte[] writebyte()
     {
         base.writebyte();
-        return ms.OutByte();
+        BitsArray ba = new BitsArray();
+        for (int i = 0; i < 32; i++)
+            ba.write_bool(false);
+        ba.write_bool(camp > -9999999);
+        if (camp > -9999999)
+            ba.write_uint((uint)camp, 2);
+        return msg_bits.pack_rpc(32, ba);
     }
     public override Iclient_requst readbyte(BitsArray buff)
     {

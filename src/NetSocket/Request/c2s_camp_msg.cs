@@ -41,6 +41,12 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			tp = buff.read_uint(8);
+			if (tp == 2u)
+			{
+				camp = buff.read_uint(4);
+				is_rand = buff.read_uint(2);
+			}
 			return this;
 		}
 	}
