@@ -1,6 +1,6 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
 // the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
-// its pet (raised by the general table's pet_breeder rows).
+// its pet (raised by the general table's pet_breeder rows); its camp.
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
