@@ -206,13 +206,30 @@ public class BagPacks
     }
 
     /// <summary>
-    /// s2c_item_change: new items, new places after a sort (pkgitmidx), the removed ids.
+    /// s2c_item_change: new items, new places after a sort (pkgitmidx), the removed ids, and the
+    /// pieces' new strengthen levels (modatts: in the bag or worn; the forge shows them).
     /// </summary>
     public void UpdateItems(s2c_item_change msg)
     {
         if (msg.tp == 3)
         {
             return;
+        }
+        for (int i = 0; msg.modatts != null && i < msg.modatts.Count; i++)
+        {
+            uint id = msg.modatts[i].id;
+            BagItem item;
+            EquipmentItem worn;
+            if (BagItemPackIndexs.TryGetValue(id, out item))
+            {
+                item.info.flvl = msg.modatts[i].flvl;
+                GUIManager.ForgePanel.UpdateEquipItemLevel(id, "bag");
+            }
+            else if (EquipmentPackIndexs.TryGetValue(id, out worn))
+            {
+                worn.info.flvl = msg.modatts[i].flvl;
+                GUIManager.ForgePanel.UpdateEquipItemLevel(id, "eqp");
+            }
         }
         if (msg.add != null)
         {

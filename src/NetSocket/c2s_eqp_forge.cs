@@ -168,6 +168,14 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			id = buff.read_uint(32);
+			tp = buff.read_bits_available() >= 5 ? buff.read_uint(5) : 0;
+			if (tp == 1)
+			{
+				tar_lvl = buff.read_uint(5);
+				useprt = buff.read_bool();
+				maxcnt = buff.read_bool() ? (int)buff.read_uint(16) : -1;
+			}
 			return this;
 		} 
 	}

@@ -19,6 +19,9 @@ namespace ServerStandIn
                 case c2s_change_eqp m:
                     OnChangeEquip(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 1:
+                    OnStrengthen(m);
+                    break;
                 default:
                     handled = false;
                     break;
@@ -48,6 +51,25 @@ namespace ServerStandIn
                     res.rmv.Add(m.id);
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// Strengthens the piece one level: the bag change carries the gold paid and the piece's new level, then the
+        /// forge's reply; a refusal is an error message.
+        /// </summary>
+        void OnStrengthen(c2s_eqp_forge m)
+        {
+            long gold = _world.Strengthen(_role, m.id);
+            if (gold < 0)
+            {
+                Error((int)gold);
+                return;
+            }
+            s2c_item_change change = new s2c_item_change();
+            change.gold = -(int)gold;
+            change.modatts = new List<modatts> { new modatts { id = m.id, flvl = _world.Piece(_role, m.id).flvl } };
+            Send(change);
+            Send(new s2c_eqp_forge_res());
         }
     }
 }

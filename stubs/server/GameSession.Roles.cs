@@ -136,6 +136,7 @@ namespace ServerStandIn
             res.line = 1;
             res.crttm = role.crtm;
             res.user_name = _account.name;
+            res.new_flvl = new List<msg_strengthen_lv>();
             res.eqp = new List<EquipInfo>();
             foreach (BagItem worn in role.equip)
                 res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));

@@ -1,12 +1,16 @@
 // Stands in for the game's server: the equipment rules (a piece between the bag and the body, in the slot that the
-// item table gives it), called under the lock of the World.
+// item table gives it; its strengthen levels from the table's forge groups), called under the lock of the World.
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 
 namespace ServerStandIn
 {
     public partial class World
     {
+        /// <summary>Too little gold for the cost.</summary>
+        public const int ERR_NO_GOLD = -3;
+
         /// <summary>
         /// The slots that pieces of a pos have: rings, bracelets and earrings (1, 7, 9) two, any other one.
         /// </summary>
@@ -52,6 +56,59 @@ namespace ServerStandIn
             worn.index = Enumerable.Range(0, settings.bagSize).First(i => role.bag.All(b => b.index != i));
             role.bag.Add(worn);
             return OK;
+        }
+
+        /// <summary>The gold of each strengthen level of a piece, by item (its eqp_forge_grp's forge_lvl rows).</summary>
+        Dictionary<uint, Dictionary<uint, uint>> _forgeGold;
+
+        /// <summary>
+        /// What strengthening the piece to level lvl costs in gold; 0 when its forge group has no such level.
+        /// </summary>
+        public uint ForgeGold(uint tpid, uint lvl)
+        {
+            if (_forgeGold == null)
+            {
+                _forgeGold = new Dictionary<uint, Dictionary<uint, uint>>();
+                using (JsonDocument doc = ReadTable("items"))
+                {
+                    JsonElement groups = doc.RootElement.GetProperty("eqp_forge_grp");
+                    foreach (JsonProperty p in doc.RootElement.GetProperty("equip").EnumerateObject())
+                    {
+                        JsonElement grp;
+                        if (!p.Value.TryGetProperty("eqp_forge_grp", out grp) || !groups.TryGetProperty(grp.GetUInt32().ToString(), out grp))
+                            continue;
+                        _forgeGold[uint.Parse(p.Name)] = grp.GetProperty("forge_lvl").EnumerateObject().ToDictionary(l => uint.Parse(l.Name), l => Number(l.Value, "gold", 0));
+                    }
+                }
+            }
+            Dictionary<uint, uint> levels;
+            uint gold;
+            return _forgeGold.TryGetValue(tpid, out levels) && levels.TryGetValue(lvl, out gold) ? gold : 0;
+        }
+
+        /// <summary>
+        /// A piece in the bag or worn.
+        /// </summary>
+        public BagItem Piece(Role role, uint id)
+        {
+            return Find(role, id) ?? role.equip.FirstOrDefault(w => w.id == id);
+        }
+
+        /// <summary>
+        /// Raises the piece's strengthen level by one for the gold of the next level; the gold paid, or a result code
+        /// below 0 (no such piece or level, too little gold).
+        /// </summary>
+        public long Strengthen(Role role, uint id)
+        {
+            BagItem piece = Piece(role, id);
+            uint gold = piece == null ? 0 : ForgeGold(piece.tpid, piece.flvl + 1);
+            if (gold == 0)
+                return ERR_REFUSED;
+            if (role.gold < gold)
+                return ERR_NO_GOLD;
+            role.gold -= gold;
+            piece.flvl++;
+            return gold;
         }
     }
 }

@@ -31,6 +31,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
         run.Passed(0);
         run.Passed(1);
     }
+
+    [Fact]
+    public void TheForgeStrengthensTheWornPieceForTheGoldOfEachLevel()
+    {
+        run.Passed(2);
+    }
 }
 
 namespace ServerStandIn
@@ -79,6 +85,21 @@ namespace ServerStandIn
             }
             Assert.Equal(World.ERR_BAG_FULL, world.TakeOff(role, role.equip[0].id));
             Assert.Single(role.equip);
+        }
+
+        [Fact]
+        public void StrengthenTakesTheNextLevelsGoldAndStopsAtTooLittleGoldOrTheLastLevel()
+        {
+            BagItem sword = role.equip[0];
+            role.gold = 250;
+            Assert.Equal(100, world.Strengthen(role, sword.id));
+            Assert.Equal(World.ERR_NO_GOLD, world.Strengthen(role, sword.id));
+            Assert.Equal(1u, sword.flvl);
+            Assert.Equal(150u, role.gold);
+            Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, role.bag[0].id));
+            role.gold = 100000;
+            sword.flvl = 13;
+            Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, sword.id));
         }
     }
 }

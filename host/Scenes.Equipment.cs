@@ -1,0 +1,70 @@
+// The equipment screens' prefabs (the forge): what the code looks up or binds beyond the engine's placeholder.
+using UnityEngine;
+
+namespace Host
+{
+    public partial class Scenes
+    {
+        partial void RegisterEquipment()
+        {
+            EngineHost.RegisterPrefab("Pad_Forge", ForgeScreen);
+        }
+
+        /// <summary>
+        /// A cell of the bag's cell prefab under the parent.
+        /// </summary>
+        static GuiBagItem Cell(Transform parent, string name)
+        {
+            GuiBagItem cell = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), parent);
+            cell.gameObject.name = name;
+            return cell;
+        }
+
+        /// <summary>
+        /// The forge's prefab: its pages' tabs (group 204), the cell template of its two lists (worn and carried
+        /// equipment, made by the editor's "creatBag" menu), the strengthen page's piece (cell and name), level,
+        /// stars, attributes, materials and button, the slot strengthen's rows (NewStrengthen, on its page), and the
+        /// label rows that its Awake fills.
+        /// </summary>
+        static void ForgeScreen(GameObject prefab)
+        {
+            ForgePanel forge = prefab.GetComponent<ForgePanel>();
+            GameObject tabs = Child(prefab, "tabs");
+            forge.toggleBtnStrengthen = Toggle(tabs, "BtnNewStrengthen", 204, false, forge.SwitchToggle);
+            forge.toggleBtnStars = Toggle(tabs, "BtnStars", 204, false, forge.SwitchToggle);
+            forge.toggleBtnInlay = Toggle(tabs, "BtnInlay", 204, false, forge.SwitchToggle);
+            forge.toggleBtnAttached = Toggle(tabs, "BtnAttached", 204, false, forge.SwitchToggle);
+            forge.toggleBtnPetChange = Toggle(tabs, "BtnPetChange", 204, false, forge.SwitchToggle);
+            forge.toggleBtnEquipmentAttSoul = Toggle(tabs, "BtnEquipmentAttSoul", 204, false, forge.SwitchToggle);
+            foreach (GameObject page in new[] { forge.PanelStrengthen, forge.PanelStars, forge.PanelStarTrans, forge.PanelInlay, forge.PanelAttached, forge.PanelPetChange, forge.PanelEquipmentAttSoul, forge.PanelEecoverySoul })
+                page.SetActive(false);
+
+            forge.templateBg = Cell(prefab.transform, "templateBg");
+            forge.templateBg.gameObject.SetActive(false);
+            forge.tfList1BagItems.gameObject.AddComponent<UIScrollView>();
+            forge.creatBag();
+
+            Cell(forge.strengItemTf, "item");
+            Child(Label(forge.strengItemTf.gameObject, "name").gameObject, "bg").AddComponent<UISprite>();
+            Labels(forge.goStrenLevelUp, "level", 2);
+            for (int i = 0; i < 13; i++)
+                Child(forge.goStrenStars, "star_" + i).AddComponent<UISprite>();
+            Labels(forge.goStrenAttChange, "att", 4);
+            for (int i = 0; i < 3; i++)
+                Cell(forge.goStrenNeed.transform, "need_" + i);
+            Button(forge.PanelStars, "btn_strengthen", forge.OnClickStrengthen);
+
+            forge.uilabel = Labels(prefab, "uilabel", 2);
+            forge.bagTitleLabel = Labels(prefab, "bagTitleLabel", 2);
+            forge.Attachedlabel = Labels(prefab, "Attachedlabel", 10);
+            forge.transItems = new[] { Cell(prefab.transform, "transItem_0"), Cell(prefab.transform, "transItem_1") };
+            forge.transItemName = Labels(prefab, "transItemName", 2);
+            forge.transAtt = Labels(prefab, "transAtt", 2);
+
+            NewStrengthen slots = forge.newStrengthen;
+            slots.transform.parent = forge.PanelStrengthen.transform;
+            slots.arrows = Objects(slots.gameObject, "arrow", 10);
+            slots.scores = Labels(slots.gameObject, "score", 10);
+        }
+    }
+}
