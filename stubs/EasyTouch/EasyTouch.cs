@@ -1,5 +1,6 @@
 // Stand-in for the EasyTouch touch-input plug-in (the ETC joystick and EasyTouch's touch events).
-// There is no touch screen here: listeners are kept, but no touch ever raises them.
+// There is no touch screen here: listeners are kept, and only a host raises the joystick's events (Invoke), as a
+// finger on the stick would.
 using System;
 using UnityEngine;
 
@@ -49,6 +50,11 @@ public class ETCEvent
     {
         listeners -= call;
     }
+
+    public void Invoke()
+    {
+        if (listeners != null) listeners();
+    }
 }
 
 /// <summary>A joystick event's listeners, which take the event's value.</summary>
@@ -64,5 +70,10 @@ public class ETCEvent<T>
     public void RemoveListener(Action<T> call)
     {
         listeners -= call;
+    }
+
+    public void Invoke(T value)
+    {
+        if (listeners != null) listeners(value);
     }
 }
