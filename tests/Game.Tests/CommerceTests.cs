@@ -1,0 +1,54 @@
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// The commerce jobs, as the example script (host/examples/Commerce.txt) types them against the server stand-in: the
+/// script runs once, and each job's test checks the commands of its part ("# N." and what follows) did what they say.
+/// </summary>
+[Collection("Engine")]
+public class CommerceTests : IClassFixture<CommerceTests.Run>
+{
+    public class Run : ExampleScript
+    {
+        /// <summary>The game's log of the run (where the platform's payment stand-in says how it answered).</summary>
+        public readonly string log;
+
+        public Run() : this(Path.GetTempFileName())
+        {
+        }
+
+        Run(string logFile) : base("Commerce.txt", "--log", logFile)
+        {
+            log = File.ReadAllText(logFile);
+            File.Delete(logFile);
+        }
+    }
+
+    readonly Run run;
+
+    public CommerceTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void TheShopSellsForIngotsAndRefusesTooFewOnce()
+    {
+        run.Passed(0);
+        run.Passed(1);
+    }
+
+    [Fact]
+    public void TheLotteryDrawsForIngotsIntoThePrizeStoreAndItsPrizesGoToTheBag()
+    {
+        run.Passed(2);
+    }
+
+    [Fact]
+    public void APaymentStaysUnpaidAndGrantsNothing()
+    {
+        run.Passed(3);
+        Assert.Contains("payment unpaid: {\"roleID\":\"1\",\"itemID\":\"1\"", run.log);
+        Assert.DoesNotContain("payment paid", run.log);
+    }
+}
