@@ -10,6 +10,7 @@ namespace Host
         {
             EngineHost.RegisterPrefab("Pad_OnlineShop", ShopScreen);
             EngineHost.RegisterPrefab("Pad_Lottery", LotteryScreen);
+            EngineHost.RegisterPrefab("Pad_GiftPad", GiftScreen);
         }
 
         /// <summary>
@@ -104,6 +105,57 @@ namespace Host
             lottery.tipPanel.SetActive(false);
             UIToolWareHouse store = Wire(lottery.ToolWareHouse);
             Button(store.gameObject, "btn_takeall", store.RemoveAlltoBagItem);
+        }
+
+        /// <summary>
+        /// The gift bag's prefab: its left tabs (Login, Active, GetBack, ActiveItem, Q&A in group 311), the sign-in
+        /// page (a cell for each day of a month, today's "sign in" label under its cell's background, the six boxes of
+        /// signed-day awards) and the gift-code page (its code input and its exchange button).
+        /// </summary>
+        static void GiftScreen(GameObject prefab)
+        {
+            Pad_GiftBag gift = prefab.GetComponent<Pad_GiftBag>();
+            GameObject tabs = Child(prefab, "Toggles");
+            string[] tabNames = { "Login", "Active", "GetBack", "ActiveItem", "Q&A" };
+            gift.Toggles = new GameObject[5];
+            for (int i = 0; i < 5; i++)
+            {
+                UnityEngine.Object.DestroyImmediate(prefab.transform.Find(i == 4 ? "QuestionToggle" : tabNames[i]).gameObject);
+                gift.Toggles[i] = Toggle(tabs, tabNames[i], 311, false, gift.LeftOptionValueChanged).gameObject;
+            }
+            gift.Login = gift.Toggles[0].GetComponent<UIToggle>();
+            gift.Active = gift.Toggles[1].GetComponent<UIToggle>();
+            gift.GetBack = gift.Toggles[2].GetComponent<UIToggle>();
+            gift.ActiveItem = gift.Toggles[3].GetComponent<UIToggle>();
+            gift.QuestionToggle = gift.Toggles[4].GetComponent<UIToggle>();
+            gift.leftTitle = Labels(prefab, "leftTitle", 10);
+            gift.dayCount = Labels(prefab, "dayCount", 6);
+            gift.TipsRed = Objects(prefab, "TipsRed", 1);
+            gift.BoxEffect = Objects(prefab, "BoxEffect", 6);
+            gift.LoginItems = new UIButton[6];
+            for (int i = 0; i < 6; i++)
+                gift.LoginItems[i] = Child(gift.LoginContent, "LoginItem_" + i).AddComponent<UIButton>();
+            UILabel signLabel = Label(gift._signInButton, "Label");
+            gift.GiftChilds = new GiftChildCtr[31];
+            SignIn sign = gift._signInButton.AddComponent<SignIn>();
+            sign._numLabel = new UILabel[31];
+            for (int i = 0; i < 31; i++)
+            {
+                GameObject day = Child(gift.LoginContent, "day_" + i);
+                GiftChildCtr cell = day.AddComponent<GiftChildCtr>();
+                cell.LoginItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), day.transform);
+                cell._signIn = sign;
+                Wire(cell);
+                sign._numLabel[i] = cell.buqian = Label(cell.labbg, "buqian");
+                UIButtonMessage click = day.AddComponent<UIButtonMessage>();
+                click.functionName = "ClickMessage";
+                gift.GiftChilds[i] = cell;
+            }
+            sign._butLabel = signLabel;
+            gift._signInButton.AddComponent<UIButton>().onClick.Add(new EventDelegate(sign.Sign));
+            UnityEngine.Object.DestroyImmediate(gift.ActivationCode.gameObject);
+            gift.ActivationCode = Input(gift.ActiveItemPage, "ActivationCode");
+            Button(gift.ActiveItemPage, "btn_exchange", gift.onExBtnClk);
         }
 
         /// <summary>

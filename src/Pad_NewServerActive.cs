@@ -368,7 +368,7 @@ public partial class Pad_NewServerActive : PadBase
 	/// The private bool and int arrays below start as null and are never set by the inspector.
 	/// Whatever reads them must allocate them first.
 	/// </summary>
-	private bool[] ChargeBackContent1_Btnreds;
+	private bool[] ChargeBackContent1_Btnreds = new bool[4];
 
 	private int[] SevenDayTipsTable;
 
@@ -392,7 +392,7 @@ public partial class Pad_NewServerActive : PadBase
 
 	private int showchargered;
 
-	private int[] ChargeTipsTable;
+	private int[] ChargeTipsTable = new int[6];
 
 	public Transform logGiftPanent;
 

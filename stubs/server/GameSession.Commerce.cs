@@ -26,6 +26,12 @@ namespace ServerStandIn
                 case c2s_trans_repo_itm m:
                     OnTakeFromTempStore(m);
                     break;
+                case c2s_award m when m.tp == 1 || m.tp == 16:
+                    OnAward(m);
+                    break;
+                case c2s_fetch_itm_card m:
+                    OnGiftCode(m);
+                    break;
                 default:
                     handled = false;
                     break;
@@ -86,6 +92,48 @@ namespace ServerStandIn
                 return;
             }
             Send(new s2c_trans_repo_itm_res { item_id = m.item_id, repotp = 1 });
+        }
+
+        /// <summary>
+        /// The awards' state (tp 1: this month's signed days; no day awards fetched) and today's sign-in (tp 16 subtp 2:
+        /// the day signed, refused once signed).
+        /// </summary>
+        void OnAward(c2s_award m)
+        {
+            s2c_award_res res = new s2c_award_res();
+            res.tp = m.tp;
+            if (m.tp == 1)
+            {
+                res.day_awd = new msg_day_awd { fetched = new List<uint>(), fetched_vip = new List<uint>() };
+                res.signin_awd = new msg_signin_awd { signday = _world.SignedDays(_role), fetched = new List<uint>() };
+            }
+            else
+            {
+                int day = m.subtp == 2 ? _world.SignIn(_role) : World.ERR_REFUSED;
+                if (day < 0)
+                {
+                    Error(day);
+                    return;
+                }
+                res.signday = (uint)day;
+            }
+            Send(res);
+        }
+
+        /// <summary>
+        /// A gift code: its items into the bag, or refused.
+        /// </summary>
+        void OnGiftCode(c2s_fetch_itm_card m)
+        {
+            List<BagItem> items = _world.RedeemCode(_role, m.cardid);
+            if (items == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            s2c_item_change change = new s2c_item_change();
+            change.add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo()));
+            Send(change);
         }
     }
 }

@@ -166,5 +166,52 @@ namespace ServerStandIn
             role.bag.Add(item);
             return true;
         }
+
+        readonly Dictionary<Role, List<DateTime>> _signedDays = new Dictionary<Role, List<DateTime>>();
+        readonly Dictionary<Role, HashSet<string>> _usedCodes = new Dictionary<Role, HashSet<string>>();
+
+        /// <summary>
+        /// The days of this month that the role signed in on (the server's local date, as the client reads its time).
+        /// </summary>
+        public List<uint> SignedDays(Role role)
+        {
+            DateTime today = DateTime.Now.Date;
+            List<DateTime> days;
+            return _signedDays.TryGetValue(role, out days)
+                ? days.Where(d => d.Year == today.Year && d.Month == today.Month).Select(d => (uint)d.Day).ToList()
+                : new List<uint>();
+        }
+
+        /// <summary>
+        /// Today's sign-in: the day of the month, or a result code below 0 when the role signed in today already.
+        /// </summary>
+        public int SignIn(Role role)
+        {
+            DateTime today = DateTime.Now.Date;
+            List<DateTime> days;
+            if (!_signedDays.TryGetValue(role, out days))
+                _signedDays[role] = days = new List<DateTime>();
+            if (days.Contains(today))
+                return ERR_REFUSED;
+            days.Add(today);
+            return today.Day;
+        }
+
+        /// <summary>
+        /// A gift code of the settings (giftCodes) gives its items to the role once; the new stacks, or null for a code
+        /// that is not one, one the role used already, or a bag without room for them all.
+        /// </summary>
+        public List<BagItem> RedeemCode(Role role, string code)
+        {
+            List<Settings.Stack> gift;
+            HashSet<string> used;
+            if (!_usedCodes.TryGetValue(role, out used))
+                _usedCodes[role] = used = new HashSet<string>();
+            if (code == null || settings.giftCodes == null || !settings.giftCodes.TryGetValue(code, out gift) || used.Contains(code)
+                || role.bag.Count + gift.Count > settings.bagSize)
+                return null;
+            used.Add(code);
+            return gift.Select(g => AddItem(role, g.tpid, g.cnt)).ToList();
+        }
     }
 }

@@ -27,6 +27,8 @@ namespace ServerStandIn
         public List<ServerEntry> servers;
         public List<Announcement> announcement;
         public NewRole newRole;
+        /// <summary>The gift codes and the items each gives (once to a role).</summary>
+        public Dictionary<string, List<Stack>> giftCodes;
 
         public class ServerEntry
         {

@@ -45,6 +45,12 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheGiftBagSignsInForTheDayAndRedeemsAGiftCodeOnce()
+    {
+        run.Passed(4);
+    }
+
+    [Fact]
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
         run.Passed(3);

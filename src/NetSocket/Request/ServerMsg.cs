@@ -395,7 +395,7 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			cardid = buff.read_str();
 			return this;
 		}
 	}

@@ -198,6 +198,71 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			this.tp = buff.read_uint(6);
+			if (this.tp == 3u)
+			{
+				if (buff.read_bool())
+					this.cid = (int)buff.read_uint(24);
+				if (buff.read_bool())
+					this.bslvl = new Cross.Variant(buff.read_bool());
+				this.lw = buff.read_uint(1);
+				this.begin_idx = buff.read_uint(8);
+				this.end_idx = buff.read_uint(8);
+			}
+			if (this.tp == 4u)
+			{
+				this.awd = buff.read_bool();
+				if (buff.read_bool())
+					this.cid = (int)buff.read_uint(24);
+			}
+			if (this.tp == 5u || this.tp == 14u || this.tp == 18u)
+				this.id = buff.read_uint(8);
+			if (this.tp == 6u)
+			{
+				this.day = buff.read_uint(6);
+			}
+			if (this.tp == 7u || this.tp == 8u || this.tp == 25u || this.tp == 26u || this.tp == 27u)
+				this.ltpid = buff.read_uint(12);
+			if (this.tp == 10u)
+			{
+				this.recallexp_idx = buff.read_uint(2);
+				this.recalltp = buff.read_uint(2);
+				this.ybget = buff.read_uint(1);
+			}
+			if (this.tp == 12u)
+			{
+				this.lvl = buff.read_uint(2);
+				this.gid = buff.read_uint(2);
+			}
+			if (this.tp == 13u)
+			{
+				this.finger = buff.read_uint(2);
+				this.ybwin = buff.read_bool();
+			}
+			if (this.tp == 15u)
+				this.maxid = buff.read_uint(24);
+			if (this.tp == 16u)
+			{
+				this.subtp = buff.read_uint(3);
+				if (this.subtp == 1u)
+					this.scnt = buff.read_uint(5);
+				if (this.subtp == 3u)
+					this.anewday = buff.read_uint(5);
+			}
+			if (this.tp == 22u)
+				this.awdid = buff.read_uint(5);
+			if (this.tp == 23u)
+				this.misid = buff.read_uint(16);
+			if (this.tp == 24u)
+				this.mapid = buff.read_uint(12);
+			if (this.tp == 28u)
+				this.id = buff.read_uint(5);
+			if (this.tp == 29u || this.tp == 30u)
+			{
+				this.ltpid = buff.read_uint(12);
+				if (buff.read_bool())
+					this.cid = (int)buff.read_uint(24);
+			}
 			return this;
 		}
 	}
