@@ -85,11 +85,12 @@ namespace Host
         }
 
         /// <summary>
-        /// The system screen's prefab: its change-role button.
+        /// The system screen's prefab: its change-role and rename buttons.
         /// </summary>
         static void SystemScreen(GameObject prefab)
         {
             Button(prefab, "btn_changerole", prefab.GetComponent<pad_system>().OnClickChangeRole);
+            Button(prefab, "btn_changename", prefab.GetComponent<pad_system>().OnClickChangeName);
         }
 
         /// <summary>
@@ -102,6 +103,9 @@ namespace Host
             bag.goAttributePanel.SetActive(false);
             bag.creatBag();
             Button(prefab, "btn_arrange", bag.OnClickBtnArrange);
+            // The tabs by kind of item: all, equipment.
+            Toggle(prefab, "BtnAll", 202, true, bag.SwitchToggleShowItemByType);
+            Toggle(prefab, "BtnEquipment", 202, false, bag.SwitchToggleShowItemByType);
         }
 
         /// <summary>
@@ -110,17 +114,23 @@ namespace Host
         static void MainScreen(GameObject prefab)
         {
             Pad_MainGUI main = prefab.GetComponent<Pad_MainGUI>();
-            main.FirstIcons = Objects(prefab, "FirstIcons", 14);
-            main.IconAllBtn = Objects(prefab, "IconAllBtn", 23);
+            main.FirstIcons = Objects(prefab, "FirstIcons", "Treasure Hunt", "Welfare", "Activities", "Dungeons", "Market",
+                "Festival", "New Server", "First Top-up", "Shop", "Lottery", "", "Web Shop", "Rebates", "Events", "Seven-Day Goals");
+            main.IconAllBtn = Objects(prefab, "IconAllBtn", "Bag", "Skills", "Cloak", "Forge", "Compose", "Merits", "Pets", "Partner",
+                "", "Clan", "Friends", "Rankings", "Shield", "Cloak Exchange", "System", "Class Change", "Rebirth", "Mail",
+                "Legend Forge", "Divine Feather", "Cross-Server", "Facebook", "Promotions");
             main.ArrButton = Objects(prefab, "ArrButton", 7);
             main.MessageRedPoint = Objects(prefab, "MessageRedPoint", 11);
             main.SelfRedPoint = Objects(prefab, "SelfRedPoint", 13);
             // The collect shortcut's button.
             Child(main.CollectIcon, "button");
             // The mission track's first row (the main line).
-            Wire(Child(main._taskList, "missionTemplate").AddComponent<missionTemplate>());
+            GameObject track = Child(main._taskList, "missionTemplate");
+            Wire(track.AddComponent<missionTemplate>());
+            track.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickMain));
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
+            MainScreenCombat(main);
         }
 
         /// <summary>
@@ -131,6 +141,18 @@ namespace Host
             GameObject[] objects = new GameObject[n];
             for (int i = 0; i < n; i++)
                 objects[i] = Child(parent, name + "_" + i);
+            return objects;
+        }
+
+        /// <summary>
+        /// Buttons named NAME_0.., each with its caption on a label (none when empty).
+        /// </summary>
+        static GameObject[] Objects(GameObject parent, string name, params string[] captions)
+        {
+            GameObject[] objects = Objects(parent, name, captions.Length);
+            for (int i = 0; i < captions.Length; i++)
+                if (captions[i].Length > 0)
+                    Label(objects[i], "Label").text = captions[i];
             return objects;
         }
 
@@ -547,9 +569,12 @@ namespace Host
             tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
             tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
             ShopTips(tips);
-            // An item's and an equipment's tip show the item in a cell of the bag's cell prefab.
+            // An item's and an equipment's tip show the item in a cell of the bag's cell prefab; the wear button's label.
             foreach (UIToolTipBase tip in new[] { tips.ToolTipItem, tips.ToolTipEquip })
             {
+                Label(tip.ButtonPutOnEquipment, "lab");
+                tip.pfLeft.AddComponent<UILabel>();
+                tip.pfRight.AddComponent<UILabel>();
                 UnityEngine.Object.DestroyImmediate(tip.guiBagItem.gameObject);
                 tip.guiBagItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), tip.transform);
             }
