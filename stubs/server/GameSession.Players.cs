@@ -74,7 +74,7 @@ namespace ServerStandIn
             attr.mp = attr.max_mp = (int)_world.settings.newRole.mp;
             info.rev = _role.last;
             info.eqp = new List<EquipInfo>();
-            foreach (Settings.Worn worn in _role.equip)
+            foreach (BagItem worn in _role.equip)
                 info.eqp.Add(new EquipInfo { tpid = worn.tpid });
             return info;
         }
