@@ -74,6 +74,8 @@ namespace Host
             Toggle(package, "select", 0, false, null);
             Ybprefab packageCell = package.AddComponent<Ybprefab>();
             packageCell.giftPackageItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), package.transform);
+            // The first-recharge bonus, shown (with its holder) only when there is one.
+            packageCell.GiftYbLabel = Label(Child(package, "GiftYb"), "GiftYbLabel");
             Wire(packageCell);
             package.AddComponent<UIButton>().onClick.Add(new EventDelegate(packageCell.OnClickThis));
             package.SetActive(false);

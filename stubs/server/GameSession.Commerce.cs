@@ -32,6 +32,22 @@ namespace ServerStandIn
                 case c2s_fetch_itm_card m:
                     OnGiftCode(m);
                     break;
+                case c2s_ply_msg m when m.tp == 28 && m.subtp == 7:
+                    // The goods' daily counts left: the market table has no goods of a daily limit.
+                    Send(new s2c_ply_msg { tp = 28, subtp = 7 });
+                    break;
+                case c2s_ply_msg m when m.tp == 108:
+                    // The recharge amounts whose first-recharge gift was had: no payment was ever made.
+                    Send(new s2c_ply_msg { tp = 108, first_recharge_infos = new List<first_recharge>() });
+                    break;
+                case c2s_ply_msg m when m.tp == 109:
+                    // The recharge gift packs' counts left: none of a limit.
+                    Send(new s2c_ply_msg { tp = 109, yb_change_items = new List<yb_change_item>() });
+                    break;
+                case c2s_get_vip m:
+                    // The role's VIP state: none (nothing was ever paid).
+                    Send(new s2c_get_vip_res { vip = 0 });
+                    break;
                 default:
                     handled = false;
                     break;

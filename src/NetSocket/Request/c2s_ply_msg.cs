@@ -1287,7 +1287,7 @@ namespace NetSocket.Request{
 				return ms.OutByte();
 			}
 			/// <summary>
-			/// The server's side: tp, and what writebyte puts after it for the rename (1) and the pet breeder (31).
+			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31) and the level's queries (28: subtp).
 			/// </summary>
 			public override Iclient_requst readbyte(BitsArray buff)
 			{
@@ -1300,6 +1300,8 @@ namespace NetSocket.Request{
 					if (subtp == 2)
 						level = buff.read_uint(6);
 				}
+				else if (tp == 28)
+					subtp = buff.read_uint(4);
 				return this;
 			}
 		};

@@ -34,7 +34,21 @@ namespace NetSocket.Request
 		public	override byte[] writebyte()
 		{
 			base.writebyte();
-			return ms.OutByte();
+			// The head of what readbyte reads, each behind its presence bit: expiry, total cost, growth, the
+			// compensation taken and the level; the award lists after them are left off.
+			BitsArray ba = new BitsArray();
+			ba.write_bool(true);
+			ba.write_bool(vip_is_expire);
+			ba.write_bool(true);
+			ba.write_uint(total_cost_yb, 32);
+			ba.write_bool(true);
+			ba.write_uint(vip_grow_val, 32);
+			ba.write_bool(true);
+			ba.write_uint(tcyb, 32);
+			ba.write_bool(vip > -9999999);
+			if (vip > -9999999)
+				ba.write_uint((uint)vip, 4);
+			return msg_bits.pack_rpc(46, ba);
 		}
 		public	override Iclient_requst	readbyte(BitsArray buff)
 		{

@@ -331,6 +331,25 @@ namespace NetSocket.Request
                     }
                 }
             }
+            else if (tp == 28)
+            {
+                // Subtp 7 (the goods' daily counts) with no list: no goods of a daily limit.
+                ba.write_uint(subtp, 4);
+            }
+            else if (tp == 108 || tp == 109)
+            {
+                ba.write_uint((uint)(tp == 108 ? (first_recharge_infos?.Count ?? 0) : (yb_change_items?.Count ?? 0)), 10);
+                foreach (first_recharge f in first_recharge_infos ?? new List<first_recharge>())
+                {
+                    ba.write_uint(f.id, 32);
+                    ba.write_uint(f.flag, 2);
+                }
+                foreach (yb_change_item y in yb_change_items ?? new List<yb_change_item>())
+                {
+                    ba.write_uint(y.tpid, 16);
+                    ba.write_uint(y.cnt, 16);
+                }
+            }
             return msg_bits.pack_rpc(255, ba);
         }
 
