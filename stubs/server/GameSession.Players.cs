@@ -75,7 +75,7 @@ namespace ServerStandIn
             info.rev = _role.last;
             info.eqp = new List<EquipInfo>();
             foreach (BagItem worn in _role.equip)
-                info.eqp.Add(new EquipInfo { tpid = worn.tpid });
+                info.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));
             return info;
         }
 
