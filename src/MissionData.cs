@@ -59,14 +59,22 @@ public class MissionData
 
     /// <summary>
     /// A taken mission as the track and the mission acts read it: its id, the server's record
-    /// (data: kills, collected...), whether its goals are met (isComplete: nothing left, cntleft 0)
+    /// (data: what is left, the kills), whether its goals are met (isComplete: nothing left, cntleft 0)
     /// and (configdata) which config it follows.
     /// </summary>
     private static Variant AcceptedRecord(misacept mis)
     {
         Variant rec = new Variant();
         rec["misid"] = mis.misid;
-        rec["data"] = cfg_root_base.ObjToVariant(mis);
+        Variant data = new Variant();
+        data["cntleft"] = mis.cntleft;
+        Variant km = new Variant();
+        for (int i = 0; mis.km != null && i < mis.km.Count; i++)
+        {
+            km.pushBack(APP.createGroup("monid", mis.km[i].monid, "cnt", mis.km[i].cnt));
+        }
+        data["km"] = km;
+        rec["data"] = data;
         rec["isComplete"] = mis.cntleft == 0;
         rec["configdata"] = APP.createGroup("misid", mis.misid, "camp", PlayerManager.characterInfo.camp);
         return rec;

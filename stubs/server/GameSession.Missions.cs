@@ -233,6 +233,7 @@ namespace ServerStandIn
                     change.add.Add((EquipInfo)Info(item, new EquipInfo()));
             }
             Send(change);
+            AddExp(conf.exp);
             res.res = World.OK;
             Send(res);
         }
