@@ -136,6 +136,9 @@ namespace ServerStandIn
             res.line = 1;
             res.crttm = role.crtm;
             res.user_name = _account.name;
+            res.vip = _world.Vip(role);
+            res.pet_breeder_lvl = CharacterOf(role).petLevel;
+            res.pet_breeder_pt = CharacterOf(role).petPoints;
             res.new_flvl = new List<msg_strengthen_lv>();
             res.eqp = new List<EquipInfo>();
             foreach (BagItem worn in role.equip)
