@@ -1,5 +1,5 @@
-// What the combat jobs' prefabs hold beyond the engine's placeholder (see Scenes.cs): the main screen's skill bar and
-// its auto-fight button, the head texts' numbers.
+// What the combat jobs' prefabs and the world's tips hold beyond the engine's placeholder (see Scenes.cs): the main
+// screen's skill bar and its auto-fight button, the head texts' numbers, the death tip's buttons.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -27,6 +27,15 @@ namespace Host
                 hud.HeadwordPrefabs.Add(Resources.Load<UILabel>("HeadWord" + usage).gameObject);
                 hud.CurveList.Add(new HeadWordsCurve());
             }
+        }
+
+        /// <summary>
+        /// The death tip's two buttons: revive here (sure) and back to town (cancel).
+        /// </summary>
+        static void DeathTip(UIToolDeathTip tip)
+        {
+            Button(tip.gameObject, "btn_sure", tip.OnClickSure);
+            Button(tip.gameObject, "btn_cancel", tip.OnClickCancel);
         }
 
         /// <summary>

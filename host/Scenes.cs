@@ -546,6 +546,7 @@ namespace Host
             }
             tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
             tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
+            DeathTip(tips.ToolDeathTip);
             ShopTips(tips);
             // An item's and an equipment's tip show the item in a cell of the bag's cell prefab.
             foreach (UIToolTipBase tip in new[] { tips.ToolTipItem, tips.ToolTipEquip })

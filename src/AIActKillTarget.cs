@@ -27,9 +27,9 @@ public class AIActKillTarget : BaseAI
             return true;
         }
 
-        // The target is only looked up again when the current one is missing or differs, so an
-        // unchanged target costs nothing per tick.
-        if (PlayController.Instance.components.skillmgr.target == null || PlayController.Instance.components.skillmgr.target.IID != _iid)
+        // The target is only looked up again when the current one is missing, differs or has died,
+        // so a living unchanged target costs nothing per tick.
+        if (PlayController.Instance.components.skillmgr.target == null || PlayController.Instance.components.skillmgr.target.IID != _iid || !PlayController.Instance.components.skillmgr.target.IsValid())
         {
             BaseController mon = PlayerManager.Instance.get_Character_by_iid(_iid);
             if (mon == null || !mon.IsValid())

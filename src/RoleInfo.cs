@@ -355,6 +355,11 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
         {
             GUIManager.MainGUIPanel.UpdateRoleValue();
         }
+        // The hit shows on the player as on the others: its numbers, and its death.
+        if (msg.hpchange != null && PlayController.Instance != null && PlayController.Instance.components.health != null)
+        {
+            PlayController.Instance.components.health.OnHpChange(msg.hpchange);
+        }
     }
 
     public void UpdateVaules(s2c_self_attchange msg)

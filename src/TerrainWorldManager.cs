@@ -215,11 +215,12 @@ public class TerrainWorldManager : MonoBehaviour
     }
     public void MapChangeInitPanel()
     {
-        // Shop, market and mail requests go out only on the first map change after setItemInfo;
-        // the main panel opens every time.
+        // The settings, and the shop, market and mail requests, go out only on the first map change
+        // after setItemInfo; the main panel opens every time.
         if (initItemInfo)
         {
             initItemInfo = false;
+            GameDataManager.systemData.InitSystemSet();
             this.AskItemInfo();
             AskMarketInfo();
             InitMails();

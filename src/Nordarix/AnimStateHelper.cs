@@ -237,6 +237,12 @@ namespace Nordarix
 
         private void Update()
         {
+            // An attack whose time is over ends as its clip would: the character stands again.
+            if (_attackEnd > 0 && !IsInAttacking() && _bc != null && _bc.ObState == ObjectState.Attack)
+            {
+                UpdateCurrState();
+                _bc.ObState = ObjectState.Idel;
+            }
             if (!_shifting || _bc == null || _bc.CacheTrans == null)
             {
                 return;

@@ -33,6 +33,9 @@ namespace ServerStandIn
                 case c2s_get_conf _:
                     OnQuickbar();
                     break;
+                case c2s_get_vip _:
+                    Send(new s2c_get_vip_res { vip = 0 });
+                    break;
                 case c2s_cast_target_skill m:
                     OnCast(m.sid, m.to_iid);
                     break;
@@ -119,16 +122,16 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A cast of one of the role's skills at a monster of its map (to_iid 0: at nothing): the answer with its cost
-        /// and cooldown, then the monster's hp change; at 0 it dies.
+        /// A cast of one of the role's skills at a monster of its map: the answer with its cost and cooldown, then the
+        /// monster's hp change; at 0 it dies. A cast at nothing, or at a monster that is dead or gone, hits nothing.
+        /// The dead, and a skill that is not the role's or costs more mana than it has, are refused.
         /// </summary>
         void OnCast(uint sid, uint toIid)
         {
             SkillConf skill = _world.Skill(sid);
             Monster mon = _world.MonsterOf(_role.map, toIid);
             s2c_cast_skill_res res = new s2c_cast_skill_res();
-            bool refused = _hp == 0 || skill == null || (skill.carr != 0 && skill.carr != _role.carr) || skill.plv > _role.level
-                || (toIid != 0 && (mon == null || mon.hp == 0)) || skill.mp > _mp;
+            bool refused = _hp == 0 || skill == null || (skill.carr != 0 && skill.carr != _role.carr) || skill.plv > _role.level || skill.mp > _mp;
             res.res = refused ? World.ERR_NO_TARGET : World.OK;
             res.sid = sid;
             if (!refused)
@@ -138,7 +141,7 @@ namespace ServerStandIn
                 res.cdtm = skill.cd;
             }
             Send(res);
-            if (refused || mon == null)
+            if (refused || mon == null || mon.hp == 0)
                 return;
             uint dmg = Math.Min(mon.hp, World.Damage(skill, _world.Attack(_role), mon.conf.def, _roll));
             mon.hp -= dmg;
@@ -184,7 +187,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Experience for the role: each level's need (the level table) that it fills is a level up, shown with the
-        /// new maxima; what is left over is the new level's experience. A level the table lacks ends the rise.
+        /// new maxima, hp and mp full; what is left over is the new level's experience. A level the table lacks ends
+        /// the rise.
         /// </summary>
         void AddExp(long exp)
         {

@@ -34,7 +34,16 @@ namespace NetSocket.Request
 		public	override byte[] writebyte()
 		{
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			// Only the level, when it is sent; the rest is left out.
+			ba.write_bool(false);
+			ba.write_bool(false);
+			ba.write_bool(false);
+			ba.write_bool(false);
+			ba.write_bool(vip > -9999999);
+			if (vip > -9999999)
+				ba.write_uint((uint)vip, 4);
+			return msg_bits.pack_rpc(46, ba);
 		}
 		public	override Iclient_requst	readbyte(BitsArray buff)
 		{
