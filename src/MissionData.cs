@@ -58,11 +58,24 @@ public class MissionData
     }
 
     /// <summary>
-    /// A taken mission as kept: the server's record, and (configdata) which config it follows.
+    /// A taken mission as the track and the mission acts read it: its id, the server's record
+    /// (data: what is left, the kills), whether its goals are met (isComplete: nothing left, cntleft 0)
+    /// and (configdata) which config it follows.
     /// </summary>
     private static Variant AcceptedRecord(misacept mis)
     {
-        Variant rec = cfg_root_base.ObjToVariant(mis);
+        Variant rec = new Variant();
+        rec["misid"] = mis.misid;
+        Variant data = new Variant();
+        data["cntleft"] = mis.cntleft;
+        Variant km = new Variant();
+        for (int i = 0; mis.km != null && i < mis.km.Count; i++)
+        {
+            km.pushBack(APP.createGroup("monid", mis.km[i].monid, "cnt", mis.km[i].cnt));
+        }
+        data["km"] = km;
+        rec["data"] = data;
+        rec["isComplete"] = mis.cntleft == 0;
         rec["configdata"] = APP.createGroup("misid", mis.misid, "camp", PlayerManager.characterInfo.camp);
         return rec;
     }
@@ -110,7 +123,7 @@ public class MissionData
 
     public void mis_data_modify(s2c_mis_data_modify msg)
     {
-        RefreshTrack();
+        accept_mis_res(msg.mis);
     }
 
     private void RefreshTrack()
@@ -313,13 +326,17 @@ public class MissionData
     }
 
     /// <summary>
-    /// 0 not taken, 1 taken, 2 done.
+    /// 0 not taken, 1 taken, MisState.Argee taken with its goals met, MisState.Complete handed in.
     /// </summary>
     public int get_mis_state(uint misid)
     {
         if (is_mis_complete((int)misid))
         {
-            return 2;
+            return (int)MisState.Complete;
+        }
+        if (is_attchk_commit_mis(misid))
+        {
+            return (int)MisState.Argee;
         }
         return is_accepted_mis(misid) ? 1 : 0;
     }
@@ -404,9 +421,13 @@ public class MissionData
         AImgr.goto_map(LoadConfigManager.svrMapConfig.get_npc_map_id(npcid), 0, 0, true, APP.createGroup("npcid", npcid));
     }
 
+    /// <summary>
+    /// A mission whose goals are met and that no NPC takes back is handed in by itself.
+    /// </summary>
     public bool IsMIsCanAutocommit(uint misid)
     {
-        return is_attchk_commit_mis(misid);
+        cfg_mission_mission conf = MissionConf(misid);
+        return is_attchk_commit_mis(misid) && conf != null && conf.awards.npc <= 0;
     }
 
     /// <summary>
@@ -415,7 +436,7 @@ public class MissionData
     public bool is_attchk_commit_mis(uint misid)
     {
         Variant info = get_accept_mis_info(misid);
-        return info != null && info.ContainsKey("cntleft") && info["cntleft"]._int == 0;
+        return info != null && info["isComplete"]._bool;
     }
 
     /// <summary>

@@ -33,9 +33,6 @@ namespace ServerStandIn
                 case c2s_get_conf _:
                     OnQuickbar();
                     break;
-                case c2s_get_vip _:
-                    Send(new s2c_get_vip_res { vip = 0 });
-                    break;
                 case c2s_cast_target_skill m:
                     OnCast(m.sid, m.to_iid);
                     break;
@@ -94,7 +91,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The skills of the role's class that its level has reached, each at level 1.
+        /// The skills of the role's class that its level has reached, each at its level (GameSession.Character.cs).
         /// </summary>
         void OnSkillInfo()
         {
@@ -103,7 +100,7 @@ namespace ServerStandIn
             foreach (KeyValuePair<uint, SkillConf> s in _world.Skills())
             {
                 if ((s.Value.carr == 0 || s.Value.carr == _role.carr) && s.Value.plv <= _role.level)
-                    res.skills.Add(new skillsInfo { skid = s.Key, sklvl = 1, islearn = true });
+                    res.skills.Add(new skillsInfo { skid = s.Key, sklvl = SkillLevel(s.Key), islearn = true });
             }
             Send(res);
         }

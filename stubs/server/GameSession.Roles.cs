@@ -35,7 +35,7 @@ namespace ServerStandIn
             }
         }
 
-        static CharInfo Info(Role role)
+        CharInfo Info(Role role)
         {
             CharInfo cha = new CharInfo();
             cha.name = role.name;
@@ -47,8 +47,8 @@ namespace ServerStandIn
             cha.sex = (int)role.sex;
             cha.last = role.last;
             cha.crtm = role.crtm;
-            foreach (Settings.Worn worn in role.equip)
-                cha.eqp.Add(new EquipIn { tpid = worn.tpid, pos = worn.pos });
+            foreach (BagItem worn in role.equip)
+                cha.eqp.Add(new EquipIn { tpid = worn.tpid, pos = _world.Item(worn.tpid).pos });
             return cha;
         }
 
@@ -106,6 +106,7 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
+            LeaveWorld();
             _role = role;
             _role.last = World.Now();
             s2c_ret_map_change change = MapChange();
@@ -135,11 +136,17 @@ namespace ServerStandIn
             res.line = 1;
             res.crttm = role.crtm;
             res.user_name = _account.name;
+            res.vip = _world.Vip(role);
+            res.pet_breeder_lvl = CharacterOf(role).petLevel;
+            res.pet_breeder_pt = CharacterOf(role).petPoints;
+            res.new_flvl = new List<msg_strengthen_lv>();
             res.eqp = new List<EquipInfo>();
-            foreach (Settings.Worn worn in role.equip)
-                res.eqp.Add(new EquipInfo { tpid = worn.tpid });
+            foreach (BagItem worn in role.equip)
+                res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));
+            res.misacept = TakenMissions();
             Send(res);
             Send(change);
+            EnterMap();
             OnEnteredMap();
             _server.Log("tcp: " + role.name + " joined the world on map " + role.map);
         }

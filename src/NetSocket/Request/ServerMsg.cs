@@ -395,7 +395,7 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			cardid = buff.read_str();
 			return this;
 		}
 	}
@@ -588,7 +588,10 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			item_id = buff.read_uint(32);
+			npcid = buff.read_uint(16);
+			direct = buff.read_uint(1);
+			repotp = buff.read_bool() ? (int)buff.read_uint(1) : -9999999;
 			return this;
 		}
 	}
@@ -1079,7 +1082,26 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			ractid = buff.read_uint(16);
+			if (buff.read_bits_available() >= 5)
+			{
+				tp = (int)buff.read_uint(5);
+				if (tp == 3)
+				{
+					begin_idx = buff.read_uint(8);
+					end_idx = buff.read_uint(8);
+				}
+				else if (tp == 5 || tp == 11 || tp == 15)
+				{
+					awdid = buff.read_uint(5);
+				}
+				else if (tp == 7 || tp == 13)
+				{
+					tid = buff.read_uint(4);
+					if (tp == 7)
+						awdid = buff.read_uint(5);
+				}
+			}
 			return this;
 		}
 	}
@@ -1281,7 +1303,9 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			cidary = new List<uint>();
+			for (uint n = buff.read_uint(7); n > 0; n--)
+				cidary.Add(buff.read_uint(24));
 			return this;
 		}
 	}

@@ -1,0 +1,182 @@
+// Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
+// the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
+// its pet (raised by the general table's pet_breeder rows).
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
+using NetSocket.Request;
+
+namespace ServerStandIn
+{
+    /// <summary>
+    /// What the role's own screens keep of a role: the levels that its skills were raised to, its pet's level and
+    /// its breeding points.
+    /// </summary>
+    public class RoleCharacter
+    {
+        public readonly Dictionary<uint, uint> skills = new Dictionary<uint, uint>();
+        public uint petLevel;
+        public uint petPoints;
+    }
+
+    public partial class GameSession
+    {
+        /// <summary>Not enough gold (the code's ServerErrorCode).</summary>
+        const int ERR_NO_GOLD = -1219;
+
+        /// <summary>The character state of each role, kept as long as the role.</summary>
+        static readonly ConditionalWeakTable<Role, RoleCharacter> s_characters = new ConditionalWeakTable<Role, RoleCharacter>();
+
+        static RoleCharacter CharacterOf(Role role)
+        {
+            return s_characters.GetValue(role, r => new RoleCharacter());
+        }
+
+        partial void OnCharacter(Iclient_requst req, ref bool handled)
+        {
+            handled = true;
+            switch (req)
+            {
+                case c2s_skexp_up m:
+                    OnSkillUp(m);
+                    break;
+                case c2s_ply_msg m when m.tp == 1:
+                    OnRename(m.name);
+                    break;
+                case c2s_ply_msg m when m.tp == 31 && m.subtp == 1:
+                    OnPetUp();
+                    break;
+                default:
+                    handled = false;
+                    break;
+            }
+        }
+
+        JsonDocument Table(string name)
+        {
+            return JsonDocument.Parse(File.ReadAllBytes(_world.TablePath(name)));
+        }
+
+        /// <summary>
+        /// The level of a skill of the role's class: the one it was raised to, else 1 (as the skill list gives it).
+        /// </summary>
+        uint SkillLevel(uint skid)
+        {
+            uint lvl;
+            return CharacterOf(_role).skills.TryGetValue(skid, out lvl) ? lvl : 1;
+        }
+
+        /// <summary>
+        /// Raises a skill of the role by one level: the next level's row must be there and allow the role's level
+        /// (plv); the current level's row gives the gold it costs (gld_cost). The cost comes first (res 3), then the
+        /// new level.
+        /// </summary>
+        void OnSkillUp(c2s_skexp_up m)
+        {
+            s2c_skexp_up_res res = new s2c_skexp_up_res();
+            uint skid = (uint)m.skid;
+            uint lvl = 0;
+            uint cost = 0;
+            res.res = World.ERR_REFUSED;
+            using (JsonDocument doc = Table("skils"))
+            {
+                JsonElement skill, lv, cur, next;
+                if (m.tp <= 0 && doc.RootElement.GetProperty("skill").TryGetProperty(skid.ToString(), out skill) && Int(skill, "carr_id") == _role.carr
+                    && skill.TryGetProperty("lv", out lv))
+                {
+                    lvl = SkillLevel(skid);
+                    if (lv.TryGetProperty(lvl.ToString(), out cur) && lv.TryGetProperty((lvl + 1).ToString(), out next) && _role.level >= Int(next, "plv"))
+                    {
+                        cost = Int(cur, "gld_cost");
+                        res.res = _role.gold >= cost ? 3 : ERR_NO_GOLD;
+                    }
+                }
+            }
+            if (res.res != 3)
+            {
+                Send(res);
+                return;
+            }
+            _role.gold -= cost;
+            CharacterOf(_role).skills[skid] = lvl + 1;
+            res.gld_cost = cost;
+            Send(res);
+            Send(new s2c_skillup_res { skid = skid, sklvl = lvl + 1 });
+        }
+
+        /// <summary>
+        /// A new name for the role: refused when empty or borne by a role of the server (-118); it costs what the
+        /// general table's rename_cost row asks (its first item), taken from a stack of the bag. The bag's change,
+        /// then the name (s2c_ply_msg tp 17).
+        /// </summary>
+        void OnRename(string name)
+        {
+            uint tpid, cnt;
+            using (JsonDocument doc = Table("general"))
+            {
+                JsonElement itm = doc.RootElement.GetProperty("rename_cost").GetProperty("itm")[0];
+                tpid = Int(itm, "id");
+                cnt = Int(itm, "cnt");
+            }
+            if (string.IsNullOrEmpty(name) || _world.NameTaken(_role.sid, name))
+            {
+                Error(string.IsNullOrEmpty(name) ? World.ERR_REFUSED : World.ERR_NAME_TAKEN);
+                return;
+            }
+            BagItem stack = _role.bag.Find(b => b.tpid == tpid && b.cnt >= cnt);
+            if (stack == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            long left = _world.Use(_role, stack.id, cnt);
+            s2c_item_change change = new s2c_item_change();
+            if (left == 0)
+                change.rmvids = new List<uint> { stack.id };
+            else
+                change.modcnts = new List<modcnts> { new modcnts { id = stack.id, cnt = (uint)left } };
+            Send(change);
+            _role.name = name;
+            Send(new s2c_ply_msg { tp = 17, name = name });
+        }
+
+        /// <summary>
+        /// Raises the role's pet a level: the general table's pet_breeder row of the next level must be there, its
+        /// level checks (attchk "level" min) must allow the role's, and its breeding points (pet_breeder_pt) are
+        /// taken. The pet's level and points come back (s2c_ply_msg tp 31, subtp 1).
+        /// </summary>
+        void OnPetUp()
+        {
+            RoleCharacter c = CharacterOf(_role);
+            JsonElement next;
+            bool ok;
+            uint cost = 0;
+            using (JsonDocument doc = Table("general"))
+            {
+                ok = doc.RootElement.GetProperty("pet_breeder").TryGetProperty((c.petLevel + 1).ToString(), out next);
+                if (ok)
+                {
+                    cost = Int(next, "pet_breeder_pt");
+                    foreach (JsonElement chk in next.GetProperty("attchk").EnumerateArray())
+                        ok &= chk.GetProperty("name").GetString() != "level" || _role.level >= Int(chk, "min");
+                    ok &= c.petPoints >= cost;
+                }
+            }
+            if (!ok)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            c.petLevel++;
+            c.petPoints -= cost;
+            Send(new s2c_ply_msg { tp = 31, subtp = 1, pet_breeder_lvl = c.petLevel, pet_breeder_pt = c.petPoints });
+        }
+
+        static uint Int(JsonElement e, string key)
+        {
+            JsonElement v;
+            return e.TryGetProperty(key, out v) ? v.GetUInt32() : 0;
+        }
+    }
+}

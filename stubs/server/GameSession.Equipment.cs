@@ -1,0 +1,75 @@
+// Stands in for the game's server: the equipment area's requests. The role's details carry what it wears (with the
+// ids that the world entry's list lacks); a piece goes between the bag and the body (World.Equipment.cs).
+using System.Collections.Generic;
+using System.Linq;
+using NetSocket.Request;
+
+namespace ServerStandIn
+{
+    public partial class GameSession
+    {
+        partial void OnEquipment(Iclient_requst req, ref bool handled)
+        {
+            handled = true;
+            switch (req)
+            {
+                case c2s_get_player_detail_info _:
+                    Send(new s2c_player_detail_info { pinfo = new s2c_player_detail_info.pinfoC { eqp = _role.equip.Select(EquipInfo).ToList() } });
+                    break;
+                case c2s_change_eqp m:
+                    OnChangeEquip(m);
+                    break;
+                case c2s_eqp_forge m when m.tp == 1:
+                    OnStrengthen(m);
+                    break;
+                default:
+                    handled = false;
+                    break;
+            }
+        }
+
+        static EquipInfo EquipInfo(BagItem item)
+        {
+            return (EquipInfo)Info(item, new EquipInfo());
+        }
+
+        /// <summary>
+        /// add puts the bag's piece on (the one it replaces goes to the bag), else the worn piece goes to the bag; rmv
+        /// lists the pieces taken off.
+        /// </summary>
+        void OnChangeEquip(c2s_change_eqp m)
+        {
+            List<BagItem> off = new List<BagItem>();
+            s2c_change_eqp_res res = new s2c_change_eqp_res();
+            res.res = m.add ? _world.Wear(_role, m.id, off) : _world.TakeOff(_role, m.id);
+            if (res.res == World.OK)
+            {
+                res.rmv = off.Select(w => w.id).ToList();
+                if (m.add)
+                    res.add = EquipInfo(_role.equip.First(w => w.id == m.id));
+                else
+                    res.rmv.Add(m.id);
+            }
+            Send(res);
+        }
+
+        /// <summary>
+        /// Strengthens the piece one level: the bag change carries the gold paid and the piece's new level, then the
+        /// forge's reply; a refusal is an error message.
+        /// </summary>
+        void OnStrengthen(c2s_eqp_forge m)
+        {
+            long gold = _world.Strengthen(_role, m.id);
+            if (gold < 0)
+            {
+                Error((int)gold);
+                return;
+            }
+            s2c_item_change change = new s2c_item_change();
+            change.gold = -(int)gold;
+            change.modatts = new List<modatts> { new modatts { id = m.id, flvl = _world.Piece(_role, m.id).flvl } };
+            Send(change);
+            Send(new s2c_eqp_forge_res());
+        }
+    }
+}
