@@ -11,6 +11,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_OnlineShop", ShopScreen);
             EngineHost.RegisterPrefab("Pad_Lottery", LotteryScreen);
             EngineHost.RegisterPrefab("Pad_GiftPad", GiftScreen);
+            EngineHost.RegisterPrefab("FirstRecharge", FirstRechargeScreen);
         }
 
         /// <summary>
@@ -158,6 +159,16 @@ namespace Host
             UnityEngine.Object.DestroyImmediate(gift.ActivationCode.gameObject);
             gift.ActivationCode = Input(gift.ActiveItemPage, "ActivationCode");
             Button(gift.ActiveItemPage, "btn_exchange", gift.onExBtnClk);
+        }
+
+        /// <summary>
+        /// The first-recharge gift's prefab: its receive button (which claims the gift once paid, else opens the shop's
+        /// recharge page).
+        /// </summary>
+        static void FirstRechargeScreen(GameObject prefab)
+        {
+            FirstRecharge first = prefab.GetComponent<FirstRecharge>();
+            Button(prefab, "btn_receive", first.OnClickReceive);
         }
 
         /// <summary>

@@ -47,6 +47,12 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     [Fact]
     public void TheGiftBagSignsInForTheDayAndRedeemsAGiftCodeOnce()
     {
+        run.Passed(5);
+    }
+
+    [Fact]
+    public void TheFirstRechargeGiftIsNotClaimableUnpaidAndLeadsToTheRechargePage()
+    {
         run.Passed(4);
     }
 
