@@ -139,6 +139,7 @@ namespace ServerStandIn
             res.vip = _world.Vip(role);
             res.pet_breeder_lvl = CharacterOf(role).petLevel;
             res.pet_breeder_pt = CharacterOf(role).petPoints;
+            res.new_flvl = new List<msg_strengthen_lv>();
             res.eqp = new List<EquipInfo>();
             foreach (BagItem worn in role.equip)
                 res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));
