@@ -8,7 +8,7 @@ using Xunit;
 /// the script runs once, and each job's test checks that the commands of its part ("# N." and what follows) did what
 /// they say (each wait shows what the server computed).
 /// </summary>
-public class CharacterTests : IClassFixture<CharacterTests.Run>
+public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<CharacterTests.SetUpRun>
 {
     /// <summary>
     /// One run of the script, against a server stand-in of the test's own, whose state the tests read after it.
@@ -29,6 +29,40 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>
         }
     }
 
+    /// <summary>
+    /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
+    /// account vera, its roles Wolf and Vera (level 2, no camp, a VIP by the test's own call, as no payment is made
+    /// here, with a Rename Card).
+    /// </summary>
+    public class SetUpRun : System.IDisposable
+    {
+        public readonly GameServerStandIn server = StartServer();
+        public readonly Role vera;
+        public readonly ExampleScript script;
+
+        public SetUpRun()
+        {
+            World world = server.world;
+            lock (world)
+            {
+                world.Register("vera", "secret1");
+                Account account = world.Login("vera", "secret1");
+                Role wolf;
+                world.CreateRole(account, 1, "Wolf", 2, 0, 0, out wolf);
+                world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
+                vera.level = 2;
+                world.SetVip(vera, 1);
+                world.AddItem(vera, 868, 1);
+            }
+            script = new ExampleScript("CharacterSetUp.txt", "--server", server.BaseUrl);
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+    }
+
     static GameServerStandIn StartServer()
     {
         string root = System.AppContext.BaseDirectory;
@@ -38,10 +72,12 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>
     }
 
     readonly Run run;
+    readonly SetUpRun setUp;
 
-    public CharacterTests(Run run)
+    public CharacterTests(Run run, SetUpRun setUp)
     {
         this.run = run;
+        this.setUp = setUp;
     }
 
     [Fact]
@@ -64,13 +100,13 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>
     [Fact]
     public void ARoleOfLevelTwoWithoutACampIsGivenOneThatTheServerKeepsAndTheNameLineShows()
     {
-        run.script.Passed(7);
-        World world = run.server.world;
-        Role alpha;
-        lock (world)
-            alpha = world.Roles(world.Login("alice", "secret1"), 1)[0];
-        Assert.InRange(alpha.camp, 1u, 2u);
-        Assert.EndsWith("Lable_Name = 2 Lv(Tier 1) " + (alpha.camp == 1 ? "Order" : "Chaos"), run.script.output.Split('\n').Last(l => l.Contains("Lable_Name")).Trim());
+        setUp.script.Passed(7);
+        uint camp;
+        lock (setUp.server.world)
+            camp = setUp.vera.camp;
+        Assert.InRange(camp, 1u, 2u);
+        string shown = setUp.script.output.Split('\n').First(l => l.Contains("Lable_Name = 2 Lv(Tier 1) O") || l.Contains("Lable_Name = 2 Lv(Tier 1) C"));
+        Assert.EndsWith(camp == 1 ? "Order" : "Chaos", shown.Trim());
     }
 
     [Fact]
@@ -82,33 +118,11 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>
     [Fact]
     public void AVipRoleIsRenamedForARenameCardOnceItsNameIsNotTaken()
     {
-        GameServerStandIn server = StartServer();
-        try
+        setUp.script.Passed(5);
+        lock (setUp.server.world)
         {
-            World world = server.world;
-            Role vera, wolf;
-            lock (world)
-            {
-                world.Register("vera", "secret1");
-                Account account = world.Login("vera", "secret1");
-                world.CreateRole(account, 1, "Wolf", 2, 0, 0, out wolf);
-                world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
-                // The test's own call: no payment is made here.
-                world.SetVip(vera, 1);
-                world.AddItem(vera, 868, 1);
-            }
-            ExampleScript script = new ExampleScript("CharacterVip.txt", "--server", server.BaseUrl);
-            script.Passed(0);
-            script.Passed(1);
-            lock (world)
-            {
-                Assert.Equal("Gamma", vera.name);
-                Assert.DoesNotContain(vera.bag, b => b.tpid == 868);
-            }
-        }
-        finally
-        {
-            server.Stop();
+            Assert.Equal("Gamma", setUp.vera.name);
+            Assert.DoesNotContain(setUp.vera.bag, b => b.tpid == 868);
         }
     }
 }
