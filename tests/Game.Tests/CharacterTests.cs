@@ -1,70 +1,128 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
-using Host;
 using ServerStandIn;
 using Xunit;
 
 /// <summary>
-/// The role's own screens, through the host (GameHost) and the game-server stand-in: the example script
-/// host/examples/Character.txt, its start and then one of its "## " parts a job, as a player types them.
+/// The role's own screens, as the example script (host/examples/Character.txt) types them against the server stand-in:
+/// the script runs once, and each job's test checks that the commands of its part ("# N." and what follows) did what
+/// they say (each wait shows what the server computed).
 /// </summary>
-[Collection("Engine")]
-public class CharacterTests
+public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<CharacterTests.SetUpRun>
 {
     /// <summary>
-    /// Runs the script's start and its part that begins with "## N.", then the checks, with the game still running.
+    /// One run of the script, against a server stand-in of the test's own, whose state the tests read after it.
     /// </summary>
-    static void RunPart(int job, System.Action<GameHost> check)
+    public class Run : System.IDisposable
     {
-        HostOptions options = new HostOptions();
-        options.FramePace = 1f / 200f;
-        GameHost host = GameHost.Start(options);
-        try
+        public readonly GameServerStandIn server = StartServer();
+        public readonly ExampleScript script;
+
+        public Run()
         {
-            List<string> lines = File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", "Character.txt")).ToList();
-            int first = lines.FindIndex(l => l.StartsWith("## "));
-            int part = lines.FindIndex(l => l.StartsWith("## " + job + "."));
-            int end = lines.FindIndex(part + 1, l => l.StartsWith("## ") || l == "quit");
-            Run(host, lines.Take(first).Concat(lines.Skip(part).Take(end - part)).ToArray());
-            check(host);
+            script = new ExampleScript("Character.txt", "--server", server.BaseUrl);
         }
-        finally
+
+        public void Dispose()
         {
-            StartTests.Stop(host);
+            server.Stop();
         }
     }
 
-    static void Run(GameHost host, params string[] lines)
+    /// <summary>
+    /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
+    /// account vera, its roles Wolf and Vera (level 2, no camp, a VIP by the test's own call, as no payment is made
+    /// here, with a Rename Card).
+    /// </summary>
+    public class SetUpRun : System.IDisposable
     {
-        foreach (string line in lines)
+        public readonly GameServerStandIn server = StartServer();
+        public readonly Role vera;
+        public readonly ExampleScript script;
+
+        public SetUpRun()
         {
-            string result = host.Execute(line);
-            Assert.False(Regex.IsMatch(result, "^(click|type|frames|wait|unknown command)\\b"), line + " -> " + result);
+            World world = server.world;
+            lock (world)
+            {
+                world.Register("vera", "secret1");
+                Account account = world.Login("vera", "secret1");
+                Role wolf;
+                world.CreateRole(account, 1, "Wolf", 2, 0, 0, out wolf);
+                world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
+                vera.level = 2;
+                world.SetVip(vera, 1);
+                world.AddItem(vera, 868, 1);
+            }
+            script = new ExampleScript("CharacterSetUp.txt", "--server", server.BaseUrl);
         }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+    }
+
+    static GameServerStandIn StartServer()
+    {
+        string root = System.AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Game.csproj")))
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        return GameServerStandIn.Start(Path.Combine(root, "stubs", "server"));
+    }
+
+    readonly Run run;
+    readonly SetUpRun setUp;
+
+    public CharacterTests(Run run, SetUpRun setUp)
+    {
+        this.run = run;
+        this.setUp = setUp;
+    }
+
+    [Fact]
+    public void ASkillIsRaisedForTheGoldOfItsLevelRowsUpToTheRoleLevelThatTheyAsk()
+    {
+        run.script.Passed(0);
+        run.script.Passed(1);
+        // Levels 1 and 2 cost the 100 and 200 gold of their rows, of the 1000 a new role has.
+        World world = run.server.world;
+        lock (world)
+            Assert.Equal(700u, world.Roles(world.Login("alice", "secret1"), 1)[0].gold);
+    }
+
+    [Fact]
+    public void APetGrowsByItsBreederRowsWhileTheRoleHasThePointsTheyAsk()
+    {
+        run.script.Passed(3);
+    }
+
+    [Fact]
+    public void ARoleOfLevelTwoWithoutACampIsGivenOneThatTheServerKeepsAndTheNameLineShows()
+    {
+        setUp.script.Passed(7);
+        uint camp;
+        lock (setUp.server.world)
+            camp = setUp.vera.camp;
+        Assert.InRange(camp, 1u, 2u);
+        string shown = setUp.script.output.Split('\n').First(l => l.Contains("Lable_Name = 2 Lv(Tier 1) O") || l.Contains("Lable_Name = 2 Lv(Tier 1) C"));
+        Assert.EndsWith(camp == 1 ? "Order" : "Chaos", shown.Trim());
+    }
+
+    [Fact]
+    public void RenamingIsForVipRolesOnly()
+    {
+        run.script.Passed(5);
     }
 
     [Fact]
     public void AVipRoleIsRenamedForARenameCardOnceItsNameIsNotTaken()
     {
-        RunPart(5, host =>
+        setUp.script.Passed(5);
+        lock (setUp.server.world)
         {
-            // Behind the VIP check, which the example shows: the role is made a VIP by the test's own call (no payment
-            // is made here), and the server puts a Rename Card in its bag.
-            PlayerManager.characterInfo.isVip = true;
-            World world = host.Server.world;
-            lock (world)
-                world.AddItem(world.RoleOf(world.Login("alice", "secret1"), 1, PlayerManager.characterInfo.cid), 868, 1);
-            GameDataManager.itemData.get_items(0);
-            Run(host, "frames 30", "click UI Root/Camera/Pad_System/btn_changename", "frames 5",
-                "type UI Root/Camera/Pad_changeName/LbNewName = Alpha", "click UI Root/Camera/Pad_changeName/btn_yes",
-                "wait 60 This name is already taken.");
-            Assert.Equal(1, PlayerManager.bagPacks.GetItemCount(868));
-            Run(host, "type UI Root/Camera/Pad_changeName/LbNewName = Gamma", "click UI Root/Camera/Pad_changeName/btn_yes",
-                "wait 60 /name = Gamma");
-            Assert.Equal("Gamma", PlayerManager.characterInfo.name);
-            Assert.Equal(0, PlayerManager.bagPacks.GetItemCount(868));
-        });
+            Assert.Equal("Gamma", setUp.vera.name);
+            Assert.DoesNotContain(setUp.vera.bag, b => b.tpid == 868);
+        }
     }
 }
