@@ -213,17 +213,22 @@ namespace UnityEngine
     }
 
     // A bundle made from a file or from bytes. Its assets are placeholders, except a text asset, which holds the
-    // bundle's bytes, and the manifest, which reads them. A bundle API (LoadFromFile, WWW.LoadFromCacheOrDownload)
+    // bundle's bytes, and the manifest, which reads them; the asset of a bundle of the audio folder (audio/NAME), asked
+    // for as any object, is a blank clip of AudioPlaceholderSeconds. A bundle API (LoadFromFile, WWW.LoadFromCacheOrDownload)
     // given a file that is not there makes a blank bundle named after it (art is not rebuilt).
     public class AssetBundle : Object
     {
         internal byte[] m_Bytes;
+        internal bool m_Audio;
+        // The length of a blank audio clip.
+        const float AudioPlaceholderSeconds = 2f;
         readonly Dictionary<string, Object> m_Loaded = new Dictionary<string, Object>();
 
         internal static AssetBundle FromDownload(string url, byte[] bytes)
         {
             AssetBundle b = new AssetBundle();
             b.name = Placeholders.AssetName(url);
+            b.m_Audio = url != null && url.Replace('\\', '/').Contains("/audio/");
             b.m_Bytes = bytes ?? new byte[0];
             return b;
         }
@@ -267,6 +272,7 @@ namespace UnityEngine
             if (m_Loaded.TryGetValue(key, out asset) && asset != null) return asset;
             if (type == typeof(TextAsset) || type == typeof(Object) && Placeholders.IsText(name)) asset = new TextAsset(Placeholders.BaseName(name), m_Bytes);
             else if (type == typeof(AssetBundleManifest)) asset = AssetBundleManifest.Read(m_Bytes);
+            else if (m_Audio && (type == typeof(Object) || type == typeof(AudioClip))) asset = AudioClip.Create(Placeholders.BaseName(name), (int)(AudioPlaceholderSeconds * 44100), 1, 44100, false);
             else asset = Placeholders.Make(name, type);
             m_Loaded[key] = asset;
             return asset;

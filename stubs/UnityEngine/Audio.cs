@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's audio (AudioSource, AudioClip, AudioListener): not the engine, only what
-// the game calls. There is no sound: a source holds what is set and plays in name only, to its clip's end.
+// the game calls. There is no sound: a source holds what is set and plays in name only, to its clip's end; the
+// log says what starts playing.
 namespace UnityEngine
 {
     public sealed class AudioClip : Object
@@ -55,6 +56,8 @@ namespace UnityEngine
             m_Playing = true;
             m_Paused = false;
             m_StartTime = Time.unscaledTime;
+            if (clip != null)
+                Debug.Log("audio: " + name + " plays " + clip.name + " (" + clip.length + " s" + (loop ? ", looping" : "") + ")");
         }
         public void Play(ulong delay) { Play(); }
         public void PlayOneShot(AudioClip clip) { }

@@ -42,7 +42,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     [Fact]
     public void TheUpdateDownloadsTheChangedBundleOfTheServersNewerVersion()
     {
-        // Part 5 (the start) waits for the login screen's "Res v2".
+        // Part 5 waits for the login screen's "Res v2".
         run.Passed(5);
         Assert.Contains("resource version local 0 server 2", run.log);
         Assert.Contains("GET /assetbundles_android/test_bundle.unity3d 200", run.log);
@@ -52,5 +52,14 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     public void TheServersLuaPatchReplacesAMethodWithAHotfixSlot()
     {
         run.Passed(6);
+    }
+
+    [Fact]
+    public void TheLoginMusicAndTheMapsMusicFromItsRowPlay()
+    {
+        run.Passed(7);
+        Assert.Contains("audio: loginmusic plays rj_enter", run.log);
+        // Newbie Village's first track (MapInfo.csv's music columns).
+        Assert.Contains("audio: Music plays bgm_village", run.log);
     }
 }
