@@ -9,6 +9,7 @@ namespace Host
         partial void RegisterActivities()
         {
             EngineHost.RegisterPrefab("Pad_ActivityHall", ActivityHallScreen);
+            EngineHost.RegisterPrefab("Pad_TaijiPan", TaijiScreen);
         }
 
         /// <summary>
@@ -27,6 +28,24 @@ namespace Host
             card.AddComponent<UIPanel>();
             card.AddComponent<UICenterOnClick>();
             card.AddComponent<UIButton>().onClick.Add(new EventDelegate(act.OnJoinAct));
+        }
+
+        /// <summary>
+        /// The Taiji board: its two tabs (the board, the pet outing), the tabs' five captions, the board's award squares
+        /// (each with its index label) and the roll button's click.
+        /// </summary>
+        static void TaijiScreen(GameObject prefab)
+        {
+            Pad_TaijiPan board = prefab.GetComponent<Pad_TaijiPan>();
+            board.leftToggle = new[] { Toggle(prefab, "tianshu", 52, true, board.ToggleValueChanged), Toggle(prefab, "mengChong", 52, false, board.ToggleValueChanged) };
+            board.leftLab = Labels(prefab, "leftLab", 5);
+            board.ItemTaiji = new Transform[3];
+            for (int i = 0; i < board.ItemTaiji.Length; i++)
+            {
+                board.ItemTaiji[i] = Child(prefab, "ItemTaiji_" + i).transform;
+                Label(board.ItemTaiji[i].gameObject, "index");
+            }
+            board.RotateBtn.onClick.Add(new EventDelegate(board.StartRotate));
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -40,6 +42,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     }
 
     [Fact]
+    public void TheTaijiBoardRollsFromTheRolesSquareAndAwardsTheSquaresPassed()
+    {
+        run.Passed(4);
+    }
+
+    [Fact]
     public void TheUpdateDownloadsTheChangedBundleOfTheServersNewerVersion()
     {
         // Part 5 waits for the login screen's "Res v2".
@@ -61,5 +69,47 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
         Assert.Contains("audio: loginmusic plays rj_enter", run.log);
         // Newbie Village's first track (MapInfo.csv's music columns).
         Assert.Contains("audio: Music plays bgm_village", run.log);
+    }
+}
+
+namespace ServerStandIn
+{
+    /// <summary>
+    /// The server stand-in's Taiji board rules that the board's job rests on, on a new role of its shipped settings and
+    /// tables (general.cxml chess_game 1: 3 rolls, awards on squares 1, 10 and 49 of 49).
+    /// </summary>
+    public class TaijiRulesTests
+    {
+        [Fact]
+        public void EachRollAwardsOnlyTheSquaresPassedAndTheRollsRunOutAtTheBoardsMaxTime()
+        {
+            string folder = Path.Combine(ExampleScript.Root(), "stubs", "server");
+            Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+            World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+            world.Register("alice", "secret1");
+            Role role;
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
+            World.TaijiBoard board = world.Taiji(role);
+            Assert.Equal(3u, board.tcnt);
+            List<uint> allPassed = new List<uint>();
+            int bag = role.bag.Count;
+            for (uint roll = 0; roll < 3; roll++)
+            {
+                uint from = board.pos;
+                List<uint> passed = new List<uint>();
+                List<BagItem> awards = new List<BagItem>();
+                uint step = world.RollTaiji(role, passed, awards);
+                Assert.InRange(step, 1u, 6u);
+                Assert.Equal(from + step, board.pos);
+                Assert.All(passed, index => Assert.InRange(index, from + 1, board.pos));
+                allPassed.AddRange(passed);
+            }
+            // Square 1 on the first roll; square 10 once the three rolls reach it.
+            Assert.Equal(board.pos >= 10 ? new uint[] { 1, 10 } : new uint[] { 1 }, allPassed);
+            Assert.Equal(bag + allPassed.Count, role.bag.Count);
+            Assert.Equal(0u, board.tcnt);
+            Assert.Equal(0u, world.RollTaiji(role, new List<uint>(), new List<BagItem>()));
+            Assert.Equal(bag + allPassed.Count, role.bag.Count);
+        }
     }
 }

@@ -1287,7 +1287,7 @@ namespace NetSocket.Request{
 				return ms.OutByte();
 			}
 			/// <summary>
-			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31) and the level's queries (28: subtp).
+			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp) and the Taiji board (48: subtp).
 			/// </summary>
 			public override Iclient_requst readbyte(BitsArray buff)
 			{
@@ -1302,6 +1302,8 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 28)
 					subtp = buff.read_uint(4);
+				else if (tp == 48)
+					subtp = buff.read_uint(2);
 				return this;
 			}
 		};

@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1).
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added).
         /// </summary>
         public override byte[] writebyte()
         {
@@ -335,6 +335,33 @@ namespace NetSocket.Request
             {
                 // Subtp 7 (the goods' daily counts) with no list: no goods of a daily limit.
                 ba.write_uint(subtp, 4);
+            }
+            else if (tp == 48)
+            {
+                ba.write_bool(true);
+                ba.write_uint(subtp, 3);
+                if (subtp == 1)
+                {
+                    ba.write_uint((uint)lvl, 5);
+                    ba.write_uint(pos, 7);
+                    ba.write_uint(tcnt, 8);
+                    ba.write_uint(cnt, 3);
+                    ba.write_bool(false);
+                    ba.write_bool(false);
+                }
+                else if (subtp == 2)
+                {
+                    ba.write_uint(step, 3);
+                    ba.write_uint((uint)chessawd.Count, 3);
+                    foreach (uint index in chessawd)
+                        ba.write_uint(index, 8);
+                    ba.write_bool(false);
+                }
+                else if (subtp == 3)
+                {
+                    ba.write_uint(add_chess_cnt, 3);
+                }
+                ba.write_bool(false);
             }
             else if (tp == 108 || tp == 109)
             {
