@@ -45,8 +45,8 @@ namespace ServerStandIn
                     Send(new s2c_ply_msg { tp = 109, yb_change_items = new List<yb_change_item>() });
                     break;
                 case c2s_get_vip m:
-                    // The role's VIP state: none (nothing was ever paid).
-                    Send(new s2c_get_vip_res { vip = 0 });
+                    // The role's VIP level (no award of it is taken here).
+                    Send(new s2c_get_vip_res { vip = (int)_world.Vip(_role) });
                     break;
                 default:
                     handled = false;
