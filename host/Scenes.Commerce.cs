@@ -53,7 +53,6 @@ namespace Host
             shop.RecToggle = shop.TogglesObj[1].GetComponent<UIToggle>();
             shop.VipToggle = shop.TogglesObj[2].GetComponent<UIToggle>();
             shop.MonthToggle = shop.TogglesObj[3].GetComponent<UIToggle>();
-            shop.toggleParent = Child(prefab, "toggleParent");
             foreach (string page in new[] { "hot", "grow", "consumables", "BndSell", "needBnd", "limitBnd" })
                 Toggle(shop.toggleParent, page, 52, false, shop.ShopValueChanged);
             shop.hometog = shop.toggleParent.transform.GetChild(0).GetComponent<UIToggle>();
