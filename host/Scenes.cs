@@ -95,7 +95,7 @@ namespace Host
 
         /// <summary>
         /// The bag screen's prefab: saved on its bag page (the attribute page hidden), with its grid of cells (built by
-        /// the editor's "creatBag" menu) and the arrange button.
+        /// the editor's "creatBag" menu), the arrange and close buttons.
         /// </summary>
         static void BagScreen(GameObject prefab)
         {
@@ -103,6 +103,7 @@ namespace Host
             bag.goAttributePanel.SetActive(false);
             bag.creatBag();
             Button(prefab, "btn_arrange", bag.OnClickBtnArrange);
+            Button(prefab, "btn_close", bag.OnClickClose);
             // The tabs by kind of item: all, equipment.
             Toggle(prefab, "BtnAll", 202, true, bag.SwitchToggleShowItemByType);
             Toggle(prefab, "BtnEquipment", 202, false, bag.SwitchToggleShowItemByType);

@@ -96,6 +96,17 @@ public class DropItemController : BaseController
         }
     }
 
+    /// <summary>
+    /// A tap on the drop: the player goes to it and picks it up.
+    /// </summary>
+    void OnClick()
+    {
+        if (dpitem != null && PlayController.Instance != null && PlayController.Instance.components.aiMgr != null)
+        {
+            PlayController.Instance.components.aiMgr.doAct(new AIActDoPickItem(APP.createGroup("dpid", dpitem.dpid, "x", dpitem.x, "y", dpitem.y)));
+        }
+    }
+
     public void RemoveDropItemFromScene()
     {
         components.skillmgr = null;
