@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using ServerStandIn;
+using Xunit;
+
+/// <summary>
+/// The combat jobs, as the example script (host/examples/Combat.txt) types them against the server stand-in: the script
+/// runs once, at the game's own frame rate (the stand-in's monsters strike and come back in real time), and each job's
+/// test checks that the commands of its part did what they say. Then the stand-in's rules that the fights rest on.
+/// </summary>
+[Collection("Engine")]
+public class CombatTests : IClassFixture<CombatTests.Run>
+{
+    public class Run : ExampleScript
+    {
+        public Run() : base("Combat.txt", "--frame-pace", "0.0333")
+        {
+        }
+    }
+
+    readonly Run run;
+
+    public CombatTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void TheMapsMonstersAppearAsTheRoleEnters()
+    {
+        run.Passed(1);
+    }
+
+    [Fact]
+    public void TheSkillBarsAttackKillsTheNearestMonster()
+    {
+        run.Passed(2);
+    }
+
+    [Fact]
+    public void TheKillsDropIsPickedUpIntoTheBag()
+    {
+        run.Passed(3);
+    }
+
+    [Fact]
+    public void AMonstersBlowsKillThePlayerWhoRespawnsFull()
+    {
+        run.Passed(4);
+    }
+
+    [Fact]
+    public void AutoBattleKillsForALevel()
+    {
+        run.Passed(5);
+    }
+
+    [Fact]
+    public void TheJoystickMovesThePlayerOnTheMiniMap()
+    {
+        run.Passed(6);
+    }
+
+    static World NewWorld()
+    {
+        string folder = Path.Combine(ExampleScript.Root(), "stubs", "server");
+        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+        return new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+    }
+
+    [Fact]
+    public void ABlowIsTheSkillsRollPlusAttackLessDefenceAndAtLeastOne()
+    {
+        Random roll = new Random(1);
+        Assert.Equal(25u, World.Damage(new SkillConf { dmgMin = 20, dmgMax = 20 }, 10, 5, roll));
+        uint dmg = World.Damage(new SkillConf { dmgMin = 20, dmgMax = 30 }, 0, 0, roll);
+        Assert.InRange(dmg, 20u, 30u);
+        // A monster's plain blow (no skill) at a defence above its attack still hurts.
+        Assert.Equal(1u, World.Damage(null, 3, 10, roll));
+    }
+
+    [Fact]
+    public void TheLevelTableEndsTheRiseAndAClassGrowsWithItsLevel()
+    {
+        World world = NewWorld();
+        Assert.Equal(100, world.LevelExp(1, 1));
+        Assert.Equal(0, world.LevelExp(1, 4));
+        Role role = new Role { carr = 1, level = 1 };
+        uint atk = world.Attack(role), hp = world.MaxHp(role);
+        role.level = 3;
+        Assert.True(world.Attack(role) > atk && world.MaxHp(role) > hp);
+    }
+
+    [Fact]
+    public void ADropIsPickedOnceAndNotIntoAFullBag()
+    {
+        World world = NewWorld();
+        Role role = new Role { carr = 1, level = 1, map = 1001 };
+        ServerStandIn.Monster wolf = world.Monsters(1001).Find(m => m.mid == 3001);
+        Drop drop = world.DropsOf(wolf)[0];
+        int res;
+        for (uint i = 0; i < world.settings.bagSize; i++)
+            world.AddItem(role, 1001, 1);
+        Assert.Null(world.Pick(role, drop.dpid, out res));
+        Assert.Equal(World.ERR_DROP_FULL, res);
+        role.bag.RemoveAt(0);
+        ServerStandIn.BagItem item = world.Pick(role, drop.dpid, out res);
+        Assert.Equal(World.OK, res);
+        Assert.Equal(drop.tpid, item.tpid);
+        Assert.Null(world.Pick(role, drop.dpid, out res));
+        Assert.Equal(World.ERR_DROP_GONE, res);
+    }
+}
