@@ -1,5 +1,5 @@
 // What the combat jobs' prefabs and the world's tips hold beyond the engine's placeholder (see Scenes.cs): the main
-// screen's skill bar and its auto-fight button, the head texts' numbers, the death tip's buttons.
+// screen's skill bar and its fight buttons, the head texts' numbers, the death tip's buttons, the get-stronger screen.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -11,6 +11,19 @@ namespace Host
         partial void RegisterCombat()
         {
             EngineHost.RegisterPrefab("HudText", HeadTexts);
+            EngineHost.RegisterPrefab("Pad_GetStronger", GetStronger);
+        }
+
+        /// <summary>
+        /// The get-stronger screen: its check's seven points and the seven checks' marks (warning, fine, unchecked).
+        /// </summary>
+        static void GetStronger(GameObject prefab)
+        {
+            Pad_GetStronger pad = prefab.GetComponent<Pad_GetStronger>();
+            pad.checkPoint = Objects(prefab, "checkPoint", 7);
+            pad._redWarnImgArr = Objects(prefab, "redWarnImg", 7);
+            pad._greenWarnImgArr = Objects(prefab, "greenWarnImg", 7);
+            pad._unCheckImgArr = Objects(prefab, "unCheckImg", 7);
         }
 
         /// <summary>
@@ -39,13 +52,18 @@ namespace Host
         }
 
         /// <summary>
-        /// The main screen's fight parts: its auto-fight button, and its skill bar (one object, which the screen names
+        /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, and its skill bar (one object, which the screen names
         /// playerskillusec and playerskilluse): its buttons in their places on the bar (skillbutton0 the normal attack, 1-5 the skills), each with its touch,
         /// icon and lock; the button that switches the target.
         /// </summary>
-        static void MainScreenCombat(Pad_MainGUI main)
+        static void MainScreenCombat(GameObject prefab, Pad_MainGUI main)
         {
             main.autoGame.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickAutoGame));
+            Button(prefab, "btn_stronger", main.OnClickWantoStronger);
+            // The PK state's list: an entry's index is the state (peace, all, team, clan, camp).
+            UIPopupList pk = main.Pk_StateObj.AddComponent<UIPopupList>();
+            pk.items = new List<string> { "Peace", "All", "Team", "Clan", "Camp" };
+            pk.onChange.Add(new EventDelegate(main.OnChangePkState));
             PlayerSkillUseController bar = main.playerskillusec;
             UnityEngine.Object.DestroyImmediate(main.playerskilluse.gameObject);
             main.playerskilluse = bar;

@@ -134,7 +134,7 @@ namespace Host
             track.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickMain));
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
-            MainScreenCombat(main);
+            MainScreenCombat(prefab, main);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@
 // shows its monsters; a cast hits its target monster with the damage of the skill's row and the two sides' values; a
 // kill gives experience (and levels, by the level table), drops, and the kill to the areas that count kills; a monster
 // that was hit strikes back on the session's clock until the role dies; the respawn brings the role back full. The
-// skill list is the class's rows of the skill table; moves keep the role's place.
+// skill list is the class's rows of the skill table; moves keep the role's place; the PK state is set as asked.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,6 +38,9 @@ namespace ServerStandIn
                     break;
                 case c2s_cast_self_skill m:
                     OnCast(m.sid, m.to_iid);
+                    break;
+                case c2s_set_pk_state m when m.tp == 1:
+                    Send(new s2c_pk_state_change { pk_state = (int)m.pk_state });
                     break;
                 case c2s_pick_dpitem m:
                     OnPick(m.id);

@@ -61,6 +61,18 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         run.Passed(6);
     }
 
+    [Fact]
+    public void ThePkListSetsTheStateTheMainScreenShows()
+    {
+        run.Passed(8);
+    }
+
+    [Fact]
+    public void GetStrongerScoresTheRole()
+    {
+        run.Passed(9);
+    }
+
     static World NewWorld()
     {
         string folder = Path.Combine(ExampleScript.Root(), "stubs", "server");

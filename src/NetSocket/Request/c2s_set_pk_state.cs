@@ -42,5 +42,13 @@ namespace NetSocket.Request
 
             return ms.OutByte();
         }
+
+        public override Iclient_requst readbyte(BitsArray buff)
+        {
+            tp = buff.read_uint(3);
+            if (tp == 1)
+                pk_state = buff.read_uint(3);
+            return this;
+        }
     };
 }

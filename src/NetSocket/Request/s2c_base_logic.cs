@@ -642,8 +642,11 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_bool(pk_state > -9999999);
+            if (pk_state > -9999999)
+                ba.write_uint((uint)pk_state, 3);
+            return msg_bits.pack_rpc(2, ba);
         }
 
         public override Iclient_requst readbyte(BitsArray buff) 
