@@ -121,6 +121,8 @@ namespace Host
             GameObject track = Child(main._taskList, "missionTemplate");
             Wire(track.AddComponent<missionTemplate>());
             track.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickMain));
+            // The missions screen's button.
+            Button(prefab, "btn_task", main.OnClickTask);
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
         }

@@ -473,8 +473,7 @@ public class Mission
         List<Variant> temp_arr = new List<Variant>();
         temp_arr = getMissionContent();
         GUIManager.MainGUIPanel.SetTaskTrack(temp_arr);
-        // Only the main panel gets the new list; the task panel still gets the previous _content.
-        GUIManager.TaskPanel.SetTaskContent(_content);
+        GUIManager.TaskPanel.SetTaskContent(temp_arr);
     }
     public void on_mouse_clk_mission_track_btn_goto()
     {

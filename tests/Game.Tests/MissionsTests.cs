@@ -27,4 +27,10 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     {
         run.Passed(1);
     }
+
+    [Fact]
+    public void TheMissionsScreenListsTheMissionThatMayBeTakenWithItsGoalAndAwards()
+    {
+        run.Passed(2);
+    }
 }
