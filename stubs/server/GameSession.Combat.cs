@@ -30,6 +30,9 @@ namespace ServerStandIn
                 case c2s_get_skill_info _:
                     OnSkillInfo();
                     break;
+                case c2s_get_conf _:
+                    OnQuickbar();
+                    break;
                 case c2s_cast_target_skill m:
                     OnCast(m.sid, m.to_iid);
                     break;
@@ -88,7 +91,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The skills of the role's class that its level has reached, each at level 1.
+        /// The skills of the role's class that its level has reached, each at its level (GameSession.Character.cs).
         /// </summary>
         void OnSkillInfo()
         {
@@ -97,22 +100,35 @@ namespace ServerStandIn
             foreach (KeyValuePair<uint, SkillConf> s in _world.Skills())
             {
                 if ((s.Value.carr == 0 || s.Value.carr == _role.carr) && s.Value.plv <= _role.level)
-                    res.skills.Add(new skillsInfo { skid = s.Key, sklvl = 1, islearn = true });
+                    res.skills.Add(new skillsInfo { skid = s.Key, sklvl = SkillLevel(s.Key), islearn = true });
             }
             Send(res);
         }
 
         /// <summary>
-        /// A cast of one of the role's skills at a monster of its map (to_iid 0: at nothing): the answer with its cost
-        /// and cooldown, then the monster's hp change; at 0 it dies.
+        /// The skill bar: the class's skills in the order of their ids, the first (the normal attack) on its button
+        /// (place 49), the others on the places after it.
+        /// </summary>
+        void OnQuickbar()
+        {
+            s2c_get_conf_res res = new s2c_get_conf_res();
+            res.quickbar = new List<msg_quickbar>();
+            foreach (uint sid in _world.Skills().Where(s => s.Value.carr == _role.carr).Select(s => s.Key).OrderBy(s => s))
+                res.quickbar.Add(new msg_quickbar { pos = 49 + (uint)res.quickbar.Count, linktp = 1, id = sid });
+            Send(res);
+        }
+
+        /// <summary>
+        /// A cast of one of the role's skills at a monster of its map: the answer with its cost and cooldown, then the
+        /// monster's hp change; at 0 it dies. A cast at nothing, or at a monster that is dead or gone, hits nothing.
+        /// The dead, and a skill that is not the role's or costs more mana than it has, are refused.
         /// </summary>
         void OnCast(uint sid, uint toIid)
         {
             SkillConf skill = _world.Skill(sid);
             Monster mon = _world.MonsterOf(_role.map, toIid);
             s2c_cast_skill_res res = new s2c_cast_skill_res();
-            bool refused = _hp == 0 || skill == null || (skill.carr != 0 && skill.carr != _role.carr) || skill.plv > _role.level
-                || (toIid != 0 && (mon == null || mon.hp == 0)) || skill.mp > _mp;
+            bool refused = _hp == 0 || skill == null || (skill.carr != 0 && skill.carr != _role.carr) || skill.plv > _role.level || skill.mp > _mp;
             res.res = refused ? World.ERR_NO_TARGET : World.OK;
             res.sid = sid;
             if (!refused)
@@ -122,7 +138,7 @@ namespace ServerStandIn
                 res.cdtm = skill.cd;
             }
             Send(res);
-            if (refused || mon == null)
+            if (refused || mon == null || mon.hp == 0)
                 return;
             uint dmg = Math.Min(mon.hp, World.Damage(skill, _world.Attack(_role), mon.conf.def, _roll));
             mon.hp -= dmg;
@@ -168,7 +184,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Experience for the role: each level's need (the level table) that it fills is a level up, shown with the
-        /// new maxima; what is left over is the new level's experience. A level the table lacks ends the rise.
+        /// new maxima, hp and mp full; what is left over is the new level's experience. A level the table lacks ends
+        /// the rise.
         /// </summary>
         void AddExp(long exp)
         {
@@ -187,6 +204,7 @@ namespace ServerStandIn
                 return;
             }
             _role.level = level;
+            int healed = (int)(_world.MaxHp(_role) - _hp);
             _hp = _world.MaxHp(_role);
             _mp = _world.MaxMp(_role);
             s2c_lvl_up up = new s2c_lvl_up();
@@ -195,7 +213,7 @@ namespace ServerStandIn
             up.mod_exp = (int)exp;
             up.pinfo = new pinfo { exp = _role.exp, max_hp = _hp, max_mp = _mp };
             Send(up);
-            Send(HpChange(_iid, 0, false, 0, 0));
+            Send(HpChange(_iid, healed, false, 0, 0));
             _server.Log("tcp: " + _role.name + " reached level " + level);
         }
 

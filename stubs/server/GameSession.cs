@@ -81,6 +81,8 @@ namespace ServerStandIn
             {
                 _server.Log("session: " + e);
             }
+            lock (_world)
+                LeaveWorld();
             Close();
         }
 
@@ -229,6 +231,20 @@ namespace ServerStandIn
                 case c2s_end_change_map m:
                     OnEndChangeMap();
                     break;
+                case c2s_get_ract m when m.tp == 0:
+                    OnFirstActivityTimes();
+                    break;
+                case c2s_get_player_show_info m:
+                    OnShowInfo(m);
+                    break;
+                case c2s_move m:
+                    // The others on the map see it move; the areas (combat) keep the role's place.
+                    OnMove(m);
+                    OnArea(req);
+                    break;
+                case c2s_stop m:
+                    OnStop(m);
+                    break;
                 default:
                     if (!OnArea(req))
                         _server.Log("tcp: rpc " + (data[0] + message_define.C2S_RPC_BASE_ID) + " not answered");
@@ -274,11 +290,13 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
+            LeaveMap();
             _role.map = _pendingMap;
             _role.x = _world.settings.newRole.x;
             _role.y = _world.settings.newRole.y;
             _pendingMap = 0;
             Send(MapChange());
+            EnterMap();
             OnEnteredMap();
         }
 
@@ -298,12 +316,13 @@ namespace ServerStandIn
             info.cnt = item.cnt;
             info.bnd = item.bnd;
             info.index = item.index;
+            info.flvl = item.flvl;
             return info;
         }
 
         /// <summary>
-        /// sold 0 is the bag: its stacks (from begin_idx to end_idx when asked), items and worn pieces apart. The
-        /// warehouse (2) and the temporary store (3) are empty.
+        /// sold 0 is the bag: its stacks (from begin_idx to end_idx when asked), items and worn pieces apart; 3 the
+        /// temporary store. The warehouse (2) is empty.
         /// </summary>
         void OnGetItems(c2s_get_items m)
         {
@@ -327,7 +346,23 @@ namespace ServerStandIn
                 }
                 res.info.begin_idx = (uint)Math.Max(m.begin_idx, 0);
             }
+            else if (m.sold == 3)
+            {
+                foreach (BagItem item in _world.TempStore(_role))
+                    res.info.itm.Add(Info(item, new ItemInfo()));
+            }
             res.info.total_cnt = (uint)(res.info.itm.Count + res.info.eqp.Count);
+            Send(res);
+        }
+
+        /// <summary>
+        /// The server's first activity time (c2s_get_ract tp 0): when it opened, from which the client counts its days
+        /// (the open-system table's server-day conditions) and checks which features are open.
+        /// </summary>
+        void OnFirstActivityTimes()
+        {
+            s2c_get_ract_res res = new s2c_get_ract_res();
+            res.firstracttm = (int)_world.opened;
             Send(res);
         }
 

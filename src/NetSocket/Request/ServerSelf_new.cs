@@ -152,10 +152,20 @@ public class s2c_self_attchange: Protocol_base
 
     public List<mcard_awds> mcard_awds;
 
+    /// <summary>
+    /// The server's side, in readbyte's form, of what the stand-in sends: the camp (the 33rd optional field); each
+    /// optional field before it is absent (its presence bit 0).
+    /// </summary>
     public override byte[] writebyte()
     {
         base.writebyte();
-        return ms.OutByte();
+        BitsArray ba = new BitsArray();
+        for (int i = 0; i < 32; i++)
+            ba.write_bool(false);
+        ba.write_bool(camp > -9999999);
+        if (camp > -9999999)
+            ba.write_uint((uint)camp, 2);
+        return msg_bits.pack_rpc(32, ba);
     }
     public override Iclient_requst readbyte(BitsArray buff)
     {
@@ -477,7 +487,12 @@ public class s2c_trans_repo_itm_res: Protocol_base
     public override byte[] writebyte()
     {
         base.writebyte();
-        return ms.OutByte();
+        BitsArray ba = new BitsArray();
+        ba.write_uint(item_id, 32);
+        ba.write_uint(direct, 1);
+        ba.write_bool(true);
+        ba.write_uint(repotp, 1);
+        return msg_bits.pack_rpc(33, ba);
     }
     /// <summary>
     /// item_id and direct are always present. Only repotp is optional, so it stays 0 when absent,

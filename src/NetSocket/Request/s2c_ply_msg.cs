@@ -303,13 +303,54 @@ namespace NetSocket.Request
         }
 
         /// <summary>
-        /// None of the fields declared in this class are written to ms here. Only what
-        /// Protocol_base.writebyte puts there is returned.
+        /// The server's side, in readbyte's form: tp, and after it the new name (17) and the pet breeder's level,
+        /// points and awards (31, subtp 1).
         /// </summary>
         public override byte[] writebyte()
         {
             base.writebyte();
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(tp, 8);
+            if (tp == 17)
+            {
+                ba.write_str(name);
+            }
+            else if (tp == 31)
+            {
+                ba.write_uint(subtp, 4);
+                if (subtp == 1)
+                {
+                    ba.write_uint(pet_breeder_lvl, 8);
+                    ba.write_uint(pet_breeder_pt, 32);
+                    List<msg_pet_breeder_awd> awd = pet_breeder_awd ?? new List<msg_pet_breeder_awd>();
+                    ba.write_uint((uint)awd.Count, 6);
+                    foreach (msg_pet_breeder_awd a in awd)
+                    {
+                        ba.write_uint(a.level, 6);
+                        ba.write_uint(a.awd, 2);
+                    }
+                }
+            }
+            else if (tp == 28)
+            {
+                // Subtp 7 (the goods' daily counts) with no list: no goods of a daily limit.
+                ba.write_uint(subtp, 4);
+            }
+            else if (tp == 108 || tp == 109)
+            {
+                ba.write_uint((uint)(tp == 108 ? (first_recharge_infos?.Count ?? 0) : (yb_change_items?.Count ?? 0)), 10);
+                foreach (first_recharge f in first_recharge_infos ?? new List<first_recharge>())
+                {
+                    ba.write_uint(f.id, 32);
+                    ba.write_uint(f.flag, 2);
+                }
+                foreach (yb_change_item y in yb_change_items ?? new List<yb_change_item>())
+                {
+                    ba.write_uint(y.tpid, 16);
+                    ba.write_uint(y.cnt, 16);
+                }
+            }
+            return msg_bits.pack_rpc(255, ba);
         }
 
         /// <summary>
