@@ -54,6 +54,8 @@ public class ChatData
         s2c_chat_msg own = new s2c_chat_msg();
         own.tp = _sending.tp;
         own.cid = PlayerManager.characterInfo.cid;
+        own.nm = PlayerManager.characterInfo.name;
+        own.selfflag = 1;
         own.msg = _sending.msg;
         _sending = null;
         on_chat_msg(own);

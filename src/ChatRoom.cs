@@ -122,6 +122,17 @@ public class ChatRoom : PadBase
         return chs == null || System.Array.IndexOf(chs, tp) >= 0;
     }
 
+    /// <summary>
+    /// A radio's change (its onChange): the radio turned on, named radio_N, is shown.
+    /// </summary>
+    public void OnRadioChange()
+    {
+        if (UIToggle.current.value)
+        {
+            setClickRadio(ExtensionMethods.ToInt(UIToggle.current.name.Replace("radio_", string.Empty)));
+        }
+    }
+
     public void setClickRadio(int radio)
     {
         _radio = radio;

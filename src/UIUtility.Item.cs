@@ -219,7 +219,7 @@ public partial class UIUtility
 
 	/// <summary>
 	/// A chat line of the special format (its spec): {msg} from the template of its type, filled
-	/// with the player, the clan, the four numbers and the item; null when the type has no
+	/// with the player, the clan, the four numbers and the item; null when the line has no spec or its type no
 	/// template. Kept per message.
 	/// </summary>
 	public static Variant CacheSpecChatData(s2c_chat_msg msg)
@@ -229,7 +229,7 @@ public partial class UIUtility
 		{
 			return data;
 		}
-		string template = SystemManager.database.GetLanguagePark("chat_spec", msg.spec.tp.ToString());
+		string template = (msg.spec != null) ? SystemManager.database.GetLanguagePark("chat_spec", msg.spec.tp.ToString()) : null;
 		if (!string.IsNullOrEmpty(template))
 		{
 			s2c_chat_msg.specC spec = msg.spec;

@@ -114,12 +114,20 @@ namespace ServerStandIn
         /// </summary>
         public List<GameSession> OnMap(uint map, GameSession but)
         {
+            return Others(but, s => s.Role.map == map);
+        }
+
+        /// <summary>
+        /// The sessions of the roles online (those that which takes, when given), but for one.
+        /// </summary>
+        public List<GameSession> Others(GameSession but, Func<GameSession, bool> which = null)
+        {
             List<GameSession> on = new List<GameSession>();
             lock (_online)
             {
                 foreach (GameSession s in _online.Values)
                 {
-                    if (s != but && s.Role.map == map)
+                    if (s != but && (which == null || which(s)))
                         on.Add(s);
                 }
             }

@@ -173,10 +173,35 @@ namespace NetSocket.Request
 		{
 			msg_type_ = t_msg_type;
 		}
+		/// <summary>
+		/// The channel, the sender (when it has a name) and the words; the other blocks are sent absent.
+		/// </summary>
 		public override byte[] writebyte()
 		{
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint(tp, 4);
+			ba.write_bool(nm != null);
+			if(nm != null)
+			{
+				ba.write_uint(cid, 24);
+				ba.write_uint(line, 4);
+				ba.write_uint(sex, 2);
+				ba.write_uint(camp, 2);
+				ba.write_uint(carr, 4);
+				for(int i = 0; i < 5; i++)
+				{
+					ba.write_bool(false);
+				}
+				ba.write_str(nm);
+			}
+			for(int i = 0; i < 4; i++)
+			{
+				ba.write_bool(false);
+			}
+			ba.write_str(msg);
+			ba.write_bool(false);
+			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
@@ -556,7 +581,9 @@ namespace NetSocket.Request
 		public override byte[] writebyte()
 		{
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_int(res, 16);
+			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)

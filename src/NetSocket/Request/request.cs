@@ -379,6 +379,39 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					tp = buff.read_uint(4);
+					if(buff.read_bool())
+					{
+						cid = (int)buff.read_uint(24);
+					}
+					withtid_flag = buff.read_bool();
+					if(withtid_flag)
+					{
+						withtid = buff.read_bool();
+					}
+					if(buff.read_bool())
+					{
+						sub_tp = (int)buff.read_uint(4);
+						if(buff.read_bool())
+						{
+							auc_broad = new auc_broadC { itm_id = buff.read_uint(32), itm_tpid = buff.read_uint(16), itm_bnd = buff.read_bool(), itm_cnt = buff.read_uint(16), itm_price = buff.read_uint(16), flvl = buff.read_uint(5), cid = buff.read_uint(24) };
+						}
+						if(buff.read_bool())
+						{
+							uint num_itm_broad = buff.read_uint(8);
+							itm_broad = new List<itm_broadC>();
+							for(uint i = 0;i < num_itm_broad;++i)
+							{
+								itm_broadC itm_broad_i = new itm_broadC { itm_id = buff.read_uint(32), itm_tpid = buff.read_uint(16), flvl = buff.read_uint(5) };
+								if(buff.read_bool())
+								{
+									itm_broad_i.flvl_exp = (int)buff.read_uint(32);
+								}
+								itm_broad.Add(itm_broad_i);
+							}
+						}
+					}
+					msg = buff.read_str();
 					return this;
 				}
 			}
