@@ -1,4 +1,4 @@
-// The social screens' prefabs (the chat room...): what the code looks up or binds beyond the engine's placeholder.
+// The social screens' prefabs (the chat room, the friends...): what the code looks up or binds beyond the engine's placeholder.
 using UnityEngine;
 
 namespace Host
@@ -8,6 +8,7 @@ namespace Host
         partial void RegisterSocial()
         {
             EngineHost.RegisterPrefab("ChatRoom", ChatScreen);
+            EngineHost.RegisterPrefab("FriendPanel", FriendScreen);
         }
 
         /// <summary>
@@ -30,6 +31,38 @@ namespace Host
                     part.parent = layout.transform;
             }
             room.chatItemPrefab.SetActive(false);
+        }
+
+        /// <summary>
+        /// The friends' prefab: its tabs (Toggle_1 friends, Toggle_2 enemies, Toggle_3 the black list, Toggle_4 the
+        /// requests), the add dialog (the name, its sure button; hidden), the option panel with each list's options,
+        /// the delete buttons (their caption the second child), and the row template (hidden; its button opens the
+        /// options, or accepts a request).
+        /// </summary>
+        static void FriendScreen(GameObject prefab)
+        {
+            FriendPanel panel = prefab.GetComponent<FriendPanel>();
+            for (int i = 1; i <= 4; i++)
+                Toggle(prefab, "Toggle_" + i, 62, i == 1, panel.OnToggleTab);
+            panel.btn_add.onClick.Add(new EventDelegate(panel.OnClickAddFriend));
+            panel.friendName.transform.parent = panel.addfriendPanel.transform;
+            Label(panel.addfriendPanel, "labExplain");
+            Label(Button(panel.addfriendPanel, "btnSure", panel.OnClickSure).gameObject, "lab");
+            panel.addfriendPanel.SetActive(false);
+            foreach (GameObject opts in new[] { panel.FriendOptPanel, panel.EmemyOptPanel, panel.BlackOptPanel })
+                opts.transform.parent = panel.OptPanel.transform;
+            Button(panel.FriendOptPanel, "btn_black", panel.OnClickAddBlack);
+            Button(panel.FriendOptPanel, "btn_del", panel.OnClickDel);
+            Button(panel.BlackOptPanel, "btn_del", panel.OnClickDelBlack);
+            foreach (GameObject button in new[] { panel.DeleteBtn, panel.BackBtn, panel.DeleteAllBtn })
+            {
+                Child(button, "Background");
+                Label(button, "Label");
+            }
+            template_firend row = panel._friend;
+            row.uilables = new[] { Label(row.gameObject, "uilables_0") };
+            row.btn_offLien.onClick.Add(new EventDelegate(row.OnClickOpt));
+            row.gameObject.SetActive(false);
         }
     }
 }

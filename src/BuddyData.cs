@@ -109,24 +109,55 @@ public class BuddyData
         getBuddyList(type).RemoveAll(b => b.fcid == cid);
     }
 
+    /// <summary>
+    /// A list as the server holds it (kind 0: the players recommended).
+    /// </summary>
     public void setBuddyList(s2c_get_buddy_res msg)
     {
+        if (msg.type == 0)
+        {
+            _addFriend = msg.buddys;
+        }
+        else
+        {
+            _lists[msg.type] = msg.buddys;
+        }
         if (GUIManager.FriendPanel != null)
         {
             GUIManager.FriendPanel.UpdatePanel();
         }
     }
 
+    /// <summary>
+    /// A player made the player its friend: a request to answer, unless it is a friend already.
+    /// </summary>
     public void becomeBuddy(s2c_become_buddy msg)
     {
+        if (isBuddyInList(socialType.FRIEND, msg.buddy.fcid))
+        {
+            return;
+        }
+        _becomeBuddy.RemoveAll(b => b.fcid == msg.buddy.fcid);
+        _becomeBuddy.Add(msg.buddy);
         if (GUIManager.MainGUIPanel != null)
         {
             GUIManager.MainGUIPanel.ShowBottomTip(5, true);
         }
     }
 
+    /// <summary>
+    /// Who of the friends is online (1) or not (0).
+    /// </summary>
     public void getOLBuddy(s2c_get_buddy_ol_res msg)
     {
+        foreach (msg_buddy_ol ol in msg.buddys)
+        {
+            msg_buddy b = getBuddyList(socialType.FRIEND).Find(f => f.fcid == ol.fcid);
+            if (b != null)
+            {
+                b.online = ol.online ? 1 : (int)PlayerOnlineState.Offline;
+            }
+        }
         if (GUIManager.FriendPanel != null)
         {
             GUIManager.FriendPanel.UpdatePanel();

@@ -1,7 +1,7 @@
 /// <summary>
-/// The player lists of the friends' screen.
+/// The player lists of the friends' screen (its tabs Toggle_1..4: the request tab is 4).
 /// </summary>
 public enum PlayerListType
 {
-    IntoFriendApply = 1,
+    IntoFriendApply = 4,
 }

@@ -1,5 +1,6 @@
 // Stands in for the game's server: the social requests (chat, friends, mail...), answered from the roles online and
 // their state; what reaches another player goes through that role's session (Post).
+using System.Collections.Generic;
 using NetSocket.Request;
 
 namespace ServerStandIn
@@ -17,6 +18,25 @@ namespace ServerStandIn
             {
                 case c2s_chat_msg m:
                     OnChat(m);
+                    break;
+                case c2s_get_user_cid m:
+                    Role named = _world.RoleNamed(_role.sid, m.name);
+                    Send(new s2c_get_user_cid_res { cid = named != null && (!m.ol || _server.Online(named.cid) != null) ? named.cid : 0, name = m.name });
+                    break;
+                case c2s_get_buddy m:
+                    OnGetBuddies(m.type);
+                    break;
+                case c2s_get_buddy_ol m:
+                    s2c_get_buddy_ol_res ol = new s2c_get_buddy_ol_res { buddys = new List<msg_buddy_ol>() };
+                    foreach (uint cid in _world.Buddies(_role, m.type > 0 ? m.type : 1))
+                        ol.buddys.Add(new msg_buddy_ol { fcid = cid, online = _server.Online(cid) != null });
+                    Send(ol);
+                    break;
+                case c2s_add_buddy m:
+                    OnAddBuddy(m);
+                    break;
+                case c2s_rmv_buddy m:
+                    Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
                     break;
                 default:
                     handled = false;
@@ -47,6 +67,53 @@ namespace ServerStandIn
                 foreach (GameSession other in _server.Others(this))
                     other.Post(line);
             }
+        }
+
+        /// <summary>
+        /// What a buddy list shows of a role: its name, class, sex, camp and level, and whether it is online (1) or
+        /// not (0).
+        /// </summary>
+        msg_buddy Buddy(Role r, uint type)
+        {
+            return new msg_buddy { fcid = r.cid, online = _server.Online(r.cid) != null ? 1 : 0, lvl = r.level, carr = r.carr, carrlvl = 1, name = r.name, sex = r.sex, camp = r.camp, isAddfriend = true, type = type };
+        }
+
+        /// <summary>
+        /// A buddy list of the role (type 1 to 3), or, for type 0, the roles online that it may add: not itself, not
+        /// its friends.
+        /// </summary>
+        void OnGetBuddies(uint type)
+        {
+            s2c_get_buddy_res res = new s2c_get_buddy_res { type = type, buddys = new List<msg_buddy>() };
+            if (type == 0)
+            {
+                List<uint> friends = _world.Buddies(_role, 1);
+                foreach (GameSession other in _server.Others(this, o => !friends.Contains(o.Role.cid)))
+                    res.buddys.Add(Buddy(other.Role, 0));
+            }
+            else
+            {
+                foreach (uint cid in _world.Buddies(_role, type))
+                    res.buddys.Add(Buddy(_world.RoleOf(cid), type));
+            }
+            Send(res);
+        }
+
+        /// <summary>
+        /// Another role goes into a buddy list; made a friend, it learns of it (s2c_become_buddy) when it is online and
+        /// has not this role among its friends.
+        /// </summary>
+        void OnAddBuddy(c2s_add_buddy m)
+        {
+            Role buddy;
+            s2c_add_buddy_res res = new s2c_add_buddy_res { type = m.type };
+            res.res = _world.AddBuddy(_role, m.cid, m.type, out buddy);
+            if (res.res == World.OK)
+                res.buddy = Buddy(buddy, m.type);
+            Send(res);
+            GameSession other = _server.Online(m.cid);
+            if (res.res == World.OK && m.type == 1 && other != null && !_world.Buddies(buddy, 1).Contains(_role.cid))
+                other.Post(new s2c_become_buddy { buddy = Buddy(_role, 0) });
         }
     }
 }

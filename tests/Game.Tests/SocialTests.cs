@@ -58,4 +58,11 @@ public class SocialTests : IClassFixture<SocialTests.Run>
         // The private line shows on the sender's screen as its own only: the server sent it to its target alone.
         Assert.DoesNotContain("Systalktable = psst", run.a.output);
     }
+
+    [Fact]
+    public void APlayerAddedByNameIsAnOnlineFriendMovedToTheBlackListAndRemoved()
+    {
+        run.a.Passed(2);
+        run.b.Passed(2);
+    }
 }

@@ -233,6 +233,9 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff) 
 		{
 			base.readbyte(buff);
+			func = buff.read_uint(7);
+			ol = buff.read_bool();
+			name = buff.read_str();
 			return this; 
 		}
 	}

@@ -834,6 +834,8 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					cid = buff.read_uint(24);
+					type = buff.read_uint(4);
 					return this;
 				}
 			}
@@ -866,6 +868,8 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					cid = buff.read_uint(24);
+					type = buff.read_uint(4);
 					return this;
 				}
 			}
@@ -896,6 +900,7 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					type = buff.read_uint(4);
 					return this;
 				}
 			}
@@ -931,6 +936,10 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					if(buff.read_bits_available() >= 4)
+					{
+						type = buff.read_uint(4);
+					}
 					return this;
 				}
 			}

@@ -115,10 +115,15 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// The players of a buddy list (type 1 friends, 2 enemies, 3 the black list; 0 those recommended).
+	/// </summary>
 	[MessagePortalAttribute((ushort)50172)]
 	public class s2c_get_buddy_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50172;
+		public uint type;
+		public List<msg_buddy> buddys;
 
 		public s2c_get_buddy_res()
 		{
@@ -129,20 +134,32 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint(type, 4);
+			ba.write_uint((uint)buddys.Count, 10);
+			foreach (msg_buddy e0 in buddys)
+				msg_bits.write_msg_buddy(ba, e0);
 			return msg_bits.pack_rpc(172, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			type = buff.read_uint(4);
+			buddys = new List<msg_buddy>();
+			for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
+				buddys.Add(msg_bits.read_msg_buddy(buff));
 			return this;
 		}
 	}
 
+	/// <summary>
+	/// Another player made the player its friend.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50173)]
 	public class s2c_become_buddy : Protocol_base
 	{
 		public const ushort t_msg_type = 50173;
+		public msg_buddy buddy;
 
 		public s2c_become_buddy()
 		{
@@ -153,20 +170,26 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			msg_bits.write_msg_buddy(ba, buddy);
 			return msg_bits.pack_rpc(173, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			buddy = msg_bits.read_msg_buddy(buff);
 			return this;
 		}
 	}
 
+	/// <summary>
+	/// Who of a buddy list is online.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50174)]
 	public class s2c_get_buddy_ol_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50174;
+		public List<msg_buddy_ol> buddys;
 
 		public s2c_get_buddy_ol_res()
 		{
@@ -177,12 +200,21 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint((uint)buddys.Count, 10);
+			foreach (msg_buddy_ol e0 in buddys)
+			{
+				ba.write_uint(e0.fcid, 32);
+				ba.write_bool(e0.online);
+			}
 			return msg_bits.pack_rpc(174, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			buddys = new List<msg_buddy_ol>();
+			for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
+				buddys.Add(new msg_buddy_ol { fcid = buff.read_uint(32), online = buff.read_bool() });
 			return this;
 		}
 	}
