@@ -45,6 +45,18 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheGiftBagSignsInForTheDayAndRedeemsAGiftCodeOnce()
+    {
+        run.Passed(5);
+    }
+
+    [Fact]
+    public void TheFirstRechargeGiftIsNotClaimableUnpaidAndLeadsToTheRechargePage()
+    {
+        run.Passed(4);
+    }
+
+    [Fact]
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
         run.Passed(3);
