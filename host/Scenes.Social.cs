@@ -1,4 +1,4 @@
-// The social screens' prefabs (the chat room, the friends...): what the code looks up or binds beyond the engine's placeholder.
+// The social screens' prefabs (the chat room, the friends, the mail...): what the code looks up or binds beyond the engine's placeholder.
 using UnityEngine;
 
 namespace Host
@@ -9,6 +9,7 @@ namespace Host
         {
             EngineHost.RegisterPrefab("ChatRoom", ChatScreen);
             EngineHost.RegisterPrefab("FriendPanel", FriendScreen);
+            EngineHost.RegisterPrefab("Pad_mail", MailScreen);
         }
 
         /// <summary>
@@ -63,6 +64,22 @@ namespace Host
             row.uilables = new[] { Label(row.gameObject, "uilables_0") };
             row.btn_offLien.onClick.Add(new EventDelegate(row.OnClickOpt));
             row.gameObject.SetActive(false);
+        }
+
+        /// <summary>
+        /// The mail's prefab: its red points (friends, mail), the row template (a toggle, hidden), the attachment's
+        /// cells (built by the editor's "creatckbag" menu from the bag's cell prefab), the take and delete buttons.
+        /// </summary>
+        static void MailScreen(GameObject prefab)
+        {
+            mailPanel panel = prefab.GetComponent<mailPanel>();
+            panel.RedPoint = Objects(prefab, "RedPoint", 2);
+            panel.tmail.gameObject.AddComponent<UIToggle>().group = 63;
+            panel.tmail.gameObject.SetActive(false);
+            panel.templateBg = Resources.Load<GuiBagItem>("GuiBagItem");
+            panel.creatckbag();
+            Button(panel.right, "btn_get", panel.OnClickGet);
+            Button(panel.right, "btn_del", panel.OnClickDel);
         }
     }
 }

@@ -580,6 +580,8 @@ namespace Host
             }
             tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
             tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
+            // The confirm dialog's sure button: its caption takes the click.
+            tips.ToolSystemTip.SureBtnLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolSystemTip.OnClickSure));
             DeathTip(tips.ToolDeathTip);
             ShopTips(tips);
             // An item's and an equipment's tip show the item in a cell of the bag's cell prefab; the wear button's label.

@@ -103,6 +103,17 @@ public class MailData
         m.flag = msg.flag;
         m.glbmail = glbmail;
         m.msg = msg.msg;
+        m.itms_cnt = msg.itm == null ? 0u : (uint)((msg.itm.itm != null ? msg.itm.itm.Count : 0) + (msg.itm.eqp != null ? msg.itm.eqp.Count : 0));
+        // The mail screen shown lists it and, when it is the one chosen, shows it.
+        mailPanel panel = GUIManager.MailPanel;
+        if (panel != null && panel.gameObject.activeSelf)
+        {
+            if (!panel.mailList.ContainsKey(msg.id))
+            {
+                panel.mailRank();
+            }
+            panel.UpdateMail(msg);
+        }
     }
 
     public void got_newGlbMail(s2c_got_new_mail msg)
@@ -143,6 +154,10 @@ public class MailData
         {
             m.itms_cnt = 0;
         }
+        if (GUIManager.MailPanel != null)
+        {
+            GUIManager.MailPanel.getMailItem(id);
+        }
     }
 
     public void delMailSuccess(uint id)
@@ -150,5 +165,9 @@ public class MailData
         _mail_list.RemoveAll(x => x.id == id);
         _Gmail_list.RemoveAll(x => x.id == id);
         _read.Remove(id);
+        if (GUIManager.MailPanel != null)
+        {
+            GUIManager.MailPanel.DelMail(id);
+        }
     }
 }

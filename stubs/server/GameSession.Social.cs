@@ -35,6 +35,19 @@ namespace ServerStandIn
                 case c2s_add_buddy m:
                     OnAddBuddy(m);
                     break;
+                case c2s_get_mail_list m:
+                    // The mails to all players (glbmail 1): none; the role's own, by id.
+                    Send(new s2c_get_mail_list { glbmail = m.glbmail == 1 ? 1u : 0, glbmaillist = m.glbmail == 1 ? new List<uint>() : _world.Mails(_role).ConvertAll(x => x.id) });
+                    break;
+                case c2s_get_mail m:
+                    OnGetMail(m.mailid);
+                    break;
+                case c2s_get_mail_item m:
+                    OnTakeMailItems(m.mailid);
+                    break;
+                case c2s_del_mail m:
+                    Send(new s2c_del_mail_res { res = _world.Mails(_role).RemoveAll(x => x.id == m.mailid) > 0 ? World.OK : World.ERR_REFUSED, id = m.mailid });
+                    break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
                     break;
@@ -114,6 +127,38 @@ namespace ServerStandIn
             GameSession other = _server.Online(m.cid);
             if (res.res == World.OK && m.type == 1 && other != null && !_world.Buddies(buddy, 1).Contains(_role.cid))
                 other.Post(new s2c_become_buddy { buddy = Buddy(_role, 0) });
+        }
+
+        /// <summary>
+        /// One of the role's mails (flag 1 once it was asked for before: the first answer, to the list's fetch, shows it
+        /// unread), with its attachment until it is taken.
+        /// </summary>
+        void OnGetMail(uint id)
+        {
+            Mail mail = _world.Mails(_role).Find(x => x.id == id);
+            if (mail == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            s2c_get_mail res = new s2c_get_mail { id = id, tm = mail.tm, title = mail.conf.title, msg = mail.conf.msg, flag = mail.read ? 1u : 0 };
+            mail.read = true;
+            if (!mail.taken && mail.conf.items != null)
+                res.itm = new msg_mails_itms { itm = mail.conf.items.ConvertAll(i => new msg_mails_itm { id = i.tpid, cnt = i.cnt }), eqp = new List<msg_mails_eqp>() };
+            Send(res);
+        }
+
+        /// <summary>
+        /// The mail's attachment into the bag (a bag change with the new stacks), then the answer.
+        /// </summary>
+        void OnTakeMailItems(uint id)
+        {
+            List<BagItem> added;
+            s2c_get_mail_item_res res = new s2c_get_mail_item_res { id = id };
+            res.res = _world.TakeMailItems(_role, id, out added);
+            if (res.res == World.OK)
+                Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+            Send(res);
         }
     }
 }

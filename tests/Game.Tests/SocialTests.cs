@@ -65,4 +65,10 @@ public class SocialTests : IClassFixture<SocialTests.Run>
         run.a.Passed(2);
         run.b.Passed(2);
     }
+
+    [Fact]
+    public void AMailIsReadItsAttachmentTakenOnceIntoTheBagAndItIsDeleted()
+    {
+        run.a.Passed(3);
+    }
 }

@@ -77,6 +77,15 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					if(buff.read_bool())
+					{
+						begin = (int)buff.read_uint(8);
+						cnt = buff.read_uint(8);
+					}
+					if(buff.read_bool())
+					{
+						glbmail = (int)buff.read_uint(2);
+					}
 					return this;
 				}
 			}
@@ -119,6 +128,11 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					mailid = buff.read_uint(32);
+					if(buff.read_bool())
+					{
+						glbmail = (int)buff.read_uint(2);
+					}
 					return this;
 				}
 			}
@@ -159,6 +173,11 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					mailid = buff.read_uint(32);
+					if(buff.read_bool())
+					{
+						glbmail = (int)buff.read_uint(2);
+					}
 					return this;
 				}
 			}
@@ -258,6 +277,7 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					mailid = buff.read_uint(32);
 					return this;
 				}
 			}
