@@ -1,4 +1,4 @@
-// The social screens' prefabs (the chat room, the friends, the mail...): what the code looks up or binds beyond the engine's placeholder.
+// The social screens' prefabs (the chat room, the friends, the mail, the rankings): what the code looks up or binds beyond the engine's placeholder.
 using UnityEngine;
 
 namespace Host
@@ -10,6 +10,7 @@ namespace Host
             EngineHost.RegisterPrefab("ChatRoom", ChatScreen);
             EngineHost.RegisterPrefab("FriendPanel", FriendScreen);
             EngineHost.RegisterPrefab("Pad_mail", MailScreen);
+            EngineHost.RegisterPrefab("Pad_Rank", RankScreen);
         }
 
         /// <summary>
@@ -80,6 +81,34 @@ namespace Host
             panel.creatckbag();
             Button(panel.right, "btn_get", panel.OnClickGet);
             Button(panel.right, "btn_del", panel.OnClickDel);
+        }
+
+        /// <summary>
+        /// The rankings' prefab: a toggle per ranking (rank_N asks for type N: 1 cloaks, 2 levels, 3 combat power; none
+        /// on until one is chosen) and five rows of a page,
+        /// each with its action button.
+        /// </summary>
+        static void RankScreen(GameObject prefab)
+        {
+            pad_rank rank = prefab.GetComponent<pad_rank>();
+            rank.rankToggles = new UIToggle[3];
+            string[] captions = { "Cloaks", "Levels", "Combat power" };
+            for (int i = 0; i < rank.rankToggles.Length; i++)
+            {
+                rank.rankToggles[i] = Toggle(prefab, "rank_" + (i + 1), 64, false, null);
+                Label(rank.rankToggles[i].gameObject, "Label").text = captions[i];
+            }
+            GameObject rows = Child(prefab, "rows");
+            rank.rankChilds = new RankChildCtr[5];
+            for (int i = 0; i < rank.rankChilds.Length; i++)
+            {
+                RankChildCtr row = Wire(Child(rows, "row_" + i).AddComponent<RankChildCtr>());
+                // The row's action button: its frame and caption.
+                row.operate.AddComponent<UIButton>();
+                row.operate.AddComponent<UISprite>();
+                Label(row.operate, "Label");
+                rank.rankChilds[i] = row;
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stands in for the game's server: the social requests (chat, friends, mail...), answered from the roles online and
 // their state; what reaches another player goes through that role's session (Post).
 using System.Collections.Generic;
+using System.Linq;
 using NetSocket.Request;
 
 namespace ServerStandIn
@@ -10,6 +11,9 @@ namespace ServerStandIn
         /// <summary>The chat's channels (c2s_chat_msg.tp) that the stand-in carries: the world, a private line.</summary>
         const uint CHAT_WORLD = 1;
         const uint CHAT_PRIVATE = 6;
+        /// <summary>The rankings (c2s_get_rank_info.rnk_tp) that the stand-in ranks: by level, by combat power.</summary>
+        const uint RANK_LEVEL = 2;
+        const uint RANK_POWER = 3;
 
         partial void OnSocial(Iclient_requst req, ref bool handled)
         {
@@ -47,6 +51,9 @@ namespace ServerStandIn
                     break;
                 case c2s_del_mail m:
                     Send(new s2c_del_mail_res { res = _world.Mails(_role).RemoveAll(x => x.id == m.mailid) > 0 ? World.OK : World.ERR_REFUSED, id = m.mailid });
+                    break;
+                case c2s_get_rank_info m:
+                    OnRank(m);
                     break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
@@ -159,6 +166,28 @@ namespace ServerStandIn
             if (res.res == World.OK)
                 Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
             Send(res);
+        }
+
+        /// <summary>
+        /// A ranking of the roles of the server: type 2 by level, type 3 by combat power (attack and defence), each
+        /// then by cid; the page asked for and the role's own place. The other rankings hold no one.
+        /// </summary>
+        void OnRank(c2s_get_rank_info m)
+        {
+            List<Role> ranked = m.rnk_tp == RANK_LEVEL || m.rnk_tp == RANK_POWER ? _world.RolesOf(_role.sid) : new List<Role>();
+            ranked = ranked.OrderByDescending(r => RankValue(r, m.rnk_tp)).ThenBy(r => r.cid).ToList();
+            s2c_get_rank_info_res res = new s2c_get_rank_info_res { rnk_tp = m.rnk_tp, begin_idx = m.begin_idx, infos = new List<msg_rank_info>() };
+            foreach (Role r in ranked.Skip((int)m.begin_idx).Take((int)m.rnk_cnt))
+                res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = 1, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });
+            int self = ranked.IndexOf(_role);
+            if (self >= 0)
+                res.self_idx = self;
+            Send(res);
+        }
+
+        uint RankValue(Role r, uint type)
+        {
+            return type == RANK_LEVEL ? r.level : _world.Attack(r) + _world.Defence(r);
         }
     }
 }

@@ -46,6 +46,14 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The roles of the server.
+        /// </summary>
+        public List<Role> RolesOf(int sid)
+        {
+            return _roles.Where(r => r.sid == sid).ToList();
+        }
+
+        /// <summary>
         /// The role of that cid, or null.
         /// </summary>
         public Role RoleOf(uint cid)

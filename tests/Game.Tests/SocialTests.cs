@@ -71,4 +71,10 @@ public class SocialTests : IClassFixture<SocialTests.Run>
     {
         run.a.Passed(3);
     }
+
+    [Fact]
+    public void TheLevelRankingListsTheRolesOfTheServerAndThePlayersPlace()
+    {
+        run.a.Passed(8);
+    }
 }

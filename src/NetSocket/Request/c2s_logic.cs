@@ -416,6 +416,21 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff) 
 		{
 			base.readbyte(buff);
+			rnk_tp = buff.read_uint(8);
+			begin_idx = buff.read_uint(10);
+			rnk_cnt = buff.read_uint(7);
+			if (buff.read_bool())
+			{
+				sub_tp = (int)buff.read_uint(12);
+			}
+			if (buff.read_bool())
+			{
+				condition = new msg_condition();
+				if (buff.read_bool())
+				{
+					condition.carr = (int)buff.read_uint(4);
+				}
+			}
 			return this; 
 		}
 	}
