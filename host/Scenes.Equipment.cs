@@ -8,6 +8,8 @@ namespace Host
         partial void RegisterEquipment()
         {
             EngineHost.RegisterPrefab("Pad_Forge", ForgeScreen);
+            // The nobility screen's red points (upgrade, limit break), which the main screen's red-point check sets.
+            EngineHost.RegisterPrefab("Pad_wuxun", prefab => prefab.GetComponent<pad_Wuxun>().WuXunRed = Objects(prefab, "WuXunRed", 2));
         }
 
         /// <summary>

@@ -22,6 +22,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 1:
                     OnStrengthen(m);
                     break;
+                case c2s_ply_msg m when m.tp == 107:
+                    OnDecompose(m.id);
+                    break;
                 default:
                     handled = false;
                     break;
@@ -70,6 +73,28 @@ namespace ServerStandIn
             change.modatts = new List<modatts> { new modatts { id = m.id, flvl = _world.Piece(_role, m.id).flvl } };
             Send(change);
             Send(new s2c_eqp_forge_res());
+        }
+
+        /// <summary>
+        /// Decomposes one of the bag's stack: the bag change carries what is left of it and the new stacks of what it
+        /// gives; a refusal is an error message.
+        /// </summary>
+        void OnDecompose(uint id)
+        {
+            List<BagItem> given = new List<BagItem>();
+            long left = _world.Decompose(_role, id, given);
+            if (left < 0)
+            {
+                Error((int)left);
+                return;
+            }
+            s2c_item_change change = new s2c_item_change();
+            if (left == 0)
+                change.rmvids = new List<uint> { id };
+            else
+                change.modcnts = new List<modcnts> { new modcnts { id = id, cnt = (uint)left } };
+            change.add = given.Select(EquipInfo).ToList();
+            Send(change);
         }
     }
 }

@@ -110,5 +110,39 @@ namespace ServerStandIn
             piece.flvl++;
             return gold;
         }
+
+        /// <summary>What decomposing an item gives, by item (its resolve entries: item and count).</summary>
+        Dictionary<uint, List<Settings.Stack>> _resolves;
+
+        /// <summary>
+        /// Decomposes one of the bag's stack id into the items of its table's resolve entries (new stacks, added to
+        /// given); what is left of the stack, or a result code below 0 (no such item, nothing to give, a full bag).
+        /// </summary>
+        public long Decompose(Role role, uint id, List<BagItem> given)
+        {
+            if (_resolves == null)
+            {
+                _resolves = new Dictionary<uint, List<Settings.Stack>>();
+                using (JsonDocument doc = ReadTable("items"))
+                {
+                    foreach (JsonProperty p in doc.RootElement.GetProperty("item").EnumerateObject())
+                    {
+                        JsonElement resolve;
+                        if (p.Value.TryGetProperty("resolve", out resolve))
+                            _resolves[uint.Parse(p.Name)] = resolve.EnumerateArray().Select(r => new Settings.Stack { tpid = Number(r, "id", 0), cnt = Number(r, "cnt", 1) }).ToList();
+                    }
+                }
+            }
+            BagItem item = Find(role, id);
+            List<Settings.Stack> resolves;
+            if (item == null || !_resolves.TryGetValue(item.tpid, out resolves))
+                return ERR_REFUSED;
+            if (role.bag.Count + resolves.Count - (item.cnt == 1 ? 1 : 0) > settings.bagSize)
+                return ERR_BAG_FULL;
+            long left = Use(role, id, 1);
+            foreach (Settings.Stack r in resolves)
+                given.Add(AddItem(role, r.tpid, r.cnt));
+            return left;
+        }
     }
 }

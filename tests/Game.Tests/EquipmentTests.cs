@@ -37,6 +37,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     {
         run.Passed(2);
     }
+
+    [Fact]
+    public void TheBagsTipDecomposesAManualIntoItsItems()
+    {
+        run.Passed(3);
+    }
 }
 
 namespace ServerStandIn
@@ -100,6 +106,21 @@ namespace ServerStandIn
             role.gold = 100000;
             sword.flvl = 13;
             Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, sword.id));
+        }
+
+        [Fact]
+        public void DecomposeTakesOneOfTheStackAndRefusesWhatGivesNothingOrAFullBag()
+        {
+            BagItem manual = world.AddItem(role, 901, 3);
+            List<BagItem> given = new List<BagItem>();
+            Assert.Equal(2, world.Decompose(role, manual.id, given));
+            Assert.Equal(new[] { (1003u, 2u) }, given.ConvertAll(g => (g.tpid, g.cnt)));
+            Assert.Equal(World.ERR_REFUSED, world.Decompose(role, role.bag[0].id, given));
+            while (world.AddItem(role, 1001, 1) != null)
+            {
+            }
+            Assert.Equal(World.ERR_BAG_FULL, world.Decompose(role, manual.id, given));
+            Assert.Equal(2u, manual.cnt);
         }
     }
 }

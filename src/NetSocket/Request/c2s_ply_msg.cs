@@ -1302,6 +1302,8 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 28)
 					subtp = buff.read_uint(4);
+				else if (tp == 107)
+					id = buff.read_uint(32);
 				return this;
 			}
 		};
