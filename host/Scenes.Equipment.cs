@@ -56,6 +56,26 @@ namespace Host
                 Cell(forge.goStrenNeed.transform, "need_" + i);
             Button(forge.PanelStars, "btn_strengthen", forge.OnClickStrengthen);
 
+            // The inlay page: the piece's cell and name (over its background), its four gem slots (a row each, whose
+            // click chooses it: the gem's cell, its attribute, the plus, a frame, the chosen mark, the lock), the
+            // bag's gems and the button of the chosen slot's action.
+            UnityEngine.Object.DestroyImmediate(forge.inlayItem.gameObject);
+            forge.inlayItem = Cell(forge.PanelInlay.transform, "inlayItem");
+            Child(forge.inlayItemName.gameObject, "bg").AddComponent<UISprite>();
+            EventDelegate.Callback[] chooseSlot = { forge.OnClickStone0, forge.OnClickStone1, forge.OnClickStone2, forge.OnClickStone3 };
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject slot = Button(forge.tfStones.gameObject, "stone_" + i, chooseSlot[i]).gameObject;
+                Cell(slot.transform, "gem");
+                Label(slot, "att");
+                foreach (string part in new[] { "plus", "frame", "chosen", "lock" })
+                    Child(slot, part);
+            }
+            forge.guiBagInlay = new GuiBagItem[30];
+            for (int i = 0; i < 30; i++)
+                forge.guiBagInlay[i] = Cell(forge.PanelInlay.transform, "gem_" + i);
+            Button(forge.PanelInlay, "btn_change", forge.OnClickBtnChange);
+
             forge.uilabel = Labels(prefab, "uilabel", 2);
             forge.bagTitleLabel = Labels(prefab, "bagTitleLabel", 2);
             forge.Attachedlabel = Labels(prefab, "Attachedlabel", 10);

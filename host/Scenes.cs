@@ -572,12 +572,17 @@ namespace Host
             tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
             tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
             ShopTips(tips);
-            // An item's and an equipment's tip show the item in a cell of the bag's cell prefab; the wear button's label.
+            // The bottom-right tip's notice as the editor serializes it: an empty one until a notice shows.
+            tips.ToolRightBottonTip._SisterNoticeData = new SisterNoticeData();
+            // An item's and an equipment's tip show the item in a cell of the bag's cell prefab; the wear button's label; the
+            // labels of its rows (a section's title, as the gem slots', centred) and a gem slot's sprite.
             foreach (UIToolTipBase tip in new[] { tips.ToolTipItem, tips.ToolTipEquip })
             {
                 Label(tip.ButtonPutOnEquipment, "lab");
                 tip.pfLeft.AddComponent<UILabel>();
                 tip.pfRight.AddComponent<UILabel>();
+                tip.pfCenter.AddComponent<UILabel>();
+                tip.pfHole.AddComponent<UISprite>();
                 UnityEngine.Object.DestroyImmediate(tip.guiBagItem.gameObject);
                 tip.guiBagItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), tip.transform);
             }

@@ -588,6 +588,8 @@ public class BagPacks
         if (msg.res == 1)
         {
             PlayerManager.characterInfo.sub_gold(msg.gld_cost);
+            Piece(msg.succ.eqpid).info.stn = msg.succ.stn.ConvertAll(s => new StoneInfo { id = s.id, tpid = s.tpid, bnd = s.bnd, idx = s.idx, is_active = new Variant(s.is_active) });
+            GUIManager.ForgePanel.WhenEquipStoneChange(msg.succ.eqpid);
         }
         RefreshForgePanels();
     }
@@ -597,8 +599,22 @@ public class BagPacks
         if (msg.res == 1)
         {
             PlayerManager.characterInfo.sub_gold(msg.gld_cost);
+            StoneInfo stone = Piece(msg.eqpid).info.stn.Find(s => s.id == msg.stnid);
+            stone.id = 0;
+            stone.tpid = 0;
+            GUIManager.ForgePanel.WhenEquipStoneChange(msg.eqpid);
         }
         RefreshForgePanels();
+    }
+
+    /// <summary>
+    /// A piece in the bag or worn, by id.
+    /// </summary>
+    BagItem Piece(uint id)
+    {
+        BagItem item;
+        EquipmentItem worn;
+        return BagItemPackIndexs.TryGetValue(id, out item) ? item : EquipmentPackIndexs.TryGetValue(id, out worn) ? worn : null;
     }
 
     private void RefreshForgePanels()

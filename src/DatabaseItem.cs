@@ -36,6 +36,9 @@ public class DatabaseItem : MonoBehaviour
 		cfg_item_uitem uitem;
 		if (data.uitem.TryGetValue((int)tpid, out uitem))
 			return uitem;
+		cfg_item_stone stone;
+		if (data.stone.TryGetValue((int)tpid, out stone))
+			return stone;
 		return null;
 	}
 

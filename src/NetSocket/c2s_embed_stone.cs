@@ -72,6 +72,13 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			eqpid = buff.read_uint(32);
+			stnids = new List<uint>();
+			for (uint n = buff.read_uint(3); n > 0; n--)
+				stnids.Add(buff.read_uint(32));
+			stn_idxs = new List<uint>();
+			for (uint n = buff.read_uint(3); n > 0; n--)
+				stn_idxs.Add(buff.read_uint(3));
 			return this;
 		} 
 	}

@@ -35,6 +35,8 @@ namespace NetSocket
 		{
 			//解包到数据
 			base.readbyte(buff);
+			eqpid = buff.read_uint(32);
+			stnid = buff.read_uint(32);
 			return this;
 		} 
 	}

@@ -22,6 +22,12 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 1:
                     OnStrengthen(m);
                     break;
+                case c2s_embed_stone m:
+                    OnEmbed(m);
+                    break;
+                case c2s_remove_stone m:
+                    OnUnembed(m);
+                    break;
                 case c2s_ply_msg m when m.tp == 107:
                     OnDecompose(m.id);
                     break;
@@ -31,7 +37,7 @@ namespace ServerStandIn
             }
         }
 
-        static EquipInfo EquipInfo(BagItem item)
+        EquipInfo EquipInfo(BagItem item)
         {
             return (EquipInfo)Info(item, new EquipInfo());
         }
@@ -95,6 +101,55 @@ namespace ServerStandIn
                 change.modcnts = new List<modcnts> { new modcnts { id = id, cnt = (uint)left } };
             change.add = given.Select(EquipInfo).ToList();
             Send(change);
+        }
+
+        static StoneInfo Stone(World.Stone stone)
+        {
+            return new StoneInfo { id = stone.id, tpid = stone.tpid, idx = stone.idx, is_active = new Cross.Variant(stone.open) };
+        }
+
+        /// <summary>
+        /// Sets the first gem asked in the first slot asked: the bag change carries what is left of the gem's stack, the
+        /// reply the piece's slots; a refusal is the reply's result.
+        /// </summary>
+        void OnEmbed(c2s_embed_stone m)
+        {
+            s2c_embed_stone_res res = new s2c_embed_stone_res();
+            BagItem gem = _world.Find(_role, m.stnids.FirstOrDefault());
+            res.res = m.stn_idxs.Count == 0 ? World.ERR_REFUSED : _world.Embed(_role, m.eqpid, m.stnids[0], m.stn_idxs[0]);
+            if (res.res == World.OK)
+            {
+                s2c_item_change change = new s2c_item_change();
+                if (gem.cnt == 0)
+                    change.rmvids = new List<uint> { gem.id };
+                else
+                    change.modcnts = new List<modcnts> { new modcnts { id = gem.id, cnt = gem.cnt } };
+                Send(change);
+                res.stnids = new List<uint> { gem.id };
+                res.succ = new s2c_embed_stone_res.succ_c { eqpid = m.eqpid, stn = _world.Stones(_world.Piece(_role, m.eqpid)).ConvertAll(s => new msg_eqp_forge_stn { id = s.id, tpid = s.tpid, idx = s.idx, is_active = s.open }) };
+            }
+            Send(res);
+        }
+
+        /// <summary>
+        /// Takes the gem out to the bag: the bag change carries its stack (new, or its count), then the reply.
+        /// </summary>
+        void OnUnembed(c2s_remove_stone m)
+        {
+            s2c_remove_stone_res res = new s2c_remove_stone_res { eqpid = m.eqpid, stnid = m.stnid };
+            BagItem gem = _world.Unembed(_role, m.eqpid, m.stnid);
+            res.res = gem == null ? World.ERR_REFUSED : World.OK;
+            if (gem != null)
+            {
+                s2c_item_change change = new s2c_item_change();
+                if (gem.cnt == 1)
+                    change.add = new List<EquipInfo> { EquipInfo(gem) };
+                else
+                    change.modcnts = new List<modcnts> { new modcnts { id = gem.id, cnt = gem.cnt } };
+                Send(change);
+                res.succ = true;
+            }
+            Send(res);
         }
     }
 }

@@ -309,8 +309,9 @@ namespace ServerStandIn
 
         // ---- the bag ----
 
-        static ItemInfo Info(BagItem item, ItemInfo info)
+        ItemInfo Info(BagItem item, ItemInfo info)
         {
+            info.stn = _world.Stones(item)?.ConvertAll(Stone);
             info.id = item.id;
             info.tpid = item.tpid;
             info.cnt = item.cnt;

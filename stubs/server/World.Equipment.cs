@@ -144,5 +144,76 @@ namespace ServerStandIn
                 given.Add(AddItem(role, r.tpid, r.cnt));
             return left;
         }
+
+        /// <summary>A piece's gem slot: open or not, and the gem set in it (id 0: none).</summary>
+        public class Stone
+        {
+            public uint idx;
+            public bool open;
+            public uint id;
+            public uint tpid;
+        }
+
+        /// <summary>The bound ingots that opening each gem slot of a piece costs (general's active_hole rows).</summary>
+        List<uint> _holeCosts;
+        /// <summary>The slots (pos) that each gem fits, by gem (the items table's stone part, eqppos).</summary>
+        Dictionary<uint, List<uint>> _gemSlots;
+
+        /// <summary>
+        /// A piece's gem slots, one for each active_hole row, those of no cost open from the start; null for what is
+        /// not a piece.
+        /// </summary>
+        public List<Stone> Stones(BagItem item)
+        {
+            ItemConf conf = Item(item.tpid);
+            if (conf == null || !conf.equip)
+                return null;
+            if (_holeCosts == null)
+                using (JsonDocument doc = ReadTable("general"))
+                    _holeCosts = doc.RootElement.GetProperty("active_hole").EnumerateArray().Select(h => Number(h, "cost_bndyb", 0)).ToList();
+            return item.stones ?? (item.stones = _holeCosts.Select((cost, i) => new Stone { idx = (uint)i, open = cost == 0 }).ToList());
+        }
+
+        /// <summary>
+        /// Sets one of the bag's gem gemId in the open, empty slot idx of the piece eqpid (a worn one or the bag's) when
+        /// the gem fits the piece's pos; OK, or ERR_REFUSED.
+        /// </summary>
+        public int Embed(Role role, uint eqpid, uint gemId, uint idx)
+        {
+            if (_gemSlots == null)
+                using (JsonDocument doc = ReadTable("items"))
+                    _gemSlots = doc.RootElement.GetProperty("stone").EnumerateObject().ToDictionary(p => uint.Parse(p.Name), p => p.Value.GetProperty("eqppos").EnumerateArray().Select(e => e.GetUInt32()).ToList());
+            BagItem piece = Piece(role, eqpid);
+            BagItem gem = Find(role, gemId);
+            List<uint> slots;
+            Stone slot = piece == null ? null : Stones(piece).FirstOrDefault(s => s.idx == idx);
+            if (slot == null || !slot.open || slot.id != 0 || gem == null || !_gemSlots.TryGetValue(gem.tpid, out slots) || !slots.Contains(Item(piece.tpid).pos))
+                return ERR_REFUSED;
+            slot.id = role.nextItemId++;
+            slot.tpid = gem.tpid;
+            if (--gem.cnt == 0)
+                role.bag.Remove(gem);
+            return OK;
+        }
+
+        /// <summary>
+        /// Takes the gem stoneId out of the piece eqpid back to the bag (onto a stack of its kind, else a new one); the
+        /// bag's stack, or null when there is no such gem or the bag is full.
+        /// </summary>
+        public BagItem Unembed(Role role, uint eqpid, uint stoneId)
+        {
+            BagItem piece = Piece(role, eqpid);
+            Stone slot = piece == null || stoneId == 0 ? null : Stones(piece).FirstOrDefault(s => s.id == stoneId);
+            if (slot == null)
+                return null;
+            BagItem gem = role.bag.FirstOrDefault(b => b.tpid == slot.tpid);
+            if (gem != null)
+                gem.cnt++;
+            else if ((gem = AddItem(role, slot.tpid, 1)) == null)
+                return null;
+            slot.id = 0;
+            slot.tpid = 0;
+            return gem;
+        }
     }
 }

@@ -104,6 +104,8 @@ namespace ServerStandIn
         public int index;
         /// <summary>A piece's forge (strengthen) level.</summary>
         public uint flvl;
+        /// <summary>A piece's gem slots (World.Stones).</summary>
+        public List<World.Stone> stones;
     }
 
     public class Role

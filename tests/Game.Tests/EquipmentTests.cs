@@ -39,6 +39,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     }
 
     [Fact]
+    public void TheForgeInlaysAGemInTheWornPieceAndTakesItOff()
+    {
+        run.Passed(4);
+    }
+
+    [Fact]
     public void TheBagsTipDecomposesAManualIntoItsItems()
     {
         run.Passed(3);
@@ -121,6 +127,26 @@ namespace ServerStandIn
             }
             Assert.Equal(World.ERR_BAG_FULL, world.Decompose(role, manual.id, given));
             Assert.Equal(2u, manual.cnt);
+        }
+
+        [Fact]
+        public void AGemGoesOnlyInAnOpenEmptySlotOfItsPosAndComesBackOntoItsStack()
+        {
+            BagItem sword = role.equip[0];
+            BagItem rubies = world.AddItem(role, 1101, 2);
+            Assert.Equal(new[] { true, false, false, false }, world.Stones(sword).ConvertAll(s => s.open));
+            Assert.Null(world.Stones(rubies));
+            Assert.Equal(World.ERR_REFUSED, world.Embed(role, sword.id, rubies.id, 1));
+            Assert.Equal(World.ERR_REFUSED, world.Embed(role, sword.id, role.bag[0].id, 0));
+            Assert.Equal(World.OK, world.Embed(role, sword.id, rubies.id, 0));
+            Assert.Equal(World.ERR_REFUSED, world.Embed(role, sword.id, rubies.id, 0));
+            Assert.Equal(1u, rubies.cnt);
+            World.Stone set = world.Stones(sword)[0];
+            Assert.Equal(1101u, set.tpid);
+            Assert.Null(world.Unembed(role, sword.id, set.id + 1));
+            Assert.Same(rubies, world.Unembed(role, sword.id, set.id));
+            Assert.Equal(2u, rubies.cnt);
+            Assert.Equal(0u, world.Stones(sword)[0].tpid);
         }
     }
 }

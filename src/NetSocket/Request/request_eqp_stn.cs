@@ -31,14 +31,35 @@ namespace NetSocket.Request
         }
         
         /// <summary>
-        /// These are server-to-client messages, so only the base header is written and no body
-        /// fields are encoded.
+        /// The server's side: what readbyte reads, the success block behind its bit.
         /// </summary>
         public override byte[] writebyte()
         {
             base.writebyte();
-        
-            return this.ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_int(res, 16);
+            if (res == 1)
+            {
+                ba.write_uint(gld_cost, 24);
+                ba.write_uint((uint)(stnids?.Count ?? 0), 3);
+                foreach (uint id in stnids ?? new List<uint>())
+                    ba.write_uint(id, 32);
+                ba.write_bool(succ != null);
+                if (succ != null)
+                {
+                    ba.write_uint(succ.eqpid, 32);
+                    ba.write_uint((uint)succ.stn.Count, 3);
+                    foreach (msg_eqp_forge_stn stn in succ.stn)
+                    {
+                        ba.write_uint(stn.id, 32);
+                        ba.write_uint(stn.tpid, 16);
+                        ba.write_bool(stn.bnd);
+                        ba.write_uint(stn.idx, 3);
+                        ba.write_bool(stn.is_active);
+                    }
+                }
+            }
+            return msg_bits.pack_rpc(73, ba);
         }
         
         public override Iclient_requst readbyte(BitsArray buff)
@@ -123,8 +144,16 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-        
-            return this.ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_int(res, 16);
+            if (res == 1)
+            {
+                ba.write_uint(gld_cost, 24);
+                ba.write_uint(stnid, 32);
+                ba.write_uint(eqpid, 32);
+                ba.write_bool(succ);
+            }
+            return msg_bits.pack_rpc(74, ba);
         }
         
         public override Iclient_requst readbyte(BitsArray buff)
