@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using ServerStandIn;
 using Xunit;
 
@@ -7,74 +8,121 @@ using Xunit;
 /// the script runs once, and each job's test checks that the commands of its part ("# N." and what follows) did what
 /// they say (each wait shows what the server computed).
 /// </summary>
-public class CharacterTests : IClassFixture<CharacterTests.Run>
+public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<CharacterTests.SetUpRun>
 {
-    public class Run : ExampleScript
+    /// <summary>
+    /// One run of the script, against a server stand-in of the test's own, whose state the tests read after it.
+    /// </summary>
+    public class Run : System.IDisposable
     {
-        public Run() : base("Character.txt")
+        public readonly GameServerStandIn server = StartServer();
+        public readonly ExampleScript script;
+
+        public Run()
         {
+            script = new ExampleScript("Character.txt", "--server", server.BaseUrl);
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
         }
     }
 
-    readonly Run run;
+    /// <summary>
+    /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
+    /// account vera, its roles Wolf and Vera (level 2, no camp, a VIP by the test's own call, as no payment is made
+    /// here, with a Rename Card).
+    /// </summary>
+    public class SetUpRun : System.IDisposable
+    {
+        public readonly GameServerStandIn server = StartServer();
+        public readonly Role vera;
+        public readonly ExampleScript script;
 
-    public CharacterTests(Run run)
+        public SetUpRun()
+        {
+            World world = server.world;
+            lock (world)
+            {
+                world.Register("vera", "secret1");
+                Account account = world.Login("vera", "secret1");
+                Role wolf;
+                world.CreateRole(account, 1, "Wolf", 2, 0, 0, out wolf);
+                world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
+                vera.level = 2;
+                world.SetVip(vera, 1);
+                world.AddItem(vera, 868, 1);
+            }
+            script = new ExampleScript("CharacterSetUp.txt", "--server", server.BaseUrl);
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+    }
+
+    static GameServerStandIn StartServer()
+    {
+        string root = System.AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Game.csproj")))
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        return GameServerStandIn.Start(Path.Combine(root, "stubs", "server"));
+    }
+
+    readonly Run run;
+    readonly SetUpRun setUp;
+
+    public CharacterTests(Run run, SetUpRun setUp)
     {
         this.run = run;
+        this.setUp = setUp;
     }
 
     [Fact]
     public void ASkillIsRaisedForTheGoldOfItsLevelRowsUpToTheRoleLevelThatTheyAsk()
     {
-        run.Passed(0);
-        run.Passed(1);
+        run.script.Passed(0);
+        run.script.Passed(1);
+        // Levels 1 and 2 cost the 100 and 200 gold of their rows, of the 1000 a new role has.
+        World world = run.server.world;
+        lock (world)
+            Assert.Equal(700u, world.Roles(world.Login("alice", "secret1"), 1)[0].gold);
     }
 
     [Fact]
     public void APetGrowsByItsBreederRowsWhileTheRoleHasThePointsTheyAsk()
     {
-        run.Passed(3);
+        run.script.Passed(3);
+    }
+
+    [Fact]
+    public void ARoleOfLevelTwoWithoutACampIsGivenOneThatTheServerKeepsAndTheNameLineShows()
+    {
+        setUp.script.Passed(7);
+        uint camp;
+        lock (setUp.server.world)
+            camp = setUp.vera.camp;
+        Assert.InRange(camp, 1u, 2u);
+        string shown = setUp.script.output.Split('\n').First(l => l.Contains("Lable_Name = 2 Lv(Tier 1) O") || l.Contains("Lable_Name = 2 Lv(Tier 1) C"));
+        Assert.EndsWith(camp == 1 ? "Order" : "Chaos", shown.Trim());
     }
 
     [Fact]
     public void RenamingIsForVipRolesOnly()
     {
-        run.Passed(5);
+        run.script.Passed(5);
     }
 
     [Fact]
     public void AVipRoleIsRenamedForARenameCardOnceItsNameIsNotTaken()
     {
-        string root = System.AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "Game.csproj")))
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(root, "stubs", "server"));
-        try
+        setUp.script.Passed(5);
+        lock (setUp.server.world)
         {
-            World world = server.world;
-            Role vera, wolf;
-            lock (world)
-            {
-                world.Register("vera", "secret1");
-                Account account = world.Login("vera", "secret1");
-                world.CreateRole(account, 1, "Wolf", 2, 0, 0, out wolf);
-                world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
-                // The test's own call: no payment is made here.
-                world.SetVip(vera, 1);
-                world.AddItem(vera, 868, 1);
-            }
-            ExampleScript script = new ExampleScript("CharacterVip.txt", "--server", server.BaseUrl);
-            script.Passed(0);
-            script.Passed(1);
-            lock (world)
-            {
-                Assert.Equal("Gamma", vera.name);
-                Assert.DoesNotContain(vera.bag, b => b.tpid == 868);
-            }
-        }
-        finally
-        {
-            server.Stop();
+            Assert.Equal("Gamma", setUp.vera.name);
+            Assert.DoesNotContain(setUp.vera.bag, b => b.tpid == 868);
         }
     }
 }
