@@ -2,7 +2,8 @@
 // shows its monsters; a cast hits its target monster with the damage of the skill's row and the two sides' values; a
 // kill gives experience (and levels, by the level table), drops, and the kill to the areas that count kills; a monster
 // that was hit strikes back on the session's clock until the role dies; the respawn brings the role back full. The
-// skill list is the class's rows of the skill table; moves keep the role's place; the PK state is set as asked.
+// skill list is the class's rows of the skill table; moves keep the role's place; the PK state is set as asked. What
+// happens to a monster (its hp, its drops, its return) goes to every role on the map.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -150,9 +151,19 @@ namespace ServerStandIn
                 mon.target = _role;
                 mon.strikeAt = World.NowMs() + _world.settings.combat.strikeMs;
             }
-            Send(HpChange(mon.iid, -(int)dmg, mon.hp == 0, _iid, sid));
+            ToMap(HpChange(mon.iid, -(int)dmg, mon.hp == 0, _iid, sid));
             if (mon.hp == 0)
                 OnMonsterDied(mon);
+        }
+
+        /// <summary>
+        /// A change of the map's monsters (hp, drops, respawns): to this role and to the others on its map.
+        /// </summary>
+        void ToMap(Iclient_requst msg)
+        {
+            Send(msg);
+            foreach (GameSession other in _server.OnMap(_role.map, this))
+                other.Post(msg);
         }
 
         static s2c_attchange HpChange(uint iid, int add, bool die, uint from, uint sid)
@@ -179,7 +190,7 @@ namespace ServerStandIn
                 drop.x = d.x;
                 drop.y = d.y;
                 drop.itm = new ItemInfo { id = d.tpid, cnt = d.cnt };
-                Send(drop);
+                ToMap(drop);
             }
             AddExp(mon.conf.exp);
             OnKilled(mon.mid);
@@ -274,7 +285,7 @@ namespace ServerStandIn
                         if (mon.hp == 0 && now >= mon.respawnAt)
                         {
                             mon.hp = mon.conf.hp;
-                            Send(new s2c_monster_spawn { mid = mon.mid, iid = mon.iid, hp = mon.hp, max_hp = mon.hp, x = mon.x, y = mon.y, speed = mon.conf.speed });
+                            ToMap(new s2c_monster_spawn { mid = mon.mid, iid = mon.iid, hp = mon.hp, max_hp = mon.hp, x = mon.x, y = mon.y, speed = mon.conf.speed });
                         }
                         if (mon.target == _role && now >= mon.strikeAt && mon.hp > 0)
                             Strike(mon, now);

@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using NetSocket;
+using NetSocket.Request;
 using ServerStandIn;
 using Xunit;
 
@@ -121,5 +125,61 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Assert.Equal(drop.tpid, item.tpid);
         Assert.Null(world.Pick(role, drop.dpid, out res));
         Assert.Equal(World.ERR_DROP_GONE, res);
+    }
+
+    /// <summary>
+    /// Two roles on one map, each a client of the game's own messages (as TwoPlayersTests' second client): the one
+    /// strikes a monster, and the other is shown the monster's hp fall.
+    /// </summary>
+    [Fact]
+    public void AnotherRoleOnTheMapSeesTheStruckMonstersHp()
+    {
+        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ExampleScript.Root(), "stubs", "server"));
+        Socket watcher = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        Socket striker = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        try
+        {
+            MonsterInfo wolf = Receive(TwoPlayersTests.Enter(server, "Cara", watcher), new s2c_monster_enter_zone()).monsters[0];
+            Receive(TwoPlayersTests.Enter(server, "Dirk", striker), new s2c_monster_enter_zone());
+            uint sid;
+            lock (server.world)
+                sid = server.world.Skills().Where(s => s.Value.carr == 1).Min(s => s.Key);
+            striker.Send(new c2s_cast_target_skill { sid = sid, to_iid = wolf.iid }.writebyte());
+            s2c_attchange seen = Receive(watcher, new s2c_attchange());
+            Assert.Equal(wolf.iid, seen.iid);
+            Assert.True(seen.hpchange.hpadd < 0);
+        }
+        finally
+        {
+            watcher.Dispose();
+            striker.Dispose();
+            server.Stop();
+        }
+    }
+
+    /// <summary>
+    /// The first message of msg's kind that the socket gets (those before it are passed over).
+    /// </summary>
+    static T Receive<T>(Socket socket, T msg) where T : Protocol_base
+    {
+        byte id = (byte)((ushort)typeof(T).GetField("t_msg_type").GetValue(null) - 50000);
+        byte[] buf = new byte[1 << 16];
+        int count = 0;
+        T got = null;
+        while (got == null)
+        {
+            count += socket.Receive(buf, count, buf.Length - count, SocketFlags.None);
+            int used = Connection.SplitFrames(buf, count, (first, body) =>
+            {
+                if ((first & 0xC0) != 0x40 || body[0] != id || got != null)
+                    return;
+                BitsArray bits = new BitsArray();
+                bits.set_byte_ary(body.Skip(1).ToArray());
+                got = (T)msg.readbyte(bits);
+            });
+            Buffer.BlockCopy(buf, used, buf, 0, count - used);
+            count -= used;
+        }
+        return got;
     }
 }

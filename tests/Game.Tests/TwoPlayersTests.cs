@@ -48,19 +48,7 @@ public class TwoPlayersTests
     /// </summary>
     static List<string> RolesSeen(GameServerStandIn server, string name, Socket socket)
     {
-        Account account;
-        Role role;
-        lock (server.world)
-        {
-            server.world.Register(name, "secret1");
-            account = server.world.Login(name, "secret1");
-            server.world.Enter(account.uid, account.ticket, 1);
-            server.world.CreateRole(account, 1, name, 1, 0, 0, out role);
-        }
-        socket.ReceiveTimeout = 10000;
-        socket.Connect(IPAddress.Loopback, server.TcpPort);
-        socket.Send(new c2s_ask_login { uid = account.uid, token = account.token }.writebyte());
-        socket.Send(new c2s_select_char { cid = role.cid }.writebyte());
+        Enter(server, name, socket);
         byte[] buf = new byte[1 << 16];
         int count = 0;
         List<string> seen = null;
@@ -85,5 +73,26 @@ public class TwoPlayersTests
             count -= used;
         }
         return seen;
+    }
+
+    /// <summary>
+    /// A new account's new warrior enters the world over the socket.
+    /// </summary>
+    internal static Socket Enter(GameServerStandIn server, string name, Socket socket)
+    {
+        Account account;
+        Role role;
+        lock (server.world)
+        {
+            server.world.Register(name, "secret1");
+            account = server.world.Login(name, "secret1");
+            server.world.Enter(account.uid, account.ticket, 1);
+            server.world.CreateRole(account, 1, name, 1, 0, 0, out role);
+        }
+        socket.ReceiveTimeout = 10000;
+        socket.Connect(IPAddress.Loopback, server.TcpPort);
+        socket.Send(new c2s_ask_login { uid = account.uid, token = account.token }.writebyte());
+        socket.Send(new c2s_select_char { cid = role.cid }.writebyte());
+        return socket;
     }
 }
