@@ -31,7 +31,7 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     [Fact]
-    public void TheMissionsScreenListsTheMissionThatMayBeTakenWithItsGoalAndAwards()
+    public void TheMissionsScreenListsTheMissionTakenWithItsGoalAndAwardsAndGoesAboutIt()
     {
         run.Passed(2);
     }
