@@ -34,6 +34,7 @@ namespace Host
             GameObject tabs = Child(prefab, "tabs");
             forge.toggleBtnStrengthen = Toggle(tabs, "BtnNewStrengthen", 204, false, forge.SwitchToggle);
             forge.toggleBtnStars = Toggle(tabs, "BtnStars", 204, false, forge.SwitchToggle);
+            Toggle(tabs, "BtnStarTrans", 204, false, forge.SwitchToggle);
             forge.toggleBtnInlay = Toggle(tabs, "BtnInlay", 204, false, forge.SwitchToggle);
             forge.toggleBtnAttached = Toggle(tabs, "BtnAttached", 204, false, forge.SwitchToggle);
             forge.toggleBtnPetChange = Toggle(tabs, "BtnPetChange", 204, false, forge.SwitchToggle);
@@ -81,6 +82,9 @@ namespace Host
             forge.Attachedlabel = Labels(prefab, "Attachedlabel", 10);
             forge.transItems = new[] { Cell(prefab.transform, "transItem_0"), Cell(prefab.transform, "transItem_1") };
             forge.transItemName = Labels(prefab, "transItemName", 2);
+            foreach (UILabel name in forge.transItemName)
+                Child(name.gameObject, "bg").AddComponent<UISprite>();
+            Button(forge.PanelStarTrans, "btn_trans", forge.OnStarTransClick);
             forge.transAtt = Labels(prefab, "transAtt", 2);
 
             NewStrengthen slots = forge.newStrengthen;

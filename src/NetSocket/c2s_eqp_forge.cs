@@ -176,6 +176,12 @@ namespace NetSocket
 				useprt = buff.read_bool();
 				maxcnt = buff.read_bool() ? (int)buff.read_uint(16) : -1;
 			}
+			else if (tp == 8)
+			{
+				targetid = buff.read_uint(32);
+				rateitem = buff.read_bool() ? (int)buff.read_uint(32) : -1;
+				id = buff.read_uint(32);
+			}
 			return this;
 		} 
 	}

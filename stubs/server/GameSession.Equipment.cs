@@ -22,6 +22,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 1:
                     OnStrengthen(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 8:
+                    OnShiftLevel(m);
+                    break;
                 case c2s_embed_stone m:
                     OnEmbed(m);
                     break;
@@ -150,6 +153,24 @@ namespace ServerStandIn
                 res.succ = true;
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// The star transfer: the bag change carries both pieces' new levels, then the forge's reply; a refusal is an
+        /// error message.
+        /// </summary>
+        void OnShiftLevel(c2s_eqp_forge m)
+        {
+            int res = _world.ShiftLevel(_role, m.id, m.targetid);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            s2c_item_change change = new s2c_item_change();
+            change.modatts = new[] { m.id, m.targetid }.Select(id => new modatts { id = id, flvl = _world.Piece(_role, id).flvl }).ToList();
+            Send(change);
+            Send(new s2c_eqp_forge_res());
         }
     }
 }

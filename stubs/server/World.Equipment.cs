@@ -215,5 +215,20 @@ namespace ServerStandIn
             slot.tpid = 0;
             return gem;
         }
+
+        /// <summary>
+        /// Moves the strengthen level of the piece id to the piece targetId (of the same pos, another item, a lower
+        /// level), which leaves the first at 0; OK, or ERR_REFUSED.
+        /// </summary>
+        public int ShiftLevel(Role role, uint id, uint targetId)
+        {
+            BagItem from = Piece(role, id);
+            BagItem to = Piece(role, targetId);
+            if (from == null || to == null || from.tpid == to.tpid || Item(from.tpid).pos != Item(to.tpid).pos || from.flvl <= to.flvl)
+                return ERR_REFUSED;
+            to.flvl = from.flvl;
+            from.flvl = 0;
+            return OK;
+        }
     }
 }

@@ -45,6 +45,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     }
 
     [Fact]
+    public void TheForgeTransfersTheWornPiecesLevelToACarriedOne()
+    {
+        run.Passed(5);
+    }
+
+    [Fact]
     public void TheBagsTipDecomposesAManualIntoItsItems()
     {
         run.Passed(3);
@@ -147,6 +153,20 @@ namespace ServerStandIn
             Assert.Same(rubies, world.Unembed(role, sword.id, set.id));
             Assert.Equal(2u, rubies.cnt);
             Assert.Equal(0u, world.Stones(sword)[0].tpid);
+        }
+
+        [Fact]
+        public void AStarTransferGoesOnlyToAnotherItemOfTheSamePosAndALowerLevel()
+        {
+            BagItem iron = role.equip[0];
+            BagItem bronze = world.AddItem(role, 2002, 1);
+            BagItem other = world.AddItem(role, 2001, 1);
+            Assert.Equal(World.ERR_REFUSED, world.ShiftLevel(role, iron.id, bronze.id));
+            iron.flvl = 4;
+            Assert.Equal(World.ERR_REFUSED, world.ShiftLevel(role, iron.id, other.id));
+            Assert.Equal(World.ERR_REFUSED, world.ShiftLevel(role, iron.id, role.bag[0].id));
+            Assert.Equal(World.OK, world.ShiftLevel(role, iron.id, bronze.id));
+            Assert.Equal((0u, 4u), (iron.flvl, bronze.flvl));
         }
     }
 }
