@@ -8,6 +8,7 @@ namespace Host
         partial void RegisterEquipment()
         {
             EngineHost.RegisterPrefab("Pad_Forge", ForgeScreen);
+            EngineHost.RegisterPrefab("Pad_Compose", ComposeScreen);
             // The nobility screen's red points (upgrade, limit break), which the main screen's red-point check sets.
             EngineHost.RegisterPrefab("Pad_wuxun", prefab => prefab.GetComponent<pad_Wuxun>().WuXunRed = Objects(prefab, "WuXunRed", 2));
         }
@@ -91,6 +92,55 @@ namespace Host
             slots.transform.parent = forge.PanelStrengthen.transform;
             slots.arrows = Objects(slots.gameObject, "arrow", 10);
             slots.scores = Labels(slots.gameObject, "score", 10);
+        }
+
+        /// <summary>
+        /// The compose screen's prefab: its eight left tabs (group 205: a caption under a holder, a red point, a
+        /// caption), the templates of a recipe group (its title's two captions, the holder of its recipes' table, a red
+        /// point) and of a recipe row (its name, a frame, a red point), the made item's cell, five material rows (a
+        /// cell, the empty mark, the link mark, the buy and get captions) and the compose button.
+        /// </summary>
+        static void ComposeScreen(GameObject prefab)
+        {
+            ComposePanel compose = prefab.GetComponent<ComposePanel>();
+            string[] tabs = { "BtnStone", "BtnMount", "BtnArmor", "BtnInnerArmor", "BtnEquipmentUp", "BtnOther", "BtnHiddenWeapon", "BtnEquWuxun" };
+            compose.TogglesObj = new GameObject[tabs.Length];
+            for (int i = 0; i < tabs.Length; i++)
+            {
+                GameObject tab = Toggle(compose.tfLeftOption.gameObject, tabs[i], 205, false, compose.SwitchToggle).gameObject;
+                Label(Child(tab, "holder"), "caption");
+                Child(tab, "sign");
+                Label(tab, "caption");
+                compose.TogglesObj[i] = tab;
+            }
+            compose.tfListFather.gameObject.AddComponent<UITable>();
+
+            GameObject group = compose.goComps;
+            GameObject title = Child(group, "Title");
+            title.AddComponent<UIPlayTween>();
+            Label(Child(title, "open"), "name");
+            Label(Child(title, "closed"), "name");
+            Child(Child(group, "list"), "table").AddComponent<UITable>();
+            Child(group, "sign");
+            group.SetActive(false);
+            Label(compose.goGoods, "name");
+            Child(compose.goGoods, "frame");
+            Child(compose.goGoods, "sign");
+            compose.goGoods.SetActive(false);
+
+            UnityEngine.Object.DestroyImmediate(compose.gbiProduceItem.gameObject);
+            compose.gbiProduceItem = Cell(prefab.transform, "produce");
+            for (int i = 0; i < compose.gbisNeedMateria.Length; i++)
+            {
+                GameObject row = Child(compose.tfNeedMaterials.gameObject, "need_" + i);
+                compose.gbisNeedMateria[i] = Cell(row.transform, "item");
+                Child(row, "empty");
+                Child(row, "link");
+                Label(row, "buy");
+                Label(row, "get");
+            }
+            compose.buttonCompose.AddComponent<BoxCollider>();
+            compose.buttonCompose.AddComponent<UIButton>().onClick.Add(new EventDelegate(compose.OnClickComp));
         }
     }
 }

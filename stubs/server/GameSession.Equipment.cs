@@ -25,6 +25,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 8:
                     OnShiftLevel(m);
                     break;
+                case c2s_itm_merge m:
+                    OnCompose(m);
+                    break;
                 case c2s_embed_stone m:
                     OnEmbed(m);
                     break;
@@ -171,6 +174,29 @@ namespace ServerStandIn
             change.modatts = new[] { m.id, m.targetid }.Select(id => new modatts { id = id, flvl = _world.Piece(_role, id).flvl }).ToList();
             Send(change);
             Send(new s2c_eqp_forge_res());
+        }
+
+        /// <summary>
+        /// Composes by the recipe: the bag change carries the gold paid, the stacks taken (what is left of each) and the
+        /// item made, then the reply's result.
+        /// </summary>
+        void OnCompose(c2s_itm_merge m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            BagItem made;
+            long gold = _role.gold;
+            s2c_itm_merge_res res = new s2c_itm_merge_res();
+            res.res = _world.Compose(_role, m.id, m.cost_itms.ConvertAll(c => new KeyValuePair<uint, uint>(c.id, c.cnt)), used, out made);
+            if (res.res == World.OK)
+            {
+                s2c_item_change change = new s2c_item_change();
+                change.gold = (int)(_role.gold - gold);
+                change.rmvids = used.Where(u => u.cnt == 0).Select(u => u.id).ToList();
+                change.modcnts = used.Where(u => u.cnt > 0).Select(u => new modcnts { id = u.id, cnt = u.cnt }).ToList();
+                change.add = made == null ? null : new List<EquipInfo> { EquipInfo(made) };
+                Send(change);
+            }
+            Send(res);
         }
     }
 }

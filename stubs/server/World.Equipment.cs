@@ -230,5 +230,58 @@ namespace ServerStandIn
             from.flvl = 0;
             return OK;
         }
+
+        /// <summary>A compose recipe (the items table's itm_merge_grp row): its gold, rate (per thousand), the items
+        /// it takes and the item it makes.</summary>
+        public class Recipe
+        {
+            public uint gold;
+            public uint rate;
+            public List<Settings.Stack> cost;
+            public uint made;
+        }
+
+        Dictionary<uint, Recipe> _recipes;
+
+        /// <summary>
+        /// Composes by the recipe from the bag's stacks given (id, count): each of its cost items must be covered by
+        /// given stacks of that item, and the gold by the role's; the stacks are taken (added to used) and, when the
+        /// rate's roll succeeds, the made item is a new stack. OK, ERR_NO_GOLD, ERR_BAG_FULL or ERR_REFUSED.
+        /// </summary>
+        public int Compose(Role role, uint id, List<KeyValuePair<uint, uint>> given, List<BagItem> used, out BagItem made)
+        {
+            if (_recipes == null)
+                using (JsonDocument doc = ReadTable("items"))
+                    _recipes = doc.RootElement.GetProperty("itm_merge_grp").EnumerateObject().ToDictionary(p => uint.Parse(p.Name), p => new Recipe
+                    {
+                        gold = Number(p.Value, "gold", 0),
+                        rate = Number(p.Value, "rate", 0),
+                        cost = p.Value.GetProperty("cost_itm").EnumerateArray().Select(c => new Settings.Stack { tpid = Number(c, "itmid", 0), cnt = Number(c, "cnt", 1) }).ToList(),
+                        made = Number(p.Value.GetProperty("gen_itm")[0], "itmid", 0),
+                    });
+            made = null;
+            Recipe recipe;
+            if (!_recipes.TryGetValue(id, out recipe))
+                return ERR_REFUSED;
+            List<KeyValuePair<BagItem, uint>> takes = given.Select(g => new KeyValuePair<BagItem, uint>(Find(role, g.Key), g.Value)).ToList();
+            if (takes.Any(t => t.Key == null || t.Key.cnt < t.Value)
+                || recipe.cost.Any(c => takes.Where(t => t.Key.tpid == c.tpid).Sum(t => t.Value) < c.cnt))
+                return ERR_REFUSED;
+            if (role.gold < recipe.gold)
+                return ERR_NO_GOLD;
+            if (role.bag.Count >= settings.bagSize && takes.All(t => t.Key.cnt > t.Value))
+                return ERR_BAG_FULL;
+            role.gold -= recipe.gold;
+            foreach (KeyValuePair<BagItem, uint> t in takes)
+            {
+                t.Key.cnt -= t.Value;
+                if (t.Key.cnt == 0)
+                    role.bag.Remove(t.Key);
+                used.Add(t.Key);
+            }
+            if (_random.Next(1000) < recipe.rate)
+                made = AddItem(role, recipe.made, 1);
+            return OK;
+        }
     }
 }

@@ -51,6 +51,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     }
 
     [Fact]
+    public void TheComposeScreenMakesARubyOfTwoTicketsAndThenRefuses()
+    {
+        run.Passed(6);
+    }
+
+    [Fact]
     public void TheBagsTipDecomposesAManualIntoItsItems()
     {
         run.Passed(3);
@@ -167,6 +173,22 @@ namespace ServerStandIn
             Assert.Equal(World.ERR_REFUSED, world.ShiftLevel(role, iron.id, role.bag[0].id));
             Assert.Equal(World.OK, world.ShiftLevel(role, iron.id, bronze.id));
             Assert.Equal((0u, 4u), (iron.flvl, bronze.flvl));
+        }
+
+        [Fact]
+        public void AComposeTakesTheGivenStacksOnlyWhenTheyCoverItsRecipe()
+        {
+            BagItem tickets = world.AddItem(role, 1003, 3);
+            List<BagItem> used = new List<BagItem>();
+            BagItem made;
+            Assert.Equal(World.ERR_REFUSED, world.Compose(role, 1, new List<KeyValuePair<uint, uint>> { new KeyValuePair<uint, uint>(tickets.id, 1) }, used, out made));
+            Assert.Equal(World.ERR_REFUSED, world.Compose(role, 1, new List<KeyValuePair<uint, uint>> { new KeyValuePair<uint, uint>(role.bag[0].id, 2) }, used, out made));
+            Assert.Equal(World.ERR_REFUSED, world.Compose(role, 99, new List<KeyValuePair<uint, uint>> { new KeyValuePair<uint, uint>(tickets.id, 2) }, used, out made));
+            Assert.Empty(used);
+            Assert.Equal(World.OK, world.Compose(role, 1, new List<KeyValuePair<uint, uint>> { new KeyValuePair<uint, uint>(tickets.id, 2) }, used, out made));
+            Assert.Equal(1u, tickets.cnt);
+            Assert.Equal(new[] { tickets }, used);
+            Assert.Equal((1101u, 1u), (made.tpid, made.cnt));
         }
     }
 }

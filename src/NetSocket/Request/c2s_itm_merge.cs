@@ -111,6 +111,15 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			id = buff.read_uint(16);
+			cost_eqps = new List<uint>();
+			if (buff.read_bool())
+				for (uint n = buff.read_uint(4); n > 0; n--)
+					cost_eqps.Add(buff.read_uint(32));
+			cost_itms = new List<msg_modcnts>();
+			if (buff.read_bool())
+				for (uint n = buff.read_uint(6); n > 0; n--)
+					cost_itms.Add(new msg_modcnts { id = buff.read_uint(32), cnt = buff.read_uint(10) });
 			return this;
 		}
 	}
