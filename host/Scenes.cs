@@ -104,7 +104,7 @@ namespace Host
 
         /// <summary>
         /// The bag screen's prefab: saved on its bag page (the attribute page hidden), with its grid of cells (built by
-        /// the editor's "creatBag" menu) and the arrange button.
+        /// the editor's "creatBag" menu), the arrange and close buttons.
         /// </summary>
         static void BagScreen(GameObject prefab)
         {
@@ -112,6 +112,7 @@ namespace Host
             bag.goAttributePanel.SetActive(false);
             bag.creatBag();
             Button(prefab, "btn_arrange", bag.OnClickBtnArrange);
+            Button(prefab, "btn_close", bag.OnClickClose);
             // The tabs by kind of item: all, equipment.
             Toggle(prefab, "BtnAll", 202, true, bag.SwitchToggleShowItemByType);
             Toggle(prefab, "BtnEquipment", 202, false, bag.SwitchToggleShowItemByType);
@@ -140,9 +141,11 @@ namespace Host
             GameObject track = Child(main._taskList, "missionTemplate");
             Wire(track.AddComponent<missionTemplate>());
             track.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickMain));
+            // The missions screen's button.
+            Button(prefab, "btn_task", main.OnClickTask);
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
-            MainScreenCombat(main);
+            MainScreenCombat(prefab, main);
         }
 
         /// <summary>
@@ -580,6 +583,8 @@ namespace Host
             }
             tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
             tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
+            // The confirm dialog's sure button: its caption takes the click.
+            tips.ToolSystemTip.SureBtnLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolSystemTip.OnClickSure));
             DeathTip(tips.ToolDeathTip);
             ShopTips(tips);
             // The bottom-right tip's notice as the editor serializes it: an empty one until a notice shows.

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// The activity jobs, as the example script (host/examples/Activities.txt) types them against the server stand-in: the
+/// script runs once, with the server stand-in pointed at the example's update folder (host/examples/update: version 2, one
+/// changed bundle, the hotfix patch), and each job's test checks the commands of its part ("# N." and what follows) did
+/// what they say.
+/// </summary>
+[Collection("Engine")]
+public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
+{
+    public class Run : ExampleScript
+    {
+        /// <summary>The game's log of the run (the update's steps and the stand-in's requests).</summary>
+        public readonly string log;
+
+        public Run() : this(Path.GetTempFileName())
+        {
+        }
+
+        Run(string logFile) : base("Activities.txt", "--updates", Path.Combine(Root(), "host", "examples", "update"), "--log", logFile)
+        {
+            log = File.ReadAllText(logFile);
+            File.Delete(logFile);
+        }
+    }
+
+    readonly Run run;
+
+    public ActivitiesTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void TheActivityHallListsTodaysActivitiesAndRefusesOneAboveTheRolesLevel()
+    {
+        run.Passed(1);
+    }
+
+    [Fact]
+    public void TheTaijiBoardRollsFromTheRolesSquareAndAwardsTheSquaresPassed()
+    {
+        run.Passed(4);
+    }
+
+    [Fact]
+    public void TheUpdateDownloadsTheChangedBundleOfTheServersNewerVersion()
+    {
+        // Part 5 waits for the login screen's "Res v2".
+        run.Passed(5);
+        Assert.Contains("resource version local 0 server 2", run.log);
+        Assert.Contains("GET /assetbundles_android/test_bundle.unity3d 200", run.log);
+    }
+
+    [Fact]
+    public void TheServersLuaPatchReplacesAMethodWithAHotfixSlot()
+    {
+        run.Passed(6);
+    }
+
+    [Fact]
+    public void TheLoginMusicAndTheMapsMusicFromItsRowPlay()
+    {
+        run.Passed(7);
+        Assert.Contains("audio: loginmusic plays rj_enter", run.log);
+        // Newbie Village's first track (MapInfo.csv's music columns).
+        Assert.Contains("audio: Music plays bgm_village", run.log);
+    }
+}
+
+namespace ServerStandIn
+{
+    /// <summary>
+    /// The server stand-in's Taiji board rules that the board's job rests on, on a new role of its shipped settings and
+    /// tables (general.cxml chess_game 1: 3 rolls, awards on squares 1, 10 and 49 of 49).
+    /// </summary>
+    public class TaijiRulesTests
+    {
+        [Fact]
+        public void EachRollAwardsOnlyTheSquaresPassedAndTheRollsRunOutAtTheBoardsMaxTime()
+        {
+            string folder = Path.Combine(ExampleScript.Root(), "stubs", "server");
+            Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+            World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+            world.Register("alice", "secret1");
+            Role role;
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
+            World.TaijiBoard board = world.Taiji(role);
+            Assert.Equal(3u, board.tcnt);
+            List<uint> allPassed = new List<uint>();
+            int bag = role.bag.Count;
+            for (uint roll = 0; roll < 3; roll++)
+            {
+                uint from = board.pos;
+                List<uint> passed = new List<uint>();
+                List<BagItem> awards = new List<BagItem>();
+                uint step = world.RollTaiji(role, passed, awards);
+                Assert.InRange(step, 1u, 6u);
+                Assert.Equal(from + step, board.pos);
+                Assert.All(passed, index => Assert.InRange(index, from + 1, board.pos));
+                allPassed.AddRange(passed);
+            }
+            // Square 1 on the first roll; square 10 once the three rolls reach it.
+            Assert.Equal(board.pos >= 10 ? new uint[] { 1, 10 } : new uint[] { 1 }, allPassed);
+            Assert.Equal(bag + allPassed.Count, role.bag.Count);
+            Assert.Equal(0u, board.tcnt);
+            Assert.Equal(0u, world.RollTaiji(role, new List<uint>(), new List<BagItem>()));
+            Assert.Equal(bag + allPassed.Count, role.bag.Count);
+        }
+    }
+}
