@@ -1,5 +1,5 @@
 // What the prefabs of the role's own screens hold beyond the engine's placeholder (see Scenes.cs): the skill screen,
-// and the parts of the other screens that their code looks up or binds.
+// and the parts of the other screens that their code looks up or binds; the rankings and another player's info.
 using UnityEngine;
 
 namespace Host
@@ -11,6 +11,8 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Skills", SkillsScreen);
             EngineHost.RegisterPrefab("Pad_changeName", RenameScreen);
             EngineHost.RegisterPrefab("Pad_Xunshou", PetScreen);
+            EngineHost.RegisterPrefab("Pad_Rank", RankScreen);
+            EngineHost.RegisterPrefab("RoleInfoScript", PlayerInfoScreen);
         }
 
         /// <summary>
@@ -80,6 +82,64 @@ namespace Host
             pets.Item = BagCell(pets.Item);
             Button(prefab, "btn_up", pets.UpPetBreederLevel);
             Button(prefab, "btn_close", pets.ClosePanel);
+        }
+
+        /// <summary>
+        /// The rankings: a toggle a ranking type (its place from 1), ten rows (place, medal, name, camp, class, value
+        /// and the button that offers the player's actions).
+        /// </summary>
+        static void RankScreen(GameObject prefab)
+        {
+            pad_rank rank = prefab.GetComponent<pad_rank>();
+            rank.rankToggles = new UIToggle[11];
+            for (int i = 0; i < rank.rankToggles.Length; i++)
+                rank.rankToggles[i] = Toggle(prefab, "rankToggle_" + (i + 1), 1, false, null);
+            rank.rankChilds = new RankChildCtr[10];
+            for (int i = 0; i < rank.rankChilds.Length; i++)
+            {
+                RankChildCtr row = Wire(Child(rank.scrollView.gameObject, "row_" + i).AddComponent<RankChildCtr>());
+                row.operate.AddComponent<UISprite>();
+                row.operate.AddComponent<UIButton>().onClick.Add(new EventDelegate(row.OperateFunction));
+                Label(row.operate, "Label");
+                rank.rankChilds[i] = row;
+            }
+        }
+
+        /// <summary>
+        /// The player actions' tip (UIToolCheckInfoTip): the prefab of its buttons, each a button with its label.
+        /// </summary>
+        static void PlayerTips(UIToolTipManager tips)
+        {
+            GameObject button = tips.ToolCheckInfoTip.BtnPrefab;
+            button.AddComponent<UIButton>();
+            Label(button, "Label");
+        }
+
+        /// <summary>
+        /// Another player's info: the equipment rows' grids and cell, the attribute panel (fighting power; hit points
+        /// with their bar) and the attribute rows (two labels each), the name and the close button.
+        /// </summary>
+        static void PlayerInfoScreen(GameObject prefab)
+        {
+            RoleInfoScript info = prefab.GetComponent<RoleInfoScript>();
+            foreach (Transform row in new[] { info.tfEquipmentLeft, info.tfEquipmentRight, info.tfEquipmentBottom })
+                row.gameObject.AddComponent<UIGrid>();
+            info.templateBg = BagCell(info.templateBg);
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject row = Child(info.goAttributePanel, "att_" + i);
+                Label(row, "name");
+                Label(row, "value");
+                if (i == 1)
+                    Child(row, "bar").AddComponent<UISlider>();
+            }
+            for (int i = 0; i < 24; i++)
+            {
+                GameObject row = Child(info.goRoleAtt, "row_" + i);
+                Label(row, "left");
+                Label(row, "right");
+            }
+            Button(prefab, "btn_close", info.Close);
         }
 
         /// <summary>

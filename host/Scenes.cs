@@ -582,6 +582,7 @@ namespace Host
             tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
             DeathTip(tips.ToolDeathTip);
             ShopTips(tips);
+            PlayerTips(tips);
             // An item's and an equipment's tip show the item in a cell of the bag's cell prefab; the wear button's label.
             foreach (UIToolTipBase tip in new[] { tips.ToolTipItem, tips.ToolTipEquip })
             {

@@ -1,8 +1,9 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
 // the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
-// its pet (raised by the general table's pet_breeder rows); its camp.
+// its pet (raised by the general table's pet_breeder rows); its camp; the rankings (by level) and another role's info.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using NetSocket.Request;
@@ -49,6 +50,12 @@ namespace ServerStandIn
                     break;
                 case c2s_camp_msg m when m.tp == 2:
                     OnChooseCamp(m.camp);
+                    break;
+                case c2s_get_rank_info m:
+                    OnRanking(m);
+                    break;
+                case c2s_query_ply_info m:
+                    OnPlayerInfo(m.cid);
                     break;
                 default:
                     handled = false;
@@ -188,6 +195,39 @@ namespace ServerStandIn
             }
             _role.camp = camp;
             Send(new s2c_self_attchange { camp = (int)camp });
+        }
+
+        /// <summary>
+        /// A page of a ranking (rnk_cnt rows from begin_idx): the server's roles by level, the one value that the
+        /// stand-in keeps of every ranking type; the role's own place among them.
+        /// </summary>
+        void OnRanking(c2s_get_rank_info m)
+        {
+            List<Role> ranked = _world.Ranked(_role.sid);
+            s2c_get_rank_info_res res = new s2c_get_rank_info_res { rnk_tp = m.rnk_tp, begin_idx = m.begin_idx, infos = new List<msg_rank_info>(), self_idx = ranked.IndexOf(_role) };
+            foreach (Role r in ranked.Skip((int)m.begin_idx).Take((int)m.rnk_cnt))
+                res.infos.Add(new msg_rank_info { rnkv = r.level, cid = (int)r.cid, carr = (int)r.carr, carrlvl = 1, name = r.name, sex = (int)r.sex, vip = (int)_world.Vip(r), camp = (int)r.camp, lvl = (int)r.level });
+            Send(res);
+        }
+
+        /// <summary>
+        /// Another role's info (RoleInfoScript): its name, class, level, camp, full hit points, and whether it is
+        /// online (the server's registry) on which map and place; -1 for a cid that no role of the server bears.
+        /// </summary>
+        void OnPlayerInfo(uint cid)
+        {
+            Role other = _world.RoleOf(_role.sid, cid);
+            if (other == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            uint hp = _world.MaxHp(other);
+            Send(new s2c_query_ply_info_res
+            {
+                name = other.name, cid = other.cid, level = other.level, carr = other.carr, carrlvl = 1, sex = other.sex, camp = other.camp,
+                hp = hp, max_hp = hp, online = _server.Online(cid) != null, map_id = other.map, x = other.x, y = other.y, is_end = true
+            });
         }
 
         static uint Int(JsonElement e, string key)

@@ -24,6 +24,22 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The roles of a server in the rankings' order: the highest level first, then the most experience.
+        /// </summary>
+        public List<Role> Ranked(int sid)
+        {
+            return _roles.Where(r => r.sid == sid).OrderByDescending(r => r.level).ThenByDescending(r => r.exp).ToList();
+        }
+
+        /// <summary>
+        /// The role of that cid on a server, or null.
+        /// </summary>
+        public Role RoleOf(int sid, uint cid)
+        {
+            return _roles.FirstOrDefault(r => r.sid == sid && r.cid == cid);
+        }
+
+        /// <summary>
         /// Whether a role of the server already bears the name.
         /// </summary>
         public bool NameTaken(int sid, string name)

@@ -32,7 +32,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     /// <summary>
     /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
     /// account vera, its roles Wolf and Vera (level 2, no camp, a VIP by the test's own call, as no payment is made
-    /// here, with a Rename Card).
+    /// here, with a Rename Card); the account bert, its role Bert of level 5.
     /// </summary>
     public class SetUpRun : System.IDisposable
     {
@@ -53,6 +53,10 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 vera.level = 2;
                 world.SetVip(vera, 1);
                 world.AddItem(vera, 868, 1);
+                world.Register("bert", "secret1");
+                Role bert;
+                world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 2, 0, 0, out bert);
+                bert.level = 5;
             }
             script = new ExampleScript("CharacterSetUp.txt", "--server", server.BaseUrl);
         }
@@ -124,5 +128,11 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
             Assert.Equal("Gamma", setUp.vera.name);
             Assert.DoesNotContain(setUp.vera.bag, b => b.tpid == 868);
         }
+    }
+
+    [Fact]
+    public void TheRankingsOfferAnotherPlayersInfoThatTheServerGivesFromHisRole()
+    {
+        setUp.script.Passed(6);
     }
 }

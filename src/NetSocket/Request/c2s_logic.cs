@@ -322,6 +322,19 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff) 
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
+			if (buff.read_bool())
+			{
+				tp = buff.read_uint(7);
+			}
+			if (buff.read_bool())
+			{
+				bslvl = (Variant)buff.read_bool();
+			}
+			if (buff.read_bool())
+			{
+				needdb = (Variant)buff.read_bool();
+			}
 			return this; 
 		}
 	}
@@ -413,6 +426,13 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff) 
 		{
 			base.readbyte(buff);
+			rnk_tp = buff.read_uint(8);
+			begin_idx = buff.read_uint(10);
+			rnk_cnt = buff.read_uint(7);
+			if (buff.read_bool())
+			{
+				sub_tp = (int)buff.read_uint(12);
+			}
 			return this; 
 		}
 	}

@@ -27,10 +27,44 @@ namespace NetSocket.Request
             msg_type_ = 50254;
         }
 
+        /// <summary>
+        /// The server's side, in readbyte's form, of what the stand-in sends: each row's value, its player section
+        /// and level; the other sections absent (their presence bit 0).
+        /// </summary>
         public override byte[] writebyte()
         {
             base.writebyte();
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(rnk_tp, 8);
+            ba.write_uint(begin_idx, 8);
+            ba.write_uint(expire_tm, 32);
+            ba.write_bool(false);
+            ba.write_bool(false);
+            ba.write_uint((uint)infos.Count, 10);
+            foreach (msg_rank_info info in infos)
+            {
+                ba.write_uint(info.rnkv, 32);
+                ba.write_bool(false);
+                ba.write_bool(false);
+                ba.write_bool(true);
+                ba.write_uint((uint)info.cid, 24);
+                ba.write_uint((uint)info.carr, 4);
+                ba.write_uint((uint)info.carrlvl, 5);
+                ba.write_str(info.name);
+                ba.write_uint((uint)info.sex, 1);
+                ba.write_uint((uint)info.vip, 4);
+                ba.write_uint((uint)info.camp, 2);
+                ba.write_bool(false);
+                ba.write_bool(true);
+                ba.write_uint((uint)info.lvl, 10);
+                for (int i = 0; i < 10; i++)
+                    ba.write_bool(false);
+            }
+            ba.write_bool(self_idx >= 0);
+            if (self_idx >= 0)
+                ba.write_uint((uint)self_idx, 8);
+            ba.write_bool(false);
+            return msg_bits.pack_rpc(254, ba);
         }
 
         public override Iclient_requst readbyte(BitsArray buff)

@@ -124,11 +124,38 @@ namespace NetSocket.Request
             msg_type_ = 50253;
         }
 
+        /// <summary>
+        /// The server's side, in readbyte's form, of what the stand-in sends: the role's fixed fields, its nobility
+        /// level and whether it is online on which map; each optional field before them absent (its presence bit 0).
+        /// </summary>
         public override byte[] writebyte()
         {
-            // None of the payload fields are written here.
             base.writebyte();
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_str(name);
+            ba.write_uint(cid, 24);
+            ba.write_uint(level, 10);
+            ba.write_uint(carr, 4);
+            ba.write_uint(carrlvl, 5);
+            ba.write_uint(sex, 1);
+            ba.write_uint(camp, 2);
+            ba.write_uint(combpt, 24);
+            for (int i = 0; i < 13; i++)
+                ba.write_bool(false);
+            ba.write_uint(noblv, 8);
+            for (int i = 0; i < 3; i++)
+                ba.write_bool(false);
+            ba.write_bool(true);
+            ba.write_bool(online);
+            ba.write_uint(map_id, 12);
+            ba.write_int(pk_v, 10);
+            ba.write_uint(rednm, 3);
+            ba.write_uint(km, 24);
+            ba.write_uint(kp, 24);
+            ba.write_uint(x, 15);
+            ba.write_uint(y, 15);
+            ba.write_bool(is_end);
+            return msg_bits.pack_rpc(253, ba);
         }
 
         public override Iclient_requst readbyte(BitsArray buff)
