@@ -1,5 +1,5 @@
 // What the prefabs of the role's own screens hold beyond the engine's placeholder (see Scenes.cs): the skill screen,
-// and the parts of the other screens that their code looks up or binds; the rankings and another player's info.
+// and the parts of the other screens that their code looks up or binds; another player's info.
 using UnityEngine;
 
 namespace Host
@@ -11,7 +11,6 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Skills", SkillsScreen);
             EngineHost.RegisterPrefab("Pad_changeName", RenameScreen);
             EngineHost.RegisterPrefab("Pad_Xunshou", PetScreen);
-            EngineHost.RegisterPrefab("Pad_Rank", RankScreen);
             EngineHost.RegisterPrefab("RoleInfoScript", PlayerInfoScreen);
         }
 
@@ -82,27 +81,6 @@ namespace Host
             pets.Item = BagCell(pets.Item);
             Button(prefab, "btn_up", pets.UpPetBreederLevel);
             Button(prefab, "btn_close", pets.ClosePanel);
-        }
-
-        /// <summary>
-        /// The rankings: a toggle a ranking type (its place from 1), ten rows (place, medal, name, camp, class, value
-        /// and the button that offers the player's actions).
-        /// </summary>
-        static void RankScreen(GameObject prefab)
-        {
-            pad_rank rank = prefab.GetComponent<pad_rank>();
-            rank.rankToggles = new UIToggle[11];
-            for (int i = 0; i < rank.rankToggles.Length; i++)
-                rank.rankToggles[i] = Toggle(prefab, "rankToggle_" + (i + 1), 1, false, null);
-            rank.rankChilds = new RankChildCtr[10];
-            for (int i = 0; i < rank.rankChilds.Length; i++)
-            {
-                RankChildCtr row = Wire(Child(rank.scrollView.gameObject, "row_" + i).AddComponent<RankChildCtr>());
-                row.operate.AddComponent<UISprite>();
-                row.operate.AddComponent<UIButton>().onClick.Add(new EventDelegate(row.OperateFunction));
-                Label(row.operate, "Label");
-                rank.rankChilds[i] = row;
-            }
         }
 
         /// <summary>

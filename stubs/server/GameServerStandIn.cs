@@ -15,6 +15,9 @@ namespace ServerStandIn
         public const string Host = "127.0.0.1";
 
         public readonly string folder;
+        /// <summary>A newer version's files (its version, file list, changed bundles and hotfix patch), served before
+        /// those of www/ and the assets; none when null.</summary>
+        public string updates;
         public readonly World world;
         public int HttpPort { get; private set; }
         public int TcpPort { get; private set; }
@@ -114,12 +117,20 @@ namespace ServerStandIn
         /// </summary>
         public List<GameSession> OnMap(uint map, GameSession but)
         {
+            return Others(but, s => s.Role.map == map);
+        }
+
+        /// <summary>
+        /// The sessions of the roles online (those that which takes, when given), but for one.
+        /// </summary>
+        public List<GameSession> Others(GameSession but, Func<GameSession, bool> which = null)
+        {
             List<GameSession> on = new List<GameSession>();
             lock (_online)
             {
                 foreach (GameSession s in _online.Values)
                 {
-                    if (s != but && s.Role.map == map)
+                    if (s != but && (which == null || which(s)))
                         on.Add(s);
                 }
             }

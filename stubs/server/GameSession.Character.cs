@@ -1,9 +1,8 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
 // the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
-// its pet (raised by the general table's pet_breeder rows); its camp; the rankings (by level) and another role's info.
+// its pet (raised by the general table's pet_breeder rows); its camp; another role's info.
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using NetSocket.Request;
@@ -50,9 +49,6 @@ namespace ServerStandIn
                     break;
                 case c2s_camp_msg m when m.tp == 2:
                     OnChooseCamp(m.camp);
-                    break;
-                case c2s_get_rank_info m:
-                    OnRanking(m);
                     break;
                 case c2s_query_ply_info m:
                     OnPlayerInfo(m.cid);
@@ -198,26 +194,13 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A page of a ranking (rnk_cnt rows from begin_idx): the server's roles by level, the one value that the
-        /// stand-in keeps of every ranking type; the role's own place among them.
-        /// </summary>
-        void OnRanking(c2s_get_rank_info m)
-        {
-            List<Role> ranked = _world.Ranked(_role.sid);
-            s2c_get_rank_info_res res = new s2c_get_rank_info_res { rnk_tp = m.rnk_tp, begin_idx = m.begin_idx, infos = new List<msg_rank_info>(), self_idx = ranked.IndexOf(_role) };
-            foreach (Role r in ranked.Skip((int)m.begin_idx).Take((int)m.rnk_cnt))
-                res.infos.Add(new msg_rank_info { rnkv = r.level, cid = (int)r.cid, carr = (int)r.carr, carrlvl = 1, name = r.name, sex = (int)r.sex, vip = (int)_world.Vip(r), camp = (int)r.camp, lvl = (int)r.level });
-            Send(res);
-        }
-
-        /// <summary>
         /// Another role's info (RoleInfoScript): its name, class, level, camp, full hit points, and whether it is
         /// online (the server's registry) on which map and place; -1 for a cid that no role of the server bears.
         /// </summary>
         void OnPlayerInfo(uint cid)
         {
-            Role other = _world.RoleOf(_role.sid, cid);
-            if (other == null)
+            Role other = _world.RoleOf(cid);
+            if (other == null || other.sid != _role.sid)
             {
                 Error(World.ERR_REFUSED);
                 return;

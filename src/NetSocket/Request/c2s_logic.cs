@@ -233,6 +233,9 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff) 
 		{
 			base.readbyte(buff);
+			func = buff.read_uint(7);
+			ol = buff.read_bool();
+			name = buff.read_str();
 			return this; 
 		}
 	}
@@ -432,6 +435,14 @@ namespace NetSocket.Request
 			if (buff.read_bool())
 			{
 				sub_tp = (int)buff.read_uint(12);
+			}
+			if (buff.read_bool())
+			{
+				condition = new msg_condition();
+				if (buff.read_bool())
+				{
+					condition.carr = (int)buff.read_uint(4);
+				}
 			}
 			return this; 
 		}

@@ -28,8 +28,7 @@ namespace NetSocket.Request
         }
 
         /// <summary>
-        /// The server's side, in readbyte's form, of what the stand-in sends: each row's value, its player section
-        /// and level; the other sections absent (their presence bit 0).
+        /// The page's rows with their player section (the other sections absent) and the player's own place.
         /// </summary>
         public override byte[] writebyte()
         {
@@ -54,17 +53,18 @@ namespace NetSocket.Request
                 ba.write_uint((uint)info.sex, 1);
                 ba.write_uint((uint)info.vip, 4);
                 ba.write_uint((uint)info.camp, 2);
-                ba.write_bool(false);
-                ba.write_bool(true);
-                ba.write_uint((uint)info.lvl, 10);
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < 12; i++)
+                {
                     ba.write_bool(false);
+                }
             }
-            ba.write_bool(self_idx >= 0);
-            if (self_idx >= 0)
+            ba.write_bool(self_idx > -9999999);
+            if (self_idx > -9999999)
+            {
                 ba.write_uint((uint)self_idx, 8);
+            }
             ba.write_bool(false);
-            return msg_bits.pack_rpc(254, ba);
+            return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, ba);
         }
 
         public override Iclient_requst readbyte(BitsArray buff)

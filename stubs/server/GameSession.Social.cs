@@ -1,0 +1,193 @@
+// Stands in for the game's server: the social requests (chat, friends, mail...), answered from the roles online and
+// their state; what reaches another player goes through that role's session (Post).
+using System.Collections.Generic;
+using System.Linq;
+using NetSocket.Request;
+
+namespace ServerStandIn
+{
+    public partial class GameSession
+    {
+        /// <summary>The chat's channels (c2s_chat_msg.tp) that the stand-in carries: the world, a private line.</summary>
+        const uint CHAT_WORLD = 1;
+        const uint CHAT_PRIVATE = 6;
+        /// <summary>The rankings (c2s_get_rank_info.rnk_tp) that the stand-in ranks: by level, by combat power.</summary>
+        const uint RANK_LEVEL = 2;
+        const uint RANK_POWER = 3;
+
+        partial void OnSocial(Iclient_requst req, ref bool handled)
+        {
+            handled = true;
+            switch (req)
+            {
+                case c2s_chat_msg m:
+                    OnChat(m);
+                    break;
+                case c2s_get_user_cid m:
+                    Role named = _world.RoleNamed(_role.sid, m.name);
+                    Send(new s2c_get_user_cid_res { cid = named != null && (!m.ol || _server.Online(named.cid) != null) ? named.cid : 0, name = m.name });
+                    break;
+                case c2s_get_buddy m:
+                    OnGetBuddies(m.type);
+                    break;
+                case c2s_get_buddy_ol m:
+                    s2c_get_buddy_ol_res ol = new s2c_get_buddy_ol_res { buddys = new List<msg_buddy_ol>() };
+                    foreach (uint cid in _world.Buddies(_role, m.type > 0 ? m.type : 1))
+                        ol.buddys.Add(new msg_buddy_ol { fcid = cid, online = _server.Online(cid) != null });
+                    Send(ol);
+                    break;
+                case c2s_add_buddy m:
+                    OnAddBuddy(m);
+                    break;
+                case c2s_get_mail_list m:
+                    // The mails to all players (glbmail 1): none; the role's own, by id.
+                    Send(new s2c_get_mail_list { glbmail = m.glbmail == 1 ? 1u : 0, glbmaillist = m.glbmail == 1 ? new List<uint>() : _world.Mails(_role).ConvertAll(x => x.id) });
+                    break;
+                case c2s_get_mail m:
+                    OnGetMail(m.mailid);
+                    break;
+                case c2s_get_mail_item m:
+                    OnTakeMailItems(m.mailid);
+                    break;
+                case c2s_del_mail m:
+                    Send(new s2c_del_mail_res { res = _world.Mails(_role).RemoveAll(x => x.id == m.mailid) > 0 ? World.OK : World.ERR_REFUSED, id = m.mailid });
+                    break;
+                case c2s_get_rank_info m:
+                    OnRank(m);
+                    break;
+                case c2s_rmv_buddy m:
+                    Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
+                    break;
+                default:
+                    handled = false;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// A line on the world channel goes to every other role online, a private one to its target's session alone;
+        /// the sender gets res 1 (sent, as the client reads it: its own words are shown then), or an error for an empty
+        /// line, a target that is not online or a channel that the stand-in does not carry.
+        /// </summary>
+        void OnChat(c2s_chat_msg m)
+        {
+            s2c_chat_msg line = new s2c_chat_msg { tp = m.tp, cid = _role.cid, nm = _role.name, sex = _role.sex, camp = _role.camp, carr = _role.carr, msg = m.msg };
+            GameSession to = m.tp == CHAT_PRIVATE && m.cid > 0 ? _server.Online((uint)m.cid) : null;
+            bool sent = !string.IsNullOrWhiteSpace(m.msg) && (m.tp == CHAT_WORLD || to != null);
+            Send(new s2c_chat_msg_res { res = sent ? World.OK : World.ERR_REFUSED });
+            if (!sent)
+            {
+                _server.Log("chat: refused a line on channel " + m.tp);
+                return;
+            }
+            if (to != null)
+                to.Post(line);
+            else
+            {
+                foreach (GameSession other in _server.Others(this))
+                    other.Post(line);
+            }
+        }
+
+        /// <summary>
+        /// What a buddy list shows of a role: its name, class, sex, camp and level, and whether it is online (1) or
+        /// not (0).
+        /// </summary>
+        msg_buddy Buddy(Role r, uint type)
+        {
+            return new msg_buddy { fcid = r.cid, online = _server.Online(r.cid) != null ? 1 : 0, lvl = r.level, carr = r.carr, carrlvl = 1, name = r.name, sex = r.sex, camp = r.camp, isAddfriend = true, type = type };
+        }
+
+        /// <summary>
+        /// A buddy list of the role (type 1 to 3), or, for type 0, the roles online that it may add: not itself, not
+        /// its friends.
+        /// </summary>
+        void OnGetBuddies(uint type)
+        {
+            s2c_get_buddy_res res = new s2c_get_buddy_res { type = type, buddys = new List<msg_buddy>() };
+            if (type == 0)
+            {
+                List<uint> friends = _world.Buddies(_role, 1);
+                foreach (GameSession other in _server.Others(this, o => !friends.Contains(o.Role.cid)))
+                    res.buddys.Add(Buddy(other.Role, 0));
+            }
+            else
+            {
+                foreach (uint cid in _world.Buddies(_role, type))
+                    res.buddys.Add(Buddy(_world.RoleOf(cid), type));
+            }
+            Send(res);
+        }
+
+        /// <summary>
+        /// Another role goes into a buddy list; made a friend, it learns of it (s2c_become_buddy) when it is online and
+        /// has not this role among its friends.
+        /// </summary>
+        void OnAddBuddy(c2s_add_buddy m)
+        {
+            Role buddy;
+            s2c_add_buddy_res res = new s2c_add_buddy_res { type = m.type };
+            res.res = _world.AddBuddy(_role, m.cid, m.type, out buddy);
+            if (res.res == World.OK)
+                res.buddy = Buddy(buddy, m.type);
+            Send(res);
+            GameSession other = _server.Online(m.cid);
+            if (res.res == World.OK && m.type == 1 && other != null && !_world.Buddies(buddy, 1).Contains(_role.cid))
+                other.Post(new s2c_become_buddy { buddy = Buddy(_role, 0) });
+        }
+
+        /// <summary>
+        /// One of the role's mails (flag 1 once it was asked for before: the first answer, to the list's fetch, shows it
+        /// unread), with its attachment until it is taken.
+        /// </summary>
+        void OnGetMail(uint id)
+        {
+            Mail mail = _world.Mails(_role).Find(x => x.id == id);
+            if (mail == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            s2c_get_mail res = new s2c_get_mail { id = id, tm = mail.tm, title = mail.conf.title, msg = mail.conf.msg, flag = mail.read ? 1u : 0 };
+            mail.read = true;
+            if (!mail.taken && mail.conf.items != null)
+                res.itm = new msg_mails_itms { itm = mail.conf.items.ConvertAll(i => new msg_mails_itm { id = i.tpid, cnt = i.cnt }), eqp = new List<msg_mails_eqp>() };
+            Send(res);
+        }
+
+        /// <summary>
+        /// The mail's attachment into the bag (a bag change with the new stacks), then the answer.
+        /// </summary>
+        void OnTakeMailItems(uint id)
+        {
+            List<BagItem> added;
+            s2c_get_mail_item_res res = new s2c_get_mail_item_res { id = id };
+            res.res = _world.TakeMailItems(_role, id, out added);
+            if (res.res == World.OK)
+                Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+            Send(res);
+        }
+
+        /// <summary>
+        /// A ranking of the roles of the server: type 2 by level, type 3 by combat power (attack and defence), each
+        /// then by cid; the page asked for and the role's own place. The other rankings hold no one.
+        /// </summary>
+        void OnRank(c2s_get_rank_info m)
+        {
+            List<Role> ranked = m.rnk_tp == RANK_LEVEL || m.rnk_tp == RANK_POWER ? _world.RolesOf(_role.sid) : new List<Role>();
+            ranked = ranked.OrderByDescending(r => RankValue(r, m.rnk_tp)).ThenBy(r => r.cid).ToList();
+            s2c_get_rank_info_res res = new s2c_get_rank_info_res { rnk_tp = m.rnk_tp, begin_idx = m.begin_idx, infos = new List<msg_rank_info>() };
+            foreach (Role r in ranked.Skip((int)m.begin_idx).Take((int)m.rnk_cnt))
+                res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = 1, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });
+            int self = ranked.IndexOf(_role);
+            if (self >= 0)
+                res.self_idx = self;
+            Send(res);
+        }
+
+        uint RankValue(Role r, uint type)
+        {
+            return type == RANK_LEVEL ? r.level : _world.Attack(r) + _world.Defence(r);
+        }
+    }
+}
