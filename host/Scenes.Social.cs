@@ -103,8 +103,8 @@ namespace Host
             for (int i = 0; i < rank.rankChilds.Length; i++)
             {
                 RankChildCtr row = Wire(Child(rows, "row_" + i).AddComponent<RankChildCtr>());
-                // The row's action button: its frame and caption.
-                row.operate.AddComponent<UIButton>();
+                // The row's action button: its frame and caption; its click offers the row's player's actions.
+                row.operate.AddComponent<UIButton>().onClick.Add(new EventDelegate(row.OperateFunction));
                 row.operate.AddComponent<UISprite>();
                 Label(row.operate, "Label");
                 rank.rankChilds[i] = row;
