@@ -12,6 +12,22 @@ namespace Host
         {
             EngineHost.RegisterPrefab("HudText", HeadTexts);
             EngineHost.RegisterPrefab("Pad_GetStronger", GetStronger);
+            EngineHost.RegisterPrefab("mapPanel", MapPanel);
+        }
+
+        /// <summary>
+        /// The world map: its two tabs (the map, idle hunting), the list of maps laid out as a table, and the row
+        /// template (its labels and its travel button).
+        /// </summary>
+        static void MapPanel(GameObject prefab)
+        {
+            mapPanel pad = prefab.GetComponent<mapPanel>();
+            pad.world = new[] { Toggle(prefab, "worldMap", 25, true, pad.LeftOptionValueChanged), Toggle(prefab, "worldGuaJi", 25, false, pad.LeftOptionValueChanged) };
+            pad.lineparent.AddComponent<UITable>();
+            mapLine line = pad.linetemplate;
+            Wire(line);
+            Button(line.gameObject, "btn_go", line.onClickTransport);
+            line.gameObject.SetActive(false);
         }
 
         /// <summary>

@@ -607,6 +607,7 @@ namespace Host
             // The small map of the main screen: the map's picture, its name and the player's place.
             GameObject miniMap = Root("MiniMap");
             Wire(miniMap.AddComponent<MiniMap>());
+            Button(miniMap, "mapBtn", miniMap.GetComponent<MiniMap>().OnClickMiniMap);
             CameraController follow = Child(world, "CameraController").AddComponent<CameraController>();
             follow.theCamera = camera;
             follow.TargetTransform = players.PlayerController.transform;

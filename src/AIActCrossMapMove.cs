@@ -86,13 +86,17 @@ public class AIActCrossMapMove : BaseMultiActAI
 		{
 			return true;
 		}
-		// After heading to a link, keeps waiting until the map changes to that next map.
-		if (_curGotoMapid > 0 && _curGotoMapid != MapManager.Instance.currentId)
-		{
-			return false;
-		}
         Point gpos = new Point(PlayController.Instance.GetReadyBc().CacheTrans.position.x,
                                PlayController.Instance.GetReadyBc().CacheTrans.position.z);
+		// After heading to a link, asks for the next map once standing on it, and keeps waiting
+		// until the map changes to that map.
+		if (_curGotoMapid > 0 && _curGotoMapid != MapManager.Instance.currentId)
+		{
+			LinkInfo link = MapManager.Instance.get_map_link(gpos.x, gpos.y);
+			if (link != null && link.goto_pos == _curGotoMapid)
+				MsgManager.instance.reqChangeMap(_curGotoMapid);
+			return false;
+		}
 		if (MapManager.Instance.currentId == _finalMapId)
 		{
 			if (_par.ContainsKey("npcid"))

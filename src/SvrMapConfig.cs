@@ -5,7 +5,7 @@ using Cross;
 /// <summary>
 /// The server's map table (do.php get_maps), JSON like the other server tables: an object keyed by
 /// map id, each map with its name, width and height (tiles), links (the map ids its portals lead to)
-/// and npcs (npc_id, npc_x, npc_y, r).
+/// portals (goto_pos, x, y: where on the map a link stands) and npcs (npc_id, npc_x, npc_y, r).
 /// </summary>
 public class SvrMapConfig
 {
@@ -37,6 +37,11 @@ public class SvrMapConfig
 				foreach (Variant link in map["links"]._arr)
 					info.links.Add((ushort)link._int);
 			}
+			if (map.ContainsKey("portals"))
+			{
+				foreach (Variant portal in map["portals"]._arr)
+					info.portals.Add(new LinkInfo { goto_pos = (ushort)portal["goto_pos"]._int, x = (ushort)portal["x"]._int, y = (ushort)portal["y"]._int });
+			}
 			if (map.ContainsKey("npcs"))
 			{
 				foreach (Variant npc in map["npcs"]._arr)
@@ -57,7 +62,7 @@ public class SvrMapConfig
 
 	/// <summary>
 	/// The grid of the map being entered, for the map manager: its size in tiles of one unit, every
-	/// tile walkable, and its NPCs.
+	/// tile walkable, its portals and its NPCs.
 	/// </summary>
 	public IEnumerator LoadMapConfig(uint mapid)
 	{
@@ -67,7 +72,7 @@ public class SvrMapConfig
 			mapInfo grid = new mapInfo();
 			grid.param = new mapInfo.paramC { id = mapid, tile_size = 1, width = info.width, height = info.height };
 			grid.gridData = new List<ushort>();
-			grid.Link = new List<LinkInfo>();
+			grid.Link = new List<LinkInfo>(info.portals);
 			grid.Npc = new List<Map_npcInfo>();
 			foreach (KeyValuePair<uint, uint> npc in _npcMap)
 			{

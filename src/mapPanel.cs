@@ -229,12 +229,11 @@ public class mapPanel : PadBase
                 this._mapName.text = SystemManager.database.GetLanguagePark("newpanel", "cur") + SystemManager.database.GetLanguagePark("mapName", this._selectId.ToString());
                 UILabel _mapPo = this._mapPos;
                 object[] x = new object[] { "(", null, null, null, null, null, null };
-                // On open the label uses position x and y, while Update uses x and z.
                 Vector3 position = PlayController.Instance.GetReadyBc().CacheTrans.position;
                 x[1] = position.x.ToString("F1");
                 x[2] = ",";
                 Vector3 vector3 = PlayController.Instance.GetReadyBc().CacheTrans.position;
-                x[3] = vector3.y.ToString("F1");
+                x[3] = vector3.z.ToString("F1");
                 x[4] = ")";
                 _mapPo.text = string.Concat(x);
                 this.OnChangeMap(MapManager.Instance.currentId);

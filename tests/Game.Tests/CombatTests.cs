@@ -66,6 +66,12 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     [Fact]
+    public void TheWorldMapTravelsToTheLinkedMap()
+    {
+        run.Passed(7);
+    }
+
+    [Fact]
     public void ThePkListSetsTheStateTheMainScreenShows()
     {
         run.Passed(8);
