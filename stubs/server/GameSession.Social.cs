@@ -1,5 +1,6 @@
 // Stands in for the game's server: the social requests (chat, friends, mail...), answered from the roles online and
 // their state; what reaches another player goes through that role's session (Post).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using NetSocket.Request;
@@ -170,12 +171,12 @@ namespace ServerStandIn
 
         /// <summary>
         /// A ranking of the roles of the server: type 2 by level, type 3 by combat power (attack and defence), each
-        /// then by cid; the page asked for and the role's own place. The other rankings hold no one.
+        /// then by name (equal roles keep one order, whichever was made first); the page asked for and the role's own place. The other rankings hold no one.
         /// </summary>
         void OnRank(c2s_get_rank_info m)
         {
             List<Role> ranked = m.rnk_tp == RANK_LEVEL || m.rnk_tp == RANK_POWER ? _world.RolesOf(_role.sid) : new List<Role>();
-            ranked = ranked.OrderByDescending(r => RankValue(r, m.rnk_tp)).ThenBy(r => r.cid).ToList();
+            ranked = ranked.OrderByDescending(r => RankValue(r, m.rnk_tp)).ThenBy(r => r.name, StringComparer.Ordinal).ToList();
             s2c_get_rank_info_res res = new s2c_get_rank_info_res { rnk_tp = m.rnk_tp, begin_idx = m.begin_idx, infos = new List<msg_rank_info>() };
             foreach (Role r in ranked.Skip((int)m.begin_idx).Take((int)m.rnk_cnt))
                 res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = 1, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });
