@@ -112,7 +112,7 @@ namespace Host
         /// <summary>
         /// The gift bag's prefab: its left tabs (Login, Active, GetBack, ActiveItem, Q&A in group 311), the sign-in
         /// page (a cell for each day of a month, today's "sign in" label under its cell's background, the six boxes of
-        /// signed-day awards) and the gift-code page (its code input and its exchange button).
+        /// signed-day awards, each claimed by a click) and the gift-code page (its code input and its exchange button).
         /// </summary>
         static void GiftScreen(GameObject prefab)
         {
@@ -136,7 +136,14 @@ namespace Host
             gift.BoxEffect = Objects(prefab, "BoxEffect", 6);
             gift.LoginItems = new UIButton[6];
             for (int i = 0; i < 6; i++)
-                gift.LoginItems[i] = Child(gift.LoginContent, "LoginItem_" + i).AddComponent<UIButton>();
+            {
+                // A box is named by its index (the screen parses it); a click on one that can be taken claims it.
+                GameObject box = Child(gift.LoginContent, i.ToString());
+                gift.LoginItems[i] = box.AddComponent<UIButton>();
+                UIButtonMessage claim = box.AddComponent<UIButtonMessage>();
+                claim.target = prefab;
+                claim.functionName = "onClkRadioBtn";
+            }
             UILabel signLabel = Label(gift._signInButton, "Label");
             gift.GiftChilds = new GiftChildCtr[31];
             SignIn sign = gift._signInButton.AddComponent<SignIn>();

@@ -1149,7 +1149,7 @@ public class Pad_GiftBag : PadBase {
       return 0;
     }
     Int32 canget = 0;
-    if (_awardGet != null && _awardGet.Length > info["scnt"]._int && _awardGet[info["scnt"]._int] != null) {
+    if (_awardGet != null && _awardGet.ContainsKey(info["scnt"]._int) && _awardGet[info["scnt"]._int] != null) {
       canget = _awardGet[info["scnt"]._int];
     }
     if (canget != 2 && _hasSign >= info["scnt"]._int) {

@@ -111,8 +111,9 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The awards' state (tp 1: this month's signed days; no day awards fetched) and today's sign-in (tp 16 subtp 2:
-        /// the day signed, refused once signed).
+        /// The awards' state (tp 1: this month's signed days and the sign-in boxes taken; no day awards fetched), a
+        /// sign-in box (tp 16 subtp 1: its items, then the box taken) and today's sign-in (tp 16 subtp 2: the day
+        /// signed, refused once signed).
         /// </summary>
         void OnAward(c2s_award m)
         {
@@ -121,7 +122,18 @@ namespace ServerStandIn
             if (m.tp == 1)
             {
                 res.day_awd = new msg_day_awd { fetched = new List<uint>(), fetched_vip = new List<uint>() };
-                res.signin_awd = new msg_signin_awd { signday = _world.SignedDays(_role), fetched = new List<uint>() };
+                res.signin_awd = new msg_signin_awd { signday = _world.SignedDays(_role), fetched = _world.FetchedSignBoxes(_role) };
+            }
+            else if (m.subtp == 1)
+            {
+                List<BagItem> items = _world.ClaimSignBox(_role, m.scnt);
+                if (items == null)
+                {
+                    Error(World.ERR_REFUSED);
+                    return;
+                }
+                Send(new s2c_item_change { add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+                res.fetch_scnt = m.scnt;
             }
             else
             {

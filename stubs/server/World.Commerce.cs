@@ -197,6 +197,40 @@ namespace ServerStandIn
             return today.Day;
         }
 
+        readonly Dictionary<Role, HashSet<uint>> _fetchedBoxes = new Dictionary<Role, HashSet<uint>>();
+
+        /// <summary>The signed-day counts whose sign-in box (general's signin_awd) the role has taken.</summary>
+        public List<uint> FetchedSignBoxes(Role role)
+        {
+            HashSet<uint> fetched;
+            return _fetchedBoxes.TryGetValue(role, out fetched) ? fetched.ToList() : new List<uint>();
+        }
+
+        /// <summary>
+        /// The sign-in box of scnt signed days (general's signin_awd row of that scnt) gives its items once, when the
+        /// role has signed in that many days this month; the new stacks, or null (no such box, too few days, taken
+        /// already, no room in the bag).
+        /// </summary>
+        public List<BagItem> ClaimSignBox(Role role, uint scnt)
+        {
+            List<uint[]> items = null;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement rows;
+                if (doc.RootElement.TryGetProperty("signin_awd", out rows))
+                    foreach (JsonElement row in rows.EnumerateArray())
+                        if (Number(row, "scnt", 0) == scnt)
+                            items = row.GetProperty("itm").EnumerateArray().Select(i => new[] { Number(i, "id", 0), Number(i, "cnt", 1) }).ToList();
+            }
+            HashSet<uint> fetched;
+            if (!_fetchedBoxes.TryGetValue(role, out fetched))
+                _fetchedBoxes[role] = fetched = new HashSet<uint>();
+            if (items == null || SignedDays(role).Count < scnt || fetched.Contains(scnt) || role.bag.Count + items.Count > settings.bagSize)
+                return null;
+            fetched.Add(scnt);
+            return items.Select(i => AddItem(role, i[0], i[1])).ToList();
+        }
+
         /// <summary>
         /// A gift code of the settings (giftCodes) gives its items to the role once; the new stacks, or null for a code
         /// that is not one, one the role used already, or a bag without room for them all.

@@ -45,7 +45,7 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
-    public void TheGiftBagSignsInForTheDayAndRedeemsAGiftCodeOnce()
+    public void TheGiftBagSignsInForTheDayClaimsItsBoxAndRedeemsAGiftCodeOnce()
     {
         run.Passed(5);
     }
