@@ -587,6 +587,7 @@ namespace Host
             tips.ToolSystemTip.SureBtnLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolSystemTip.OnClickSure));
             DeathTip(tips.ToolDeathTip);
             ShopTips(tips);
+            PlayerTips(tips);
             // The bottom-right tip's notice as the editor serializes it: an empty one until a notice shows.
             tips.ToolRightBottonTip._SisterNoticeData = new SisterNoticeData();
             // An item's and an equipment's tip show the item in a cell of the bag's cell prefab; the wear button's label; the

@@ -1,6 +1,6 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
 // the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
-// its pet (raised by the general table's pet_breeder rows); its camp.
+// its pet (raised by the general table's pet_breeder rows); its camp; another role's info.
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -49,6 +49,9 @@ namespace ServerStandIn
                     break;
                 case c2s_camp_msg m when m.tp == 2:
                     OnChooseCamp(m.camp);
+                    break;
+                case c2s_query_ply_info m:
+                    OnPlayerInfo(m.cid);
                     break;
                 default:
                     handled = false;
@@ -188,6 +191,26 @@ namespace ServerStandIn
             }
             _role.camp = camp;
             Send(new s2c_self_attchange { camp = (int)camp });
+        }
+
+        /// <summary>
+        /// Another role's info (RoleInfoScript): its name, class, level, camp, full hit points, and whether it is
+        /// online (the server's registry) on which map and place; -1 for a cid that no role of the server bears.
+        /// </summary>
+        void OnPlayerInfo(uint cid)
+        {
+            Role other = _world.RoleOf(cid);
+            if (other == null || other.sid != _role.sid)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            uint hp = _world.MaxHp(other);
+            Send(new s2c_query_ply_info_res
+            {
+                name = other.name, cid = other.cid, level = other.level, carr = other.carr, carrlvl = 1, sex = other.sex, camp = other.camp,
+                hp = hp, max_hp = hp, online = _server.Online(cid) != null, map_id = other.map, x = other.x, y = other.y, is_end = true
+            });
         }
 
         static uint Int(JsonElement e, string key)

@@ -325,6 +325,19 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff) 
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
+			if (buff.read_bool())
+			{
+				tp = buff.read_uint(7);
+			}
+			if (buff.read_bool())
+			{
+				bslvl = (Variant)buff.read_bool();
+			}
+			if (buff.read_bool())
+			{
+				needdb = (Variant)buff.read_bool();
+			}
 			return this; 
 		}
 	}
