@@ -1,4 +1,5 @@
 using System.IO;
+using ServerStandIn;
 using Xunit;
 
 /// <summary>
@@ -48,6 +49,28 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     public void TheGiftBagSignsInForTheDayClaimsItsBoxAndRedeemsAGiftCodeOnce()
     {
         run.Passed(5);
+    }
+
+    /// <summary>
+    /// The stand-in's rule the sign-in box rests on: general.cxml's box of one signed day (a Healing Potion) is not given
+    /// before the role signs in, then once, and not again.
+    /// </summary>
+    [Fact]
+    public void ASignInBoxWaitsForItsSignedDaysAndIsGivenOnce()
+    {
+        string folder = Path.Combine(ExampleScript.Root(), "stubs", "server");
+        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+        World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+        Role role;
+        world.Register("alice", "secret1");
+        world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
+        Assert.Null(world.ClaimSignBox(role, 1));
+        world.SignIn(role);
+        ServerStandIn.BagItem potion = Assert.Single(world.ClaimSignBox(role, 1));
+        Assert.Equal(1001u, potion.tpid);
+        Assert.Null(world.ClaimSignBox(role, 1));
+        Assert.Null(world.ClaimSignBox(role, 2));
+        Assert.Equal(new[] { 1u }, world.FetchedSignBoxes(role));
     }
 
     [Fact]
