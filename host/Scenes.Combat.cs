@@ -17,7 +17,7 @@ namespace Host
 
         /// <summary>
         /// The world map: its two tabs (the map, idle hunting), the list of maps laid out as a table, and the row
-        /// template (its labels and its travel button).
+        /// template (its labels and its travel button); the line chooser (its button, its hidden panel and row template).
         /// </summary>
         static void MapPanel(GameObject prefab)
         {
@@ -28,6 +28,11 @@ namespace Host
             Wire(line);
             Button(line.gameObject, "btn_go", line.onClickTransport);
             line.gameObject.SetActive(false);
+            Button(prefab, "btn_line", pad.OnClickChoseLine);
+            pad.ChoselineParent.AddComponent<UITable>();
+            Wire(pad.template_chose);
+            pad.template_chose.gameObject.SetActive(false);
+            pad.nChoseLine.gameObject.SetActive(false);
         }
 
         /// <summary>

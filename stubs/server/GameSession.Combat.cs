@@ -49,6 +49,10 @@ namespace ServerStandIn
                 case c2s_respawn m:
                     OnRespawn(m.type == 2);
                     break;
+                case c2s_get_line_info _:
+                    // The stand-in is one line; how busy it is: the roles online on it (at most 127).
+                    Send(new s2c_line_info_res { nor_line = 1, line_busy = new List<uint> { (uint)Math.Min(127, _server.Others(null).Count) } });
+                    break;
                 case c2s_move m:
                     _role.x = m.to_x;
                     _role.y = m.to_y;

@@ -19,7 +19,12 @@ namespace NetSocket.Request
 		public	override byte[] writebyte()
 		{
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint((uint)line_busy.Count, 4);
+			foreach (uint busy in line_busy)
+				ba.write_uint(busy, 7);
+			ba.write_uint(nor_line, 4);
+			return msg_bits.pack_rpc(49, ba);
 		}
 		public	override Iclient_requst	readbyte(BitsArray buff)
 		{
