@@ -10,6 +10,7 @@ namespace Host
         {
             EngineHost.RegisterPrefab("Pad_ActivityHall", ActivityHallScreen);
             EngineHost.RegisterPrefab("Pad_TaijiPan", TaijiScreen);
+            EngineHost.RegisterPrefab("Pad_SevenTarget", SevenGoalsScreen);
         }
 
         /// <summary>
@@ -28,6 +29,55 @@ namespace Host
             card.AddComponent<UIPanel>();
             card.AddComponent<UICenterOnClick>();
             card.AddComponent<UIButton>().onClick.Add(new EventDelegate(act.OnJoinAct));
+        }
+
+        /// <summary>
+        /// The seven-day goals, laid out as its InitPrefab would read them: the seven day tabs (each with two faces: the day's
+        /// number, the all-taken mark, today's mark, the red dot; and the tip of a day not reached), the four kinds of a
+        /// day (login, the two groups of goals, the gifts: two captions and a red dot each), the rows of the chosen kind
+        /// (title, two award cells, button) and the goals tip's four help lines.
+        /// </summary>
+        static void SevenGoalsScreen(GameObject prefab)
+        {
+            Pad_SevenTarget seven = prefab.GetComponent<Pad_SevenTarget>();
+            seven.UpToggles = new UIToggle[7];
+            seven.UpTipButtons = new UIButton[7];
+            seven.DayReds = new GameObject[14];
+            for (int i = 0; i < 7; i++)
+            {
+                UIToggle day = seven.UpToggles[i] = Toggle(seven.UpToggleParent.gameObject, i.ToString(), 362, false, null);
+                day.gameObject.AddComponent<BoxCollider>();
+                for (int f = 0; f < 2; f++)
+                {
+                    GameObject face = Child(day.gameObject, "face" + f);
+                    Child(face, "number").AddComponent<UITexture>().gameObject.AddComponent<TextureManager>();
+                    Child(face, "taken");
+                    Child(face, "today");
+                    seven.DayReds[2 * i + f] = Child(face, "red");
+                }
+                seven.UpTipButtons[i] = Child(day.gameObject, "tip").AddComponent<UIButton>();
+            }
+            seven.LeftToggles = new UIToggle[4];
+            seven.LeftButtons = new UIButton[4];
+            seven.LeftTogNames = new UILabel[8];
+            seven.TargetReds = new GameObject[4];
+            for (int i = 0; i < 4; i++)
+            {
+                UIToggle kind = seven.LeftToggles[i] = Toggle(seven.LeftButtonParent.gameObject, i.ToString(), 363, false, null);
+                seven.LeftButtons[i] = kind.gameObject.AddComponent<UIButton>();
+                seven.LeftTogNames[2 * i] = Label(kind.gameObject, "caption");
+                seven.LeftTogNames[2 * i + 1] = Label(kind.gameObject, "selectedCaption");
+                seven.TargetReds[i] = Child(kind.gameObject, "red");
+            }
+            seven.ChildControls = new SevenChildControl[3];
+            for (int i = 0; i < 3; i++)
+            {
+                SevenChildControl row = seven.ChildControls[i] = Wire(Child(seven.MiddleChildParent.gameObject, "row" + i).AddComponent<SevenChildControl>());
+                row.ClickButton.gameObject.AddComponent<UISprite>();
+                for (int j = 0; j < 2; j++)
+                    UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), row.ItemList);
+            }
+            seven.GoalTipConrtrol.HelpLabels = Labels(seven.GoalTipConrtrol.gameObject, "HelpLabels", 4);
         }
 
         /// <summary>

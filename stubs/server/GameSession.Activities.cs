@@ -1,6 +1,8 @@
-// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48), answered from the
-// role's state and the shipped tables.
+// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the seven-day goals,
+// tp 79), answered from the role's state and the shipped tables.
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
 using Cross;
 using NetSocket.Request;
 
@@ -11,10 +13,125 @@ namespace ServerStandIn
         partial void OnActivities(Iclient_requst req, ref bool handled)
         {
             c2s_ply_msg m = req as c2s_ply_msg;
-            if (m == null || m.tp != 48)
+            if (m == null || (m.tp != 48 && m.tp != 79))
                 return;
             handled = true;
-            OnTaiji(m.subtp);
+            if (m.tp == 48)
+                OnTaiji(m.subtp);
+            else
+                OnSevenGoals(m);
+        }
+
+        /// <summary>
+        /// The seven-day goals (s2c_ply_msg tp 79, the days 0..6 of seven_target.cxml): 1 the days, their login
+        /// award and goals with their awards; 2 their state from the role (a day reached: its login award to take, a
+        /// goal: the role's progress, 1 reached or 2 taken); 4 a day's login award, 5 a goal's award into the bag.
+        /// </summary>
+        void OnSevenGoals(c2s_ply_msg m)
+        {
+            s2c_ply_msg res = new s2c_ply_msg();
+            res.tp = 79;
+            res.subtp = m.subtp;
+            res.clregtm = 6;
+            List<BagItem> awards = new List<BagItem>();
+            if (m.subtp == 1)
+            {
+                res.loginawd = _world.SevenDays().ConvertAll(d => SevenDay(d));
+            }
+            else if (m.subtp == 2)
+            {
+                World.SevenGoals taken = _world.Seven(_role);
+                uint today = World.SevenToday(_role);
+                res.seven_loginawd = new msg_seven_loginawd();
+                res.seven_loginawd.clregtm = 6;
+                res.seven_loginawd.day = new List<msg_seven_day_res>();
+                res.seven_loginawd.target = new List<msg_seven_target>();
+                foreach (msg_loginawd day in _world.SevenDays().ConvertAll(d => SevenDay(d)))
+                {
+                    msg_seven_day_res d = new msg_seven_day_res();
+                    d.opregtm = d.clregtm = day.day.tm.opregtm;
+                    d.flag = taken.days.Contains(d.opregtm) ? 2u : d.opregtm <= today ? 1u : 0u;
+                    res.seven_loginawd.day.Add(d);
+                    foreach (msg_loginawd_target group in day.target)
+                    {
+                        msg_seven_target t = new msg_seven_target();
+                        t.tm = group.tm;
+                        t.id = group.id;
+                        t.res = group.tar.ConvertAll(tar =>
+                        {
+                            msg_seven_target_res r = new msg_seven_target_res();
+                            r.tp = tar.tp;
+                            r.par = tar.par;
+                            r.equal = tar.equal;
+                            r.con = World.SevenProgress(_role, tar.tp, tar.par);
+                            string id = tar.tp + "_" + tar.equal + "_" + (tar.par.Length == 0 ? "0" : tar.par.Split('_')[0]);
+                            r.flag = taken.goals.Contains(id) ? 2u : r.con >= r.equal ? 1u : 0u;
+                            return r;
+                        });
+                        res.seven_loginawd.target.Add(t);
+                    }
+                }
+            }
+            else if (m.subtp == 4 && _world.ClaimSevenLogin(_role, m.opregtm, awards))
+            {
+                res.lstp = m.lstp;
+                res.opregtm = m.opregtm;
+                res.flag = 2;
+            }
+            else if (m.subtp == 5 && (res.ltarid = _world.ClaimSevenGoal(_role, m.target_tp, m.par, m.equal, awards)) != null)
+            {
+                res.flag = 2;
+            }
+            else
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            if (awards.Count > 0)
+                SendAwards(awards);
+            Send(res);
+        }
+
+        /// <summary>A day's row of seven_target as the reply lays it out (its goals open from that day to day 6).</summary>
+        static msg_loginawd SevenDay(JsonElement row)
+        {
+            uint day = row.GetProperty("day").GetUInt32();
+            msg_loginawd l = new msg_loginawd();
+            l.id = day + 1;
+            l.day = new msg_loginawd_day();
+            l.day.id = day + 1;
+            l.day.tm = new msg_server_tm { opregtm = day, clregtm = day };
+            l.day.awditem = new List<msg_seven_Items> { SevenAward(row.GetProperty("login"), 1) };
+            l.target = row.GetProperty("target").EnumerateArray().Select(g => new msg_loginawd_target
+            {
+                id = g.GetProperty("id").GetUInt32(),
+                tm = new msg_server_tm { opregtm = day, clregtm = 6 },
+                tar = g.GetProperty("tar").EnumerateArray().Select(t => new msg_loginawd_target_tar
+                {
+                    tp = t.GetProperty("tp").GetUInt32(),
+                    par = t.GetProperty("par").GetString(),
+                    par1 = t.GetProperty("par1").GetString(),
+                    fun = string.Empty,
+                    equal = t.GetProperty("equal").GetUInt32(),
+                    awd = new List<msg_seven_Items> { SevenAward(t.GetProperty("awd"), 1) }
+                }).ToList()
+            }).ToList();
+            return l;
+        }
+
+        static msg_seven_Items SevenAward(JsonElement items, uint idx)
+        {
+            msg_seven_Items award = new msg_seven_Items();
+            award.idx = idx;
+            award.item = items.EnumerateArray().Select(i => new msg_ugoal_item { tpid = i.GetProperty("id").GetUInt32(), cnt = i.GetProperty("cnt").GetUInt32() }).ToList();
+            return award;
+        }
+
+        void SendAwards(List<BagItem> awards)
+        {
+            s2c_item_change change = new s2c_item_change();
+            change.add = awards.ConvertAll(a => (EquipInfo)Info(a, new EquipInfo()));
+            Send(change);
         }
 
         /// <summary>
@@ -44,11 +161,7 @@ namespace ServerStandIn
                     return;
                 }
                 if (awards.Count > 0)
-                {
-                    s2c_item_change change = new s2c_item_change();
-                    change.add = awards.ConvertAll(a => (EquipInfo)Info(a, new EquipInfo()));
-                    Send(change);
-                }
+                    SendAwards(awards);
             }
             Send(res);
         }

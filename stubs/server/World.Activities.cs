@@ -1,6 +1,8 @@
-// Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game),
-// called under the lock of the World.
+// Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the
+// seven-day goals: the server's own table seven_target.cxml), called under the lock of the World.
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 
 namespace ServerStandIn
@@ -55,15 +57,98 @@ namespace ServerStandIn
                     if (index <= from || index > board.pos)
                         continue;
                     passed.Add(index);
-                    foreach (JsonElement itm in awd.GetProperty("itm").EnumerateArray())
-                    {
-                        BagItem item = AddItem(role, Number(itm, "id", 0), Number(itm, "cnt", 1));
-                        if (item != null)
-                            awards.Add(item);
-                    }
+                    Award(role, awd.GetProperty("itm"), awards);
                 }
                 return step;
             }
+        }
+
+        /// <summary>The award's items (id, cnt) into the bag, the stacks made added to awards.</summary>
+        void Award(Role role, JsonElement items, List<BagItem> awards)
+        {
+            foreach (JsonElement itm in items.EnumerateArray())
+            {
+                BagItem item = AddItem(role, Number(itm, "id", 0), Number(itm, "cnt", 1));
+                if (item != null)
+                    awards.Add(item);
+            }
+        }
+
+        /// <summary>What a role took of its seven-day goals: the days of the login awards, the goals ("tp_equal_par").</summary>
+        public class SevenGoals
+        {
+            public readonly HashSet<uint> days = new HashSet<uint>();
+            public readonly HashSet<string> goals = new HashSet<string>();
+        }
+
+        readonly Dictionary<uint, SevenGoals> _seven = new Dictionary<uint, SevenGoals>();
+
+        public SevenGoals Seven(Role role)
+        {
+            SevenGoals seven;
+            if (!_seven.TryGetValue(role.cid, out seven))
+                _seven[role.cid] = seven = new SevenGoals();
+            return seven;
+        }
+
+        /// <summary>
+        /// Today's day of the seven-day goals as the game counts it: 1 on the day (local time) the role was made.
+        /// </summary>
+        public static uint SevenToday(Role role)
+        {
+            DateTime made = DateTimeOffset.FromUnixTimeSeconds(role.crtm).LocalDateTime.Date;
+            return (uint)(DateTime.Now.Date - made).TotalDays + 1;
+        }
+
+        /// <summary>
+        /// A goal's progress from the role: tp 1 its level, tp 2 how many of the item par its bag holds.
+        /// </summary>
+        public static uint SevenProgress(Role role, uint tp, string par)
+        {
+            if (tp == 1)
+                return role.level;
+            return (uint)role.bag.Where(i => i.tpid.ToString() == par).Sum(i => i.cnt);
+        }
+
+        /// <summary>The days of the server's table seven_target.cxml (a login award and groups of goals each).</summary>
+        public List<JsonElement> SevenDays()
+        {
+            using (JsonDocument doc = ReadTable("seven_target"))
+                return doc.RootElement.EnumerateArray().Select(d => d.Clone()).ToList();
+        }
+
+        /// <summary>
+        /// Takes a day's login award (a day reached, once) into the bag; false when refused.
+        /// </summary>
+        public bool ClaimSevenLogin(Role role, uint day, List<BagItem> awards)
+        {
+            JsonElement row = SevenDays().FirstOrDefault(d => Number(d, "day", 0) == day);
+            if (row.ValueKind != JsonValueKind.Object || day > SevenToday(role) || !Seven(role).days.Add(day))
+                return false;
+            Award(role, row.GetProperty("login"), awards);
+            return true;
+        }
+
+        /// <summary>
+        /// Takes a goal's award (its day reached, its progress at its count, once) into the bag; the goal's id
+        /// ("tp_equal_par", par "0" when none), or null when refused.
+        /// </summary>
+        public string ClaimSevenGoal(Role role, uint tp, string par, uint equal, List<BagItem> awards)
+        {
+            foreach (JsonElement day in SevenDays())
+                foreach (JsonElement group in day.GetProperty("target").EnumerateArray())
+                    foreach (JsonElement tar in group.GetProperty("tar").EnumerateArray())
+                    {
+                        string tarPar = tar.GetProperty("par").GetString();
+                        if (Number(tar, "tp", 0) != tp || Number(tar, "equal", 0) != equal || tarPar.Split('_')[0] != par)
+                            continue;
+                        string id = tp + "_" + equal + "_" + (par.Length == 0 ? "0" : par);
+                        if (Number(day, "day", 0) > SevenToday(role) || SevenProgress(role, tp, tarPar) < equal || !Seven(role).goals.Add(id))
+                            return null;
+                        Award(role, tar.GetProperty("awd"), awards);
+                        return id;
+                    }
+            return null;
         }
 
         static JsonElement ChessGame(JsonDocument general, uint id)

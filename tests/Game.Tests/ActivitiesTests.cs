@@ -42,6 +42,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     }
 
     [Fact]
+    public void TheSevenDayGoalsShowTheRolesProgressAndAReachedGoalsAwardGoesIntoTheBag()
+    {
+        run.Passed(2);
+    }
+
+    [Fact]
     public void TheTaijiBoardRollsFromTheRolesSquareAndAwardsTheSquaresPassed()
     {
         run.Passed(4);
@@ -75,20 +81,47 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
 namespace ServerStandIn
 {
     /// <summary>
-    /// The server stand-in's Taiji board rules that the board's job rests on, on a new role of its shipped settings and
-    /// tables (general.cxml chess_game 1: 3 rolls, awards on squares 1, 10 and 49 of 49).
+    /// The server stand-in's rules that the Taiji board's and the seven-day goals' jobs rest on, on a new role of its
+    /// shipped settings and tables (general.cxml chess_game 1: 3 rolls, awards on squares 1, 10 and 49 of 49).
     /// </summary>
-    public class TaijiRulesTests
+    public class ActivityRulesTests
     {
-        [Fact]
-        public void EachRollAwardsOnlyTheSquaresPassedAndTheRollsRunOutAtTheBoardsMaxTime()
+        static World NewWorld(out Role role)
         {
             string folder = Path.Combine(ExampleScript.Root(), "stubs", "server");
             Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
             World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
             world.Register("alice", "secret1");
-            Role role;
             world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
+            return world;
+        }
+
+        /// <summary>
+        /// The seven-day goals (seven_target.cxml) on a new role (level 1, day 1): a goal's award is taken once, only
+        /// when the role's progress reaches it; a login award only for a day reached, once.
+        /// </summary>
+        [Fact]
+        public void ASevenDayAwardIsTakenOnceAndOnlyWhenReached()
+        {
+            Role role;
+            World world = NewWorld(out role);
+            Assert.Equal(1u, World.SevenToday(role));
+            List<BagItem> awards = new List<BagItem>();
+            Assert.Null(world.ClaimSevenGoal(role, 1, "", 3, awards));
+            Assert.Equal("1_1_0", world.ClaimSevenGoal(role, 1, "", 1, awards));
+            Assert.Null(world.ClaimSevenGoal(role, 1, "", 1, awards));
+            Assert.Equal(new[] { 1002u }, awards.ConvertAll(a => a.tpid));
+            Assert.False(world.ClaimSevenLogin(role, 2, awards));
+            Assert.True(world.ClaimSevenLogin(role, 1, awards));
+            Assert.False(world.ClaimSevenLogin(role, 1, awards));
+            Assert.Equal(new[] { 1002u, 1001u }, awards.ConvertAll(a => a.tpid));
+        }
+
+        [Fact]
+        public void EachRollAwardsOnlyTheSquaresPassedAndTheRollsRunOutAtTheBoardsMaxTime()
+        {
+            Role role;
+            World world = NewWorld(out role);
             World.TaijiBoard board = world.Taiji(role);
             Assert.Equal(3u, board.tcnt);
             List<uint> allPassed = new List<uint>();

@@ -1304,6 +1304,21 @@ namespace NetSocket.Request{
 					subtp = buff.read_uint(4);
 				else if (tp == 48)
 					subtp = buff.read_uint(2);
+				else if (tp == 79)
+				{
+					subtp = buff.read_uint(4);
+					if (subtp == 4)
+					{
+						lstp = buff.read_uint(4);
+						opregtm = buff.read_uint(12);
+					}
+					else if (subtp == 5)
+					{
+						target_tp = buff.read_uint(32);
+						par = buff.read_str();
+						equal = buff.read_uint(32);
+					}
+				}
 				else if (tp == 107)
 					id = buff.read_uint(32);
 				return this;

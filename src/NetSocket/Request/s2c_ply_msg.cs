@@ -363,6 +363,114 @@ namespace NetSocket.Request
                 }
                 ba.write_bool(false);
             }
+            else if (tp == 79)
+            {
+                // The seven-day goals in readbyte's form: 1 the days (login award, goals, an empty market), 2 their
+                // state, 4 a day's login award taken, 5 a goal's award taken.
+                ba.write_uint(subtp, 4);
+                if (subtp == 1)
+                {
+                    ba.write_uint(clregtm, 32);
+                    ba.write_bool(false);
+                    ba.write_uint(modelid, 32);
+                    ba.write_uint(opregtm, 32);
+                    ba.write_uint((uint)loginawd.Count, 15);
+                    foreach (msg_loginawd l in loginawd)
+                    {
+                        ba.write_uint(l.id, 20);
+                        ba.write_bool(false);
+                        ba.write_bool(true);
+                        WriteTm(ba, l.day.tm);
+                        ba.write_uint(l.day.id, 20);
+                        ba.write_bool(true);
+                        ba.write_uint((uint)l.day.awditem.Count, 15);
+                        foreach (msg_seven_Items a in l.day.awditem)
+                        {
+                            WriteItems(ba, a.item, 8);
+                            ba.write_uint(a.idx, 10);
+                        }
+                        ba.write_bool(true);
+                        ba.write_uint((uint)l.target.Count, 15);
+                        foreach (msg_loginawd_target t in l.target)
+                        {
+                            WriteTm(ba, t.tm);
+                            ba.write_uint(t.id, 32);
+                            ba.write_bool(true);
+                            ba.write_uint((uint)t.tar.Count, 15);
+                            foreach (msg_loginawd_target_tar tar in t.tar)
+                            {
+                                ba.write_uint(tar.tp, 32);
+                                ba.write_str(tar.par);
+                                ba.write_str(tar.par1);
+                                ba.write_str(tar.fun);
+                                ba.write_uint(tar.equal, 32);
+                                ba.write_uint((uint)tar.awd.Count, 32);
+                                foreach (msg_seven_Items a in tar.awd)
+                                {
+                                    WriteItems(ba, a.item, 32);
+                                    ba.write_uint(a.idx, 32);
+                                }
+                            }
+                        }
+                        ba.write_bool(true);
+                        WriteTm(ba, l.day.tm);
+                        ba.write_uint(l.id, 32);
+                        ba.write_bool(true);
+                        ba.write_uint(0, 15);
+                    }
+                    ba.write_bool(false);
+                }
+                else if (subtp == 2)
+                {
+                    ba.write_bool(true);
+                    ba.write_bool(true);
+                    ba.write_uint((uint)seven_loginawd.day.Count, 12);
+                    foreach (msg_seven_day_res d in seven_loginawd.day)
+                    {
+                        ba.write_uint(d.clregtm, 32);
+                        ba.write_uint(d.opregtm, 32);
+                        ba.write_uint(d.flag, 4);
+                    }
+                    ba.write_bool(true);
+                    ba.write_uint((uint)seven_loginawd.target.Count, 12);
+                    foreach (msg_seven_target t in seven_loginawd.target)
+                    {
+                        ba.write_uint(t.tm.clregtm, 32);
+                        ba.write_uint(t.tm.opregtm, 32);
+                        ba.write_uint(t.id, 32);
+                        ba.write_uint((uint)t.res.Count, 12);
+                        foreach (msg_seven_target_res r in t.res)
+                        {
+                            ba.write_uint(r.con, 32);
+                            ba.write_uint(r.tp, 32);
+                            ba.write_uint(r.equal, 32);
+                            ba.write_str(r.par);
+                            ba.write_uint(r.flag, 4);
+                        }
+                    }
+                    ba.write_bool(false);
+                    ba.write_bool(false);
+                    ba.write_uint(seven_loginawd.opregtm, 32);
+                    ba.write_uint(seven_loginawd.clregtm, 32);
+                    // No overall goals: their lists are empty.
+                    ba.write_bool(true);
+                    ba.write_bool(true);
+                    ba.write_uint(0, 12);
+                    ba.write_bool(true);
+                    ba.write_uint(0, 12);
+                }
+                else if (subtp == 4)
+                {
+                    ba.write_uint(lstp, 4);
+                    ba.write_uint(opregtm, 12);
+                    ba.write_uint(flag, 4);
+                }
+                else if (subtp == 5)
+                {
+                    ba.write_str(ltarid);
+                    ba.write_uint(flag, 4);
+                }
+            }
             else if (tp == 108 || tp == 109)
             {
                 ba.write_uint((uint)(tp == 108 ? (first_recharge_infos?.Count ?? 0) : (yb_change_items?.Count ?? 0)), 10);
@@ -378,6 +486,26 @@ namespace NetSocket.Request
                 }
             }
             return msg_bits.pack_rpc(255, ba);
+        }
+
+        static void WriteTm(BitsArray ba, msg_server_tm tm)
+        {
+            ba.write_bool(true);
+            ba.write_uint(tm.opregtm, 32);
+            ba.write_uint(tm.clregtm, 32);
+        }
+
+        // An award's items: their count (countBits), each an id and a count with no bind/sex/camp/class limits.
+        static void WriteItems(BitsArray ba, List<msg_ugoal_item> items, uint countBits)
+        {
+            ba.write_uint((uint)items.Count, countBits);
+            foreach (msg_ugoal_item item in items)
+            {
+                ba.write_uint(item.tpid, 32);
+                ba.write_uint(item.cnt, 10);
+                for (int i = 0; i < 4; i++)
+                    ba.write_bool(false);
+            }
         }
 
         /// <summary>
