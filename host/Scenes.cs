@@ -55,6 +55,7 @@ namespace Host
             RegisterCommerce();
             RegisterMissions();
             RegisterActivities();
+            RegisterFixes();
         }
 
         /// <summary>Each area's prefabs, in its own file (Scenes.AREA.cs).</summary>
@@ -65,6 +66,7 @@ namespace Host
         partial void RegisterCommerce();
         partial void RegisterMissions();
         partial void RegisterActivities();
+        partial void RegisterFixes();
 
         /// <summary>
         /// The head display's prefab: the panel of its root, its templates (hidden, each bound by the editor's
