@@ -8,6 +8,7 @@ namespace Host
         partial void RegisterFixes()
         {
             EngineHost.RegisterPrefab("Pad_ChargeBack", ChargeBackScreen);
+            EngineHost.RegisterPrefab("Pad_NewServerActive", NewServerScreen);
         }
 
         /// <summary>
@@ -16,6 +17,16 @@ namespace Host
         static void ChargeBackScreen(GameObject prefab)
         {
             prefab.GetComponent<Pad_ChargeBack>().LeftReds = Objects(prefab, "LeftReds", 2);
+        }
+    
+        /// <summary>
+        /// The new-server events screen: its rebate tabs, each with its red point.
+        /// </summary>
+        static void NewServerScreen(GameObject prefab)
+        {
+            Pad_NewServerActive events = prefab.GetComponent<Pad_NewServerActive>();
+            events.ChargeBackLeftButtonRed = Objects(prefab, "ChargeBackLeftButtonRed", 6);
+            events.ChargeBackLeftButton = System.Array.ConvertAll(Objects(prefab, "ChargeBackLeftButton", 6), tab => tab.AddComponent<UISprite>());
         }
     }
 }
