@@ -94,12 +94,14 @@ namespace Host
         }
 
         /// <summary>
-        /// The system screen's prefab: its change-role and rename buttons.
+        /// The system screen's prefab: its change-role and rename buttons, the offline robot's pick toggles (six, then all).
         /// </summary>
         static void SystemScreen(GameObject prefab)
         {
             Button(prefab, "btn_changerole", prefab.GetComponent<pad_system>().OnClickChangeRole);
             Button(prefab, "btn_changename", prefab.GetComponent<pad_system>().OnClickChangeName);
+            string[] picks = { "autoPickBlueEqp", "autoPickPurpleEqp", "autoPickOrangeEqp", "autoPickStone", "autoPickMater", "autoPickDrugs", "autoPickAll" };
+            prefab.GetComponent<pad_system>().OffLinePickToggles = Array.ConvertAll(picks, name => Toggle(prefab, name, 0, false, null));
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
 // the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
-// its pet (raised by the general table's pet_breeder rows); its camp; another role's info.
+// its pet (raised by the general table's pet_breeder rows); its offline robot's settings; its camp; another role's info.
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -18,6 +18,8 @@ namespace ServerStandIn
         public readonly Dictionary<uint, uint> skills = new Dictionary<uint, uint>();
         public uint petLevel;
         public uint petPoints;
+        /// <summary>The offline robot's settings, as the client last set them (c2s_ply_msg tp 14).</summary>
+        public readonly s2c_ply_msg offline = new s2c_ply_msg { tp = 14, subtp = 1, offline_time = 0 };
     }
 
     public partial class GameSession
@@ -46,6 +48,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 31 && m.subtp == 1:
                     OnPetUp();
+                    break;
+                case c2s_ply_msg m when m.tp == 14:
+                    OnOfflineRobot(m);
                     break;
                 case c2s_camp_msg m when m.tp == 2:
                     OnChooseCamp(m.camp);
@@ -145,6 +150,30 @@ namespace ServerStandIn
             Send(change);
             _role.name = name;
             Send(new s2c_ply_msg { tp = 17, name = name });
+        }
+
+        /// <summary>
+        /// The offline robot: subtp 1 asks for its settings (no time run offline, started at the role's level and
+        /// exp); 2..5 and 7 set one of them.
+        /// </summary>
+        void OnOfflineRobot(c2s_ply_msg m)
+        {
+            s2c_ply_msg o = CharacterOf(_role).offline;
+            if (m.subtp == 1)
+            {
+                o.offline_robot_start_data = new msg_offline_robot_start_data { lvl = _role.level, exp = _role.exp };
+                Send(o);
+            }
+            else if (m.subtp == 2)
+                o.is_offline_robot = m.is_offline_robot;
+            else if (m.subtp == 3)
+                o.offline_robot_buyhp = m.offline_robot_buyhp;
+            else if (m.subtp == 4)
+                o.offline_robot_pick_qual = m.offline_robot_pick_qual;
+            else if (m.subtp == 5)
+                o.offline_robot_respawn = m.offline_robot_respawn;
+            else if (m.subtp == 7)
+                o.offline_robot_sale = m.offline_robot_sale;
         }
 
         /// <summary>

@@ -1300,6 +1300,24 @@ namespace NetSocket.Request{
 					if (subtp == 2)
 						level = buff.read_uint(6);
 				}
+				else if (tp == 14)
+				{
+					subtp = buff.read_uint(4);
+					if (subtp == 4)
+					{
+						offline_robot_pick_qual = new List<uint>();
+						for (uint n = buff.read_uint(8); n > 0; n--)
+							offline_robot_pick_qual.Add(buff.read_uint(8));
+					}
+					else if (subtp >= 2 && subtp <= 7 && subtp != 6)
+					{
+						uint value = buff.read_uint(2);
+						is_offline_robot = subtp == 2 ? value : is_offline_robot;
+						offline_robot_buyhp = subtp == 3 ? value : offline_robot_buyhp;
+						offline_robot_respawn = subtp == 5 ? value : offline_robot_respawn;
+						offline_robot_sale = subtp == 7 ? value : offline_robot_sale;
+					}
+				}
 				else if (tp == 28)
 					subtp = buff.read_uint(4);
 				else if (tp == 48)

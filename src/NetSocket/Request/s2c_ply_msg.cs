@@ -303,7 +303,7 @@ namespace NetSocket.Request
         }
 
         /// <summary>
-        /// The server's side, in readbyte's form: tp, and after it the new name (17) and the pet breeder's level,
+        /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
         /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added).
         /// </summary>
         public override byte[] writebyte()
@@ -330,6 +330,27 @@ namespace NetSocket.Request
                         ba.write_uint(a.awd, 2);
                     }
                 }
+            }
+            else if (tp == 14 && subtp == 1)
+            {
+                // The offline robot's settings and start data, with no item lists.
+                ba.write_uint(subtp, 4);
+                ba.write_int(offline_time, 32);
+                ba.write_uint(is_offline_robot, 2);
+                ba.write_uint(offline_robot_buyhp, 2);
+                List<uint> qual = offline_robot_pick_qual ?? new List<uint>();
+                ba.write_uint((uint)qual.Count, 8);
+                foreach (uint q in qual)
+                    ba.write_uint(q, 8);
+                ba.write_uint(offline_robot_respawn, 2);
+                ba.write_uint(offline_robot_sale, 2);
+                ba.write_uint(offline_robot_start_data.time, 32);
+                ba.write_uint(offline_robot_start_data.lvl, 10);
+                ba.write_uint(offline_robot_start_data.exp, 32);
+                ba.write_bool(false);
+                ba.write_bool(false);
+                ba.write_bool(false);
+                ba.write_bool(false);
             }
             else if (tp == 28)
             {
