@@ -121,11 +121,14 @@ namespace Host
         }
 
         /// <summary>
-        /// The main screen's prefab: its rows of buttons and marks, as many as the screen's code counts on.
+        /// The main screen's prefab: its rows of buttons and marks, as many as the screen's code counts on, and its local
+        /// broadcasts.
         /// </summary>
         static void MainScreen(GameObject prefab)
         {
             Pad_MainGUI main = prefab.GetComponent<Pad_MainGUI>();
+            // The local broadcasts, which read the general table when they wake (it is loaded at login).
+            prefab.AddComponent<LocalVirtualBroadcastControl>();
             main.FirstIcons = Objects(prefab, "FirstIcons", "Treasure Hunt", "Welfare", "Activities", "Dungeons", "Market",
                 "Festival", "New Server", "First Top-up", "Shop", "Lottery", "", "Web Shop", "Rebates", "Events", "Seven-Day Goals");
             main.IconAllBtn = Objects(prefab, "IconAllBtn", "Bag", "Skills", "Cloak", "Forge", "Compose", "Merits", "Pets", "Partner",
@@ -214,7 +217,6 @@ namespace Host
             managers.AddComponent<BackGroundDownLoad>();
             managers.AddComponent<ShaderEffectManager>();
             managers.AddComponent<BossPushMesMgr>();
-            managers.AddComponent<LocalVirtualBroadcastControl>();
             managers.AddComponent<audioMgr>().audioSource = managers.AddComponent<AudioSource>();
             // The item cells' maker, with the cell's prefab.
             managers.AddComponent<GuiBagItemTools>().templateBg = Resources.Load<GuiBagItem>("GuiBagItem");
