@@ -358,6 +358,8 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (m_Destroyed) return;
+            // As the engine does, the whole hierarchy is disabled (OnDisable) before any of it is destroyed.
+            SetActive(false);
             foreach (Transform child in m_Transform.m_Children.ToArray())
                 child.gameObject.DestroyNow();
             for (int i = m_Components.Count - 1; i >= 0; i--)
