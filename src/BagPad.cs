@@ -1194,7 +1194,7 @@ public partial class BagPad : PadBase
                             if (int.Parse(lastCount) < gbisBagItem[i].bagItem.info.cnt)
                             {
                                 int suCount = (int)gbisBagItem[i].bagItem.info.cnt - int.Parse(lastCount);
-                                UIToolTipManager.Instance.ShowPopTipMessage("获得了," + gbisBagItem[i].bagItem.info.tpid + "," + suCount, PopTipMsgType.SYSMSG_TYPE_MSGBOX);
+                                UIToolTipManager.Instance.ShowPopTipMessage("获得了," + gbisBagItem[i].bagItem.info.tpid + "," + suCount, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 5);
                             }
 
                             gbisBagItem[i].posType = PositionType.Bag;
