@@ -130,7 +130,7 @@ namespace ServerStandIn
                 tpid = Int(itm, "id");
                 cnt = Int(itm, "cnt");
             }
-            if (string.IsNullOrEmpty(name) || _world.NameTaken(_role.sid, name))
+            if (string.IsNullOrEmpty(name) || _world.RoleNamed(_role.sid, name) != null)
             {
                 Error(string.IsNullOrEmpty(name) ? World.ERR_REFUSED : World.ERR_NAME_TAKEN);
                 return;

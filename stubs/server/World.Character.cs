@@ -22,13 +22,5 @@ namespace ServerStandIn
         {
             _vip[role.cid] = level;
         }
-
-        /// <summary>
-        /// Whether a role of the server already bears the name.
-        /// </summary>
-        public bool NameTaken(int sid, string name)
-        {
-            return _roles.Any(r => r.sid == sid && r.name == name);
-        }
     }
 }

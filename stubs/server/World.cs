@@ -345,7 +345,7 @@ namespace ServerStandIn
             role = null;
             if (string.IsNullOrEmpty(name) || !_carrs.Contains(carr) || sex > 1 || camp > 3)
                 return ERR_REFUSED;
-            if (_roles.Any(r => r.sid == sid && r.name == name))
+            if (RoleNamed(sid, name) != null)
                 return ERR_NAME_TAKEN;
             Settings.NewRole n = settings.newRole;
             role = new Role();

@@ -21,7 +21,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
         {
         }
 
-        Run(string logFile) : base("Activities.txt", "--updates", Path.Combine(Root(), "host", "examples", "update"), "--log", logFile)
+        Run(string logFile) : base("Activities.txt", "--updates", Path.Combine(ConfigTests.RepoRoot(), "host", "examples", "update"), "--log", logFile)
         {
             log = File.ReadAllText(logFile);
             File.Delete(logFile);
@@ -88,7 +88,7 @@ namespace ServerStandIn
     {
         static World NewWorld(out Role role)
         {
-            string folder = Path.Combine(ExampleScript.Root(), "stubs", "server");
+            string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
             Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
             World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
             world.Register("alice", "secret1");

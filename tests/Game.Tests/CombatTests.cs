@@ -85,7 +85,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
 
     static World NewWorld()
     {
-        string folder = Path.Combine(ExampleScript.Root(), "stubs", "server");
+        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
         Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
         return new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
     }
@@ -140,7 +140,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     [Fact]
     public void AnotherRoleOnTheMapSeesTheStruckMonstersHp()
     {
-        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ExampleScript.Root(), "stubs", "server"));
+        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
         Socket watcher = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         Socket striker = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         try

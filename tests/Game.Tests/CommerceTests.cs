@@ -58,7 +58,7 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     [Fact]
     public void ASignInBoxWaitsForItsSignedDaysAndIsGivenOnce()
     {
-        string folder = Path.Combine(ExampleScript.Root(), "stubs", "server");
+        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
         Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
         World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
         Role role;

@@ -18,7 +18,7 @@ public class ExampleScript
 
     public ExampleScript(string name, params string[] hostArgs)
     {
-        string root = Root();
+        string root = ConfigTests.RepoRoot();
         ProcessStartInfo start = new ProcessStartInfo("dotnet");
         start.ArgumentList.Add(typeof(GameHost).Assembly.Location);
         start.ArgumentList.Add("--frame-pace");
@@ -57,14 +57,6 @@ public class ExampleScript
     }
 
     /// <summary>The repository's root: the nearest folder above the tests that holds Game.csproj.</summary>
-    public static string Root()
-    {
-        string root = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "Game.csproj")))
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-        return root;
-    }
-
     /// <summary>The commands of the part all did what they say.</summary>
     public void Passed(int part)
     {

@@ -35,8 +35,8 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
             File.WriteAllText(dir + AssetBundleManagerNew.AssetBundleDir + AssetBundleManagerNew.GetManifestName(AssetType.UI), string.Empty);
             File.WriteAllText(dir + AssetBundleManagerNew.AssetBundleDir + AssetBundleManagerNew.GetManifestName(AssetType.Normal), string.Empty);
             EngineHost.PersistentDataPath = dir;
-            EngineHost.StreamingAssetsPath = Path.Combine(RepoRoot(), "StreamingAssets");
-            configServer = GameServerStandIn.Start(Path.Combine(RepoRoot(), "stubs", "server"), 0, 0);
+            EngineHost.StreamingAssetsPath = Path.Combine(ConfigTests.RepoRoot(), "StreamingAssets");
+            configServer = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
             SystemManager.sid = 1;
             SystemManager.server_config_url = configServer.BaseUrl + "do.php";
 
@@ -191,14 +191,6 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
     {
         this.world = world;
         world.Sent();
-    }
-
-    static string RepoRoot()
-    {
-        for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-            if (Directory.Exists(Path.Combine(d.FullName, "StreamingAssets", "DataBase")))
-                return d.FullName;
-        throw new DirectoryNotFoundException("StreamingAssets");
     }
 
     static IEnumerator Load(LoadConfigManager loader, Action done)

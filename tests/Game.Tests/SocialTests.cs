@@ -21,7 +21,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>
 
         public Run()
         {
-            GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ExampleScript.Root(), "stubs", "server"), 0, 0, line =>
+            GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0, line =>
             {
                 lock (server)
                     server.Add(line);

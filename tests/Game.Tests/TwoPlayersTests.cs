@@ -19,7 +19,7 @@ public class TwoPlayersTests
     [Fact]
     public void TwoClientsOnOneServerSeeEachOthersRoleOnTheMap()
     {
-        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ExampleScript.Root(), "stubs", "server"));
+        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
         // The second client's connection stays open until the end, so that its role stays in the world.
         Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         try
