@@ -52,6 +52,7 @@ namespace Host
             RegisterEquipment();
             RegisterCharacter();
             RegisterSocial();
+            RegisterTeams();
             RegisterCommerce();
             RegisterMissions();
             RegisterActivities();
@@ -63,6 +64,7 @@ namespace Host
         partial void RegisterEquipment();
         partial void RegisterCharacter();
         partial void RegisterSocial();
+        partial void RegisterTeams();
         partial void RegisterCommerce();
         partial void RegisterMissions();
         partial void RegisterActivities();

@@ -159,6 +159,7 @@ namespace ServerStandIn
         partial void OnEquipment(Iclient_requst req, ref bool handled);
         partial void OnCharacter(Iclient_requst req, ref bool handled);
         partial void OnSocial(Iclient_requst req, ref bool handled);
+        partial void OnTeams(Iclient_requst req, ref bool handled);
         partial void OnCommerce(Iclient_requst req, ref bool handled);
         partial void OnMissions(Iclient_requst req, ref bool handled);
         partial void OnActivities(Iclient_requst req, ref bool handled);
@@ -184,6 +185,8 @@ namespace ServerStandIn
                 OnCharacter(req, ref handled);
             if (!handled)
                 OnSocial(req, ref handled);
+            if (!handled)
+                OnTeams(req, ref handled);
             if (!handled)
                 OnCommerce(req, ref handled);
             if (!handled)
