@@ -1,4 +1,5 @@
-// The social screens' prefabs (the chat room, the friends, the mail, the rankings): what the code looks up or binds beyond the engine's placeholder.
+// The social screens' prefabs (the chat room, the friends, the mail, the clans, the rankings): what the code looks up or binds beyond the engine's placeholder.
+using System;
 using UnityEngine;
 
 namespace Host
@@ -11,6 +12,7 @@ namespace Host
             EngineHost.RegisterPrefab("FriendPanel", FriendScreen);
             EngineHost.RegisterPrefab("Pad_mail", MailScreen);
             EngineHost.RegisterPrefab("Pad_Rank", RankScreen);
+            EngineHost.RegisterPrefab("Pad_Clan", ClanScreen);
         }
 
         /// <summary>
@@ -109,6 +111,52 @@ namespace Host
                 Label(row.operate, "Label");
                 rank.rankChilds[i] = row;
             }
+        }
+
+        /// <summary>
+        /// The clans' prefab: its page tabs (group 53, named as ChangeTogVlaue reads them), the search box's caption,
+        /// the list page's create button and the creation panel (its name, its create button; hidden), the templates of
+        /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
+        /// before its parts) and of a request row (its approve and refuse buttons; hidden), the own clan page's rows of
+        /// ranks (picture, job, name) and its leave and dismiss buttons.
+        /// </summary>
+        static void ClanScreen(GameObject prefab)
+        {
+            ClanPanel panel = prefab.GetComponent<ClanPanel>();
+            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog" })
+                Toggle(panel.Tog.gameObject, tab, 53, false, panel.ChangeTogVlaue);
+            Label(panel.StringSearch.gameObject, "Label");
+            Label(Button(panel.ClanListPage, "btn_create", panel.onCreate).gameObject, "Label").text = "Create a clan";
+            CreatClanPanel create = panel._CreatClanPanel.AddComponent<CreatClanPanel>();
+            Wire(create);
+            Button(panel._CreatClanPanel, "btn_create", create.CreatClan);
+            panel._CreatClanPanel.SetActive(false);
+            GameObject frame = Child(panel.ClanListPrefab, "frame");
+            frame.AddComponent<UISprite>();
+            Child(frame, "highlight").AddComponent<UISprite>();
+            clanlist row = Wire(panel.ClanListPrefab.AddComponent<clanlist>());
+            Button(panel.ClanListPrefab, "btn_join", row.Onclick);
+            Child(panel.MemberPrefab, "frame").AddComponent<UISprite>();
+            Child(panel.MemberPrefab, "line").AddComponent<UISprite>();
+            clanmemberfun options = Wire(Child(panel.ClanMemberPage, "funbtn").AddComponent<clanmemberfun>());
+            options.btnnames = Array.ConvertAll(Objects(options.gameObject, "btnnames", 21), o => o.AddComponent<UILabel>());
+            clanMemberinfo member = panel.MemberPrefab.AddComponent<clanMemberinfo>();
+            member.funpage = options;
+            Wire(member);
+            panel._clanGongXian.gameObject.SetActive(false);
+            applyListprefab request = Wire(panel.ApplyPrefab.AddComponent<applyListprefab>());
+            request.agree.AddComponent<UIButton>().onClick.Add(new EventDelegate(request.applybtn));
+            request.disagree.AddComponent<UIButton>().onClick.Add(new EventDelegate(request.delete));
+            panel.ApplyPrefab.SetActive(false);
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject rank = Child(panel.MyClanPage.honourlist, "rank_" + i);
+                Child(rank, "picture").AddComponent<UISprite>();
+                Label(rank, "job");
+                Label(rank, "name");
+            }
+            panel.MyClanPage.btn_quit.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage.quitClan));
+            panel.MyClanPage.btn_dissolution.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage._onDismissClan));
         }
     }
 }

@@ -18,7 +18,7 @@ public class ClanData
 
     // The kinds of c2s_get_clan_info.
     private const uint InfoBase = 1;
-    private const uint InfoReqs = 2;
+    private const uint InfoReqs = 4;
     private const uint InfoLogs = 3;
 
     private s2c_get_clan_info_res.infoC _baseInfo;
@@ -31,6 +31,8 @@ public class ClanData
     private List<itms_donateC> _itmsDonate;
     private uint _inviteClanId;
     private Dictionary<uint, Action<uint, clan_base_info>> _clanInfoBacks = new Dictionary<uint, Action<uint, clan_base_info>>();
+    // The reply to the player's new clan, until the clan's record comes (the screen then invites others to it).
+    private s2c_create_clan_res _created;
 
     /// <summary>
     /// Whether the day's salary is still to be fetched.
@@ -164,7 +166,10 @@ public class ClanData
 
     public void get_all_clan_plys(uint begin, uint end)
     {
-        NetworkManager.ClientHandle.Send(new c2s_get_clanpls());
+        c2s_get_clanpls msg = new c2s_get_clanpls();
+        msg.begin_idx = begin;
+        msg.end_idx = end;
+        NetworkManager.ClientHandle.Send(msg);
     }
 
     /// <summary>
@@ -173,7 +178,9 @@ public class ClanData
     public void get_claninfo_by_clanid(uint clanid, Action<uint, clan_base_info> back)
     {
         _clanInfoBacks[clanid] = back;
-        NetworkManager.ClientHandle.Send(new c2s_query_clinfo());
+        c2s_query_clinfo msg = new c2s_query_clinfo();
+        msg.clid = clanid;
+        NetworkManager.ClientHandle.Send(msg);
     }
 
     public void create_clan(uint itmtpid, string name, string info)
@@ -264,11 +271,15 @@ public class ClanData
     }
 
     /// <summary>
-    /// Takes the leadership from the leader pcid with the item tpid for it (a clan message).
+    /// Takes the leadership from the leader pcid with the item tpid for it (a clan message of tp 5: cid, itmtpid).
     /// </summary>
     public void fire_clan_leader(uint pcid, uint tpid)
     {
-        NetworkManager.ClientHandle.Send(new c2s_clan_msg());
+        c2s_clan_msg msg = new c2s_clan_msg();
+        msg.tp = 5;
+        msg.cid = pcid;
+        msg.itmtpid = tpid;
+        NetworkManager.ClientHandle.Send(msg);
     }
 
     /// <summary>
@@ -313,11 +324,33 @@ public class ClanData
             _baseInfo = msg.info_obj;
             _dayRecord = msg.info_obj.day_record;
             _itmsDonate = msg.info_obj.itms_donate;
+            if (Panel != null)
+            {
+                Panel.set_clan_baseinfo(GetClanBaseInfo());
+                if (_created != null)
+                {
+                    Panel.onCreateClan(_created);
+                }
+            }
+            _created = null;
         }
+        else if (msg.tp == InfoReqs && msg.info != null && Panel != null)
+        {
+            Panel.set_clan_reqs(msg.info.ConvertAll(r => new clan_reqsC { cid = r.cid, carr = r.carr, carrlvl = r.carrlvl, sex = r.sex, lvl = r.lvl, tm = r.tm, name = r.name, camp = r.camp }));
+        }
+    }
+
+    /// <summary>
+    /// The clan screen, which shows what comes (null while it loads).
+    /// </summary>
+    private static ClanPanel Panel
+    {
+        get { return GUIManager.ClanPanel; }
     }
 
     public void on_create_clan_res(s2c_create_clan_res msg)
     {
+        _created = msg;
         get_clan_selfinfo();
         get_clan_base_info();
     }
@@ -339,8 +372,18 @@ public class ClanData
         _selfInfo.cur_clanagld = msg.cur_clanagld;
         _selfInfo.cur_clanayb = msg.cur_clanayb;
         _selfInfo.cur_clang = msg.cur_clang;
+        bool changed = PlayerManager.characterInfo.clanid != msg.clanid;
         PlayerManager.characterInfo.clanid = msg.clanid;
         PlayerManager.characterInfo.clang = (int)msg.clang;
+        if (Panel != null)
+        {
+            Panel.set_self_clan_info(_selfInfo);
+            // In a clan or out of one: the screen's pages as they are for that.
+            if (changed)
+            {
+                Panel.Reflash();
+            }
+        }
     }
 
     public void on_clan_plys_list(s2c_get_clanpls_res msg)
@@ -354,6 +397,10 @@ public class ClanData
             _plys.AddRange(msg.pls);
         }
         _plysTotal = msg.total_cnt;
+        if (Panel != null)
+        {
+            Panel.set_clan_Menber(_plys);
+        }
     }
 
     public void on_clan_list(s2c_get_clans_list_res msg)
@@ -365,6 +412,10 @@ public class ClanData
         if (msg.list != null)
         {
             _clanList.AddRange(msg.list);
+        }
+        if (Panel != null)
+        {
+            Panel.set_clan_list(msg.begin_idx, _clanList, msg.total_cnt);
         }
     }
 
@@ -392,12 +443,12 @@ public class ClanData
         back(msg.id, info);
     }
 
+    /// <summary>
+    /// A player asks to join: the requests again (the screen's red points and its requests page show them).
+    /// </summary>
     public void add_clan_req(s2c_join_clan_req msg)
     {
-        if (GUIManager.MainGUIPanel != null)
-        {
-            GUIManager.MainGUIPanel.ShowBottomTip(4, true);
-        }
+        get_clan_reqs();
     }
 
     public void remove_clan_req(uint cid)
@@ -405,14 +456,32 @@ public class ClanData
         _reqs.Remove(cid);
     }
 
+    /// <summary>
+    /// A member joined: the members and the clan's record (its count) again.
+    /// </summary>
     public void add_clan_ply(s2c_pl_join_clan msg)
     {
         get_all_clan_plys(0, GetClanPlysNum() + 1);
+        get_clan_base_info();
     }
 
+    /// <summary>
+    /// A member left: the members and the clan's record again; the player itself, out of the clan.
+    /// </summary>
     public void pl_leave_clan(s2c_pl_leave_clan msg)
     {
+        if (msg.cid == PlayerManager.characterInfo.cid)
+        {
+            PlayerManager.characterInfo.clanid = 0;
+            clan_dismiss();
+            return;
+        }
         get_all_clan_plys(0, GetClanPlysNum());
+        get_clan_base_info();
+        if (Panel != null)
+        {
+            Panel.remove_clan_member(msg.cid, null, false);
+        }
     }
 
     public void change_ply_clanc(s2c_change_ply_clanc msg)
@@ -437,6 +506,11 @@ public class ClanData
         _reqs.Clear();
         _dayRecord = null;
         _itmsDonate = null;
+        if (Panel != null)
+        {
+            Panel.set_clan_baseinfo(null);
+            Panel.Reflash();
+        }
     }
 
     public void set_items_donate(List<itms_donateC> itms)

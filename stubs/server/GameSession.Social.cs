@@ -1,4 +1,4 @@
-// Stands in for the game's server: the social requests (chat, friends, mail...), answered from the roles online and
+// Stands in for the game's server: the social requests (chat, friends, mail, clans...), answered from the roles online and
 // their state; what reaches another player goes through that role's session (Post).
 using System;
 using System.Collections.Generic;
@@ -12,6 +12,14 @@ namespace ServerStandIn
         /// <summary>The chat's channels (c2s_chat_msg.tp) that the stand-in carries: the world, a private line.</summary>
         const uint CHAT_WORLD = 1;
         const uint CHAT_PRIVATE = 6;
+        /// <summary>The clan's channel: its members online.</summary>
+        const uint CHAT_CLAN = 10;
+        /// <summary>The kinds of c2s_get_clan_info that the stand-in answers: the clan's record, the requests to join.</summary>
+        const uint CLAN_INFO = 1;
+        const uint CLAN_REQUESTS = 4;
+        /// <summary>A clan's ranks (clanc): its leader, a member.</summary>
+        const uint CLAN_LEADER = 4;
+        const uint CLAN_MEMBER = 0;
         /// <summary>The rankings (c2s_get_rank_info.rnk_tp) that the stand-in ranks: by level, by combat power.</summary>
         const uint RANK_LEVEL = 2;
         const uint RANK_POWER = 3;
@@ -56,6 +64,39 @@ namespace ServerStandIn
                 case c2s_get_rank_info m:
                     OnRank(m);
                     break;
+                case c2s_get_clans_list m:
+                    List<Clan> clans = _world.Clans(_role.sid);
+                    Send(new s2c_get_clans_list_res { begin_idx = m.begin_idx, total_cnt = (uint)clans.Count, list = clans.Skip((int)m.begin_idx).Take((int)(m.end_idx - Math.Min(m.end_idx, m.begin_idx))).Select(ClanRow).ToList() });
+                    break;
+                case c2s_create_clan m:
+                    OnCreateClan(m);
+                    break;
+                case c2s_get_clan_selfinfo m:
+                    Clan own = _world.ClanOf(_role);
+                    Send(new s2c_get_clan_selfinfo_res { clanid = own != null ? own.id : 0, clanc = own != null && own.leader == _role.cid ? CLAN_LEADER : CLAN_MEMBER });
+                    break;
+                case c2s_get_clan_info m:
+                    OnClanInfo(m.tp);
+                    break;
+                case c2s_get_clanpls m:
+                    OnClanMembers(m);
+                    break;
+                case c2s_join_clan_req m:
+                    Clan asked;
+                    int joinRes = _world.AskToJoin(_role, m.clid, out asked);
+                    Send(new s2c_join_clan_req_res { res = joinRes, clid = m.clid });
+                    if (joinRes == World.OK)
+                        _server.Online(asked.leader)?.Post(new s2c_join_clan_req());
+                    break;
+                case c2s_aprov_join_clan m:
+                    OnApprove(m);
+                    break;
+                case c2s_leave_clan m:
+                    OnLeaveClan(false);
+                    break;
+                case c2s_dismis_clan m:
+                    OnLeaveClan(true);
+                    break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
                     break;
@@ -74,7 +115,8 @@ namespace ServerStandIn
         {
             s2c_chat_msg line = new s2c_chat_msg { tp = m.tp, cid = _role.cid, nm = _role.name, sex = _role.sex, camp = _role.camp, carr = _role.carr, msg = m.msg };
             GameSession to = m.tp == CHAT_PRIVATE && m.cid > 0 ? _server.Online((uint)m.cid) : null;
-            bool sent = !string.IsNullOrWhiteSpace(m.msg) && (m.tp == CHAT_WORLD || to != null);
+            Clan clan = m.tp == CHAT_CLAN ? _world.ClanOf(_role) : null;
+            bool sent = !string.IsNullOrWhiteSpace(m.msg) && (m.tp == CHAT_WORLD || to != null || clan != null);
             Send(new s2c_chat_msg_res { res = sent ? World.OK : World.ERR_REFUSED });
             if (!sent)
             {
@@ -85,9 +127,112 @@ namespace ServerStandIn
                 to.Post(line);
             else
             {
-                foreach (GameSession other in _server.Others(this))
+                foreach (GameSession other in _server.Others(this, o => clan == null || clan.members.Contains(o.Role.cid)))
                     other.Post(line);
             }
+        }
+
+        /// <summary>
+        /// What the clan list shows of a clan: its name, leader, camp and members (of level 1; joining asks its leader).
+        /// </summary>
+        clan_listC ClanRow(Clan c)
+        {
+            return new clan_listC { id = c.id, lvl = 1, pcid = c.leader, camp = c.camp, plycnt = (uint)c.members.Count, name = _world.RoleOf(c.leader).name, clname = c.name, slogen = "" };
+        }
+
+        /// <summary>
+        /// A clan for a clan badge of the bag (used up: a bag change), then the answer; an error otherwise.
+        /// </summary>
+        void OnCreateClan(c2s_create_clan m)
+        {
+            Clan clan;
+            BagItem badge;
+            int res = _world.CreateClan(_role, m.itmtpid, m.name, out clan, out badge);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            s2c_item_change change = new s2c_item_change();
+            if (badge.cnt == 0)
+                change.rmvids = new List<uint> { badge.id };
+            else
+                change.modcnts = new List<modcnts> { new modcnts { id = badge.id, cnt = badge.cnt } };
+            Send(change);
+            Send(new s2c_create_clan_res());
+        }
+
+        /// <summary>
+        /// The role's clan: its record (tp 1) or, to its leader, the roles that ask to join it (tp 4).
+        /// </summary>
+        void OnClanInfo(uint tp)
+        {
+            Clan clan = _world.ClanOf(_role);
+            s2c_get_clan_info_res res = new s2c_get_clan_info_res { tp = tp, info = new List<s2c_get_clan_info_res.infoC>() };
+            if (clan == null || (tp != CLAN_INFO && tp != CLAN_REQUESTS))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            if (tp == CLAN_INFO)
+                res.info_obj = new s2c_get_clan_info_res.infoC { id = clan.id, lvl = 1, pcid = clan.leader, plycnt = (uint)clan.members.Count, camp = clan.camp, name = _world.RoleOf(clan.leader).name, clname = clan.name, slogen = "", board = "", direct_join = 0 };
+            else if (clan.leader == _role.cid)
+            {
+                foreach (Role r in clan.requests.Select(_world.RoleOf))
+                    res.info.Add(new s2c_get_clan_info_res.infoC { cid = r.cid, carr = r.carr, carrlvl = 1, sex = r.sex & 1, lvl = r.level, name = r.name, camp = r.camp });
+            }
+            Send(res);
+        }
+
+        /// <summary>
+        /// A page of the clan's members: the leader's rank, the others', and when each left (0: online).
+        /// </summary>
+        void OnClanMembers(c2s_get_clanpls m)
+        {
+            Clan clan = _world.ClanOf(_role);
+            s2c_get_clanpls_res res = new s2c_get_clanpls_res { begin_idx = m.begin_idx, pls = new List<clan_plysC>() };
+            if (clan != null)
+            {
+                res.total_cnt = (uint)clan.members.Count;
+                foreach (Role r in clan.members.Skip((int)m.begin_idx).Take((int)(m.end_idx - Math.Min(m.end_idx, m.begin_idx))).Select(_world.RoleOf))
+                {
+                    bool online = _server.Online(r.cid) != null;
+                    res.ol_cnt += online ? 1u : 0;
+                    res.pls.Add(new clan_plysC { cid = r.cid, clanc = r.cid == clan.leader ? CLAN_LEADER : CLAN_MEMBER, carr = r.carr, carrlvl = 1, lvl = r.level, lastlogoff = online ? 0 : Math.Max(1, r.last), name = r.name });
+                }
+            }
+            Send(res);
+        }
+
+        /// <summary>
+        /// The leader's answer to a request: approved, the members online learn of the new one, and it of its clan.
+        /// </summary>
+        void OnApprove(c2s_aprov_join_clan m)
+        {
+            Clan clan;
+            int res = _world.Approve(_role, m.cid, m.approved._bool, out clan);
+            if (res != World.OK)
+                Error(res);
+            else if (m.approved._bool)
+            {
+                foreach (GameSession member in _server.Others(null, o => clan.members.Contains(o.Role.cid)))
+                    member.Post(member.Role.cid == m.cid ? (Iclient_requst)new s2c_join_clan() : new s2c_pl_join_clan { cid = m.cid });
+            }
+        }
+
+        /// <summary>
+        /// A member leaves its clan (the members online and it learn of it), or the leader dismisses it (all of them).
+        /// </summary>
+        void OnLeaveClan(bool dismiss)
+        {
+            List<uint> members = _world.ClanOf(_role)?.members.ToList();
+            if (_world.Leave(_role, dismiss) == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            foreach (GameSession member in _server.Others(null, o => members.Contains(o.Role.cid)))
+                member.Post(dismiss ? (Iclient_requst)new s2c_clan_dismiss() : new s2c_pl_leave_clan { cid = _role.cid });
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
-// buddy lists and mails.
+// buddy lists and mails, the clans.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -30,8 +30,25 @@ namespace ServerStandIn
         public bool taken;
     }
 
+    /// <summary>
+    /// A clan of a server: its leader and members (cids, the leader first) and the roles that asked to join it.
+    /// </summary>
+    public class Clan
+    {
+        public uint id;
+        public int sid;
+        public string name;
+        public uint camp;
+        public uint leader;
+        public List<uint> members = new List<uint>();
+        public List<uint> requests = new List<uint>();
+    }
+
     public partial class World
     {
+        // The clans, by id.
+        readonly Dictionary<uint, Clan> _clans = new Dictionary<uint, Clan>();
+        uint _nextClanId = 1;
         // The cids in each role's buddy list of each type (1 friends, 2 enemies, 3 the black list).
         readonly Dictionary<(uint cid, uint type), List<uint>> _buddies = new Dictionary<(uint, uint), List<uint>>();
         // Each role's mails, the settings' mails when it is first asked.
@@ -118,6 +135,91 @@ namespace ServerStandIn
                 added.Add(AddItem(role, stack.tpid, stack.cnt));
             mail.taken = true;
             return OK;
+        }
+    
+        /// <summary>
+        /// The clans of the server.
+        /// </summary>
+        public List<Clan> Clans(int sid)
+        {
+            return _clans.Values.Where(c => c.sid == sid).ToList();
+        }
+
+        /// <summary>
+        /// The clan of that id, or that the role is a member of (clanid 0); null when there is none.
+        /// </summary>
+        public Clan ClanOf(Role role, uint clanid = 0)
+        {
+            if (clanid != 0)
+                return _clans.TryGetValue(clanid, out Clan c) && c.sid == role.sid ? c : null;
+            return _clans.Values.FirstOrDefault(c => c.members.Contains(role.cid));
+        }
+
+        /// <summary>
+        /// A new clan of the role, its leader, for one of the bag's clan badges (an item of the table's crtclan), which
+        /// is used up; refused for a role in a clan, an item that is no badge or not in the bag, an empty name; -118 for
+        /// a name that a clan of the server has.
+        /// </summary>
+        public int CreateClan(Role role, uint tpid, string name, out Clan clan, out BagItem badge)
+        {
+            clan = null;
+            badge = role.bag.FirstOrDefault(i => i.tpid == tpid && i.cnt > 0);
+            ItemConf conf = Item(tpid);
+            if (ClanOf(role) != null || badge == null || conf == null || !conf.crtclan || string.IsNullOrWhiteSpace(name))
+                return ERR_REFUSED;
+            if (Clans(role.sid).Any(c => c.name == name))
+                return ERR_NAME_TAKEN;
+            if (--badge.cnt == 0)
+                role.bag.Remove(badge);
+            clan = new Clan { id = _nextClanId++, sid = role.sid, name = name, camp = role.camp, leader = role.cid };
+            clan.members.Add(role.cid);
+            _clans[clan.id] = clan;
+            return OK;
+        }
+
+        /// <summary>
+        /// The role asks to join a clan of its server; refused for a role in a clan and a clan that it asked before.
+        /// </summary>
+        public int AskToJoin(Role role, uint clanid, out Clan clan)
+        {
+            clan = ClanOf(role, clanid);
+            if (clan == null || ClanOf(role) != null || clan.requests.Contains(role.cid))
+                return ERR_REFUSED;
+            clan.requests.Add(role.cid);
+            return OK;
+        }
+
+        /// <summary>
+        /// The leader answers a request to join its clan: the role that asked is a member when approved (and in no clan
+        /// by then); refused for a role that is no clan's leader or a role that did not ask.
+        /// </summary>
+        public int Approve(Role leader, uint cid, bool approved, out Clan clan)
+        {
+            clan = ClanOf(leader);
+            Role asked = RoleOf(cid);
+            if (clan == null || clan.leader != leader.cid || !clan.requests.Remove(cid))
+                return ERR_REFUSED;
+            if (!approved)
+                return OK;
+            if (asked == null || ClanOf(asked) != null)
+                return ERR_REFUSED;
+            clan.members.Add(cid);
+            return OK;
+        }
+
+        /// <summary>
+        /// A member leaves its clan; the leader dismisses it (dismiss), no one else can; the clan, or null when refused.
+        /// </summary>
+        public Clan Leave(Role role, bool dismiss)
+        {
+            Clan clan = ClanOf(role);
+            if (clan == null || (clan.leader == role.cid) != dismiss)
+                return null;
+            if (dismiss)
+                _clans.Remove(clan.id);
+            else
+                clan.members.Remove(role.cid);
+            return clan;
         }
     }
 }

@@ -142,6 +142,8 @@ namespace ServerStandIn
         public bool equip;
         public uint pos;
         public uint sellprice;
+        /// <summary>A clan badge: founds a clan.</summary>
+        public bool crtclan;
     }
 
     public partial class World
@@ -186,6 +188,7 @@ namespace ServerStandIn
                         conf.equip = part == "equip";
                         conf.sellprice = Number(p.Value, "sellprice", 0);
                         conf.pos = Number(p.Value, "pos", 0);
+                        conf.crtclan = p.Value.TryGetProperty("crtclan", out _);
                         _items[uint.Parse(p.Name)] = conf;
                     }
                 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
@@ -5,12 +6,13 @@ using ServerStandIn;
 using Xunit;
 
 /// <summary>
-/// The social jobs of two players, as the example scripts host/examples/social-a.txt and social-b.txt type them: two
-/// hosts, each in a process of its own, against one server stand-in; each job's test checks the commands of its part
-/// ("# N." and what follows) in both scripts did what they say.
+/// The social jobs of two players, as the example scripts host/examples/social-a.txt and social-b.txt (and, for the
+/// roles that a server of the test's own holds, clans-a.txt and clans-b.txt) type them: two hosts, each in a process of
+/// its own, against one server stand-in; each job's test checks the commands of its part ("# N." and what follows) in
+/// both scripts did what they say.
 /// </summary>
 [Collection("Engine")]
-public class SocialTests : IClassFixture<SocialTests.Run>
+public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialTests.ClanRun>
 {
     public class Run
     {
@@ -19,7 +21,14 @@ public class SocialTests : IClassFixture<SocialTests.Run>
         /// <summary>The server stand-in's lines.</summary>
         public readonly List<string> server = new List<string>();
 
-        public Run()
+        public Run() : this("social-a.txt", "social-b.txt", null)
+        {
+        }
+
+        /// <summary>
+        /// The two scripts against a server of the run's own, which prepare (when given) sets up first.
+        /// </summary>
+        protected Run(string scriptA, string scriptB, Action<World> prepare)
         {
             GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0, line =>
             {
@@ -28,8 +37,13 @@ public class SocialTests : IClassFixture<SocialTests.Run>
             });
             try
             {
-                Task<ExampleScript> first = Task.Run(() => new ExampleScript("social-a.txt", "--server", s.BaseUrl));
-                b = new ExampleScript("social-b.txt", "--server", s.BaseUrl);
+                if (prepare != null)
+                {
+                    lock (s.world)
+                        prepare(s.world);
+                }
+                Task<ExampleScript> first = Task.Run(() => new ExampleScript(scriptA, "--server", s.BaseUrl));
+                b = new ExampleScript(scriptB, "--server", s.BaseUrl);
                 a = first.Result;
             }
             finally
@@ -37,22 +51,61 @@ public class SocialTests : IClassFixture<SocialTests.Run>
                 s.Stop();
             }
         }
+
+        /// <summary>The part of both scripts did what it says.</summary>
+        public void Passed(int part)
+        {
+            a.Passed(part);
+            b.Passed(part);
+        }
+    }
+
+    /// <summary>
+    /// One run of clans-a.txt and clans-b.txt against a server with the roles they play: the account clara, its role
+    /// Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge); the account bruno, its role
+    /// Bruno.
+    /// </summary>
+    public class ClanRun : Run
+    {
+        public ClanRun() : base("clans-a.txt", "clans-b.txt", world =>
+        {
+            Role clara = Prepare(world, "clara", "Clara", 1, 1);
+            world.SetVip(clara, 1);
+            world.AddItem(clara, CLAN_BADGE, 1);
+            Prepare(world, "bruno", "Bruno", 2, 0);
+        })
+        {
+        }
+    }
+
+    /// <summary>The items table's clan badge (crtclan).</summary>
+    const uint CLAN_BADGE = 869;
+
+    /// <summary>
+    /// An account of that name and its one role, on the first server.
+    /// </summary>
+    static Role Prepare(World world, string account, string name, uint carr, uint sex)
+    {
+        Role role;
+        world.Register(account, "secret1");
+        world.CreateRole(world.Login(account, "secret1"), 1, name, carr, sex, 0, out role);
+        return role;
     }
 
     readonly Run run;
+    readonly ClanRun clans;
 
-    public SocialTests(Run run)
+    public SocialTests(Run run, ClanRun clans)
     {
         this.run = run;
+        this.clans = clans;
     }
 
     [Fact]
     public void ChatLinesReachTheWorldAndAPrivateLineItsTargetAlone()
     {
-        run.a.Passed(0);
-        run.b.Passed(0);
-        run.a.Passed(1);
-        run.b.Passed(1);
+        run.Passed(0);
+        run.Passed(1);
         // The empty line never went out: the screen refused it, the server refused no line.
         Assert.DoesNotContain(run.server, l => l.StartsWith("chat: refused"));
         // The private line shows on the sender's screen as its own only: the server sent it to its target alone.
@@ -62,8 +115,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>
     [Fact]
     public void APlayerAddedByNameIsAnOnlineFriendMovedToTheBlackListAndRemoved()
     {
-        run.a.Passed(2);
-        run.b.Passed(2);
+        run.Passed(2);
     }
 
     [Fact]
@@ -76,5 +128,49 @@ public class SocialTests : IClassFixture<SocialTests.Run>
     public void TheLevelRankingListsTheRolesOfTheServerAndThePlayersPlace()
     {
         run.a.Passed(8);
+    }
+
+    [Fact]
+    public void AClanFoundedForItsBadgeListedJoinedOnTheLeadersApprovalLeftAndDismissed()
+    {
+        clans.Passed(0);
+        clans.Passed(4);
+    }
+
+    [Fact]
+    public void AClanCostsABadgeAndANameOfItsOwnAndOnlyTheLeaderDismissesIt()
+    {
+        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
+        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+        World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Clan clan;
+        ServerStandIn.BagItem badge;
+        // No badge, or an item that is none: refused, and nothing is taken.
+        Assert.Equal(World.ERR_REFUSED, world.CreateClan(ann, CLAN_BADGE, "Oak", out clan, out badge));
+        ServerStandIn.BagItem potion = ann.bag[0];
+        uint potions = potion.cnt;
+        Assert.Equal(World.ERR_REFUSED, world.CreateClan(ann, potion.tpid, "Oak", out clan, out badge));
+        Assert.Equal(potions, potion.cnt);
+        world.AddItem(ann, CLAN_BADGE, 1);
+        world.AddItem(bob, CLAN_BADGE, 1);
+        Assert.Equal(World.OK, world.CreateClan(ann, CLAN_BADGE, "Oak", out clan, out badge));
+        Assert.DoesNotContain(ann.bag, i => i.tpid == CLAN_BADGE);
+        // A name that a clan has; a second clan of its leader.
+        Assert.Equal(World.ERR_NAME_TAKEN, world.CreateClan(bob, CLAN_BADGE, "Oak", out clan, out badge));
+        world.AddItem(ann, CLAN_BADGE, 1);
+        Assert.Equal(World.ERR_REFUSED, world.CreateClan(ann, CLAN_BADGE, "Elm", out clan, out badge));
+        // A member is taken in only on the leader's approval of its request; it cannot dismiss, the leader cannot leave.
+        clan = world.ClanOf(ann);
+        Assert.Equal(World.ERR_REFUSED, world.Approve(ann, bob.cid, true, out clan));
+        Assert.Equal(World.OK, world.AskToJoin(bob, clan.id, out clan));
+        Assert.Equal(World.ERR_REFUSED, world.Approve(bob, bob.cid, true, out clan));
+        Assert.Equal(World.OK, world.Approve(ann, bob.cid, true, out clan));
+        Assert.Equal(new[] { ann.cid, bob.cid }, clan.members);
+        Assert.Null(world.Leave(bob, true));
+        Assert.Null(world.Leave(ann, false));
+        Assert.Same(clan, world.Leave(ann, true));
+        Assert.Null(world.ClanOf(bob));
     }
 }

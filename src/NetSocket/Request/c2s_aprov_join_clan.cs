@@ -44,7 +44,8 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
+            cid = buff.read_uint(24);
+            approved = buff.read_bool();
                         return this;
         } 
        

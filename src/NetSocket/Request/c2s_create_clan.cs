@@ -46,7 +46,9 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
+            itmtpid = buff.read_uint(16);
+            name = buff.read_str();
+            info = buff.read_str();
                         return this;
         } 
        

@@ -50,7 +50,9 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
+            tp = buff.read_uint(4);
+            if (buff.read_bool())
+                tm = (int)buff.read_uint(32);
                         return this;
         } 
        

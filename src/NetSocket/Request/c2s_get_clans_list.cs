@@ -67,6 +67,8 @@ namespace NetSocket.Request
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            begin_idx = buff.read_uint(20);
+            end_idx = buff.read_uint(20);
             return this;
         }
     }

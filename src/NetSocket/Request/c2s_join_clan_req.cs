@@ -41,7 +41,7 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
+            clid = buff.read_uint(20);
                         return this;
         } 
        

@@ -247,10 +247,14 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// A member left the clan (cid: the player itself, too).
+	/// </summary>
 	[MessagePortalAttribute((ushort)50209)]
 	public class s2c_pl_leave_clan : Protocol_base
 	{
 		public const ushort t_msg_type = 50209;
+		public uint cid;
 
 		public s2c_pl_leave_clan()
 		{
@@ -261,12 +265,14 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint(cid, 24);
 			return msg_bits.pack_rpc(209, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
 			return this;
 		}
 	}

@@ -86,7 +86,48 @@ namespace NetSocket.Request {
 		
 		public override byte[] writebyte(){
             base.writebyte();
-            return ms.OutByte();
+            // The clan's record (tp 1) and the requests to join it (tp 4), as readbyte reads them; no donated items,
+            // day record or shop.
+            BitsArray ba = new BitsArray();
+            ba.write_uint(tp, 4);
+            if (tp == 1)
+            {
+                ba.write_uint(info_obj.id, 20);
+                ba.write_uint(info_obj.lvl, 10);
+                ba.write_uint(info_obj.yb, 32);
+                ba.write_uint(info_obj.gold, 32);
+                ba.write_uint(info_obj.clan_pt, 32);
+                ba.write_uint(info_obj.pcid, 24);
+                ba.write_uint(info_obj.plycnt, 10);
+                ba.write_uint(info_obj.depd, 16);
+                ba.write_uint(info_obj.camp, 2);
+                ba.write_uint(info_obj.rankidx, 12);
+                ba.write_uint(info_obj.combpt, 24);
+                ba.write_uint(info_obj.direct_join, 1);
+                ba.write_bool(false);
+                ba.write_str(info_obj.name);
+                ba.write_str(info_obj.clname);
+                ba.write_str(info_obj.slogen);
+                ba.write_str(info_obj.board);
+                ba.write_bool(false);
+                ba.write_bool(false);
+            }
+            if (tp == 4)
+            {
+                ba.write_uint((uint)info.Count, 8);
+                foreach (infoC r in info)
+                {
+                    ba.write_uint(r.cid, 24);
+                    ba.write_uint(r.carr, 4);
+                    ba.write_uint(r.carrlvl, 5);
+                    ba.write_uint(r.sex, 1);
+                    ba.write_uint(r.lvl, 10);
+                    ba.write_uint(r.tm, 32);
+                    ba.write_str(r.name);
+                    ba.write_uint(r.camp, 2);
+                }
+            }
+            return msg_bits.pack_rpc(219, ba);
 		}
 
 		/// <summary>

@@ -21,7 +21,17 @@ namespace NetSocket.Request {
 		
 		public override byte[] writebyte(){
             base.writebyte();
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(clana, 32);
+            ba.write_uint(clanayb, 32);
+            ba.write_uint(clanagld, 32);
+            ba.write_uint(clang, 32);
+            ba.write_uint(clanid, 20);
+            ba.write_uint(clanc, 3);
+            ba.write_uint(cur_clanagld, 32);
+            ba.write_uint(cur_clanayb, 32);
+            ba.write_uint(cur_clang, 32);
+            return msg_bits.pack_rpc(222, ba);
 		}
 
 		/// <summary>

@@ -17,7 +17,27 @@ namespace NetSocket.Request {
 		
 		public override byte[] writebyte(){
             base.writebyte();
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(begin_idx, 20);
+            ba.write_uint(total_cnt, 20);
+            ba.write_uint(ol_cnt, 16);
+            ba.write_uint((uint)pls.Count, 8);
+            foreach (clan_plysC p in pls)
+            {
+                ba.write_uint(p.cid, 24);
+                ba.write_uint(p.clanc, 3);
+                ba.write_uint(p.carr, 4);
+                ba.write_uint(p.carrlvl, 5);
+                ba.write_uint(p.lvl, 10);
+                ba.write_uint(p.clana, 32);
+                ba.write_uint(p.clanayb, 32);
+                ba.write_uint(p.clanagld, 32);
+                ba.write_bool(p.lastlogoff > 0);
+                if (p.lastlogoff > 0)
+                    ba.write_uint(p.lastlogoff, 32);
+                ba.write_str(p.name);
+            }
+            return msg_bits.pack_rpc(223, ba);
 		}
 
 		/// <summary>

@@ -17,7 +17,26 @@ namespace NetSocket.Request {
 		
 		public override byte[] writebyte(){
             base.writebyte();
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(begin_idx, 20);
+            ba.write_uint(total_cnt, 20);
+            ba.write_uint(expire, 32);
+            ba.write_uint((uint)list.Count, 10);
+            foreach (clan_listC c in list)
+            {
+                ba.write_uint(c.id, 20);
+                ba.write_uint(c.lvl, 10);
+                ba.write_uint(c.pcid, 24);
+                ba.write_uint(c.depd, 16);
+                ba.write_uint(c.camp, 2);
+                ba.write_uint(c.plycnt, 10);
+                ba.write_uint(c.combpt, 24);
+                ba.write_str(c.name);
+                ba.write_str(c.clname);
+                ba.write_str(c.slogen);
+                ba.write_uint(c.direct_join, 1);
+            }
+            return msg_bits.pack_rpc(220, ba);
 		}
 
 		/// <summary>

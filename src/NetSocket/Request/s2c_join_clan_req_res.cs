@@ -19,7 +19,10 @@ namespace NetSocket.Request {
 		
 		public override byte[] writebyte(){
             base.writebyte();
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_int(res, 16);
+            ba.write_uint(clid, 20);
+            return msg_bits.pack_rpc(225, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
