@@ -1,4 +1,4 @@
-// The social screens' prefabs (the chat room, the friends, the mail, the clans, the rankings): what the code looks up or binds beyond the engine's placeholder.
+// The social screens' prefabs (the chat room, the friends, the mail, the clans, the marriage, the rankings): what the code looks up or binds beyond the engine's placeholder.
 using System;
 using UnityEngine;
 
@@ -13,6 +13,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_mail", MailScreen);
             EngineHost.RegisterPrefab("Pad_Rank", RankScreen);
             EngineHost.RegisterPrefab("Pad_Clan", ClanScreen);
+            EngineHost.RegisterPrefab("Pad_Marry", MarryScreen);
         }
 
         /// <summary>
@@ -157,6 +158,32 @@ namespace Host
             }
             panel.MyClanPage.btn_quit.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage.quitClan));
             panel.MyClanPage.btn_dissolution.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage._onDismissClan));
+        }
+
+        /// <summary>
+        /// The marriage's prefab: its tabs' captions and red points; the proposal page with its ring (a cell of the bag's
+        /// cell prefab), the button that opens the list of friends to choose and that list's rows; the page of a proposal
+        /// to the player, with the ring offered and its accept and refuse buttons.
+        /// </summary>
+        static void MarryScreen(GameObject prefab)
+        {
+            Pad_Marry marry = prefab.GetComponent<Pad_Marry>();
+            marry.TogLabs = Array.ConvertAll(Objects(prefab, "TogLabs", 10), o => o.AddComponent<UILabel>());
+            marry.MarryRed = Objects(prefab, "MarryRed", 4);
+            GetMarry propose = marry._getMarryPage;
+            propose.attrlabel = Array.ConvertAll(Objects(propose.gameObject, "attrlabel", 4), o => o.AddComponent<UILabel>());
+            MarryRingitem ring = Wire(Child(propose.gameObject, "Ring_0").AddComponent<MarryRingitem>());
+            UnityEngine.Object.DestroyImmediate(ring.Ringitem.gameObject);
+            ring.Ringitem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), ring.transform);
+            propose.Rings = new[] { ring };
+            Button(propose.gameObject, "btn_friends", propose.showPopup);
+            for (int i = 0; i < 5; i++)
+                Wire(Child(propose.popupList.gameObject, "friend_" + i).AddComponent<temp_friend_info>());
+            AskMarry ask = marry._askMarryPage;
+            UnityEngine.Object.DestroyImmediate(ask.RingItem.gameObject);
+            ask.RingItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), ask.transform);
+            Button(ask.gameObject, "btn_agree", ask.OnClickAgree);
+            Button(ask.gameObject, "btn_refuse", ask.OnClickDisagree);
         }
     }
 }

@@ -10,11 +10,13 @@ public class MarryData
 {
     // c2s_marry's tp: what the request is.
     private const uint TP_INFO = 0;
-    private const uint TP_APPLY_MARRY = 1;
-    private const uint TP_REPLY_MARRY = 2;
+    // A proposal and its answer are the kinds whose fields the request carries (4: cid, id; 5: cid, agree, id); the
+    // divorce's answer, one that carries agree alone.
+    private const uint TP_APPLY_MARRY = 4;
+    private const uint TP_REPLY_MARRY = 5;
     private const uint TP_APPLY_DIVORCE = 3;
-    private const uint TP_REPLY_DIVORCE = 4;
-    private const uint TP_FORCE_DIVORCE = 5;
+    private const uint TP_REPLY_DIVORCE = 9;
+    private const uint TP_FORCE_DIVORCE = 8;
     private const uint TP_SWEET_LVLUP = 6;
     private const uint TP_LOVERS_LVLUP = 7;
     private const uint TP_CHANGE_RING = 8;
@@ -62,8 +64,43 @@ public class MarryData
         }
     }
 
+    /// <summary>
+    /// The marriage's state; a proposal to the player (the marriage screen asks it, when it is loaded); a proposal's
+    /// answer: married (the mate, the bag's spouse) or refused.
+    /// </summary>
     public void MarryS2cBack(s2c_marry_res msg)
     {
+        Pad_Marry panel = GUIManager.MarryPanel;
+        if (msg.tp == TP_APPLY_MARRY)
+        {
+            if (panel != null)
+            {
+                panel.OpenAskMarryPage(msg);
+            }
+            return;
+        }
+        if (msg.tp == TP_REPLY_MARRY)
+        {
+            if (msg.mate == null)
+            {
+                if (panel != null)
+                {
+                    panel.DefeteMarry();
+                }
+                return;
+            }
+            PlayerManager.characterInfo.marryid = (uint)msg.id;
+            PlayerManager.characterInfo.mate_cid = msg.mate.cid;
+            if (panel != null)
+            {
+                panel.MarrySucess();
+            }
+            // The bag's name row shows the spouse (as it shows a new name).
+            if (GUIManager.BagPanel != null)
+            {
+                GUIManager.BagPanel.SetRoleName();
+            }
+        }
         _marry = msg;
     }
 

@@ -676,7 +676,7 @@ public partial class MsgManager : MonoBehaviour
         // On dismissal, the clan id is cleared and the PK state is sent as friendly before the
         // clan data is wiped.
         PlayerManager.characterInfo.clanid = 0;
-        GameDataManager.generalData.SendPKState(0, (uint)PKState.Frendly);
+        GameDataManager.generalData.SendPKState((uint)PKState.Frendly, 1);
         GameDataManager.clanData.clan_dismiss();
     }
 

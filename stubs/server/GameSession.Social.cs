@@ -17,6 +17,9 @@ namespace ServerStandIn
         /// <summary>The kinds of c2s_get_clan_info that the stand-in answers: the clan's record, the requests to join.</summary>
         const uint CLAN_INFO = 1;
         const uint CLAN_REQUESTS = 4;
+        /// <summary>The marriage's requests (c2s_marry.tp) that the stand-in answers: a proposal, its answer.</summary>
+        const uint MARRY_PROPOSE = 4;
+        const uint MARRY_ANSWER = 5;
         /// <summary>A clan's ranks (clanc): its leader, a member.</summary>
         const uint CLAN_LEADER = 4;
         const uint CLAN_MEMBER = 0;
@@ -97,6 +100,17 @@ namespace ServerStandIn
                 case c2s_dismis_clan m:
                     OnLeaveClan(true);
                     break;
+                case c2s_marry m when m.tp == MARRY_PROPOSE:
+                    GameSession to = _server.Online(m.cid);
+                    int proposed = to != null ? _world.Propose(_role, m.cid, m.id) : World.ERR_REFUSED;
+                    if (proposed == World.OK)
+                        to.Post(new s2c_marry_res { tp = MARRY_PROPOSE, cid = _role.cid, id = (int)m.id });
+                    else
+                        Error(proposed);
+                    break;
+                case c2s_marry m when m.tp == MARRY_ANSWER:
+                    OnAnswerProposal(m);
+                    break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
                     break;
@@ -153,13 +167,21 @@ namespace ServerStandIn
                 Error(res);
                 return;
             }
-            s2c_item_change change = new s2c_item_change();
-            if (badge.cnt == 0)
-                change.rmvids = new List<uint> { badge.id };
-            else
-                change.modcnts = new List<modcnts> { new modcnts { id = badge.id, cnt = badge.cnt } };
-            Send(change);
+            Send(UsedOne(badge));
             Send(new s2c_create_clan_res());
+        }
+
+        /// <summary>
+        /// The bag change of a stack that one of was used up: its count left, or the stack gone.
+        /// </summary>
+        static s2c_item_change UsedOne(BagItem item)
+        {
+            s2c_item_change change = new s2c_item_change();
+            if (item.cnt == 0)
+                change.rmvids = new List<uint> { item.id };
+            else
+                change.modcnts = new List<modcnts> { new modcnts { id = item.id, cnt = item.cnt } };
+            return change;
         }
 
         /// <summary>
@@ -233,6 +255,31 @@ namespace ServerStandIn
             }
             foreach (GameSession member in _server.Others(null, o => members.Contains(o.Role.cid)))
                 member.Post(dismiss ? (Iclient_requst)new s2c_clan_dismiss() : new s2c_pl_leave_clan { cid = _role.cid });
+        }
+
+        /// <summary>
+        /// The answer to a proposal: refused, the proposer learns of it; agreed, its ring is used up (a bag change) and
+        /// both learn of their marriage (of level 1) with their mate.
+        /// </summary>
+        void OnAnswerProposal(c2s_marry m)
+        {
+            Role proposer;
+            BagItem ring;
+            int res = _world.Answer(_role, m.cid, m.agree, out proposer, out ring);
+            GameSession to = _server.Online(m.cid);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            if (!m.agree)
+            {
+                to?.Post(new s2c_marry_res { tp = MARRY_ANSWER, cid = _role.cid });
+                return;
+            }
+            to?.Post(UsedOne(ring));
+            to?.Post(new s2c_marry_res { tp = MARRY_ANSWER, cid = _role.cid, id = 1, lvl = 1, mate = new msg_marry_mate { cid = _role.cid, iswife = _role.sex == 1 } });
+            Send(new s2c_marry_res { tp = MARRY_ANSWER, cid = proposer.cid, id = 1, lvl = 1, mate = new msg_marry_mate { cid = proposer.cid, iswife = proposer.sex == 1 } });
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
-// buddy lists and mails, the clans.
+// buddy lists and mails, the clans, the marriages.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -46,6 +46,11 @@ namespace ServerStandIn
 
     public partial class World
     {
+        /// <summary>The level that marrying asks of both roles.</summary>
+        public const uint MARRY_LEVEL = 54;
+        // Each married role's mate, both ways; the proposals that wait for their answer (the ring offered).
+        readonly Dictionary<uint, uint> _mates = new Dictionary<uint, uint>();
+        readonly Dictionary<(uint from, uint to), uint> _proposals = new Dictionary<(uint, uint), uint>();
         // The clans, by id.
         readonly Dictionary<uint, Clan> _clans = new Dictionary<uint, Clan>();
         uint _nextClanId = 1;
@@ -220,6 +225,50 @@ namespace ServerStandIn
             else
                 clan.members.Remove(role.cid);
             return clan;
+        }
+
+        /// <summary>
+        /// The cid of the role's mate, or 0.
+        /// </summary>
+        public uint Mate(Role role)
+        {
+            return _mates.TryGetValue(role.cid, out uint mate) ? mate : 0;
+        }
+
+        /// <summary>
+        /// The role proposes to a friend of its server and camp, both of MARRY_LEVEL or more and unmarried, with a ring of
+        /// its bag; refused otherwise.
+        /// </summary>
+        public int Propose(Role role, uint cid, uint ring)
+        {
+            Role other = RoleOf(cid);
+            if (other == null || other == role || other.sid != role.sid || other.camp != role.camp || role.level < MARRY_LEVEL || other.level < MARRY_LEVEL
+                || Mate(role) != 0 || Mate(other) != 0 || !Buddies(role, 1).Contains(cid) || !role.bag.Any(i => i.tpid == ring && i.cnt > 0))
+                return ERR_REFUSED;
+            _proposals[(role.cid, cid)] = ring;
+            return OK;
+        }
+
+        /// <summary>
+        /// The role answers the proposal of another (proposer); agreed, the proposer's ring is used up (ring: its stack)
+        /// and the two are married. Refused for a proposal that was not made, a ring gone, a role married meanwhile.
+        /// </summary>
+        public int Answer(Role role, uint from, bool agree, out Role proposer, out BagItem ring)
+        {
+            proposer = RoleOf(from);
+            ring = null;
+            if (proposer == null || !_proposals.Remove((from, role.cid), out uint tpid))
+                return ERR_REFUSED;
+            if (!agree)
+                return OK;
+            ring = proposer.bag.FirstOrDefault(i => i.tpid == tpid && i.cnt > 0);
+            if (ring == null || Mate(role) != 0 || Mate(proposer) != 0)
+                return ERR_REFUSED;
+            if (--ring.cnt == 0)
+                proposer.bag.Remove(ring);
+            _mates[role.cid] = from;
+            _mates[from] = role.cid;
+            return OK;
         }
     }
 }

@@ -61,9 +61,9 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     /// <summary>
-    /// One run of clans-a.txt and clans-b.txt against a server with the roles they play: the account clara, its role
-    /// Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge); the account bruno, its role
-    /// Bruno.
+    /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
+    /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
+    /// a Silver Ring); the account bruno, its role Bruno.
     /// </summary>
     public class ClanRun : Run
     {
@@ -72,7 +72,14 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             Role clara = Prepare(world, "clara", "Clara", 1, 1);
             world.SetVip(clara, 1);
             world.AddItem(clara, CLAN_BADGE, 1);
-            Prepare(world, "bruno", "Bruno", 2, 0);
+            world.AddItem(clara, RING, 1);
+            Role bruno = Prepare(world, "bruno", "Bruno", 2, 0);
+            foreach (Role r in new[] { clara, bruno })
+            {
+                r.level = World.MARRY_LEVEL;
+                r.camp = 1;
+                world.AddBuddy(r, r == clara ? bruno.cid : clara.cid, 1, out _);
+            }
         })
         {
         }
@@ -80,6 +87,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
 
     /// <summary>The items table's clan badge (crtclan).</summary>
     const uint CLAN_BADGE = 869;
+    /// <summary>The marriage's ring (general.cxml marryseek).</summary>
+    const uint RING = 46001;
 
     /// <summary>
     /// An account of that name and its one role, on the first server.
@@ -90,6 +99,16 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         world.Register(account, "secret1");
         world.CreateRole(world.Login(account, "secret1"), 1, name, carr, sex, 0, out role);
         return role;
+    }
+
+    /// <summary>
+    /// A world of the server stand-in's settings and tables, with no roles.
+    /// </summary>
+    static World NewWorld()
+    {
+        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
+        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+        return new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
     }
 
     readonly Run run;
@@ -140,9 +159,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     [Fact]
     public void AClanCostsABadgeAndANameOfItsOwnAndOnlyTheLeaderDismissesIt()
     {
-        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
-        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
-        World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+        World world = NewWorld();
         Role ann = Prepare(world, "ann", "Ann", 1, 1);
         Role bob = Prepare(world, "bob", "Bob", 1, 0);
         Clan clan;
@@ -172,5 +189,46 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Null(world.Leave(ann, false));
         Assert.Same(clan, world.Leave(ann, true));
         Assert.Null(world.ClanOf(bob));
+    }
+
+    [Fact]
+    public void AFriendProposedToWithARingAcceptsAndBothAreMarried()
+    {
+        clans.Passed(7);
+    }
+
+    [Fact]
+    public void AProposalNeedsAnUnmarriedFriendOfTheCampAndLevelAndARingAndItsAnswer()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Role proposer;
+        ServerStandIn.BagItem ring;
+        foreach (Role r in new[] { ann, bob })
+            r.camp = 1;
+        world.AddItem(ann, RING, 1);
+        // Not friends, then below the level, then another camp: refused.
+        Assert.Equal(World.ERR_REFUSED, world.Propose(ann, bob.cid, RING));
+        world.AddBuddy(ann, bob.cid, 1, out _);
+        Assert.Equal(World.ERR_REFUSED, world.Propose(ann, bob.cid, RING));
+        ann.level = bob.level = World.MARRY_LEVEL;
+        bob.camp = 2;
+        Assert.Equal(World.ERR_REFUSED, world.Propose(ann, bob.cid, RING));
+        bob.camp = 1;
+        // No ring of that kind; an answer to no proposal.
+        Assert.Equal(World.ERR_REFUSED, world.Propose(ann, bob.cid, CLAN_BADGE));
+        Assert.Equal(World.ERR_REFUSED, world.Answer(bob, ann.cid, true, out proposer, out ring));
+        // Refused once, the proposal is gone; made again and accepted, the ring is used and both are married.
+        Assert.Equal(World.OK, world.Propose(ann, bob.cid, RING));
+        Assert.Equal(World.OK, world.Answer(bob, ann.cid, false, out proposer, out ring));
+        Assert.Equal(World.ERR_REFUSED, world.Answer(bob, ann.cid, true, out proposer, out ring));
+        Assert.Equal(World.OK, world.Propose(ann, bob.cid, RING));
+        Assert.Equal(World.OK, world.Answer(bob, ann.cid, true, out proposer, out ring));
+        Assert.DoesNotContain(ann.bag, i => i.tpid == RING);
+        Assert.Equal(bob.cid, world.Mate(ann));
+        Assert.Equal(ann.cid, world.Mate(bob));
+        world.AddItem(ann, RING, 1);
+        Assert.Equal(World.ERR_REFUSED, world.Propose(ann, bob.cid, RING));
     }
 }

@@ -822,6 +822,46 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					tp = buff.read_uint(5);
+					if (tp == 1)
+					{
+						startid = buff.read_uint(24);
+						cnt = buff.read_uint(6);
+					}
+					else if (tp == 3)
+						ask = buff.read_uint(1);
+					else if (tp == 4 || tp == 5)
+					{
+						cid = buff.read_uint(24);
+						if (tp == 5)
+							agree = buff.read_bool();
+						id = buff.read_uint(16);
+						cnt = buff.read_uint(10);
+					}
+					else if (tp == 7)
+						dlgid = buff.read_uint(4);
+					else if (tp == 8)
+					{
+						req = buff.read_bool();
+						if (buff.read_bool())
+							force = buff.read_bool();
+					}
+					else if (tp == 9)
+						agree = buff.read_bool();
+					else if (tp == 11)
+						id = buff.read_uint(32);
+					else if (tp == 12)
+						itmtpid = buff.read_uint(16);
+					else if (tp == 16)
+					{
+						tpid = buff.read_uint(16);
+						cnt = buff.read_uint(12);
+						autobuy = buff.read_bool();
+						if (buff.read_bool())
+							tarcid = (int)buff.read_uint(24);
+					}
+					else if (tp == 17 || tp == 18)
+						end_idx = buff.read_uint(8);
 					return this;
 				}
 			}

@@ -227,6 +227,8 @@ namespace NetSocket.Request
 	public class s2c_marry_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50167;
+		/// <summary>What it answers (c2s_marry's tp): 4 a proposal to the player (cid, the ring id), 5 a proposal's answer.</summary>
+		public uint tp;
 		public uint cid;
 		public int id;
 		public int lvl;
@@ -247,6 +249,7 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint(tp, 5);
 			ba.write_uint(cid, 24);
 			ba.write_int(id, 32);
 			ba.write_int(lvl, 10);
@@ -277,6 +280,7 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			tp = buff.read_uint(5);
 			cid = buff.read_uint(24);
 			id = buff.read_int(32);
 			lvl = buff.read_int(10);
