@@ -155,6 +155,7 @@ namespace Host
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
             MainScreenCombat(prefab, main);
+            MainScreenTeams(prefab, main);
         }
 
         /// <summary>
@@ -612,6 +613,7 @@ namespace Host
             }
             for (int i = 0; i < tipsObj.transform.childCount; i++)
                 tipsObj.transform.GetChild(i).gameObject.SetActive(false);
+            TeamTips(tips);
             // The small map of the main screen: the map's picture, its name and the player's place.
             GameObject miniMap = Root("MiniMap");
             Wire(miniMap.AddComponent<MiniMap>());

@@ -24,6 +24,23 @@ public class RemotePlayerController : MovCharacterController
         GameManager.assetBundleNew.StartCoroutine(_Spawn(info));
     }
 
+    /// <summary>
+    /// A tap on the player: it is the one clicked, and its head shows on the main screen, whose
+    /// actions (trade, team...) go to it.
+    /// </summary>
+    void OnClick()
+    {
+        RemotePlayerInfo info;
+        if (PlayController.Instance == null || !RemotePlayerManager.Instance.RemotePlayerInfos.TryGetValue(IID, out info))
+        {
+            return;
+        }
+        PlayController.Instance.components.skillmgr.ClickTarget = this;
+        GUIManager.TradPanel.TradePid = info.cid;
+        GUIManager.TradPanel.currentChoseGUID = GUID;
+        GUIManager.MainGUIPanel.ShowOtherPlayerHead(true, info);
+    }
+
     private IEnumerator _Spawn(RemotePlayerInfo info)
     {
         // Waiting one frame lets the caller finish setting up this component (for example

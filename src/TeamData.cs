@@ -271,17 +271,22 @@ public class TeamData
         }
         for (int i = 0; i < reqs.Count; i++)
         {
-            team_join_reqs r = new team_join_reqs();
-            r.cid = reqs[i].cid;
-            r.carr = reqs[i].carr;
-            r.vip = reqs[i].vip;
-            r.sex = reqs[i].sex;
-            r.level = reqs[i].level;
-            r.name = reqs[i].name;
-            r.carrlvl = reqs[i].carrlvl;
-            r.camp = reqs[i].camp;
-            _joinReqs.Add(r);
+            _joinReqs.Add(JoinReq(reqs[i]));
         }
+    }
+
+    static team_join_reqs JoinReq(team_teammate ply)
+    {
+        team_join_reqs r = new team_join_reqs();
+        r.cid = ply.cid;
+        r.carr = ply.carr;
+        r.vip = ply.vip;
+        r.sex = ply.sex;
+        r.level = ply.level;
+        r.name = ply.name;
+        r.carrlvl = ply.carrlvl;
+        r.camp = ply.camp;
+        return r;
     }
 
     public List<team_join_reqs> get_team_join_reqs()
@@ -301,7 +306,7 @@ public class TeamData
         }
         if (GUIManager.MainGUIPanel != null)
         {
-            GUIManager.MainGUIPanel.refreshTeamState();
+            GUIManager.MainGUIPanel.set_Team_reqs(teamdata);
         }
         if (RemotePlayerManager.Instance != null)
         {
@@ -314,6 +319,8 @@ public class TeamData
     /// </summary>
     public void add_req(s2c_join_team_req msg)
     {
+        remove_req(msg.ply.cid);
+        _joinReqs.Add(JoinReq(msg.ply));
         if (GUIManager.MainGUIPanel != null)
         {
             GUIManager.MainGUIPanel.ShowBottomTip(6, true);
@@ -361,13 +368,26 @@ public class TeamData
         UIToolTipManager.Instance.ShowMainGuiTeamTip(2, null, _invites[_invites.Count - 1]);
     }
 
+    /// <summary>
+    /// A member left: the player itself leaves the team (it has none then), another leaves its list.
+    /// </summary>
     public void remove_teammate(s2c_leave_team msg)
     {
+        if (msg.cid == PlayerManager.characterInfo.cid)
+        {
+            initTeamData();
+        }
+        teamdata.RemoveAll(t => t.cid == msg.cid);
+        if (GUIManager.Teampanel != null)
+        {
+            GUIManager.Teampanel.remove_teammate(msg.cid);
+        }
         SetTeamTeamData();
     }
 
     public void add_teammate(s2c_player_join_team msg)
     {
+        teamdata.Add(msg.ply);
         SetTeamTeamData();
     }
 

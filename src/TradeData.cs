@@ -15,6 +15,8 @@ public class TradeData
 
     private List<EquipInfo> _mine = new List<EquipInfo>();
     private List<EquipInfo> _theirs = new List<EquipInfo>();
+    // The ids of the items that the player put in (an item's id is its owner's: the other's may be the same).
+    private List<uint> _offered = new List<uint>();
     private s2c_ply_msg _limit;
 
     public void trade_req(uint cid)
@@ -40,6 +42,10 @@ public class TradeData
         c2s_trade_add_itm msg = new c2s_trade_add_itm();
         msg.gold = (int)gold;
         msg.addids = ids;
+        if (ids != null)
+        {
+            _offered.AddRange(ids);
+        }
         NetworkManager.ClientHandle.Send(msg);
     }
 
@@ -75,17 +81,31 @@ public class TradeData
         tradeName = msg.name;
         if (GUIManager.TradPanel != null)
         {
+            GUIManager.TradPanel.ShowPanel(true, trade_panel_type.Apply);
             GUIManager.TradPanel.addTradeApply(msg);
         }
     }
 
+    /// <summary>
+    /// The trade begins (msg.cid is who said yes: the other, or the player to the other's request): its screen opens.
+    /// </summary>
     public void startTrade(s2c_trade_req_confirm_res msg)
     {
-        tradeCid = msg.cid;
+        if (msg.cid != PlayerManager.characterInfo.cid)
+        {
+            tradeCid = msg.cid;
+        }
         isTrading = true;
         isLocked = false;
         _mine.Clear();
         _theirs.Clear();
+        _offered.Clear();
+        if (GUIManager.TradPanel != null)
+        {
+            GUIManager.TradPanel.TradePid = tradeCid;
+            GUIManager.TradPanel.ShowPanel(true, trade_panel_type.Trade);
+            GUIManager.TradPanel.setOppoName(tradeCid, tradeName);
+        }
     }
 
     public void initStatus()
@@ -96,6 +116,7 @@ public class TradeData
         isLocked = false;
         _mine.Clear();
         _theirs.Clear();
+        _offered.Clear();
     }
 
     /// <summary>
@@ -103,7 +124,9 @@ public class TradeData
     /// </summary>
     public void addItem(s2c_trade_add_itm msg)
     {
-        bool mine = msg.add != null && msg.add.Count > 0 && PlayerManager.bagPacks.BagItemPackIndexs.ContainsKey(msg.add[0].id);
+        BagItem own;
+        bool mine = msg.add != null && msg.add.Count > 0 && _offered.Contains(msg.add[0].id)
+            && PlayerManager.bagPacks.BagItemPackIndexs.TryGetValue(msg.add[0].id, out own) && own.info.tpid == msg.add[0].tpid;
         if (msg.add != null)
         {
             (mine ? _mine : _theirs).AddRange(msg.add);
@@ -148,9 +171,25 @@ public class TradeData
         }
     }
 
+    /// <summary>
+    /// A side locked: the player's own lock button goes, or the other's side is masked.
+    /// </summary>
     public void lockTrade(s2c_trade_lock_state msg)
     {
-        isLocked = true;
+        bool mine = msg.cid == PlayerManager.characterInfo.cid;
+        isLocked |= mine;
+        if (GUIManager.TradPanel == null)
+        {
+            return;
+        }
+        if (mine)
+        {
+            GUIManager.TradPanel.refreshSelfLock(true);
+        }
+        else
+        {
+            GUIManager.TradPanel.refreshTradeMask(true);
+        }
     }
 
     public void tradeDone(s2c_trade_done msg)

@@ -203,6 +203,17 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			// A tp 1 (a new team) is read whole; the server reads no other tp's fields.
+			if ((tp = buff.read_uint(4)) == 1)
+			{
+				ltpid = buff.read_uint(12);
+				ldiff = buff.read_uint(8);
+				teaminfo = buff.read_str();
+				if (buff.read_bool())
+					cost_tp = buff.read_uint(3);
+				if (buff.read_bool())
+					buy_enter_lvl = buff.read_bool();
+			}
 			return this;
 		}
 	}
@@ -415,6 +426,12 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
+			if (buff.read_bool())
+			{
+				ltpid = (int)buff.read_uint(12);
+				ldiff = (int)buff.read_uint(8);
+			}
 			return this;
 		}
 	}
@@ -483,6 +500,8 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
+			cofirmed = buff.read_bool();
 			return this;
 		}
 	}
@@ -926,6 +945,7 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
 			return this;
 		}
 	}
@@ -961,6 +981,8 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
+			confirm = buff.read_bool();
 			return this;
 		}
 	}
@@ -1053,6 +1075,14 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			if (buff.read_bool())
+				gold = (int)buff.read_uint(32);
+			if (buff.read_bool())
+			{
+				addids = new List<uint>();
+				for (uint n = buff.read_uint(7); n > 0; n--)
+					addids.Add(buff.read_uint(32));
+			}
 			return this;
 		}
 	}
@@ -1162,6 +1192,12 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			if (buff.read_bool())
+			{
+				rmvids = new List<uint>();
+				for (uint n = buff.read_uint(7); n > 0; n--)
+					rmvids.Add(buff.read_uint(32));
+			}
 			return this;
 		}
 	}

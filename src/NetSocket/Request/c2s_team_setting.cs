@@ -52,6 +52,10 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			if (buff.read_bool())
+				dir_join = buff.read_bool();
+			if (buff.read_bool())
+				memb_inv = buff.read_bool();
 			return this;
 		}
 	}

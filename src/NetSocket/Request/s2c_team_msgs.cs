@@ -97,10 +97,14 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// A player asks to join the team (to its leader).
+	/// </summary>
 	[MessagePortalAttribute((ushort)50121)]
 	public class s2c_join_team_req : Protocol_base
 	{
 		public const ushort t_msg_type = 50121;
+		public team_teammate ply;
 
 		public s2c_join_team_req()
 		{
@@ -111,12 +115,14 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			msg_bits.write_team_teammate(ba, ply);
 			return msg_bits.pack_rpc(121, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			ply = msg_bits.read_team_teammate(buff);
 			return this;
 		}
 	}
@@ -218,10 +224,14 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// A member (cid) left the team.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50124)]
 	public class s2c_leave_team : Protocol_base
 	{
 		public const ushort t_msg_type = 50124;
+		public uint cid;
 
 		public s2c_leave_team()
 		{
@@ -232,12 +242,14 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint(cid, 24);
 			return msg_bits.pack_rpc(124, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
 			return this;
 		}
 	}
@@ -451,10 +463,14 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// A player joined the team.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50132)]
 	public class s2c_player_join_team : Protocol_base
 	{
 		public const ushort t_msg_type = 50132;
+		public team_teammate ply;
 
 		public s2c_player_join_team()
 		{
@@ -465,12 +481,14 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			msg_bits.write_team_teammate(ba, ply);
 			return msg_bits.pack_rpc(132, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			ply = msg_bits.read_team_teammate(buff);
 			return this;
 		}
 	}

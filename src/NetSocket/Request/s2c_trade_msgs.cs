@@ -157,10 +157,14 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// A side of the trade (cid) locked what it puts in.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50145)]
 	public class s2c_trade_lock_state : Protocol_base
 	{
 		public const ushort t_msg_type = 50145;
+		public uint cid;
 
 		public s2c_trade_lock_state()
 		{
@@ -171,12 +175,14 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint(cid, 24);
 			return msg_bits.pack_rpc(145, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
 			return this;
 		}
 	}

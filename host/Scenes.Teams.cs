@@ -1,0 +1,120 @@
+// The team and trade screens' prefabs (the team screen, the trade screen), the main screen's team parts and the team
+// tip: what the code looks up or binds beyond the engine's placeholder.
+using UnityEngine;
+
+namespace Host
+{
+    public partial class Scenes
+    {
+        partial void RegisterTeams()
+        {
+            EngineHost.RegisterPrefab("Pad_Team", TeamScreen);
+            EngineHost.RegisterPrefab("Pad_Trade", TradeScreen);
+        }
+
+        /// <summary>
+        /// The main screen's team parts: the team button, the bottom tips (hidden until a tip shows; the team invitation's
+        /// and the join requests' take their clicks), the team list (five rows, each member's name and level shown with
+        /// the row) and the head of the other player clicked (hidden; its click offers the actions on that player).
+        /// </summary>
+        static void MainScreenTeams(GameObject prefab, Pad_MainGUI main)
+        {
+            Button(prefab, "btn_team", main.OnClickTeam);
+            main.BottomTips = Objects(prefab, "BottomTips", "", "", "", "Team invitation", "", "", "Join requests", "", "", "");
+            foreach (GameObject tip in main.BottomTips)
+                tip.SetActive(false);
+            main.BottomTips[3].AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickTipTeam));
+            main.BottomTips[6].AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickAttTeam));
+            main.hasTeamList = new template_main_team[5];
+            for (int i = 0; i < main.hasTeamList.Length; i++)
+            {
+                template_main_team row = Wire(Child(main.hasTeam, "member_" + i).AddComponent<template_main_team>());
+                row.PlayerName.transform.parent = row.PlayerLevel.transform.parent = row.msgGo.transform;
+                main.hasTeamList[i] = row;
+            }
+            main.otherPlayerHead.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickOtherHead));
+            main.otherPlayerHead.SetActive(false);
+        }
+
+        /// <summary>
+        /// The team tip (kept shown; its pages hidden until one shows): the invitation's and the join requests' yes and
+        /// no.
+        /// </summary>
+        static void TeamTips(UIToolTipManager tips)
+        {
+            UIToolTeamTip tip = tips.ToolTeamTip;
+            tip.inviteLabel.transform.parent = tip.InvitePage.transform;
+            foreach (GameObject page in new[] { tip.InvitePage, tip.JoinPage })
+            {
+                Button(page, "btn_agree", tip.OnClickAgree);
+                Button(page, "btn_refuse", tip.OnClickRefuse);
+                page.SetActive(false);
+            }
+            tip.gameObject.SetActive(true);
+        }
+
+        /// <summary>
+        /// The team screen's prefab: the create and leave buttons and five member slots, each a member's parts (shown
+        /// with it) or the invite button of an empty slot.
+        /// </summary>
+        static void TeamScreen(GameObject prefab)
+        {
+            TeamScript team = prefab.GetComponent<TeamScript>();
+            Label(team.CreatTeamBtn, "Label").text = "Create team";
+            team.CreatTeamBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(team.creatTeam));
+            Label(team.QuitTeamBtn, "Label").text = "Leave team";
+            team.QuitTeamBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(team.leaveTeam));
+            team._teamMemberArr = new teamprefab[5];
+            for (int i = 0; i < team._teamMemberArr.Length; i++)
+            {
+                teamprefab slot = Wire(Child(team.TeamPrefabList.gameObject, "member_" + i).AddComponent<teamprefab>());
+                foreach (Component part in new Component[] { slot.name, slot.lvl, slot.carr, slot.state, slot.powerValue, slot.captain.transform })
+                    part.transform.parent = slot.msgGo.transform;
+                Label(slot.addBtnGo, "Label").text = "Invite";
+                team._teamMemberArr[i] = slot;
+            }
+        }
+
+        /// <summary>
+        /// The trade screen's prefab, on none of its three pages until one opens: the other player's actions (trade,
+        /// team), the requests' page (the row template, hidden; yes, no), the trade page (the bag's grid of cells, built by
+        /// the editor's "creatBag" menu from the bag's cell prefab, with its kind toggles, group 221; the ten cells of
+        /// each side; lock, trade and close) and the captions that the screen writes.
+        /// </summary>
+        static void TradeScreen(GameObject prefab)
+        {
+            Pad_Trade trade = prefab.GetComponent<Pad_Trade>();
+            trade.seeTipInfo = Labels(trade.seeTip, "seeTipInfo", 5);
+            trade.seeTipInfo[2].transform.parent = Button(trade.seeTip, "btn_trade", trade.SendTrad).transform;
+            Button(trade.seeTip, "btn_team", trade.addTeam);
+            trade.tardeApplyInfo = Labels(trade.tradeApply, "tardeApplyInfo", 4);
+            trade.moneyName = Labels(trade.tradeApply, "moneyName", 2);
+            trade.applyGrid.transform.parent = trade.tradeApply.transform;
+            trade.applyTemple.SetActive(false);
+            Button(trade.tradeApply, "btn_agree", trade.agreeApply);
+            Button(trade.tradeApply, "btn_refuse", trade.refuseApply);
+            trade.bagInfo = Labels(trade.trade, "bagInfo", 9);
+            trade.leftLab = Labels(trade.trade, "leftLab", 4);
+            trade.itemCancelLabel = Labels(trade.trade, "itemCancelLabel", 2);
+            trade.gbisBagItem = Resources.Load<GuiBagItem>("GuiBagItem");
+            trade.creatBag();
+            foreach (UIToggle kind in new[] { trade.toggleAll, trade.toggleEquip, trade.toggleMater, trade.toggleUse })
+            {
+                kind.transform.parent = trade.trade.transform;
+                kind.group = 221;
+                kind.startsActive = kind == trade.toggleAll;
+                kind.onChange.Add(new EventDelegate(trade.SwitchToggle));
+            }
+            foreach (GameObject side in new[] { trade.topRight, trade.bottemRight })
+            {
+                for (int i = 0; i < 10; i++)
+                    Object.Instantiate(trade.gbisBagItem, side.transform).name = "cell_" + i;
+            }
+            trade.lockBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(trade.OnClickLock));
+            trade.tradeBtnButton.onClick.Add(new EventDelegate(trade.OnClickTradeDone));
+            Button(trade.trade, "btn_close", trade.OnCloseTrade);
+            foreach (GameObject page in new[] { trade.seeTip, trade.tradeApply, trade.trade })
+                page.SetActive(false);
+        }
+    }
+}

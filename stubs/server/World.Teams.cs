@@ -1,0 +1,248 @@
+// Stands in for the game's server: what teams and trades keep in the world (GameSession.Teams.cs): each team, its
+// leader, members and the roles it invited; each trade between two roles, what each side put in, whether it locked
+// and confirmed.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ServerStandIn
+{
+    /// <summary>
+    /// A team: its id (12 bits, as the messages carry it), its leader and members (the leader among them), the roles
+    /// invited and not yet answered, its settings.
+    /// </summary>
+    public class Team
+    {
+        public uint id;
+        public uint leader;
+        public List<uint> members = new List<uint>();
+        public List<uint> invited = new List<uint>();
+        public bool dirJoin;
+        public bool membInv;
+    }
+
+    /// <summary>
+    /// One side of a trade: the role, the bag items (ids) and gold it puts in, its lock and its confirmation.
+    /// </summary>
+    public class TradeSide
+    {
+        public uint cid;
+        public List<uint> items = new List<uint>();
+        public uint gold;
+        public bool locked;
+        public bool done;
+        /// <summary>What it got once the trade is done: the other's items in its bag.</summary>
+        public List<BagItem> got;
+    }
+
+    public class Trade
+    {
+        public TradeSide[] sides;
+
+        public TradeSide Of(uint cid)
+        {
+            return sides[0].cid == cid ? sides[0] : sides[1];
+        }
+
+        public TradeSide Other(uint cid)
+        {
+            return sides[0].cid == cid ? sides[1] : sides[0];
+        }
+    }
+
+    public partial class World
+    {
+        /// <summary>The most roles that a team holds (the team screen counts them out of 5).</summary>
+        public const int TEAM_SIZE = 5;
+
+        // Each role's team, by cid.
+        readonly Dictionary<uint, Team> _teams = new Dictionary<uint, Team>();
+        uint _lastTeam;
+        // The trades asked (the asker's cid: the cids it asked) and those under way (by each side's cid).
+        readonly Dictionary<uint, List<uint>> _tradeAsks = new Dictionary<uint, List<uint>>();
+        readonly Dictionary<uint, Trade> _trades = new Dictionary<uint, Trade>();
+
+        public Team TeamOf(uint cid)
+        {
+            Team team;
+            return _teams.TryGetValue(cid, out team) ? team : null;
+        }
+
+        /// <summary>
+        /// A new team led by the role; null when it is in one.
+        /// </summary>
+        public Team CreateTeam(Role leader)
+        {
+            if (TeamOf(leader.cid) != null)
+                return null;
+            _lastTeam = _lastTeam % 4095 + 1;
+            Team team = new Team { id = _lastTeam, leader = leader.cid };
+            team.members.Add(leader.cid);
+            _teams[leader.cid] = team;
+            return team;
+        }
+
+        /// <summary>
+        /// The role joins a team that invited it; refused for a role in a team, one not invited, or a full team.
+        /// </summary>
+        public int JoinTeam(Team team, Role role)
+        {
+            if (TeamOf(role.cid) != null || !team.invited.Remove(role.cid) || team.members.Count >= TEAM_SIZE)
+                return ERR_REFUSED;
+            team.members.Add(role.cid);
+            _teams[role.cid] = team;
+            return OK;
+        }
+
+        /// <summary>
+        /// The role leaves its team (null when it has none); a leader that goes hands the team to the first member left.
+        /// </summary>
+        public Team LeaveTeam(Role role)
+        {
+            Team team = TeamOf(role.cid);
+            if (team == null)
+                return null;
+            team.members.Remove(role.cid);
+            _teams.Remove(role.cid);
+            if (team.leader == role.cid && team.members.Count > 0)
+                team.leader = team.members[0];
+            return team;
+        }
+
+        public Trade TradeOf(uint cid)
+        {
+            Trade trade;
+            return _trades.TryGetValue(cid, out trade) ? trade : null;
+        }
+
+        /// <summary>
+        /// The role asks another of its server to trade; refused for itself and for a role in a trade.
+        /// </summary>
+        public int AskTrade(Role role, Role other)
+        {
+            if (other == null || other == role || other.sid != role.sid || TradeOf(role.cid) != null || TradeOf(other.cid) != null)
+                return ERR_REFUSED;
+            List<uint> asked;
+            if (!_tradeAsks.TryGetValue(role.cid, out asked))
+                _tradeAsks[role.cid] = asked = new List<uint>();
+            if (!asked.Contains(other.cid))
+                asked.Add(other.cid);
+            return OK;
+        }
+
+        /// <summary>
+        /// The role answers the asker's request (which goes); a yes begins their trade. Refused when it was not asked,
+        /// or either is in a trade.
+        /// </summary>
+        public int AnswerTrade(Role role, uint asker, bool yes)
+        {
+            List<uint> asked;
+            if (!_tradeAsks.TryGetValue(asker, out asked) || !asked.Remove(role.cid) || TradeOf(role.cid) != null || TradeOf(asker) != null)
+                return ERR_REFUSED;
+            if (yes)
+            {
+                Trade trade = new Trade { sides = new[] { new TradeSide { cid = asker }, new TradeSide { cid = role.cid } } };
+                _trades[asker] = _trades[role.cid] = trade;
+                _tradeAsks.Remove(asker);
+            }
+            return OK;
+        }
+
+        /// <summary>
+        /// Gold and bag items into the role's side, until it locks; refused for an item not in its bag, bound or already
+        /// in, and for more gold than it holds.
+        /// </summary>
+        public int AddToTrade(Role role, uint gold, List<uint> ids, out List<BagItem> added)
+        {
+            added = new List<BagItem>();
+            Trade trade = TradeOf(role.cid);
+            TradeSide side = trade?.Of(role.cid);
+            if (side == null || side.locked || side.gold + gold > role.gold)
+                return ERR_REFUSED;
+            foreach (uint id in ids ?? new List<uint>())
+            {
+                BagItem item = Find(role, id);
+                if (item == null || item.bnd || side.items.Contains(id) || added.Contains(item))
+                    return ERR_REFUSED;
+                added.Add(item);
+            }
+            side.gold += gold;
+            side.items.AddRange(added.Select(i => i.id));
+            return OK;
+        }
+
+        /// <summary>
+        /// Takes items out of the role's side, until it locks.
+        /// </summary>
+        public int RemoveFromTrade(Role role, List<uint> ids)
+        {
+            TradeSide side = TradeOf(role.cid)?.Of(role.cid);
+            if (side == null || side.locked || ids == null || !ids.All(side.items.Contains))
+                return ERR_REFUSED;
+            side.items.RemoveAll(ids.Contains);
+            return OK;
+        }
+
+        public int LockTrade(Role role)
+        {
+            TradeSide side = TradeOf(role.cid)?.Of(role.cid);
+            if (side == null)
+                return ERR_REFUSED;
+            side.locked = true;
+            return OK;
+        }
+
+        /// <summary>
+        /// The role confirms, once both sides are locked; when both have, the items and gold change bags (null until
+        /// then: the trade waits for the other). Refused for a bag without room for what comes or gold that is no longer
+        /// there; the trade goes then.
+        /// </summary>
+        public int ConfirmTrade(Role role, out Trade done)
+        {
+            done = null;
+            Trade trade = TradeOf(role.cid);
+            if (trade == null || !trade.sides[0].locked || !trade.sides[1].locked)
+                return ERR_REFUSED;
+            trade.Of(role.cid).done = true;
+            if (!trade.Other(role.cid).done)
+                return OK;
+            EndTrade(trade);
+            Role[] roles = { RoleOf(trade.sides[0].cid), RoleOf(trade.sides[1].cid) };
+            for (int i = 0; i < 2; i++)
+            {
+                TradeSide mine = trade.sides[i], theirs = trade.sides[1 - i];
+                if (roles[i].gold < mine.gold)
+                    return ERR_REFUSED;
+                if (roles[i].bag.Count - mine.items.Count + theirs.items.Count > settings.bagSize)
+                    return ERR_BAG_FULL;
+            }
+            List<BagItem>[] given = new List<BagItem>[2];
+            for (int i = 0; i < 2; i++)
+            {
+                given[i] = trade.sides[i].items.Select(id => Find(roles[i], id)).ToList();
+                roles[i].bag.RemoveAll(given[i].Contains);
+                roles[i].gold = roles[i].gold - trade.sides[i].gold + trade.sides[1 - i].gold;
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                trade.sides[i].got = new List<BagItem>();
+                foreach (BagItem item in given[1 - i])
+                {
+                    BagItem got = AddItem(roles[i], item.tpid, item.cnt);
+                    got.flvl = item.flvl;
+                    trade.sides[i].got.Add(got);
+                }
+            }
+            done = trade;
+            return OK;
+        }
+
+        /// <summary>
+        /// The trade goes (cancelled, or done).
+        /// </summary>
+        public void EndTrade(Trade trade)
+        {
+            foreach (TradeSide side in trade.sides)
+                _trades.Remove(side.cid);
+        }
+    }
+}

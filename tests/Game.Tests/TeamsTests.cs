@@ -1,0 +1,73 @@
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using ServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Teams and trade of two players, as the example scripts host/examples/teams-a.txt and teams-b.txt type them: two
+/// hosts, each in a process of its own, against one server stand-in that holds their roles (of the level that trade
+/// asks for, one item each); each job's test checks the commands of its part in both scripts did what they say.
+/// </summary>
+[Collection("Engine")]
+public class TeamsTests : IClassFixture<TeamsTests.Run>
+{
+    public class Run
+    {
+        public readonly ExampleScript a;
+        public readonly ExampleScript b;
+
+        public Run()
+        {
+            GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
+            try
+            {
+                lock (s.world)
+                {
+                    Prepare(s.world, "tess", "Tess", 1, 1, 2002);
+                    Prepare(s.world, "theo", "Theo", 2, 0, 1101);
+                }
+                // The second enters the world once the first is there (the first's script taps the other by its
+                // instance id).
+                Task<ExampleScript> first = Task.Run(() => new ExampleScript("teams-a.txt", "--server", s.BaseUrl));
+                for (int i = 0; i < 1200 && s.Online("Tess") == null; i++)
+                    Thread.Sleep(50);
+                b = new ExampleScript("teams-b.txt", "--server", s.BaseUrl);
+                a = first.Result;
+            }
+            finally
+            {
+                s.Stop();
+            }
+        }
+
+        /// <summary>
+        /// An account with a role of level 51 in camp 1, whose bag holds one item of tpid alone.
+        /// </summary>
+        static void Prepare(World world, string account, string name, uint carr, uint sex, uint tpid)
+        {
+            Role role;
+            world.Register(account, "secret1");
+            world.CreateRole(world.Login(account, "secret1"), 1, name, carr, sex, 1, out role);
+            role.level = 51;
+            role.bag.Clear();
+            world.AddItem(role, tpid, 1);
+        }
+    }
+
+    readonly Run run;
+
+    public TeamsTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void APlayerInvitedIntoATeamSaysYesBothSeeTheMembersAndItLeaves()
+    {
+        run.a.Passed(0);
+        run.b.Passed(0);
+        run.a.Passed(1);
+        run.b.Passed(1);
+    }
+}
