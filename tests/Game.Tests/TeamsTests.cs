@@ -70,4 +70,11 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.a.Passed(1);
         run.b.Passed(1);
     }
+
+    [Fact]
+    public void TwoPlayersTradeTheirItemsAndACalledOffTradeEndsForBoth()
+    {
+        run.a.Passed(2);
+        run.b.Passed(2);
+    }
 }
