@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using NetSocket.Request;
 using System.Threading.Tasks;
 using ServerStandIn;
 using Xunit;
@@ -76,5 +79,37 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     {
         run.a.Passed(2);
         run.b.Passed(2);
+    }
+
+    /// <summary>
+    /// The team's data as its messages change it: a request to join is kept once a player (its latest), a member that
+    /// joins or leaves is in the list or not, and the player that leaves has no team.
+    /// </summary>
+    [Fact]
+    public void TheTeamKeepsItsRequestsOncePerPlayerAndItsMembersAsTheyComeAndGo()
+    {
+        uint self = PlayerManager.characterInfo.cid;
+        PlayerManager.characterInfo.cid = 7;
+        try
+        {
+            TeamData team = new TeamData();
+            team.on_create_team(3);
+            team.set_teammates(new List<team_teammate> { new team_teammate { cid = 7 } });
+            team.add_req(new s2c_join_team_req { ply = new team_teammate { cid = 9, level = 1 } });
+            team.add_req(new s2c_join_team_req { ply = new team_teammate { cid = 9, level = 2, name = "Ivo" } });
+            Assert.Equal("Ivo", team.get_team_join_reqs().Single().name);
+            team.add_teammate(new s2c_player_join_team { ply = new team_teammate { cid = 9 } });
+            team.add_teammate(new s2c_player_join_team { ply = new team_teammate { cid = 11 } });
+            team.remove_teammate(new s2c_leave_team { cid = 9 });
+            Assert.Equal(new uint[] { 7, 11 }, team.teamdata.Select(t => t.cid));
+            Assert.True(team.isLeader);
+            team.remove_teammate(new s2c_leave_team { cid = 7 });
+            Assert.False(team.selfHasTeam);
+            Assert.Empty(team.teamdata);
+        }
+        finally
+        {
+            PlayerManager.characterInfo.cid = self;
+        }
     }
 }
