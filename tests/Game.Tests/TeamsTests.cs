@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using NetSocket.Request;
+using System.Threading.Tasks;
+using ServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Teams and trade of two players, as the example scripts host/examples/teams-a.txt and teams-b.txt type them: two
+/// hosts, each in a process of its own, against one server stand-in that holds their roles (of the level that trade
+/// asks for, one item each); each job's test checks the commands of its part in both scripts did what they say.
+/// </summary>
+[Collection("Engine")]
+public class TeamsTests : IClassFixture<TeamsTests.Run>
+{
+    public class Run
+    {
+        public readonly ExampleScript a;
+        public readonly ExampleScript b;
+
+        public Run()
+        {
+            GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
+            try
+            {
+                lock (s.world)
+                {
+                    Prepare(s.world, "tess", "Tess", 1, 1, 2002);
+                    Prepare(s.world, "theo", "Theo", 2, 0, 1101);
+                }
+                // The second enters the world once the first is there (the first's script taps the other by its
+                // instance id).
+                Task<ExampleScript> first = Task.Run(() => new ExampleScript("teams-a.txt", "--server", s.BaseUrl));
+                for (int i = 0; i < 1200 && s.Online("Tess") == null; i++)
+                    Thread.Sleep(50);
+                b = new ExampleScript("teams-b.txt", "--server", s.BaseUrl);
+                a = first.Result;
+            }
+            finally
+            {
+                s.Stop();
+            }
+        }
+
+        /// <summary>
+        /// An account with a role of level 51 in camp 1, whose bag holds one item of tpid alone.
+        /// </summary>
+        static void Prepare(World world, string account, string name, uint carr, uint sex, uint tpid)
+        {
+            Role role;
+            world.Register(account, "secret1");
+            world.CreateRole(world.Login(account, "secret1"), 1, name, carr, sex, 1, out role);
+            role.level = 51;
+            role.bag.Clear();
+            world.AddItem(role, tpid, 1);
+        }
+    }
+
+    readonly Run run;
+
+    public TeamsTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void APlayerInvitedIntoATeamSaysYesBothSeeTheMembersAndItLeaves()
+    {
+        run.a.Passed(0);
+        run.b.Passed(0);
+        run.a.Passed(1);
+        run.b.Passed(1);
+    }
+
+    [Fact]
+    public void TwoPlayersTradeTheirItemsAndACalledOffTradeEndsForBoth()
+    {
+        run.a.Passed(2);
+        run.b.Passed(2);
+    }
+
+    /// <summary>
+    /// The team's data as its messages change it: a request to join is kept once a player (its latest), a member that
+    /// joins or leaves is in the list or not, and the player that leaves has no team.
+    /// </summary>
+    [Fact]
+    public void TheTeamKeepsItsRequestsOncePerPlayerAndItsMembersAsTheyComeAndGo()
+    {
+        uint self = PlayerManager.characterInfo.cid;
+        PlayerManager.characterInfo.cid = 7;
+        try
+        {
+            TeamData team = new TeamData();
+            team.on_create_team(3);
+            team.set_teammates(new List<team_teammate> { new team_teammate { cid = 7 } });
+            team.add_req(new s2c_join_team_req { ply = new team_teammate { cid = 9, level = 1 } });
+            team.add_req(new s2c_join_team_req { ply = new team_teammate { cid = 9, level = 2, name = "Ivo" } });
+            Assert.Equal("Ivo", team.get_team_join_reqs().Single().name);
+            team.add_teammate(new s2c_player_join_team { ply = new team_teammate { cid = 9 } });
+            team.add_teammate(new s2c_player_join_team { ply = new team_teammate { cid = 11 } });
+            team.remove_teammate(new s2c_leave_team { cid = 9 });
+            Assert.Equal(new uint[] { 7, 11 }, team.teamdata.Select(t => t.cid));
+            Assert.True(team.isLeader);
+            team.remove_teammate(new s2c_leave_team { cid = 7 });
+            Assert.False(team.selfHasTeam);
+            Assert.Empty(team.teamdata);
+        }
+        finally
+        {
+            PlayerManager.characterInfo.cid = self;
+        }
+    }
+}
