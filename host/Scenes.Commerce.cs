@@ -12,6 +12,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Lottery", LotteryScreen);
             EngineHost.RegisterPrefab("Pad_GiftPad", GiftScreen);
             EngineHost.RegisterPrefab("FirstRecharge", FirstRechargeScreen);
+            EngineHost.RegisterPrefab("Pad_PlayerShop", PlayerShopScreen);
         }
 
         /// <summary>
@@ -178,6 +179,89 @@ namespace Host
         }
 
         /// <summary>
+        /// A button of a list row's template whose click calls the screen's handler with the row (named after its
+        /// stack's id once filled).
+        /// </summary>
+        static void RowButton(GameObject row, string name, MonoBehaviour screen, string handler)
+        {
+            EventDelegate click = new EventDelegate(screen, handler);
+            click.parameters = new[] { new EventDelegate.Parameter { obj = row } };
+            GameObject button = Child(row, name);
+            button.AddComponent<UIButton>().onClick.Add(click);
+            Child(button, "bg");
+            Label(button, "Label");
+        }
+
+        /// <summary>
+        /// The player shop's prefab: its three tabs (the market, my shop, the log: BtnShop.. in group 207); the market's
+        /// page of rows (the row template: the stack's cell, its name, unit price and total with their money icons, its
+        /// buy button) under its scroll view, and its price sort; my shop's page (its own stacks' rows: name, price,
+        /// the take-down button and the cell at 7; the income, its fetch button, and the button to the sale page), and
+        /// the sale page (the bag's cells and their filter tabs in group 202, the stack chosen, its count and unit
+        /// price, the sale button).
+        /// </summary>
+        static void PlayerShopScreen(GameObject prefab)
+        {
+            PlayerShopPanel shop = prefab.GetComponent<PlayerShopPanel>();
+            GameObject tabs = Child(prefab, "Tabs");
+            string[] tabNames = { "BtnShop", "BtnMyShop", "BtnLog" };
+            UIToggle[] toggles = new UIToggle[3];
+            for (int i = 0; i < 3; i++)
+                toggles[i] = Toggle(tabs, tabNames[i], 207, false, shop.SwitchToggle);
+            foreach (UIToggle t in new[] { shop.toggleShop, shop.toggleMyShop, shop.toggleLog })
+                UnityEngine.Object.DestroyImmediate(t.gameObject);
+            shop.toggleShop = toggles[0];
+            shop.toggleMyShop = toggles[1];
+            shop.toggleLog = toggles[2];
+
+            shop.SaleListScrollView.transform.parent = shop.PanelShop.transform;
+            shop.tfSaleListFather.parent = shop.SaleListScrollView.transform;
+            Button(shop.PanelShop, "btn_price", shop.OnClickUpOdr);
+            GameObject sale = shop.goSale;
+            UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), sale.transform);
+            Label(sale, "name");
+            Child(Label(sale, "price").gameObject, "icon").AddComponent<UISprite>();
+            Child(Label(sale, "total").gameObject, "icon").AddComponent<UISprite>();
+            RowButton(sale, "btn_buy", shop, "OnClickBuyAucItm");
+            sale.SetActive(false);
+
+            GameObject mine = Child(shop.PanelMyShop, "MyGoods");
+            GameObject salePage = Child(shop.PanelMyShop, "Sale");
+            shop.tfMyGoodsListFather.parent = mine.transform;
+            shop.labInCome.transform.parent = mine.transform;
+            shop.Effect.transform.parent = mine.transform;
+            Button(mine, "btn_fetch", shop.OnClickFetchAucMoney);
+            Button(mine, "btn_sell", shop.OnCLickShowMySaleOperate);
+            GameObject goods = shop.goMyGoods;
+            Label(goods, "name");
+            Label(goods, "price");
+            RowButton(goods, "btn_remove", shop, "OnClickRmvAucItm");
+            RowButton(goods, "btn_peddle", shop, "OnClickPeddleItem");
+            Child(goods, "mark");
+            Child(goods, "bg");
+            RowButton(goods, "btn_readd", shop, "OnClickBtnUpAueItm");
+            UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), goods.transform);
+            Child(goods, "expired");
+            Child(goods, "tip");
+            goods.SetActive(false);
+
+            foreach (string name in new[] { "BtnAll", "BtnEquipment", "BtnMaterial", "BtnGoods" })
+                Toggle(salePage, name, 202, false, shop.SwitchToggleShowItemByType);
+            shop.tfBagTtems.parent = salePage.transform;
+            shop.guiSaleItem = BagCell(shop.guiSaleItem);
+            foreach (Component part in new Component[] { shop.guiSaleItem, shop.labSaleName, shop.labCurrentSalePrice, shop.labHighSalePrice, shop.labSaleAllPrice, shop.labSaleRemark, shop.clearBtn.transform })
+                part.transform.parent = salePage.transform;
+            UnityEngine.Object.DestroyImmediate(shop.inputSaleNum.gameObject);
+            UnityEngine.Object.DestroyImmediate(shop.inputSalePrice.gameObject);
+            shop.inputSaleNum = Input(salePage, "inputSaleNum");
+            shop.inputSaleNum.onChange.Add(new EventDelegate(shop.OnSaleNumChange));
+            shop.inputSalePrice = Input(salePage, "inputSalePrice");
+            shop.inputSalePrice.onChange.Add(new EventDelegate(shop.OnSalePriceChange));
+            Button(salePage, "btn_sale", shop.OnClickBtnSale);
+            Button(salePage, "btn_back", shop.OnClickShowMySaleList);
+        }
+
+        /// <summary>
         /// The tips' panel's parts that the shop uses: the buy tip (UIToolTipShop: its item's cell of the bag's cell
         /// prefab, its count buttons and its buy button) and the pop tip's three rows of notices and money gains.
         /// </summary>
@@ -190,6 +274,9 @@ namespace Host
             Button(tip.gameObject, "btn_max", tip.OnClickAddMax);
             Button(tip.gameObject, "btn_minus", tip.OnClickMinus);
             Button(tip.gameObject, "btn_buy", tip.OnClickBuy);
+            UIToolMarketBuy marketBuy = tips.ToolTipMarketBuy;
+            marketBuy.gbi = BagCell(marketBuy.gbi);
+            Button(marketBuy.gameObject, "btn_buy", marketBuy.OnClickBuy);
             UIToolPopTip pop = tips.ToolPopTip;
             pop.bg = Objects(pop.gameObject, "bg", 3);
             pop.expAdd = Objects(pop.gameObject, "expAdd", 3);

@@ -523,6 +523,9 @@ public partial class MsgManager : MonoBehaviour
             else
             {
                 GameDataManager.mailData.got_newPtMail(msg);
+                // A player-shop sale's notice: the income and the seller's list.
+                if (msg.mail.title.Contains("/sellitm"))
+                    GUIManager.PlayerShopPanel.RemoveFromMyGoodsList(msg);
             }
 
             // 检查是否需要弹邮件图标

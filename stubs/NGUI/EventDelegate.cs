@@ -2,6 +2,7 @@
 // a toggle's onChange, a tween's onFinished), run by Execute; a oneShot one is removed once run.
 // As in the kit, a callback of a behaviour's method is kept as its target and method name, so that a copy of the
 // widget (Instantiate) calls the same method (on the copy of the target, when the target was copied with it).
+// A method of one argument takes the object of its parameter (set in the inspector), e.g. a list row of the button.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,11 +13,32 @@ public class EventDelegate
 
     [SerializeField] MonoBehaviour mTarget;
     [SerializeField] string mMethodName;
+    [SerializeField] Parameter[] mParameters;
     Callback mCallback;
 
     public bool oneShot;
 
+    /// <summary>An argument of the method, set in the inspector.</summary>
+    [System.Serializable]
+    public class Parameter
+    {
+        public Object obj;
+    }
+
     public EventDelegate() { }
+
+    /// <summary>The target's method of that name, called with the parameters' objects.</summary>
+    public EventDelegate(MonoBehaviour target, string methodName)
+    {
+        mTarget = target;
+        mMethodName = methodName;
+    }
+
+    public Parameter[] parameters
+    {
+        get { return mParameters ?? (mParameters = new Parameter[0]); }
+        set { mParameters = value; }
+    }
 
     public EventDelegate(Callback call)
     {
@@ -27,6 +49,11 @@ public class EventDelegate
 
     public bool Execute()
     {
+        if (mCallback == null && mTarget != null && parameters.Length > 0)
+        {
+            mTarget.GetType().GetMethod(mMethodName, new[] { parameters[0].obj.GetType() }).Invoke(mTarget, new object[] { parameters[0].obj });
+            return true;
+        }
         if (mCallback == null && mTarget != null && !string.IsNullOrEmpty(mMethodName))
             mCallback = (Callback)System.Delegate.CreateDelegate(typeof(Callback), mTarget, mMethodName);
         if (mCallback == null) return false;

@@ -1,6 +1,7 @@
 // Stands in for the game's server: the commerce requests (the shop, the player shop, the lottery, the gift bag, the
 // awards), answered from the role's state and the shipped tables.
 using System.Collections.Generic;
+using System.Linq;
 using Cross;
 using NetSocket.Request;
 
@@ -47,6 +48,28 @@ namespace ServerStandIn
                 case c2s_get_vip m:
                     // The role's VIP level (no award of it is taken here).
                     Send(new s2c_get_vip_res { vip = (int)_world.Vip(_role) });
+                    break;
+                case c2s_ply_msg m when m.tp == 39 && m.subtp == 1:
+                    // The player shop's suggested price of the item to put up.
+                    Send(new s2c_ply_msg { tp = 39, subtp = 1, tpid = (uint)m.tpid, limit_price = _world.SuggestedPrice((uint)m.tpid) });
+                    break;
+                case c2s_get_ply_auc_list m:
+                    OnMarketList(m);
+                    break;
+                case c2s_add_auc_itm m:
+                    OnPutUp(m);
+                    break;
+                case c2s_rmv_auc_itm m:
+                    if (_world.TakeDown(_role, m.itmid))
+                        Send(new s2c_rmv_auc_itm_res { itmid = m.itmid });
+                    else
+                        Error(World.ERR_REFUSED);
+                    break;
+                case c2s_buy_auc_itm m:
+                    OnBuyListing(m);
+                    break;
+                case c2s_fetch_auc_money m:
+                    Send(new s2c_fetch_auc_money_res { yb_add = (int)_world.FetchIncome(_role) });
                     break;
                 default:
                     handled = false;
@@ -162,6 +185,74 @@ namespace ServerStandIn
             s2c_item_change change = new s2c_item_change();
             change.add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo()));
             Send(change);
+        }
+
+        /// <summary>
+        /// The player shop's list: a role's own stacks (cid: auctp 0, with its income and slots), or else the page of
+        /// all stacks up from row (auctp -1, as its reader takes it), of the items asked for (tpids) when given.
+        /// </summary>
+        void OnMarketList(c2s_get_ply_auc_list m)
+        {
+            const int page = 5;
+            s2c_get_ply_auc_list_res res = new s2c_get_ply_auc_list_res();
+            if (m.cid > 0)
+            {
+                Role owner = _world.RoleOf((uint)m.cid);
+                res.cid = (uint)m.cid;
+                res.maxi = _world.MarketSlots();
+                res.yb = owner == null ? 0 : _world.MarketIncome(owner);
+                res.itms = _world.market.FindAll(l => l.seller == owner).ConvertAll(Listed);
+            }
+            else
+            {
+                res.auctp = -1;
+                List<World.Listing> found = _world.market.FindAll(l => m.tpids == null || m.tpids.Contains(l.item.tpid));
+                res.itms = found.Skip(System.Math.Max(m.row, 0)).Take(page).Select(Listed).ToList();
+            }
+            Send(res);
+        }
+
+        /// <summary>A stack up in the player shop as the client reads it.</summary>
+        auc_itm Listed(World.Listing l)
+        {
+            return new auc_itm { cid = l.seller.cid, itmid = l.item.id, itm = (EquipInfo)Info(l.item, new EquipInfo()), yb = l.yb, tm = l.tm };
+        }
+
+        /// <summary>
+        /// A bag's stack put up for its ingots (a stack listed again, readd, stays as it is): the listing as its answer.
+        /// </summary>
+        void OnPutUp(c2s_add_auc_itm m)
+        {
+            World.Listing listing = m.readd ? null : _world.PutUp(_role, m.itmid, m.yb);
+            if (listing == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            s2c_add_auc_itm_res res = new s2c_add_auc_itm_res { cid = _role.cid, itmid = m.itmid, yb = listing.yb, tm = listing.tm };
+            Send(res);
+        }
+
+        /// <summary>
+        /// Another's stack bought: the ingots paid in the answer; the seller gets the sale's mail ("/sellitm TPID:yb,
+        /// TOTAL:cont,0:cnt,COUNT:id,ID", as its shop and mail screens read it), at once when online.
+        /// </summary>
+        void OnBuyListing(c2s_buy_auc_itm m)
+        {
+            World.Listing listing = _world.BuyListing(_role, m.cid, m.itmid);
+            if (listing == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_buy_auc_itm_res { itmid = m.itmid, yb_cost = (uint)listing.yb });
+            List<Mail> mails = _world.Mails(listing.seller);
+            Mail mail = new Mail { id = mails.Count == 0 ? 1 : mails.Max(x => x.id) + 1, tm = World.Now() };
+            mail.conf = new Settings.MailConf { title = "/sellitm " + listing.item.tpid + ":yb," + listing.yb + ":cont,0:cnt," + listing.item.cnt + ":id," + listing.item.id, msg = string.Empty };
+            mails.Add(mail);
+            GameSession seller = _server.Online(listing.seller.cid);
+            if (seller != null)
+                seller.Post(new s2c_got_new_mail { mail = new mails { id = mail.id, tm = mail.tm, title = mail.conf.title } });
         }
     }
 }

@@ -160,11 +160,113 @@ namespace ServerStandIn
             if (item == null || role.bag.Count >= settings.bagSize)
                 return false;
             store.Remove(item);
+            PutInBag(role, item);
+            return true;
+        }
+
+        /// <summary>
+        /// A stack (with its id) into the bag's first free slot.
+        /// </summary>
+        void PutInBag(Role role, BagItem item)
+        {
             item.index = 0;
             while (role.bag.Any(i => i.index == item.index))
                 item.index++;
             role.bag.Add(item);
+            role.nextItemId = Math.Max(role.nextItemId, item.id + 1);
+        }
+
+        /// <summary>A stack put up in the player shop: whose, its price in ingots, when.</summary>
+        public class Listing
+        {
+            public Role seller;
+            public BagItem item;
+            public int yb;
+            public uint tm;
+        }
+
+        /// <summary>The stacks a role may have up in the player shop at once (general's auc row 0, init_space).</summary>
+        public uint MarketSlots()
+        {
+            using (JsonDocument doc = ReadTable("general"))
+                return Number(doc.RootElement.GetProperty("auc").GetProperty("0"), "init_space", 0);
+        }
+
+        /// <summary>The stacks up in the player shop, oldest first.</summary>
+        public readonly List<Listing> market = new List<Listing>();
+        readonly Dictionary<Role, uint> _marketIncome = new Dictionary<Role, uint>();
+
+        /// <summary>The ingots that the role's sold stacks earned and it has not fetched.</summary>
+        public uint MarketIncome(Role role)
+        {
+            return _marketIncome.GetValueOrDefault(role);
+        }
+
+        /// <summary>
+        /// The item's price that the player shop suggests (the items table's limit_price: the stand-in keeps no trade
+        /// history to average).
+        /// </summary>
+        public uint SuggestedPrice(uint tpid)
+        {
+            ItemConf conf = Item(tpid);
+            return conf == null ? 0 : conf.limit_price;
+        }
+
+        /// <summary>
+        /// Puts the bag's stack up for yb ingots: it leaves the bag. The listing, or null (not in the bag, bound, no price,
+        /// the role's slots full).
+        /// </summary>
+        public Listing PutUp(Role role, uint id, int yb)
+        {
+            BagItem item = Find(role, id);
+            if (item == null || item.bnd || yb <= 0 || market.Count(l => l.seller == role) >= MarketSlots())
+                return null;
+            role.bag.Remove(item);
+            Listing listing = new Listing { seller = role, item = item, yb = yb, tm = Now() };
+            market.Add(listing);
+            return listing;
+        }
+
+        /// <summary>
+        /// Takes the role's own stack down: back into the bag. False when it has no such stack up or the bag is full.
+        /// </summary>
+        public bool TakeDown(Role role, uint id)
+        {
+            Listing listing = market.FirstOrDefault(l => l.seller == role && l.item.id == id);
+            if (listing == null || role.bag.Count >= settings.bagSize)
+                return false;
+            market.Remove(listing);
+            PutInBag(role, listing.item);
             return true;
+        }
+
+        /// <summary>
+        /// The buyer buys the seller's (cid) stack: its ingots go to the seller's income, the stack (with its id where
+        /// the buyer's bag has none such, else a new one) to the buyer's bag. The listing, or null (no such stack, the
+        /// buyer's own, too few ingots, a full bag).
+        /// </summary>
+        public Listing BuyListing(Role buyer, uint cid, uint id)
+        {
+            Listing listing = market.FirstOrDefault(l => l.seller.cid == cid && l.item.id == id);
+            if (listing == null || listing.seller == buyer || buyer.yb < listing.yb || buyer.bag.Count >= settings.bagSize)
+                return null;
+            market.Remove(listing);
+            buyer.yb -= (uint)listing.yb;
+            _marketIncome[listing.seller] = MarketIncome(listing.seller) + (uint)listing.yb;
+            BagItem item = new BagItem { id = Find(buyer, id) == null ? id : buyer.nextItemId, tpid = listing.item.tpid, cnt = listing.item.cnt };
+            PutInBag(buyer, item);
+            return listing;
+        }
+
+        /// <summary>
+        /// The role's player-shop income into its ingots; the ingots fetched.
+        /// </summary>
+        public uint FetchIncome(Role role)
+        {
+            uint income = MarketIncome(role);
+            role.yb += income;
+            _marketIncome.Remove(role);
+            return income;
         }
 
         readonly Dictionary<Role, List<DateTime>> _signedDays = new Dictionary<Role, List<DateTime>>();

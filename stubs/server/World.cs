@@ -142,6 +142,8 @@ namespace ServerStandIn
         public bool equip;
         public uint pos;
         public uint sellprice;
+        /// <summary>The player shop's suggested price of one.</summary>
+        public uint limit_price;
     }
 
     public partial class World
@@ -186,6 +188,7 @@ namespace ServerStandIn
                         conf.equip = part == "equip";
                         conf.sellprice = Number(p.Value, "sellprice", 0);
                         conf.pos = Number(p.Value, "pos", 0);
+                        conf.limit_price = Number(p.Value, "limit_price", 0);
                         _items[uint.Parse(p.Name)] = conf;
                     }
                 }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading.Tasks;
 using ServerStandIn;
 using Xunit;
 
@@ -87,3 +88,97 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         Assert.DoesNotContain("payment paid", run.log);
     }
 }
+
+/// <summary>
+/// The player shop of two players, as the example scripts host/examples/market-a.txt (the seller) and market-b.txt (the
+/// buyer) type them: two hosts, each in a process of its own, against one server stand-in.
+/// </summary>
+[Collection("Engine")]
+public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
+{
+    public class Run
+    {
+        public readonly ExampleScript seller;
+        public readonly ExampleScript buyer;
+        /// <summary>The roles' ingots at the end.</summary>
+        public readonly uint sellerYb, buyerYb;
+
+        public Run()
+        {
+            GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
+            try
+            {
+                Task<ExampleScript> first = Task.Run(() => new ExampleScript("market-a.txt", "--server", s.BaseUrl));
+                buyer = new ExampleScript("market-b.txt", "--server", s.BaseUrl);
+                seller = first.Result;
+                lock (s.world)
+                {
+                    sellerYb = s.world.RoleNamed(1, "Sella").yb;
+                    buyerYb = s.world.RoleNamed(1, "Byron").yb;
+                }
+            }
+            finally
+            {
+                s.Stop();
+            }
+        }
+    }
+
+    readonly Run run;
+
+    public PlayerShopTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void APartOfAStackPutUpIsBoughtByTheOtherAndItsIngotsFetched()
+    {
+        run.seller.Passed(0);
+        run.buyer.Passed(0);
+        run.seller.Passed(1);
+        run.buyer.Passed(1);
+        Assert.Equal(25u + 20, run.sellerYb);
+        Assert.Equal(25u - 20, run.buyerYb);
+    }
+
+    [Fact]
+    public void AStackTakenDownReturnsToTheBag()
+    {
+        run.seller.Passed(2);
+    }
+
+    /// <summary>
+    /// The stand-in's market rules: a bound stack is not put up; a role does not buy its own stack, nor one it lacks the
+    /// ingots for (the stack stays up); a stack is taken down by its seller alone; the income is fetched once.
+    /// </summary>
+    [Fact]
+    public void TheMarketRefusesBoundOwnAndUnaffordableStacksAndPaysOnce()
+    {
+        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
+        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+        World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+        Role seller, buyer;
+        world.Register("alice", "secret1");
+        world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out seller);
+        world.Register("bob", "secret1");
+        world.CreateRole(world.Login("bob", "secret1"), 1, "Beta", 1, 0, 0, out buyer);
+        ServerStandIn.BagItem potion = seller.bag[0];
+        potion.bnd = true;
+        Assert.Null(world.PutUp(seller, potion.id, 5));
+        potion.bnd = false;
+        Assert.NotNull(world.PutUp(seller, potion.id, 30));
+        Assert.DoesNotContain(potion, seller.bag);
+        Assert.Null(world.BuyListing(seller, seller.cid, potion.id));
+        Assert.Null(world.BuyListing(buyer, seller.cid, potion.id));
+        Assert.False(world.TakeDown(buyer, potion.id));
+        buyer.yb = 30;
+        Assert.NotNull(world.BuyListing(buyer, seller.cid, potion.id));
+        Assert.Equal(0u, buyer.yb);
+        Assert.Contains(buyer.bag, i => i.tpid == potion.tpid && i.cnt == potion.cnt);
+        Assert.Equal(30u, world.FetchIncome(seller));
+        Assert.Equal(0u, world.FetchIncome(seller));
+        Assert.Equal(25u + 30, seller.yb);
+    }
+}
+

@@ -88,8 +88,18 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
-                        return this;
+            auctp = buff.read_uint(4);
+            itmid = buff.read_uint(32);
+            if (buff.read_bool())
+                gld = (int)buff.read_uint(32);
+            if (buff.read_bool())
+                yb = (int)buff.read_uint(32);
+            if (buff.read_bool())
+                yb_bid = (int)buff.read_uint(20);
+            if (buff.read_bool())
+                gld_bid = (int)buff.read_uint(24);
+            readd = buff.read_bool();
+            return this;
         } 
        
     }

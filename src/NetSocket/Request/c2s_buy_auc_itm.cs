@@ -48,8 +48,10 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
-                        return this;
+            cid = buff.read_uint(24);
+            auctp = buff.read_uint(4);
+            itmid = buff.read_uint(32);
+            return this;
         } 
        
     }

@@ -178,8 +178,18 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
-                        return this;
+            auctp = buff.read_uint(4);
+            if (buff.read_bool())
+                cid = (int)buff.read_uint(24);
+            if (buff.read_bool())
+                row = (int)buff.read_uint(32);
+            if (buff.read_bool())
+            {
+                tpids = new List<UInt32>();
+                for (uint n = buff.read_uint(32); n > 0; n--)
+                    tpids.Add(buff.read_uint(16));
+            }
+            return this;
         } 
        
     }

@@ -1320,6 +1320,12 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 28)
 					subtp = buff.read_uint(4);
+				else if (tp == 39)
+				{
+					subtp = buff.read_uint(4);
+					tpid = (int)buff.read_uint(16);
+					limit_price = (int)buff.read_uint(16);
+				}
 				else if (tp == 48)
 					subtp = buff.read_uint(2);
 				else if (tp == 79)

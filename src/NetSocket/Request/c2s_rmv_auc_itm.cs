@@ -45,8 +45,9 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
-                        return this;
+            auctp = buff.read_uint(4);
+            itmid = buff.read_uint(32);
+            return this;
         } 
        
     }

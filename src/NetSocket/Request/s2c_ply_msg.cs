@@ -357,6 +357,12 @@ namespace NetSocket.Request
                 // Subtp 7 (the goods' daily counts) with no list: no goods of a daily limit.
                 ba.write_uint(subtp, 4);
             }
+            else if (tp == 39)
+            {
+                ba.write_uint(subtp, 4);
+                ba.write_uint(tpid, 16);
+                ba.write_uint(limit_price, 16);
+            }
             else if (tp == 48)
             {
                 ba.write_bool(true);
