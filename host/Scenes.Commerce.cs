@@ -13,6 +13,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_GiftPad", GiftScreen);
             EngineHost.RegisterPrefab("FirstRecharge", FirstRechargeScreen);
             EngineHost.RegisterPrefab("Pad_PlayerShop", PlayerShopScreen);
+            EngineHost.RegisterPrefab("Pad_ActiveConvert", ExchangeScreen);
         }
 
         /// <summary>
@@ -166,6 +167,7 @@ namespace Host
             UnityEngine.Object.DestroyImmediate(gift.ActivationCode.gameObject);
             gift.ActivationCode = Input(gift.ActiveItemPage, "ActivationCode");
             Button(gift.ActiveItemPage, "btn_exchange", gift.onExBtnClk);
+            Button(prefab, "btn_activeShop", gift.ShowActiveShop);
         }
 
         /// <summary>
@@ -262,6 +264,26 @@ namespace Host
         }
 
         /// <summary>
+        /// The exchange's prefab (the gift bag's activity exchange): its grid of goods, the goods row's template (its
+        /// item's cell, name, the points held and needed, each under its caption, and the exchange button of each of
+        /// its two pages) and its close button.
+        /// </summary>
+        static void ExchangeScreen(GameObject prefab)
+        {
+            Pad_ActiveConvert exchange = prefab.GetComponent<Pad_ActiveConvert>();
+            exchange.itemParent.gameObject.AddComponent<UIGrid>();
+            CloakChildShop row = exchange.ItemPrefab.AddComponent<CloakChildShop>();
+            row.NeedLevel = Label(Label(exchange.ItemPrefab, "NeedCaption").gameObject, "NeedLevel");
+            row.ItemNum = Label(Label(exchange.ItemPrefab, "HeldCaption").gameObject, "ItemNum");
+            Wire(row);
+            row.guibagitem = BagCell(row.guibagitem);
+            foreach (GameObject page in new[] { row.Cloakpage, row.Lottypage })
+                Label(Button(page, "exchangeBtn", row.onMouseClkBuy).gameObject, "Label");
+            exchange.ItemPrefab.SetActive(false);
+            Button(prefab, "btn_close", exchange.Close);
+        }
+
+        /// <summary>
         /// The tips' panel's parts that the shop uses: the buy tip (UIToolTipShop: its item's cell of the bag's cell
         /// prefab, its count buttons and its buy button) and the pop tip's three rows of notices and money gains.
         /// </summary>
@@ -274,6 +296,10 @@ namespace Host
             Button(tip.gameObject, "btn_max", tip.OnClickAddMax);
             Button(tip.gameObject, "btn_minus", tip.OnClickMinus);
             Button(tip.gameObject, "btn_buy", tip.OnClickBuy);
+            Cloakexchange exchange = tips.ToolExchangePane;
+            exchange.guibagitem = BagCell(exchange.guibagitem);
+            Button(exchange.gameObject, "btn_exchange", exchange.ExchangeItem);
+            exchange.gameObject.SetActive(false);
             UIToolMarketBuy marketBuy = tips.ToolTipMarketBuy;
             marketBuy.gbi = BagCell(marketBuy.gbi);
             Button(marketBuy.gameObject, "btn_buy", marketBuy.OnClickBuy);

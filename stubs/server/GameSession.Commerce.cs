@@ -95,8 +95,10 @@ namespace ServerStandIn
             res.res = World.OK;
             if (m.mktp == World.MKTP_YB)
                 res.yb = (int)cost;
-            else
+            else if (m.mktp == World.MKTP_BNDYB)
                 res.bndyb = (int)cost;
+            else
+                res.dmispt = (uint)cost;
             res.itms = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
             Send(res);
         }

@@ -13,9 +13,12 @@ namespace ServerStandIn
         public const uint MKTP_YB = 1;
         /// <summary>The bound-ingot shop's "bndsell" list, paid in bound ingots.</summary>
         public const uint MKTP_BNDYB = 7;
+        /// <summary>The gift bag's exchange (general's dmispt_itm), paid in activity points; its goods come bound.</summary>
+        public const uint MKTP_DMIS = 6;
 
         Dictionary<uint, uint> _ybPrices;
         Dictionary<uint, uint> _bndybPrices;
+        Dictionary<uint, uint> _dmisPrices;
 
         /// <summary>
         /// What one of the item costs in the shop of that market type, from the market table (a "sell" row takes the
@@ -27,6 +30,7 @@ namespace ServerStandIn
             {
                 _ybPrices = new Dictionary<uint, uint>();
                 _bndybPrices = new Dictionary<uint, uint>();
+                _dmisPrices = new Dictionary<uint, uint>();
                 Dictionary<uint, uint> itemYb = new Dictionary<uint, uint>();
                 using (JsonDocument doc = ReadTable("items"))
                 {
@@ -47,8 +51,15 @@ namespace ServerStandIn
                         foreach (JsonProperty p in rows.EnumerateObject())
                             _bndybPrices[Number(p.Value, "item_id", 0)] = Number(p.Value, "bndyb", 0);
                 }
+                using (JsonDocument doc = ReadTable("general"))
+                {
+                    JsonElement rows;
+                    if (doc.RootElement.TryGetProperty("dmispt_itm", out rows))
+                        foreach (JsonElement p in rows[0].GetProperty("dmispt_itm_conf").EnumerateArray())
+                            _dmisPrices[Number(p, "itmid", 0)] = Number(p, "dmispt", 0);
+                }
             }
-            Dictionary<uint, uint> prices = mktp == MKTP_YB ? _ybPrices : mktp == MKTP_BNDYB ? _bndybPrices : null;
+            Dictionary<uint, uint> prices = mktp == MKTP_YB ? _ybPrices : mktp == MKTP_BNDYB ? _bndybPrices : mktp == MKTP_DMIS ? _dmisPrices : null;
             return prices == null ? 0 : prices.GetValueOrDefault(tpid);
         }
 
@@ -60,15 +71,20 @@ namespace ServerStandIn
         {
             item = null;
             long cost = (long)ShopPrice(mktp, tpid) * cnt;
-            if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : role.bndyb))
+            if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : mktp == MKTP_BNDYB ? role.bndyb : role.dmispt))
                 return ERR_REFUSED;
             item = AddItem(role, tpid, cnt);
             if (item == null)
                 return ERR_BAG_FULL;
             if (mktp == MKTP_YB)
                 role.yb -= (uint)cost;
-            else
+            else if (mktp == MKTP_BNDYB)
                 role.bndyb -= (uint)cost;
+            else
+            {
+                role.dmispt -= (uint)cost;
+                item.bnd = true;
+            }
             return cost;
         }
 

@@ -59,6 +59,8 @@ namespace ServerStandIn
             public uint gold;
             public uint yb;
             public uint bndyb;
+            /// <summary>Activity points (spent in the gift bag's exchange).</summary>
+            public uint dmispt;
             public uint hp;
             public uint mp;
             public uint speed;
@@ -125,6 +127,7 @@ namespace ServerStandIn
         public uint gold;
         public uint yb;
         public uint bndyb;
+        public uint dmispt;
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();
@@ -366,6 +369,7 @@ namespace ServerStandIn
             role.gold = n.gold;
             role.yb = n.yb;
             role.bndyb = n.bndyb;
+            role.dmispt = n.dmispt;
             role.crtm = Now();
             foreach (Settings.Stack s in n.items)
                 AddItem(role, s.tpid, s.cnt);

@@ -75,6 +75,12 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheGiftBagsExchangeSpendsActivityPointsOnceAndRefusesTooFew()
+    {
+        run.Passed(6);
+    }
+
+    [Fact]
     public void TheFirstRechargeGiftIsNotClaimableUnpaidAndLeadsToTheRechargePage()
     {
         run.Passed(4);
