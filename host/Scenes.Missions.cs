@@ -9,6 +9,7 @@ namespace Host
         {
             EngineHost.RegisterPrefab("Pad_Npc", NpcScreen);
             EngineHost.RegisterPrefab("TaskPanel", TaskScreen);
+            EngineHost.RegisterPrefab("Pad_CopyMap", DungeonScreen);
         }
 
         /// <summary>
@@ -41,6 +42,55 @@ namespace Host
             Button(npc.Type1, "btn_ok", npc.OnClickOk);
             Button(npc.Type2, "btn_ok", npc.OnClickOk);
             Button(prefab, "btn_close", npc.OnClickClose);
+        }
+
+        /// <summary>
+        /// The dungeons screen: its kind tabs (the tower, solo and team dungeons: Nine, Person, Teamp in group 310,
+        /// each with its caption idle and chosen), the destiny button, the strip of nine dungeon cards (each a panel
+        /// named by its index, whose click opens it), the difficulty card's template, the background's frames and the
+        /// challenge button.
+        /// </summary>
+        static void DungeonScreen(GameObject prefab)
+        {
+            Pad_CopyMap copy = prefab.GetComponent<Pad_CopyMap>();
+            copy.teamToggle.name = "Teamp";
+            foreach (UIToggle tab in new[] { copy.Nine, copy.Person, copy.teamToggle })
+            {
+                tab.group = 310;
+                tab.onChange.Add(new EventDelegate(copy.LeftOptionValueChanged));
+                Label(tab.gameObject, "Label").transform.SetSiblingIndex(0);
+                GameObject chosen = Child(tab.gameObject, "chosen");
+                chosen.transform.SetSiblingIndex(1);
+                Label(chosen, "Label");
+            }
+            Label(copy.Destiny.gameObject, "Label").transform.SetSiblingIndex(0);
+            copy.Destiny.onClick.Add(new EventDelegate(copy.OpenDestiny));
+            copy.ChallengeBtn.onClick.Add(new EventDelegate(copy.EnterCopyMap));
+            Child(copy.leftBg, "frame");
+            Child(copy.leftBg, "lit").AddComponent<UITexture>();
+            Child(copy.leftBg, "chosen").AddComponent<UITexture>();
+            copy.CopyScrollObj.transform.parent = Child(prefab, "cards").transform;
+            copy.Cards = new Pad_CopyMap.CardContent[9];
+            for (int i = 0; i < 9; i++)
+            {
+                Pad_CopyMap.CardContent card = new Pad_CopyMap.CardContent();
+                GameObject panel = Child(copy.CopyScrollObj, i.ToString());
+                card.cPanel = panel.AddComponent<UIPanel>();
+                card.Bgtex = Child(Child(panel, "bg"), "Bgtex").AddComponent<UITexture>();
+                card.NameSprite = Child(panel, "NameSprite").AddComponent<TextureManager>();
+                card.Eff0 = Child(panel, "Eff0");
+                card.Eff0.AddComponent<UITexture>();
+                card.Eff1 = Child(panel, "Eff1");
+                card.Eff1.AddComponent<UITexture>();
+                card.notOpen = Child(panel, "notOpen").AddComponent<UITexture>();
+                Label(card.notOpen.gameObject, "Label");
+                card.Red = Child(panel, "Red");
+                panel.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => copy.TextureClick(panel)));
+                copy.Cards[i] = card;
+            }
+            copy.RedPoint = Objects(prefab, "RedPoint", 4);
+            copy.TempCard.SetActive(false);
+            Wire(copy.TempCard.AddComponent<TemCardCtr>());
         }
     }
 }
