@@ -10,6 +10,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Npc", NpcScreen);
             EngineHost.RegisterPrefab("TaskPanel", TaskScreen);
             EngineHost.RegisterPrefab("Pad_CopyMap", DungeonScreen);
+            EngineHost.RegisterPrefab("pad_CopyEnd", DungeonEndScreen);
         }
 
         /// <summary>
@@ -69,7 +70,9 @@ namespace Host
             Child(copy.leftBg, "frame");
             Child(copy.leftBg, "lit").AddComponent<UITexture>();
             Child(copy.leftBg, "chosen").AddComponent<UITexture>();
-            copy.CopyScrollObj.transform.parent = Child(prefab, "cards").transform;
+            GameObject strip = Child(prefab, "cards");
+            strip.AddComponent<UIPanel>();
+            copy.CopyScrollObj.transform.parent = strip.transform;
             copy.Cards = new Pad_CopyMap.CardContent[9];
             for (int i = 0; i < 9; i++)
             {
@@ -91,6 +94,18 @@ namespace Host
             copy.RedPoint = Objects(prefab, "RedPoint", 4);
             copy.TempCard.SetActive(false);
             Wire(copy.TempCard.AddComponent<TemCardCtr>());
+        }
+
+        /// <summary>
+        /// The dungeon's end screen: the captions of its simple and team pages (the team's fourth, which every showing sets), and
+        /// the simple page's leave button.
+        /// </summary>
+        static void DungeonEndScreen(GameObject prefab)
+        {
+            CopyEndPanel end = prefab.GetComponent<CopyEndPanel>();
+            end.Simplelabs = Labels(end.SimplePage, "Simplelabs", 1);
+            end.Teamlabs = Labels(end.ZuDuiPage, "Teamlabs", 4);
+            Button(end.SimplePage, "btn_exit", end.OnClickExit);
         }
     }
 }

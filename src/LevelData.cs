@@ -120,7 +120,12 @@ public class LevelData
     public void enter_scritp(uint ltpid, uint npcid, int diff, bool isOffline = false, int cost_tp = 0, bool buy_enter_lvl = false, int rank = -1, uint mapid = 0)
     {
         current_diff = (uint)diff;
-        NetworkManager.ClientHandle.Send(new c2s_enter_lvl());
+        c2s_create_lvl req = new c2s_create_lvl { npcid = npcid, ltpid = ltpid, diff_lvl = (uint)diff };
+        if (cost_tp != 0)
+        {
+            req.cost_tp = cost_tp;
+        }
+        NetworkManager.ClientHandle.Send(req);
     }
 
     public void on_lvl_fin(s2c_lvl_fin msg)
@@ -151,13 +156,16 @@ public class LevelData
     {
         if (msg.llid > 0)
         {
-            NetworkManager.ClientHandle.Send(new c2s_enter_lvl());
+            NetworkManager.ClientHandle.Send(new c2s_enter_lvl { tp = 1, llid = (uint)msg.llid });
         }
     }
 
+    /// <summary>
+    /// The copy made for the player: go into it at the difficulty asked.
+    /// </summary>
     public void on_create_lvl_res(s2c_create_lvl_res msg)
     {
-        NetworkManager.ClientHandle.Send(new c2s_enter_lvl());
+        NetworkManager.ClientHandle.Send(new c2s_enter_lvl { tp = 1, llid = msg.llid, diff_lvl = current_diff });
     }
 
     public void collectItem(uint itmid)

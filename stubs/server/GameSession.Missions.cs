@@ -1,7 +1,11 @@
 // Stands in for the game's server: the missions. A role's taken missions (their kill counts) and how far each mission
 // line has come, kept beside the role; the rules (what may be taken, when a goal is met, the awards) from the
 // server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis), its goal's monsters
-// (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm).
+// (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm). The dungeons (copies), by the level table
+// (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
+// level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
+// fights show them); once it has killed as many as the map holds, the copy is won and its win awards given; leaving
+// brings the role back where it stood.
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -36,6 +40,30 @@ namespace ServerStandIn
         public readonly Dictionary<uint, Dictionary<uint, uint>> taken = new Dictionary<uint, Dictionary<uint, uint>>();
         public readonly HashSet<uint> done = new HashSet<uint>();
         public readonly Dictionary<int, uint> lines = new Dictionary<int, uint>();
+        /// <summary>The entries into copies, by their share of entries.</summary>
+        public readonly Dictionary<uint, uint> entries = new Dictionary<uint, uint>();
+        /// <summary>The copy made for the role, or null.</summary>
+        public RoleLevel level;
+    }
+
+    /// <summary>
+    /// A copy made for a role: its level and difficulty, the row of that difficulty, whether the role is in it and has
+    /// won it, its kills there, and where the role stood before it.
+    /// </summary>
+    public class RoleLevel
+    {
+        public uint llid;
+        public uint ltpid;
+        public uint diff;
+        public uint tm;
+        public uint share;
+        public JsonElement row;
+        public bool entered;
+        public bool won;
+        public uint kills;
+        public uint map;
+        public uint x;
+        public uint y;
     }
 
     public partial class GameSession
@@ -114,6 +142,15 @@ namespace ServerStandIn
                 case c2s_comit_mis m:
                     OnCommitMission(m);
                     break;
+                case c2s_create_lvl m:
+                    OnCreateLevel(m);
+                    break;
+                case c2s_enter_lvl m when m.tp == 1:
+                    OnEnterLevel(m);
+                    break;
+                case c2s_leave_lvl _:
+                    OnLeaveLevel();
+                    break;
                 default:
                     handled = false;
                     break;
@@ -191,6 +228,7 @@ namespace ServerStandIn
         /// </summary>
         partial void OnKilled(uint mid)
         {
+            LevelKill();
             foreach (KeyValuePair<uint, Dictionary<uint, uint>> t in Missions.taken)
             {
                 KeyValuePair<uint, uint> need = MissionTable[t.Key].kills.FirstOrDefault(k => k.Key == mid);
@@ -222,20 +260,129 @@ namespace ServerStandIn
             uint last;
             if (!mine.lines.TryGetValue(conf.line, out last) || last < m.misid)
                 mine.lines[conf.line] = m.misid;
+            GiveAwards(conf.gold, conf.items, conf.exp);
+            res.res = World.OK;
+            Send(res);
+        }
+
+        /// <summary>
+        /// Awards: the gold and items in one bag change, then the exp.
+        /// </summary>
+        void GiveAwards(uint gold, List<KeyValuePair<uint, uint>> items, uint exp)
+        {
             s2c_item_change change = new s2c_item_change();
-            change.gold = (int)conf.gold;
-            _role.gold += conf.gold;
+            change.gold = (int)gold;
+            _role.gold += gold;
             change.add = new List<EquipInfo>();
-            foreach (KeyValuePair<uint, uint> i in conf.items)
+            foreach (KeyValuePair<uint, uint> i in items)
             {
                 BagItem item = _world.AddItem(_role, i.Key, i.Value);
                 if (item != null)
                     change.add.Add((EquipInfo)Info(item, new EquipInfo()));
             }
             Send(change);
-            AddExp(conf.exp);
-            res.res = World.OK;
-            Send(res);
+            AddExp(exp);
+        }
+
+        static int s_lastLlid;
+
+        /// <summary>
+        /// A copy of the level table at a difficulty whose level check the role passes, while its share of entries
+        /// has some left (-410 otherwise); it is made for the role, which then enters it.
+        /// </summary>
+        void OnCreateLevel(c2s_create_lvl m)
+        {
+            RoleLevel level = new RoleLevel { ltpid = m.ltpid, diff = m.diff_lvl };
+            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("level"))))
+            {
+                JsonElement conf, diff;
+                if (!doc.RootElement.GetProperty("lvl").TryGetProperty(m.ltpid.ToString(), out conf)
+                    || !conf.TryGetProperty("diff_lvl", out diff) || !diff.TryGetProperty(m.diff_lvl.ToString(), out diff))
+                {
+                    Send(new s2c_lvl_err_msg { res = World.ERR_REFUSED });
+                    return;
+                }
+                level.row = diff.Clone();
+                level.tm = Number(conf, "tm");
+            }
+            level.share = Number(First(First(First(level.row, "cost_ch"), "cost"), "share"), "tp");
+            bool allowed = Each(level.row, "attchk").All(c => c.GetProperty("name").GetString() != "level" || _role.level >= Number(c, "min"));
+            if (!allowed || EntriesLeft(level.share) == 0)
+            {
+                Send(new s2c_lvl_err_msg { res = -410 });
+                return;
+            }
+            level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
+            Missions.level = level;
+            Send(new s2c_create_lvl_res { llid = level.llid });
+        }
+
+        /// <summary>
+        /// The entries left of a share today: its dailyrep less those made.
+        /// </summary>
+        uint EntriesLeft(uint share)
+        {
+            uint daily = 0, used;
+            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("general"))))
+            {
+                JsonElement shares, row;
+                if (doc.RootElement.TryGetProperty("level_share", out shares) && shares.TryGetProperty(share.ToString(), out row))
+                    daily = Number(row, "dailyrep");
+            }
+            Missions.entries.TryGetValue(share, out used);
+            return daily > used ? daily - used : 0;
+        }
+
+        /// <summary>
+        /// The role goes into the copy made for it: an entry of its share is used, the copy's times and kills go out
+        /// (s2c_enter_lvl_res), and the role is moved to the copy's map.
+        /// </summary>
+        void OnEnterLevel(c2s_enter_lvl m)
+        {
+            RoleLevel level = Missions.level;
+            if (level == null || level.llid != m.llid || level.entered)
+            {
+                Send(new s2c_lvl_err_msg { res = World.ERR_REFUSED });
+                return;
+            }
+            uint used;
+            Missions.entries.TryGetValue(level.share, out used);
+            Missions.entries[level.share] = used + 1;
+            level.entered = true;
+            level.map = _role.map;
+            level.x = _role.x;
+            level.y = _role.y;
+            uint now = World.Now();
+            Send(new s2c_enter_lvl_res { ltpid = level.ltpid, llid = level.llid, diff_lvl = level.diff, end_tm = now + level.tm * 60, jointm = now });
+            MoveTo(Number(First(level.row, "map"), "id"), _world.settings.newRole.x, _world.settings.newRole.y);
+        }
+
+        /// <summary>
+        /// A kill of the role in its copy: once it has killed as many as the copy's map holds, the copy is won
+        /// (s2c_lvl_fin, closing in a minute) and its win awards given.
+        /// </summary>
+        void LevelKill()
+        {
+            RoleLevel level = Missions.level;
+            if (level == null || !level.entered || level.won || ++level.kills < _world.Monsters(_role.map).Count)
+                return;
+            level.won = true;
+            Send(new s2c_lvl_fin { real_win = true, close_tm = World.Now() + 60 });
+            JsonElement award = First(level.row, "win_awd");
+            GiveAwards(Number(award, "gld"), Each(award, "itm").Select(i => new KeyValuePair<uint, uint>(Number(i, "id"), Number(i, "cnt"))).ToList(), Number(award, "exp"));
+        }
+
+        /// <summary>
+        /// The role leaves its copy (s2c_leave_lvl) for the place where it stood before.
+        /// </summary>
+        void OnLeaveLevel()
+        {
+            RoleLevel level = Missions.level;
+            Missions.level = null;
+            if (level == null || !level.entered)
+                return;
+            Send(new s2c_leave_lvl());
+            MoveTo(level.map, level.x, level.y);
         }
     }
 }

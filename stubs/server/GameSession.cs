@@ -293,11 +293,20 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
-            LeaveMap();
-            _role.map = _pendingMap;
-            _role.x = _world.settings.newRole.x;
-            _role.y = _world.settings.newRole.y;
+            uint to = _pendingMap;
             _pendingMap = 0;
+            MoveTo(to, _world.settings.newRole.x, _world.settings.newRole.y);
+        }
+
+        /// <summary>
+        /// The role goes to that place of a map: the others of its map see it go, it enters the map.
+        /// </summary>
+        void MoveTo(uint map, uint x, uint y)
+        {
+            LeaveMap();
+            _role.map = map;
+            _role.x = x;
+            _role.y = y;
             Send(MapChange());
             EnterMap();
             OnEnteredMap();

@@ -35,6 +35,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     {
         run.Passed(2);
     }
+
+    [Fact]
+    public void ADungeonIsEnteredFromItsScreenClearedForItsAwardsAndLeft()
+    {
+        run.Passed(3);
+    }
 }
 
 /// <summary>

@@ -84,6 +84,17 @@ namespace NetSocket.Request
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            npcid = buff.read_uint(16);
+            ltpid = buff.read_uint(12);
+            diff_lvl = buff.read_uint(8);
+            if (buff.read_bool())
+                cost_tp = (int)buff.read_uint(3);
+            if (buff.read_bool())
+                buy_enter_lvl = new Variant(buff.read_bool());
+            if (buff.read_bool())
+                goto_map = (int)buff.read_uint(12);
+            if (buff.read_bool())
+                rank = (int)buff.read_uint(24);
             return this;
         }
     }

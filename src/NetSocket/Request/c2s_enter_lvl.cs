@@ -101,6 +101,21 @@ namespace NetSocket.Request
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            tp = buff.read_uint(6);
+            if (tp != 1)
+                return this;
+            npcid = buff.read_uint(16);
+            llid = buff.read_uint(14);
+            if (buff.read_bool())
+                bslvl = new Variant(buff.read_bool());
+            if (buff.read_bool())
+                diff_lvl = buff.read_uint(4);
+            if (buff.read_bool())
+                cost_tp = buff.read_uint(3);
+            if (buff.read_bool())
+                buy_enter_lvl = new Variant(buff.read_bool());
+            if (buff.read_bool())
+                goto_map = buff.read_uint(12);
             return this;
         }
     }

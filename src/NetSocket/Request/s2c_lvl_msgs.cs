@@ -194,10 +194,14 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// The copy made: its instance, which the player then enters.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50241)]
 	public class s2c_create_lvl_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50241;
+		public uint llid;
 
 		public s2c_create_lvl_res()
 		{
@@ -208,12 +212,14 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint(llid, 14);
 			return msg_bits.pack_rpc(241, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			llid = buff.read_uint(14);
 			return this;
 		}
 	}
