@@ -67,6 +67,7 @@ namespace Host
             Label(copy.Destiny.gameObject, "Label").transform.SetSiblingIndex(0);
             copy.Destiny.onClick.Add(new EventDelegate(copy.OpenDestiny));
             copy.ChallengeBtn.onClick.Add(new EventDelegate(copy.EnterCopyMap));
+            Button(prefab, "btn_close", copy.ClosePad);
             Child(copy.leftBg, "frame");
             Child(copy.leftBg, "lit").AddComponent<UITexture>();
             Child(copy.leftBg, "chosen").AddComponent<UITexture>();

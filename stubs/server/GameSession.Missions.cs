@@ -334,6 +334,22 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// A share of entries as the client counts it: the entries left.
+        /// </summary>
+        msg_lvlshare Share(uint tp)
+        {
+            return new msg_lvlshare { tp = tp, cntleft = EntriesLeft(tp) };
+        }
+
+        /// <summary>
+        /// The shares of entries that the role has used, as join_world carries them.
+        /// </summary>
+        List<msg_lvlshare> LevelShares()
+        {
+            return Missions.entries.Keys.Select(Share).ToList();
+        }
+
+        /// <summary>
         /// The role goes into the copy made for it: an entry of its share is used, the copy's times and kills go out
         /// (s2c_enter_lvl_res), and the role is moved to the copy's map.
         /// </summary>
@@ -349,6 +365,7 @@ namespace ServerStandIn
             Missions.entries.TryGetValue(level.share, out used);
             Missions.entries[level.share] = used + 1;
             level.entered = true;
+            Send(new s2c_self_attchange { lvlshare = Share(level.share) });
             level.map = _role.map;
             level.x = _role.x;
             level.y = _role.y;

@@ -144,6 +144,7 @@ namespace ServerStandIn
             foreach (BagItem worn in role.equip)
                 res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));
             res.misacept = TakenMissions();
+            res.lvlshare = LevelShares();
             Send(res);
             Send(change);
             EnterMap();

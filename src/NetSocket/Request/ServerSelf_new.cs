@@ -153,8 +153,8 @@ public class s2c_self_attchange: Protocol_base
     public List<mcard_awds> mcard_awds;
 
     /// <summary>
-    /// The server's side, in readbyte's form, of what the stand-in sends: the camp (the 33rd optional field); each
-    /// optional field before it is absent (its presence bit 0).
+    /// The server's side, in readbyte's form, of what the stand-in sends: the camp (the 33rd optional field) and the
+    /// share of copy entries (lvlshare, the 39th); each other optional field before them is absent (its presence bit 0).
     /// </summary>
     public override byte[] writebyte()
     {
@@ -165,6 +165,16 @@ public class s2c_self_attchange: Protocol_base
         ba.write_bool(camp > -9999999);
         if (camp > -9999999)
             ba.write_uint((uint)camp, 2);
+        for (int i = 34; i < 39; i++)
+            ba.write_bool(false);
+        ba.write_bool(lvlshare != null);
+        if (lvlshare != null)
+        {
+            ba.write_uint(lvlshare.tp, 4);
+            ba.write_uint(lvlshare.cntleft, 8);
+            ba.write_uint(lvlshare.buycnt, 8);
+            ba.write_bool(false);
+        }
         return msg_bits.pack_rpc(32, ba);
     }
     public override Iclient_requst readbyte(BitsArray buff)
