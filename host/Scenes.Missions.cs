@@ -11,6 +11,7 @@ namespace Host
             EngineHost.RegisterPrefab("TaskPanel", TaskScreen);
             EngineHost.RegisterPrefab("Pad_CopyMap", DungeonScreen);
             EngineHost.RegisterPrefab("pad_CopyEnd", DungeonEndScreen);
+            EngineHost.RegisterPrefab("Pad_QA", QuizScreen);
         }
 
         /// <summary>
@@ -107,6 +108,19 @@ namespace Host
             end.Simplelabs = Labels(end.SimplePage, "Simplelabs", 1);
             end.Teamlabs = Labels(end.ZuDuiPage, "Teamlabs", 4);
             Button(end.SimplePage, "btn_exit", end.OnClickExit);
+        }
+
+        /// <summary>
+        /// The quiz screen: its four answer buttons (btn_answer1.., each holding its answer's label; the number in the
+        /// name is the answer given) and its close button.
+        /// </summary>
+        static void QuizScreen(GameObject prefab)
+        {
+            Pad_QA quiz = prefab.GetComponent<Pad_QA>();
+            UILabel[] answers = { quiz.answer1, quiz.answer2, quiz.answer3, quiz.answer4 };
+            for (int i = 0; i < answers.Length; i++)
+                answers[i].transform.parent = Button(quiz.child2_1, "btn_answer" + (i + 1), quiz.OnClickAnswer).transform;
+            Button(prefab, "btn_close", quiz.OnClickClose);
         }
     }
 }

@@ -150,6 +150,8 @@ namespace Host
             GameObject track = Child(main._taskList, "missionTemplate");
             Wire(track.AddComponent<missionTemplate>());
             track.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickMain));
+            // The track's other rows (copies of its template): a link in a row's text is followed on a click.
+            Wire(main._missionTemplate.AddComponent<missionTemplate>()).desc.gameObject.AddComponent<UrlTrigger>();
             // The missions screen's button.
             Button(prefab, "btn_task", main.OnClickTask);
             // The progress shortcut: its labels and its pulse.

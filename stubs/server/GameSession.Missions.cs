@@ -5,7 +5,9 @@
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given; leaving
-// brings the role back where it stood.
+// brings the role back where it stood. The quiz: its questions and right answers are the client's question tables
+// (DataBase/QuestionsA.csv, QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
+// timed; a right answer gives the question's exp.
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -44,6 +46,9 @@ namespace ServerStandIn
         public readonly Dictionary<uint, uint> entries = new Dictionary<uint, uint>();
         /// <summary>The copy made for the role, or null.</summary>
         public RoleLevel level;
+        /// <summary>The quiz's answers of its two rounds, and when its timed round ends (0: not begun).</summary>
+        public readonly List<msg_answer_list>[] answers = { new List<msg_answer_list>(), new List<msg_answer_list>() };
+        public uint quizEnd;
     }
 
     /// <summary>
@@ -150,6 +155,9 @@ namespace ServerStandIn
                     break;
                 case c2s_leave_lvl _:
                     OnLeaveLevel();
+                    break;
+                case c2s_ply_msg m when m.tp == 57:
+                    OnQuiz(m);
                     break;
                 default:
                     handled = false;
@@ -400,6 +408,79 @@ namespace ServerStandIn
                 return;
             Send(new s2c_leave_lvl());
             MoveTo(level.map, level.x, level.y);
+        }
+
+        /// <summary>The answers of a quiz round; the seconds of its timed round.</summary>
+        const int QUIZ_ROUND = 20;
+        const uint QUIZ_SECONDS = 600;
+
+        static Questions[] s_questions;
+
+        /// <summary>
+        /// The quiz's questions: both of the client's tables.
+        /// </summary>
+        Questions[] QuizQuestions()
+        {
+            if (s_questions == null)
+            {
+                string dir = System.IO.Path.Combine(_world.tablesDir, "..", "..", "DataBase");
+                s_questions = new[] { "QuestionsA", "QuestionsB" }
+                    .SelectMany(n => CsvImporter.Parser<Questions>(System.IO.File.ReadAllBytes(System.IO.Path.Combine(dir, n + ".csv")))).ToArray();
+            }
+            return s_questions;
+        }
+
+        /// <summary>
+        /// The quiz: 1 its state (also sent as the role enters the world), 2 a round begun (the timed one once the
+        /// first is done: its clock starts), 3 an answer.
+        /// </summary>
+        void OnQuiz(c2s_ply_msg m)
+        {
+            RoleMissions mine = Missions;
+            if (m.subtp == 1)
+                Send(QuizState());
+            else if (m.subtp == 2)
+            {
+                if (m.answertype == 2 && mine.quizEnd == 0 && mine.answers[0].Count == QUIZ_ROUND)
+                    mine.quizEnd = World.Now() + QUIZ_SECONDS;
+                Send(new s2c_ply_msg { tp = 57, subtp = 2, start_tm = QuizLeft() });
+            }
+            else if (m.subtp == 3)
+                OnAnswer(m);
+            else
+                Error(World.ERR_REFUSED);
+        }
+
+        int QuizLeft()
+        {
+            uint now = World.Now();
+            return Missions.quizEnd > now ? (int)(Missions.quizEnd - now) : 0;
+        }
+
+        s2c_ply_msg QuizState()
+        {
+            return new s2c_ply_msg { tp = 57, subtp = 1, answer_list = Missions.answers[0], sec_answer_list = Missions.answers[1], start_tm = QuizLeft() };
+        }
+
+        /// <summary>
+        /// An answer to a question of the tables not yet answered, in a round not full (the timed one while its clock
+        /// runs): right (flag 1) when it is the question's answer, which gives its exp; wrong (flag 0) otherwise.
+        /// </summary>
+        void OnAnswer(c2s_ply_msg m)
+        {
+            List<msg_answer_list> round = Missions.answers[m.answertype == 2 ? 1 : 0];
+            Questions q = QuizQuestions().FirstOrDefault(x => x.id == m.id);
+            if (q == null || round.Count >= QUIZ_ROUND || Missions.answers.Any(r => r.Any(a => a.id == m.id)) || (m.answertype == 2 && QuizLeft() == 0))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            bool right = q.answer.Trim() == m.flag.ToString();
+            msg_answer_list answer = new msg_answer_list { id = m.id, flag = right ? 1u : 0u, exp = right ? int.Parse(q.exp) : 0 };
+            round.Add(answer);
+            Send(new s2c_ply_msg { tp = 57, subtp = 3, answertype = m.answertype, id = answer.id, flag = answer.flag, exp = answer.exp });
+            if (right)
+                AddExp(answer.exp);
         }
     }
 }

@@ -146,6 +146,7 @@ namespace ServerStandIn
             res.misacept = TakenMissions();
             res.lvlshare = LevelShares();
             Send(res);
+            Send(QuizState());
             Send(change);
             EnterMap();
             OnEnteredMap();

@@ -41,6 +41,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     {
         run.Passed(3);
     }
+
+    [Fact]
+    public void TheQuizOpensFromTheTracksLinkAndJudgesAnAnswer()
+    {
+        run.Passed(4);
+    }
 }
 
 /// <summary>

@@ -1322,6 +1322,17 @@ namespace NetSocket.Request{
 					subtp = buff.read_uint(4);
 				else if (tp == 48)
 					subtp = buff.read_uint(2);
+				else if (tp == 57)
+				{
+					subtp = buff.read_uint(3);
+					if (subtp >= 1 && subtp <= 4)
+						answertype = buff.read_uint(2);
+					if (subtp == 3)
+					{
+						id = buff.read_uint(32);
+						flag = buff.read_uint(3);
+					}
+				}
 				else if (tp == 79)
 				{
 					subtp = buff.read_uint(4);

@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added).
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57).
         /// </summary>
         public override byte[] writebyte()
         {
@@ -383,6 +383,39 @@ namespace NetSocket.Request
                     ba.write_uint(add_chess_cnt, 3);
                 }
                 ba.write_bool(false);
+            }
+            else if (tp == 57)
+            {
+                // The quiz: 1 its two rounds' answers, the seconds left of the timed round and the award taken; 2 the
+                // seconds left; 3 an answer's result.
+                ba.write_uint(subtp, 3);
+                if (subtp == 1)
+                {
+                    foreach (List<msg_answer_list> round in new[] { answer_list, sec_answer_list })
+                    {
+                        ba.write_uint((uint)round.Count, 5);
+                        foreach (msg_answer_list a in round)
+                        {
+                            ba.write_uint(a.id, 32);
+                            ba.write_uint(a.flag, 3);
+                            ba.write_bool(true);
+                            ba.write_uint((uint)a.exp, 32);
+                        }
+                    }
+                    ba.write_int(start_tm, 32);
+                    ba.write_uint(awd_flag, 3);
+                }
+                else if (subtp == 2)
+                {
+                    ba.write_uint((uint)start_tm, 32);
+                }
+                else if (subtp == 3)
+                {
+                    ba.write_uint(answertype, 2);
+                    ba.write_uint(id, 32);
+                    ba.write_uint(flag, 3);
+                    ba.write_uint((uint)exp, 32);
+                }
             }
             else if (tp == 79)
             {
