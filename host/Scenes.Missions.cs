@@ -9,6 +9,9 @@ namespace Host
         {
             EngineHost.RegisterPrefab("Pad_Npc", NpcScreen);
             EngineHost.RegisterPrefab("TaskPanel", TaskScreen);
+            EngineHost.RegisterPrefab("Pad_CopyMap", DungeonScreen);
+            EngineHost.RegisterPrefab("pad_CopyEnd", DungeonEndScreen);
+            EngineHost.RegisterPrefab("Pad_QA", QuizScreen);
         }
 
         /// <summary>
@@ -41,6 +44,83 @@ namespace Host
             Button(npc.Type1, "btn_ok", npc.OnClickOk);
             Button(npc.Type2, "btn_ok", npc.OnClickOk);
             Button(prefab, "btn_close", npc.OnClickClose);
+        }
+
+        /// <summary>
+        /// The dungeons screen: its kind tabs (the tower, solo and team dungeons: Nine, Person, Teamp in group 310,
+        /// each with its caption idle and chosen), the destiny button, the strip of nine dungeon cards (each a panel
+        /// named by its index, whose click opens it), the difficulty card's template, the background's frames and the
+        /// challenge button.
+        /// </summary>
+        static void DungeonScreen(GameObject prefab)
+        {
+            Pad_CopyMap copy = prefab.GetComponent<Pad_CopyMap>();
+            copy.teamToggle.name = "Teamp";
+            foreach (UIToggle tab in new[] { copy.Nine, copy.Person, copy.teamToggle })
+            {
+                tab.group = 310;
+                tab.onChange.Add(new EventDelegate(copy.LeftOptionValueChanged));
+                Label(tab.gameObject, "Label").transform.SetSiblingIndex(0);
+                GameObject chosen = Child(tab.gameObject, "chosen");
+                chosen.transform.SetSiblingIndex(1);
+                Label(chosen, "Label");
+            }
+            Label(copy.Destiny.gameObject, "Label").transform.SetSiblingIndex(0);
+            copy.Destiny.onClick.Add(new EventDelegate(copy.OpenDestiny));
+            copy.ChallengeBtn.onClick.Add(new EventDelegate(copy.EnterCopyMap));
+            Button(prefab, "btn_close", copy.ClosePad);
+            Child(copy.leftBg, "frame");
+            Child(copy.leftBg, "lit").AddComponent<UITexture>();
+            Child(copy.leftBg, "chosen").AddComponent<UITexture>();
+            GameObject strip = Child(prefab, "cards");
+            strip.AddComponent<UIPanel>();
+            copy.CopyScrollObj.transform.parent = strip.transform;
+            copy.Cards = new Pad_CopyMap.CardContent[9];
+            for (int i = 0; i < 9; i++)
+            {
+                Pad_CopyMap.CardContent card = new Pad_CopyMap.CardContent();
+                GameObject panel = Child(copy.CopyScrollObj, i.ToString());
+                card.cPanel = panel.AddComponent<UIPanel>();
+                card.Bgtex = Child(Child(panel, "bg"), "Bgtex").AddComponent<UITexture>();
+                card.NameSprite = Child(panel, "NameSprite").AddComponent<TextureManager>();
+                card.Eff0 = Child(panel, "Eff0");
+                card.Eff0.AddComponent<UITexture>();
+                card.Eff1 = Child(panel, "Eff1");
+                card.Eff1.AddComponent<UITexture>();
+                card.notOpen = Child(panel, "notOpen").AddComponent<UITexture>();
+                Label(card.notOpen.gameObject, "Label");
+                card.Red = Child(panel, "Red");
+                panel.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => copy.TextureClick(panel)));
+                copy.Cards[i] = card;
+            }
+            copy.RedPoint = Objects(prefab, "RedPoint", 4);
+            copy.TempCard.SetActive(false);
+            Wire(copy.TempCard.AddComponent<TemCardCtr>());
+        }
+
+        /// <summary>
+        /// The dungeon's end screen: the captions of its simple and team pages (the team's fourth, which every showing sets), and
+        /// the simple page's leave button.
+        /// </summary>
+        static void DungeonEndScreen(GameObject prefab)
+        {
+            CopyEndPanel end = prefab.GetComponent<CopyEndPanel>();
+            end.Simplelabs = Labels(end.SimplePage, "Simplelabs", 1);
+            end.Teamlabs = Labels(end.ZuDuiPage, "Teamlabs", 4);
+            Button(end.SimplePage, "btn_exit", end.OnClickExit);
+        }
+
+        /// <summary>
+        /// The quiz screen: its four answer buttons (btn_answer1.., each holding its answer's label; the number in the
+        /// name is the answer given) and its close button.
+        /// </summary>
+        static void QuizScreen(GameObject prefab)
+        {
+            Pad_QA quiz = prefab.GetComponent<Pad_QA>();
+            UILabel[] answers = { quiz.answer1, quiz.answer2, quiz.answer3, quiz.answer4 };
+            for (int i = 0; i < answers.Length; i++)
+                answers[i].transform.parent = Button(quiz.child2_1, "btn_answer" + (i + 1), quiz.OnClickAnswer).transform;
+            Button(prefab, "btn_close", quiz.OnClickClose);
         }
     }
 }

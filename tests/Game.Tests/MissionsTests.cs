@@ -35,6 +35,18 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     {
         run.Passed(2);
     }
+
+    [Fact]
+    public void ADungeonIsEnteredFromItsScreenClearedForItsAwardsAndLeft()
+    {
+        run.Passed(3);
+    }
+
+    [Fact]
+    public void TheQuizOpensFromTheTracksLinkAndJudgesAnAnswer()
+    {
+        run.Passed(4);
+    }
 }
 
 /// <summary>
