@@ -14,6 +14,8 @@ namespace Host
             EngineHost.RegisterPrefab("FirstRecharge", FirstRechargeScreen);
             EngineHost.RegisterPrefab("Pad_PlayerShop", PlayerShopScreen);
             EngineHost.RegisterPrefab("Pad_ActiveConvert", ExchangeScreen);
+            EngineHost.RegisterPrefab("Pad_Destiny", DestinyScreen);
+            EngineHost.RegisterPrefab("Pad_DestinyExchange", DestinyExchangeScreen);
         }
 
         /// <summary>
@@ -272,15 +274,68 @@ namespace Host
         {
             Pad_ActiveConvert exchange = prefab.GetComponent<Pad_ActiveConvert>();
             exchange.itemParent.gameObject.AddComponent<UIGrid>();
-            CloakChildShop row = exchange.ItemPrefab.AddComponent<CloakChildShop>();
-            row.NeedLevel = Label(Label(exchange.ItemPrefab, "NeedCaption").gameObject, "NeedLevel");
-            row.ItemNum = Label(Label(exchange.ItemPrefab, "HeldCaption").gameObject, "ItemNum");
+            ExchangeRow(exchange.ItemPrefab);
+            exchange.ItemPrefab.SetActive(false);
+            Button(prefab, "btn_close", exchange.Close);
+        }
+
+        /// <summary>
+        /// An exchange's goods row template: its item's cell, name, the points held and needed (each under its
+        /// caption) and the exchange button of each of its two pages.
+        /// </summary>
+        static void ExchangeRow(GameObject template)
+        {
+            CloakChildShop row = template.AddComponent<CloakChildShop>();
+            row.NeedLevel = Label(Label(template, "NeedCaption").gameObject, "NeedLevel");
+            row.ItemNum = Label(Label(template, "HeldCaption").gameObject, "ItemNum");
             Wire(row);
             row.guibagitem = BagCell(row.guibagitem);
             foreach (GameObject page in new[] { row.Cloakpage, row.Lottypage })
                 Label(Button(page, "exchangeBtn", row.onMouseClkBuy).gameObject, "Label");
-            exchange.ItemPrefab.SetActive(false);
-            Button(prefab, "btn_close", exchange.Close);
+        }
+
+        /// <summary>
+        /// Destiny's prefab (the dungeons screen's destiny button): five cards, each a face-down card (its move and turn,
+        /// each tween's end starting the next step) over its prize card (CardAwdItem: the item's cell, its change
+        /// button); the draw, take and change-all buttons, the skip-the-turn box, the exchange and close buttons.
+        /// </summary>
+        static void DestinyScreen(GameObject prefab)
+        {
+            Pad_Destiny destiny = prefab.GetComponent<Pad_Destiny>();
+            destiny.effCard = Objects(destiny.CardEffList, "effCard", 5);
+            destiny.CardItem = Objects(destiny.CardItemList, "CardItem", 5);
+            for (int i = 0; i < 5; i++)
+            {
+                TweenPosition move = destiny.effCard[i].AddComponent<TweenPosition>();
+                move.duration = 0.1f;
+                move.onFinished.Add(new EventDelegate(destiny.OnNextCardMove));
+                TweenRotation turn = destiny.effCard[i].AddComponent<TweenRotation>();
+                turn.duration = 0.2f;
+                turn.onFinished.Add(new EventDelegate(destiny.OnNextCardRotOver));
+                CardAwdItem card = Wire(destiny.CardItem[i].AddComponent<CardAwdItem>());
+                card.bagItem = BagCell(card.bagItem);
+                destiny.CardItem[i].SetActive(false);
+            }
+            Button(destiny.StartBtn, "btn", destiny.OnClickStart);
+            Button(destiny.GetAwdBtn, "btn", destiny.GetAwd);
+            destiny.GetAwdBtn.SetActive(false);
+            destiny.ChangeAwdBtn.SetActive(false);
+            Toggle(prefab, "noEffect", 0, false, destiny.ClickCheckBox);
+            Button(prefab, "btn_exchange", destiny.OnClickExchange);
+            Button(prefab, "btn_close", destiny.OnClose);
+            destiny.ChangeitemPanel.SetActive(false);
+        }
+
+        /// <summary>
+        /// Destiny's exchange prefab: its two captions, the destiny points, the goods rows' view and row template (a
+        /// shown one: its copies are not shown by the screen).
+        /// </summary>
+        static void DestinyExchangeScreen(GameObject prefab)
+        {
+            Pad_DestinyExchange exchange = prefab.GetComponent<Pad_DestinyExchange>();
+            exchange.languageLabel = Labels(prefab, "languageLabel", 2);
+            ExchangeRow(exchange.ChildPrefab);
+            Button(prefab, "btn_close", exchange.ClosePanel);
         }
 
         /// <summary>

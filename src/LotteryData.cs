@@ -99,9 +99,34 @@ public class LotteryData
         return conf != null && conf.lot_cnt != null && idx < conf.lot_cnt.Count ? conf.lot_cnt[idx].cnt : 1;
     }
 
+    /// <summary>
+    /// The destiny draw's state (tp 1, on opening: the cards drawn and not yet taken in all_tmp_awd),
+    /// a draw (tp 0: its cards, which turn over) or a change (tp 2, 3) of cards, or the cards taken
+    /// (tp 4): shown on the destiny screen; its draws left count from the config's day limit and free
+    /// draws and the draws made today (day_cnt).
+    /// </summary>
     public void setDestinyData(s2c_add_self_lottery_log msg)
     {
         _destiny = msg;
+        if (msg.tp == 4)
+        {
+            GUIManager.pad_Destiny.GetAwdSuccess();
+            return;
+        }
+        cfg_general_lottery conf = Conf(26);
+        int daycnt = msg.day_cnt > 0 ? msg.day_cnt : 0;
+        DestinyData data = new DestinyData();
+        data.type = msg.tp;
+        data.daycnt = daycnt;
+        data.maxcnt = conf.max_cnt;
+        data.count = conf.max_cnt - daycnt;
+        data.freecnt = System.Math.Max(conf.freecnt - daycnt, 0);
+        data.needYb = conf.lot_cnt[0].ybcost;
+        data.tmp_awd = msg.tmp_awd;
+        data.alltmp_awd = msg.all_tmp_awd;
+        GUIManager.pad_Destiny.refurbishCount(data);
+        if (msg.tp == 0)
+            GUIManager.pad_Destiny.StartEff();
     }
 
     public void setSelfDestLogData(s2c_add_self_lottery_log msg)

@@ -97,6 +97,8 @@ namespace ServerStandIn
                 res.yb = (int)cost;
             else if (m.mktp == World.MKTP_BNDYB)
                 res.bndyb = (int)cost;
+            else if (m.mktp == World.MKTP_CPTW)
+                res.tmgx_pt = (uint)cost;
             else
                 res.dmispt = (uint)cost;
             res.itms = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
@@ -108,6 +110,11 @@ namespace ServerStandIn
         /// </summary>
         void OnDraw(c2s_lottery m)
         {
+            if (m.lolvl == World.Destiny)
+            {
+                OnDestiny(m);
+                return;
+            }
             List<BagItem> prizes = null;
             long cost = m.tp == 0 && m.lolvl > 0 && m.cnt > 0 ? _world.Draw(_role, (uint)m.lolvl, (uint)m.cnt, out prizes) : World.ERR_REFUSED;
             if (cost < 0)
@@ -255,6 +262,53 @@ namespace ServerStandIn
             GameSession seller = _server.Online(listing.seller.cid);
             if (seller != null)
                 seller.Post(new s2c_got_new_mail { mail = new mails { id = mail.id, tm = mail.tm, title = mail.conf.title } });
+        }
+
+        /// <summary>
+        /// Destiny (lottery 26): its state on opening (tp 1: today's draws, the cards not taken), a draw (tp 0: the
+        /// ingots paid, its cards), the cards taken (tp 4: into the bag with the destiny points, as one bag change); its
+        /// cards are not changed here (tp 2, 3).
+        /// </summary>
+        void OnDestiny(c2s_lottery m)
+        {
+            World.DestinyState state = _world.DestinyOf(_role);
+            s2c_add_self_lottery_log res = new s2c_add_self_lottery_log { tp = m.tp, lolvl = (int)World.Destiny };
+            if (m.tp == 1)
+            {
+                res.day_cnt = (int)state.draws;
+                if (state.cards.Count > 0)
+                    res.all_tmp_awd = new List<msg_lottery_all_tmp_awd> { new msg_lottery_all_tmp_awd { lolvl = World.Destiny, tmp_awd = state.cards.ConvertAll(Card) } };
+            }
+            else if (m.tp == 0)
+            {
+                long cost = _world.DrawDestiny(_role);
+                if (cost < 0)
+                {
+                    Error((int)cost);
+                    return;
+                }
+                if (cost > 0)
+                    Send(new s2c_item_change { yb = -(int)cost });
+                res.day_cnt = (int)state.draws;
+                res.tmp_awd = state.cards.ConvertAll(Card);
+            }
+            else
+            {
+                uint points = 0;
+                List<BagItem> added = m.tp == 4 ? _world.TakeDestiny(_role, out points) : null;
+                if (added == null)
+                {
+                    Error(World.ERR_REFUSED);
+                    return;
+                }
+                Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())), tmgx_pt = points });
+            }
+            Send(res);
+        }
+
+        static msg_lottery_tmp_awd Card(BagItem card)
+        {
+            return new msg_lottery_tmp_awd { id = card.tpid, cnt = card.cnt };
         }
     }
 }

@@ -15,10 +15,13 @@ namespace ServerStandIn
         public const uint MKTP_BNDYB = 7;
         /// <summary>The gift bag's exchange (general's dmispt_itm), paid in activity points; its goods come bound.</summary>
         public const uint MKTP_DMIS = 6;
+        /// <summary>Destiny's exchange (the market table's tmgx_sell list), paid in destiny points.</summary>
+        public const uint MKTP_CPTW = 5;
 
         Dictionary<uint, uint> _ybPrices;
         Dictionary<uint, uint> _bndybPrices;
         Dictionary<uint, uint> _dmisPrices;
+        Dictionary<uint, uint> _tmgxPrices;
 
         /// <summary>
         /// What one of the item costs in the shop of that market type, from the market table (a "sell" row takes the
@@ -31,6 +34,7 @@ namespace ServerStandIn
                 _ybPrices = new Dictionary<uint, uint>();
                 _bndybPrices = new Dictionary<uint, uint>();
                 _dmisPrices = new Dictionary<uint, uint>();
+                _tmgxPrices = new Dictionary<uint, uint>();
                 Dictionary<uint, uint> itemYb = new Dictionary<uint, uint>();
                 using (JsonDocument doc = ReadTable("items"))
                 {
@@ -50,6 +54,9 @@ namespace ServerStandIn
                     if (doc.RootElement.TryGetProperty("bndsell", out rows))
                         foreach (JsonProperty p in rows.EnumerateObject())
                             _bndybPrices[Number(p.Value, "item_id", 0)] = Number(p.Value, "bndyb", 0);
+                    if (doc.RootElement.TryGetProperty("tmgx_sell", out rows))
+                        foreach (JsonProperty p in rows.EnumerateObject())
+                            _tmgxPrices[Number(p.Value, "item_id", 0)] = Number(p.Value, "tmgx_pt", 0);
                 }
                 using (JsonDocument doc = ReadTable("general"))
                 {
@@ -59,7 +66,7 @@ namespace ServerStandIn
                             _dmisPrices[Number(p, "itmid", 0)] = Number(p, "dmispt", 0);
                 }
             }
-            Dictionary<uint, uint> prices = mktp == MKTP_YB ? _ybPrices : mktp == MKTP_BNDYB ? _bndybPrices : mktp == MKTP_DMIS ? _dmisPrices : null;
+            Dictionary<uint, uint> prices = mktp == MKTP_YB ? _ybPrices : mktp == MKTP_BNDYB ? _bndybPrices : mktp == MKTP_DMIS ? _dmisPrices : mktp == MKTP_CPTW ? _tmgxPrices : null;
             return prices == null ? 0 : prices.GetValueOrDefault(tpid);
         }
 
@@ -71,7 +78,7 @@ namespace ServerStandIn
         {
             item = null;
             long cost = (long)ShopPrice(mktp, tpid) * cnt;
-            if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : mktp == MKTP_BNDYB ? role.bndyb : role.dmispt))
+            if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : mktp == MKTP_BNDYB ? role.bndyb : mktp == MKTP_CPTW ? DestinyOf(role).points : role.dmispt))
                 return ERR_REFUSED;
             item = AddItem(role, tpid, cnt);
             if (item == null)
@@ -80,6 +87,8 @@ namespace ServerStandIn
                 role.yb -= (uint)cost;
             else if (mktp == MKTP_BNDYB)
                 role.bndyb -= (uint)cost;
+            else if (mktp == MKTP_CPTW)
+                DestinyOf(role).points -= (uint)cost;
             else
             {
                 role.dmispt -= (uint)cost;
@@ -93,6 +102,8 @@ namespace ServerStandIn
         {
             public Dictionary<uint, uint> costs = new Dictionary<uint, uint>();
             public List<uint[]> prizes = new List<uint[]>();
+            /// <summary>Destiny's draws a day, the first of them free, and the destiny points its cards give (lotpt).</summary>
+            public uint maxCnt, freeCnt, points;
         }
 
         /// <summary>The temporary store's slots (as many as the client's warehouse counts on).</summary>
@@ -126,7 +137,12 @@ namespace ServerStandIn
                         {
                             LotteryConf conf = new LotteryConf();
                             foreach (JsonElement c in p.Value.GetProperty("lot_cnt").EnumerateArray())
+                            {
                                 conf.costs[Number(c, "cnt", 0)] = Number(c, "ybcost", 0);
+                                conf.points = Number(c, "lotpt", 0);
+                            }
+                            conf.maxCnt = Number(p.Value, "max_cnt", 0);
+                            conf.freeCnt = Number(p.Value, "freecnt", 0);
                             foreach (JsonElement i in p.Value.GetProperty("itm").EnumerateArray())
                                 conf.prizes.Add(new[] { Number(i, "id", 0), Number(i, "cnt", 1), Number(i, "rate", 1) });
                             _lotteries[uint.Parse(p.Name)] = conf;
@@ -163,6 +179,79 @@ namespace ServerStandIn
                 prizes.Add(item);
             }
             return cost;
+        }
+
+        /// <summary>The destiny draw's level (general's lottery row).</summary>
+        public const uint Destiny = 26;
+
+        /// <summary>A role's destiny: the cards drawn and not taken, today's draws, its destiny points.</summary>
+        public class DestinyState
+        {
+            public List<BagItem> cards = new List<BagItem>();
+            public DateTime day;
+            public uint draws;
+            public uint points;
+        }
+
+        readonly Dictionary<Role, DestinyState> _destinies = new Dictionary<Role, DestinyState>();
+
+        /// <summary>The role's destiny, its draws counted from today.</summary>
+        public DestinyState DestinyOf(Role role)
+        {
+            DestinyState state;
+            if (!_destinies.TryGetValue(role, out state))
+                _destinies[role] = state = new DestinyState();
+            if (state.day != DateTime.Now.Date)
+            {
+                state.day = DateTime.Now.Date;
+                state.draws = 0;
+            }
+            return state;
+        }
+
+        /// <summary>
+        /// A destiny draw: its cards (lot_cnt's cnt of them, each a prize by its rate), free for the day's first draws
+        /// (freecnt), else paid in ingots. The ingots paid, or a result code below 0 (cards not taken yet, the day's
+        /// draws made, too few ingots).
+        /// </summary>
+        public long DrawDestiny(Role role)
+        {
+            LotteryConf conf = Lottery(Destiny);
+            DestinyState state = DestinyOf(role);
+            if (conf == null || state.cards.Count > 0 || state.draws >= conf.maxCnt)
+                return ERR_REFUSED;
+            KeyValuePair<uint, uint> lot = conf.costs.First();
+            uint cost = state.draws < conf.freeCnt ? 0 : lot.Value;
+            if (cost > role.yb)
+                return ERR_REFUSED;
+            role.yb -= cost;
+            state.draws++;
+            uint total = (uint)conf.prizes.Sum(p => p[2]);
+            for (uint n = 0; n < lot.Key; n++)
+            {
+                long roll = _random.NextInt64(total);
+                uint[] prize = conf.prizes.First(p => (roll -= p[2]) < 0);
+                state.cards.Add(new BagItem { tpid = prize[0], cnt = prize[1] });
+            }
+            return cost;
+        }
+
+        /// <summary>
+        /// The destiny cards into the bag (one new stack each) and the draw's destiny points to the role; the new stacks
+        /// (none when there are no cards), or null for a bag without room for them.
+        /// </summary>
+        public List<BagItem> TakeDestiny(Role role, out uint points)
+        {
+            DestinyState state = DestinyOf(role);
+            points = 0;
+            if (role.bag.Count + state.cards.Count > settings.bagSize)
+                return null;
+            List<BagItem> added = state.cards.Select(c => AddItem(role, c.tpid, c.cnt)).ToList();
+            if (added.Count > 0)
+                points = Lottery(Destiny).points;
+            state.points += points;
+            state.cards.Clear();
+            return added;
         }
 
         /// <summary>

@@ -33,6 +33,23 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         this.run = run;
     }
 
+    /// <summary>A server stand-in's world with the shipped settings and tables.</summary>
+    internal static World NewWorld()
+    {
+        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
+        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+        return new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+    }
+
+    /// <summary>A new account's new role in the world.</summary>
+    internal static Role NewRole(World world, string account, string name)
+    {
+        Role role;
+        world.Register(account, "secret1");
+        world.CreateRole(world.Login(account, "secret1"), 1, name, 1, 0, 0, out role);
+        return role;
+    }
+
     [Fact]
     public void TheShopSellsForIngotsAndRefusesTooFewOnce()
     {
@@ -59,12 +76,8 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     [Fact]
     public void ASignInBoxWaitsForItsSignedDaysAndIsGivenOnce()
     {
-        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
-        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
-        World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
-        Role role;
-        world.Register("alice", "secret1");
-        world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
+        World world = NewWorld();
+        Role role = NewRole(world, "alice", "Alpha");
         Assert.Null(world.ClaimSignBox(role, 1));
         world.SignIn(role);
         ServerStandIn.BagItem potion = Assert.Single(world.ClaimSignBox(role, 1));
@@ -78,6 +91,41 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     public void TheGiftBagsExchangeSpendsActivityPointsOnceAndRefusesTooFew()
     {
         run.Passed(6);
+    }
+
+    [Fact]
+    public void DestinyDrawsFreeCardsIntoTheBagAndItsPointsExchangeOnceThenADrawCostsIngots()
+    {
+        run.Passed(7);
+    }
+
+    /// <summary>
+    /// The stand-in's destiny rules: the day's first draw is free, the next is paid in ingots; no draw while cards wait
+    /// to be taken, none with too few ingots, none past the day's draws; taking the cards gives their stacks and the
+    /// draw's points once.
+    /// </summary>
+    [Fact]
+    public void DestinyDrawsOnceFreeThenForIngotsUpToTheDaysDraws()
+    {
+        World world = NewWorld();
+        Role role = NewRole(world, "alice", "Alpha");
+        uint points;
+        Assert.Equal(0, world.DrawDestiny(role));
+        Assert.Equal(World.ERR_REFUSED, world.DrawDestiny(role));
+        Assert.Equal(5, world.TakeDestiny(role, out points).Count);
+        Assert.Equal(10u, points);
+        Assert.Empty(world.TakeDestiny(role, out points));
+        Assert.Equal(0u, points);
+        Assert.Equal(5, world.DrawDestiny(role));
+        Assert.Equal(25u - 5, role.yb);
+        world.TakeDestiny(role, out points);
+        role.yb = 4;
+        Assert.Equal(World.ERR_REFUSED, world.DrawDestiny(role));
+        role.yb = 25;
+        Assert.Equal(5, world.DrawDestiny(role));
+        world.TakeDestiny(role, out points);
+        Assert.Equal(World.ERR_REFUSED, world.DrawDestiny(role));
+        Assert.Equal(30u, world.DestinyOf(role).points);
     }
 
     [Fact]
@@ -161,14 +209,9 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
     [Fact]
     public void TheMarketRefusesBoundOwnAndUnaffordableStacksAndPaysOnce()
     {
-        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
-        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
-        World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
-        Role seller, buyer;
-        world.Register("alice", "secret1");
-        world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out seller);
-        world.Register("bob", "secret1");
-        world.CreateRole(world.Login("bob", "secret1"), 1, "Beta", 1, 0, 0, out buyer);
+        World world = CommerceTests.NewWorld();
+        Role seller = CommerceTests.NewRole(world, "alice", "Alpha");
+        Role buyer = CommerceTests.NewRole(world, "bob", "Beta");
         ServerStandIn.BagItem potion = seller.bag[0];
         potion.bnd = true;
         Assert.Null(world.PutUp(seller, potion.id, 5));

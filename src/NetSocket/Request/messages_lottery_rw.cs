@@ -26,7 +26,45 @@ namespace NetSocket.Request
 		public override byte[] writebyte()
 		{
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_bool(tp != -9999999);
+			if (tp != -9999999)
+				ba.write_uint((uint)tp, 4);
+			ba.write_bool(false);
+			ba.write_bool(lolvl != -9999999);
+			if (lolvl != -9999999)
+				ba.write_uint((uint)lolvl, 8);
+			ba.write_bool(tmp_awd != null);
+			if (tmp_awd != null)
+				write_tmp_awd(ba, tmp_awd);
+			ba.write_bool(day_cnt != -9999999);
+			if (day_cnt != -9999999)
+				ba.write_uint((uint)day_cnt, 12);
+			ba.write_bool(all_tmp_awd != null);
+			if (all_tmp_awd != null)
+			{
+				ba.write_uint((uint)all_tmp_awd.Count, 8);
+				foreach (msg_lottery_all_tmp_awd a in all_tmp_awd)
+				{
+					ba.write_uint(a.lolvl, 8);
+					write_tmp_awd(ba, a.tmp_awd);
+				}
+			}
+			return msg_bits.pack_rpc(162, ba);
+		}
+
+		static void write_tmp_awd(BitsArray ba, List<msg_lottery_tmp_awd> awds)
+		{
+			ba.write_uint((uint)awds.Count, 8);
+			foreach (msg_lottery_tmp_awd a in awds)
+			{
+				ba.write_uint(a.id, 32);
+				ba.write_uint(a.cnt, 10);
+				ba.write_bool(a.bnd != -9999999);
+				if (a.bnd != -9999999)
+					ba.write_uint((uint)a.bnd, 2);
+				ba.write_bool(false);
+			}
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
