@@ -50,9 +50,9 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
 }
 
 /// <summary>
-/// The rules that the mission line rests on, in the game's own mission data, with the server's messages handed to its
-/// handlers and the mission table that the stand-in serves: when a taken mission's goal is met, and what handing it
-/// in opens.
+/// The rules that the missions' jobs rest on, in the game's own data, with the server's messages handed to its
+/// handlers and the tables that the stand-in serves: when a taken mission's goal is met, and what handing it in opens;
+/// when the quiz shows on the track; how many entries a dungeon has left.
 /// </summary>
 [Collection("Engine")]
 public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
@@ -101,5 +101,40 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         Assert.Equal(1, missions.get_line_proc(1));
         Assert.Contains(missions.acceptable_mis, m => m.GetInt("id") == 2);
         Assert.DoesNotContain(missions.acceptable_mis, m => m.GetInt("id") == 1);
+    }
+
+    /// <summary>
+    /// The server's quiz state (tp 57 subtp 1) with a first round of twenty answers, so many of them right.
+    /// </summary>
+    static s2c_ply_msg Quiz(int answered, int right)
+    {
+        List<msg_answer_list> round = new List<msg_answer_list>();
+        for (int i = 0; i < answered; i++)
+            round.Add(new msg_answer_list { id = (uint)i + 1, flag = i < right ? 1u : 0u, exp = 20 });
+        return new s2c_ply_msg { tp = 57, subtp = 1, answer_list = round, sec_answer_list = new List<msg_answer_list>() };
+    }
+
+    [Fact]
+    public void TheQuizStaysOnTheTrackUnlessItsFirstRoundEndsUnderSixtyPercentRight()
+    {
+        Mission track = PlayerManager.Instance.mission;
+        uint level = PlayerManager.characterInfo.level;
+        PlayerManager.characterInfo.level = 1;
+        Receive(Quiz(0, 0));
+        Assert.Contains(track.getMissionContent(), row => row["type"]._int == 4);
+        Receive(Quiz(20, 11));
+        Assert.DoesNotContain(track.getMissionContent(), row => row["type"]._int == 4);
+        Receive(Quiz(20, 12));
+        Assert.Contains(track.getMissionContent(), row => row["type"]._int == 4);
+        PlayerManager.characterInfo.level = level;
+    }
+
+    [Fact]
+    public void ADungeonsEntriesAreItsSharesDailyCountUntilTheServerCountsThem()
+    {
+        Assert.Equal(3, GameDataManager.playerEnterData.GetLevelCntInfo(101)["free_cnt"]._int);
+        GameDataManager.levelData.RefreshLvlShare(new msg_lvlshare { tp = 1, cntleft = 0 });
+        Assert.Equal(0, GameDataManager.playerEnterData.GetLevelCntInfo(101)["free_cnt"]._int);
+        GameDataManager.levelData.SetLvlShare(null);
     }
 }
