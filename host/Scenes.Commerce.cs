@@ -12,6 +12,10 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Lottery", LotteryScreen);
             EngineHost.RegisterPrefab("Pad_GiftPad", GiftScreen);
             EngineHost.RegisterPrefab("FirstRecharge", FirstRechargeScreen);
+            EngineHost.RegisterPrefab("Pad_PlayerShop", PlayerShopScreen);
+            EngineHost.RegisterPrefab("Pad_ActiveConvert", ExchangeScreen);
+            EngineHost.RegisterPrefab("Pad_Destiny", DestinyScreen);
+            EngineHost.RegisterPrefab("Pad_DestinyExchange", DestinyExchangeScreen);
         }
 
         /// <summary>
@@ -165,6 +169,7 @@ namespace Host
             UnityEngine.Object.DestroyImmediate(gift.ActivationCode.gameObject);
             gift.ActivationCode = Input(gift.ActiveItemPage, "ActivationCode");
             Button(gift.ActiveItemPage, "btn_exchange", gift.onExBtnClk);
+            Button(prefab, "btn_activeShop", gift.ShowActiveShop);
         }
 
         /// <summary>
@@ -175,6 +180,162 @@ namespace Host
         {
             FirstRecharge first = prefab.GetComponent<FirstRecharge>();
             Button(prefab, "btn_receive", first.OnClickReceive);
+        }
+
+        /// <summary>
+        /// A button of a list row's template whose click calls the screen's handler with the row (named after its
+        /// stack's id once filled).
+        /// </summary>
+        static void RowButton(GameObject row, string name, MonoBehaviour screen, string handler)
+        {
+            EventDelegate click = new EventDelegate(screen, handler);
+            click.parameters = new[] { new EventDelegate.Parameter { obj = row } };
+            GameObject button = Child(row, name);
+            button.AddComponent<UIButton>().onClick.Add(click);
+            Child(button, "bg");
+            Label(button, "Label");
+        }
+
+        /// <summary>
+        /// The player shop's prefab: its three tabs (the market, my shop, the log: BtnShop.. in group 207); the market's
+        /// page of rows (the row template: the stack's cell, its name, unit price and total with their money icons, its
+        /// buy button) under its scroll view, and its price sort; my shop's page (its own stacks' rows: name, price,
+        /// the take-down button and the cell at 7; the income, its fetch button, and the button to the sale page), and
+        /// the sale page (the bag's cells and their filter tabs in group 202, the stack chosen, its count and unit
+        /// price, the sale button).
+        /// </summary>
+        static void PlayerShopScreen(GameObject prefab)
+        {
+            PlayerShopPanel shop = prefab.GetComponent<PlayerShopPanel>();
+            GameObject tabs = Child(prefab, "Tabs");
+            string[] tabNames = { "BtnShop", "BtnMyShop", "BtnLog" };
+            UIToggle[] toggles = new UIToggle[3];
+            for (int i = 0; i < 3; i++)
+                toggles[i] = Toggle(tabs, tabNames[i], 207, false, shop.SwitchToggle);
+            foreach (UIToggle t in new[] { shop.toggleShop, shop.toggleMyShop, shop.toggleLog })
+                UnityEngine.Object.DestroyImmediate(t.gameObject);
+            shop.toggleShop = toggles[0];
+            shop.toggleMyShop = toggles[1];
+            shop.toggleLog = toggles[2];
+
+            shop.SaleListScrollView.transform.parent = shop.PanelShop.transform;
+            shop.tfSaleListFather.parent = shop.SaleListScrollView.transform;
+            Button(shop.PanelShop, "btn_price", shop.OnClickUpOdr);
+            GameObject sale = shop.goSale;
+            UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), sale.transform);
+            Label(sale, "name");
+            Child(Label(sale, "price").gameObject, "icon").AddComponent<UISprite>();
+            Child(Label(sale, "total").gameObject, "icon").AddComponent<UISprite>();
+            RowButton(sale, "btn_buy", shop, "OnClickBuyAucItm");
+            sale.SetActive(false);
+
+            GameObject mine = Child(shop.PanelMyShop, "MyGoods");
+            GameObject salePage = Child(shop.PanelMyShop, "Sale");
+            shop.tfMyGoodsListFather.parent = mine.transform;
+            shop.labInCome.transform.parent = mine.transform;
+            shop.Effect.transform.parent = mine.transform;
+            Button(mine, "btn_fetch", shop.OnClickFetchAucMoney);
+            Button(mine, "btn_sell", shop.OnCLickShowMySaleOperate);
+            GameObject goods = shop.goMyGoods;
+            Label(goods, "name");
+            Label(goods, "price");
+            RowButton(goods, "btn_remove", shop, "OnClickRmvAucItm");
+            RowButton(goods, "btn_peddle", shop, "OnClickPeddleItem");
+            Child(goods, "mark");
+            Child(goods, "bg");
+            RowButton(goods, "btn_readd", shop, "OnClickBtnUpAueItm");
+            UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), goods.transform);
+            Child(goods, "expired");
+            Child(goods, "tip");
+            goods.SetActive(false);
+
+            foreach (string name in new[] { "BtnAll", "BtnEquipment", "BtnMaterial", "BtnGoods" })
+                Toggle(salePage, name, 202, false, shop.SwitchToggleShowItemByType);
+            shop.tfBagTtems.parent = salePage.transform;
+            shop.guiSaleItem = BagCell(shop.guiSaleItem);
+            foreach (Component part in new Component[] { shop.guiSaleItem, shop.labSaleName, shop.labCurrentSalePrice, shop.labHighSalePrice, shop.labSaleAllPrice, shop.labSaleRemark, shop.clearBtn.transform })
+                part.transform.parent = salePage.transform;
+            UnityEngine.Object.DestroyImmediate(shop.inputSaleNum.gameObject);
+            UnityEngine.Object.DestroyImmediate(shop.inputSalePrice.gameObject);
+            shop.inputSaleNum = Input(salePage, "inputSaleNum");
+            shop.inputSaleNum.onChange.Add(new EventDelegate(shop.OnSaleNumChange));
+            shop.inputSalePrice = Input(salePage, "inputSalePrice");
+            shop.inputSalePrice.onChange.Add(new EventDelegate(shop.OnSalePriceChange));
+            Button(salePage, "btn_sale", shop.OnClickBtnSale);
+            Button(salePage, "btn_back", shop.OnClickShowMySaleList);
+        }
+
+        /// <summary>
+        /// The exchange's prefab (the gift bag's activity exchange): its grid of goods, the goods row's template (its
+        /// item's cell, name, the points held and needed, each under its caption, and the exchange button of each of
+        /// its two pages) and its close button.
+        /// </summary>
+        static void ExchangeScreen(GameObject prefab)
+        {
+            Pad_ActiveConvert exchange = prefab.GetComponent<Pad_ActiveConvert>();
+            exchange.itemParent.gameObject.AddComponent<UIGrid>();
+            ExchangeRow(exchange.ItemPrefab);
+            exchange.ItemPrefab.SetActive(false);
+            Button(prefab, "btn_close", exchange.Close);
+        }
+
+        /// <summary>
+        /// An exchange's goods row template: its item's cell, name, the points held and needed (each under its
+        /// caption) and the exchange button of each of its two pages.
+        /// </summary>
+        static void ExchangeRow(GameObject template)
+        {
+            CloakChildShop row = template.AddComponent<CloakChildShop>();
+            row.NeedLevel = Label(Label(template, "NeedCaption").gameObject, "NeedLevel");
+            row.ItemNum = Label(Label(template, "HeldCaption").gameObject, "ItemNum");
+            Wire(row);
+            row.guibagitem = BagCell(row.guibagitem);
+            foreach (GameObject page in new[] { row.Cloakpage, row.Lottypage })
+                Label(Button(page, "exchangeBtn", row.onMouseClkBuy).gameObject, "Label");
+        }
+
+        /// <summary>
+        /// Destiny's prefab (the dungeons screen's destiny button): five cards, each a face-down card (its move and turn,
+        /// each tween's end starting the next step) over its prize card (CardAwdItem: the item's cell, its change
+        /// button); the draw, take and change-all buttons, the skip-the-turn box, the exchange and close buttons.
+        /// </summary>
+        static void DestinyScreen(GameObject prefab)
+        {
+            Pad_Destiny destiny = prefab.GetComponent<Pad_Destiny>();
+            destiny.effCard = Objects(destiny.CardEffList, "effCard", 5);
+            destiny.CardItem = Objects(destiny.CardItemList, "CardItem", 5);
+            for (int i = 0; i < 5; i++)
+            {
+                TweenPosition move = destiny.effCard[i].AddComponent<TweenPosition>();
+                move.duration = 0.1f;
+                move.onFinished.Add(new EventDelegate(destiny.OnNextCardMove));
+                TweenRotation turn = destiny.effCard[i].AddComponent<TweenRotation>();
+                turn.duration = 0.2f;
+                turn.onFinished.Add(new EventDelegate(destiny.OnNextCardRotOver));
+                CardAwdItem card = Wire(destiny.CardItem[i].AddComponent<CardAwdItem>());
+                card.bagItem = BagCell(card.bagItem);
+                destiny.CardItem[i].SetActive(false);
+            }
+            Button(destiny.StartBtn, "btn", destiny.OnClickStart);
+            Button(destiny.GetAwdBtn, "btn", destiny.GetAwd);
+            destiny.GetAwdBtn.SetActive(false);
+            destiny.ChangeAwdBtn.SetActive(false);
+            Toggle(prefab, "noEffect", 0, false, destiny.ClickCheckBox);
+            Button(prefab, "btn_exchange", destiny.OnClickExchange);
+            Button(prefab, "btn_close", destiny.OnClose);
+            destiny.ChangeitemPanel.SetActive(false);
+        }
+
+        /// <summary>
+        /// Destiny's exchange prefab: its two captions, the destiny points, the goods rows' view and row template (a
+        /// shown one: its copies are not shown by the screen).
+        /// </summary>
+        static void DestinyExchangeScreen(GameObject prefab)
+        {
+            Pad_DestinyExchange exchange = prefab.GetComponent<Pad_DestinyExchange>();
+            exchange.languageLabel = Labels(prefab, "languageLabel", 2);
+            ExchangeRow(exchange.ChildPrefab);
+            Button(prefab, "btn_close", exchange.ClosePanel);
         }
 
         /// <summary>
@@ -190,6 +351,13 @@ namespace Host
             Button(tip.gameObject, "btn_max", tip.OnClickAddMax);
             Button(tip.gameObject, "btn_minus", tip.OnClickMinus);
             Button(tip.gameObject, "btn_buy", tip.OnClickBuy);
+            Cloakexchange exchange = tips.ToolExchangePane;
+            exchange.guibagitem = BagCell(exchange.guibagitem);
+            Button(exchange.gameObject, "btn_exchange", exchange.ExchangeItem);
+            exchange.gameObject.SetActive(false);
+            UIToolMarketBuy marketBuy = tips.ToolTipMarketBuy;
+            marketBuy.gbi = BagCell(marketBuy.gbi);
+            Button(marketBuy.gameObject, "btn_buy", marketBuy.OnClickBuy);
             UIToolPopTip pop = tips.ToolPopTip;
             pop.bg = Objects(pop.gameObject, "bg", 3);
             pop.expAdd = Objects(pop.gameObject, "expAdd", 3);

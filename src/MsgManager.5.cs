@@ -523,6 +523,9 @@ public partial class MsgManager : MonoBehaviour
             else
             {
                 GameDataManager.mailData.got_newPtMail(msg);
+                // A player-shop sale's notice: the income and the seller's list.
+                if (msg.mail.title.Contains("/sellitm"))
+                    GUIManager.PlayerShopPanel.RemoveFromMyGoodsList(msg);
             }
 
             // 检查是否需要弹邮件图标
@@ -730,6 +733,7 @@ public partial class MsgManager : MonoBehaviour
             }
             if (msg.dmispt > 0)
             {
+                PlayerManager.characterInfo.dmispt -= (int)msg.dmispt;
                 UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("compose", "cloak_convert_succ"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
                 GUIManager.Pad_ActiveConvert.RefreshPanel();
             }

@@ -119,6 +119,7 @@ namespace ServerStandIn
             res.gold = role.gold;
             res.yb = role.yb;
             res.bndyb = role.bndyb;
+            res.dmispt = (int)role.dmispt;
             res.name = role.name;
             res.level = role.level;
             res.exp = role.exp;
@@ -144,7 +145,9 @@ namespace ServerStandIn
             foreach (BagItem worn in role.equip)
                 res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));
             res.misacept = TakenMissions();
+            res.lvlshare = LevelShares();
             Send(res);
+            Send(QuizState());
             Send(change);
             EnterMap();
             OnEnteredMap();

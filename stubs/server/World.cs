@@ -59,6 +59,8 @@ namespace ServerStandIn
             public uint gold;
             public uint yb;
             public uint bndyb;
+            /// <summary>Activity points (spent in the gift bag's exchange).</summary>
+            public uint dmispt;
             public uint hp;
             public uint mp;
             public uint speed;
@@ -125,6 +127,7 @@ namespace ServerStandIn
         public uint gold;
         public uint yb;
         public uint bndyb;
+        public uint dmispt;
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();
@@ -144,6 +147,8 @@ namespace ServerStandIn
         public uint sellprice;
         /// <summary>A clan badge: founds a clan.</summary>
         public bool crtclan;
+        /// <summary>The player shop's suggested price of one.</summary>
+        public uint limit_price;
     }
 
     public partial class World
@@ -189,6 +194,7 @@ namespace ServerStandIn
                         conf.sellprice = Number(p.Value, "sellprice", 0);
                         conf.pos = Number(p.Value, "pos", 0);
                         conf.crtclan = p.Value.TryGetProperty("crtclan", out _);
+                        conf.limit_price = Number(p.Value, "limit_price", 0);
                         _items[uint.Parse(p.Name)] = conf;
                     }
                 }
@@ -366,6 +372,7 @@ namespace ServerStandIn
             role.gold = n.gold;
             role.yb = n.yb;
             role.bndyb = n.bndyb;
+            role.dmispt = n.dmispt;
             role.crtm = Now();
             foreach (Settings.Stack s in n.items)
                 AddItem(role, s.tpid, s.cnt);

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading.Tasks;
 using ServerStandIn;
 using Xunit;
 
@@ -32,6 +33,23 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         this.run = run;
     }
 
+    /// <summary>A server stand-in's world with the shipped settings and tables.</summary>
+    internal static World NewWorld()
+    {
+        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
+        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+        return new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+    }
+
+    /// <summary>A new account's new role in the world.</summary>
+    internal static Role NewRole(World world, string account, string name)
+    {
+        Role role;
+        world.Register(account, "secret1");
+        world.CreateRole(world.Login(account, "secret1"), 1, name, 1, 0, 0, out role);
+        return role;
+    }
+
     [Fact]
     public void TheShopSellsForIngotsAndRefusesTooFewOnce()
     {
@@ -58,12 +76,8 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     [Fact]
     public void ASignInBoxWaitsForItsSignedDaysAndIsGivenOnce()
     {
-        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
-        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
-        World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
-        Role role;
-        world.Register("alice", "secret1");
-        world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
+        World world = NewWorld();
+        Role role = NewRole(world, "alice", "Alpha");
         Assert.Null(world.ClaimSignBox(role, 1));
         world.SignIn(role);
         ServerStandIn.BagItem potion = Assert.Single(world.ClaimSignBox(role, 1));
@@ -71,6 +85,47 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         Assert.Null(world.ClaimSignBox(role, 1));
         Assert.Null(world.ClaimSignBox(role, 2));
         Assert.Equal(new[] { 1u }, world.FetchedSignBoxes(role));
+    }
+
+    [Fact]
+    public void TheGiftBagsExchangeSpendsActivityPointsOnceAndRefusesTooFew()
+    {
+        run.Passed(6);
+    }
+
+    [Fact]
+    public void DestinyDrawsFreeCardsIntoTheBagAndItsPointsExchangeOnceThenADrawCostsIngots()
+    {
+        run.Passed(7);
+    }
+
+    /// <summary>
+    /// The stand-in's destiny rules: the day's first draw is free, the next is paid in ingots; no draw while cards wait
+    /// to be taken, none with too few ingots, none past the day's draws; taking the cards gives their stacks and the
+    /// draw's points once.
+    /// </summary>
+    [Fact]
+    public void DestinyDrawsOnceFreeThenForIngotsUpToTheDaysDraws()
+    {
+        World world = NewWorld();
+        Role role = NewRole(world, "alice", "Alpha");
+        uint points;
+        Assert.Equal(0, world.DrawDestiny(role));
+        Assert.Equal(World.ERR_REFUSED, world.DrawDestiny(role));
+        Assert.Equal(5, world.TakeDestiny(role, out points).Count);
+        Assert.Equal(10u, points);
+        Assert.Empty(world.TakeDestiny(role, out points));
+        Assert.Equal(0u, points);
+        Assert.Equal(5, world.DrawDestiny(role));
+        Assert.Equal(25u - 5, role.yb);
+        world.TakeDestiny(role, out points);
+        role.yb = 4;
+        Assert.Equal(World.ERR_REFUSED, world.DrawDestiny(role));
+        role.yb = 25;
+        Assert.Equal(5, world.DrawDestiny(role));
+        world.TakeDestiny(role, out points);
+        Assert.Equal(World.ERR_REFUSED, world.DrawDestiny(role));
+        Assert.Equal(30u, world.DestinyOf(role).points);
     }
 
     [Fact]
@@ -87,3 +142,92 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         Assert.DoesNotContain("payment paid", run.log);
     }
 }
+
+/// <summary>
+/// The player shop of two players, as the example scripts host/examples/market-a.txt (the seller) and market-b.txt (the
+/// buyer) type them: two hosts, each in a process of its own, against one server stand-in.
+/// </summary>
+[Collection("Engine")]
+public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
+{
+    public class Run
+    {
+        public readonly ExampleScript seller;
+        public readonly ExampleScript buyer;
+        /// <summary>The roles' ingots at the end.</summary>
+        public readonly uint sellerYb, buyerYb;
+
+        public Run()
+        {
+            GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
+            try
+            {
+                Task<ExampleScript> first = Task.Run(() => new ExampleScript("market-a.txt", "--server", s.BaseUrl));
+                buyer = new ExampleScript("market-b.txt", "--server", s.BaseUrl);
+                seller = first.Result;
+                lock (s.world)
+                {
+                    sellerYb = s.world.RoleNamed(1, "Sella").yb;
+                    buyerYb = s.world.RoleNamed(1, "Byron").yb;
+                }
+            }
+            finally
+            {
+                s.Stop();
+            }
+        }
+    }
+
+    readonly Run run;
+
+    public PlayerShopTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void APartOfAStackPutUpIsBoughtByTheOtherAndItsIngotsFetched()
+    {
+        run.seller.Passed(0);
+        run.buyer.Passed(0);
+        run.seller.Passed(1);
+        run.buyer.Passed(1);
+        Assert.Equal(25u + 20, run.sellerYb);
+        Assert.Equal(25u - 20, run.buyerYb);
+    }
+
+    [Fact]
+    public void AStackTakenDownReturnsToTheBag()
+    {
+        run.seller.Passed(2);
+    }
+
+    /// <summary>
+    /// The stand-in's market rules: a bound stack is not put up; a role does not buy its own stack, nor one it lacks the
+    /// ingots for (the stack stays up); a stack is taken down by its seller alone; the income is fetched once.
+    /// </summary>
+    [Fact]
+    public void TheMarketRefusesBoundOwnAndUnaffordableStacksAndPaysOnce()
+    {
+        World world = CommerceTests.NewWorld();
+        Role seller = CommerceTests.NewRole(world, "alice", "Alpha");
+        Role buyer = CommerceTests.NewRole(world, "bob", "Beta");
+        ServerStandIn.BagItem potion = seller.bag[0];
+        potion.bnd = true;
+        Assert.Null(world.PutUp(seller, potion.id, 5));
+        potion.bnd = false;
+        Assert.NotNull(world.PutUp(seller, potion.id, 30));
+        Assert.DoesNotContain(potion, seller.bag);
+        Assert.Null(world.BuyListing(seller, seller.cid, potion.id));
+        Assert.Null(world.BuyListing(buyer, seller.cid, potion.id));
+        Assert.False(world.TakeDown(buyer, potion.id));
+        buyer.yb = 30;
+        Assert.NotNull(world.BuyListing(buyer, seller.cid, potion.id));
+        Assert.Equal(0u, buyer.yb);
+        Assert.Contains(buyer.bag, i => i.tpid == potion.tpid && i.cnt == potion.cnt);
+        Assert.Equal(30u, world.FetchIncome(seller));
+        Assert.Equal(0u, world.FetchIncome(seller));
+        Assert.Equal(25u + 30, seller.yb);
+    }
+}
+

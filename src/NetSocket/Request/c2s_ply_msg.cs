@@ -1320,8 +1320,25 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 28)
 					subtp = buff.read_uint(4);
+				else if (tp == 39)
+				{
+					subtp = buff.read_uint(4);
+					tpid = (int)buff.read_uint(16);
+					limit_price = (int)buff.read_uint(16);
+				}
 				else if (tp == 48)
 					subtp = buff.read_uint(2);
+				else if (tp == 57)
+				{
+					subtp = buff.read_uint(3);
+					if (subtp >= 1 && subtp <= 4)
+						answertype = buff.read_uint(2);
+					if (subtp == 3)
+					{
+						id = buff.read_uint(32);
+						flag = buff.read_uint(3);
+					}
+				}
 				else if (tp == 79)
 				{
 					subtp = buff.read_uint(4);
