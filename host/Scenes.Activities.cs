@@ -11,6 +11,8 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_ActivityHall", ActivityHallScreen);
             EngineHost.RegisterPrefab("Pad_TaijiPan", TaijiScreen);
             EngineHost.RegisterPrefab("Pad_SevenTarget", SevenGoalsScreen);
+            EngineHost.RegisterPrefab("Pad_NewServerActive", NewServerEventsScreen);
+            EngineHost.RegisterPrefab("Pad_GetItmSuccess", AwardGotScreen);
         }
 
         /// <summary>
@@ -78,6 +80,62 @@ namespace Host
                     UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), row.ItemList);
             }
             seven.GoalTipConrtrol.HelpLabels = Labels(seven.GoalTipConrtrol.gameObject, "HelpLabels", 4);
+        }
+
+        /// <summary>
+        /// n children of the component named FIELD_0.. for each array field named, each with the array's element type
+        /// (a bag cell: a copy of the cell prefab).
+        /// </summary>
+        static void Arrays(Component component, int n, params string[] fields)
+        {
+            foreach (string name in fields)
+            {
+                System.Reflection.FieldInfo field = component.GetType().GetField(name);
+                System.Type type = field.FieldType.GetElementType();
+                System.Array array = System.Array.CreateInstance(type, n);
+                for (int i = 0; i < n; i++)
+                {
+                    GameObject child = type == typeof(GuiBagItem) ? Cell(component.transform, name + "_" + i).gameObject : Child(component.gameObject, name + "_" + i);
+                    array.SetValue(type == typeof(GameObject) ? child : type == typeof(Transform) ? child.transform : (object)(child.GetComponent(type) ?? child.AddComponent(type)), i);
+                }
+                field.SetValue(component, array);
+            }
+        }
+
+        /// <summary>
+        /// The new-server events: its seven title labels, the seven days' tabs (button, red point, today's mark), the
+        /// rows of a day's targets (title, award cells, claim button and label, go buttons), the charge-back pages and
+        /// their buttons as its Awake binds them (see NewServerScreen for the tabs).
+        /// </summary>
+        static void NewServerEventsScreen(GameObject prefab)
+        {
+            NewServerScreen(prefab);
+            Pad_NewServerActive events = prefab.GetComponent<Pad_NewServerActive>();
+            Arrays(events, 7, "titleLables", "LeftButton", "LeftButtonRed", "LeftCurrent", "ChargeBackContent6_ItemGetBtn");
+            Arrays(events, 8, "ContentObj", "ContentTitle", "ContentItem1", "ContentItem2", "ContentItem3", "ContentItem4", "ContentGetBtn", "ContentGetBtnLabel", "ContentGrid", "ContentBg", "ContentBgLine");
+            Arrays(events, 5, "GotoPos", "ContentGetBtnGo");
+            Arrays(events, 6, "ChargeBackContent", "ChargeBackContent2_GetBtn");
+            Arrays(events, 4, "ChargeBackContent4_PopWindow_Item");
+            Arrays(events, 15, "ChargeBackContent4_ItemGetBtn");
+            Arrays(events, 10, "ChargeBackContent5_ItemGetBtn");
+            foreach (GameObject go in events.ContentGetBtnGo)
+                Label(go, "Label");
+            Child(events.BtnPossprite, "button").AddComponent<BoxCollider>();
+            events.isShowKillMonRed = new bool[7];
+            events.UI = Child(prefab, "background").AddComponent<UITexture>();
+        }
+
+        /// <summary>
+        /// The awards got of an activity's claim: four rows of its item content, each a cell, the item's name and count.
+        /// </summary>
+        static void AwardGotScreen(GameObject prefab)
+        {
+            foreach (GameObject row in Objects(prefab.GetComponent<GetItmSuccess>().ItemContent.gameObject, "row", 4))
+            {
+                Cell(row.transform, "cell");
+                Label(row, "name");
+                Label(row, "count");
+            }
         }
 
         /// <summary>

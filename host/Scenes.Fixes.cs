@@ -8,7 +8,6 @@ namespace Host
         partial void RegisterFixes()
         {
             EngineHost.RegisterPrefab("Pad_ChargeBack", ChargeBackScreen);
-            EngineHost.RegisterPrefab("Pad_NewServerActive", NewServerScreen);
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ public class LGUINewKfActivityData
 
     /// <summary>
     /// A time stamp (seconds) as a date, "yyyy-MM-dd HH:mm", when isDate; otherwise a length of
-    /// time in seconds as days, hours, minutes and seconds ("1天2时3分4秒", no days when none).
+    /// time in seconds as days, hours, minutes and seconds ("1d 2h 3m 4s", no days when none).
     /// </summary>
     public string TimeStampToTime(uint tm, bool isDate = false)
     {
@@ -77,7 +77,7 @@ public class LGUINewKfActivityData
         uint min = tm / 60 % 60;
         uint hour = tm / 3600 % 24;
         uint day = tm / 86400;
-        return (day > 0 ? day + "天" : string.Empty) + hour + "时" + min + "分" + sec + "秒";
+        return (day > 0 ? day + "d " : string.Empty) + hour + "h " + min + "m " + sec + "s";
     }
 
     #endregion

@@ -29,7 +29,7 @@ public partial class Pad_NewServerActive : PadBase
 	/// Kept as long, so a time span in seconds or milliseconds fits without the overflow risk of
 	/// int.
 	/// </summary>
-	private long oneDayTime;
+	private long oneDayTime = 86400;
 
 	public UITexture fp_bg;
 
@@ -45,7 +45,7 @@ public partial class Pad_NewServerActive : PadBase
 	/// </summary>
 	private GuiBagItem[] FirstGifts;
 
-	private int CurrentDayIndex;
+	private int CurrentDayIndex = -1;
 
 	private int BigType;
 
@@ -364,13 +364,9 @@ public partial class Pad_NewServerActive : PadBase
 
 	private uint SevenServerSmallTp;
 
-	/// <summary>
-	/// The private bool and int arrays below start as null and are never set by the inspector.
-	/// Whatever reads them must allocate them first.
-	/// </summary>
 	private bool[] ChargeBackContent1_Btnreds = new bool[4];
 
-	private int[] SevenDayTipsTable;
+	private int[] SevenDayTipsTable = new int[18];
 
 	private bool firstSetCBLReds;
 
@@ -424,7 +420,7 @@ public partial class Pad_NewServerActive : PadBase
 
 	private List<kf_info> CurrentTitleStatus;
 
-	private List<string> TextureTable;
+	private List<string> TextureTable = new List<string>();
 
 	private UIDragRotation _dragRotate;
 

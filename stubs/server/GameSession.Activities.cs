@@ -1,5 +1,6 @@
 // Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the seven-day goals,
-// tp 79), answered from the role's state and the shipped tables.
+// tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7), answered from the role's state and
+// the shipped tables.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -12,6 +13,13 @@ namespace ServerStandIn
     {
         partial void OnActivities(Iclient_requst req, ref bool handled)
         {
+            c2s_get_ract ract = req as c2s_get_ract;
+            if (ract != null && (ract.tp == 6 || ract.tp == 7))
+            {
+                handled = true;
+                OnTargetActs(ract);
+                return;
+            }
             c2s_ply_msg m = req as c2s_ply_msg;
             if (m == null || (m.tp != 48 && m.tp != 79))
                 return;
@@ -20,6 +28,57 @@ namespace ServerStandIn
                 OnTaiji(m.subtp);
             else
                 OnSevenGoals(m);
+        }
+
+        /// <summary>
+        /// The target activities (s2c_get_ract_res, the rows of general.cxml awdact): tp 6 each one's targets from the
+        /// role (claims left and taken; the monster, the kills still needed, all made); tp 7 a target's award into the
+        /// bag, the target then taken.
+        /// </summary>
+        void OnTargetActs(c2s_get_ract m)
+        {
+            if (m.tp == 6)
+            {
+                SendTargetActs();
+                return;
+            }
+            List<BagItem> awards = new List<BagItem>();
+            if (!_world.ClaimTarget(_role, m.ractid, m.tid, awards))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            SendAwards(awards);
+            Send(new s2c_get_ract_res { tp = 7, ractid = m.ractid, tid = m.tid, selfgot = true });
+        }
+
+        void SendTargetActs()
+        {
+            s2c_get_ract_res res = new s2c_get_ract_res { tp = 6, awdacts = new List<awdacts>(), target_acts = new List<awdacts>() };
+            foreach (JsonElement act in _world.AwdActs())
+            {
+                uint id = act.GetProperty("id").GetUInt32();
+                awdacts claims = new awdacts { id = id, tar = new List<tar>() };
+                awdacts kills = new awdacts { id = id, tar = new List<tar>() };
+                foreach (JsonProperty t in act.GetProperty("target").EnumerateObject())
+                {
+                    uint tid = t.Value.GetProperty("tid").GetUInt32();
+                    bool taken = _world.Targets(_role).taken.Contains(id + "_" + tid);
+                    claims.tar.Add(new tar { tid = tid, leftcnt = taken ? 0u : 1u, selfgot = taken });
+                    uint left = _world.KillsLeft(_role, t.Value, out uint monid);
+                    kills.tar.Add(new tar { tid = tid, monid = monid, cnt = left, can_get_awd = left == 0 });
+                }
+                res.awdacts.Add(claims);
+                res.target_acts.Add(kills);
+            }
+            Send(res);
+        }
+
+        /// <summary>A kill that a target activity counts sends the role its targets anew.</summary>
+        partial void OnActivityKill(uint mid)
+        {
+            if (_world.CountKill(_role, mid))
+                SendTargetActs();
         }
 
         /// <summary>

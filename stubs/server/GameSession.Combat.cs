@@ -198,6 +198,7 @@ namespace ServerStandIn
             }
             AddExp(mon.conf.exp);
             OnKilled(mon.mid);
+            OnActivityKill(mon.mid);
         }
 
         /// <summary>

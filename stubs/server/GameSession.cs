@@ -170,6 +170,9 @@ namespace ServerStandIn
         /// </summary>
         partial void OnKilled(uint mid);
 
+        /// <summary>The same kill, for the activities that count kills (the activities area implements it).</summary>
+        partial void OnActivityKill(uint mid);
+
         /// <summary>
         /// After the map change into a map has gone out (the combat area shows the map's monsters).
         /// </summary>

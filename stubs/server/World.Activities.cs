@@ -1,5 +1,6 @@
 // Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the
-// seven-day goals: the server's own table seven_target.cxml), called under the lock of the World.
+// seven-day goals: the server's own table seven_target.cxml; the target activities: general.cxml awdact), called under
+// the lock of the World.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -85,10 +86,16 @@ namespace ServerStandIn
 
         public SevenGoals Seven(Role role)
         {
-            SevenGoals seven;
-            if (!_seven.TryGetValue(role.cid, out seven))
-                _seven[role.cid] = seven = new SevenGoals();
-            return seven;
+            return OfRole(_seven, role);
+        }
+
+        /// <summary>The role's entry of a per-role state, made new when it has none.</summary>
+        static T OfRole<T>(Dictionary<uint, T> all, Role role) where T : new()
+        {
+            T state;
+            if (!all.TryGetValue(role.cid, out state))
+                all[role.cid] = state = new T();
+            return state;
         }
 
         /// <summary>
@@ -154,6 +161,70 @@ namespace ServerStandIn
         static JsonElement ChessGame(JsonDocument general, uint id)
         {
             return general.RootElement.GetProperty("chess_game").GetProperty(id.ToString());
+        }
+
+        /// <summary>What a role did toward the target activities: its kills of each monster, the targets it took ("act_tid").</summary>
+        public class TargetActs
+        {
+            public readonly Dictionary<uint, uint> kills = new Dictionary<uint, uint>();
+            public readonly HashSet<string> taken = new HashSet<string>();
+        }
+
+        readonly Dictionary<uint, TargetActs> _targetActs = new Dictionary<uint, TargetActs>();
+
+        public TargetActs Targets(Role role)
+        {
+            return OfRole(_targetActs, role);
+        }
+
+        /// <summary>The target activities (general.cxml awdact), each with its targets (tid, killmon, awd).</summary>
+        public List<JsonElement> AwdActs()
+        {
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement acts;
+                return doc.RootElement.TryGetProperty("awdact", out acts) ? acts.EnumerateObject().Select(a => a.Value.Clone()).ToList() : new List<JsonElement>();
+            }
+        }
+
+        /// <summary>The monster that a target asks to kill (0: none) and how many kills it still needs.</summary>
+        public uint KillsLeft(Role role, JsonElement target, out uint monid)
+        {
+            monid = 0;
+            JsonElement kill;
+            if (!target.TryGetProperty("killmon", out kill) || kill.GetArrayLength() == 0)
+                return 0;
+            monid = Number(kill[0], "monid", 0);
+            uint done;
+            Targets(role).kills.TryGetValue(monid, out done);
+            return Number(kill[0], "cnt", 0) - System.Math.Min(done, Number(kill[0], "cnt", 0));
+        }
+
+        /// <summary>A kill of a monster of that id by the role; true when a target activity asks for it.</summary>
+        public bool CountKill(Role role, uint mid)
+        {
+            TargetActs acts = Targets(role);
+            uint done;
+            acts.kills.TryGetValue(mid, out done);
+            acts.kills[mid] = done + 1;
+            return AwdActs().Any(a => a.GetProperty("target").EnumerateObject().Any(t => { KillsLeft(role, t.Value, out uint monid); return monid == mid; }));
+        }
+
+        /// <summary>
+        /// Takes a target's award (its kills all made, once) into the bag; false when refused.
+        /// </summary>
+        public bool ClaimTarget(Role role, uint ractid, uint tid, List<BagItem> awards)
+        {
+            foreach (JsonElement act in AwdActs().Where(a => Number(a, "id", 0) == ractid))
+                foreach (JsonProperty t in act.GetProperty("target").EnumerateObject())
+                {
+                    if (Number(t.Value, "tid", 0) != tid || KillsLeft(role, t.Value, out uint monid) > 0 || !Targets(role).taken.Add(ractid + "_" + tid))
+                        continue;
+                    foreach (JsonProperty awd in t.Value.GetProperty("awd").EnumerateObject())
+                        Award(role, awd.Value.GetProperty("itm"), awards);
+                    return true;
+                }
+            return false;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 using Xunit;
 
 /// <summary>
@@ -45,6 +46,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     public void TheSevenDayGoalsShowTheRolesProgressAndAReachedGoalsAwardGoesIntoTheBag()
     {
         run.Passed(2);
+    }
+
+    [Fact]
+    public void TheNewServerWolfHuntShowsTheRolesKillAndItsAwardGoesIntoTheBag()
+    {
+        run.Passed(3);
     }
 
     [Fact]
@@ -115,6 +122,29 @@ namespace ServerStandIn
             Assert.True(world.ClaimSevenLogin(role, 1, awards));
             Assert.False(world.ClaimSevenLogin(role, 1, awards));
             Assert.Equal(new[] { 1002u, 1001u }, awards.ConvertAll(a => a.tpid));
+        }
+
+        /// <summary>
+        /// The new-server wolf hunt (general.cxml awdact 1, target 1: one Grey Wolf): its award is refused before the
+        /// kill, taken once after it; kills of other monsters are not its.
+        /// </summary>
+        [Fact]
+        public void ATargetAwardIsTakenOnceAndOnlyWhenItsKillsAreMade()
+        {
+            Role role;
+            World world = NewWorld(out role);
+            List<BagItem> awards = new List<BagItem>();
+            JsonElement hunt = world.AwdActs()[0].GetProperty("target").GetProperty("1");
+            Assert.False(world.CountKill(role, 3002));
+            Assert.Equal(1u, world.KillsLeft(role, hunt, out uint monid));
+            Assert.Equal(3001u, monid);
+            Assert.False(world.ClaimTarget(role, 1, 1, awards));
+            Assert.True(world.CountKill(role, 3001));
+            Assert.Equal(0u, world.KillsLeft(role, hunt, out monid));
+            Assert.False(world.ClaimTarget(role, 1, 2, awards));
+            Assert.True(world.ClaimTarget(role, 1, 1, awards));
+            Assert.False(world.ClaimTarget(role, 1, 1, awards));
+            Assert.Equal(new[] { 1002u }, awards.ConvertAll(a => a.tpid));
         }
 
         [Fact]

@@ -64,8 +64,9 @@ namespace NetSocket.Request
 		public	List<first_mode>	encAwdState;	//	限时充值奖励领取状态
 		/// <summary>
 		/// The mirror of readbyte's head: the activity id, the first activity times (when set), the result and the
-		/// sub-protocol type with the rank value of tp 1 and the flags of tp 4 and 5; the lists of the other types
-		/// are not written.
+		/// sub-protocol type with the rank value of tp 1, the flags of tp 4 and 5, the target activities of tp 6 (each
+		/// target's claims left and taken; its monster, kills left and reached) and the claimed target of tp 7; the lists
+		/// of the other types are not written.
 		/// </summary>
 		public	override byte[] writebyte()
 		{
@@ -91,7 +92,46 @@ namespace NetSocket.Request
 				buff.write_uint(dget, 1);
 			else if (tp == 5)
 				buff.write_uint((uint)fget, 1);
+			else if (tp == 6)
+			{
+				WriteActs(buff, awdacts, t =>
+				{
+					buff.write_uint(t.leftcnt, 15);
+					buff.write_bool(t.selfgot);
+				});
+				buff.write_bool(true);
+				WriteActs(buff, target_acts, t =>
+				{
+					buff.write_bool(true);
+					buff.write_uint(t.monid, 16);
+					buff.write_bool(true);
+					buff.write_uint(t.cnt, 10);
+					buff.write_bool(true);
+					buff.write_bool(t.can_get_awd);
+				});
+			}
+			else if (tp == 7)
+			{
+				buff.write_uint(tid, 4);
+				buff.write_uint(leftcnt, 15);
+				buff.write_bool(selfgot);
+			}
 			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
+		}
+		// The target activities of tp 6 as readbyte reads them: each one's id and targets, a target's tid and then its fields.
+		static void WriteActs(BitsArray buff, List<awdacts> acts, System.Action<tar> fields)
+		{
+			buff.write_uint((uint)acts.Count, 10);
+			foreach (awdacts act in acts)
+			{
+				buff.write_uint(act.id, 10);
+				buff.write_uint((uint)act.tar.Count, 4);
+				foreach (tar t in act.tar)
+				{
+					buff.write_uint(t.tid, 4);
+					fields(t);
+				}
+			}
 		}
 		public	override Iclient_requst	readbyte(BitsArray buff)
 		{
