@@ -13,6 +13,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_SevenTarget", SevenGoalsScreen);
             EngineHost.RegisterPrefab("Pad_NewServerActive", NewServerEventsScreen);
             EngineHost.RegisterPrefab("Pad_GetItmSuccess", AwardGotScreen);
+            EngineHost.RegisterPrefab("Pad_FestivalActive", FestivalScreen);
         }
 
         /// <summary>
@@ -123,6 +124,44 @@ namespace Host
             Child(events.BtnPossprite, "button").AddComponent<BoxCollider>();
             events.isShowKillMonRed = new bool[7];
             events.UI = Child(prefab, "background").AddComponent<UITexture>();
+        }
+
+        /// <summary>
+        /// The festival events: which are open (tab 6, the growth goals, alone), the 17 tabs (button, red point, name) and
+        /// their 14 pages, the labels its Awake fills, the buttons its initGO binds, and the rows of the target pages on
+        /// their scroll view's grid (title, award cells, the gift mark, claim button and its label).
+        /// </summary>
+        static void FestivalScreen(GameObject prefab)
+        {
+            Pad_FestivalActive festival = prefab.GetComponent<Pad_FestivalActive>();
+            festival.FesOpenStatus = new int[17];
+            festival.FesOpenStatus[6] = 1;
+            Arrays(festival, 17, "LeftButton", "LeftButtonRed", "leftName");
+            Arrays(festival, 14, "Contents");
+            GameObject cards = Child(festival.Contents[1], "CardsContent");
+            for (int i = 1; i <= 4; i++)
+                Child(cards, "0" + i);
+            Arrays(festival, 2, "leftlabel", "Content5_TopLabel");
+            Arrays(festival, 3, "Content3_TopLabel");
+            Arrays(festival, 12, "Content1_GetBtn");
+            Arrays(festival, 30, "Content3_GetBtn");
+            Arrays(festival, 8, "Content10_GetBtn");
+            Arrays(festival, 4, "Content5_Obj", "Content5_GetBtn", "Content5_Title", "Content5_YBObj");
+            // The target rows on the grid of page 4's scroll view.
+            GameObject view = Child(festival.Contents[4], "ScrollView");
+            view.AddComponent<UIScrollView>();
+            GameObject grid = Child(view, "Grid");
+            for (int i = 0; i < 4; i++)
+            {
+                festival.Content5_Obj[i].transform.parent = grid.transform;
+                foreach (Component part in new Component[] { festival.Content5_GetBtn[i], festival.Content5_Title[i] })
+                    part.transform.parent = festival.Content5_Obj[i].transform;
+                festival.Content5_YBObj[i].transform.parent = festival.Content5_Obj[i].transform;
+                GameObject cells = Child(festival.Content5_Obj[i], "Item");
+                for (int j = 0; j < 5; j++)
+                    Cell(cells.transform, "cell" + j);
+                Label(festival.Content5_GetBtn[i].gameObject, "Label");
+            }
         }
 
         /// <summary>

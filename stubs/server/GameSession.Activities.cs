@@ -32,8 +32,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// The target activities (s2c_get_ract_res, the rows of general.cxml awdact): tp 6 each one's targets from the
-        /// role (claims left and taken; the monster, the kills still needed, all made); tp 7 a target's award into the
-        /// bag, the target then taken.
+        /// role (claims left and taken; the monster, the kills still needed, the target made); tp 7 a made target's award
+        /// into the bag, the target then taken.
         /// </summary>
         void OnTargetActs(c2s_get_ract m)
         {
@@ -66,7 +66,7 @@ namespace ServerStandIn
                     bool taken = _world.Targets(_role).taken.Contains(id + "_" + tid);
                     claims.tar.Add(new tar { tid = tid, leftcnt = taken ? 0u : 1u, selfgot = taken });
                     uint left = _world.KillsLeft(_role, t.Value, out uint monid);
-                    kills.tar.Add(new tar { tid = tid, monid = monid, cnt = left, can_get_awd = left == 0 });
+                    kills.tar.Add(new tar { tid = tid, monid = monid, cnt = left, can_get_awd = _world.TargetMade(_role, t.Value) });
                 }
                 res.awdacts.Add(claims);
                 res.target_acts.Add(kills);

@@ -200,6 +200,14 @@ namespace ServerStandIn
             return Number(kill[0], "cnt", 0) - System.Math.Min(done, Number(kill[0], "cnt", 0));
         }
 
+        /// <summary>Whether the role has made a target: its kills all made, the level its attchk asks reached.</summary>
+        public bool TargetMade(Role role, JsonElement target)
+        {
+            JsonElement checks;
+            bool levelMade = !target.TryGetProperty("attchk", out checks) || checks.EnumerateArray().All(c => c.GetProperty("name").GetString() != "level" || role.level >= Number(c, "min", 0));
+            return levelMade && KillsLeft(role, target, out uint monid) == 0;
+        }
+
         /// <summary>A kill of a monster of that id by the role; true when a target activity asks for it.</summary>
         public bool CountKill(Role role, uint mid)
         {
@@ -211,14 +219,14 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Takes a target's award (its kills all made, once) into the bag; false when refused.
+        /// Takes a target's award (the target made, once) into the bag; false when refused.
         /// </summary>
         public bool ClaimTarget(Role role, uint ractid, uint tid, List<BagItem> awards)
         {
             foreach (JsonElement act in AwdActs().Where(a => Number(a, "id", 0) == ractid))
                 foreach (JsonProperty t in act.GetProperty("target").EnumerateObject())
                 {
-                    if (Number(t.Value, "tid", 0) != tid || KillsLeft(role, t.Value, out uint monid) > 0 || !Targets(role).taken.Add(ractid + "_" + tid))
+                    if (Number(t.Value, "tid", 0) != tid || !TargetMade(role, t.Value) || !Targets(role).taken.Add(ractid + "_" + tid))
                         continue;
                     foreach (JsonProperty awd in t.Value.GetProperty("awd").EnumerateObject())
                         Award(role, awd.Value.GetProperty("itm"), awards);

@@ -49,7 +49,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     }
 
     [Fact]
-    public void TheNewServerWolfHuntShowsTheRolesKillAndItsAwardGoesIntoTheBag()
+    public void TheNewServerWolfHuntAndTheFestivalGrowthGoalShowTheRolesProgressAndTheirAwardsAreClaimed()
     {
         run.Passed(3);
     }
@@ -125,11 +125,12 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The new-server wolf hunt (general.cxml awdact 1, target 1: one Grey Wolf): its award is refused before the
-        /// kill, taken once after it; kills of other monsters are not its.
+        /// The target activities of general.cxml awdact: the new-server wolf hunt (1, target 1: one Grey Wolf) is refused
+        /// before the kill, taken once after it, kills of other monsters not its; the festival's growth goal (51: level
+        /// 2) is refused below that level.
         /// </summary>
         [Fact]
-        public void ATargetAwardIsTakenOnceAndOnlyWhenItsKillsAreMade()
+        public void ATargetAwardIsTakenOnceAndOnlyWhenTheTargetIsMade()
         {
             Role role;
             World world = NewWorld(out role);
@@ -144,7 +145,10 @@ namespace ServerStandIn
             Assert.False(world.ClaimTarget(role, 1, 2, awards));
             Assert.True(world.ClaimTarget(role, 1, 1, awards));
             Assert.False(world.ClaimTarget(role, 1, 1, awards));
-            Assert.Equal(new[] { 1002u }, awards.ConvertAll(a => a.tpid));
+            Assert.False(world.ClaimTarget(role, 51, 1, awards));
+            role.level = 2;
+            Assert.True(world.ClaimTarget(role, 51, 1, awards));
+            Assert.Equal(new[] { 1002u, 1001u }, awards.ConvertAll(a => a.tpid));
         }
 
         [Fact]
