@@ -756,7 +756,7 @@ public class ActivityHall : PadBase
     {
         for (int i = 0; i < cur.Count; i++)
         {
-            if (i >= OnlineList.childCount) return;
+            if (i >= OnlineList.childCount) break;
             ActivityPrefab act = OnlineList.GetChild(i).GetChild(0).GetComponent<ActivityPrefab>();
             act.SetInfo((string)cur[i]["iconimg"], (string)cur[i]["timeStr"], (string)cur[i]["icon"], (string)cur[i]["show"], cur[i]);
         }
