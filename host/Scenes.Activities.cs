@@ -14,6 +14,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_NewServerActive", NewServerEventsScreen);
             EngineHost.RegisterPrefab("Pad_GetItmSuccess", AwardGotScreen);
             EngineHost.RegisterPrefab("Pad_FestivalActive", FestivalScreen);
+            EngineHost.RegisterPrefab("taiji_book", TaijiBook);
         }
 
         /// <summary>
@@ -178,8 +179,17 @@ namespace Host
         }
 
         /// <summary>
+        /// The Taiji board's book (model 90008, ItemModel.csv): its body's animator plays the opening of the book, after
+        /// which the role moves (Pad_TaijiPan.Update).
+        /// </summary>
+        static void TaijiBook(GameObject prefab)
+        {
+            Child(prefab, "body").AddComponent<Animator>().Play("open");
+        }
+
+        /// <summary>
         /// The Taiji board: its two tabs (the board, the pet outing), the tabs' five captions, the board's award squares
-        /// (each with its index label) and the roll button's click.
+        /// (each with its index label), the roll button's click, and no animator set (the book's is taken).
         /// </summary>
         static void TaijiScreen(GameObject prefab)
         {
@@ -193,6 +203,8 @@ namespace Host
                 Label(board.ItemTaiji[i].gameObject, "index");
             }
             board.RotateBtn.onClick.Add(new EventDelegate(board.StartRotate));
+            // No animator of its own: Update takes the book's (model 90008) once it is spawned.
+            board.animator = null;
         }
     }
 }

@@ -52,6 +52,10 @@ namespace UnityEngine
     // Parameters by hash; Play and CrossFade make the named state the current one.
     public class Animator : Behaviour
     {
+        // Every animator made; the engine moves the active ones on each frame (EngineHost.RunFrame).
+        internal static readonly List<Animator> s_All = new List<Animator>();
+        public Animator() { s_All.Add(this); }
+
         readonly Dictionary<int, float> m_Floats = new Dictionary<int, float>();
         readonly Dictionary<int, int> m_Ints = new Dictionary<int, int>();
         readonly Dictionary<int, bool> m_Bools = new Dictionary<int, bool>();

@@ -59,7 +59,7 @@ namespace UnityEngine
         // As in the engine, the frame thread has a synchronization context whose posts run in the frame's Update phase.
         static readonly FrameContext s_Context = new FrameContext();
 
-        /// <summary>Runs one frame: scene loads, Start, FixedUpdate, Update, coroutines, Invoke, LateUpdate, end-of-frame routines, destroys.</summary>
+        /// <summary>Runs one frame: scene loads, Start, FixedUpdate, Update, the animators, coroutines, Invoke, LateUpdate, end-of-frame routines, destroys.</summary>
         public static void RunFrame()
         {
             Time.s_FrameCount++;
@@ -95,6 +95,9 @@ namespace UnityEngine
 
             foreach (MonoBehaviour b in all)
                 if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) Call(b, "Update");
+            Animator.s_All.RemoveAll(a => a.m_Destroyed);
+            foreach (Animator a in Animator.s_All.ToArray())
+                if (a.isActiveAndEnabled) a.Update(Time.s_DeltaTime);
 
             s_Context.RunPosted();
             StepCoroutines(all, c => !c.WaitsForEndOfFrame && !c.WaitsForFixedUpdate);
