@@ -11,6 +11,10 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_ActivityHall", ActivityHallScreen);
             EngineHost.RegisterPrefab("Pad_TaijiPan", TaijiScreen);
             EngineHost.RegisterPrefab("Pad_SevenTarget", SevenGoalsScreen);
+            EngineHost.RegisterPrefab("Pad_NewServerActive", NewServerEventsScreen);
+            EngineHost.RegisterPrefab("Pad_GetItmSuccess", AwardGotScreen);
+            EngineHost.RegisterPrefab("Pad_FestivalActive", FestivalScreen);
+            EngineHost.RegisterPrefab("taiji_book", TaijiBook);
         }
 
         /// <summary>
@@ -81,8 +85,111 @@ namespace Host
         }
 
         /// <summary>
+        /// n children of the component named FIELD_0.. for each array field named, each with the array's element type
+        /// (a bag cell: a copy of the cell prefab).
+        /// </summary>
+        static void Arrays(Component component, int n, params string[] fields)
+        {
+            foreach (string name in fields)
+            {
+                System.Reflection.FieldInfo field = component.GetType().GetField(name);
+                System.Type type = field.FieldType.GetElementType();
+                System.Array array = System.Array.CreateInstance(type, n);
+                for (int i = 0; i < n; i++)
+                {
+                    GameObject child = type == typeof(GuiBagItem) ? Cell(component.transform, name + "_" + i).gameObject : Child(component.gameObject, name + "_" + i);
+                    array.SetValue(type == typeof(GameObject) ? child : type == typeof(Transform) ? child.transform : (object)(child.GetComponent(type) ?? child.AddComponent(type)), i);
+                }
+                field.SetValue(component, array);
+            }
+        }
+
+        /// <summary>
+        /// The new-server events: its seven title labels, the seven days' tabs (button, red point, today's mark), the
+        /// rows of a day's targets (title, award cells, claim button and label, go buttons), the charge-back pages and
+        /// their buttons as its Awake binds them (see NewServerScreen for the tabs).
+        /// </summary>
+        static void NewServerEventsScreen(GameObject prefab)
+        {
+            NewServerScreen(prefab);
+            Pad_NewServerActive events = prefab.GetComponent<Pad_NewServerActive>();
+            Arrays(events, 7, "titleLables", "LeftButton", "LeftButtonRed", "LeftCurrent", "ChargeBackContent6_ItemGetBtn");
+            Arrays(events, 8, "ContentObj", "ContentTitle", "ContentItem1", "ContentItem2", "ContentItem3", "ContentItem4", "ContentGetBtn", "ContentGetBtnLabel", "ContentGrid", "ContentBg", "ContentBgLine");
+            Arrays(events, 5, "GotoPos", "ContentGetBtnGo");
+            Arrays(events, 6, "ChargeBackContent", "ChargeBackContent2_GetBtn");
+            Arrays(events, 4, "ChargeBackContent4_PopWindow_Item");
+            Arrays(events, 15, "ChargeBackContent4_ItemGetBtn");
+            Arrays(events, 10, "ChargeBackContent5_ItemGetBtn");
+            foreach (GameObject go in events.ContentGetBtnGo)
+                Label(go, "Label");
+            Child(events.BtnPossprite, "button").AddComponent<BoxCollider>();
+            events.isShowKillMonRed = new bool[7];
+            events.UI = Child(prefab, "background").AddComponent<UITexture>();
+        }
+
+        /// <summary>
+        /// The festival events: which are open (tab 6, the growth goals, alone), the 17 tabs (button, red point, name) and
+        /// their 14 pages, the labels its Awake fills, the buttons its initGO binds, and the rows of the target pages on
+        /// their scroll view's grid (title, award cells, the gift mark, claim button and its label).
+        /// </summary>
+        static void FestivalScreen(GameObject prefab)
+        {
+            Pad_FestivalActive festival = prefab.GetComponent<Pad_FestivalActive>();
+            festival.FesOpenStatus = new int[17];
+            festival.FesOpenStatus[6] = 1;
+            Arrays(festival, 17, "LeftButton", "LeftButtonRed", "leftName");
+            Arrays(festival, 14, "Contents");
+            GameObject cards = Child(festival.Contents[1], "CardsContent");
+            for (int i = 1; i <= 4; i++)
+                Child(cards, "0" + i);
+            Arrays(festival, 2, "leftlabel", "Content5_TopLabel");
+            Arrays(festival, 3, "Content3_TopLabel");
+            Arrays(festival, 12, "Content1_GetBtn");
+            Arrays(festival, 30, "Content3_GetBtn");
+            Arrays(festival, 8, "Content10_GetBtn");
+            Arrays(festival, 4, "Content5_Obj", "Content5_GetBtn", "Content5_Title", "Content5_YBObj");
+            // The target rows on the grid of page 4's scroll view.
+            GameObject view = Child(festival.Contents[4], "ScrollView");
+            view.AddComponent<UIScrollView>();
+            GameObject grid = Child(view, "Grid");
+            for (int i = 0; i < 4; i++)
+            {
+                festival.Content5_Obj[i].transform.parent = grid.transform;
+                foreach (Component part in new Component[] { festival.Content5_GetBtn[i], festival.Content5_Title[i] })
+                    part.transform.parent = festival.Content5_Obj[i].transform;
+                festival.Content5_YBObj[i].transform.parent = festival.Content5_Obj[i].transform;
+                GameObject cells = Child(festival.Content5_Obj[i], "Item");
+                for (int j = 0; j < 5; j++)
+                    Cell(cells.transform, "cell" + j);
+                Label(festival.Content5_GetBtn[i].gameObject, "Label");
+            }
+        }
+
+        /// <summary>
+        /// The awards got of an activity's claim: four rows of its item content, each a cell, the item's name and count.
+        /// </summary>
+        static void AwardGotScreen(GameObject prefab)
+        {
+            foreach (GameObject row in Objects(prefab.GetComponent<GetItmSuccess>().ItemContent.gameObject, "row", 4))
+            {
+                Cell(row.transform, "cell");
+                Label(row, "name");
+                Label(row, "count");
+            }
+        }
+
+        /// <summary>
+        /// The Taiji board's book (model 90008, ItemModel.csv): its body's animator plays the opening of the book, after
+        /// which the role moves (Pad_TaijiPan.Update).
+        /// </summary>
+        static void TaijiBook(GameObject prefab)
+        {
+            Child(prefab, "body").AddComponent<Animator>().Play("open");
+        }
+
+        /// <summary>
         /// The Taiji board: its two tabs (the board, the pet outing), the tabs' five captions, the board's award squares
-        /// (each with its index label) and the roll button's click.
+        /// (each with its index label), the roll button's click, and no animator set (the book's is taken).
         /// </summary>
         static void TaijiScreen(GameObject prefab)
         {
@@ -96,6 +203,8 @@ namespace Host
                 Label(board.ItemTaiji[i].gameObject, "index");
             }
             board.RotateBtn.onClick.Add(new EventDelegate(board.StartRotate));
+            // No animator of its own: Update takes the book's (model 90008) once it is spawned.
+            board.animator = null;
         }
     }
 }
