@@ -17,7 +17,8 @@ namespace Host
 
         /// <summary>
         /// The world map: its two tabs (the map, idle hunting), the list of maps laid out as a table, and the row
-        /// template (its labels and its travel button); the line chooser (its button, its hidden panel and row template).
+        /// template (its labels and its travel button); the line chooser (its button, its hidden panel with its OK button, and
+        /// the row template with its pick toggle).
         /// </summary>
         static void MapPanel(GameObject prefab)
         {
@@ -31,7 +32,9 @@ namespace Host
             Button(prefab, "btn_line", pad.OnClickChoseLine);
             pad.ChoselineParent.AddComponent<UITable>();
             Wire(pad.template_chose);
+            Toggle(pad.template_chose.gameObject, "pick", 26, false, pad.template_chose.OnClickLine);
             pad.template_chose.gameObject.SetActive(false);
+            Button(pad.nChoseLine.gameObject, "btn_sure", pad.OnClickReqLine);
             pad.nChoseLine.gameObject.SetActive(false);
         }
 

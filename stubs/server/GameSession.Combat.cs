@@ -2,8 +2,9 @@
 // shows its monsters; a cast hits its target monster with the damage of the skill's row and the two sides' values; a
 // kill gives experience (and levels, by the level table), drops, and the kill to the areas that count kills; a monster
 // that was hit strikes back on the session's clock until the role dies; the respawn brings the role back full. The
-// skill list is the class's rows of the skill table; moves keep the role's place; the PK state is set as asked. What
-// happens to a monster (its hp, its drops, its return) goes to every role on the map.
+// skill list is the class's rows of the skill table; moves keep the role's place; the PK state is set as asked; the
+// stand-in is one line, which a line change keeps. What happens to a monster (its hp, its drops, its return) goes to
+// every role on the map, and a picked drop goes from their ground.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +17,8 @@ namespace ServerStandIn
     {
         /// <summary>How often (milliseconds) the monsters of the role's map act.</summary>
         const int COMBAT_TICK_MS = 250;
+        /// <summary>The stand-in's lines: one, line 0.</summary>
+        const uint LINES = 1;
 
         readonly Random _roll = new Random();
         Timer _combatClock;
@@ -50,8 +53,15 @@ namespace ServerStandIn
                     OnRespawn(m.type == 2);
                     break;
                 case c2s_get_line_info _:
-                    // The stand-in is one line; how busy it is: the roles online on it (at most 127).
-                    Send(new s2c_line_info_res { nor_line = 1, line_busy = new List<uint> { (uint)Math.Min(127, _server.Others(null).Count) } });
+                    // How busy the one line is: the roles online on it (at most 127).
+                    Send(new s2c_line_info_res { nor_line = LINES, line_busy = new List<uint> { (uint)Math.Min(127, _server.Others(null).Count) } });
+                    break;
+                case c2s_change_line m when m.idx < LINES:
+                    // The role stays on the line asked for, free to change again (no wait).
+                    Send(new s2c_line_change { line = m.idx });
+                    break;
+                case c2s_change_line _:
+                    Error(World.ERR_REFUSED);
                     break;
                 case c2s_move m:
                     _role.x = m.to_x;
@@ -236,7 +246,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A drop of the role's map into its bag: the bag's new stack, then the answer.
+        /// A drop of the role's map into its bag: the bag's new stack, then the answer. The others on the map are told
+        /// that the drop is gone (the answer's -822, by which their client takes it off the ground).
         /// </summary>
         void OnPick(uint dpid)
         {
@@ -247,6 +258,9 @@ namespace ServerStandIn
                 s2c_item_change change = new s2c_item_change();
                 change.add = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
                 Send(change);
+                s2c_pick_dpitem_res gone = new s2c_pick_dpitem_res { res = World.ERR_DROP_GONE, id = dpid };
+                foreach (GameSession other in _server.OnMap(_role.map, this))
+                    other.Post(gone);
             }
             Send(new s2c_pick_dpitem_res { res = res, id = dpid });
         }

@@ -66,7 +66,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     [Fact]
-    public void TheWorldMapTravelsToTheLinkedMap()
+    public void TheWorldMapChangesTheLineAndTravelsToTheLinkedMap()
     {
         run.Passed(7);
     }
@@ -135,10 +135,11 @@ public class CombatTests : IClassFixture<CombatTests.Run>
 
     /// <summary>
     /// Two roles on one map, each a client of the game's own messages (as TwoPlayersTests' second client): the one
-    /// strikes a monster, and the other is shown the monster's hp fall.
+    /// strikes a monster, and the other is shown the monster's hp fall; the one kills it and picks its drop, and the
+    /// other is told that the drop is gone (the pick answer's -822, by which ItemData takes it off the ground).
     /// </summary>
     [Fact]
-    public void AnotherRoleOnTheMapSeesTheStruckMonstersHp()
+    public void AnotherRoleOnTheMapSeesTheStruckMonstersHpAndThePickedDropGo()
     {
         GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
         Socket watcher = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -154,6 +155,16 @@ public class CombatTests : IClassFixture<CombatTests.Run>
             s2c_attchange seen = Receive(watcher, new s2c_attchange());
             Assert.Equal(wolf.iid, seen.iid);
             Assert.True(seen.hpchange.hpadd < 0);
+            for (int i = 0; i < 100 && Alive(server, wolf.iid); i++)
+            {
+                striker.Send(new c2s_cast_target_skill { sid = sid, to_iid = wolf.iid }.writebyte());
+                System.Threading.Thread.Sleep(20);
+            }
+            s2c_item_droped drop = Receive(watcher, new s2c_item_droped());
+            striker.Send(new c2s_pick_dpitem { id = drop.dpid }.writebyte());
+            s2c_pick_dpitem_res gone = Receive(watcher, new s2c_pick_dpitem_res());
+            Assert.Equal(World.ERR_DROP_GONE, gone.res);
+            Assert.Equal(drop.dpid, gone.id);
         }
         finally
         {
@@ -161,6 +172,33 @@ public class CombatTests : IClassFixture<CombatTests.Run>
             striker.Dispose();
             server.Stop();
         }
+    }
+
+    /// <summary>
+    /// The stand-in is one line: a change to a line past it is refused.
+    /// </summary>
+    [Fact]
+    public void ALineThatTheServerLacksIsRefused()
+    {
+        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
+        Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        try
+        {
+            Receive(TwoPlayersTests.Enter(server, "Erin", socket), new s2c_monster_enter_zone());
+            socket.Send(new c2s_change_line { idx = 1 }.writebyte());
+            Assert.Equal(World.ERR_REFUSED, Receive(socket, new s2c_err_msg()).res);
+        }
+        finally
+        {
+            socket.Dispose();
+            server.Stop();
+        }
+    }
+
+    static bool Alive(GameServerStandIn server, uint iid)
+    {
+        lock (server.world)
+            return server.world.MonsterOf(server.world.settings.newRole.map, iid).hp > 0;
     }
 
     /// <summary>

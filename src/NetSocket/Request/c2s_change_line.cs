@@ -26,6 +26,14 @@ namespace NetSocket.Request
             return ms.OutByte();
         }
 
+        public override Iclient_requst readbyte(Cross.Variant buff)
+        {
+            base.readbyte(buff);
+            if (buff.ContainsKey("idx"))
+                idx = (uint)buff["idx"];
+            return this;
+        }
+
         public override Iclient_requst readbyte(BitsArray buff)
         {
             return this;

@@ -734,8 +734,10 @@ namespace NetSocket.Request
         public override byte[] writebyte()
         {
             base.writebyte();
-
-            return ms.OutByte();
+            BitsArray ba = new BitsArray();
+            ba.write_uint(line, 8);
+            ba.write_uint(limit_tm, 32);
+            return msg_bits.pack_rpc(4, ba);
         }
 
         /// <summary>
