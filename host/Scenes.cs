@@ -619,16 +619,22 @@ namespace Host
             CameraController follow = Child(world, "CameraController").AddComponent<CameraController>();
             follow.theCamera = camera;
             follow.TargetTransform = players.PlayerController.transform;
-            Show();
-            // Under the screens' camera, in place of those of the world before (a role change destroys the world and
-            // loads it again).
+            // Under the screens' camera, kept while it lives: a role change destroys the world and loads it again, and the
+            // tips and the mini map of the world before stay (those made again go before they wake).
             Transform screens = GameObject.Find("UI Root/Camera").transform;
             foreach (GameObject part in new[] { tipsObj, miniMap })
             {
-                Transform before = screens.Find(part.name);
-                if (before != null)
-                    UnityEngine.Object.DestroyImmediate(before.gameObject);
-                part.transform.parent = screens;
+                if (screens.Find(part.name) != null)
+                {
+                    roots.Remove(part);
+                    UnityEngine.Object.DestroyImmediate(part);
+                }
+            }
+            Show();
+            foreach (GameObject part in new[] { tipsObj, miniMap })
+            {
+                if (part != null)
+                    part.transform.parent = screens;
             }
         }
 

@@ -105,20 +105,29 @@ public partial class GUIManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The screens that it loaded go with it (a role change destroys it and reloads the screens).
+	/// The screens that it loaded go with it (a role change destroys it and reloads the screens): at
+	/// once, the main screen last, while it still hands them out (their OnDisable and Update read
+	/// the main screen).
 	/// </summary>
 	private void OnDestroy()
 	{
-		if (Instance == this)
+		List<GameObject> gone = new List<GameObject>(screens.Values);
+		GameObject main;
+		if (screens.TryGetValue("Pad_MainGUI", out main))
 		{
-			Instance = null;
+			gone.Remove(main);
+			gone.Add(main);
 		}
-		foreach (GameObject go in screens.Values)
+		foreach (GameObject go in gone)
 		{
 			if (go != null)
 			{
-				Destroy(go);
+				DestroyImmediate(go);
 			}
+		}
+		if (Instance == this)
+		{
+			Instance = null;
 		}
 	}
 
