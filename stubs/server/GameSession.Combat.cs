@@ -2,7 +2,8 @@
 // shows its monsters; a cast hits its target monster with the damage of the skill's row and the two sides' values; a
 // kill gives experience (and levels, by the level table), drops, and the kill to the areas that count kills; a monster
 // that was hit strikes back on the session's clock until the role dies; the respawn brings the role back full. The
-// skill list is the class's rows of the skill table; moves keep the role's place; the PK state is set as asked; the
+// skill list is the class's rows of the skill table; moves keep the role's place, and a joystick's step onto a
+// portal of the map table takes the role to the portal's map; the PK state is set as asked; the
 // stand-in is one line, which a line change keeps. What happens to a monster (its hp, its drops, its return) goes to
 // every role on the map, and a picked drop goes from their ground.
 using System;
@@ -66,6 +67,14 @@ namespace ServerStandIn
                 case c2s_move m:
                     _role.x = m.to_x;
                     _role.y = m.to_y;
+                    // A joystick's step onto a portal takes the role to the portal's map (the client asks for it
+                    // only on the paths that it walks itself: AIActCrossMapMove).
+                    uint portal = m.is_rocker ? _world.PortalAt(_role.map, m.to_x, m.to_y) : 0;
+                    if (_world.MapExists(portal))
+                    {
+                        _pendingMap = portal;
+                        OnEndChangeMap();
+                    }
                     break;
                 default:
                     handled = false;

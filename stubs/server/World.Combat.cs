@@ -98,6 +98,8 @@ namespace ServerStandIn
         public const int ERR_DROP_FULL = -824;
 
         Dictionary<uint, List<Monster>> _monsters;
+        /// <summary>Each map's portals (the map table's portals): the map each leads to and its tile.</summary>
+        readonly Dictionary<uint, List<uint[]>> _portals = new Dictionary<uint, List<uint[]>>();
         Dictionary<uint, SkillConf> _skills;
         Dictionary<uint, Dictionary<uint, long>> _levelExp;
         readonly List<Drop> _drops = new List<Drop>();
@@ -135,6 +137,9 @@ namespace ServerStandIn
                         }
                     }
                     _monsters[uint.Parse(p.Name)] = list;
+                    JsonElement portals;
+                    if (p.Value.TryGetProperty("portals", out portals))
+                        _portals[uint.Parse(p.Name)] = portals.EnumerateArray().Select(l => new uint[] { Number(l, "goto_pos", 0), Number(l, "x", 0), Number(l, "y", 0) }).ToList();
                 }
             }
             _skills = new Dictionary<uint, SkillConf>();
@@ -173,6 +178,20 @@ namespace ServerStandIn
             LoadCombat();
             List<Monster> list;
             return _monsters.TryGetValue(map, out list) ? list : new List<Monster>();
+        }
+
+        /// <summary>
+        /// The map that a portal of this map leads to when the place (hundredths of a tile) is on it, as the client's
+        /// MapManager.get_map_link finds one (within one tile each way); 0 off every portal.
+        /// </summary>
+        public uint PortalAt(uint map, uint x, uint y)
+        {
+            LoadCombat();
+            List<uint[]> portals;
+            if (!_portals.TryGetValue(map, out portals))
+                return 0;
+            uint[] link = portals.FirstOrDefault(l => Math.Abs((long)l[1] - x / 100) < 2 && Math.Abs((long)l[2] - y / 100) < 2);
+            return link == null ? 0 : link[0];
         }
 
         public Monster MonsterOf(uint map, uint iid)

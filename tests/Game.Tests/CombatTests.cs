@@ -83,6 +83,12 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         run.Passed(9);
     }
 
+    [Fact]
+    public void AJoystickStepOntoAPortalTakesTheRoleToItsMap()
+    {
+        run.Passed(10);
+    }
+
     static World NewWorld()
     {
         string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
