@@ -78,7 +78,7 @@ namespace Host
         /// <summary>
         /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, and its skill bar (one object, which the screen names
         /// playerskillusec and playerskilluse): its buttons in their places on the bar (skillbutton0 the normal attack, 1-5 the skills), each with its touch,
-        /// icon and lock; the button that switches the target.
+        /// icon, lock and cooldown parts; the button that switches the target.
         /// </summary>
         static void MainScreenCombat(GameObject prefab, Pad_MainGUI main)
         {
@@ -94,8 +94,13 @@ namespace Host
             bar.gameObject.AddComponent<UIWidget>();
             Wire(bar, 3);
             SkillBtnContainer[] buttons = { bar.skillbutton0, bar.skillbutton1, bar.skillbutton2, bar.skillbutton3, bar.skillbutton4, bar.skillbutton5 };
+            // Each button's cooldown parts (SkillCdController takes the bar's list): its cover and its seconds left.
+            bar.skills = new List<SkillCoolDownCom>();
             for (int i = 0; i < buttons.Length; i++)
+            {
                 buttons[i].skillPos = i;
+                bar.skills.Add(new SkillCoolDownCom { CoolImage = Child(buttons[i].gameObject, "CoolImage").AddComponent<UISprite>(), CoolTimeShow = Label(buttons[i].gameObject, "CoolTimeShow") });
+            }
             bar.switchTargetBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(bar.OnClickSwitchEnemy));
         }
     }
