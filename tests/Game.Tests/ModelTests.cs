@@ -85,6 +85,10 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
             GUIManager.MainGUIPanel.FirstIcons[13].AddComponent<UISprite>();
             // The skill bar's buttons, as the main screen's prefab carries them.
             AsThePrefab(GUIManager.MainGUIPanel.playerskillusec);
+            // and their cooldown parts, one a button (the anger skill's, the fifth, is read by auto-battle).
+            GUIManager.MainGUIPanel.playerskillusec.skills = new List<SkillCoolDownCom>();
+            for (int i = 0; i < 6; i++)
+                GUIManager.MainGUIPanel.playerskillusec.skills.Add(new SkillCoolDownCom { CoolTimeShow = new GameObject("CoolTimeShow").AddComponent<UILabel>() });
             new GameObject("MsgManager").AddComponent<MsgManager>();
             new GameObject("WorldManager").AddComponent<WorldManager>();
             new GameObject("PlayerManager").AddComponent<PlayerManager>();
