@@ -17,7 +17,8 @@ namespace Host
 
         /// <summary>
         /// The world map: its two tabs (the map, idle hunting), the list of maps laid out as a table, and the row
-        /// template (its labels and its travel button); the line chooser (its button, its hidden panel and row template).
+        /// template (its labels and its travel button); the line chooser (its button, its hidden panel with its OK button, and
+        /// the row template with its pick toggle).
         /// </summary>
         static void MapPanel(GameObject prefab)
         {
@@ -31,7 +32,9 @@ namespace Host
             Button(prefab, "btn_line", pad.OnClickChoseLine);
             pad.ChoselineParent.AddComponent<UITable>();
             Wire(pad.template_chose);
+            Toggle(pad.template_chose.gameObject, "pick", 26, false, pad.template_chose.OnClickLine);
             pad.template_chose.gameObject.SetActive(false);
+            Button(pad.nChoseLine.gameObject, "btn_sure", pad.OnClickReqLine);
             pad.nChoseLine.gameObject.SetActive(false);
         }
 
@@ -75,7 +78,7 @@ namespace Host
         /// <summary>
         /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, and its skill bar (one object, which the screen names
         /// playerskillusec and playerskilluse): its buttons in their places on the bar (skillbutton0 the normal attack, 1-5 the skills), each with its touch,
-        /// icon and lock; the button that switches the target.
+        /// icon, lock and cooldown parts; the button that switches the target.
         /// </summary>
         static void MainScreenCombat(GameObject prefab, Pad_MainGUI main)
         {
@@ -91,8 +94,13 @@ namespace Host
             bar.gameObject.AddComponent<UIWidget>();
             Wire(bar, 3);
             SkillBtnContainer[] buttons = { bar.skillbutton0, bar.skillbutton1, bar.skillbutton2, bar.skillbutton3, bar.skillbutton4, bar.skillbutton5 };
+            // Each button's cooldown parts (SkillCdController takes the bar's list): its cover and its seconds left.
+            bar.skills = new List<SkillCoolDownCom>();
             for (int i = 0; i < buttons.Length; i++)
+            {
                 buttons[i].skillPos = i;
+                bar.skills.Add(new SkillCoolDownCom { CoolImage = Child(buttons[i].gameObject, "CoolImage").AddComponent<UISprite>(), CoolTimeShow = Label(buttons[i].gameObject, "CoolTimeShow") });
+            }
             bar.switchTargetBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(bar.OnClickSwitchEnemy));
         }
     }
