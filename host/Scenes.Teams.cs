@@ -38,12 +38,14 @@ namespace Host
 
         /// <summary>
         /// The team tip (kept shown; its pages hidden until one shows): the invitation's and the join requests' yes and
-        /// no.
+        /// no, the requests' rows (the row template: the asker's name, level and head, a toggle).
         /// </summary>
         static void TeamTips(UIToolTipManager tips)
         {
             UIToolTeamTip tip = tips.ToolTeamTip;
             tip.inviteLabel.transform.parent = tip.InvitePage.transform;
+            tip.childParent.parent = tip.JoinPage.transform;
+            Wire(tip._team_join_reqs.AddComponent<temp_add_join>()).gameObject.AddComponent<UIToggle>();
             foreach (GameObject page in new[] { tip.InvitePage, tip.JoinPage })
             {
                 Button(page, "btn_agree", tip.OnClickAgree);
@@ -54,8 +56,9 @@ namespace Host
         }
 
         /// <summary>
-        /// The team screen's prefab: the create and leave buttons and five member slots, each a member's parts (shown
-        /// with it) or the invite button of an empty slot.
+        /// The team screen's prefab: the create and leave buttons, five member slots, each a member's parts (shown
+        /// with it) or the invite button of an empty slot, and the list of teams (a grid; the row template, hidden, with
+        /// its ask-to-join button's caption label).
         /// </summary>
         static void TeamScreen(GameObject prefab)
         {
@@ -73,6 +76,9 @@ namespace Host
                 Label(slot.addBtnGo, "Label").text = "Invite";
                 team._teamMemberArr[i] = slot;
             }
+            team.teamTeamLis.gameObject.AddComponent<UIGrid>();
+            Label(Wire(team.teamTeamItem.AddComponent<teamTeamItem>()).addBtn, "Label");
+            team.teamTeamItem.SetActive(false);
         }
 
         /// <summary>

@@ -145,6 +145,7 @@ public class TeamData
         msg.pub = pub;
         msg.ltpid = ltpid;
         msg.ldiff = ldiff;
+        msg.teaminfo = string.Empty;
         NetworkManager.ClientHandle.Send(msg);
     }
 

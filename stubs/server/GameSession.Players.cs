@@ -116,6 +116,7 @@ namespace ServerStandIn
             if (_role == null)
                 return;
             LeaveMap();
+            LeaveTeamAndTrade();
             _server.SetOnline(this, _role, false);
         }
 

@@ -26,7 +26,22 @@ namespace ServerStandIn
                     OnInviteAnswer(m);
                     break;
                 case c2s_leave_team _:
-                    OnLeaveTeam();
+                    if (QuitTeam())
+                        Send(new s2c_leave_team { cid = _role.cid });
+                    else
+                        Error(World.ERR_REFUSED);
+                    break;
+                case c2s_get_pubed_team m:
+                    Send(new s2c_get_pubed_team_res { teaminfo = _world.Teams(m.ltpid).Skip((int)m.idx_begim).Take((int)m.idx_end - (int)m.idx_begim).Select(Listed).ToList() });
+                    break;
+                case c2s_publish_team m:
+                    OnPublishTeam(m);
+                    break;
+                case c2s_join_team_req m:
+                    OnAskToJoin(m.team_id);
+                    break;
+                case c2s_cofirm_join_team_req m:
+                    OnJoinAnswer(m.cid, m.approved);
                     break;
                 case c2s_trade_req m:
                     OnTradeAsk(m.cid);
@@ -53,12 +68,7 @@ namespace ServerStandIn
                     OnTradeDone();
                     break;
                 case c2s_cancel_trade _:
-                    Trade trade = _world.TradeOf(_role.cid);
-                    if (trade != null)
-                    {
-                        _server.Online(trade.Other(_role.cid).cid)?.Post(new s2c_cancel_trade_res());
-                        _world.EndTrade(trade);
-                    }
+                    CancelTrade();
                     break;
                 default:
                     handled = false;
@@ -166,22 +176,111 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role and the members left learn that it left; they learn of a new leader when it led.
+        /// The role leaves its team (false: it has none): the members left learn that it left, and of a new leader when it
+        /// led.
         /// </summary>
-        void OnLeaveTeam()
+        bool QuitTeam()
         {
             Team team = _world.TeamOf(_role.cid);
             uint leader = team?.leader ?? 0;
             if (_world.LeaveTeam(_role) == null)
+                return false;
+            ToTeam(team, new s2c_leave_team { cid = _role.cid });
+            if (team.leader != leader)
+                ToTeam(team, new s2c_change_team_leader { cid = team.leader });
+            return true;
+        }
+
+        /// <summary>
+        /// A role that goes offline (LeaveWorld) calls off its trade and leaves its team.
+        /// </summary>
+        void LeaveTeamAndTrade()
+        {
+            CancelTrade();
+            QuitTeam();
+        }
+
+        /// <summary>
+        /// A team as the list of teams shows it: its leader's looks, its count and the copy it goes for.
+        /// </summary>
+        team_info Listed(Team team)
+        {
+            Role leader = _world.RoleOf(team.leader);
+            return new team_info { tid = team.id, curcnt = (uint)team.members.Count, maxcnt = World.TEAM_SIZE, lsex = leader.sex, camp = leader.camp, lcarr = leader.carr, llevel = leader.level, ltpid = team.ltpid, ldiff = team.ldiff, lname = leader.name };
+        }
+
+        /// <summary>
+        /// The leader publishes the copy its team goes for (none when pub is 0 or no copy is sent); refused for others.
+        /// </summary>
+        void OnPublishTeam(c2s_publish_team m)
+        {
+            Team team = _world.TeamOf(_role.cid);
+            if (team == null || team.leader != _role.cid)
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
-            s2c_leave_team left = new s2c_leave_team { cid = _role.cid };
-            Send(left);
-            ToTeam(team, left);
-            if (team.leader != leader)
-                ToTeam(team, new s2c_change_team_leader { cid = team.leader });
+            team.ltpid = m.pub > 0 ? m.ltpid : 0;
+            team.ldiff = m.ldiff;
+            Send(new s2c_publish_team_res());
+        }
+
+        /// <summary>
+        /// A request to join a team of the list goes to its leader, online; refused for a role in a team or a full team.
+        /// </summary>
+        void OnAskToJoin(uint tid)
+        {
+            Team team = _world.Teams(0).FirstOrDefault(t => t.id == tid);
+            GameSession leader = team == null ? null : _server.Online(team.leader);
+            if (leader == null || _world.TeamOf(_role.cid) != null || team.members.Count >= World.TEAM_SIZE)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            if (!team.asked.Contains(_role.cid))
+                team.asked.Add(_role.cid);
+            leader.Post(new s2c_join_team_req { ply = Teammate(_role) });
+        }
+
+        /// <summary>
+        /// The leader's answer to a request (cid: who asked): a yes joins it to the team (the members learn of it, it gets
+        /// the team), a no goes to it.
+        /// </summary>
+        void OnJoinAnswer(uint cid, bool approved)
+        {
+            Team team = _world.TeamOf(_role.cid);
+            GameSession asker = _server.Online(cid);
+            if (team == null || team.leader != _role.cid || !team.asked.Remove(cid) || asker == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            if (!approved)
+            {
+                asker.Post(new s2c_refuse_join_team_req { cid = cid, name = _role.name });
+                return;
+            }
+            team.invited.Add(cid);
+            if (_world.JoinTeam(team, asker.Role) != World.OK)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            ToTeam(team, new s2c_player_join_team { ply = Teammate(asker.Role) }, cid);
+            asker.Post(TeamInfo(team));
+        }
+
+        /// <summary>
+        /// The role's trade, if any, is called off for the other side.
+        /// </summary>
+        void CancelTrade()
+        {
+            Trade trade = _world.TradeOf(_role.cid);
+            if (trade != null)
+            {
+                _server.Online(trade.Other(_role.cid).cid)?.Post(new s2c_cancel_trade_res());
+                _world.EndTrade(trade);
+            }
         }
 
         /// <summary>

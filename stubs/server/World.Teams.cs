@@ -8,7 +8,8 @@ namespace ServerStandIn
 {
     /// <summary>
     /// A team: its id (12 bits, as the messages carry it), its leader and members (the leader among them), the roles
-    /// invited and not yet answered, its settings.
+    /// invited and not yet answered, those that asked to join and the leader has not answered, its settings and the
+    /// copy it goes for (0: none) as published.
     /// </summary>
     public class Team
     {
@@ -16,8 +17,11 @@ namespace ServerStandIn
         public uint leader;
         public List<uint> members = new List<uint>();
         public List<uint> invited = new List<uint>();
+        public List<uint> asked = new List<uint>();
         public bool dirJoin;
         public bool membInv;
+        public uint ltpid;
+        public uint ldiff;
     }
 
     /// <summary>
@@ -106,6 +110,14 @@ namespace ServerStandIn
             if (team.leader == role.cid && team.members.Count > 0)
                 team.leader = team.members[0];
             return team;
+        }
+
+        /// <summary>
+        /// The teams listed (those going for the copy ltpid; 0: all), oldest first.
+        /// </summary>
+        public IEnumerable<Team> Teams(uint ltpid)
+        {
+            return _teams.Values.Distinct().Where(t => ltpid == 0 || t.ltpid == ltpid).OrderBy(t => t.id);
         }
 
         public Trade TradeOf(uint cid)

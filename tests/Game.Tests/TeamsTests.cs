@@ -81,6 +81,19 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.b.Passed(2);
     }
 
+    [Fact]
+    public void APlayerAsksToJoinATeamOfTheListAndItsLeaderSaysYes()
+    {
+        run.a.Passed(3);
+        run.b.Passed(3);
+    }
+
+    [Fact]
+    public void APlayerGoingOfflineLeavesItsTeam()
+    {
+        run.a.Passed(4);
+    }
+
     /// <summary>
     /// The team's data as its messages change it: a request to join is kept once a player (its latest), a member that
     /// joins or leaves is in the list or not, and the player that leaves has no team.

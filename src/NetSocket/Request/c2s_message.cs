@@ -273,6 +273,13 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			team_id = buff.read_uint(12);
+			ltpid = buff.read_uint(12);
+			ldiff = buff.read_uint(8);
+			if (buff.read_bool())
+				cost_tp = buff.read_uint(3);
+			if (buff.read_bool())
+				buy_enter_lvl = buff.read_bool();
 			return this;
 		}
 	}
@@ -341,6 +348,8 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
+			approved = buff.read_bool();
 			return this;
 		}
 	}
@@ -553,6 +562,13 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			pub = buff.read_uint(2);
+			if (buff.read_bool())
+			{
+				ltpid = buff.read_uint(12);
+				ldiff = buff.read_uint(8);
+			}
+			teaminfo = buff.read_str();
 			return this;
 		}
 	}
@@ -677,6 +693,12 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			idx_begim = buff.read_uint(8);
+			idx_end = buff.read_uint(8);
+			if (buff.read_bool())
+				ltpid = buff.read_uint(12);
+			if (buff.read_bool())
+				nearteam = buff.read_uint(1);
 			return this;
 		}
 	}
