@@ -12,6 +12,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_changeName", RenameScreen);
             EngineHost.RegisterPrefab("Pad_Xunshou", PetScreen);
             EngineHost.RegisterPrefab("RoleInfoScript", PlayerInfoScreen);
+            EngineHost.RegisterPrefab("Pad_Transfer", TransferScreen);
         }
 
         /// <summary>
@@ -81,6 +82,33 @@ namespace Host
             pets.Item = BagCell(pets.Item);
             Button(prefab, "btn_up", pets.UpPetBreederLevel);
             Button(prefab, "btn_close", pets.ClosePanel);
+        }
+
+        /// <summary>
+        /// The class transfer screen: the three steps' texts and the parents of their buttons (the button template: a
+        /// label whose link, UrlTrigger, goes about the step's mission), the attribute rows (icon, name, value), the
+        /// transfer and close buttons.
+        /// </summary>
+        static void TransferScreen(GameObject prefab)
+        {
+            Pad_Transfer transfer = prefab.GetComponent<Pad_Transfer>();
+            transfer.FirstTaskArray = new[] { Label(prefab, "FirstTask") };
+            transfer.SecondTaskArray = new[] { Label(prefab, "SecondTask") };
+            transfer.ThirdTaskArray = new[] { Label(prefab, "ThirdTask") };
+            transfer.TaskBtnParent = Objects(prefab, "TaskBtnParent", 3);
+            Label(transfer.TaskBtn, "Label").gameObject.AddComponent<UrlTrigger>();
+            transfer.Property = new UILabel[6];
+            transfer.PropertyValue = new UILabel[6];
+            transfer.PropertyIcon = new UISprite[6];
+            for (int i = 0; i < 6; i++)
+            {
+                GameObject row = Child(prefab, "att_" + i);
+                transfer.PropertyIcon[i] = Child(row, "icon").AddComponent<UISprite>();
+                transfer.Property[i] = Label(row, "name");
+                transfer.PropertyValue[i] = Label(row, "value");
+            }
+            Button(prefab, "btn_transfer", transfer.TransferButton);
+            Button(prefab, "btn_close", transfer.ClosePad);
         }
 
         /// <summary>

@@ -376,7 +376,11 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
         if (msg.nobptadd > NotSent) nobpt = (uint)(nobpt + msg.nobptadd);
         if (msg.pet_breeder_pt_add > NotSent) pet_breeder_pt = pet_breeder_pt + msg.pet_breeder_pt_add;
         if (msg.max_shield > NotSent) max_shield = (uint)msg.max_shield;
-        if (msg.carrlvl > NotSent) carrlvl = msg.carrlvl;
+        if (msg.carrlvl > NotSent)
+        {
+            carrlvl = msg.carrlvl;
+            on_transfer_up();
+        }
         if (msg.noblv > NotSent) noblv = (uint)msg.noblv;
         if (msg.camp > NotSent) camp = (uint)msg.camp;
         if (msg.clang > NotSent) clang = msg.clang;

@@ -1,6 +1,7 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
 // the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
-// its pet (raised by the general table's pet_breeder rows); its offline robot's settings; its camp; another role's info.
+// its pet (raised by the general table's pet_breeder rows); its class level (the general table's carr rows); its
+// offline robot's settings; its camp; another role's info.
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -45,6 +46,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 1:
                     OnRename(m.name);
+                    break;
+                case c2s_ply_msg m when m.tp == 2:
+                    OnTransfer();
                     break;
                 case c2s_ply_msg m when m.tp == 31 && m.subtp == 1:
                     OnPetUp();
@@ -153,6 +157,36 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The class transfer: the general table's row of the role's class for the next class level (carr carrlvl)
+        /// must be there and its checks allow the role (attchk: "level" min, "finmis" a mission handed in); the new
+        /// class level comes back in the role's attributes (s2c_self_attchange).
+        /// </summary>
+        void OnTransfer()
+        {
+            JsonElement next;
+            bool ok;
+            using (JsonDocument doc = Table("general"))
+            {
+                ok = doc.RootElement.GetProperty("carr").GetProperty(_role.carr.ToString()).TryGetProperty("carrlvl", out next)
+                    && next.TryGetProperty((_role.carrlvl + 1).ToString(), out next);
+                if (ok)
+                    foreach (JsonElement chk in next.GetProperty("attchk").EnumerateArray())
+                    {
+                        string name = chk.GetProperty("name").GetString();
+                        ok &= name != "level" || _role.level >= Int(chk, "min");
+                        ok &= name != "finmis" || Missions.done.Contains(Int(chk, "equal"));
+                    }
+            }
+            if (!ok)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            _role.carrlvl++;
+            Send(new s2c_self_attchange { carrlvl = (int)_role.carrlvl });
+        }
+
+        /// <summary>
         /// The offline robot: subtp 1 asks for its settings (no time run offline, started at the role's level and
         /// exp); 2..5 and 7 set one of them.
         /// </summary>
@@ -237,7 +271,7 @@ namespace ServerStandIn
             uint hp = _world.MaxHp(other);
             Send(new s2c_query_ply_info_res
             {
-                name = other.name, cid = other.cid, level = other.level, carr = other.carr, carrlvl = 1, sex = other.sex, camp = other.camp,
+                name = other.name, cid = other.cid, level = other.level, carr = other.carr, carrlvl = other.carrlvl, sex = other.sex, camp = other.camp,
                 hp = hp, max_hp = hp, online = _server.Online(cid) != null, map_id = other.map, x = other.x, y = other.y, is_end = true
             });
         }

@@ -62,8 +62,8 @@ namespace ServerStandIn
             info.name = _role.name;
             info.carr = _role.carr;
             attr.carr = (int)_role.carr;
-            info.carrlvl = 1;
-            attr.carrlvl = 1;
+            info.carrlvl = _role.carrlvl;
+            attr.carrlvl = (int)_role.carrlvl;
             info.sex = _role.sex;
             attr.sex = _role.sex;
             info.level = _role.level;

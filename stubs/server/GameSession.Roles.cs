@@ -130,7 +130,7 @@ namespace ServerStandIn
             res.y = role.y;
             res.speed = n.speed;
             res.carr = role.carr;
-            res.carrlvl = 1;
+            res.carrlvl = role.carrlvl;
             res.sex = role.sex;
             res.camp = role.camp;
             res.line = 1;

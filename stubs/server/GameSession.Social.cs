@@ -96,7 +96,7 @@ namespace ServerStandIn
         /// </summary>
         msg_buddy Buddy(Role r, uint type)
         {
-            return new msg_buddy { fcid = r.cid, online = _server.Online(r.cid) != null ? 1 : 0, lvl = r.level, carr = r.carr, carrlvl = 1, name = r.name, sex = r.sex, camp = r.camp, isAddfriend = true, type = type };
+            return new msg_buddy { fcid = r.cid, online = _server.Online(r.cid) != null ? 1 : 0, lvl = r.level, carr = r.carr, carrlvl = r.carrlvl, name = r.name, sex = r.sex, camp = r.camp, isAddfriend = true, type = type };
         }
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace ServerStandIn
             ranked = ranked.OrderByDescending(r => RankValue(r, m.rnk_tp)).ThenBy(r => r.name, StringComparer.Ordinal).ToList();
             s2c_get_rank_info_res res = new s2c_get_rank_info_res { rnk_tp = m.rnk_tp, begin_idx = m.begin_idx, infos = new List<msg_rank_info>() };
             foreach (Role r in ranked.Skip((int)m.begin_idx).Take((int)m.rnk_cnt))
-                res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = 1, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });
+                res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = (int)r.carrlvl, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });
             int self = ranked.IndexOf(_role);
             if (self >= 0)
                 res.self_idx = self;

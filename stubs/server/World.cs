@@ -117,6 +117,8 @@ namespace ServerStandIn
         public uint carr;
         public uint sex;
         public uint camp;
+        /// <summary>The class level (tier): 0 until the first class transfer.</summary>
+        public uint carrlvl;
         public uint level;
         public uint exp;
         public uint map;

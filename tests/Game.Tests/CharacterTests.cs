@@ -31,13 +31,14 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
 
     /// <summary>
     /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
-    /// account vera, its roles Wolf and Vera (level 2, no camp, a VIP by the test's own call, as no payment is made
-    /// here, with a Rename Card); the account bert, its role Bert of level 5.
+    /// account vera, its roles Wolf, Vera (level 2, no camp, a VIP by the test's own call, as no payment is made
+    /// here, with a Rename Card) and Tess (level 50, camp 1); the account bert, its role Bert of level 5.
     /// </summary>
     public class SetUpRun : System.IDisposable
     {
         public readonly GameServerStandIn server = StartServer();
         public readonly Role vera;
+        public readonly Role tess;
         public readonly ExampleScript script;
 
         public SetUpRun()
@@ -53,6 +54,8 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 vera.level = 2;
                 world.SetVip(vera, 1);
                 world.AddItem(vera, 868, 1);
+                world.CreateRole(account, 1, "Tess", 1, 0, 1, out tess);
+                tess.level = 50;
                 world.Register("bert", "secret1");
                 Role bert;
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 2, 0, 0, out bert);
@@ -109,8 +112,16 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         lock (setUp.server.world)
             camp = setUp.vera.camp;
         Assert.InRange(camp, 1u, 2u);
-        string shown = setUp.script.output.Split('\n').First(l => l.Contains("Lable_Name = 2 Lv(Tier 1) O") || l.Contains("Lable_Name = 2 Lv(Tier 1) C"));
+        string shown = setUp.script.output.Split('\n').First(l => l.Contains("Lable_Name = 2 Lv O") || l.Contains("Lable_Name = 2 Lv C"));
         Assert.EndsWith(camp == 1 ? "Order" : "Chaos", shown.Trim());
+    }
+
+    [Fact]
+    public void ARoleOfLevelFiftyChangesClassOnceItsTrialMissionIsHandedIn()
+    {
+        setUp.script.Passed(4);
+        lock (setUp.server.world)
+            Assert.Equal(1u, setUp.tess.carrlvl);
     }
 
     [Fact]

@@ -153,15 +153,19 @@ public class s2c_self_attchange: Protocol_base
     public List<mcard_awds> mcard_awds;
 
     /// <summary>
-    /// The server's side, in readbyte's form, of what the stand-in sends: the camp (the 33rd optional field); each
-    /// optional field before it is absent (its presence bit 0).
+    /// The server's side, in readbyte's form, of what the stand-in sends: the class level (the 13th optional field)
+    /// and the camp (the 33rd); each other optional field before them is absent (its presence bit 0).
     /// </summary>
     public override byte[] writebyte()
     {
         base.writebyte();
         BitsArray ba = new BitsArray();
         for (int i = 0; i < 32; i++)
-            ba.write_bool(false);
+        {
+            ba.write_bool(i == 12 && carrlvl > -9999999);
+            if (i == 12 && carrlvl > -9999999)
+                ba.write_uint((uint)carrlvl, 5);
+        }
         ba.write_bool(camp > -9999999);
         if (camp > -9999999)
             ba.write_uint((uint)camp, 2);
