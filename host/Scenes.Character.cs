@@ -13,6 +13,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Xunshou", PetScreen);
             EngineHost.RegisterPrefab("RoleInfoScript", PlayerInfoScreen);
             EngineHost.RegisterPrefab("Pad_Transfer", TransferScreen);
+            EngineHost.RegisterPrefab("pad_SkillBook", SkillBookScreen);
         }
 
         /// <summary>
@@ -112,13 +113,35 @@ namespace Host
         }
 
         /// <summary>
-        /// The player actions' tip (UIToolCheckInfoTip): the prefab of its buttons, each a button with its label.
+        /// The manual exchange: its title, two book rows (name, the book's cell, its fragment price; a click asks for
+        /// the exchange) and the close button.
+        /// </summary>
+        static void SkillBookScreen(GameObject prefab)
+        {
+            pad_SkillBook books = prefab.GetComponent<pad_SkillBook>();
+            Set(books, "labels", new[] { Label(prefab, "title") });
+            skillBookChild[] rows = new skillBookChild[2];
+            for (int i = 0; i < rows.Length; i++)
+            {
+                rows[i] = Child(prefab, "book_" + i).AddComponent<skillBookChild>();
+                Set(rows[i], "guibagitem", BagCell(Child(rows[i].gameObject, "guibagitem").AddComponent<GuiBagItem>()));
+                Wire(rows[i]);
+            }
+            Set(books, "bookChild", rows);
+            Button(prefab, "btn_close", books.OnClose);
+        }
+
+        /// <summary>
+        /// The player actions' tip (UIToolCheckInfoTip): the prefab of its buttons, each a button with its label; the item
+        /// tip's description, whose links go where they say.
         /// </summary>
         static void PlayerTips(UIToolTipManager tips)
         {
             GameObject button = tips.ToolCheckInfoTip.BtnPrefab;
             button.AddComponent<UIButton>();
             Label(button, "Label");
+            // An item's description may carry a link (the manual fragment's opens the manual exchange).
+            tips.ToolTipItem.uiLabExplanDescribe.gameObject.AddComponent<UrlTrigger>();
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     /// <summary>
     /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
     /// account vera, its roles Wolf, Vera (level 2, no camp, a VIP by the test's own call, as no payment is made
-    /// here, with a Rename Card) and Tess (level 50, camp 1); the account bert, its role Bert of level 5.
+    /// here, with a Rename Card) and Tess (level 50, camp 1, with 6 Manual Fragments); the account bert, its role Bert of level 5.
     /// </summary>
     public class SetUpRun : System.IDisposable
     {
@@ -56,6 +56,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 world.AddItem(vera, 868, 1);
                 world.CreateRole(account, 1, "Tess", 1, 0, 1, out tess);
                 tess.level = 50;
+                world.AddItem(tess, 900, 6);
                 world.Register("bert", "secret1");
                 Role bert;
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 2, 0, 0, out bert);
@@ -122,6 +123,17 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         setUp.script.Passed(4);
         lock (setUp.server.world)
             Assert.Equal(1u, setUp.tess.carrlvl);
+    }
+
+    [Fact]
+    public void ManualFragmentsAreExchangedForAManualByItsMergeRowWhileThereAreEnough()
+    {
+        setUp.script.Passed(2);
+        lock (setUp.server.world)
+        {
+            Assert.Equal(1u, setUp.tess.bag.Single(b => b.tpid == 900).cnt);
+            Assert.Equal(1u, setUp.tess.bag.Single(b => b.tpid == 902).cnt);
+        }
     }
 
     [Fact]
