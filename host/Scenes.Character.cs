@@ -12,6 +12,8 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_changeName", RenameScreen);
             EngineHost.RegisterPrefab("Pad_Xunshou", PetScreen);
             EngineHost.RegisterPrefab("RoleInfoScript", PlayerInfoScreen);
+            EngineHost.RegisterPrefab("Pad_Transfer", TransferScreen);
+            EngineHost.RegisterPrefab("pad_SkillBook", SkillBookScreen);
         }
 
         /// <summary>
@@ -84,13 +86,62 @@ namespace Host
         }
 
         /// <summary>
-        /// The player actions' tip (UIToolCheckInfoTip): the prefab of its buttons, each a button with its label.
+        /// The class transfer screen: the three steps' texts and the parents of their buttons (the button template: a
+        /// label whose link, UrlTrigger, goes about the step's mission), the attribute rows (icon, name, value), the
+        /// transfer and close buttons.
+        /// </summary>
+        static void TransferScreen(GameObject prefab)
+        {
+            Pad_Transfer transfer = prefab.GetComponent<Pad_Transfer>();
+            transfer.FirstTaskArray = new[] { Label(prefab, "FirstTask") };
+            transfer.SecondTaskArray = new[] { Label(prefab, "SecondTask") };
+            transfer.ThirdTaskArray = new[] { Label(prefab, "ThirdTask") };
+            transfer.TaskBtnParent = Objects(prefab, "TaskBtnParent", 3);
+            Label(transfer.TaskBtn, "Label").gameObject.AddComponent<UrlTrigger>();
+            transfer.Property = new UILabel[6];
+            transfer.PropertyValue = new UILabel[6];
+            transfer.PropertyIcon = new UISprite[6];
+            for (int i = 0; i < 6; i++)
+            {
+                GameObject row = Child(prefab, "att_" + i);
+                transfer.PropertyIcon[i] = Child(row, "icon").AddComponent<UISprite>();
+                transfer.Property[i] = Label(row, "name");
+                transfer.PropertyValue[i] = Label(row, "value");
+            }
+            Button(prefab, "btn_transfer", transfer.TransferButton);
+            Button(prefab, "btn_close", transfer.ClosePad);
+        }
+
+        /// <summary>
+        /// The manual exchange: its title, two book rows (name, the book's cell, its fragment price; a click asks for
+        /// the exchange) and the close button.
+        /// </summary>
+        static void SkillBookScreen(GameObject prefab)
+        {
+            pad_SkillBook books = prefab.GetComponent<pad_SkillBook>();
+            Set(books, "labels", new[] { Label(prefab, "title") });
+            skillBookChild[] rows = new skillBookChild[2];
+            for (int i = 0; i < rows.Length; i++)
+            {
+                rows[i] = Child(prefab, "book_" + i).AddComponent<skillBookChild>();
+                Set(rows[i], "guibagitem", BagCell(Child(rows[i].gameObject, "guibagitem").AddComponent<GuiBagItem>()));
+                Wire(rows[i]);
+            }
+            Set(books, "bookChild", rows);
+            Button(prefab, "btn_close", books.OnClose);
+        }
+
+        /// <summary>
+        /// The player actions' tip (UIToolCheckInfoTip): the prefab of its buttons, each a button with its label; the item
+        /// tip's description, whose links go where they say.
         /// </summary>
         static void PlayerTips(UIToolTipManager tips)
         {
             GameObject button = tips.ToolCheckInfoTip.BtnPrefab;
             button.AddComponent<UIButton>();
             Label(button, "Label");
+            // An item's description may carry a link (the manual fragment's opens the manual exchange).
+            tips.ToolTipItem.uiLabExplanDescribe.gameObject.AddComponent<UrlTrigger>();
         }
 
         /// <summary>

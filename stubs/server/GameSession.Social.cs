@@ -201,7 +201,7 @@ namespace ServerStandIn
             else if (clan.leader == _role.cid)
             {
                 foreach (Role r in clan.requests.Select(_world.RoleOf))
-                    res.info.Add(new s2c_get_clan_info_res.infoC { cid = r.cid, carr = r.carr, carrlvl = 1, sex = r.sex & 1, lvl = r.level, name = r.name, camp = r.camp });
+                    res.info.Add(new s2c_get_clan_info_res.infoC { cid = r.cid, carr = r.carr, carrlvl = r.carrlvl, sex = r.sex & 1, lvl = r.level, name = r.name, camp = r.camp });
             }
             Send(res);
         }
@@ -220,7 +220,7 @@ namespace ServerStandIn
                 {
                     bool online = _server.Online(r.cid) != null;
                     res.ol_cnt += online ? 1u : 0;
-                    res.pls.Add(new clan_plysC { cid = r.cid, clanc = r.cid == clan.leader ? CLAN_LEADER : CLAN_MEMBER, carr = r.carr, carrlvl = 1, lvl = r.level, lastlogoff = online ? 0 : Math.Max(1, r.last), name = r.name });
+                    res.pls.Add(new clan_plysC { cid = r.cid, clanc = r.cid == clan.leader ? CLAN_LEADER : CLAN_MEMBER, carr = r.carr, carrlvl = r.carrlvl, lvl = r.level, lastlogoff = online ? 0 : Math.Max(1, r.last), name = r.name });
                 }
             }
             Send(res);
@@ -288,7 +288,7 @@ namespace ServerStandIn
         /// </summary>
         msg_buddy Buddy(Role r, uint type)
         {
-            return new msg_buddy { fcid = r.cid, online = _server.Online(r.cid) != null ? 1 : 0, lvl = r.level, carr = r.carr, carrlvl = 1, name = r.name, sex = r.sex, camp = r.camp, isAddfriend = true, type = type };
+            return new msg_buddy { fcid = r.cid, online = _server.Online(r.cid) != null ? 1 : 0, lvl = r.level, carr = r.carr, carrlvl = r.carrlvl, name = r.name, sex = r.sex, camp = r.camp, isAddfriend = true, type = type };
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace ServerStandIn
             ranked = ranked.OrderByDescending(r => RankValue(r, m.rnk_tp)).ThenBy(r => r.name, StringComparer.Ordinal).ToList();
             s2c_get_rank_info_res res = new s2c_get_rank_info_res { rnk_tp = m.rnk_tp, begin_idx = m.begin_idx, infos = new List<msg_rank_info>() };
             foreach (Role r in ranked.Skip((int)m.begin_idx).Take((int)m.rnk_cnt))
-                res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = 1, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });
+                res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = (int)r.carrlvl, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });
             int self = ranked.IndexOf(_role);
             if (self >= 0)
                 res.self_idx = self;
