@@ -118,8 +118,8 @@ namespace Host
         /// The clans' prefab: its page tabs (group 53, named as ChangeTogVlaue reads them), the search box's caption,
         /// the list page's create button and the creation panel (its name, its create button; hidden), the templates of
         /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
-        /// before its parts) and of a request row (its approve and refuse buttons; hidden), the own clan page's rows of
-        /// ranks (picture, job, name) and its leave and dismiss buttons.
+        /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
+        /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons.
         /// </summary>
         static void ClanScreen(GameObject prefab)
         {
@@ -149,6 +149,9 @@ namespace Host
             request.agree.AddComponent<UIButton>().onClick.Add(new EventDelegate(request.applybtn));
             request.disagree.AddComponent<UIButton>().onClick.Add(new EventDelegate(request.delete));
             panel.ApplyPrefab.SetActive(false);
+            Child(panel.ClanLogPage, "list").AddComponent<UIGrid>();
+            Wire(panel.Logprefab.AddComponent<clanLog>());
+            panel.Logprefab.AddComponent<UIDragScrollView>();
             for (int i = 0; i < 5; i++)
             {
                 GameObject rank = Child(panel.MyClanPage.honourlist, "rank_" + i);

@@ -338,6 +338,10 @@ public class ClanData
         {
             Panel.set_clan_reqs(msg.info.ConvertAll(r => new clan_reqsC { cid = r.cid, carr = r.carr, carrlvl = r.carrlvl, sex = r.sex, lvl = r.lvl, tm = r.tm, name = r.name, camp = r.camp }));
         }
+        else if (msg.tp == InfoLogs && msg.info != null && Panel != null)
+        {
+            Panel.set_clan_logs(msg.info.FindAll(l => l.log != null).ConvertAll(l => new clan_logsC { logtp = l.logtp, tm = l.tm, cid = l.log.cid, clanc = l.log.clanc, oldclanc = l.log.oldclanc, atp = l.log.atp, name = l.log.name, lvl = l.log.lvl, win = l.log.win }));
+        }
     }
 
     /// <summary>

@@ -14,8 +14,9 @@ namespace ServerStandIn
         const uint CHAT_PRIVATE = 6;
         /// <summary>The clan's channel: its members online.</summary>
         const uint CHAT_CLAN = 10;
-        /// <summary>The kinds of c2s_get_clan_info that the stand-in answers: the clan's record, the requests to join.</summary>
+        /// <summary>The kinds of c2s_get_clan_info that the stand-in answers: the clan's record, its log, the requests to join.</summary>
         const uint CLAN_INFO = 1;
+        const uint CLAN_LOG = 3;
         const uint CLAN_REQUESTS = 4;
         /// <summary>The marriage's requests (c2s_marry.tp) that the stand-in answers: a proposal, its answer.</summary>
         const uint MARRY_PROPOSE = 4;
@@ -185,19 +186,22 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role's clan: its record (tp 1) or, to its leader, the roles that ask to join it (tp 4).
+        /// The role's clan: its record (tp 1), its log of ranks taken (tp 3: logtp 1) or, to its leader, the roles that
+        /// ask to join it (tp 4).
         /// </summary>
         void OnClanInfo(uint tp)
         {
             Clan clan = _world.ClanOf(_role);
             s2c_get_clan_info_res res = new s2c_get_clan_info_res { tp = tp, info = new List<s2c_get_clan_info_res.infoC>() };
-            if (clan == null || (tp != CLAN_INFO && tp != CLAN_REQUESTS))
+            if (clan == null || (tp != CLAN_INFO && tp != CLAN_LOG && tp != CLAN_REQUESTS))
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
             if (tp == CLAN_INFO)
                 res.info_obj = new s2c_get_clan_info_res.infoC { id = clan.id, lvl = 1, pcid = clan.leader, plycnt = (uint)clan.members.Count, camp = clan.camp, name = _world.RoleOf(clan.leader).name, clname = clan.name, slogen = "", board = "", direct_join = 0 };
+            else if (tp == CLAN_LOG)
+                res.info = clan.log.ConvertAll(l => new s2c_get_clan_info_res.infoC { tm = l.tm, logtp = 1, log = new s2c_get_clan_info_res.logC { cid = l.cid, clanc = l.clanc, name = _world.RoleOf(l.cid).name } });
             else if (clan.leader == _role.cid)
             {
                 foreach (Role r in clan.requests.Select(_world.RoleOf))

@@ -42,6 +42,8 @@ namespace ServerStandIn
         public uint leader;
         public List<uint> members = new List<uint>();
         public List<uint> requests = new List<uint>();
+        /// <summary>The clan's log: who took which rank (clanc) when, the first first.</summary>
+        public List<(uint tm, uint cid, uint clanc)> log = new List<(uint, uint, uint)>();
     }
 
     public partial class World
@@ -178,6 +180,7 @@ namespace ServerStandIn
                 role.bag.Remove(badge);
             clan = new Clan { id = _nextClanId++, sid = role.sid, name = name, camp = role.camp, leader = role.cid };
             clan.members.Add(role.cid);
+            clan.log.Add((Now(), role.cid, 4));
             _clans[clan.id] = clan;
             return OK;
         }
@@ -209,6 +212,7 @@ namespace ServerStandIn
             if (asked == null || ClanOf(asked) != null)
                 return ERR_REFUSED;
             clan.members.Add(cid);
+            clan.log.Add((Now(), cid, 0));
             return OK;
         }
 

@@ -86,8 +86,8 @@ namespace NetSocket.Request {
 		
 		public override byte[] writebyte(){
             base.writebyte();
-            // The clan's record (tp 1) and the requests to join it (tp 4), as readbyte reads them; no donated items,
-            // day record or shop.
+            // The clan's record (tp 1), its log of ranks taken (tp 3, logtp 1) and the requests to join it (tp 4), as
+            // readbyte reads them; no donated items, day record or shop.
             BitsArray ba = new BitsArray();
             ba.write_uint(tp, 4);
             if (tp == 1)
@@ -111,6 +111,20 @@ namespace NetSocket.Request {
                 ba.write_str(info_obj.board);
                 ba.write_bool(false);
                 ba.write_bool(false);
+            }
+            if (tp == 3)
+            {
+                ba.write_uint((uint)info.Count, 8);
+                foreach (infoC l in info)
+                {
+                    ba.write_uint(l.tm, 32);
+                    ba.write_uint(l.logtp, 4);
+                    ba.write_uint(l.log.cid, 24);
+                    ba.write_uint(l.log.clanc, 3);
+                    ba.write_bool(false);
+                    ba.write_bool(false);
+                    ba.write_str(l.log.name);
+                }
             }
             if (tp == 4)
             {
