@@ -10,13 +10,12 @@ public class MarryData
 {
     // c2s_marry's tp: what the request is.
     private const uint TP_INFO = 0;
-    // A proposal and its answer are the kinds whose fields the request carries (4: cid, id; 5: cid, agree, id); the
-    // divorce's answer, one that carries agree alone.
+    // A proposal and its answer are the kinds whose fields the request carries (4: cid, id; 5: cid, agree, id).
     private const uint TP_APPLY_MARRY = 4;
     private const uint TP_REPLY_MARRY = 5;
     private const uint TP_APPLY_DIVORCE = 3;
-    private const uint TP_REPLY_DIVORCE = 9;
-    private const uint TP_FORCE_DIVORCE = 8;
+    private const uint TP_REPLY_DIVORCE = 4;
+    private const uint TP_FORCE_DIVORCE = 5;
     private const uint TP_SWEET_LVLUP = 6;
     private const uint TP_LOVERS_LVLUP = 7;
     private const uint TP_CHANGE_RING = 8;
