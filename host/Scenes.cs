@@ -98,7 +98,8 @@ namespace Host
         }
 
         /// <summary>
-        /// The system screen's prefab: its change-role and rename buttons, the offline robot's pick toggles (six, then all).
+        /// The system screen's prefab: its change-role and rename buttons, the offline robot's pick toggles (six, then all),
+        /// the labels of its pages that it captions as it wakes.
         /// </summary>
         static void SystemScreen(GameObject prefab)
         {
@@ -106,6 +107,16 @@ namespace Host
             Button(prefab, "btn_changename", prefab.GetComponent<pad_system>().OnClickChangeName);
             string[] picks = { "autoPickBlueEqp", "autoPickPurpleEqp", "autoPickOrangeEqp", "autoPickStone", "autoPickMater", "autoPickDrugs", "autoPickAll" };
             prefab.GetComponent<pad_system>().OffLinePickToggles = Array.ConvertAll(picks, name => Toggle(prefab, name, 0, false, null));
+            pad_system system = prefab.GetComponent<pad_system>();
+            system.SystemTitle = Labels(prefab, "SystemTitle", 7);
+            system.SystemLabs = Labels(prefab, "SystemLabs", 18);
+            system.afklab = Labels(prefab, "afklab", 29);
+            system.language_label = Labels(prefab, "language_label", 3);
+            system.offLabs = Labels(prefab, "offLabs", 21);
+            // The system page's options, of which the fourth (the user centre and service) it shows or hides.
+            GameObject options = Child(Child(system.PanelSystem, "page"), "options");
+            for (int i = 0; i < 4; i++)
+                Child(options, "option_" + i);
         }
 
         /// <summary>
