@@ -78,6 +78,17 @@ namespace Host
                 forge.guiBagInlay[i] = Cell(forge.PanelInlay.transform, "gem_" + i);
             Button(forge.PanelInlay, "btn_change", forge.OnClickBtnChange);
 
+            // The enchant page: the piece's cell and name (over its background), the material's row (its cell, name and
+            // count) and the enchant and remove buttons.
+            UnityEngine.Object.DestroyImmediate(forge.AttItem.gameObject);
+            forge.AttItem = Cell(forge.PanelAttached.transform, "AttItem");
+            Child(forge.AttItemName.gameObject, "bg").AddComponent<UISprite>();
+            Cell(forge.goNeed.transform, "item");
+            Label(forge.goNeed, "name");
+            Label(forge.goNeed, "count");
+            Button(forge.PanelAttached, "btn_attach", forge.OnClickBtnAttached);
+            Button(forge.PanelAttached, "btn_remove", forge.OnClickRemoveAttached);
+
             forge.uilabel = Labels(prefab, "uilabel", 2);
             forge.bagTitleLabel = Labels(prefab, "bagTitleLabel", 2);
             forge.Attachedlabel = Labels(prefab, "Attachedlabel", 10);

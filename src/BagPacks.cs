@@ -578,8 +578,27 @@ public class BagPacks
         PlayerManager.characterInfo.add_gold(msg.earn);
     }
 
+    /// <summary>
+    /// The forge's answer: the piece's new enchant, soul level or opened gem slot, shown by the forge's page of it.
+    /// </summary>
     public void WhenEqpForgeRes(s2c_eqp_forge_res msg)
     {
+        BagItem piece = msg.succ == null ? null : Piece((uint)msg.succ.id);
+        if (piece != null && msg.succ.addition_att != null)
+        {
+            piece.info.addition_att = new AdditionAttInfo { att_id = msg.succ.addition_att.att_id, att_lvl = msg.succ.addition_att.att_lvl };
+            GUIManager.ForgePanel.WhenEquipAttachedChange(piece.info.id);
+        }
+        if (piece != null && msg.succ.fh > -1)
+        {
+            piece.info.fh = (uint)msg.succ.fh;
+            GUIManager.ForgePanel.WhenSoluLevelChange(piece.info.id, piece.posType == PositionType.Body);
+        }
+        if (piece != null && msg.succ.idx > -1)
+        {
+            piece.info.stn.Find(s => s.idx == msg.succ.idx).is_active = new Variant(msg.succ.is_active);
+            GUIManager.ForgePanel.WhenEquipStoneChange(piece.info.id);
+        }
         RefreshForgePanels();
     }
 

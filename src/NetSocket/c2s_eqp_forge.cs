@@ -182,6 +182,12 @@ namespace NetSocket
 				rateitem = buff.read_bool() ? (int)buff.read_uint(32) : -1;
 				id = buff.read_uint(32);
 			}
+			else if (tp == 9)
+				rateitem = buff.read_bool() ? (int)buff.read_uint(32) : -1;
+			else if (tp == 11)
+				stn_idx = buff.read_bool() ? (int)buff.read_uint(3) : -1;
+			else if (tp == 14)
+				useprt = buff.read_bool();
 			return this;
 		} 
 	}

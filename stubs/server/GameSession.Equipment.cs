@@ -25,6 +25,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 8:
                     OnShiftLevel(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 9 || m.tp == 10:
+                    OnEnchant(m);
+                    break;
                 case c2s_itm_merge m:
                     OnCompose(m);
                     break;
@@ -189,14 +192,41 @@ namespace ServerStandIn
             res.res = _world.Compose(_role, m.id, m.cost_itms.ConvertAll(c => new KeyValuePair<uint, uint>(c.id, c.cnt)), used, out made);
             if (res.res == World.OK)
             {
-                s2c_item_change change = new s2c_item_change();
-                change.gold = (int)(_role.gold - gold);
-                change.rmvids = used.Where(u => u.cnt == 0).Select(u => u.id).ToList();
-                change.modcnts = used.Where(u => u.cnt > 0).Select(u => new modcnts { id = u.id, cnt = u.cnt }).ToList();
+                s2c_item_change change = Used(used, _role.gold - gold);
                 change.add = made == null ? null : new List<EquipInfo> { EquipInfo(made) };
                 Send(change);
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// The bag change of stacks taken (what is left of each) and gold paid or gained.
+        /// </summary>
+        s2c_item_change Used(List<BagItem> used, long gold)
+        {
+            s2c_item_change change = new s2c_item_change();
+            change.gold = (int)gold;
+            change.rmvids = used.Where(u => u.cnt == 0).Select(u => u.id).ToList();
+            change.modcnts = used.Where(u => u.cnt > 0).Select(u => new modcnts { id = u.id, cnt = u.cnt }).ToList();
+            return change;
+        }
+
+        /// <summary>
+        /// Enchants the piece (tp 9) or takes its enchant off (tp 10): the bag change carries the gold and materials
+        /// paid, then the forge's reply the piece's enchant; a refusal is an error message.
+        /// </summary>
+        void OnEnchant(c2s_eqp_forge m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            long res = m.tp == 9 ? _world.Enchant(_role, m.id, used) : _world.Disenchant(_role, m.id, used);
+            if (res < 0)
+            {
+                Error((int)res);
+                return;
+            }
+            Send(Used(used, m.tp == 9 ? -res : 0));
+            BagItem piece = _world.Piece(_role, m.id);
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, addition_att = new msg_eqp_forge_addition_att { att_id = piece.attId, att_lvl = piece.attLvl } } });
         }
     }
 }

@@ -321,6 +321,8 @@ namespace ServerStandIn
             info.bnd = item.bnd;
             info.index = item.index;
             info.flvl = item.flvl;
+            if (_world.Item(item.tpid)?.equip == true)
+                info.addition_att = new AdditionAttInfo { att_id = item.attId, att_lvl = item.attLvl };
             return info;
         }
 

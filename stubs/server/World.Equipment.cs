@@ -283,5 +283,107 @@ namespace ServerStandIn
                 made = AddItem(role, recipe.made, 1);
             return OK;
         }
+        /// <summary>An enchant level of an attribute (the items table's addition_att_lvl rows): the gold and rate (per
+        /// hundred) of reaching it, the material and count that it costs to go on from it.</summary>
+        public class EnchantLevel
+        {
+            public uint gold;
+            public uint rate;
+            public uint item;
+            public uint cnt;
+        }
+
+        /// <summary>The enchant levels by attribute name, and each piece's attributes (its addition_att_grp's group,
+        /// by id: name and rate), by item.</summary>
+        Dictionary<string, Dictionary<uint, EnchantLevel>> _enchantLevels;
+        Dictionary<uint, Dictionary<uint, KeyValuePair<string, uint>>> _enchantAtts;
+
+        /// <summary>The material that takes an enchant off (ForgePanel.OnRemoveAttachedSure's item 532).</summary>
+        public const uint ENCHANT_REMOVER = 532;
+
+        /// <summary>
+        /// Takes cnt of the item tpid from the bag's stacks (each changed stack added to used); false, taking nothing,
+        /// when the bag has fewer.
+        /// </summary>
+        public bool TakeKind(Role role, uint tpid, uint cnt, List<BagItem> used)
+        {
+            List<BagItem> stacks = role.bag.Where(b => b.tpid == tpid).ToList();
+            if (stacks.Sum(b => b.cnt) < cnt)
+                return false;
+            foreach (BagItem stack in stacks.TakeWhile(b => cnt > 0))
+            {
+                uint take = System.Math.Min(cnt, stack.cnt);
+                stack.cnt -= take;
+                cnt -= take;
+                if (stack.cnt == 0)
+                    role.bag.Remove(stack);
+                used.Add(stack);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Enchants the piece id: a first enchant takes one of its level 0 material and that level's gold and, by its
+        /// rate, gives an attribute of the piece's group (drawn by their rates) at level 1; a later one takes its level's
+        /// materials and the next level's gold and, by that level's rate, raises it by one (10 at most). The stacks taken
+        /// are added to used; the gold paid, or a result code below 0 (no such piece or level, too few materials, too
+        /// little gold).
+        /// </summary>
+        public long Enchant(Role role, uint id, List<BagItem> used)
+        {
+            if (_enchantLevels == null)
+                using (JsonDocument doc = ReadTable("items"))
+                {
+                    JsonElement root = doc.RootElement;
+                    _enchantLevels = root.GetProperty("addition_att_lvl").EnumerateObject().ToDictionary(p => p.Name, p => p.Value.GetProperty("att_lvl").EnumerateObject().ToDictionary(l => uint.Parse(l.Name), l => new EnchantLevel
+                    {
+                        gold = Number(l.Value, "gold", 0),
+                        rate = Number(l.Value, "rate", 0),
+                        item = Number(l.Value, "cost_itm", 0),
+                        cnt = Number(l.Value, "cost_cnt", 1),
+                    }));
+                    _enchantAtts = new Dictionary<uint, Dictionary<uint, KeyValuePair<string, uint>>>();
+                    JsonElement grp;
+                    foreach (JsonProperty p in root.GetProperty("equip").EnumerateObject())
+                        if (p.Value.TryGetProperty("addition_att_grp", out grp) && root.GetProperty("eqp_addition_att_grp").TryGetProperty(grp.GetUInt32().ToString(), out grp))
+                            _enchantAtts[uint.Parse(p.Name)] = grp.GetProperty("group").EnumerateObject().ToDictionary(g => uint.Parse(g.Name), g => new KeyValuePair<string, uint>(g.Value.GetProperty("name").GetString(), Number(g.Value, "rate", 0)));
+                }
+            BagItem piece = Piece(role, id);
+            Dictionary<uint, KeyValuePair<string, uint>> atts;
+            if (piece == null || !_enchantAtts.TryGetValue(piece.tpid, out atts) || piece.attLvl >= 10)
+                return ERR_REFUSED;
+            Dictionary<uint, EnchantLevel> levels = _enchantLevels[atts[piece.attId == 0 ? 1 : piece.attId].Key];
+            EnchantLevel from = levels[piece.attLvl];
+            EnchantLevel to = piece.attId == 0 ? from : levels[piece.attLvl + 1];
+            if (role.bag.Where(b => b.tpid == from.item).Sum(b => b.cnt) < (piece.attId == 0 ? 1 : from.cnt))
+                return ERR_REFUSED;
+            if (role.gold < to.gold)
+                return ERR_NO_GOLD;
+            TakeKind(role, from.item, piece.attId == 0 ? 1 : from.cnt, used);
+            role.gold -= to.gold;
+            if (_random.Next(100) >= to.rate)
+                return to.gold;
+            if (piece.attId == 0)
+            {
+                int roll = _random.Next((int)atts.Values.Sum(a => a.Value));
+                piece.attId = atts.OrderBy(a => a.Key).First(a => (roll -= (int)a.Value.Value) < 0).Key;
+            }
+            piece.attLvl++;
+            return to.gold;
+        }
+
+        /// <summary>
+        /// Takes the enchant off the piece id for one enchant remover (the stack added to used); OK, or ERR_REFUSED (no
+        /// such piece, no enchant, no remover).
+        /// </summary>
+        public int Disenchant(Role role, uint id, List<BagItem> used)
+        {
+            BagItem piece = Piece(role, id);
+            if (piece == null || piece.attId == 0 || !TakeKind(role, ENCHANT_REMOVER, 1, used))
+                return ERR_REFUSED;
+            piece.attId = 0;
+            piece.attLvl = 0;
+            return OK;
+        }
     }
 }

@@ -106,6 +106,8 @@ namespace ServerStandIn
         public uint flvl;
         /// <summary>A piece's gem slots (World.Stones).</summary>
         public List<World.Stone> stones;
+        /// <summary>A piece's enchant: the attribute (its place in the piece's addition_att_grp, 0: none) and level.</summary>
+        public uint attId, attLvl;
     }
 
     public class Role

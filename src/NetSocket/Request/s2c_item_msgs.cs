@@ -382,6 +382,11 @@ namespace NetSocket.Request
 	public class s2c_eqp_forge_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50072;
+		/// <summary>
+		/// The piece forged and what changed on it (BagPacks.WhenEqpForgeRes): its enchant, its soul level, a gem slot
+		/// opened; -1 or null where nothing changed.
+		/// </summary>
+		public msg_eqp_forge_succ succ;
 
 		public s2c_eqp_forge_res()
 		{
@@ -392,12 +397,40 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_bool(succ != null);
+			if (succ != null)
+			{
+				ba.write_uint((uint)succ.id, 32);
+				ba.write_bool(succ.addition_att != null);
+				if (succ.addition_att != null)
+				{
+					ba.write_uint(succ.addition_att.att_id, 32);
+					ba.write_uint(succ.addition_att.att_lvl, 32);
+				}
+				ba.write_int(succ.fh, 16);
+				ba.write_int(succ.idx, 8);
+				ba.write_bool(succ.is_active);
+			}
 			return msg_bits.pack_rpc(72, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			if (buff.read_bits_available() > 1 && buff.read_bool())
+			{
+				succ = new msg_eqp_forge_succ();
+				succ.id = (int)buff.read_uint(32);
+				if (buff.read_bool())
+				{
+					succ.addition_att = new msg_eqp_forge_addition_att();
+					succ.addition_att.att_id = buff.read_uint(32);
+					succ.addition_att.att_lvl = buff.read_uint(32);
+				}
+				succ.fh = buff.read_int(16);
+				succ.idx = buff.read_int(8);
+				succ.is_active = buff.read_bool();
+			}
 			return this;
 		}
 	}
