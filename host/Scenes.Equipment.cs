@@ -89,6 +89,17 @@ namespace Host
             Button(forge.PanelAttached, "btn_attach", forge.OnClickBtnAttached);
             Button(forge.PanelAttached, "btn_remove", forge.OnClickRemoveAttached);
 
+            // The soul page and the recovery page: the piece's cell and name (over its background) and the button each.
+            Toggle(tabs, "BtnEecoverySoul", 204, false, forge.SwitchToggle);
+            UnityEngine.Object.DestroyImmediate(forge.soulItem.gameObject);
+            forge.soulItem = Cell(forge.PanelEquipmentAttSoul.transform, "soulItem");
+            Child(forge.soulItemName.gameObject, "bg").AddComponent<UISprite>();
+            Button(forge.PanelEquipmentAttSoul, "btn_soul", forge.OnClickBtnAttSoul);
+            UnityEngine.Object.DestroyImmediate(forge.recoveryItem.gameObject);
+            forge.recoveryItem = Cell(forge.PanelEecoverySoul.transform, "recoveryItem");
+            Child(forge.recoveryName.gameObject, "bg").AddComponent<UISprite>();
+            Button(forge.PanelEecoverySoul, "btn_recover", forge.OnClickButtonRecoverySoul);
+
             forge.uilabel = Labels(prefab, "uilabel", 2);
             forge.bagTitleLabel = Labels(prefab, "bagTitleLabel", 2);
             forge.Attachedlabel = Labels(prefab, "Attachedlabel", 10);

@@ -253,9 +253,17 @@ public class DatabaseItem : MonoBehaviour
 		return ret;
 	}
 
+	/// <summary>
+	/// The soul level's attributes, each with the next level's value (nextvalue: 0 past the last
+	/// level), which the forge's soul page shows.
+	/// </summary>
 	public List<Variant> GetfhSoulAttInfo(int pos, int lvl)
 	{
-		return GetCurlvFhAttInfo(pos, lvl);
+		List<Variant> ret = GetCurlvFhAttInfo(pos, lvl);
+		List<Variant> next = GetCurlvFhAttInfo(pos, lvl + 1);
+		for (int i = 0; i < ret.Count; i++)
+			ret[i]["nextvalue"] = i < next.Count ? next[i]["value"]._int : 0;
+		return ret;
 	}
 
 	/// <summary>

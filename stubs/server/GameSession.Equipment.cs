@@ -28,6 +28,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 9 || m.tp == 10:
                     OnEnchant(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 14 || m.tp == 15:
+                    OnSoul(m);
+                    break;
                 case c2s_itm_merge m:
                     OnCompose(m);
                     break;
@@ -227,6 +230,22 @@ namespace ServerStandIn
             Send(Used(used, m.tp == 9 ? -res : 0));
             BagItem piece = _world.Piece(_role, m.id);
             Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, addition_att = new msg_eqp_forge_addition_att { att_id = piece.attId, att_lvl = piece.attLvl } } });
+        }
+
+        /// <summary>
+        /// Raises the piece's soul level (tp 14) or recovers it (tp 15): the role's attribute change carries the soul
+        /// points paid or given back, then the forge's reply the piece's soul level; a refusal is an error message.
+        /// </summary>
+        void OnSoul(c2s_eqp_forge m)
+        {
+            long points = m.tp == 14 ? _world.RaiseSoul(_role, m.id) : _world.RecoverSoul(_role, m.id);
+            if (points < 0)
+            {
+                Error((int)points);
+                return;
+            }
+            Send(new s2c_self_attchange { fhptadd = (int)(m.tp == 14 ? -points : points) });
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, fh = (int)_world.Piece(_role, m.id).fh } });
         }
     }
 }

@@ -119,6 +119,7 @@ namespace ServerStandIn
             res.gold = role.gold;
             res.yb = role.yb;
             res.bndyb = role.bndyb;
+            res.fhpt = role.fhpt;
             res.name = role.name;
             res.level = role.level;
             res.exp = role.exp;

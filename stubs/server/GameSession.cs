@@ -323,6 +323,7 @@ namespace ServerStandIn
             info.flvl = item.flvl;
             if (_world.Item(item.tpid)?.equip == true)
                 info.addition_att = new AdditionAttInfo { att_id = item.attId, att_lvl = item.attLvl };
+            info.fh = item.fh;
             return info;
         }
 

@@ -10,6 +10,8 @@ namespace ServerStandIn
     {
         /// <summary>Too little gold for the cost.</summary>
         public const int ERR_NO_GOLD = -3;
+        /// <summary>Too few soul points for the cost.</summary>
+        public const int ERR_NO_POINTS = -4;
 
         /// <summary>
         /// The slots that pieces of a pos have: rings, bracelets and earrings (1, 7, 9) two, any other one.
@@ -384,6 +386,62 @@ namespace ServerStandIn
             piece.attId = 0;
             piece.attLvl = 0;
             return OK;
+        }
+        /// <summary>The soul points and rate (per hundred) of each soul level, by item (its eqp_fh_grp's fh_lvl rows);
+        /// the soul points that a piece of each soul level gives back (the fh_recover rows).</summary>
+        Dictionary<uint, Dictionary<uint, KeyValuePair<uint, uint>>> _soulLevels;
+        Dictionary<uint, uint> _soulRecover;
+
+        /// <summary>
+        /// Raises the piece's soul level by one for the next level's soul points, by its rate; the points paid, or a
+        /// result code below 0 (no such piece or level, too few points).
+        /// </summary>
+        public long RaiseSoul(Role role, uint id)
+        {
+            ReadSouls();
+            BagItem piece = Piece(role, id);
+            Dictionary<uint, KeyValuePair<uint, uint>> levels;
+            KeyValuePair<uint, uint> next;
+            if (piece == null || !_soulLevels.TryGetValue(piece.tpid, out levels) || !levels.TryGetValue(piece.fh + 1, out next))
+                return ERR_REFUSED;
+            if (role.fhpt < next.Key)
+                return ERR_NO_POINTS;
+            role.fhpt -= next.Key;
+            if (_random.Next(100) < next.Value)
+                piece.fh++;
+            return next.Key;
+        }
+
+        /// <summary>Reads the soul tables, once.</summary>
+        void ReadSouls()
+        {
+            if (_soulLevels == null)
+                using (JsonDocument doc = ReadTable("items"))
+                {
+                    JsonElement root = doc.RootElement;
+                    _soulLevels = new Dictionary<uint, Dictionary<uint, KeyValuePair<uint, uint>>>();
+                    JsonElement grp;
+                    foreach (JsonProperty p in root.GetProperty("equip").EnumerateObject())
+                        if (p.Value.TryGetProperty("eqp_fh_grp", out grp) && root.GetProperty("eqp_fh_grp").TryGetProperty(grp.GetUInt32().ToString(), out grp))
+                            _soulLevels[uint.Parse(p.Name)] = grp.GetProperty("fh_lvl").EnumerateObject().ToDictionary(l => Number(l.Value, "lvl", 0), l => new KeyValuePair<uint, uint>(Number(l.Value, "fhpt", 0), Number(l.Value, "rate", 0)));
+                    _soulRecover = root.GetProperty("fh_recover").EnumerateObject().ToDictionary(r => Number(r.Value, "lvl", 0), r => Number(r.Value, "fhpt_recover", 0));
+                }
+        }
+
+        /// <summary>
+        /// Takes the piece's soul level back to 0 for the soul points of its level; the points given, or ERR_REFUSED (no
+        /// such piece, no soul level).
+        /// </summary>
+        public long RecoverSoul(Role role, uint id)
+        {
+            ReadSouls();
+            BagItem piece = Piece(role, id);
+            uint points = 0;
+            if (piece == null || piece.fh == 0 || !_soulRecover.TryGetValue(piece.fh, out points))
+                return ERR_REFUSED;
+            role.fhpt += points;
+            piece.fh = 0;
+            return points;
         }
     }
 }

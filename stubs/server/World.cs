@@ -59,6 +59,7 @@ namespace ServerStandIn
             public uint gold;
             public uint yb;
             public uint bndyb;
+            public uint fhpt;
             public uint hp;
             public uint mp;
             public uint speed;
@@ -108,6 +109,8 @@ namespace ServerStandIn
         public List<World.Stone> stones;
         /// <summary>A piece's enchant: the attribute (its place in the piece's addition_att_grp, 0: none) and level.</summary>
         public uint attId, attLvl;
+        /// <summary>A piece's soul level.</summary>
+        public uint fh;
     }
 
     public class Role
@@ -127,6 +130,8 @@ namespace ServerStandIn
         public uint gold;
         public uint yb;
         public uint bndyb;
+        /// <summary>Soul points, which raise a piece's soul level.</summary>
+        public uint fhpt;
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();
@@ -365,6 +370,7 @@ namespace ServerStandIn
             role.gold = n.gold;
             role.yb = n.yb;
             role.bndyb = n.bndyb;
+            role.fhpt = n.fhpt;
             role.crtm = Now();
             foreach (Settings.Stack s in n.items)
                 AddItem(role, s.tpid, s.cnt);

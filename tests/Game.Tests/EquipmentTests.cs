@@ -67,6 +67,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     {
         run.Passed(7);
     }
+
+    [Fact]
+    public void TheForgeRaisesACarriedPiecesSoulAndRecoversIt()
+    {
+        run.Passed(8);
+    }
 }
 
 namespace ServerStandIn
@@ -217,6 +223,22 @@ namespace ServerStandIn
             Assert.Equal(World.OK, world.Disenchant(role, sword.id, used));
             Assert.Equal((0u, 0u), (sword.attId, sword.attLvl));
             Assert.Equal(World.ERR_REFUSED, world.Disenchant(role, sword.id, used));
+        }
+
+        [Fact]
+        public void ASoulLevelTakesItsPointsAndItsRecoveryGivesItsLevelsPointsBack()
+        {
+            BagItem amulet = world.AddItem(role, 2003, 1);
+            Assert.Equal(World.ERR_REFUSED, world.RaiseSoul(role, role.equip[0].id));
+            Assert.Equal(World.ERR_REFUSED, world.RecoverSoul(role, amulet.id));
+            Assert.Equal(30, world.RaiseSoul(role, amulet.id));
+            Assert.Equal(World.ERR_NO_POINTS, world.RaiseSoul(role, amulet.id));
+            Assert.Equal((1u, 20u), (amulet.fh, role.fhpt));
+            Assert.Equal(20, world.RecoverSoul(role, amulet.id));
+            Assert.Equal((0u, 40u), (amulet.fh, role.fhpt));
+            amulet.fh = 3;
+            role.fhpt = 1000;
+            Assert.Equal(World.ERR_REFUSED, world.RaiseSoul(role, amulet.id));
         }
     }
 }

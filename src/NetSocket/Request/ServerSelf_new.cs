@@ -160,7 +160,10 @@ public class s2c_self_attchange: Protocol_base
     {
         base.writebyte();
         BitsArray ba = new BitsArray();
-        for (int i = 0; i < 32; i++)
+        ba.write_bool(fhptadd > -9999999);
+        if (fhptadd > -9999999)
+            ba.write_int(fhptadd, 24);
+        for (int i = 1; i < 32; i++)
             ba.write_bool(false);
         ba.write_bool(camp > -9999999);
         if (camp > -9999999)
