@@ -28,6 +28,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 9 || m.tp == 10:
                     OnEnchant(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 11:
+                    OnOpenSlot(m);
+                    break;
                 case c2s_eqp_forge m when m.tp == 14 || m.tp == 15:
                     OnSoul(m);
                     break;
@@ -230,6 +233,22 @@ namespace ServerStandIn
             Send(Used(used, m.tp == 9 ? -res : 0));
             BagItem piece = _world.Piece(_role, m.id);
             Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, addition_att = new msg_eqp_forge_addition_att { att_id = piece.attId, att_lvl = piece.attLvl } } });
+        }
+
+        /// <summary>
+        /// Opens a gem slot of the piece: the bag change carries the bound ingots paid, then the forge's reply the slot
+        /// opened; a refusal is an error message.
+        /// </summary>
+        void OnOpenSlot(c2s_eqp_forge m)
+        {
+            long bndyb = _world.OpenSlot(_role, m.id, m.stn_idx);
+            if (bndyb < 0)
+            {
+                Error((int)bndyb);
+                return;
+            }
+            Send(new s2c_item_change { bndyb = -(int)bndyb });
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, idx = m.stn_idx, is_active = true } });
         }
 
         /// <summary>

@@ -12,6 +12,8 @@ namespace ServerStandIn
         public const int ERR_NO_GOLD = -3;
         /// <summary>Too few soul points for the cost.</summary>
         public const int ERR_NO_POINTS = -4;
+        /// <summary>Too few bound ingots for the cost.</summary>
+        public const int ERR_NO_BNDYB = -5;
 
         /// <summary>
         /// The slots that pieces of a pos have: rings, bracelets and earrings (1, 7, 9) two, any other one.
@@ -196,6 +198,23 @@ namespace ServerStandIn
             if (--gem.cnt == 0)
                 role.bag.Remove(gem);
             return OK;
+        }
+
+        /// <summary>
+        /// Opens the piece's closed gem slot idx for its active_hole row's bound ingots; the ingots paid, or a result
+        /// code below 0 (no such piece or closed slot, too few ingots).
+        /// </summary>
+        public long OpenSlot(Role role, uint eqpid, int idx)
+        {
+            BagItem piece = Piece(role, eqpid);
+            Stone slot = piece == null ? null : Stones(piece)?.FirstOrDefault(s => s.idx == idx);
+            if (slot == null || slot.open)
+                return ERR_REFUSED;
+            if (role.bndyb < _holeCosts[idx])
+                return ERR_NO_BNDYB;
+            role.bndyb -= _holeCosts[idx];
+            slot.open = true;
+            return _holeCosts[idx];
         }
 
         /// <summary>

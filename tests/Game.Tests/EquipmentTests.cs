@@ -73,6 +73,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     {
         run.Passed(8);
     }
+
+    [Fact]
+    public void TheForgeOpensAGemSlotForItsBoundIngotsAndThenRefuses()
+    {
+        run.Passed(9);
+    }
 }
 
 namespace ServerStandIn
@@ -171,6 +177,18 @@ namespace ServerStandIn
             Assert.Same(rubies, world.Unembed(role, sword.id, set.id));
             Assert.Equal(2u, rubies.cnt);
             Assert.Equal(0u, world.Stones(sword)[0].tpid);
+        }
+
+        [Fact]
+        public void AClosedSlotOpensForItsRowsBoundIngotsOnce()
+        {
+            BagItem sword = role.equip[0];
+            Assert.Equal(World.ERR_REFUSED, world.OpenSlot(role, sword.id, 0));
+            Assert.Equal(World.ERR_REFUSED, world.OpenSlot(role, role.bag[0].id, 1));
+            Assert.Equal(World.ERR_NO_BNDYB, world.OpenSlot(role, sword.id, 2));
+            Assert.Equal(10, world.OpenSlot(role, sword.id, 1));
+            Assert.Equal((0u, true), (role.bndyb, world.Stones(sword)[1].open));
+            Assert.Equal(World.ERR_REFUSED, world.OpenSlot(role, sword.id, 1));
         }
 
         [Fact]
