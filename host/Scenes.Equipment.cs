@@ -114,6 +114,14 @@ namespace Host
             slots.transform.parent = forge.PanelStrengthen.transform;
             slots.arrows = Objects(slots.gameObject, "arrow", 10);
             slots.scores = Labels(slots.gameObject, "score", 10);
+            // The chosen slot's side: its two cost cells (in a table) and counts, four attribute rows, the buttons.
+            GameObject costs = Child(slots.gameObject, "costs");
+            costs.AddComponent<UITable>();
+            slots.costItems = new[] { Cell(costs.transform, "cost_0"), Cell(costs.transform, "cost_1") };
+            slots.costNums = Labels(slots.gameObject, "costNum", 2);
+            slots.attLab = Labels(slots.gameObject, "att", 4);
+            Button(slots.gameObject, "btn_strengthen", slots.OnClickStrengthen);
+            Button(slots.gameObject, "btn_onekey", slots.OnClickOnekey);
         }
 
         /// <summary>

@@ -384,7 +384,11 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
         if (msg.clanawd > NotSent) clanawd = (uint)msg.clanawd;
         if (msg.cw_hexpt > NotSent) cw_hexpt = msg.cw_hexpt;
         if (msg.yb_cost_rnk_pt_arr != null) yb_cost_rnk_pt_arr = msg.yb_cost_rnk_pt_arr;
-        if (msg.strengthen_lv_arr != null) strengthen_info = msg.strengthen_lv_arr;
+        if (msg.strengthen_lv_arr != null)
+        {
+            strengthen_info = msg.strengthen_lv_arr;
+            GUIManager.ForgePanel.RefreshStrengthenLv();
+        }
         if (msg.rmis_tar != null)
         {
             if (rmistar == null) rmistar = new List<msg_rmis_tar>();

@@ -31,6 +31,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 11:
                     OnOpenSlot(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 29:
+                    OnStrengthenSlot(m);
+                    break;
                 case c2s_eqp_forge m when m.tp == 14 || m.tp == 15:
                     OnSoul(m);
                     break;
@@ -249,6 +252,25 @@ namespace ServerStandIn
             }
             Send(new s2c_item_change { bndyb = -(int)bndyb });
             Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, idx = m.stn_idx, is_active = true } });
+        }
+
+        /// <summary>
+        /// Strengthens a body slot one level (costtp 1) or as many as it can (costtp 2): the bag change carries the gold
+        /// paid, then the role's attribute change every slot's level; a refusal of the first level is an error message.
+        /// </summary>
+        void OnStrengthenSlot(c2s_eqp_forge m)
+        {
+            long gold = _world.StrengthenSlot(_role, m.pos);
+            if (gold < 0)
+            {
+                Error((int)gold);
+                return;
+            }
+            long paid = gold;
+            while (m.costtp == 2 && (gold = _world.StrengthenSlot(_role, m.pos)) >= 0)
+                paid += gold;
+            Send(new s2c_item_change { gold = -(int)paid });
+            Send(new s2c_self_attchange { strengthen_lv_arr = _role.slotLvl.Select(s => new msg_strengthen_lv { pos = s.Key, lvl = s.Value }).ToList() });
         }
 
         /// <summary>

@@ -3,6 +3,7 @@
 // its map. (Server.csproj keeps this file out while the game's build keeps s2c_base_logic.cs or
 // s2c_join_world_res.cs out.)
 using System.Collections.Generic;
+using System.Linq;
 using NetSocket.Request;
 
 namespace ServerStandIn
@@ -140,7 +141,7 @@ namespace ServerStandIn
             res.vip = _world.Vip(role);
             res.pet_breeder_lvl = CharacterOf(role).petLevel;
             res.pet_breeder_pt = CharacterOf(role).petPoints;
-            res.new_flvl = new List<msg_strengthen_lv>();
+            res.new_flvl = role.slotLvl.Select(s => new msg_strengthen_lv { pos = s.Key, lvl = s.Value }).ToList();
             res.eqp = new List<EquipInfo>();
             foreach (BagItem worn in role.equip)
                 res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));

@@ -462,5 +462,30 @@ namespace ServerStandIn
             piece.fh = 0;
             return points;
         }
+        /// <summary>The strengthen bands of each body slot (general's new_flvl rows: from, to, gold a level), by slot.</summary>
+        Dictionary<uint, List<uint[]>> _slotBands;
+
+        /// <summary>
+        /// Raises the body slot pos's strengthen level by one for the gold of the band of the next level, while it stays
+        /// below the role's level (its class tier, 1 here, adds nothing); the gold paid, or a result code below 0 (no such
+        /// slot or level, the level reached, too little gold).
+        /// </summary>
+        public long StrengthenSlot(Role role, uint pos)
+        {
+            if (_slotBands == null)
+                using (JsonDocument doc = ReadTable("general"))
+                    _slotBands = doc.RootElement.GetProperty("new_flvl").GetProperty("new_flvl_conf").EnumerateObject().ToDictionary(p => Number(p.Value, "pos", 0), p => p.Value.GetProperty("lvl").EnumerateObject().Select(l => new[] { Number(l.Value, "min", 0), Number(l.Value, "max", 0), Number(l.Value.GetProperty("cost"), "gold", 0) }).ToList());
+            uint lvl;
+            role.slotLvl.TryGetValue(pos, out lvl);
+            List<uint[]> bands;
+            uint[] band = _slotBands.TryGetValue(pos, out bands) ? bands.FirstOrDefault(b => b[0] <= lvl + 1 && lvl + 1 <= b[1]) : null;
+            if (band == null || role.level <= lvl)
+                return ERR_REFUSED;
+            if (role.gold < band[2])
+                return ERR_NO_GOLD;
+            role.gold -= band[2];
+            role.slotLvl[pos] = lvl + 1;
+            return band[2];
+        }
     }
 }

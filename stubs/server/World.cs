@@ -132,6 +132,8 @@ namespace ServerStandIn
         public uint bndyb;
         /// <summary>Soul points, which raise a piece's soul level.</summary>
         public uint fhpt;
+        /// <summary>The strengthen level of each body slot (msg_posdef), by slot.</summary>
+        public Dictionary<uint, uint> slotLvl = new Dictionary<uint, uint>();
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();

@@ -79,6 +79,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     {
         run.Passed(9);
     }
+
+    [Fact]
+    public void TheForgesSlotPageStrengthensTheWeaponSlotUpToTheRolesLevel()
+    {
+        run.Passed(10);
+    }
 }
 
 namespace ServerStandIn
@@ -142,6 +148,19 @@ namespace ServerStandIn
             role.gold = 100000;
             sword.flvl = 13;
             Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, sword.id));
+        }
+
+        [Fact]
+        public void ASlotStrengthenTakesItsBandsGoldBelowTheRolesLevelOnly()
+        {
+            Assert.Equal(World.ERR_REFUSED, world.StrengthenSlot(role, 2));
+            Assert.Equal(0, world.StrengthenSlot(role, 1));
+            Assert.Equal(World.ERR_REFUSED, world.StrengthenSlot(role, 1));
+            role.level = 5;
+            role.gold = 300;
+            Assert.Equal(200, world.StrengthenSlot(role, 1));
+            Assert.Equal(World.ERR_NO_GOLD, world.StrengthenSlot(role, 1));
+            Assert.Equal((2u, 100u), (role.slotLvl[1], role.gold));
         }
 
         [Fact]

@@ -168,6 +168,18 @@ public class s2c_self_attchange: Protocol_base
         ba.write_bool(camp > -9999999);
         if (camp > -9999999)
             ba.write_uint((uint)camp, 2);
+        for (int i = 0; i < 12; i++)
+            ba.write_bool(false);
+        ba.write_bool(strengthen_lv_arr != null);
+        if (strengthen_lv_arr != null)
+        {
+            ba.write_uint((uint)strengthen_lv_arr.Count, 4);
+            foreach (msg_strengthen_lv lv in strengthen_lv_arr)
+            {
+                ba.write_uint(lv.pos, 8);
+                ba.write_uint(lv.lvl, 12);
+            }
+        }
         return msg_bits.pack_rpc(32, ba);
     }
     public override Iclient_requst readbyte(BitsArray buff)
