@@ -9,8 +9,7 @@ namespace Host
         {
             EngineHost.RegisterPrefab("Pad_Forge", ForgeScreen);
             EngineHost.RegisterPrefab("Pad_Compose", ComposeScreen);
-            // The nobility screen's red points (upgrade, limit break), which the main screen's red-point check sets.
-            EngineHost.RegisterPrefab("Pad_wuxun", prefab => prefab.GetComponent<pad_Wuxun>().WuXunRed = Objects(prefab, "WuXunRed", 2));
+            EngineHost.RegisterPrefab("Pad_GodFeather", GodFeatherScreen);
         }
 
         /// <summary>
@@ -122,6 +121,38 @@ namespace Host
             slots.attLab = Labels(slots.gameObject, "att", 4);
             Button(slots.gameObject, "btn_strengthen", slots.OnClickStrengthen);
             Button(slots.gameObject, "btn_onekey", slots.OnClickOnekey);
+        }
+
+        /// <summary>
+        /// The wings screen's prefab: its six tab captions, its three tabs (group 150: the wing, the magic weapon, the
+        /// guard) and their red points; each page's title and cost captions, button captions, three attribute rows (a
+        /// name, the value, the gain), four cost cells and the ingots toggle's button.
+        /// </summary>
+        static void GodFeatherScreen(GameObject prefab)
+        {
+            GodFeatherPanel panel = prefab.GetComponent<GodFeatherPanel>();
+            panel.LefTogUILabels = Labels(prefab, "LefTogUILabel", 6);
+            string[] tabs = { "GodFeather", "MagicWeapon", "Guard" };
+            panel.LeftToggles = new UIToggle[tabs.Length];
+            for (int i = 0; i < tabs.Length; i++)
+                panel.LeftToggles[i] = Toggle(panel.TogGrid.gameObject, tabs[i], 150, false, null);
+            panel.Reds = Objects(prefab, "Red", 3);
+            foreach (GodWingBase page in new GodWingBase[] { panel.GodWing, panel.MagicWeapon, panel.Guard })
+            {
+                page.RigthPanelSecondTitleLabels = Labels(page.gameObject, "secondTitle", 2);
+                page.RightPanelCosLabels = Labels(page.gameObject, "costTitle", 3);
+                page.ButonLabels = Labels(page.gameObject, "buttonLabel", 3);
+                for (int i = 0; i < 3; i++)
+                {
+                    GameObject row = Child(page.AttParent.gameObject, "att_" + i);
+                    foreach (string part in new[] { "name", "value", "add" })
+                        Label(row, part);
+                }
+                for (int i = 0; i < 4; i++)
+                    Cell(page.CostItemParent, "cost_" + i);
+                page.InsteadOfYbTog.gameObject.AddComponent<UIButton>();
+            }
+            panel.Guard.infoLabel = Labels(panel.Guard.gameObject, "info", 1);
         }
 
         /// <summary>

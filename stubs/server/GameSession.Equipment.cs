@@ -46,6 +46,9 @@ namespace ServerStandIn
                 case c2s_remove_stone m:
                     OnUnembed(m);
                     break;
+                case c2s_ply_msg m when (m.tp == 91 || m.tp == 92) && m.subtp == 1:
+                    OnRaiseFeather(m.tp);
+                    break;
                 case c2s_ply_msg m when m.tp == 107:
                     OnDecompose(m.id);
                     break;
@@ -271,6 +274,24 @@ namespace ServerStandIn
                 paid += gold;
             Send(new s2c_item_change { gold = -(int)paid });
             Send(new s2c_self_attchange { strengthen_lv_arr = _role.slotLvl.Select(s => new msg_strengthen_lv { pos = s.Key, lvl = s.Value }).ToList() });
+        }
+
+        /// <summary>
+        /// Raises the wing (tp 91) or the magic weapon (tp 92) once: the bag change carries the gold and items paid, then
+        /// the same message (subtp 1) its experience, grade and level; a refusal is an error message.
+        /// </summary>
+        void OnRaiseFeather(int tp)
+        {
+            List<BagItem> used = new List<BagItem>();
+            long gold = _world.RaiseFeather(_role, tp == 91 ? "wing" : "magic", used);
+            if (gold < 0)
+            {
+                Error((int)gold);
+                return;
+            }
+            Send(Used(used, -gold));
+            World.Feather f = _role.feathers[tp == 91 ? "wing" : "magic"];
+            Send(new s2c_ply_msg { tp = (uint)tp, subtp = 1, exp = (int)f.exp, line = f.line, line_lvl = f.lvl });
         }
 
         /// <summary>

@@ -487,5 +487,53 @@ namespace ServerStandIn
             role.slotLvl[pos] = lvl + 1;
             return band[2];
         }
+        /// <summary>A wing or magic weapon: its grade (0: none yet), level in the grade and experience.</summary>
+        public class Feather
+        {
+            public uint line, lvl, exp;
+        }
+
+        /// <summary>
+        /// Raises the wing or magic weapon (its general table: "wing", "magic") once for its level's cost (the first
+        /// grade's when it has none yet: the gold and items of its first cost entry, taken from the bag's stacks into
+        /// used): its first raise gives it the first grade, each adds the entry's experience, and the level's need of it
+        /// goes on to the next level of the grade (the last level's stays full). The gold paid, or a result code below 0
+        /// (the last level full, too few items or too little gold).
+        /// </summary>
+        public long RaiseFeather(Role role, string table, List<BagItem> used)
+        {
+            Feather f = role.feathers[table];
+            JsonElement lvl;
+            bool last;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement levels = doc.RootElement.GetProperty(table).GetProperty("line_ex").GetProperty(System.Math.Max(f.line, 1).ToString()).GetProperty("line_lvl");
+                if (!levels.TryGetProperty(f.lvl.ToString(), out lvl))
+                    return ERR_REFUSED;
+                last = !levels.TryGetProperty((f.lvl + 1).ToString(), out _);
+                lvl = lvl.Clone();
+            }
+            uint need = Number(lvl, "need_exp", 0);
+            if (last && f.exp >= need)
+                return ERR_REFUSED;
+            JsonElement cost = lvl.GetProperty("cost_item")[0];
+            List<Settings.Stack> items = cost.GetProperty("itm").EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, "id", 0), cnt = Number(i, "cnt", 1) }).ToList();
+            uint gold = Number(cost, "gold", 0);
+            if (items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt))
+                return ERR_REFUSED;
+            if (role.gold < gold)
+                return ERR_NO_GOLD;
+            foreach (Settings.Stack i in items)
+                TakeKind(role, i.tpid, i.cnt, used);
+            role.gold -= gold;
+            f.line = System.Math.Max(f.line, 1);
+            f.exp = System.Math.Min(f.exp + Number(cost, "add_exp", 0), need);
+            if (f.exp == need && !last)
+            {
+                f.exp = 0;
+                f.lvl++;
+            }
+            return gold;
+        }
     }
 }

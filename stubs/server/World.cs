@@ -134,6 +134,8 @@ namespace ServerStandIn
         public uint fhpt;
         /// <summary>The strengthen level of each body slot (msg_posdef), by slot.</summary>
         public Dictionary<uint, uint> slotLvl = new Dictionary<uint, uint>();
+        /// <summary>The wing and the magic weapon, by their general table ("wing", "magic").</summary>
+        public Dictionary<string, World.Feather> feathers = new Dictionary<string, World.Feather> { { "wing", new World.Feather() }, { "magic", new World.Feather() } };
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();

@@ -85,6 +85,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     {
         run.Passed(10);
     }
+
+    [Fact]
+    public void TheWingsScreenRaisesTheWingAndTheMagicWeaponForAFeather()
+    {
+        run.Passed(11);
+    }
 }
 
 namespace ServerStandIn
@@ -161,6 +167,24 @@ namespace ServerStandIn
             Assert.Equal(200, world.StrengthenSlot(role, 1));
             Assert.Equal(World.ERR_NO_GOLD, world.StrengthenSlot(role, 1));
             Assert.Equal((2u, 100u), (role.slotLvl[1], role.gold));
+        }
+
+        [Fact]
+        public void AWingRaiseTakesItsLevelsItemsForItsExperienceUpToTheLastLevelsNeed()
+        {
+            List<BagItem> used = new List<BagItem>();
+            World.Feather wing = role.feathers["wing"];
+            Assert.Equal(World.ERR_REFUSED, world.RaiseFeather(role, "wing", used));
+            BagItem feathers = world.AddItem(role, 1005, 10);
+            Assert.Equal(0, world.RaiseFeather(role, "wing", used));
+            Assert.Equal((1u, 1u, 0u, 9u), (wing.line, wing.lvl, wing.exp, feathers.cnt));
+            Assert.Equal(0, world.RaiseFeather(role, "wing", used));
+            Assert.Equal((1u, 10u), (wing.lvl, wing.exp));
+            while (world.RaiseFeather(role, "wing", used) == 0)
+            {
+            }
+            Assert.Equal((2u, 30u, 4u), (wing.lvl, wing.exp, feathers.cnt));
+            Assert.Equal(0u, role.feathers["magic"].line);
         }
 
         [Fact]

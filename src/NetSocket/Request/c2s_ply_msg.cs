@@ -1339,6 +1339,8 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 107)
 					id = buff.read_uint(32);
+				else if (tp == 91 || tp == 92)
+					subtp = buff.read_uint(4);
 				return this;
 			}
 		};

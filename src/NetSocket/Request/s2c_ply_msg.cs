@@ -492,6 +492,13 @@ namespace NetSocket.Request
                     ba.write_uint(flag, 4);
                 }
             }
+            else if ((tp == 91 || tp == 92) && subtp == 1)
+            {
+                ba.write_uint(subtp, 4);
+                ba.write_uint((uint)exp, 32);
+                ba.write_uint(line, 32);
+                ba.write_uint(line_lvl, 32);
+            }
             else if (tp == 108 || tp == 109)
             {
                 ba.write_uint((uint)(tp == 108 ? (first_recharge_infos?.Count ?? 0) : (yb_change_items?.Count ?? 0)), 10);
