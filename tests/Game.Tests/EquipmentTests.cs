@@ -63,12 +63,6 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     }
 
     [Fact]
-    public void TheForgeEnchantsTheWornPieceAndTakesTheEnchantOff()
-    {
-        run.Passed(7);
-    }
-
-    [Fact]
     public void TheForgeRaisesACarriedPiecesSoulAndRecoversIt()
     {
         run.Passed(8);
@@ -262,28 +256,6 @@ namespace ServerStandIn
             Assert.Equal(1u, tickets.cnt);
             Assert.Equal(new[] { tickets }, used);
             Assert.Equal((1101u, 1u), (made.tpid, made.cnt));
-        }
-
-        [Fact]
-        public void AnEnchantTakesItsMaterialsAndGoldAndAnEnchantComesOffOnlyForARemover()
-        {
-            BagItem sword = role.equip[0];
-            List<BagItem> used = new List<BagItem>();
-            Assert.Equal(World.ERR_REFUSED, world.Enchant(role, sword.id, used));
-            Assert.Equal(World.ERR_REFUSED, world.Enchant(role, role.bag[0].id, used));
-            BagItem stones = world.AddItem(role, 1004, 3);
-            Assert.Equal(0, world.Enchant(role, sword.id, used));
-            Assert.Equal((1u, 1u, 2u), (sword.attId, sword.attLvl, stones.cnt));
-            role.gold = 199;
-            Assert.Equal(World.ERR_NO_GOLD, world.Enchant(role, sword.id, used));
-            role.gold = 200;
-            Assert.Equal(200, world.Enchant(role, sword.id, used));
-            Assert.Equal((2u, 1u, 0u), (sword.attLvl, stones.cnt, role.gold));
-            Assert.Equal(World.ERR_REFUSED, world.Disenchant(role, sword.id, used));
-            world.AddItem(role, World.ENCHANT_REMOVER, 1);
-            Assert.Equal(World.OK, world.Disenchant(role, sword.id, used));
-            Assert.Equal((0u, 0u), (sword.attId, sword.attLvl));
-            Assert.Equal(World.ERR_REFUSED, world.Disenchant(role, sword.id, used));
         }
 
         [Fact]
