@@ -9,8 +9,7 @@ namespace Host
         {
             EngineHost.RegisterPrefab("Pad_Forge", ForgeScreen);
             EngineHost.RegisterPrefab("Pad_Compose", ComposeScreen);
-            // The nobility screen's red points (upgrade, limit break), which the main screen's red-point check sets.
-            EngineHost.RegisterPrefab("Pad_wuxun", prefab => prefab.GetComponent<pad_Wuxun>().WuXunRed = Objects(prefab, "WuXunRed", 2));
+            EngineHost.RegisterPrefab("Pad_GodFeather", GodFeatherScreen);
         }
 
         /// <summary>
@@ -78,6 +77,28 @@ namespace Host
                 forge.guiBagInlay[i] = Cell(forge.PanelInlay.transform, "gem_" + i);
             Button(forge.PanelInlay, "btn_change", forge.OnClickBtnChange);
 
+            // The enchant page: the piece's cell and name (over its background), the material's row (its cell, name and
+            // count) and the enchant and remove buttons.
+            UnityEngine.Object.DestroyImmediate(forge.AttItem.gameObject);
+            forge.AttItem = Cell(forge.PanelAttached.transform, "AttItem");
+            Child(forge.AttItemName.gameObject, "bg").AddComponent<UISprite>();
+            Cell(forge.goNeed.transform, "item");
+            Label(forge.goNeed, "name");
+            Label(forge.goNeed, "count");
+            Button(forge.PanelAttached, "btn_attach", forge.OnClickBtnAttached);
+            Button(forge.PanelAttached, "btn_remove", forge.OnClickRemoveAttached);
+
+            // The soul page and the recovery page: the piece's cell and name (over its background) and the button each.
+            Toggle(tabs, "BtnEecoverySoul", 204, false, forge.SwitchToggle);
+            UnityEngine.Object.DestroyImmediate(forge.soulItem.gameObject);
+            forge.soulItem = Cell(forge.PanelEquipmentAttSoul.transform, "soulItem");
+            Child(forge.soulItemName.gameObject, "bg").AddComponent<UISprite>();
+            Button(forge.PanelEquipmentAttSoul, "btn_soul", forge.OnClickBtnAttSoul);
+            UnityEngine.Object.DestroyImmediate(forge.recoveryItem.gameObject);
+            forge.recoveryItem = Cell(forge.PanelEecoverySoul.transform, "recoveryItem");
+            Child(forge.recoveryName.gameObject, "bg").AddComponent<UISprite>();
+            Button(forge.PanelEecoverySoul, "btn_recover", forge.OnClickButtonRecoverySoul);
+
             forge.uilabel = Labels(prefab, "uilabel", 2);
             forge.bagTitleLabel = Labels(prefab, "bagTitleLabel", 2);
             forge.Attachedlabel = Labels(prefab, "Attachedlabel", 10);
@@ -92,6 +113,46 @@ namespace Host
             slots.transform.parent = forge.PanelStrengthen.transform;
             slots.arrows = Objects(slots.gameObject, "arrow", 10);
             slots.scores = Labels(slots.gameObject, "score", 10);
+            // The chosen slot's side: its two cost cells (in a table) and counts, four attribute rows, the buttons.
+            GameObject costs = Child(slots.gameObject, "costs");
+            costs.AddComponent<UITable>();
+            slots.costItems = new[] { Cell(costs.transform, "cost_0"), Cell(costs.transform, "cost_1") };
+            slots.costNums = Labels(slots.gameObject, "costNum", 2);
+            slots.attLab = Labels(slots.gameObject, "att", 4);
+            Button(slots.gameObject, "btn_strengthen", slots.OnClickStrengthen);
+            Button(slots.gameObject, "btn_onekey", slots.OnClickOnekey);
+        }
+
+        /// <summary>
+        /// The wings screen's prefab: its six tab captions, its three tabs (group 150: the wing, the magic weapon, the
+        /// guard) and their red points; each page's title and cost captions, button captions, three attribute rows (a
+        /// name, the value, the gain), four cost cells and the ingots toggle's button.
+        /// </summary>
+        static void GodFeatherScreen(GameObject prefab)
+        {
+            GodFeatherPanel panel = prefab.GetComponent<GodFeatherPanel>();
+            panel.LefTogUILabels = Labels(prefab, "LefTogUILabel", 6);
+            string[] tabs = { "GodFeather", "MagicWeapon", "Guard" };
+            panel.LeftToggles = new UIToggle[tabs.Length];
+            for (int i = 0; i < tabs.Length; i++)
+                panel.LeftToggles[i] = Toggle(panel.TogGrid.gameObject, tabs[i], 150, false, null);
+            panel.Reds = Objects(prefab, "Red", 3);
+            foreach (GodWingBase page in new GodWingBase[] { panel.GodWing, panel.MagicWeapon, panel.Guard })
+            {
+                page.RigthPanelSecondTitleLabels = Labels(page.gameObject, "secondTitle", 2);
+                page.RightPanelCosLabels = Labels(page.gameObject, "costTitle", 3);
+                page.ButonLabels = Labels(page.gameObject, "buttonLabel", 3);
+                for (int i = 0; i < 3; i++)
+                {
+                    GameObject row = Child(page.AttParent.gameObject, "att_" + i);
+                    foreach (string part in new[] { "name", "value", "add" })
+                        Label(row, part);
+                }
+                for (int i = 0; i < 4; i++)
+                    Cell(page.CostItemParent, "cost_" + i);
+                page.InsteadOfYbTog.gameObject.AddComponent<UIButton>();
+            }
+            panel.Guard.infoLabel = Labels(panel.Guard.gameObject, "info", 1);
         }
 
         /// <summary>

@@ -25,6 +25,18 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 8:
                     OnShiftLevel(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 9 || m.tp == 10:
+                    OnEnchant(m);
+                    break;
+                case c2s_eqp_forge m when m.tp == 11:
+                    OnOpenSlot(m);
+                    break;
+                case c2s_eqp_forge m when m.tp == 29:
+                    OnStrengthenSlot(m);
+                    break;
+                case c2s_eqp_forge m when m.tp == 14 || m.tp == 15:
+                    OnSoul(m);
+                    break;
                 case c2s_itm_merge m:
                     OnCompose(m);
                     break;
@@ -33,6 +45,9 @@ namespace ServerStandIn
                     break;
                 case c2s_remove_stone m:
                     OnUnembed(m);
+                    break;
+                case c2s_ply_msg m when (m.tp == 91 || m.tp == 92) && m.subtp == 1:
+                    OnRaiseFeather(m.tp);
                     break;
                 case c2s_ply_msg m when m.tp == 107:
                     OnDecompose(m.id);
@@ -189,14 +204,110 @@ namespace ServerStandIn
             res.res = _world.Compose(_role, m.id, m.cost_itms.ConvertAll(c => new KeyValuePair<uint, uint>(c.id, c.cnt)), used, out made);
             if (res.res == World.OK)
             {
-                s2c_item_change change = new s2c_item_change();
-                change.gold = (int)(_role.gold - gold);
-                change.rmvids = used.Where(u => u.cnt == 0).Select(u => u.id).ToList();
-                change.modcnts = used.Where(u => u.cnt > 0).Select(u => new modcnts { id = u.id, cnt = u.cnt }).ToList();
+                s2c_item_change change = Used(used, _role.gold - gold);
                 change.add = made == null ? null : new List<EquipInfo> { EquipInfo(made) };
                 Send(change);
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// The bag change of stacks taken (what is left of each) and gold paid or gained.
+        /// </summary>
+        s2c_item_change Used(List<BagItem> used, long gold)
+        {
+            s2c_item_change change = new s2c_item_change();
+            change.gold = (int)gold;
+            change.rmvids = used.Where(u => u.cnt == 0).Select(u => u.id).ToList();
+            change.modcnts = used.Where(u => u.cnt > 0).Select(u => new modcnts { id = u.id, cnt = u.cnt }).ToList();
+            return change;
+        }
+
+        /// <summary>
+        /// Enchants the piece (tp 9) or takes its enchant off (tp 10): the bag change carries the gold and materials
+        /// paid, then the forge's reply the piece's enchant; a refusal is an error message.
+        /// </summary>
+        void OnEnchant(c2s_eqp_forge m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            long res = m.tp == 9 ? _world.Enchant(_role, m.id, used) : _world.Disenchant(_role, m.id, used);
+            if (res < 0)
+            {
+                Error((int)res);
+                return;
+            }
+            Send(Used(used, m.tp == 9 ? -res : 0));
+            BagItem piece = _world.Piece(_role, m.id);
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, addition_att = new msg_eqp_forge_addition_att { att_id = piece.attId, att_lvl = piece.attLvl } } });
+        }
+
+        /// <summary>
+        /// Opens a gem slot of the piece: the bag change carries the bound ingots paid, then the forge's reply the slot
+        /// opened; a refusal is an error message.
+        /// </summary>
+        void OnOpenSlot(c2s_eqp_forge m)
+        {
+            long bndyb = _world.OpenSlot(_role, m.id, m.stn_idx);
+            if (bndyb < 0)
+            {
+                Error((int)bndyb);
+                return;
+            }
+            Send(new s2c_item_change { bndyb = -(int)bndyb });
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, idx = m.stn_idx, is_active = true } });
+        }
+
+        /// <summary>
+        /// Strengthens a body slot one level (costtp 1) or as many as it can (costtp 2): the bag change carries the gold
+        /// paid, then the role's attribute change every slot's level; a refusal of the first level is an error message.
+        /// </summary>
+        void OnStrengthenSlot(c2s_eqp_forge m)
+        {
+            long gold = _world.StrengthenSlot(_role, m.pos);
+            if (gold < 0)
+            {
+                Error((int)gold);
+                return;
+            }
+            long paid = gold;
+            while (m.costtp == 2 && (gold = _world.StrengthenSlot(_role, m.pos)) >= 0)
+                paid += gold;
+            Send(new s2c_item_change { gold = -(int)paid });
+            Send(new s2c_self_attchange { strengthen_lv_arr = _role.slotLvl.Select(s => new msg_strengthen_lv { pos = s.Key, lvl = s.Value }).ToList() });
+        }
+
+        /// <summary>
+        /// Raises the wing (tp 91) or the magic weapon (tp 92) once: the bag change carries the gold and items paid, then
+        /// the same message (subtp 1) its experience, grade and level; a refusal is an error message.
+        /// </summary>
+        void OnRaiseFeather(int tp)
+        {
+            List<BagItem> used = new List<BagItem>();
+            long gold = _world.RaiseFeather(_role, tp == 91 ? "wing" : "magic", used);
+            if (gold < 0)
+            {
+                Error((int)gold);
+                return;
+            }
+            Send(Used(used, -gold));
+            World.Feather f = _role.feathers[tp == 91 ? "wing" : "magic"];
+            Send(new s2c_ply_msg { tp = (uint)tp, subtp = 1, exp = (int)f.exp, line = f.line, line_lvl = f.lvl });
+        }
+
+        /// <summary>
+        /// Raises the piece's soul level (tp 14) or recovers it (tp 15): the role's attribute change carries the soul
+        /// points paid or given back, then the forge's reply the piece's soul level; a refusal is an error message.
+        /// </summary>
+        void OnSoul(c2s_eqp_forge m)
+        {
+            long points = m.tp == 14 ? _world.RaiseSoul(_role, m.id) : _world.RecoverSoul(_role, m.id);
+            if (points < 0)
+            {
+                Error((int)points);
+                return;
+            }
+            Send(new s2c_self_attchange { fhptadd = (int)(m.tp == 14 ? -points : points) });
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, fh = (int)_world.Piece(_role, m.id).fh } });
         }
     }
 }

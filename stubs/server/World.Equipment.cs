@@ -10,6 +10,10 @@ namespace ServerStandIn
     {
         /// <summary>Too little gold for the cost.</summary>
         public const int ERR_NO_GOLD = -3;
+        /// <summary>Too few soul points for the cost.</summary>
+        public const int ERR_NO_POINTS = -4;
+        /// <summary>Too few bound ingots for the cost.</summary>
+        public const int ERR_NO_BNDYB = -5;
 
         /// <summary>
         /// The slots that pieces of a pos have: rings, bracelets and earrings (1, 7, 9) two, any other one.
@@ -197,6 +201,23 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// Opens the piece's closed gem slot idx for its active_hole row's bound ingots; the ingots paid, or a result
+        /// code below 0 (no such piece or closed slot, too few ingots).
+        /// </summary>
+        public long OpenSlot(Role role, uint eqpid, int idx)
+        {
+            BagItem piece = Piece(role, eqpid);
+            Stone slot = piece == null ? null : Stones(piece)?.FirstOrDefault(s => s.idx == idx);
+            if (slot == null || slot.open)
+                return ERR_REFUSED;
+            if (role.bndyb < _holeCosts[idx])
+                return ERR_NO_BNDYB;
+            role.bndyb -= _holeCosts[idx];
+            slot.open = true;
+            return _holeCosts[idx];
+        }
+
+        /// <summary>
         /// Takes the gem stoneId out of the piece eqpid back to the bag (onto a stack of its kind, else a new one); the
         /// bag's stack, or null when there is no such gem or the bag is full.
         /// </summary>
@@ -282,6 +303,237 @@ namespace ServerStandIn
             if (_random.Next(1000) < recipe.rate)
                 made = AddItem(role, recipe.made, 1);
             return OK;
+        }
+        /// <summary>An enchant level of an attribute (the items table's addition_att_lvl rows): the gold and rate (per
+        /// hundred) of reaching it, the material and count that it costs to go on from it.</summary>
+        public class EnchantLevel
+        {
+            public uint gold;
+            public uint rate;
+            public uint item;
+            public uint cnt;
+        }
+
+        /// <summary>The enchant levels by attribute name, and each piece's attributes (its addition_att_grp's group,
+        /// by id: name and rate), by item.</summary>
+        Dictionary<string, Dictionary<uint, EnchantLevel>> _enchantLevels;
+        Dictionary<uint, Dictionary<uint, KeyValuePair<string, uint>>> _enchantAtts;
+
+        /// <summary>The material that takes an enchant off (ForgePanel.OnRemoveAttachedSure's item 532).</summary>
+        public const uint ENCHANT_REMOVER = 532;
+
+        /// <summary>
+        /// Takes cnt of the item tpid from the bag's stacks (each changed stack added to used); false, taking nothing,
+        /// when the bag has fewer.
+        /// </summary>
+        public bool TakeKind(Role role, uint tpid, uint cnt, List<BagItem> used)
+        {
+            List<BagItem> stacks = role.bag.Where(b => b.tpid == tpid).ToList();
+            if (stacks.Sum(b => b.cnt) < cnt)
+                return false;
+            foreach (BagItem stack in stacks.TakeWhile(b => cnt > 0))
+            {
+                uint take = System.Math.Min(cnt, stack.cnt);
+                stack.cnt -= take;
+                cnt -= take;
+                if (stack.cnt == 0)
+                    role.bag.Remove(stack);
+                used.Add(stack);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Enchants the piece id: a first enchant takes one of its level 0 material and that level's gold and, by its
+        /// rate, gives an attribute of the piece's group (drawn by their rates) at level 1; a later one takes its level's
+        /// materials and the next level's gold and, by that level's rate, raises it by one (10 at most). The stacks taken
+        /// are added to used; the gold paid, or a result code below 0 (no such piece or level, too few materials, too
+        /// little gold).
+        /// </summary>
+        public long Enchant(Role role, uint id, List<BagItem> used)
+        {
+            if (_enchantLevels == null)
+                using (JsonDocument doc = ReadTable("items"))
+                {
+                    JsonElement root = doc.RootElement;
+                    _enchantLevels = root.GetProperty("addition_att_lvl").EnumerateObject().ToDictionary(p => p.Name, p => p.Value.GetProperty("att_lvl").EnumerateObject().ToDictionary(l => uint.Parse(l.Name), l => new EnchantLevel
+                    {
+                        gold = Number(l.Value, "gold", 0),
+                        rate = Number(l.Value, "rate", 0),
+                        item = Number(l.Value, "cost_itm", 0),
+                        cnt = Number(l.Value, "cost_cnt", 1),
+                    }));
+                    _enchantAtts = new Dictionary<uint, Dictionary<uint, KeyValuePair<string, uint>>>();
+                    JsonElement grp;
+                    foreach (JsonProperty p in root.GetProperty("equip").EnumerateObject())
+                        if (p.Value.TryGetProperty("addition_att_grp", out grp) && root.GetProperty("eqp_addition_att_grp").TryGetProperty(grp.GetUInt32().ToString(), out grp))
+                            _enchantAtts[uint.Parse(p.Name)] = grp.GetProperty("group").EnumerateObject().ToDictionary(g => uint.Parse(g.Name), g => new KeyValuePair<string, uint>(g.Value.GetProperty("name").GetString(), Number(g.Value, "rate", 0)));
+                }
+            BagItem piece = Piece(role, id);
+            Dictionary<uint, KeyValuePair<string, uint>> atts;
+            if (piece == null || !_enchantAtts.TryGetValue(piece.tpid, out atts) || piece.attLvl >= 10)
+                return ERR_REFUSED;
+            Dictionary<uint, EnchantLevel> levels = _enchantLevels[atts[piece.attId == 0 ? 1 : piece.attId].Key];
+            EnchantLevel from = levels[piece.attLvl];
+            EnchantLevel to = piece.attId == 0 ? from : levels[piece.attLvl + 1];
+            if (role.bag.Where(b => b.tpid == from.item).Sum(b => b.cnt) < (piece.attId == 0 ? 1 : from.cnt))
+                return ERR_REFUSED;
+            if (role.gold < to.gold)
+                return ERR_NO_GOLD;
+            TakeKind(role, from.item, piece.attId == 0 ? 1 : from.cnt, used);
+            role.gold -= to.gold;
+            if (_random.Next(100) >= to.rate)
+                return to.gold;
+            if (piece.attId == 0)
+            {
+                int roll = _random.Next((int)atts.Values.Sum(a => a.Value));
+                piece.attId = atts.OrderBy(a => a.Key).First(a => (roll -= (int)a.Value.Value) < 0).Key;
+            }
+            piece.attLvl++;
+            return to.gold;
+        }
+
+        /// <summary>
+        /// Takes the enchant off the piece id for one enchant remover (the stack added to used); OK, or ERR_REFUSED (no
+        /// such piece, no enchant, no remover).
+        /// </summary>
+        public int Disenchant(Role role, uint id, List<BagItem> used)
+        {
+            BagItem piece = Piece(role, id);
+            if (piece == null || piece.attId == 0 || !TakeKind(role, ENCHANT_REMOVER, 1, used))
+                return ERR_REFUSED;
+            piece.attId = 0;
+            piece.attLvl = 0;
+            return OK;
+        }
+        /// <summary>The soul points and rate (per hundred) of each soul level, by item (its eqp_fh_grp's fh_lvl rows);
+        /// the soul points that a piece of each soul level gives back (the fh_recover rows).</summary>
+        Dictionary<uint, Dictionary<uint, KeyValuePair<uint, uint>>> _soulLevels;
+        Dictionary<uint, uint> _soulRecover;
+
+        /// <summary>
+        /// Raises the piece's soul level by one for the next level's soul points, by its rate; the points paid, or a
+        /// result code below 0 (no such piece or level, too few points).
+        /// </summary>
+        public long RaiseSoul(Role role, uint id)
+        {
+            ReadSouls();
+            BagItem piece = Piece(role, id);
+            Dictionary<uint, KeyValuePair<uint, uint>> levels;
+            KeyValuePair<uint, uint> next;
+            if (piece == null || !_soulLevels.TryGetValue(piece.tpid, out levels) || !levels.TryGetValue(piece.fh + 1, out next))
+                return ERR_REFUSED;
+            if (role.fhpt < next.Key)
+                return ERR_NO_POINTS;
+            role.fhpt -= next.Key;
+            if (_random.Next(100) < next.Value)
+                piece.fh++;
+            return next.Key;
+        }
+
+        /// <summary>Reads the soul tables, once.</summary>
+        void ReadSouls()
+        {
+            if (_soulLevels == null)
+                using (JsonDocument doc = ReadTable("items"))
+                {
+                    JsonElement root = doc.RootElement;
+                    _soulLevels = new Dictionary<uint, Dictionary<uint, KeyValuePair<uint, uint>>>();
+                    JsonElement grp;
+                    foreach (JsonProperty p in root.GetProperty("equip").EnumerateObject())
+                        if (p.Value.TryGetProperty("eqp_fh_grp", out grp) && root.GetProperty("eqp_fh_grp").TryGetProperty(grp.GetUInt32().ToString(), out grp))
+                            _soulLevels[uint.Parse(p.Name)] = grp.GetProperty("fh_lvl").EnumerateObject().ToDictionary(l => Number(l.Value, "lvl", 0), l => new KeyValuePair<uint, uint>(Number(l.Value, "fhpt", 0), Number(l.Value, "rate", 0)));
+                    _soulRecover = root.GetProperty("fh_recover").EnumerateObject().ToDictionary(r => Number(r.Value, "lvl", 0), r => Number(r.Value, "fhpt_recover", 0));
+                }
+        }
+
+        /// <summary>
+        /// Takes the piece's soul level back to 0 for the soul points of its level; the points given, or ERR_REFUSED (no
+        /// such piece, no soul level).
+        /// </summary>
+        public long RecoverSoul(Role role, uint id)
+        {
+            ReadSouls();
+            BagItem piece = Piece(role, id);
+            uint points = 0;
+            if (piece == null || piece.fh == 0 || !_soulRecover.TryGetValue(piece.fh, out points))
+                return ERR_REFUSED;
+            role.fhpt += points;
+            piece.fh = 0;
+            return points;
+        }
+        /// <summary>The strengthen bands of each body slot (general's new_flvl rows: from, to, gold a level), by slot.</summary>
+        Dictionary<uint, List<uint[]>> _slotBands;
+
+        /// <summary>
+        /// Raises the body slot pos's strengthen level by one for the gold of the band of the next level, while it stays
+        /// below the role's level (its class tier, 1 here, adds nothing); the gold paid, or a result code below 0 (no such
+        /// slot or level, the level reached, too little gold).
+        /// </summary>
+        public long StrengthenSlot(Role role, uint pos)
+        {
+            if (_slotBands == null)
+                using (JsonDocument doc = ReadTable("general"))
+                    _slotBands = doc.RootElement.GetProperty("new_flvl").GetProperty("new_flvl_conf").EnumerateObject().ToDictionary(p => Number(p.Value, "pos", 0), p => p.Value.GetProperty("lvl").EnumerateObject().Select(l => new[] { Number(l.Value, "min", 0), Number(l.Value, "max", 0), Number(l.Value.GetProperty("cost"), "gold", 0) }).ToList());
+            uint lvl;
+            role.slotLvl.TryGetValue(pos, out lvl);
+            List<uint[]> bands;
+            uint[] band = _slotBands.TryGetValue(pos, out bands) ? bands.FirstOrDefault(b => b[0] <= lvl + 1 && lvl + 1 <= b[1]) : null;
+            if (band == null || role.level <= lvl)
+                return ERR_REFUSED;
+            if (role.gold < band[2])
+                return ERR_NO_GOLD;
+            role.gold -= band[2];
+            role.slotLvl[pos] = lvl + 1;
+            return band[2];
+        }
+        /// <summary>A wing or magic weapon: its grade (0: none yet), level in the grade and experience.</summary>
+        public class Feather
+        {
+            public uint line, lvl, exp;
+        }
+
+        /// <summary>
+        /// Raises the wing or magic weapon (its general table: "wing", "magic") once for its level's cost (the first
+        /// grade's when it has none yet: the gold and items of its first cost entry, taken from the bag's stacks into
+        /// used): its first raise gives it the first grade, each adds the entry's experience, and the level's need of it
+        /// goes on to the next level of the grade (the last level's stays full). The gold paid, or a result code below 0
+        /// (the last level full, too few items or too little gold).
+        /// </summary>
+        public long RaiseFeather(Role role, string table, List<BagItem> used)
+        {
+            Feather f = role.feathers[table];
+            JsonElement lvl;
+            bool last;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement levels = doc.RootElement.GetProperty(table).GetProperty("line_ex").GetProperty(System.Math.Max(f.line, 1).ToString()).GetProperty("line_lvl");
+                if (!levels.TryGetProperty(f.lvl.ToString(), out lvl))
+                    return ERR_REFUSED;
+                last = !levels.TryGetProperty((f.lvl + 1).ToString(), out _);
+                lvl = lvl.Clone();
+            }
+            uint need = Number(lvl, "need_exp", 0);
+            if (last && f.exp >= need)
+                return ERR_REFUSED;
+            JsonElement cost = lvl.GetProperty("cost_item")[0];
+            List<Settings.Stack> items = cost.GetProperty("itm").EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, "id", 0), cnt = Number(i, "cnt", 1) }).ToList();
+            uint gold = Number(cost, "gold", 0);
+            if (items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt))
+                return ERR_REFUSED;
+            if (role.gold < gold)
+                return ERR_NO_GOLD;
+            foreach (Settings.Stack i in items)
+                TakeKind(role, i.tpid, i.cnt, used);
+            role.gold -= gold;
+            f.line = System.Math.Max(f.line, 1);
+            f.exp = System.Math.Min(f.exp + Number(cost, "add_exp", 0), need);
+            if (f.exp == need && !last)
+            {
+                f.exp = 0;
+                f.lvl++;
+            }
+            return gold;
         }
     }
 }

@@ -61,6 +61,7 @@ namespace ServerStandIn
             public uint bndyb;
             /// <summary>Activity points (spent in the gift bag's exchange).</summary>
             public uint dmispt;
+            public uint fhpt;
             public uint hp;
             public uint mp;
             public uint speed;
@@ -108,6 +109,10 @@ namespace ServerStandIn
         public uint flvl;
         /// <summary>A piece's gem slots (World.Stones).</summary>
         public List<World.Stone> stones;
+        /// <summary>A piece's enchant: the attribute (its place in the piece's addition_att_grp, 0: none) and level.</summary>
+        public uint attId, attLvl;
+        /// <summary>A piece's soul level.</summary>
+        public uint fh;
     }
 
     public class Role
@@ -130,6 +135,12 @@ namespace ServerStandIn
         public uint yb;
         public uint bndyb;
         public uint dmispt;
+        /// <summary>Soul points, which raise a piece's soul level.</summary>
+        public uint fhpt;
+        /// <summary>The strengthen level of each body slot (msg_posdef), by slot.</summary>
+        public Dictionary<uint, uint> slotLvl = new Dictionary<uint, uint>();
+        /// <summary>The wing and the magic weapon, by their general table ("wing", "magic").</summary>
+        public Dictionary<string, World.Feather> feathers = new Dictionary<string, World.Feather> { { "wing", new World.Feather() }, { "magic", new World.Feather() } };
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();
@@ -375,6 +386,7 @@ namespace ServerStandIn
             role.yb = n.yb;
             role.bndyb = n.bndyb;
             role.dmispt = n.dmispt;
+            role.fhpt = n.fhpt;
             role.crtm = Now();
             foreach (Settings.Stack s in n.items)
                 AddItem(role, s.tpid, s.cnt);

@@ -61,6 +61,30 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     {
         run.Passed(3);
     }
+
+    [Fact]
+    public void TheForgeRaisesACarriedPiecesSoulAndRecoversIt()
+    {
+        run.Passed(8);
+    }
+
+    [Fact]
+    public void TheForgeOpensAGemSlotForItsBoundIngotsAndThenRefuses()
+    {
+        run.Passed(9);
+    }
+
+    [Fact]
+    public void TheForgesSlotPageStrengthensTheWeaponSlotUpToTheRolesLevel()
+    {
+        run.Passed(10);
+    }
+
+    [Fact]
+    public void TheWingsScreenRaisesTheWingAndTheMagicWeaponForAFeather()
+    {
+        run.Passed(11);
+    }
 }
 
 namespace ServerStandIn
@@ -127,6 +151,37 @@ namespace ServerStandIn
         }
 
         [Fact]
+        public void ASlotStrengthenTakesItsBandsGoldBelowTheRolesLevelOnly()
+        {
+            Assert.Equal(World.ERR_REFUSED, world.StrengthenSlot(role, 2));
+            Assert.Equal(0, world.StrengthenSlot(role, 1));
+            Assert.Equal(World.ERR_REFUSED, world.StrengthenSlot(role, 1));
+            role.level = 5;
+            role.gold = 300;
+            Assert.Equal(200, world.StrengthenSlot(role, 1));
+            Assert.Equal(World.ERR_NO_GOLD, world.StrengthenSlot(role, 1));
+            Assert.Equal((2u, 100u), (role.slotLvl[1], role.gold));
+        }
+
+        [Fact]
+        public void AWingRaiseTakesItsLevelsItemsForItsExperienceUpToTheLastLevelsNeed()
+        {
+            List<BagItem> used = new List<BagItem>();
+            World.Feather wing = role.feathers["wing"];
+            Assert.Equal(World.ERR_REFUSED, world.RaiseFeather(role, "wing", used));
+            BagItem feathers = world.AddItem(role, 1005, 10);
+            Assert.Equal(0, world.RaiseFeather(role, "wing", used));
+            Assert.Equal((1u, 1u, 0u, 9u), (wing.line, wing.lvl, wing.exp, feathers.cnt));
+            Assert.Equal(0, world.RaiseFeather(role, "wing", used));
+            Assert.Equal((1u, 10u), (wing.lvl, wing.exp));
+            while (world.RaiseFeather(role, "wing", used) == 0)
+            {
+            }
+            Assert.Equal((2u, 30u, 4u), (wing.lvl, wing.exp, feathers.cnt));
+            Assert.Equal(0u, role.feathers["magic"].line);
+        }
+
+        [Fact]
         public void DecomposeTakesOneOfTheStackAndRefusesWhatGivesNothingOrAFullBag()
         {
             BagItem manual = world.AddItem(role, 901, 3);
@@ -162,6 +217,18 @@ namespace ServerStandIn
         }
 
         [Fact]
+        public void AClosedSlotOpensForItsRowsBoundIngotsOnce()
+        {
+            BagItem sword = role.equip[0];
+            Assert.Equal(World.ERR_REFUSED, world.OpenSlot(role, sword.id, 0));
+            Assert.Equal(World.ERR_REFUSED, world.OpenSlot(role, role.bag[0].id, 1));
+            Assert.Equal(World.ERR_NO_BNDYB, world.OpenSlot(role, sword.id, 2));
+            Assert.Equal(10, world.OpenSlot(role, sword.id, 1));
+            Assert.Equal((0u, true), (role.bndyb, world.Stones(sword)[1].open));
+            Assert.Equal(World.ERR_REFUSED, world.OpenSlot(role, sword.id, 1));
+        }
+
+        [Fact]
         public void AStarTransferGoesOnlyToAnotherItemOfTheSamePosAndALowerLevel()
         {
             BagItem iron = role.equip[0];
@@ -189,6 +256,22 @@ namespace ServerStandIn
             Assert.Equal(1u, tickets.cnt);
             Assert.Equal(new[] { tickets }, used);
             Assert.Equal((1101u, 1u), (made.tpid, made.cnt));
+        }
+
+        [Fact]
+        public void ASoulLevelTakesItsPointsAndItsRecoveryGivesItsLevelsPointsBack()
+        {
+            BagItem amulet = world.AddItem(role, 2003, 1);
+            Assert.Equal(World.ERR_REFUSED, world.RaiseSoul(role, role.equip[0].id));
+            Assert.Equal(World.ERR_REFUSED, world.RecoverSoul(role, amulet.id));
+            Assert.Equal(30, world.RaiseSoul(role, amulet.id));
+            Assert.Equal(World.ERR_NO_POINTS, world.RaiseSoul(role, amulet.id));
+            Assert.Equal((1u, 20u), (amulet.fh, role.fhpt));
+            Assert.Equal(20, world.RecoverSoul(role, amulet.id));
+            Assert.Equal((0u, 40u), (amulet.fh, role.fhpt));
+            amulet.fh = 3;
+            role.fhpt = 1000;
+            Assert.Equal(World.ERR_REFUSED, world.RaiseSoul(role, amulet.id));
         }
     }
 }

@@ -153,9 +153,9 @@ public class s2c_self_attchange: Protocol_base
     public List<mcard_awds> mcard_awds;
 
     /// <summary>
-    /// The server's side, in readbyte's form, of what the stand-in sends: the class level (the 13th optional field),
-    /// the camp (the 33rd) and the share of copy entries (lvlshare, the 39th); each other optional field before them is
-    /// absent (its presence bit 0).
+    /// The server's side, in readbyte's form, of what the stand-in sends: the soul points added (the 1st optional
+    /// field), the class level (the 13th), the camp (the 33rd), the share of copy entries (lvlshare, the 39th) and the
+    /// slots' strengthen levels (the 46th); each other optional field before them is absent (its presence bit 0).
     /// </summary>
     public override byte[] writebyte()
     {
@@ -163,7 +163,9 @@ public class s2c_self_attchange: Protocol_base
         BitsArray ba = new BitsArray();
         for (int i = 0; i < 32; i++)
         {
-            ba.write_bool(i == 12 && carrlvl > -9999999);
+            ba.write_bool((i == 0 && fhptadd > -9999999) || (i == 12 && carrlvl > -9999999));
+            if (i == 0 && fhptadd > -9999999)
+                ba.write_int(fhptadd, 24);
             if (i == 12 && carrlvl > -9999999)
                 ba.write_uint((uint)carrlvl, 5);
         }
@@ -179,6 +181,18 @@ public class s2c_self_attchange: Protocol_base
             ba.write_uint(lvlshare.cntleft, 8);
             ba.write_uint(lvlshare.buycnt, 8);
             ba.write_bool(false);
+        }
+        for (int i = 40; i < 46; i++)
+            ba.write_bool(false);
+        ba.write_bool(strengthen_lv_arr != null);
+        if (strengthen_lv_arr != null)
+        {
+            ba.write_uint((uint)strengthen_lv_arr.Count, 4);
+            foreach (msg_strengthen_lv lv in strengthen_lv_arr)
+            {
+                ba.write_uint(lv.pos, 8);
+                ba.write_uint(lv.lvl, 12);
+            }
         }
         return msg_bits.pack_rpc(32, ba);
     }
