@@ -1,4 +1,5 @@
 // The missions' screens (see Scenes.cs): what their prefabs hold beyond the engine's placeholder.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Host
@@ -12,6 +13,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_CopyMap", DungeonScreen);
             EngineHost.RegisterPrefab("pad_CopyEnd", DungeonEndScreen);
             EngineHost.RegisterPrefab("Pad_QA", QuizScreen);
+            EngineHost.RegisterPrefab("Pad_GetTreasure", BossHallScreen);
         }
 
         /// <summary>
@@ -121,6 +123,49 @@ namespace Host
             for (int i = 0; i < answers.Length; i++)
                 answers[i].transform.parent = Button(quiz.child2_1, "btn_answer" + (i + 1), quiz.OnClickAnswer).transform;
             Button(prefab, "btn_close", quiz.OnClickClose);
+        }
+    
+        /// <summary>
+        /// The boss hall: its kind tabs in group 310 (each toggle named as its page, its caption chosen under its first
+        /// child and idle; the world bosses' tab opens its page), the page titles, the two boss areas of the level
+        /// bosses' page (their model panels), the world bosses' rows (each a toggle of group 46 whose change selects
+        /// it: its icon, name, state, map, follow button), the go button and the close button.
+        /// </summary>
+        static void BossHallScreen(GameObject prefab)
+        {
+            Pad_GetTreasure hall = prefab.GetComponent<Pad_GetTreasure>();
+            hall.Neutral.name = "NeutralMap";
+            hall.newSingle.name = "NewSingle";
+            foreach (UIToggle tab in new[] { hall.Trusteeship, hall.Neutral, hall.WorldBoss, hall.UpLvBoss, hall.SinisterZone, hall.SingleBoss, hall.newSingle })
+            {
+                tab.group = 310;
+                GameObject chosen = Child(tab.gameObject, "chosen");
+                chosen.transform.SetSiblingIndex(0);
+                Label(chosen, "Label");
+                // The caption is the second child; the map tabs have a mark before it.
+                bool marked = tab == hall.Neutral || tab == hall.SingleBoss || tab == hall.newSingle;
+                if (marked)
+                    Child(tab.gameObject, "mark").transform.SetSiblingIndex(1);
+                Label(tab.gameObject, "Label").transform.SetSiblingIndex(marked ? 2 : 1);
+            }
+            hall.WorldBoss.onChange.Add(new EventDelegate(hall.LeftOptionValueChanged));
+            hall.titlelab = Labels(prefab, "titlelab", 4);
+            hall.UpLvBossInfo = new BossArea[2];
+            for (int i = 0; i < 2; i++)
+                hall.UpLvBossInfo[i] = new BossArea { modepanel = Child(hall.UpLvBossMap, "modepanel_" + i).AddComponent<GuiModelBag>() };
+            hall.WorldBossChilds = new List<WorldBossChild>();
+            for (int i = 0; i < 4; i++)
+            {
+                WorldBossChild row = Wire(Child(hall.WorldBossMap, "boss_" + i).AddComponent<WorldBossChild>());
+                Label(row.AttenBtn, "Label");
+                row.HasAtten.AddComponent<UILabel>();
+                row.gameObject.AddComponent<UIToggle>().group = 46;
+                row.GetComponent<UIToggle>().onChange.Add(new EventDelegate(row.ClickMessage));
+                hall.WorldBossChilds.Add(row);
+            }
+            Button(hall.worldRightPart, "btn_go", hall.GotoWorldBoss);
+            Button(prefab, "btn_close", hall.Close);
+            Wire(hall.singleSweeppanel);
         }
     }
 }

@@ -7,7 +7,8 @@
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given; leaving
 // brings the role back where it stood. The quiz: its questions and right answers are the client's question tables
 // (DataBase/QuestionsA.csv, QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
-// timed; a right answer gives the question's exp.
+// timed; a right answer gives the question's exp. The world bosses (settings.worldBosses: each boss's map): when each
+// comes back, from its monster on that map, and who killed each last.
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -49,6 +50,8 @@ namespace ServerStandIn
         /// <summary>The quiz's answers of its two rounds, and when its timed round ends (0: not begun).</summary>
         public readonly List<msg_answer_list>[] answers = { new List<msg_answer_list>(), new List<msg_answer_list>() };
         public uint quizEnd;
+        /// <summary>Whether the quiz's award was taken.</summary>
+        public bool quizAwarded;
     }
 
     /// <summary>
@@ -69,6 +72,14 @@ namespace ServerStandIn
         public uint map;
         public uint x;
         public uint y;
+    }
+
+    public partial class Settings
+    {
+        /// <summary>The world bosses: each monster's map.</summary>
+        public Dictionary<uint, uint> worldBosses = new Dictionary<uint, uint>();
+        /// <summary>The quiz's award: the items given for a timed round ended with three fifths right.</summary>
+        public List<Stack> quizAward = new List<Stack>();
     }
 
     public partial class GameSession
@@ -159,6 +170,9 @@ namespace ServerStandIn
                 case c2s_ply_msg m when m.tp == 57:
                     OnQuiz(m);
                     break;
+                case c2s_get_wrdboss_respawntm _:
+                    OnBossTimes();
+                    break;
                 default:
                     handled = false;
                     break;
@@ -237,6 +251,7 @@ namespace ServerStandIn
         partial void OnKilled(uint mid)
         {
             LevelKill();
+            BossKilled(mid);
             foreach (KeyValuePair<uint, Dictionary<uint, uint>> t in Missions.taken)
             {
                 KeyValuePair<uint, uint> need = MissionTable[t.Key].kills.FirstOrDefault(k => k.Key == mid);
@@ -432,7 +447,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// The quiz: 1 its state (also sent as the role enters the world), 2 a round begun (the timed one once the
-        /// first is done: its clock starts), 3 an answer.
+        /// first is done: its clock starts), 3 an answer, 4 the award.
         /// </summary>
         void OnQuiz(c2s_ply_msg m)
         {
@@ -447,6 +462,8 @@ namespace ServerStandIn
             }
             else if (m.subtp == 3)
                 OnAnswer(m);
+            else if (m.subtp == 4)
+                OnQuizAward();
             else
                 Error(World.ERR_REFUSED);
         }
@@ -459,7 +476,7 @@ namespace ServerStandIn
 
         s2c_ply_msg QuizState()
         {
-            return new s2c_ply_msg { tp = 57, subtp = 1, answer_list = Missions.answers[0], sec_answer_list = Missions.answers[1], start_tm = QuizLeft() };
+            return new s2c_ply_msg { tp = 57, subtp = 1, answer_list = Missions.answers[0], sec_answer_list = Missions.answers[1], start_tm = QuizLeft(), awd_flag = Missions.quizAwarded ? 1u : 0u };
         }
 
         /// <summary>
@@ -481,6 +498,59 @@ namespace ServerStandIn
             Send(new s2c_ply_msg { tp = 57, subtp = 3, answertype = m.answertype, id = answer.id, flag = answer.flag, exp = answer.exp });
             if (right)
                 AddExp(answer.exp);
+        }
+    
+        /// <summary>The world bosses' killers (by boss), and how often they changed; what this session was last sent.</summary>
+        static readonly ConditionalWeakTable<World, Dictionary<uint, msg_k_boss>> BossKillers = new ConditionalWeakTable<World, Dictionary<uint, msg_k_boss>>();
+        static int s_killersChanged;
+        int _killersSent = -1;
+
+        /// <summary>
+        /// The world bosses' times: for each, a spawn with no life carrying when it comes back (0: it stands on its
+        /// map); then their killers, when they changed since this session was last told.
+        /// </summary>
+        void OnBossTimes()
+        {
+            foreach (KeyValuePair<uint, uint> boss in _world.settings.worldBosses)
+            {
+                Monster mon = _world.Monsters(boss.Value).FirstOrDefault(m => m.mid == boss.Key);
+                uint back = mon != null && mon.hp == 0 ? (uint)(mon.respawnAt / 1000) : 0;
+                Send(new s2c_monster_spawn { mid = boss.Key, respawntm = back });
+            }
+            if (_killersSent == s_killersChanged)
+                return;
+            _killersSent = s_killersChanged;
+            Send(new s2c_ply_msg { tp = 33, subtp = 2, k_boss = new Dictionary<uint, msg_k_boss>(BossKillers.GetOrCreateValue(_world)) });
+        }
+
+        /// <summary>
+        /// A world boss killed by the role: the role is its killer.
+        /// </summary>
+        void BossKilled(uint mid)
+        {
+            if (!_world.settings.worldBosses.ContainsKey(mid))
+                return;
+            BossKillers.GetOrCreateValue(_world)[mid] = new msg_k_boss { monid = mid, cid = _role.cid, name = _role.name };
+            System.Threading.Interlocked.Increment(ref s_killersChanged);
+        }
+    
+        /// <summary>
+        /// The quiz's award, once: when its timed round has ended (all answered, or its clock run out) with three
+        /// fifths of a round right, its items go to the bag; refused otherwise.
+        /// </summary>
+        void OnQuizAward()
+        {
+            RoleMissions mine = Missions;
+            List<msg_answer_list> timed = mine.answers[1];
+            bool ended = timed.Count == QUIZ_ROUND || (mine.quizEnd > 0 && QuizLeft() == 0);
+            s2c_ply_msg res = new s2c_ply_msg { tp = 57, subtp = 4, res = World.ERR_REFUSED };
+            if (ended && !mine.quizAwarded && timed.Count(a => a.flag == 1) * 5 >= QUIZ_ROUND * 3)
+            {
+                mine.quizAwarded = true;
+                GiveAwards(0, _world.settings.quizAward.Select(i => new KeyValuePair<uint, uint>(i.tpid, i.cnt)).ToList(), 0);
+                res.res = World.OK;
+            }
+            Send(res);
         }
     }
 }

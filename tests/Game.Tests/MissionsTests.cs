@@ -47,12 +47,18 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     {
         run.Passed(4);
     }
+
+    [Fact]
+    public void TheBossHallListsTheWorldBossesWithTheirStateAndMapAndGoesToOne()
+    {
+        run.Passed(5);
+    }
 }
 
 /// <summary>
 /// The rules that the missions' jobs rest on, in the game's own data, with the server's messages handed to its
 /// handlers and the tables that the stand-in serves: when a taken mission's goal is met, and what handing it in opens;
-/// when the quiz shows on the track; how many entries a dungeon has left.
+/// when the quiz shows on the track and when its award is taken; how many entries a dungeon has left.
 /// </summary>
 [Collection("Engine")]
 public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
@@ -127,6 +133,22 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         Receive(Quiz(20, 12));
         Assert.Contains(track.getMissionContent(), row => row["type"]._int == 4);
         PlayerManager.characterInfo.level = level;
+    }
+
+    [Fact]
+    public void TheQuizAwardIsTakenOnlyWhenTheServerGivesItOrItsStateSaysSo()
+    {
+        PlayerFunData fun = GameDataManager.playerFunData;
+        Receive(Quiz(20, 20));
+        Assert.Equal(0u, fun.award_flag);
+        Receive(new s2c_ply_msg { tp = 57, subtp = 4, res = -1 });
+        Assert.Equal(0u, fun.award_flag);
+        Receive(new s2c_ply_msg { tp = 57, subtp = 4, res = 1 });
+        Assert.Equal(1u, fun.award_flag);
+        s2c_ply_msg state = Quiz(20, 20);
+        state.awd_flag = 0;
+        Receive(state);
+        Assert.Equal(0u, fun.award_flag);
     }
 
     [Fact]

@@ -308,7 +308,8 @@ namespace NetSocket.Request {
 			BitsArray ba = new BitsArray();
 			ba.write_bool(true);
 			ba.write_uint(mid, 16);
-			ba.write_bool(false);
+			ba.write_bool(true);
+			ba.write_uint(respawntm, 32);
 			ba.write_bool(true);
 			ba.write_uint(iid, 12);
 			ba.write_bool(true);

@@ -384,10 +384,22 @@ namespace NetSocket.Request
                 }
                 ba.write_bool(false);
             }
+            else if (tp == 33 && subtp == 2)
+            {
+                // The world bosses' killers.
+                ba.write_uint(subtp, 4);
+                ba.write_uint((uint)k_boss.Count, 10);
+                foreach (msg_k_boss k in k_boss.Values)
+                {
+                    ba.write_uint(k.monid, 16);
+                    ba.write_uint(k.cid, 24);
+                    ba.write_str(k.name);
+                }
+            }
             else if (tp == 57)
             {
                 // The quiz: 1 its two rounds' answers, the seconds left of the timed round and the award taken; 2 the
-                // seconds left; 3 an answer's result.
+                // seconds left; 3 an answer's result; 4 the award's.
                 ba.write_uint(subtp, 3);
                 if (subtp == 1)
                 {
@@ -415,6 +427,10 @@ namespace NetSocket.Request
                     ba.write_uint(id, 32);
                     ba.write_uint(flag, 3);
                     ba.write_uint((uint)exp, 32);
+                }
+                else if (subtp == 4)
+                {
+                    ba.write_int(res, 16);
                 }
             }
             else if (tp == 79)
