@@ -13,9 +13,15 @@ namespace ServerStandIn
         public const uint MKTP_YB = 1;
         /// <summary>The bound-ingot shop's "bndsell" list, paid in bound ingots.</summary>
         public const uint MKTP_BNDYB = 7;
+        /// <summary>The gift bag's exchange (general's dmispt_itm), paid in activity points; its goods come bound.</summary>
+        public const uint MKTP_DMIS = 6;
+        /// <summary>Destiny's exchange (the market table's tmgx_sell list), paid in destiny points.</summary>
+        public const uint MKTP_CPTW = 5;
 
         Dictionary<uint, uint> _ybPrices;
         Dictionary<uint, uint> _bndybPrices;
+        Dictionary<uint, uint> _dmisPrices;
+        Dictionary<uint, uint> _tmgxPrices;
 
         /// <summary>
         /// What one of the item costs in the shop of that market type, from the market table (a "sell" row takes the
@@ -27,6 +33,8 @@ namespace ServerStandIn
             {
                 _ybPrices = new Dictionary<uint, uint>();
                 _bndybPrices = new Dictionary<uint, uint>();
+                _dmisPrices = new Dictionary<uint, uint>();
+                _tmgxPrices = new Dictionary<uint, uint>();
                 Dictionary<uint, uint> itemYb = new Dictionary<uint, uint>();
                 using (JsonDocument doc = ReadTable("items"))
                 {
@@ -46,9 +54,19 @@ namespace ServerStandIn
                     if (doc.RootElement.TryGetProperty("bndsell", out rows))
                         foreach (JsonProperty p in rows.EnumerateObject())
                             _bndybPrices[Number(p.Value, "item_id", 0)] = Number(p.Value, "bndyb", 0);
+                    if (doc.RootElement.TryGetProperty("tmgx_sell", out rows))
+                        foreach (JsonProperty p in rows.EnumerateObject())
+                            _tmgxPrices[Number(p.Value, "item_id", 0)] = Number(p.Value, "tmgx_pt", 0);
+                }
+                using (JsonDocument doc = ReadTable("general"))
+                {
+                    JsonElement rows;
+                    if (doc.RootElement.TryGetProperty("dmispt_itm", out rows))
+                        foreach (JsonElement p in rows[0].GetProperty("dmispt_itm_conf").EnumerateArray())
+                            _dmisPrices[Number(p, "itmid", 0)] = Number(p, "dmispt", 0);
                 }
             }
-            Dictionary<uint, uint> prices = mktp == MKTP_YB ? _ybPrices : mktp == MKTP_BNDYB ? _bndybPrices : null;
+            Dictionary<uint, uint> prices = mktp == MKTP_YB ? _ybPrices : mktp == MKTP_BNDYB ? _bndybPrices : mktp == MKTP_DMIS ? _dmisPrices : mktp == MKTP_CPTW ? _tmgxPrices : null;
             return prices == null ? 0 : prices.GetValueOrDefault(tpid);
         }
 
@@ -60,15 +78,22 @@ namespace ServerStandIn
         {
             item = null;
             long cost = (long)ShopPrice(mktp, tpid) * cnt;
-            if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : role.bndyb))
+            if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : mktp == MKTP_BNDYB ? role.bndyb : mktp == MKTP_CPTW ? DestinyOf(role).points : role.dmispt))
                 return ERR_REFUSED;
             item = AddItem(role, tpid, cnt);
             if (item == null)
                 return ERR_BAG_FULL;
             if (mktp == MKTP_YB)
                 role.yb -= (uint)cost;
-            else
+            else if (mktp == MKTP_BNDYB)
                 role.bndyb -= (uint)cost;
+            else if (mktp == MKTP_CPTW)
+                DestinyOf(role).points -= (uint)cost;
+            else
+            {
+                role.dmispt -= (uint)cost;
+                item.bnd = true;
+            }
             return cost;
         }
 
@@ -77,6 +102,8 @@ namespace ServerStandIn
         {
             public Dictionary<uint, uint> costs = new Dictionary<uint, uint>();
             public List<uint[]> prizes = new List<uint[]>();
+            /// <summary>Destiny's draws a day, the first of them free, and the destiny points its cards give (lotpt).</summary>
+            public uint maxCnt, freeCnt, points;
         }
 
         /// <summary>The temporary store's slots (as many as the client's warehouse counts on).</summary>
@@ -110,7 +137,12 @@ namespace ServerStandIn
                         {
                             LotteryConf conf = new LotteryConf();
                             foreach (JsonElement c in p.Value.GetProperty("lot_cnt").EnumerateArray())
+                            {
                                 conf.costs[Number(c, "cnt", 0)] = Number(c, "ybcost", 0);
+                                conf.points = Number(c, "lotpt", 0);
+                            }
+                            conf.maxCnt = Number(p.Value, "max_cnt", 0);
+                            conf.freeCnt = Number(p.Value, "freecnt", 0);
                             foreach (JsonElement i in p.Value.GetProperty("itm").EnumerateArray())
                                 conf.prizes.Add(new[] { Number(i, "id", 0), Number(i, "cnt", 1), Number(i, "rate", 1) });
                             _lotteries[uint.Parse(p.Name)] = conf;
@@ -149,6 +181,79 @@ namespace ServerStandIn
             return cost;
         }
 
+        /// <summary>The destiny draw's level (general's lottery row).</summary>
+        public const uint Destiny = 26;
+
+        /// <summary>A role's destiny: the cards drawn and not taken, today's draws, its destiny points.</summary>
+        public class DestinyState
+        {
+            public List<BagItem> cards = new List<BagItem>();
+            public DateTime day;
+            public uint draws;
+            public uint points;
+        }
+
+        readonly Dictionary<Role, DestinyState> _destinies = new Dictionary<Role, DestinyState>();
+
+        /// <summary>The role's destiny, its draws counted from today.</summary>
+        public DestinyState DestinyOf(Role role)
+        {
+            DestinyState state;
+            if (!_destinies.TryGetValue(role, out state))
+                _destinies[role] = state = new DestinyState();
+            if (state.day != DateTime.Now.Date)
+            {
+                state.day = DateTime.Now.Date;
+                state.draws = 0;
+            }
+            return state;
+        }
+
+        /// <summary>
+        /// A destiny draw: its cards (lot_cnt's cnt of them, each a prize by its rate), free for the day's first draws
+        /// (freecnt), else paid in ingots. The ingots paid, or a result code below 0 (cards not taken yet, the day's
+        /// draws made, too few ingots).
+        /// </summary>
+        public long DrawDestiny(Role role)
+        {
+            LotteryConf conf = Lottery(Destiny);
+            DestinyState state = DestinyOf(role);
+            if (conf == null || state.cards.Count > 0 || state.draws >= conf.maxCnt)
+                return ERR_REFUSED;
+            KeyValuePair<uint, uint> lot = conf.costs.First();
+            uint cost = state.draws < conf.freeCnt ? 0 : lot.Value;
+            if (cost > role.yb)
+                return ERR_REFUSED;
+            role.yb -= cost;
+            state.draws++;
+            uint total = (uint)conf.prizes.Sum(p => p[2]);
+            for (uint n = 0; n < lot.Key; n++)
+            {
+                long roll = _random.NextInt64(total);
+                uint[] prize = conf.prizes.First(p => (roll -= p[2]) < 0);
+                state.cards.Add(new BagItem { tpid = prize[0], cnt = prize[1] });
+            }
+            return cost;
+        }
+
+        /// <summary>
+        /// The destiny cards into the bag (one new stack each) and the draw's destiny points to the role; the new stacks
+        /// (none when there are no cards), or null for a bag without room for them.
+        /// </summary>
+        public List<BagItem> TakeDestiny(Role role, out uint points)
+        {
+            DestinyState state = DestinyOf(role);
+            points = 0;
+            if (role.bag.Count + state.cards.Count > settings.bagSize)
+                return null;
+            List<BagItem> added = state.cards.Select(c => AddItem(role, c.tpid, c.cnt)).ToList();
+            if (added.Count > 0)
+                points = Lottery(Destiny).points;
+            state.points += points;
+            state.cards.Clear();
+            return added;
+        }
+
         /// <summary>
         /// Moves a stack of the temporary store into the bag's first free slot; false when it is not there or the bag is
         /// full.
@@ -160,11 +265,113 @@ namespace ServerStandIn
             if (item == null || role.bag.Count >= settings.bagSize)
                 return false;
             store.Remove(item);
+            PutInBag(role, item);
+            return true;
+        }
+
+        /// <summary>
+        /// A stack (with its id) into the bag's first free slot.
+        /// </summary>
+        void PutInBag(Role role, BagItem item)
+        {
             item.index = 0;
             while (role.bag.Any(i => i.index == item.index))
                 item.index++;
             role.bag.Add(item);
+            role.nextItemId = Math.Max(role.nextItemId, item.id + 1);
+        }
+
+        /// <summary>A stack put up in the player shop: whose, its price in ingots, when.</summary>
+        public class Listing
+        {
+            public Role seller;
+            public BagItem item;
+            public int yb;
+            public uint tm;
+        }
+
+        /// <summary>The stacks a role may have up in the player shop at once (general's auc row 0, init_space).</summary>
+        public uint MarketSlots()
+        {
+            using (JsonDocument doc = ReadTable("general"))
+                return Number(doc.RootElement.GetProperty("auc").GetProperty("0"), "init_space", 0);
+        }
+
+        /// <summary>The stacks up in the player shop, oldest first.</summary>
+        public readonly List<Listing> market = new List<Listing>();
+        readonly Dictionary<Role, uint> _marketIncome = new Dictionary<Role, uint>();
+
+        /// <summary>The ingots that the role's sold stacks earned and it has not fetched.</summary>
+        public uint MarketIncome(Role role)
+        {
+            return _marketIncome.GetValueOrDefault(role);
+        }
+
+        /// <summary>
+        /// The item's price that the player shop suggests (the items table's limit_price: the stand-in keeps no trade
+        /// history to average).
+        /// </summary>
+        public uint SuggestedPrice(uint tpid)
+        {
+            ItemConf conf = Item(tpid);
+            return conf == null ? 0 : conf.limit_price;
+        }
+
+        /// <summary>
+        /// Puts the bag's stack up for yb ingots: it leaves the bag. The listing, or null (not in the bag, bound, no price,
+        /// the role's slots full).
+        /// </summary>
+        public Listing PutUp(Role role, uint id, int yb)
+        {
+            BagItem item = Find(role, id);
+            if (item == null || item.bnd || yb <= 0 || market.Count(l => l.seller == role) >= MarketSlots())
+                return null;
+            role.bag.Remove(item);
+            Listing listing = new Listing { seller = role, item = item, yb = yb, tm = Now() };
+            market.Add(listing);
+            return listing;
+        }
+
+        /// <summary>
+        /// Takes the role's own stack down: back into the bag. False when it has no such stack up or the bag is full.
+        /// </summary>
+        public bool TakeDown(Role role, uint id)
+        {
+            Listing listing = market.FirstOrDefault(l => l.seller == role && l.item.id == id);
+            if (listing == null || role.bag.Count >= settings.bagSize)
+                return false;
+            market.Remove(listing);
+            PutInBag(role, listing.item);
             return true;
+        }
+
+        /// <summary>
+        /// The buyer buys the seller's (cid) stack: its ingots go to the seller's income, the stack (with its id where
+        /// the buyer's bag has none such, else a new one) to the buyer's bag. The listing, or null (no such stack, the
+        /// buyer's own, too few ingots, a full bag).
+        /// </summary>
+        public Listing BuyListing(Role buyer, uint cid, uint id)
+        {
+            Listing listing = market.FirstOrDefault(l => l.seller.cid == cid && l.item.id == id);
+            if (listing == null || listing.seller == buyer || buyer.yb < listing.yb || buyer.bag.Count >= settings.bagSize)
+                return null;
+            market.Remove(listing);
+            buyer.yb -= (uint)listing.yb;
+            _marketIncome[listing.seller] = MarketIncome(listing.seller) + (uint)listing.yb;
+            BagItem item = new BagItem { id = Find(buyer, id) == null ? id : buyer.nextItemId, tpid = listing.item.tpid, cnt = listing.item.cnt };
+            PutInBag(buyer, item);
+            return listing;
+        }
+
+        /// <summary>
+        /// The role's player-shop income into its ingots; the ingots fetched.
+        /// </summary>
+        public uint FetchIncome(Role role)
+        {
+            uint income = MarketIncome(role);
+            role.yb += income;
+            _marketIncome.Remove(role);
+            return income;
         }
 
         readonly Dictionary<Role, List<DateTime>> _signedDays = new Dictionary<Role, List<DateTime>>();

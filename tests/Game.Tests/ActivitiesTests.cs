@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 using Xunit;
 
 /// <summary>
@@ -45,6 +46,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     public void TheSevenDayGoalsShowTheRolesProgressAndAReachedGoalsAwardGoesIntoTheBag()
     {
         run.Passed(2);
+    }
+
+    [Fact]
+    public void TheNewServerWolfHuntAndTheFestivalGrowthGoalShowTheRolesProgressAndTheirAwardsAreClaimed()
+    {
+        run.Passed(3);
     }
 
     [Fact]
@@ -114,6 +121,33 @@ namespace ServerStandIn
             Assert.False(world.ClaimSevenLogin(role, 2, awards));
             Assert.True(world.ClaimSevenLogin(role, 1, awards));
             Assert.False(world.ClaimSevenLogin(role, 1, awards));
+            Assert.Equal(new[] { 1002u, 1001u }, awards.ConvertAll(a => a.tpid));
+        }
+
+        /// <summary>
+        /// The target activities of general.cxml awdact: the new-server wolf hunt (1, target 1: one Grey Wolf) is refused
+        /// before the kill, taken once after it, kills of other monsters not its; the festival's growth goal (51: level
+        /// 2) is refused below that level.
+        /// </summary>
+        [Fact]
+        public void ATargetAwardIsTakenOnceAndOnlyWhenTheTargetIsMade()
+        {
+            Role role;
+            World world = NewWorld(out role);
+            List<BagItem> awards = new List<BagItem>();
+            JsonElement hunt = world.AwdActs()[0].GetProperty("target").GetProperty("1");
+            Assert.False(world.CountKill(role, 3002));
+            Assert.Equal(1u, world.KillsLeft(role, hunt, out uint monid));
+            Assert.Equal(3001u, monid);
+            Assert.False(world.ClaimTarget(role, 1, 1, awards));
+            Assert.True(world.CountKill(role, 3001));
+            Assert.Equal(0u, world.KillsLeft(role, hunt, out monid));
+            Assert.False(world.ClaimTarget(role, 1, 2, awards));
+            Assert.True(world.ClaimTarget(role, 1, 1, awards));
+            Assert.False(world.ClaimTarget(role, 1, 1, awards));
+            Assert.False(world.ClaimTarget(role, 51, 1, awards));
+            role.level = 2;
+            Assert.True(world.ClaimTarget(role, 51, 1, awards));
             Assert.Equal(new[] { 1002u, 1001u }, awards.ConvertAll(a => a.tpid));
         }
 
