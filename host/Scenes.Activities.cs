@@ -19,7 +19,7 @@ namespace Host
 
         /// <summary>
         /// The activity hall: its card template (the card under the page that the hall names by index; the card's
-        /// click selects it, a click on the selected card joins its activity) with its drop cells.
+        /// click selects it, a click on the selected card joins its activity) with its drop cells, and its tabs.
         /// </summary>
         static void ActivityHallScreen(GameObject prefab)
         {
@@ -33,6 +33,21 @@ namespace Host
             card.AddComponent<UIPanel>();
             card.AddComponent<UICenterOnClick>();
             card.AddComponent<UIButton>().onClick.Add(new EventDelegate(act.OnJoinAct));
+            // The five tabs (ChangeToogle finds them by name), each with its caption at face/1 and face/0/0; the online and
+            // PvP tabs' clicks open their pages. The PvP page's two award names and its claim button.
+            string[] tabs = { "BtnOnline", "Btnpvp", "Btnschool", "Btninfluence", "BtnSingle" };
+            hall.AllToggle = new UIToggle[tabs.Length];
+            for (int i = 0; i < tabs.Length; i++)
+            {
+                UIToggle tab = hall.AllToggle[i] = Toggle(prefab, tabs[i], 364, i == 0, null);
+                GameObject face = Child(tab.gameObject, "face");
+                Label(Child(face, "selected"), "caption");
+                Label(face, "caption");
+            }
+            hall.AllToggle[0].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.ChangeToOnline));
+            hall.AllToggle[1].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.ChangeToPVP));
+            Arrays(hall, 2, "pvpWward");
+            hall.rewardButton.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetDailyAwards));
         }
 
         /// <summary>

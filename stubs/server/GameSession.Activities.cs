@@ -1,4 +1,5 @@
-// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the seven-day goals,
+// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the PvP ladder,
+// c2s_olarena_ladder tp 4 and 6; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7), answered from the role's state and
 // the shipped tables.
 using System.Collections.Generic;
@@ -18,6 +19,13 @@ namespace ServerStandIn
             {
                 handled = true;
                 OnTargetActs(ract);
+                return;
+            }
+            c2s_olarena_ladder ladder = req as c2s_olarena_ladder;
+            if (ladder != null && (ladder.tp == 4 || ladder.tp == 6))
+            {
+                handled = true;
+                OnLadder((uint)ladder.tp);
                 return;
             }
             c2s_ply_msg m = req as c2s_ply_msg;
@@ -191,6 +199,23 @@ namespace ServerStandIn
             s2c_item_change change = new s2c_item_change();
             change.add = awards.ConvertAll(a => (EquipInfo)Info(a, new EquipInfo()));
             Send(change);
+        }
+
+        /// <summary>
+        /// The PvP ladder (s2c_olarena_ladder): tp 4 the role's rank among its server's roles and whether the rank's
+        /// award is taken; tp 6 that award into the bag, once.
+        /// </summary>
+        void OnLadder(uint tp)
+        {
+            List<BagItem> awards = new List<BagItem>();
+            if (tp == 6 && !_world.ClaimLadderAward(_role, awards))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            if (awards.Count > 0)
+                SendAwards(awards);
+            Send(new s2c_olarena_ladder { tp = tp, self = new msg_olarena_rank { rank = _world.LadderRank(_role) }, awdfetched = new Variant(_world.LadderAwardTaken(_role)) });
         }
 
         /// <summary>

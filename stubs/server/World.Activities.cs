@@ -234,5 +234,37 @@ namespace ServerStandIn
                 }
             return false;
         }
+    
+
+        readonly HashSet<uint> _ladderAwarded = new HashSet<uint>();
+
+        /// <summary>The role's place on its server's PvP ladder (0 the first): its roles by level, the older first.</summary>
+        public uint LadderRank(Role role)
+        {
+            return (uint)_roles.Count(r => r.sid == role.sid && (r.level > role.level || r.level == role.level && r.cid < role.cid));
+        }
+
+        public bool LadderAwardTaken(Role role)
+        {
+            return _ladderAwarded.Contains(role.cid);
+        }
+
+        /// <summary>
+        /// The ladder's award of the role's rank (general.cxml olarena_rankawd, the first row whose minrank..maxrank
+        /// holds it) into the bag, once; false if taken or no row holds the rank.
+        /// </summary>
+        public bool ClaimLadderAward(Role role, List<BagItem> awards)
+        {
+            uint rank = LadderRank(role);
+            using (JsonDocument doc = ReadTable("general"))
+                foreach (JsonElement row in doc.RootElement.GetProperty("olarena_rankawd").GetProperty("rnk_awd").EnumerateArray())
+                {
+                    if (rank < Number(row, "minrank", 0) || rank > Number(row, "maxrank", 0) || !_ladderAwarded.Add(role.cid))
+                        continue;
+                    Award(role, row.GetProperty("itm"), awards);
+                    return true;
+                }
+            return false;
+        }
     }
 }

@@ -61,6 +61,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     }
 
     [Fact]
+    public void TheHallsPvpTabShowsTheRolesLadderRankAndItsAwardGoesIntoTheBag()
+    {
+        run.Passed(8);
+    }
+
+    [Fact]
     public void TheUpdateDownloadsTheChangedBundleOfTheServersNewerVersion()
     {
         // Part 5 waits for the login screen's "Res v2".
@@ -149,6 +155,27 @@ namespace ServerStandIn
             role.level = 2;
             Assert.True(world.ClaimTarget(role, 51, 1, awards));
             Assert.Equal(new[] { 1002u, 1001u }, awards.ConvertAll(a => a.tpid));
+        }
+
+        /// <summary>
+        /// The PvP ladder: a role ranks below the roles of its server of a higher level (and the older ones of its level);
+        /// its rank's award (general.cxml olarena_rankawd, ranks 0..9) is taken once.
+        /// </summary>
+        [Fact]
+        public void TheLadderRanksTheServersRolesByLevelAndItsAwardIsTakenOnce()
+        {
+            Role role, other;
+            World world = NewWorld(out role);
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Beta", 1, 0, 0, out other);
+            Assert.Equal(0u, world.LadderRank(role));
+            Assert.Equal(1u, world.LadderRank(other));
+            other.level = 2;
+            Assert.Equal(1u, world.LadderRank(role));
+            List<BagItem> awards = new List<BagItem>();
+            Assert.True(world.ClaimLadderAward(role, awards));
+            Assert.True(world.LadderAwardTaken(role));
+            Assert.False(world.ClaimLadderAward(role, awards));
+            Assert.Equal(new[] { 1001u, 1002u }, awards.ConvertAll(a => a.tpid));
         }
 
         [Fact]

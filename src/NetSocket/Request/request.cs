@@ -1165,6 +1165,19 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					if(buff.read_bool())
+					{
+						tp = buff.read_int(8);
+						if(tp == 2)
+						{
+							begin_idx = buff.read_uint(20);
+							end_idx = buff.read_uint(20);
+						}
+						else if(tp == 4 && buff.read_bool())
+							insert = (int)buff.read_uint(2);
+						else if(tp == 8 && buff.read_bool())
+							count = buff.read_uint(6);
+					}
 					return this;
 				}
 			}
