@@ -31,6 +31,12 @@ namespace ServerStandIn
                     else
                         Error(World.ERR_REFUSED);
                     break;
+                case c2s_kick_team_member m:
+                    OnKickOrPromote(m.cid, true);
+                    break;
+                case c2s_change_team_leader m:
+                    OnKickOrPromote(m.cid, false);
+                    break;
                 case c2s_get_pubed_team m:
                     Send(new s2c_get_pubed_team_res { teaminfo = _world.Teams(m.ltpid).Skip((int)m.idx_begim).Take((int)m.idx_end - (int)m.idx_begim).Select(Listed).ToList() });
                     break;
@@ -189,6 +195,27 @@ namespace ServerStandIn
             if (team.leader != leader)
                 ToTeam(team, new s2c_change_team_leader { cid = team.leader });
             return true;
+        }
+
+        /// <summary>
+        /// The leader puts a member out (the team and the member learn that it left) or hands it the lead (the team
+        /// learns of the new leader).
+        /// </summary>
+        void OnKickOrPromote(uint cid, bool kick)
+        {
+            Team team = _world.TeamOf(_role.cid);
+            if (_world.KickOrPromote(_role, cid, kick) != World.OK)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            if (!kick)
+            {
+                ToTeam(team, new s2c_change_team_leader { cid = cid });
+                return;
+            }
+            ToTeam(team, new s2c_leave_team { cid = cid });
+            _server.Online(cid)?.Post(new s2c_leave_team { cid = cid });
         }
 
         /// <summary>

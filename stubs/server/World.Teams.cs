@@ -113,6 +113,22 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The leader puts a member out of its team (kick) or hands it the lead; refused for a role that does not lead,
+        /// and for one not a member or the leader itself.
+        /// </summary>
+        public int KickOrPromote(Role leader, uint cid, bool kick)
+        {
+            Team team = TeamOf(leader.cid);
+            if (team == null || team.leader != leader.cid || cid == leader.cid || !team.members.Contains(cid))
+                return ERR_REFUSED;
+            if (kick)
+                LeaveTeam(RoleOf(cid));
+            else
+                team.leader = cid;
+            return OK;
+        }
+
+        /// <summary>
         /// The teams listed (those going for the copy ltpid; 0: all), oldest first.
         /// </summary>
         public IEnumerable<Team> Teams(uint ltpid)

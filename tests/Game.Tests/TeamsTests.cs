@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using NetSocket;
 using NetSocket.Request;
 using System.Threading.Tasks;
 using ServerStandIn;
@@ -124,5 +125,53 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         {
             PlayerManager.characterInfo.cid = self;
         }
+    }
+}
+
+/// <summary>
+/// The server stand-in's rules for the leader's kick and hand-over, fed the cids as the game's requests carry them.
+/// </summary>
+public class TeamLeaderRulesTests
+{
+    /// <summary>
+    /// A request as the server reads it (the package less its 2-byte header, the command byte first).
+    /// </summary>
+    static T Read<T>(T msg) where T : Protocol_base
+    {
+        byte[] data = msg.writebyte();
+        BitsArray bits = new BitsArray();
+        bits.set_byte_ary(data.Skip(3).ToArray());
+        return (T)MessageHandler.Handler(bits, data[2], message_define.C2S_RPC_BASE_ID);
+    }
+
+    /// <summary>
+    /// Only the leader kicks or promotes, and only a member of its team; the new leader leads in its place.
+    /// </summary>
+    [Fact]
+    public void OnlyTheLeaderKicksOrPromotesAMemberOfItsTeam()
+    {
+        string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
+        Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+        World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+        Role[] roles = new Role[3];
+        for (int i = 0; i < 3; i++)
+        {
+            world.Register("acct" + i, "secret1");
+            world.CreateRole(world.Login("acct" + i, "secret1"), 1, "Role" + i, 1, 0, 0, out roles[i]);
+        }
+        Role a = roles[0], b = roles[1], c = roles[2];
+        Team team = world.CreateTeam(a);
+        team.invited.AddRange(new[] { b.cid, c.cid });
+        world.JoinTeam(team, b);
+        world.JoinTeam(team, c);
+        Assert.Equal(World.ERR_REFUSED, world.KickOrPromote(b, Read(new c2s_kick_team_member { cid = c.cid }).cid, true));
+        Assert.Equal(World.ERR_REFUSED, world.KickOrPromote(a, Read(new c2s_kick_team_member { cid = 999 }).cid, true));
+        Assert.Equal(World.OK, world.KickOrPromote(a, Read(new c2s_change_team_leader { cid = b.cid }).cid, false));
+        Assert.Equal(b.cid, team.leader);
+        Assert.Equal(World.ERR_REFUSED, world.KickOrPromote(a, c.cid, true));
+        Assert.Equal(World.OK, world.KickOrPromote(b, Read(new c2s_kick_team_member { cid = a.cid }).cid, true));
+        Assert.Null(world.TeamOf(a.cid));
+        Assert.Equal(new[] { b.cid, c.cid }, team.members);
+        Assert.Equal(World.ERR_REFUSED, world.KickOrPromote(b, a.cid, false));
     }
 }

@@ -602,6 +602,7 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
 			return this;
 		}
 	}
@@ -635,6 +636,7 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			cid = buff.read_uint(24);
 			return this;
 		}
 	}
