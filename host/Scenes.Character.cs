@@ -27,9 +27,7 @@ namespace Host
             Label(skills.unRepair.gameObject, "Label");
             skills.CloakBagItem = BagCell(skills.CloakBagItem);
             skills.Item = BagCell(skills.Item);
-            skills.leftLabel = new UILabel[8];
-            for (int i = 0; i < skills.leftLabel.Length; i++)
-                skills.leftLabel[i] = Label(skills.LeftToggles.gameObject, "leftLabel_" + i);
+            skills.leftLabel = Labels(skills.LeftToggles.gameObject, "leftLabel", 8);
             Wire(skills.tips).guiBagItem = BagCell(skills.tips.guiBagItem);
             foreach (PlayerSkillsIntro intro in new[] { skills.ShowATTTipPanel, skills.ShowASSTipPanel })
                 Wire(intro).SkillItem = BagCell(intro.SkillItem);

@@ -19,17 +19,6 @@ namespace Host
         }
 
         /// <summary>
-        /// n labels named NAME_0.. of the parent.
-        /// </summary>
-        static UILabel[] Labels(GameObject parent, string name, int n)
-        {
-            UILabel[] labels = new UILabel[n];
-            for (int i = 0; i < n; i++)
-                labels[i] = Label(parent, name + "_" + i);
-            return labels;
-        }
-
-        /// <summary>
         /// A page of goods: a grid in a scroll view of three to a row.
         /// </summary>
         static void GoodsPage(GameObject page)

@@ -183,6 +183,17 @@ namespace Host
         }
 
         /// <summary>
+        /// n labels named NAME_0.. of the parent.
+        /// </summary>
+        static UILabel[] Labels(GameObject parent, string name, int n)
+        {
+            UILabel[] labels = new UILabel[n];
+            for (int i = 0; i < n; i++)
+                labels[i] = Label(parent, name + "_" + i);
+            return labels;
+        }
+
+        /// <summary>
         /// Buttons named NAME_0.., each with its caption on a label (none when empty).
         /// </summary>
         static GameObject[] Objects(GameObject parent, string name, params string[] captions)
