@@ -3,7 +3,7 @@ using ServerStandIn;
 using Xunit;
 
 /// <summary>
-/// The forge's enchant (host/examples/Equipment.txt part 12) and the main screen's red-point check, which runs on each
+/// The forge's enchant (host/examples/Equipment.txt part 7) and the main screen's red-point check, which runs on each
 /// bag change and screen close of that script, through to its end.
 /// </summary>
 [Collection("Engine")]
@@ -19,7 +19,7 @@ public class FixesTests : IClassFixture<EquipmentTests.Run>
     [Fact]
     public void TheForgeEnchantsTheWornPieceAndTakesTheEnchantOff()
     {
-        run.Passed(12);
+        run.Passed(7);
     }
 
     [Fact]
