@@ -10,6 +10,7 @@ namespace Host
         {
             EngineHost.RegisterPrefab("Pad_Team", TeamScreen);
             EngineHost.RegisterPrefab("Pad_Trade", TradeScreen);
+            EngineHost.RegisterPrefab("Pad_TeamConfirm", TeamConfirmScreen);
         }
 
         /// <summary>
@@ -74,11 +75,39 @@ namespace Host
                 foreach (Component part in new Component[] { slot.name, slot.lvl, slot.carr, slot.state, slot.powerValue, slot.captain.transform })
                     part.transform.parent = slot.msgGo.transform;
                 Label(slot.addBtnGo, "Label").text = "Invite";
+                Label(slot.captain, "Label").text = "Leader";
                 team._teamMemberArr[i] = slot;
             }
+            team.targetSwitch.onChange.Add(new EventDelegate(team.OnSwitchTarget));
+            Label(team.targetSwitch.gameObject, "Label");
+            team.limitLabels = Labels(prefab, "limitLabels", 4);
+            Label(team.enterCopyBtn, "Label").text = "Enter";
+            team.enterCopyBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(team.OnClickEnterLevel));
             team.teamTeamLis.gameObject.AddComponent<UIGrid>();
             Label(Wire(team.teamTeamItem.AddComponent<teamTeamItem>()).addBtn, "Label");
             team.teamTeamItem.SetActive(false);
+        }
+
+        /// <summary>
+        /// The ready check before a team dungeon: its caption, five member slots (each a member's name and head, shown
+        /// with it; the leader's mark; its waiting or ready label), the member's yes and the leader's no.
+        /// </summary>
+        static void TeamConfirmScreen(GameObject prefab)
+        {
+            Pad_TeamConfirm confirm = prefab.GetComponent<Pad_TeamConfirm>();
+            confirm.alllabs = Labels(prefab, "alllabs", 1);
+            confirm.playerItems = new playerItem[5];
+            for (int i = 0; i < confirm.playerItems.Length; i++)
+            {
+                playerItem slot = Wire(Child(prefab, "player_" + i).AddComponent<playerItem>());
+                foreach (GameObject part in new[] { slot.PlayerName.gameObject, slot.headSpriteName.gameObject, slot.Leader, slot.wait, slot.ready })
+                    part.transform.parent = slot.ShowMsg.transform;
+                slot.wait.AddComponent<UILabel>();
+                slot.ready.AddComponent<UILabel>();
+                confirm.playerItems[i] = slot;
+            }
+            confirm.YesBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(confirm._yes));
+            confirm.NoBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(confirm._no));
         }
 
         /// <summary>

@@ -402,7 +402,10 @@ using UnityEngine;
 				if (msg.memb_inv != null)
 					GameDataManager.teamData.memb_inv = msg.memb_inv._bool;
 				if (msg.ltpid != null)
+				{
 					GameDataManager.teamData.team_ltpid = msg.ltpid._int;
+					GUIManager.Teampanel.SetNowServCopyltpid(msg.ltpid._int);
+				}
 				GameDataManager.teamData.SetTeamTeamData();
 				GUIManager.Teampanel.setTitleMsg();
 			}

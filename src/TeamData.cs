@@ -225,12 +225,12 @@ public class TeamData
     }
 
     /// <summary>
-    /// Asks the members to go into the copy together (tp 4).
+    /// Asks the members to go into the copy together (tp 5, the copy's fields on the wire).
     /// </summary>
     public void AskEnterCondition(uint ltpid, uint cost_tp, uint ldiff)
     {
         c2s_create_team msg = new c2s_create_team();
-        msg.tp = 4;
+        msg.tp = 5;
         msg.ltpid = ltpid;
         msg.cost_tp = cost_tp;
         msg.ldiff = ldiff;
@@ -238,12 +238,12 @@ public class TeamData
     }
 
     /// <summary>
-    /// The member's answer to going into the copy (tp 5): yes with who asked, or no.
+    /// The answer to going into the copy (tp 4, back and cid on the wire): yes with who is ready, or no.
     /// </summary>
     public void AskTeamBack(bool yes, uint cid)
     {
         c2s_create_team msg = new c2s_create_team();
-        msg.tp = 5;
+        msg.tp = 4;
         msg.back = yes;
         msg.cid = cid;
         NetworkManager.ClientHandle.Send(msg);

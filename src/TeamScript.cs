@@ -522,6 +522,7 @@ public class TeamScript : PadBase
 	{
         ShowPad(false);
         UIToolTipManager.Instance.ToolTeamPanelTip.Show(false);
+        GUIManager.TeamConfirm.Set_Team_Confirm(GameDataManager.teamData.teamdata);
         GUIManager.TeamConfirm.ShowPad(true);
 
         Variant LevelCnt = GameDataManager.playerEnterData.GetLevelCntInfo((uint)NowServCopyTpid,1);

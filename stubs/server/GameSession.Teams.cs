@@ -16,6 +16,17 @@ namespace ServerStandIn
                 case c2s_create_team m when m.tp == 1:
                     OnCreateTeam();
                     break;
+                case c2s_create_team m when m.tp == 3 || m.tp == 5:
+                    OnAskTeamEntry(m.ltpid, m.tp == 5);
+                    break;
+                case c2s_create_team m when m.tp == 4:
+                    OnTeamEntryAnswer(m.back);
+                    break;
+                case c2s_create_lvl m when m.ltpid != 0 && _world.TeamOf(_role.cid)?.leader == _role.cid && _world.TeamOf(_role.cid).entering == m.ltpid:
+                    _world.TeamOf(_role.cid).entering = 0;
+                    foreach (uint cid in _world.TeamOf(_role.cid).members)
+                        _server.Online(cid)?.OnCreateLevel(m);
+                    break;
                 case c2s_team_setting m:
                     OnTeamSetting(m);
                     break;
@@ -250,6 +261,56 @@ namespace ServerStandIn
             team.ltpid = m.pub > 0 ? m.ltpid : 0;
             team.ldiff = m.ldiff;
             Send(new s2c_publish_team_res());
+            ToTeam(team, new s2c_team_setting { ltpid = (int)team.ltpid });
+        }
+
+        /// <summary>
+        /// The leader asks whether its team may go into its copy (tp 3: the answer, tp 3) or asks the members to go in
+        /// (tp 5: each gets the ready check, tp 6); a member whose level the copy does not take is named
+        /// (s2c_lvl_err_msg with its cid), any other refusal is an error.
+        /// </summary>
+        void OnAskTeamEntry(uint ltpid, bool ask)
+        {
+            uint who;
+            int res = _world.CheckTeamEntry(_role, ltpid, cid => _server.Online(cid) != null, out who);
+            if (res == World.ERR_TEAM_LEVEL)
+                Send(new s2c_lvl_err_msg { res = res, cid = (int)who });
+            else if (res != World.OK)
+                Error(res);
+            else if (!ask)
+                Send(new s2c_create_team_res { tp = 3, res = true });
+            else
+            {
+                Team team = _world.TeamOf(_role.cid);
+                team.ready = new List<uint> { _role.cid };
+                ToTeam(team, new s2c_create_team_res { tp = 6, res = true, cid = _role.cid });
+            }
+        }
+
+        /// <summary>
+        /// An answer to the ready check (the leader's yes only echoes a member's): a member's yes goes to the team (tp 5),
+        /// and once all are ready the check ends for all (tp 8) and the leader makes the copy (tp 4, yes); a no ends it
+        /// for the others (tp 7) and the leader (tp 4, no).
+        /// </summary>
+        void OnTeamEntryAnswer(bool yes)
+        {
+            Team team = _world.TeamOf(_role.cid);
+            bool all;
+            if (yes && team?.leader == _role.cid)
+                return;
+            if (_world.AnswerTeamEntry(_role, yes, out all) != World.OK)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            if (yes)
+                ToTeam(team, new s2c_create_team_res { tp = 5, res = true, cid = _role.cid });
+            else
+                ToTeam(team, new s2c_create_team_res { tp = 7 }, team.leader);
+            if (all)
+                ToTeam(team, new s2c_create_team_res { tp = 8, res = true });
+            if (all || !yes)
+                _server.Online(team.leader)?.Post(new s2c_create_team_res { tp = 4, res = yes });
         }
 
         /// <summary>

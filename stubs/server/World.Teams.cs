@@ -1,8 +1,10 @@
 // Stands in for the game's server: what teams and trades keep in the world (GameSession.Teams.cs): each team, its
 // leader, members and the roles it invited; each trade between two roles, what each side put in, whether it locked
 // and confirmed.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 
 namespace ServerStandIn
 {
@@ -22,6 +24,10 @@ namespace ServerStandIn
         public bool membInv;
         public uint ltpid;
         public uint ldiff;
+        /// <summary>The leader's ask to go into its copy while the members answer: the members ready (the leader first).</summary>
+        public List<uint> ready;
+        /// <summary>The copy that all said yes to going into, until the leader makes it.</summary>
+        public uint entering;
     }
 
     /// <summary>
@@ -125,6 +131,60 @@ namespace ServerStandIn
                 LeaveTeam(RoleOf(cid));
             else
                 team.leader = cid;
+            return OK;
+        }
+
+        /// <summary>A member whose level the team's copy does not take (its level check; the client names it).</summary>
+        public const int ERR_TEAM_LEVEL = -2572;
+
+        /// <summary>
+        /// Whether the leader's team may go into the copy ltpid (its published copy): refused for a role that does not
+        /// lead, another copy, fewer members than the copy's minply or one offline; ERR_TEAM_LEVEL with the member (who)
+        /// whose level is outside the copy's level check.
+        /// </summary>
+        public int CheckTeamEntry(Role leader, uint ltpid, Func<uint, bool> online, out uint who)
+        {
+            who = 0;
+            Team team = TeamOf(leader.cid);
+            if (team == null || team.leader != leader.cid || ltpid == 0 || team.ltpid != ltpid || !team.members.All(online))
+                return ERR_REFUSED;
+            using (JsonDocument doc = ReadTable("level"))
+            {
+                JsonElement row, diff;
+                if (!doc.RootElement.GetProperty("lvl").TryGetProperty(ltpid.ToString(), out row) || team.members.Count < Number(row, "minply", 1)
+                    || !row.TryGetProperty("diff_lvl", out diff))
+                    return ERR_REFUSED;
+                foreach (JsonElement check in diff.EnumerateObject().First().Value.GetProperty("attchk").EnumerateArray().Where(c => c.GetProperty("name").GetString() == "level"))
+                {
+                    who = team.members.FirstOrDefault(cid => RoleOf(cid).level < Number(check, "min", 0) || RoleOf(cid).level > Number(check, "max", uint.MaxValue));
+                    if (who != 0)
+                        return ERR_TEAM_LEVEL;
+                }
+            }
+            return OK;
+        }
+
+        /// <summary>
+        /// A member's answer to the leader's ask (the leader's own yes changes nothing): a yes makes it ready, and once
+        /// all are the team is entering the copy (all true); a no calls the ask off. Refused for a role whose team asks
+        /// nothing.
+        /// </summary>
+        public int AnswerTeamEntry(Role role, bool yes, out bool all)
+        {
+            all = false;
+            Team team = TeamOf(role.cid);
+            if (team == null || team.ready == null)
+                return ERR_REFUSED;
+            if (!yes)
+                team.ready = null;
+            else if (!team.ready.Contains(role.cid))
+                team.ready.Add(role.cid);
+            if (yes && team.members.All(team.ready.Contains))
+            {
+                team.entering = team.ltpid;
+                team.ready = null;
+                all = true;
+            }
             return OK;
         }
 

@@ -90,9 +90,23 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     [Fact]
-    public void APlayerGoingOfflineLeavesItsTeam()
+    public void TheLeadersNoCallsTheReadyCheckOffAndOnTheOthersYesTheTeamGoesIntoTheDungeon()
     {
         run.a.Passed(4);
+        run.b.Passed(4);
+    }
+
+    [Fact]
+    public void TheLeaderPutsAMemberOutAndMakesAnotherTheLeaderFromTheTeamScreen()
+    {
+        run.a.Passed(5);
+        run.b.Passed(5);
+    }
+
+    [Fact]
+    public void APlayerGoingOfflineLeavesItsTeam()
+    {
+        run.a.Passed(6);
     }
 
     /// <summary>
@@ -145,25 +159,38 @@ public class TeamLeaderRulesTests
     }
 
     /// <summary>
-    /// Only the leader kicks or promotes, and only a member of its team; the new leader leads in its place.
+    /// A world with three roles, the first leading a team that the other two joined.
     /// </summary>
-    [Fact]
-    public void OnlyTheLeaderKicksOrPromotesAMemberOfItsTeam()
+    static Team TeamOfThree(out World world, out Role a, out Role b, out Role c)
     {
         string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
         Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
-        World world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+        world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
         Role[] roles = new Role[3];
         for (int i = 0; i < 3; i++)
         {
             world.Register("acct" + i, "secret1");
             world.CreateRole(world.Login("acct" + i, "secret1"), 1, "Role" + i, 1, 0, 0, out roles[i]);
         }
-        Role a = roles[0], b = roles[1], c = roles[2];
+        a = roles[0];
+        b = roles[1];
+        c = roles[2];
         Team team = world.CreateTeam(a);
         team.invited.AddRange(new[] { b.cid, c.cid });
         world.JoinTeam(team, b);
         world.JoinTeam(team, c);
+        return team;
+    }
+
+    /// <summary>
+    /// Only the leader kicks or promotes, and only a member of its team; the new leader leads in its place.
+    /// </summary>
+    [Fact]
+    public void OnlyTheLeaderKicksOrPromotesAMemberOfItsTeam()
+    {
+        World world;
+        Role a, b, c;
+        Team team = TeamOfThree(out world, out a, out b, out c);
         Assert.Equal(World.ERR_REFUSED, world.KickOrPromote(b, Read(new c2s_kick_team_member { cid = c.cid }).cid, true));
         Assert.Equal(World.ERR_REFUSED, world.KickOrPromote(a, Read(new c2s_kick_team_member { cid = 999 }).cid, true));
         Assert.Equal(World.OK, world.KickOrPromote(a, Read(new c2s_change_team_leader { cid = b.cid }).cid, false));
@@ -173,5 +200,44 @@ public class TeamLeaderRulesTests
         Assert.Null(world.TeamOf(a.cid));
         Assert.Equal(new[] { b.cid, c.cid }, team.members);
         Assert.Equal(World.ERR_REFUSED, world.KickOrPromote(b, a.cid, false));
+    }
+
+    /// <summary>
+    /// The ready check's rules, fed the copy and the answers as the game's requests carry them: only the leader asks,
+    /// for its team's copy, with all its members online, at least the copy's minply of them and each of its levels
+    /// (the one outside named); a yes of all sends the team in, a no calls the check off.
+    /// </summary>
+    [Fact]
+    public void OnlyTheLeaderOfATeamOfTheCopysSizeAndLevelsAsksAndAllYesesOrOneNoEndTheCheck()
+    {
+        World world;
+        Role a, b, c;
+        Team team = TeamOfThree(out world, out a, out b, out c);
+        a.level = b.level = 51;
+        uint ltpid = Read(new c2s_create_team { tp = 5, ltpid = 102, ldiff = 1, cost_tp = 1 }).ltpid;
+        uint who;
+        Assert.Equal(World.ERR_REFUSED, world.CheckTeamEntry(a, ltpid, cid => true, out who));
+        team.ltpid = ltpid;
+        Assert.Equal(World.ERR_REFUSED, world.CheckTeamEntry(b, ltpid, cid => true, out who));
+        Assert.Equal(World.ERR_REFUSED, world.CheckTeamEntry(a, ltpid, cid => cid != b.cid, out who));
+        Assert.Equal(World.ERR_TEAM_LEVEL, world.CheckTeamEntry(a, ltpid, cid => true, out who));
+        Assert.Equal(c.cid, who);
+        world.LeaveTeam(c);
+        Assert.Equal(World.OK, world.CheckTeamEntry(a, ltpid, cid => true, out who));
+        world.LeaveTeam(b);
+        Assert.Equal(World.ERR_REFUSED, world.CheckTeamEntry(a, ltpid, cid => true, out who));
+        team.invited.Add(b.cid);
+        world.JoinTeam(team, b);
+        bool all;
+        Assert.Equal(World.ERR_REFUSED, world.AnswerTeamEntry(b, true, out all));
+        team.ready = new List<uint> { a.cid };
+        c2s_create_team yes = Read(new c2s_create_team { tp = 4, back = true, cid = b.cid });
+        Assert.Equal(World.OK, world.AnswerTeamEntry(world.RoleOf(yes.cid), yes.back, out all));
+        Assert.True(all);
+        Assert.Equal(ltpid, team.entering);
+        team.ready = new List<uint> { a.cid };
+        Assert.Equal(World.OK, world.AnswerTeamEntry(a, Read(new c2s_create_team { tp = 4 }).back, out all));
+        Assert.False(all);
+        Assert.Null(team.ready);
     }
 }

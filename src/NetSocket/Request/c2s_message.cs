@@ -203,12 +203,21 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-			// A tp 1 (a new team) is read whole; the server reads no other tp's fields.
-			if ((tp = buff.read_uint(4)) == 1)
+			// A tp 1 (a new team), 3 and 5 (a team copy) and 4 (an answer) are read whole; the server reads no other
+			// tp's fields.
+			tp = buff.read_uint(4);
+			if (tp == 4)
+			{
+				back = buff.read_bool();
+				if (buff.read_bool())
+					cid = buff.read_uint(24);
+			}
+			else if (tp == 1 || tp == 3 || tp == 5)
 			{
 				ltpid = buff.read_uint(12);
 				ldiff = buff.read_uint(8);
-				teaminfo = buff.read_str();
+				if (tp == 1)
+					teaminfo = buff.read_str();
 				if (buff.read_bool())
 					cost_tp = buff.read_uint(3);
 				if (buff.read_bool())
