@@ -102,11 +102,11 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The team as a member that joins it gets it: its id, leader, settings and members.
+        /// The team as a member that joins it gets it: its id, leader, settings, copy and members.
         /// </summary>
         s2c_join_team_res TeamInfo(Team team)
         {
-            return new s2c_join_team_res { tid = team.id, leader_cid = team.leader, dir_join = team.dirJoin, memb_inv = team.membInv, plys = team.members.ConvertAll(cid => Teammate(_world.RoleOf(cid))), join_reqs = new List<team_teammate>() };
+            return new s2c_join_team_res { tid = team.id, leader_cid = team.leader, dir_join = team.dirJoin, memb_inv = team.membInv, ltpid = team.ltpid, plys = team.members.ConvertAll(cid => Teammate(_world.RoleOf(cid))), join_reqs = new List<team_teammate>() };
         }
 
         /// <summary>
