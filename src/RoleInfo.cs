@@ -399,9 +399,10 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
             int i = rmistar.FindIndex(t => t.mistarid == msg.rmis_tar.mistarid);
             if (i >= 0) rmistar[i] = msg.rmis_tar; else rmistar.Add(msg.rmis_tar);
         }
+        // The name line shows the class tier and the camp that this message may change, as a level-up's refresh does.
         if (GUIManager.MainGUIPanel != null)
         {
-            GUIManager.MainGUIPanel.UpdateRoleValue();
+            GUIManager.MainGUIPanel.SetCharacterInfo();
         }
     }
 
