@@ -32,7 +32,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     /// <summary>
     /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
     /// account vera, its roles Wolf, Vera (level 2, no camp, a VIP by the test's own call, as no payment is made
-    /// here, with a Rename Card) and Tess (level 50, camp 1, with 6 Manual Fragments); the account bert, its role Bert of level 5.
+    /// here, with two Rename Cards) and Tess (level 50, camp 1, with 6 Manual Fragments); the account bert, its role Bert of level 5.
     /// </summary>
     public class SetUpRun : System.IDisposable
     {
@@ -53,7 +53,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
                 vera.level = 2;
                 world.SetVip(vera, 1);
-                world.AddItem(vera, 868, 1);
+                world.AddItem(vera, 868, 2);
                 world.CreateRole(account, 1, "Tess", 1, 0, 1, out tess);
                 tess.level = 50;
                 world.AddItem(tess, 900, 6);
@@ -148,7 +148,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         setUp.script.Passed(5);
         lock (setUp.server.world)
         {
-            Assert.Equal("Gamma", setUp.vera.name);
+            Assert.Equal("Delta", setUp.vera.name);
             Assert.DoesNotContain(setUp.vera.bag, b => b.tpid == 868);
         }
     }
