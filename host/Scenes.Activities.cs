@@ -46,6 +46,9 @@ namespace Host
             }
             hall.AllToggle[0].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.ChangeToOnline));
             hall.AllToggle[1].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.ChangeToPVP));
+            hall.AllToggle[2].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.ChangeToSchool));
+            // The city-war tab's rank rows: the plate under a row's background (the first two ranks').
+            Child(hall.template_rank.bg.gameObject, "plate").AddComponent<UISprite>();
             Arrays(hall, 2, "pvpWward");
             hall.rewardButton.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetDailyAwards));
         }

@@ -1820,13 +1820,13 @@ public class ActivityHall : PadBase
             ter_t = 4;
         }
         _tercon = CfgDatabase.svrLevelConfig.get_clan_territory((uint)ter_t);
-        NetSocket.Request.c2s_clanter territory_data = new NetSocket.Request.c2s_clanter();
-        territory_data.tp = (uint)TERR_GET.CLANTER_GET_L1;
-        territory_data.clteid = (uint)_tercon.id;
-        NetworkManager.ClientHandle.Send(territory_data);
-
         if (_tercon != null)
         {
+            NetSocket.Request.c2s_clanter territory_data = new NetSocket.Request.c2s_clanter();
+            territory_data.tp = (uint)TERR_GET.CLANTER_GET_L1;
+            territory_data.clteid = (uint)_tercon.id;
+            NetworkManager.ClientHandle.Send(territory_data);
+
             NetSocket.Request.s2c_clanter_res data = GameDataManager.levelData.GetClanTerrInfo((uint)_tercon.id);
             if (data != null)
             {

@@ -226,6 +226,11 @@ public class LGUINewKfActivityData
             List<int> states = Act.GetContinueLoginData(id);
             if (fes != null && states != null)
             {
+                // The tab's countdown (RunningPerSecond): the seconds left of the activity's time, as PlayerFunData
+                // gives the shop's and the login gifts'.
+                cfg_general_awdact conf;
+                if (CfgDatabase.svrGeneralConfig.awdact.TryGetValue(id, out conf))
+                    fes.SetFestivalOverTime(index + 1, (int)(GameDataManager.activityData.set_time_str(conf.tmchk).act_endtm / 1000 - getServerTime()));
                 fes.InitFestivalContent(states, null, null, index);
             }
             return;

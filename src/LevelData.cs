@@ -463,9 +463,15 @@ public class LevelData
         return self != null ? (int)self.pt : 0;
     }
 
+    /// <summary>
+    /// The reply names no territory: in a city war's copy it is of its level, outside it of the territory that the
+    /// activity hall's city-war tab asks (camp 2 holds 4, the other camps 2), which it then shows.
+    /// </summary>
     public void on_clanter_res(s2c_clanter_res msg)
     {
-        _clanter[Curltpid] = msg;
+        _clanter[in_level ? Curltpid : (PlayerManager.characterInfo.camp == 2 ? 4u : 2u)] = msg;
+        if (!in_level && GUIManager.ActivityHallPanel != null)
+            GUIManager.ActivityHallPanel.UpdateCltWarInfo(msg);
     }
 
     public s2c_clanter_res GetClanTerrInfo(uint id)

@@ -1,4 +1,5 @@
-// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the PvP ladder,
+// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the city-war tab's
+// clan territory, c2s_clanter tp 1; the PvP ladder,
 // c2s_olarena_ladder tp 4 and 6; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7), answered from the role's state and
 // the shipped tables.
@@ -19,6 +20,13 @@ namespace ServerStandIn
             {
                 handled = true;
                 OnTargetActs(ract);
+                return;
+            }
+            c2s_clanter clanter = req as c2s_clanter;
+            if (clanter != null && clanter.tp == 1)
+            {
+                handled = true;
+                OnTerritory(clanter.clteid);
                 return;
             }
             c2s_olarena_ladder ladder = req as c2s_olarena_ladder;
@@ -199,6 +207,30 @@ namespace ServerStandIn
             s2c_item_change change = new s2c_item_change();
             change.add = awards.ConvertAll(a => (EquipInfo)Info(a, new EquipInfo()));
             Send(change);
+        }
+
+        /// <summary>
+        /// A clan territory of level.cxml (s2c_clanter_res, c2s_clanter tp 1): its holder's wars won in a row, the camp
+        /// that defends it (the holder's) and the holder's leader, then its members (their rank, clan and name); none
+        /// while it is vacant.
+        /// </summary>
+        void OnTerritory(uint clteid)
+        {
+            if (!_world.IsTerritory(clteid))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            s2c_clanter_res res = new s2c_clanter_res { show_ply_list = new List<msg_clanter_show_ply>() };
+            Clan clan = _world.territories.TryGetValue(clteid, out var holder) ? _world.ClanOf(_role, holder.clan) : null;
+            if (clan != null)
+            {
+                res.cltwar_wincnt = holder.wins;
+                res.defside = clan.camp;
+                foreach (uint cid in clan.members.OrderBy(cid => cid != clan.leader).Take(6))
+                    res.show_ply_list.Add(new msg_clanter_show_ply { cid = cid, clanc = cid == clan.leader ? CLAN_LEADER : CLAN_MEMBER, clanid = clan.id, name = _world.RoleOf(cid).name });
+            }
+            Send(res);
         }
 
         /// <summary>

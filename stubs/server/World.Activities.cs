@@ -236,6 +236,19 @@ namespace ServerStandIn
         }
     
 
+        /// <summary>
+        /// The holders of the clan territories (level.cxml clan_territory, by id): the clan that won the territory's city
+        /// war and its wars won in a row; a territory no clan won is vacant.
+        /// </summary>
+        public readonly Dictionary<uint, (uint clan, uint wins)> territories = new Dictionary<uint, (uint, uint)>();
+
+        /// <summary>Whether level.cxml has a clan territory of that id.</summary>
+        public bool IsTerritory(uint id)
+        {
+            using (JsonDocument doc = ReadTable("level"))
+                return doc.RootElement.TryGetProperty("clan_territory", out JsonElement rows) && rows.TryGetProperty(id.ToString(), out _);
+        }
+
         readonly HashSet<uint> _ladderAwarded = new HashSet<uint>();
 
         /// <summary>The role's place on its server's PvP ladder (0 the first): its roles by level, the older first.</summary>

@@ -43,6 +43,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     }
 
     [Fact]
+    public void AHallCardsJoinEntersTheCopyOfItsActivity()
+    {
+        run.Passed(11);
+    }
+
+    [Fact]
     public void TheSevenDayGoalsShowTheRolesProgressAndAReachedGoalsAwardGoesIntoTheBag()
     {
         run.Passed(2);
@@ -64,6 +70,19 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
     public void TheHallsPvpTabShowsTheRolesLadderRankAndItsAwardGoesIntoTheBag()
     {
         run.Passed(8);
+    }
+
+    [Fact]
+    public void TheHallsCityWarTabShowsTheVacantTerritoryOfTheRolesCampAndItsNextWar()
+    {
+        // Part 9 waits for the next war's time, which the tab shows once the stand-in's answer arrives.
+        run.Passed(9);
+    }
+
+    [Fact]
+    public void TheFestivalsGrowthGoalsCountDownTheTimeLeftOfTheirWeek()
+    {
+        run.Passed(10);
     }
 
     [Fact]

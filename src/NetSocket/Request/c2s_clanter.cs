@@ -85,6 +85,14 @@ namespace NetSocket.Request
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            tp = buff.read_uint(4);
+            if (tp >= 1u && tp <= 10u)
+                clteid = buff.read_uint(12);
+            if (tp == 6u)
+            {
+                mapid = buff.read_uint(12);
+                mid = buff.read_uint(16);
+            }
             return this;
         }
     }
