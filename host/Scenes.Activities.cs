@@ -51,6 +51,13 @@ namespace Host
             Child(hall.template_rank.bg.gameObject, "plate").AddComponent<UISprite>();
             Arrays(hall, 2, "pvpWward");
             hall.rewardButton.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetDailyAwards));
+            // The PvP page's challenger (one: the nearest; its model, name, rank, attack button and its caption), the
+            // fights' log button and the log's row (win and lose marks, text, time).
+            ModePanel model = Wire(Child(prefab, "modelPvp_0").AddComponent<ModePanel>());
+            Label(model.btnAtk.gameObject, "Label");
+            hall.modelPvp = new[] { model };
+            Button(prefab, "logButton", hall.OnClickOpenLog);
+            Wire(hall.logPvp.AddComponent<LogTemplate>());
         }
 
         /// <summary>

@@ -125,6 +125,11 @@ public class LevelData
         {
             req.cost_tp = cost_tp;
         }
+        // A ladder challenge names the rank of the role challenged.
+        if (rank >= 0)
+        {
+            req.rank = rank;
+        }
         NetworkManager.ClientHandle.Send(req);
     }
 

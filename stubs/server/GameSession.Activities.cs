@@ -1,6 +1,6 @@
 // Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the city-war tab's
 // clan territory, c2s_clanter tp 1; the PvP ladder,
-// c2s_olarena_ladder tp 4 and 6; the seven-day goals,
+// c2s_olarena_ladder tp 3, 4, 6 and 7, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7), answered from the role's state and
 // the shipped tables.
 using System.Collections.Generic;
@@ -30,10 +30,17 @@ namespace ServerStandIn
                 return;
             }
             c2s_olarena_ladder ladder = req as c2s_olarena_ladder;
-            if (ladder != null && (ladder.tp == 4 || ladder.tp == 6))
+            if (ladder != null && (ladder.tp == 3 || ladder.tp == 4 || ladder.tp == 6 || ladder.tp == 7))
             {
                 handled = true;
                 OnLadder((uint)ladder.tp);
+                return;
+            }
+            c2s_create_lvl challenge = req as c2s_create_lvl;
+            if (challenge != null && challenge.rank >= 0)
+            {
+                handled = true;
+                OnChallenge((uint)challenge.rank);
                 return;
             }
             c2s_ply_msg m = req as c2s_ply_msg;
@@ -234,8 +241,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The PvP ladder (s2c_olarena_ladder): tp 4 the role's rank among its server's roles and whether the rank's
-        /// award is taken; tp 6 that award into the bag, once.
+        /// The PvP ladder (s2c_olarena_ladder): tp 4 the role's rank on its server's ladder and whether the rank's award
+        /// is taken; tp 6 that award into the bag, once; tp 7 its challengers (their rank and cid); tp 3 its fights.
         /// </summary>
         void OnLadder(uint tp)
         {
@@ -247,7 +254,27 @@ namespace ServerStandIn
             }
             if (awards.Count > 0)
                 SendAwards(awards);
-            Send(new s2c_olarena_ladder { tp = tp, self = new msg_olarena_rank { rank = _world.LadderRank(_role) }, awdfetched = new Variant(_world.LadderAwardTaken(_role)) });
+            s2c_olarena_ladder res = new s2c_olarena_ladder { tp = tp, self = new msg_olarena_rank { rank = _world.LadderRank(_role) }, awdfetched = new Variant(_world.LadderAwardTaken(_role)) };
+            if (tp == 7)
+                res.challenge = _world.Challengers(_role).ConvertAll(r => new msg_olarena_challenge { rank = _world.LadderRank(r), id = r.cid, ismon = new Variant(false) });
+            if (tp == 3)
+                res.logs = _world.LadderFights(_role).ConvertAll(f => new msg_olarena_logs { rank_old = (int)f.rankOld, rank_new = (int)f.rankNew, is_win = f.win, enemy = f.enemy, tm = f.tm, is_attack = f.attack, enemy_ismon = new Variant(false), enemy_name = _world.RoleOf(f.enemy).name });
+            Send(res);
+        }
+
+        /// <summary>
+        /// A challenge on the ladder (the ladder's copy asked with the rank of the role challenged, c2s_create_lvl): the
+        /// fight is fought out here at once (World.Challenge), and the role's rank and fights go out (tp 4 and 3).
+        /// </summary>
+        void OnChallenge(uint rank)
+        {
+            if (_world.Challenge(_role, rank, out bool win) == null)
+            {
+                Send(new s2c_lvl_err_msg { res = World.ERR_REFUSED });
+                return;
+            }
+            OnLadder(4);
+            OnLadder(3);
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace ServerStandIn
                 case c2s_comit_mis m:
                     OnCommitMission(m);
                     break;
-                case c2s_create_lvl m:
+                case c2s_create_lvl m when m.rank < 0:
                     OnCreateLevel(m);
                     break;
                 case c2s_enter_lvl m when m.tp == 1:

@@ -250,11 +250,74 @@ namespace ServerStandIn
         }
 
         readonly HashSet<uint> _ladderAwarded = new HashSet<uint>();
+        // Each server's PvP ladder (the cids, the first first) and each role's fights on it (the last last).
+        readonly Dictionary<int, List<uint>> _ladders = new Dictionary<int, List<uint>>();
+        readonly Dictionary<uint, List<LadderFight>> _ladderFights = new Dictionary<uint, List<LadderFight>>();
 
-        /// <summary>The role's place on its server's PvP ladder (0 the first): its roles by level, the older first.</summary>
+        /// <summary>A fight on the ladder as one of its roles saw it: the other, who attacked, who won, its rank before and after.</summary>
+        public class LadderFight
+        {
+            public uint tm, enemy, rankOld, rankNew;
+            public bool attack, win;
+        }
+
+        /// <summary>
+        /// The server's ladder: the roles that are not on it yet join it at its end, by level, the older first.
+        /// </summary>
+        public List<uint> Ladder(int sid)
+        {
+            List<uint> ladder;
+            if (!_ladders.TryGetValue(sid, out ladder))
+                _ladders[sid] = ladder = new List<uint>();
+            ladder.AddRange(_roles.Where(r => r.sid == sid && !ladder.Contains(r.cid)).OrderByDescending(r => r.level).ThenBy(r => r.cid).Select(r => r.cid).ToList());
+            return ladder;
+        }
+
+        /// <summary>The role's place on its server's PvP ladder (0 the first).</summary>
         public uint LadderRank(Role role)
         {
-            return (uint)_roles.Count(r => r.sid == role.sid && (r.level > role.level || r.level == role.level && r.cid < role.cid));
+            return (uint)Ladder(role.sid).IndexOf(role.cid);
+        }
+
+        /// <summary>Whom the role may challenge: the (up to) three roles just above it on the ladder, the nearest first.</summary>
+        public List<Role> Challengers(Role role)
+        {
+            List<uint> ladder = Ladder(role.sid);
+            int rank = ladder.IndexOf(role.cid);
+            return ladder.Take(rank).Reverse().Take(3).Select(RoleOf).ToList();
+        }
+
+        public List<LadderFight> LadderFights(Role role)
+        {
+            return OfRole(_ladderFights, role);
+        }
+
+        /// <summary>
+        /// The role challenges the role at that rank (one of its challengers): they strike in turn, the challenger first,
+        /// each blow its attack less the other's defence, till one falls. The winner takes the higher of their places;
+        /// both keep the fight. The other, or null when no challenger stands at that rank.
+        /// </summary>
+        public Role Challenge(Role role, uint rank, out bool win)
+        {
+            List<uint> ladder = Ladder(role.sid);
+            Role enemy = Challengers(role).FirstOrDefault(r => ladder.IndexOf(r.cid) == rank);
+            win = false;
+            if (enemy == null)
+                return null;
+            long[] hp = { MaxHp(role), MaxHp(enemy) };
+            Role[] side = { role, enemy };
+            for (int turn = 0; hp[0] > 0 && hp[1] > 0; turn = 1 - turn)
+                hp[1 - turn] -= Damage(null, Attack(side[turn]), Defence(side[1 - turn]), null);
+            win = hp[1] <= 0;
+            uint own = LadderRank(role), now = Now();
+            if (win)
+            {
+                ladder[(int)rank] = role.cid;
+                ladder[(int)own] = enemy.cid;
+            }
+            LadderFights(role).Add(new LadderFight { tm = now, enemy = enemy.cid, attack = true, win = win, rankOld = own, rankNew = LadderRank(role) });
+            LadderFights(enemy).Add(new LadderFight { tm = now, enemy = role.cid, attack = false, win = !win, rankOld = rank, rankNew = LadderRank(enemy) });
+            return enemy;
         }
 
         public bool LadderAwardTaken(Role role)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 using Xunit;
 
@@ -11,7 +12,7 @@ using Xunit;
 /// what they say.
 /// </summary>
 [Collection("Engine")]
-public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
+public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture<ActivitiesTests.PvpRun>
 {
     public class Run : ExampleScript
     {
@@ -29,11 +30,46 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>
         }
     }
 
-    readonly Run run;
+    /// <summary>
+    /// One run of host/examples/ActivitiesPvp.txt against a server stand-in of the test's own, which holds the account
+    /// bert with its role Bert (a warrior of level 1, like the role that the script makes, and older).
+    /// </summary>
+    public class PvpRun : System.IDisposable
+    {
+        readonly ServerStandIn.GameServerStandIn server = ServerStandIn.GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
+        public readonly ExampleScript script;
 
-    public ActivitiesTests(Run run)
+        public PvpRun()
+        {
+            ServerStandIn.World world = server.world;
+            lock (world)
+            {
+                world.Register("bert", "secret1");
+                world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 1, 0, 0, out _);
+            }
+            script = new ExampleScript("ActivitiesPvp.txt", "--server", server.BaseUrl);
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+    }
+
+    readonly Run run;
+    readonly PvpRun pvp;
+
+    public ActivitiesTests(Run run, PvpRun pvp)
     {
         this.run = run;
+        this.pvp = pvp;
+    }
+
+    [Fact]
+    public void TheHallsPvpTabShowsTheRoleAboveAsChallengerAndAWonChallengeTakesItsPlace()
+    {
+        pvp.script.Passed(1);
+        pvp.script.Passed(2);
     }
 
     [Fact]
@@ -177,19 +213,29 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The PvP ladder: a role ranks below the roles of its server of a higher level (and the older ones of its level);
-        /// its rank's award (general.cxml olarena_rankawd, ranks 0..9) is taken once.
+        /// The PvP ladder: roles join it by level (the older first of a level); a challenge is only of the roles above,
+        /// and a win takes the other's place, a loss keeps both; its rank's award (general.cxml olarena_rankawd, ranks
+        /// 0..9) is taken once.
         /// </summary>
         [Fact]
-        public void TheLadderRanksTheServersRolesByLevelAndItsAwardIsTakenOnce()
+        public void TheLadderRanksByLevelAndByChallengesWonAndItsAwardIsTakenOnce()
         {
-            Role role, other;
+            Role role, other, strong;
             World world = NewWorld(out role);
             world.CreateRole(world.Login("alice", "secret1"), 1, "Beta", 1, 0, 0, out other);
-            Assert.Equal(0u, world.LadderRank(role));
-            Assert.Equal(1u, world.LadderRank(other));
-            other.level = 2;
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Gamma", 1, 0, 0, out strong);
+            strong.level = 9;
+            Assert.Equal(new uint[] { 1, 0, 2 }, new[] { role, strong, other }.Select(r => world.LadderRank(r)));
+            Assert.Equal(new[] { role, strong }, world.Challengers(other));
+            Assert.Null(world.Challenge(role, 2, out bool win));
+            Assert.Same(strong, world.Challenge(role, 0, out win));
+            Assert.False(win);
             Assert.Equal(1u, world.LadderRank(role));
+            Assert.Same(role, world.Challenge(other, 1, out win));
+            Assert.True(win);
+            Assert.Equal(new uint[] { 2, 1 }, new[] { role, other }.Select(r => world.LadderRank(r)));
+            World.LadderFight fight = world.LadderFights(role)[1];
+            Assert.True(!fight.attack && !fight.win && fight.rankOld == 1 && fight.rankNew == 2);
             List<BagItem> awards = new List<BagItem>();
             Assert.True(world.ClaimLadderAward(role, awards));
             Assert.True(world.LadderAwardTaken(role));
