@@ -241,8 +241,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The PvP ladder (s2c_olarena_ladder): tp 4 the role's rank on its server's ladder and whether the rank's award
-        /// is taken; tp 6 that award into the bag, once; tp 7 its challengers (their rank and cid); tp 3 its fights.
+        /// The PvP ladder (s2c_olarena_ladder): tp 4 the role's rank on its server's ladder, its challenges left today and
+        /// whether the rank's award is taken; tp 6 that award into the bag, once; tp 7 its challengers (their rank and cid); tp 3 its fights.
         /// </summary>
         void OnLadder(uint tp)
         {
@@ -254,7 +254,7 @@ namespace ServerStandIn
             }
             if (awards.Count > 0)
                 SendAwards(awards);
-            s2c_olarena_ladder res = new s2c_olarena_ladder { tp = tp, self = new msg_olarena_rank { rank = _world.LadderRank(_role) }, awdfetched = new Variant(_world.LadderAwardTaken(_role)) };
+            s2c_olarena_ladder res = new s2c_olarena_ladder { tp = tp, self = new msg_olarena_rank { rank = _world.LadderRank(_role) }, awdfetched = new Variant(_world.LadderAwardTaken(_role)), cawdcnt = (int)_world.ChallengesLeft(_role) };
             if (tp == 7)
                 res.challenge = _world.Challengers(_role).ConvertAll(r => new msg_olarena_challenge { rank = _world.LadderRank(r), id = r.cid, ismon = new Variant(false) });
             if (tp == 3)

@@ -292,17 +292,27 @@ namespace ServerStandIn
             return OfRole(_ladderFights, role);
         }
 
+        /// <summary>The challenges that the role has left today (UTC): general.cxml game olarena_day_plunder_cnt, less those made.</summary>
+        public uint ChallengesLeft(Role role)
+        {
+            uint limit;
+            using (JsonDocument doc = ReadTable("general"))
+                limit = uint.Parse(doc.RootElement.GetProperty("game").GetProperty("olarena_day_plunder_cnt").GetString());
+            int made = LadderFights(role).Count(f => f.attack && f.tm / 86400 == Now() / 86400);
+            return (uint)Math.Max(0, (int)limit - made);
+        }
+
         /// <summary>
-        /// The role challenges the role at that rank (one of its challengers): they strike in turn, the challenger first,
-        /// each blow its attack less the other's defence, till one falls. The winner takes the higher of their places;
-        /// both keep the fight. The other, or null when no challenger stands at that rank.
+        /// The role challenges the role at that rank (one of its challengers), a challenge left today: they strike in turn,
+        /// the challenger first, each blow its attack less the other's defence, till one falls. The winner takes the
+        /// higher of their places; both keep the fight. The other, or null when refused.
         /// </summary>
         public Role Challenge(Role role, uint rank, out bool win)
         {
             List<uint> ladder = Ladder(role.sid);
             Role enemy = Challengers(role).FirstOrDefault(r => ladder.IndexOf(r.cid) == rank);
             win = false;
-            if (enemy == null)
+            if (enemy == null || ChallengesLeft(role) == 0)
                 return null;
             long[] hp = { MaxHp(role), MaxHp(enemy) };
             Role[] side = { role, enemy };

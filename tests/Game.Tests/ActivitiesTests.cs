@@ -214,7 +214,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// The PvP ladder: roles join it by level (the older first of a level); a challenge is only of the roles above,
-        /// and a win takes the other's place, a loss keeps both; its rank's award (general.cxml olarena_rankawd, ranks
+        /// five a day, and a win takes the other's place, a loss keeps both; its rank's award (general.cxml olarena_rankawd, ranks
         /// 0..9) is taken once.
         /// </summary>
         [Fact]
@@ -236,6 +236,11 @@ namespace ServerStandIn
             Assert.Equal(new uint[] { 2, 1 }, new[] { role, other }.Select(r => world.LadderRank(r)));
             World.LadderFight fight = world.LadderFights(role)[1];
             Assert.True(!fight.attack && !fight.win && fight.rankOld == 1 && fight.rankNew == 2);
+            // Five challenges a day (general.cxml game olarena_day_plunder_cnt), each of the day counted.
+            Assert.Equal(4u, world.ChallengesLeft(role));
+            for (int i = 0; i < 4; i++)
+                Assert.Same(strong, world.Challenge(role, 0, out win));
+            Assert.Null(world.Challenge(role, 0, out win));
             List<BagItem> awards = new List<BagItem>();
             Assert.True(world.ClaimLadderAward(role, awards));
             Assert.True(world.LadderAwardTaken(role));
