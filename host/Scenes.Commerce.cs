@@ -286,7 +286,8 @@ namespace Host
         /// <summary>
         /// Destiny's prefab (the dungeons screen's destiny button): five cards, each a face-down card (its move and turn,
         /// each tween's end starting the next step) over its prize card (CardAwdItem: the item's cell, its change
-        /// button); the draw, take and change-all buttons, the skip-the-turn box, the exchange and close buttons.
+        /// button); the draw, take and change-all buttons, the skip-the-turn box, the exchange and close buttons; the
+        /// change panel (its view of the three change items' cells, its close button) and the log's twenty rows.
         /// </summary>
         static void DestinyScreen(GameObject prefab)
         {
@@ -312,7 +313,13 @@ namespace Host
             Toggle(prefab, "noEffect", 0, false, destiny.ClickCheckBox);
             Button(prefab, "btn_exchange", destiny.OnClickExchange);
             Button(prefab, "btn_close", destiny.OnClose);
+            destiny.changeItemScroll.transform.parent = destiny.ChangeitemPanel.transform;
+            destiny.changeItem = new GuiBagItem[3];
+            for (int i = 0; i < 3; i++)
+                destiny.changeItem[i] = Cell(destiny.changeItemScroll.transform, "changeItem_" + i);
+            Button(destiny.ChangeitemPanel, "btn_close", destiny.OnCloseChangeItem);
             destiny.ChangeitemPanel.SetActive(false);
+            Labels(destiny.AllTog.gameObject, "log", 20);
         }
 
         /// <summary>

@@ -49,12 +49,12 @@ public class LotteryData
         NetworkManager.ClientHandle.Send(msg);
     }
 
-    public void get_lottery_log(uint tp, int lolvl, uint curid)
+    public void get_lottery_log(uint tp, int curid, uint lolvl)
     {
         c2s_get_lottery_log msg = new c2s_get_lottery_log();
         msg.tp = tp;
-        msg.lolvl = lolvl;
-        msg.curid = curid;
+        msg.lolvl = (int)lolvl;
+        msg.curid = (uint)curid;
         NetworkManager.ClientHandle.Send(msg);
     }
 
@@ -145,11 +145,18 @@ public class LotteryData
         }
     }
 
+    /// <summary>
+    /// The wins of a lottery after the log's last one; the destiny screen shows those of destiny.
+    /// </summary>
     public void setOtherLogData(s2c_other_lottery_log msg)
     {
         if (msg.logs != null)
         {
             _otherLogs.AddRange(msg.logs);
+            if (msg.lolvl == 26)
+            {
+                GUIManager.pad_Destiny.refreshLog(msg.curid, msg.logs);
+            }
         }
     }
 }

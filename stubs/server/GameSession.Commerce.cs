@@ -24,6 +24,9 @@ namespace ServerStandIn
                 case c2s_lottery m:
                     OnDraw(m);
                     break;
+                case c2s_get_lottery_log m:
+                    OnLotteryLog(m);
+                    break;
                 case c2s_trans_repo_itm m:
                     OnTakeFromTempStore(m);
                     break;
@@ -266,8 +269,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Destiny (lottery 26): its state on opening (tp 1: today's draws, the cards not taken), a draw (tp 0: the
-        /// ingots paid, its cards), the cards taken (tp 4: into the bag with the destiny points, as one bag change); its
-        /// cards are not changed here (tp 2, 3).
+        /// ingots paid, its cards), a card changed (tp 2) or all (tp 3: the ingots paid, the cards), the cards taken (tp 4:
+        /// into the bag with the destiny points, as one bag change).
         /// </summary>
         void OnDestiny(c2s_lottery m)
         {
@@ -279,9 +282,9 @@ namespace ServerStandIn
                 if (state.cards.Count > 0)
                     res.all_tmp_awd = new List<msg_lottery_all_tmp_awd> { new msg_lottery_all_tmp_awd { lolvl = World.Destiny, tmp_awd = state.cards.ConvertAll(Card) } };
             }
-            else if (m.tp == 0)
+            else if (m.tp == 0 || m.tp == 2 || m.tp == 3)
             {
-                long cost = _world.DrawDestiny(_role);
+                long cost = m.tp == 0 ? _world.DrawDestiny(_role) : _world.ChangeDestiny(_role, m.idx, (uint)m.tpid, m.tp == 3);
                 if (cost < 0)
                 {
                     Error((int)cost);
@@ -304,6 +307,20 @@ namespace ServerStandIn
                 Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())), tmgx_pt = points });
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// A lottery's log: its wins after the client's last (curid), the role's own without a name.
+        /// </summary>
+        void OnLotteryLog(c2s_get_lottery_log m)
+        {
+            List<World.LotteryLog> logs = _world.LotteryLogs((uint)m.lolvl, m.curid);
+            Send(new s2c_other_lottery_log
+            {
+                lolvl = (uint)m.lolvl,
+                curid = logs.Count > 0 ? logs[^1].id : m.curid,
+                logs = logs.ConvertAll(l => new msg_lotterylogs { id = l.id, tpid = l.tpid, lolvl = l.lolvl, make_att = 0, cnt = l.cnt, name = l.cid == _role.cid ? string.Empty : l.name })
+            });
         }
 
         static msg_lottery_tmp_awd Card(BagItem card)

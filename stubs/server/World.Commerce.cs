@@ -104,6 +104,8 @@ namespace ServerStandIn
             public List<uint[]> prizes = new List<uint[]>();
             /// <summary>Destiny's draws a day, the first of them free, and the destiny points its cards give (lotpt).</summary>
             public uint maxCnt, freeCnt, points;
+            /// <summary>Destiny's change of a card (change_cost: ybcost one card, total_ybcost a card when all change).</summary>
+            public uint changeCost, changeAllCost;
         }
 
         /// <summary>The temporary store's slots (as many as the client's warehouse counts on).</summary>
@@ -140,6 +142,12 @@ namespace ServerStandIn
                             {
                                 conf.costs[Number(c, "cnt", 0)] = Number(c, "ybcost", 0);
                                 conf.points = Number(c, "lotpt", 0);
+                                JsonElement change;
+                                if (c.TryGetProperty("change_cost", out change))
+                                {
+                                    conf.changeCost = Number(change, "ybcost", 0);
+                                    conf.changeAllCost = Number(change, "total_ybcost", 0);
+                                }
                             }
                             conf.maxCnt = Number(p.Value, "max_cnt", 0);
                             conf.freeCnt = Number(p.Value, "freecnt", 0);
@@ -237,6 +245,47 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// Changes destiny cards into the item tpid, one of the destiny draw's prizes: the card idx, or with all each card
+        /// not of it yet (the first only for a VIP role), for change_cost's ingots a card. The ingots paid, or a result
+        /// code below 0 (no such card or prize, none to change, too few ingots).
+        /// </summary>
+        public long ChangeDestiny(Role role, int idx, uint tpid, bool all)
+        {
+            LotteryConf conf = Lottery(Destiny);
+            List<BagItem> cards = DestinyOf(role).cards;
+            uint[] prize = conf?.prizes.FirstOrDefault(p => p[0] == tpid);
+            List<BagItem> changed = all ? cards.Where((c, i) => c.tpid != tpid && (i > 0 || Vip(role) > 0)).ToList()
+                : cards.Where((c, i) => i == idx).ToList();
+            if (prize == null || changed.Count == 0)
+                return ERR_REFUSED;
+            uint cost = (uint)changed.Count * (all ? conf.changeAllCost : conf.changeCost);
+            if (cost > role.yb)
+                return ERR_REFUSED;
+            role.yb -= cost;
+            foreach (BagItem card in changed)
+            {
+                card.tpid = tpid;
+                card.cnt = prize[1];
+            }
+            return cost;
+        }
+
+        /// <summary>A win of a lottery as its log keeps it: the item and count, and the role who had it.</summary>
+        public class LotteryLog
+        {
+            public uint id, lolvl, tpid, cnt, cid;
+            public string name;
+        }
+
+        readonly List<LotteryLog> _lotteryLogs = new List<LotteryLog>();
+
+        /// <summary>The wins of the lottery of that level after the log's win after (the destiny cards taken).</summary>
+        public List<LotteryLog> LotteryLogs(uint lolvl, uint after)
+        {
+            return _lotteryLogs.Where(l => l.lolvl == lolvl && l.id > after).ToList();
+        }
+
+        /// <summary>
         /// The destiny cards into the bag (one new stack each) and the draw's destiny points to the role; the new stacks
         /// (none when there are no cards), or null for a bag without room for them.
         /// </summary>
@@ -247,6 +296,8 @@ namespace ServerStandIn
             if (role.bag.Count + state.cards.Count > settings.bagSize)
                 return null;
             List<BagItem> added = state.cards.Select(c => AddItem(role, c.tpid, c.cnt)).ToList();
+            foreach (BagItem card in state.cards)
+                _lotteryLogs.Add(new LotteryLog { id = (uint)_lotteryLogs.Count + 1, lolvl = Destiny, tpid = card.tpid, cnt = card.cnt, cid = role.cid, name = role.name });
             if (added.Count > 0)
                 points = Lottery(Destiny).points;
             state.points += points;

@@ -128,6 +128,39 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         Assert.Equal(30u, world.DestinyOf(role).points);
     }
 
+    /// <summary>
+    /// The stand-in's card changes: a card into one of the draw's prizes for an ingot, none without cards, ingots, such a
+    /// card or such a prize; all the cards not of it yet for an ingot each, the first only for a VIP role; the log keeps
+    /// the cards taken, those after the client's last.
+    /// </summary>
+    [Fact]
+    public void DestinyChangesCardsIntoItsPrizesForIngotsAndLogsTheCardsTaken()
+    {
+        World world = NewWorld();
+        Role role = NewRole(world, "alice", "Alpha");
+        Assert.Equal(World.ERR_REFUSED, world.ChangeDestiny(role, 0, 1001, false));
+        world.DrawDestiny(role);
+        System.Collections.Generic.List<ServerStandIn.BagItem> cards = world.DestinyOf(role).cards;
+        Assert.Equal(World.ERR_REFUSED, world.ChangeDestiny(role, 1, 2001, false));
+        Assert.Equal(World.ERR_REFUSED, world.ChangeDestiny(role, 5, 1002, false));
+        Assert.Equal(1, world.ChangeDestiny(role, 1, 1002, false));
+        Assert.Equal(1002u, cards[1].tpid);
+        cards.ForEach(c => c.tpid = 1001);
+        cards[2].tpid = 1003;
+        Assert.Equal(3, world.ChangeDestiny(role, 0, 1003, true));
+        Assert.Equal(new uint[] { 1001, 1003, 1003, 1003, 1003 }, cards.ConvertAll(c => c.tpid));
+        world.SetVip(role, 1);
+        Assert.Equal(1, world.ChangeDestiny(role, 0, 1003, true));
+        Assert.Equal(World.ERR_REFUSED, world.ChangeDestiny(role, 0, 1003, true));
+        role.yb = 0;
+        Assert.Equal(World.ERR_REFUSED, world.ChangeDestiny(role, 0, 1002, false));
+        uint points;
+        world.TakeDestiny(role, out points);
+        Assert.Equal(5, world.LotteryLogs(World.Destiny, 0).Count);
+        Assert.Equal(new uint[] { 4, 5 }, world.LotteryLogs(World.Destiny, 3).ConvertAll(l => l.id));
+        Assert.Empty(world.LotteryLogs(1, 0));
+    }
+
     [Fact]
     public void TheFirstRechargeGiftIsNotClaimableUnpaidAndLeadsToTheRechargePage()
     {
@@ -193,7 +226,14 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
         run.seller.Passed(1);
         run.buyer.Passed(1);
         Assert.Equal(25u + 20, run.sellerYb);
-        Assert.Equal(25u - 20, run.buyerYb);
+        // The buyer's destiny card change (part 2) took one more.
+        Assert.Equal(25u - 20 - 1, run.buyerYb);
+    }
+
+    [Fact]
+    public void DestinyChangesACardForAnIngotAndItsLogShowsTheCardsTaken()
+    {
+        run.buyer.Passed(2);
     }
 
     [Fact]

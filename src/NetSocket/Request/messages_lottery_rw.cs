@@ -204,7 +204,21 @@ namespace NetSocket.Request
 		public override byte[] writebyte()
 		{
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint(lolvl, 8);
+			ba.write_uint(curid, 32);
+			ba.write_uint((uint)logs.Count, 8);
+			foreach (msg_lotterylogs l in logs)
+			{
+				ba.write_uint(l.id, 32);
+				ba.write_uint(l.tpid, 16);
+				ba.write_uint(l.lolvl, 8);
+				ba.write_uint((uint)l.make_att, 22);
+				ba.write_uint(l.cnt, 10);
+				ba.write_bool(false);
+				ba.write_str(l.name);
+			}
+			return msg_bits.pack_rpc(163, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)

@@ -599,6 +599,9 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					tp = buff.read_uint(4);
+					lolvl = buff.read_bool() ? (int)buff.read_uint(8) : -9999999;
+					curid = buff.read_uint(32);
 					return this;
 				}
 			}
