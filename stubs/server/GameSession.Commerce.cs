@@ -201,7 +201,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// The player shop's list: a role's own stacks (cid: auctp 0, with its income and slots), or else the page of
-        /// all stacks up from row (auctp -1, as its reader takes it), of the items asked for (tpids) when given.
+        /// all stacks up and not expired from row (auctp -1, as its reader takes it), of the items asked for (tpids) when
+        /// given.
         /// </summary>
         void OnMarketList(c2s_get_ply_auc_list m)
         {
@@ -218,7 +219,7 @@ namespace ServerStandIn
             else
             {
                 res.auctp = -1;
-                List<World.Listing> found = _world.market.FindAll(l => m.tpids == null || m.tpids.Contains(l.item.tpid));
+                List<World.Listing> found = _world.market.FindAll(l => (m.tpids == null || m.tpids.Contains(l.item.tpid)) && !_world.Expired(l));
                 res.itms = found.Skip(System.Math.Max(m.row, 0)).Take(page).Select(Listed).ToList();
             }
             Send(res);
@@ -231,17 +232,18 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A bag's stack put up for its ingots (a stack listed again, readd, stays as it is): the listing as its answer.
+        /// A bag's stack put up for its ingots, or an expired one of the role's put up again (readd): the listing as its
+        /// answer.
         /// </summary>
         void OnPutUp(c2s_add_auc_itm m)
         {
-            World.Listing listing = m.readd ? null : _world.PutUp(_role, m.itmid, m.yb);
+            World.Listing listing = m.readd ? _world.PutUpAgain(_role, m.itmid, m.yb) : _world.PutUp(_role, m.itmid, m.yb);
             if (listing == null)
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
-            s2c_add_auc_itm_res res = new s2c_add_auc_itm_res { cid = _role.cid, itmid = m.itmid, yb = listing.yb, tm = listing.tm };
+            s2c_add_auc_itm_res res = new s2c_add_auc_itm_res { cid = _role.cid, itmid = m.itmid, yb = listing.yb, tm = listing.tm, readd = m.readd };
             Send(res);
         }
 

@@ -384,6 +384,30 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// Whether the stack's time in the shop (general's auc row 0, expire_tm) is over: no one buys it, its seller may
+        /// put it up again.
+        /// </summary>
+        public bool Expired(Listing listing)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+                return listing.tm + Number(doc.RootElement.GetProperty("auc").GetProperty("0"), "expire_tm", 0) <= Now();
+        }
+
+        /// <summary>
+        /// Puts the role's own expired stack up again for yb ingots, from now. The listing, or null (no such stack, not
+        /// expired, no price).
+        /// </summary>
+        public Listing PutUpAgain(Role role, uint id, int yb)
+        {
+            Listing listing = market.FirstOrDefault(l => l.seller == role && l.item.id == id);
+            if (listing == null || !Expired(listing) || yb <= 0)
+                return null;
+            listing.yb = yb;
+            listing.tm = Now();
+            return listing;
+        }
+
+        /// <summary>
         /// Takes the role's own stack down: back into the bag. False when it has no such stack up or the bag is full.
         /// </summary>
         public bool TakeDown(Role role, uint id)
@@ -399,12 +423,12 @@ namespace ServerStandIn
         /// <summary>
         /// The buyer buys the seller's (cid) stack: its ingots go to the seller's income, the stack (with its id where
         /// the buyer's bag has none such, else a new one) to the buyer's bag. The listing, or null (no such stack, the
-        /// buyer's own, too few ingots, a full bag).
+        /// buyer's own, an expired one, too few ingots, a full bag).
         /// </summary>
         public Listing BuyListing(Role buyer, uint cid, uint id)
         {
             Listing listing = market.FirstOrDefault(l => l.seller.cid == cid && l.item.id == id);
-            if (listing == null || listing.seller == buyer || buyer.yb < listing.yb || buyer.bag.Count >= settings.bagSize)
+            if (listing == null || listing.seller == buyer || Expired(listing) || buyer.yb < listing.yb || buyer.bag.Count >= settings.bagSize)
                 return null;
             market.Remove(listing);
             buyer.yb -= (uint)listing.yb;

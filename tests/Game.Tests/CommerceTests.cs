@@ -269,5 +269,30 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
         Assert.Equal(0u, world.FetchIncome(seller));
         Assert.Equal(25u + 30, seller.yb);
     }
+
+    /// <summary>
+    /// The stand-in's listing time (general's auc row, expire_tm, as the seller's shop marks an expired stack): a stack
+    /// is not put up again before it expires; once expired it is not listed nor bought, until its seller puts it up
+    /// again from now.
+    /// </summary>
+    [Fact]
+    public void AnExpiredStackIsNotBoughtUntilItsSellerPutsItUpAgain()
+    {
+        World world = CommerceTests.NewWorld();
+        Role seller = CommerceTests.NewRole(world, "alice", "Alpha");
+        Role buyer = CommerceTests.NewRole(world, "bob", "Beta");
+        ServerStandIn.BagItem potion = seller.bag[0];
+        World.Listing listing = world.PutUp(seller, potion.id, 5);
+        Assert.False(world.Expired(listing));
+        Assert.Null(world.PutUpAgain(seller, potion.id, 5));
+        listing.tm -= 86400;
+        Assert.True(world.Expired(listing));
+        Assert.Null(world.BuyListing(buyer, seller.cid, potion.id));
+        Assert.Null(world.PutUpAgain(buyer, potion.id, 5));
+        Assert.Same(listing, world.PutUpAgain(seller, potion.id, 4));
+        Assert.False(world.Expired(listing));
+        Assert.NotNull(world.BuyListing(buyer, seller.cid, potion.id));
+        Assert.Equal(25u - 4, buyer.yb);
+    }
 }
 
