@@ -10,6 +10,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Forge", ForgeScreen);
             EngineHost.RegisterPrefab("Pad_Compose", ComposeScreen);
             EngineHost.RegisterPrefab("Pad_GodFeather", GodFeatherScreen);
+            EngineHost.RegisterPrefab("Pad_Sheild", ShieldScreen);
         }
 
         /// <summary>
@@ -202,6 +203,27 @@ namespace Host
             }
             compose.buttonCompose.AddComponent<BoxCollider>();
             compose.buttonCompose.AddComponent<UIButton>().onClick.Add(new EventDelegate(compose.OnClickComp));
+        }
+
+        /// <summary>
+        /// The shield screen's prefab: its two tabs (group 201: the shield, the iron shield), the captions that it fills,
+        /// the rows of the current attributes (name, value, the next level's gain), the effect's animation and the
+        /// buttons of a level (once, auto) and of the next line.
+        /// </summary>
+        static void ShieldScreen(GameObject prefab)
+        {
+            Pad_Sheild shield = prefab.GetComponent<Pad_Sheild>();
+            GameObject tabs = Child(prefab, "LeftTogs");
+            shield.LeftTogs = new[] { Toggle(tabs, "BtnAttribut", 201, true, shield.LeftTogValueChange), Toggle(shield.IronTog, "IronTog", 201, false, shield.LeftTogValueChange) };
+            shield.alllabs = Labels(prefab, "alllab", 6);
+            shield.lab_labels = Labels(prefab, "lab_label", 5);
+            shield.MyAttDescArr = Labels(prefab, "attName", 4);
+            shield._MyshieldArr = Labels(prefab, "attValue", 4);
+            shield._MyNextshieldArr = Labels(prefab, "attNext", 4);
+            shield.eff.gameObject.AddComponent<UISpriteAnimation>();
+            shield.shield_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickLvlUp));
+            shield.shield_auto_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickAutoLvlUp));
+            shield.shield_up_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickUpgradeShield));
         }
     }
 }

@@ -49,6 +49,9 @@ namespace ServerStandIn
                 case c2s_ply_msg m when (m.tp == 91 || m.tp == 92) && m.subtp == 1:
                     OnRaiseFeather(m.tp);
                     break;
+                case c2s_ply_msg m when m.tp == 45 || m.tp == 46:
+                    OnShield(m);
+                    break;
                 case c2s_ply_msg m when m.tp == 107:
                     OnDecompose(m.id);
                     break;
@@ -308,6 +311,30 @@ namespace ServerStandIn
             }
             Send(new s2c_self_attchange { fhptadd = (int)(m.tp == 14 ? -points : points) });
             Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, fh = (int)_world.Piece(_role, m.id).fh } });
+        }
+
+        static msg_pro_shield Shield(World.Feather s)
+        {
+            return new msg_pro_shield { line = s.line, line_lvl = s.lvl, pt = s.exp };
+        }
+
+        /// <summary>
+        /// The shield (subtp 1; 2 the iron shield, which has no table here): tp 45 spends its item cost for points (type 2:
+        /// while the bag has it), tp 46 opens its next line. The bag change carries the items paid, then s2c_ply_msg tp 45
+        /// the shield's line, level and points (the message that the screen reads for both); a refusal is an error message.
+        /// </summary>
+        void OnShield(c2s_ply_msg m)
+        {
+            string table = m.subtp == 2 ? "iron_shield" : "pro_shield";
+            List<BagItem> used = new List<BagItem>();
+            int res = m.tp == 45 ? _world.RaiseShield(_role, table, m.type == 2, used) : _world.OpenShieldLine(_role, table, used);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            Send(Used(used.Distinct().ToList(), 0));
+            Send(new s2c_ply_msg { tp = 45, pro_shield = Shield(_role.shields[table]) });
         }
     }
 }

@@ -14,6 +14,8 @@ namespace ServerStandIn
         public const int ERR_NO_POINTS = -4;
         /// <summary>Too few bound ingots for the cost.</summary>
         public const int ERR_NO_BNDYB = -5;
+        /// <summary>Too few of the items that the cost names.</summary>
+        public const int ERR_NO_ITEMS = -6;
 
         /// <summary>
         /// The slots that pieces of a pos have: rings, bracelets and earrings (1, 7, 9) two, any other one.
@@ -534,6 +536,82 @@ namespace ServerStandIn
                 f.lvl++;
             }
             return gold;
+        }
+
+        /// <summary>
+        /// The shield's line row of its general table ("pro_shield"), or false when the table or line is not there.
+        /// </summary>
+        bool ShieldLine(string table, uint line, out JsonElement row)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                row = default(JsonElement);
+                if (!doc.RootElement.TryGetProperty(table, out JsonElement lines) || !lines.GetProperty("line").TryGetProperty(line.ToString(), out row))
+                    return false;
+                row = row.Clone();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Spends the shield's line's item cost (its first cost entry, taken from the bag's stacks into used) for the
+        /// entry's points, once or (auto) while the bag has it: points that reach the level's need go on to the next level
+        /// of the line (their rest kept); at the line's last level they stop at its need (the next line opens then,
+        /// OpenShieldLine). OK, or a result code below 0 (no such shield, its last level full, too few items).
+        /// </summary>
+        public int RaiseShield(Role role, string table, bool auto, List<BagItem> used)
+        {
+            Feather s;
+            JsonElement line;
+            if (!role.shields.TryGetValue(table, out s) || !ShieldLine(table, s.line, out line))
+                return ERR_REFUSED;
+            JsonElement cost = line.GetProperty("cost")[0];
+            JsonElement item = cost.GetProperty("itm")[0];
+            JsonElement levels = line.GetProperty("lvl");
+            int spent = 0;
+            while (spent == 0 || auto)
+            {
+                uint need = Number(levels.GetProperty(s.lvl.ToString()), "need_pt", 0);
+                bool last = !levels.TryGetProperty((s.lvl + 1).ToString(), out _);
+                if (last && s.exp >= need)
+                    return spent > 0 ? OK : ERR_REFUSED;
+                if (!TakeKind(role, Number(item, "id", 0), Number(item, "cnt", 1), used))
+                    return spent > 0 ? OK : ERR_NO_ITEMS;
+                spent++;
+                s.exp = last ? System.Math.Min(s.exp + Number(cost, "addpt", 0), need) : s.exp + Number(cost, "addpt", 0);
+                if (!last && s.exp >= need)
+                {
+                    s.exp -= need;
+                    s.lvl++;
+                }
+            }
+            return OK;
+        }
+
+        /// <summary>
+        /// Opens the shield's next line at its level 1 (points 0) once the line's last level is full, for the next line's
+        /// item cost (its line_cost entry, into used) and while the role has the level that its level 1 asks. OK, or a
+        /// result code below 0 (no such shield or next line, the level not full or not reached, too few items).
+        /// </summary>
+        public int OpenShieldLine(Role role, string table, List<BagItem> used)
+        {
+            Feather s;
+            JsonElement line, next;
+            if (!role.shields.TryGetValue(table, out s) || !ShieldLine(table, s.line, out line) || !ShieldLine(table, s.line + 1, out next))
+                return ERR_REFUSED;
+            JsonElement levels = line.GetProperty("lvl");
+            JsonElement first = next.GetProperty("lvl").GetProperty("1");
+            if (levels.TryGetProperty((s.lvl + 1).ToString(), out _) || s.exp < Number(levels.GetProperty(s.lvl.ToString()), "need_pt", 0))
+                return ERR_REFUSED;
+            if (first.GetProperty("attchk").EnumerateArray().Any(c => c.GetProperty("name").GetString() == "level" && Number(c, "min", 0) > role.level))
+                return ERR_REFUSED;
+            JsonElement item = next.GetProperty("line_cost")[0].GetProperty("itm")[0];
+            if (!TakeKind(role, Number(item, "id", 0), Number(item, "cnt", 1), used))
+                return ERR_NO_ITEMS;
+            s.line++;
+            s.lvl = 1;
+            s.exp = 0;
+            return OK;
         }
     }
 }

@@ -85,6 +85,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     {
         run.Passed(11);
     }
+
+    [Fact]
+    public void TheShieldScreenSpendsEssencesForPointsThatRaiseItsLevel()
+    {
+        run.Passed(12);
+    }
 }
 
 namespace ServerStandIn
@@ -272,6 +278,26 @@ namespace ServerStandIn
             amulet.fh = 3;
             role.fhpt = 1000;
             Assert.Equal(World.ERR_REFUSED, world.RaiseSoul(role, amulet.id));
+        }
+
+        [Fact]
+        public void ShieldPointsRaiseItsLevelsAndStopFullAtTheLinesLastWhereTheNextLineOpensForItsCostAndLevel()
+        {
+            List<BagItem> used = new List<BagItem>();
+            World.Feather shield = role.shields["pro_shield"];
+            Assert.Equal(World.ERR_NO_ITEMS, world.RaiseShield(role, "pro_shield", false, used));
+            Assert.Equal(World.ERR_REFUSED, world.RaiseShield(role, "iron_shield", false, used));
+            BagItem essences = world.AddItem(role, 1007, 20);
+            Assert.Equal(World.OK, world.RaiseShield(role, "pro_shield", false, used));
+            Assert.Equal((1u, 0u, 10u, 19u), (shield.line, shield.lvl, shield.exp, essences.cnt));
+            Assert.Equal(World.ERR_REFUSED, world.OpenShieldLine(role, "pro_shield", used));
+            Assert.Equal(World.OK, world.RaiseShield(role, "pro_shield", true, used));
+            Assert.Equal((2u, 30u, 13u), (shield.lvl, shield.exp, essences.cnt));
+            Assert.Equal(World.ERR_REFUSED, world.RaiseShield(role, "pro_shield", false, used));
+            Assert.Equal(World.ERR_REFUSED, world.OpenShieldLine(role, "pro_shield", used));
+            role.level = 10;
+            Assert.Equal(World.OK, world.OpenShieldLine(role, "pro_shield", used));
+            Assert.Equal((2u, 1u, 0u, 11u), (shield.line, shield.lvl, shield.exp, essences.cnt));
         }
     }
 }

@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57).
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the shields (45).
         /// </summary>
         public override byte[] writebyte()
         {
@@ -545,6 +545,19 @@ namespace NetSocket.Request
                 {
                     ba.write_str(ltarid);
                     ba.write_uint(flag, 4);
+                }
+            }
+            else if (tp == 45)
+            {
+                foreach (msg_pro_shield shield in new[] { pro_shield, iron_shield })
+                {
+                    ba.write_bool(shield != null);
+                    if (shield != null)
+                    {
+                        ba.write_uint(shield.line, 7);
+                        ba.write_uint(shield.line_lvl, 7);
+                        ba.write_uint(shield.pt, 32);
+                    }
                 }
             }
             else if ((tp == 91 || tp == 92) && subtp == 1)
