@@ -1,4 +1,5 @@
 // The equipment screens' prefabs (the forge): what the code looks up or binds beyond the engine's placeholder.
+using System.Linq;
 using UnityEngine;
 
 namespace Host
@@ -11,6 +12,8 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Compose", ComposeScreen);
             EngineHost.RegisterPrefab("Pad_GodFeather", GodFeatherScreen);
             EngineHost.RegisterPrefab("Pad_Sheild", ShieldScreen);
+            EngineHost.RegisterPrefab("Pad_wuxun", NobilityScreen);
+            EngineHost.RegisterPrefab("Pad_SuperForge", SuperForgeScreen);
         }
 
         /// <summary>
@@ -21,6 +24,18 @@ namespace Host
             GuiBagItem cell = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), parent);
             cell.gameObject.name = name;
             return cell;
+        }
+
+        /// <summary>
+        /// A strengthen page's 13 stars, four attribute labels and n material cells (the forge's and the legend forge's).
+        /// </summary>
+        static void StrengthenParts(GameObject stars, GameObject atts, GameObject need, int n)
+        {
+            for (int i = 0; i < 13; i++)
+                Child(stars, "star_" + i).AddComponent<UISprite>();
+            Labels(atts, "att", 4);
+            for (int i = 0; i < n; i++)
+                Cell(need.transform, "need_" + i);
         }
 
         /// <summary>
@@ -51,11 +66,7 @@ namespace Host
             Cell(forge.strengItemTf, "item");
             Child(Label(forge.strengItemTf.gameObject, "name").gameObject, "bg").AddComponent<UISprite>();
             Labels(forge.goStrenLevelUp, "level", 2);
-            for (int i = 0; i < 13; i++)
-                Child(forge.goStrenStars, "star_" + i).AddComponent<UISprite>();
-            Labels(forge.goStrenAttChange, "att", 4);
-            for (int i = 0; i < 3; i++)
-                Cell(forge.goStrenNeed.transform, "need_" + i);
+            StrengthenParts(forge.goStrenStars, forge.goStrenAttChange, forge.goStrenNeed, 3);
             Button(forge.PanelStars, "btn_strengthen", forge.OnClickStrengthen);
 
             // The inlay page: the piece's cell and name (over its background), its four gem slots (a row each, whose
@@ -224,6 +235,81 @@ namespace Host
             shield.shield_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickLvlUp));
             shield.shield_auto_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickAutoLvlUp));
             shield.shield_up_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickUpgradeShield));
+        }
+
+        /// <summary>
+        /// The nobility screen's prefab: its two red points (upgrade, limit break), which every screen's red-point check
+        /// reads; the two point captions, the buttons' captions (upgrade, grey, limit break) and the upgrade's click, the
+        /// left tabs (group 152: the rank, the limit break) and the three lower ones (group 153), each with two captions;
+        /// the attribute rows (a name, the value, the next rank's gain) and their strips, the worn pieces' lists under
+        /// their holder, and the limit break page's parts that its Awake captions.
+        /// </summary>
+        static void NobilityScreen(GameObject prefab)
+        {
+            pad_Wuxun wuxun = prefab.GetComponent<pad_Wuxun>();
+            wuxun.WuXunRed = Objects(prefab, "WuXunRed", 2);
+            wuxun.liftlabel = Labels(prefab, "liftlabel", 2);
+            foreach (GameObject button in new[] { wuxun.btn_UpGrade, wuxun.btn_UpGradeGr, wuxun.btn_GoToBroken })
+                Label(button, "Label");
+            wuxun.btn_UpGrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(wuxun.OnClick_btn));
+            GameObject tabs = Child(prefab, "togs");
+            wuxun.togs = new[] { Toggle(tabs, "BtnWuxun", 152, false, wuxun.LeftToggleValueChanege), Toggle(tabs, "Btnbroken", 152, false, wuxun.LeftToggleValueChanege) };
+            GameObject lower = Child(prefab, "bottomTogs");
+            wuxun.bottomTogs = new[] { "UpGradeBtn", "SkillBtn", "PreviewBtn" }.Select(name => Toggle(lower, name, 153, false, null)).ToArray();
+            foreach (UIToggle tab in wuxun.bottomTogs)
+                Labels(tab.gameObject, "Label", 2);
+            for (int i = 0; i < 8; i++)
+                Labels(Child(wuxun.AttList, "att_" + i), "lab", 3);
+            Objects(wuxun.BgList, "bg", 4);
+            GameObject pieces = Child(prefab, "equipments");
+            wuxun.EqpLisLeft.transform.parent = pieces.transform;
+            wuxun.EqpListRight.transform.parent = pieces.transform;
+
+            WuxunBroken broken = Wire(wuxun.WuxunBroken);
+            broken.GradeMaxObj.AddComponent<UILabel>();
+            Label(Child(broken.UpGradeObj, "button"), "Label");
+            Child(broken.UpGradeObj, "cost");
+            Label(broken.UpGradeObj, "need");
+        }
+
+        /// <summary>
+        /// The legend forge's prefab: its two pages' tabs (group 204: strengthen, awaken), the cell template of its two
+        /// lists (shown cells made by the editor's "creatBag" menu, the template then hidden; a row's name, level caption
+        /// and power at the cell's children 9 to 11), the strengthen page's level label, 13 stars, four attribute labels,
+        /// four material cells and button, the confirm's send and shop buttons (hidden until shown), the awaken page's
+        /// four material rows (a cell, the get and buy captions) and the effect preview's model parts.
+        /// </summary>
+        static void SuperForgeScreen(GameObject prefab)
+        {
+            Pad_SuperForge forge = prefab.GetComponent<Pad_SuperForge>();
+            GameObject tabs = forge.ToggleGrid.gameObject;
+            forge.toggleBtnStrengthen = Toggle(tabs, "BtnStrengthen", 204, false, forge.SwitchToggle);
+            forge.toggleBtnAwaken = Toggle(tabs, "BtnAwaken", 204, false, forge.SwitchToggle);
+            forge.TogglesObj = new[] { forge.toggleBtnStrengthen.gameObject, forge.toggleBtnAwaken.gameObject };
+            forge.PanelStrengthen.SetActive(false);
+            forge.PanelAwaken.SetActive(false);
+
+            forge.templateBg = Cell(prefab.transform, "templateBg");
+            while (forge.templateBg.transform.childCount < 12)
+                Label(forge.templateBg.gameObject, "caption_" + forge.templateBg.transform.childCount);
+            forge.creatBag();
+            forge.templateBg.gameObject.SetActive(false);
+
+            Label(forge.goStrenLevelUp, "level");
+            StrengthenParts(forge.goStrenStars, forge.goStrenAttChange, forge.goStrenNeed, 4);
+            Button(forge.PanelStrengthen, "btn_strengthen", forge.OnClickStrengthen);
+            Button(forge.CheckBoxTips, "btn_left", forge.ClickLeftBtn);
+            Button(forge.CheckBoxTips, "btn_right", forge.ClickRightBtn);
+            forge.CheckBoxTips.SetActive(false);
+
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject row = Child(forge.goAwakenNeed, "need_" + i);
+                Cell(row.transform, "item");
+                Label(row, "get");
+                Label(row, "buy");
+            }
+            Wire(forge.forgTemps);
         }
     }
 }

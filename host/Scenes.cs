@@ -47,7 +47,6 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Bag", BagScreen);
             EngineHost.RegisterPrefab("Pad_System", SystemScreen);
             EngineHost.RegisterPrefab("Panel_HeadsDisplay", HeadsDisplayScreen);
-            EngineHost.RegisterPrefab("Pad_wuxun", NobilityScreen);
             RegisterCombat();
             RegisterEquipment();
             RegisterCharacter();
@@ -87,14 +86,6 @@ namespace Host
                 template.SetActive(false);
             }
             heads.InitialHeadInfos();
-        }
-
-        /// <summary>
-        /// The nobility screen's prefab: its two red points (upgrade, limit break), which every screen's red-point check reads.
-        /// </summary>
-        static void NobilityScreen(GameObject prefab)
-        {
-            prefab.GetComponent<pad_Wuxun>().WuXunRed = Objects(prefab, "WuXunRed", 2);
         }
 
         /// <summary>

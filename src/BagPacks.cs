@@ -207,7 +207,8 @@ public class BagPacks
 
     /// <summary>
     /// s2c_item_change: new items, new places after a sort (pkgitmidx), the removed ids, and the
-    /// pieces' new strengthen levels (modatts: in the bag or worn; the forge shows them).
+    /// pieces' new strengthen levels and legend forge experience (modatts: in the bag or worn; the
+    /// forges show them).
     /// </summary>
     public void UpdateItems(s2c_item_change msg)
     {
@@ -220,6 +221,8 @@ public class BagPacks
             uint id = msg.modatts[i].id;
             BagItem item;
             EquipmentItem worn;
+            if (Piece(id) != null && msg.modatts[i].flvl_exp > -9999999)
+                Piece(id).info.flvl_exp = msg.modatts[i].flvl_exp;
             if (BagItemPackIndexs.TryGetValue(id, out item))
             {
                 item.info.flvl = msg.modatts[i].flvl;
@@ -641,6 +644,10 @@ public class BagPacks
         if (GUIManager.BagPanel != null)
         {
             GUIManager.BagPanel.RefreshBagItems();
+        }
+        if (GUIManager.SuperForgePad.IsShow())
+        {
+            GUIManager.SuperForgePad.UpdatePanelShow();
         }
     }
 

@@ -22,6 +22,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 1:
                     OnStrengthen(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 23:
+                    OnSuperForge(m);
+                    break;
                 case c2s_eqp_forge m when m.tp == 8:
                     OnShiftLevel(m);
                     break;
@@ -51,6 +54,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 45 || m.tp == 46:
                     OnShield(m);
+                    break;
+                case c2s_ply_msg m when m.tp == 10 && m.subtp == 0:
+                    OnNobility();
                     break;
                 case c2s_ply_msg m when m.tp == 107:
                     OnDecompose(m.id);
@@ -335,6 +341,38 @@ namespace ServerStandIn
             }
             Send(Used(used.Distinct().ToList(), 0));
             Send(new s2c_ply_msg { tp = 45, pro_shield = Shield(_role.shields[table]) });
+        }
+
+        /// <summary>
+        /// Raises the nobility rank: s2c_ply_msg tp 10 carries the new rank and the points left; a refusal is an error
+        /// message.
+        /// </summary>
+        void OnNobility()
+        {
+            int res = _world.RaiseNobility(_role);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            Send(new s2c_ply_msg { tp = 10, noblv = _role.noblv, nobpt = _role.nobpt });
+        }
+
+        /// <summary>
+        /// The legend forge (tp 23): the bag change carries the gold paid and the piece's level and experience, then the
+        /// forge's reply; a refusal is an error message.
+        /// </summary>
+        void OnSuperForge(c2s_eqp_forge m)
+        {
+            long gold = _world.SuperForge(_role, m.id);
+            if (gold < 0)
+            {
+                Error((int)gold);
+                return;
+            }
+            BagItem piece = _world.Piece(_role, m.id);
+            Send(new s2c_item_change { gold = -(int)gold, modatts = new List<modatts> { new modatts { id = m.id, flvl = piece.flvl, flvl_exp = (int)piece.flvlExp } } });
+            Send(new s2c_eqp_forge_res());
         }
     }
 }

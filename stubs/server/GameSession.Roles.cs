@@ -122,6 +122,8 @@ namespace ServerStandIn
             res.bndyb = role.bndyb;
             res.dmispt = (int)role.dmispt;
             res.fhpt = role.fhpt;
+            res.noblv = role.noblv;
+            res.nobpt = role.nobpt;
             res.name = role.name;
             res.level = role.level;
             res.exp = role.exp;

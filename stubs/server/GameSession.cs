@@ -333,6 +333,8 @@ namespace ServerStandIn
             info.bnd = item.bnd;
             info.index = item.index;
             info.flvl = item.flvl;
+            if (item.flvlExp > 0)
+                info.flvl_exp = (int)item.flvlExp;
             if (_world.Item(item.tpid)?.equip == true)
                 info.addition_att = new AdditionAttInfo { att_id = item.attId, att_lvl = item.attLvl };
             info.fh = item.fh;

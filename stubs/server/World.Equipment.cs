@@ -83,7 +83,7 @@ namespace ServerStandIn
                         JsonElement grp;
                         if (!p.Value.TryGetProperty("eqp_forge_grp", out grp) || !groups.TryGetProperty(grp.GetUInt32().ToString(), out grp))
                             continue;
-                        _forgeGold[uint.Parse(p.Name)] = grp.GetProperty("forge_lvl").EnumerateObject().ToDictionary(l => uint.Parse(l.Name), l => Number(l.Value, "gold", 0));
+                        _forgeGold[uint.Parse(p.Name)] = grp.GetProperty("forge_lvl").EnumerateObject().Where(l => Number(l.Value, "is_super_forge", 0) == 0).ToDictionary(l => uint.Parse(l.Name), l => Number(l.Value, "gold", 0));
                     }
                 }
             }
@@ -612,6 +612,62 @@ namespace ServerStandIn
             s.lvl = 1;
             s.exp = 0;
             return OK;
+        }
+
+        /// <summary>
+        /// Raises the role's nobility rank by one (general's nobility row of the next rank) for the row's nobility points,
+        /// once the role has the level that its check asks; OK, or a result code below 0 (the last rank, the level not
+        /// reached, too few points).
+        /// </summary>
+        public int RaiseNobility(Role role)
+        {
+            JsonElement row;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                if (!doc.RootElement.GetProperty("nobility").TryGetProperty((role.noblv + 1).ToString(), out row))
+                    return ERR_REFUSED;
+                row = row.Clone();
+            }
+            if (row.GetProperty("attchk").EnumerateArray().Any(c => c.GetProperty("name").GetString() == "level" && Number(c, "min", 0) > role.level))
+                return ERR_REFUSED;
+            uint points = Number(row, "nobpt", 0);
+            if (role.nobpt < points)
+                return ERR_NO_POINTS;
+            role.nobpt -= points;
+            role.noblv++;
+            return OK;
+        }
+
+        /// <summary>
+        /// Forges the piece id on past its strengthen levels (its forge group's is_super_forge rows) once: the next level's
+        /// gold for its add_flvl_exp of experience, whose flvl_exp takes the piece to that level (the rest kept). The gold
+        /// paid, or a result code below 0 (no such piece or row, too little gold).
+        /// </summary>
+        public long SuperForge(Role role, uint id)
+        {
+            BagItem piece = Piece(role, id);
+            JsonElement row = default(JsonElement);
+            using (JsonDocument doc = ReadTable("items"))
+            {
+                JsonElement root = doc.RootElement;
+                JsonElement grp;
+                if (piece == null || !root.GetProperty("equip").GetProperty(piece.tpid.ToString()).TryGetProperty("eqp_forge_grp", out grp)
+                    || !root.GetProperty("eqp_forge_grp").GetProperty(grp.GetUInt32().ToString()).GetProperty("forge_lvl").TryGetProperty((piece.flvl + 1).ToString(), out row)
+                    || Number(row, "is_super_forge", 0) == 0)
+                    return ERR_REFUSED;
+                row = row.Clone();
+            }
+            uint gold = Number(row, "gold", 0);
+            if (role.gold < gold)
+                return ERR_NO_GOLD;
+            role.gold -= gold;
+            piece.flvlExp += Number(row, "add_flvl_exp", 0);
+            if (piece.flvlExp >= Number(row, "flvl_exp", 0))
+            {
+                piece.flvlExp -= Number(row, "flvl_exp", 0);
+                piece.flvl++;
+            }
+            return gold;
         }
     }
 }

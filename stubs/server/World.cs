@@ -107,6 +107,8 @@ namespace ServerStandIn
         public int index;
         /// <summary>A piece's forge (strengthen) level.</summary>
         public uint flvl;
+        /// <summary>A piece's legend forge experience towards its next level.</summary>
+        public uint flvlExp;
         /// <summary>A piece's gem slots (World.Stones).</summary>
         public List<World.Stone> stones;
         /// <summary>A piece's enchant: the attribute (its place in the piece's addition_att_grp, 0: none) and level.</summary>
@@ -137,6 +139,8 @@ namespace ServerStandIn
         public uint dmispt;
         /// <summary>Soul points, which raise a piece's soul level.</summary>
         public uint fhpt;
+        /// <summary>The nobility rank (0: none) and the nobility points that raise it.</summary>
+        public uint noblv, nobpt;
         /// <summary>The strengthen level of each body slot (msg_posdef), by slot.</summary>
         public Dictionary<uint, uint> slotLvl = new Dictionary<uint, uint>();
         /// <summary>The wing and the magic weapon, by their general table ("wing", "magic").</summary>

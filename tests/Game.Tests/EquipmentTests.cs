@@ -6,10 +6,10 @@ using Xunit;
 /// <summary>
 /// The equipment jobs, as the example script (host/examples/Equipment.txt) types them against the server stand-in: the
 /// script runs once, and each job's test checks that the commands of its part ("# N." and what follows) did what they
-/// say.
+/// say; so does host/examples/EquipmentSetUp.txt, the jobs of a role of a higher level.
 /// </summary>
 [Collection("Engine")]
-public class EquipmentTests : IClassFixture<EquipmentTests.Run>
+public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<EquipmentTests.SetUpRun>
 {
     public class Run : ExampleScript
     {
@@ -18,11 +18,44 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
         }
     }
 
-    readonly Run run;
+    /// <summary>
+    /// One run of host/examples/EquipmentSetUp.txt against a server of the test's own with the role it plays: the account
+    /// nora, its role Nora of level 10 with 150 nobility points, who wears an Iron Sword of +13.
+    /// </summary>
+    public class SetUpRun : IDisposable
+    {
+        public readonly ServerStandIn.GameServerStandIn server;
+        public readonly ExampleScript script;
 
-    public EquipmentTests(Run run)
+        public SetUpRun()
+        {
+            server = ServerStandIn.GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
+            ServerStandIn.World world = server.world;
+            lock (world)
+            {
+                world.Register("nora", "secret1");
+                ServerStandIn.Role nora;
+                world.CreateRole(world.Login("nora", "secret1"), 1, "Nora", 1, 0, 0, out nora);
+                nora.level = 10;
+                nora.nobpt = 150;
+                nora.equip[0].flvl = 13;
+            }
+            script = new ExampleScript("EquipmentSetUp.txt", "--server", server.BaseUrl);
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+    }
+
+    readonly Run run;
+    readonly SetUpRun setUp;
+
+    public EquipmentTests(Run run, SetUpRun setUp)
     {
         this.run = run;
+        this.setUp = setUp;
     }
 
     [Fact]
@@ -90,6 +123,19 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>
     public void TheShieldScreenSpendsEssencesForPointsThatRaiseItsLevel()
     {
         run.Passed(12);
+    }
+
+    [Fact]
+    public void TheNobilityScreenRaisesALevelTenRoleOneRankForItsPoints()
+    {
+        setUp.script.Passed(0);
+        setUp.script.Passed(1);
+    }
+
+    [Fact]
+    public void TheLegendForgeForgesAPlusThirteenPieceForItsRowsGoldAndExperience()
+    {
+        setUp.script.Passed(2);
     }
 }
 
@@ -298,6 +344,38 @@ namespace ServerStandIn
             role.level = 10;
             Assert.Equal(World.OK, world.OpenShieldLine(role, "pro_shield", used));
             Assert.Equal((2u, 1u, 0u, 11u), (shield.line, shield.lvl, shield.exp, essences.cnt));
+        }
+
+        [Fact]
+        public void ANobilityRankTakesItsPointsOnceTheRoleHasItsLevelUpToTheLastRank()
+        {
+            role.nobpt = 150;
+            Assert.Equal(World.ERR_REFUSED, world.RaiseNobility(role));
+            role.level = 10;
+            Assert.Equal(World.OK, world.RaiseNobility(role));
+            Assert.Equal((1u, 50u), (role.noblv, role.nobpt));
+            role.level = 12;
+            Assert.Equal(World.ERR_NO_POINTS, world.RaiseNobility(role));
+            role.noblv = 40;
+            role.nobpt = 100000;
+            role.level = 200;
+            Assert.Equal(World.ERR_REFUSED, world.RaiseNobility(role));
+        }
+
+        [Fact]
+        public void TheLegendForgeTakesItsRowsGoldForExperienceFromPlusThirteenOnOnly()
+        {
+            BagItem sword = role.equip[0];
+            Assert.Equal(World.ERR_REFUSED, world.SuperForge(role, sword.id));
+            sword.flvl = 13;
+            role.gold = 600;
+            Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, sword.id));
+            Assert.Equal(500, world.SuperForge(role, sword.id));
+            Assert.Equal((13u, 10u), (sword.flvl, sword.flvlExp));
+            Assert.Equal(World.ERR_NO_GOLD, world.SuperForge(role, sword.id));
+            role.gold = 500;
+            Assert.Equal(500, world.SuperForge(role, sword.id));
+            Assert.Equal((14u, 0u, 0u), (sword.flvl, sword.flvlExp, role.gold));
         }
     }
 }

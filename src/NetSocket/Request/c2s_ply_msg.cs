@@ -1287,7 +1287,7 @@ namespace NetSocket.Request{
 				return ms.OutByte();
 			}
 			/// <summary>
-			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the Taiji board (48: subtp), the shield (45: subtp, type; 46: subtp) and 107 (id).
+			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the Taiji board (48: subtp), the nobility (10: subtp), the shield (45: subtp, type; 46: subtp) and 107 (id).
 			/// </summary>
 			public override Iclient_requst readbyte(BitsArray buff)
 			{
@@ -1358,6 +1358,8 @@ namespace NetSocket.Request{
 					id = buff.read_uint(32);
 				else if (tp == 91 || tp == 92)
 					subtp = buff.read_uint(4);
+				else if (tp == 10 && buff.read_bool())
+					subtp = buff.read_uint(2);
 				else if (tp == 45 || tp == 46)
 				{
 					subtp = buff.read_uint(3);

@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the shields (45).
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10), the shields (45).
         /// </summary>
         public override byte[] writebyte()
         {
@@ -546,6 +546,15 @@ namespace NetSocket.Request
                     ba.write_str(ltarid);
                     ba.write_uint(flag, 4);
                 }
+            }
+            else if (tp == 10)
+            {
+                // The rank and the points; no subtp.
+                ba.write_bool(true);
+                ba.write_uint(noblv, 8);
+                ba.write_bool(true);
+                ba.write_uint(nobpt, 32);
+                ba.write_bool(false);
             }
             else if (tp == 45)
             {
