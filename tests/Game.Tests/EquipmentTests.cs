@@ -90,6 +90,18 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheForgeEnchantsTheWornPieceAndTakesTheEnchantOff()
+    {
+        run.Passed(7);
+    }
+
+    [Fact]
+    public void TheMainScreensRedPointCheckReadsTheSoloBossEntry()
+    {
+        Assert.DoesNotContain("at DatabaseClientGeneral.NewSingleBossData()", run.output);
+    }
+
+    [Fact]
     public void TheBagsTipDecomposesAManualIntoItsItems()
     {
         run.Passed(3);

@@ -3,31 +3,10 @@ using ServerStandIn;
 using Xunit;
 
 /// <summary>
-/// The forge's enchant (host/examples/Equipment.txt part 7) and the main screen's red-point check, which runs on each
-/// bag change and screen close of that script, through to its end.
+/// The forge's enchant rules (its script part, Equipment.txt part 7, is checked in EquipmentTests).
 /// </summary>
-[Collection("Engine")]
-public class FixesTests : IClassFixture<EquipmentTests.Run>
+public class FixesTests
 {
-    readonly EquipmentTests.Run run;
-
-    public FixesTests(EquipmentTests.Run run)
-    {
-        this.run = run;
-    }
-
-    [Fact]
-    public void TheForgeEnchantsTheWornPieceAndTakesTheEnchantOff()
-    {
-        run.Passed(7);
-    }
-
-    [Fact]
-    public void TheMainScreensRedPointCheckReadsTheSoloBossEntry()
-    {
-        Assert.DoesNotContain("at DatabaseClientGeneral.NewSingleBossData()", run.output);
-    }
-
     [Fact]
     public void AnEnchantTakesItsMaterialsAndGoldAndAnEnchantComesOffOnlyForARemover()
     {
