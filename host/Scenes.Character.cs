@@ -14,6 +14,47 @@ namespace Host
             EngineHost.RegisterPrefab("RoleInfoScript", PlayerInfoScreen);
             EngineHost.RegisterPrefab("Pad_Transfer", TransferScreen);
             EngineHost.RegisterPrefab("pad_SkillBook", SkillBookScreen);
+            EngineHost.RegisterPrefab("cutsce002", OldBattlefieldCutscene);
+            EngineHost.RegisterPrefab("Pad_CutScene", CutsceneScreen);
+        }
+
+        /// <summary>
+        /// The cutscene's screen: the guide's talk panel holds its words, the NPC's picture and the skip button.
+        /// </summary>
+        static void CutsceneScreen(GameObject prefab)
+        {
+            Pad_cutscene pad = prefab.GetComponent<Pad_cutscene>();
+            foreach (Component part in new Component[] { pad.talkWords, pad.npcTexture, pad.skipBtn.transform })
+                part.transform.parent = pad.talkPanel.transform;
+        }
+
+        /// <summary>
+        /// The Old Battlefield's cutscene (map 62, CutSceneManager.CheckCutsceneCondition): its timeline, which its
+        /// trigger plays. The Village Elder speaks, and the scene waits until the talk is read; the joystick is given
+        /// back; the Elder speaks again, and the scene ends.
+        /// </summary>
+        static void OldBattlefieldCutscene(GameObject prefab)
+        {
+            CinemaDirector.Cutscene cutscene = prefab.AddComponent<CinemaDirector.Cutscene>();
+            cutscene.Duration = 2f;
+            prefab.AddComponent<CinemaDirector.CutsceneTrigger>().Cutscene = cutscene;
+            ElderTalk(prefab, cutscene, 0.5f, "Our fathers held this field against the wolves. Remember it.");
+            CinemaDirector.GameobjectActiveSet joystick = Child(prefab, "joystick").AddComponent<CinemaDirector.GameobjectActiveSet>();
+            joystick.Firetime = 1f;
+            joystick.Type = goType.toggle;
+            joystick.active = ActiveType.enable;
+            ElderTalk(prefab, cutscene, 1.5f, "The way home lies to the west.");
+        }
+
+        static void ElderTalk(GameObject prefab, CinemaDirector.Cutscene cutscene, float at, string words)
+        {
+            CinemaDirector.ShowGuildNpcTalk talk = Child(prefab, "talk_" + at).AddComponent<CinemaDirector.ShowGuildNpcTalk>();
+            talk.Firetime = at;
+            talk.cutscene = cutscene;
+            talk.npcId = 101;
+            talk.canSkip = true;
+            talk.showTime = 10f;
+            talk.showWords = words;
         }
 
         /// <summary>

@@ -645,6 +645,8 @@ namespace Host
             CameraController follow = Child(world, "CameraController").AddComponent<CameraController>();
             follow.theCamera = camera;
             follow.TargetTransform = players.PlayerController.transform;
+            // The boss kill's slow motion, which a cutscene's end clears.
+            follow.gameObject.AddComponent<SlowPlay>();
             // Under the screens' camera, kept while it lives: a role change destroys the world and loads it again, and the
             // tips and the mini map of the world before stay (those made again go before they wake).
             Transform screens = GameObject.Find("UI Root/Camera").transform;

@@ -137,6 +137,12 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
+    public void ACutsceneMapPlaysItsCutsceneToItsEndAndTheRoleGoesBackToTheVillage()
+    {
+        run.script.Passed(8);
+    }
+
+    [Fact]
     public void RenamingIsForVipRolesOnly()
     {
         run.script.Passed(5);
