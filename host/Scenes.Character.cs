@@ -16,6 +16,18 @@ namespace Host
             EngineHost.RegisterPrefab("pad_SkillBook", SkillBookScreen);
             EngineHost.RegisterPrefab("cutsce002", OldBattlefieldCutscene);
             EngineHost.RegisterPrefab("Pad_CutScene", CutsceneScreen);
+            EngineHost.RegisterPrefab("Pad_ChoseCamp", CampScreen);
+        }
+
+        /// <summary>
+        /// The camp screen: the two camps and the random pick (each told by its name, OnClickChoseCamp), the sure button.
+        /// </summary>
+        static void CampScreen(GameObject prefab)
+        {
+            Pad_ChoseCamp camps = prefab.GetComponent<Pad_ChoseCamp>();
+            foreach (string name in new[] { "good", "evil", "btn_random" })
+                Button(prefab, name, camps.OnClickChoseCamp);
+            Button(prefab, "btn_sure", camps.OnSure);
         }
 
         /// <summary>

@@ -143,6 +143,15 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
+    public void TheCampsGuideAfterACutsceneOpensTheCampScreenWhoseChoiceTheServerKeeps()
+    {
+        run.script.Passed(7);
+        World world = run.server.world;
+        lock (world)
+            Assert.Equal(1u, world.Roles(world.Login("alice", "secret1"), 1)[0].camp);
+    }
+
+    [Fact]
     public void RenamingIsForVipRolesOnly()
     {
         run.script.Passed(5);
