@@ -613,6 +613,8 @@ using UnityEngine;
 				GameDataManager.teamData.CheckBoxInvStatus = msg.dir_join;
 				GameDataManager.teamData.memb_inv = msg.memb_inv;
 				GameDataManager.teamData.team_ltpid = (int) msg.ltpid;
+				if (GUIManager.Teampanel != null)
+					GUIManager.Teampanel.SetNowServCopyltpid((int) msg.ltpid);
 				
 				GameDataManager.teamData.set_teammates(msg.plys);
 				GameDataManager.teamData.set_reqs(msg.join_reqs);

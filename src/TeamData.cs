@@ -402,9 +402,17 @@ public class TeamData
         SetTeamTeamData();
     }
 
+    /// <summary>
+    /// A new leader: the team's screens show it, and the team screen's buttons (the leader's own) who leads.
+    /// </summary>
     public void ChangeleaderCallBack()
     {
         SetTeamTeamData();
+        if (GUIManager.Teampanel != null)
+        {
+            GUIManager.Teampanel.set_team_leader(team_leader);
+            GUIManager.Teampanel.setTitleMsg();
+        }
     }
 
     public void publish_team_res(s2c_publish_team_res msg)

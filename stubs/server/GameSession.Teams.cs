@@ -22,10 +22,8 @@ namespace ServerStandIn
                 case c2s_create_team m when m.tp == 4:
                     OnTeamEntryAnswer(m.back);
                     break;
-                case c2s_create_lvl m when m.ltpid != 0 && _world.TeamOf(_role.cid)?.leader == _role.cid && _world.TeamOf(_role.cid).entering == m.ltpid:
-                    _world.TeamOf(_role.cid).entering = 0;
-                    foreach (uint cid in _world.TeamOf(_role.cid).members)
-                        _server.Online(cid)?.OnCreateLevel(m);
+                case c2s_create_lvl m when _world.TeamOf(_role.cid)?.leader == _role.cid && _world.TeamCopy(m.ltpid):
+                    OnEnterTeamCopy(m);
                     break;
                 case c2s_team_setting m:
                     OnTeamSetting(m);
@@ -285,6 +283,26 @@ namespace ServerStandIn
                 team.ready = new List<uint> { _role.cid };
                 ToTeam(team, new s2c_create_team_res { tp = 6, res = true, cid = _role.cid });
             }
+        }
+
+        /// <summary>
+        /// The leader takes its team into a team copy: the one all said yes to (the ready check), or straight from the
+        /// dungeons screen's team tab, when the copy's rules hold for the team as for the ready check; each member online
+        /// enters it. A member whose level the copy does not take is named, as for the ready check.
+        /// </summary>
+        void OnEnterTeamCopy(c2s_create_lvl m)
+        {
+            Team team = _world.TeamOf(_role.cid);
+            uint who = 0;
+            int res = team.entering == m.ltpid ? World.OK : _world.CheckTeamEntry(_role, m.ltpid, cid => _server.Online(cid) != null, out who, false);
+            if (res != World.OK)
+            {
+                Send(new s2c_lvl_err_msg { res = res, cid = res == World.ERR_TEAM_LEVEL ? (int)who : -9999999 });
+                return;
+            }
+            team.entering = 0;
+            foreach (uint cid in team.members)
+                _server.Online(cid)?.OnCreateLevel(m);
         }
 
         /// <summary>

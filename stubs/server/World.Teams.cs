@@ -138,15 +138,15 @@ namespace ServerStandIn
         public const int ERR_TEAM_LEVEL = -2572;
 
         /// <summary>
-        /// Whether the leader's team may go into the copy ltpid (its published copy): refused for a role that does not
-        /// lead, another copy, fewer members than the copy's minply or one offline; ERR_TEAM_LEVEL with the member (who)
-        /// whose level is outside the copy's level check.
+        /// Whether the leader's team may go into the copy ltpid (its published copy, unless published is false: the
+        /// dungeons screen's team entry): refused for a role that does not lead, another copy, fewer members than the
+        /// copy's minply or one offline; ERR_TEAM_LEVEL with the member (who) whose level is outside the copy's level check.
         /// </summary>
-        public int CheckTeamEntry(Role leader, uint ltpid, Func<uint, bool> online, out uint who)
+        public int CheckTeamEntry(Role leader, uint ltpid, Func<uint, bool> online, out uint who, bool published = true)
         {
             who = 0;
             Team team = TeamOf(leader.cid);
-            if (team == null || team.leader != leader.cid || ltpid == 0 || team.ltpid != ltpid || !team.members.All(online))
+            if (team == null || team.leader != leader.cid || ltpid == 0 || (published && team.ltpid != ltpid) || !team.members.All(online))
                 return ERR_REFUSED;
             using (JsonDocument doc = ReadTable("level"))
             {
@@ -162,6 +162,18 @@ namespace ServerStandIn
                 }
             }
             return OK;
+        }
+
+        /// <summary>
+        /// Whether the copy ltpid is a team's: one that takes more than one role (its maxply).
+        /// </summary>
+        public bool TeamCopy(uint ltpid)
+        {
+            using (JsonDocument doc = ReadTable("level"))
+            {
+                JsonElement row;
+                return doc.RootElement.GetProperty("lvl").TryGetProperty(ltpid.ToString(), out row) && Number(row, "maxply", 1) > 1;
+            }
         }
 
         /// <summary>

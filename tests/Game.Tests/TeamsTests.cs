@@ -205,7 +205,8 @@ public class TeamLeaderRulesTests
     /// <summary>
     /// The ready check's rules, fed the copy and the answers as the game's requests carry them: only the leader asks,
     /// for its team's copy, with all its members online, at least the copy's minply of them and each of its levels
-    /// (the one outside named); a yes of all sends the team in, a no calls the check off.
+    /// (the one outside named); a yes of all sends the team in, a no calls the check off. The dungeons screen's team
+    /// entry (its c2s_create_lvl, of a team copy alone) goes by the same rules for a copy that the team did not publish.
     /// </summary>
     [Fact]
     public void OnlyTheLeaderOfATeamOfTheCopysSizeAndLevelsAsksAndAllYesesOrOneNoEndTheCheck()
@@ -224,6 +225,11 @@ public class TeamLeaderRulesTests
         Assert.Equal(c.cid, who);
         world.LeaveTeam(c);
         Assert.Equal(World.OK, world.CheckTeamEntry(a, ltpid, cid => true, out who));
+        c2s_create_lvl direct = Read(new c2s_create_lvl { ltpid = 103, diff_lvl = 1 });
+        Assert.True(world.TeamCopy(direct.ltpid));
+        Assert.False(world.TeamCopy(101));
+        Assert.Equal(World.ERR_REFUSED, world.CheckTeamEntry(a, direct.ltpid, cid => true, out who));
+        Assert.Equal(World.OK, world.CheckTeamEntry(a, direct.ltpid, cid => true, out who, false));
         world.LeaveTeam(b);
         Assert.Equal(World.ERR_REFUSED, world.CheckTeamEntry(a, ltpid, cid => true, out who));
         team.invited.Add(b.cid);
