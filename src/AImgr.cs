@@ -31,6 +31,8 @@ public class AImgr : MonoBehaviour
     private BaseController _inst;
     private BaseAI _curAct;
     private bool _activated;
+    // Acts given before the running one and not begun: they run after it, the last given first.
+    private List<BaseAI> _queued = new List<BaseAI>();
     private bool _changingMap;
     private List<AIStateBase> _states = new List<AIStateBase>();
     private Dictionary<string, uint> _stateParams = new Dictionary<string, uint>();
@@ -73,6 +75,12 @@ public class AImgr : MonoBehaviour
         if (act == _curAct && act.process() && act == _curAct)
         {
             _curAct = null;
+            if (_queued.Count > 0)
+            {
+                _curAct = _queued[_queued.Count - 1];
+                _queued.RemoveAt(_queued.Count - 1);
+                _activated = false;
+            }
         }
         // While an act keeps the skill target (kill a target, auto-battle), the player fights it:
         // the next skill of the auto-fight order, which walks into range first.
@@ -85,11 +93,19 @@ public class AImgr : MonoBehaviour
 
     #region 行为
     /// <summary>
-    /// Runs this act instead of the one running.
+    /// Runs this act instead of the one running; an act given just before, not begun yet, runs after it (a mission's
+    /// act, then the walk to its NPC: the walk first).
     /// </summary>
     public void doAct(BaseAI act)
     {
+        BaseAI given = _activated ? null : _curAct;
+        List<BaseAI> queued = _queued;
         stop();
+        if (given != null)
+        {
+            _queued = queued;
+            _queued.Add(given);
+        }
         _curAct = act;
         _activated = false;
     }
@@ -102,6 +118,7 @@ public class AImgr : MonoBehaviour
         }
         _curAct = null;
         _activated = false;
+        _queued = new List<BaseAI>();
         _currLootItem.Clear();
     }
 

@@ -32,8 +32,31 @@ public class RMissionData
         }
     }
 
+    /// <summary>
+    /// A kind's state from the server: kept, and the missions screen's daily (or clan) view follows
+    /// the kind of its type (Mission._dailyMissionData / _dailyRjMissionData: { rmis, misid }).
+    /// </summary>
     public void rmis_res(s2c_rmis_res msg)
     {
+        if (msg != null)
+        {
+            Variant info = GetPlayerRmisInfo((int)msg.rmis);
+            info["misid"] = msg.misid;
+            info["fincnt"] = msg.fincnt;
+            info["qual"] = msg.qual;
+            Mission mission = PlayerManager.Instance.mission;
+            int type = GetRmisType((int)msg.rmis);
+            if (type == Mission.NORMAL_RMISSION && mission._dailyMissionData == null)
+            {
+                mission._dailyMissionData = APP.createGroup("rmis", msg.rmis, "misid", msg.misid);
+            }
+            else if (type == Mission.RJ_RMISSION && mission._dailyRjMissionData == null)
+            {
+                mission._dailyRjMissionData = APP.createGroup("rmis", msg.rmis, "misid", msg.misid);
+            }
+            mission.PlayerRmisChanged(msg.rmis);
+            mission.PlayerRjRmisChanged(msg.rmis);
+        }
         if (PlayerManager.Instance != null)
         {
             PlayerManager.Instance.mission.RefreshMisTrack(string.Empty);
@@ -80,28 +103,28 @@ public class RMissionData
     }
 
     /// <summary>
-    /// The player's state of a kind ({ rmis, fincnt, qual, misid }).
+    /// The player's state of a kind ({ rmis, type, fincnt, qual, misid }).
     /// </summary>
     public Variant GetPlayerRmisInfo(int rmis)
     {
         Variant v;
         if (!_rmis.TryGetValue(rmis, out v))
         {
-            v = APP.createGroup("rmis", rmis, "fincnt", 0, "qual", 0, "misid", 0);
+            v = APP.createGroup("rmis", rmis, "type", GetRmisType(rmis), "fincnt", 0, "qual", 0, "misid", 0);
             _rmis[rmis] = v;
         }
         return v;
     }
 
     /// <summary>
-    /// The kinds the player has a mission of.
+    /// The kinds whose mission the player has taken.
     /// </summary>
     public List<Variant> GetPlayerAcceptedRmis()
     {
         List<Variant> ret = new List<Variant>();
         foreach (KeyValuePair<int, Variant> kv in _rmis)
         {
-            if (kv.Value["misid"]._int != 0)
+            if (kv.Value["misid"]._int != 0 && GameDataManager.missionData.is_accepted_mis(kv.Value["misid"]._uint))
             {
                 ret.Add(kv.Key);
             }
@@ -132,13 +155,14 @@ public class RMissionData
     }
 
     /// <summary>
-    /// The repeatable mission kind giving the mission misid as the day's award mission (null: none).
+    /// The repeatable mission kind giving the mission misid as the day's award mission, once it is taken (null: none;
+    /// Mission.curMisAccept asks it whether the day's mission is taken).
     /// </summary>
     public Variant GetAppawdRmis(int misid)
     {
         foreach (KeyValuePair<int, Variant> kv in _rmis)
         {
-            if (kv.Value["misid"]._int == misid)
+            if (kv.Value["misid"]._int == misid && GameDataManager.missionData.is_accepted_mis((uint)misid))
             {
                 return kv.Value;
             }

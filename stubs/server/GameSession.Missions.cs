@@ -1,7 +1,8 @@
 // Stands in for the game's server: the missions. A role's taken missions (their kill counts) and how far each mission
 // line has come, kept beside the role; the rules (what may be taken, when a goal is met, the awards) from the
 // server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis), its goal's monsters
-// (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm). The dungeons (copies), by the level table
+// (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
+// first mission until the day's count (dalycnt) is handed in. The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given; leaving
@@ -26,6 +27,8 @@ namespace ServerStandIn
         public int line;
         public uint premis;
         public bool repeatable;
+        /// <summary>The repeatable kind (mis.cxml rmis) that gives it, 0 for none.</summary>
+        public uint rmis;
         /// <summary>The monsters to kill: tpid and how many.</summary>
         public List<KeyValuePair<uint, uint>> kills = new List<KeyValuePair<uint, uint>>();
         public uint exp;
@@ -52,6 +55,8 @@ namespace ServerStandIn
         public uint quizEnd;
         /// <summary>Whether the quiz's award was taken.</summary>
         public bool quizAwarded;
+        /// <summary>The missions of each repeatable kind handed in today.</summary>
+        public readonly Dictionary<uint, uint> rmisDone = new Dictionary<uint, uint>();
     }
 
     /// <summary>
@@ -130,6 +135,7 @@ namespace ServerStandIn
                     m.id = uint.Parse(p.Name);
                     m.line = (int)Number(p.Value, "misline");
                     m.repeatable = Number(p.Value, "rep") > 0;
+                    m.rmis = Number(p.Value, "rmis");
                     m.premis = Number(First(p.Value, "accept"), "premis");
                     foreach (JsonElement k in Each(First(p.Value, "goal"), "kilmon"))
                         m.kills.Add(new KeyValuePair<uint, uint>(Number(k, "monid"), Number(k, "cnt")));
@@ -172,6 +178,9 @@ namespace ServerStandIn
                     break;
                 case c2s_get_wrdboss_respawntm _:
                     OnBossTimes();
+                    break;
+                case c2s_rmis m when m.tp == 1:
+                    Send(RepeatableState(m.id));
                     break;
                 default:
                     handled = false;
@@ -232,6 +241,8 @@ namespace ServerStandIn
                 return World.ERR_REFUSED;
             if (conf.premis > 0 && !mine.done.Contains(conf.premis))
                 return World.ERR_REFUSED;
+            if (conf.rmis > 0 && RepeatableState(conf.rmis).misid != misid)
+                return World.ERR_REFUSED;
             mine.taken[misid] = conf.kills.ToDictionary(k => k.Key, k => 0u);
             return World.OK;
         }
@@ -243,6 +254,9 @@ namespace ServerStandIn
             if (res.res == World.OK)
                 res.mis = Taken(m.misid);
             Send(res);
+            uint rmis = MissionTable.ContainsKey(m.misid) ? MissionTable[m.misid].rmis : 0;
+            if (res.res == World.OK && rmis > 0)
+                Send(RepeatableState(rmis));
         }
 
         /// <summary>
@@ -286,6 +300,13 @@ namespace ServerStandIn
             GiveAwards(conf.gold, conf.items, conf.exp);
             res.res = World.OK;
             Send(res);
+            if (conf.rmis > 0)
+            {
+                uint count;
+                mine.rmisDone.TryGetValue(conf.rmis, out count);
+                mine.rmisDone[conf.rmis] = count + 1;
+                Send(RepeatableState(conf.rmis));
+            }
         }
 
         /// <summary>
@@ -305,6 +326,37 @@ namespace ServerStandIn
             }
             Send(change);
             AddExp(exp);
+        }
+
+        /// <summary>
+        /// The repeatable kinds of the mission table (mis.cxml rmis), as join_world is followed by their states.
+        /// </summary>
+        public IEnumerable<s2c_rmis_res> RepeatableStates()
+        {
+            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
+            {
+                JsonElement kinds;
+                if (!doc.RootElement.TryGetProperty("rmis", out kinds))
+                    return Enumerable.Empty<s2c_rmis_res>();
+                return kinds.EnumerateObject().Select(k => RepeatableState(uint.Parse(k.Name))).ToList();
+            }
+        }
+
+        /// <summary>
+        /// A repeatable kind's state for the role: its first mission while the day's count (dalycnt) is not done
+        /// (0 once it is, or for a kind not in the table), and the missions handed in today.
+        /// </summary>
+        s2c_rmis_res RepeatableState(uint rmis)
+        {
+            s2c_rmis_res res = new s2c_rmis_res { rmis = rmis };
+            Missions.rmisDone.TryGetValue(rmis, out res.fincnt);
+            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
+            {
+                JsonElement kinds, kind;
+                if (doc.RootElement.TryGetProperty("rmis", out kinds) && kinds.TryGetProperty(rmis.ToString(), out kind) && res.fincnt < Number(kind, "dalycnt"))
+                    res.misid = Number(First(kind, "mis"), "id");
+            }
+            return res;
         }
 
         static int s_lastLlid;

@@ -153,6 +153,8 @@ namespace ServerStandIn
             res.lvlshare = LevelShares();
             Send(res);
             Send(QuizState());
+            foreach (s2c_rmis_res state in RepeatableStates())
+                Send(state);
             Send(change);
             EnterMap();
             OnEnteredMap();

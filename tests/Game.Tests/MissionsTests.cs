@@ -37,21 +37,27 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     [Fact]
-    public void ADungeonIsEnteredFromItsScreenClearedForItsAwardsAndLeft()
+    public void TheDailyMissionIsShownOnItsTabTakenFromTheTrackAndHandedIn()
     {
         run.Passed(3);
     }
 
     [Fact]
-    public void TheQuizOpensFromTheTracksLinkAndJudgesAnAnswer()
+    public void ADungeonIsEnteredFromItsScreenClearedForItsAwardsAndLeft()
     {
         run.Passed(4);
     }
 
     [Fact]
-    public void TheBossHallListsTheWorldBossesWithTheirStateAndMapAndGoesToOne()
+    public void TheQuizOpensFromTheTracksLinkAndJudgesAnAnswer()
     {
         run.Passed(5);
+    }
+
+    [Fact]
+    public void TheBossHallListsTheWorldBossesWithTheirStateAndMapAndGoesToOne()
+    {
+        run.Passed(6);
     }
 }
 
@@ -107,6 +113,25 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         Assert.Equal(1, missions.get_line_proc(1));
         Assert.Contains(missions.acceptable_mis, m => m.GetInt("id") == 2);
         Assert.DoesNotContain(missions.acceptable_mis, m => m.GetInt("id") == 1);
+    }
+
+    [Fact]
+    public void ARepeatableKindsStateIsTheDailyViewsMissionTakenOnlyOnceAcceptedAndNoneOnceTheDaysCountIsDone()
+    {
+        Mission track = PlayerManager.Instance.mission;
+        RMissionData rmis = GameDataManager.rmissionData;
+        Receive(new s2c_rmis_res { rmis = 1, misid = 30 });
+        Assert.Equal(30, track._dailyMissionData["misid"]._int);
+        Assert.False(track.curMisAccept);
+        Assert.True(rmis.IsRmisCanAccept(1));
+        Assert.Empty(rmis.GetPlayerAcceptedRmis());
+        Receive(new s2c_accept_mis_res { res = 1, mis = new misacept { misid = 30, km = new List<km>() } });
+        Assert.True(track.curMisAccept);
+        Assert.Single(rmis.GetPlayerAcceptedRmis());
+        GameDataManager.missionData.set_accepted_mis(null);
+        Receive(new s2c_rmis_res { rmis = 1, misid = 0, fincnt = 1 });
+        Assert.False(rmis.IsRmisCanAccept(1));
+        track._dailyMissionData = null;
     }
 
     /// <summary>

@@ -6,6 +6,11 @@ namespace NetSocket.Request
 	public class s2c_rmis_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50108;
+		/// <summary>A repeatable kind's state for the player: its id, the mission it gives now, the day's done count, its quality.</summary>
+		public uint rmis;
+		public uint misid;
+		public uint fincnt;
+		public uint qual;
 
 		public s2c_rmis_res()
 		{
@@ -16,12 +21,20 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint(rmis, 16);
+			ba.write_uint(misid, 16);
+			ba.write_uint(fincnt, 8);
+			ba.write_uint(qual, 4);
 			return msg_bits.pack_rpc(108, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			rmis = buff.read_uint(16);
+			misid = buff.read_uint(16);
+			fincnt = buff.read_uint(8);
+			qual = buff.read_uint(4);
 			return this;
 		}
 	}
