@@ -43,6 +43,7 @@ public class LevelData
         {
             _enteredLvls.Add(msg.ltpid);
         }
+        GUIManager.CopyGuidePanel.OnEnterLevel(get_curr_lvl_conf(), msg);
     }
 
     public s2c_enter_lvl_res get_curr_lvl_info()
