@@ -150,6 +150,7 @@ namespace Host
                 Label(tab.gameObject, "Label").transform.SetSiblingIndex(marked ? 2 : 1);
             }
             hall.WorldBoss.onChange.Add(new EventDelegate(hall.LeftOptionValueChanged));
+            hall.SingleBoss.onChange.Add(new EventDelegate(hall.LeftOptionValueChanged));
             hall.titlelab = Labels(prefab, "titlelab", 4);
             hall.UpLvBossInfo = new BossArea[2];
             for (int i = 0; i < 2; i++)
@@ -165,6 +166,23 @@ namespace Host
                 hall.WorldBossChilds.Add(row);
             }
             Button(hall.worldRightPart, "btn_go", hall.GotoWorldBoss);
+            // The solo bosses' page: its rows (group 48: icon, lock, caption, level limit), the difficulty toggles
+            // (group 49), the star icons, and its own go button.
+            hall.SingleBossChilds = new List<SingleBossChild>();
+            for (int i = 0; i < 2; i++)
+            {
+                SingleBossChild row = Wire(Child(hall.SingleBossMap, "sboss_" + i).AddComponent<SingleBossChild>());
+                UIToggle toggle = row.gameObject.AddComponent<UIToggle>();
+                toggle.group = 48;
+                toggle.activeSprite = Child(row.gameObject, "chosen").AddComponent<UISprite>();
+                toggle.onChange.Add(new EventDelegate(row.ClickMessage));
+                hall.SingleBossChilds.Add(row);
+            }
+            hall.diffTog = new UIToggle[2];
+            for (int i = 0; i < 2; i++)
+                (hall.diffTog[i] = Child(hall.singleRightPart, "diff_" + i).AddComponent<UIToggle>()).group = 49;
+            hall.diffTog[0].value = true;
+            Button(hall.singleRightPart, "btn_go", hall.GotoWorldBoss);
             Button(prefab, "btn_close", hall.Close);
             Wire(hall.singleSweeppanel);
         }

@@ -9,7 +9,8 @@
 // brings the role back where it stood. The quiz: its questions and right answers are the client's question tables
 // (DataBase/QuestionsA.csv, QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
 // timed; a right answer gives the question's exp. The world bosses (settings.worldBosses: each boss's map): when each
-// comes back, from its monster on that map, and who killed each last.
+// comes back, from its monster on that map, and who killed each last. The solo bosses (settings.soloBosses: each
+// boss's copy): standing until the role wins its copy that day.
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -55,6 +56,8 @@ namespace ServerStandIn
         public uint quizEnd;
         /// <summary>Whether the quiz's award was taken.</summary>
         public bool quizAwarded;
+        /// <summary>The solo bosses' copies (levels) won today.</summary>
+        public readonly HashSet<uint> soloWon = new HashSet<uint>();
         /// <summary>The missions of each repeatable kind handed in today.</summary>
         public readonly Dictionary<uint, uint> rmisDone = new Dictionary<uint, uint>();
     }
@@ -85,6 +88,8 @@ namespace ServerStandIn
         public Dictionary<uint, uint> worldBosses = new Dictionary<uint, uint>();
         /// <summary>The quiz's award: the items given for a timed round ended with three fifths right.</summary>
         public List<Stack> quizAward = new List<Stack>();
+        /// <summary>The solo bosses: each monster's copy (its level).</summary>
+        public Dictionary<uint, uint> soloBosses = new Dictionary<uint, uint>();
     }
 
     public partial class GameSession
@@ -178,6 +183,9 @@ namespace ServerStandIn
                     break;
                 case c2s_get_wrdboss_respawntm _:
                     OnBossTimes();
+                    break;
+                case c2s_ply_msg m when m.tp == 76 && m.subtp == 1:
+                    OnSoloBosses();
                     break;
                 case c2s_rmis m when m.tp == 1:
                     Send(RepeatableState(m.id));
@@ -359,6 +367,16 @@ namespace ServerStandIn
             return res;
         }
 
+        /// <summary>
+        /// The solo bosses (settings.soloBosses), each standing (cd 0) until the role wins its copy today, then back
+        /// at the day's end.
+        /// </summary>
+        void OnSoloBosses()
+        {
+            uint back = (World.Now() / 86400 + 1) * 86400;
+            Send(new s2c_ply_msg { tp = 76, subtp = 1, selfboss = _world.settings.soloBosses.Select(b => new msg_selfboss { mid = b.Key, cd = Missions.soloWon.Contains(b.Value) ? back : 0 }).ToList() });
+        }
+
         static int s_lastLlid;
 
         /// <summary>
@@ -459,6 +477,7 @@ namespace ServerStandIn
             if (level == null || !level.entered || level.won || ++level.kills < _world.Monsters(_role.map).Count)
                 return;
             level.won = true;
+            Missions.soloWon.Add(level.ltpid);
             Send(new s2c_lvl_fin { real_win = true, close_tm = World.Now() + 60 });
             JsonElement award = First(level.row, "win_awd");
             GiveAwards(Number(award, "gld"), Each(award, "itm").Select(i => new KeyValuePair<uint, uint>(Number(i, "id"), Number(i, "cnt"))).ToList(), Number(award, "exp"));

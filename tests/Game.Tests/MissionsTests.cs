@@ -59,6 +59,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     {
         run.Passed(6);
     }
+
+    [Fact]
+    public void TheBossHallsSoloBossIsListedWithItsEntriesAndItsCopyClearedAndLeft()
+    {
+        run.Passed(7);
+    }
 }
 
 /// <summary>

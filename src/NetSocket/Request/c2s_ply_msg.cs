@@ -1339,6 +1339,8 @@ namespace NetSocket.Request{
 						flag = buff.read_uint(3);
 					}
 				}
+				else if (tp == 76)
+					subtp = buff.read_uint(3);
 				else if (tp == 79)
 				{
 					subtp = buff.read_uint(4);

@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57).
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the solo bosses (76, subtp 1).
         /// </summary>
         public override byte[] writebyte()
         {
@@ -314,6 +314,17 @@ namespace NetSocket.Request
             if (tp == 17)
             {
                 ba.write_str(name);
+            }
+            else if (tp == 76 && subtp == 1)
+            {
+                ba.write_uint(subtp, 3);
+                List<msg_selfboss> bosses = selfboss ?? new List<msg_selfboss>();
+                ba.write_uint((uint)bosses.Count, 6);
+                foreach (msg_selfboss b in bosses)
+                {
+                    ba.write_uint(b.mid, 16);
+                    ba.write_uint(b.cd, 32);
+                }
             }
             else if (tp == 31)
             {
