@@ -3,7 +3,7 @@ using Cross;
 using NetSocket.Request;
 
 /// <summary>
-/// The repeatable missions (rmis): each kind's state for the player ({ rmis, fincnt, qual, misid }),
+/// The repeatable missions (rmis): each kind's state for the player ({ rmis, type, fincnt, qual, misid }),
 /// the kinds taken, the clan's; their config, and the requests (take, refresh the quality, ask)
 /// sent as c2s_rmis by its tp.
 /// </summary>
