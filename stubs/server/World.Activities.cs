@@ -236,12 +236,98 @@ namespace ServerStandIn
         }
     
 
-        readonly HashSet<uint> _ladderAwarded = new HashSet<uint>();
+        /// <summary>
+        /// The holders of the clan territories (level.cxml clan_territory, by id): the clan that won the territory's city
+        /// war and its wars won in a row; a territory no clan won is vacant.
+        /// </summary>
+        public readonly Dictionary<uint, (uint clan, uint wins)> territories = new Dictionary<uint, (uint, uint)>();
 
-        /// <summary>The role's place on its server's PvP ladder (0 the first): its roles by level, the older first.</summary>
+        /// <summary>Whether level.cxml has a clan territory of that id.</summary>
+        public bool IsTerritory(uint id)
+        {
+            using (JsonDocument doc = ReadTable("level"))
+                return doc.RootElement.TryGetProperty("clan_territory", out JsonElement rows) && rows.TryGetProperty(id.ToString(), out _);
+        }
+
+        readonly HashSet<uint> _ladderAwarded = new HashSet<uint>();
+        // Each server's PvP ladder (the cids, the first first) and each role's fights on it (the last last).
+        readonly Dictionary<int, List<uint>> _ladders = new Dictionary<int, List<uint>>();
+        readonly Dictionary<uint, List<LadderFight>> _ladderFights = new Dictionary<uint, List<LadderFight>>();
+
+        /// <summary>A fight on the ladder as one of its roles saw it: the other, who attacked, who won, its rank before and after.</summary>
+        public class LadderFight
+        {
+            public uint tm, enemy, rankOld, rankNew;
+            public bool attack, win;
+        }
+
+        /// <summary>
+        /// The server's ladder: the roles that are not on it yet join it at its end, by level, the older first.
+        /// </summary>
+        public List<uint> Ladder(int sid)
+        {
+            List<uint> ladder;
+            if (!_ladders.TryGetValue(sid, out ladder))
+                _ladders[sid] = ladder = new List<uint>();
+            ladder.AddRange(_roles.Where(r => r.sid == sid && !ladder.Contains(r.cid)).OrderByDescending(r => r.level).ThenBy(r => r.cid).Select(r => r.cid).ToList());
+            return ladder;
+        }
+
+        /// <summary>The role's place on its server's PvP ladder (0 the first).</summary>
         public uint LadderRank(Role role)
         {
-            return (uint)_roles.Count(r => r.sid == role.sid && (r.level > role.level || r.level == role.level && r.cid < role.cid));
+            return (uint)Ladder(role.sid).IndexOf(role.cid);
+        }
+
+        /// <summary>Whom the role may challenge: the (up to) three roles just above it on the ladder, the nearest first.</summary>
+        public List<Role> Challengers(Role role)
+        {
+            List<uint> ladder = Ladder(role.sid);
+            int rank = ladder.IndexOf(role.cid);
+            return ladder.Take(rank).Reverse().Take(3).Select(RoleOf).ToList();
+        }
+
+        public List<LadderFight> LadderFights(Role role)
+        {
+            return OfRole(_ladderFights, role);
+        }
+
+        /// <summary>The challenges that the role has left today (UTC): general.cxml game olarena_day_plunder_cnt, less those made.</summary>
+        public uint ChallengesLeft(Role role)
+        {
+            uint limit;
+            using (JsonDocument doc = ReadTable("general"))
+                limit = uint.Parse(doc.RootElement.GetProperty("game").GetProperty("olarena_day_plunder_cnt").GetString());
+            int made = LadderFights(role).Count(f => f.attack && f.tm / 86400 == Now() / 86400);
+            return (uint)Math.Max(0, (int)limit - made);
+        }
+
+        /// <summary>
+        /// The role challenges the role at that rank (one of its challengers), a challenge left today: they strike in turn,
+        /// the challenger first, each blow its attack less the other's defence, till one falls. The winner takes the
+        /// higher of their places; both keep the fight. The other, or null when refused.
+        /// </summary>
+        public Role Challenge(Role role, uint rank, out bool win)
+        {
+            List<uint> ladder = Ladder(role.sid);
+            Role enemy = Challengers(role).FirstOrDefault(r => ladder.IndexOf(r.cid) == rank);
+            win = false;
+            if (enemy == null || ChallengesLeft(role) == 0)
+                return null;
+            long[] hp = { MaxHp(role), MaxHp(enemy) };
+            Role[] side = { role, enemy };
+            for (int turn = 0; hp[0] > 0 && hp[1] > 0; turn = 1 - turn)
+                hp[1 - turn] -= Damage(null, Attack(side[turn]), Defence(side[1 - turn]), null);
+            win = hp[1] <= 0;
+            uint own = LadderRank(role), now = Now();
+            if (win)
+            {
+                ladder[(int)rank] = role.cid;
+                ladder[(int)own] = enemy.cid;
+            }
+            LadderFights(role).Add(new LadderFight { tm = now, enemy = enemy.cid, attack = true, win = win, rankOld = own, rankNew = LadderRank(role) });
+            LadderFights(enemy).Add(new LadderFight { tm = now, enemy = role.cid, attack = false, win = !win, rankOld = rank, rankNew = LadderRank(enemy) });
+            return enemy;
         }
 
         public bool LadderAwardTaken(Role role)
