@@ -1,14 +1,16 @@
 // Stands in for the game's server: the missions. A role's taken missions (their kill counts) and how far each mission
 // line has come, kept beside the role; the rules (what may be taken, when a goal is met, the awards) from the
 // server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis), its goal's monsters
-// (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm). The dungeons (copies), by the level table
+// (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
+// first mission until the day's count (dalycnt) is handed in. The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given; leaving
 // brings the role back where it stood. The quiz: its questions and right answers are the client's question tables
 // (DataBase/QuestionsA.csv, QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
 // timed; a right answer gives the question's exp. The world bosses (settings.worldBosses: each boss's map): when each
-// comes back, from its monster on that map, and who killed each last.
+// comes back, from its monster on that map, and who killed each last. The solo bosses (settings.soloBosses: each
+// boss's copy): standing until the role wins its copy that day.
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -26,6 +28,8 @@ namespace ServerStandIn
         public int line;
         public uint premis;
         public bool repeatable;
+        /// <summary>The repeatable kind (mis.cxml rmis) that gives it, 0 for none.</summary>
+        public uint rmis;
         /// <summary>The monsters to kill: tpid and how many.</summary>
         public List<KeyValuePair<uint, uint>> kills = new List<KeyValuePair<uint, uint>>();
         public uint exp;
@@ -52,6 +56,10 @@ namespace ServerStandIn
         public uint quizEnd;
         /// <summary>Whether the quiz's award was taken.</summary>
         public bool quizAwarded;
+        /// <summary>The solo bosses' copies (levels) won today.</summary>
+        public readonly HashSet<uint> soloWon = new HashSet<uint>();
+        /// <summary>The missions of each repeatable kind handed in today.</summary>
+        public readonly Dictionary<uint, uint> rmisDone = new Dictionary<uint, uint>();
     }
 
     /// <summary>
@@ -80,6 +88,8 @@ namespace ServerStandIn
         public Dictionary<uint, uint> worldBosses = new Dictionary<uint, uint>();
         /// <summary>The quiz's award: the items given for a timed round ended with three fifths right.</summary>
         public List<Stack> quizAward = new List<Stack>();
+        /// <summary>The solo bosses: each monster's copy (its level).</summary>
+        public Dictionary<uint, uint> soloBosses = new Dictionary<uint, uint>();
     }
 
     public partial class GameSession
@@ -130,6 +140,7 @@ namespace ServerStandIn
                     m.id = uint.Parse(p.Name);
                     m.line = (int)Number(p.Value, "misline");
                     m.repeatable = Number(p.Value, "rep") > 0;
+                    m.rmis = Number(p.Value, "rmis");
                     m.premis = Number(First(p.Value, "accept"), "premis");
                     foreach (JsonElement k in Each(First(p.Value, "goal"), "kilmon"))
                         m.kills.Add(new KeyValuePair<uint, uint>(Number(k, "monid"), Number(k, "cnt")));
@@ -172,6 +183,12 @@ namespace ServerStandIn
                     break;
                 case c2s_get_wrdboss_respawntm _:
                     OnBossTimes();
+                    break;
+                case c2s_ply_msg m when m.tp == 76 && m.subtp == 1:
+                    OnSoloBosses();
+                    break;
+                case c2s_rmis m when m.tp == 1:
+                    Send(RepeatableState(m.id));
                     break;
                 default:
                     handled = false;
@@ -232,6 +249,8 @@ namespace ServerStandIn
                 return World.ERR_REFUSED;
             if (conf.premis > 0 && !mine.done.Contains(conf.premis))
                 return World.ERR_REFUSED;
+            if (conf.rmis > 0 && RepeatableState(conf.rmis).misid != misid)
+                return World.ERR_REFUSED;
             mine.taken[misid] = conf.kills.ToDictionary(k => k.Key, k => 0u);
             return World.OK;
         }
@@ -243,6 +262,9 @@ namespace ServerStandIn
             if (res.res == World.OK)
                 res.mis = Taken(m.misid);
             Send(res);
+            uint rmis = MissionTable.ContainsKey(m.misid) ? MissionTable[m.misid].rmis : 0;
+            if (res.res == World.OK && rmis > 0)
+                Send(RepeatableState(rmis));
         }
 
         /// <summary>
@@ -286,6 +308,13 @@ namespace ServerStandIn
             GiveAwards(conf.gold, conf.items, conf.exp);
             res.res = World.OK;
             Send(res);
+            if (conf.rmis > 0)
+            {
+                uint count;
+                mine.rmisDone.TryGetValue(conf.rmis, out count);
+                mine.rmisDone[conf.rmis] = count + 1;
+                Send(RepeatableState(conf.rmis));
+            }
         }
 
         /// <summary>
@@ -305,6 +334,47 @@ namespace ServerStandIn
             }
             Send(change);
             AddExp(exp);
+        }
+
+        /// <summary>
+        /// The repeatable kinds of the mission table (mis.cxml rmis), as join_world is followed by their states.
+        /// </summary>
+        public IEnumerable<s2c_rmis_res> RepeatableStates()
+        {
+            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
+            {
+                JsonElement kinds;
+                if (!doc.RootElement.TryGetProperty("rmis", out kinds))
+                    return Enumerable.Empty<s2c_rmis_res>();
+                return kinds.EnumerateObject().Select(k => RepeatableState(uint.Parse(k.Name))).ToList();
+            }
+        }
+
+        /// <summary>
+        /// A repeatable kind's state for the role: its first mission while the day's count (dalycnt) is not done
+        /// (0 once it is, or for a kind not in the table), and the missions handed in today.
+        /// </summary>
+        s2c_rmis_res RepeatableState(uint rmis)
+        {
+            s2c_rmis_res res = new s2c_rmis_res { rmis = rmis };
+            Missions.rmisDone.TryGetValue(rmis, out res.fincnt);
+            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
+            {
+                JsonElement kinds, kind;
+                if (doc.RootElement.TryGetProperty("rmis", out kinds) && kinds.TryGetProperty(rmis.ToString(), out kind) && res.fincnt < Number(kind, "dalycnt"))
+                    res.misid = Number(First(kind, "mis"), "id");
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// The solo bosses (settings.soloBosses), each standing (cd 0) until the role wins its copy today, then back
+        /// at the day's end.
+        /// </summary>
+        void OnSoloBosses()
+        {
+            uint back = (World.Now() / 86400 + 1) * 86400;
+            Send(new s2c_ply_msg { tp = 76, subtp = 1, selfboss = _world.settings.soloBosses.Select(b => new msg_selfboss { mid = b.Key, cd = Missions.soloWon.Contains(b.Value) ? back : 0 }).ToList() });
         }
 
         static int s_lastLlid;
@@ -407,6 +477,7 @@ namespace ServerStandIn
             if (level == null || !level.entered || level.won || ++level.kills < _world.Monsters(_role.map).Count)
                 return;
             level.won = true;
+            Missions.soloWon.Add(level.ltpid);
             Send(new s2c_lvl_fin { real_win = true, close_tm = World.Now() + 60 });
             JsonElement award = First(level.row, "win_awd");
             GiveAwards(Number(award, "gld"), Each(award, "itm").Select(i => new KeyValuePair<uint, uint>(Number(i, "id"), Number(i, "cnt"))).ToList(), Number(award, "exp"));
