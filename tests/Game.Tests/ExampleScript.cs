@@ -15,6 +15,8 @@ public class ExampleScript
 {
     public readonly Dictionary<int, List<string>> failures = new Dictionary<int, List<string>>();
     public readonly string output;
+    /// <summary>The game's log (the host's standard error): the game's exceptions and the server's lines.</summary>
+    public readonly string log;
 
     public ExampleScript(string name, params string[] hostArgs)
     {
@@ -30,12 +32,14 @@ public class ExampleScript
         start.RedirectStandardError = true;
         using (Process host = Process.Start(start))
         {
-            host.ErrorDataReceived += (s, e) => { };
+            var errors = new System.Text.StringBuilder();
+            host.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
             host.BeginErrorReadLine();
             host.StandardInput.Write(File.ReadAllText(Path.Combine(root, "host", "examples", name)));
             host.StandardInput.Close();
             output = host.StandardOutput.ReadToEnd();
             host.WaitForExit();
+            log = errors.ToString();
         }
         int part = 0;
         failures[part] = new List<string>();

@@ -25,7 +25,13 @@ public class FixesTests : IClassFixture<EquipmentTests.Run>
     [Fact]
     public void TheMainScreensRedPointCheckReadsTheSoloBossEntry()
     {
-        Assert.DoesNotContain("at DatabaseClientGeneral.NewSingleBossData()", run.output);
+        Assert.DoesNotContain("at DatabaseClientGeneral.NewSingleBossData()", run.log);
+    }
+
+    [Fact]
+    public void TheMainScreensRedPointCheckReadsTheTeamDungeonsLevels()
+    {
+        Assert.DoesNotContain("at Pad_CopyMap.InitNeedLvl", run.log);
     }
 
     [Fact]
