@@ -96,9 +96,10 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
-    public void TheMainScreensRedPointCheckReadsTheSoloBossEntry()
+    public void TheMainScreensRedPointCheckReadsTheSoloBossEntryAndTheTeamDungeonsLevels()
     {
-        Assert.DoesNotContain("at DatabaseClientGeneral.NewSingleBossData()", run.output);
+        Assert.DoesNotContain("at DatabaseClientGeneral.NewSingleBossData()", run.log);
+        Assert.DoesNotContain("at Pad_CopyMap.InitNeedLvl", run.log);
     }
 
     [Fact]
