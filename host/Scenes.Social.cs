@@ -119,12 +119,13 @@ namespace Host
         /// the list page's create button and the creation panel (its name, its create button; hidden), the templates of
         /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
         /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
-        /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons.
+        /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons; the
+        /// donation page (its tab; the gold typed, its donate button; hidden).
         /// </summary>
         static void ClanScreen(GameObject prefab)
         {
             ClanPanel panel = prefab.GetComponent<ClanPanel>();
-            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog" })
+            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog", "ClanGongXian" })
                 Toggle(panel.Tog.gameObject, tab, 53, false, panel.ChangeTogVlaue);
             Label(panel.StringSearch.gameObject, "Label");
             Label(Button(panel.ClanListPage, "btn_create", panel.onCreate).gameObject, "Label").text = "Create a clan";
@@ -144,7 +145,10 @@ namespace Host
             clanMemberinfo member = panel.MemberPrefab.AddComponent<clanMemberinfo>();
             member.funpage = options;
             Wire(member);
-            panel._clanGongXian.gameObject.SetActive(false);
+            ClanGongXian donate = panel._clanGongXian;
+            donate.gold.onChange.Add(new EventDelegate(donate.OnInputGoldChange));
+            Button(donate.gameObject, "btn_donate_gold", donate.OnDonationGold);
+            donate.gameObject.SetActive(false);
             applyListprefab request = Wire(panel.ApplyPrefab.AddComponent<applyListprefab>());
             request.agree.AddComponent<UIButton>().onClick.Add(new EventDelegate(request.applybtn));
             request.disagree.AddComponent<UIButton>().onClick.Add(new EventDelegate(request.delete));

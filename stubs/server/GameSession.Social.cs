@@ -77,7 +77,12 @@ namespace ServerStandIn
                     break;
                 case c2s_get_clan_selfinfo m:
                     Clan own = _world.ClanOf(_role);
-                    Send(new s2c_get_clan_selfinfo_res { clanid = own != null ? own.id : 0, clanc = own != null && own.leader == _role.cid ? CLAN_LEADER : CLAN_MEMBER });
+                    Donor donor = own != null && own.donors.TryGetValue(_role.cid, out donor) ? donor.On(World.Today()) : new Donor();
+                    Send(new s2c_get_clan_selfinfo_res { clanid = own != null ? own.id : 0, clanc = own != null && own.leader == _role.cid ? CLAN_LEADER : CLAN_MEMBER,
+                        clang = donor.clang, clana = donor.clana, cur_clanagld = donor.gold, cur_clanayb = donor.yb });
+                    break;
+                case c2s_clan_donate m:
+                    OnDonate(m);
                     break;
                 case c2s_get_clan_info m:
                     OnClanInfo(m.tp);
@@ -199,7 +204,7 @@ namespace ServerStandIn
                 return;
             }
             if (tp == CLAN_INFO)
-                res.info_obj = new s2c_get_clan_info_res.infoC { id = clan.id, lvl = 1, pcid = clan.leader, plycnt = (uint)clan.members.Count, camp = clan.camp, name = _world.RoleOf(clan.leader).name, clname = clan.name, slogen = "", board = "", direct_join = 0 };
+                res = ClanRecord(clan);
             else if (tp == CLAN_LOG)
                 res.info = clan.log.ConvertAll(l => new s2c_get_clan_info_res.infoC { tm = l.tm, logtp = 1, log = new s2c_get_clan_info_res.logC { cid = l.cid, clanc = l.clanc, name = _world.RoleOf(l.cid).name } });
             else if (clan.leader == _role.cid)
@@ -208,6 +213,39 @@ namespace ServerStandIn
                     res.info.Add(new s2c_get_clan_info_res.infoC { cid = r.cid, carr = r.carr, carrlvl = r.carrlvl, sex = r.sex & 1, lvl = r.level, name = r.name, camp = r.camp });
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// The clan's record (c2s_get_clan_info tp 1): its leader, members, funds and points, what its members gave today.
+        /// </summary>
+        s2c_get_clan_info_res ClanRecord(Clan clan)
+        {
+            DateTime now = DateTime.Now;
+            Donor today = clan.today.On(World.Today());
+            return new s2c_get_clan_info_res { tp = CLAN_INFO, info = new List<s2c_get_clan_info_res.infoC>(), info_obj = new s2c_get_clan_info_res.infoC { id = clan.id, lvl = 1,
+                pcid = clan.leader, plycnt = (uint)clan.members.Count, camp = clan.camp, gold = clan.gold, yb = clan.yb, clan_pt = clan.clan_pt, name = _world.RoleOf(clan.leader).name,
+                clname = clan.name, slogen = "", board = "", direct_join = 0, day_record = new day_recordC { mon = (uint)now.Month, d = (uint)now.Day, gold = today.gold, yb = today.yb } } };
+        }
+
+        /// <summary>
+        /// A member's donation (gold, yuanbao; -1 for none; items are not taken): what it gave and earned, then the clan's
+        /// record to its members online (its funds and points); an error when refused.
+        /// </summary>
+        void OnDonate(c2s_clan_donate m)
+        {
+            Clan clan = null;
+            uint points = 0;
+            uint gld = (uint)Math.Max(m.gld, 0), yb = (uint)Math.Max(m.yb, 0);
+            int res = m.itms != null && m.itms.Count > 0 ? World.ERR_REFUSED : _world.Donate(_role, gld, yb, out clan, out points);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            s2c_get_clan_info_res record = ClanRecord(clan);
+            Send(new s2c_clan_donate_res { gld = gld, yb = yb, clang_add = points, clana_add = points, clan_pt = points, day_record = record.info_obj.day_record });
+            foreach (GameSession member in _server.Others(null, o => clan.members.Contains(o.Role.cid)))
+                member.Post(record);
         }
 
         /// <summary>

@@ -1,7 +1,9 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
 // buddy lists and mails, the clans, the marriages.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 
 namespace ServerStandIn
 {
@@ -44,6 +46,38 @@ namespace ServerStandIn
         public List<uint> requests = new List<uint>();
         /// <summary>The clan's log: who took which rank (clanc) when, the first first.</summary>
         public List<(uint tm, uint cid, uint clanc)> log = new List<(uint, uint, uint)>();
+        /// <summary>The clan's funds (gold, yuanbao) and its points toward the next level (clan_pt).</summary>
+        public uint gold;
+        public uint yb;
+        public uint clan_pt;
+        /// <summary>What the members gave today (Today), all told.</summary>
+        public Donor today = new Donor();
+        /// <summary>Each member's donations.</summary>
+        public Dictionary<uint, Donor> donors = new Dictionary<uint, Donor>();
+    }
+
+    /// <summary>
+    /// What a member (or all of a clan's members) gave: the contribution to spend (clang) and in all (clana), and on
+    /// the day (day, of World.Today) the gold and yuanbao given then.
+    /// </summary>
+    public class Donor
+    {
+        public uint clang;
+        public uint clana;
+        public uint day;
+        public uint gold;
+        public uint yb;
+
+        /// <summary>The day's record, new on another day.</summary>
+        public Donor On(uint today)
+        {
+            if (day != today)
+            {
+                day = today;
+                gold = yb = 0;
+            }
+            return this;
+        }
     }
 
     public partial class World
@@ -229,6 +263,53 @@ namespace ServerStandIn
             else
                 clan.members.Remove(role.cid);
             return clan;
+        }
+
+        /// <summary>
+        /// The day (of the local calendar, as the client's check of a clan's day record reads it).
+        /// </summary>
+        public static uint Today()
+        {
+            return (uint)(DateTime.Now.Date - DateTime.UnixEpoch).TotalDays;
+        }
+
+        /// <summary>
+        /// A member gives its clan gold and yuanbao (0: none) from its own: the clan's funds rise, and its points and the
+        /// member's contribution by one a general.cxml game's clan_donate_gld_pt of gold, clan_donate_yb_pt a yuanbao.
+        /// Refused for a role in no clan, nothing given, more than it holds, more than a member gives in a day
+        /// (gld_donate_perday, yb_donate_perday) or the clan takes in a day (clan_day_donate_maxgold, maxyb).
+        /// </summary>
+        public int Donate(Role role, uint gld, uint yb, out Clan clan, out uint points)
+        {
+            points = 0;
+            clan = ClanOf(role);
+            if (clan == null || gld + yb == 0)
+                return ERR_REFUSED;
+            if (!clan.donors.TryGetValue(role.cid, out Donor donor))
+                clan.donors[role.cid] = donor = new Donor();
+            Donor all = clan.today.On(Today());
+            donor.On(Today());
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement game = doc.RootElement.GetProperty("game");
+                uint Game(string key) => uint.Parse(game.GetProperty(key).GetString());
+                if (gld > role.gold || yb > role.yb || donor.gold + gld > Game("gld_donate_perday") || donor.yb + yb > Game("yb_donate_perday")
+                    || all.gold + gld > Game("clan_day_donate_maxgold") || all.yb + yb > Game("clan_day_donate_maxyb"))
+                    return ERR_REFUSED;
+                points = gld / Game("clan_donate_gld_pt") + yb * Game("clan_donate_yb_pt");
+            }
+            role.gold -= gld;
+            role.yb -= yb;
+            donor.gold += gld;
+            donor.yb += yb;
+            all.gold += gld;
+            all.yb += yb;
+            clan.gold += gld;
+            clan.yb += yb;
+            clan.clan_pt += points;
+            donor.clang += points;
+            donor.clana += points;
+            return OK;
         }
 
         /// <summary>

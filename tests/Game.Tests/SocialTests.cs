@@ -63,7 +63,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// <summary>
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
-    /// a Silver Ring); the account bruno, its role Bruno.
+    /// a Silver Ring, and 200000 gold to give her clan); the account bruno, its role Bruno.
     /// </summary>
     public class ClanRun : Run
     {
@@ -73,6 +73,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             world.SetVip(clara, 1);
             world.AddItem(clara, CLAN_BADGE, 1);
             world.AddItem(clara, RING, 1);
+            clara.gold = 200000;
             Role bruno = Prepare(world, "bruno", "Bruno", 2, 0);
             foreach (Role r in new[] { clara, bruno })
             {
@@ -189,6 +190,47 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Null(world.Leave(ann, false));
         Assert.Same(clan, world.Leave(ann, true));
         Assert.Null(world.ClanOf(bob));
+    }
+
+    [Fact]
+    public void AClansLeaderDonatesGoldForContributionAndTheClansPoints()
+    {
+        clans.a.Passed(9);
+    }
+
+    [Fact]
+    public void ADonationNeedsAClanTheGoldAndRoomUnderTheDaysCapsAndEarnsAPointATenThousandGold()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Clan clan;
+        uint points;
+        ann.gold = bob.gold = 3000000;
+        // In no clan; then nothing given, more gold than the role holds.
+        Assert.Equal(World.ERR_REFUSED, world.Donate(ann, 100000, 0, out clan, out points));
+        world.AddItem(ann, CLAN_BADGE, 1);
+        world.CreateClan(ann, CLAN_BADGE, "Oak", out clan, out _);
+        world.AskToJoin(bob, clan.id, out clan);
+        world.Approve(ann, bob.cid, true, out clan);
+        Assert.Equal(World.ERR_REFUSED, world.Donate(ann, 0, 0, out clan, out points));
+        Assert.Equal(World.ERR_REFUSED, world.Donate(ann, 0, ann.yb + 1, out clan, out points));
+        // Given: the gold and yuanbao leave the role for the clan's funds, a point for each 10000 gold and each yuanbao.
+        uint yb = ann.yb;
+        Assert.Equal(World.OK, world.Donate(ann, 950000, yb, out clan, out points));
+        Assert.Equal(95 + yb, points);
+        Assert.Equal((3000000u - 950000, 0u), (ann.gold, ann.yb));
+        Assert.Equal((950000u, yb, 95 + yb), (clan.gold, clan.yb, clan.clan_pt));
+        Assert.Equal((95 + yb, 95 + yb), (clan.donors[ann.cid].clang, clan.donors[ann.cid].clana));
+        // A member gives at most 1000000 gold a day, the clan takes at most 5000000 a day (its members' gold all told).
+        Assert.Equal(World.ERR_REFUSED, world.Donate(ann, 100000, 0, out clan, out points));
+        Assert.Equal(World.OK, world.Donate(ann, 50000, 0, out clan, out points));
+        clan.today.gold = 4500000;
+        Assert.Equal(World.ERR_REFUSED, world.Donate(bob, 600000, 0, out clan, out points));
+        Assert.Equal(World.OK, world.Donate(bob, 500000, 0, out clan, out points));
+        // The next day, the day's gold counts again from nothing.
+        clan.today.day = clan.donors[ann.cid].day = World.Today() - 1;
+        Assert.Equal(World.OK, world.Donate(ann, 1000000, 0, out clan, out points));
     }
 
     [Fact]

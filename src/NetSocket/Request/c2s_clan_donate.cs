@@ -74,8 +74,17 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
-                        return this;
+            if (buff.read_bool())
+                gld = (int)buff.read_uint(32);
+            if (buff.read_bool())
+                yb = (int)buff.read_uint(32);
+            if (buff.read_bool())
+            {
+                itms = new List<itmsC>();
+                for (uint n = buff.read_uint(3); n > 0; n--)
+                    itms.Add(new itmsC { tpid = buff.read_uint(32), cnt = buff.read_uint(12) });
+            }
+            return this;
         } 
        
     }

@@ -87,7 +87,7 @@ namespace NetSocket.Request {
 		public override byte[] writebyte(){
             base.writebyte();
             // The clan's record (tp 1), its log of ranks taken (tp 3, logtp 1) and the requests to join it (tp 4), as
-            // readbyte reads them; no donated items, day record or shop.
+            // readbyte reads them; no donated items or shop.
             BitsArray ba = new BitsArray();
             ba.write_uint(tp, 4);
             if (tp == 1)
@@ -109,7 +109,17 @@ namespace NetSocket.Request {
                 ba.write_str(info_obj.clname);
                 ba.write_str(info_obj.slogen);
                 ba.write_str(info_obj.board);
-                ba.write_bool(false);
+                day_recordC day = info_obj.day_record;
+                ba.write_bool(day != null);
+                if (day != null)
+                {
+                    ba.write_uint(day.mon, 4);
+                    ba.write_uint(day.d, 5);
+                    ba.write_uint(day.yb, 32);
+                    ba.write_uint(day.gold, 32);
+                    ba.write_uint(day.yb_mis, 32);
+                    ba.write_uint(day.gold_mis, 32);
+                }
                 ba.write_bool(false);
             }
             if (tp == 3)
