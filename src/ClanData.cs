@@ -30,6 +30,7 @@ public class ClanData
     private day_recordC _dayRecord;
     private List<itms_donateC> _itmsDonate;
     private uint _inviteClanId;
+    private uint _inviterCid;
     private Dictionary<uint, Action<uint, clan_base_info>> _clanInfoBacks = new Dictionary<uint, Action<uint, clan_base_info>>();
     // The reply to the player's new clan, until the clan's record comes (the screen then invites others to it).
     private s2c_create_clan_res _created;
@@ -200,26 +201,38 @@ public class ClanData
     }
 
     /// <summary>
-    /// Asks a player into the clan (a clan message).
+    /// Asks a player into the player's clan (c2s_ply_msg tp 58: cid, clid).
     /// </summary>
     public void invite_add_clan(uint cid)
     {
-        NetworkManager.ClientHandle.Send(new c2s_clan_msg());
-    }
-
-    public void SetInviteAddData(s2c_ply_msg msg)
-    {
-        _inviteClanId = msg.clid;
+        c2s_ply_msg msg = new c2s_ply_msg();
+        msg.tp = 58;
+        msg.cid = cid;
+        msg.clid = PlayerManager.characterInfo.clanid;
+        NetworkManager.ClientHandle.Send(msg);
     }
 
     /// <summary>
-    /// The player says yes to the clan that invited it.
+    /// A player (cid) invites this one into its clan: the invitation is kept, and the dialog asks.
+    /// </summary>
+    public void SetInviteAddData(s2c_ply_msg msg)
+    {
+        _inviteClanId = msg.clid;
+        _inviterCid = msg.cid;
+        GUIManager.CopyEndPanel.SetInviteAdd(msg);
+    }
+
+    /// <summary>
+    /// The player says yes to the clan that invited it (c2s_ply_msg tp 59: the inviter).
     /// </summary>
     public void agreeInvite_add_clan()
     {
         if (_inviteClanId != 0)
         {
-            JoinClan(_inviteClanId);
+            c2s_ply_msg msg = new c2s_ply_msg();
+            msg.tp = 59;
+            msg.cid = _inviterCid;
+            NetworkManager.ClientHandle.Send(msg);
             _inviteClanId = 0;
         }
     }

@@ -18,6 +18,9 @@ namespace ServerStandIn
         const uint CLAN_INFO = 1;
         const uint CLAN_LOG = 3;
         const uint CLAN_REQUESTS = 4;
+        /// <summary>The clan's invitation (c2s/s2c_ply_msg tp): a member invites a role, the role accepts.</summary>
+        const uint CLAN_INVITE = 58;
+        const uint CLAN_INVITE_ACCEPTED = 59;
         /// <summary>The marriage's requests (c2s_marry.tp) that the stand-in answers: a proposal, its answer.</summary>
         const uint MARRY_PROPOSE = 4;
         const uint MARRY_ANSWER = 5;
@@ -83,6 +86,18 @@ namespace ServerStandIn
                     break;
                 case c2s_clan_donate m:
                     OnDonate(m);
+                    break;
+                case c2s_ply_msg m when m.tp == CLAN_INVITE:
+                    GameSession invited = _server.Online(m.cid);
+                    Clan inviting = null;
+                    int invitedRes = invited != null ? _world.Invite(_role, m.cid, m.clid, out inviting) : World.ERR_REFUSED;
+                    if (invitedRes == World.OK)
+                        invited.Post(new s2c_ply_msg { tp = CLAN_INVITE, cid = _role.cid, name = _role.name, clid = inviting.id, clan_name = inviting.name });
+                    else
+                        Error(invitedRes);
+                    break;
+                case c2s_ply_msg m when m.tp == CLAN_INVITE_ACCEPTED:
+                    OnAcceptInvitation(m.cid);
                     break;
                 case c2s_get_clan_info m:
                     OnClanInfo(m.tp);
@@ -282,6 +297,23 @@ namespace ServerStandIn
                 foreach (GameSession member in _server.Others(null, o => clan.members.Contains(o.Role.cid)))
                     member.Post(member.Role.cid == m.cid ? (Iclient_requst)new s2c_join_clan() : new s2c_pl_join_clan { cid = m.cid });
             }
+        }
+
+        /// <summary>
+        /// The role accepts a member's invitation into its clan: it learns of its clan, the inviter of its acceptance, the
+        /// other members online of the new one.
+        /// </summary>
+        void OnAcceptInvitation(uint inviter)
+        {
+            Clan clan;
+            if (_world.AcceptInvitation(_role, inviter, out clan) != World.OK)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_join_clan());
+            foreach (GameSession member in _server.Others(this, o => clan.members.Contains(o.Role.cid)))
+                member.Post(member.Role.cid == inviter ? new s2c_ply_msg { tp = CLAN_INVITE_ACCEPTED, cid = _role.cid } : (Iclient_requst)new s2c_pl_join_clan { cid = _role.cid });
         }
 
         /// <summary>

@@ -44,6 +44,8 @@ namespace ServerStandIn
         public uint leader;
         public List<uint> members = new List<uint>();
         public List<uint> requests = new List<uint>();
+        /// <summary>The roles that a member invited, until they accept.</summary>
+        public List<uint> invited = new List<uint>();
         /// <summary>The clan's log: who took which rank (clanc) when, the first first.</summary>
         public List<(uint tm, uint cid, uint clanc)> log = new List<(uint, uint, uint)>();
         /// <summary>The clan's funds (gold, yuanbao) and its points toward the next level (clan_pt).</summary>
@@ -247,6 +249,36 @@ namespace ServerStandIn
                 return ERR_REFUSED;
             clan.members.Add(cid);
             clan.log.Add((Now(), cid, 0));
+            return OK;
+        }
+
+        /// <summary>
+        /// A member invites a role of its server and camp into its clan (clid: its own); refused for a role in a clan.
+        /// </summary>
+        public int Invite(Role role, uint cid, uint clid, out Clan clan)
+        {
+            clan = ClanOf(role);
+            Role invited = RoleOf(cid);
+            if (clan == null || clan.id != clid || invited == null || invited.sid != role.sid || invited.camp != role.camp || ClanOf(invited) != null)
+                return ERR_REFUSED;
+            if (!clan.invited.Contains(cid))
+                clan.invited.Add(cid);
+            return OK;
+        }
+
+        /// <summary>
+        /// The role accepts the invitation into the clan of a member (inviter): it is a member; refused when that clan did
+        /// not invite it, or it is in a clan by then.
+        /// </summary>
+        public int AcceptInvitation(Role role, uint inviter, out Clan clan)
+        {
+            Role member = RoleOf(inviter);
+            clan = member != null ? ClanOf(member) : null;
+            if (clan == null || ClanOf(role) != null || !clan.invited.Remove(role.cid))
+                return ERR_REFUSED;
+            clan.requests.Remove(role.cid);
+            clan.members.Add(role.cid);
+            clan.log.Add((Now(), role.cid, 0));
             return OK;
         }
 

@@ -233,6 +233,33 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(World.OK, world.Donate(ann, 1000000, 0, out clan, out points));
     }
 
+    /// <summary>
+    /// The clan's invitation (c2s_ply_msg tp 58: whom, into which clan; tp 59: the inviter, on accepting): a member
+    /// invites a role of its camp in no clan into its own clan; accepting, the role is a member.
+    /// </summary>
+    [Fact]
+    public void AMemberInvitesARoleOfItsCampIntoItsClanWhichAcceptsAndIsAMember()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Clan clan;
+        world.AddItem(ann, CLAN_BADGE, 1);
+        world.CreateClan(ann, CLAN_BADGE, "Oak", out clan, out _);
+        // Not invited yet; another clan's id; a role of another camp: refused.
+        Assert.Equal(World.ERR_REFUSED, world.AcceptInvitation(bob, ann.cid, out clan));
+        Assert.Equal(World.ERR_REFUSED, world.Invite(ann, bob.cid, clan.id + 1, out clan));
+        bob.camp = ann.camp + 1;
+        Assert.Equal(World.ERR_REFUSED, world.Invite(ann, bob.cid, clan.id, out clan));
+        bob.camp = ann.camp;
+        Assert.Equal(World.OK, world.Invite(ann, bob.cid, clan.id, out clan));
+        Assert.Equal(World.OK, world.AcceptInvitation(bob, ann.cid, out clan));
+        Assert.Equal(new[] { ann.cid, bob.cid }, clan.members);
+        // Once a member: the invitation is spent, and a role in a clan is invited no more.
+        Assert.Equal(World.ERR_REFUSED, world.AcceptInvitation(bob, ann.cid, out clan));
+        Assert.Equal(World.ERR_REFUSED, world.Invite(ann, bob.cid, clan.id, out clan));
+    }
+
     [Fact]
     public void AFriendProposedToWithARingAcceptsAndBothAreMarried()
     {

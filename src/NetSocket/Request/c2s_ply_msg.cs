@@ -1287,7 +1287,7 @@ namespace NetSocket.Request{
 				return ms.OutByte();
 			}
 			/// <summary>
-			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the Taiji board (48: subtp) and 107 (id).
+			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the Taiji board (48: subtp), the clan's invitation (58: cid, clid) and its acceptance (59: cid), and 107 (id).
 			/// </summary>
 			public override Iclient_requst readbyte(BitsArray buff)
 			{
@@ -1356,6 +1356,13 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 107)
 					id = buff.read_uint(32);
+				else if (tp == 58)
+				{
+					cid = buff.read_uint(24);
+					clid = buff.read_uint(20);
+				}
+				else if (tp == 59)
+					cid = buff.read_uint(24);
 				else if (tp == 91 || tp == 92)
 					subtp = buff.read_uint(4);
 				return this;

@@ -304,7 +304,8 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57).
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), a
+        /// clan's invitation (58: who, of which clan) and its acceptance (59: who).
         /// </summary>
         public override byte[] writebyte()
         {
@@ -314,6 +315,17 @@ namespace NetSocket.Request
             if (tp == 17)
             {
                 ba.write_str(name);
+            }
+            else if (tp == 58)
+            {
+                ba.write_uint(cid, 24);
+                ba.write_str(name);
+                ba.write_uint(clid, 20);
+                ba.write_str(clan_name);
+            }
+            else if (tp == 59)
+            {
+                ba.write_uint(cid, 24);
             }
             else if (tp == 31)
             {
