@@ -170,7 +170,9 @@ namespace Host
         /// <summary>
         /// The marriage's prefab: its tabs' captions and red points; the proposal page with its ring (a cell of the bag's
         /// cell prefab), the button that opens the list of friends to choose and that list's rows; the page of a proposal
-        /// to the player, with the ring offered and its accept and refuse buttons.
+        /// to the player, with the ring offered and its accept and refuse buttons; the married view's tabs (group 301, named
+        /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kind
+        /// by agreement, group 302, and its button).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -191,6 +193,17 @@ namespace Host
             ask.RingItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), ask.transform);
             Button(ask.gameObject, "btn_agree", ask.OnClickAgree);
             Button(ask.gameObject, "btn_refuse", ask.OnClickDisagree);
+            marry.marrytog = Toggle(marry.MarriedBg, "mate", 301, false, marry.LeftOptionValueChanged);
+            marry.dismarrytog = Toggle(marry.MarriedBg, "divorce", 301, false, marry.LeftOptionValueChanged);
+            ToMarry couple = marry._toMarry;
+            couple.transform.parent = marry.ToMarryPage.transform;
+            couple.initInfoLab = Labels(couple.gameObject, "initInfoLab", 5);
+            UnityEngine.Object.DestroyImmediate(couple.Ringitem.gameObject);
+            couple.Ringitem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), couple.transform);
+            ToDivorce divorce = marry._toDivorce;
+            divorce.transform.parent = marry.ToDivorcePage.transform;
+            Toggle(divorce.gameObject, "agreement", 302, false, divorce.ToggleValueChange);
+            Button(divorce.gameObject, "btn_divorce", divorce.OnClickDivorce);
         }
     }
 }

@@ -169,6 +169,9 @@ namespace Host
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
             MainScreenCombat(prefab, main);
             MainScreenTeams(prefab, main);
+            // The marriage's bottom tip: a divorce that the mate asks.
+            Label(main.BottomTips[8], "Label").text = "Divorce asked";
+            main.BottomTips[8].AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickMarryTip));
         }
 
         /// <summary>

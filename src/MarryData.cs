@@ -10,11 +10,12 @@ public class MarryData
 {
     // c2s_marry's tp: what the request is.
     private const uint TP_INFO = 0;
-    // A proposal and its answer are the kinds whose fields the request carries (4: cid, id; 5: cid, agree, id).
+    // A proposal and its answer are the kinds whose fields the request carries (4: cid, id; 5: cid, agree, id); a
+    // divorce's answer, the kind that carries agree alone (9).
     private const uint TP_APPLY_MARRY = 4;
     private const uint TP_REPLY_MARRY = 5;
     private const uint TP_APPLY_DIVORCE = 3;
-    private const uint TP_REPLY_DIVORCE = 4;
+    private const uint TP_REPLY_DIVORCE = 9;
     private const uint TP_FORCE_DIVORCE = 5;
     private const uint TP_SWEET_LVLUP = 6;
     private const uint TP_LOVERS_LVLUP = 7;
@@ -64,12 +65,37 @@ public class MarryData
     }
 
     /// <summary>
-    /// The marriage's state; a proposal to the player (the marriage screen asks it, when it is loaded); a proposal's
-    /// answer: married (the mate, the bag's spouse) or refused.
+    /// The marriage's state (its rings worn; the marriage screen's married view shows it); a proposal to the player (the
+    /// marriage screen asks it, when it is loaded); a proposal's answer: married (the mate, the bag's spouse) or
+    /// refused; a divorce that the mate asks (the main screen's tip); a divorce's answer: divorced, or still married.
     /// </summary>
     public void MarryS2cBack(s2c_marry_res msg)
     {
         Pad_Marry panel = GUIManager.MarryPanel;
+        if (msg.tp == TP_APPLY_DIVORCE)
+        {
+            GUIManager.MainGUIPanel.ShowBottomTip(8);
+            return;
+        }
+        if (msg.tp == TP_REPLY_DIVORCE)
+        {
+            if (msg.mate != null)
+            {
+                panel._toDivorce.DivorForceDefeated();
+                return;
+            }
+            PlayerManager.characterInfo.marryid = 0;
+            PlayerManager.characterInfo.mate_cid = 0;
+            marryeqp.Clear();
+            _marry = null;
+            panel._toDivorce.DivorForceSucess();
+            panel.CloseMarry();
+            if (GUIManager.BagPanel != null)
+            {
+                GUIManager.BagPanel.SetRoleName();
+            }
+            return;
+        }
         if (msg.tp == TP_APPLY_MARRY)
         {
             if (panel != null)
@@ -100,7 +126,15 @@ public class MarryData
                 GUIManager.BagPanel.SetRoleName();
             }
         }
+        if (msg.marryeqp != null)
+        {
+            marryeqp = msg.marryeqp;
+        }
         _marry = msg;
+        if (panel != null && msg.mate != null)
+        {
+            panel.RefreshMarryInfoData(msg);
+        }
     }
 
     private static void Send(uint tp, uint cid = 0, uint id = 0, bool agree = false)

@@ -272,7 +272,8 @@ namespace ServerStandIn
             Send(new s2c_query_ply_info_res
             {
                 name = other.name, cid = other.cid, level = other.level, carr = other.carr, carrlvl = other.carrlvl, sex = other.sex, camp = other.camp,
-                hp = hp, max_hp = hp, online = _server.Online(cid) != null, map_id = other.map, x = other.x, y = other.y, is_end = true
+                hp = hp, max_hp = hp, online = _server.Online(cid) != null, map_id = other.map, x = other.x, y = other.y, is_end = true,
+                edu_equip = new msg_edu_equip(), edu_weapon = new msg_edu_weapon()
             });
         }
 

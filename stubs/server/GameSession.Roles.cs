@@ -136,6 +136,9 @@ namespace ServerStandIn
             res.carrlvl = role.carrlvl;
             res.sex = role.sex;
             res.camp = role.camp;
+            // The training outfit and weapon: none worn.
+            res.edu_equip = new msg_edu_equip();
+            res.edu_weapon = new msg_edu_weapon();
             res.line = 1;
             res.crttm = role.crtm;
             res.user_name = _account.name;

@@ -24,6 +24,10 @@ namespace ServerStandIn
         /// <summary>The marriage's requests (c2s_marry.tp) that the stand-in answers: a proposal, its answer.</summary>
         const uint MARRY_PROPOSE = 4;
         const uint MARRY_ANSWER = 5;
+        /// <summary>The marriage's state; a divorce asked of the mate, its answer.</summary>
+        const uint MARRY_INFO = 0;
+        const uint DIVORCE_ASK = 3;
+        const uint DIVORCE_ANSWER = 9;
         /// <summary>A clan's ranks (clanc): its leader, a member.</summary>
         const uint CLAN_LEADER = 4;
         const uint CLAN_MEMBER = 0;
@@ -131,6 +135,20 @@ namespace ServerStandIn
                     break;
                 case c2s_marry m when m.tp == MARRY_ANSWER:
                     OnAnswerProposal(m);
+                    break;
+                case c2s_marry m when m.tp == MARRY_INFO:
+                    Send(Marriage(_role, MARRY_INFO));
+                    break;
+                case c2s_marry m when m.tp == DIVORCE_ASK:
+                    GameSession mate = _server.Online(_world.Mate(_role));
+                    int divorce = mate != null ? _world.AskDivorce(_role) : World.ERR_REFUSED;
+                    if (divorce == World.OK)
+                        mate.Post(new s2c_marry_res { tp = DIVORCE_ASK, cid = _role.cid });
+                    else
+                        Error(divorce);
+                    break;
+                case c2s_marry m when m.tp == DIVORCE_ANSWER:
+                    OnAnswerDivorce(m.agree);
                     break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
@@ -352,8 +370,44 @@ namespace ServerStandIn
                 return;
             }
             to?.Post(UsedOne(ring));
-            to?.Post(new s2c_marry_res { tp = MARRY_ANSWER, cid = _role.cid, id = 1, lvl = 1, mate = new msg_marry_mate { cid = _role.cid, iswife = _role.sex == 1 } });
-            Send(new s2c_marry_res { tp = MARRY_ANSWER, cid = proposer.cid, id = 1, lvl = 1, mate = new msg_marry_mate { cid = proposer.cid, iswife = proposer.sex == 1 } });
+            to?.Post(Marriage(proposer, MARRY_ANSWER));
+            Send(Marriage(_role, MARRY_ANSWER));
+        }
+
+        /// <summary>
+        /// What the marriage screen shows of a role's marriage (of level 1, no logs yet): its mate, the ring given; none
+        /// for a role that is not married.
+        /// </summary>
+        s2c_marry_res Marriage(Role r, uint tp)
+        {
+            Role mate = _world.RoleOf(_world.Mate(r));
+            s2c_marry_res res = new s2c_marry_res { tp = tp, dlglog = new List<msg_marry_dlglog>(), dlg_cnts = new List<msg_marry_dlg_cnts>() };
+            if (mate != null)
+            {
+                res.cid = mate.cid;
+                res.id = 1;
+                res.lvl = 1;
+                res.mate = new msg_marry_mate { cid = mate.cid, iswife = mate.sex == 1 };
+                res.marryeqp = new List<msg_marry_marryeqp> { new msg_marry_marryeqp { tpid = _world.Ring(r) } };
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// The answer to the divorce that the mate asked: agreed, both learn that they are married no more; refused, the
+        /// mate learns that it still is.
+        /// </summary>
+        void OnAnswerDivorce(bool agree)
+        {
+            Role asker;
+            if (_world.AnswerDivorce(_role, agree, out asker) != World.OK)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            _server.Online(asker.cid)?.Post(Marriage(asker, DIVORCE_ANSWER));
+            if (agree)
+                Send(Marriage(_role, DIVORCE_ANSWER));
         }
 
         /// <summary>

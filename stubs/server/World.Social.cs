@@ -89,6 +89,9 @@ namespace ServerStandIn
         // Each married role's mate, both ways; the proposals that wait for their answer (the ring offered).
         readonly Dictionary<uint, uint> _mates = new Dictionary<uint, uint>();
         readonly Dictionary<(uint from, uint to), uint> _proposals = new Dictionary<(uint, uint), uint>();
+        // Each married role's ring (the one given); the divorces asked (by whom, of whom) that wait for their answer.
+        readonly Dictionary<uint, uint> _rings = new Dictionary<uint, uint>();
+        readonly HashSet<(uint from, uint to)> _divorces = new HashSet<(uint, uint)>();
         // The clans, by id.
         readonly Dictionary<uint, Clan> _clans = new Dictionary<uint, Clan>();
         uint _nextClanId = 1;
@@ -385,6 +388,47 @@ namespace ServerStandIn
                 proposer.bag.Remove(ring);
             _mates[role.cid] = from;
             _mates[from] = role.cid;
+            _rings[role.cid] = _rings[from] = tpid;
+            return OK;
+        }
+
+        /// <summary>
+        /// The ring of the role's marriage, or 0.
+        /// </summary>
+        public uint Ring(Role role)
+        {
+            return _rings.TryGetValue(role.cid, out uint ring) ? ring : 0;
+        }
+
+        /// <summary>
+        /// A married role asks its mate for a divorce; refused for a role that is not married.
+        /// </summary>
+        public int AskDivorce(Role role)
+        {
+            uint mate = Mate(role);
+            if (mate == 0)
+                return ERR_REFUSED;
+            _divorces.Add((role.cid, mate));
+            return OK;
+        }
+
+        /// <summary>
+        /// The role answers the divorce that its mate (asker) asked; agreed, the two are married no more. Refused when the
+        /// mate asked none.
+        /// </summary>
+        public int AnswerDivorce(Role role, bool agree, out Role asker)
+        {
+            asker = RoleOf(Mate(role));
+            if (asker == null || !_divorces.Remove((asker.cid, role.cid)))
+                return ERR_REFUSED;
+            if (agree)
+            {
+                foreach (uint cid in new[] { role.cid, asker.cid })
+                {
+                    _mates.Remove(cid);
+                    _rings.Remove(cid);
+                }
+            }
             return OK;
         }
     }

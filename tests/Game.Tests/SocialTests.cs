@@ -267,6 +267,46 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
+    public void TheMarriedViewShowsTheSpouseAndTheMarriagesLevel()
+    {
+        clans.a.Passed(10);
+    }
+
+    [Fact]
+    public void ADivorceAskedOfTheSpouseIsAgreedAndBothAreDivorced()
+    {
+        clans.Passed(11);
+    }
+
+    [Fact]
+    public void ADivorceIsAskedOfTheMateAloneAndEndsTheMarriageOnlyWhenAgreed()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Role asker;
+        // Unmarried: no divorce to ask; no answer to a divorce not asked.
+        Assert.Equal(World.ERR_REFUSED, world.AskDivorce(ann));
+        ann.level = bob.level = World.MARRY_LEVEL;
+        world.AddBuddy(ann, bob.cid, 1, out _);
+        world.AddItem(ann, RING, 1);
+        world.Propose(ann, bob.cid, RING);
+        world.Answer(bob, ann.cid, true, out _, out _);
+        Assert.Equal(RING, world.Ring(bob));
+        Assert.Equal(World.ERR_REFUSED, world.AnswerDivorce(bob, true, out asker));
+        // Refused, the two stay married and the request is spent; asked again and agreed, they are married no more.
+        Assert.Equal(World.OK, world.AskDivorce(ann));
+        Assert.Equal(World.ERR_REFUSED, world.AnswerDivorce(ann, true, out asker));
+        Assert.Equal(World.OK, world.AnswerDivorce(bob, false, out asker));
+        Assert.Same(ann, asker);
+        Assert.Equal(bob.cid, world.Mate(ann));
+        Assert.Equal(World.ERR_REFUSED, world.AnswerDivorce(bob, true, out asker));
+        Assert.Equal(World.OK, world.AskDivorce(ann));
+        Assert.Equal(World.OK, world.AnswerDivorce(bob, true, out asker));
+        Assert.Equal((0u, 0u, 0u), (world.Mate(ann), world.Mate(bob), world.Ring(ann)));
+    }
+
+    [Fact]
     public void AProposalNeedsAnUnmarriedFriendOfTheCampAndLevelAndARingAndItsAnswer()
     {
         World world = NewWorld();

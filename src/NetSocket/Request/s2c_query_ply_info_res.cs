@@ -155,6 +155,22 @@ namespace NetSocket.Request
             ba.write_uint(x, 15);
             ba.write_uint(y, 15);
             ba.write_bool(is_end);
+            // No reset level, clan, team or equipment; the training outfit and weapon, when given.
+            for (int i = 0; i < 4; i++)
+                ba.write_bool(false);
+            void Edu(bool given, uint id, uint line, uint line_lvl, bool is_active)
+            {
+                ba.write_bool(given);
+                if (given)
+                {
+                    ba.write_uint(id, 12);
+                    ba.write_uint(line, 12);
+                    ba.write_uint(line_lvl, 12);
+                    ba.write_bool(is_active);
+                }
+            }
+            Edu(edu_equip != null, edu_equip?.id ?? 0, edu_equip?.line ?? 0, edu_equip?.line_lvl ?? 0, edu_equip?.is_active ?? false);
+            Edu(edu_weapon != null, edu_weapon?.id ?? 0, edu_weapon?.line ?? 0, edu_weapon?.line_lvl ?? 0, edu_weapon?.is_active ?? false);
             return msg_bits.pack_rpc(253, ba);
         }
 

@@ -227,7 +227,8 @@ namespace NetSocket.Request
 	public class s2c_marry_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50167;
-		/// <summary>What it answers (c2s_marry's tp): 4 a proposal to the player (cid, the ring id), 5 a proposal's answer.</summary>
+		/// <summary>What it answers (c2s_marry's tp): 0 the marriage's state, 4 a proposal to the player (cid, the ring id), 5 a
+		/// proposal's answer, 3 a divorce asked of the player (cid), 9 a divorce's answer (mate: none once divorced).</summary>
 		public uint tp;
 		public uint cid;
 		public int id;
@@ -239,6 +240,8 @@ namespace NetSocket.Request
 		public int swpt;
 		public List<msg_marry_dlglog> dlglog;
 		public List<msg_marry_dlg_cnts> dlg_cnts;
+		/// <summary>The couple's rings worn (the first is shown).</summary>
+		public List<msg_marry_marryeqp> marryeqp;
 
 		public s2c_marry_res()
 		{
@@ -274,6 +277,13 @@ namespace NetSocket.Request
 				foreach (msg_marry_dlg_cnts e0 in dlg_cnts)
 					msg_bits.write_msg_marry_dlg_cnts(ba, e0);
 			}
+			ba.write_bool(marryeqp != null);
+			if (marryeqp != null)
+			{
+				ba.write_uint((uint)marryeqp.Count, 4);
+				foreach (msg_marry_marryeqp e0 in marryeqp)
+					ba.write_uint(e0.tpid, 16);
+			}
 			return msg_bits.pack_rpc(167, ba);
 		}
 
@@ -301,6 +311,12 @@ namespace NetSocket.Request
 				dlg_cnts = new List<msg_marry_dlg_cnts>();
 				for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
 					dlg_cnts.Add(msg_bits.read_msg_marry_dlg_cnts(buff));
+			}
+			if (buff.read_bool())
+			{
+				marryeqp = new List<msg_marry_marryeqp>();
+				for (uint n0 = buff.read_uint(4); n0 > 0; n0--)
+					marryeqp.Add(new msg_marry_marryeqp { tpid = buff.read_uint(16) });
 			}
 			return this;
 		}
