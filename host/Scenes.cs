@@ -47,7 +47,6 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Bag", BagScreen);
             EngineHost.RegisterPrefab("Pad_System", SystemScreen);
             EngineHost.RegisterPrefab("Panel_HeadsDisplay", HeadsDisplayScreen);
-            EngineHost.RegisterPrefab("Pad_wuxun", NobilityScreen);
             RegisterCombat();
             RegisterEquipment();
             RegisterCharacter();
@@ -87,14 +86,6 @@ namespace Host
                 template.SetActive(false);
             }
             heads.InitialHeadInfos();
-        }
-
-        /// <summary>
-        /// The nobility screen's prefab: its two red points (upgrade, limit break), which every screen's red-point check reads.
-        /// </summary>
-        static void NobilityScreen(GameObject prefab)
-        {
-            prefab.GetComponent<pad_Wuxun>().WuXunRed = Objects(prefab, "WuXunRed", 2);
         }
 
         /// <summary>
@@ -648,6 +639,8 @@ namespace Host
             CameraController follow = Child(world, "CameraController").AddComponent<CameraController>();
             follow.theCamera = camera;
             follow.TargetTransform = players.PlayerController.transform;
+            // The boss kill's slow motion, which a cutscene's end clears.
+            follow.gameObject.AddComponent<SlowPlay>();
             // Under the screens' camera, kept while it lives: a role change destroys the world and loads it again, and the
             // tips and the mini map of the world before stay (those made again go before they wake).
             Transform screens = GameObject.Find("UI Root/Camera").transform;

@@ -402,7 +402,10 @@ using UnityEngine;
 				if (msg.memb_inv != null)
 					GameDataManager.teamData.memb_inv = msg.memb_inv._bool;
 				if (msg.ltpid != null)
+				{
 					GameDataManager.teamData.team_ltpid = msg.ltpid._int;
+					GUIManager.Teampanel.SetNowServCopyltpid(msg.ltpid._int);
+				}
 				GameDataManager.teamData.SetTeamTeamData();
 				GUIManager.Teampanel.setTitleMsg();
 			}
@@ -610,6 +613,8 @@ using UnityEngine;
 				GameDataManager.teamData.CheckBoxInvStatus = msg.dir_join;
 				GameDataManager.teamData.memb_inv = msg.memb_inv;
 				GameDataManager.teamData.team_ltpid = (int) msg.ltpid;
+				if (GUIManager.Teampanel != null)
+					GUIManager.Teampanel.SetNowServCopyltpid((int) msg.ltpid);
 				
 				GameDataManager.teamData.set_teammates(msg.plys);
 				GameDataManager.teamData.set_reqs(msg.join_reqs);

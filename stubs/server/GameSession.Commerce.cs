@@ -24,6 +24,9 @@ namespace ServerStandIn
                 case c2s_lottery m:
                     OnDraw(m);
                     break;
+                case c2s_get_lottery_log m:
+                    OnLotteryLog(m);
+                    break;
                 case c2s_trans_repo_itm m:
                     OnTakeFromTempStore(m);
                     break;
@@ -198,7 +201,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// The player shop's list: a role's own stacks (cid: auctp 0, with its income and slots), or else the page of
-        /// all stacks up from row (auctp -1, as its reader takes it), of the items asked for (tpids) when given.
+        /// all stacks up and not expired from row (auctp -1, as its reader takes it), of the items asked for (tpids) when
+        /// given.
         /// </summary>
         void OnMarketList(c2s_get_ply_auc_list m)
         {
@@ -215,7 +219,7 @@ namespace ServerStandIn
             else
             {
                 res.auctp = -1;
-                List<World.Listing> found = _world.market.FindAll(l => m.tpids == null || m.tpids.Contains(l.item.tpid));
+                List<World.Listing> found = _world.market.FindAll(l => (m.tpids == null || m.tpids.Contains(l.item.tpid)) && !_world.Expired(l));
                 res.itms = found.Skip(System.Math.Max(m.row, 0)).Take(page).Select(Listed).ToList();
             }
             Send(res);
@@ -228,17 +232,18 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A bag's stack put up for its ingots (a stack listed again, readd, stays as it is): the listing as its answer.
+        /// A bag's stack put up for its ingots, or an expired one of the role's put up again (readd): the listing as its
+        /// answer.
         /// </summary>
         void OnPutUp(c2s_add_auc_itm m)
         {
-            World.Listing listing = m.readd ? null : _world.PutUp(_role, m.itmid, m.yb);
+            World.Listing listing = m.readd ? _world.PutUpAgain(_role, m.itmid, m.yb) : _world.PutUp(_role, m.itmid, m.yb);
             if (listing == null)
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
-            s2c_add_auc_itm_res res = new s2c_add_auc_itm_res { cid = _role.cid, itmid = m.itmid, yb = listing.yb, tm = listing.tm };
+            s2c_add_auc_itm_res res = new s2c_add_auc_itm_res { cid = _role.cid, itmid = m.itmid, yb = listing.yb, tm = listing.tm, readd = m.readd };
             Send(res);
         }
 
@@ -266,8 +271,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Destiny (lottery 26): its state on opening (tp 1: today's draws, the cards not taken), a draw (tp 0: the
-        /// ingots paid, its cards), the cards taken (tp 4: into the bag with the destiny points, as one bag change); its
-        /// cards are not changed here (tp 2, 3).
+        /// ingots paid, its cards), a card changed (tp 2) or all (tp 3: the ingots paid, the cards), the cards taken (tp 4:
+        /// into the bag with the destiny points, as one bag change).
         /// </summary>
         void OnDestiny(c2s_lottery m)
         {
@@ -279,9 +284,9 @@ namespace ServerStandIn
                 if (state.cards.Count > 0)
                     res.all_tmp_awd = new List<msg_lottery_all_tmp_awd> { new msg_lottery_all_tmp_awd { lolvl = World.Destiny, tmp_awd = state.cards.ConvertAll(Card) } };
             }
-            else if (m.tp == 0)
+            else if (m.tp == 0 || m.tp == 2 || m.tp == 3)
             {
-                long cost = _world.DrawDestiny(_role);
+                long cost = m.tp == 0 ? _world.DrawDestiny(_role) : _world.ChangeDestiny(_role, m.idx, (uint)m.tpid, m.tp == 3);
                 if (cost < 0)
                 {
                     Error((int)cost);
@@ -304,6 +309,20 @@ namespace ServerStandIn
                 Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())), tmgx_pt = points });
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// A lottery's log: its wins after the client's last (curid), the role's own without a name.
+        /// </summary>
+        void OnLotteryLog(c2s_get_lottery_log m)
+        {
+            List<World.LotteryLog> logs = _world.LotteryLogs((uint)m.lolvl, m.curid);
+            Send(new s2c_other_lottery_log
+            {
+                lolvl = (uint)m.lolvl,
+                curid = logs.Count > 0 ? logs[^1].id : m.curid,
+                logs = logs.ConvertAll(l => new msg_lotterylogs { id = l.id, tpid = l.tpid, lolvl = l.lolvl, make_att = 0, cnt = l.cnt, name = l.cid == _role.cid ? string.Empty : l.name })
+            });
         }
 
         static msg_lottery_tmp_awd Card(BagItem card)

@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), a
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10), the shields (45), the solo bosses (76, subtp 1), a
         /// clan's invitation (58: who, of which clan) and its acceptance (59: who).
         /// </summary>
         public override byte[] writebyte()
@@ -326,6 +326,17 @@ namespace NetSocket.Request
             else if (tp == 59)
             {
                 ba.write_uint(cid, 24);
+            }
+            else if (tp == 76 && subtp == 1)
+            {
+                ba.write_uint(subtp, 3);
+                List<msg_selfboss> bosses = selfboss ?? new List<msg_selfboss>();
+                ba.write_uint((uint)bosses.Count, 6);
+                foreach (msg_selfboss b in bosses)
+                {
+                    ba.write_uint(b.mid, 16);
+                    ba.write_uint(b.cd, 32);
+                }
             }
             else if (tp == 31)
             {
@@ -557,6 +568,28 @@ namespace NetSocket.Request
                 {
                     ba.write_str(ltarid);
                     ba.write_uint(flag, 4);
+                }
+            }
+            else if (tp == 10)
+            {
+                // The rank and the points; no subtp.
+                ba.write_bool(true);
+                ba.write_uint(noblv, 8);
+                ba.write_bool(true);
+                ba.write_uint(nobpt, 32);
+                ba.write_bool(false);
+            }
+            else if (tp == 45)
+            {
+                foreach (msg_pro_shield shield in new[] { pro_shield, iron_shield })
+                {
+                    ba.write_bool(shield != null);
+                    if (shield != null)
+                    {
+                        ba.write_uint(shield.line, 7);
+                        ba.write_uint(shield.line_lvl, 7);
+                        ba.write_uint(shield.pt, 32);
+                    }
                 }
             }
             else if ((tp == 91 || tp == 92) && subtp == 1)
