@@ -119,12 +119,13 @@ namespace Host
         /// the list page's create button and the creation panel (its name, its create button; hidden), the templates of
         /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
         /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
-        /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons.
+        /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons; the
+        /// donation page (its tab; the gold typed, its donate button; hidden).
         /// </summary>
         static void ClanScreen(GameObject prefab)
         {
             ClanPanel panel = prefab.GetComponent<ClanPanel>();
-            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog" })
+            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog", "ClanGongXian" })
                 Toggle(panel.Tog.gameObject, tab, 53, false, panel.ChangeTogVlaue);
             Label(panel.StringSearch.gameObject, "Label");
             Label(Button(panel.ClanListPage, "btn_create", panel.onCreate).gameObject, "Label").text = "Create a clan";
@@ -144,7 +145,10 @@ namespace Host
             clanMemberinfo member = panel.MemberPrefab.AddComponent<clanMemberinfo>();
             member.funpage = options;
             Wire(member);
-            panel._clanGongXian.gameObject.SetActive(false);
+            ClanGongXian donate = panel._clanGongXian;
+            donate.gold.onChange.Add(new EventDelegate(donate.OnInputGoldChange));
+            Button(donate.gameObject, "btn_donate_gold", donate.OnDonationGold);
+            donate.gameObject.SetActive(false);
             applyListprefab request = Wire(panel.ApplyPrefab.AddComponent<applyListprefab>());
             request.agree.AddComponent<UIButton>().onClick.Add(new EventDelegate(request.applybtn));
             request.disagree.AddComponent<UIButton>().onClick.Add(new EventDelegate(request.delete));
@@ -166,7 +170,9 @@ namespace Host
         /// <summary>
         /// The marriage's prefab: its tabs' captions and red points; the proposal page with its ring (a cell of the bag's
         /// cell prefab), the button that opens the list of friends to choose and that list's rows; the page of a proposal
-        /// to the player, with the ring offered and its accept and refuse buttons.
+        /// to the player, with the ring offered and its accept and refuse buttons; the married view's tabs (group 301, named
+        /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kind
+        /// by agreement, group 302, and its button).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -187,6 +193,17 @@ namespace Host
             ask.RingItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), ask.transform);
             Button(ask.gameObject, "btn_agree", ask.OnClickAgree);
             Button(ask.gameObject, "btn_refuse", ask.OnClickDisagree);
+            marry.marrytog = Toggle(marry.MarriedBg, "mate", 301, false, marry.LeftOptionValueChanged);
+            marry.dismarrytog = Toggle(marry.MarriedBg, "divorce", 301, false, marry.LeftOptionValueChanged);
+            ToMarry couple = marry._toMarry;
+            couple.transform.parent = marry.ToMarryPage.transform;
+            couple.initInfoLab = Labels(couple.gameObject, "initInfoLab", 5);
+            UnityEngine.Object.DestroyImmediate(couple.Ringitem.gameObject);
+            couple.Ringitem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), couple.transform);
+            ToDivorce divorce = marry._toDivorce;
+            divorce.transform.parent = marry.ToDivorcePage.transform;
+            Toggle(divorce.gameObject, "agreement", 302, false, divorce.ToggleValueChange);
+            Button(divorce.gameObject, "btn_divorce", divorce.OnClickDivorce);
         }
     }
 }

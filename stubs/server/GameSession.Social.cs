@@ -18,9 +18,16 @@ namespace ServerStandIn
         const uint CLAN_INFO = 1;
         const uint CLAN_LOG = 3;
         const uint CLAN_REQUESTS = 4;
+        /// <summary>The clan's invitation (c2s/s2c_ply_msg tp): a member invites a role, the role accepts.</summary>
+        const uint CLAN_INVITE = 58;
+        const uint CLAN_INVITE_ACCEPTED = 59;
         /// <summary>The marriage's requests (c2s_marry.tp) that the stand-in answers: a proposal, its answer.</summary>
         const uint MARRY_PROPOSE = 4;
         const uint MARRY_ANSWER = 5;
+        /// <summary>The marriage's state; a divorce asked of the mate, its answer.</summary>
+        const uint MARRY_INFO = 0;
+        const uint DIVORCE_ASK = 3;
+        const uint DIVORCE_ANSWER = 9;
         /// <summary>A clan's ranks (clanc): its leader, a member.</summary>
         const uint CLAN_LEADER = 4;
         const uint CLAN_MEMBER = 0;
@@ -77,7 +84,24 @@ namespace ServerStandIn
                     break;
                 case c2s_get_clan_selfinfo m:
                     Clan own = _world.ClanOf(_role);
-                    Send(new s2c_get_clan_selfinfo_res { clanid = own != null ? own.id : 0, clanc = own != null && own.leader == _role.cid ? CLAN_LEADER : CLAN_MEMBER });
+                    Donor donor = own != null && own.donors.TryGetValue(_role.cid, out donor) ? donor.On(World.Today()) : new Donor();
+                    Send(new s2c_get_clan_selfinfo_res { clanid = own != null ? own.id : 0, clanc = own != null && own.leader == _role.cid ? CLAN_LEADER : CLAN_MEMBER,
+                        clang = donor.clang, clana = donor.clana, cur_clanagld = donor.gold, cur_clanayb = donor.yb });
+                    break;
+                case c2s_clan_donate m:
+                    OnDonate(m);
+                    break;
+                case c2s_ply_msg m when m.tp == CLAN_INVITE:
+                    GameSession invited = _server.Online(m.cid);
+                    Clan inviting = null;
+                    int invitedRes = invited != null ? _world.Invite(_role, m.cid, m.clid, out inviting) : World.ERR_REFUSED;
+                    if (invitedRes == World.OK)
+                        invited.Post(new s2c_ply_msg { tp = CLAN_INVITE, cid = _role.cid, name = _role.name, clid = inviting.id, clan_name = inviting.name });
+                    else
+                        Error(invitedRes);
+                    break;
+                case c2s_ply_msg m when m.tp == CLAN_INVITE_ACCEPTED:
+                    OnAcceptInvitation(m.cid);
                     break;
                 case c2s_get_clan_info m:
                     OnClanInfo(m.tp);
@@ -111,6 +135,20 @@ namespace ServerStandIn
                     break;
                 case c2s_marry m when m.tp == MARRY_ANSWER:
                     OnAnswerProposal(m);
+                    break;
+                case c2s_marry m when m.tp == MARRY_INFO:
+                    Send(Marriage(_role, MARRY_INFO));
+                    break;
+                case c2s_marry m when m.tp == DIVORCE_ASK:
+                    GameSession mate = _server.Online(_world.Mate(_role));
+                    int divorce = mate != null ? _world.AskDivorce(_role) : World.ERR_REFUSED;
+                    if (divorce == World.OK)
+                        mate.Post(new s2c_marry_res { tp = DIVORCE_ASK, cid = _role.cid });
+                    else
+                        Error(divorce);
+                    break;
+                case c2s_marry m when m.tp == DIVORCE_ANSWER:
+                    OnAnswerDivorce(m.agree);
                     break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
@@ -199,7 +237,7 @@ namespace ServerStandIn
                 return;
             }
             if (tp == CLAN_INFO)
-                res.info_obj = new s2c_get_clan_info_res.infoC { id = clan.id, lvl = 1, pcid = clan.leader, plycnt = (uint)clan.members.Count, camp = clan.camp, name = _world.RoleOf(clan.leader).name, clname = clan.name, slogen = "", board = "", direct_join = 0 };
+                res = ClanRecord(clan);
             else if (tp == CLAN_LOG)
                 res.info = clan.log.ConvertAll(l => new s2c_get_clan_info_res.infoC { tm = l.tm, logtp = 1, log = new s2c_get_clan_info_res.logC { cid = l.cid, clanc = l.clanc, name = _world.RoleOf(l.cid).name } });
             else if (clan.leader == _role.cid)
@@ -208,6 +246,39 @@ namespace ServerStandIn
                     res.info.Add(new s2c_get_clan_info_res.infoC { cid = r.cid, carr = r.carr, carrlvl = r.carrlvl, sex = r.sex & 1, lvl = r.level, name = r.name, camp = r.camp });
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// The clan's record (c2s_get_clan_info tp 1): its leader, members, funds and points, what its members gave today.
+        /// </summary>
+        s2c_get_clan_info_res ClanRecord(Clan clan)
+        {
+            DateTime now = DateTime.Now;
+            Donor today = clan.today.On(World.Today());
+            return new s2c_get_clan_info_res { tp = CLAN_INFO, info = new List<s2c_get_clan_info_res.infoC>(), info_obj = new s2c_get_clan_info_res.infoC { id = clan.id, lvl = 1,
+                pcid = clan.leader, plycnt = (uint)clan.members.Count, camp = clan.camp, gold = clan.gold, yb = clan.yb, clan_pt = clan.clan_pt, name = _world.RoleOf(clan.leader).name,
+                clname = clan.name, slogen = "", board = "", direct_join = 0, day_record = new day_recordC { mon = (uint)now.Month, d = (uint)now.Day, gold = today.gold, yb = today.yb } } };
+        }
+
+        /// <summary>
+        /// A member's donation (gold, yuanbao; -1 for none; items are not taken): what it gave and earned, then the clan's
+        /// record to its members online (its funds and points); an error when refused.
+        /// </summary>
+        void OnDonate(c2s_clan_donate m)
+        {
+            Clan clan = null;
+            uint points = 0;
+            uint gld = (uint)Math.Max(m.gld, 0), yb = (uint)Math.Max(m.yb, 0);
+            int res = m.itms != null && m.itms.Count > 0 ? World.ERR_REFUSED : _world.Donate(_role, gld, yb, out clan, out points);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            s2c_get_clan_info_res record = ClanRecord(clan);
+            Send(new s2c_clan_donate_res { gld = gld, yb = yb, clang_add = points, clana_add = points, clan_pt = points, day_record = record.info_obj.day_record });
+            foreach (GameSession member in _server.Others(null, o => clan.members.Contains(o.Role.cid)))
+                member.Post(record);
         }
 
         /// <summary>
@@ -247,6 +318,23 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The role accepts a member's invitation into its clan: it learns of its clan, the inviter of its acceptance, the
+        /// other members online of the new one.
+        /// </summary>
+        void OnAcceptInvitation(uint inviter)
+        {
+            Clan clan;
+            if (_world.AcceptInvitation(_role, inviter, out clan) != World.OK)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_join_clan());
+            foreach (GameSession member in _server.Others(this, o => clan.members.Contains(o.Role.cid)))
+                member.Post(member.Role.cid == inviter ? new s2c_ply_msg { tp = CLAN_INVITE_ACCEPTED, cid = _role.cid } : (Iclient_requst)new s2c_pl_join_clan { cid = _role.cid });
+        }
+
+        /// <summary>
         /// A member leaves its clan (the members online and it learn of it), or the leader dismisses it (all of them).
         /// </summary>
         void OnLeaveClan(bool dismiss)
@@ -282,8 +370,44 @@ namespace ServerStandIn
                 return;
             }
             to?.Post(UsedOne(ring));
-            to?.Post(new s2c_marry_res { tp = MARRY_ANSWER, cid = _role.cid, id = 1, lvl = 1, mate = new msg_marry_mate { cid = _role.cid, iswife = _role.sex == 1 } });
-            Send(new s2c_marry_res { tp = MARRY_ANSWER, cid = proposer.cid, id = 1, lvl = 1, mate = new msg_marry_mate { cid = proposer.cid, iswife = proposer.sex == 1 } });
+            to?.Post(Marriage(proposer, MARRY_ANSWER));
+            Send(Marriage(_role, MARRY_ANSWER));
+        }
+
+        /// <summary>
+        /// What the marriage screen shows of a role's marriage (of level 1, no logs yet): its mate, the ring given; none
+        /// for a role that is not married.
+        /// </summary>
+        s2c_marry_res Marriage(Role r, uint tp)
+        {
+            Role mate = _world.RoleOf(_world.Mate(r));
+            s2c_marry_res res = new s2c_marry_res { tp = tp, dlglog = new List<msg_marry_dlglog>(), dlg_cnts = new List<msg_marry_dlg_cnts>() };
+            if (mate != null)
+            {
+                res.cid = mate.cid;
+                res.id = 1;
+                res.lvl = 1;
+                res.mate = new msg_marry_mate { cid = mate.cid, iswife = mate.sex == 1 };
+                res.marryeqp = new List<msg_marry_marryeqp> { new msg_marry_marryeqp { tpid = _world.Ring(r) } };
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// The answer to the divorce that the mate asked: agreed, both learn that they are married no more; refused, the
+        /// mate learns that it still is.
+        /// </summary>
+        void OnAnswerDivorce(bool agree)
+        {
+            Role asker;
+            if (_world.AnswerDivorce(_role, agree, out asker) != World.OK)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            _server.Online(asker.cid)?.Post(Marriage(asker, DIVORCE_ANSWER));
+            if (agree)
+                Send(Marriage(_role, DIVORCE_ANSWER));
         }
 
         /// <summary>

@@ -1,7 +1,9 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
 // buddy lists and mails, the clans, the marriages.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 
 namespace ServerStandIn
 {
@@ -42,8 +44,42 @@ namespace ServerStandIn
         public uint leader;
         public List<uint> members = new List<uint>();
         public List<uint> requests = new List<uint>();
+        /// <summary>The roles that a member invited, until they accept.</summary>
+        public List<uint> invited = new List<uint>();
         /// <summary>The clan's log: who took which rank (clanc) when, the first first.</summary>
         public List<(uint tm, uint cid, uint clanc)> log = new List<(uint, uint, uint)>();
+        /// <summary>The clan's funds (gold, yuanbao) and its points toward the next level (clan_pt).</summary>
+        public uint gold;
+        public uint yb;
+        public uint clan_pt;
+        /// <summary>What the members gave today (Today), all told.</summary>
+        public Donor today = new Donor();
+        /// <summary>Each member's donations.</summary>
+        public Dictionary<uint, Donor> donors = new Dictionary<uint, Donor>();
+    }
+
+    /// <summary>
+    /// What a member (or all of a clan's members) gave: the contribution to spend (clang) and in all (clana), and on
+    /// the day (day, of World.Today) the gold and yuanbao given then.
+    /// </summary>
+    public class Donor
+    {
+        public uint clang;
+        public uint clana;
+        public uint day;
+        public uint gold;
+        public uint yb;
+
+        /// <summary>The day's record, new on another day.</summary>
+        public Donor On(uint today)
+        {
+            if (day != today)
+            {
+                day = today;
+                gold = yb = 0;
+            }
+            return this;
+        }
     }
 
     public partial class World
@@ -53,6 +89,9 @@ namespace ServerStandIn
         // Each married role's mate, both ways; the proposals that wait for their answer (the ring offered).
         readonly Dictionary<uint, uint> _mates = new Dictionary<uint, uint>();
         readonly Dictionary<(uint from, uint to), uint> _proposals = new Dictionary<(uint, uint), uint>();
+        // Each married role's ring (the one given); the divorces asked (by whom, of whom) that wait for their answer.
+        readonly Dictionary<uint, uint> _rings = new Dictionary<uint, uint>();
+        readonly HashSet<(uint from, uint to)> _divorces = new HashSet<(uint, uint)>();
         // The clans, by id.
         readonly Dictionary<uint, Clan> _clans = new Dictionary<uint, Clan>();
         uint _nextClanId = 1;
@@ -217,6 +256,36 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// A member invites a role of its server and camp into its clan (clid: its own); refused for a role in a clan.
+        /// </summary>
+        public int Invite(Role role, uint cid, uint clid, out Clan clan)
+        {
+            clan = ClanOf(role);
+            Role invited = RoleOf(cid);
+            if (clan == null || clan.id != clid || invited == null || invited.sid != role.sid || invited.camp != role.camp || ClanOf(invited) != null)
+                return ERR_REFUSED;
+            if (!clan.invited.Contains(cid))
+                clan.invited.Add(cid);
+            return OK;
+        }
+
+        /// <summary>
+        /// The role accepts the invitation into the clan of a member (inviter): it is a member; refused when that clan did
+        /// not invite it, or it is in a clan by then.
+        /// </summary>
+        public int AcceptInvitation(Role role, uint inviter, out Clan clan)
+        {
+            Role member = RoleOf(inviter);
+            clan = member != null ? ClanOf(member) : null;
+            if (clan == null || ClanOf(role) != null || !clan.invited.Remove(role.cid))
+                return ERR_REFUSED;
+            clan.requests.Remove(role.cid);
+            clan.members.Add(role.cid);
+            clan.log.Add((Now(), role.cid, 0));
+            return OK;
+        }
+
+        /// <summary>
         /// A member leaves its clan; the leader dismisses it (dismiss), no one else can; the clan, or null when refused.
         /// </summary>
         public Clan Leave(Role role, bool dismiss)
@@ -229,6 +298,53 @@ namespace ServerStandIn
             else
                 clan.members.Remove(role.cid);
             return clan;
+        }
+
+        /// <summary>
+        /// The day (of the local calendar, as the client's check of a clan's day record reads it).
+        /// </summary>
+        public static uint Today()
+        {
+            return (uint)(DateTime.Now.Date - DateTime.UnixEpoch).TotalDays;
+        }
+
+        /// <summary>
+        /// A member gives its clan gold and yuanbao (0: none) from its own: the clan's funds rise, and its points and the
+        /// member's contribution by one a general.cxml game's clan_donate_gld_pt of gold, clan_donate_yb_pt a yuanbao.
+        /// Refused for a role in no clan, nothing given, more than it holds, more than a member gives in a day
+        /// (gld_donate_perday, yb_donate_perday) or the clan takes in a day (clan_day_donate_maxgold, maxyb).
+        /// </summary>
+        public int Donate(Role role, uint gld, uint yb, out Clan clan, out uint points)
+        {
+            points = 0;
+            clan = ClanOf(role);
+            if (clan == null || gld + yb == 0)
+                return ERR_REFUSED;
+            if (!clan.donors.TryGetValue(role.cid, out Donor donor))
+                clan.donors[role.cid] = donor = new Donor();
+            Donor all = clan.today.On(Today());
+            donor.On(Today());
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement game = doc.RootElement.GetProperty("game");
+                uint Game(string key) => uint.Parse(game.GetProperty(key).GetString());
+                if (gld > role.gold || yb > role.yb || donor.gold + gld > Game("gld_donate_perday") || donor.yb + yb > Game("yb_donate_perday")
+                    || all.gold + gld > Game("clan_day_donate_maxgold") || all.yb + yb > Game("clan_day_donate_maxyb"))
+                    return ERR_REFUSED;
+                points = gld / Game("clan_donate_gld_pt") + yb * Game("clan_donate_yb_pt");
+            }
+            role.gold -= gld;
+            role.yb -= yb;
+            donor.gold += gld;
+            donor.yb += yb;
+            all.gold += gld;
+            all.yb += yb;
+            clan.gold += gld;
+            clan.yb += yb;
+            clan.clan_pt += points;
+            donor.clang += points;
+            donor.clana += points;
+            return OK;
         }
 
         /// <summary>
@@ -272,6 +388,47 @@ namespace ServerStandIn
                 proposer.bag.Remove(ring);
             _mates[role.cid] = from;
             _mates[from] = role.cid;
+            _rings[role.cid] = _rings[from] = tpid;
+            return OK;
+        }
+
+        /// <summary>
+        /// The ring of the role's marriage, or 0.
+        /// </summary>
+        public uint Ring(Role role)
+        {
+            return _rings.TryGetValue(role.cid, out uint ring) ? ring : 0;
+        }
+
+        /// <summary>
+        /// A married role asks its mate for a divorce; refused for a role that is not married.
+        /// </summary>
+        public int AskDivorce(Role role)
+        {
+            uint mate = Mate(role);
+            if (mate == 0)
+                return ERR_REFUSED;
+            _divorces.Add((role.cid, mate));
+            return OK;
+        }
+
+        /// <summary>
+        /// The role answers the divorce that its mate (asker) asked; agreed, the two are married no more. Refused when the
+        /// mate asked none.
+        /// </summary>
+        public int AnswerDivorce(Role role, bool agree, out Role asker)
+        {
+            asker = RoleOf(Mate(role));
+            if (asker == null || !_divorces.Remove((asker.cid, role.cid)))
+                return ERR_REFUSED;
+            if (agree)
+            {
+                foreach (uint cid in new[] { role.cid, asker.cid })
+                {
+                    _mates.Remove(cid);
+                    _rings.Remove(cid);
+                }
+            }
             return OK;
         }
     }

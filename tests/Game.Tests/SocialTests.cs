@@ -63,7 +63,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// <summary>
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
-    /// a Silver Ring); the account bruno, its role Bruno.
+    /// a Silver Ring, and 200000 gold to give her clan); the account bruno, its role Bruno.
     /// </summary>
     public class ClanRun : Run
     {
@@ -73,6 +73,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             world.SetVip(clara, 1);
             world.AddItem(clara, CLAN_BADGE, 1);
             world.AddItem(clara, RING, 1);
+            clara.gold = 200000;
             Role bruno = Prepare(world, "bruno", "Bruno", 2, 0);
             foreach (Role r in new[] { clara, bruno })
             {
@@ -192,9 +193,117 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
+    public void AClansLeaderDonatesGoldForContributionAndTheClansPoints()
+    {
+        clans.a.Passed(9);
+    }
+
+    [Fact]
+    public void ADonationNeedsAClanTheGoldAndRoomUnderTheDaysCapsAndEarnsAPointATenThousandGold()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Clan clan;
+        uint points;
+        ann.gold = bob.gold = 3000000;
+        // In no clan; then nothing given, more gold than the role holds.
+        Assert.Equal(World.ERR_REFUSED, world.Donate(ann, 100000, 0, out clan, out points));
+        world.AddItem(ann, CLAN_BADGE, 1);
+        world.CreateClan(ann, CLAN_BADGE, "Oak", out clan, out _);
+        world.AskToJoin(bob, clan.id, out clan);
+        world.Approve(ann, bob.cid, true, out clan);
+        Assert.Equal(World.ERR_REFUSED, world.Donate(ann, 0, 0, out clan, out points));
+        Assert.Equal(World.ERR_REFUSED, world.Donate(ann, 0, ann.yb + 1, out clan, out points));
+        // Given: the gold and yuanbao leave the role for the clan's funds, a point for each 10000 gold and each yuanbao.
+        uint yb = ann.yb;
+        Assert.Equal(World.OK, world.Donate(ann, 950000, yb, out clan, out points));
+        Assert.Equal(95 + yb, points);
+        Assert.Equal((3000000u - 950000, 0u), (ann.gold, ann.yb));
+        Assert.Equal((950000u, yb, 95 + yb), (clan.gold, clan.yb, clan.clan_pt));
+        Assert.Equal((95 + yb, 95 + yb), (clan.donors[ann.cid].clang, clan.donors[ann.cid].clana));
+        // A member gives at most 1000000 gold a day, the clan takes at most 5000000 a day (its members' gold all told).
+        Assert.Equal(World.ERR_REFUSED, world.Donate(ann, 100000, 0, out clan, out points));
+        Assert.Equal(World.OK, world.Donate(ann, 50000, 0, out clan, out points));
+        clan.today.gold = 4500000;
+        Assert.Equal(World.ERR_REFUSED, world.Donate(bob, 600000, 0, out clan, out points));
+        Assert.Equal(World.OK, world.Donate(bob, 500000, 0, out clan, out points));
+        // The next day, the day's gold counts again from nothing.
+        clan.today.day = clan.donors[ann.cid].day = World.Today() - 1;
+        Assert.Equal(World.OK, world.Donate(ann, 1000000, 0, out clan, out points));
+    }
+
+    /// <summary>
+    /// The clan's invitation (c2s_ply_msg tp 58: whom, into which clan; tp 59: the inviter, on accepting): a member
+    /// invites a role of its camp in no clan into its own clan; accepting, the role is a member.
+    /// </summary>
+    [Fact]
+    public void AMemberInvitesARoleOfItsCampIntoItsClanWhichAcceptsAndIsAMember()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Clan clan;
+        world.AddItem(ann, CLAN_BADGE, 1);
+        world.CreateClan(ann, CLAN_BADGE, "Oak", out clan, out _);
+        // Not invited yet; another clan's id; a role of another camp: refused.
+        Assert.Equal(World.ERR_REFUSED, world.AcceptInvitation(bob, ann.cid, out clan));
+        Assert.Equal(World.ERR_REFUSED, world.Invite(ann, bob.cid, clan.id + 1, out clan));
+        bob.camp = ann.camp + 1;
+        Assert.Equal(World.ERR_REFUSED, world.Invite(ann, bob.cid, clan.id, out clan));
+        bob.camp = ann.camp;
+        Assert.Equal(World.OK, world.Invite(ann, bob.cid, clan.id, out clan));
+        Assert.Equal(World.OK, world.AcceptInvitation(bob, ann.cid, out clan));
+        Assert.Equal(new[] { ann.cid, bob.cid }, clan.members);
+        // Once a member: the invitation is spent, and a role in a clan is invited no more.
+        Assert.Equal(World.ERR_REFUSED, world.AcceptInvitation(bob, ann.cid, out clan));
+        Assert.Equal(World.ERR_REFUSED, world.Invite(ann, bob.cid, clan.id, out clan));
+    }
+
+    [Fact]
     public void AFriendProposedToWithARingAcceptsAndBothAreMarried()
     {
         clans.Passed(7);
+    }
+
+    [Fact]
+    public void TheMarriedViewShowsTheSpouseAndTheMarriagesLevel()
+    {
+        clans.a.Passed(10);
+    }
+
+    [Fact]
+    public void ADivorceAskedOfTheSpouseIsAgreedAndBothAreDivorced()
+    {
+        clans.Passed(11);
+    }
+
+    [Fact]
+    public void ADivorceIsAskedOfTheMateAloneAndEndsTheMarriageOnlyWhenAgreed()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Role asker;
+        // Unmarried: no divorce to ask; no answer to a divorce not asked.
+        Assert.Equal(World.ERR_REFUSED, world.AskDivorce(ann));
+        ann.level = bob.level = World.MARRY_LEVEL;
+        world.AddBuddy(ann, bob.cid, 1, out _);
+        world.AddItem(ann, RING, 1);
+        world.Propose(ann, bob.cid, RING);
+        world.Answer(bob, ann.cid, true, out _, out _);
+        Assert.Equal(RING, world.Ring(bob));
+        Assert.Equal(World.ERR_REFUSED, world.AnswerDivorce(bob, true, out asker));
+        // Refused, the two stay married and the request is spent; asked again and agreed, they are married no more.
+        Assert.Equal(World.OK, world.AskDivorce(ann));
+        Assert.Equal(World.ERR_REFUSED, world.AnswerDivorce(ann, true, out asker));
+        Assert.Equal(World.OK, world.AnswerDivorce(bob, false, out asker));
+        Assert.Same(ann, asker);
+        Assert.Equal(bob.cid, world.Mate(ann));
+        Assert.Equal(World.ERR_REFUSED, world.AnswerDivorce(bob, true, out asker));
+        Assert.Equal(World.OK, world.AskDivorce(ann));
+        Assert.Equal(World.OK, world.AnswerDivorce(bob, true, out asker));
+        Assert.Equal((0u, 0u, 0u), (world.Mate(ann), world.Mate(bob), world.Ring(ann)));
     }
 
     [Fact]
