@@ -51,22 +51,28 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheMerchantsErrandOnTheTrackOpensHisShopPageWhereHisGoodsSell()
+    {
+        run.Passed(1);
+    }
+
+    [Fact]
     public void TheShopSellsForIngotsAndRefusesTooFewOnce()
     {
         run.Passed(0);
-        run.Passed(1);
+        run.Passed(2);
     }
 
     [Fact]
     public void TheLotteryDrawsForIngotsIntoThePrizeStoreAndItsPrizesGoToTheBag()
     {
-        run.Passed(2);
+        run.Passed(3);
     }
 
     [Fact]
     public void TheGiftBagSignsInForTheDayClaimsItsBoxAndRedeemsAGiftCodeOnce()
     {
-        run.Passed(5);
+        run.Passed(6);
     }
 
     /// <summary>
@@ -90,13 +96,13 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     [Fact]
     public void TheGiftBagsExchangeSpendsActivityPointsOnceAndRefusesTooFew()
     {
-        run.Passed(6);
+        run.Passed(7);
     }
 
     [Fact]
     public void DestinyDrawsFreeCardsIntoTheBagAndItsPointsExchangeOnceThenADrawCostsIngots()
     {
-        run.Passed(7);
+        run.Passed(8);
     }
 
     /// <summary>
@@ -164,13 +170,13 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     [Fact]
     public void TheFirstRechargeGiftIsNotClaimableUnpaidAndLeadsToTheRechargePage()
     {
-        run.Passed(4);
+        run.Passed(5);
     }
 
     [Fact]
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
-        run.Passed(3);
+        run.Passed(4);
         Assert.Contains("payment unpaid: {\"roleID\":\"1\",\"itemID\":\"1\"", run.log);
         Assert.DoesNotContain("payment paid", run.log);
     }
