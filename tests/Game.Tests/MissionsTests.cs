@@ -157,12 +157,14 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         Mission track = PlayerManager.Instance.mission;
         uint level = PlayerManager.characterInfo.level;
         PlayerManager.characterInfo.level = 1;
+        // The quiz's row (a level-1 role's track also has the Travelling Merchant's errand, of the same type).
+        System.Predicate<Cross.Variant> quiz = row => row["type"]._int == 4 && row["str"]._str.Contains("openui_qa");
         Receive(Quiz(0, 0));
-        Assert.Contains(track.getMissionContent(), row => row["type"]._int == 4);
+        Assert.Contains(track.getMissionContent(), quiz);
         Receive(Quiz(20, 11));
-        Assert.DoesNotContain(track.getMissionContent(), row => row["type"]._int == 4);
+        Assert.DoesNotContain(track.getMissionContent(), quiz);
         Receive(Quiz(20, 12));
-        Assert.Contains(track.getMissionContent(), row => row["type"]._int == 4);
+        Assert.Contains(track.getMissionContent(), quiz);
         PlayerManager.characterInfo.level = level;
     }
 
