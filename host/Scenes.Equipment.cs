@@ -240,9 +240,12 @@ namespace Host
         /// <summary>
         /// The nobility screen's prefab: its two red points (upgrade, limit break), which every screen's red-point check
         /// reads; the two point captions, the buttons' captions (upgrade, grey, limit break) and the upgrade's click, the
-        /// left tabs (group 152: the rank, the limit break) and the three lower ones (group 153), each with two captions;
+        /// left tabs (group 152: the rank, the limit break) and the three lower ones (group 153: rise, skills, preview; their
+        /// change turns the page), each with two captions;
         /// the attribute rows (a name, the value, the next rank's gain) and their strips, the worn pieces' lists under
-        /// their holder, and the limit break page's parts that its Awake captions.
+        /// their holder, the skills page (five skill slots, each an icon and a lock, their frames, the chosen one's name and
+        /// description), the preview's eight titan tiers (an icon, a name, a state) and the limit break page's parts that its
+        /// Awake captions.
         /// </summary>
         static void NobilityScreen(GameObject prefab)
         {
@@ -255,7 +258,7 @@ namespace Host
             GameObject tabs = Child(prefab, "togs");
             wuxun.togs = new[] { Toggle(tabs, "BtnWuxun", 152, false, wuxun.LeftToggleValueChanege), Toggle(tabs, "Btnbroken", 152, false, wuxun.LeftToggleValueChanege) };
             GameObject lower = Child(prefab, "bottomTogs");
-            wuxun.bottomTogs = new[] { "UpGradeBtn", "SkillBtn", "PreviewBtn" }.Select(name => Toggle(lower, name, 153, false, null)).ToArray();
+            wuxun.bottomTogs = new[] { "UpGradeBtn", "SkillBtn", "PreviewBtn" }.Select(name => Toggle(lower, name, 153, false, wuxun.ChangeBottomLeftTog)).ToArray();
             foreach (UIToggle tab in wuxun.bottomTogs)
                 Labels(tab.gameObject, "Label", 2);
             for (int i = 0; i < 8; i++)
@@ -264,6 +267,16 @@ namespace Host
             GameObject pieces = Child(prefab, "equipments");
             wuxun.EqpLisLeft.transform.parent = pieces.transform;
             wuxun.EqpListRight.transform.parent = pieces.transform;
+            TaitanSkillPage skills = Wire(wuxun.SkillPage.AddComponent<TaitanSkillPage>());
+            skills.Selects = Objects(wuxun.SkillPage, "select", 5);
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject slot = Child(skills.SkillList.gameObject, i.ToString());
+                Child(slot, "icon").AddComponent<UISprite>();
+                Child(slot, "lock");
+            }
+            for (int i = 0; i < 8; i++)
+                Wire(Child(wuxun.PreviewList.gameObject, "item_" + i).AddComponent<PreviewItem>()).gameObject.AddComponent<UIToggle>();
 
             WuxunBroken broken = Wire(wuxun.WuxunBroken);
             broken.GradeMaxObj.AddComponent<UILabel>();

@@ -149,6 +149,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     {
         setUp.script.Passed(2);
     }
+
+    [Fact]
+    public void TheNobilitySkillsAndPreviewTabsShowTheRanksSkillAndTitansFromTheTable()
+    {
+        setUp.script.Passed(3);
+    }
 }
 
 namespace ServerStandIn
