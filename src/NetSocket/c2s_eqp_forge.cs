@@ -188,6 +188,8 @@ namespace NetSocket
 				stn_idx = buff.read_bool() ? (int)buff.read_uint(3) : -1;
 			else if (tp == 14)
 				useprt = buff.read_bool();
+			else if (tp == 23)
+				double_item = buff.read_bool() ? (int)buff.read_uint(32) : -9999999;
 			else if (tp == 29)
 			{
 				pos = buff.read_uint(8);

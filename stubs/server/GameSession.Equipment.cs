@@ -359,19 +359,22 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The legend forge (tp 23): the bag change carries the gold paid and the piece's level and experience, then the
-        /// forge's reply; a refusal is an error message.
+        /// The legend forge (tp 23): the bag change carries the gold and boost stone paid and the piece's level and
+        /// experience, then the forge's reply; a refusal is an error message.
         /// </summary>
         void OnSuperForge(c2s_eqp_forge m)
         {
-            long gold = _world.SuperForge(_role, m.id);
+            List<BagItem> used = new List<BagItem>();
+            long gold = _world.SuperForge(_role, m.id, m.double_item, used);
             if (gold < 0)
             {
                 Error((int)gold);
                 return;
             }
             BagItem piece = _world.Piece(_role, m.id);
-            Send(new s2c_item_change { gold = -(int)gold, modatts = new List<modatts> { new modatts { id = m.id, flvl = piece.flvl, flvl_exp = (int)piece.flvlExp } } });
+            s2c_item_change change = Used(used, -gold);
+            change.modatts = new List<modatts> { new modatts { id = m.id, flvl = piece.flvl, flvl_exp = (int)piece.flvlExp } };
+            Send(change);
             Send(new s2c_eqp_forge_res());
         }
     }

@@ -638,36 +638,41 @@ namespace ServerStandIn
             return OK;
         }
 
+        /// <summary>The legend forge's boost stones (the screen's x5 and x10 ticks): one taken a forge, multiplying its experience.</summary>
+        public const uint BOOST_X5 = 437, BOOST_X10 = 438;
+
         /// <summary>
         /// Forges the piece id on past its strengthen levels (its forge group's is_super_forge rows) once: the next level's
-        /// gold for its add_flvl_exp of experience, whose flvl_exp takes the piece to that level (the rest kept). The gold
-        /// paid, or a result code below 0 (no such piece or row, too little gold).
+        /// gold for its add_flvl_exp of experience (five or ten times that for a boost stone, taken into used), whose
+        /// flvl_exp takes the piece to that level (the rest kept, and on while it reaches the next). The gold paid, or a
+        /// result code below 0 (no such piece or row, too little gold, no such stone).
         /// </summary>
-        public long SuperForge(Role role, uint id)
+        public long SuperForge(Role role, uint id, int stone, List<BagItem> used)
         {
             BagItem piece = Piece(role, id);
-            JsonElement row = default(JsonElement);
             using (JsonDocument doc = ReadTable("items"))
             {
                 JsonElement root = doc.RootElement;
-                JsonElement grp;
+                JsonElement grp, levels = default(JsonElement), row;
                 if (piece == null || !root.GetProperty("equip").GetProperty(piece.tpid.ToString()).TryGetProperty("eqp_forge_grp", out grp)
-                    || !root.GetProperty("eqp_forge_grp").GetProperty(grp.GetUInt32().ToString()).GetProperty("forge_lvl").TryGetProperty((piece.flvl + 1).ToString(), out row)
+                    || !(levels = root.GetProperty("eqp_forge_grp").GetProperty(grp.GetUInt32().ToString()).GetProperty("forge_lvl")).TryGetProperty((piece.flvl + 1).ToString(), out row)
                     || Number(row, "is_super_forge", 0) == 0)
                     return ERR_REFUSED;
-                row = row.Clone();
+                uint gold = Number(row, "gold", 0);
+                uint times = stone == BOOST_X5 ? 5u : stone == BOOST_X10 ? 10u : 1u;
+                if (role.gold < gold)
+                    return ERR_NO_GOLD;
+                if (times > 1 && !TakeKind(role, (uint)stone, 1, used))
+                    return ERR_NO_ITEMS;
+                role.gold -= gold;
+                piece.flvlExp += Number(row, "add_flvl_exp", 0) * times;
+                while (levels.TryGetProperty((piece.flvl + 1).ToString(), out row) && Number(row, "is_super_forge", 0) != 0 && piece.flvlExp >= Number(row, "flvl_exp", 0))
+                {
+                    piece.flvlExp -= Number(row, "flvl_exp", 0);
+                    piece.flvl++;
+                }
+                return gold;
             }
-            uint gold = Number(row, "gold", 0);
-            if (role.gold < gold)
-                return ERR_NO_GOLD;
-            role.gold -= gold;
-            piece.flvlExp += Number(row, "add_flvl_exp", 0);
-            if (piece.flvlExp >= Number(row, "flvl_exp", 0))
-            {
-                piece.flvlExp -= Number(row, "flvl_exp", 0);
-                piece.flvl++;
-            }
-            return gold;
         }
     }
 }

@@ -20,7 +20,8 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
 
     /// <summary>
     /// One run of host/examples/EquipmentSetUp.txt against a server of the test's own with the role it plays: the account
-    /// nora, its role Nora of level 10 with 150 nobility points, who wears an Iron Sword of +13.
+    /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
+    /// forge stone.
     /// </summary>
     public class SetUpRun : IDisposable
     {
@@ -39,6 +40,8 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 nora.level = 10;
                 nora.nobpt = 150;
                 nora.equip[0].flvl = 13;
+                nora.gold = 1600;
+                world.AddItem(nora, ServerStandIn.World.BOOST_X5, 1);
             }
             script = new ExampleScript("EquipmentSetUp.txt", "--server", server.BaseUrl);
         }
@@ -154,6 +157,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheNobilitySkillsAndPreviewTabsShowTheRanksSkillAndTitansFromTheTable()
     {
         setUp.script.Passed(3);
+    }
+
+    [Fact]
+    public void TheLegendForgesBoostStoneIsTakenForFiveTimesTheExperience()
+    {
+        setUp.script.Passed(4);
     }
 }
 
@@ -384,16 +393,32 @@ namespace ServerStandIn
         public void TheLegendForgeTakesItsRowsGoldForExperienceFromPlusThirteenOnOnly()
         {
             BagItem sword = role.equip[0];
-            Assert.Equal(World.ERR_REFUSED, world.SuperForge(role, sword.id));
+            List<BagItem> used = new List<BagItem>();
+            Assert.Equal(World.ERR_REFUSED, world.SuperForge(role, sword.id, 0, used));
             sword.flvl = 13;
             role.gold = 600;
             Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, sword.id));
-            Assert.Equal(500, world.SuperForge(role, sword.id));
+            Assert.Equal(500, world.SuperForge(role, sword.id, 0, used));
             Assert.Equal((13u, 10u), (sword.flvl, sword.flvlExp));
-            Assert.Equal(World.ERR_NO_GOLD, world.SuperForge(role, sword.id));
+            Assert.Equal(World.ERR_NO_GOLD, world.SuperForge(role, sword.id, 0, used));
             role.gold = 500;
-            Assert.Equal(500, world.SuperForge(role, sword.id));
+            Assert.Equal(500, world.SuperForge(role, sword.id, 0, used));
             Assert.Equal((14u, 0u, 0u), (sword.flvl, sword.flvlExp, role.gold));
+        }
+
+        [Fact]
+        public void ABoostStoneIsTakenForTenTimesTheExperienceThatRaisesAsManyLevelsAsItReaches()
+        {
+            BagItem sword = role.equip[0];
+            List<BagItem> used = new List<BagItem>();
+            sword.flvl = 13;
+            role.gold = 1000;
+            Assert.Equal(World.ERR_NO_ITEMS, world.SuperForge(role, sword.id, (int)World.BOOST_X10, used));
+            Assert.Equal(1000u, role.gold);
+            BagItem stone = world.AddItem(role, World.BOOST_X10, 1);
+            Assert.Equal(500, world.SuperForge(role, sword.id, (int)World.BOOST_X10, used));
+            Assert.Equal((16u, 10u, 0u), (sword.flvl, sword.flvlExp, stone.cnt));
+            Assert.Equal(new[] { stone }, used);
         }
     }
 }
