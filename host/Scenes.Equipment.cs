@@ -289,8 +289,9 @@ namespace Host
         /// The legend forge's prefab: its two pages' tabs (group 204: strengthen, awaken), the cell template of its two
         /// lists (shown cells made by the editor's "creatBag" menu, the template then hidden; a row's name, level caption
         /// and power at the cell's children 9 to 11), the strengthen page's level label, 13 stars, four attribute labels,
-        /// four material cells and button, the x5 and x10 boost ticks (their clicks), the confirm's send and shop buttons (hidden until shown), the awaken page's
-        /// four material rows (a cell, the get and buy captions) and the effect preview's model parts.
+        /// four material cells and button, the x5 and x10 boost ticks (their clicks), the confirm's send and shop buttons
+        /// (hidden until shown), the awaken page's four material rows (a cell, the get and buy captions) and the effect
+        /// preview's model parts.
         /// </summary>
         static void SuperForgeScreen(GameObject prefab)
         {
