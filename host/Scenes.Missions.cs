@@ -12,6 +12,7 @@ namespace Host
             EngineHost.RegisterPrefab("TaskPanel", TaskScreen);
             EngineHost.RegisterPrefab("Pad_CopyMap", DungeonScreen);
             EngineHost.RegisterPrefab("pad_CopyEnd", DungeonEndScreen);
+            EngineHost.RegisterPrefab("Pad_CopyGuide", DungeonGuideScreen);
             EngineHost.RegisterPrefab("Pad_QA", QuizScreen);
             EngineHost.RegisterPrefab("Pad_GetTreasure", BossHallScreen);
         }
@@ -111,6 +112,17 @@ namespace Host
             end.Simplelabs = Labels(end.SimplePage, "Simplelabs", 1);
             end.Teamlabs = Labels(end.ZuDuiPage, "Teamlabs", 4);
             Button(end.SimplePage, "btn_exit", end.OnClickExit);
+        }
+
+        /// <summary>
+        /// The in-dungeon guide: the simple page's captions (each showing sets three), and the solo dungeon's page (the
+        /// NewSingle object its mode shows) with its guide: title, goal, time left.
+        /// </summary>
+        static void DungeonGuideScreen(GameObject prefab)
+        {
+            CopyGuidePanel guide = prefab.GetComponent<CopyGuidePanel>();
+            guide.simplelabs = Labels(guide.Simple, "simplelabs", 3);
+            guide._NewSingleGuide = Wire(guide.NewSingle.AddComponent<NewSingleGuide>());
         }
 
         /// <summary>

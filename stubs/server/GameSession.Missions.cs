@@ -444,7 +444,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// The role goes into the copy made for it: an entry of its share is used, the copy's times and kills go out
-        /// (s2c_enter_lvl_res), and the role is moved to the copy's map.
+        /// (s2c_enter_lvl_res) once the role is on the copy's map (the map change clears the screens).
         /// </summary>
         void OnEnterLevel(c2s_enter_lvl m)
         {
@@ -463,8 +463,8 @@ namespace ServerStandIn
             level.x = _role.x;
             level.y = _role.y;
             uint now = World.Now();
-            Send(new s2c_enter_lvl_res { ltpid = level.ltpid, llid = level.llid, diff_lvl = level.diff, end_tm = now + level.tm * 60, jointm = now });
             MoveTo(Number(First(level.row, "map"), "id"), _world.settings.newRole.x, _world.settings.newRole.y);
+            Send(new s2c_enter_lvl_res { ltpid = level.ltpid, llid = level.llid, diff_lvl = level.diff, end_tm = now + level.tm * 60, jointm = now });
         }
 
         /// <summary>
