@@ -116,13 +116,17 @@ namespace Host
 
         /// <summary>
         /// The in-dungeon guide: the simple page's captions (each showing sets three), and the solo dungeon's page (the
-        /// NewSingle object its mode shows) with its guide: title, goal, time left.
+        /// NewSingle object its mode shows) with its guide: title, goal, time left; the boss hall's solo guide's three
+        /// stars (sprites whose state shows its rating).
         /// </summary>
         static void DungeonGuideScreen(GameObject prefab)
         {
             CopyGuidePanel guide = prefab.GetComponent<CopyGuidePanel>();
             guide.simplelabs = Labels(guide.Simple, "simplelabs", 3);
             guide._NewSingleGuide = Wire(guide.NewSingle.AddComponent<NewSingleGuide>());
+            guide._SingleBossGuide.stars = Objects(guide._SingleBossGuide.gameObject, "stars", 3);
+            foreach (GameObject star in guide._SingleBossGuide.stars)
+                star.AddComponent<UISprite>();
         }
 
         /// <summary>

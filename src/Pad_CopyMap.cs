@@ -474,17 +474,17 @@ public class Pad_CopyMap : PadBase
                     levelZihun = DebugTrace.Printf(levelZihun, needLevel[i].ToString());
                 }
                 string days = DebugTrace.Printf(SystemManager.database.GetLanguagePark("singlelvl", "optmstr"), lvlConf[i].optm + 1 + "");
-                Cards[i].notOpen.GetComponentInChildren<UILabel>().text = color + days + levelZihun;
+                Cards[i].notOpen.GetComponentInChildren<UILabel>(true).text = color + days + levelZihun;
             }
             else
             {
                 if (needLevel[i] == 0)
                 {
-                    Cards[i].notOpen.GetComponentInChildren<UILabel>().text = color + SystemManager.database.GetLanguagePark("transfer", "transfar_" + needCarrlvl[i]) + SystemManager.database.GetLanguagePark("newpanel", "bagpad38");
+                    Cards[i].notOpen.GetComponentInChildren<UILabel>(true).text = color + SystemManager.database.GetLanguagePark("transfer", "transfar_" + needCarrlvl[i]) + SystemManager.database.GetLanguagePark("newpanel", "bagpad38");
                 }
                 else
                 {
-                    Cards[i].notOpen.GetComponentInChildren<UILabel>().text = color + DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "copymap2"), needLevel[i].ToString());
+                    Cards[i].notOpen.GetComponentInChildren<UILabel>(true).text = color + DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "copymap2"), needLevel[i].ToString());
                 }
             }
             // Runs only for cards already past both the server-day gate and the level or carrlvl
@@ -557,11 +557,11 @@ public class Pad_CopyMap : PadBase
 
                 if (cnt == -1)
                 {
-                    Cards[i].notOpen.GetComponentInChildren<UILabel>().text = color + daycount;
+                    Cards[i].notOpen.GetComponentInChildren<UILabel>(true).text = color + daycount;
                 }
                 else
                 {
-                    Cards[i].notOpen.GetComponentInChildren<UILabel>().text = color + DebugTrace.Printf(daycount, cnt.ToString());
+                    Cards[i].notOpen.GetComponentInChildren<UILabel>(true).text = color + DebugTrace.Printf(daycount, cnt.ToString());
                 }
             }
             else

@@ -223,7 +223,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// For each line asked, the last mission handed in (0: none yet).
+        /// For each line asked, the last mission handed in (0: none yet); with it, the tower's line (which no request asks
+        /// for): no floor passed yet.
         /// </summary>
         void OnLineState(c2s_get_mis_line_state m)
         {
@@ -235,6 +236,7 @@ namespace ServerStandIn
                 res.misline.Add(Missions.lines.TryGetValue((int)line, out last) ? last : 0);
             }
             Send(res);
+            Send(new s2c_get_lvlmis_res { misline = new List<s2c_get_lvlmis_res.mislineC>() });
         }
 
         /// <summary>

@@ -65,6 +65,19 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     {
         run.Passed(7);
     }
+
+    /// <summary>
+    /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
+    /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
+    /// tower's line state), its team tab (the team levels' score awards).
+    /// </summary>
+    [Fact]
+    public void TheScriptsPathThrowsNoneOfTheDungeonScreensAndGuidesExceptions()
+    {
+        foreach (string place in new[] { "SingleBossGuide.SetStar", "SingleBossGuide.HandleStars", "Pad_CopyMap.everyRefresh",
+            "Pad_CopyMap.initTileLvl", "Pad_CopyMap.reflushPageData", "Pad_CopyMap._refreshTowerPage" })
+            Assert.DoesNotContain("at " + place + "(", run.log);
+    }
 }
 
 /// <summary>
