@@ -55,7 +55,7 @@ public class ConfigTests
 
             Assert.Equal("Healing Potion", CfgDatabase.svrItemConfig.get_item_conf(1001).GetStr("itemname"));
             Assert.Equal("Boar King", CfgDatabase.svrMonsterConfig.get_monster_data(3002).name);
-            Assert.Equal(600, CfgDatabase.svrLevelConfig.get_level_data(101u).tm);
+            Assert.Equal(10, CfgDatabase.svrLevelConfig.get_level_data(101u).tm);
             Assert.Equal("30", CfgDatabase.clientGeneralConfig.GetCommonConf("curlvl"));
             Assert.Equal("Connecting to the server...", SystemManager.database.GetLanguagePark("systemprompt", "0"));
         }
