@@ -37,8 +37,8 @@ namespace ServerStandIn
                     OnGiftCode(m);
                     break;
                 case c2s_ply_msg m when m.tp == 28 && m.subtp == 7:
-                    // The goods' daily counts left: the market table has no goods of a daily limit.
-                    Send(new s2c_ply_msg { tp = 28, subtp = 7 });
+                    // The goods' daily counts left: of the market table's goods, the clan shop's have a daily limit.
+                    Send(new s2c_ply_msg { tp = 28, subtp = 7, clan = _world.ClanShopLeft(_role) });
                     break;
                 case c2s_ply_msg m when m.tp == 108:
                     // The recharge amounts whose first-recharge gift was had: no payment was ever made.

@@ -21,6 +21,8 @@ namespace ServerStandIn
         /// <summary>The clan's invitation (c2s/s2c_ply_msg tp): a member invites a role, the role accepts.</summary>
         const uint CLAN_INVITE = 58;
         const uint CLAN_INVITE_ACCEPTED = 59;
+        /// <summary>The clan shop's market type (c2s_buy_item.mktp), paid in the member's contribution.</summary>
+        const uint CLAN_SHOP = 4;
         /// <summary>The marriage's requests (c2s_marry.tp) that the stand-in answers: a proposal, its answer.</summary>
         const uint MARRY_PROPOSE = 4;
         const uint MARRY_ANSWER = 5;
@@ -90,6 +92,14 @@ namespace ServerStandIn
                     break;
                 case c2s_clan_donate m:
                     OnDonate(m);
+                    break;
+                case c2s_buy_item m when m.mktp == CLAN_SHOP:
+                    BagItem bought;
+                    long paid = _world.BuyInClanShop(_role, m.tpid, m.cnt, out bought);
+                    if (paid < 0)
+                        Send(new s2c_buy_item_res { res = (int)paid });
+                    else
+                        Send(new s2c_buy_item_res { res = World.OK, clang = (int)paid, itms = new List<EquipInfo> { (EquipInfo)Info(bought, new EquipInfo()) } });
                     break;
                 case c2s_ply_msg m when m.tp == CLAN_INVITE:
                     GameSession invited = _server.Online(m.cid);

@@ -86,6 +86,8 @@ namespace ServerStandIn
     {
         /// <summary>The level that marrying asks of both roles.</summary>
         public const uint MARRY_LEVEL = 54;
+        /// <summary>A clan's level: the stand-in's clans stay at the first.</summary>
+        public const uint CLAN_LEVEL = 1;
         // Each married role's mate, both ways; the proposals that wait for their answer (the ring offered).
         readonly Dictionary<uint, uint> _mates = new Dictionary<uint, uint>();
         readonly Dictionary<(uint from, uint to), uint> _proposals = new Dictionary<(uint, uint), uint>();
@@ -345,6 +347,54 @@ namespace ServerStandIn
             donor.clang += points;
             donor.clana += points;
             return OK;
+        }
+
+        /// <summary>
+        /// A member buys cnt of an item of the clan's shop (market.cxml clan: item_id, its price in contribution clang,
+        /// the clan's level clanlvl that it needs) with its contribution: the cost, or a result code below 0 (no clan,
+        /// no such goods, too little contribution, a full bag).
+        /// </summary>
+        public long BuyInClanShop(Role role, uint tpid, uint cnt, out BagItem item)
+        {
+            item = null;
+            Clan clan = ClanOf(role);
+            long cost = 0;
+            using (JsonDocument doc = ReadTable("market"))
+                foreach (JsonProperty p in doc.RootElement.GetProperty("clan").EnumerateObject())
+                    if (Number(p.Value, "item_id", 0) == tpid && Number(p.Value, "clanlvl", 0) <= CLAN_LEVEL)
+                        cost = (long)Number(p.Value, "clang", 0) * cnt;
+            if (clan == null || cost == 0 || !clan.donors.TryGetValue(role.cid, out Donor donor) || donor.clang < cost
+                || ClanShopLeft(role)[tpid].left_cnt < cnt)
+                return ERR_REFUSED;
+            item = AddItem(role, tpid, cnt);
+            if (item == null)
+                return ERR_BAG_FULL;
+            donor.clang -= (uint)cost;
+            _clanShopBought[(role.cid, tpid)] = (Today(), BoughtToday(role.cid, tpid) + cnt);
+            return cost;
+        }
+
+        // What each role bought of each of the clan shop's goods, and on which day (of Today).
+        readonly Dictionary<(uint cid, uint tpid), (uint day, uint cnt)> _clanShopBought = new Dictionary<(uint, uint), (uint, uint)>();
+
+        uint BoughtToday(uint cid, uint tpid)
+        {
+            return _clanShopBought.TryGetValue((cid, tpid), out var bought) && bought.day == Today() ? bought.cnt : 0;
+        }
+
+        /// <summary>
+        /// How many of each of the clan shop's goods the role may still buy today (market.cxml clan daycanbuy).
+        /// </summary>
+        public Dictionary<uint, sell> ClanShopLeft(Role role)
+        {
+            Dictionary<uint, sell> left = new Dictionary<uint, sell>();
+            using (JsonDocument doc = ReadTable("market"))
+                foreach (JsonProperty p in doc.RootElement.GetProperty("clan").EnumerateObject())
+                {
+                    uint tpid = Number(p.Value, "item_id", 0);
+                    left[tpid] = new sell { tpid = tpid, left_cnt = Math.Max(Number(p.Value, "daycanbuy", 0), BoughtToday(role.cid, tpid)) - BoughtToday(role.cid, tpid) };
+                }
+            return left;
         }
 
         /// <summary>

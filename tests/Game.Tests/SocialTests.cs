@@ -88,6 +88,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
 
     /// <summary>The items table's clan badge (crtclan).</summary>
     const uint CLAN_BADGE = 869;
+    /// <summary>The clan shop's goods (market.cxml clan).</summary>
+    const uint MANA_POTION = 1002;
     /// <summary>The marriage's ring (general.cxml marryseek).</summary>
     const uint RING = 46001;
 
@@ -199,6 +201,12 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
+    public void AClanMemberBuysInTheClanShopWithContribution()
+    {
+        clans.a.Passed(12);
+    }
+
+    [Fact]
     public void ADonationNeedsAClanTheGoldAndRoomUnderTheDaysCapsAndEarnsAPointATenThousandGold()
     {
         World world = NewWorld();
@@ -231,6 +239,30 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         // The next day, the day's gold counts again from nothing.
         clan.today.day = clan.donors[ann.cid].day = World.Today() - 1;
         Assert.Equal(World.OK, world.Donate(ann, 1000000, 0, out clan, out points));
+    }
+
+    [Fact]
+    public void TheClanShopSellsItsGoodsForAMembersContributionUpToTheDaysCount()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Clan clan;
+        ann.gold = 1000000;
+        // In no clan; then a member with no contribution, goods the clan shop does not sell.
+        Assert.Equal(World.ERR_REFUSED, world.BuyInClanShop(ann, MANA_POTION, 1, out _));
+        world.AddItem(ann, CLAN_BADGE, 1);
+        world.CreateClan(ann, CLAN_BADGE, "Oak", out clan, out _);
+        Assert.Equal(World.ERR_REFUSED, world.BuyInClanShop(ann, MANA_POTION, 1, out _));
+        world.Donate(ann, 1000000, 0, out clan, out _);
+        Assert.Equal(World.ERR_REFUSED, world.BuyInClanShop(ann, CLAN_BADGE, 1, out _));
+        // Bought: 4 of the 100 contribution a potion, the stack in the bag; at most 5 a day; refused past the contribution.
+        Assert.Equal(16, world.BuyInClanShop(ann, MANA_POTION, 4, out ServerStandIn.BagItem potions));
+        Assert.Equal((MANA_POTION, 4u, 84u), (potions.tpid, potions.cnt, clan.donors[ann.cid].clang));
+        Assert.Equal(1u, world.ClanShopLeft(ann)[MANA_POTION].left_cnt);
+        Assert.Equal(World.ERR_REFUSED, world.BuyInClanShop(ann, MANA_POTION, 2, out _));
+        Assert.Equal(4, world.BuyInClanShop(ann, MANA_POTION, 1, out _));
+        clan.donors[ann.cid].clang = 3;
+        Assert.Equal(World.ERR_REFUSED, world.BuyInClanShop(ann, MANA_POTION, 1, out _));
     }
 
     /// <summary>

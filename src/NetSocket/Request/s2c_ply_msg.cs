@@ -377,8 +377,22 @@ namespace NetSocket.Request
             }
             else if (tp == 28)
             {
-                // Subtp 7 (the goods' daily counts) with no list: no goods of a daily limit.
+                // Subtp 7 (the goods' daily counts): of its four lists (bndsell, sell, clan, hsell) only the clan
+                // shop's has goods of a daily limit.
                 ba.write_uint(subtp, 4);
+                ba.write_bool(false);
+                ba.write_bool(false);
+                ba.write_bool(clan != null);
+                if (clan != null)
+                {
+                    ba.write_uint((uint)clan.Count, 8);
+                    foreach (sell left in clan.Values)
+                    {
+                        ba.write_uint(left.tpid, 16);
+                        ba.write_uint(left.left_cnt, 10);
+                    }
+                }
+                ba.write_bool(false);
             }
             else if (tp == 39)
             {
