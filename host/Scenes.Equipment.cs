@@ -280,9 +280,18 @@ namespace Host
 
             WuxunBroken broken = Wire(wuxun.WuxunBroken);
             broken.GradeMaxObj.AddComponent<UILabel>();
-            Label(Child(broken.UpGradeObj, "button"), "Label");
+            GameObject breakButton = Child(broken.UpGradeObj, "button");
+            Label(breakButton, "Label");
+            breakButton.AddComponent<UIButton>().onClick.Add(new EventDelegate(broken.OnClickBroken));
             Child(broken.UpGradeObj, "cost");
             Label(broken.UpGradeObj, "need");
+            // The limit break's five attributes (a lit mark, a label, a full mark and a chosen mark each) and the
+            // raise's button.
+            broken.BrightAttBG = Objects(broken.AttParent.gameObject, "bright", 5);
+            broken.AttLab = Labels(broken.AttParent.gameObject, "att", 5);
+            broken.AttEff = Objects(broken.AttParent.gameObject, "full", 5);
+            broken.SelectEff = Objects(broken.AttParent.gameObject, "select", 5);
+            Button(broken.UpLvlObj, "button", broken.OnClickUplvl);
         }
 
         /// <summary>

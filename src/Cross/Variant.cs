@@ -110,8 +110,8 @@ namespace Cross
 
         // ---- containers ----
 
-        /// <summary>The values of an array, or of an int-keyed dictionary (as the shopping activities' items are read).</summary>
-        public List<Variant> _arr { get { return m_mode == Mode.Array ? m_list : m_mode == Mode.IntDct ? _dct : null; } }
+        /// <summary>The values of an array, or of a dictionary (as the shopping activities' items and a limit break's attribute value, WuxunBroken.cs:298, are read).</summary>
+        public List<Variant> _arr { get { return _dct; } }
 
         /// <summary>The values of an array or of a dictionary, in the order of StrKeys or IntKeys; null for a scalar.</summary>
         public List<Variant> _dct

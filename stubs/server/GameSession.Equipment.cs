@@ -58,6 +58,9 @@ namespace ServerStandIn
                 case c2s_ply_msg m when m.tp == 10 && m.subtp == 0:
                     OnNobility();
                     break;
+                case c2s_ply_msg m when m.tp == 64 && (m.subtp == 2 || m.subtp == 3):
+                    OnBreak(m);
+                    break;
                 case c2s_ply_msg m when m.tp == 107:
                     OnDecompose(m.id);
                     break;
@@ -356,6 +359,38 @@ namespace ServerStandIn
                 return;
             }
             Send(new s2c_ply_msg { tp = 10, noblv = _role.noblv, nobpt = _role.nobpt });
+        }
+
+        /// <summary>
+        /// The nobility's five limit-break attributes, each at the break level with its experience.
+        /// </summary>
+        List<msg_nob_break> Breaks()
+        {
+            return _role.nobBreakExp.Select((exp, i) => new msg_nob_break { lvl = _role.nobBreakLvl, exp = exp, nobtp = (uint)i + 1 }).ToList();
+        }
+
+        /// <summary>
+        /// The limit break: subtp 2 raises the attribute nobtp (the bag change carries the gold and items paid, the reply
+        /// its level and experience), subtp 3 breaks the limit (the bag change the items paid, tp 10 the points left, the
+        /// reply the attributes); a refusal is an error message.
+        /// </summary>
+        void OnBreak(c2s_ply_msg m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            long res = m.subtp == 2 ? _world.RaiseBreak(_role, m.nobtp, used) : _world.BreakLimit(_role, used);
+            if (res < 0)
+            {
+                Error((int)res);
+                return;
+            }
+            Send(Used(used, -res));
+            if (m.subtp == 2)
+            {
+                Send(new s2c_ply_msg { tp = 64, subtp = 2, lvl = (int)_role.nobBreakLvl, exp = (int)_role.nobBreakExp[m.nobtp - 1], nobtp = m.nobtp });
+                return;
+            }
+            Send(new s2c_ply_msg { tp = 10, noblv = _role.noblv, nobpt = _role.nobpt });
+            Send(new s2c_ply_msg { tp = 64, subtp = 3, nob_break = Breaks() });
         }
 
         /// <summary>

@@ -124,6 +124,7 @@ namespace ServerStandIn
             res.fhpt = role.fhpt;
             res.noblv = role.noblv;
             res.nobpt = role.nobpt;
+            res.nob_break = Breaks();
             res.name = role.name;
             res.level = role.level;
             res.exp = role.exp;

@@ -638,6 +638,60 @@ namespace ServerStandIn
             return OK;
         }
 
+        /// <summary>
+        /// The limit break's five rows of the role's break level (general's nobility_break in id order, five a level), or null
+        /// while the role is short of level 100 or rank 40, or past the last level.
+        /// </summary>
+        List<JsonElement> BreakRows(Role role)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                List<JsonElement> rows = doc.RootElement.GetProperty("nobility_break").EnumerateObject().Select(p => p.Value.Clone())
+                    .OrderBy(r => Number(r, "id", 0)).Skip((int)role.nobBreakLvl * 5).Take(5).ToList();
+                return role.level >= 100 && role.noblv >= 40 && rows.Count == 5 ? rows : null;
+            }
+        }
+
+        /// <summary>
+        /// Raises the limit break's attribute nobtp (1 to 5) by its row's exp_add for its cost's gold and item, up to its
+        /// exp_max; the gold paid, or a result code below 0 (refused, too little gold, too few items).
+        /// </summary>
+        public long RaiseBreak(Role role, uint nobtp, List<BagItem> used)
+        {
+            List<JsonElement> rows = BreakRows(role);
+            if (rows == null || nobtp < 1 || nobtp > 5 || role.nobBreakExp[nobtp - 1] >= Number(rows[(int)nobtp - 1], "exp_max", 0))
+                return ERR_REFUSED;
+            JsonElement cost = rows[(int)nobtp - 1].GetProperty("cost")[0], item = cost.GetProperty("itm")[0];
+            uint gold = Number(cost, "gold", 0);
+            if (role.gold < gold)
+                return ERR_NO_GOLD;
+            if (!TakeKind(role, Number(item, "id", 0), Number(item, "cnt", 1), used))
+                return ERR_NO_ITEMS;
+            role.gold -= gold;
+            role.nobBreakExp[nobtp - 1] += Number(rows[(int)nobtp - 1], "exp_add", 0);
+            return gold;
+        }
+
+        /// <summary>
+        /// Breaks the limit once all five attributes are full: the first row's break_cost of nobility points and item, the
+        /// break level raised and the attributes' experience cleared; OK, or a result code below 0.
+        /// </summary>
+        public int BreakLimit(Role role, List<BagItem> used)
+        {
+            List<JsonElement> rows = BreakRows(role);
+            if (rows == null || rows.Where((r, i) => role.nobBreakExp[i] < Number(r, "exp_max", 0)).Any())
+                return ERR_REFUSED;
+            JsonElement cost = rows[0].GetProperty("break_cost")[0], item = cost.GetProperty("itm")[0];
+            if (role.nobpt < Number(cost, "nobpt", 0))
+                return ERR_NO_POINTS;
+            if (!TakeKind(role, Number(item, "id", 0), Number(item, "cnt", 1), used))
+                return ERR_NO_ITEMS;
+            role.nobpt -= Number(cost, "nobpt", 0);
+            role.nobBreakLvl++;
+            System.Array.Clear(role.nobBreakExp, 0, 5);
+            return OK;
+        }
+
         /// <summary>The legend forge's boost stones (the screen's x5 and x10 ticks): one taken a forge, multiplying its experience.</summary>
         public const uint BOOST_X5 = 437, BOOST_X10 = 438;
 

@@ -141,6 +141,9 @@ namespace ServerStandIn
         public uint fhpt;
         /// <summary>The nobility rank (0: none) and the nobility points that raise it.</summary>
         public uint noblv, nobpt;
+        /// <summary>The nobility's limit break: its level, and each of its five attributes' experience.</summary>
+        public uint nobBreakLvl;
+        public uint[] nobBreakExp = new uint[5];
         /// <summary>The strengthen level of each body slot (msg_posdef), by slot.</summary>
         public Dictionary<uint, uint> slotLvl = new Dictionary<uint, uint>();
         /// <summary>The wing and the magic weapon, by their general table ("wing", "magic").</summary>

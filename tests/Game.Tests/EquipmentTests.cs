@@ -21,12 +21,13 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     /// <summary>
     /// One run of host/examples/EquipmentSetUp.txt against a server of the test's own with the role it plays: the account
     /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
-    /// forge stone.
+    /// forge stone; and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
+    /// with 600 nobility points, who carries five Lucky Tickets and a Jade Charm.
     /// </summary>
     public class SetUpRun : IDisposable
     {
         public readonly ServerStandIn.GameServerStandIn server;
-        public readonly ExampleScript script;
+        public readonly ExampleScript script, breakScript;
 
         public SetUpRun()
         {
@@ -42,8 +43,17 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 nora.equip[0].flvl = 13;
                 nora.gold = 1600;
                 world.AddItem(nora, ServerStandIn.World.BOOST_X5, 1);
+                world.Register("titus", "secret2");
+                ServerStandIn.Role titus;
+                world.CreateRole(world.Login("titus", "secret2"), 1, "Titus", 1, 0, 0, out titus);
+                titus.level = 100;
+                titus.noblv = 40;
+                titus.nobpt = 600;
+                world.AddItem(titus, 1003, 5);
+                world.AddItem(titus, 1004, 1);
             }
             script = new ExampleScript("EquipmentSetUp.txt", "--server", server.BaseUrl);
+            breakScript = new ExampleScript("EquipmentBreak.txt", "--server", server.BaseUrl);
         }
 
         public void Dispose()
@@ -164,6 +174,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheLegendForgesBoostStoneIsTakenForFiveTimesTheExperience()
     {
         setUp.script.Passed(4);
+    }
+
+    [Fact]
+    public void TheLimitBreakFillsItsFiveAttributesAndBreaksForTheRowsCosts()
+    {
+        setUp.breakScript.Passed(1);
     }
 }
 
@@ -388,6 +404,26 @@ namespace ServerStandIn
             role.nobpt = 100000;
             role.level = 200;
             Assert.Equal(World.ERR_REFUSED, world.RaiseNobility(role));
+        }
+
+        [Fact]
+        public void TheLimitBreakOpensAtLevelHundredAndRankFortyAndBreaksOnlyWithItsFiveAttributesFull()
+        {
+            List<BagItem> used = new List<BagItem>();
+            world.AddItem(role, 1003, 6);
+            world.AddItem(role, 1004, 1);
+            role.noblv = 40;
+            role.nobpt = 500;
+            Assert.Equal(World.ERR_REFUSED, world.RaiseBreak(role, 1, used));
+            role.level = 100;
+            Assert.Equal(100, world.RaiseBreak(role, 1, used));
+            Assert.Equal(World.ERR_REFUSED, world.RaiseBreak(role, 1, used));
+            Assert.Equal(World.ERR_REFUSED, world.BreakLimit(role, used));
+            for (uint nobtp = 2; nobtp <= 5; nobtp++)
+                Assert.Equal(100, world.RaiseBreak(role, nobtp, used));
+            Assert.Equal(World.OK, world.BreakLimit(role, used));
+            Assert.Equal((1u, 0u, 0u, 500u), (role.nobBreakLvl, role.nobBreakExp[0], role.nobpt, role.gold));
+            Assert.Equal(World.ERR_REFUSED, world.RaiseBreak(role, 1, used));
         }
 
         [Fact]

@@ -1369,6 +1369,12 @@ namespace NetSocket.Request{
 					subtp = buff.read_uint(4);
 				else if (tp == 10 && buff.read_bool())
 					subtp = buff.read_uint(2);
+				else if (tp == 64)
+				{
+					subtp = buff.read_uint(3);
+					if (subtp == 2)
+						nobtp = buff.read_uint(4);
+				}
 				else if (tp == 45 || tp == 46)
 				{
 					subtp = buff.read_uint(3);

@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10), the shields (45), the solo bosses (76, subtp 1), a
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the solo bosses (76, subtp 1), a
         /// clan's invitation (58: who, of which clan) and its acceptance (59: who).
         /// </summary>
         public override byte[] writebyte()
@@ -578,6 +578,28 @@ namespace NetSocket.Request
                 ba.write_bool(true);
                 ba.write_uint(nobpt, 32);
                 ba.write_bool(false);
+            }
+            else if (tp == 64)
+            {
+                // The limit break: 1 and 3 the five attributes' list, 2 one attribute.
+                ba.write_uint(subtp, 3);
+                if (subtp == 2)
+                {
+                    ba.write_uint((uint)lvl, 8);
+                    ba.write_uint((uint)exp, 20);
+                    ba.write_uint(nobtp, 4);
+                }
+                else
+                {
+                    ba.write_bool(true);
+                    ba.write_uint((uint)nob_break.Count, 4);
+                    foreach (msg_nob_break b in nob_break)
+                    {
+                        ba.write_uint(b.lvl, 8);
+                        ba.write_uint(b.exp, 20);
+                        ba.write_uint(b.nobtp, 4);
+                    }
+                }
             }
             else if (tp == 45)
             {
