@@ -104,7 +104,7 @@ namespace Host
 
         /// <summary>
         /// The dungeon's end screen: the captions of its simple and team pages (the team's fourth, which every showing sets), and
-        /// the simple page's leave button.
+        /// the simple page's leave button; the team page's parts (Scenes.Teams.cs).
         /// </summary>
         static void DungeonEndScreen(GameObject prefab)
         {
@@ -112,6 +112,7 @@ namespace Host
             end.Simplelabs = Labels(end.SimplePage, "Simplelabs", 1);
             end.Teamlabs = Labels(end.ZuDuiPage, "Teamlabs", 4);
             Button(end.SimplePage, "btn_exit", end.OnClickExit);
+            DungeonEndTeamPage(end);
         }
 
         /// <summary>

@@ -57,7 +57,8 @@ namespace Host
         }
 
         /// <summary>
-        /// The team screen's prefab: the create and leave buttons, five member slots, each a member's parts (shown
+        /// The team screen's prefab: the goal toggles of a player in no team (group 110: none, then the four kinds of team
+        /// dungeon; the one chosen is the goal of the team it makes), the create and leave buttons, five member slots, each a member's parts (shown
         /// with it) or the invite button of an empty slot, and the list of teams (a grid; the row template, hidden, with
         /// its ask-to-join button's caption label).
         /// </summary>
@@ -78,6 +79,10 @@ namespace Host
                 Label(slot.captain, "Label").text = "Leader";
                 team._teamMemberArr[i] = slot;
             }
+            EventDelegate.Callback[] goals = { team.OnClickNoGoalBtn, team.OnClickExpfbBtn, team.OnClickBaoShifbBtn, team.OnClickFaBaofbBtn, team.OnClickShiZhuangfbBtn };
+            team.wuduiToggles = new UIToggle[goals.Length];
+            for (int i = 0; i < goals.Length; i++)
+                team.wuduiToggles[i] = Toggle(team.wudui, "wuduiToggles_" + i, 110, i == 0, goals[i]);
             team.targetSwitch.onChange.Add(new EventDelegate(team.OnSwitchTarget));
             Label(team.targetSwitch.gameObject, "Label");
             team.limitLabels = Labels(prefab, "limitLabels", 4);
@@ -86,6 +91,27 @@ namespace Host
             team.teamTeamLis.gameObject.AddComponent<UIGrid>();
             Label(Wire(team.teamTeamItem.AddComponent<teamTeamItem>()).addBtn, "Label");
             team.teamTeamItem.SetActive(false);
+        }
+
+        /// <summary>
+        /// The team page of a dungeon's end screen: the rows of the other members (four, of a team of five; each a member's
+        /// parts, shown with it: its friend and clan invitation buttons, with their captions, and their grey forms), and its
+        /// leave button.
+        /// </summary>
+        static void DungeonEndTeamPage(CopyEndPanel end)
+        {
+            end.teamPart1.transform.parent = end.ZuDuiPage.transform;
+            end.TeamPlayerItems = new CopyEndPlayerItem[4];
+            for (int i = 0; i < end.TeamPlayerItems.Length; i++)
+            {
+                CopyEndPlayerItem row = Wire(Child(end.teamPart1, "TeamPlayerItems_" + i).AddComponent<CopyEndPlayerItem>());
+                foreach (GameObject part in new[] { row.PlayerName.gameObject, row.PlayerLv.gameObject, row.PlayerCombpt.gameObject, row.headSpriteName.gameObject,
+                    row.Leader, row.btnFriendGrey, row.btnMenPaiGrey, row.btnFriend, row.btnMenPai, row.menPaiLable.gameObject })
+                    part.transform.parent = row.ShowMsg.transform;
+                row.alllabs = new[] { Label(row.btnFriend, "alllabs_0"), Label(row.btnMenPai, "alllabs_1") };
+                end.TeamPlayerItems[i] = row;
+            }
+            Button(end.ZuDuiPage, "btn_exit", end.OnClickExit);
         }
 
         /// <summary>

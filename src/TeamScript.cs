@@ -285,11 +285,11 @@ public class TeamScript : PadBase
 	{
 		if (GameDataManager.teamData.team_ltpid == 0)
 		{
-			targetSwitch.GetComponentInChildren<UILabel>().text = SystemManager.database.GetLanguagePark("teampanel", "teampanellab1");
+			targetSwitch.GetComponentInChildren<UILabel>(true).text = SystemManager.database.GetLanguagePark("teampanel", "teampanellab1");
 		}
 		else
 		{
-			targetSwitch.GetComponentInChildren<UILabel>().text = SystemManager.database.GetLanguagePark("zuduifuben", "zuduifuben_" + GameDataManager.teamData.team_ltpid);
+			targetSwitch.GetComponentInChildren<UILabel>(true).text = SystemManager.database.GetLanguagePark("zuduifuben", "zuduifuben_" + GameDataManager.teamData.team_ltpid);
 		}
 	}
 

@@ -146,6 +146,7 @@ namespace ServerStandIn
             res.crttm = role.crtm;
             res.user_name = _account.name;
             res.vip = _world.Vip(role);
+            res.clanid = _world.ClanOf(role)?.id ?? 0;
             res.pet_breeder_lvl = CharacterOf(role).petLevel;
             res.pet_breeder_pt = CharacterOf(role).petPoints;
             res.wing_info = new msg_wing_info { line = role.feathers["wing"].line, line_lvl = role.feathers["wing"].lvl, exp = role.feathers["wing"].exp };

@@ -14,7 +14,7 @@ namespace ServerStandIn
             switch (req)
             {
                 case c2s_create_team m when m.tp == 1:
-                    OnCreateTeam();
+                    OnCreateTeam(m);
                     break;
                 case c2s_create_team m when m.tp == 3 || m.tp == 5:
                     OnAskTeamEntry(m.ltpid, m.tp == 5);
@@ -117,10 +117,10 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A team of its own (c2s_create_team tp 1): the new team's id, then the team with the role in it. Refused for a
-        /// role in a team.
+        /// A team of its own (c2s_create_team tp 1), going for the copy sent (0: none) from the start: the new team's id,
+        /// then the team with the role in it. Refused for a role in a team.
         /// </summary>
-        void OnCreateTeam()
+        void OnCreateTeam(c2s_create_team m)
         {
             Team team = _world.CreateTeam(_role);
             if (team == null)
@@ -128,6 +128,8 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
+            team.ltpid = m.ltpid;
+            team.ldiff = m.ldiff;
             Send(new s2c_create_team_res { tp = 1, res = true, teamid = team.id });
             Send(TeamInfo(team));
         }

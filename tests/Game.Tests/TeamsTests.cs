@@ -28,8 +28,12 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
             {
                 lock (s.world)
                 {
-                    Prepare(s.world, "tess", "Tess", 1, 1, 2002);
+                    Role tess = Prepare(s.world, "tess", "Tess", 1, 1, 2002);
                     Prepare(s.world, "theo", "Theo", 2, 0, 1101);
+                    // Tess leads the clan Wolves, founded for the Clan Badge (the items table's crtclan) as the clan
+                    // screen's founding spends it.
+                    s.world.AddItem(tess, 869, 1);
+                    s.world.CreateClan(tess, 869, "Wolves", out _, out _);
                 }
                 // The second enters the world once the first is there (the first's script taps the other by its
                 // instance id).
@@ -48,7 +52,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         /// <summary>
         /// An account with a role of level 51 in camp 1, whose bag holds one item of tpid alone.
         /// </summary>
-        static void Prepare(World world, string account, string name, uint carr, uint sex, uint tpid)
+        static Role Prepare(World world, string account, string name, uint carr, uint sex, uint tpid)
         {
             Role role;
             world.Register(account, "secret1");
@@ -56,6 +60,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
             role.level = 51;
             role.bag.Clear();
             world.AddItem(role, tpid, 1);
+            return role;
         }
     }
 
@@ -96,17 +101,32 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.b.Passed(4);
     }
 
+    /// <summary>
+    /// Part 5 ends with the old leader's labels (the `labels` command's lines, after its own): its team screen shows the
+    /// new leader first, and no Enter button.
+    /// </summary>
     [Fact]
     public void TheLeaderPutsAMemberOutAndMakesAnotherTheLeaderFromTheTeamScreen()
     {
         run.a.Passed(5);
         run.b.Passed(5);
+        string shown = run.a.output.Substring(run.a.output.IndexOf("> labels\n") + 9);
+        shown = shown.Substring(0, shown.IndexOf("\n> "));
+        Assert.Contains("Pad_Team/TeamPrefabList/member_0/msgGo/name = Theo", shown);
+        Assert.DoesNotContain("enterCopyBtn", shown);
+    }
+
+    [Fact]
+    public void TheEndScreensInvitationOfATeamDungeonTakesAMemberIntoTheClan()
+    {
+        run.a.Passed(6);
+        run.b.Passed(6);
     }
 
     [Fact]
     public void APlayerGoingOfflineLeavesItsTeam()
     {
-        run.a.Passed(6);
+        run.a.Passed(7);
     }
 
     /// <summary>
