@@ -299,8 +299,8 @@ namespace Host
         /// lists (shown cells made by the editor's "creatBag" menu, the template then hidden; a row's name, level caption
         /// and power at the cell's children 9 to 11), the strengthen page's level label, 13 stars, four attribute labels,
         /// four material cells and button, the x5 and x10 boost ticks (their clicks), the confirm's send and shop buttons
-        /// (hidden until shown), the awaken page's four material rows (a cell, the get and buy captions) and the effect
-        /// preview's model parts.
+        /// (hidden until shown), the awaken page's level label, base and soul attribute labels, four material rows (a cell,
+        /// the get, buy and use captions) and button, and the effect preview's model parts.
         /// </summary>
         static void SuperForgeScreen(GameObject prefab)
         {
@@ -333,7 +333,12 @@ namespace Host
                 Cell(row.transform, "item");
                 Label(row, "get");
                 Label(row, "buy");
+                Label(row, "fun");
             }
+            Label(forge.goAwakenLevelUp, "level");
+            Labels(forge.goAwakenAttChange, "att", 4);
+            Labels(forge.fhgoAwakenAttChange, "att", 2);
+            Button(forge.PanelAwaken, "btn_awaken", forge.OnClickSendAwMsg);
             Wire(forge.forgTemps);
         }
     }

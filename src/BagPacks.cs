@@ -602,6 +602,11 @@ public class BagPacks
             piece.info.stn.Find(s => s.idx == msg.succ.idx).is_active = new Variant(msg.succ.is_active);
             GUIManager.ForgePanel.WhenEquipStoneChange(piece.info.id);
         }
+        if (piece != null && msg.succ.aw > -1)
+        {
+            piece.info.aw = msg.succ.aw;
+            GUIManager.SuperForgePad.AwakenLevelChange(piece.info.id, piece.posType == PositionType.Body);
+        }
         RefreshForgePanels();
     }
 

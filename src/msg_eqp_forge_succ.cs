@@ -27,6 +27,8 @@ public class msg_eqp_forge_succ:msg_eqp_forge_failed
     //当前的宝石位置
     public int idx = -1;
     public int t_lvl= -1;//目标装备等级
+    // The piece's awaken level.
+    public int aw = -1;
 
     public int avatar_id = -1;
     public int avatar_expire = -1;

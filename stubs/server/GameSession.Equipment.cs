@@ -40,6 +40,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 14 || m.tp == 15:
                     OnSoul(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 24:
+                    OnAwaken(m);
+                    break;
                 case c2s_itm_merge m:
                     OnCompose(m);
                     break;
@@ -320,6 +323,24 @@ namespace ServerStandIn
             }
             Send(new s2c_self_attchange { fhptadd = (int)(m.tp == 14 ? -points : points) });
             Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, fh = (int)_world.Piece(_role, m.id).fh } });
+        }
+
+        /// <summary>
+        /// Awakens the piece one level: the role's attribute change carries the soul points paid, the bag change the items
+        /// paid, then the forge's reply the piece's awaken level; a refusal is an error message.
+        /// </summary>
+        void OnAwaken(c2s_eqp_forge m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            long points = _world.Awaken(_role, m.id, used);
+            if (points < 0)
+            {
+                Error((int)points);
+                return;
+            }
+            Send(new s2c_self_attchange { fhptadd = -(int)points });
+            Send(Used(used, 0));
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, aw = (int)_world.Piece(_role, m.id).aw } });
         }
 
         static msg_pro_shield Shield(World.Feather s)

@@ -338,6 +338,7 @@ namespace ServerStandIn
             if (_world.Item(item.tpid)?.equip == true)
                 info.addition_att = new AdditionAttInfo { att_id = item.attId, att_lvl = item.attLvl };
             info.fh = item.fh;
+            info.aw = (int)item.aw;
             return info;
         }
 

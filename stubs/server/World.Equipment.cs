@@ -464,6 +464,36 @@ namespace ServerStandIn
             piece.fh = 0;
             return points;
         }
+        /// <summary>
+        /// Awakens the piece id one level: a piece whose level check asks 100 or more, of soul level 12 or more, takes its
+        /// awaken_id group's next lvl row's first cost, soul points and items (the stacks taken added to used). The soul
+        /// points paid, or a result code below 0 (no such piece or row, too few points or items).
+        /// </summary>
+        public long Awaken(Role role, uint id, List<BagItem> used)
+        {
+            BagItem piece = Piece(role, id);
+            JsonElement cost;
+            using (JsonDocument doc = ReadTable("items"))
+            {
+                JsonElement root = doc.RootElement, conf, grp, checks, row;
+                if (piece == null || piece.fh < 12 || !root.GetProperty("equip").TryGetProperty(piece.tpid.ToString(), out conf)
+                    || !conf.TryGetProperty("attchk", out checks) || !checks.EnumerateArray().Any(c => c.GetProperty("name").GetString() == "level" && Number(c, "min", 0) >= 100)
+                    || !conf.TryGetProperty("awaken_id", out grp) || !root.GetProperty("awaken").GetProperty(grp.GetUInt32().ToString()).GetProperty("lvl").TryGetProperty((piece.aw + 1).ToString(), out row))
+                    return ERR_REFUSED;
+                cost = row.GetProperty("cost")[0].Clone();
+            }
+            uint points = Number(cost, "fhpt", 0);
+            List<Settings.Stack> items = cost.GetProperty("itm").EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, "id", 0), cnt = Number(i, "cnt", 1) }).ToList();
+            if (role.fhpt < points)
+                return ERR_NO_POINTS;
+            if (items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt))
+                return ERR_NO_ITEMS;
+            foreach (Settings.Stack i in items)
+                TakeKind(role, i.tpid, i.cnt, used);
+            role.fhpt -= points;
+            piece.aw++;
+            return points;
+        }
         /// <summary>The strengthen bands of each body slot (general's new_flvl rows: from, to, gold a level), by slot.</summary>
         Dictionary<uint, List<uint[]>> _slotBands;
 

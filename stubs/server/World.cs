@@ -115,6 +115,8 @@ namespace ServerStandIn
         public uint attId, attLvl;
         /// <summary>A piece's soul level.</summary>
         public uint fh;
+        /// <summary>A piece's awaken level.</summary>
+        public uint aw;
     }
 
     public class Role

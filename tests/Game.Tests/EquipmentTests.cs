@@ -22,7 +22,8 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     /// One run of host/examples/EquipmentSetUp.txt against a server of the test's own with the role it plays: the account
     /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
     /// forge stone; and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
-    /// with 600 nobility points, who carries five Lucky Tickets and a Jade Charm.
+    /// with 600 nobility points and 300 soul points, who wears a Dragon Blade of soul level 12 and carries five Lucky
+    /// Tickets and two Jade Charms.
     /// </summary>
     public class SetUpRun : IDisposable
     {
@@ -49,8 +50,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 titus.level = 100;
                 titus.noblv = 40;
                 titus.nobpt = 600;
+                titus.fhpt = 300;
                 world.AddItem(titus, 1003, 5);
-                world.AddItem(titus, 1004, 1);
+                world.AddItem(titus, 1004, 2);
+                ServerStandIn.BagItem blade = world.AddItem(titus, 2004, 1);
+                blade.fh = 12;
+                world.Wear(titus, blade.id, new List<ServerStandIn.BagItem>());
             }
             script = new ExampleScript("EquipmentSetUp.txt", "--server", server.BaseUrl);
             breakScript = new ExampleScript("EquipmentBreak.txt", "--server", server.BaseUrl);
@@ -180,6 +185,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheLimitBreakFillsItsFiveAttributesAndBreaksForTheRowsCosts()
     {
         setUp.breakScript.Passed(1);
+    }
+
+    [Fact]
+    public void TheLegendForgesAwakenTakesItsRowsCostAndShowsTheNextLevel()
+    {
+        setUp.breakScript.Passed(2);
     }
 }
 
@@ -352,6 +363,25 @@ namespace ServerStandIn
             Assert.Equal(1u, tickets.cnt);
             Assert.Equal(new[] { tickets }, used);
             Assert.Equal((1101u, 1u), (made.tpid, made.cnt));
+        }
+
+        [Fact]
+        public void AwakenAsksSoulLevelTwelveAndItsRowsPointsAndItemsAndStopsAfterTheLastRow()
+        {
+            BagItem blade = world.AddItem(role, 2004, 1);
+            BagItem charms = world.AddItem(role, 1004, 1);
+            List<BagItem> used = new List<BagItem>();
+            role.fhpt = 250;
+            Assert.Equal(World.ERR_REFUSED, world.Awaken(role, blade.id, used));
+            blade.fh = 12;
+            Assert.Equal(100, world.Awaken(role, blade.id, used));
+            Assert.Equal(World.ERR_NO_POINTS, world.Awaken(role, blade.id, used));
+            role.fhpt = 1000;
+            Assert.Equal(World.ERR_NO_ITEMS, world.Awaken(role, blade.id, used));
+            world.AddItem(role, 1004, 1);
+            Assert.Equal(200, world.Awaken(role, blade.id, used));
+            Assert.Equal(World.ERR_REFUSED, world.Awaken(role, blade.id, used));
+            Assert.Equal((2u, 800u, 0u), (blade.aw, role.fhpt, charms.cnt));
         }
 
         [Fact]

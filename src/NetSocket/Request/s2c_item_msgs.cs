@@ -384,7 +384,7 @@ namespace NetSocket.Request
 		public const ushort t_msg_type = 50072;
 		/// <summary>
 		/// The piece forged and what changed on it (BagPacks.WhenEqpForgeRes): its enchant, its soul level, a gem slot
-		/// opened; -1 or null where nothing changed.
+		/// opened, its awaken level; -1 or null where nothing changed.
 		/// </summary>
 		public msg_eqp_forge_succ succ;
 
@@ -410,6 +410,7 @@ namespace NetSocket.Request
 				ba.write_int(succ.fh, 16);
 				ba.write_int(succ.idx, 8);
 				ba.write_bool(succ.is_active);
+				ba.write_int(succ.aw, 16);
 			}
 			return msg_bits.pack_rpc(72, ba);
 		}
@@ -430,6 +431,7 @@ namespace NetSocket.Request
 				succ.fh = buff.read_int(16);
 				succ.idx = buff.read_int(8);
 				succ.is_active = buff.read_bool();
+				succ.aw = buff.read_int(16);
 			}
 			return this;
 		}
