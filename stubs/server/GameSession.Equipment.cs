@@ -392,12 +392,13 @@ namespace ServerStandIn
 
         /// <summary>
         /// The limit break: subtp 2 raises the attribute nobtp (the bag change carries the gold and items paid, the reply
-        /// its level and experience), subtp 3 breaks the limit (the bag change the items paid, tp 10 the points left, the
+        /// its level and experience, or all 0 when the rate's roll failed), subtp 3 breaks the limit (the bag change the items paid, tp 10 the points left, the
         /// reply the attributes); a refusal is an error message.
         /// </summary>
         void OnBreak(c2s_ply_msg m)
         {
             List<BagItem> used = new List<BagItem>();
+            uint exp = _role.nobBreakExp.ElementAtOrDefault((int)m.nobtp - 1);
             long res = m.subtp == 2 ? _world.RaiseBreak(_role, m.nobtp, used) : _world.BreakLimit(_role, used);
             if (res < 0)
             {
@@ -407,7 +408,8 @@ namespace ServerStandIn
             Send(Used(used, -res));
             if (m.subtp == 2)
             {
-                Send(new s2c_ply_msg { tp = 64, subtp = 2, lvl = (int)_role.nobBreakLvl, exp = (int)_role.nobBreakExp[m.nobtp - 1], nobtp = m.nobtp });
+                bool raised = _role.nobBreakExp[m.nobtp - 1] > exp;
+                Send(new s2c_ply_msg { tp = 64, subtp = 2, lvl = raised ? (int)_role.nobBreakLvl : 0, exp = raised ? (int)_role.nobBreakExp[m.nobtp - 1] : 0, nobtp = raised ? m.nobtp : 0 });
                 return;
             }
             Send(new s2c_ply_msg { tp = 10, noblv = _role.noblv, nobpt = _role.nobpt });

@@ -684,7 +684,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Raises the limit break's attribute nobtp (1 to 5) by its row's exp_add for its cost's gold and item, up to its
-        /// exp_max; the gold paid, or a result code below 0 (refused, too little gold, too few items).
+        /// exp_max, when its rate's roll (per hundred) succeeds (the cost is paid either way); the gold paid, or a result
+        /// code below 0 (refused, too little gold, too few items).
         /// </summary>
         public long RaiseBreak(Role role, uint nobtp, List<BagItem> used)
         {
@@ -698,7 +699,8 @@ namespace ServerStandIn
             if (!TakeKind(role, Number(item, "id", 0), Number(item, "cnt", 1), used))
                 return ERR_NO_ITEMS;
             role.gold -= gold;
-            role.nobBreakExp[nobtp - 1] += Number(rows[(int)nobtp - 1], "exp_add", 0);
+            if (_random.Next(100) < Number(rows[(int)nobtp - 1], "rate", 0))
+                role.nobBreakExp[nobtp - 1] += Number(rows[(int)nobtp - 1], "exp_add", 0);
             return gold;
         }
 

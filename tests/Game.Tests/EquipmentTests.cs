@@ -203,6 +203,8 @@ namespace ServerStandIn
     {
         readonly World world;
         readonly Role role;
+        readonly Settings settings;
+        readonly string tables;
 
         public EquipmentRulesTests()
         {
@@ -210,8 +212,9 @@ namespace ServerStandIn
             while (!File.Exists(Path.Combine(root, "Game.csproj")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
             string folder = Path.Combine(root, "stubs", "server");
-            Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
-            world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+            settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+            tables = Path.GetFullPath(Path.Combine(folder, settings.tables));
+            world = new World(settings, tables);
             world.Register("alice", "secret1");
             world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
         }
@@ -454,6 +457,27 @@ namespace ServerStandIn
             Assert.Equal(World.OK, world.BreakLimit(role, used));
             Assert.Equal((1u, 0u, 0u, 500u), (role.nobBreakLvl, role.nobBreakExp[0], role.nobpt, role.gold));
             Assert.Equal(World.ERR_REFUSED, world.RaiseBreak(role, 1, used));
+        }
+
+        [Fact]
+        public void ALimitBreakRaiseWhoseRollFailsTakesItsCostAndAddsNoExperience()
+        {
+            string copy = Directory.CreateTempSubdirectory().FullName;
+            foreach (string file in Directory.GetFiles(tables))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            string general = Path.Combine(copy, "general.cxml");
+            File.WriteAllText(general, File.ReadAllText(general).Replace("\"rate\": 100, \"att_all_val\"", "\"rate\": 0, \"att_all_val\""));
+            World unlucky = new World(settings, copy);
+            Role titus;
+            unlucky.Register("titus", "secret2");
+            unlucky.CreateRole(unlucky.Login("titus", "secret2"), 1, "Titus", 1, 0, 0, out titus);
+            titus.level = 100;
+            titus.noblv = 40;
+            BagItem tickets = unlucky.AddItem(titus, 1003, 2);
+            uint gold = titus.gold;
+            Assert.Equal(100, unlucky.RaiseBreak(titus, 1, new List<BagItem>()));
+            Assert.Equal((0u, 1u, gold - 100), (titus.nobBreakExp[0], tickets.cnt, titus.gold));
+            Directory.Delete(copy, true);
         }
 
         [Fact]
