@@ -349,9 +349,9 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The shield (subtp 1; 2 the iron shield, which has no table here): tp 45 spends its item cost for points (type 2:
-        /// while the bag has it), tp 46 opens its next line. The bag change carries the items paid, then s2c_ply_msg tp 45
-        /// the shield's line, level and points (the message that the screen reads for both); a refusal is an error message.
+        /// The shield (subtp 1; 2 the iron shield): tp 45 spends its item cost for points (type 2: while the bag has it), tp
+        /// 46 opens its next line. The bag change carries the items paid, then s2c_ply_msg tp 45 the shield's line, level and
+        /// points (the message that the screen reads for both, in the shield's field); a refusal is an error message.
         /// </summary>
         void OnShield(c2s_ply_msg m)
         {
@@ -364,7 +364,7 @@ namespace ServerStandIn
                 return;
             }
             Send(Used(used.Distinct().ToList(), 0));
-            Send(new s2c_ply_msg { tp = 45, pro_shield = Shield(_role.shields[table]) });
+            Send(m.subtp == 2 ? new s2c_ply_msg { tp = 45, iron_shield = Shield(_role.shields[table]) } : new s2c_ply_msg { tp = 45, pro_shield = Shield(_role.shields[table]) });
         }
 
         /// <summary>

@@ -152,6 +152,7 @@ namespace ServerStandIn
             res.guard_info = new msg_wing_info();
             res.magic_info = new msg_wing_info { line = role.feathers["magic"].line, line_lvl = role.feathers["magic"].lvl, exp = role.feathers["magic"].exp };
             res.pro_shield = Shield(role.shields["pro_shield"]);
+            res.iron_shield = Shield(role.shields["iron_shield"]);
             res.new_flvl = role.slotLvl.Select(s => new msg_strengthen_lv { pos = s.Key, lvl = s.Value }).ToList();
             res.eqp = new List<EquipInfo>();
             foreach (BagItem worn in role.equip)

@@ -150,8 +150,11 @@ namespace ServerStandIn
         public Dictionary<uint, uint> slotLvl = new Dictionary<uint, uint>();
         /// <summary>The wing and the magic weapon, by their general table ("wing", "magic").</summary>
         public Dictionary<string, World.Feather> feathers = new Dictionary<string, World.Feather> { { "wing", new World.Feather() }, { "magic", new World.Feather() } };
-        /// <summary>The shield by its general table ("pro_shield"): its line, level in the line and points (exp).</summary>
-        public Dictionary<string, World.Feather> shields = new Dictionary<string, World.Feather> { { "pro_shield", new World.Feather { line = 1 } } };
+        /// <summary>
+        /// The shields by their general tables ("pro_shield", "iron_shield"): each one's line, level in the line and points
+        /// (exp).
+        /// </summary>
+        public Dictionary<string, World.Feather> shields = new Dictionary<string, World.Feather> { { "pro_shield", new World.Feather { line = 1 } }, { "iron_shield", new World.Feather { line = 1 } } };
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();

@@ -23,7 +23,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
     /// forge stone; and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
     /// with 600 nobility points and 300 soul points, who wears a Dragon Blade of soul level 12 and carries five Lucky
-    /// Tickets and two Jade Charms.
+    /// Tickets, two Jade Charms and two Shield Essences.
     /// </summary>
     public class SetUpRun : IDisposable
     {
@@ -53,6 +53,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 titus.fhpt = 300;
                 world.AddItem(titus, 1003, 5);
                 world.AddItem(titus, 1004, 2);
+                world.AddItem(titus, 1007, 2);
                 ServerStandIn.BagItem blade = world.AddItem(titus, 2004, 1);
                 blade.fh = 12;
                 world.Wear(titus, blade.id, new List<ServerStandIn.BagItem>());
@@ -191,6 +192,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheLegendForgesAwakenTakesItsRowsCostAndShowsTheNextLevel()
     {
         setUp.breakScript.Passed(2);
+    }
+
+    [Fact]
+    public void TheIronShieldTabSpendsItsTablesCostForPoints()
+    {
+        setUp.breakScript.Passed(3);
     }
 }
 
@@ -409,7 +416,6 @@ namespace ServerStandIn
             List<BagItem> used = new List<BagItem>();
             World.Feather shield = role.shields["pro_shield"];
             Assert.Equal(World.ERR_NO_ITEMS, world.RaiseShield(role, "pro_shield", false, used));
-            Assert.Equal(World.ERR_REFUSED, world.RaiseShield(role, "iron_shield", false, used));
             BagItem essences = world.AddItem(role, 1007, 20);
             Assert.Equal(World.OK, world.RaiseShield(role, "pro_shield", false, used));
             Assert.Equal((1u, 0u, 10u, 19u), (shield.line, shield.lvl, shield.exp, essences.cnt));
