@@ -111,6 +111,21 @@ namespace Host
             Child(forge.recoveryName.gameObject, "bg").AddComponent<UISprite>();
             Button(forge.PanelEecoverySoul, "btn_recover", forge.OnClickButtonRecoverySoul);
 
+            // The pet page: the piece's cell and name (over its background), a label for each stage, the two material rows
+            // (a cell, the buy button, the count) and the transfer button.
+            UnityEngine.Object.DestroyImmediate(forge.petGuiBagItem.gameObject);
+            forge.petGuiBagItem = Cell(forge.PanelPetChange.transform, "petItem");
+            Child(forge.petName.gameObject, "bg").AddComponent<UISprite>();
+            Labels(forge.tfPetAtts.gameObject, "stage", 2);
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject row = Child(forge.tfPetNeed.gameObject, "need_" + i);
+                Cell(row.transform, "item");
+                Child(row, "buy").AddComponent<UIButton>();
+                Label(row, "count");
+            }
+            Button(forge.PanelPetChange, "btn_pet", forge.OnClickBtnPetChange);
+
             forge.uilabel = Labels(prefab, "uilabel", 2);
             forge.bagTitleLabel = Labels(prefab, "bagTitleLabel", 2);
             forge.Attachedlabel = Labels(prefab, "Attachedlabel", 10);

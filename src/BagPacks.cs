@@ -607,6 +607,11 @@ public class BagPacks
             piece.info.aw = msg.succ.aw;
             GUIManager.SuperForgePad.AwakenLevelChange(piece.info.id, piece.posType == PositionType.Body);
         }
+        if (piece != null && msg.succ.t_lvl > -1)
+        {
+            piece.info.t_lvl = (uint)msg.succ.t_lvl;
+            GUIManager.ForgePanel.WhenPetChange(piece.info.id);
+        }
         RefreshForgePanels();
     }
 

@@ -43,6 +43,9 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 24:
                     OnAwaken(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 12:
+                    OnTransfer(m);
+                    break;
                 case c2s_itm_merge m:
                     OnCompose(m);
                     break;
@@ -343,6 +346,23 @@ namespace ServerStandIn
             Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, aw = (int)_world.Piece(_role, m.id).aw } });
         }
 
+        /// <summary>
+        /// The pet piece's transfer: the bag change carries the gold and items paid, then the forge's reply the piece's
+        /// transfer level; a refusal is an error message.
+        /// </summary>
+        void OnTransfer(c2s_eqp_forge m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            long gold = _world.Transfer(_role, m.id, used);
+            if (gold < 0)
+            {
+                Error((int)gold);
+                return;
+            }
+            Send(Used(used, -gold));
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, t_lvl = (int)_world.Piece(_role, m.id).tLvl } });
+        }
+
         static msg_pro_shield Shield(World.Feather s)
         {
             return new msg_pro_shield { line = s.line, line_lvl = s.lvl, pt = s.exp };
@@ -405,7 +425,7 @@ namespace ServerStandIn
                 Error((int)res);
                 return;
             }
-            Send(Used(used, -res));
+            Send(Used(used, m.subtp == 2 ? -res : 0));
             if (m.subtp == 2)
             {
                 bool raised = _role.nobBreakExp[m.nobtp - 1] > exp;

@@ -339,6 +339,7 @@ namespace ServerStandIn
                 info.addition_att = new AdditionAttInfo { att_id = item.attId, att_lvl = item.attLvl };
             info.fh = item.fh;
             info.aw = (int)item.aw;
+            info.t_lvl = item.tLvl;
             return info;
         }
 

@@ -346,6 +346,24 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// A cost entry's items (their id under idKey, and cnt) when the bag holds them all; else null.
+        /// </summary>
+        List<Settings.Stack> Held(Role role, JsonElement itms, string idKey)
+        {
+            List<Settings.Stack> items = itms.EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, idKey, 0), cnt = Number(i, "cnt", 1) }).ToList();
+            return items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt) ? null : items;
+        }
+
+        /// <summary>
+        /// Takes the items from the bag's stacks (each changed stack added to used).
+        /// </summary>
+        void TakeAll(Role role, List<Settings.Stack> items, List<BagItem> used)
+        {
+            foreach (Settings.Stack i in items)
+                TakeKind(role, i.tpid, i.cnt, used);
+        }
+
+        /// <summary>
         /// Enchants the piece id: a first enchant takes one of its level 0 material and that level's gold and, by its
         /// rate, gives an attribute of the piece's group (drawn by their rates) at level 1; a later one takes its level's
         /// materials and the next level's gold and, by that level's rate, raises it by one (10 at most). The stacks taken
@@ -483,17 +501,46 @@ namespace ServerStandIn
                 cost = row.GetProperty("cost")[0].Clone();
             }
             uint points = Number(cost, "fhpt", 0);
-            List<Settings.Stack> items = cost.GetProperty("itm").EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, "id", 0), cnt = Number(i, "cnt", 1) }).ToList();
+            List<Settings.Stack> items = Held(role, cost.GetProperty("itm"), "id");
             if (role.fhpt < points)
                 return ERR_NO_POINTS;
-            if (items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt))
+            if (items == null)
                 return ERR_NO_ITEMS;
-            foreach (Settings.Stack i in items)
-                TakeKind(role, i.tpid, i.cnt, used);
+            TakeAll(role, items, used);
             role.fhpt -= points;
             piece.aw++;
             return points;
         }
+        /// <summary>
+        /// Transfers the pet piece id one stage: its transfer_att_grp's entry whose idx is its transfer level, for the entry's
+        /// gold and cost items (taken from the bag's stacks into used); by the entry's rate (per hundred) the level rises.
+        /// The gold paid, or a result code below 0 (no such piece or entry, too few items, too little gold).
+        /// </summary>
+        public long Transfer(Role role, uint id, List<BagItem> used)
+        {
+            BagItem piece = Piece(role, id);
+            JsonElement stage = default(JsonElement);
+            using (JsonDocument doc = ReadTable("items"))
+            {
+                JsonElement root = doc.RootElement, conf, grp;
+                if (piece == null || !root.GetProperty("equip").TryGetProperty(piece.tpid.ToString(), out conf) || !conf.TryGetProperty("transfer_att_grp", out grp)
+                    || (stage = root.GetProperty("transfer_att_grp").GetProperty(grp.GetUInt32().ToString()).GetProperty("transfer_att").EnumerateArray().FirstOrDefault(s => Number(s, "idx", 0) == piece.tLvl)).ValueKind != JsonValueKind.Object)
+                    return ERR_REFUSED;
+                stage = stage.Clone();
+            }
+            uint gold = Number(stage, "cost_gold", 0);
+            List<Settings.Stack> items = Held(role, stage.GetProperty("cost_itm"), "itmid");
+            if (items == null)
+                return ERR_NO_ITEMS;
+            if (role.gold < gold)
+                return ERR_NO_GOLD;
+            TakeAll(role, items, used);
+            role.gold -= gold;
+            if (_random.Next(100) < Number(stage, "rate", 0))
+                piece.tLvl++;
+            return gold;
+        }
+
         /// <summary>The strengthen bands of each body slot (general's new_flvl rows: from, to, gold a level), by slot.</summary>
         Dictionary<uint, List<uint[]>> _slotBands;
 
@@ -549,14 +596,13 @@ namespace ServerStandIn
             if (last && f.exp >= need)
                 return ERR_REFUSED;
             JsonElement cost = lvl.GetProperty("cost_item")[0];
-            List<Settings.Stack> items = cost.GetProperty("itm").EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, "id", 0), cnt = Number(i, "cnt", 1) }).ToList();
+            List<Settings.Stack> items = Held(role, cost.GetProperty("itm"), "id");
             uint gold = Number(cost, "gold", 0);
-            if (items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt))
+            if (items == null)
                 return ERR_REFUSED;
             if (role.gold < gold)
                 return ERR_NO_GOLD;
-            foreach (Settings.Stack i in items)
-                TakeKind(role, i.tpid, i.cnt, used);
+            TakeAll(role, items, used);
             role.gold -= gold;
             f.line = System.Math.Max(f.line, 1);
             f.exp = System.Math.Min(f.exp + Number(cost, "add_exp", 0), need);

@@ -117,6 +117,8 @@ namespace ServerStandIn
         public uint fh;
         /// <summary>A piece's awaken level.</summary>
         public uint aw;
+        /// <summary>A pet piece's transfer level (the stages of its transfer_att_grp done).</summary>
+        public uint tLvl;
     }
 
     public class Role

@@ -23,7 +23,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
     /// forge stone; and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
     /// with 600 nobility points and 300 soul points, who wears a Dragon Blade of soul level 12 and carries five Lucky
-    /// Tickets, two Jade Charms and two Shield Essences.
+    /// Tickets, two Jade Charms, two Shield Essences, a Spirit Collar and two Spirit Stones.
     /// </summary>
     public class SetUpRun : IDisposable
     {
@@ -54,6 +54,8 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 world.AddItem(titus, 1003, 5);
                 world.AddItem(titus, 1004, 2);
                 world.AddItem(titus, 1007, 2);
+                world.AddItem(titus, 2005, 1);
+                world.AddItem(titus, 551, 2);
                 ServerStandIn.BagItem blade = world.AddItem(titus, 2004, 1);
                 blade.fh = 12;
                 world.Wear(titus, blade.id, new List<ServerStandIn.BagItem>());
@@ -198,6 +200,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheIronShieldTabSpendsItsTablesCostForPoints()
     {
         setUp.breakScript.Passed(3);
+    }
+
+    [Fact]
+    public void TheForgesPetPageTransfersAStageForItsEntrysCost()
+    {
+        setUp.breakScript.Passed(4);
     }
 }
 
@@ -392,6 +400,23 @@ namespace ServerStandIn
             Assert.Equal(200, world.Awaken(role, blade.id, used));
             Assert.Equal(World.ERR_REFUSED, world.Awaken(role, blade.id, used));
             Assert.Equal((2u, 800u, 0u), (blade.aw, role.fhpt, charms.cnt));
+        }
+
+        [Fact]
+        public void APetPiecesTransferTakesItsStagesGoldAndStonesUpToItsLastStage()
+        {
+            BagItem collar = world.AddItem(role, 2005, 1);
+            List<BagItem> used = new List<BagItem>();
+            Assert.Equal(World.ERR_REFUSED, world.Transfer(role, role.equip[0].id, used));
+            Assert.Equal(World.ERR_NO_ITEMS, world.Transfer(role, collar.id, used));
+            BagItem stones = world.AddItem(role, 551, 5);
+            role.gold = 400;
+            Assert.Equal(200, world.Transfer(role, collar.id, used));
+            Assert.Equal(World.ERR_NO_GOLD, world.Transfer(role, collar.id, used));
+            role.gold = 1000;
+            Assert.Equal(300, world.Transfer(role, collar.id, used));
+            Assert.Equal(World.ERR_REFUSED, world.Transfer(role, collar.id, used));
+            Assert.Equal((2u, 0u, 700u), (collar.tLvl, stones.cnt, role.gold));
         }
 
         [Fact]

@@ -384,7 +384,7 @@ namespace NetSocket.Request
 		public const ushort t_msg_type = 50072;
 		/// <summary>
 		/// The piece forged and what changed on it (BagPacks.WhenEqpForgeRes): its enchant, its soul level, a gem slot
-		/// opened, its awaken level; -1 or null where nothing changed.
+		/// opened, its awaken level, its transfer level; -1 or null where nothing changed.
 		/// </summary>
 		public msg_eqp_forge_succ succ;
 
@@ -411,6 +411,7 @@ namespace NetSocket.Request
 				ba.write_int(succ.idx, 8);
 				ba.write_bool(succ.is_active);
 				ba.write_int(succ.aw, 16);
+				ba.write_int(succ.t_lvl, 8);
 			}
 			return msg_bits.pack_rpc(72, ba);
 		}
@@ -432,6 +433,7 @@ namespace NetSocket.Request
 				succ.idx = buff.read_int(8);
 				succ.is_active = buff.read_bool();
 				succ.aw = buff.read_int(16);
+				succ.t_lvl = buff.read_int(8);
 			}
 			return this;
 		}
