@@ -14,6 +14,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Sheild", ShieldScreen);
             EngineHost.RegisterPrefab("Pad_wuxun", NobilityScreen);
             EngineHost.RegisterPrefab("Pad_SuperForge", SuperForgeScreen);
+            EngineHost.RegisterPrefab("Pad_CloakConvert", CloakConvertScreen);
         }
 
         /// <summary>
@@ -355,6 +356,22 @@ namespace Host
             Labels(forge.fhgoAwakenAttChange, "att", 2);
             Button(forge.PanelAwaken, "btn_awaken", forge.OnClickSendAwMsg);
             Wire(forge.forgTemps);
+        }
+
+        /// <summary>
+        /// The cloak exchange's prefab: its wardrobe page's first part (two children: the screen hides the second), the
+        /// wardrobe's grid, the goods row template (the exchange's goods row) and the close button.
+        /// </summary>
+        static void CloakConvertScreen(GameObject prefab)
+        {
+            CloakConvert convert = prefab.GetComponent<CloakConvert>();
+            GameObject first = Child(convert.CloakPage, "part");
+            Child(first, "title");
+            Child(first, "mark");
+            convert.ClassicView.gameObject.AddComponent<UIGrid>();
+            ExchangeRow(convert.ChildPrefab);
+            convert.ChildPrefab.SetActive(false);
+            Button(prefab, "btn_close", convert.Close);
         }
     }
 }

@@ -23,7 +23,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
     /// forge stone; and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
     /// with 600 nobility points and 300 soul points, who wears a Dragon Blade of soul level 12 and carries five Lucky
-    /// Tickets, two Jade Charms, two Shield Essences, a Spirit Collar and two Spirit Stones.
+    /// Tickets, two Jade Charms, two Shield Essences, a Spirit Collar, two Spirit Stones and three Cloak Silk.
     /// </summary>
     public class SetUpRun : IDisposable
     {
@@ -56,6 +56,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 world.AddItem(titus, 1007, 2);
                 world.AddItem(titus, 2005, 1);
                 world.AddItem(titus, 551, 2);
+                world.AddItem(titus, 304, 3);
                 ServerStandIn.BagItem blade = world.AddItem(titus, 2004, 1);
                 blade.fh = 12;
                 world.Wear(titus, blade.id, new List<ServerStandIn.BagItem>());
@@ -206,6 +207,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheForgesPetPageTransfersAStageForItsEntrysCost()
     {
         setUp.breakScript.Passed(4);
+    }
+
+    [Fact]
+    public void TheCloakExchangeComposesItsRowsCloakForItsSilk()
+    {
+        setUp.breakScript.Passed(5);
     }
 }
 
