@@ -58,6 +58,15 @@ namespace Host
             hall.modelPvp = new[] { model };
             Button(prefab, "logButton", hall.OnClickOpenLog);
             Wire(hall.logPvp.AddComponent<LogTemplate>());
+            // The buttons that buy challenges and clear the challenge cooldown.
+            Button(prefab, "addCountBtn", hall.OnClickAddCount);
+            Button(prefab, "clearCdBtn", hall.OnClickClerTime);
+        }
+
+        /// <summary>The PvP tab's tip that buys challenges: its buy button.</summary>
+        static void LadderBuyTip(UIToolPvpBuyCountTip tip)
+        {
+            Button(tip.gameObject, "buy", tip.OnClickBuy);
         }
 
         /// <summary>

@@ -632,6 +632,7 @@ namespace Host
             for (int i = 0; i < tipsObj.transform.childCount; i++)
                 tipsObj.transform.GetChild(i).gameObject.SetActive(false);
             TeamTips(tips);
+            LadderBuyTip(tips.ToolPvpBuyCountTip);
             // The small map of the main screen: the map's picture, its name and the player's place.
             GameObject miniMap = Root("MiniMap");
             Wire(miniMap.AddComponent<MiniMap>());

@@ -1,6 +1,6 @@
 // Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the city-war tab's
 // clan territory, c2s_clanter tp 1; the PvP ladder,
-// c2s_olarena_ladder tp 3, 4, 6 and 7, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
+// c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7), answered from the role's state and
 // the shipped tables.
 using System.Collections.Generic;
@@ -34,6 +34,12 @@ namespace ServerStandIn
             {
                 handled = true;
                 OnLadder((uint)ladder.tp);
+                return;
+            }
+            if (ladder != null && (ladder.tp == 5 || ladder.tp == 8))
+            {
+                handled = true;
+                OnLadderPaid((uint)ladder.tp, ladder.count);
                 return;
             }
             c2s_create_lvl challenge = req as c2s_create_lvl;
@@ -254,12 +260,29 @@ namespace ServerStandIn
             }
             if (awards.Count > 0)
                 SendAwards(awards);
-            s2c_olarena_ladder res = new s2c_olarena_ladder { tp = tp, self = new msg_olarena_rank { rank = _world.LadderRank(_role) }, awdfetched = new Variant(_world.LadderAwardTaken(_role)), cawdcnt = (int)_world.ChallengesLeft(_role) };
+            s2c_olarena_ladder res = new s2c_olarena_ladder { tp = tp, self = new msg_olarena_rank { rank = _world.LadderRank(_role) }, awdfetched = new Variant(_world.LadderAwardTaken(_role)), cawdcnt = (int)_world.ChallengesLeft(_role),
+                buycnt = (int)_world.ChallengesBought(_role), cd = _world.LadderCd(_role), cd_lock = new Variant(_world.LadderLocked(_role)) };
             if (tp == 7)
                 res.challenge = _world.Challengers(_role).ConvertAll(r => new msg_olarena_challenge { rank = _world.LadderRank(r), id = r.cid, ismon = new Variant(false) });
             if (tp == 3)
                 res.logs = _world.LadderFights(_role).ConvertAll(f => new msg_olarena_logs { rank_old = (int)f.rankOld, rank_new = (int)f.rankNew, is_win = f.win, enemy = f.enemy, tm = f.tm, is_attack = f.attack, enemy_ismon = new Variant(false), enemy_name = _world.RoleOf(f.enemy).name });
             Send(res);
+        }
+
+        /// <summary>
+        /// The ladder's ingot costs: tp 5 clears the challenge cooldown (the role's state comes back as tp 4), tp 8 buys
+        /// count challenges for today (the challenges left and bought come back as tp 8); the ingots paid as a bag change.
+        /// </summary>
+        void OnLadderPaid(uint tp, uint count)
+        {
+            long cost = tp == 5 ? _world.ClearLadderCd(_role) : _world.BuyChallenges(_role, count);
+            if (cost < 0)
+            {
+                Error((int)cost);
+                return;
+            }
+            Send(new s2c_item_change { yb = -(int)cost });
+            OnLadder(tp == 5 ? 4 : tp);
         }
 
         /// <summary>

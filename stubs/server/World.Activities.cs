@@ -292,18 +292,76 @@ namespace ServerStandIn
             return OfRole(_ladderFights, role);
         }
 
-        /// <summary>The challenges that the role has left today (UTC): general.cxml game olarena_day_plunder_cnt, less those made.</summary>
-        public uint ChallengesLeft(Role role)
+        /// <summary>A number of general.cxml's game rows.</summary>
+        uint GameRow(string key)
         {
-            uint limit;
             using (JsonDocument doc = ReadTable("general"))
-                limit = uint.Parse(doc.RootElement.GetProperty("game").GetProperty("olarena_day_plunder_cnt").GetString());
-            int made = LadderFights(role).Count(f => f.attack && f.tm / 86400 == Now() / 86400);
-            return (uint)Math.Max(0, (int)limit - made);
+                return uint.Parse(doc.RootElement.GetProperty("game").GetProperty(key).GetString());
         }
 
         /// <summary>
-        /// The role challenges the role at that rank (one of its challengers), a challenge left today: they strike in turn,
+        /// The challenges that the role has left today (UTC): general.cxml game olarena_day_plunder_cnt and those bought
+        /// today, less those made.
+        /// </summary>
+        public uint ChallengesLeft(Role role)
+        {
+            int made = LadderFights(role).Count(f => f.attack && f.tm / 86400 == Now() / 86400);
+            return (uint)Math.Max(0, (int)(GameRow("olarena_day_plunder_cnt") + ChallengesBought(role)) - made);
+        }
+
+        // Each role's challenges bought (the day, UTC, and how many) and the end of its challenge cooldown.
+        readonly Dictionary<uint, (uint day, uint cnt)> _ladderBought = new Dictionary<uint, (uint, uint)>();
+        readonly Dictionary<uint, uint> _ladderCd = new Dictionary<uint, uint>();
+
+        /// <summary>The challenges that the role bought today.</summary>
+        public uint ChallengesBought(Role role)
+        {
+            return _ladderBought.TryGetValue(role.cid, out var bought) && bought.day == Now() / 86400 ? bought.cnt : 0;
+        }
+
+        /// <summary>
+        /// Buys count challenges for today at general.cxml game olarena_buy_cnt_cost_yb ingots each, up to
+        /// today_ladder_buy_cnt a day: the ingots paid, or ERR_REFUSED.
+        /// </summary>
+        public long BuyChallenges(Role role, uint count)
+        {
+            uint bought = ChallengesBought(role), cost = count * GameRow("olarena_buy_cnt_cost_yb");
+            if (count == 0 || bought + count > GameRow("today_ladder_buy_cnt") || cost > role.yb)
+                return ERR_REFUSED;
+            role.yb -= cost;
+            _ladderBought[role.cid] = (Now() / 86400, bought + count);
+            return cost;
+        }
+
+        /// <summary>The end (server time, seconds) of the role's challenge cooldown; past when none runs.</summary>
+        public uint LadderCd(Role role)
+        {
+            return _ladderCd.GetValueOrDefault(role.cid);
+        }
+
+        /// <summary>Whether the cooldown locks the role's challenges: more than general.cxml game olarena_cd_lock seconds of it left.</summary>
+        public bool LadderLocked(Role role)
+        {
+            return LadderCd(role) > Now() + GameRow("olarena_cd_lock");
+        }
+
+        /// <summary>
+        /// Clears the role's cooldown for an ingot a whole minute of it left (as the hall prices it): the ingots paid, or
+        /// ERR_REFUSED (under a minute left, too few ingots).
+        /// </summary>
+        public long ClearLadderCd(Role role)
+        {
+            uint cost = LadderCd(role) > Now() ? (LadderCd(role) - Now()) / 60 : 0;
+            if (cost == 0 || cost > role.yb)
+                return ERR_REFUSED;
+            role.yb -= cost;
+            _ladderCd.Remove(role.cid);
+            return cost;
+        }
+
+        /// <summary>
+        /// The role challenges the role at that rank (one of its challengers), a challenge left today and its cooldown not
+        /// locked (each challenge adds general.cxml game olarena_challenge_cd seconds to it): they strike in turn,
         /// the challenger first, each blow its attack less the other's defence, till one falls. The winner takes the
         /// higher of their places; both keep the fight. The other, or null when refused.
         /// </summary>
@@ -312,8 +370,9 @@ namespace ServerStandIn
             List<uint> ladder = Ladder(role.sid);
             Role enemy = Challengers(role).FirstOrDefault(r => ladder.IndexOf(r.cid) == rank);
             win = false;
-            if (enemy == null || ChallengesLeft(role) == 0)
+            if (enemy == null || ChallengesLeft(role) == 0 || LadderLocked(role))
                 return null;
+            _ladderCd[role.cid] = Math.Max(LadderCd(role), Now()) + GameRow("olarena_challenge_cd");
             long[] hp = { MaxHp(role), MaxHp(enemy) };
             Role[] side = { role, enemy };
             for (int turn = 0; hp[0] > 0 && hp[1] > 0; turn = 1 - turn)

@@ -32,7 +32,8 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
 
     /// <summary>
     /// One run of host/examples/ActivitiesPvp.txt against a server stand-in of the test's own, which holds the account
-    /// bert with its role Bert (a warrior of level 1, like the role that the script makes, and older).
+    /// bert with its roles Bert (a warrior of level 1, like the role that the script makes, and older) and Cara (of level
+    /// 20: the first on the ladder).
     /// </summary>
     public class PvpRun : System.IDisposable
     {
@@ -46,6 +47,8 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
             {
                 world.Register("bert", "secret1");
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 1, 0, 0, out _);
+                world.CreateRole(world.Login("bert", "secret1"), 1, "Cara", 1, 0, 0, out ServerStandIn.Role cara);
+                cara.level = 20;
             }
             script = new ExampleScript("ActivitiesPvp.txt", "--server", server.BaseUrl);
         }
@@ -70,6 +73,18 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     {
         pvp.script.Passed(1);
         pvp.script.Passed(2);
+    }
+
+    [Fact]
+    public void TheThirdChallengeInARowLocksTheCooldownAndIngotsClearIt()
+    {
+        pvp.script.Passed(3);
+    }
+
+    [Fact]
+    public void ChallengesUsedUpAreBoughtForIngots()
+    {
+        pvp.script.Passed(4);
     }
 
     [Fact]
@@ -236,16 +251,56 @@ namespace ServerStandIn
             Assert.Equal(new uint[] { 2, 1 }, new[] { role, other }.Select(r => world.LadderRank(r)));
             World.LadderFight fight = world.LadderFights(role)[1];
             Assert.True(!fight.attack && !fight.win && fight.rankOld == 1 && fight.rankNew == 2);
-            // Five challenges a day (general.cxml game olarena_day_plunder_cnt), each of the day counted.
+            // Five challenges a day (general.cxml game olarena_day_plunder_cnt), each of the day counted (the cooldown
+            // cleared before each).
             Assert.Equal(4u, world.ChallengesLeft(role));
+            role.yb = 100;
             for (int i = 0; i < 4; i++)
+            {
+                world.ClearLadderCd(role);
                 Assert.Same(strong, world.Challenge(role, 0, out win));
+            }
             Assert.Null(world.Challenge(role, 0, out win));
             List<BagItem> awards = new List<BagItem>();
             Assert.True(world.ClaimLadderAward(role, awards));
             Assert.True(world.LadderAwardTaken(role));
             Assert.False(world.ClaimLadderAward(role, awards));
             Assert.Equal(new[] { 1001u, 1002u }, awards.ConvertAll(a => a.tpid));
+        }
+
+        /// <summary>
+        /// The ladder's ingot costs (general.cxml game): each challenge adds 330 s of cooldown, and over 900 s left it
+        /// locks the challenges; clearing it costs an ingot a whole minute left. Challenges are bought at 5 ingots, two a
+        /// day. Each is refused for too few ingots, and paid only when taken.
+        /// </summary>
+        [Fact]
+        public void TheCooldownLocksAtItsLimitAndIngotsClearItOrBuyChallengesUpToTheDaysLimit()
+        {
+            Role role, strong;
+            World world = NewWorld(out role);
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Beta", 1, 0, 0, out strong);
+            strong.level = 9;
+            Assert.Equal(World.ERR_REFUSED, world.ClearLadderCd(role));
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.False(world.LadderLocked(role));
+                Assert.Same(strong, world.Challenge(role, 0, out bool win));
+            }
+            Assert.True(world.LadderLocked(role));
+            Assert.Null(world.Challenge(role, 0, out _));
+            Assert.Equal(2u, world.ChallengesLeft(role));
+            role.yb = 10;
+            Assert.Equal(World.ERR_REFUSED, world.ClearLadderCd(role));
+            role.yb = 25;
+            Assert.Equal(16, world.ClearLadderCd(role));
+            Assert.Equal(9u, role.yb);
+            Assert.False(world.LadderLocked(role));
+            Assert.Equal(World.ERR_REFUSED, world.BuyChallenges(role, 3));
+            Assert.Equal(World.ERR_REFUSED, world.BuyChallenges(role, 2));
+            Assert.Equal(5, world.BuyChallenges(role, 1));
+            Assert.Equal(World.ERR_REFUSED, world.BuyChallenges(role, 1));
+            Assert.Equal(4u, role.yb);
+            Assert.Equal(3u, world.ChallengesLeft(role));
         }
 
         [Fact]
