@@ -146,7 +146,7 @@ namespace Host
         /// The boss hall: its kind tabs in group 310 (each toggle named as its page, its caption chosen under its first
         /// child and idle; the world bosses' tab opens its page), the page titles, the two boss areas of the level
         /// bosses' page (their model panels), the world bosses' rows (each a toggle of group 46 whose change selects
-        /// it: its icon, name, state, map, follow button), the go button and the close button.
+        /// it: its icon, name, state, map, the follow button of a slain boss), the go button and the close button.
         /// </summary>
         static void BossHallScreen(GameObject prefab)
         {
@@ -176,6 +176,7 @@ namespace Host
             {
                 WorldBossChild row = Wire(Child(hall.WorldBossMap, "boss_" + i).AddComponent<WorldBossChild>());
                 Label(row.AttenBtn, "Label");
+                row.AttenBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(row.OnClickAtten));
                 row.HasAtten.AddComponent<UILabel>();
                 row.gameObject.AddComponent<UIToggle>().group = 46;
                 row.GetComponent<UIToggle>().onChange.Add(new EventDelegate(row.ClickMessage));

@@ -187,7 +187,7 @@ public class ObjectCacheManager : MonoBehaviour
             // Example: with a cap of 20 and 20 entries already cached, 20 - 20 + 1 = 1 entry is
             // destroyed, so the caller's following Add leaves exactly 20. The oldest entries, at
             // the front of the list, go first.
-            int destroyNum = dygameObjectCaches[type].Count - cacheMax + 1;
+            int destroyNum = System.Math.Min(dygameObjectCaches[type].Count, dygameObjectCaches[type].Count - cacheMax + 1);
             for (int i = 0; i < destroyNum; ++i)
             {                
                 var cache = dygameObjectCaches[type][i];

@@ -55,7 +55,7 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     [Fact]
-    public void TheBossHallListsTheWorldBossesWithTheirStateAndMapAndGoesToOne()
+    public void TheBossHallListsTheWorldBossesWithTheirStateAndMapGoesToOneAndShowsItSlainByThePlayer()
     {
         run.Passed(6);
     }
