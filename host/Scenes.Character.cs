@@ -47,15 +47,24 @@ namespace Host
         /// </summary>
         static void OldBattlefieldCutscene(GameObject prefab)
         {
+            ElderCutscene(prefab, "Our fathers held this field against the wolves. Remember it.", "The way home lies to the west.");
+        }
+
+        /// <summary>
+        /// A cutscene's timeline: the Village Elder says the first words, the joystick is given back, the Elder says the
+        /// last words, and the scene ends.
+        /// </summary>
+        static void ElderCutscene(GameObject prefab, string first, string last)
+        {
             CinemaDirector.Cutscene cutscene = prefab.AddComponent<CinemaDirector.Cutscene>();
             cutscene.Duration = 2f;
             prefab.AddComponent<CinemaDirector.CutsceneTrigger>().Cutscene = cutscene;
-            ElderTalk(prefab, cutscene, 0.5f, "Our fathers held this field against the wolves. Remember it.");
+            ElderTalk(prefab, cutscene, 0.5f, first);
             CinemaDirector.GameobjectActiveSet joystick = Child(prefab, "joystick").AddComponent<CinemaDirector.GameobjectActiveSet>();
             joystick.Firetime = 1f;
             joystick.Type = goType.toggle;
             joystick.active = ActiveType.enable;
-            ElderTalk(prefab, cutscene, 1.5f, "The way home lies to the west.");
+            ElderTalk(prefab, cutscene, 1.5f, last);
         }
 
         static void ElderTalk(GameObject prefab, CinemaDirector.Cutscene cutscene, float at, string words)

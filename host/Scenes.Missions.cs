@@ -15,6 +15,10 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_CopyGuide", DungeonGuideScreen);
             EngineHost.RegisterPrefab("Pad_QA", QuizScreen);
             EngineHost.RegisterPrefab("Pad_GetTreasure", BossHallScreen);
+            // The cutscene of Elder's Memory (map 788, which CutSceneManager.CheckCutsceneCondition plays for a role of
+            // level 1 with the main screen's parts, the skill buttons and the joystick hidden).
+            EngineHost.RegisterPrefab("cutsce001", prefab => ElderCutscene(prefab, "This is how the village looked before the wolves came.",
+                "Go back west, and keep it safe."));
         }
 
         /// <summary>

@@ -156,6 +156,8 @@ namespace Host
             Wire(main._missionTemplate.AddComponent<missionTemplate>()).desc.gameObject.AddComponent<UrlTrigger>();
             // The missions screen's button.
             Button(prefab, "btn_task", main.OnClickTask);
+            // The parts that a cutscene hides (HideMainUIPart): the mission track, the skill bar and the auto-battle button.
+            main.HidePart = new[] { main._taskList, main.BranchStoryList.gameObject, main.playerskillusec.gameObject, main.autoGame.gameObject };
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
             MainScreenCombat(prefab, main);

@@ -67,6 +67,21 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     /// <summary>
+    /// Elder's Memory's cutscene (map 788 at level 1) plays to its end and gives back what it hid: while it plays (the
+    /// labels shown once its clock shows) the mission track and the skill bar are hidden; after it they show again.
+    /// </summary>
+    [Fact]
+    public void TheMemorysCutsceneHidesTheMainScreensPartsWhileItPlaysAndGivesThemBackAfter()
+    {
+        run.Passed(8);
+        string during = run.output.Substring(run.output.IndexOf("> labels"));
+        during = during.Substring(0, during.IndexOf("\n> ", 1));
+        Assert.Contains("Pad_CutScene/clockLabel", during);
+        Assert.DoesNotContain("missionTemplate/desc", during);
+        Assert.DoesNotContain("skillbutton1/locklable", during);
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
