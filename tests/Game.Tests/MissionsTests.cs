@@ -55,7 +55,7 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     [Fact]
-    public void TheBossHallListsTheWorldBossesWithTheirStateAndMapAndGoesToOne()
+    public void TheBossHallListsTheWorldBossesWithTheirStateAndMapGoesToOneAndShowsItSlainByThePlayer()
     {
         run.Passed(6);
     }
@@ -64,6 +64,21 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     public void TheBossHallsSoloBossIsListedWithItsEntriesAndItsCopyClearedAndLeft()
     {
         run.Passed(7);
+    }
+
+    /// <summary>
+    /// Elder's Memory's cutscene (map 788 at level 1) plays to its end and gives back what it hid: while it plays (the
+    /// labels shown once its clock shows) the mission track and the skill bar are hidden; after it they show again.
+    /// </summary>
+    [Fact]
+    public void TheMemorysCutsceneHidesTheMainScreensPartsWhileItPlaysAndGivesThemBackAfter()
+    {
+        run.Passed(8);
+        string during = run.output.Substring(run.output.IndexOf("> labels"));
+        during = during.Substring(0, during.IndexOf("\n> ", 1));
+        Assert.Contains("Pad_CutScene/clockLabel", during);
+        Assert.DoesNotContain("missionTemplate/desc", during);
+        Assert.DoesNotContain("skillbutton1/locklable", during);
     }
 
     /// <summary>
