@@ -120,13 +120,14 @@ namespace Host
         /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
         /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
         /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons; the
-        /// donation page (its tab; the gold typed, its donate button; hidden); the shop page (its tab, its list's table and the
+        /// donation page (its tab; the gold typed, its donate button; hidden); the skills page (its tab, its list's table
+        /// and the template of a skill's row, with its learn button; hidden); the shop page (its tab, its list's table and the
         /// template of a row of goods, with its buy button; hidden).
         /// </summary>
         static void ClanScreen(GameObject prefab)
         {
             ClanPanel panel = prefab.GetComponent<ClanPanel>();
-            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog", "ClanGongXian", "ClanShop" })
+            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog", "ClanGongXian", "ClanSkill", "ClanShop" })
                 Toggle(panel.Tog.gameObject, tab, 53, false, panel.ChangeTogVlaue);
             Label(panel.StringSearch.gameObject, "Label");
             Label(Button(panel.ClanListPage, "btn_create", panel.onCreate).gameObject, "Label").text = "Create a clan";
@@ -150,6 +151,11 @@ namespace Host
             donate.gold.onChange.Add(new EventDelegate(donate.OnInputGoldChange));
             Button(donate.gameObject, "btn_donate_gold", donate.OnDonationGold);
             donate.gameObject.SetActive(false);
+            ClanSkill skills = panel._clanSkill;
+            skills.skillParent.AddComponent<UITable>();
+            template_clan_skill skill = Wire(skills.template);
+            skill.btn_up.onClick.Add(new EventDelegate(skill.OnClickbtn));
+            skill.gameObject.SetActive(false);
             ClanShop shop = panel._clanShop;
             shop.shopParent.AddComponent<UITable>();
             template_clan_shop goods = Wire(shop.template);

@@ -703,6 +703,7 @@ public partial class MsgManager : MonoBehaviour
             if (msg.clang > -9999999 && msg.itms != null)
             {
                 PlayerManager.characterInfo.sub_clang(msg.clang);
+                GameDataManager.clanData.GetSelfInfo().clang -= (uint)msg.clang;
                 GUIManager.PadShop.RefreshShopData();
                 GUIManager.ClanPanel._clanShop.RefreshClanShop();
             }

@@ -534,11 +534,18 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
 
     public void OnClanSKillUp(s2c_skexp_up_res msg)
     {
-        // The level that went up arrives with the next clan skill list; until then the costs are
-        // what changes (decCost).
+        // The contribution spent, in both copies (the clan's is what the clan pages check), and
+        // the skill's new level, shown on the clan's skills page.
         if (msg.upmatept_cost > NotSent)
         {
             clang -= msg.upmatept_cost;
+            GameDataManager.clanData.GetSelfInfo().clang -= (uint)msg.upmatept_cost;
+        }
+        if (msg.clanskill != null)
+        {
+            int i = clanskill.FindIndex(s => s.skid == msg.clanskill.skid);
+            if (i >= 0) clanskill[i] = msg.clanskill; else clanskill.Add(msg.clanskill);
+            GUIManager.ClanPanel._clanSkill.UpdateSkill();
         }
     }
     #endregion

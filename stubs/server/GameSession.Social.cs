@@ -23,6 +23,9 @@ namespace ServerStandIn
         const uint CLAN_INVITE_ACCEPTED = 59;
         /// <summary>The clan shop's market type (c2s_buy_item.mktp), paid in the member's contribution.</summary>
         const uint CLAN_SHOP = 4;
+        /// <summary>The clan skill's learning (c2s_skexp_up.tp), and its answer's kind (s2c_skexp_up_res.res).</summary>
+        const int CLAN_SKILL = 1;
+        const int CLAN_SKILL_LEARNT = 2;
         /// <summary>The marriage's requests (c2s_marry.tp) that the stand-in answers: a proposal, its answer.</summary>
         const uint MARRY_PROPOSE = 4;
         const uint MARRY_ANSWER = 5;
@@ -100,6 +103,11 @@ namespace ServerStandIn
                         Send(new s2c_buy_item_res { res = (int)paid });
                     else
                         Send(new s2c_buy_item_res { res = World.OK, clang = (int)paid, itms = new List<EquipInfo> { (EquipInfo)Info(bought, new EquipInfo()) } });
+                    break;
+                case c2s_skexp_up m when m.tp == CLAN_SKILL:
+                    int learnt = _world.LearnClanSkill(_role, (uint)m.skid, out uint clang);
+                    Send(learnt < 0 ? new s2c_skexp_up_res { res = learnt }
+                        : new s2c_skexp_up_res { res = CLAN_SKILL_LEARNT, upmatept_cost = (int)clang, clanskill = new msg_clanskill { skid = (uint)m.skid, sklvl = (uint)learnt } });
                     break;
                 case c2s_ply_msg m when m.tp == CLAN_INVITE:
                     GameSession invited = _server.Online(m.cid);

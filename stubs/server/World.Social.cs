@@ -397,6 +397,31 @@ namespace ServerStandIn
             return left;
         }
 
+        // Each role's clan skills (skid: level), kept when it leaves its clan.
+        readonly Dictionary<(uint cid, uint skid), uint> _clanSkills = new Dictionary<(uint, uint), uint>();
+
+        /// <summary>
+        /// A member learns the next level of a clan skill (skils.cxml clanskill: its levels' clan level clan_lvl and
+        /// price in contribution clang): the new level, or a result code below 0 (no clan, no such skill or level, the
+        /// clan's level too low, too little contribution); cost: what it took.
+        /// </summary>
+        public int LearnClanSkill(Role role, uint skid, out uint cost)
+        {
+            cost = 0;
+            Clan clan = ClanOf(role);
+            _clanSkills.TryGetValue((role.cid, skid), out uint lvl);
+            using (JsonDocument doc = ReadTable("skils"))
+                foreach (JsonElement skill in doc.RootElement.GetProperty("clanskill").EnumerateArray())
+                    if (Number(skill, "id", 0) == skid && skill.GetProperty("lv").GetArrayLength() > lvl
+                        && Number(skill.GetProperty("lv")[(int)lvl], "clan_lvl", 0) <= CLAN_LEVEL)
+                        cost = Number(skill.GetProperty("lv")[(int)lvl], "clang", 0);
+            if (clan == null || cost == 0 || !clan.donors.TryGetValue(role.cid, out Donor donor) || donor.clang < cost)
+                return ERR_REFUSED;
+            donor.clang -= cost;
+            _clanSkills[(role.cid, skid)] = ++lvl;
+            return (int)lvl;
+        }
+
         /// <summary>
         /// The cid of the role's mate, or 0.
         /// </summary>

@@ -90,6 +90,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     const uint CLAN_BADGE = 869;
     /// <summary>The clan shop's goods (market.cxml clan).</summary>
     const uint MANA_POTION = 1002;
+    /// <summary>The clan skill (skils.cxml clanskill).</summary>
+    const uint CLAN_SKILL = 1;
     /// <summary>The marriage's ring (general.cxml marryseek).</summary>
     const uint RING = 46001;
 
@@ -204,6 +206,42 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void AClanMemberBuysInTheClanShopWithContribution()
     {
         clans.a.Passed(12);
+    }
+
+    [Fact]
+    public void AMemberLearnsAClanSkillForContributionAndThePageShowsItsLevel()
+    {
+        clans.a.Passed(13);
+    }
+
+    /// <summary>
+    /// The contribution that a buy or a skill spends leaves the clan's copy of it too (the one the buy button checks).
+    /// </summary>
+    [Fact]
+    public void TheClientRefusesAClanShopBuyPastTheContributionLeft()
+    {
+        clans.a.Passed(14);
+    }
+
+    [Fact]
+    public void AClanSkillsNextLevelNeedsAClanTheContributionAndTheClansLevel()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        ann.gold = 1000000;
+        // In no clan; then a member with too little contribution (3 for the first level), a skill that is not there.
+        Assert.Equal(World.ERR_REFUSED, world.LearnClanSkill(ann, CLAN_SKILL, out _));
+        world.AddItem(ann, CLAN_BADGE, 1);
+        world.CreateClan(ann, CLAN_BADGE, "Oak", out Clan clan, out _);
+        world.Donate(ann, 20000, 0, out clan, out _);
+        Assert.Equal(World.ERR_REFUSED, world.LearnClanSkill(ann, CLAN_SKILL, out _));
+        world.Donate(ann, 100000, 0, out clan, out _);
+        Assert.Equal(World.ERR_REFUSED, world.LearnClanSkill(ann, CLAN_SKILL + 1, out _));
+        // Learnt: level 1 for 3 of the 12; level 2 needs a clan of level 2.
+        Assert.Equal(1, world.LearnClanSkill(ann, CLAN_SKILL, out uint cost));
+        Assert.Equal((3u, 9u), (cost, clan.donors[ann.cid].clang));
+        Assert.Equal(World.ERR_REFUSED, world.LearnClanSkill(ann, CLAN_SKILL, out _));
+        Assert.Equal(9u, clan.donors[ann.cid].clang);
     }
 
     [Fact]

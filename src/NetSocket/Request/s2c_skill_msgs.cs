@@ -174,7 +174,7 @@ namespace NetSocket.Request
 
 	/// <summary>
 	/// Skill experience reply: res 1, 2 and 3 are the three kinds of level-up, each with what it
-	/// cost.
+	/// cost; a clan skill's (res 2) with its new level.
 	/// </summary>
 	[MessagePortalAttribute((ushort)50090)]
 	public class s2c_skexp_up_res : Protocol_base
@@ -185,6 +185,7 @@ namespace NetSocket.Request
 		public uint skexp_cost;
 		public uint qexp_cost;
 		public int upmatept_cost = -9999999;
+		public msg_clanskill clanskill;
 
 		public s2c_skexp_up_res()
 		{
@@ -202,6 +203,12 @@ namespace NetSocket.Request
 			ba.write_bool(upmatept_cost > -9999999);
 			if (upmatept_cost > -9999999)
 				ba.write_int(upmatept_cost, 32);
+			ba.write_bool(clanskill != null);
+			if (clanskill != null)
+			{
+				ba.write_uint(clanskill.skid, 8);
+				ba.write_uint(clanskill.sklvl, 8);
+			}
 			return msg_bits.pack_rpc(90, ba);
 		}
 
@@ -214,6 +221,8 @@ namespace NetSocket.Request
 			qexp_cost = buff.read_uint(32);
 			if (buff.read_bool())
 				upmatept_cost = buff.read_int(32);
+			if (buff.read_bool())
+				clanskill = new msg_clanskill { skid = buff.read_uint(8), sklvl = buff.read_uint(8) };
 			return this;
 		}
 	}
