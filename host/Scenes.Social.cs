@@ -183,8 +183,8 @@ namespace Host
         /// The marriage's prefab: its tabs' captions and red points; the proposal page with its ring (a cell of the bag's
         /// cell prefab), the button that opens the list of friends to choose and that list's rows; the page of a proposal
         /// to the player, with the ring offered and its accept and refuse buttons; the married view's tabs (group 301, named
-        /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kind
-        /// by agreement, group 302, and its button).
+        /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kinds
+        /// by agreement and forced, group 302, and its button).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -215,6 +215,7 @@ namespace Host
             ToDivorce divorce = marry._toDivorce;
             divorce.transform.parent = marry.ToDivorcePage.transform;
             Toggle(divorce.gameObject, "agreement", 302, false, divorce.ToggleValueChange);
+            Toggle(divorce.gameObject, "force", 302, false, divorce.ToggleValueChange);
             Button(divorce.gameObject, "btn_divorce", divorce.OnClickDivorce);
         }
     }

@@ -11,12 +11,12 @@ public class MarryData
     // c2s_marry's tp: what the request is.
     private const uint TP_INFO = 0;
     // A proposal and its answer are the kinds whose fields the request carries (4: cid, id; 5: cid, agree, id); a
-    // divorce's answer, the kind that carries agree alone (9).
+    // divorce's answer, the kind that carries agree alone (9); a forced divorce, the kind that carries a force flag (8).
     private const uint TP_APPLY_MARRY = 4;
     private const uint TP_REPLY_MARRY = 5;
     private const uint TP_APPLY_DIVORCE = 3;
     private const uint TP_REPLY_DIVORCE = 9;
-    private const uint TP_FORCE_DIVORCE = 5;
+    private const uint TP_FORCE_DIVORCE = 8;
     private const uint TP_SWEET_LVLUP = 6;
     private const uint TP_LOVERS_LVLUP = 7;
     private const uint TP_CHANGE_RING = 8;
@@ -153,7 +153,16 @@ public class MarryData
     public void ReplyMarry(uint cid, bool agree, uint ringid) { Send(TP_REPLY_MARRY, cid, ringid, agree); }
     public void ApplyDivorce() { Send(TP_APPLY_DIVORCE); }
     public void ReplyDivorce(bool agree) { Send(TP_REPLY_DIVORCE, 0, 0, agree); }
-    public void ForceDivorce(bool agree) { Send(TP_FORCE_DIVORCE, 0, 0, agree); }
+    /// <summary>
+    /// A divorce without the mate's answer: forced (force), or for a mate that is gone.
+    /// </summary>
+    public void ForceDivorce(bool force)
+    {
+        c2s_marry msg = new c2s_marry();
+        msg.tp = TP_FORCE_DIVORCE;
+        msg.force = force;
+        NetworkManager.ClientHandle.Send(msg);
+    }
     public void LvlupSweetlvl() { Send(TP_SWEET_LVLUP); }
     public void UpLoversLvl() { Send(TP_LOVERS_LVLUP); }
     public void ChangeRing(uint ringid) { Send(TP_CHANGE_RING, 0, ringid); }

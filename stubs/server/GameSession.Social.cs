@@ -33,6 +33,8 @@ namespace ServerStandIn
         const uint MARRY_INFO = 0;
         const uint DIVORCE_ASK = 3;
         const uint DIVORCE_ANSWER = 9;
+        /// <summary>A divorce without the mate's answer (c2s_marry.tp, with its force flag).</summary>
+        const uint DIVORCE_FORCED = 8;
         /// <summary>A clan's ranks (clanc): its leader, a member.</summary>
         const uint CLAN_LEADER = 4;
         const uint CLAN_MEMBER = 0;
@@ -167,6 +169,17 @@ namespace ServerStandIn
                     break;
                 case c2s_marry m when m.tp == DIVORCE_ANSWER:
                     OnAnswerDivorce(m.agree);
+                    break;
+                case c2s_marry m when m.tp == DIVORCE_FORCED && m.force != null:
+                    Role mateRole = _world.RoleOf(_world.Mate(_role));
+                    GameSession mateSession = mateRole != null ? _server.Online(mateRole.cid) : null;
+                    if (_world.ForceDivorce(_role, m.force._bool, mateSession != null) != World.OK)
+                    {
+                        Error(World.ERR_REFUSED);
+                        break;
+                    }
+                    Send(Marriage(_role, DIVORCE_ANSWER));
+                    mateSession?.Post(Marriage(mateRole, DIVORCE_ANSWER));
                     break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });

@@ -497,14 +497,31 @@ namespace ServerStandIn
             if (asker == null || !_divorces.Remove((asker.cid, role.cid)))
                 return ERR_REFUSED;
             if (agree)
-            {
-                foreach (uint cid in new[] { role.cid, asker.cid })
-                {
-                    _mates.Remove(cid);
-                    _rings.Remove(cid);
-                }
-            }
+                Divorce(role.cid, asker.cid);
             return OK;
+        }
+
+        /// <summary>
+        /// A married role divorces its mate without the mate's answer: forced (force), or, for a mate that is gone, when
+        /// the mate is not online (mateOnline). Refused for a role that is not married.
+        /// </summary>
+        public int ForceDivorce(Role role, bool force, bool mateOnline)
+        {
+            uint mate = Mate(role);
+            if (mate == 0 || (!force && mateOnline))
+                return ERR_REFUSED;
+            Divorce(role.cid, mate);
+            return OK;
+        }
+
+        void Divorce(params uint[] couple)
+        {
+            foreach (uint cid in couple)
+            {
+                _mates.Remove(cid);
+                _rings.Remove(cid);
+            }
+            _divorces.RemoveWhere(d => couple.Contains(d.from));
         }
     }
 }

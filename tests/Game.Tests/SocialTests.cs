@@ -63,7 +63,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// <summary>
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
-    /// a Silver Ring, and 200000 gold to give her clan); the account bruno, its role Bruno.
+    /// a Silver Ring, and 200000 gold to give her clan); the account bruno, its role Bruno (with a Silver Ring).
     /// </summary>
     public class ClanRun : Run
     {
@@ -75,6 +75,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             world.AddItem(clara, RING, 1);
             clara.gold = 200000;
             Role bruno = Prepare(world, "bruno", "Bruno", 2, 0);
+            world.AddItem(bruno, RING, 1);
             foreach (Role r in new[] { clara, bruno })
             {
                 r.level = World.MARRY_LEVEL;
@@ -104,6 +105,18 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         world.Register(account, "secret1");
         world.CreateRole(world.Login(account, "secret1"), 1, name, carr, sex, 0, out role);
         return role;
+    }
+
+    /// <summary>
+    /// Two roles of the marriage's level, friends, married with a ring that the first proposes with.
+    /// </summary>
+    static void Marry(World world, Role proposer, Role other)
+    {
+        proposer.level = other.level = World.MARRY_LEVEL;
+        world.AddBuddy(proposer, other.cid, 1, out _);
+        world.AddItem(proposer, RING, 1);
+        world.Propose(proposer, other.cid, RING);
+        world.Answer(other, proposer.cid, true, out _, out _);
     }
 
     /// <summary>
@@ -357,11 +370,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Role asker;
         // Unmarried: no divorce to ask; no answer to a divorce not asked.
         Assert.Equal(World.ERR_REFUSED, world.AskDivorce(ann));
-        ann.level = bob.level = World.MARRY_LEVEL;
-        world.AddBuddy(ann, bob.cid, 1, out _);
-        world.AddItem(ann, RING, 1);
-        world.Propose(ann, bob.cid, RING);
-        world.Answer(bob, ann.cid, true, out _, out _);
+        Marry(world, ann, bob);
         Assert.Equal(RING, world.Ring(bob));
         Assert.Equal(World.ERR_REFUSED, world.AnswerDivorce(bob, true, out asker));
         // Refused, the two stay married and the request is spent; asked again and agreed, they are married no more.
@@ -374,6 +383,31 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(World.OK, world.AskDivorce(ann));
         Assert.Equal(World.OK, world.AnswerDivorce(bob, true, out asker));
         Assert.Equal((0u, 0u, 0u), (world.Mate(ann), world.Mate(bob), world.Ring(ann)));
+    }
+
+    [Fact]
+    public void AForcedDivorceDivorcesBothWithNoAnswerAsked()
+    {
+        clans.Passed(15);
+    }
+
+    /// <summary>
+    /// A divorce without the mate's answer (c2s_marry tp 8): forced at once, or, for a mate that is gone, only while
+    /// the mate is not online; a divorce asked before is spent with the marriage.
+    /// </summary>
+    [Fact]
+    public void ADivorceWithoutAnAnswerIsForcedOrForAMateThatIsNotOnline()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Assert.Equal(World.ERR_REFUSED, world.ForceDivorce(ann, true, false));
+        Marry(world, ann, bob);
+        world.AskDivorce(ann);
+        Assert.Equal(World.ERR_REFUSED, world.ForceDivorce(ann, false, true));
+        Assert.Equal(World.OK, world.ForceDivorce(ann, false, false));
+        Assert.Equal((0u, 0u, 0u), (world.Mate(ann), world.Mate(bob), world.Ring(bob)));
+        Assert.Equal(World.ERR_REFUSED, world.AnswerDivorce(bob, true, out _));
     }
 
     [Fact]
