@@ -121,13 +121,15 @@ namespace Host
         /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
         /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons; the
         /// donation page (its tab; the gold typed, its donate button; hidden); the skills page (its tab, its list's table
-        /// and the template of a skill's row, with its learn button; hidden); the shop page (its tab, its list's table and the
+        /// and the template of a skill's row, with its learn button; hidden); the tasks page (its tab, its list's table, the
+        /// template of a task's row, a toggle of group 57 with five stars; hidden; the button that acts on the task chosen,
+        /// with its caption and the caption's frame); the shop page (its tab, its list's table and the
         /// template of a row of goods, with its buy button; hidden).
         /// </summary>
         static void ClanScreen(GameObject prefab)
         {
             ClanPanel panel = prefab.GetComponent<ClanPanel>();
-            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog", "ClanGongXian", "ClanSkill", "ClanShop" })
+            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog", "ClanGongXian", "ClanSkill", "ClanShop", "ClanTask" })
                 Toggle(panel.Tog.gameObject, tab, 53, false, panel.ChangeTogVlaue);
             Label(panel.StringSearch.gameObject, "Label");
             Label(Button(panel.ClanListPage, "btn_create", panel.onCreate).gameObject, "Label").text = "Create a clan";
@@ -156,6 +158,18 @@ namespace Host
             template_clan_skill skill = Wire(skills.template);
             skill.btn_up.onClick.Add(new EventDelegate(skill.OnClickbtn));
             skill.gameObject.SetActive(false);
+            ClanTask tasks = panel._clanTask;
+            tasks.taskParent.AddComponent<UITable>();
+            template_clan_task task = tasks.template;
+            foreach (GameObject star in Objects(task.stars, "star", 5))
+                star.AddComponent<UISprite>();
+            task.gameObject.AddComponent<UIToggle>().group = 57;
+            task.GetComponent<UIToggle>().onChange.Add(new EventDelegate(task.OnClickTask));
+            task.gameObject.SetActive(false);
+            UIButton taskButton = Button(tasks.gameObject, "btn_do", tasks.OnClickDo);
+            taskButton.gameObject.AddComponent<BoxCollider>();
+            tasks.btn_label.transform.parent = taskButton.transform;
+            Child(tasks.btn_label.gameObject, "Background").AddComponent<UISprite>();
             ClanShop shop = panel._clanShop;
             shop.shopParent.AddComponent<UITable>();
             template_clan_shop goods = Wire(shop.template);

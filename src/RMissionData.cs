@@ -13,7 +13,9 @@ public class RMissionData
     private const uint TP_INFO = 1;
     private const uint TP_ACCEPT = 2;
     private const uint TP_REFRESH_QUAL = 3;
-    private const uint TP_CLAN_INFO = 4;
+    // The clan's set of kinds: asked by its id (rmisarryid), which the wire carries for tp 12 alone
+    // besides the set's paid refresh (14) and new draw (15).
+    private const uint TP_CLAN_INFO = 12;
 
     private Dictionary<int, Variant> _rmis = new Dictionary<int, Variant>();
     private Variant _clanInfo;
@@ -38,12 +40,31 @@ public class RMissionData
     /// </summary>
     public void rmis_res(s2c_rmis_res msg)
     {
+        if (msg != null && msg.rmisarry != null)
+        {
+            // The clan's set: { rmisarryid, rmisarry: [{ rmis_id, acpmis, finmis }], next_reflush_tm }, shown on the
+            // clan's tasks page.
+            Variant arr = new Variant();
+            foreach (msg_rmisarry a in msg.rmisarry)
+            {
+                arr.pushBack(APP.createGroup("rmis_id", a.rmis_id, "acpmis", a.acpmis, "finmis", a.finmis));
+            }
+            _clanInfo = APP.createGroup("rmisarryid", msg.rmisarryid, "rmisarry", arr, "next_reflush_tm", msg.next_reflush_tm);
+            if (GUIManager.ClanPanel != null)
+            {
+                GUIManager.ClanPanel._clanTask.RefreshClanMis();
+            }
+            return;
+        }
         if (msg != null)
         {
             Variant info = GetPlayerRmisInfo((int)msg.rmis);
             info["misid"] = msg.misid;
             info["fincnt"] = msg.fincnt;
             info["qual"] = msg.qual;
+            // The goal applied: its quality and the kind's award (the clan's tasks page reads them).
+            cfg_mission_rmis conf = GetRmisDesc((int)msg.rmis);
+            info["appgoal"] = APP.createGroup("qual", msg.qual, "appawd", conf != null ? conf.appawd : 0);
             Mission mission = PlayerManager.Instance.mission;
             int type = GetRmisType((int)msg.rmis);
             if (type == Mission.NORMAL_RMISSION && mission._dailyMissionData == null)
@@ -84,7 +105,13 @@ public class RMissionData
     public void requestRmisInfo(uint rmis) { Send(TP_INFO, rmis); }
     public void AcceptRmis(uint rmis) { Send(TP_ACCEPT, rmis); }
     public void accept_mis(uint misid) { Send(TP_ACCEPT, 0, misid); }
-    public void get_clan_rmis_info(uint rmisarry) { Send(TP_CLAN_INFO, rmisarry); }
+    public void get_clan_rmis_info(uint rmisarry)
+    {
+        c2s_rmis msg = new c2s_rmis();
+        msg.tp = TP_CLAN_INFO;
+        msg.rmisarryid = rmisarry;
+        NetworkManager.ClientHandle.Send(msg);
+    }
 
     public void RefreshQualRmis(uint rmis, uint id, uint maxQual, bool useYb)
     {

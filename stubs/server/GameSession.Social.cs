@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 using NetSocket.Request;
 
 namespace ServerStandIn
@@ -26,6 +27,9 @@ namespace ServerStandIn
         /// <summary>The clan skill's learning (c2s_skexp_up.tp), and its answer's kind (s2c_skexp_up_res.res).</summary>
         const int CLAN_SKILL = 1;
         const int CLAN_SKILL_LEARNT = 2;
+        /// <summary>The clan's tasks (c2s_rmis.tp): the state of its set of repeatable kinds; a kind of it taken.</summary>
+        const uint CLAN_TASKS = 12;
+        const uint RMIS_ACCEPT = 2;
         /// <summary>The marriage's requests (c2s_marry.tp) that the stand-in answers: a proposal, its answer.</summary>
         const uint MARRY_PROPOSE = 4;
         const uint MARRY_ANSWER = 5;
@@ -110,6 +114,22 @@ namespace ServerStandIn
                     int learnt = _world.LearnClanSkill(_role, (uint)m.skid, out uint clang);
                     Send(learnt < 0 ? new s2c_skexp_up_res { res = learnt }
                         : new s2c_skexp_up_res { res = CLAN_SKILL_LEARNT, upmatept_cost = (int)clang, clanskill = new msg_clanskill { skid = (uint)m.skid, sklvl = (uint)learnt } });
+                    break;
+                case c2s_rmis m when m.tp == CLAN_TASKS:
+                    OnClanTasks(m.rmisarryid);
+                    break;
+                case c2s_rmis m when m.tp == RMIS_ACCEPT && ClanTaskSet(m.id) > 0:
+                    if (_world.ClanOf(_role) == null)
+                        Error(World.ERR_REFUSED);
+                    else
+                    {
+                        OnAcceptMission(new c2s_accept_mis { misid = RepeatableState(m.id).misid });
+                        OnClanTasks(ClanTaskSet(m.id));
+                    }
+                    break;
+                case c2s_comit_mis m when MissionTable.ContainsKey(m.misid) && ClanTaskSet(MissionTable[m.misid].rmis) > 0:
+                    OnCommitMission(m);
+                    OnClanTasks(ClanTaskSet(MissionTable[m.misid].rmis));
                     break;
                 case c2s_ply_msg m when m.tp == CLAN_INVITE:
                     GameSession invited = _server.Online(m.cid);
@@ -214,6 +234,42 @@ namespace ServerStandIn
                 foreach (GameSession other in _server.Others(this, o => clan == null || clan.members.Contains(o.Role.cid)))
                     other.Post(line);
             }
+        }
+
+        /// <summary>
+        /// The set of repeatable kinds (mis.cxml rmisarry) that a kind belongs to (its row's rmisarryid), 0 for none.
+        /// </summary>
+        uint ClanTaskSet(uint rmis)
+        {
+            using (JsonDocument doc = Table("mis"))
+                return doc.RootElement.GetProperty("rmis").TryGetProperty(rmis.ToString(), out JsonElement kind) ? Number(kind, "rmisarryid") : 0;
+        }
+
+        /// <summary>
+        /// The clan's tasks, to a member: each kind of the set (mis.cxml rmisarry) with its state (the mission it gives),
+        /// then the set: each kind's mission taken (acpmis) and handed in today (finmis), and the day's end, when it is
+        /// drawn anew. Refused for a role in no clan or a set that is not there.
+        /// </summary>
+        void OnClanTasks(uint id)
+        {
+            List<uint> kinds = new List<uint>();
+            using (JsonDocument doc = Table("mis"))
+                if (doc.RootElement.TryGetProperty("rmisarry", out JsonElement sets) && sets.TryGetProperty(id.ToString(), out JsonElement set))
+                    kinds.AddRange(set.GetProperty("rmis").EnumerateArray().Select(k => Number(k, "id")));
+            if (_world.ClanOf(_role) == null || kinds.Count == 0)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            s2c_rmis_res res = new s2c_rmis_res { rmisarryid = id, next_reflush_tm = (World.Now() / 86400 + 1) * 86400, rmisarry = new List<msg_rmisarry>() };
+            foreach (uint kind in kinds)
+            {
+                Send(RepeatableState(kind));
+                uint misid = MissionTable.Values.First(c => c.rmis == kind).id;
+                bool done = Missions.rmisDone.TryGetValue(kind, out uint cnt) && cnt > 0;
+                res.rmisarry.Add(new msg_rmisarry { rmis_id = kind, acpmis = done || Missions.taken.ContainsKey(misid) ? misid : 0, finmis = done ? misid : 0 });
+            }
+            Send(res);
         }
 
         /// <summary>

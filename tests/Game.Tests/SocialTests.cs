@@ -237,6 +237,12 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
+    public void AClanTaskIsTakenFromTheClansPageDoneAndHandedIn()
+    {
+        clans.a.Passed(16);
+    }
+
+    [Fact]
     public void AClanSkillsNextLevelNeedsAClanTheContributionAndTheClansLevel()
     {
         World world = NewWorld();

@@ -123,6 +123,36 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			if (buff.read_bits_available() < 4)
+				return this;
+			tp = buff.read_uint(4);
+			if (tp == 1u || tp == 10u)
+				id = buff.read_uint(16);
+			else if (tp == 2u)
+			{
+				id = buff.read_uint(16);
+				rqualid = buff.read_uint(3);
+				if (buff.read_bool())
+				{
+					bcnt = (int)buff.read_uint(12);
+					toqual = buff.read_uint(3);
+				}
+				if (buff.read_bool())
+					bqual = (int)buff.read_uint(3);
+				if (buff.read_bool())
+					refresh_awad_qual = buff.read_bool();
+			}
+			else if (tp == 3u || tp == 7u)
+				mis_skil = buff.read_uint(8);
+			else if (tp == 5u)
+				misid = buff.read_uint(16);
+			else if (tp == 9u)
+			{
+				id = buff.read_uint(16);
+				double_ = buff.read_bool();
+			}
+			else if (tp == 12u || tp == 14u || tp == 15u)
+				rmisarryid = buff.read_uint(16);
 			return this;
 		}
 	}

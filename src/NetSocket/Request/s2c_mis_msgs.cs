@@ -11,6 +11,10 @@ namespace NetSocket.Request
 		public uint misid;
 		public uint fincnt;
 		public uint qual;
+		/// <summary>Or the state of a set of kinds (the clan's tasks): its id, each kind's taken and handed-in mission, when it is drawn anew.</summary>
+		public uint rmisarryid;
+		public List<msg_rmisarry> rmisarry;
+		public uint next_reflush_tm;
 
 		public s2c_rmis_res()
 		{
@@ -25,6 +29,19 @@ namespace NetSocket.Request
 			ba.write_uint(misid, 16);
 			ba.write_uint(fincnt, 8);
 			ba.write_uint(qual, 4);
+			ba.write_bool(rmisarry != null);
+			if (rmisarry != null)
+			{
+				ba.write_uint(rmisarryid, 16);
+				ba.write_uint(next_reflush_tm, 32);
+				ba.write_uint((uint)rmisarry.Count, 4);
+				foreach (msg_rmisarry a in rmisarry)
+				{
+					ba.write_uint(a.rmis_id, 16);
+					ba.write_uint(a.acpmis, 16);
+					ba.write_uint(a.finmis, 16);
+				}
+			}
 			return msg_bits.pack_rpc(108, ba);
 		}
 
@@ -35,6 +52,14 @@ namespace NetSocket.Request
 			misid = buff.read_uint(16);
 			fincnt = buff.read_uint(8);
 			qual = buff.read_uint(4);
+			if (buff.read_bool())
+			{
+				rmisarryid = buff.read_uint(16);
+				next_reflush_tm = buff.read_uint(32);
+				rmisarry = new List<msg_rmisarry>();
+				for (uint n = buff.read_uint(4); n > 0; n--)
+					rmisarry.Add(new msg_rmisarry { rmis_id = buff.read_uint(16), acpmis = buff.read_uint(16), finmis = buff.read_uint(16) });
+			}
 			return this;
 		}
 	}
