@@ -158,6 +158,7 @@ namespace ServerStandIn
                 res.eqp.Add((EquipInfo)Info(worn, new EquipInfo()));
             res.misacept = TakenMissions();
             res.lvlshare = LevelShares();
+            res.clanskill = _world.ClanSkills(role);
             Send(res);
             Send(QuizState());
             foreach (s2c_rmis_res state in RepeatableStates())

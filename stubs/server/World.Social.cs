@@ -423,6 +423,14 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The role's clan skills and their levels (as its entry into the world carries them).
+        /// </summary>
+        public List<msg_clanskill> ClanSkills(Role role)
+        {
+            return _clanSkills.Where(s => s.Key.cid == role.cid).Select(s => new msg_clanskill { skid = s.Key.skid, sklvl = s.Value }).ToList();
+        }
+
+        /// <summary>
         /// The cid of the role's mate, or 0.
         /// </summary>
         public uint Mate(Role role)

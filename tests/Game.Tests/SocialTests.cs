@@ -261,6 +261,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal((3u, 9u), (cost, clan.donors[ann.cid].clang));
         Assert.Equal(World.ERR_REFUSED, world.LearnClanSkill(ann, CLAN_SKILL, out _));
         Assert.Equal(9u, clan.donors[ann.cid].clang);
+        // The role keeps the level (its entry into the world carries it).
+        Assert.Equal((CLAN_SKILL, 1u), (world.ClanSkills(ann)[0].skid, world.ClanSkills(ann)[0].sklvl));
     }
 
     [Fact]
