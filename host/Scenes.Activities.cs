@@ -33,9 +33,10 @@ namespace Host
             card.AddComponent<UIPanel>();
             card.AddComponent<UICenterOnClick>();
             card.AddComponent<UIButton>().onClick.Add(new EventDelegate(act.OnJoinAct));
-            // The five tabs (ChangeToogle finds them by name), each with its caption at face/1 and face/0/0; the online and
-            // PvP tabs' clicks open their pages. The PvP page's two award names and its claim button.
+            // The five tabs (ChangeToogle finds them by name), each with its caption at face/1 and face/0/0; a tab's click
+            // opens its page. The PvP page's two award names and its claim button.
             string[] tabs = { "BtnOnline", "Btnpvp", "Btnschool", "Btninfluence", "BtnSingle" };
+            EventDelegate.Callback[] pages = { hall.ChangeToOnline, hall.ChangeToPVP, hall.ChangeToSchool, hall.ChangeToInfluence, hall.ChangeToSingleTog };
             hall.AllToggle = new UIToggle[tabs.Length];
             for (int i = 0; i < tabs.Length; i++)
             {
@@ -43,10 +44,13 @@ namespace Host
                 GameObject face = Child(tab.gameObject, "face");
                 Label(Child(face, "selected"), "caption");
                 Label(face, "caption");
+                tab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(pages[i]));
             }
-            hall.AllToggle[0].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.ChangeToOnline));
-            hall.AllToggle[1].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.ChangeToPVP));
-            hall.AllToggle[2].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.ChangeToSchool));
+            // The camp war's page: its holder line while no camp leads (a label), its entry button; the world-level war's
+            // page: its entry button.
+            hall.campowner1.AddComponent<UILabel>();
+            Button(hall._Influence, "gotoCampWar", hall.gotoCampWar);
+            Button(hall._Single, "GotoBattle", hall.GotoBattle);
             // The city-war tab's rank rows: the plate under a row's background (the first two ranks').
             Child(hall.template_rank.bg.gameObject, "plate").AddComponent<UISprite>();
             Arrays(hall, 2, "pvpWward");

@@ -505,6 +505,7 @@ public class LevelData
 
     public void GetWorship(int tp, int id)
     {
+        NetworkManager.ClientHandle.Send(new c2s_worship_res { tp = (uint)tp, wsid = (uint)id });
     }
 
     /// <summary>

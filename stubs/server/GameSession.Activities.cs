@@ -1,5 +1,6 @@
 // Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the city-war tab's
-// clan territory, c2s_clanter tp 1; the PvP ladder,
+// clan territory, c2s_clanter tp 1; the camp war's standing, c2s_award tp 25; the world-level war's god, c2s_worship_res
+// tp 1; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7), answered from the role's state and
 // the shipped tables.
@@ -15,48 +16,40 @@ namespace ServerStandIn
     {
         partial void OnActivities(Iclient_requst req, ref bool handled)
         {
-            c2s_get_ract ract = req as c2s_get_ract;
-            if (ract != null && (ract.tp == 6 || ract.tp == 7))
-            {
-                handled = true;
-                OnTargetActs(ract);
-                return;
-            }
-            c2s_clanter clanter = req as c2s_clanter;
-            if (clanter != null && clanter.tp == 1)
-            {
-                handled = true;
-                OnTerritory(clanter.clteid);
-                return;
-            }
-            c2s_olarena_ladder ladder = req as c2s_olarena_ladder;
-            if (ladder != null && (ladder.tp == 3 || ladder.tp == 4 || ladder.tp == 6 || ladder.tp == 7))
-            {
-                handled = true;
-                OnLadder((uint)ladder.tp);
-                return;
-            }
-            if (ladder != null && (ladder.tp == 5 || ladder.tp == 8))
-            {
-                handled = true;
-                OnLadderPaid((uint)ladder.tp, ladder.count);
-                return;
-            }
-            c2s_create_lvl challenge = req as c2s_create_lvl;
-            if (challenge != null && challenge.rank >= 0)
-            {
-                handled = true;
-                OnChallenge((uint)challenge.rank);
-                return;
-            }
-            c2s_ply_msg m = req as c2s_ply_msg;
-            if (m == null || (m.tp != 48 && m.tp != 79))
-                return;
             handled = true;
-            if (m.tp == 48)
-                OnTaiji(m.subtp);
-            else
-                OnSevenGoals(m);
+            switch (req)
+            {
+                case c2s_get_ract m when m.tp == 6 || m.tp == 7:
+                    OnTargetActs(m);
+                    break;
+                case c2s_award m when m.tp == 25:
+                    OnCampWar(m.ltpid);
+                    break;
+                case c2s_worship_res m when m.tp == 1:
+                    OnWarGod();
+                    break;
+                case c2s_clanter m when m.tp == 1:
+                    OnTerritory(m.clteid);
+                    break;
+                case c2s_olarena_ladder m when m.tp == 3 || m.tp == 4 || m.tp == 6 || m.tp == 7:
+                    OnLadder((uint)m.tp);
+                    break;
+                case c2s_olarena_ladder m when m.tp == 5 || m.tp == 8:
+                    OnLadderPaid((uint)m.tp, m.count);
+                    break;
+                case c2s_create_lvl m when m.rank >= 0:
+                    OnChallenge((uint)m.rank);
+                    break;
+                case c2s_ply_msg m when m.tp == 48:
+                    OnTaiji(m.subtp);
+                    break;
+                case c2s_ply_msg m when m.tp == 79:
+                    OnSevenGoals(m);
+                    break;
+                default:
+                    handled = false;
+                    break;
+            }
         }
 
         /// <summary>
@@ -103,11 +96,52 @@ namespace ServerStandIn
             Send(res);
         }
 
-        /// <summary>A kill that a target activity counts sends the role its targets anew.</summary>
+        /// <summary>
+        /// A kill that a target activity counts sends the role its targets anew. A kill in a camp war's copy gives the role
+        /// its points; the role that wins a world-level war's copy is that war's god.
+        /// </summary>
         partial void OnActivityKill(uint mid)
         {
             if (_world.CountKill(_role, mid))
                 SendTargetActs();
+            RoleLevel level = Missions.level;
+            if (level == null || !level.entered)
+                return;
+            _world.AddCampPoints(_role, _world.LevelNumber(level.ltpid, "kp_pt"));
+            if (level.won && _world.IsWorldLevelWar(level.ltpid))
+                _world.warGods[_role.sid] = _role.cid;
+        }
+
+        /// <summary>
+        /// The camp war's standing (s2c_award_res tp 25, a level.cxml row with kp_pt): the server's roles with points, the
+        /// most first (their camp, points and place), each camp's points (the sum of its roles'), the role's own place (0:
+        /// none); no war has ended here, so no camp has won one and no award is due.
+        /// </summary>
+        void OnCampWar(uint ltpid)
+        {
+            if (_world.LevelNumber(ltpid, "kp_pt") == 0)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            List<Role> ranks = _world.CampWarRanks(_role.sid);
+            s2c_award_res res = new s2c_award_res { tp = 25, selfidx = ranks.IndexOf(_role) + 1 };
+            res.pt_plys_ary = ranks.Select((r, i) => new msg_pt_plys_ary { cid = r.cid, pt = _world.CampPoints(r), camp = r.camp, nm = r.name, idx = i + 1 }).ToList();
+            res.side_pt = new List<uint> { 1, 2 }.ConvertAll(camp => new msg_level_sidept { sideid = camp, pt = (uint)ranks.Where(r => r.camp == camp).Sum(r => _world.CampPoints(r)) });
+            Send(res);
+        }
+
+        /// <summary>
+        /// The world-level war's god (s2c_worship_res tp 1): the role of the server that last won the war's copy (its class,
+        /// sex, worn items and name), none before; nobody worships here, so no counts.
+        /// </summary>
+        void OnWarGod()
+        {
+            s2c_worship_res res = new s2c_worship_res { tp = 1, wscnt = new List<msg_worship_wscnt>() };
+            Role god = _world.warGods.TryGetValue(_role.sid, out uint cid) ? _world.RoleOf(cid) : null;
+            if (god != null)
+                res.god = new msg_worship_god { cid = god.cid, carr = god.carr, sex = god.sex, nm = god.name, eqp = new List<msg_eqp>() };
+            Send(res);
         }
 
         /// <summary>

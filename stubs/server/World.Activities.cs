@@ -249,6 +249,44 @@ namespace ServerStandIn
                 return doc.RootElement.TryGetProperty("clan_territory", out JsonElement rows) && rows.TryGetProperty(id.ToString(), out _);
         }
 
+        /// <summary>
+        /// The camp war's points of each role (by cid): a kill in a copy of a camp war (a level.cxml row with kp_pt) gives
+        /// its role the row's kp_pt. The role of each server that last won a copy of a world-level war (a row for a world
+        /// level, worldlvl): the war's god.
+        /// </summary>
+        readonly Dictionary<uint, uint> _campPoints = new Dictionary<uint, uint>();
+        public readonly Dictionary<int, uint> warGods = new Dictionary<int, uint>();
+
+        /// <summary>A number of the level.cxml row of that level; 0 where the row or the number is missing.</summary>
+        public uint LevelNumber(uint ltpid, string key)
+        {
+            using (JsonDocument doc = ReadTable("level"))
+                return doc.RootElement.GetProperty("lvl").TryGetProperty(ltpid.ToString(), out JsonElement row) ? Number(row, key, 0) : 0;
+        }
+
+        /// <summary>Whether the level.cxml row of that level is for a world level (the world-level war's).</summary>
+        public bool IsWorldLevelWar(uint ltpid)
+        {
+            using (JsonDocument doc = ReadTable("level"))
+                return doc.RootElement.GetProperty("lvl").TryGetProperty(ltpid.ToString(), out JsonElement row) && row.TryGetProperty("worldlvl", out _);
+        }
+
+        public void AddCampPoints(Role role, uint points)
+        {
+            _campPoints[role.cid] = CampPoints(role) + points;
+        }
+
+        public uint CampPoints(Role role)
+        {
+            return _campPoints.TryGetValue(role.cid, out uint points) ? points : 0;
+        }
+
+        /// <summary>The roles of the server with camp-war points, the most first (the older first at equal points).</summary>
+        public List<Role> CampWarRanks(int sid)
+        {
+            return _roles.Where(r => r.sid == sid && CampPoints(r) > 0).OrderByDescending(CampPoints).ThenBy(r => r.cid).ToList();
+        }
+
         readonly HashSet<uint> _ladderAwarded = new HashSet<uint>();
         // Each server's PvP ladder (the cids, the first first) and each role's fights on it (the last last).
         readonly Dictionary<int, List<uint>> _ladders = new Dictionary<int, List<uint>>();

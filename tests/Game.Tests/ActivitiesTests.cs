@@ -131,6 +131,20 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheHallsCampWarTabShowsTheCampsStandingAndAKillInTheWarsCopyPutsTheRoleFirst()
+    {
+        run.Passed(12);
+        // The standing asked on entering the world is answered too.
+        Assert.DoesNotContain("rpc 60100 not answered", run.log);
+    }
+
+    [Fact]
+    public void TheHallsWorldLevelWarTabNamesTheRoleThatWonTheWarsCopyItsGod()
+    {
+        run.Passed(13);
+    }
+
+    [Fact]
     public void TheFestivalsGrowthGoalsCountDownTheTimeLeftOfTheirWeek()
     {
         run.Passed(10);
@@ -301,6 +315,32 @@ namespace ServerStandIn
             Assert.Equal(World.ERR_REFUSED, world.BuyChallenges(role, 1));
             Assert.Equal(4u, role.yb);
             Assert.Equal(3u, world.ChallengesLeft(role));
+        }
+
+        /// <summary>
+        /// The camp war (level.cxml 501, kp_pt 10) ranks the server's roles with points, the most first and the older first
+        /// at equal points, roles without points or of another server not at all; 601 is the world-level war, 501 not.
+        /// </summary>
+        [Fact]
+        public void TheCampWarRanksTheServersRolesWithPointsTheMostFirst()
+        {
+            Role role, other, elsewhere;
+            World world = NewWorld(out role);
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Beta", 1, 0, 0, out other);
+            world.CreateRole(world.Login("alice", "secret1"), 2, "Gamma", 1, 0, 0, out elsewhere);
+            Assert.Empty(world.CampWarRanks(1));
+            uint points = world.LevelNumber(501, "kp_pt");
+            Assert.Equal(10u, points);
+            world.AddCampPoints(other, points);
+            world.AddCampPoints(elsewhere, points);
+            Assert.Equal(new[] { other }, world.CampWarRanks(1));
+            world.AddCampPoints(role, points);
+            Assert.Equal(new[] { role, other }, world.CampWarRanks(1));
+            world.AddCampPoints(other, points);
+            Assert.Equal(new[] { other, role }, world.CampWarRanks(1));
+            Assert.Equal(0u, world.LevelNumber(101, "kp_pt"));
+            Assert.True(world.IsWorldLevelWar(601));
+            Assert.False(world.IsWorldLevelWar(501));
         }
 
         [Fact]

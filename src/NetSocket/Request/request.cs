@@ -685,6 +685,11 @@ namespace NetSocket.Request{
 				public override Iclient_requst readbyte(BitsArray buff)
 				{
 					base.readbyte(buff);
+					tp = buff.read_uint(4);
+					if(tp == 3)
+					{
+						wsid = buff.read_uint(4);
+					}
 					return this;
 				}
 			}

@@ -29,7 +29,44 @@ namespace NetSocket.Request
 		public override byte[] writebyte()
 		{
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint(tp, 4);
+			// tp 1 (the counts and the god) in readbyte's form.
+			if(tp == 1)
+			{
+				ba.write_uint((uint)wscnt.Count, 4);
+				foreach(msg_worship_wscnt w in wscnt)
+				{
+					ba.write_uint(w.id, 5);
+					ba.write_uint(w.cnt, 5);
+				}
+				ba.write_bool(god != null);
+				if(god != null)
+				{
+					ba.write_uint(god.cid, 32);
+					ba.write_uint(god.carr, 4);
+					ba.write_uint(god.sex, 1);
+					ba.write_uint((uint)god.eqp.Count, 5);
+					foreach(msg_eqp e in god.eqp)
+					{
+						ba.write_uint(e.tpid, 16);
+						ba.write_uint(e.flvl, 5);
+						ba.write_bool(e.exatt);
+					}
+					ba.write_bool(god.clanid > -9999999);
+					if(god.clanid > -9999999)
+					{
+						ba.write_uint((uint)god.clanid, 24);
+					}
+					ba.write_bool(god.expire > -9999999);
+					if(god.expire > -9999999)
+					{
+						ba.write_uint((uint)god.expire, 32);
+					}
+					ba.write_str(god.nm);
+				}
+			}
+			return msg_bits.pack_rpc(166, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
