@@ -105,7 +105,8 @@ namespace Host
         /// <summary>
         /// The gift bag's prefab: its left tabs (Login, Active, GetBack, ActiveItem, Q&A in group 311), the sign-in
         /// page (a cell for each day of a month, today's "sign in" label under its cell's background, the six boxes of
-        /// signed-day awards, each claimed by a click) and the gift-code page (its code input and its exchange button).
+        /// signed-day awards, each claimed by a click), the gift-code page (its code input and its exchange button) and
+        /// the daily activity page.
         /// </summary>
         static void GiftScreen(GameObject prefab)
         {
@@ -125,7 +126,7 @@ namespace Host
             gift.QuestionToggle = gift.Toggles[4].GetComponent<UIToggle>();
             gift.leftTitle = Labels(prefab, "leftTitle", 10);
             gift.dayCount = Labels(prefab, "dayCount", 6);
-            gift.TipsRed = Objects(prefab, "TipsRed", 1);
+            gift.TipsRed = Objects(prefab, "TipsRed", 6);
             gift.BoxEffect = Objects(prefab, "BoxEffect", 6);
             gift.LoginItems = new UIButton[6];
             for (int i = 0; i < 6; i++)
@@ -159,6 +160,40 @@ namespace Host
             gift.ActivationCode = Input(gift.ActiveItemPage, "ActivationCode");
             Button(gift.ActiveItemPage, "btn_exchange", gift.onExBtnClk);
             Button(prefab, "btn_activeShop", gift.ShowActiveShop);
+            ActivityPage(gift);
+        }
+
+        /// <summary>
+        /// The gift bag's daily activity page: its rows (an activity's name, count and points, its finished mark and
+        /// level mask, its go button) and its five award boxes (each a button that claims it, its points, its item's
+        /// cell, its taken and claimable marks).
+        /// </summary>
+        static void ActivityPage(Pad_GiftBag gift)
+        {
+            GameObject page = gift.ActiveContent;
+            gift.ActiveChilds = new ActiveChild[4];
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject row = Child(page, "ActiveChild_" + i);
+                ActiveChild activity = gift.ActiveChilds[i] = Wire(row.AddComponent<ActiveChild>());
+                Label(activity.Mask, "level");
+                Label(Button(row, "Goto", activity.ClickMessage).gameObject, "Label");
+                Child(row, "ad").AddComponent<TextureManager>();
+                row.SetActive(false);
+            }
+            EventDelegate.Callback[] claims = { gift.GetItem1, gift.GetItem2, gift.GetItem3, gift.GetItem4, gift.GetItem5 };
+            gift.BingYBtn = new UIButton[5];
+            gift.ActiveBoxItem = new GuiBagItem[5];
+            for (int i = 0; i < 5; i++)
+            {
+                gift.BingYBtn[i] = Button(page, "GetItem" + (i + 1), claims[i]);
+                gift.ActiveBoxItem[i] = Cell(page.transform, "ActiveBoxItem_" + i);
+                if (gift.ActiveBoxItem[i].GetComponent<BoxCollider>() == null)
+                    gift.ActiveBoxItem[i].gameObject.AddComponent<BoxCollider>();
+            }
+            gift.ActiveValue = Labels(page, "ActiveValue", 5);
+            gift.ActiveEarned = Objects(page, "ActiveEarned", 5);
+            gift.ActiveEarnedEffect = Objects(page, "ActiveEarnedEffect", 5);
         }
 
         /// <summary>

@@ -38,6 +38,7 @@ public class DMissionData
     public void DmisRes(s2c_dmis_res msg)
     {
         _dmis = msg;
+        GUIManager.PadGiftBad.ToSetDmisInfo(msg);
     }
 
     public s2c_dmis_res GetDmisData()
@@ -59,7 +60,7 @@ public class DMissionData
     }
 
     /// <summary>
-    /// Whether the award was fetched (it is in the fetched list: id).
+    /// Whether the award was fetched (the one the message names: id).
     /// </summary>
     public bool IsGetPrize(int awdid)
     {

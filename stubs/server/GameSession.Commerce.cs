@@ -33,6 +33,9 @@ namespace ServerStandIn
                 case c2s_award m when m.tp == 1 || m.tp == 16:
                     OnAward(m);
                     break;
+                case c2s_dmis m:
+                    OnDaily(m);
+                    break;
                 case c2s_fetch_itm_card m:
                     OnGiftCode(m);
                     break;
@@ -87,7 +90,10 @@ namespace ServerStandIn
         void OnBuy(c2s_buy_item m)
         {
             BagItem item;
+            uint points = _role.dmispt;
             long cost = _world.Buy(_role, m.mktp, m.tpid, m.cnt, out item);
+            if (_role.dmispt > points)
+                Send(new s2c_self_attchange { dmispt = (int)_role.dmispt });
             s2c_buy_item_res res = new s2c_buy_item_res();
             if (cost < 0)
             {
@@ -180,6 +186,42 @@ namespace ServerStandIn
                 }
                 res.signday = (uint)day;
             }
+            Send(res);
+        }
+
+        /// <summary>
+        /// The day's activities (tp 1: those not begun, under way with their counts and done; the award taken) and an
+        /// activity award (tp 2: its items, then the same). The minutes online since the login count first: activity
+        /// points they give come as the role's new points.
+        /// </summary>
+        void OnDaily(c2s_dmis m)
+        {
+            bool gained = _world.CountDaily(_role, "oltm", (World.Now() - _role.last) / 60);
+            if (gained)
+                Send(new s2c_self_attchange { dmispt = (int)_role.dmispt });
+            World.DailyState state = _world.DailyOf(_role);
+            if (m.tp == 2)
+            {
+                List<BagItem> items = _world.ClaimDailyAward(_role, m.awdid);
+                if (items == null)
+                {
+                    Error(World.ERR_REFUSED);
+                    return;
+                }
+                Send(new s2c_item_change { add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+            }
+            s2c_dmis_res res = new s2c_dmis_res { acp_ids = new List<uint>(), prog = new List<prog>(), fin_ids = new List<uint>() };
+            foreach (World.DailyActivity a in _world.Dailies())
+            {
+                uint cnt = state.counts.GetValueOrDefault(a.id);
+                if (cnt >= a.cnt)
+                    res.fin_ids.Add(a.id);
+                else if (cnt > 0)
+                    res.prog.Add(new prog { id = a.id, cnt = cnt });
+                else
+                    res.acp_ids.Add(a.id);
+            }
+            res.id = state.fetched.Count > 0 ? state.fetched.Max() : 0;
             Send(res);
         }
 

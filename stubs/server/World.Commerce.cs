@@ -86,7 +86,10 @@ namespace ServerStandIn
             if (mktp == MKTP_YB)
                 role.yb -= (uint)cost;
             else if (mktp == MKTP_BNDYB)
+            {
                 role.bndyb -= (uint)cost;
+                CountDaily(role, "costbndyb", (uint)cost);
+            }
             else if (mktp == MKTP_CPTW)
                 DestinyOf(role).points -= (uint)cost;
             else
@@ -528,6 +531,96 @@ namespace ServerStandIn
                 return null;
             used.Add(code);
             return gift.Select(g => AddItem(role, g.tpid, g.cnt)).ToList();
+        }
+
+        /// <summary>A daily activity (mis.cxml dmis): its goal's kind, the count it needs and the points it gives.</summary>
+        public class DailyActivity
+        {
+            public uint id, cnt, pt;
+            public string kind;
+        }
+
+        /// <summary>The role's day of activities: each one's count so far, and the activity awards (dmis_awd) taken.</summary>
+        public class DailyState
+        {
+            public Dictionary<uint, uint> counts = new Dictionary<uint, uint>();
+            public HashSet<uint> fetched = new HashSet<uint>();
+        }
+
+        List<DailyActivity> _dailies;
+        readonly Dictionary<Role, DailyState> _dailyStates = new Dictionary<Role, DailyState>();
+
+        /// <summary>The daily activities of mis.cxml's dmis rows, each by the first kind of its goal.</summary>
+        public List<DailyActivity> Dailies()
+        {
+            if (_dailies == null)
+                using (JsonDocument doc = ReadTable("mis"))
+                {
+                    _dailies = new List<DailyActivity>();
+                    JsonElement rows;
+                    if (doc.RootElement.TryGetProperty("dmis", out rows))
+                        foreach (JsonProperty p in rows.EnumerateObject())
+                        {
+                            JsonProperty goal = p.Value.GetProperty("goal")[0].EnumerateObject().First();
+                            JsonElement sub = goal.Value[0];
+                            _dailies.Add(new DailyActivity { id = Number(p.Value, "id", 0), kind = goal.Name, cnt = Number(sub, "cnt", 1), pt = Number(sub, "pt", 0) });
+                        }
+                }
+            return _dailies;
+        }
+
+        public DailyState DailyOf(Role role)
+        {
+            DailyState state;
+            if (!_dailyStates.TryGetValue(role, out state))
+                _dailyStates[role] = state = new DailyState();
+            return state;
+        }
+
+        /// <summary>
+        /// Counts amount towards the role's activities of that kind (costbndyb: bound ingots spent; oltm: minutes online
+        /// since the role's login, set rather than added); one that reaches its count gives its points. Whether points came.
+        /// </summary>
+        public bool CountDaily(Role role, string kind, uint amount)
+        {
+            DailyState state = DailyOf(role);
+            bool gained = false;
+            foreach (DailyActivity a in Dailies().Where(a => a.kind == kind))
+            {
+                uint before = state.counts.GetValueOrDefault(a.id);
+                uint now = Math.Min(a.cnt, kind == "oltm" ? amount : before + amount);
+                state.counts[a.id] = Math.Max(before, now);
+                if (before < a.cnt && now >= a.cnt)
+                {
+                    role.dmispt += a.pt;
+                    gained = true;
+                }
+            }
+            return gained;
+        }
+
+        /// <summary>
+        /// The activity award of that id (mis.cxml dmis_awd) gives its items once the role's activity points reach its
+        /// minpt; the new stacks, or null (no such award, too few points, taken already, no room in the bag).
+        /// </summary>
+        public List<BagItem> ClaimDailyAward(Role role, uint id)
+        {
+            uint minpt = 0;
+            List<uint[]> items = null;
+            using (JsonDocument doc = ReadTable("mis"))
+            {
+                JsonElement rows, row;
+                if (doc.RootElement.TryGetProperty("dmis_awd", out rows) && rows.TryGetProperty(id.ToString(), out row))
+                {
+                    minpt = Number(row, "minpt", 0);
+                    items = row.GetProperty("award")[0].GetProperty("itm").EnumerateArray().Select(i => new[] { Number(i, "id", 0), Number(i, "cnt", 1) }).ToList();
+                }
+            }
+            DailyState state = DailyOf(role);
+            if (items == null || role.dmispt < minpt || state.fetched.Contains(id) || role.bag.Count + items.Count > settings.bagSize)
+                return null;
+            state.fetched.Add(id);
+            return items.Select(i => AddItem(role, i[0], i[1])).ToList();
         }
     }
 }

@@ -94,15 +94,40 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
-    public void TheGiftBagsExchangeSpendsActivityPointsOnceAndRefusesTooFew()
+    public void TheGiftBagsDailyActivitiesGivePointsForBoundIngotsSpentAndTheirAwardBoxIsClaimed()
     {
         run.Passed(7);
+    }
+
+    /// <summary>
+    /// The stand-in's daily activity rules: bound ingots spent count towards "Spend 10 bound ingots", whose 20 points
+    /// come once, when the count is reached; the award box of 20 points is not given before, then once.
+    /// </summary>
+    [Fact]
+    public void AnActivityGivesItsPointsOnceAndTheAwardBoxWaitsForThem()
+    {
+        World world = NewWorld();
+        Role role = NewRole(world, "alice", "Alpha");
+        Assert.False(world.CountDaily(role, "costbndyb", 5));
+        Assert.Null(world.ClaimDailyAward(role, 1));
+        Assert.True(world.CountDaily(role, "costbndyb", 5));
+        Assert.False(world.CountDaily(role, "costbndyb", 5));
+        Assert.Equal(20u, role.dmispt);
+        ServerStandIn.BagItem potions = Assert.Single(world.ClaimDailyAward(role, 1));
+        Assert.Equal(1002u, potions.tpid);
+        Assert.Null(world.ClaimDailyAward(role, 1));
+    }
+
+    [Fact]
+    public void TheGiftBagsExchangeSpendsActivityPointsOnceAndRefusesTooFew()
+    {
+        run.Passed(8);
     }
 
     [Fact]
     public void DestinyDrawsFreeCardsIntoTheBagAndItsPointsExchangeOnceThenADrawCostsIngots()
     {
-        run.Passed(8);
+        run.Passed(9);
     }
 
     /// <summary>

@@ -154,8 +154,9 @@ public class s2c_self_attchange: Protocol_base
 
     /// <summary>
     /// The server's side, in readbyte's form, of what the stand-in sends: the soul points added (the 1st optional
-    /// field), the class level (the 13th), the camp (the 33rd), the share of copy entries (lvlshare, the 39th) and the
-    /// slots' strengthen levels (the 46th); each other optional field before them is absent (its presence bit 0).
+    /// field), the class level (the 13th), the camp (the 33rd), the share of copy entries (lvlshare, the 39th), the
+    /// slots' strengthen levels (the 46th) and the activity points (the 47th); each other optional field before them is
+    /// absent (its presence bit 0).
     /// </summary>
     public override byte[] writebyte()
     {
@@ -194,6 +195,9 @@ public class s2c_self_attchange: Protocol_base
                 ba.write_uint(lv.lvl, 12);
             }
         }
+        ba.write_bool(dmispt > -9999999);
+        if (dmispt > -9999999)
+            ba.write_int(dmispt, 24);
         return msg_bits.pack_rpc(32, ba);
     }
     public override Iclient_requst readbyte(BitsArray buff)

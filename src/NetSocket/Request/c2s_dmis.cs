@@ -52,6 +52,19 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			// In writebyte's form: nothing for tp 0, else tp and its field.
+			if (buff.read_bits_available() >= 4)
+			{
+				this.tp = buff.read_uint(4);
+				if (this.tp == 2u)
+				{
+					this.awdid = buff.read_uint(4);
+				}
+				else if (this.tp == 3u || this.tp == 4u)
+				{
+					this.id = buff.read_uint(8);
+				}
+			}
 			return this;
 		}
 	}
