@@ -105,8 +105,8 @@ namespace Host
         /// <summary>
         /// The gift bag's prefab: its left tabs (Login, Active, GetBack, ActiveItem, Q&A in group 311), the sign-in
         /// page (a cell for each day of a month, today's "sign in" label under its cell's background, the six boxes of
-        /// signed-day awards, each claimed by a click), the gift-code page (its code input and its exchange button) and
-        /// the daily activity page.
+        /// signed-day awards, each claimed by a click), the gift-code page (its code input and its exchange button), the
+        /// daily activity page and the offline experience page (its award cells, claim choices and claim button).
         /// </summary>
         static void GiftScreen(GameObject prefab)
         {
@@ -161,6 +161,13 @@ namespace Host
             Button(gift.ActiveItemPage, "btn_exchange", gift.onExBtnClk);
             Button(prefab, "btn_activeShop", gift.ShowActiveShop);
             ActivityPage(gift);
+            gift.OffLineItems = new GuiBagItem[4];
+            for (int i = 0; i < 4; i++)
+                gift.OffLineItems[i] = Cell(gift.OfflineContent.transform, "OffLineItem_" + i);
+            // The offline experience's claim: its three choices (once, twice, thrice) and its claim button.
+            foreach (string choice in new[] { "getback1", "getback2", "getback3" })
+                Toggle(gift.OfflineContent, choice, 110, false, gift.GetBackValueChanged);
+            Button(gift.OfflineContent, "btn_get", gift.GetOutlineExp);
         }
 
         /// <summary>

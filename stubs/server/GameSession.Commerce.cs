@@ -36,6 +36,9 @@ namespace ServerStandIn
                 case c2s_dmis m:
                     OnDaily(m);
                     break;
+                case c2s_get_ol_tm m:
+                    OnOffline(m);
+                    break;
                 case c2s_fetch_itm_card m:
                     OnGiftCode(m);
                     break;
@@ -223,6 +226,26 @@ namespace ServerStandIn
             }
             res.id = state.fetched.Count > 0 ? state.fetched.Max() : 0;
             Send(res);
+        }
+
+        /// <summary>
+        /// The offline experience: asked (tp 1: the offline time since the last logout and its free experience), or
+        /// claimed free (tp 1 with the time shown: the experience is the role's and the offline time is used up, then the
+        /// same answer). A claim for items has no rows: refused, as is one with nothing to claim.
+        /// </summary>
+        void OnOffline(c2s_get_ol_tm m)
+        {
+            if (m.ofl_tm > -9999999)
+            {
+                uint exp = m.tp == 1 ? _world.ClaimOffline(_role, 1) : 0;
+                if (exp == 0)
+                {
+                    Error(World.ERR_REFUSED);
+                    return;
+                }
+                AddExp(exp);
+            }
+            Send(new s2c_get_ol_tm_res { tp = m.tp, ofla_tm = _world.OfflineSeconds(_role), ol_add_exp = _world.OfflineExp(_role, 1), item_cnt_cost = 0, item_cnt_other_cost = 0 });
         }
 
         /// <summary>

@@ -118,6 +118,7 @@ namespace ServerStandIn
             LeaveMap();
             LeaveTeamAndTrade();
             _server.SetOnline(this, _role, false);
+            _world.LoggedOut(_role, World.Now());
         }
 
         /// <summary>

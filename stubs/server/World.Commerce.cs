@@ -622,5 +622,53 @@ namespace ServerStandIn
             state.fetched.Add(id);
             return items.Select(i => AddItem(role, i[0], i[1])).ToList();
         }
+
+        /// <summary>The most offline time that gives experience: a day.</summary>
+        public const uint OfflineCap = 86400;
+
+        readonly Dictionary<Role, uint> _loggedOut = new Dictionary<Role, uint>();
+
+        /// <summary>The role left the world at tm.</summary>
+        public void LoggedOut(Role role, uint tm)
+        {
+            _loggedOut[role] = tm;
+        }
+
+        /// <summary>
+        /// The role's offline time not yet claimed: from its last logout to its login (role.last), a day at most; none
+        /// before its first logout.
+        /// </summary>
+        public uint OfflineSeconds(Role role)
+        {
+            uint tm;
+            return _loggedOut.TryGetValue(role, out tm) && role.last > tm ? Math.Min(OfflineCap, role.last - tm) : 0;
+        }
+
+        /// <summary>
+        /// The offline experience of a claim of that tp (general.cxml ofl_exp: 1 is the free one): the role's level a
+        /// minute offline, times the row's exp_mul; 0 without such a row.
+        /// </summary>
+        public uint OfflineExp(Role role, uint tp)
+        {
+            uint mul = 0;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement rows;
+                if (doc.RootElement.TryGetProperty("ofl_exp", out rows))
+                    foreach (JsonProperty p in rows.EnumerateObject())
+                        if (Number(p.Value, "tp", 0) == tp)
+                            mul = Number(p.Value, "exp_mul", 0);
+            }
+            return OfflineSeconds(role) / 60 * role.level * mul;
+        }
+
+        /// <summary>The offline experience claimed (tp as in OfflineExp): the offline time is used up; 0 when there is none.</summary>
+        public uint ClaimOffline(Role role, uint tp)
+        {
+            uint exp = OfflineExp(role, tp);
+            if (exp > 0)
+                _loggedOut.Remove(role);
+            return exp;
+        }
     }
 }

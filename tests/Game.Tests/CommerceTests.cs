@@ -327,3 +327,74 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
     }
 }
 
+/// <summary>
+/// The gift bag's offline experience (host/examples/gift-offline.txt) for a role that logged out three days ago, on a
+/// server of its own.
+/// </summary>
+[Collection("Engine")]
+public class OfflineTests : IClassFixture<OfflineTests.Run>
+{
+    public class Run
+    {
+        public readonly ExampleScript script;
+        /// <summary>The role's level at the end.</summary>
+        public readonly uint level;
+
+        public Run()
+        {
+            GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
+            try
+            {
+                Role olga;
+                lock (s.world)
+                {
+                    s.world.Register("olga", "secret1");
+                    s.world.CreateRole(s.world.Login("olga", "secret1"), 1, "Olga", 1, 0, 0, out olga);
+                    s.world.LoggedOut(olga, World.Now() - 3 * 86400);
+                }
+                script = new ExampleScript("gift-offline.txt", "--server", s.BaseUrl);
+                lock (s.world)
+                    level = olga.level;
+            }
+            finally
+            {
+                s.Stop();
+            }
+        }
+    }
+
+    readonly Run run;
+
+    public OfflineTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void ADaysOfflineExperienceIsClaimedOnceFromTheGiftBag()
+    {
+        run.script.Passed(0);
+        run.script.Passed(1);
+        Assert.Equal(3u, run.level);
+    }
+
+    /// <summary>
+    /// The stand-in's offline rule: no offline time before a logout; then the time from the logout to the login, a day
+    /// at most, whose free experience is claimed once.
+    /// </summary>
+    [Fact]
+    public void OfflineTimeCountsFromTheLogoutUpToADayAndIsClaimedOnce()
+    {
+        World world = CommerceTests.NewWorld();
+        Role role = CommerceTests.NewRole(world, "olga", "Olga");
+        role.last = World.Now();
+        Assert.Equal(0u, world.ClaimOffline(role, 1));
+        world.LoggedOut(role, role.last - 600);
+        Assert.Equal(600u, world.OfflineSeconds(role));
+        world.LoggedOut(role, role.last - 3 * 86400);
+        Assert.Equal(World.OfflineCap, world.OfflineSeconds(role));
+        Assert.Equal(0u, world.ClaimOffline(role, 2));
+        Assert.Equal(1440u, world.ClaimOffline(role, 1));
+        Assert.Equal(0u, world.OfflineSeconds(role));
+    }
+}

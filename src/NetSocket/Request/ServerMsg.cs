@@ -992,7 +992,12 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			// In writebyte's form.
+			tp = buff.read_uint(3);
+			if(buff.read_bool())
+				ofl_tm = (int)buff.read_uint(20);
+			if(buff.read_bool())
+				oltm_awd = (int)buff.read_uint(2);
 			return this;
 		}
 	}

@@ -34,10 +34,51 @@ public class s2c_get_ol_tm_res : Protocol_base
 	{
 		msg_type_ = 50044;
 	}
+	/// <summary>
+	/// The server's side, in readbyte's form: the world level, the offline time and tp, the costs, the three experience
+	/// values, the awards and the item costs; the daily and weekly online times are absent.
+	/// </summary>
 	public override byte[] writebyte()
 	{
 		base.writebyte();
-		return ms.OutByte();
+		BitsArray ba = new BitsArray();
+		ba.write_bool(true);
+		ba.write_uint(world_lvl, 10);
+		ba.write_bool(true);
+		ba.write_uint(ofla_tm, 20);
+		ba.write_bool(true);
+		ba.write_uint(tp, 3);
+		ba.write_bool(false);
+		ba.write_bool(false);
+		ba.write_bool(true);
+		ba.write_uint(gld_cost, 24);
+		ba.write_bool(true);
+		ba.write_uint(yb_cost, 16);
+		ba.write_bool(true);
+		ba.write_uint(bndyb_add, 8);
+		ba.write_bool(true);
+		ba.write_uint(bb_add_exp, 32);
+		ba.write_bool(true);
+		ba.write_uint(dan_add_exp, 32);
+		ba.write_bool(true);
+		ba.write_uint(ol_add_exp, 32);
+		ba.write_bool(awd != null);
+		if (awd != null)
+		{
+			ba.write_uint((uint)awd.Count, 6);
+			foreach (msg_modcnts a in awd)
+			{
+				ba.write_uint(a.id, 32);
+				ba.write_uint(a.cnt, 16);
+			}
+		}
+		ba.write_bool(item_cnt_cost > -9999999);
+		if (item_cnt_cost > -9999999)
+		{
+			ba.write_uint((uint)item_cnt_cost, 16);
+			ba.write_uint((uint)item_cnt_other_cost, 16);
+		}
+		return msg_bits.pack_rpc(44, ba);
 	}
 	/// <summary>
 	/// Each optional group has one presence bit. Wire order follows the reads, not the
