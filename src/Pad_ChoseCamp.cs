@@ -96,6 +96,7 @@ public class Pad_ChoseCamp : PadBase
             GUIManager.effectManager.ShowCampEffect((int) camp);
 
             GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1");
+            ShowPad(false);
         }
         else
         {

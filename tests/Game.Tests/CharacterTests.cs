@@ -146,6 +146,10 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     public void TheCampsGuideAfterACutsceneOpensTheCampScreenWhoseChoiceTheServerKeeps()
     {
         run.script.Passed(7);
+        // The screen closed with the choice: its countdown's time past, no label of it is shown and no second pick went.
+        string shown = run.script.output.Substring(run.script.output.IndexOf("> labels"));
+        Assert.DoesNotContain("Pad_ChoseCamp/", shown.Substring(0, shown.IndexOf("\n> #")));
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.script.log, "Game_Chose_Camp_"));
         World world = run.server.world;
         lock (world)
             Assert.Equal(1u, world.Roles(world.Login("alice", "secret1"), 1)[0].camp);
