@@ -1969,14 +1969,14 @@ public class PlayerSkills : PadBase
                 {
                     skillsInfoList[index] = data;
                     skillsInfoList[index].islearn = true;
+                    this.setChinfo();
                     return;
                 }
             }
             data.islearn = true;
             skillsInfoList.Add(data);
         }
-        // Refreshes the shown tab only when the skill has config and was not already in the list.
-        // The early return skips it when an existing entry is replaced.
+        // Refreshes the shown tab when the skill has config, its entry replaced or added.
         this.setChinfo();
     }
 

@@ -287,6 +287,7 @@ public class SkillData
         //更新当前的技能点
         PlayerManager.Instance.addNewSkill(msgData);
 		GUIManager.SkillPanel.addNewSkill (msgData);
+        GUIManager.SkillPanel._skillprefabpanel.RefreshPanel(msgData.skid, msgData.sklvl);
 	}
     public void decCost(NetSocket.Request.s2c_skexp_up_res msgData)
     {

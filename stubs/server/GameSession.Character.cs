@@ -74,18 +74,26 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The level of a skill of the role's class: the one it was raised to, else 1 (as the skill list gives it).
+        /// The level of a skill of the role's class: the one it was raised to, else 1 (as the skill list gives it), or 0
+        /// for a skill of a class tier (its carr_lvl), which the skill screen learns.
         /// </summary>
         uint SkillLevel(uint skid)
         {
             uint lvl;
-            return CharacterOf(_role).skills.TryGetValue(skid, out lvl) ? lvl : 1;
+            if (CharacterOf(_role).skills.TryGetValue(skid, out lvl))
+                return lvl;
+            using (JsonDocument doc = Table("skils"))
+            {
+                JsonElement skill;
+                return doc.RootElement.GetProperty("skill").TryGetProperty(skid.ToString(), out skill) && Int(skill, "carr_lvl") > 0 ? 0u : 1u;
+            }
         }
 
         /// <summary>
         /// Raises a skill of the role by one level: the next level's row must be there and allow the role's level
-        /// (plv); the current level's row gives the gold it costs (gld_cost). The cost comes first (res 3), then the
-        /// new level.
+        /// (plv), and the role's class level the skill's tier (carr_lvl); the current level's row gives the gold it
+        /// costs (gld_cost; level 0 is a skill to learn). The cost comes first (res 3), then the new level, or the learned
+        /// skill (s2c_skill_learn), which the skill bar takes.
         /// </summary>
         void OnSkillUp(c2s_skexp_up m)
         {
@@ -101,7 +109,8 @@ namespace ServerStandIn
                     && skill.TryGetProperty("lv", out lv))
                 {
                     lvl = SkillLevel(skid);
-                    if (lv.TryGetProperty(lvl.ToString(), out cur) && lv.TryGetProperty((lvl + 1).ToString(), out next) && _role.level >= Int(next, "plv"))
+                    if (lv.TryGetProperty(lvl.ToString(), out cur) && lv.TryGetProperty((lvl + 1).ToString(), out next)
+                        && _role.level >= Int(next, "plv") && _role.carrlvl >= Int(skill, "carr_lvl"))
                     {
                         cost = Int(cur, "gld_cost");
                         res.res = _role.gold >= cost ? 3 : ERR_NO_GOLD;
@@ -117,7 +126,10 @@ namespace ServerStandIn
             CharacterOf(_role).skills[skid] = lvl + 1;
             res.gld_cost = cost;
             Send(res);
-            Send(new s2c_skillup_res { skid = skid, sklvl = lvl + 1 });
+            if (lvl == 0)
+                Send(new s2c_skill_learn { skid = skid, sklvl = 1 });
+            else
+                Send(new s2c_skillup_res { skid = skid, sklvl = lvl + 1 });
         }
 
         /// <summary>

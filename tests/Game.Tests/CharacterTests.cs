@@ -100,6 +100,15 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
+    public void ASkillOfTheNewClassTierIsLearnedForTheGoldOfItsLevelZeroRow()
+    {
+        setUp.script.Passed(1);
+        // The 1000 gold a new role has and the 1000 of the trial mission (mis.cxml 50), less the 500 of the learning.
+        lock (setUp.server.world)
+            Assert.Equal(1500u, setUp.tess.gold);
+    }
+
+    [Fact]
     public void APetGrowsByItsBreederRowsWhileTheRoleHasThePointsTheyAsk()
     {
         run.script.Passed(3);
