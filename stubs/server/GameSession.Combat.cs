@@ -133,14 +133,14 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The skill bar: the class's skills in the order of their ids, the first (the normal attack) on its button
-        /// (place 49), the others on the places after it.
+        /// The skill bar: the class's skills that the role has (of its level and learned, as the skill list gives them)
+        /// in the order of their ids, the first (the normal attack) on its button (place 49), the others after it.
         /// </summary>
         void OnQuickbar()
         {
             s2c_get_conf_res res = new s2c_get_conf_res();
             res.quickbar = new List<msg_quickbar>();
-            foreach (uint sid in _world.Skills().Where(s => s.Value.carr == _role.carr).Select(s => s.Key).OrderBy(s => s))
+            foreach (uint sid in _world.Skills().Where(s => s.Value.carr == _role.carr && s.Value.plv <= _role.level && SkillLevel(s.Key) > 0).Select(s => s.Key).OrderBy(s => s))
                 res.quickbar.Add(new msg_quickbar { pos = 49 + (uint)res.quickbar.Count, linktp = 1, id = sid });
             Send(res);
         }

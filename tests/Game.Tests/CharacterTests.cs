@@ -100,9 +100,12 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
-    public void ASkillOfTheNewClassTierIsLearnedForTheGoldOfItsLevelZeroRow()
+    public void ASkillOfTheNewClassTierIsLearnedForTheGoldOfItsLevelZeroRowAndTakesItsButtonOnTheBar()
     {
         setUp.script.Passed(1);
+        // Before it was learned, its button struck nothing down.
+        string part = setUp.script.output.Substring(setUp.script.output.IndexOf("> # 1."));
+        Assert.DoesNotContain("itemtext", part.Substring(0, part.IndexOf("> click UI Root/Camera/Pad_MainGUI/IconAllBtn_1")));
         // The 1000 gold a new role has and the 1000 of the trial mission (mis.cxml 50), less the 500 of the learning.
         lock (setUp.server.world)
             Assert.Equal(1500u, setUp.tess.gold);
