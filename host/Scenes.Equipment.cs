@@ -14,6 +14,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_Sheild", ShieldScreen);
             EngineHost.RegisterPrefab("Pad_wuxun", NobilityScreen);
             EngineHost.RegisterPrefab("Pad_SuperForge", SuperForgeScreen);
+            EngineHost.RegisterPrefab("Pad_CloakConvert", CloakConvertScreen);
         }
 
         /// <summary>
@@ -110,6 +111,21 @@ namespace Host
             forge.recoveryItem = Cell(forge.PanelEecoverySoul.transform, "recoveryItem");
             Child(forge.recoveryName.gameObject, "bg").AddComponent<UISprite>();
             Button(forge.PanelEecoverySoul, "btn_recover", forge.OnClickButtonRecoverySoul);
+
+            // The pet page: the piece's cell and name (over its background), a label for each stage, the two material rows
+            // (a cell, the buy button, the count) and the transfer button.
+            UnityEngine.Object.DestroyImmediate(forge.petGuiBagItem.gameObject);
+            forge.petGuiBagItem = Cell(forge.PanelPetChange.transform, "petItem");
+            Child(forge.petName.gameObject, "bg").AddComponent<UISprite>();
+            Labels(forge.tfPetAtts.gameObject, "stage", 2);
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject row = Child(forge.tfPetNeed.gameObject, "need_" + i);
+                Cell(row.transform, "item");
+                Child(row, "buy").AddComponent<UIButton>();
+                Label(row, "count");
+            }
+            Button(forge.PanelPetChange, "btn_pet", forge.OnClickBtnPetChange);
 
             forge.uilabel = Labels(prefab, "uilabel", 2);
             forge.bagTitleLabel = Labels(prefab, "bagTitleLabel", 2);
@@ -299,8 +315,8 @@ namespace Host
         /// lists (shown cells made by the editor's "creatBag" menu, the template then hidden; a row's name, level caption
         /// and power at the cell's children 9 to 11), the strengthen page's level label, 13 stars, four attribute labels,
         /// four material cells and button, the x5 and x10 boost ticks (their clicks), the confirm's send and shop buttons
-        /// (hidden until shown), the awaken page's four material rows (a cell, the get and buy captions) and the effect
-        /// preview's model parts.
+        /// (hidden until shown), the awaken page's level label, base and soul attribute labels, four material rows (a cell,
+        /// the get, buy and use captions) and button, and the effect preview's model parts.
         /// </summary>
         static void SuperForgeScreen(GameObject prefab)
         {
@@ -333,8 +349,29 @@ namespace Host
                 Cell(row.transform, "item");
                 Label(row, "get");
                 Label(row, "buy");
+                Label(row, "fun");
             }
+            Label(forge.goAwakenLevelUp, "level");
+            Labels(forge.goAwakenAttChange, "att", 4);
+            Labels(forge.fhgoAwakenAttChange, "att", 2);
+            Button(forge.PanelAwaken, "btn_awaken", forge.OnClickSendAwMsg);
             Wire(forge.forgTemps);
+        }
+
+        /// <summary>
+        /// The cloak exchange's prefab: its wardrobe page's first part (two children: the screen hides the second), the
+        /// wardrobe's grid, the goods row template (the exchange's goods row) and the close button.
+        /// </summary>
+        static void CloakConvertScreen(GameObject prefab)
+        {
+            CloakConvert convert = prefab.GetComponent<CloakConvert>();
+            GameObject first = Child(convert.CloakPage, "part");
+            Child(first, "title");
+            Child(first, "mark");
+            convert.ClassicView.gameObject.AddComponent<UIGrid>();
+            ExchangeRow(convert.ChildPrefab);
+            convert.ChildPrefab.SetActive(false);
+            Button(prefab, "btn_close", convert.Close);
         }
     }
 }

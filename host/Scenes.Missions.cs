@@ -15,6 +15,10 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_CopyGuide", DungeonGuideScreen);
             EngineHost.RegisterPrefab("Pad_QA", QuizScreen);
             EngineHost.RegisterPrefab("Pad_GetTreasure", BossHallScreen);
+            // The cutscene of Elder's Memory (map 788, which CutSceneManager.CheckCutsceneCondition plays for a role of
+            // level 1 with the main screen's parts, the skill buttons and the joystick hidden).
+            EngineHost.RegisterPrefab("cutsce001", prefab => ElderCutscene(prefab, "This is how the village looked before the wolves came.",
+                "Go back west, and keep it safe."));
         }
 
         /// <summary>
@@ -147,7 +151,7 @@ namespace Host
         /// The boss hall: its kind tabs in group 310 (each toggle named as its page, its caption chosen under its first
         /// child and idle; the world bosses' tab opens its page), the page titles, the two boss areas of the level
         /// bosses' page (their model panels), the world bosses' rows (each a toggle of group 46 whose change selects
-        /// it: its icon, name, state, map, follow button), the go button and the close button.
+        /// it: its icon, name, state, map, the follow button of a slain boss), the go button and the close button.
         /// </summary>
         static void BossHallScreen(GameObject prefab)
         {
@@ -177,6 +181,7 @@ namespace Host
             {
                 WorldBossChild row = Wire(Child(hall.WorldBossMap, "boss_" + i).AddComponent<WorldBossChild>());
                 Label(row.AttenBtn, "Label");
+                row.AttenBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(row.OnClickAtten));
                 row.HasAtten.AddComponent<UILabel>();
                 row.gameObject.AddComponent<UIToggle>().group = 46;
                 row.GetComponent<UIToggle>().onChange.Add(new EventDelegate(row.ClickMessage));

@@ -120,13 +120,16 @@ namespace Host
         /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
         /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
         /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons; the
-        /// donation page (its tab; the gold typed, its donate button; hidden); the shop page (its tab, its list's table and the
+        /// donation page (its tab; the gold typed, its donate button; hidden); the skills page (its tab, its list's table
+        /// and the template of a skill's row, with its learn button; hidden); the tasks page (its tab, its list's table, the
+        /// template of a task's row, a toggle of group 57 with five stars; hidden; the button that acts on the task chosen,
+        /// with its caption and the caption's frame); the shop page (its tab, its list's table and the
         /// template of a row of goods, with its buy button; hidden).
         /// </summary>
         static void ClanScreen(GameObject prefab)
         {
             ClanPanel panel = prefab.GetComponent<ClanPanel>();
-            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog", "ClanGongXian", "ClanShop" })
+            foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog", "ClanGongXian", "ClanSkill", "ClanShop", "ClanTask" })
                 Toggle(panel.Tog.gameObject, tab, 53, false, panel.ChangeTogVlaue);
             Label(panel.StringSearch.gameObject, "Label");
             Label(Button(panel.ClanListPage, "btn_create", panel.onCreate).gameObject, "Label").text = "Create a clan";
@@ -150,6 +153,23 @@ namespace Host
             donate.gold.onChange.Add(new EventDelegate(donate.OnInputGoldChange));
             Button(donate.gameObject, "btn_donate_gold", donate.OnDonationGold);
             donate.gameObject.SetActive(false);
+            ClanSkill skills = panel._clanSkill;
+            skills.skillParent.AddComponent<UITable>();
+            template_clan_skill skill = Wire(skills.template);
+            skill.btn_up.onClick.Add(new EventDelegate(skill.OnClickbtn));
+            skill.gameObject.SetActive(false);
+            ClanTask tasks = panel._clanTask;
+            tasks.taskParent.AddComponent<UITable>();
+            template_clan_task task = tasks.template;
+            foreach (GameObject star in Objects(task.stars, "star", 5))
+                star.AddComponent<UISprite>();
+            task.gameObject.AddComponent<UIToggle>().group = 57;
+            task.GetComponent<UIToggle>().onChange.Add(new EventDelegate(task.OnClickTask));
+            task.gameObject.SetActive(false);
+            UIButton taskButton = Button(tasks.gameObject, "btn_do", tasks.OnClickDo);
+            taskButton.gameObject.AddComponent<BoxCollider>();
+            tasks.btn_label.transform.parent = taskButton.transform;
+            Child(tasks.btn_label.gameObject, "Background").AddComponent<UISprite>();
             ClanShop shop = panel._clanShop;
             shop.shopParent.AddComponent<UITable>();
             template_clan_shop goods = Wire(shop.template);
@@ -177,8 +197,8 @@ namespace Host
         /// The marriage's prefab: its tabs' captions and red points; the proposal page with its ring (a cell of the bag's
         /// cell prefab), the button that opens the list of friends to choose and that list's rows; the page of a proposal
         /// to the player, with the ring offered and its accept and refuse buttons; the married view's tabs (group 301, named
-        /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kind
-        /// by agreement, group 302, and its button).
+        /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kinds
+        /// by agreement and forced, group 302, and its button).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -209,6 +229,7 @@ namespace Host
             ToDivorce divorce = marry._toDivorce;
             divorce.transform.parent = marry.ToDivorcePage.transform;
             Toggle(divorce.gameObject, "agreement", 302, false, divorce.ToggleValueChange);
+            Toggle(divorce.gameObject, "force", 302, false, divorce.ToggleValueChange);
             Button(divorce.gameObject, "btn_divorce", divorce.OnClickDivorce);
         }
     }

@@ -156,6 +156,8 @@ namespace Host
             Wire(main._missionTemplate.AddComponent<missionTemplate>()).desc.gameObject.AddComponent<UrlTrigger>();
             // The missions screen's button.
             Button(prefab, "btn_task", main.OnClickTask);
+            // The parts that a cutscene hides (HideMainUIPart): the mission track, the skill bar and the auto-battle button.
+            main.HidePart = new[] { main._taskList, main.BranchStoryList.gameObject, main.playerskillusec.gameObject, main.autoGame.gameObject };
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
             MainScreenCombat(prefab, main);
@@ -632,6 +634,7 @@ namespace Host
             for (int i = 0; i < tipsObj.transform.childCount; i++)
                 tipsObj.transform.GetChild(i).gameObject.SetActive(false);
             TeamTips(tips);
+            LadderBuyTip(tips.ToolPvpBuyCountTip);
             // The small map of the main screen: the map's picture, its name and the player's place.
             GameObject miniMap = Root("MiniMap");
             Wire(miniMap.AddComponent<MiniMap>());

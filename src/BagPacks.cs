@@ -602,6 +602,16 @@ public class BagPacks
             piece.info.stn.Find(s => s.idx == msg.succ.idx).is_active = new Variant(msg.succ.is_active);
             GUIManager.ForgePanel.WhenEquipStoneChange(piece.info.id);
         }
+        if (piece != null && msg.succ.aw > -1)
+        {
+            piece.info.aw = msg.succ.aw;
+            GUIManager.SuperForgePad.AwakenLevelChange(piece.info.id, piece.posType == PositionType.Body);
+        }
+        if (piece != null && msg.succ.t_lvl > -1)
+        {
+            piece.info.t_lvl = (uint)msg.succ.t_lvl;
+            GUIManager.ForgePanel.WhenPetChange(piece.info.id);
+        }
         RefreshForgePanels();
     }
 

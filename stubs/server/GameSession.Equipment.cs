@@ -40,6 +40,12 @@ namespace ServerStandIn
                 case c2s_eqp_forge m when m.tp == 14 || m.tp == 15:
                     OnSoul(m);
                     break;
+                case c2s_eqp_forge m when m.tp == 24:
+                    OnAwaken(m);
+                    break;
+                case c2s_eqp_forge m when m.tp == 12:
+                    OnTransfer(m);
+                    break;
                 case c2s_itm_merge m:
                     OnCompose(m);
                     break;
@@ -322,15 +328,50 @@ namespace ServerStandIn
             Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, fh = (int)_world.Piece(_role, m.id).fh } });
         }
 
+        /// <summary>
+        /// Awakens the piece one level: the role's attribute change carries the soul points paid, the bag change the items
+        /// paid, then the forge's reply the piece's awaken level; a refusal is an error message.
+        /// </summary>
+        void OnAwaken(c2s_eqp_forge m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            long points = _world.Awaken(_role, m.id, used);
+            if (points < 0)
+            {
+                Error((int)points);
+                return;
+            }
+            Send(new s2c_self_attchange { fhptadd = -(int)points });
+            Send(Used(used, 0));
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, aw = (int)_world.Piece(_role, m.id).aw } });
+        }
+
+        /// <summary>
+        /// The pet piece's transfer: the bag change carries the gold and items paid, then the forge's reply the piece's
+        /// transfer level; a refusal is an error message.
+        /// </summary>
+        void OnTransfer(c2s_eqp_forge m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            long gold = _world.Transfer(_role, m.id, used);
+            if (gold < 0)
+            {
+                Error((int)gold);
+                return;
+            }
+            Send(Used(used, -gold));
+            Send(new s2c_eqp_forge_res { succ = new msg_eqp_forge_succ { id = (int)m.id, t_lvl = (int)_world.Piece(_role, m.id).tLvl } });
+        }
+
         static msg_pro_shield Shield(World.Feather s)
         {
             return new msg_pro_shield { line = s.line, line_lvl = s.lvl, pt = s.exp };
         }
 
         /// <summary>
-        /// The shield (subtp 1; 2 the iron shield, which has no table here): tp 45 spends its item cost for points (type 2:
-        /// while the bag has it), tp 46 opens its next line. The bag change carries the items paid, then s2c_ply_msg tp 45
-        /// the shield's line, level and points (the message that the screen reads for both); a refusal is an error message.
+        /// The shield (subtp 1; 2 the iron shield): tp 45 spends its item cost for points (type 2: while the bag has it), tp
+        /// 46 opens its next line. The bag change carries the items paid, then s2c_ply_msg tp 45 the shield's line, level and
+        /// points (the message that the screen reads for both, in the shield's field); a refusal is an error message.
         /// </summary>
         void OnShield(c2s_ply_msg m)
         {
@@ -343,7 +384,7 @@ namespace ServerStandIn
                 return;
             }
             Send(Used(used.Distinct().ToList(), 0));
-            Send(new s2c_ply_msg { tp = 45, pro_shield = Shield(_role.shields[table]) });
+            Send(m.subtp == 2 ? new s2c_ply_msg { tp = 45, iron_shield = Shield(_role.shields[table]) } : new s2c_ply_msg { tp = 45, pro_shield = Shield(_role.shields[table]) });
         }
 
         /// <summary>
@@ -371,22 +412,24 @@ namespace ServerStandIn
 
         /// <summary>
         /// The limit break: subtp 2 raises the attribute nobtp (the bag change carries the gold and items paid, the reply
-        /// its level and experience), subtp 3 breaks the limit (the bag change the items paid, tp 10 the points left, the
+        /// its level and experience, or all 0 when the rate's roll failed), subtp 3 breaks the limit (the bag change the items paid, tp 10 the points left, the
         /// reply the attributes); a refusal is an error message.
         /// </summary>
         void OnBreak(c2s_ply_msg m)
         {
             List<BagItem> used = new List<BagItem>();
+            uint exp = _role.nobBreakExp.ElementAtOrDefault((int)m.nobtp - 1);
             long res = m.subtp == 2 ? _world.RaiseBreak(_role, m.nobtp, used) : _world.BreakLimit(_role, used);
             if (res < 0)
             {
                 Error((int)res);
                 return;
             }
-            Send(Used(used, -res));
+            Send(Used(used, m.subtp == 2 ? -res : 0));
             if (m.subtp == 2)
             {
-                Send(new s2c_ply_msg { tp = 64, subtp = 2, lvl = (int)_role.nobBreakLvl, exp = (int)_role.nobBreakExp[m.nobtp - 1], nobtp = m.nobtp });
+                bool raised = _role.nobBreakExp[m.nobtp - 1] > exp;
+                Send(new s2c_ply_msg { tp = 64, subtp = 2, lvl = raised ? (int)_role.nobBreakLvl : 0, exp = raised ? (int)_role.nobBreakExp[m.nobtp - 1] : 0, nobtp = raised ? m.nobtp : 0 });
                 return;
             }
             Send(new s2c_ply_msg { tp = 10, noblv = _role.noblv, nobpt = _role.nobpt });

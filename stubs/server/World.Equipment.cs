@@ -346,6 +346,24 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// A cost entry's items (their id under idKey, and cnt) when the bag holds them all; else null.
+        /// </summary>
+        List<Settings.Stack> Held(Role role, JsonElement itms, string idKey)
+        {
+            List<Settings.Stack> items = itms.EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, idKey, 0), cnt = Number(i, "cnt", 1) }).ToList();
+            return items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt) ? null : items;
+        }
+
+        /// <summary>
+        /// Takes the items from the bag's stacks (each changed stack added to used).
+        /// </summary>
+        void TakeAll(Role role, List<Settings.Stack> items, List<BagItem> used)
+        {
+            foreach (Settings.Stack i in items)
+                TakeKind(role, i.tpid, i.cnt, used);
+        }
+
+        /// <summary>
         /// Enchants the piece id: a first enchant takes one of its level 0 material and that level's gold and, by its
         /// rate, gives an attribute of the piece's group (drawn by their rates) at level 1; a later one takes its level's
         /// materials and the next level's gold and, by that level's rate, raises it by one (10 at most). The stacks taken
@@ -464,6 +482,65 @@ namespace ServerStandIn
             piece.fh = 0;
             return points;
         }
+        /// <summary>
+        /// Awakens the piece id one level: a piece whose level check asks 100 or more, of soul level 12 or more, takes its
+        /// awaken_id group's next lvl row's first cost, soul points and items (the stacks taken added to used). The soul
+        /// points paid, or a result code below 0 (no such piece or row, too few points or items).
+        /// </summary>
+        public long Awaken(Role role, uint id, List<BagItem> used)
+        {
+            BagItem piece = Piece(role, id);
+            JsonElement cost;
+            using (JsonDocument doc = ReadTable("items"))
+            {
+                JsonElement root = doc.RootElement, conf, grp, checks, row;
+                if (piece == null || piece.fh < 12 || !root.GetProperty("equip").TryGetProperty(piece.tpid.ToString(), out conf)
+                    || !conf.TryGetProperty("attchk", out checks) || !checks.EnumerateArray().Any(c => c.GetProperty("name").GetString() == "level" && Number(c, "min", 0) >= 100)
+                    || !conf.TryGetProperty("awaken_id", out grp) || !root.GetProperty("awaken").GetProperty(grp.GetUInt32().ToString()).GetProperty("lvl").TryGetProperty((piece.aw + 1).ToString(), out row))
+                    return ERR_REFUSED;
+                cost = row.GetProperty("cost")[0].Clone();
+            }
+            uint points = Number(cost, "fhpt", 0);
+            List<Settings.Stack> items = Held(role, cost.GetProperty("itm"), "id");
+            if (role.fhpt < points)
+                return ERR_NO_POINTS;
+            if (items == null)
+                return ERR_NO_ITEMS;
+            TakeAll(role, items, used);
+            role.fhpt -= points;
+            piece.aw++;
+            return points;
+        }
+        /// <summary>
+        /// Transfers the pet piece id one stage: its transfer_att_grp's entry whose idx is its transfer level, for the entry's
+        /// gold and cost items (taken from the bag's stacks into used); by the entry's rate (per hundred) the level rises.
+        /// The gold paid, or a result code below 0 (no such piece or entry, too few items, too little gold).
+        /// </summary>
+        public long Transfer(Role role, uint id, List<BagItem> used)
+        {
+            BagItem piece = Piece(role, id);
+            JsonElement stage = default(JsonElement);
+            using (JsonDocument doc = ReadTable("items"))
+            {
+                JsonElement root = doc.RootElement, conf, grp;
+                if (piece == null || !root.GetProperty("equip").TryGetProperty(piece.tpid.ToString(), out conf) || !conf.TryGetProperty("transfer_att_grp", out grp)
+                    || (stage = root.GetProperty("transfer_att_grp").GetProperty(grp.GetUInt32().ToString()).GetProperty("transfer_att").EnumerateArray().FirstOrDefault(s => Number(s, "idx", 0) == piece.tLvl)).ValueKind != JsonValueKind.Object)
+                    return ERR_REFUSED;
+                stage = stage.Clone();
+            }
+            uint gold = Number(stage, "cost_gold", 0);
+            List<Settings.Stack> items = Held(role, stage.GetProperty("cost_itm"), "itmid");
+            if (items == null)
+                return ERR_NO_ITEMS;
+            if (role.gold < gold)
+                return ERR_NO_GOLD;
+            TakeAll(role, items, used);
+            role.gold -= gold;
+            if (_random.Next(100) < Number(stage, "rate", 0))
+                piece.tLvl++;
+            return gold;
+        }
+
         /// <summary>The strengthen bands of each body slot (general's new_flvl rows: from, to, gold a level), by slot.</summary>
         Dictionary<uint, List<uint[]>> _slotBands;
 
@@ -519,14 +596,13 @@ namespace ServerStandIn
             if (last && f.exp >= need)
                 return ERR_REFUSED;
             JsonElement cost = lvl.GetProperty("cost_item")[0];
-            List<Settings.Stack> items = cost.GetProperty("itm").EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, "id", 0), cnt = Number(i, "cnt", 1) }).ToList();
+            List<Settings.Stack> items = Held(role, cost.GetProperty("itm"), "id");
             uint gold = Number(cost, "gold", 0);
-            if (items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt))
+            if (items == null)
                 return ERR_REFUSED;
             if (role.gold < gold)
                 return ERR_NO_GOLD;
-            foreach (Settings.Stack i in items)
-                TakeKind(role, i.tpid, i.cnt, used);
+            TakeAll(role, items, used);
             role.gold -= gold;
             f.line = System.Math.Max(f.line, 1);
             f.exp = System.Math.Min(f.exp + Number(cost, "add_exp", 0), need);
@@ -654,7 +730,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Raises the limit break's attribute nobtp (1 to 5) by its row's exp_add for its cost's gold and item, up to its
-        /// exp_max; the gold paid, or a result code below 0 (refused, too little gold, too few items).
+        /// exp_max, when its rate's roll (per hundred) succeeds (the cost is paid either way); the gold paid, or a result
+        /// code below 0 (refused, too little gold, too few items).
         /// </summary>
         public long RaiseBreak(Role role, uint nobtp, List<BagItem> used)
         {
@@ -668,7 +745,8 @@ namespace ServerStandIn
             if (!TakeKind(role, Number(item, "id", 0), Number(item, "cnt", 1), used))
                 return ERR_NO_ITEMS;
             role.gold -= gold;
-            role.nobBreakExp[nobtp - 1] += Number(rows[(int)nobtp - 1], "exp_add", 0);
+            if (_random.Next(100) < Number(rows[(int)nobtp - 1], "rate", 0))
+                role.nobBreakExp[nobtp - 1] += Number(rows[(int)nobtp - 1], "exp_add", 0);
             return gold;
         }
 

@@ -100,6 +100,18 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
+    public void ASkillOfTheNewClassTierIsLearnedForTheGoldOfItsLevelZeroRowAndTakesItsButtonOnTheBar()
+    {
+        setUp.script.Passed(1);
+        // Before it was learned, its button struck nothing down.
+        string part = setUp.script.output.Substring(setUp.script.output.IndexOf("> # 1."));
+        Assert.DoesNotContain("itemtext", part.Substring(0, part.IndexOf("> click UI Root/Camera/Pad_MainGUI/IconAllBtn_1")));
+        // The 1000 gold a new role has and the 1000 of the trial mission (mis.cxml 50), less the 500 of the learning.
+        lock (setUp.server.world)
+            Assert.Equal(1500u, setUp.tess.gold);
+    }
+
+    [Fact]
     public void APetGrowsByItsBreederRowsWhileTheRoleHasThePointsTheyAsk()
     {
         run.script.Passed(3);
@@ -146,6 +158,10 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     public void TheCampsGuideAfterACutsceneOpensTheCampScreenWhoseChoiceTheServerKeeps()
     {
         run.script.Passed(7);
+        // The screen closed with the choice: its countdown's time past, no label of it is shown and no second pick went.
+        string shown = run.script.output.Substring(run.script.output.IndexOf("> labels"));
+        Assert.DoesNotContain("Pad_ChoseCamp/", shown.Substring(0, shown.IndexOf("\n> #")));
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.script.log, "Game_Chose_Camp_"));
         World world = run.server.world;
         lock (world)
             Assert.Equal(1u, world.Roles(world.Login("alice", "secret1"), 1)[0].camp);

@@ -22,7 +22,8 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     /// One run of host/examples/EquipmentSetUp.txt against a server of the test's own with the role it plays: the account
     /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
     /// forge stone; and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
-    /// with 600 nobility points, who carries five Lucky Tickets and a Jade Charm.
+    /// with 600 nobility points and 300 soul points, who wears a Dragon Blade of soul level 12 and carries five Lucky
+    /// Tickets, two Jade Charms, two Shield Essences, a Spirit Collar, two Spirit Stones and three Cloak Silk.
     /// </summary>
     public class SetUpRun : IDisposable
     {
@@ -49,8 +50,16 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 titus.level = 100;
                 titus.noblv = 40;
                 titus.nobpt = 600;
+                titus.fhpt = 300;
                 world.AddItem(titus, 1003, 5);
-                world.AddItem(titus, 1004, 1);
+                world.AddItem(titus, 1004, 2);
+                world.AddItem(titus, 1007, 2);
+                world.AddItem(titus, 2005, 1);
+                world.AddItem(titus, 551, 2);
+                world.AddItem(titus, 304, 3);
+                ServerStandIn.BagItem blade = world.AddItem(titus, 2004, 1);
+                blade.fh = 12;
+                world.Wear(titus, blade.id, new List<ServerStandIn.BagItem>());
             }
             script = new ExampleScript("EquipmentSetUp.txt", "--server", server.BaseUrl);
             breakScript = new ExampleScript("EquipmentBreak.txt", "--server", server.BaseUrl);
@@ -181,6 +190,30 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     {
         setUp.breakScript.Passed(1);
     }
+
+    [Fact]
+    public void TheLegendForgesAwakenTakesItsRowsCostAndShowsTheNextLevel()
+    {
+        setUp.breakScript.Passed(2);
+    }
+
+    [Fact]
+    public void TheIronShieldTabSpendsItsTablesCostForPoints()
+    {
+        setUp.breakScript.Passed(3);
+    }
+
+    [Fact]
+    public void TheForgesPetPageTransfersAStageForItsEntrysCost()
+    {
+        setUp.breakScript.Passed(4);
+    }
+
+    [Fact]
+    public void TheCloakExchangeComposesItsRowsCloakForItsSilk()
+    {
+        setUp.breakScript.Passed(5);
+    }
 }
 
 namespace ServerStandIn
@@ -192,6 +225,8 @@ namespace ServerStandIn
     {
         readonly World world;
         readonly Role role;
+        readonly Settings settings;
+        readonly string tables;
 
         public EquipmentRulesTests()
         {
@@ -199,8 +234,9 @@ namespace ServerStandIn
             while (!File.Exists(Path.Combine(root, "Game.csproj")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
             string folder = Path.Combine(root, "stubs", "server");
-            Settings settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
-            world = new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
+            settings = Settings.Load(Path.Combine(folder, "data", "settings.json"));
+            tables = Path.GetFullPath(Path.Combine(folder, settings.tables));
+            world = new World(settings, tables);
             world.Register("alice", "secret1");
             world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
         }
@@ -355,6 +391,42 @@ namespace ServerStandIn
         }
 
         [Fact]
+        public void AwakenAsksSoulLevelTwelveAndItsRowsPointsAndItemsAndStopsAfterTheLastRow()
+        {
+            BagItem blade = world.AddItem(role, 2004, 1);
+            BagItem charms = world.AddItem(role, 1004, 1);
+            List<BagItem> used = new List<BagItem>();
+            role.fhpt = 250;
+            Assert.Equal(World.ERR_REFUSED, world.Awaken(role, blade.id, used));
+            blade.fh = 12;
+            Assert.Equal(100, world.Awaken(role, blade.id, used));
+            Assert.Equal(World.ERR_NO_POINTS, world.Awaken(role, blade.id, used));
+            role.fhpt = 1000;
+            Assert.Equal(World.ERR_NO_ITEMS, world.Awaken(role, blade.id, used));
+            world.AddItem(role, 1004, 1);
+            Assert.Equal(200, world.Awaken(role, blade.id, used));
+            Assert.Equal(World.ERR_REFUSED, world.Awaken(role, blade.id, used));
+            Assert.Equal((2u, 800u, 0u), (blade.aw, role.fhpt, charms.cnt));
+        }
+
+        [Fact]
+        public void APetPiecesTransferTakesItsStagesGoldAndStonesUpToItsLastStage()
+        {
+            BagItem collar = world.AddItem(role, 2005, 1);
+            List<BagItem> used = new List<BagItem>();
+            Assert.Equal(World.ERR_REFUSED, world.Transfer(role, role.equip[0].id, used));
+            Assert.Equal(World.ERR_NO_ITEMS, world.Transfer(role, collar.id, used));
+            BagItem stones = world.AddItem(role, 551, 5);
+            role.gold = 400;
+            Assert.Equal(200, world.Transfer(role, collar.id, used));
+            Assert.Equal(World.ERR_NO_GOLD, world.Transfer(role, collar.id, used));
+            role.gold = 1000;
+            Assert.Equal(300, world.Transfer(role, collar.id, used));
+            Assert.Equal(World.ERR_REFUSED, world.Transfer(role, collar.id, used));
+            Assert.Equal((2u, 0u, 700u), (collar.tLvl, stones.cnt, role.gold));
+        }
+
+        [Fact]
         public void ASoulLevelTakesItsPointsAndItsRecoveryGivesItsLevelsPointsBack()
         {
             BagItem amulet = world.AddItem(role, 2003, 1);
@@ -376,7 +448,6 @@ namespace ServerStandIn
             List<BagItem> used = new List<BagItem>();
             World.Feather shield = role.shields["pro_shield"];
             Assert.Equal(World.ERR_NO_ITEMS, world.RaiseShield(role, "pro_shield", false, used));
-            Assert.Equal(World.ERR_REFUSED, world.RaiseShield(role, "iron_shield", false, used));
             BagItem essences = world.AddItem(role, 1007, 20);
             Assert.Equal(World.OK, world.RaiseShield(role, "pro_shield", false, used));
             Assert.Equal((1u, 0u, 10u, 19u), (shield.line, shield.lvl, shield.exp, essences.cnt));
@@ -424,6 +495,27 @@ namespace ServerStandIn
             Assert.Equal(World.OK, world.BreakLimit(role, used));
             Assert.Equal((1u, 0u, 0u, 500u), (role.nobBreakLvl, role.nobBreakExp[0], role.nobpt, role.gold));
             Assert.Equal(World.ERR_REFUSED, world.RaiseBreak(role, 1, used));
+        }
+
+        [Fact]
+        public void ALimitBreakRaiseWhoseRollFailsTakesItsCostAndAddsNoExperience()
+        {
+            string copy = Directory.CreateTempSubdirectory().FullName;
+            foreach (string file in Directory.GetFiles(tables))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            string general = Path.Combine(copy, "general.cxml");
+            File.WriteAllText(general, File.ReadAllText(general).Replace("\"rate\": 100, \"att_all_val\"", "\"rate\": 0, \"att_all_val\""));
+            World unlucky = new World(settings, copy);
+            Role titus;
+            unlucky.Register("titus", "secret2");
+            unlucky.CreateRole(unlucky.Login("titus", "secret2"), 1, "Titus", 1, 0, 0, out titus);
+            titus.level = 100;
+            titus.noblv = 40;
+            BagItem tickets = unlucky.AddItem(titus, 1003, 2);
+            uint gold = titus.gold;
+            Assert.Equal(100, unlucky.RaiseBreak(titus, 1, new List<BagItem>()));
+            Assert.Equal((0u, 1u, gold - 100), (titus.nobBreakExp[0], tickets.cnt, titus.gold));
+            Directory.Delete(copy, true);
         }
 
         [Fact]
