@@ -270,11 +270,16 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A kill counts for each taken mission whose goal has that monster and still needs it.
+        /// A kill counts for each taken mission whose goal has that monster and still needs it; in a copy, for each
+        /// teammate in the same copy too (its map's monsters are the team's).
         /// </summary>
         partial void OnKilled(uint mid)
         {
             LevelKill();
+            Team team = _world.TeamOf(_role.cid);
+            if (team != null && Missions.level != null)
+                foreach (GameSession mate in _server.Others(this, o => team.members.Contains(o.Role.cid) && o.Missions.level?.ltpid == Missions.level.ltpid))
+                    mate.LevelKill();
             BossKilled(mid);
             foreach (KeyValuePair<uint, Dictionary<uint, uint>> t in Missions.taken)
             {
