@@ -77,6 +77,8 @@ namespace Host
             for (int i = 0; i < 5; i++)
                 shop.Items[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), prefab.transform);
             Wire(shop);
+            // The month card page's buy button (the card is bought with ingots, as a shop item).
+            shop.BuyMonthBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnBuyMonthCard));
             foreach (GameObject page in new[] { shop.Hot_panel, shop.Grow_panel, shop.consumables_panel, shop.BndSell_panel, shop.needBnd_panel, shop.limitBnd_panel })
                 GoodsPage(page);
             shop.bg.AddComponent<UIDragScrollView>();

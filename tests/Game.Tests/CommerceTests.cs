@@ -199,6 +199,12 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheMonthCardPageShowsItsAwardAndTheCardIsNotGrantedWithoutItsIngots()
+    {
+        run.Passed(10);
+    }
+
+    [Fact]
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
         run.Passed(4);
