@@ -79,6 +79,12 @@ namespace Host
             Wire(shop);
             // The month card page's buy button (the card is bought with ingots, as a shop item).
             shop.BuyMonthBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnBuyMonthCard));
+            // The VIP page: its award cells, its buy button (the VIP card, a shop item) and its claim button.
+            shop.awardItems = new GuiBagItem[5];
+            for (int i = 0; i < 5; i++)
+                shop.awardItems[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), shop.itemParent.transform);
+            shop.onvipBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnClickBuy));
+            shop.bottom.onClick.Add(new EventDelegate(shop.GetVipProp));
             foreach (GameObject page in new[] { shop.Hot_panel, shop.Grow_panel, shop.consumables_panel, shop.BndSell_panel, shop.needBnd_panel, shop.limitBnd_panel })
                 GoodsPage(page);
             shop.bg.AddComponent<UIDragScrollView>();

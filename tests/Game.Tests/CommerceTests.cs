@@ -199,7 +199,7 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
-    public void TheMonthCardPageShowsItsAwardAndTheCardIsNotGrantedWithoutItsIngots()
+    public void TheMonthCardAndVipPagesShowTheirAwardsAndTheirCardsAreNotGrantedWithoutIngots()
     {
         run.Passed(10);
     }
