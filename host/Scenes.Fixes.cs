@@ -11,11 +11,18 @@ namespace Host
         }
 
         /// <summary>
-        /// The charge-back screen: the red points of its two tabs (rebates, exchange).
+        /// The charge-back screen: its side tab's labels, its two tabs (rebates, exchange: each a sprite with its label
+        /// first) and their red points.
         /// </summary>
         static void ChargeBackScreen(GameObject prefab)
         {
-            prefab.GetComponent<Pad_ChargeBack>().LeftReds = Objects(prefab, "LeftReds", 2);
+            Pad_ChargeBack back = prefab.GetComponent<Pad_ChargeBack>();
+            back.LeftReds = Objects(prefab, "LeftReds", 2);
+            back.leftTogs = Labels(prefab, "leftTogs", 1);
+            back.leftTogsBg = Labels(prefab, "leftTogsBg", 1);
+            back.LeftSecondTog = Objects(prefab, "LeftSecondTog", "Rebates", "Exchange");
+            foreach (GameObject tab in back.LeftSecondTog)
+                tab.AddComponent<UISprite>();
         }
     
         /// <summary>

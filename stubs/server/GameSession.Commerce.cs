@@ -50,6 +50,10 @@ namespace ServerStandIn
                     // The recharge amounts whose first-recharge gift was had: no payment was ever made.
                     Send(new s2c_ply_msg { tp = 108, first_recharge_infos = new List<first_recharge>() });
                     break;
+                case c2s_ply_msg m when m.tp == 78 && m.subtp == 6:
+                    // The charge-back periods (the main screen shows the charge-back icon during one).
+                    Send(new s2c_ply_msg { tp = 78, subtp = 6, app_chargeback_data = _world.ChargeBackPeriods() });
+                    break;
                 case c2s_ply_msg m when m.tp == 109:
                     // The recharge gift packs' counts left: none of a limit.
                     Send(new s2c_ply_msg { tp = 109, yb_change_items = new List<yb_change_item>() });

@@ -7,8 +7,23 @@ using System.Text.Json;
 
 namespace ServerStandIn
 {
+    public partial class Settings
+    {
+        /// <summary>The days of the charge-back period, from the server's start (0: none).</summary>
+        public uint chargeBackDays;
+    }
+
     public partial class World
     {
+        /// <summary>The charge-back periods (id, start, end): the settings' one from the server's start, if any.</summary>
+        public List<msg_app_act> ChargeBackPeriods()
+        {
+            List<msg_app_act> periods = new List<msg_app_act>();
+            if (settings.chargeBackDays > 0)
+                periods.Add(new msg_app_act { id = 1, starttm = opened, endtm = opened + settings.chargeBackDays * 86400 });
+            return periods;
+        }
+
         /// <summary>The market type of a purchase (c2s_buy_item.mktp): the ingot shop's "sell" list, paid in ingots.</summary>
         public const uint MKTP_YB = 1;
         /// <summary>The bound-ingot shop's "bndsell" list, paid in bound ingots.</summary>

@@ -205,6 +205,12 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheRebatesIconShowsDuringTheChargeBackPeriodAndOpensItsScreen()
+    {
+        run.Passed(11);
+    }
+
+    [Fact]
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
         run.Passed(4);

@@ -1341,6 +1341,8 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 76)
 					subtp = buff.read_uint(3);
+				else if (tp == 78)
+					subtp = buff.read_uint(4);
 				else if (tp == 79)
 				{
 					subtp = buff.read_uint(4);

@@ -338,6 +338,18 @@ namespace NetSocket.Request
                     ba.write_uint(b.cd, 32);
                 }
             }
+            else if (tp == 78 && subtp == 6)
+            {
+                ba.write_uint(subtp, 4);
+                List<msg_app_act> acts = app_chargeback_data ?? new List<msg_app_act>();
+                ba.write_uint((uint)acts.Count, 5);
+                foreach (msg_app_act a in acts)
+                {
+                    ba.write_uint(a.id, 8);
+                    ba.write_uint(a.starttm, 32);
+                    ba.write_uint(a.endtm, 32);
+                }
+            }
             else if (tp == 31)
             {
                 ba.write_uint(subtp, 4);
