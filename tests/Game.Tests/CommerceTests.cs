@@ -199,6 +199,18 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheMonthCardAndVipPagesShowTheirAwardsAndTheirCardsAreNotGrantedWithoutIngots()
+    {
+        run.Passed(10);
+    }
+
+    [Fact]
+    public void TheRebatesIconShowsDuringTheChargeBackPeriodAndOpensItsScreen()
+    {
+        run.Passed(11);
+    }
+
+    [Fact]
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
         run.Passed(4);
