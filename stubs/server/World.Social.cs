@@ -397,6 +397,39 @@ namespace ServerStandIn
             return left;
         }
 
+        // Each role's clan skills (skid: level), kept when it leaves its clan.
+        readonly Dictionary<(uint cid, uint skid), uint> _clanSkills = new Dictionary<(uint, uint), uint>();
+
+        /// <summary>
+        /// A member learns the next level of a clan skill (skils.cxml clanskill: its levels' clan level clan_lvl and
+        /// price in contribution clang): the new level, or a result code below 0 (no clan, no such skill or level, the
+        /// clan's level too low, too little contribution); cost: what it took.
+        /// </summary>
+        public int LearnClanSkill(Role role, uint skid, out uint cost)
+        {
+            cost = 0;
+            Clan clan = ClanOf(role);
+            _clanSkills.TryGetValue((role.cid, skid), out uint lvl);
+            using (JsonDocument doc = ReadTable("skils"))
+                foreach (JsonElement skill in doc.RootElement.GetProperty("clanskill").EnumerateArray())
+                    if (Number(skill, "id", 0) == skid && skill.GetProperty("lv").GetArrayLength() > lvl
+                        && Number(skill.GetProperty("lv")[(int)lvl], "clan_lvl", 0) <= CLAN_LEVEL)
+                        cost = Number(skill.GetProperty("lv")[(int)lvl], "clang", 0);
+            if (clan == null || cost == 0 || !clan.donors.TryGetValue(role.cid, out Donor donor) || donor.clang < cost)
+                return ERR_REFUSED;
+            donor.clang -= cost;
+            _clanSkills[(role.cid, skid)] = ++lvl;
+            return (int)lvl;
+        }
+
+        /// <summary>
+        /// The role's clan skills and their levels (as its entry into the world carries them).
+        /// </summary>
+        public List<msg_clanskill> ClanSkills(Role role)
+        {
+            return _clanSkills.Where(s => s.Key.cid == role.cid).Select(s => new msg_clanskill { skid = s.Key.skid, sklvl = s.Value }).ToList();
+        }
+
         /// <summary>
         /// The cid of the role's mate, or 0.
         /// </summary>
@@ -472,14 +505,31 @@ namespace ServerStandIn
             if (asker == null || !_divorces.Remove((asker.cid, role.cid)))
                 return ERR_REFUSED;
             if (agree)
-            {
-                foreach (uint cid in new[] { role.cid, asker.cid })
-                {
-                    _mates.Remove(cid);
-                    _rings.Remove(cid);
-                }
-            }
+                Divorce(role.cid, asker.cid);
             return OK;
+        }
+
+        /// <summary>
+        /// A married role divorces its mate without the mate's answer: forced (force), or, for a mate that is gone, when
+        /// the mate is not online (mateOnline). Refused for a role that is not married.
+        /// </summary>
+        public int ForceDivorce(Role role, bool force, bool mateOnline)
+        {
+            uint mate = Mate(role);
+            if (mate == 0 || (!force && mateOnline))
+                return ERR_REFUSED;
+            Divorce(role.cid, mate);
+            return OK;
+        }
+
+        void Divorce(params uint[] couple)
+        {
+            foreach (uint cid in couple)
+            {
+                _mates.Remove(cid);
+                _rings.Remove(cid);
+            }
+            _divorces.RemoveWhere(d => couple.Contains(d.from));
         }
     }
 }
