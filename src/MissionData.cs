@@ -136,19 +136,25 @@ public class MissionData
     #endregion
 
     #region 完成
+    /// <summary>
+    /// A taken mission: its goals met; any other: handed in.
+    /// </summary>
     public bool is_mis_complete(long misid)
     {
-        if (_finished.Contains((uint)misid))
+        return is_accepted_mis((uint)misid) ? is_attchk_commit_mis((uint)misid) : is_mis_has_complete((uint)misid);
+    }
+
+    /// <summary>
+    /// Handed in: done, or its line has come past it.
+    /// </summary>
+    public bool is_mis_has_complete(uint misid)
+    {
+        if (_finished.Contains(misid))
         {
             return true;
         }
-        cfg_mission_mission conf = MissionConf((uint)misid);
+        cfg_mission_mission conf = MissionConf(misid);
         return conf != null && get_line_proc(conf.misline) >= misid;
-    }
-
-    public bool is_mis_has_complete(uint misid)
-    {
-        return is_mis_complete((int)misid);
     }
 
     /// <summary>
@@ -280,7 +286,7 @@ public class MissionData
         {
             return false;
         }
-        if (m.accept != null && m.accept.premis > 0 && !is_mis_complete(m.accept.premis))
+        if (m.accept != null && m.accept.premis > 0 && !is_mis_has_complete((uint)m.accept.premis))
         {
             return false;
         }
@@ -330,7 +336,7 @@ public class MissionData
     /// </summary>
     public int get_mis_state(uint misid)
     {
-        if (is_mis_complete((int)misid))
+        if (is_mis_has_complete(misid))
         {
             return (int)MisState.Complete;
         }
