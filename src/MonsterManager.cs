@@ -131,7 +131,6 @@ public class MonsterManager : MonoBehaviour
         }
         MonsterControllers.Clear();
         MonsterInfos.Clear();
-        _waitingMonsters.Clear();
     }
 
     /// <summary>
