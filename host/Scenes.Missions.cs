@@ -15,6 +15,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_CopyGuide", DungeonGuideScreen);
             EngineHost.RegisterPrefab("Pad_QA", QuizScreen);
             EngineHost.RegisterPrefab("Pad_GetTreasure", BossHallScreen);
+            EngineHost.RegisterPrefab("Pad_CrossServiceHall", CrossHallScreen);
             // The cutscene of Elder's Memory (map 788, which CutSceneManager.CheckCutsceneCondition plays for a role of
             // level 1 with the main screen's parts, the skill buttons and the joystick hidden).
             EngineHost.RegisterPrefab("cutsce001", prefab => ElderCutscene(prefab, "This is how the village looked before the wolves came.",
@@ -207,6 +208,21 @@ namespace Host
             Button(hall.singleRightPart, "btn_go", hall.GotoWorldBoss);
             Button(prefab, "btn_close", hall.Close);
             Wire(hall.singleSweeppanel);
+        }
+
+        /// <summary>
+        /// The cross-server hall: its left tabs in group 390 under the tab grid (the solo war, named as the code tells
+        /// them apart, and the boss war; their change switches the content), the tabs' titles (each tab's caption, the
+        /// solo war's also when chosen) and the close button.
+        /// </summary>
+        static void CrossHallScreen(GameObject prefab)
+        {
+            Pad_CrossServiceHall hall = prefab.GetComponent<Pad_CrossServiceHall>();
+            hall.toggles = new[] { Toggle(hall.ToggleGrid.gameObject, "SingleWar", 390, false, hall.LeftOptionChanged),
+                Toggle(hall.ToggleGrid.gameObject, "BossWar", 390, false, hall.LeftOptionChanged) };
+            hall.TogglesObj = System.Array.ConvertAll(hall.toggles, t => t.gameObject);
+            hall.leftTitle = new[] { Label(hall.TogglesObj[0], "Label"), Label(Child(hall.TogglesObj[0], "chosen"), "Label"), Label(hall.TogglesObj[1], "Label") };
+            Button(prefab, "btn_close", hall.Close);
         }
     }
 }

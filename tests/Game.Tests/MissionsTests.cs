@@ -82,6 +82,17 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     /// <summary>
+    /// The cross-server hall opens at level 3 on its first tab, the war, with its tabs' titles and no exception (its
+    /// placeholder had no tabs).
+    /// </summary>
+    [Fact]
+    public void TheCrossServerHallShowsItsFirstTabAtLevelThree()
+    {
+        run.Passed(9);
+        Assert.DoesNotContain("at Pad_CrossServiceHall.", run.log);
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
