@@ -213,7 +213,9 @@ namespace Host
         /// <summary>
         /// The cross-server hall: its left tabs in group 390 under the tab grid (the solo war, named as the code tells
         /// them apart, and the boss war; their change switches the content), the tabs' titles (each tab's caption, the
-        /// solo war's also when chosen) and the close button.
+        /// solo war's also when chosen) and the close button; the boss war's content: its three boss slots (each
+        /// selected by its click: level, top damage and last hit, the first award's cell, the boss's model) and its
+        /// enter button.
         /// </summary>
         static void CrossHallScreen(GameObject prefab)
         {
@@ -223,6 +225,16 @@ namespace Host
             hall.TogglesObj = System.Array.ConvertAll(hall.toggles, t => t.gameObject);
             hall.leftTitle = new[] { Label(hall.TogglesObj[0], "Label"), Label(Child(hall.TogglesObj[0], "chosen"), "Label"), Label(hall.TogglesObj[1], "Label") };
             Button(prefab, "btn_close", hall.Close);
+            hall.crossBoss = new CrossBossCtrl[3];
+            for (int i = 0; i < 3; i++)
+            {
+                CrossBossCtrl slot = hall.crossBoss[i] = Child(hall.BossContent, "crossBoss_" + i).AddComponent<CrossBossCtrl>();
+                slot.thisObj = slot.gameObject;
+                slot.ItemAwd = Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), slot.transform);
+                slot.modelBag = Child(slot.gameObject, "modelBag").AddComponent<GuiModelBag>();
+                Wire(slot).gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(slot.OnClickBg));
+            }
+            hall.EnterBossBtn.onClick.Add(new EventDelegate(hall.EnterBossFunction));
         }
     }
 }

@@ -93,6 +93,17 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     /// <summary>
+    /// The cross-server hall's boss tab shows the cross-server boss level's three bosses with their levels and awards,
+    /// none fought (its slots were empty and its level's bosses unshipped: SetBoosInfo threw).
+    /// </summary>
+    [Fact]
+    public void TheCrossServerHallsBossTabShowsTheBossLevelsThreeBosses()
+    {
+        run.Passed(10);
+        Assert.DoesNotContain("at Pad_CrossServiceHall.", run.log);
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
