@@ -41,7 +41,7 @@ public class NpcManager : MonoBehaviour
         NPCInfo info = new NPCInfo();
         info.nid = npc.nid;
         info.nr = npc.nr;
-        info.pos = new Vector3(npc.x, 20f, npc.y);
+        info.pos = new Vector3(npc.x, 0, npc.y);
         info.ctm = npc.ctm;
         _npcInfos[npc.nid] = info;
         CheckSapwnNpc();

@@ -2,7 +2,7 @@
 // line has come, kept beside the role; the rules (what may be taken, when a goal is met, the awards) from the
 // server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis), its goal's monsters
 // (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
-// first mission until the day's count (dalycnt) is handed in. The dungeons (copies), by the level table
+// first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan. The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given; leaving
@@ -358,13 +358,18 @@ namespace ServerStandIn
                 JsonElement kinds;
                 if (!doc.RootElement.TryGetProperty("rmis", out kinds))
                     return Enumerable.Empty<s2c_rmis_res>();
-                return kinds.EnumerateObject().Select(k => RepeatableState(uint.Parse(k.Name))).ToList();
+                return kinds.EnumerateObject().Where(k => Number(k.Value, "type") != CLAN_RMIS || _world.ClanOf(_role) != null)
+                    .Select(k => RepeatableState(uint.Parse(k.Name))).ToList();
             }
         }
 
+        /// <summary>The repeatable kind of a clan's members (mis.cxml rmis type).</summary>
+        const uint CLAN_RMIS = 3;
+
         /// <summary>
         /// A repeatable kind's state for the role: its first mission while the day's count (dalycnt) is not done
-        /// (0 once it is, or for a kind not in the table), and the missions handed in today.
+        /// (0 once it is, for a kind not in the table, or for a clan kind to a role in no clan), and the missions
+        /// handed in today.
         /// </summary>
         s2c_rmis_res RepeatableState(uint rmis)
         {
@@ -373,7 +378,8 @@ namespace ServerStandIn
             using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
             {
                 JsonElement kinds, kind;
-                if (doc.RootElement.TryGetProperty("rmis", out kinds) && kinds.TryGetProperty(rmis.ToString(), out kind) && res.fincnt < Number(kind, "dalycnt"))
+                if (doc.RootElement.TryGetProperty("rmis", out kinds) && kinds.TryGetProperty(rmis.ToString(), out kind) && res.fincnt < Number(kind, "dalycnt")
+                    && (Number(kind, "type") != CLAN_RMIS || _world.ClanOf(_role) != null))
                     res.misid = Number(First(kind, "mis"), "id");
             }
             return res;

@@ -103,6 +103,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
         Assert.DoesNotContain("at Pad_CrossServiceHall.", run.log);
     }
 
+    [Fact]
+    public void TheVillagesNpcsShowTheirNamesOverTheirHeadsOnceACampIsChosen()
+    {
+        run.Passed(11);
+    }
+
     /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
@@ -188,6 +194,29 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         Receive(new s2c_rmis_res { rmis = 1, misid = 0, fincnt = 1 });
         Assert.False(rmis.IsRmisCanAccept(1));
         track._dailyMissionData = null;
+    }
+
+    /// <summary>
+    /// A clan kind's state (type 3: mis.cxml rmis 4, which the server sends only to a role in a clan) is the missions
+    /// screen's clan errand, not its daily one: taken only once accepted, none once the day's count is done.
+    /// </summary>
+    [Fact]
+    public void AClanKindsStateIsTheClanErrandTakenOnlyOnceAcceptedAndNoneOnceTheDaysCountIsDone()
+    {
+        Mission track = PlayerManager.Instance.mission;
+        RMissionData rmis = GameDataManager.rmissionData;
+        Cross.Variant daily = track._dailyMissionData;
+        Receive(new s2c_rmis_res { rmis = 4, misid = 41 });
+        Assert.Equal(41, track._dailyRjMissionData["misid"]._int);
+        Assert.Same(daily, track._dailyMissionData);
+        Assert.False(track.curRjMisAccept);
+        Assert.True(rmis.IsRmisCanAccept(4));
+        Receive(new s2c_accept_mis_res { res = 1, mis = new misacept { misid = 41, km = new List<km>() } });
+        Assert.True(track.curRjMisAccept);
+        GameDataManager.missionData.set_accepted_mis(null);
+        Receive(new s2c_rmis_res { rmis = 4, misid = 0, fincnt = 1 });
+        Assert.False(rmis.IsRmisCanAccept(4));
+        track._dailyRjMissionData = null;
     }
 
     /// <summary>
