@@ -114,7 +114,8 @@ namespace Host
         /// The gift bag's prefab: its left tabs (Login, Active, GetBack, ActiveItem, Q&A in group 311), the sign-in
         /// page (a cell for each day of a month, today's "sign in" label under its cell's background, the six boxes of
         /// signed-day awards, each claimed by a click), the gift-code page (its code input and its exchange button), the
-        /// daily activity page and the offline experience page (its award cells, claim choices and claim button).
+        /// daily activity page, the offline experience page (its award cells, claim choices and claim button) and the missed
+        /// experience page.
         /// </summary>
         static void GiftScreen(GameObject prefab)
         {
@@ -176,6 +177,18 @@ namespace Host
             foreach (string choice in new[] { "getback1", "getback2", "getback3" })
                 Toggle(gift.OfflineContent, choice, 110, false, gift.GetBackValueChanged);
             Button(gift.OfflineContent, "btn_get", gift.GetOutlineExp);
+            // The missed experience page (the offline page's right tab): its six rows (an activity's name and
+            // experience, its free and paid claims) and its note when none is left.
+            gift.RightButton.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(gift.GetBackRes));
+            gift.NoTipsLabel.transform.parent = gift.NoTips.transform;
+            gift.GetBackChilds = new GetBackChild[6];
+            for (int i = 0; i < 6; i++)
+            {
+                GameObject row = Child(gift.GetBackResContent, "GetBackChild_" + i);
+                GetBackChild missed = gift.GetBackChilds[i] = Wire(row.AddComponent<GetBackChild>());
+                Button(row, "btn_free", missed.FreeGetBack);
+                Button(row, "btn_yb", missed.MoneyGetBack);
+            }
         }
 
         /// <summary>
@@ -209,6 +222,23 @@ namespace Host
             gift.ActiveValue = Labels(page, "ActiveValue", 5);
             gift.ActiveEarned = Objects(page, "ActiveEarned", 5);
             gift.ActiveEarnedEffect = Objects(page, "ActiveEarnedEffect", 5);
+        }
+
+        /// <summary>
+        /// The charge-back screen's rebate rows (under its rebates page's list): each row's title, condition and amount
+        /// labels, its four award cells and its claim button (grey while nothing can be claimed).
+        /// </summary>
+        static void RebateRows(ChargeBackModel1 rebates)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject row = Child(rebates.ChildList.gameObject, "row");
+                DailyChargeAwdModel model = row.AddComponent<DailyChargeAwdModel>();
+                model.Items = new GuiBagItem[4];
+                for (int j = 0; j < 4; j++)
+                    model.Items[j] = Cell(row.transform, "Item_" + j);
+                Wire(model);
+            }
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Host
 
         /// <summary>
         /// The charge-back screen: its side tab's labels, its two tabs (rebates, exchange: each a sprite with its label
-        /// first) and their red points.
+        /// first) and their red points, and its rebate rows.
         /// </summary>
         static void ChargeBackScreen(GameObject prefab)
         {
@@ -23,6 +23,7 @@ namespace Host
             back.LeftSecondTog = Objects(prefab, "LeftSecondTog", "Rebates", "Exchange");
             foreach (GameObject tab in back.LeftSecondTog)
                 tab.AddComponent<UISprite>();
+            RebateRows(back.charBackModel1);
         }
     
         /// <summary>

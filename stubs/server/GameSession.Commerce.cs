@@ -58,6 +58,34 @@ namespace ServerStandIn
                     // The recharge gift packs' counts left: none of a limit.
                     Send(new s2c_ply_msg { tp = 109, yb_change_items = new List<yb_change_item>() });
                     break;
+                case c2s_ply_msg m when m.tp == 40:
+                    // The missed activities' experience to get back: one list, of today.
+                    Send(new s2c_ply_msg { tp = 40, data_lst = new List<msg_data_lst> { new msg_data_lst { day = System.DateTime.Now.ToString("yyyy-MM-dd"), can_get_lst = _world.MissedActivities(_role) } } });
+                    break;
+                case c2s_ply_msg m when m.tp == 41:
+                    OnGetBack(m);
+                    break;
+                case c2s_itm_msg m when m.tp == 20:
+                    // The month card's state: no role of the stand-in has a card active (nothing activates one), so
+                    // none shows, and no day awards.
+                    Send(new s2c_self_attchange { month_card = new msg_month_card(), mcard_awds = new List<mcard_awds>() });
+                    break;
+                case c2s_itm_msg m when m.tp == 18 || m.tp == 19:
+                    // The month card's awards (18: today's, 19: a day's): refused without a card.
+                    Error(World.ERR_REFUSED);
+                    break;
+                case c2s_ply_msg m when m.tp == 89 && m.subtp == 1:
+                    // The charge-back period's rebates.
+                    Send(new s2c_ply_msg { tp = 89, subtp = 1, recharge_info = _world.Rebates() });
+                    break;
+                case c2s_ply_msg m when m.tp == 89 && m.subtp == 3:
+                    // The role's recharges of the period and its rebates claimed: nothing was ever paid, so none.
+                    Send(new s2c_ply_msg { tp = 89, subtp = 3, recharge_infos = new List<msg_recharge_info>() });
+                    break;
+                case c2s_ply_msg m when m.tp == 89:
+                    // A rebate's claim: none is claimable without a recharge.
+                    Error(World.ERR_REFUSED);
+                    break;
                 case c2s_get_vip m:
                     // The role's VIP level (no award of it is taken here).
                     Send(new s2c_get_vip_res { vip = (int)_world.Vip(_role) });
@@ -250,6 +278,26 @@ namespace ServerStandIn
                 AddExp(exp);
             }
             Send(new s2c_get_ol_tm_res { tp = m.tp, ofla_tm = _world.OfflineSeconds(_role), ol_add_exp = _world.OfflineExp(_role, 1), item_cnt_cost = 0, item_cnt_other_cost = 0 });
+        }
+
+        /// <summary>
+        /// A missed activity's experience got back (or all of theirs): the ingots paid for it as a bag change, the
+        /// experience, and the claim's answer (the client then drops it from its list); refused with nothing to get back.
+        /// </summary>
+        void OnGetBack(c2s_ply_msg m)
+        {
+            uint yb = _role.yb;
+            long exp = _world.GetBackMissed(_role, (uint)m.cost_tp, m.exp_tp);
+            if (exp < 0)
+            {
+                Error((int)exp);
+                return;
+            }
+            if (_role.yb < yb)
+                Send(new s2c_item_change { yb = (int)_role.yb - (int)yb });
+            if (exp > 0)
+                AddExp(exp);
+            Send(new s2c_ply_msg { tp = 41, exp_tp = m.exp_tp, cost_tp = (uint)m.cost_tp, res = 0 });
         }
 
         /// <summary>

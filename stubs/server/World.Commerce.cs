@@ -11,6 +11,17 @@ namespace ServerStandIn
     {
         /// <summary>The days of the charge-back period, from the server's start (0: none).</summary>
         public uint chargeBackDays;
+        /// <summary>
+        /// The charge-back period's rebates: a day's (type 1: for tpval ingots recharged on that day of the period) and
+        /// one of days (type 2: for tpval days' rebates claimed), each with its bound ingots and items.
+        /// </summary>
+        public List<RebateConf> chargeBackRebates;
+
+        public class RebateConf
+        {
+            public uint id, type, day, tpval, bndyb;
+            public List<Stack> items;
+        }
     }
 
     public partial class World
@@ -22,6 +33,24 @@ namespace ServerStandIn
             if (settings.chargeBackDays > 0)
                 periods.Add(new msg_app_act { id = 1, starttm = opened, endtm = opened + settings.chargeBackDays * 86400 });
             return periods;
+        }
+
+        /// <summary>
+        /// The charge-back period's rebates as the client reads them: a day's from that day's start to its end, one of
+        /// days over the whole period.
+        /// </summary>
+        public List<msg_recharge_info> Rebates()
+        {
+            return (settings.chargeBackRebates ?? new List<Settings.RebateConf>()).ConvertAll(r => new msg_recharge_info
+            {
+                id = r.id,
+                type = r.type,
+                tpval = r.tpval,
+                attchk = new msg_recharge_info_attack(),
+                awd = new msg_recharge_info_awd { bndyb = r.bndyb, item = r.items.ConvertAll(i => new ItemInfo { tpid = i.tpid, cnt = i.cnt }), eqp = new List<ItemInfo>() },
+                begin = r.type == 1 ? opened + (r.day - 1) * 86400 : opened,
+                end = r.type == 1 ? opened + r.day * 86400 : opened + settings.chargeBackDays * 86400
+            });
         }
 
         /// <summary>The market type of a purchase (c2s_buy_item.mktp): the ingot shop's "sell" list, paid in ingots.</summary>
@@ -560,6 +589,7 @@ namespace ServerStandIn
         {
             public Dictionary<uint, uint> counts = new Dictionary<uint, uint>();
             public HashSet<uint> fetched = new HashSet<uint>();
+            public DateTime day;
         }
 
         List<DailyActivity> _dailies;
@@ -584,11 +614,15 @@ namespace ServerStandIn
             return _dailies;
         }
 
+        /// <summary>
+        /// The role's day of activities: a new day's (no counts, no awards taken) once the day changed. The activity
+        /// points stay the role's (the exchange spends them).
+        /// </summary>
         public DailyState DailyOf(Role role)
         {
             DailyState state;
-            if (!_dailyStates.TryGetValue(role, out state))
-                _dailyStates[role] = state = new DailyState();
+            if (!_dailyStates.TryGetValue(role, out state) || state.day != DateTime.Now.Date)
+                _dailyStates[role] = state = new DailyState { day = DateTime.Now.Date };
             return state;
         }
 
@@ -647,6 +681,85 @@ namespace ServerStandIn
         public void LoggedOut(Role role, uint tm)
         {
             _loggedOut[role] = tm;
+            _awayFrom[role] = tm;
+            _gotBack.Remove(role);
+        }
+
+        readonly Dictionary<Role, uint> _awayFrom = new Dictionary<Role, uint>();
+        readonly Dictionary<Role, HashSet<uint>> _gotBack = new Dictionary<Role, HashSet<uint>>();
+
+        /// <summary>One activity of general's get_undo_exp: its ingots a day and its experience a day at the role's level.</summary>
+        class MissedConf
+        {
+            public uint tp, needLvl, ybCost;
+            public List<uint[]> levels = new List<uint[]>();
+        }
+
+        /// <summary>
+        /// The daily activities that the role missed while away (general's get_undo_exp exp_tp rows of its level): each
+        /// with the whole days from its last logout to its login (max_day at most), none that it got back since.
+        /// </summary>
+        public List<msg_can_get_lst> MissedActivities(Role role)
+        {
+            uint from, maxDay;
+            List<MissedConf> confs = Missed(out maxDay, out _, out _);
+            uint days = _awayFrom.TryGetValue(role, out from) && role.last > from ? Math.Min(maxDay, (role.last - from) / 86400) : 0;
+            HashSet<uint> got = _gotBack.GetValueOrDefault(role);
+            return confs.Where(c => days > 0 && c.needLvl <= role.level && (got == null || !got.Contains(c.tp)))
+                .Select(c => new msg_can_get_lst { tp = c.tp, cnt = days }).ToList();
+        }
+
+        /// <summary>
+        /// Gets back the missed activity expTp (cost_tp 1 free, 2 for ingots) or all of them (3 free, 4 for ingots): the
+        /// free form gives free_per percent of their experience, the paid one yb_per percent for yb_cost ingots a day.
+        /// The experience, or a result code below 0 (nothing missed, too few ingots).
+        /// </summary>
+        public long GetBackMissed(Role role, uint costTp, uint expTp)
+        {
+            uint maxDay, freePer, ybPer;
+            List<MissedConf> confs = Missed(out maxDay, out freePer, out ybPer);
+            List<msg_can_get_lst> missed = MissedActivities(role).Where(m => costTp > 2 || m.tp == expTp).ToList();
+            bool paid = costTp == 2 || costTp == 4;
+            long cost = 0, exp = 0;
+            foreach (msg_can_get_lst m in missed)
+            {
+                MissedConf conf = confs.First(c => c.tp == m.tp);
+                uint[] level = conf.levels.FirstOrDefault(l => l[0] <= role.level && role.level <= l[1]);
+                cost += conf.ybCost * m.cnt;
+                exp += (level == null ? 0 : level[2]) * m.cnt * (paid ? ybPer : freePer) / 100;
+            }
+            if (missed.Count == 0 || costTp == 0 || costTp > 4 || (paid && cost > role.yb))
+                return ERR_REFUSED;
+            if (paid)
+                role.yb -= (uint)cost;
+            if (!_gotBack.ContainsKey(role))
+                _gotBack[role] = new HashSet<uint>();
+            _gotBack[role].UnionWith(missed.Select(m => m.tp));
+            return exp;
+        }
+
+        List<MissedConf> Missed(out uint maxDay, out uint freePer, out uint ybPer)
+        {
+            List<MissedConf> confs = new List<MissedConf>();
+            maxDay = freePer = ybPer = 0;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement undo;
+                if (!doc.RootElement.TryGetProperty("get_undo_exp", out undo))
+                    return confs;
+                maxDay = Number(undo, "max_day", 0);
+                freePer = Number(undo, "free_per", 0);
+                ybPer = Number(undo, "yb_per", 0);
+                foreach (JsonProperty p in undo.GetProperty("exp_tp").EnumerateObject())
+                    confs.Add(new MissedConf
+                    {
+                        tp = Number(p.Value, "tp", 0),
+                        needLvl = Number(p.Value, "need_lvl", 0),
+                        ybCost = Number(p.Value, "yb_cost", 0),
+                        levels = p.Value.GetProperty("level").EnumerateArray().Select(l => new[] { Number(l, "min", 0), Number(l, "max", 0), Number(l, "exp", 0) }).ToList()
+                    });
+            }
+            return confs;
         }
 
         /// <summary>

@@ -211,6 +211,43 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheRebatesRowsShowTheServersRebatesNoneDoneWithoutAPayment()
+    {
+        run.Passed(12);
+    }
+
+    [Fact]
+    public void TheMonthCardsStateIsAnsweredAndItsPageStillOffersTheCard()
+    {
+        run.Passed(13);
+        Assert.DoesNotContain("rpc 60095 not answered", ((ExampleScript)run).log);
+    }
+
+    [Fact]
+    public void TheActivityPageShowsTheTablesFiveAwardBoxes()
+    {
+        run.Passed(14);
+    }
+
+    /// <summary>
+    /// The stand-in's day of activities: the day's change clears the counts and the awards taken (the points stay), so
+    /// the activity gives its points again and its award box is given again.
+    /// </summary>
+    [Fact]
+    public void ANewDayClearsTheActivitiesCountsAndAwardsTaken()
+    {
+        World world = NewWorld();
+        Role role = NewRole(world, "alice", "Alpha");
+        Assert.True(world.CountDaily(role, "costbndyb", 10));
+        Assert.NotNull(world.ClaimDailyAward(role, 1));
+        world.DailyOf(role).day = System.DateTime.Now.Date.AddDays(-1);
+        Assert.Empty(world.DailyOf(role).fetched);
+        Assert.True(world.CountDaily(role, "costbndyb", 10));
+        Assert.Equal(40u, role.dmispt);
+        Assert.NotNull(world.ClaimDailyAward(role, 1));
+    }
+
+    [Fact]
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
         run.Passed(4);
@@ -349,8 +386,8 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
     public class Run
     {
         public readonly ExampleScript script;
-        /// <summary>The role's level at the end.</summary>
-        public readonly uint level;
+        /// <summary>The role's level, experience and ingots at the end.</summary>
+        public readonly uint level, exp, yb;
 
         public Run()
         {
@@ -366,7 +403,11 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
                 }
                 script = new ExampleScript("gift-offline.txt", "--server", s.BaseUrl);
                 lock (s.world)
+                {
                     level = olga.level;
+                    exp = olga.exp;
+                    yb = olga.yb;
+                }
             }
             finally
             {
@@ -388,6 +429,38 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
         run.script.Passed(0);
         run.script.Passed(1);
         Assert.Equal(3u, run.level);
+    }
+
+    [Fact]
+    public void TheMissedActivitiesExperienceIsGotBackFreeAtHalfOrWithIngotsInFull()
+    {
+        run.script.Passed(2);
+        // Part 1 left 1040 (over levels 1 and 2); then 30 free and 60 for 15 of the 25 ingots.
+        Assert.Equal(1040u + 30 + 60, run.exp);
+        Assert.Equal(25u - 15, run.yb);
+    }
+
+    /// <summary>
+    /// The stand-in's missed activities: none before a logout; whole days away, max_day at most; one got back once, the
+    /// paid form only with the ingots for it.
+    /// </summary>
+    [Fact]
+    public void MissedActivitiesCountWholeDaysAwayAndAreGotBackOnceOnlyWithTheIngots()
+    {
+        World world = CommerceTests.NewWorld();
+        Role role = CommerceTests.NewRole(world, "olga", "Olga");
+        role.last = World.Now();
+        Assert.Empty(world.MissedActivities(role));
+        world.LoggedOut(role, role.last - 30 * 86400);
+        Assert.All(world.MissedActivities(role), m => Assert.Equal(7u, m.cnt));
+        role.yb = 34;
+        Assert.Equal(World.ERR_REFUSED, world.GetBackMissed(role, 2, 1));
+        Assert.Equal(70, world.GetBackMissed(role, 1, 1));
+        Assert.Equal(World.ERR_REFUSED, world.GetBackMissed(role, 1, 1));
+        role.yb = 35;
+        Assert.Equal(140, world.GetBackMissed(role, 4, 0));
+        Assert.Equal(0u, role.yb);
+        Assert.Empty(world.MissedActivities(role));
     }
 
     /// <summary>

@@ -155,8 +155,8 @@ public class s2c_self_attchange: Protocol_base
     /// <summary>
     /// The server's side, in readbyte's form, of what the stand-in sends: the soul points added (the 1st optional
     /// field), the class level (the 13th), the camp (the 33rd), the share of copy entries (lvlshare, the 39th), the
-    /// slots' strengthen levels (the 46th) and the activity points (the 47th); each other optional field before them is
-    /// absent (its presence bit 0).
+    /// slots' strengthen levels (the 46th), the activity points (the 47th), the month card (the 49th) and its day awards
+    /// (the 50th); each other optional field before them is absent (its presence bit 0).
     /// </summary>
     public override byte[] writebyte()
     {
@@ -198,6 +198,24 @@ public class s2c_self_attchange: Protocol_base
         ba.write_bool(dmispt > -9999999);
         if (dmispt > -9999999)
             ba.write_int(dmispt, 24);
+        ba.write_bool(false);
+        ba.write_bool(month_card != null);
+        if (month_card != null)
+        {
+            ba.write_uint(month_card.actice, 4);
+            ba.write_uint(month_card.day, 8);
+            ba.write_bool(false);
+        }
+        ba.write_bool(mcard_awds != null);
+        if (mcard_awds != null)
+        {
+            ba.write_uint((uint)mcard_awds.Count, 4);
+            foreach (mcard_awds awd in mcard_awds)
+            {
+                ba.write_uint(awd.day, 8);
+                ba.write_uint(awd.can_fetch, 4);
+            }
+        }
         return msg_bits.pack_rpc(32, ba);
     }
     public override Iclient_requst readbyte(BitsArray buff)

@@ -37,9 +37,15 @@ namespace NetSocket.Request
 			return ms.OutByte();
 		}
 
+		/// <summary>
+		/// The server's side: tp, and the day when writebyte wrote one.
+		/// </summary>
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			tp = buff.read_uint(8);
+			if (buff.read_bits_available() >= 8)
+				day = buff.read_uint(8);
 			return this;
 		}
 	}

@@ -1287,7 +1287,7 @@ namespace NetSocket.Request{
 				return ms.OutByte();
 			}
 			/// <summary>
-			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the Taiji board (48: subtp), the nobility (10: subtp), the shield (45: subtp, type; 46: subtp), the clan's invitation (58: cid, clid) and its acceptance (59: cid), and 107 (id).
+			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the Taiji board (48: subtp), the nobility (10: subtp), the shield (45: subtp, type; 46: subtp), the clan's invitation (58: cid, clid) and its acceptance (59: cid), the missed experience got back (41: exp_tp, cost_tp), the charge-back (89: subtp), and 107 (id).
 			/// </summary>
 			public override Iclient_requst readbyte(BitsArray buff)
 			{
@@ -1341,7 +1341,7 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 76)
 					subtp = buff.read_uint(3);
-				else if (tp == 78)
+				else if (tp == 78 || tp == 89)
 					subtp = buff.read_uint(4);
 				else if (tp == 79)
 				{
@@ -1360,6 +1360,11 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 107)
 					id = buff.read_uint(32);
+				else if (tp == 41)
+				{
+					exp_tp = buff.read_uint(5);
+					cost_tp = (int)buff.read_uint(3);
+				}
 				else if (tp == 58)
 				{
 					cid = buff.read_uint(24);

@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the solo bosses (76, subtp 1), a
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the solo bosses (76, subtp 1), the missed activities (40) and one got back (41), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
         /// clan's invitation (58: who, of which clan) and its acceptance (59: who).
         /// </summary>
         public override byte[] writebyte()
@@ -646,6 +646,71 @@ namespace NetSocket.Request
                 ba.write_uint((uint)exp, 32);
                 ba.write_uint(line, 32);
                 ba.write_uint(line_lvl, 32);
+            }
+            else if (tp == 89 && (subtp == 1 || subtp == 3))
+            {
+                ba.write_uint(subtp, 4);
+                List<msg_recharge_info> infos = (subtp == 1 ? recharge_info : recharge_infos) ?? new List<msg_recharge_info>();
+                ba.write_uint((uint)infos.Count, 12);
+                foreach (msg_recharge_info r in infos)
+                {
+                    if (subtp == 3)
+                    {
+                        ba.write_uint(r.id, 32);
+                        ba.write_uint(r.yb, 32);
+                        ba.write_uint(r.begin, 32);
+                        ba.write_uint(r.end, 32);
+                        ba.write_uint(r.flag, 6);
+                        continue;
+                    }
+                    ba.write_uint(r.id, 12);
+                    ba.write_uint(r.type, 12);
+                    ba.write_uint(r.tpval, 12);
+                    ba.write_uint(r.attchk.type, 12);
+                    ba.write_uint(r.attchk.min, 32);
+                    ba.write_uint(r.attchk.max, 32);
+                    ba.write_uint(r.awd.gold, 32);
+                    ba.write_uint(r.awd.bndyb, 32);
+                    ba.write_uint((uint)r.awd.item.Count, 12);
+                    foreach (ItemInfo i in r.awd.item)
+                    {
+                        ba.write_uint(i.bnd ? 1u : 0u, 2);
+                        ba.write_uint(i.tpid, 32);
+                        ba.write_uint(i.cnt, 8);
+                    }
+                    ba.write_uint((uint)r.awd.eqp.Count, 12);
+                    foreach (ItemInfo e in r.awd.eqp)
+                    {
+                        ba.write_uint(e.bnd ? 1u : 0u, 2);
+                        ba.write_uint(e.tpid, 32);
+                        ba.write_uint(e.flvl, 5);
+                    }
+                    ba.write_uint(r.agam, 2);
+                    ba.write_uint(r.begin, 32);
+                    ba.write_uint(r.end, 32);
+                }
+                if (subtp == 3)
+                    ba.write_bool(false);
+            }
+            else if (tp == 40)
+            {
+                ba.write_uint((uint)data_lst.Count, 5);
+                foreach (msg_data_lst day in data_lst)
+                {
+                    ba.write_str(day.day);
+                    ba.write_uint((uint)day.can_get_lst.Count, 5);
+                    foreach (msg_can_get_lst missed in day.can_get_lst)
+                    {
+                        ba.write_uint(missed.tp, 10);
+                        ba.write_uint(missed.cnt, 3);
+                    }
+                }
+            }
+            else if (tp == 41)
+            {
+                ba.write_uint(exp_tp, 5);
+                ba.write_uint(cost_tp, 3);
+                ba.write_uint((uint)res, 2);
             }
             else if (tp == 108 || tp == 109)
             {
