@@ -1,5 +1,5 @@
 // Stands in for the game's server: the commerce requests (the shop, the player shop, the lottery, the gift bag, the
-// awards), answered from the role's state and the shipped tables.
+// awards, the rebates, the month card), answered from the role's state, the shipped tables and the server's settings.
 using System.Collections.Generic;
 using System.Linq;
 using Cross;

@@ -1,5 +1,6 @@
-// Stands in for the game's server: the commerce rules (the shop's goods and prices from the market and item tables),
-// called under the lock of the World.
+// Stands in for the game's server: the commerce rules (the shop's goods and prices from the market and item tables, the
+// lottery, the player shop, the gift bag's sign-in, activities, offline and missed experience, the rebates), called
+// under the lock of the World.
 using System;
 using System.Collections.Generic;
 using System.Linq;
