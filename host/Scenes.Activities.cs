@@ -61,6 +61,7 @@ namespace Host
             Label(model.btnAtk.gameObject, "Label");
             hall.modelPvp = new[] { model };
             Button(prefab, "logButton", hall.OnClickOpenLog);
+            Button(prefab, "rankListButton", hall.OnClickRankList); // the ladder on the rankings screen (its Pvp toggle)
             Wire(hall.logPvp.AddComponent<LogTemplate>());
             // The buttons that buy challenges and clear the challenge cooldown.
             Button(prefab, "addCountBtn", hall.OnClickAddCount);

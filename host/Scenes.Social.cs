@@ -87,18 +87,18 @@ namespace Host
         }
 
         /// <summary>
-        /// The rankings' prefab: a toggle per ranking (rank_N asks for type N: 1 cloaks, 2 levels, 3 combat power; none
-        /// on until one is chosen) and five rows of a page,
-        /// each with its action button.
+        /// The rankings' prefab: a toggle per ranking (the Nth asks for type N: rank_1 cloaks, rank_2 levels, rank_3 combat
+        /// power, Pvp the PvP ladder, which the activity hall's rank list button chooses by that name; none on until one is
+        /// chosen), five rows of a page, each with its action button, and the close button.
         /// </summary>
         static void RankScreen(GameObject prefab)
         {
             pad_rank rank = prefab.GetComponent<pad_rank>();
-            rank.rankToggles = new UIToggle[3];
-            string[] captions = { "Cloaks", "Levels", "Combat power" };
+            rank.rankToggles = new UIToggle[4];
+            string[] captions = { "Cloaks", "Levels", "Combat power", "PvP" };
             for (int i = 0; i < rank.rankToggles.Length; i++)
             {
-                rank.rankToggles[i] = Toggle(prefab, "rank_" + (i + 1), 64, false, null);
+                rank.rankToggles[i] = Toggle(prefab, i < 3 ? "rank_" + (i + 1) : "Pvp", 64, false, null);
                 Label(rank.rankToggles[i].gameObject, "Label").text = captions[i];
             }
             GameObject rows = Child(prefab, "rows");
@@ -112,6 +112,7 @@ namespace Host
                 Label(row.operate, "Label");
                 rank.rankChilds[i] = row;
             }
+            Button(prefab, "btn_close", rank.TogglePad);
         }
 
         /// <summary>
@@ -120,10 +121,12 @@ namespace Host
         /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
         /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
         /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons; the
-        /// donation page (its tab; the gold typed, its donate button; hidden); the skills page (its tab, its list's table
+        /// donation page (its tab; the gold and yuanbao typed, their donate buttons, the leader's upgrade button; hidden);
+        /// the skills page (its tab, its list's table
         /// and the template of a skill's row, with its learn button; hidden); the tasks page (its tab, its list's table, the
         /// template of a task's row, a toggle of group 57 with five stars; hidden; the button that acts on the task chosen,
-        /// with its caption and the caption's frame); the shop page (its tab, its list's table and the
+        /// with its caption and the caption's frame; the paid refresh's button and its confirmation, hidden, with its
+        /// sure button); the shop page (its tab, its list's table and the
         /// template of a row of goods, with its buy button; hidden).
         /// </summary>
         static void ClanScreen(GameObject prefab)
@@ -152,6 +155,9 @@ namespace Host
             ClanGongXian donate = panel._clanGongXian;
             donate.gold.onChange.Add(new EventDelegate(donate.OnInputGoldChange));
             Button(donate.gameObject, "btn_donate_gold", donate.OnDonationGold);
+            donate.yb.onChange.Add(new EventDelegate(donate.OnInputYBChange));
+            Button(donate.gameObject, "btn_donate_yb", donate.OnDonationYB);
+            donate.btn_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(donate.OnClickUpgrade));
             donate.gameObject.SetActive(false);
             ClanSkill skills = panel._clanSkill;
             skills.skillParent.AddComponent<UITable>();
@@ -170,6 +176,9 @@ namespace Host
             taskButton.gameObject.AddComponent<BoxCollider>();
             tasks.btn_label.transform.parent = taskButton.transform;
             Child(tasks.btn_label.gameObject, "Background").AddComponent<UISprite>();
+            Button(tasks.gameObject, "btn_refresh", tasks.onClickRefersh);
+            Button(tasks.showtip, "btn_sure", tasks.OnSure);
+            tasks.showtip.SetActive(false);
             ClanShop shop = panel._clanShop;
             shop.shopParent.AddComponent<UITable>();
             template_clan_shop goods = Wire(shop.template);

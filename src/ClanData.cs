@@ -237,9 +237,13 @@ public class ClanData
         }
     }
 
+    /// <summary>
+    /// The player invited said yes (s2c_ply_msg tp 59): the members, one more, and the clan's record (its count) again.
+    /// </summary>
     public void adoptedInvite_add_clan(uint cid)
     {
-        get_all_clan_plys(0, GetClanPlysNum());
+        get_all_clan_plys(0, GetClanPlysNum() + 1);
+        get_clan_base_info();
     }
 
     public void aprov_join_clan(uint cid, bool approved)

@@ -359,10 +359,13 @@ public class MissionData
         return cfg_root_base.ObjToVariant(goals[idx]);
     }
 
+    /// <summary>
+    /// The mission's award by its kinds (exp, gld, itm...), as its callers scale and show it.
+    /// </summary>
     public Variant get_mis_award(uint misid)
     {
         cfg_mission_mission conf = MissionConf(misid);
-        Variant awd = conf != null ? cfg_root_base.ObjToVariant(conf.awards) : null;
+        Variant awd = conf != null && conf.awards.award.Count > 0 ? cfg_root_base.ObjToVariant(conf.awards.award[0]) : null;
         return awd != null ? awd : new Variant();
     }
 

@@ -198,12 +198,15 @@ public class RMissionData
     }
 
     /// <summary>
-    /// The experience the kind's award gives for the mission.
+    /// The share (per cent) that the kind's award row (appawd) adds to the mission's award at the
+    /// player's quality of the kind.
     /// </summary>
     public int GetRmisAppwdExp(int rmis, uint misid)
     {
         cfg_mission_rmis conf = GetRmisDesc(rmis);
-        return conf != null ? conf.appawd : 0;
+        cfg_mission_appawd app = conf != null ? CfgDatabase.svrMissionConfig.get_mis_appawd((uint)conf.appawd) : null;
+        int qual = GetPlayerRmisInfo(rmis)["qual"];
+        return app != null && app.qual_grp.ContainsKey(qual) ? app.qual_grp[qual].per : 0;
     }
 
     /// <summary>

@@ -60,8 +60,8 @@ public class template_clan_skill : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Resets the max-level label, cost label and button colours first, because a reused row may
-	/// still show the state of a previous skill.
+	/// Resets the max-level label, cost label, button colours and button first, because a reused row
+	/// may still show the state of a previous skill.
 	/// </summary>
 	public void InitData(ShowClanSkillInfo skilldata)
 	{
@@ -74,6 +74,7 @@ public class template_clan_skill : MonoBehaviour
 		cost.text = _skillData.nxt != null ? _skillData.nxt.clang.ToString() : "0";
 		ExtensionMethods.SetGray(btn_back, false);
 		btn_backLabel.effectColor = ActiveOutline;
+		btn_up.enabled = true;
 
 		string maxLevelText = DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), new string[] { _skillData.max.ToString() });
 		// cur null means the skill is not learned yet, so the next level's first attribute is

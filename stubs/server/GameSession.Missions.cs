@@ -364,11 +364,11 @@ namespace ServerStandIn
 
         /// <summary>
         /// A repeatable kind's state for the role: its first mission while the day's count (dalycnt) is not done
-        /// (0 once it is, or for a kind not in the table), and the missions handed in today.
+        /// (0 once it is, or for a kind not in the table), the missions handed in today and its quality.
         /// </summary>
         s2c_rmis_res RepeatableState(uint rmis)
         {
-            s2c_rmis_res res = new s2c_rmis_res { rmis = rmis };
+            s2c_rmis_res res = new s2c_rmis_res { rmis = rmis, qual = _world.TaskQuality(_role, rmis) };
             Missions.rmisDone.TryGetValue(rmis, out res.fincnt);
             using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
             {

@@ -22,6 +22,8 @@ namespace ServerStandIn
         /// <summary>The clan's invitation (c2s/s2c_ply_msg tp): a member invites a role, the role accepts.</summary>
         const uint CLAN_INVITE = 58;
         const uint CLAN_INVITE_ACCEPTED = 59;
+        /// <summary>The clan's funds spent (c2s_spend_clan_money.tartp) on its next level.</summary>
+        const uint CLAN_UPGRADE = 1;
         /// <summary>The clan shop's market type (c2s_buy_item.mktp), paid in the member's contribution.</summary>
         const uint CLAN_SHOP = 4;
         /// <summary>The clan skill's learning (c2s_skexp_up.tp), and its answer's kind (s2c_skexp_up_res.res).</summary>
@@ -30,6 +32,8 @@ namespace ServerStandIn
         /// <summary>The clan's tasks (c2s_rmis.tp): the state of its set of repeatable kinds; a kind of it taken.</summary>
         const uint CLAN_TASKS = 12;
         const uint RMIS_ACCEPT = 2;
+        /// <summary>The clan's tasks' paid refresh (c2s_rmis.tp): the open tasks' qualities raised.</summary>
+        const uint CLAN_TASKS_REFRESH = 14;
         /// <summary>The marriage's requests (c2s_marry.tp) that the stand-in answers: a proposal, its answer.</summary>
         const uint MARRY_PROPOSE = 4;
         const uint MARRY_ANSWER = 5;
@@ -42,9 +46,10 @@ namespace ServerStandIn
         /// <summary>A clan's ranks (clanc): its leader, a member.</summary>
         const uint CLAN_LEADER = 4;
         const uint CLAN_MEMBER = 0;
-        /// <summary>The rankings (c2s_get_rank_info.rnk_tp) that the stand-in ranks: by level, by combat power.</summary>
+        /// <summary>The rankings (c2s_get_rank_info.rnk_tp) that the stand-in ranks: by level, by combat power, the PvP ladder.</summary>
         const uint RANK_LEVEL = 2;
         const uint RANK_POWER = 3;
+        const uint RANK_PVP = 4;
 
         partial void OnSocial(Iclient_requst req, ref bool handled)
         {
@@ -102,6 +107,16 @@ namespace ServerStandIn
                 case c2s_clan_donate m:
                     OnDonate(m);
                     break;
+                case c2s_spend_clan_money m when m.tartp == CLAN_UPGRADE:
+                    if (_world.UpgradeClan(_role, out Clan upgraded) != World.OK)
+                        Error(World.ERR_REFUSED);
+                    else
+                    {
+                        s2c_get_clan_info_res upgradedRecord = ClanRecord(upgraded);
+                        foreach (GameSession member in _server.Others(null, o => upgraded.members.Contains(o.Role.cid)))
+                            member.Post(upgradedRecord);
+                    }
+                    break;
                 case c2s_buy_item m when m.mktp == CLAN_SHOP:
                     BagItem bought;
                     long paid = _world.BuyInClanShop(_role, m.tpid, m.cnt, out bought);
@@ -117,6 +132,17 @@ namespace ServerStandIn
                     break;
                 case c2s_rmis m when m.tp == CLAN_TASKS:
                     OnClanTasks(m.rmisarryid);
+                    break;
+                case c2s_rmis m when m.tp == CLAN_TASKS_REFRESH:
+                    int refreshed = _world.RefreshClanTasks(_role, m.rmisarryid, kind => !Missions.taken.ContainsKey(RepeatableState(kind).misid)
+                        && !(Missions.rmisDone.TryGetValue(kind, out uint kindDone) && kindDone > 0), out uint refreshCost);
+                    if (refreshed != World.OK)
+                        Error(refreshed);
+                    else
+                    {
+                        Send(new s2c_item_change { bndyb = -(int)refreshCost });
+                        OnClanTasks(m.rmisarryid);
+                    }
                     break;
                 case c2s_rmis m when m.tp == RMIS_ACCEPT && ClanTaskSet(m.id) > 0:
                     if (_world.ClanOf(_role) == null)
@@ -273,11 +299,11 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// What the clan list shows of a clan: its name, leader, camp and members (of level 1; joining asks its leader).
+        /// What the clan list shows of a clan: its name, level, leader, camp and members (joining asks its leader).
         /// </summary>
         clan_listC ClanRow(Clan c)
         {
-            return new clan_listC { id = c.id, lvl = 1, pcid = c.leader, camp = c.camp, plycnt = (uint)c.members.Count, name = _world.RoleOf(c.leader).name, clname = c.name, slogen = "" };
+            return new clan_listC { id = c.id, lvl = c.lvl, pcid = c.leader, camp = c.camp, plycnt = (uint)c.members.Count, name = _world.RoleOf(c.leader).name, clname = c.name, slogen = "" };
         }
 
         /// <summary>
@@ -336,13 +362,13 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The clan's record (c2s_get_clan_info tp 1): its leader, members, funds and points, what its members gave today.
+        /// The clan's record (c2s_get_clan_info tp 1): its level, leader, members, funds and points, what its members gave today.
         /// </summary>
         s2c_get_clan_info_res ClanRecord(Clan clan)
         {
             DateTime now = DateTime.Now;
             Donor today = clan.today.On(World.Today());
-            return new s2c_get_clan_info_res { tp = CLAN_INFO, info = new List<s2c_get_clan_info_res.infoC>(), info_obj = new s2c_get_clan_info_res.infoC { id = clan.id, lvl = 1,
+            return new s2c_get_clan_info_res { tp = CLAN_INFO, info = new List<s2c_get_clan_info_res.infoC>(), info_obj = new s2c_get_clan_info_res.infoC { id = clan.id, lvl = clan.lvl,
                 pcid = clan.leader, plycnt = (uint)clan.members.Count, camp = clan.camp, gold = clan.gold, yb = clan.yb, clan_pt = clan.clan_pt, name = _world.RoleOf(clan.leader).name,
                 clname = clan.name, slogen = "", board = "", direct_join = 0, day_record = new day_recordC { mon = (uint)now.Month, d = (uint)now.Day, gold = today.gold, yb = today.yb } } };
         }
@@ -578,12 +604,15 @@ namespace ServerStandIn
 
         /// <summary>
         /// A ranking of the roles of the server: type 2 by level, type 3 by combat power (attack and defence), each
-        /// then by name (equal roles keep one order, whichever was made first); the page asked for and the role's own place. The other rankings hold no one.
+        /// then by name (equal roles keep one order, whichever was made first); type 4 in their order on the PvP ladder
+        /// (with their combat power); the page asked for and the role's own place. The other rankings hold no one.
         /// </summary>
         void OnRank(c2s_get_rank_info m)
         {
             List<Role> ranked = m.rnk_tp == RANK_LEVEL || m.rnk_tp == RANK_POWER ? _world.RolesOf(_role.sid) : new List<Role>();
             ranked = ranked.OrderByDescending(r => RankValue(r, m.rnk_tp)).ThenBy(r => r.name, StringComparer.Ordinal).ToList();
+            if (m.rnk_tp == RANK_PVP)
+                ranked = _world.Ladder(_role.sid).Select(_world.RoleOf).ToList();
             s2c_get_rank_info_res res = new s2c_get_rank_info_res { rnk_tp = m.rnk_tp, begin_idx = m.begin_idx, infos = new List<msg_rank_info>() };
             foreach (Role r in ranked.Skip((int)m.begin_idx).Take((int)m.rnk_cnt))
                 res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = (int)r.carrlvl, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });

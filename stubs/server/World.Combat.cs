@@ -229,12 +229,12 @@ namespace ServerStandIn
 
         public uint Attack(Role role)
         {
-            return Carr(role).atk + Carr(role).lvl_atk * (role.level - 1);
+            return Carr(role).atk + Carr(role).lvl_atk * (role.level - 1) + ClanSkillAttribute(role, "atk_in_add");
         }
 
         public uint Defence(Role role)
         {
-            return Carr(role).def + Carr(role).lvl_def * (role.level - 1);
+            return Carr(role).def + Carr(role).lvl_def * (role.level - 1) + ClanSkillAttribute(role, "def_in_add");
         }
 
         public uint MaxHp(Role role)

@@ -1,5 +1,5 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
-// buddy lists and mails, the clans, the marriages.
+// buddy lists and mails, the clans (with their tasks' qualities), the marriages.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,7 +48,8 @@ namespace ServerStandIn
         public List<uint> invited = new List<uint>();
         /// <summary>The clan's log: who took which rank (clanc) when, the first first.</summary>
         public List<(uint tm, uint cid, uint clanc)> log = new List<(uint, uint, uint)>();
-        /// <summary>The clan's funds (gold, yuanbao) and its points toward the next level (clan_pt).</summary>
+        /// <summary>The clan's level (a row of general.cxml clan), its funds (gold, yuanbao) and its points toward the next level (clan_pt).</summary>
+        public uint lvl = 1;
         public uint gold;
         public uint yb;
         public uint clan_pt;
@@ -86,8 +87,6 @@ namespace ServerStandIn
     {
         /// <summary>The level that marrying asks of both roles.</summary>
         public const uint MARRY_LEVEL = 54;
-        /// <summary>A clan's level: the stand-in's clans stay at the first.</summary>
-        public const uint CLAN_LEVEL = 1;
         // Each married role's mate, both ways; the proposals that wait for their answer (the ring offered).
         readonly Dictionary<uint, uint> _mates = new Dictionary<uint, uint>();
         readonly Dictionary<(uint from, uint to), uint> _proposals = new Dictionary<(uint, uint), uint>();
@@ -350,6 +349,45 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The leader raises its clan a level (c2s_spend_clan_money tartp 1), for the points that the level's row of
+        /// general.cxml clan asks (up_pt), which are spent; refused for a role that leads no clan, too few points, a
+        /// clan at the table's last level.
+        /// </summary>
+        public int UpgradeClan(Role role, out Clan clan)
+        {
+            clan = ClanOf(role);
+            uint cost = 0;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement rows = doc.RootElement.GetProperty("clan");
+                if (clan != null && rows.TryGetProperty(clan.lvl.ToString(), out JsonElement row) && rows.TryGetProperty((clan.lvl + 1).ToString(), out _))
+                    cost = Number(row, "up_pt", 0);
+            }
+            if (clan == null || clan.leader != role.cid || cost == 0 || clan.clan_pt < cost)
+                return ERR_REFUSED;
+            clan.clan_pt -= cost;
+            clan.lvl++;
+            return OK;
+        }
+
+        /// <summary>
+        /// What the role's clan skills add to an attribute (key, as skils.cxml clanskill's att rows name it: atk_in_add,
+        /// def_in_add): each skill's row of the level learnt.
+        /// </summary>
+        public uint ClanSkillAttribute(Role role, string key)
+        {
+            uint add = 0;
+            if (!_clanSkills.Keys.Any(s => s.cid == role.cid))
+                return 0;
+            using (JsonDocument doc = ReadTable("skils"))
+                foreach (JsonElement skill in doc.RootElement.GetProperty("clanskill").EnumerateArray())
+                    if (_clanSkills.TryGetValue((role.cid, Number(skill, "id", 0)), out uint lvl) && lvl > 0)
+                        foreach (JsonElement att in skill.GetProperty("lv")[(int)lvl - 1].GetProperty("att").EnumerateArray())
+                            add += Number(att, key, 0);
+            return add;
+        }
+
+        /// <summary>
         /// A member buys cnt of an item of the clan's shop (market.cxml clan: item_id, its price in contribution clang,
         /// the clan's level clanlvl that it needs) with its contribution: the cost, or a result code below 0 (no clan,
         /// no such goods, too little contribution, a full bag).
@@ -361,7 +399,7 @@ namespace ServerStandIn
             long cost = 0;
             using (JsonDocument doc = ReadTable("market"))
                 foreach (JsonProperty p in doc.RootElement.GetProperty("clan").EnumerateObject())
-                    if (Number(p.Value, "item_id", 0) == tpid && Number(p.Value, "clanlvl", 0) <= CLAN_LEVEL)
+                    if (Number(p.Value, "item_id", 0) == tpid && Number(p.Value, "clanlvl", 0) <= (clan != null ? clan.lvl : 0))
                         cost = (long)Number(p.Value, "clang", 0) * cnt;
             if (clan == null || cost == 0 || !clan.donors.TryGetValue(role.cid, out Donor donor) || donor.clang < cost
                 || ClanShopLeft(role)[tpid].left_cnt < cnt)
@@ -413,7 +451,7 @@ namespace ServerStandIn
             using (JsonDocument doc = ReadTable("skils"))
                 foreach (JsonElement skill in doc.RootElement.GetProperty("clanskill").EnumerateArray())
                     if (Number(skill, "id", 0) == skid && skill.GetProperty("lv").GetArrayLength() > lvl
-                        && Number(skill.GetProperty("lv")[(int)lvl], "clan_lvl", 0) <= CLAN_LEVEL)
+                        && Number(skill.GetProperty("lv")[(int)lvl], "clan_lvl", 0) <= (clan != null ? clan.lvl : 0))
                         cost = Number(skill.GetProperty("lv")[(int)lvl], "clang", 0);
             if (clan == null || cost == 0 || !clan.donors.TryGetValue(role.cid, out Donor donor) || donor.clang < cost)
                 return ERR_REFUSED;
@@ -428,6 +466,60 @@ namespace ServerStandIn
         public List<msg_clanskill> ClanSkills(Role role)
         {
             return _clanSkills.Where(s => s.Key.cid == role.cid).Select(s => new msg_clanskill { skid = s.Key.skid, sklvl = s.Value }).ToList();
+        }
+
+        // Each role's quality (stars) of each clan task kind, where it is above the first.
+        readonly Dictionary<(uint cid, uint rmis), uint> _taskQuality = new Dictionary<(uint, uint), uint>();
+
+        /// <summary>
+        /// The highest quality of a repeatable kind (mis.cxml rmis: the quality groups of its award row, appawd), 0 for a
+        /// kind with no such row.
+        /// </summary>
+        uint TopQuality(uint rmis)
+        {
+            using (JsonDocument doc = ReadTable("mis"))
+            {
+                JsonElement root = doc.RootElement, kind, awards, row;
+                if (!root.GetProperty("rmis").TryGetProperty(rmis.ToString(), out kind) || !root.TryGetProperty("appawd", out awards)
+                    || !awards.TryGetProperty(Number(kind, "appawd", 0).ToString(), out row))
+                    return 0;
+                return row.GetProperty("qual_grp").EnumerateObject().Max(g => Number(g.Value, "qual", 0));
+            }
+        }
+
+        /// <summary>
+        /// The role's quality of a repeatable kind: the first (1) until a paid refresh raises it; 0 for a kind with no
+        /// award row of qualities.
+        /// </summary>
+        public uint TaskQuality(Role role, uint rmis)
+        {
+            if (TopQuality(rmis) == 0)
+                return 0;
+            return _taskQuality.TryGetValue((role.cid, rmis), out uint qual) ? qual : 1;
+        }
+
+        /// <summary>
+        /// The paid refresh of a clan's set of tasks (c2s_rmis tp 14): each kind of the set that is still open (open: not
+        /// taken nor handed in) is raised a quality, up to its award row's highest, for the set's price (mis.cxml
+        /// rmisarry reflush_cost_bndyb) in bound ingots; cost: what it took. Refused for a role in no clan, a set that
+        /// is not there, too few bound ingots, nothing to raise.
+        /// </summary>
+        public int RefreshClanTasks(Role role, uint set, Func<uint, bool> open, out uint cost)
+        {
+            cost = 0;
+            List<uint> kinds = new List<uint>();
+            using (JsonDocument doc = ReadTable("mis"))
+                if (doc.RootElement.GetProperty("rmisarry").TryGetProperty(set.ToString(), out JsonElement row))
+                {
+                    cost = Number(row, "reflush_cost_bndyb", 0);
+                    kinds.AddRange(row.GetProperty("rmis").EnumerateArray().Select(k => Number(k, "id", 0)).Where(k => open(k) && TaskQuality(role, k) < TopQuality(k)));
+                }
+            if (ClanOf(role) == null || kinds.Count == 0 || role.bndyb < cost)
+                return ERR_REFUSED;
+            role.bndyb -= cost;
+            foreach (uint kind in kinds)
+                _taskQuality[(role.cid, kind)] = TaskQuality(role, kind) + 1;
+            return OK;
         }
 
         /// <summary>

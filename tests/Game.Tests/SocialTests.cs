@@ -63,7 +63,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// <summary>
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
-    /// a Silver Ring, and 200000 gold to give her clan); the account bruno, its role Bruno (with a Silver Ring).
+    /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring).
     /// </summary>
     public class ClanRun : Run
     {
@@ -74,6 +74,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             world.AddItem(clara, CLAN_BADGE, 1);
             world.AddItem(clara, RING, 1);
             clara.gold = 200000;
+            clara.yb = 1000;
             Role bruno = Prepare(world, "bruno", "Bruno", 2, 0);
             world.AddItem(bruno, RING, 1);
             foreach (Role r in new[] { clara, bruno })
@@ -168,6 +169,12 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
+    public void TheHallsRankListShowsTheLadderOnTheRankingsWhoseCloseButtonBringsTheHallBack()
+    {
+        clans.b.Passed(19);
+    }
+
+    [Fact]
     public void AClanFoundedForItsBadgeListedJoinedOnTheLeadersApprovalLeftAndDismissed()
     {
         clans.Passed(0);
@@ -242,6 +249,22 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.a.Passed(16);
     }
 
+    /// <summary>
+    /// The clan's points (from a donation) raise it a level on its leader's upgrade; the clan skill's next level opens,
+    /// and its attack counts in the role's combat power.
+    /// </summary>
+    [Fact]
+    public void TheLeaderRaisesTheClanALevelForItsPointsAndTheClanSkillsAttackCountsInTheRolesPower()
+    {
+        clans.a.Passed(17);
+    }
+
+    [Fact]
+    public void TheClanTasksPaidRefreshRaisesTheOpenTasksQualityAndItsAwards()
+    {
+        clans.a.Passed(18);
+    }
+
     [Fact]
     public void AClanSkillsNextLevelNeedsAClanTheContributionAndTheClansLevel()
     {
@@ -263,6 +286,56 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(9u, clan.donors[ann.cid].clang);
         // The role keeps the level (its entry into the world carries it).
         Assert.Equal((CLAN_SKILL, 1u), (world.ClanSkills(ann)[0].skid, world.ClanSkills(ann)[0].sklvl));
+    }
+
+    /// <summary>
+    /// A clan rises a level (general.cxml clan) on its leader's upgrade alone, for the points of its level's row, and not
+    /// past the table's last level.
+    /// </summary>
+    [Fact]
+    public void OnlyTheLeaderRaisesTheClanForItsLevelsPointsUpToTheTablesLastLevel()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeClan(ann, out Clan clan));
+        world.AddItem(ann, CLAN_BADGE, 1);
+        world.CreateClan(ann, CLAN_BADGE, "Oak", out clan, out _);
+        world.AskToJoin(bob, clan.id, out clan);
+        world.Approve(ann, bob.cid, true, out clan);
+        clan.clan_pt = 999;
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeClan(ann, out clan));
+        clan.clan_pt = 3500;
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeClan(bob, out clan));
+        Assert.Equal(World.OK, world.UpgradeClan(ann, out clan));
+        Assert.Equal((2u, 2500u), (clan.lvl, clan.clan_pt));
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeClan(ann, out clan));
+        Assert.Equal(2u, clan.lvl);
+    }
+
+    /// <summary>
+    /// The clan tasks' paid refresh (mis.cxml rmisarry 1: kind 3, 10 bound ingots) raises an open task's quality up to
+    /// its award row's highest (appawd 1: 3 stars), for a member that has the bound ingots.
+    /// </summary>
+    [Fact]
+    public void APaidRefreshRaisesAnOpenTaskOfAMemberWithTheBoundIngotsUpToTheTopQuality()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        ann.bndyb = 30;
+        Assert.Equal(World.ERR_REFUSED, world.RefreshClanTasks(ann, 1, k => true, out _));
+        world.AddItem(ann, CLAN_BADGE, 1);
+        world.CreateClan(ann, CLAN_BADGE, "Oak", out _, out _);
+        Assert.Equal(World.ERR_REFUSED, world.RefreshClanTasks(ann, 1, k => false, out _));
+        Assert.Equal((30u, 1u), (ann.bndyb, world.TaskQuality(ann, 3)));
+        Assert.Equal(World.OK, world.RefreshClanTasks(ann, 1, k => true, out uint cost));
+        Assert.Equal((10u, 20u, 2u), (cost, ann.bndyb, world.TaskQuality(ann, 3)));
+        ann.bndyb = 5;
+        Assert.Equal(World.ERR_REFUSED, world.RefreshClanTasks(ann, 1, k => true, out _));
+        ann.bndyb = 20;
+        Assert.Equal(World.OK, world.RefreshClanTasks(ann, 1, k => true, out _));
+        Assert.Equal(World.ERR_REFUSED, world.RefreshClanTasks(ann, 1, k => true, out _));
+        Assert.Equal((10u, 3u), (ann.bndyb, world.TaskQuality(ann, 3)));
     }
 
     [Fact]

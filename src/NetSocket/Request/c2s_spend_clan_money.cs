@@ -68,8 +68,25 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
-                        return this;
+            tartp = buff.read_uint(8);
+            if (tartp == 2)
+            {
+                id = buff.read_uint(8);
+                if (buff.read_bool())
+                {
+                    techproc = new msg_techproc();
+                    techproc.tp = buff.read_uint(2);
+                    if (techproc.tp == 1)
+                        techproc.itmtpid = buff.read_uint(32);
+                    else
+                        techproc.techproc = buff.read_uint(12);
+                }
+            }
+            else if (tartp == 3)
+                id = buff.read_uint(8);
+            else if (tartp == 5)
+                cid = buff.read_uint(24);
+            return this;
         } 
        
     }
