@@ -46,10 +46,12 @@ namespace Host
                 Label(face, "caption");
                 tab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(pages[i]));
             }
-            // The camp war's page: its holder line while no camp leads (a label), its entry button; the world-level war's
-            // page: its entry button.
+            // The camp war's page: its holder line while no camp leads (a label), its entry button, its award button (plain,
+            // and glowing while a war's award is due); the world-level war's page: its entry button.
             hall.campowner1.AddComponent<UILabel>();
             Button(hall._Influence, "gotoCampWar", hall.gotoCampWar);
+            hall.GetRewardBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetCampwarWard));
+            hall.GetRewardBtnEff.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetCampwarWard));
             Button(hall._Single, "GotoBattle", hall.GotoBattle);
             // The city-war tab's rank rows: the plate under a row's background (the first two ranks').
             Child(hall.template_rank.bg.gameObject, "plate").AddComponent<UISprite>();

@@ -1,5 +1,5 @@
 // Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the city-war tab's
-// clan territory, c2s_clanter tp 1; the camp war's standing, c2s_award tp 25; the world-level war's god, c2s_worship_res
+// clan territory, c2s_clanter tp 1; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
 // tp 1; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7), answered from the role's state and
@@ -24,6 +24,9 @@ namespace ServerStandIn
                     break;
                 case c2s_award m when m.tp == 25:
                     OnCampWar(m.ltpid);
+                    break;
+                case c2s_award m when m.tp == 26 || m.tp == 27:
+                    OnCampAward(m);
                     break;
                 case c2s_worship_res m when m.tp == 1:
                     OnWarGod();
@@ -98,7 +101,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// A kill that a target activity counts sends the role its targets anew. A kill in a camp war's copy gives the role
-        /// its points; the role that wins a world-level war's copy is that war's god.
+        /// its points, and its win ends the war (its standing ranked); the role that wins a world-level war's copy is that
+        /// war's god.
         /// </summary>
         partial void OnActivityKill(uint mid)
         {
@@ -108,6 +112,8 @@ namespace ServerStandIn
             if (level == null || !level.entered)
                 return;
             _world.AddCampPoints(_role, _world.LevelNumber(level.ltpid, "kp_pt"));
+            if (level.won && _world.LevelNumber(level.ltpid, "kp_pt") > 0)
+                _world.campWarEnded[_role.sid] = World.Now();
             if (level.won && _world.IsWorldLevelWar(level.ltpid))
                 _world.warGods[_role.sid] = _role.cid;
         }
@@ -115,7 +121,7 @@ namespace ServerStandIn
         /// <summary>
         /// The camp war's standing (s2c_award_res tp 25, a level.cxml row with kp_pt): the server's roles with points, the
         /// most first (their camp, points and place), each camp's points (the sum of its roles'), the role's own place (0:
-        /// none); no war has ended here, so no camp has won one and no award is due.
+        /// none), when the last war ended and when the role took its awards (those of a war ended since are due).
         /// </summary>
         void OnCampWar(uint ltpid)
         {
@@ -125,10 +131,27 @@ namespace ServerStandIn
                 return;
             }
             List<Role> ranks = _world.CampWarRanks(_role.sid);
-            s2c_award_res res = new s2c_award_res { tp = 25, selfidx = ranks.IndexOf(_role) + 1 };
+            s2c_award_res res = new s2c_award_res { tp = 25, selfidx = ranks.IndexOf(_role) + 1, pvp_pt_rnk_tm = (int)_world.campWarEnded.GetValueOrDefault(_role.sid),
+                pvp_pt_awdtm = (int)_world.campAwardTaken.GetValueOrDefault(_role.cid), pvp_pt_campawdtm = (int)_world.campSideAwardTaken.GetValueOrDefault(_role.cid) };
             res.pt_plys_ary = ranks.Select((r, i) => new msg_pt_plys_ary { cid = r.cid, pt = _world.CampPoints(r), camp = r.camp, nm = r.name, idx = i + 1 }).ToList();
             res.side_pt = new List<uint> { 1, 2 }.ConvertAll(camp => new msg_level_sidept { sideid = camp, pt = (uint)ranks.Where(r => r.camp == camp).Sum(r => _world.CampPoints(r)) });
             Send(res);
+        }
+
+        /// <summary>
+        /// The camp war's awards of the last war (c2s_award with the war's level: tp 26 the role's place's, tp 27 its
+        /// camp's) into the bag; the claim goes back as s2c_award_res (the hall reads the standing asked after it).
+        /// </summary>
+        void OnCampAward(c2s_award m)
+        {
+            List<BagItem> awards = new List<BagItem>();
+            if (!_world.ClaimCampAward(_role, m.ltpid, m.tp == 27, awards))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            SendAwards(awards);
+            Send(new s2c_award_res { tp = m.tp, pvp_pt_awdtm = (int)_world.campAwardTaken.GetValueOrDefault(_role.cid), pvp_pt_campawdtm = (int)_world.campSideAwardTaken.GetValueOrDefault(_role.cid) });
         }
 
         /// <summary>

@@ -393,7 +393,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// A copy of the level table at a difficulty whose level check the role passes, while its share of entries
-        /// has some left (-410 otherwise); it is made for the role, which then enters it.
+        /// has some left (-410 otherwise); it is made for the role, which then enters it. A role in a copy leaves that
+        /// one: the new copy returns it where it entered the old.
         /// </summary>
         void OnCreateLevel(c2s_create_lvl m)
         {
@@ -418,6 +419,8 @@ namespace ServerStandIn
                 return;
             }
             level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
+            if (Missions.level != null && Missions.level.entered)
+                (level.map, level.x, level.y) = (Missions.level.map, Missions.level.x, Missions.level.y);
             Missions.level = level;
             Send(new s2c_create_lvl_res { llid = level.llid });
         }
@@ -471,9 +474,8 @@ namespace ServerStandIn
             Missions.entries[level.share] = used + 1;
             level.entered = true;
             Send(new s2c_self_attchange { lvlshare = Share(level.share) });
-            level.map = _role.map;
-            level.x = _role.x;
-            level.y = _role.y;
+            if (level.map == 0)
+                (level.map, level.x, level.y) = (_role.map, _role.x, _role.y);
             uint now = World.Now();
             MoveTo(Number(First(level.row, "map"), "id"), _world.settings.newRole.x, _world.settings.newRole.y);
             Send(new s2c_enter_lvl_res { ltpid = level.ltpid, llid = level.llid, diff_lvl = level.diff, end_tm = now + level.tm * 60, jointm = now });

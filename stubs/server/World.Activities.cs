@@ -1,5 +1,6 @@
 // Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the
-// seven-day goals: the server's own table seven_target.cxml; the target activities: general.cxml awdact), called under
+// seven-day goals: the server's own table seven_target.cxml; the target activities: general.cxml awdact; the clan
+// territories, the camp war's points and awards and the world-level war: level.cxml; the PvP ladder), called under
 // the lock of the World.
 using System;
 using System.Collections.Generic;
@@ -285,6 +286,45 @@ namespace ServerStandIn
         public List<Role> CampWarRanks(int sid)
         {
             return _roles.Where(r => r.sid == sid && CampPoints(r) > 0).OrderByDescending(CampPoints).ThenBy(r => r.cid).ToList();
+        }
+
+        /// <summary>
+        /// The end of each server's last camp war (here a war ends as a copy of it is won; its standing is then ranked),
+        /// and when each role (by cid) last took its place's award and its camp's.
+        /// </summary>
+        public readonly Dictionary<int, uint> campWarEnded = new Dictionary<int, uint>();
+        public readonly Dictionary<uint, uint> campAwardTaken = new Dictionary<uint, uint>(), campSideAwardTaken = new Dictionary<uint, uint>();
+
+        /// <summary>
+        /// The camp war's award of the role for its last war into the bag (the level.cxml row's pvp: rnk_awd by its place
+        /// among the server's roles with points; camp, camp_rnk_awd by its place in its camp, the camp with more points than
+        /// the other), once a war; false when no war ended since it took it or no row holds its place.
+        /// </summary>
+        public bool ClaimCampAward(Role role, uint ltpid, bool camp, List<BagItem> awards)
+        {
+            Dictionary<uint, uint> taken = camp ? campSideAwardTaken : campAwardTaken;
+            uint ended = campWarEnded.GetValueOrDefault(role.sid);
+            List<Role> ranks = CampWarRanks(role.sid);
+            if (camp && ranks.Where(r => r.camp == role.camp).Sum(r => (long)CampPoints(r)) <= ranks.Where(r => r.camp != role.camp).Sum(r => (long)CampPoints(r)))
+                return false;
+            int place = (camp ? ranks.Where(r => r.camp == role.camp).ToList() : ranks).IndexOf(role) + 1;
+            if (ended == 0 || taken.GetValueOrDefault(role.cid) >= ended || place == 0)
+                return false;
+            using (JsonDocument doc = ReadTable("level"))
+            {
+                if (!doc.RootElement.GetProperty("lvl").TryGetProperty(ltpid.ToString(), out JsonElement row) || !row.TryGetProperty("pvp", out JsonElement pvp))
+                    return false;
+                foreach (JsonElement awd in pvp[0].GetProperty(camp ? "camp_rnk_awd" : "rnk_awd").EnumerateArray())
+                {
+                    if (place < Number(awd, "minidx", 0) || place > Number(awd, "maxidx", 0))
+                        continue;
+                    taken[role.cid] = Now();
+                    foreach (JsonElement a in awd.GetProperty("awd").EnumerateArray())
+                        Award(role, a.GetProperty("itm"), awards);
+                    return true;
+                }
+            }
+            return false;
         }
 
         readonly HashSet<uint> _ladderAwarded = new HashSet<uint>();

@@ -139,6 +139,18 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheCampWarsAwardOfTheWarEndedIsClaimedForTheRolesPlaceAndCampOnce()
+    {
+        run.Passed(14);
+    }
+
+    [Fact]
+    public void LeavingAWarsCopyEnteredFromACopyReturnsTheRoleWhereItEnteredTheFirst()
+    {
+        run.Passed(15);
+    }
+
+    [Fact]
     public void TheHallsWorldLevelWarTabNamesTheRoleThatWonTheWarsCopyItsGod()
     {
         run.Passed(13);
@@ -341,6 +353,35 @@ namespace ServerStandIn
             Assert.Equal(0u, world.LevelNumber(101, "kp_pt"));
             Assert.True(world.IsWorldLevelWar(601));
             Assert.False(world.IsWorldLevelWar(501));
+        }
+
+        /// <summary>
+        /// The camp war's awards (level.cxml 501's pvp: places 1-3 of the server, 1-6 of the winning camp): none before a
+        /// war ends; the place's award also for a role of the losing camp, the camp's only for the camp with more points;
+        /// each once a war, due again once another war ends.
+        /// </summary>
+        [Fact]
+        public void TheCampWarsAwardsAreDueOnceAWarAndTheCampsOnlyToTheWinningCamp()
+        {
+            Role role, other;
+            World world = NewWorld(out role);
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Beta", 1, 0, 0, out other);
+            role.camp = 1;
+            other.camp = 2;
+            world.AddCampPoints(role, 20);
+            world.AddCampPoints(other, 10);
+            List<BagItem> awards = new List<BagItem>();
+            Assert.False(world.ClaimCampAward(role, 501, false, awards));
+            world.campWarEnded[1] = 1;
+            Assert.False(world.ClaimCampAward(other, 501, true, awards));
+            Assert.True(world.ClaimCampAward(other, 501, false, awards));
+            Assert.True(world.ClaimCampAward(role, 501, true, awards));
+            Assert.False(world.ClaimCampAward(role, 501, true, awards));
+            Assert.True(world.ClaimCampAward(role, 501, false, awards));
+            Assert.False(world.ClaimCampAward(role, 501, false, awards));
+            world.campWarEnded[1] = World.Now() + 1;
+            Assert.True(world.ClaimCampAward(role, 501, true, awards));
+            Assert.Equal(new[] { 1001u, 1002u, 1001u, 1002u }, awards.ConvertAll(a => a.tpid));
         }
 
         [Fact]
