@@ -520,6 +520,9 @@ namespace Audio
                 {
                     yield return null;
                 }
+                // A clear (leaving the character screen, a map change) may have dropped the entry while the clip loaded.
+                if (persistAudios.ContainsKey(usage) == false)
+                    yield break;
                 AudioClip ac = m_LoadInfo.objInst as AudioClip;
 
                 if (src != null && ac != null)

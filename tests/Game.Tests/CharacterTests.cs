@@ -185,6 +185,14 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
+    public void TheCharacterScreensSoundStillLoadingAsTheWorldIsEnteredIsDroppedWithoutAnError()
+    {
+        // Entering the world clears the character screen's sounds (ClearAllPersistSound) while the chosen role's may load.
+        Assert.DoesNotContain("at Audio.AManager_Sound._PlayPeristSoundWithName", setUp.script.log);
+        Assert.DoesNotContain("at Audio.AManager_Sound._PlayPeristSoundWithName", run.script.log);
+    }
+
+    [Fact]
     public void TheRankingsOfferAnotherPlayersInfoThatTheServerGivesFromHisRole()
     {
         setUp.script.Passed(6);
