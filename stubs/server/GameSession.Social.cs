@@ -10,7 +10,10 @@ namespace ServerStandIn
 {
     public partial class GameSession
     {
-        /// <summary>The chat's channels (c2s_chat_msg.tp) that the stand-in carries: the world, a private line.</summary>
+        /// <summary>
+        /// The chat's channels (c2s_chat_msg.tp) that the stand-in carries: the world, a private line (with no target,
+        /// a notice to all).
+        /// </summary>
         const uint CHAT_WORLD = 1;
         const uint CHAT_PRIVATE = 6;
         /// <summary>The clan's channel: its members online.</summary>
@@ -237,7 +240,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A line on the world channel goes to every other role online, a private one to its target's session alone;
+        /// A line on the world channel goes to every other role online, a private one to its target's session alone (one
+        /// on that channel with no target, a notice such as the skill book exchange's, to every other role online);
         /// the sender gets res 1 (sent, as the client reads it: its own words are shown then), or an error for an empty
         /// line, a target that is not online or a channel that the stand-in does not carry.
         /// </summary>
@@ -246,7 +250,7 @@ namespace ServerStandIn
             s2c_chat_msg line = new s2c_chat_msg { tp = m.tp, cid = _role.cid, nm = _role.name, sex = _role.sex, camp = _role.camp, carr = _role.carr, msg = m.msg };
             GameSession to = m.tp == CHAT_PRIVATE && m.cid > 0 ? _server.Online((uint)m.cid) : null;
             Clan clan = m.tp == CHAT_CLAN ? _world.ClanOf(_role) : null;
-            bool sent = !string.IsNullOrWhiteSpace(m.msg) && (m.tp == CHAT_WORLD || to != null || clan != null);
+            bool sent = !string.IsNullOrWhiteSpace(m.msg) && (m.tp == CHAT_WORLD || m.tp == CHAT_PRIVATE && m.cid == 0 || to != null || clan != null);
             Send(new s2c_chat_msg_res { res = sent ? World.OK : World.ERR_REFUSED });
             if (!sent)
             {

@@ -146,6 +146,8 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
             Assert.Equal(1u, setUp.tess.bag.Single(b => b.tpid == 900).cnt);
             Assert.Equal(1u, setUp.tess.bag.Single(b => b.tpid == 902).cnt);
         }
+        // The exchange's notice (chat channel 6 with no target) goes out to all, not refused.
+        Assert.DoesNotContain("chat: refused a line on channel 6", setUp.script.log);
     }
 
     [Fact]
