@@ -25,7 +25,7 @@ namespace Host
         /// <summary>
         /// The missions screen: its tab of the main line (type 2, as the track gives it) with its line template (a
         /// toggle whose change shows the mission's goal and awards); the goal's link (UrlTrigger) goes about the
-        /// mission; the daily missions' tab, which opens their view (state, goal, awards).
+        /// mission; the daily missions' tab and the clan missions' tab, which open their views (state, goal, awards).
         /// </summary>
         static void TaskScreen(GameObject prefab)
         {
@@ -41,6 +41,7 @@ namespace Host
             task.tabTypes = new[] { 2 };
             task.goalLabel.gameObject.AddComponent<UrlTrigger>();
             Button(prefab, "tab_daily", task.onOpenRmis);
+            Button(prefab, "tab_clan", task.onOpenRjRmis);
         }
 
         /// <summary>

@@ -559,7 +559,7 @@ public class LevelData
 
     public void check_in_bs_boss(uint ltpid)
     {
-        NetworkManager.ClientHandle.Send(new c2s_check_in_lvl());
+        NetworkManager.ClientHandle.Send(new c2s_check_in_lvl { ltpid = ltpid });
     }
     #endregion
 }

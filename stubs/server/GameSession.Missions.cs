@@ -2,7 +2,7 @@
 // line has come, kept beside the role; the rules (what may be taken, when a goal is met, the awards) from the
 // server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis), its goal's monsters
 // (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
-// first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan. The dungeons (copies), by the level table
+// first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given; leaving
@@ -361,6 +361,20 @@ namespace ServerStandIn
                 return kinds.EnumerateObject().Where(k => Number(k.Value, "type") != CLAN_RMIS || _world.ClanOf(_role) != null)
                     .Select(k => RepeatableState(uint.Parse(k.Name))).ToList();
             }
+        }
+
+        /// <summary>
+        /// The clan kinds' states (mis.cxml rmis type 3) to the role as its clan membership begins or ends (once it ends,
+        /// none is given), so that the missions screen's clan tab follows.
+        /// </summary>
+        public void SendClanKinds()
+        {
+            List<uint> clanKinds;
+            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
+                clanKinds = doc.RootElement.TryGetProperty("rmis", out JsonElement kinds)
+                    ? kinds.EnumerateObject().Where(k => Number(k.Value, "type") == CLAN_RMIS).Select(k => uint.Parse(k.Name)).ToList() : new List<uint>();
+            foreach (uint kind in clanKinds)
+                Post(RepeatableState(kind));
         }
 
         /// <summary>The repeatable kind of a clan's members (mis.cxml rmis type).</summary>

@@ -311,7 +311,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A clan for a clan badge of the bag (used up: a bag change), then the answer; an error otherwise.
+        /// A clan for a clan badge of the bag (used up: a bag change), then the answer and the clan kinds' states; an error
+        /// otherwise.
         /// </summary>
         void OnCreateClan(c2s_create_clan m)
         {
@@ -325,6 +326,7 @@ namespace ServerStandIn
             }
             Send(UsedOne(badge));
             Send(new s2c_create_clan_res());
+            SendClanKinds();
         }
 
         /// <summary>
@@ -419,7 +421,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The leader's answer to a request: approved, the members online learn of the new one, and it of its clan.
+        /// The leader's answer to a request: approved, the members online learn of the new one, and it of its clan (and the
+        /// clan kinds' states).
         /// </summary>
         void OnApprove(c2s_aprov_join_clan m)
         {
@@ -431,12 +434,13 @@ namespace ServerStandIn
             {
                 foreach (GameSession member in _server.Others(null, o => clan.members.Contains(o.Role.cid)))
                     member.Post(member.Role.cid == m.cid ? (Iclient_requst)new s2c_join_clan() : new s2c_pl_join_clan { cid = m.cid });
+                _server.Online(m.cid)?.SendClanKinds();
             }
         }
 
         /// <summary>
-        /// The role accepts a member's invitation into its clan: it learns of its clan, the inviter of its acceptance, the
-        /// other members online of the new one.
+        /// The role accepts a member's invitation into its clan: it learns of its clan (and the clan kinds' states), the
+        /// inviter of its acceptance, the other members online of the new one.
         /// </summary>
         void OnAcceptInvitation(uint inviter)
         {
@@ -447,12 +451,14 @@ namespace ServerStandIn
                 return;
             }
             Send(new s2c_join_clan());
+            SendClanKinds();
             foreach (GameSession member in _server.Others(this, o => clan.members.Contains(o.Role.cid)))
                 member.Post(member.Role.cid == inviter ? new s2c_ply_msg { tp = CLAN_INVITE_ACCEPTED, cid = _role.cid } : (Iclient_requst)new s2c_pl_join_clan { cid = _role.cid });
         }
 
         /// <summary>
-        /// A member leaves its clan (the members online and it learn of it), or the leader dismisses it (all of them).
+        /// A member leaves its clan (the members online and it learn of it), or the leader dismisses it (all of them); those
+        /// out of it get the clan kinds' states again.
         /// </summary>
         void OnLeaveClan(bool dismiss)
         {
@@ -463,7 +469,11 @@ namespace ServerStandIn
                 return;
             }
             foreach (GameSession member in _server.Others(null, o => members.Contains(o.Role.cid)))
+            {
                 member.Post(dismiss ? (Iclient_requst)new s2c_clan_dismiss() : new s2c_pl_leave_clan { cid = _role.cid });
+                if (dismiss || member == this)
+                    member.SendClanKinds();
+            }
         }
 
         /// <summary>

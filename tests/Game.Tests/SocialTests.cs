@@ -265,6 +265,15 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.a.Passed(18);
     }
 
+    /// <summary>
+    /// The clan errand's state is sent as the clan is founded: the missions screen's clan tab shows it without a new login.
+    /// </summary>
+    [Fact]
+    public void TheMissionsScreensClanTabShowsTheClanErrandOnceTheClanIsFounded()
+    {
+        clans.a.Passed(20);
+    }
+
     [Fact]
     public void AClanSkillsNextLevelNeedsAClanTheContributionAndTheClansLevel()
     {
