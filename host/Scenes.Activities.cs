@@ -160,6 +160,8 @@ namespace Host
             Arrays(events, 6, "ChargeBackContent", "ChargeBackContent2_GetBtn");
             Arrays(events, 4, "ChargeBackContent4_PopWindow_Item");
             Arrays(events, 15, "ChargeBackContent4_ItemGetBtn");
+            // The level fund page's rows (level, return, claim button's label).
+            Arrays(events, 15, "ChargeBackContent4_ItemObj", "ChargeBackContent4_ItemTitle", "ChargeBackContent4_ItemMoney", "ChargeBackContent4_ItemLabel");
             Arrays(events, 10, "ChargeBackContent5_ItemGetBtn");
             foreach (GameObject go in events.ContentGetBtnGo)
                 Label(go, "Label");

@@ -374,9 +374,9 @@ public partial class Pad_NewServerActive : PadBase
 
 	private List<msg_cards> ContentMsg;
 
-	private List<int> CarrlvlList;
+	private List<int> CarrlvlList = new List<int>();
 
-	private List<uint> LevelList;
+	private List<uint> LevelList = new List<uint>();
 
 	private string A2;
 

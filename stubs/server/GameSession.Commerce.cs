@@ -1,5 +1,5 @@
 // Stands in for the game's server: the commerce requests (the shop, the player shop, the lottery, the gift bag, the
-// awards, the rebates, the month card), answered from the role's state, the shipped tables and the server's settings.
+// awards, the rebates, the month card, the investments, the survey), answered from the role's state, the shipped tables and the server's settings.
 using System.Collections.Generic;
 using System.Linq;
 using Cross;
@@ -45,6 +45,19 @@ namespace ServerStandIn
                 case c2s_ply_msg m when m.tp == 28 && m.subtp == 7:
                     // The goods' daily counts left: of the market table's goods, the clan shop's have a daily limit.
                     Send(new s2c_ply_msg { tp = 28, subtp = 7, clan = _world.ClanShopLeft(_role) });
+                    break;
+                case c2s_ply_msg m when m.tp == 13 && (m.subtp == 1 || m.subtp == 4 || m.subtp == 10):
+                    // The investments' state: the month's, the level fund's (its levels from the table, none returned)
+                    // and the week's; none is bought (nothing is paid here), so each stands at 0.
+                    Send(new s2c_ply_msg { tp = 13, subtp = m.subtp, noretbndyb = m.subtp == 4 ? _world.LevelFund() : null });
+                    break;
+                case c2s_ply_msg m when m.tp == 13 && m.subtp == 5:
+                    // Investing in the level fund is a purchase: refused.
+                    Send(new s2c_ply_msg { tp = 13, subtp = 5, res = World.ERR_REFUSED });
+                    break;
+                case c2s_ply_msg m when m.tp == 72 && m.subtp == 1:
+                    // The current survey (the gift bag's Q&A page): the stand-in holds none, so none is current.
+                    Send(new s2c_ply_msg { tp = 72, subtp = 4 });
                     break;
                 case c2s_ply_msg m when m.tp == 108:
                     // The recharge amounts whose first-recharge gift was had: no payment was ever made.

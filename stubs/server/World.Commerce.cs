@@ -1,5 +1,5 @@
 // Stands in for the game's server: the commerce rules (the shop's goods and prices from the market and item tables, the
-// lottery, the player shop, the gift bag's sign-in, activities, offline and missed experience, the rebates), called
+// lottery, the level fund's levels, the player shop, the gift bag's sign-in, activities, offline and missed experience, the rebates), called
 // under the lock of the World.
 using System;
 using System.Collections.Generic;
@@ -143,6 +143,23 @@ namespace ServerStandIn
                 item.bnd = true;
             }
             return cost;
+        }
+
+        /// <summary>
+        /// The level fund's returns (general.cxml uplvlinvest lvlret: id, level, carrlvl), by level; none is owed, as no
+        /// fund is bought.
+        /// </summary>
+        public List<msg_noretbndyb> LevelFund()
+        {
+            List<msg_noretbndyb> rows = new List<msg_noretbndyb>();
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement fund;
+                if (doc.RootElement.TryGetProperty("uplvlinvest", out fund))
+                    foreach (JsonProperty p in fund.GetProperty("lvlret").EnumerateObject())
+                        rows.Add(new msg_noretbndyb { id = Number(p.Value, "id", 0), level = Number(p.Value, "level", 0), carrlvl = Number(p.Value, "carrlvl", 0) });
+            }
+            return rows.OrderBy(r => r.level).ToList();
         }
 
         /// <summary>One draw's cost and count (general.cxml lottery.N.lot_cnt), and the prizes (itm: id, cnt, rate).</summary>

@@ -229,6 +229,18 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         run.Passed(14);
     }
 
+    [Fact]
+    public void TheLevelFundPageShowsTheTablesLevelsAndNothingInvested()
+    {
+        run.Passed(15);
+    }
+
+    [Fact]
+    public void TheGiftBagsSurveyPageSaysThereIsNoSurvey()
+    {
+        run.Passed(16);
+    }
+
     /// <summary>
     /// The stand-in's day of activities: the day's change clears the counts and the awards taken (the points stay), so
     /// the activity gives its points again and its award box is given again.

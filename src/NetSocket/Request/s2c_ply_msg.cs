@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the solo bosses (76, subtp 1), the missed activities (40) and one got back (41), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the solo bosses (76, subtp 1), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
         /// clan's invitation (58: who, of which clan) and its acceptance (59: who).
         /// </summary>
         public override byte[] writebyte()
@@ -711,6 +711,46 @@ namespace NetSocket.Request
                 ba.write_uint(exp_tp, 5);
                 ba.write_uint(cost_tp, 3);
                 ba.write_uint((uint)res, 2);
+            }
+            else if (tp == 13)
+            {
+                ba.write_uint(subtp, 4);
+                if (subtp == 1)
+                {
+                    ba.write_uint(start_time, 32);
+                    ba.write_uint(month_yb, 32);
+                    ba.write_uint(retcnt, 5);
+                    ba.write_uint(addret_isget, 1);
+                    ba.write_uint(oltime, 32);
+                    ba.write_uint(day_oltime, 32);
+                }
+                else if (subtp == 4)
+                {
+                    ba.write_uint(uplvl_invest_yb, 32);
+                    ba.write_uint(0, 8);
+                    ba.write_uint((uint)noretbndyb.Count, 8);
+                    foreach (msg_noretbndyb r in noretbndyb)
+                    {
+                        ba.write_bool(true);
+                        ba.write_uint(r.id, 16);
+                        ba.write_uint(r.level, 16);
+                        ba.write_bool(true);
+                        ba.write_uint(r.carrlvl, 5);
+                        ba.write_uint(r.bndyb, 32);
+                    }
+                }
+                else if (subtp == 5)
+                    ba.write_int(res, 16);
+                else if (subtp == 10)
+                {
+                    ba.write_uint(start_time, 32);
+                    ba.write_uint(0, 3);
+                }
+            }
+            else if (tp == 72 && subtp == 4)
+            {
+                ba.write_uint(subtp, 3);
+                ba.write_uint(id, 8);
             }
             else if (tp == 108 || tp == 109)
             {
