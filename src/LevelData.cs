@@ -86,6 +86,10 @@ public class LevelData
 
     public void on_leave_lvl()
     {
+        if (in_level && GUIManager.CopyGuidePanel != null)
+        {
+            GUIManager.CopyGuidePanel.OnLeaveLevel(get_curr_lvl_conf(), false);
+        }
         in_level = false;
         _cur_level = null;
         current_lvl = 0;
