@@ -1,5 +1,5 @@
 // What the prefabs of the role's own screens hold beyond the engine's placeholder (see Scenes.cs): the skill screen,
-// and the parts of the other screens that their code looks up or binds; another player's info.
+// and the parts of the other screens that their code looks up or binds; another player's info; the bag's attribute page.
 using UnityEngine;
 
 namespace Host
@@ -17,6 +17,31 @@ namespace Host
             EngineHost.RegisterPrefab("cutsce002", OldBattlefieldCutscene);
             EngineHost.RegisterPrefab("Pad_CutScene", CutsceneScreen);
             EngineHost.RegisterPrefab("Pad_ChoseCamp", CampScreen);
+        }
+
+        /// <summary>
+        /// The bag's attribute page (BagPad.SetAttValues): its tab (BtnAttribut, of the page tabs' group 201), the
+        /// attribute panel (fighting power; hit points and experience with their bars) and the attribute rows (two
+        /// labels each; row 18 is not shown).
+        /// </summary>
+        static void BagAttributePage(GameObject prefab)
+        {
+            BagPad bag = prefab.GetComponent<BagPad>();
+            Toggle(prefab, "BtnAttribut", 201, false, bag.SwitchToggle);
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject row = Child(bag.goAttributePanel, "att_" + i);
+                Label(row, "name");
+                Label(row, "value");
+                if (i > 0)
+                    Child(row, "bar").AddComponent<UISlider>();
+            }
+            for (int i = 0; i < 23; i++)
+            {
+                GameObject row = Child(bag.goRoleAtt, "row_" + i);
+                Label(row, "left");
+                Label(row, "right");
+            }
         }
 
         /// <summary>

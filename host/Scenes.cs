@@ -124,6 +124,7 @@ namespace Host
             // The tabs by kind of item: all, equipment.
             Toggle(prefab, "BtnAll", 202, true, bag.SwitchToggleShowItemByType);
             Toggle(prefab, "BtnEquipment", 202, false, bag.SwitchToggleShowItemByType);
+            BagAttributePage(prefab);
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
 // the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
 // its pet (raised by the general table's pet_breeder rows); its class level (the general table's carr rows); its
-// offline robot's settings; its camp; another role's info.
+// offline robot's settings; its camp; another role's info; its attributes (attack, defence, fighting power).
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -166,6 +166,20 @@ namespace ServerStandIn
             Send(change);
             _role.name = name;
             Send(new s2c_ply_msg { tp = 17, name = name });
+        }
+
+        /// <summary>
+        /// The role's attributes as the stand-in computes them (World.Attack, World.Defence: class, level, worn pieces,
+        /// clan skills; the multipliers at 1000, no change; the fighting power their sum, as the power ranking counts
+        /// it), sent as the role enters the world and as they change (a piece worn or taken off, a level up, a clan skill
+        /// learnt).
+        /// </summary>
+        void SendAttributes()
+        {
+            uint atk = _world.Attack(_role), def = _world.Defence(_role);
+            Send(new s2c_detail_info_change { pinfo = new s2c_detail_info_change.pinfoC { atk = (int)atk, atk_min_mul = 1000,
+                atk_max_mul = 1000, def = (int)def, atk_mul = 1000, matk_mul = 1000, def_mul = 1000, mdef_mul = 1000, hp_mul = 1000,
+                combpt = (int)(atk + def) } });
         }
 
         /// <summary>

@@ -252,6 +252,7 @@ namespace ServerStandIn
             up.pinfo = new pinfo { exp = _role.exp, max_hp = _hp, max_mp = _mp };
             Send(up);
             Send(HpChange(_iid, healed, false, 0, 0));
+            SendAttributes();
             _server.Log("tcp: " + _role.name + " reached level " + level);
         }
 

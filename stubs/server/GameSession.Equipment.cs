@@ -99,6 +99,8 @@ namespace ServerStandIn
                     res.rmv.Add(m.id);
             }
             Send(res);
+            if (res.res == World.OK)
+                SendAttributes();
         }
 
         /// <summary>

@@ -162,6 +162,7 @@ namespace ServerStandIn
             res.lvlshare = LevelShares();
             res.clanskill = _world.ClanSkills(role);
             Send(res);
+            SendAttributes();
             Send(QuizState());
             foreach (s2c_rmis_res state in RepeatableStates())
                 Send(state);

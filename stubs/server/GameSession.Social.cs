@@ -132,6 +132,8 @@ namespace ServerStandIn
                     int learnt = _world.LearnClanSkill(_role, (uint)m.skid, out uint clang);
                     Send(learnt < 0 ? new s2c_skexp_up_res { res = learnt }
                         : new s2c_skexp_up_res { res = CLAN_SKILL_LEARNT, upmatept_cost = (int)clang, clanskill = new msg_clanskill { skid = (uint)m.skid, sklvl = (uint)learnt } });
+                    if (learnt >= 0)
+                        SendAttributes();
                     break;
                 case c2s_rmis m when m.tp == CLAN_TASKS:
                     OnClanTasks(m.rmisarryid);

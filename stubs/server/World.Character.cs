@@ -1,6 +1,8 @@
-// Stands in for the game's server: what the role's own screens ask of the world (GameSession.Character.cs).
+// Stands in for the game's server: what the role's own screens ask of the world (GameSession.Character.cs), and what
+// its worn pieces add to its attributes (the items table's normal_att).
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 
 namespace ServerStandIn
 {
@@ -21,6 +23,30 @@ namespace ServerStandIn
         public void SetVip(Role role, uint level)
         {
             _vip[role.cid] = level;
+        }
+
+        /// <summary>The items table's normal_att of each piece that has it (by item): attribute (atk, def) and amount.</summary>
+        Dictionary<uint, Dictionary<string, uint>> _normalAtt;
+
+        /// <summary>
+        /// What the role's worn pieces add to an attribute (key, as the items table's normal_att rows name it: atk, def).
+        /// </summary>
+        public uint EquipmentAttribute(Role role, string key)
+        {
+            if (_normalAtt == null)
+            {
+                _normalAtt = new Dictionary<uint, Dictionary<string, uint>>();
+                using (JsonDocument doc = ReadTable("items"))
+                    foreach (JsonProperty p in doc.RootElement.GetProperty("equip").EnumerateObject())
+                        if (p.Value.TryGetProperty("normal_att", out JsonElement att))
+                            _normalAtt[uint.Parse(p.Name)] = att.EnumerateArray().SelectMany(a => a.EnumerateObject())
+                                .GroupBy(a => a.Name).ToDictionary(g => g.Key, g => (uint)g.Sum(a => a.Value.GetUInt32()));
+            }
+            uint add = 0;
+            foreach (BagItem worn in role.equip)
+                if (_normalAtt.TryGetValue(worn.tpid, out Dictionary<string, uint> atts) && atts.TryGetValue(key, out uint v))
+                    add += v;
+            return add;
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stands in for the game's server: the fights on its maps. The monsters of a map stand where the map table's "mons"
 // put them (tiles), with the fight values of settings.combat.monsters; they fall to the skills of the skill table, drop
 // what their row says, strike back at the role that hit them, and come back after their respawn time. The classes'
-// attack and defence (settings.combat.carr) grow with the level, whose experience the level table (carr_lvl) gives.
+// attack and defence (settings.combat.carr) grow with the level, whose experience the level table (carr_lvl) gives;
+// the worn pieces (World.Character.cs) and the clan skills add to them.
 // Places are in hundredths of a tile, as the messages carry them. Every method is called under the lock of the World.
 using System;
 using System.Collections.Generic;
@@ -229,12 +230,12 @@ namespace ServerStandIn
 
         public uint Attack(Role role)
         {
-            return Carr(role).atk + Carr(role).lvl_atk * (role.level - 1) + ClanSkillAttribute(role, "atk_in_add");
+            return Carr(role).atk + Carr(role).lvl_atk * (role.level - 1) + ClanSkillAttribute(role, "atk_in_add") + EquipmentAttribute(role, "atk");
         }
 
         public uint Defence(Role role)
         {
-            return Carr(role).def + Carr(role).lvl_def * (role.level - 1) + ClanSkillAttribute(role, "def_in_add");
+            return Carr(role).def + Carr(role).lvl_def * (role.level - 1) + ClanSkillAttribute(role, "def_in_add") + EquipmentAttribute(role, "def");
         }
 
         public uint MaxHp(Role role)

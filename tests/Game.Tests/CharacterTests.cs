@@ -199,4 +199,30 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     {
         setUp.script.Passed(6);
     }
+
+    [Fact]
+    public void TheAttributePageShowsTheAttackThatTheServerComputesAndFollowsALevelUp()
+    {
+        run.script.Passed(9);
+        World world = run.server.world;
+        lock (world)
+            Assert.Equal(2u, world.Roles(world.Login("alice", "secret1"), 1)[0].level);
+    }
+
+    [Fact]
+    public void AWornPieceAddsItsBaseAttackAndTakenOffNoLonger()
+    {
+        World world = run.server.world;
+        lock (world)
+        {
+            world.Register("carl", "secret1");
+            world.CreateRole(world.Login("carl", "secret1"), 1, "Carl", 1, 0, 0, out Role carl);
+            uint bare = world.Attack(carl);
+            ServerStandIn.BagItem blade = world.AddItem(carl, 2004, 1);
+            Assert.Equal(World.OK, world.Wear(carl, blade.id, new System.Collections.Generic.List<ServerStandIn.BagItem>()));
+            Assert.Equal(bare + 500, world.Attack(carl));
+            Assert.Equal(World.OK, world.TakeOff(carl, blade.id));
+            Assert.Equal(bare, world.Attack(carl));
+        }
+    }
 }

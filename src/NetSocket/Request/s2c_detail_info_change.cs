@@ -144,13 +144,144 @@ public class s2c_detail_info_change : Protocol_base
 		msg_type_ = 50040;
 	}
 	/// <summary>
-	/// Sends only what the base class writes. No pinfo field is serialized, so this type is
-	/// receive-only in practice.
+	/// The mirror of readbyte, field for field: a field holding -9999999 (a shield field, 0) is
+	/// written as not present.
 	/// </summary>
 	public override byte[] writebyte()
 	{
 		base.writebyte();
-		return ms.OutByte();
+		BitsArray buff = new BitsArray();
+		pinfoC p = pinfo ?? new pinfoC();
+		void opt(bool exists, uint val, uint bits)
+		{
+			buff.write_bool(exists);
+			if( exists )
+				buff.write_uint(val, bits);
+		}
+		void optInt(int val, uint bits)
+		{
+			opt(val != -9999999, (uint)val, bits);
+		}
+		void optSigned(int val, uint bits)
+		{
+			buff.write_bool(val != -9999999);
+			if( val != -9999999 )
+				buff.write_int(val, bits);
+		}
+		optInt(p.strpt, 16);
+		optInt(p.conpt, 16);
+		optInt(p.intept, 16);
+		optInt(p.agipt, 16);
+		optInt(p.wispt, 16);
+		optInt(p.str, 16);
+		optInt(p.con, 16);
+		optInt(p.inte, 16);
+		optInt(p.agi, 16);
+		optInt(p.wis, 16);
+		optInt(p.stra, 16);
+		optInt(p.cona, 16);
+		optInt(p.intea, 16);
+		optInt(p.agia, 16);
+		optInt(p.wisa, 16);
+		optSigned(p.atk_min, 24);
+		optSigned(p.atk_max, 24);
+		optSigned(p.matk_min, 24);
+		optSigned(p.matk_max, 24);
+		optSigned(p.def, 24);
+		optSigned(p.atk, 24);
+		optInt(p.criatk, 11);
+		optInt(p.cridmg, 24);
+		optInt(p.exatk, 11);
+		optInt(p.exdmg, 24);
+		optInt(p.exper_add, 12);
+		optInt(p.dobrate, 11);
+		optInt(p.atk_rate, 24);
+		optInt(p.miss_rate, 24);
+		optInt(p.matk_rate, 24);
+		optInt(p.mmiss_rate, 24);
+		optInt(p.pkatkrate, 24);
+		optInt(p.pkmisrate, 24);
+		optInt(p.att_pt, 16);
+		optInt(p.freelot, 1);
+		optInt(p.combpt, 24);
+		optInt(p.wingbpt, 21);
+		optInt(p.mntbpt, 21);
+		optInt(p.meribpt, 21);
+		optInt(p.petbpt, 21);
+		optInt(p.atkcdtm, 24);
+		optInt(p.qexp, 28);
+		optInt(p.tfexp, 32);
+		optInt(p.eqp_cloak_bpt, 24);
+		optInt(p.extra_add_all_atk_val, 24);
+		optInt(p.extra_sub_all_atk_val, 24);
+		optInt(p.direct_sub_def, 24);
+		optInt(p.direct_add_all_atk, 24);
+		optInt(p.mexatk, 24);
+		optInt(p.mexper_add, 24);
+		optInt(p.direct_sub_all_atk_bak, 24);
+		optInt(p.direct_sub_atker_atk, 24);
+		optInt(p.matk, 24);
+		optInt(p.mdef, 24);
+		optInt(p.add_atker_atk, 24);
+		optInt(p.add_def, 24);
+		optInt(p.sub_mdef, 24);
+		optInt(p.hp_mul, 24);
+		optInt(p.atk_mul, 16);
+		optInt(p.matk_mul, 16);
+		optInt(p.def_mul, 16);
+		optInt(p.mdef_mul, 16);
+		optInt(p.atk_add, 16);
+		optInt(p.def_add, 16);
+		optInt(p.hp_add, 16);
+		optInt(p.matk_add, 16);
+		optInt(p.mdef_add, 16);
+		optInt(p.atk_min_mul, 16);
+		optInt(p.atk_min_add, 16);
+		optInt(p.atk_max_mul, 16);
+		optInt(p.atk_max_add, 16);
+		optInt(p.matk_rate_mul, 16);
+		optInt(p.mmiss_rate_mul, 16);
+		optInt(p.matk_rate_add, 16);
+		optInt(p.mmiss_rate_add, 16);
+		optInt(p.atk_rate_mul, 16);
+		optInt(p.miss_rate_mul, 16);
+		optInt(p.atk_rate_add, 16);
+		optInt(p.miss_rate_add, 16);
+		optInt(p.eqp_flvl_total_lvl, 24);
+		optInt(p.eqp_stone_total_lvl, 24);
+		optInt(p.eqp_talent_total_lvl, 24);
+		optInt(p.eqp_fh_total_lvl, 24);
+		optInt(p.eqp_grdlvl_total_lvl, 24);
+		optInt(p.eqp_suit_total_lvl, 24);
+		optInt(p.eqp_aw_total_lvl_id, 24);
+		optInt(p.eqp_fpe_total_lvl_id, 24);
+		opt(p.shield_subdmg != 0, p.shield_subdmg, 24);
+		opt(p.shield_recovery_add != 0, p.shield_recovery_add, 24);
+		opt(p.shield_in_add != 0, p.shield_in_add, 24);
+		opt(p.shield != 0, p.shield, 24);
+		optInt(p.real_mexatk_add_dmg_permill, 24);
+		optInt(p.def_die_rate, 24);
+		optInt(p.def_die_recover_hp, 24);
+		optInt(p.low_hp_per_extra_add_all_atk_val, 24);
+		optInt(p.low_hp_per_extra_add_all_atk_rate, 24);
+		optInt(p.low_hp_per_extra_add_all_atk, 24);
+		optInt(p.low_hp_per_mp2def_val, 24);
+		optInt(p.low_hp_per_cost_mp_val, 24);
+		optInt(p.low_hp_per_mp2def_rate, 24);
+		optInt(p.low_hp_per_mp2def, 24);
+		optInt(p.tar_low_hp_per_mexper_add_val, 24);
+		optInt(p.tar_low_hp_per_mexper_add, 24);
+		optInt(p.def_exper_add, 24);
+		optInt(p.def_atk_times_add_atk, 24);
+		optInt(p.extra_add_all_atk, 32);
+		optInt(p.extra_sub_all_atk, 32);
+		optInt(p.low_hp_per_extra_sub_all_atk_val, 24);
+		optInt(p.low_hp_per_extra_sub_all_atk, 24);
+		optInt(p.next_add_hp_tm, 24);
+		optInt(p.passive_add_hp_per, 24);
+		// The second passive_add_hp_per (see readbyte) is left absent, so the first one is kept.
+		buff.write_bool(false);
+		return msg_bits.pack_rpc(40, buff);
 	}
 	/// <summary>
 	/// Reads fields strictly in wire order, and each read depends on the bits used before it.
