@@ -170,16 +170,15 @@ namespace ServerStandIn
 
         /// <summary>
         /// The role's attributes as the stand-in computes them (World.Attack, World.Defence: class, level, worn pieces,
-        /// clan skills; the multipliers at 1000, no change; the fighting power their sum, as the power ranking counts
-        /// it), sent as the role enters the world and as they change (a piece worn or taken off, a level up, a clan skill
-        /// learnt).
+        /// clan skills; the multipliers at 1000, no change; the fighting power, World.Power), sent as the role enters the
+        /// world and as they change (a piece worn or taken off, a level up, a clan skill learnt).
         /// </summary>
         void SendAttributes()
         {
             uint atk = _world.Attack(_role), def = _world.Defence(_role);
             Send(new s2c_detail_info_change { pinfo = new s2c_detail_info_change.pinfoC { atk = (int)atk, atk_min_mul = 1000,
                 atk_max_mul = 1000, def = (int)def, atk_mul = 1000, matk_mul = 1000, def_mul = 1000, mdef_mul = 1000, hp_mul = 1000,
-                combpt = (int)(atk + def) } });
+                combpt = (int)_world.Power(_role) } });
         }
 
         /// <summary>

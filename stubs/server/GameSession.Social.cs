@@ -640,7 +640,7 @@ namespace ServerStandIn
 
         uint RankValue(Role r, uint type)
         {
-            return type == RANK_LEVEL ? r.level : _world.Attack(r) + _world.Defence(r);
+            return type == RANK_LEVEL ? r.level : _world.Power(r);
         }
     }
 }

@@ -238,6 +238,12 @@ namespace ServerStandIn
             return Carr(role).def + Carr(role).lvl_def * (role.level - 1) + ClanSkillAttribute(role, "def_in_add") + EquipmentAttribute(role, "def");
         }
 
+        /// <summary>The role's fighting power, as its attribute page and the power ranking show it: attack and defence.</summary>
+        public uint Power(Role role)
+        {
+            return Attack(role) + Defence(role);
+        }
+
         public uint MaxHp(Role role)
         {
             return settings.newRole.hp + Carr(role).lvl_hp * (role.level - 1);
