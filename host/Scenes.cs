@@ -241,7 +241,8 @@ namespace Host
             managers.AddComponent<LuaPanelManager>();
             managers.AddComponent<PreLoadUIManager>();
             managers.AddComponent<BackGroundDownLoad>();
-            managers.AddComponent<ShaderEffectManager>();
+            // The hit and death effects' shaders, in eEffectShaderType's order.
+            managers.AddComponent<ShaderEffectManager>().ListShader = new List<Shader> { Shader.Find("Effect/Hit"), Shader.Find("Effect/Die") };
             managers.AddComponent<BossPushMesMgr>();
             managers.AddComponent<audioMgr>().audioSource = managers.AddComponent<AudioSource>();
             // The item cells' maker, with the cell's prefab.
