@@ -158,11 +158,16 @@ namespace Host
             Arrays(events, 8, "ContentObj", "ContentTitle", "ContentItem1", "ContentItem2", "ContentItem3", "ContentItem4", "ContentGetBtn", "ContentGetBtnLabel", "ContentGrid", "ContentBg", "ContentBgLine");
             Arrays(events, 5, "GotoPos", "ContentGetBtnGo");
             Arrays(events, 6, "ChargeBackContent", "ChargeBackContent2_GetBtn");
+            // The bargain gifts' six rows (InitContent2: the row, its title, its six award cells, times and claim label).
+            Arrays(events, 6, "ChargeBackContent2_Obj", "ChargeBackContent2_Title", "ChargeBackContent2_Item1", "ChargeBackContent2_Item2", "ChargeBackContent2_Item3",
+                "ChargeBackContent2_Item4", "ChargeBackContent2_Item5", "ChargeBackContent2_Item6", "ChargeBackContent2_GetTimes", "ChargeBackContent2_GetBtnLabel");
             Arrays(events, 4, "ChargeBackContent4_PopWindow_Item");
             Arrays(events, 15, "ChargeBackContent4_ItemGetBtn");
             // The level fund page's rows (level, return, claim button's label).
             Arrays(events, 15, "ChargeBackContent4_ItemObj", "ChargeBackContent4_ItemTitle", "ChargeBackContent4_ItemMoney", "ChargeBackContent4_ItemLabel");
-            Arrays(events, 10, "ChargeBackContent5_ItemGetBtn");
+            Arrays(events, 10, "ChargeBackContent5_ItemGetBtn", "ChargeBackContent5_ItemObj", "ChargeBackContent5_ItemTitle", "ChargeBackContent5_Item", "ChargeBackContent5_ItemGetBtnLabel");
+            // The week investment's seven days' claim labels (InitContent6Msg, as a screen closes: Pad_MainGUI.askChargeBack).
+            Arrays(events, 7, "ChargeBackContent6_ItemGetBtnLabel");
             foreach (GameObject go in events.ContentGetBtnGo)
                 Label(go, "Label");
             Child(events.BtnPossprite, "button").AddComponent<BoxCollider>();

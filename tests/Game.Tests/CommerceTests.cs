@@ -242,6 +242,17 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     /// <summary>
+    /// The bargain gifts page fills its six rows (Pad_NewServerActive.4.cs InitContent2), which the prefab lacked: it threw
+    /// IndexOutOfRange as the page opened.
+    /// </summary>
+    [Fact]
+    public void TheNewServerScreensBargainGiftsPageOpensWithNoGiftsAndTheFundPageStillShows()
+    {
+        run.Passed(17);
+        Assert.DoesNotContain("Pad_NewServerActive.4.cs", ((ExampleScript)run).log);
+    }
+
+    /// <summary>
     /// The stand-in's day of activities: the day's change clears the counts and the awards taken (the points stay), so
     /// the activity gives its points again and its award box is given again.
     /// </summary>
