@@ -15,6 +15,8 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_GetItmSuccess", AwardGotScreen);
             EngineHost.RegisterPrefab("Pad_FestivalActive", FestivalScreen);
             EngineHost.RegisterPrefab("taiji_book", TaijiBook);
+            // The cross-server hall (its boss war in Scenes.Missions.cs), with its arena's parts.
+            EngineHost.RegisterPrefab("Pad_CrossServiceHall", prefab => { CrossHallScreen(prefab); CrossHallArena(prefab); });
         }
 
         /// <summary>
@@ -248,6 +250,51 @@ namespace Host
             board.RotateBtn.onClick.Add(new EventDelegate(board.StartRotate));
             // No animator of its own: Update takes the book's (model 90008) once it is spawned.
             board.animator = null;
+        }
+
+        /// <summary>
+        /// The cross-server hall's arena (its solo war's tab): the record's parts and the day's win task under the solo
+        /// content, the win streak's two digits, its match button, the buttons of its two award pages; the division award
+        /// page (hidden till opened: yesterday's division's awards and the next's, three cells each, its claim and close
+        /// buttons); the week award page (hidden till opened: the role's award, two cells; the places' rows, three of two
+        /// cells).
+        /// </summary>
+        static void CrossHallArena(GameObject prefab)
+        {
+            Pad_CrossServiceHall hall = prefab.GetComponent<Pad_CrossServiceHall>();
+            foreach (Component part in new Component[] { hall.WeekScoreLab, hall.WeekRankLab, hall.LeftTimesLab, hall.MyRecordNameLab, hall.MyRecordValueLab,
+                hall.MyRankSlider, hall.MyRankIcon, hall.MyRankTitle, hall.MyRankScoresLab, hall.WinTaskGoalLab, hall.WinTaskAwdLab, hall.WinTaskGetBtn, hall.StartMatchBtn })
+                part.transform.parent = hall.SingleContent.transform;
+            hall.WinTimes = new[] { Child(hall.SingleContent, "WinTimes_0").AddComponent<UISprite>(), Child(hall.SingleContent, "WinTimes_1").AddComponent<UISprite>() };
+            hall.StartMatchBtn.onClick.Add(new EventDelegate(hall.StartMatch));
+            Button(hall.SingleContent, "btn_rankawd", hall.OpenRankAwd);
+            Button(hall.SingleContent, "btn_weekawd", hall.OpenWeekAwd);
+            foreach (Component part in new Component[] { hall.GetBtn, hall.NextGetTimeLab, hall.RankAwdTips, hall.LastRankLvl })
+                part.transform.parent = hall.RankAwd.transform;
+            hall.GetBtn.onClick.Add(new EventDelegate(hall.AwdGetBtnFunction));
+            Button(hall.RankAwd, "btn_close", hall.CloseRankAwd);
+            hall.CurrentRankAwds = Cells(hall.RankAwd, "CurrentRankAwds", 3);
+            hall.NextRankAwds = Cells(hall.RankAwd, "NextRankAwds", 3);
+            hall.RankAwd.SetActive(false);
+            hall.WeekRankTips.transform.parent = hall.WeekAwd.transform;
+            hall.MyWeekRankAwds = Cells(hall.WeekAwd, "MyWeekRankAwds", 2);
+            hall.WeekRankAwdData = new WeekRankData[3];
+            for (int i = 0; i < 3; i++)
+                hall.WeekRankAwdData[i] = new WeekRankData { RankLab = Label(hall.WeekAwd, "WeekRankAwdData_" + i), RankAwds = Cells(hall.WeekAwd, "WeekRankAwds_" + i, 2) };
+            Button(hall.WeekAwd, "btn_close", hall.CloseWeekAwd);
+            hall.WeekAwd.SetActive(false);
+        }
+
+        /// <summary>n item cells named NAME_0.. of the parent.</summary>
+        static GuiBagItem[] Cells(GameObject parent, string name, int n)
+        {
+            GuiBagItem[] cells = new GuiBagItem[n];
+            for (int i = 0; i < n; i++)
+            {
+                cells[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), parent.transform);
+                cells[i].gameObject.name = name + "_" + i;
+            }
+            return cells;
         }
     }
 }

@@ -225,6 +225,7 @@ public partial class MsgManager : MonoBehaviour
         ListenMessage<s2c_get_gmis_res>(WhenGetGmis);
         ListenMessage<s2c_lvl_side_info>(WhenLvlSideInfo);
         ListenMessage<s2c_olarena_ladder>(WhenOlarenaLadder);
+        ListenMessage<s2c_arena>(WhenArena);
         ListenMessage<s2c_ret_rpc_desc>(WhenRpcDescRec);
         ListenMessage<s2c_trade_done>(WhenTradeDone);
         ListenMessage<s2c_trade_err_msg>(WhenTradeErrMsg);
@@ -259,6 +260,18 @@ public partial class MsgManager : MonoBehaviour
             req.llid = (uint)msg.llid;
             req.bslvl = true;
             NetworkManager.ClientHandle.Send(req);
+        }
+    }
+
+    /// <summary>
+    /// The player's record in the cross-server hall's arena (the message names no arena: it answers the hall's ask).
+    /// </summary>
+    private void WhenArena(s2c_arena msg)
+    {
+        if (GUIManager.crossServiceHall._curArenaConf != null)
+        {
+            GameDataManager.arenaData.Update_arena_info((uint)GUIManager.crossServiceHall._curArenaConf.id, msg);
+            GUIManager.crossServiceHall.refreshArenaUI();
         }
     }
 }

@@ -92,7 +92,7 @@ public partial class UIUtility
 		return desc;
 	}
 
-	private static readonly string[] awardMoneyKeys = { "exp", "gold", "gld", "yb", "bndyb", "openSpace", "skexp", "meript", "nobpt" };
+	private static readonly string[] awardMoneyKeys = { "exp", "gold", "gld", "yb", "bndyb", "openSpace", "skexp", "meript", "nobpt", "w_hexpt", "hexp" };
 
 	/// <summary>
 	/// The entries of an award (or a list of awards) to show one per cell: each money it gives as

@@ -2,8 +2,9 @@
 // clan territory, c2s_clanter tp 1; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
 // tp 1; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
-// tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7), answered from the role's state and
-// the shipped tables.
+// tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7; the cross-server hall's arena: the
+// record, c2s_arena tp 1, the week's points, c2s_award tp 3, the week's award, tp 4, the division award, tp 28, the
+// day's counts, c2s_ply_msg tp 33 subtp 6), answered from the role's state and the shipped tables.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -48,6 +49,23 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 79:
                     OnSevenGoals(m);
+                    break;
+                case c2s_arena m when m.tp == 1:
+                    OnArena(m.arenaid);
+                    break;
+                case c2s_award m when m.tp == 3:
+                    OnWeekPoints(m);
+                    break;
+                case c2s_award m when m.tp == 4:
+                    OnWeekAward(m.awd);
+                    break;
+                case c2s_award m when m.tp == 28:
+                    OnGradeAward(m.id);
+                    break;
+                case c2s_ply_msg m when m.tp == 33 && m.subtp == 6:
+                    World.ArenaState state = _world.Arena(_role);
+                    Send(new s2c_ply_msg { tp = 33, subtp = 6, daily_arena_win_cnt = (int)state.records.Values.Sum(r => r.dayWins),
+                        daily_enter_arena_cnt = (int)state.records.Values.Sum(r => r.dayFights), daily_arena_max_cwin = (int)state.records.Values.Sum(r => r.dayCwin) });
                     break;
                 default:
                     handled = false;
@@ -387,6 +405,67 @@ namespace ServerStandIn
                     SendAwards(awards);
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// The role's record in an arena of level.cxml (s2c_arena): its fights, wins, losses, points now and at the day's
+        /// start, and whether today's division award is taken (1).
+        /// </summary>
+        void OnArena(uint arenaid)
+        {
+            World.ArenaRecord record = _world.ArenaOf(_role, arenaid);
+            if (record == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_arena { fcnt = record.fcnt, win = record.win, lose = record.lose, pt = record.pt, pt_y = record.ptYest, arena_yest_awd = _world.GradeAwardTaken(_role) ? 1 : 0 });
+        }
+
+        /// <summary>
+        /// The week's arena points (s2c_award_res tp 3; lw 1 last week's): the role's points and place among the server's
+        /// roles with points (-1: none), and the places begin_idx..end_idx of that ranking.
+        /// </summary>
+        void OnWeekPoints(c2s_award m)
+        {
+            uint week = World.Week(World.Now()) - m.lw;
+            List<Role> ranks = _world.WeekRanks(_role.sid, week);
+            s2c_award_res res = new s2c_award_res { tp = 3, cw_hexpt = (int)_world.WeekPoints(_role, week), self_idx = ranks.Contains(_role) ? ranks.IndexOf(_role) + 1 : -1, begin_idx = m.begin_idx };
+            if (m.end_idx > 0)
+                res.w_hexp_rnks = ranks.Skip((int)m.begin_idx - 1).Take((int)(m.end_idx - m.begin_idx + 1)).Select(r => new msg_w_hexp_rnks { cid = r.cid, hexpt = _world.WeekPoints(r, week), camp = r.camp, carr = r.carr, nm = r.name }).ToList();
+            Send(res);
+        }
+
+        /// <summary>
+        /// Last week's award (s2c_award_res tp 4, awded 1 while it is due): with fetch, taken into the bag first.
+        /// </summary>
+        void OnWeekAward(bool fetch)
+        {
+            uint week = World.Week(World.Now()) - 1;
+            List<BagItem> awards = new List<BagItem>();
+            if (fetch && !_world.ClaimWeekAward(_role, week, awards))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            if (awards.Count > 0)
+                SendAwards(awards);
+            Send(new s2c_award_res { tp = 4, awded = _world.WeekAwardDue(_role, week) ? 1u : 0u });
+        }
+
+        /// <summary>
+        /// Today's division award (general.cxml arena_grade_awd of that id): its honour and week points go to the role
+        /// (s2c_self_attchange), and the award is taken (s2c_award_res tp 28, arena_yest_awd 1).
+        /// </summary>
+        void OnGradeAward(uint id)
+        {
+            if (!_world.ClaimGradeAward(_role, id, out uint honour, out uint weekPoints))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_self_attchange { hexpadd = (int)honour, cw_hexpt = (int)weekPoints });
+            Send(new s2c_award_res { tp = 28, arena_yest_awd = 1 });
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the
 // seven-day goals: the server's own table seven_target.cxml; the target activities: general.cxml awdact; the clan
-// territories, the camp war's points and awards and the world-level war: level.cxml; the PvP ladder), called under
-// the lock of the World.
+// territories, the camp war's points and awards and the world-level war: level.cxml; the PvP ladder; the cross-server
+// hall's arena: level.cxml arena, general.cxml arena_grade_awd and w_hexp_rnk_awd), called under the lock of the World.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -488,6 +488,125 @@ namespace ServerStandIn
                     return true;
                 }
             return false;
+        }
+   
+        /// <summary>
+        /// A role's record in an arena (level.cxml arena, by id): its fights, wins and losses, today's, its points now
+        /// and at the day's start (from the row's init_pt). A fight is against a role of another server, which one
+        /// server never has, so a record stays as it starts.
+        /// </summary>
+        public class ArenaRecord
+        {
+            public uint fcnt, win, lose, dayFights, dayWins, dayCwin;
+            public int pt, ptYest;
+        }
+
+        /// <summary>A role's arena state: its records by arena, its honour, its week points by week (UTC), the day of its
+        /// last division award and the week of the last week award it took.</summary>
+        public class ArenaState
+        {
+            public readonly Dictionary<uint, ArenaRecord> records = new Dictionary<uint, ArenaRecord>();
+            public readonly Dictionary<uint, uint> weekPoints = new Dictionary<uint, uint>();
+            public uint honour, gradeDay, weekTaken;
+        }
+
+        readonly Dictionary<uint, ArenaState> _arena = new Dictionary<uint, ArenaState>();
+
+        public ArenaState Arena(Role role)
+        {
+            return OfRole(_arena, role);
+        }
+
+        /// <summary>The role's record in the arena of level.cxml of that id (new at its init_pt); null for no such arena.</summary>
+        public ArenaRecord ArenaOf(Role role, uint arenaid)
+        {
+            using (JsonDocument doc = ReadTable("level"))
+            {
+                if (!doc.RootElement.GetProperty("arena").TryGetProperty(arenaid.ToString(), out JsonElement row))
+                    return null;
+                if (!Arena(role).records.TryGetValue(arenaid, out ArenaRecord record))
+                    Arena(role).records[arenaid] = record = new ArenaRecord { pt = (int)Number(row, "init_pt", 0), ptYest = (int)Number(row, "init_pt", 0) };
+                return record;
+            }
+        }
+
+        public static uint Week(uint time)
+        {
+            return time / (7 * 86400);
+        }
+
+        public uint WeekPoints(Role role, uint week)
+        {
+            return Arena(role).weekPoints.GetValueOrDefault(week);
+        }
+
+        /// <summary>The roles of the server with week points that week, the most first (the older first at equal points).</summary>
+        public List<Role> WeekRanks(int sid, uint week)
+        {
+            return _roles.Where(r => r.sid == sid && WeekPoints(r, week) > 0).OrderByDescending(r => WeekPoints(r, week)).ThenBy(r => r.cid).ToList();
+        }
+
+        /// <summary>
+        /// The division award of the role's points at the day's start (general.cxml arena_grade_awd of that id, whose
+        /// ptmin..ptmax holds them in one of its arenas), once a day: its honour and week points (this week's) go to
+        /// the role. False when refused.
+        /// </summary>
+        public bool ClaimGradeAward(Role role, uint id, out uint honour, out uint weekPoints)
+        {
+            honour = weekPoints = 0;
+            ArenaState state = Arena(role);
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                if (!doc.RootElement.GetProperty("arena_grade_awd").TryGetProperty(id.ToString(), out JsonElement row) || state.gradeDay == Now() / 86400
+                    || !state.records.Values.Any(r => r.ptYest >= Number(row, "ptmin", 0) && r.ptYest <= Number(row, "ptmax", 0)))
+                    return false;
+                state.gradeDay = Now() / 86400;
+                honour = Number(row, "hexp", 0);
+                state.honour += honour;
+                weekPoints = state.weekPoints[Week(Now())] = WeekPoints(role, Week(Now())) + Number(row, "w_hexpt", 0);
+                return true;
+            }
+        }
+
+        public bool GradeAwardTaken(Role role)
+        {
+            return Arena(role).gradeDay == Now() / 86400;
+        }
+
+        /// <summary>
+        /// The week award row of the role's place that week (general.cxml w_hexp_rnk_awd, as the hall picks it: the
+        /// first whose minidx..maxidx holds the place and whose need_w_hexpt the points meet, or minidx 0's, any place);
+        /// its last award, or null when none is due.
+        /// </summary>
+        JsonElement? WeekAward(JsonDocument general, Role role, uint week)
+        {
+            int place = WeekRanks(role.sid, week).IndexOf(role) + 1;
+            uint points = WeekPoints(role, week);
+            foreach (JsonElement row in general.RootElement.GetProperty("w_hexp_rnk_awd").EnumerateArray())
+                if (points > 0 && points >= Number(row, "need_w_hexpt", 0) && (Number(row, "minidx", 0) == 0 || (place >= Number(row, "minidx", 0) && place <= Number(row, "maxidx", 0))))
+                    return row.GetProperty("awd")[row.GetProperty("awd").GetArrayLength() - 1].Clone();
+            return null;
+        }
+
+        /// <summary>Whether the role's award of that week is due (not taken).</summary>
+        public bool WeekAwardDue(Role role, uint week)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+                return Arena(role).weekTaken != week && WeekAward(doc, role, week) != null;
+        }
+
+        /// <summary>The role's award of that week into the bag, once; false when none is due.</summary>
+        public bool ClaimWeekAward(Role role, uint week, List<BagItem> awards)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement? awd = WeekAward(doc, role, week);
+                if (Arena(role).weekTaken == week || awd == null)
+                    return false;
+                Arena(role).weekTaken = week;
+                Award(role, awd.Value.GetProperty("itm"), awards);
+                return true;
+            }
         }
     }
 }

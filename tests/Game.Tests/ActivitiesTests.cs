@@ -163,6 +163,13 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheCrossServerArenaShowsTheRolesRecordAndItsDivisionAwardAddsTheWeeksPoints()
+    {
+        run.Passed(16);
+        run.Passed(17);
+    }
+
+    [Fact]
     public void TheUpdateDownloadsTheChangedBundleOfTheServersNewerVersion()
     {
         // Part 5 waits for the login screen's "Res v2".
@@ -382,6 +389,39 @@ namespace ServerStandIn
             world.campWarEnded[1] = World.Now() + 1;
             Assert.True(world.ClaimCampAward(role, 501, true, awards));
             Assert.Equal(new[] { 1001u, 1002u, 1001u, 1002u }, awards.ConvertAll(a => a.tpid));
+        }
+
+        /// <summary>
+        /// The arena's awards: the division award (general.cxml arena_grade_awd) only for a role with a record whose
+        /// points at the day's start (level.cxml arena 1: init_pt 1000) its row holds, once a day, its week points this
+        /// week's; the week's award (w_hexp_rnk_awd) by the role's place among the server's roles with points (the older
+        /// first at equal points: place 1, 5 potions; place 2, 3), once.
+        /// </summary>
+        [Fact]
+        public void TheArenasDivisionAwardIsTakenOnceADayAndTheWeeksAwardGoesByPlace()
+        {
+            Role role, other;
+            World world = NewWorld(out role);
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Beta", 1, 0, 0, out other);
+            uint week = World.Week(World.Now());
+            Assert.False(world.ClaimGradeAward(role, 1, out _, out _));
+            Assert.Null(world.ArenaOf(role, 2));
+            Assert.Equal(1000, world.ArenaOf(role, 1).ptYest);
+            Assert.False(world.ClaimGradeAward(role, 2, out _, out _));
+            Assert.False(world.WeekAwardDue(role, week));
+            Assert.True(world.ClaimGradeAward(role, 1, out uint honour, out uint points));
+            Assert.Equal((20u, 50u), (honour, points));
+            Assert.False(world.ClaimGradeAward(role, 1, out _, out _));
+            world.ArenaOf(other, 1);
+            Assert.True(world.ClaimGradeAward(other, 1, out _, out _));
+            Assert.Equal(new[] { role, other }, world.WeekRanks(1, week));
+            List<BagItem> awards = new List<BagItem>();
+            Assert.True(world.ClaimWeekAward(other, week, awards));
+            Assert.False(world.ClaimWeekAward(other, week, awards));
+            Assert.True(world.WeekAwardDue(role, week));
+            Assert.True(world.ClaimWeekAward(role, week, awards));
+            Assert.False(world.WeekAwardDue(role, week));
+            Assert.Equal(new[] { 3u, 5u }, awards.ConvertAll(a => a.cnt));
         }
 
         [Fact]

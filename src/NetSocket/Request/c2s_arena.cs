@@ -45,6 +45,12 @@ namespace NetSocket.Request
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            arenaid = buff.read_uint(12);
+            tp = buff.read_uint(3);
+            if (tp == 5u)
+            {
+                chphidx = buff.read_uint(6);
+            }
             return this;
         }
     }
