@@ -17,6 +17,16 @@ namespace Host
             EngineHost.RegisterPrefab("taiji_book", TaijiBook);
             // The cross-server hall (its boss war in Scenes.Missions.cs), with its arena's parts.
             EngineHost.RegisterPrefab("Pad_CrossServiceHall", prefab => { CrossHallScreen(prefab); CrossHallArena(prefab); });
+            // The copies' guide (Scenes.Missions.cs), with the camp war guide's board rows: ten (it fills at most ten), each
+            // with its rank (1-3 and the others'), name, points and camp.
+            EngineHost.RegisterPrefab("Pad_CopyGuide", prefab =>
+            {
+                DungeonGuideScreen(prefab);
+                FightGuide fight = prefab.GetComponent<CopyGuidePanel>()._fightGuide;
+                fight.scoreRank = new template_score_rank[10];
+                for (int i = 0; i < 10; i++)
+                    fight.scoreRank[i] = Wire(Child(fight.scoreRankParent, "scoreRank_" + i).AddComponent<template_score_rank>());
+            });
         }
 
         /// <summary>

@@ -451,6 +451,8 @@ public class LevelData
     {
         _pvpBoard = msg.infos != null ? msg.infos : new List<msg_pvipinfo_board>();
         _pvpBoard.Sort((a, b) => b.pt.CompareTo(a.pt));
+        GUIManager.CopyGuidePanel._fightGuide.UpdateWarPtRank(msg);
+        GUIManager.CopyGuidePanel._fightGuide.UpdateSelfPt();
     }
 
     public void mod_lvl_selfpvpinfo(s2c_mod_lvl_selfpvpinfo msg)
@@ -464,7 +466,8 @@ public class LevelData
 
     public int Get_self_campPt_rankIdx()
     {
-        return _pvpBoard.FindIndex(b => b.cid == PlayerManager.characterInfo.cid);
+        int idx = _pvpBoard.FindIndex(b => b.cid == PlayerManager.characterInfo.cid);
+        return idx < 0 ? idx : idx + 1;
     }
 
     public int GetSelfPt()

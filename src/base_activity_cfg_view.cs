@@ -4,7 +4,7 @@
 public class base_activity_cfg_view
 {
 	/// <summary>
-	/// The daily arena. Its id is not known from the code (the request does not send it yet).
+	/// The daily arena (the cross-server hall asks its day's counts with it). Its id is not known from the code.
 	/// </summary>
 	public enum actid
 	{

@@ -4,7 +4,8 @@
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7; the cross-server hall's arena: the
 // record, c2s_arena tp 1, the week's points, c2s_award tp 3, the week's award, tp 4, the division award, tp 28, the
-// day's counts, c2s_ply_msg tp 33 subtp 6), answered from the role's state and the shipped tables.
+// day's counts, c2s_ply_msg tp 33 subtp 6; the camp war copy's board, c2s_get_lvl_pvpinfo_board), answered from the
+// role's state and the shipped tables.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -49,6 +50,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 79:
                     OnSevenGoals(m);
+                    break;
+                case c2s_get_lvl_pvpinfo_board _:
+                    OnWarBoard();
                     break;
                 case c2s_arena m when m.tp == 1:
                     OnArena(m.arenaid);
@@ -466,6 +470,18 @@ namespace ServerStandIn
             }
             Send(new s2c_self_attchange { hexpadd = (int)honour, cw_hexpt = (int)weekPoints });
             Send(new s2c_award_res { tp = 28, arena_yest_awd = 1 });
+        }
+
+        /// <summary>
+        /// The board of the camp war's copy that the role is in (s2c_lvl_pvpinfo_board_res): the role and the server's
+        /// roles with camp-war points, each with its camp (side) and points; empty outside a camp war's copy.
+        /// </summary>
+        void OnWarBoard()
+        {
+            RoleLevel level = Missions.level;
+            bool inWar = level != null && level.entered && _world.LevelNumber(level.ltpid, "kp_pt") > 0;
+            List<Role> board = inWar ? _world.CampWarRanks(_role.sid).Union(new[] { _role }).ToList() : new List<Role>();
+            Send(new s2c_lvl_pvpinfo_board_res { infos = board.ConvertAll(r => new msg_pvipinfo_board { cid = r.cid, sideid = r.camp, pt = _world.CampPoints(r) }) });
         }
     }
 }

@@ -139,6 +139,13 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheCampWarsGuideShowsTheWarsBoardWithTheRoleFirst()
+    {
+        run.Passed(18);
+        Assert.DoesNotContain("rpc 60239 not answered", run.log);
+    }
+
+    [Fact]
     public void TheCampWarsAwardOfTheWarEndedIsClaimedForTheRolesPlaceAndCampOnce()
     {
         run.Passed(14);
