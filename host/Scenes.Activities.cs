@@ -1,5 +1,6 @@
 // The activity screens' prefabs (see Scenes.cs): what the activity hall, the seven-day goals, the festival and
-// new-server events and the Taiji board look up or bind beyond the engine's placeholder.
+// new-server events, the Taiji board, the cross-server hall's arena and the camp war guide's board look up or bind
+// beyond the engine's placeholder.
 using UnityEngine;
 
 namespace Host
