@@ -28,6 +28,19 @@ namespace Host
         }
 
         /// <summary>
+        /// The corner notice of a better piece (or a stack to use): the power's caption on its Evaluate, the piece in a cell of
+        /// the bag's cell prefab, its button (the caption takes the click) and its close button.
+        /// </summary>
+        static void RightBottomTip(UIToolRightBottonTip tip)
+        {
+            tip.Evaluate.AddComponent<UILabel>();
+            UnityEngine.Object.DestroyImmediate(tip.GUI_Bagitem.gameObject);
+            tip.GUI_Bagitem = Cell(tip.transform, "GUI_Bagitem");
+            tip.BtnName.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => tip.OnClickBtn()));
+            Button(tip.gameObject, "btn_close", tip.CLoseThis);
+        }
+
+        /// <summary>
         /// A strengthen page's 13 stars, four attribute labels and n material cells (the forge's and the legend forge's).
         /// </summary>
         static void StrengthenParts(GameObject stars, GameObject atts, GameObject need, int n)

@@ -621,6 +621,7 @@ namespace Host
             PlayerTips(tips);
             // The bottom-right tip's notice as the editor serializes it: an empty one until a notice shows.
             tips.ToolRightBottonTip._SisterNoticeData = new SisterNoticeData();
+            RightBottomTip(tips.ToolRightBottonTip);
             // An item's and an equipment's tip show the item in a cell of the bag's cell prefab; the wear button's label; the
             // labels of its rows (a section's title, as the gem slots', centred) and a gem slot's sprite.
             foreach (UIToolTipBase tip in new[] { tips.ToolTipItem, tips.ToolTipEquip })

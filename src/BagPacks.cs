@@ -710,11 +710,13 @@ public class BagPacks
             notice = new SisterNoticeData();
             notice.type = "item";
             notice.desc = "msg_betterequip";
+            notice.label = "btn_equip";
         }
         else if (isNew && GameDataManager.itemData.canBatchUse(info.tpid))
         {
             notice = new SisterNoticeData();
             notice.type = "batchuse";
+            notice.label = "btn_use";
         }
         if (notice == null)
         {

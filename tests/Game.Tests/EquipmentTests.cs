@@ -161,6 +161,14 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheCornerNoticeOffersANewBetterPieceAndItsButtonWearsIt()
+    {
+        run.Passed(13);
+        Assert.DoesNotContain("at UIToolRightBottonTip.", run.log);
+        Assert.DoesNotContain("at GuiBagItem.InitAllBinding", run.log);
+    }
+
+    [Fact]
     public void TheNobilityScreenRaisesALevelTenRoleOneRankForItsPoints()
     {
         setUp.script.Passed(0);
