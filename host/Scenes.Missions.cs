@@ -191,7 +191,8 @@ namespace Host
             }
             Button(hall.worldRightPart, "btn_go", hall.GotoWorldBoss);
             // The solo bosses' page: its rows (group 48: icon, lock, caption, level limit), the difficulty toggles
-            // (group 49), the star icons, and its own go button.
+            // (group 49), the three stars of the chosen boss's best time, its own go button and sweep button; the
+            // sweep's award panel (its items, caption and close button), hidden until a sweep.
             hall.SingleBossChilds = new List<SingleBossChild>();
             for (int i = 0; i < 2; i++)
             {
@@ -206,9 +207,15 @@ namespace Host
             for (int i = 0; i < 2; i++)
                 (hall.diffTog[i] = Child(hall.singleRightPart, "diff_" + i).AddComponent<UIToggle>()).group = 49;
             hall.diffTog[0].value = true;
+            hall.singleStars = new UISprite[3];
+            for (int i = 0; i < 3; i++)
+                hall.singleStars[i] = Child(hall.singleRightPart, "star_" + i).AddComponent<UISprite>();
             Button(hall.singleRightPart, "btn_go", hall.GotoWorldBoss);
+            Button(hall.singleRightPart, "btn_sweep", hall.HandleSingleSweep);
             Button(prefab, "btn_close", hall.Close);
             Wire(hall.singleSweeppanel);
+            Button(hall.singleSweeppanel.gameObject, "btn_close", hall.singleSweeppanel.Close);
+            hall.singleSweeppanel.gameObject.SetActive(false);
         }
 
         /// <summary>

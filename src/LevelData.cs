@@ -298,13 +298,40 @@ public class LevelData
     {
     }
 
+    /// <summary>
+    /// A solo level swept (subtp 1): its counts left are kept where the screens read them (the
+    /// level's share of entries when its difficulty costs one, else the level's own), and its items
+    /// go to the boss hall's sweep panel while it shows.
+    /// </summary>
     public void RecSweepSingleLvl(s2c_ply_msg msg)
     {
+        if (msg.subtp != 1)
+        {
+            return;
+        }
+        cfg_level_lvl conf = CfgDatabase.svrLevelConfig.get_level_data(msg.ltpid);
+        cfg_level_diff_lvl d;
+        uint tp = msg.ltpid;
+        if (conf != null && conf.diff_lvl.TryGetValue((int)msg.diff_lvl, out d) && d.cost_ch.tp > 0)
+        {
+            tp = (uint)d.cost_ch.cost[0].share[0].tp;
+        }
+        msg_lvlshare share = GetLvlShareByTp(tp) ?? new msg_lvlshare { tp = tp };
+        share.cntleft = msg.cntleft;
+        share.buycnt = msg.buy_cnt;
+        _lvlshare[tp] = share;
+        if (GUIManager.GetTreasure != null && GUIManager.GetTreasure.singleSweeppanel.gameObject.activeSelf)
+        {
+            GUIManager.GetTreasure.singleSweeppanel.RefreshSweepItms(msg.itms);
+        }
     }
 
+    /// <summary>
+    /// Sweeps a solo level once at a difficulty (tp) the player has cleared.
+    /// </summary>
     public void SingleSweep(uint ltpid, int tp, int cost_tp)
     {
-        enter_scritp(ltpid, 0, tp, false, cost_tp);
+        GameDataManager.playerFunData.SweepSingleLvl(ltpid, (uint)tp, 1, (uint)cost_tp);
     }
     #endregion
 
@@ -337,9 +364,12 @@ public class LevelData
         return _lvlinfos;
     }
 
+    /// <summary>
+    /// Asks the player's records in every level (s2c_get_lvl_info_res).
+    /// </summary>
     public void get_ply_lvlinfo()
     {
-        NetworkManager.ClientHandle.Send(new c2s_get_associate_lvls());
+        NetworkManager.ClientHandle.Send(new c2s_get_lvl_cnt_info());
     }
 
     public void get_associate_lvls()
@@ -353,6 +383,10 @@ public class LevelData
 
     public void get_lvl_info_res(s2c_get_lvl_info_res msg)
     {
+        for (int i = 0; i < msg.lvls.Count; i++)
+        {
+            _lvlinfos[msg.lvls[i].ltpid] = msg.lvls[i];
+        }
     }
 
     public void lvl_get_prize_res(s2c_lvl_get_prize_res msg)

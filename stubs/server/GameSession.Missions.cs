@@ -5,12 +5,14 @@
 // first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
-// fights show them); once it has killed as many as the map holds, the copy is won and its win awards given; leaving
-// brings the role back where it stood. The quiz: its questions and right answers are the client's question tables
-// (DataBase/QuestionsA.csv, QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
+// fights show them); once it has killed as many as the map holds, the copy is won and its win awards given, and its
+// time kept as the role's best at that difficulty (the role's records: c2s_get_lvl_cnt_info); leaving brings the role
+// back where it stood. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while entries are left.
+// The quiz: its questions and right answers are the client's question tables (DataBase/QuestionsA.csv,
+// QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
 // timed; a right answer gives the question's exp. The world bosses (settings.worldBosses: each boss's map): when each
 // comes back, from its monster on that map, and who killed each last. The solo bosses (settings.soloBosses: each
-// boss's copy): standing until the role wins its copy that day.
+// boss's copy): standing until the role wins (or sweeps) its copy that day.
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -60,6 +62,8 @@ namespace ServerStandIn
         public readonly HashSet<uint> soloWon = new HashSet<uint>();
         /// <summary>The missions of each repeatable kind handed in today.</summary>
         public readonly Dictionary<uint, uint> rmisDone = new Dictionary<uint, uint>();
+        /// <summary>The copies won: by level, each difficulty's best time (seconds from entry to win).</summary>
+        public readonly Dictionary<uint, Dictionary<uint, uint>> best = new Dictionary<uint, Dictionary<uint, uint>>();
     }
 
     /// <summary>
@@ -77,6 +81,8 @@ namespace ServerStandIn
         public bool entered;
         public bool won;
         public uint kills;
+        /// <summary>When the role entered it.</summary>
+        public uint joined;
         public uint map;
         public uint x;
         public uint y;
@@ -186,6 +192,12 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 76 && m.subtp == 1:
                     OnSoloBosses();
+                    break;
+                case c2s_ply_msg m when m.tp == 38 && m.subtp == 1:
+                    OnSweep(m);
+                    break;
+                case c2s_get_lvl_cnt_info _:
+                    Send(Records(Missions.best.Keys));
                     break;
                 case c2s_rmis m when m.tp == 1:
                     Send(RepeatableState(m.id));
@@ -353,14 +365,17 @@ namespace ServerStandIn
         /// </summary>
         public IEnumerable<s2c_rmis_res> RepeatableStates()
         {
-            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
-            {
-                JsonElement kinds;
-                if (!doc.RootElement.TryGetProperty("rmis", out kinds))
-                    return Enumerable.Empty<s2c_rmis_res>();
-                return kinds.EnumerateObject().Where(k => Number(k.Value, "type") != CLAN_RMIS || _world.ClanOf(_role) != null)
-                    .Select(k => RepeatableState(uint.Parse(k.Name))).ToList();
-            }
+            return Kinds(type => type != CLAN_RMIS || _world.ClanOf(_role) != null).Select(RepeatableState).ToList();
+        }
+
+        /// <summary>
+        /// The repeatable kinds of the mission table (mis.cxml rmis) whose type passes the check.
+        /// </summary>
+        List<uint> Kinds(System.Func<uint, bool> type)
+        {
+            using (JsonDocument doc = Table("mis"))
+                return doc.RootElement.TryGetProperty("rmis", out JsonElement kinds)
+                    ? kinds.EnumerateObject().Where(k => type(Number(k.Value, "type"))).Select(k => uint.Parse(k.Name)).ToList() : new List<uint>();
         }
 
         /// <summary>
@@ -369,11 +384,7 @@ namespace ServerStandIn
         /// </summary>
         public void SendClanKinds()
         {
-            List<uint> clanKinds;
-            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
-                clanKinds = doc.RootElement.TryGetProperty("rmis", out JsonElement kinds)
-                    ? kinds.EnumerateObject().Where(k => Number(k.Value, "type") == CLAN_RMIS).Select(k => uint.Parse(k.Name)).ToList() : new List<uint>();
-            foreach (uint kind in clanKinds)
+            foreach (uint kind in Kinds(type => type == CLAN_RMIS))
                 Post(RepeatableState(kind));
         }
 
@@ -389,7 +400,7 @@ namespace ServerStandIn
         {
             s2c_rmis_res res = new s2c_rmis_res { rmis = rmis, qual = _world.TaskQuality(_role, rmis) };
             Missions.rmisDone.TryGetValue(rmis, out res.fincnt);
-            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("mis"))))
+            using (JsonDocument doc = Table("mis"))
             {
                 JsonElement kinds, kind;
                 if (doc.RootElement.TryGetProperty("rmis", out kinds) && kinds.TryGetProperty(rmis.ToString(), out kind) && res.fincnt < Number(kind, "dalycnt")
@@ -419,19 +430,13 @@ namespace ServerStandIn
         void OnCreateLevel(c2s_create_lvl m)
         {
             RoleLevel level = new RoleLevel { ltpid = m.ltpid, diff = m.diff_lvl };
-            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("level"))))
+            level.row = LevelRow(m.ltpid, m.diff_lvl, out level.tm);
+            if (level.row.ValueKind != JsonValueKind.Object)
             {
-                JsonElement conf, diff;
-                if (!doc.RootElement.GetProperty("lvl").TryGetProperty(m.ltpid.ToString(), out conf)
-                    || !conf.TryGetProperty("diff_lvl", out diff) || !diff.TryGetProperty(m.diff_lvl.ToString(), out diff))
-                {
-                    Send(new s2c_lvl_err_msg { res = World.ERR_REFUSED });
-                    return;
-                }
-                level.row = diff.Clone();
-                level.tm = Number(conf, "tm");
+                Send(new s2c_lvl_err_msg { res = World.ERR_REFUSED });
+                return;
             }
-            level.share = Number(First(First(First(level.row, "cost_ch"), "cost"), "share"), "tp");
+            level.share = ShareOf(level.row);
             bool allowed = Each(level.row, "attchk").All(c => c.GetProperty("name").GetString() != "level" || _role.level >= Number(c, "min"));
             if (!allowed || EntriesLeft(level.share) == 0)
             {
@@ -451,7 +456,7 @@ namespace ServerStandIn
         uint EntriesLeft(uint share)
         {
             uint daily = 0, used;
-            using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllBytes(_world.TablePath("general"))))
+            using (JsonDocument doc = Table("general"))
             {
                 JsonElement shares, row;
                 if (doc.RootElement.TryGetProperty("level_share", out shares) && shares.TryGetProperty(share.ToString(), out row))
@@ -496,7 +501,7 @@ namespace ServerStandIn
             Send(new s2c_self_attchange { lvlshare = Share(level.share) });
             if (level.map == 0)
                 (level.map, level.x, level.y) = (_role.map, _role.x, _role.y);
-            uint now = World.Now();
+            uint now = level.joined = World.Now();
             MoveTo(Number(First(level.row, "map"), "id"), _world.settings.newRole.x, _world.settings.newRole.y);
             Send(new s2c_enter_lvl_res { ltpid = level.ltpid, llid = level.llid, diff_lvl = level.diff, end_tm = now + level.tm * 60, jointm = now });
         }
@@ -514,7 +519,84 @@ namespace ServerStandIn
             Missions.soloWon.Add(level.ltpid);
             Send(new s2c_lvl_fin { real_win = true, close_tm = World.Now() + 60 });
             JsonElement award = First(level.row, "win_awd");
-            GiveAwards(Number(award, "gld"), Each(award, "itm").Select(i => new KeyValuePair<uint, uint>(Number(i, "id"), Number(i, "cnt"))).ToList(), Number(award, "exp"));
+            GiveAwards(Number(award, "gld"), Items(award, 1), Number(award, "exp"));
+            Dictionary<uint, uint> best;
+            if (!Missions.best.TryGetValue(level.ltpid, out best))
+                Missions.best[level.ltpid] = best = new Dictionary<uint, uint>();
+            uint time = World.Now() - level.joined, was;
+            best[level.diff] = best.TryGetValue(level.diff, out was) ? System.Math.Min(was, time) : time;
+            Send(Records(new[] { level.ltpid }));
+        }
+
+        /// <summary>
+        /// An award's items (itm: id, cnt), so many times over.
+        /// </summary>
+        static List<KeyValuePair<uint, uint>> Items(JsonElement award, uint times)
+        {
+            return Each(award, "itm").Select(i => new KeyValuePair<uint, uint>(Number(i, "id"), Number(i, "cnt") * times)).ToList();
+        }
+
+        /// <summary>
+        /// The role's records in these levels (the best time of each difficulty won), as s2c_get_lvl_info_res gives them.
+        /// </summary>
+        s2c_get_lvl_info_res Records(IEnumerable<uint> ltpids)
+        {
+            return new s2c_get_lvl_info_res { lvls = ltpids.Select(l => new msg_lvls_info { ltpid = l,
+                diff_besttm = Missions.best[l].Select(d => new msg_diff_besttm { diff_lvl = d.Key, besttm = d.Value }).ToList() }).ToList() };
+        }
+
+        /// <summary>
+        /// A level's difficulty row (level.cxml lvl.N.diff_lvl.D), undefined for none, and the level's minutes.
+        /// </summary>
+        JsonElement LevelRow(uint ltpid, uint diff, out uint tm)
+        {
+            tm = 0;
+            using (JsonDocument doc = Table("level"))
+            {
+                JsonElement conf, row;
+                if (!doc.RootElement.GetProperty("lvl").TryGetProperty(ltpid.ToString(), out conf)
+                    || !conf.TryGetProperty("diff_lvl", out row) || !row.TryGetProperty(diff.ToString(), out row))
+                    return default(JsonElement);
+                tm = Number(conf, "tm");
+                return row.Clone();
+            }
+        }
+
+        /// <summary>The share of entries that a difficulty row costs (cost_ch).</summary>
+        static uint ShareOf(JsonElement row)
+        {
+            return Number(First(First(First(row, "cost_ch"), "cost"), "share"), "tp");
+        }
+
+        /// <summary>
+        /// A solo level's sweep (c2s_ply_msg tp 38 subtp 1): a difficulty that the role has won before, swept as many
+        /// times as its share has entries left (-410 otherwise); each uses an entry and gives the win awards (into the
+        /// bag), which the reply lists with the entries left. A sweep wins the copy for the day.
+        /// </summary>
+        void OnSweep(c2s_ply_msg m)
+        {
+            uint tm;
+            JsonElement row = LevelRow(m.ltpid, m.diff_lvl, out tm);
+            Dictionary<uint, uint> won;
+            if (row.ValueKind != JsonValueKind.Object || m.fin_cnt == 0 || !Missions.best.TryGetValue(m.ltpid, out won) || !won.ContainsKey(m.diff_lvl))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            uint share = ShareOf(row), used;
+            if (EntriesLeft(share) < m.fin_cnt)
+            {
+                Error(-410);
+                return;
+            }
+            Missions.entries.TryGetValue(share, out used);
+            Missions.entries[share] = used + m.fin_cnt;
+            Missions.soloWon.Add(m.ltpid);
+            JsonElement award = First(row, "win_awd");
+            List<KeyValuePair<uint, uint>> items = Items(award, m.fin_cnt);
+            GiveAwards(Number(award, "gld") * m.fin_cnt, items, Number(award, "exp") * m.fin_cnt);
+            Send(new s2c_ply_msg { tp = 38, subtp = 1, gold = Number(award, "gld") * m.fin_cnt, exp = (int)(Number(award, "exp") * m.fin_cnt), fin_cnt = m.fin_cnt,
+                itms = items.Select(i => new msg_itm { id = i.Key, cnt = i.Value }).ToList(), ltpid = m.ltpid, diff_lvl = m.diff_lvl, cntleft = EntriesLeft(share) });
         }
 
         /// <summary>

@@ -104,6 +104,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     [Fact]
+    public void TheBossHallsSoloBossWonBeforeIsSweptForItsAwardsIntoTheBag()
+    {
+        run.Passed(12);
+    }
+
+    [Fact]
     public void TheVillagesNpcsShowTheirNamesOverTheirHeadsOnceACampIsChosen()
     {
         run.Passed(11);
@@ -261,6 +267,20 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         state.awd_flag = 0;
         Receive(state);
         Assert.Equal(0u, fun.award_flag);
+    }
+
+    /// <summary>
+    /// A sweep's entries left (s2c_ply_msg tp 38) are the level's share of entries when its difficulty costs one (the
+    /// solo boss's copy, 110: share 2), which the boss hall reads; not a share named by the level's id.
+    /// </summary>
+    [Fact]
+    public void ASweepsEntriesLeftAreItsLevelsShare()
+    {
+        GameDataManager.levelData.SetLvlShare(null);
+        Receive(new s2c_ply_msg { tp = 38, subtp = 1, ltpid = 110, diff_lvl = 1, fin_cnt = 1, cntleft = 1 });
+        Assert.Equal(1u, GameDataManager.levelData.GetLvlShareByTp(2).cntleft);
+        Assert.Null(GameDataManager.levelData.GetLvlShareByTp(110));
+        GameDataManager.levelData.SetLvlShare(null);
     }
 
     [Fact]

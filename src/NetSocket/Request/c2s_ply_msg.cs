@@ -1287,7 +1287,7 @@ namespace NetSocket.Request{
 				return ms.OutByte();
 			}
 			/// <summary>
-			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the investments (13: subtp; 5 costyb; 6 carrlvl, level), the survey (72: subtp), the Taiji board (48: subtp), the nobility (10: subtp), the shield (45: subtp, type; 46: subtp), the clan's invitation (58: cid, clid) and its acceptance (59: cid), the missed experience got back (41: exp_tp, cost_tp), the charge-back (89: subtp), and 107 (id).
+			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the investments (13: subtp; 5 costyb; 6 carrlvl, level), the survey (72: subtp), the Taiji board (48: subtp), the nobility (10: subtp), the shield (45: subtp, type; 46: subtp), the clan's invitation (58: cid, clid) and its acceptance (59: cid), the missed experience got back (41: exp_tp, cost_tp), the charge-back (89: subtp), the solo level's sweep (38: subtp, ltpid; 1 fin_cnt, diff_lvl, cost_tp), and 107 (id).
 			/// </summary>
 			public override Iclient_requst readbyte(BitsArray buff)
 			{
@@ -1373,6 +1373,17 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 107)
 					id = buff.read_uint(32);
+				else if (tp == 38)
+				{
+					subtp = buff.read_uint(4);
+					ltpid = buff.read_uint(12);
+					if (subtp == 1)
+					{
+						fin_cnt = buff.read_uint(6);
+						diff_lvl = buff.read_uint(4);
+						cost_tp = buff.read_bool() ? (int)buff.read_uint(3) : -9999999;
+					}
+				}
 				else if (tp == 41)
 				{
 					exp_tp = buff.read_uint(5);

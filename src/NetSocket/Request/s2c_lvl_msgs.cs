@@ -342,10 +342,15 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// The player's records in levels (c2s_get_lvl_cnt_info's answer): each level's template and
+	/// the best time of each difficulty cleared.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50244)]
 	public class s2c_get_lvl_info_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50244;
+		public List<msg_lvls_info> lvls;
 
 		public s2c_get_lvl_info_res()
 		{
@@ -356,12 +361,31 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint((uint)lvls.Count, 8);
+			foreach (msg_lvls_info e0 in lvls)
+			{
+				ba.write_uint(e0.ltpid, 12);
+				ba.write_uint((uint)e0.diff_besttm.Count, 4);
+				foreach (msg_diff_besttm e1 in e0.diff_besttm)
+				{
+					ba.write_uint(e1.diff_lvl, 4);
+					ba.write_uint(e1.besttm, 32);
+				}
+			}
 			return msg_bits.pack_rpc(244, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			lvls = new List<msg_lvls_info>();
+			for (uint n0 = buff.read_uint(8); n0 > 0; n0--)
+			{
+				msg_lvls_info e0 = new msg_lvls_info { ltpid = buff.read_uint(12), diff_besttm = new List<msg_diff_besttm>() };
+				for (uint n1 = buff.read_uint(4); n1 > 0; n1--)
+					e0.diff_besttm.Add(new msg_diff_besttm { diff_lvl = buff.read_uint(4), besttm = buff.read_uint(32) });
+				lvls.Add(e0);
+			}
 			return this;
 		}
 	}

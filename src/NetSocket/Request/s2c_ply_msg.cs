@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the solo bosses (76, subtp 1), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the solo bosses (76, subtp 1), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), a solo level's sweep (38, subtp 1), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
         /// clan's invitation (58: who, of which clan) and its acceptance (59: who).
         /// </summary>
         public override byte[] writebyte()
@@ -746,6 +746,26 @@ namespace NetSocket.Request
                     ba.write_uint(start_time, 32);
                     ba.write_uint(0, 3);
                 }
+            }
+            else if (tp == 38 && subtp == 1)
+            {
+                // A solo level's sweep: its gold, exp and count, its items (no equipment), the level and the counts left.
+                ba.write_uint(subtp, 4);
+                ba.write_uint(gold, 32);
+                ba.write_uint((uint)exp, 32);
+                ba.write_uint(fin_cnt, 6);
+                ba.write_uint((uint)itms.Count, 10);
+                foreach (msg_itm i in itms)
+                {
+                    ba.write_uint(i.id, 16);
+                    ba.write_uint(i.cnt, 12);
+                }
+                ba.write_uint(0, 10);
+                ba.write_uint(ltpid, 12);
+                ba.write_uint(diff_lvl, 4);
+                ba.write_bool(true);
+                ba.write_uint(cntleft, 6);
+                ba.write_uint(buy_cnt, 6);
             }
             else if (tp == 72 && subtp == 4)
             {
