@@ -207,7 +207,9 @@ namespace Host
         /// cell prefab), the button that opens the list of friends to choose and that list's rows; the page of a proposal
         /// to the player, with the ring offered and its accept and refuse buttons; the married view's tabs (group 301, named
         /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kinds
-        /// by agreement and forced, group 302, and its button).
+        /// by agreement and forced, group 302, and its button; the couple's tree, whose page is the tree's own object, with
+        /// its eleven captions, its seven attribute rows (each with its value and its next level's gain), its raise button
+        /// and its feed button).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -240,6 +242,19 @@ namespace Host
             Toggle(divorce.gameObject, "agreement", 302, false, divorce.ToggleValueChange);
             Toggle(divorce.gameObject, "force", 302, false, divorce.ToggleValueChange);
             Button(divorce.gameObject, "btn_divorce", divorce.OnClickDivorce);
+            marry.LoveTreeTog = Toggle(marry.MarriedBg, "loveTree", 301, false, marry.LeftOptionValueChanged);
+            LoveTree tree = marry.lovetree;
+            UnityEngine.Object.DestroyImmediate(marry.LoveTreePage);
+            marry.LoveTreePage = tree.gameObject;
+            tree.loveTreeLabs = Labels(tree.gameObject, "loveTreeLabs", 11);
+            for (int i = 0; i < 7; i++)
+            {
+                UILabel att = Label(tree.TreeAttPanernt.gameObject, "att_" + i);
+                Label(att.gameObject, "value");
+                Label(att.gameObject, "next");
+            }
+            tree.Upgradebtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(tree.OnClickUpGrade));
+            Button(tree.UpDateLvl, "clkupdatelvl", tree.OnClickTrainMarryTree);
         }
     }
 }

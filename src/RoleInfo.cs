@@ -522,10 +522,17 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
         }
     }
 
+    /// <summary>
+    /// The couple's tree (s2c_ply_msg tp 105), shown on the marriage screen's tree page when it is open.
+    /// </summary>
     public void SetMarryTree(s2c_ply_msg msg)
     {
-        marry_tree_lvl = (uint)msg.level;
-        marry_tree_exp = msg.pt;
+        marry_tree_lvl = msg.marry_tree_lvl;
+        marry_tree_exp = msg.marry_tree_exp;
+        if (GUIManager.MarryPanel != null)
+        {
+            GUIManager.MarryPanel.SetLovetree();
+        }
     }
 
     public void SetPKState(uint state)

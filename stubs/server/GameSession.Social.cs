@@ -46,6 +46,12 @@ namespace ServerStandIn
         const uint DIVORCE_ANSWER = 9;
         /// <summary>A divorce without the mate's answer (c2s_marry.tp, with its force flag).</summary>
         const uint DIVORCE_FORCED = 8;
+        /// <summary>The couple's tree (c2s_marry.tp): its state, fed an item, raised a level; and the message that tells
+        /// of it (s2c_ply_msg tp, its subtp the request's kind).</summary>
+        const uint TREE_INFO = 11;
+        const uint TREE_FEED = 12;
+        const uint TREE_UPGRADE = 13;
+        const uint TREE_STATE = 105;
         /// <summary>A clan's ranks (clanc): its leader, a member.</summary>
         const uint CLAN_LEADER = 4;
         const uint CLAN_MEMBER = 0;
@@ -209,6 +215,23 @@ namespace ServerStandIn
                     break;
                 case c2s_marry m when m.tp == MARRY_INFO:
                     Send(Marriage(_role, MARRY_INFO));
+                    break;
+                case c2s_marry m when m.tp == TREE_INFO:
+                    SendTree(this, TREE_INFO);
+                    break;
+                case c2s_marry m when m.tp == TREE_FEED || m.tp == TREE_UPGRADE:
+                    List<BagItem> fed = new List<BagItem>();
+                    int treeRes = m.tp == TREE_FEED ? _world.FeedTree(_role, m.itmtpid, fed) : _world.UpgradeTree(_role, fed);
+                    if (treeRes != World.OK)
+                    {
+                        Error(treeRes);
+                        break;
+                    }
+                    Send(Used(fed, 0));
+                    SendTree(this, m.tp);
+                    GameSession mateOnline = _server.Online(_world.Mate(_role));
+                    if (mateOnline != null)
+                        SendTree(mateOnline, m.tp);
                     break;
                 case c2s_marry m when m.tp == DIVORCE_ASK:
                     GameSession mate = _server.Online(_world.Mate(_role));
@@ -515,11 +538,20 @@ namespace ServerStandIn
             {
                 res.cid = mate.cid;
                 res.id = 1;
-                res.lvl = 1;
+                res.lvl = (int)World.MARRIED_LEVEL;
                 res.mate = new msg_marry_mate { cid = mate.cid, iswife = mate.sex == 1 };
                 res.marryeqp = new List<msg_marry_marryeqp> { new msg_marry_marryeqp { tpid = _world.Ring(r) } };
             }
             return res;
+        }
+
+        /// <summary>
+        /// The couple's tree (its level and points) to a session of the couple (subtp: the request's kind, from 1).
+        /// </summary>
+        void SendTree(GameSession to, uint kind)
+        {
+            (uint lvl, uint exp) tree = _world.Tree(to.Role);
+            to.Post(new s2c_ply_msg { tp = TREE_STATE, subtp = kind - TREE_INFO + 1, marry_tree_lvl = tree.lvl, marry_tree_exp = tree.exp });
         }
 
         /// <summary>

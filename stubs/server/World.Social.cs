@@ -1,5 +1,5 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
-// buddy lists and mails, the clans (with their tasks' qualities), the marriages.
+// buddy lists and mails, the clans (with their tasks' qualities), the marriages (with their couple's trees).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -87,12 +87,16 @@ namespace ServerStandIn
     {
         /// <summary>The level that marrying asks of both roles.</summary>
         public const uint MARRY_LEVEL = 54;
+        /// <summary>The level of a marriage (the stand-in's marriages stay at their first).</summary>
+        public const uint MARRIED_LEVEL = 1;
         // Each married role's mate, both ways; the proposals that wait for their answer (the ring offered).
         readonly Dictionary<uint, uint> _mates = new Dictionary<uint, uint>();
         readonly Dictionary<(uint from, uint to), uint> _proposals = new Dictionary<(uint, uint), uint>();
         // Each married role's ring (the one given); the divorces asked (by whom, of whom) that wait for their answer.
         readonly Dictionary<uint, uint> _rings = new Dictionary<uint, uint>();
         readonly HashSet<(uint from, uint to)> _divorces = new HashSet<(uint, uint)>();
+        // Each couple's tree (its level and points), by the couple (the lower cid first), while they are married.
+        readonly Dictionary<(uint, uint), (uint lvl, uint exp)> _trees = new Dictionary<(uint, uint), (uint, uint)>();
         // The clans, by id.
         readonly Dictionary<uint, Clan> _clans = new Dictionary<uint, Clan>();
         uint _nextClanId = 1;
@@ -614,8 +618,74 @@ namespace ServerStandIn
             return OK;
         }
 
+        /// <summary>
+        /// The couple's tree of a married role: its level and points (level 0 with none at first); (0, 0) for a role that
+        /// is not married.
+        /// </summary>
+        public (uint lvl, uint exp) Tree(Role role)
+        {
+            uint mate = Mate(role);
+            return mate != 0 && _trees.TryGetValue(Couple(role.cid, mate), out var tree) ? tree : (0, 0);
+        }
+
+        /// <summary>
+        /// A married role feeds the couple's tree one of the item that its table (general.cxml marry_tree) takes (taken
+        /// from the bag: its stack added to used), for that item's share of the feed's points (addpt for cnt items).
+        /// Refused for a role not married, another item, one not held, or a tree at its last level or with the points
+        /// that its next level asks already.
+        /// </summary>
+        public int FeedTree(Role role, uint tpid, List<BagItem> used)
+        {
+            (uint lvl, uint exp) tree = Tree(role);
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement conf = doc.RootElement.GetProperty("marry_tree")[0];
+                JsonElement cost = conf.GetProperty("cost")[0];
+                JsonElement item = cost.GetProperty("itm")[0];
+                JsonElement levels = conf.GetProperty("lvlconf");
+                if (Mate(role) == 0 || Number(item, "id", 0) != tpid || tree.lvl + 1 >= levels.GetArrayLength()
+                    || tree.exp >= Number(levels[(int)tree.lvl + 1], "costpt", 0) || !TakeKind(role, tpid, 1, used))
+                    return ERR_REFUSED;
+                _trees[Couple(role.cid, Mate(role))] = (tree.lvl, tree.exp + Number(cost, "addpt", 0) / Number(item, "cnt", 1));
+            }
+            return OK;
+        }
+
+        /// <summary>
+        /// A married role raises the couple's tree to its next level (general.cxml marry_tree lvlconf), whose points
+        /// (costpt, spent) the tree has, whose marriage level (attchk marry_lv) the marriage (of MARRIED_LEVEL) has and
+        /// whose items (line_cost) the bag holds (taken: their stacks added to used). Refused otherwise.
+        /// </summary>
+        public int UpgradeTree(Role role, List<BagItem> used)
+        {
+            (uint lvl, uint exp) tree = Tree(role);
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement levels = doc.RootElement.GetProperty("marry_tree")[0].GetProperty("lvlconf");
+                if (Mate(role) == 0 || tree.lvl + 1 >= levels.GetArrayLength())
+                    return ERR_REFUSED;
+                JsonElement next = levels[(int)tree.lvl + 1], chk, lineCost;
+                uint costpt = Number(next, "costpt", 0);
+                bool marriedEnough = !next.TryGetProperty("attchk", out chk)
+                    || chk.EnumerateArray().All(c => c.GetProperty("name").GetString() != "marry_lv" || Number(c, "min", 0) <= MARRIED_LEVEL);
+                List<Settings.Stack> items = next.TryGetProperty("line_cost", out lineCost)
+                    ? Held(role, lineCost[0].GetProperty("itm"), "id") : new List<Settings.Stack>();
+                if (tree.exp < costpt || !marriedEnough || items == null)
+                    return ERR_REFUSED;
+                TakeAll(role, items, used);
+                _trees[Couple(role.cid, Mate(role))] = (tree.lvl + 1, tree.exp - costpt);
+            }
+            return OK;
+        }
+
+        static (uint, uint) Couple(uint a, uint b)
+        {
+            return a < b ? (a, b) : (b, a);
+        }
+
         void Divorce(params uint[] couple)
         {
+            _trees.Remove(Couple(couple[0], couple[1]));
             foreach (uint cid in couple)
             {
                 _mates.Remove(cid);

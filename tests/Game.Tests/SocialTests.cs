@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using ServerStandIn;
 using Xunit;
@@ -63,7 +64,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// <summary>
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
-    /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring).
+    /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring
+    /// and 3 Love Seeds).
     /// </summary>
     public class ClanRun : Run
     {
@@ -77,6 +79,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             clara.yb = 1000;
             Role bruno = Prepare(world, "bruno", "Bruno", 2, 0);
             world.AddItem(bruno, RING, 1);
+            world.AddItem(bruno, LOVE_SEED, 3);
             foreach (Role r in new[] { clara, bruno })
             {
                 r.level = World.MARRY_LEVEL;
@@ -96,6 +99,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     const uint CLAN_SKILL = 1;
     /// <summary>The marriage's ring (general.cxml marryseek).</summary>
     const uint RING = 46001;
+    /// <summary>What the couple's tree is fed and raised with (general.cxml marry_tree).</summary>
+    const uint LOVE_SEED = 46101;
 
     /// <summary>
     /// An account of that name and its one role, on the first server.
@@ -443,6 +448,53 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void TheMarriedViewShowsTheSpouseAndTheMarriagesLevel()
     {
         clans.a.Passed(10);
+    }
+
+    [Fact]
+    public void TheCouplesTreeIsFedSeedsAndRaisedALevelWhichBothSpousesSee()
+    {
+        clans.Passed(21);
+    }
+
+    /// <summary>
+    /// The couple's tree (c2s_marry tp 12, 13): fed and raised by a married role only, with the table's item, up to the
+    /// points that its next level asks; raised for those points and the level's items, not past the marriage's level;
+    /// shared by the couple, and gone with the marriage.
+    /// </summary>
+    [Fact]
+    public void TheCouplesTreeIsFedUpToItsNextLevelsPointsAndRaisedForThemItsItemsAndTheMarriagesLevel()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        List<ServerStandIn.BagItem> used = new List<ServerStandIn.BagItem>();
+        world.AddItem(ann, LOVE_SEED, 5);
+        Assert.Equal(World.ERR_REFUSED, world.FeedTree(ann, LOVE_SEED, used));
+        Marry(world, ann, bob);
+        // Another item; raised before its points: refused, nothing taken.
+        Assert.Equal(World.ERR_REFUSED, world.FeedTree(ann, RING, used));
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeTree(bob, used));
+        Assert.Empty(used);
+        // Two seeds reach level 1's 20 points; a third is refused; the mate sees the same tree.
+        Assert.Equal(World.OK, world.FeedTree(ann, LOVE_SEED, used));
+        Assert.Equal(World.OK, world.FeedTree(ann, LOVE_SEED, used));
+        Assert.Equal(World.ERR_REFUSED, world.FeedTree(ann, LOVE_SEED, used));
+        Assert.Equal((0u, 20u), world.Tree(bob));
+        // Bob holds no seed for the raise; Ann's raise takes one and spends the points.
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeTree(bob, used));
+        Assert.Equal(World.OK, world.UpgradeTree(ann, used));
+        Assert.Equal((1u, 0u), world.Tree(bob));
+        Assert.Equal(2u, ann.bag.Single(i => i.tpid == LOVE_SEED).cnt);
+        // Level 2 asks a marriage of the second grade: fed up to its 40 points, still not raised.
+        world.AddItem(ann, LOVE_SEED, 2);
+        for (int i = 0; i < 4; i++)
+            Assert.Equal(World.OK, world.FeedTree(ann, LOVE_SEED, used));
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeTree(ann, used));
+        // Divorced and married again: a new tree.
+        world.ForceDivorce(ann, true, true);
+        Assert.Equal((0u, 0u), world.Tree(ann));
+        Marry(world, ann, bob);
+        Assert.Equal((0u, 0u), world.Tree(bob));
     }
 
     [Fact]

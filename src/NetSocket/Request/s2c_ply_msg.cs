@@ -305,7 +305,7 @@ namespace NetSocket.Request
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
         /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the solo bosses (76, subtp 1), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
-        /// clan's invitation (58: who, of which clan) and its acceptance (59: who).
+        /// clan's invitation (58: who, of which clan) and its acceptance (59: who), the couple's tree (105: its level and points).
         /// </summary>
         public override byte[] writebyte()
         {
@@ -765,6 +765,12 @@ namespace NetSocket.Request
                     ba.write_uint(y.tpid, 16);
                     ba.write_uint(y.cnt, 16);
                 }
+            }
+            else if (tp == 105)
+            {
+                ba.write_uint(subtp, 4);
+                ba.write_uint(marry_tree_lvl, 16);
+                ba.write_uint(marry_tree_exp, 32);
             }
             return msg_bits.pack_rpc(255, ba);
         }
