@@ -29,13 +29,18 @@ namespace Host
 
         /// <summary>
         /// The corner notice of a better piece (or a stack to use): the power's caption on its Evaluate, the piece in a cell of
-        /// the bag's cell prefab, its button (the caption takes the click) and its close button.
+        /// the bag's cell prefab, the count box of a stack to use (its input and +/- buttons), its button (the caption takes
+        /// the click) and its close button.
         /// </summary>
         static void RightBottomTip(UIToolRightBottonTip tip)
         {
             tip.Evaluate.AddComponent<UILabel>();
             UnityEngine.Object.DestroyImmediate(tip.GUI_Bagitem.gameObject);
             tip.GUI_Bagitem = Cell(tip.transform, "GUI_Bagitem");
+            UnityEngine.Object.DestroyImmediate(tip.Num.gameObject);
+            tip.Num = Input(tip.chouseNum, "Num");
+            Button(tip.chouseNum, "btn_plus", tip.OnClickPlus);
+            Button(tip.chouseNum, "btn_minus", tip.OnClickMinus);
             tip.BtnName.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => tip.OnClickBtn()));
             Button(tip.gameObject, "btn_close", tip.CLoseThis);
         }

@@ -169,6 +169,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheCornerNoticeUsesTheChosenCountOfANewStackOnTheBatchList()
+    {
+        run.Passed(14);
+    }
+
+    [Fact]
     public void TheNobilityScreenRaisesALevelTenRoleOneRankForItsPoints()
     {
         setUp.script.Passed(0);
