@@ -209,7 +209,7 @@ namespace Host
         /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kinds
         /// by agreement and forced, group 302, and its button; the couple's tree, whose page is the tree's own object, with
         /// its eleven captions, its seven attribute rows (each with its value and its next level's gain), its raise button
-        /// and its feed button).
+        /// and its feed button, its love skills and their detail).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -255,6 +255,14 @@ namespace Host
             }
             tree.Upgradebtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(tree.OnClickUpGrade));
             Button(tree.UpDateLvl, "clkupdatelvl", tree.OnClickTrainMarryTree);
+            // The love skills' slots, one for each of the skills table's two (LoveSkill binds their icon and upgrade
+            // mark); the skill's detail, hidden until an icon is clicked, with its upgrade button's caption.
+            tree.loveSkills = new LoveSkill[2];
+            for (int i = 0; i < tree.loveSkills.Length; i++)
+                tree.loveSkills[i] = Wire(Child(tree.SkillList.gameObject, "skill_" + i).AddComponent<LoveSkill>());
+            Label(tree.showMarrySkill.UpBtn, "Label");
+            tree.showMarrySkill.UpBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(tree.showMarrySkill.OnClickUp));
+            tree.showMarrySkill.gameObject.SetActive(false);
         }
     }
 }

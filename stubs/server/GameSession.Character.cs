@@ -41,7 +41,7 @@ namespace ServerStandIn
             handled = true;
             switch (req)
             {
-                case c2s_skexp_up m when m.tp != CLAN_SKILL:
+                case c2s_skexp_up m when m.tp != CLAN_SKILL && !_world.IsLoveSkill(m.skid):
                     OnSkillUp(m);
                     break;
                 case c2s_ply_msg m when m.tp == 1:

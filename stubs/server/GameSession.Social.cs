@@ -1,5 +1,6 @@
-// Stands in for the game's server: the social requests (chat, friends, mail, clans...), answered from the roles online and
-// their state; what reaches another player goes through that role's session (Post).
+// Stands in for the game's server: the social requests (chat, friends, mail, clans, marriage with its tree and love
+// skills...), answered from the roles online and their state; what reaches another player goes through that role's
+// session (Post).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,6 +33,8 @@ namespace ServerStandIn
         /// <summary>The clan skill's learning (c2s_skexp_up.tp), and its answer's kind (s2c_skexp_up_res.res).</summary>
         const int CLAN_SKILL = 1;
         const int CLAN_SKILL_LEARNT = 2;
+        /// <summary>A love skill's raise, the answer's kind (s2c_skexp_up_res.res).</summary>
+        const int LOVE_SKILL_RAISED = 1;
         /// <summary>The clan's tasks (c2s_rmis.tp): the state of its set of repeatable kinds; a kind of it taken.</summary>
         const uint CLAN_TASKS = 12;
         const uint RMIS_ACCEPT = 2;
@@ -140,6 +143,9 @@ namespace ServerStandIn
                         : new s2c_skexp_up_res { res = CLAN_SKILL_LEARNT, upmatept_cost = (int)clang, clanskill = new msg_clanskill { skid = (uint)m.skid, sklvl = (uint)learnt } });
                     if (learnt >= 0)
                         SendAttributes();
+                    break;
+                case c2s_skexp_up m when _world.IsLoveSkill(m.skid):
+                    OnRaiseLoveSkill((uint)m.skid);
                     break;
                 case c2s_rmis m when m.tp == CLAN_TASKS:
                     OnClanTasks(m.rmisarryid);
@@ -543,6 +549,26 @@ namespace ServerStandIn
                 res.marryeqp = new List<msg_marry_marryeqp> { new msg_marry_marryeqp { tpid = _world.Ring(r) } };
             }
             return res;
+        }
+
+        /// <summary>
+        /// A love skill of the role raised a level (World.RaiseLoveSkill; the role's skill levels, GameSession.Character.cs):
+        /// the bag's change, the skill at its new level (s2c_skill_learn, which the client's skill list takes as it is),
+        /// then the answer (its couple's points spent: none), on which the tree page shows the new level.
+        /// </summary>
+        void OnRaiseLoveSkill(uint skid)
+        {
+            uint lvl = SkillLevel(skid);
+            List<BagItem> used = new List<BagItem>();
+            if (_world.RaiseLoveSkill(_role, skid, lvl, used) != World.OK)
+            {
+                Send(new s2c_skexp_up_res { res = World.ERR_REFUSED });
+                return;
+            }
+            CharacterOf(_role).skills[skid] = lvl + 1;
+            Send(Used(used, 0));
+            Send(new s2c_skill_learn { skid = skid, sklvl = lvl + 1 });
+            Send(new s2c_skexp_up_res { res = LOVE_SKILL_RAISED, upmatept_cost = 0 });
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
-// buddy lists and mails, the clans (with their tasks' qualities), the marriages (with their couple's trees).
+// buddy lists and mails, the clans (with their tasks' qualities), the marriages (with their couple's trees and what their
+// love skills' levels ask).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,6 +90,8 @@ namespace ServerStandIn
         public const uint MARRY_LEVEL = 54;
         /// <summary>The level of a marriage (the stand-in's marriages stay at their first).</summary>
         public const uint MARRIED_LEVEL = 1;
+        /// <summary>The love skills' kind (skils.cxml skill_type), raised on the marriage screen's tree page.</summary>
+        public const uint LOVE_SKILL = 10;
         // Each married role's mate, both ways; the proposals that wait for their answer (the ring offered).
         readonly Dictionary<uint, uint> _mates = new Dictionary<uint, uint>();
         readonly Dictionary<(uint from, uint to), uint> _proposals = new Dictionary<(uint, uint), uint>();
@@ -676,6 +679,35 @@ namespace ServerStandIn
                 _trees[Couple(role.cid, Mate(role))] = (tree.lvl + 1, tree.exp - costpt);
             }
             return OK;
+        }
+
+        /// <summary>
+        /// Whether the skills table's skill is a love skill.
+        /// </summary>
+        public bool IsLoveSkill(int skid)
+        {
+            using (JsonDocument doc = ReadTable("skils"))
+                return doc.RootElement.GetProperty("skill").TryGetProperty(skid.ToString(), out JsonElement skill) && Number(skill, "skill_type", 0) == LOVE_SKILL;
+        }
+
+        /// <summary>
+        /// A married role raises a love skill from its level (lvl) to the next, whose row (skils.cxml lv) must be there,
+        /// ask no higher couple's tree (marry_tree_lvl) than the couple's, and no couple's points (upmatept: the
+        /// stand-in's marriages have none); its items (upitm, upitmcnt) are taken from the bag (their stacks added to
+        /// used). Refused otherwise, with nothing taken.
+        /// </summary>
+        public int RaiseLoveSkill(Role role, uint skid, uint lvl, List<BagItem> used)
+        {
+            using (JsonDocument doc = ReadTable("skils"))
+            {
+                JsonElement skill, next;
+                if (Mate(role) == 0 || !doc.RootElement.GetProperty("skill").TryGetProperty(skid.ToString(), out skill)
+                    || Number(skill, "skill_type", 0) != LOVE_SKILL || !skill.GetProperty("lv").TryGetProperty((lvl + 1).ToString(), out next)
+                    || Number(next, "marry_tree_lvl", 0) > Tree(role).lvl || Number(next, "upmatept", 0) > 0)
+                    return ERR_REFUSED;
+                uint tpid = Number(next, "upitm", 0), cnt = Number(next, "upitmcnt", 0);
+                return tpid == 0 || cnt == 0 || TakeKind(role, tpid, cnt, used) ? OK : ERR_REFUSED;
+            }
         }
 
         static (uint, uint) Couple(uint a, uint b)

@@ -64,8 +64,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// <summary>
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
-    /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring
-    /// and 3 Love Seeds).
+    /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring,
+    /// 3 Love Seeds and a Love Knot).
     /// </summary>
     public class ClanRun : Run
     {
@@ -80,6 +80,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             Role bruno = Prepare(world, "bruno", "Bruno", 2, 0);
             world.AddItem(bruno, RING, 1);
             world.AddItem(bruno, LOVE_SEED, 3);
+            world.AddItem(bruno, LOVE_KNOT, 1);
             foreach (Role r in new[] { clara, bruno })
             {
                 r.level = World.MARRY_LEVEL;
@@ -101,6 +102,10 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     const uint RING = 46001;
     /// <summary>What the couple's tree is fed and raised with (general.cxml marry_tree).</summary>
     const uint LOVE_SEED = 46101;
+    /// <summary>What the love skills' levels take (skils.cxml skill_type 10).</summary>
+    const uint LOVE_KNOT = 46102;
+    /// <summary>The love skill Heart's Shelter, whose level 2 asks a couple's tree of level 1 and a knot.</summary>
+    const uint HEARTS_SHELTER = 801;
 
     /// <summary>
     /// An account of that name and its one role, on the first server.
@@ -495,6 +500,46 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal((0u, 0u), world.Tree(ann));
         Marry(world, ann, bob);
         Assert.Equal((0u, 0u), world.Tree(bob));
+    }
+
+    [Fact]
+    public void ALoveSkillIsRaisedOnTheTreePageForItsKnotAndShowsItsNewLevel()
+    {
+        clans.Passed(22);
+    }
+
+    /// <summary>
+    /// A love skill's raise (c2s_skexp_up of a skill_type 10 skill): a married role's only, to a level whose row is there,
+    /// whose couple's tree the couple has and whose items the bag holds (taken).
+    /// </summary>
+    [Fact]
+    public void ALoveSkillIsRaisedByAMarriedRoleForItsNextLevelsTreeAndItems()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        List<ServerStandIn.BagItem> used = new List<ServerStandIn.BagItem>();
+        world.AddItem(ann, LOVE_KNOT, 1);
+        world.AddItem(ann, LOVE_SEED, 3);
+        Assert.True(world.IsLoveSkill((int)HEARTS_SHELTER));
+        Assert.False(world.IsLoveSkill((int)CLAN_SKILL));
+        Assert.Equal(World.ERR_REFUSED, world.RaiseLoveSkill(ann, HEARTS_SHELTER, 1, used));
+        Marry(world, ann, bob);
+        // The couple's tree is of level 0: refused, nothing taken.
+        Assert.Equal(World.ERR_REFUSED, world.RaiseLoveSkill(ann, HEARTS_SHELTER, 1, used));
+        world.FeedTree(ann, LOVE_SEED, used);
+        world.FeedTree(ann, LOVE_SEED, used);
+        Assert.Equal(World.OK, world.UpgradeTree(ann, used));
+        used.Clear();
+        Assert.Equal(World.OK, world.RaiseLoveSkill(ann, HEARTS_SHELTER, 1, used));
+        Assert.Equal(LOVE_KNOT, used.Single().tpid);
+        Assert.DoesNotContain(ann.bag, i => i.tpid == LOVE_KNOT);
+        // Level 3 asks a tree of level 2; no level past the last row; Bob holds no knot.
+        world.AddItem(ann, LOVE_KNOT, 2);
+        Assert.Equal(World.ERR_REFUSED, world.RaiseLoveSkill(ann, HEARTS_SHELTER, 2, used));
+        Assert.Equal(World.ERR_REFUSED, world.RaiseLoveSkill(ann, HEARTS_SHELTER, 3, used));
+        Assert.Equal(World.ERR_REFUSED, world.RaiseLoveSkill(bob, HEARTS_SHELTER, 1, used));
+        Assert.Equal(2u, ann.bag.Single(i => i.tpid == LOVE_KNOT).cnt);
     }
 
     [Fact]
