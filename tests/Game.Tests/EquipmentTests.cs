@@ -175,6 +175,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheCornerNoticesTransferMovesACarriedPiecesLevelToTheBetterNewPieceAndWearsIt()
+    {
+        run.Passed(15);
+    }
+
+    [Fact]
     public void TheNobilityScreenRaisesALevelTenRoleOneRankForItsPoints()
     {
         setUp.script.Passed(0);
