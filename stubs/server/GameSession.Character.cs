@@ -31,7 +31,7 @@ namespace ServerStandIn
         /// <summary>The character state of each role, kept as long as the role.</summary>
         static readonly ConditionalWeakTable<Role, RoleCharacter> s_characters = new ConditionalWeakTable<Role, RoleCharacter>();
 
-        static RoleCharacter CharacterOf(Role role)
+        internal static RoleCharacter CharacterOf(Role role)
         {
             return s_characters.GetValue(role, r => new RoleCharacter());
         }
@@ -170,15 +170,21 @@ namespace ServerStandIn
 
         /// <summary>
         /// The role's attributes as the stand-in computes them (World.Attack, World.Defence: class, level, worn pieces,
-        /// clan skills; the multipliers at 1000, no change; the fighting power, World.Power), sent as the role enters the
-        /// world and as they change (a piece worn or taken off, a level up, a clan skill learnt).
+        /// clan skills, love skills; the multipliers at 1000, no change; the fighting power, World.Power), sent as the role
+        /// enters the world and as they change (a piece worn or taken off, a level up, a clan or love skill raised, a
+        /// marriage or divorce).
         /// </summary>
         void SendAttributes()
         {
-            uint atk = _world.Attack(_role), def = _world.Defence(_role);
-            Send(new s2c_detail_info_change { pinfo = new s2c_detail_info_change.pinfoC { atk = (int)atk, atk_min_mul = 1000,
+            Send(Attributes(_role));
+        }
+
+        s2c_detail_info_change Attributes(Role r)
+        {
+            uint atk = _world.Attack(r), def = _world.Defence(r);
+            return new s2c_detail_info_change { pinfo = new s2c_detail_info_change.pinfoC { atk = (int)atk, atk_min_mul = 1000,
                 atk_max_mul = 1000, def = (int)def, atk_mul = 1000, matk_mul = 1000, def_mul = 1000, mdef_mul = 1000, hp_mul = 1000,
-                combpt = (int)_world.Power(_role) } });
+                combpt = (int)_world.Power(r) } };
         }
 
         /// <summary>

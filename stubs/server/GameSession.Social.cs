@@ -260,6 +260,7 @@ namespace ServerStandIn
                     }
                     Send(Marriage(_role, DIVORCE_ANSWER));
                     mateSession?.Post(Marriage(mateRole, DIVORCE_ANSWER));
+                    SendCoupleAttributes(_role, mateRole);
                     break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
@@ -530,6 +531,7 @@ namespace ServerStandIn
             to?.Post(UsedOne(ring));
             to?.Post(Marriage(proposer, MARRY_ANSWER));
             Send(Marriage(_role, MARRY_ANSWER));
+            SendCoupleAttributes(_role, proposer);
         }
 
         /// <summary>
@@ -554,7 +556,8 @@ namespace ServerStandIn
         /// <summary>
         /// A love skill of the role raised a level (World.RaiseLoveSkill; the role's skill levels, GameSession.Character.cs):
         /// the bag's change, the skill at its new level (s2c_skill_learn, which the client's skill list takes as it is),
-        /// then the answer (its couple's points spent: none), on which the tree page shows the new level.
+        /// then the answer (its couple's points spent: none), on which the tree page shows the new level; then the
+        /// couple's attributes.
         /// </summary>
         void OnRaiseLoveSkill(uint skid)
         {
@@ -565,10 +568,21 @@ namespace ServerStandIn
                 Send(new s2c_skexp_up_res { res = World.ERR_REFUSED });
                 return;
             }
-            CharacterOf(_role).skills[skid] = lvl + 1;
             Send(Used(used, 0));
             Send(new s2c_skill_learn { skid = skid, sklvl = lvl + 1 });
             Send(new s2c_skexp_up_res { res = LOVE_SKILL_RAISED, upmatept_cost = 0 });
+            SendCoupleAttributes(_role, _world.RoleOf(_world.Mate(_role)));
+        }
+
+        /// <summary>
+        /// The attributes of a couple's two roles (their love skills count in their own and their mate's while married,
+        /// World.LoveSkillAttribute) to each one online, as a love skill rises, and as they marry or divorce.
+        /// </summary>
+        void SendCoupleAttributes(params Role[] couple)
+        {
+            foreach (Role r in couple)
+                if (r != null)
+                    _server.Online(r.cid)?.Post(Attributes(r));
         }
 
         /// <summary>
@@ -594,7 +608,10 @@ namespace ServerStandIn
             }
             _server.Online(asker.cid)?.Post(Marriage(asker, DIVORCE_ANSWER));
             if (agree)
+            {
                 Send(Marriage(_role, DIVORCE_ANSWER));
+                SendCoupleAttributes(_role, asker);
+            }
         }
 
         /// <summary>

@@ -230,7 +230,8 @@ namespace ServerStandIn
 
         public uint Attack(Role role)
         {
-            return Carr(role).atk + Carr(role).lvl_atk * (role.level - 1) + ClanSkillAttribute(role, "atk_in_add") + EquipmentAttribute(role, "atk");
+            return Carr(role).atk + Carr(role).lvl_atk * (role.level - 1) + ClanSkillAttribute(role, "atk_in_add") + EquipmentAttribute(role, "atk")
+                + LoveSkillAttribute(role, "atk_in_add");
         }
 
         public uint Defence(Role role)
@@ -246,7 +247,7 @@ namespace ServerStandIn
 
         public uint MaxHp(Role role)
         {
-            return settings.newRole.hp + Carr(role).lvl_hp * (role.level - 1);
+            return settings.newRole.hp + Carr(role).lvl_hp * (role.level - 1) + LoveSkillAttribute(role, "hp_in_add");
         }
 
         public uint MaxMp(Role role)

@@ -1,6 +1,6 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
 // buddy lists and mails, the clans (with their tasks' qualities), the marriages (with their couple's trees and what their
-// love skills' levels ask).
+// love skills' levels ask and add to a married role's attributes).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -706,8 +706,38 @@ namespace ServerStandIn
                     || Number(next, "marry_tree_lvl", 0) > Tree(role).lvl || Number(next, "upmatept", 0) > 0)
                     return ERR_REFUSED;
                 uint tpid = Number(next, "upitm", 0), cnt = Number(next, "upitmcnt", 0);
-                return tpid == 0 || cnt == 0 || TakeKind(role, tpid, cnt, used) ? OK : ERR_REFUSED;
+                if (tpid != 0 && cnt != 0 && !TakeKind(role, tpid, cnt, used))
+                    return ERR_REFUSED;
             }
+            GameSession.CharacterOf(role).skills[skid] = lvl + 1;
+            return OK;
+        }
+
+        /// <summary>
+        /// What the love skills add to a married role's attribute (key, as their rows name it: hp_in_add, atk_in_add): each
+        /// one's row of its own level (att) and of its mate's (mateatt); the levels are the role's skill levels
+        /// (GameSession.Character.cs: 1 unless raised), which a divorce leaves (the rows ask a marriage to raise them, not
+        /// to keep them): they count again in a new marriage.
+        /// </summary>
+        public uint LoveSkillAttribute(Role role, string key)
+        {
+            Role mate = RoleOf(Mate(role));
+            uint add = 0;
+            if (mate == null)
+                return 0;
+            using (JsonDocument doc = ReadTable("skils"))
+                foreach (JsonProperty skill in doc.RootElement.GetProperty("skill").EnumerateObject())
+                    if (Number(skill.Value, "skill_type", 0) == LOVE_SKILL)
+                        foreach ((Role r, string rows) in new[] { (role, "att"), (mate, "mateatt") })
+                        {
+                            uint lvl;
+                            if (!GameSession.CharacterOf(r).skills.TryGetValue(uint.Parse(skill.Name), out lvl))
+                                lvl = 1;
+                            if (skill.Value.GetProperty("lv").GetProperty(lvl.ToString()).TryGetProperty(rows, out JsonElement atts))
+                                foreach (JsonElement att in atts.EnumerateArray())
+                                    add += Number(att, key, 0);
+                        }
+            return add;
         }
 
         static (uint, uint) Couple(uint a, uint b)

@@ -542,6 +542,35 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(2u, ann.bag.Single(i => i.tpid == LOVE_KNOT).cnt);
     }
 
+    /// <summary>
+    /// The love skills count while married, each of its level: Heart's Shelter in the role's own HP, Shared Vow (its mate's,
+    /// level 1: +20) in its attack; divorced, none counts, and the levels raised count again in a new marriage.
+    /// </summary>
+    [Fact]
+    public void LoveSkillsCountInTheOwnHpAndTheMatesAttackOnlyWhileMarried()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        List<ServerStandIn.BagItem> used = new List<ServerStandIn.BagItem>();
+        world.AddItem(ann, LOVE_KNOT, 1);
+        world.AddItem(ann, LOVE_SEED, 3);
+        ann.level = bob.level = World.MARRY_LEVEL;
+        uint hp = world.MaxHp(ann), atk = world.Attack(ann);
+        Marry(world, ann, bob);
+        Assert.Equal((hp + 100, atk + 20), (world.MaxHp(ann), world.Attack(ann)));
+        world.FeedTree(ann, LOVE_SEED, used);
+        world.FeedTree(ann, LOVE_SEED, used);
+        world.UpgradeTree(ann, used);
+        Assert.Equal(World.OK, world.RaiseLoveSkill(ann, HEARTS_SHELTER, 1, used));
+        Assert.Equal((hp + 200, atk + 20), (world.MaxHp(ann), world.Attack(ann)));
+        Assert.Equal(100u, world.LoveSkillAttribute(bob, "hp_in_add"));
+        world.ForceDivorce(ann, true, true);
+        Assert.Equal((hp, atk, 0u), (world.MaxHp(ann), world.Attack(ann), world.LoveSkillAttribute(bob, "atk_in_add")));
+        Marry(world, ann, bob);
+        Assert.Equal(hp + 200, world.MaxHp(ann));
+    }
+
     [Fact]
     public void ADivorceAskedOfTheSpouseIsAgreedAndBothAreDivorced()
     {
