@@ -128,10 +128,9 @@ namespace ServerStandIn
             res.name = role.name;
             res.level = role.level;
             res.exp = role.exp;
-            res.hp = n.hp;
-            res.mp = n.mp;
-            res.max_hp = n.hp;
-            res.max_mp = n.mp;
+            // Full as it enters the world (OnEnteredMap), at its level's most.
+            res.hp = res.max_hp = _world.MaxHp(role);
+            res.mp = res.max_mp = _world.MaxMp(role);
             res.x = role.x;
             res.y = role.y;
             res.speed = n.speed;
