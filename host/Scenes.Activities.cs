@@ -306,10 +306,7 @@ namespace Host
         {
             GuiBagItem[] cells = new GuiBagItem[n];
             for (int i = 0; i < n; i++)
-            {
-                cells[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), parent.transform);
-                cells[i].gameObject.name = name + "_" + i;
-            }
+                cells[i] = Cell(parent.transform, name + "_" + i);
             return cells;
         }
     }

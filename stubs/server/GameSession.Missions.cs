@@ -467,6 +467,14 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// n entries of the share used (a copy entered, or swept n times).
+        /// </summary>
+        void UseEntries(uint share, uint n)
+        {
+            Missions.entries[share] = Missions.entries.GetValueOrDefault(share) + n;
+        }
+
+        /// <summary>
         /// A share of entries as the client counts it: the entries left.
         /// </summary>
         msg_lvlshare Share(uint tp)
@@ -494,9 +502,7 @@ namespace ServerStandIn
                 Send(new s2c_lvl_err_msg { res = World.ERR_REFUSED });
                 return;
             }
-            uint used;
-            Missions.entries.TryGetValue(level.share, out used);
-            Missions.entries[level.share] = used + 1;
+            UseEntries(level.share, 1);
             level.entered = true;
             Send(new s2c_self_attchange { lvlshare = Share(level.share) });
             if (level.map == 0)
@@ -583,19 +589,19 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
-            uint share = ShareOf(row), used;
+            uint share = ShareOf(row);
             if (EntriesLeft(share) < m.fin_cnt)
             {
                 Error(-410);
                 return;
             }
-            Missions.entries.TryGetValue(share, out used);
-            Missions.entries[share] = used + m.fin_cnt;
+            UseEntries(share, m.fin_cnt);
             Missions.soloWon.Add(m.ltpid);
             JsonElement award = First(row, "win_awd");
             List<KeyValuePair<uint, uint>> items = Items(award, m.fin_cnt);
-            GiveAwards(Number(award, "gld") * m.fin_cnt, items, Number(award, "exp") * m.fin_cnt);
-            Send(new s2c_ply_msg { tp = 38, subtp = 1, gold = Number(award, "gld") * m.fin_cnt, exp = (int)(Number(award, "exp") * m.fin_cnt), fin_cnt = m.fin_cnt,
+            uint gold = Number(award, "gld") * m.fin_cnt, exp = Number(award, "exp") * m.fin_cnt;
+            GiveAwards(gold, items, exp);
+            Send(new s2c_ply_msg { tp = 38, subtp = 1, gold = gold, exp = (int)exp, fin_cnt = m.fin_cnt,
                 itms = items.Select(i => new msg_itm { id = i.Key, cnt = i.Value }).ToList(), ltpid = m.ltpid, diff_lvl = m.diff_lvl, cntleft = EntriesLeft(share) });
         }
 

@@ -489,7 +489,7 @@ namespace ServerStandIn
                 }
             return false;
         }
-   
+
         /// <summary>
         /// A role's record in an arena (level.cxml arena, by id): its fights, wins and losses, today's, its points now
         /// and at the day's start (from the row's init_pt). A fight is against a role of another server, which one
@@ -557,7 +557,7 @@ namespace ServerStandIn
             ArenaState state = Arena(role);
             using (JsonDocument doc = ReadTable("general"))
             {
-                if (!doc.RootElement.GetProperty("arena_grade_awd").TryGetProperty(id.ToString(), out JsonElement row) || state.gradeDay == Now() / 86400
+                if (!doc.RootElement.GetProperty("arena_grade_awd").TryGetProperty(id.ToString(), out JsonElement row) || GradeAwardTaken(role)
                     || !state.records.Values.Any(r => r.ptYest >= Number(row, "ptmin", 0) && r.ptYest <= Number(row, "ptmax", 0)))
                     return false;
                 state.gradeDay = Now() / 86400;
