@@ -273,7 +273,8 @@ namespace Host
         /// content, the win streak's two digits, its match button, the buttons of its two award pages; the division award
         /// page (hidden till opened: yesterday's division's awards and the next's, three cells each, its claim and close
         /// buttons); the week award page (hidden till opened: the role's award, two cells; the places' rows, three of two
-        /// cells).
+        /// cells); the match view (hidden till a match is asked: the role's and the opponent's parts each under its own,
+        /// with the two digits of its wins in a row; the cancel button).
         /// </summary>
         static void CrossHallArena(GameObject prefab)
         {
@@ -299,6 +300,15 @@ namespace Host
                 hall.WeekRankAwdData[i] = new WeekRankData { RankLab = Label(hall.WeekAwd, "WeekRankAwdData_" + i), RankAwds = Cells(hall.WeekAwd, "WeekRankAwds_" + i, 2) };
             Button(hall.WeekAwd, "btn_close", hall.CloseWeekAwd);
             hall.WeekAwd.SetActive(false);
+            MatchScriptCtrl match = hall.matchCtrl;
+            foreach (Component part in new Component[] { match.SelfInfoLab, match.SelfLvl, match.SelfScoreLab })
+                part.transform.parent = match.SelfInfo.transform;
+            foreach (Component part in new Component[] { match.OtherInfoLab, match.OtherLvl, match.OtherScoreLab })
+                part.transform.parent = match.OtherInfo.transform;
+            match.SelfWinTimes = new[] { Child(match.SelfInfo, "SelfWinTimes_0").AddComponent<UISprite>(), Child(match.SelfInfo, "SelfWinTimes_1").AddComponent<UISprite>() };
+            match.OtherWinTimes = new[] { Child(match.OtherInfo, "OtherWinTimes_0").AddComponent<UISprite>(), Child(match.OtherInfo, "OtherWinTimes_1").AddComponent<UISprite>() };
+            match.CancelBtn.onClick.Add(new EventDelegate(match.CancelMatch));
+            match.gameObject.SetActive(false);
         }
 
         /// <summary>n item cells named NAME_0.. of the parent.</summary>

@@ -162,11 +162,23 @@ public class LevelData
     {
     }
 
+    /// <summary>
+    /// A check-in answered: an arena's opponent found (the hall's match view shows it, and enters the arena's copy after
+    /// its countdown: EnterArenaLvl), a copy to enter, or the role waiting in an arena's queue (the match view).
+    /// </summary>
     public void on_check_in_lvl_res(s2c_check_in_lvl_res msg)
     {
-        if (msg.llid > 0)
+        if (msg.m_ply != null)
+        {
+            GUIManager.crossServiceHall.OnArenaMetched(msg);
+        }
+        else if (msg.llid > 0)
         {
             NetworkManager.ClientHandle.Send(new c2s_enter_lvl { tp = 1, llid = (uint)msg.llid });
+        }
+        else
+        {
+            GUIManager.crossServiceHall.OnArenaMetch(msg);
         }
     }
 
@@ -575,12 +587,15 @@ public class LevelData
     #region 跨服
     public void check_in_arena(uint arenaid, bool isMatch = true, bool isCancel = false)
     {
-        NetworkManager.ClientHandle.Send(new c2s_check_in_lvl());
+        NetworkManager.ClientHandle.Send(new c2s_check_in_lvl { arenaid = (int)arenaid, chlvl = isMatch, cancel = isCancel });
     }
 
+    /// <summary>
+    /// The arena's copy made for the match (its llid, from the check-in's answer) entered.
+    /// </summary>
     public void EnterArenaLvl(Variant data)
     {
-        enter_scritp(data["ltpid"]._uint, 0, data.ContainsKey("diff") ? data["diff"]._int : 1);
+        NetworkManager.ClientHandle.Send(new c2s_enter_lvl { tp = 1, llid = data["llid"]._uint });
     }
 
     public Variant GetBSBossInfo(uint mid, bool ask)

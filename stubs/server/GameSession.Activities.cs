@@ -3,9 +3,10 @@
 // tp 1; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7; the cross-server hall's arena: the
-// record, c2s_arena tp 1, the week's points, c2s_award tp 3, the week's award, tp 4, the division award, tp 28, the
-// day's counts, c2s_ply_msg tp 33 subtp 6; the camp war copy's board, c2s_get_lvl_pvpinfo_board), answered from the
-// role's state and the shipped tables.
+// record, c2s_arena tp 1, the win streak, c2s_award tp 21, the week's points, tp 3, the week's award, tp 4, the division
+// award, tp 28, the day's counts, c2s_ply_msg tp 33 subtp 6, its match, c2s_check_in_lvl with an arenaid, and the
+// match's fight, fought out on the server's clock once both roles are in its copy; the camp war copy's board,
+// c2s_get_lvl_pvpinfo_board), answered from the role's state and the shipped tables.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -66,10 +67,18 @@ namespace ServerStandIn
                 case c2s_award m when m.tp == 28:
                     OnGradeAward(m.id);
                     break;
+                case c2s_check_in_lvl m when m.arenaid > -9999999:
+                    OnArenaCheckIn(m);
+                    break;
+                case c2s_award m when m.tp == 21:
+                    // The cross-server war's win streak: the role's wins in a row in its arenas, today's most in a row; no
+                    // streak award is taken here.
+                    World.ArenaState arena = _world.Arena(_role);
+                    uint cwin = arena.records.Values.Select(r => r.cwin).DefaultIfEmpty().Max();
+                    Send(new s2c_award_res { tp = m.tp, win = cwin, cwin = cwin, max_cwin = (int)arena.records.Values.Select(r => r.dayCwin).DefaultIfEmpty().Max(), gotawd = new List<uint>() });
+                    break;
                 case c2s_ply_msg m when m.tp == 33 && m.subtp == 6:
-                    World.ArenaState state = _world.Arena(_role);
-                    Send(new s2c_ply_msg { tp = 33, subtp = 6, daily_arena_win_cnt = (int)state.records.Values.Sum(r => r.dayWins),
-                        daily_enter_arena_cnt = (int)state.records.Values.Sum(r => r.dayFights), daily_arena_max_cwin = (int)state.records.Values.Sum(r => r.dayCwin) });
+                    SendArenaDay();
                     break;
                 default:
                     handled = false;
@@ -470,6 +479,98 @@ namespace ServerStandIn
             }
             Send(new s2c_self_attchange { hexpadd = (int)honour, cw_hexpt = (int)weekPoints });
             Send(new s2c_award_res { tp = 28, arena_yest_awd = 1 });
+        }
+
+        /// <summary>
+        /// An arena's check-in (c2s_check_in_lvl with its arenaid). With cancel, the role leaves the arena's queue. Else,
+        /// its fight level's level check and entries passed (-410 otherwise), the role is in the queue (s2c_check_in_lvl_res
+        /// llid 0), and the role waiting there, if another (online), is its match: a copy of the fight level is made for
+        /// both, and each is sent its llid with the other's record (m_ply); with none waiting, the role waits there.
+        /// </summary>
+        void OnArenaCheckIn(c2s_check_in_lvl m)
+        {
+            uint arenaid = (uint)m.arenaid;
+            if (_world.ArenaOf(_role, arenaid) == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            uint waiting = _world.arenaQueue.GetValueOrDefault(arenaid);
+            if (m.cancel)
+            {
+                if (waiting == _role.cid)
+                    _world.arenaQueue.Remove(arenaid);
+                return;
+            }
+            RoleLevel level = new RoleLevel { ltpid = _world.ArenaLevel(arenaid), diff = 1 };
+            level.row = LevelRow(level.ltpid, level.diff, out level.tm);
+            level.share = ShareOf(level.row);
+            if (Each(level.row, "attchk").Any(c => c.GetProperty("name").GetString() == "level" && _role.level < Number(c, "min")) || EntriesLeft(level.share) == 0)
+            {
+                Send(new s2c_lvl_err_msg { res = -410 });
+                return;
+            }
+            Send(new s2c_check_in_lvl_res());
+            GameSession other = _server.Others(this, o => o.Role.cid == waiting).FirstOrDefault();
+            if (other == null)
+            {
+                _world.arenaQueue[arenaid] = _role.cid;
+                return;
+            }
+            _world.arenaQueue.Remove(arenaid);
+            level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
+            Missions.level = level;
+            other.Missions.level = new RoleLevel { llid = level.llid, ltpid = level.ltpid, diff = level.diff, tm = level.tm, row = level.row, share = level.share };
+            Send(new s2c_check_in_lvl_res { llid = (int)level.llid, m_ply = ArenaPly(other.Role, arenaid) });
+            other.Send(new s2c_check_in_lvl_res { llid = (int)level.llid, m_ply = ArenaPly(_role, arenaid) });
+            ArenaClock(arenaid, other, level);
+        }
+
+        /// <summary>
+        /// A match's copy on the server's clock (each second, for the copy's time): once both roles are in it, they fight
+        /// it out (World.ArenaFight, the one that waited first), and each is sent its win or loss (s2c_lvl_fin; the copy
+        /// closes in a minute) and its day's fights. The clock stops then, or once either role has left the copy.
+        /// </summary>
+        void ArenaClock(uint arenaid, GameSession first, RoleLevel level)
+        {
+            uint end = World.Now() + level.tm * 60 + 60;
+            System.Threading.Timer clock = null;
+            clock = new System.Threading.Timer(_ =>
+            {
+                lock (_world)
+                {
+                    RoleLevel mine = Missions.level, theirs = first.Missions.level;
+                    if (mine?.llid != level.llid || theirs?.llid != level.llid || World.Now() > end)
+                        clock.Dispose();
+                    else if (mine.entered && theirs.entered && !mine.won && !theirs.won)
+                    {
+                        clock.Dispose();
+                        Role winner = _world.ArenaFight(arenaid, first.Role, _role);
+                        (winner == _role ? mine : theirs).won = true;
+                        Send(new s2c_lvl_fin { real_win = mine.won, close_tm = World.Now() + 60 });
+                        first.Send(new s2c_lvl_fin { real_win = theirs.won, close_tm = World.Now() + 60 });
+                        SendArenaDay();
+                        first.SendArenaDay();
+                    }
+                }
+            });
+            clock.Change(1000, 1000);
+        }
+
+        /// <summary>The role's arena fights of the day (s2c_ply_msg tp 33 subtp 6): won, made, the most won in a row.</summary>
+        void SendArenaDay()
+        {
+            World.ArenaState state = _world.Arena(_role);
+            Send(new s2c_ply_msg { tp = 33, subtp = 6, daily_arena_win_cnt = (int)state.records.Values.Sum(r => r.dayWins),
+                daily_enter_arena_cnt = (int)state.records.Values.Sum(r => r.dayFights), daily_arena_max_cwin = (int)state.records.Values.Sum(r => r.dayCwin) });
+        }
+
+        /// <summary>A role as its opponent sees it in a match: its name and level, its record in the arena.</summary>
+        m_ply ArenaPly(Role role, uint arenaid)
+        {
+            World.ArenaRecord r = _world.ArenaOf(role, arenaid);
+            return new m_ply { cid = role.cid, name = role.name, level = role.level, carr = role.carr, carrlvl = role.carrlvl, pt = r.pt, win = (int)r.win,
+                lose = (int)r.lose, fcnt = (int)r.fcnt, cwin = r.cwin, crttm = role.crtm };
         }
 
         /// <summary>

@@ -202,11 +202,6 @@ namespace ServerStandIn
                 case c2s_rmis m when m.tp == 1:
                     Send(RepeatableState(m.id));
                     break;
-                case c2s_award m when m.tp == 21:
-                    // The cross-server war's win streak and its awards taken: with one server no cross-server fight is
-                    // ever made, so the role has won none and taken none.
-                    Send(new s2c_award_res { tp = m.tp, gotawd = new List<uint>() });
-                    break;
                 default:
                     handled = false;
                     break;

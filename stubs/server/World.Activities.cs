@@ -1,7 +1,8 @@
 // Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the
 // seven-day goals: the server's own table seven_target.cxml; the target activities: general.cxml awdact; the clan
 // territories, the camp war's points and awards and the world-level war: level.cxml; the PvP ladder; the cross-server
-// hall's arena: level.cxml arena, general.cxml arena_grade_awd and w_hexp_rnk_awd), called under the lock of the World.
+// hall's arena: level.cxml arena, its queue and its fights, general.cxml arena_grade_awd and w_hexp_rnk_awd), called under
+// the lock of the World.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -491,14 +492,56 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A role's record in an arena (level.cxml arena, by id): its fights, wins and losses, today's, its points now
-        /// and at the day's start (from the row's init_pt). A fight is against a role of another server, which one
-        /// server never has, so a record stays as it starts.
+        /// A role's record in an arena (level.cxml arena, by id): its fights, wins and losses, today's, its wins in a row
+        /// (and today's most), its points now and at the day's start (from the row's init_pt).
         /// </summary>
         public class ArenaRecord
         {
-            public uint fcnt, win, lose, dayFights, dayWins, dayCwin;
+            public uint fcnt, win, lose, dayFights, dayWins, dayCwin, cwin;
             public int pt, ptYest;
+        }
+
+        /// <summary>The role waiting in each arena's queue (by arena id: its cid).</summary>
+        public readonly Dictionary<uint, uint> arenaQueue = new Dictionary<uint, uint>();
+
+        /// <summary>The points that a fight in an arena wins its winner and loses its loser (the stand-in's own: no table holds them).</summary>
+        public const int ARENA_FIGHT_PT = 20;
+
+        /// <summary>
+        /// A match's fight in an arena: they strike in turn (as a ladder's challenge), the first first, each blow its
+        /// attack less the other's defence, till one falls. Both records count it (fights, today's, wins or losses); the
+        /// winner's wins in a row (and today's most) go up, the loser's end; the winner gains ARENA_FIGHT_PT points, the
+        /// loser loses them (down to 0 at most). The winner.
+        /// </summary>
+        public Role ArenaFight(uint arenaid, Role first, Role second)
+        {
+            long[] hp = { MaxHp(first), MaxHp(second) };
+            Role[] side = { first, second };
+            int turn = 0;
+            for (; hp[0] > 0 && hp[1] > 0; turn = 1 - turn)
+                hp[1 - turn] -= Damage(null, Attack(side[turn]), Defence(side[1 - turn]), null);
+            Role winner = side[1 - turn];
+            foreach (Role role in side)
+            {
+                ArenaRecord r = ArenaOf(role, arenaid);
+                bool won = role == winner;
+                r.fcnt++;
+                r.dayFights++;
+                r.win += won ? 1u : 0;
+                r.lose += won ? 0 : 1u;
+                r.dayWins += won ? 1u : 0;
+                r.cwin = won ? r.cwin + 1 : 0;
+                r.dayCwin = Math.Max(r.dayCwin, r.cwin);
+                r.pt = Math.Max(0, r.pt + (won ? ARENA_FIGHT_PT : -ARENA_FIGHT_PT));
+            }
+            return winner;
+        }
+
+        /// <summary>The arena's fight level (level.cxml arena's battle_lvl).</summary>
+        public uint ArenaLevel(uint arenaid)
+        {
+            using (JsonDocument doc = ReadTable("level"))
+                return Number(doc.RootElement.GetProperty("arena").GetProperty(arenaid.ToString()), "battle_lvl", 0);
         }
 
         /// <summary>A role's arena state: its records by arena, its honour, its week points by week (UTC), the day of its

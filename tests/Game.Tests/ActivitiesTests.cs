@@ -201,6 +201,83 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 }
 
+/// <summary>
+/// The cross-server hall's arena fight of two players, as host/examples/arena-a.txt and arena-b.txt type them: two hosts,
+/// each in a process of its own, against one server stand-in that holds their roles (Ivy of level 10, Jon of level 3);
+/// the second starts once the first has left the arena's queue (the first then waits for it on the map).
+/// </summary>
+[Collection("Engine")]
+public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
+{
+    public class Run
+    {
+        public readonly ExampleScript a;
+        public readonly ExampleScript b;
+
+        public Run()
+        {
+            ServerStandIn.GameServerStandIn s = ServerStandIn.GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
+            try
+            {
+                List<ServerStandIn.Role> roles = new List<ServerStandIn.Role>();
+                lock (s.world)
+                    foreach ((string account, string name, uint level) in new[] { ("ivy", "Ivy", 10u), ("jon", "Jon", 3u) })
+                    {
+                        s.world.Register(account, "secret1");
+                        s.world.CreateRole(s.world.Login(account, "secret1"), 1, name, 1, 0, 1, out ServerStandIn.Role role);
+                        role.level = level;
+                        roles.Add(role);
+                    }
+                System.Threading.Tasks.Task<ExampleScript> first = System.Threading.Tasks.Task.Run(() => new ExampleScript("arena-a.txt", "--server", s.BaseUrl));
+                bool queued = false;
+                for (int i = 0; i < 60000 && !first.IsCompleted; i++)
+                {
+                    bool waiting;
+                    lock (s.world)
+                        waiting = s.world.arenaQueue.ContainsValue(roles[0].cid);
+                    if (queued && !waiting)
+                        break;
+                    queued |= waiting;
+                    System.Threading.Thread.Sleep(2);
+                }
+                b = new ExampleScript("arena-b.txt", "--server", s.BaseUrl);
+                a = first.Result;
+            }
+            finally
+            {
+                s.Stop();
+            }
+        }
+    }
+
+    readonly Run run;
+
+    public ActivitiesArenaTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void TheArenasMatchButtonQueuesTheRoleAndItsCancelLeavesTheQueue()
+    {
+        run.a.Passed(1);
+    }
+
+    [Fact]
+    public void TwoRolesInTheArenasQueueAreMatchedEachSeesTheOtherAndBothEnterTheFightsCopy()
+    {
+        run.a.Passed(2);
+        run.b.Passed(2);
+    }
+
+    [Fact]
+    public void TheArenaFightEndsWithTheWinAndTheLossShownAndBothRecordsCountIt()
+    {
+        run.a.Passed(3);
+        run.b.Passed(3);
+    }
+}
+
 namespace ServerStandIn
 {
     /// <summary>
@@ -306,6 +383,28 @@ namespace ServerStandIn
             Assert.True(world.LadderAwardTaken(role));
             Assert.False(world.ClaimLadderAward(role, awards));
             Assert.Equal(new[] { 1001u, 1002u }, awards.ConvertAll(a => a.tpid));
+        }
+
+        /// <summary>
+        /// An arena's fights (level.cxml arena 1, from init_pt 1000): the stronger wins, striking first or not; both
+        /// records count each fight, the winner 20 points up and a win more in a row, the loser 20 down (to 0 at most)
+        /// and its wins in a row ended.
+        /// </summary>
+        [Fact]
+        public void AnArenaFightCountsForBothAndTakesTheLosersPointsDownToZero()
+        {
+            World world = NewWorld(out Role role);
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Beta", 1, 0, 0, out Role strong);
+            strong.level = 9;
+            Assert.Same(strong, world.ArenaFight(1, role, strong));
+            Assert.Same(strong, world.ArenaFight(1, strong, role));
+            World.ArenaRecord mine = world.ArenaOf(role, 1), theirs = world.ArenaOf(strong, 1);
+            Assert.Equal((2u, 0u, 2u, 960), (mine.fcnt, mine.win, mine.lose, mine.pt));
+            Assert.Equal((2u, 2u, 2u, 1040), (theirs.fcnt, theirs.win, theirs.cwin, theirs.pt));
+            mine.pt = 10;
+            mine.cwin = 3;
+            world.ArenaFight(1, role, strong);
+            Assert.Equal((0u, 0), (mine.cwin, mine.pt));
         }
 
         /// <summary>

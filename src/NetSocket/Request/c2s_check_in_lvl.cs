@@ -228,6 +228,58 @@ namespace NetSocket.Request
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            if (buff.read_bool())
+                ltpid = buff.read_uint(12);
+            if (buff.read_bool())
+            {
+                arenaid = (int)buff.read_uint(12);
+                chlvl = buff.read_bool();
+                cancel = buff.read_bool();
+                if (buff.read_bool())
+                    cwin = (int)buff.read_uint(10);
+                if (buff.read_bool())
+                {
+                    pt = (int)buff.read_uint(16);
+                    tpt = (int)buff.read_uint(16);
+                    win = (int)buff.read_uint(24);
+                    lose = (int)buff.read_uint(24);
+                    fcnt = (int)buff.read_uint(16);
+                    tfcnt = (int)buff.read_uint(16);
+                }
+            }
+            if (buff.read_bool())
+            {
+                marrytp = (int)buff.read_uint(3);
+                diff_lvl = buff.read_uint(4);
+            }
+            if (buff.read_bool())
+                bstp = (int)buff.read_uint(4);
+            if (buff.read_bool())
+                check_sid = (int)buff.read_uint(32);
+            if (buff.read_bool())
+            {
+                clteid = (int)buff.read_uint(12);
+                war = buff.read_bool();
+            }
+            if (buff.read_bool())
+                carrc = buff.read_uint(3);
+            if (buff.read_bool())
+                chl_clanid = buff.read_uint(24);
+            if (buff.read_bool())
+            {
+                slvl_diff = (int)buff.read_uint(8);
+                diff_lvl = buff.read_uint(4);
+            }
+            if (buff.read_bool())
+                cost_tp = buff.read_uint(3);
+            if (buff.read_bool())
+                goto_map = buff.read_uint(12);
+            if (buff.read_bool())
+                buy_enter_lvl = new Variant(buff.read_bool());
+            if (buff.read_bool())
+                bsmap = (int)buff.read_uint(5);
+            if (buff.read_bool())
+                multi_lvl = (int)buff.read_uint(8);
             return this;
         }
     }
