@@ -59,8 +59,9 @@ namespace Host
         /// <summary>
         /// The dungeons screen: its kind tabs (the tower, solo and team dungeons: Nine, Person, Teamp in group 310,
         /// each with its caption idle and chosen), the destiny button, the strip of nine dungeon cards (each a panel
-        /// named by its index, whose click opens it), the difficulty card's template, the background's frames and the
-        /// challenge button.
+        /// named by its index, whose click opens it), the difficulty card's template (its click shows its details), the
+        /// background's frames and the challenge button; the card's sweep button, and the sweep panel's sweep button and
+        /// its count of free sweeps.
         /// </summary>
         static void DungeonScreen(GameObject prefab)
         {
@@ -79,7 +80,7 @@ namespace Host
             copy.Destiny.onClick.Add(new EventDelegate(copy.OpenDestiny));
             copy.ChallengeBtn.onClick.Add(new EventDelegate(copy.EnterCopyMap));
             Button(prefab, "btn_close", copy.ClosePad);
-            Child(copy.leftBg, "frame");
+            Child(copy.leftBg, "frame").AddComponent<TextureManager>();
             Child(copy.leftBg, "lit").AddComponent<UITexture>();
             Child(copy.leftBg, "chosen").AddComponent<UITexture>();
             GameObject strip = Child(prefab, "cards");
@@ -100,12 +101,20 @@ namespace Host
                 card.notOpen = Child(panel, "notOpen").AddComponent<UITexture>();
                 Label(card.notOpen.gameObject, "Label");
                 card.Red = Child(panel, "Red");
-                panel.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => copy.TextureClick(panel)));
+                EventDelegate open = new EventDelegate(copy, "TextureClick");
+                open.parameters = new[] { new EventDelegate.Parameter { obj = panel } };
+                panel.AddComponent<UIButton>().onClick.Add(open);
                 copy.Cards[i] = card;
             }
             copy.RedPoint = Objects(prefab, "RedPoint", 4);
             copy.TempCard.SetActive(false);
-            Wire(copy.TempCard.AddComponent<TemCardCtr>());
+            TemCardCtr level = Wire(copy.TempCard.AddComponent<TemCardCtr>());
+            level._award1_title.AddComponent<UILabel>();
+            level._award2_title.AddComponent<UILabel>();
+            copy.TempCard.AddComponent<UIButtonMessage>().functionName = "ClickMessage";
+            copy.DownSweepBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(copy.SweepCopyMap));
+            Button(copy.SweepContent, "btn_sweep", copy.StartSweep);
+            copy.SweepFreeTimes.transform.parent = copy.SweepContent.transform;
         }
 
         /// <summary>

@@ -83,7 +83,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// After each map change: a role is full as it enters the world, and the map's monsters show; the clock that
+        /// After each map change: a role is full as it enters the world, and the map's monsters show (those dead whose
+        /// time came while no role was there are back as it enters); the clock that
         /// moves them runs from the first entry.
         /// </summary>
         partial void OnEnteredMap()
@@ -96,6 +97,8 @@ namespace ServerStandIn
             }
             if (_combatClock == null)
                 _combatClock = new Timer(_ => CombatTick(), null, COMBAT_TICK_MS, COMBAT_TICK_MS);
+            foreach (Monster mon in _world.Monsters(_role.map).Where(m => m.hp == 0 && World.NowMs() >= m.respawnAt))
+                mon.hp = mon.conf.hp;
             s2c_monster_enter_zone zone = new s2c_monster_enter_zone();
             zone.monsters = _world.Monsters(_role.map).Select(Info).ToList();
             if (zone.monsters.Count > 0)

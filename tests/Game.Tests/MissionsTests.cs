@@ -110,6 +110,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     [Fact]
+    public void TheDungeonsScreensThirdSoloRowWonWithThreeStarsIsSweptWithItsLastFreeEntry()
+    {
+        run.Passed(13);
+    }
+
+    [Fact]
     public void TheVillagesNpcsShowTheirNamesOverTheirHeadsOnceACampIsChosen()
     {
         run.Passed(11);
