@@ -258,9 +258,9 @@ namespace ServerStandIn
                         Error(World.ERR_REFUSED);
                         break;
                     }
+                    SendCoupleAttributes(_role, mateRole);
                     Send(Marriage(_role, DIVORCE_ANSWER));
                     mateSession?.Post(Marriage(mateRole, DIVORCE_ANSWER));
-                    SendCoupleAttributes(_role, mateRole);
                     break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
@@ -529,9 +529,9 @@ namespace ServerStandIn
                 return;
             }
             to?.Post(UsedOne(ring));
+            SendCoupleAttributes(_role, proposer);
             to?.Post(Marriage(proposer, MARRY_ANSWER));
             Send(Marriage(_role, MARRY_ANSWER));
-            SendCoupleAttributes(_role, proposer);
         }
 
         /// <summary>
@@ -556,8 +556,9 @@ namespace ServerStandIn
         /// <summary>
         /// A love skill of the role raised a level (World.RaiseLoveSkill; the role's skill levels, GameSession.Character.cs):
         /// the bag's change, the skill at its new level (s2c_skill_learn, which the client's skill list takes as it is),
-        /// then the answer (its couple's points spent: none), on which the tree page shows the new level; then the
-        /// couple's attributes.
+        /// the couple's attributes, then the answer (its couple's points spent: none), on which the tree page shows the
+        /// new level. As on a marriage or a divorce, the attributes go before the answer: a screen opened on the answer
+        /// shows them.
         /// </summary>
         void OnRaiseLoveSkill(uint skid)
         {
@@ -570,8 +571,8 @@ namespace ServerStandIn
             }
             Send(Used(used, 0));
             Send(new s2c_skill_learn { skid = skid, sklvl = lvl + 1 });
-            Send(new s2c_skexp_up_res { res = LOVE_SKILL_RAISED, upmatept_cost = 0 });
             SendCoupleAttributes(_role, _world.RoleOf(_world.Mate(_role)));
+            Send(new s2c_skexp_up_res { res = LOVE_SKILL_RAISED, upmatept_cost = 0 });
         }
 
         /// <summary>
@@ -606,12 +607,11 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
+            if (agree)
+                SendCoupleAttributes(_role, asker);
             _server.Online(asker.cid)?.Post(Marriage(asker, DIVORCE_ANSWER));
             if (agree)
-            {
                 Send(Marriage(_role, DIVORCE_ANSWER));
-                SendCoupleAttributes(_role, asker);
-            }
         }
 
         /// <summary>
