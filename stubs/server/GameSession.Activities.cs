@@ -502,14 +502,9 @@ namespace ServerStandIn
                     _world.arenaQueue.Remove(arenaid);
                 return;
             }
-            RoleLevel level = new RoleLevel { ltpid = _world.ArenaLevel(arenaid), diff = 1 };
-            level.row = LevelRow(level.ltpid, level.diff, out level.tm);
-            level.share = ShareOf(level.row);
-            if (Each(level.row, "attchk").Any(c => c.GetProperty("name").GetString() == "level" && _role.level < Number(c, "min")) || EntriesLeft(level.share) == 0)
-            {
-                Send(new s2c_lvl_err_msg { res = -410 });
+            RoleLevel level = NewLevel(_world.ArenaLevel(arenaid), 1);
+            if (level == null)
                 return;
-            }
             Send(new s2c_check_in_lvl_res());
             GameSession other = _server.Others(this, o => o.Role.cid == waiting).FirstOrDefault();
             if (other == null)
@@ -518,7 +513,6 @@ namespace ServerStandIn
                 return;
             }
             _world.arenaQueue.Remove(arenaid);
-            level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
             Missions.level = level;
             other.Missions.level = new RoleLevel { llid = level.llid, ltpid = level.ltpid, diff = level.diff, tm = level.tm, row = level.row, share = level.share };
             Send(new s2c_check_in_lvl_res { llid = (int)level.llid, m_ply = ArenaPly(other.Role, arenaid) });

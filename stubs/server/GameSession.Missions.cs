@@ -424,25 +424,38 @@ namespace ServerStandIn
         /// </summary>
         void OnCreateLevel(c2s_create_lvl m)
         {
-            RoleLevel level = new RoleLevel { ltpid = m.ltpid, diff = m.diff_lvl };
-            level.row = LevelRow(m.ltpid, m.diff_lvl, out level.tm);
+            RoleLevel level = NewLevel(m.ltpid, m.diff_lvl);
+            if (level == null)
+                return;
+            if (Missions.level != null && Missions.level.entered)
+                (level.map, level.x, level.y) = (Missions.level.map, Missions.level.x, Missions.level.y);
+            Missions.level = level;
+            Send(new s2c_create_lvl_res { llid = level.llid });
+        }
+
+        /// <summary>
+        /// A new copy (its llid) of the level table's level at a difficulty: its row, time and share of entries; null, with
+        /// the error sent, for a level that the table hasn't, or one whose level check the role fails or whose share has no
+        /// entries left (-410).
+        /// </summary>
+        RoleLevel NewLevel(uint ltpid, uint diff)
+        {
+            RoleLevel level = new RoleLevel { ltpid = ltpid, diff = diff };
+            level.row = LevelRow(ltpid, diff, out level.tm);
             if (level.row.ValueKind != JsonValueKind.Object)
             {
                 Send(new s2c_lvl_err_msg { res = World.ERR_REFUSED });
-                return;
+                return null;
             }
             level.share = ShareOf(level.row);
             bool allowed = Each(level.row, "attchk").All(c => c.GetProperty("name").GetString() != "level" || _role.level >= Number(c, "min"));
             if (!allowed || EntriesLeft(level.share) == 0)
             {
                 Send(new s2c_lvl_err_msg { res = -410 });
-                return;
+                return null;
             }
             level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
-            if (Missions.level != null && Missions.level.entered)
-                (level.map, level.x, level.y) = (Missions.level.map, Missions.level.x, Missions.level.y);
-            Missions.level = level;
-            Send(new s2c_create_lvl_res { llid = level.llid });
+            return level;
         }
 
         /// <summary>

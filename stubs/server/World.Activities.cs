@@ -439,9 +439,22 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// Two roles' fight as the ladder and the arena have it: they strike in turn, the first first, each blow its attack
+        /// less the other's defence (at least 1), till one falls. The winner.
+        /// </summary>
+        Role FightOut(Role first, Role second)
+        {
+            long[] hp = { MaxHp(first), MaxHp(second) };
+            Role[] side = { first, second };
+            for (int turn = 0; hp[0] > 0 && hp[1] > 0; turn = 1 - turn)
+                hp[1 - turn] -= Damage(null, Attack(side[turn]), Defence(side[1 - turn]), null);
+            return hp[1] <= 0 ? first : second;
+        }
+
+        /// <summary>
         /// The role challenges the role at that rank (one of its challengers), a challenge left today and its cooldown not
-        /// locked (each challenge adds general.cxml game olarena_challenge_cd seconds to it): they strike in turn,
-        /// the challenger first, each blow its attack less the other's defence, till one falls. The winner takes the
+        /// locked (each challenge adds general.cxml game olarena_challenge_cd seconds to it): they fight it out (FightOut),
+        /// the challenger first. The winner takes the
         /// higher of their places; both keep the fight. The other, or null when refused.
         /// </summary>
         public Role Challenge(Role role, uint rank, out bool win)
@@ -452,11 +465,7 @@ namespace ServerStandIn
             if (enemy == null || ChallengesLeft(role) == 0 || LadderLocked(role))
                 return null;
             _ladderCd[role.cid] = Math.Max(LadderCd(role), Now()) + GameRow("olarena_challenge_cd");
-            long[] hp = { MaxHp(role), MaxHp(enemy) };
-            Role[] side = { role, enemy };
-            for (int turn = 0; hp[0] > 0 && hp[1] > 0; turn = 1 - turn)
-                hp[1 - turn] -= Damage(null, Attack(side[turn]), Defence(side[1 - turn]), null);
-            win = hp[1] <= 0;
+            win = FightOut(role, enemy) == role;
             uint own = LadderRank(role), now = Now();
             if (win)
             {
@@ -508,20 +517,14 @@ namespace ServerStandIn
         public const int ARENA_FIGHT_PT = 20;
 
         /// <summary>
-        /// A match's fight in an arena: they strike in turn (as a ladder's challenge), the first first, each blow its
-        /// attack less the other's defence, till one falls. Both records count it (fights, today's, wins or losses); the
-        /// winner's wins in a row (and today's most) go up, the loser's end; the winner gains ARENA_FIGHT_PT points, the
-        /// loser loses them (down to 0 at most). The winner.
+        /// A match's fight in an arena, fought out as a ladder's challenge (FightOut), the first first. Both records count
+        /// it (fights, today's, wins or losses); the winner's wins in a row (and today's most) go up, the loser's end; the
+        /// winner gains ARENA_FIGHT_PT points, the loser loses them (down to 0 at most). The winner.
         /// </summary>
         public Role ArenaFight(uint arenaid, Role first, Role second)
         {
-            long[] hp = { MaxHp(first), MaxHp(second) };
-            Role[] side = { first, second };
-            int turn = 0;
-            for (; hp[0] > 0 && hp[1] > 0; turn = 1 - turn)
-                hp[1 - turn] -= Damage(null, Attack(side[turn]), Defence(side[1 - turn]), null);
-            Role winner = side[1 - turn];
-            foreach (Role role in side)
+            Role winner = FightOut(first, second);
+            foreach (Role role in new[] { first, second })
             {
                 ArenaRecord r = ArenaOf(role, arenaid);
                 bool won = role == winner;
