@@ -15,6 +15,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_wuxun", NobilityScreen);
             EngineHost.RegisterPrefab("Pad_SuperForge", SuperForgeScreen);
             EngineHost.RegisterPrefab("Pad_CloakConvert", CloakConvertScreen);
+            EngineHost.RegisterPrefab("Pad_Cloak", CloakScreen);
         }
 
         /// <summary>
@@ -374,6 +375,22 @@ namespace Host
             Labels(forge.fhgoAwakenAttChange, "att", 2);
             Button(forge.PanelAwaken, "btn_awaken", forge.OnClickSendAwMsg);
             Wire(forge.forgTemps);
+        }
+
+        /// <summary>
+        /// The cloak screen's prefab: one education item (its cell's holder, where it makes its cell, its status
+        /// caption, frame and lock, on the screen).
+        /// </summary>
+        static void CloakScreen(GameObject prefab)
+        {
+            Pad_Cloak cloak = prefab.GetComponent<Pad_Cloak>();
+            CloakItemScript item = Child(prefab, "CloakItem_0").AddComponent<CloakItemScript>();
+            item.padCloak = cloak;
+            item._cont = Child(item.gameObject, "_cont");
+            item.Frame = Child(item.gameObject, "Frame");
+            item.lockObj = Child(item.gameObject, "lockObj");
+            item.itemStatus = Label(item.gameObject, "itemStatus");
+            cloak.CloakItem = new[] { item };
         }
 
         /// <summary>

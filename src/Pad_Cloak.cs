@@ -5,7 +5,8 @@ using UnityEngine;
 /// The cloak screen (the educations: cloaks, weapons, mounts, pets and wings): one item per
 /// education of the general table, the previews of the chosen one on the model, weapon, mount or
 /// pet stand, its attributes, and what changing to it costs. An education is activated with the
-/// items its first level costs; those the bag can pay for are offered (CanActiveCloak).
+/// items its first level costs; those the bag can pay for are offered (CanActiveCloak). The raise
+/// button activates the chosen one, or takes it to its next level for that level's items.
 /// </summary>
 public class Pad_Cloak : PadBase
 {
@@ -27,6 +28,12 @@ public class Pad_Cloak : PadBase
 	public UILabel attLabel;
 
 	public UILabel transCostLabel;
+
+	/// <summary>
+	/// Raises the chosen education a level (activates it, from its first level, when the player
+	/// has none yet).
+	/// </summary>
+	public GameObject upButton;
 
 	/// <summary>
 	/// The item chosen in CloakItem.
@@ -70,6 +77,36 @@ public class Pad_Cloak : PadBase
 		return PetParent.GetComponent<GuiModelBag>();
 	}
 
+	protected override void Awake()
+	{
+		base.Awake();
+		UIEventListener.Get(upButton).onClick = OnClickUp;
+	}
+
+	/// <summary>
+	/// Asks for the chosen education's next level: its line and level as the player has them, or
+	/// its first line at level 0; the reply (RecEduData) redraws the screen.
+	/// </summary>
+	public void OnClickUp(GameObject go)
+	{
+		if (CurrentItemIndex < 0 || CurrentItemIndex >= shown.Count)
+		{
+			return;
+		}
+		cfg_general_education conf = shown[CurrentItemIndex];
+		education own = GameDataManager.educationData.GetEduSataeById(conf.id);
+		if (own != null)
+		{
+			GameDataManager.educationData.UpEduLevel(own.id, own.line, own.line_lvl);
+			return;
+		}
+		foreach (cfg_general_edu_line line in conf.edu_line.Values)
+		{
+			GameDataManager.educationData.UpEduLevel((uint)conf.id, (uint)line.line, 0);
+			return;
+		}
+	}
+
 	public override void ShowPad(bool isShow)
 	{
 		base.ShowPad(isShow);
@@ -111,6 +148,11 @@ public class Pad_Cloak : PadBase
 			{
 				CanActiveCloak.Add(itemId);
 			}
+		}
+		// The items wake with the screen: they are filled while it shows, as it opens (ShowPad).
+		if (!IsShow())
+		{
+			return;
 		}
 		for (int i = 0; i < CloakItem.Length; i++)
 		{

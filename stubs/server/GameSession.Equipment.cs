@@ -58,6 +58,12 @@ namespace ServerStandIn
                 case c2s_ply_msg m when (m.tp == 91 || m.tp == 92) && m.subtp == 1:
                     OnRaiseFeather(m.tp);
                     break;
+                case c2s_ply_msg m when m.tp == 26 && m.subtp == 1:
+                    Send(new s2c_ply_msg { tp = 26, subtp = 1, education = _role.educations });
+                    break;
+                case c2s_ply_msg m when m.tp == 26 && m.subtp == 2:
+                    OnRaiseEducation(m);
+                    break;
                 case c2s_ply_msg m when m.tp == 45 || m.tp == 46:
                     OnShield(m);
                     break;
@@ -294,6 +300,24 @@ namespace ServerStandIn
                 paid += gold;
             Send(new s2c_item_change { gold = -(int)paid });
             Send(new s2c_self_attchange { strengthen_lv_arr = _role.slotLvl.Select(s => new msg_strengthen_lv { pos = s.Key, lvl = s.Value }).ToList() });
+        }
+
+        /// <summary>
+        /// Raises an education a level (c2s_ply_msg tp 26 subtp 2): the bag change carries the items paid, then the same
+        /// message its line and level; a refusal is an error message.
+        /// </summary>
+        void OnRaiseEducation(c2s_ply_msg m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            int res = _world.RaiseEducation(_role, m.id, m.line, used);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            Send(Used(used, 0));
+            education e = _role.educations.First(x => x.id == m.id);
+            Send(new s2c_ply_msg { tp = 26, subtp = 2, res = 1, id = e.id, line = e.line, line_lvl = e.line_lvl });
         }
 
         /// <summary>

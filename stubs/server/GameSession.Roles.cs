@@ -138,9 +138,13 @@ namespace ServerStandIn
             res.carrlvl = role.carrlvl;
             res.sex = role.sex;
             res.camp = role.camp;
-            // The training outfit and weapon: none worn.
+            // The educations worn (the outfit, weapon, mount, pet, baby and wing): none.
             res.edu_equip = new msg_edu_equip();
             res.edu_weapon = new msg_edu_weapon();
+            res.edu_monster = new msg_edu_monster();
+            res.edu_pet = new msg_edu_pet();
+            res.edu_baobao = new msg_edu_baobao();
+            res.edu_wing = new msg_edu_wing();
             res.line = 1;
             res.crttm = role.crtm;
             res.user_name = _account.name;

@@ -615,6 +615,35 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// Raises the education id (its general table's education row) a level: one that the role has not yet comes at
+        /// level 0 of the line asked for, one that it has goes on to its line's next level, each for that level's cost
+        /// items (taken from the bag's stacks into used). OK, or a result code below 0 (no such row, line or next
+        /// level; too few items).
+        /// </summary>
+        public int RaiseEducation(Role role, uint id, uint line, List<BagItem> used)
+        {
+            education own = role.educations.FirstOrDefault(e => e.id == id);
+            uint lvl = own == null ? 0 : own.line_lvl + 1;
+            JsonElement row;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                if (!doc.RootElement.TryGetProperty("education", out JsonElement rows) || !rows.TryGetProperty(id.ToString(), out JsonElement edu)
+                    || !edu.GetProperty("edu_line").TryGetProperty((own == null ? line : own.line).ToString(), out JsonElement lines)
+                    || !lines.GetProperty("line_lvl").TryGetProperty(lvl.ToString(), out row))
+                    return ERR_REFUSED;
+                row = row.Clone();
+            }
+            List<Settings.Stack> items = Held(role, row.GetProperty("cost_item"), "tpid");
+            if (items == null)
+                return ERR_NO_ITEMS;
+            TakeAll(role, items, used);
+            if (own == null)
+                role.educations.Add(own = new education { id = id, line = line });
+            own.line_lvl = lvl;
+            return OK;
+        }
+
+        /// <summary>
         /// The shield's line row of its general table ("pro_shield"), or false when the table or line is not there.
         /// </summary>
         bool ShieldLine(string table, uint line, out JsonElement row)

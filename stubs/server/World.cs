@@ -157,6 +157,8 @@ namespace ServerStandIn
         /// (exp).
         /// </summary>
         public Dictionary<string, World.Feather> shields = new Dictionary<string, World.Feather> { { "pro_shield", new World.Feather { line = 1 } }, { "iron_shield", new World.Feather { line = 1 } } };
+        /// <summary>The educations (the general table's education rows: cloaks and the like), each one's line and level in it.</summary>
+        public List<education> educations = new List<education>();
         public uint crtm;
         public uint last;
         public List<BagItem> bag = new List<BagItem>();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -234,6 +235,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     {
         setUp.breakScript.Passed(5);
     }
+
+    [Fact]
+    public void TheCloakScreenActivatesTheCloakAndRaisesItForEachLevelsItems()
+    {
+        setUp.breakScript.Passed(6);
+    }
 }
 
 namespace ServerStandIn
@@ -313,6 +320,23 @@ namespace ServerStandIn
             Assert.Equal(200, world.StrengthenSlot(role, 1));
             Assert.Equal(World.ERR_NO_GOLD, world.StrengthenSlot(role, 1));
             Assert.Equal((2u, 100u), (role.slotLvl[1], role.gold));
+        }
+
+        [Fact]
+        public void AnEducationComesAtItsLinesFirstLevelAndRisesForEachLevelsItemsUpToTheLast()
+        {
+            List<BagItem> used = new List<BagItem>();
+            Assert.Equal(World.ERR_NO_ITEMS, world.RaiseEducation(role, 1, 1, used));
+            Assert.Equal(World.ERR_REFUSED, world.RaiseEducation(role, 1, 2, used));
+            world.AddItem(role, 305, 1);
+            world.AddItem(role, 304, 2);
+            Assert.Equal(World.OK, world.RaiseEducation(role, 1, 1, used));
+            Assert.Equal(World.OK, world.RaiseEducation(role, 1, 1, used));
+            Assert.Equal(World.ERR_REFUSED, world.RaiseEducation(role, 1, 1, used));
+            education cloak = Assert.Single(role.educations);
+            Assert.Equal((1u, 1u), (cloak.line, cloak.line_lvl));
+            Assert.Equal(1, role.bag.Where(b => b.tpid == 304).Sum(b => b.cnt));
+            Assert.DoesNotContain(role.bag, b => b.tpid == 305);
         }
 
         [Fact]
