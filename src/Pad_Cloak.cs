@@ -100,11 +100,23 @@ public class Pad_Cloak : PadBase
 			GameDataManager.educationData.UpEduLevel(own.id, own.line, own.line_lvl);
 			return;
 		}
+		cfg_general_edu_line first = FirstLine(conf);
+		if (first != null)
+		{
+			GameDataManager.educationData.UpEduLevel((uint)conf.id, (uint)first.line, 0);
+		}
+	}
+
+	/// <summary>
+	/// The education's first line: the one it comes in at, shown until the player has one.
+	/// </summary>
+	private static cfg_general_edu_line FirstLine(cfg_general_education conf)
+	{
 		foreach (cfg_general_edu_line line in conf.edu_line.Values)
 		{
-			GameDataManager.educationData.UpEduLevel((uint)conf.id, (uint)line.line, 0);
-			return;
+			return line;
 		}
+		return null;
 	}
 
 	public override void ShowPad(bool isShow)
@@ -211,11 +223,7 @@ public class Pad_Cloak : PadBase
 		int lineId = (own != null) ? (int)own.line : 0;
 		if (!conf.edu_line.TryGetValue(lineId, out line))
 		{
-			foreach (cfg_general_edu_line l in conf.edu_line.Values)
-			{
-				line = l;
-				break;
-			}
+			line = FirstLine(conf);
 		}
 		if (line == null || line.line_lvl.Count == 0)
 		{
