@@ -37,26 +37,37 @@ public class ExampleScript
             host.BeginErrorReadLine();
             host.StandardInput.Write(File.ReadAllText(Path.Combine(root, "host", "examples", name)));
             host.StandardInput.Close();
-            output = host.StandardOutput.ReadToEnd();
-            host.WaitForExit();
-            log = errors.ToString();
-        }
-        int part = 0;
-        failures[part] = new List<string>();
-        string command = null;
-        foreach (string line in output.Split('\n'))
-        {
-            Match m = Regex.Match(line, "^> # (\\d+)\\.");
-            if (m.Success)
+            var text = new System.Text.StringBuilder();
+            int part = 0;
+            failures[part] = new List<string>();
+            string command = null;
+            string line;
+            while ((line = host.StandardOutput.ReadLine()) != null)
             {
-                part = int.Parse(m.Groups[1].Value);
-                if (!failures.ContainsKey(part))
-                    failures[part] = new List<string>();
+                text.AppendLine(line);
+                Match m = Regex.Match(line, "^> # (\\d+)\\.");
+                if (m.Success)
+                {
+                    part = int.Parse(m.Groups[1].Value);
+                    if (!failures.ContainsKey(part))
+                        failures[part] = new List<string>();
+                }
+                if (line.StartsWith("> "))
+                    command = line.Substring(2);
+                else if (command != null && Regex.IsMatch(line, "^(click|type|frames|wait|unknown command)\\b"))
+                {
+                    failures[part].Add(command + " -> " + line);
+                    // A start that failed holds every later part: the script ends there.
+                    if (part == 0)
+                    {
+                        host.Kill(true);
+                        break;
+                    }
+                }
             }
-            if (line.StartsWith("> "))
-                command = line.Substring(2);
-            else if (command != null && Regex.IsMatch(line, "^(click|type|frames|wait|unknown command)\\b"))
-                failures[part].Add(command + " -> " + line);
+            host.WaitForExit();
+            output = text.ToString();
+            log = errors.ToString();
         }
     }
 
@@ -64,7 +75,13 @@ public class ExampleScript
     /// <summary>The commands of the part all did what they say.</summary>
     public void Passed(int part)
     {
-        Assert.True(failures.ContainsKey(part), "part " + part + " of the script did not run");
-        Assert.True(failures[part].Count == 0, string.Join("\n", failures[part]));
+        List<string> failed = failures.ContainsKey(part) ? failures[part] : new List<string> { "part " + part + " of the script did not run" };
+        if (failed.Count == 0)
+            return;
+        // The log's end, without the music lines that fill it.
+        string[] logLines = Array.FindAll(log.Split('\n'), l => !l.StartsWith("audio: "));
+        Assert.True(false, string.Join("\n", failed) +
+            (part != 0 && failures[0].Count > 0 ? "\nthe start (part 0) failed: " + string.Join("\n", failures[0]) : "") +
+            "\nthe log's end:\n" + string.Join("\n", logLines, Math.Max(0, logLines.Length - 40), Math.Min(40, logLines.Length)));
     }
 }
