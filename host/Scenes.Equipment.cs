@@ -206,7 +206,8 @@ namespace Host
         /// The compose screen's prefab: its eight left tabs (group 205: a caption under a holder, a red point, a
         /// caption), the templates of a recipe group (its title's two captions, the holder of its recipes' table, a red
         /// point) and of a recipe row (its name, a frame, a red point), the made item's cell, five material rows (a
-        /// cell, the empty mark, the link mark, the buy and get captions) and the compose button.
+        /// cell, the empty mark, the link mark, the buy and get captions), the compose button and the count of a
+        /// several-fold compose (its label and its add, reduce and max buttons).
         /// </summary>
         static void ComposeScreen(GameObject prefab)
         {
@@ -249,6 +250,10 @@ namespace Host
             }
             compose.buttonCompose.AddComponent<BoxCollider>();
             compose.buttonCompose.AddComponent<UIButton>().onClick.Add(new EventDelegate(compose.OnClickComp));
+            compose.labCompNum.transform.parent = compose.goCompMul.transform;
+            Button(compose.goCompMul, "btn_add", compose.OnClickAdd);
+            Button(compose.goCompMul, "btn_reduce", compose.OnClickReduce);
+            Button(compose.goCompMul, "btn_max", compose.OnClickMax);
         }
 
         /// <summary>

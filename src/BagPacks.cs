@@ -661,15 +661,33 @@ public class BagPacks
         }
     }
 
+    /// <summary>
+    /// A compose's answer (its bag change came before it) to the screen that asked: the compose
+    /// screen (its next of several, its materials shown again) or the cloak exchange's, which
+    /// composes through it.
+    /// </summary>
     public void OnItemMergeRes(s2c_itm_merge_res msg)
     {
         cur_recipe = -1;
+        if (GUIManager.ComposePanel.IsShow())
+        {
+            GUIManager.ComposePanel.CompSuccess();
+            GUIManager.ComposePanel.UpdatePanelShow();
+        }
+        if (GUIManager.CloakConvertPanel.IsShow())
+        {
+            GUIManager.CloakConvertPanel.RefreshPanel();
+        }
     }
 
     public void composeError(s2c_itm_merge_res msg)
     {
         cur_recipe = -1;
         UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ServerErrorCode", msg.res.ToString()), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+        if (GUIManager.ComposePanel.IsShow())
+        {
+            GUIManager.ComposePanel.CompFail();
+        }
     }
     #endregion
 

@@ -484,9 +484,7 @@ public class CloakConvert : PadBase
             return;
         }
         setSelectRadio(_curRadio);
-        // This label text is fixed here, while OnEnable builds its text from the language table;
-        // both read the count of item 304.
-        hasItemCount.text = "我的灵缎数量:" + PlayerManager.bagPacks.GetItemCount(304);
+        hasItemCount.text = SystemManager.database.GetLanguagePark("tower_info", "tower_exchange2") + PlayerManager.bagPacks.GetItemCount(304);
     }
 
     //初始化数据分页

@@ -3001,7 +3001,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (num == 14)
 			{
-				GUIManager.CloakConvertPanel.ShowPad(true);
+				GUIManager.CloakConvertPanel.ShowPad(true, 0);
 			}
 			else if (num == 15)
 			{

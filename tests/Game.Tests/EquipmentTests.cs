@@ -107,7 +107,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
-    public void TheComposeScreenMakesARubyOfTwoTicketsAndThenRefuses()
+    public void TheComposeScreenShowsEachComposesAnswerAndATwoFoldComposeMakesTwoRubies()
     {
         run.Passed(6);
     }
