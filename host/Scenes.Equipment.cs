@@ -173,7 +173,8 @@ namespace Host
         /// <summary>
         /// The wings screen's prefab: its six tab captions, its three tabs (group 150: the wing, the magic weapon, the
         /// guard) and their red points; each page's title and cost captions, button captions, three attribute rows (a
-        /// name, the value, the gain), four cost cells and the ingots toggle's button.
+        /// name, the value, the gain), four cost cells, the ingots toggle's button and the captions of its wear and take
+        /// off buttons on them.
         /// </summary>
         static void GodFeatherScreen(GameObject prefab)
         {
@@ -198,6 +199,8 @@ namespace Host
                 for (int i = 0; i < 4; i++)
                     Cell(page.CostItemParent, "cost_" + i);
                 page.InsteadOfYbTog.gameObject.AddComponent<UIButton>();
+                page.TakeOnBtnLabel.transform.parent = page.TakeOnButton.transform;
+                page.TakeOffBtnLabel.transform.parent = page.TakeOffButton.transform;
             }
             panel.Guard.infoLabel = Labels(panel.Guard.gameObject, "info", 1);
         }

@@ -55,8 +55,11 @@ namespace ServerStandIn
                 case c2s_remove_stone m:
                     OnUnembed(m);
                     break;
-                case c2s_ply_msg m when (m.tp == 91 || m.tp == 92) && m.subtp == 1:
+                case c2s_ply_msg m when (m.tp == 91 || m.tp == 92 || m.tp == 93) && m.subtp == 1:
                     OnRaiseFeather(m.tp);
+                    break;
+                case c2s_ply_msg m when (m.tp == 91 || m.tp == 92) && m.subtp == 3:
+                    OnWearFeather(m);
                     break;
                 case c2s_ply_msg m when m.tp == 26 && m.subtp == 1:
                     Send(new s2c_ply_msg { tp = 26, subtp = 1, education = _role.educations });
@@ -327,15 +330,40 @@ namespace ServerStandIn
         void OnRaiseFeather(int tp)
         {
             List<BagItem> used = new List<BagItem>();
-            long gold = _world.RaiseFeather(_role, tp == 91 ? "wing" : "magic", used);
+            long gold = _world.RaiseFeather(_role, FeatherTable(tp), used);
             if (gold < 0)
             {
                 Error((int)gold);
                 return;
             }
             Send(Used(used, -gold));
-            World.Feather f = _role.feathers[tp == 91 ? "wing" : "magic"];
+            World.Feather f = _role.feathers[FeatherTable(tp)];
             Send(new s2c_ply_msg { tp = (uint)tp, subtp = 1, exp = (int)f.exp, line = f.line, line_lvl = f.lvl });
+        }
+
+        /// <summary>The general table of the wing (tp 91), the magic weapon (92) or the guard (93).</summary>
+        static string FeatherTable(int tp)
+        {
+            return tp == 91 ? "wing" : tp == 92 ? "magic" : "guard";
+        }
+
+        /// <summary>
+        /// Wears or takes off a look of the wing or magic weapon: the role and the others on its map are told who wears
+        /// which look; a refusal is an error message.
+        /// </summary>
+        void OnWearFeather(c2s_ply_msg m)
+        {
+            int res = _world.WearFeather(_role, FeatherTable(m.tp), m.wear_id, m.wear_flag);
+            if (res != World.OK)
+                Error(res);
+            else
+                ToMap(new s2c_ply_msg { tp = (uint)m.tp, subtp = 3, wear_id = m.wear_id, wear_flag = m.wear_flag == 0 ? 0u : 1u, iid = _iid });
+        }
+
+        /// <summary>The wing, magic weapon or guard as the world entry sends it.</summary>
+        static msg_wing_info WingInfo(World.Feather f)
+        {
+            return new msg_wing_info { line = f.line, line_lvl = f.lvl, exp = f.exp, wear_id = f.wear, wear_flag = f.wearFlag };
         }
 
         /// <summary>

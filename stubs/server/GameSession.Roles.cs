@@ -152,9 +152,9 @@ namespace ServerStandIn
             res.clanid = _world.ClanOf(role)?.id ?? 0;
             res.pet_breeder_lvl = CharacterOf(role).petLevel;
             res.pet_breeder_pt = CharacterOf(role).petPoints;
-            res.wing_info = new msg_wing_info { line = role.feathers["wing"].line, line_lvl = role.feathers["wing"].lvl, exp = role.feathers["wing"].exp };
-            res.guard_info = new msg_wing_info();
-            res.magic_info = new msg_wing_info { line = role.feathers["magic"].line, line_lvl = role.feathers["magic"].lvl, exp = role.feathers["magic"].exp };
+            res.wing_info = WingInfo(role.feathers["wing"]);
+            res.guard_info = WingInfo(role.feathers["guard"]);
+            res.magic_info = WingInfo(role.feathers["magic"]);
             res.pro_shield = Shield(role.shields["pro_shield"]);
             res.iron_shield = Shield(role.shields["iron_shield"]);
             res.new_flvl = role.slotLvl.Select(s => new msg_strengthen_lv { pos = s.Key, lvl = s.Value }).ToList();

@@ -566,18 +566,19 @@ namespace ServerStandIn
             role.slotLvl[pos] = lvl + 1;
             return band[2];
         }
-        /// <summary>A wing or magic weapon: its grade (0: none yet), level in the grade and experience.</summary>
+        /// <summary>A wing, magic weapon or guard: its grade (0: none yet), level in the grade and experience, and the look
+        /// worn (an avatar of its grades) with its flag (1 worn, 0 taken off).</summary>
         public class Feather
         {
-            public uint line, lvl, exp;
+            public uint line, lvl, exp, wear, wearFlag;
         }
 
         /// <summary>
-        /// Raises the wing or magic weapon (its general table: "wing", "magic") once for its level's cost (the first
-        /// grade's when it has none yet: the gold and items of its first cost entry, taken from the bag's stacks into
-        /// used): its first raise gives it the first grade, each adds the entry's experience, and the level's need of it
-        /// goes on to the next level of the grade (the last level's stays full). The gold paid, or a result code below 0
-        /// (the last level full, too few items or too little gold).
+        /// Raises the wing, magic weapon or guard (its general table: "wing", "magic", "guard") once for its level's cost
+        /// (the first grade's when it has none yet: the gold and items of its first cost entry, taken from the bag's
+        /// stacks into used): its first raise gives it the first grade, each adds the entry's experience, and the level's
+        /// need of it goes on to the next level of the grade (the last level's stays full). The gold paid, or a result
+        /// code below 0 (the last level full, too few items or too little gold).
         /// </summary>
         public long RaiseFeather(Role role, string table, List<BagItem> used)
         {
@@ -612,6 +613,21 @@ namespace ServerStandIn
                 f.lvl++;
             }
             return gold;
+        }
+
+        /// <summary>
+        /// Wears (flag 1) or takes off (flag 0) the look avatar of the wing or magic weapon (its general table: "wing",
+        /// "magic"), which must be the avatarid of one of the grades that it has reached. OK, or ERR_REFUSED.
+        /// </summary>
+        public int WearFeather(Role role, string table, uint avatar, uint flag)
+        {
+            Feather f = role.feathers[table];
+            using (JsonDocument doc = ReadTable("general"))
+                if (!doc.RootElement.GetProperty(table).GetProperty("line_ex").EnumerateObject().Any(l => Number(l.Value, "line", 0) <= f.line && Number(l.Value, "avatarid", 0) == avatar))
+                    return ERR_REFUSED;
+            f.wear = avatar;
+            f.wearFlag = flag == 0 ? 0u : 1u;
+            return OK;
         }
 
         /// <summary>

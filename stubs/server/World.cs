@@ -150,8 +150,8 @@ namespace ServerStandIn
         public uint[] nobBreakExp = new uint[5];
         /// <summary>The strengthen level of each body slot (msg_posdef), by slot.</summary>
         public Dictionary<uint, uint> slotLvl = new Dictionary<uint, uint>();
-        /// <summary>The wing and the magic weapon, by their general table ("wing", "magic").</summary>
-        public Dictionary<string, World.Feather> feathers = new Dictionary<string, World.Feather> { { "wing", new World.Feather() }, { "magic", new World.Feather() } };
+        /// <summary>The wing, the magic weapon and the guard, by their general table ("wing", "magic", "guard").</summary>
+        public Dictionary<string, World.Feather> feathers = new Dictionary<string, World.Feather> { { "wing", new World.Feather() }, { "magic", new World.Feather() }, { "guard", new World.Feather() } };
         /// <summary>
         /// The shields by their general tables ("pro_shield", "iron_shield"): each one's line, level in the line and points
         /// (exp).

@@ -182,6 +182,18 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheWingsScreenWearsTheWingsLookAndShowsItWornWhenOpenedAgain()
+    {
+        run.Passed(16);
+    }
+
+    [Fact]
+    public void TheWingsScreensGuardTabRaisesTheGuardForAFeather()
+    {
+        run.Passed(17);
+    }
+
+    [Fact]
     public void TheNobilityScreenRaisesALevelTenRoleOneRankForItsPoints()
     {
         setUp.script.Passed(0);
@@ -355,6 +367,20 @@ namespace ServerStandIn
             }
             Assert.Equal((2u, 30u, 4u), (wing.lvl, wing.exp, feathers.cnt));
             Assert.Equal(0u, role.feathers["magic"].line);
+        }
+
+        [Fact]
+        public void AWingsLookIsWornOnlyOnceItHasTheGradeOfThatLook()
+        {
+            World.Feather wing = role.feathers["wing"];
+            Assert.Equal(World.ERR_REFUSED, world.WearFeather(role, "wing", 501, 1));
+            world.AddItem(role, 1005, 1);
+            world.RaiseFeather(role, "wing", new List<BagItem>());
+            Assert.Equal(World.ERR_REFUSED, world.WearFeather(role, "wing", 601, 1));
+            Assert.Equal(World.OK, world.WearFeather(role, "wing", 501, 1));
+            Assert.Equal((501u, 1u), (wing.wear, wing.wearFlag));
+            Assert.Equal(World.OK, world.WearFeather(role, "wing", 501, 0));
+            Assert.Equal((501u, 0u), (wing.wear, wing.wearFlag));
         }
 
         [Fact]
