@@ -8,8 +8,8 @@ namespace ServerStandIn
 {
     public partial class World
     {
-        /// <summary>Too little gold for the cost.</summary>
-        public const int ERR_NO_GOLD = -3;
+        /// <summary>Too little gold for the cost (the code whose text the wings screen shows for it: GodWingBase).</summary>
+        public const int ERR_NO_GOLD = -1002;
         /// <summary>Too few soul points for the cost.</summary>
         public const int ERR_NO_POINTS = -4;
         /// <summary>Too few bound ingots for the cost.</summary>

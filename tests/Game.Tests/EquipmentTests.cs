@@ -253,6 +253,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     {
         setUp.breakScript.Passed(6);
     }
+
+    [Fact]
+    public void TheServersRefusalOfASlotStrengthenForWantOfGoldShowsItsText()
+    {
+        setUp.breakScript.Passed(7);
+    }
 }
 
 namespace ServerStandIn
