@@ -173,7 +173,8 @@ namespace Host
         /// <summary>
         /// The wings screen's prefab: its six tab captions, its three tabs (group 150: the wing, the magic weapon, the
         /// guard) and their red points; each page's title and cost captions, button captions, three attribute rows (a
-        /// name, the value, the gain), four cost cells and the ingots toggle's button.
+        /// name, the value, the gain), four cost cells, the ingots toggle's button and the captions of its wear and take
+        /// off buttons on them.
         /// </summary>
         static void GodFeatherScreen(GameObject prefab)
         {
@@ -198,6 +199,8 @@ namespace Host
                 for (int i = 0; i < 4; i++)
                     Cell(page.CostItemParent, "cost_" + i);
                 page.InsteadOfYbTog.gameObject.AddComponent<UIButton>();
+                page.TakeOnBtnLabel.transform.parent = page.TakeOnButton.transform;
+                page.TakeOffBtnLabel.transform.parent = page.TakeOffButton.transform;
             }
             panel.Guard.infoLabel = Labels(panel.Guard.gameObject, "info", 1);
         }
@@ -206,7 +209,8 @@ namespace Host
         /// The compose screen's prefab: its eight left tabs (group 205: a caption under a holder, a red point, a
         /// caption), the templates of a recipe group (its title's two captions, the holder of its recipes' table, a red
         /// point) and of a recipe row (its name, a frame, a red point), the made item's cell, five material rows (a
-        /// cell, the empty mark, the link mark, the buy and get captions) and the compose button.
+        /// cell, the empty mark, the link mark, the buy and get captions), the compose button and the count of a
+        /// several-fold compose (its label and its add, reduce and max buttons).
         /// </summary>
         static void ComposeScreen(GameObject prefab)
         {
@@ -249,6 +253,10 @@ namespace Host
             }
             compose.buttonCompose.AddComponent<BoxCollider>();
             compose.buttonCompose.AddComponent<UIButton>().onClick.Add(new EventDelegate(compose.OnClickComp));
+            compose.labCompNum.transform.parent = compose.goCompMul.transform;
+            Button(compose.goCompMul, "btn_add", compose.OnClickAdd);
+            Button(compose.goCompMul, "btn_reduce", compose.OnClickReduce);
+            Button(compose.goCompMul, "btn_max", compose.OnClickMax);
         }
 
         /// <summary>
