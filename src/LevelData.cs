@@ -39,6 +39,7 @@ public class LevelData
         current_lvl = (int)msg.ltpid;
         current_diff = msg.diff_lvl;
         _vkmKills.Clear();
+        _lvls[msg.llid] = new msg_lvls { llid = msg.llid, ltpid = msg.ltpid, diff_lvl = msg.diff_lvl, end_tm = msg.end_tm };
         if (!_enteredLvls.Contains(msg.ltpid))
         {
             _enteredLvls.Add(msg.ltpid);
@@ -192,8 +193,7 @@ public class LevelData
 
     public void collectItem(uint itmid)
     {
-        c2s_check_in_lvl msg = new c2s_check_in_lvl();
-        NetworkManager.ClientHandle.Send(msg);
+        NetworkManager.ClientHandle.Send(new c2s_collect_itm { to_iid = itmid });
     }
 
     /// <summary>
@@ -389,8 +389,16 @@ public class LevelData
         NetworkManager.ClientHandle.Send(new c2s_get_associate_lvls());
     }
 
+    /// <summary>
+    /// The copies open to the player, as get_lvl_llid finds them (a closed one goes: _rmv_lvl_llid).
+    /// </summary>
     public void get_associate_lvls_res(s2c_get_associate_lvls_res msg)
     {
+        _lvls.Clear();
+        for (int i = 0; i < msg.lvls.Count; i++)
+        {
+            _lvls[msg.lvls[i].llid] = msg.lvls[i];
+        }
     }
 
     public void get_lvl_info_res(s2c_get_lvl_info_res msg)

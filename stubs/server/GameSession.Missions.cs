@@ -29,6 +29,8 @@ namespace ServerStandIn
         public uint id;
         public int line;
         public uint premis;
+        /// <summary>Its accept row, whose checks (attchk) the role must pass.</summary>
+        public JsonElement accept;
         public bool repeatable;
         /// <summary>The repeatable kind (mis.cxml rmis) that gives it, 0 for none.</summary>
         public uint rmis;
@@ -147,7 +149,8 @@ namespace ServerStandIn
                     m.line = (int)Number(p.Value, "misline");
                     m.repeatable = Number(p.Value, "rep") > 0;
                     m.rmis = Number(p.Value, "rmis");
-                    m.premis = Number(First(p.Value, "accept"), "premis");
+                    m.accept = First(p.Value, "accept").Clone();
+                    m.premis = Number(m.accept, "premis");
                     foreach (JsonElement k in Each(First(p.Value, "goal"), "kilmon"))
                         m.kills.Add(new KeyValuePair<uint, uint>(Number(k, "monid"), Number(k, "cnt")));
                     JsonElement award = First(First(p.Value, "awards"), "award");
@@ -195,6 +198,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 38 && m.subtp == 1:
                     OnSweep(m);
+                    break;
+                case c2s_get_associate_lvls _:
+                    Send(OpenLevels());
                     break;
                 case c2s_get_lvl_cnt_info _:
                     Send(Records(Missions.best.Keys));
@@ -252,14 +258,15 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A mission of the table that is not taken, not handed in (unless it repeats), and whose mission before is
-        /// handed in.
+        /// A mission of the table that is not taken, not handed in (unless it repeats), whose mission before is handed
+        /// in and whose level checks the role passes.
         /// </summary>
         public int AcceptMission(uint misid)
         {
             MissionConf conf;
             RoleMissions mine = Missions;
-            if (!MissionTable.TryGetValue(misid, out conf) || mine.taken.ContainsKey(misid) || (mine.done.Contains(misid) && !conf.repeatable))
+            if (!MissionTable.TryGetValue(misid, out conf) || mine.taken.ContainsKey(misid) || (mine.done.Contains(misid) && !conf.repeatable)
+                || !LevelAllows(conf.accept))
                 return World.ERR_REFUSED;
             if (conf.premis > 0 && !mine.done.Contains(conf.premis))
                 return World.ERR_REFUSED;
@@ -448,14 +455,22 @@ namespace ServerStandIn
                 return null;
             }
             level.share = ShareOf(level.row);
-            bool allowed = Each(level.row, "attchk").All(c => c.GetProperty("name").GetString() != "level" || _role.level >= Number(c, "min"));
-            if (!allowed || EntriesLeft(level.share) == 0)
+            if (!LevelAllows(level.row) || EntriesLeft(level.share) == 0)
             {
                 Send(new s2c_lvl_err_msg { res = -410 });
                 return null;
             }
             level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
             return level;
+        }
+
+        /// <summary>
+        /// Whether the role passes a row's level checks (attchk "level": its min, and its max where it has one).
+        /// </summary>
+        bool LevelAllows(JsonElement row)
+        {
+            return Each(row, "attchk").All(c => c.GetProperty("name").GetString() != "level"
+                || (_role.level >= Number(c, "min") && (Number(c, "max") == 0 || _role.level <= Number(c, "max"))));
         }
 
         /// <summary>
@@ -614,7 +629,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role leaves its copy (s2c_leave_lvl) for the place where it stood before.
+        /// The role leaves its copy (s2c_leave_lvl) for the place where it stood before; the copy closes with it
+        /// (s2c_close_lvl_res).
         /// </summary>
         void OnLeaveLevel()
         {
@@ -623,7 +639,20 @@ namespace ServerStandIn
             if (level == null || !level.entered)
                 return;
             Send(new s2c_leave_lvl());
+            Send(new s2c_close_lvl_res { llid = level.llid });
             MoveTo(level.map, level.x, level.y);
+        }
+
+        /// <summary>
+        /// The copies open to the role (c2s_get_associate_lvls): the one it is in.
+        /// </summary>
+        s2c_get_associate_lvls_res OpenLevels()
+        {
+            RoleLevel level = Missions.level;
+            s2c_get_associate_lvls_res res = new s2c_get_associate_lvls_res();
+            if (level != null && level.entered)
+                res.lvls.Add(new msg_lvls { llid = level.llid, ltpid = level.ltpid, diff_lvl = level.diff, end_tm = level.joined + level.tm * 60 });
+            return res;
         }
 
         /// <summary>The answers of a quiz round; the seconds of its timed round.</summary>

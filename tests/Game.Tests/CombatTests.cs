@@ -210,7 +210,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     /// <summary>
     /// The first message of msg's kind that the socket gets (those before it are passed over).
     /// </summary>
-    static T Receive<T>(Socket socket, T msg) where T : Protocol_base
+    internal static T Receive<T>(Socket socket, T msg) where T : Protocol_base
     {
         byte id = (byte)((ushort)typeof(T).GetField("t_msg_type").GetValue(null) - 50000);
         byte[] buf = new byte[1 << 16];

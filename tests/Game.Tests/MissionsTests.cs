@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Net.Sockets;
 using NetSocket.Request;
+using ServerStandIn;
 using Xunit;
 
 /// <summary>
@@ -287,6 +289,42 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         Assert.Equal(1u, GameDataManager.levelData.GetLvlShareByTp(2).cntleft);
         Assert.Null(GameDataManager.levelData.GetLvlShareByTp(110));
         GameDataManager.levelData.SetLvlShare(null);
+    }
+
+    /// <summary>
+    /// The copies open to the player (s2c_get_associate_lvls_res) are what ScriptEnter finds by their level
+    /// (get_lvl_llid); a copy closed (s2c_close_lvl_res) is gone.
+    /// </summary>
+    [Fact]
+    public void AnOpenCopyIsFoundByItsLevelUntilItCloses()
+    {
+        LevelData levels = GameDataManager.levelData;
+        Receive(new s2c_get_associate_lvls_res { lvls = new List<msg_lvls> { new msg_lvls { llid = 7, ltpid = 102, diff_lvl = 1 } } });
+        Assert.Equal(7u, levels.get_lvl_llid(102).llid);
+        Receive(new s2c_close_lvl_res { llid = 7 });
+        Assert.Null(levels.get_lvl_llid(102));
+    }
+
+    /// <summary>
+    /// The stand-in gives a mission only to a role that passes its accept row's level check: mission 50 (level 50 and
+    /// up) is refused to a new role of level 1.
+    /// </summary>
+    [Fact]
+    public void AMissionAboveTheRolesLevelIsRefused()
+    {
+        GameServerStandIn server = GameServerStandIn.Start(System.IO.Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
+        Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        try
+        {
+            CombatTests.Receive(TwoPlayersTests.Enter(server, "Milo", socket), new s2c_monster_enter_zone());
+            socket.Send(new c2s_accept_mis { misid = 50 }.writebyte());
+            Assert.Equal(World.ERR_REFUSED, CombatTests.Receive(socket, new s2c_accept_mis_res()).res);
+        }
+        finally
+        {
+            socket.Dispose();
+            server.Stop();
+        }
     }
 
     [Fact]

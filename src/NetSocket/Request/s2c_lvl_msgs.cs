@@ -318,10 +318,14 @@ namespace NetSocket.Request
 		}
 	}
 
+	/// <summary>
+	/// The copies open to the player (c2s_get_associate_lvls' answer): each one's instance, template, difficulty and end.
+	/// </summary>
 	[MessagePortalAttribute((ushort)50243)]
 	public class s2c_get_associate_lvls_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50243;
+		public List<msg_lvls> lvls = new List<msg_lvls>();
 
 		public s2c_get_associate_lvls_res()
 		{
@@ -332,12 +336,23 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			BitsArray ba = new BitsArray();
+			ba.write_uint((uint)lvls.Count, 8);
+			foreach (msg_lvls e0 in lvls)
+			{
+				ba.write_uint(e0.llid, 14);
+				ba.write_uint(e0.ltpid, 12);
+				ba.write_uint(e0.diff_lvl, 4);
+				ba.write_uint(e0.end_tm, 32);
+			}
 			return msg_bits.pack_rpc(243, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
+			lvls = new List<msg_lvls>();
+			for (uint n0 = buff.read_uint(8); n0 > 0; n0--)
+				lvls.Add(new msg_lvls { llid = buff.read_uint(14), ltpid = buff.read_uint(12), diff_lvl = buff.read_uint(4), end_tm = buff.read_uint(32) });
 			return this;
 		}
 	}
