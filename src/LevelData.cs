@@ -606,8 +606,16 @@ public class LevelData
         NetworkManager.ClientHandle.Send(new c2s_enter_lvl { tp = 1, llid = data["llid"]._uint });
     }
 
+    /// <summary>
+    /// A cross-server boss's news kept; with ask, the server is asked for it (c2s_bsserver_msg tp 3), whose answer
+    /// (its last killer and damage list) the hall shows (RefreshKillBoos).
+    /// </summary>
     public Variant GetBSBossInfo(uint mid, bool ask)
     {
+        if (ask)
+        {
+            NetworkManager.ClientHandle.Send(new c2s_bsserver_msg { tp = 3, mid = mid });
+        }
         Variant info;
         if (!_bsBoss.TryGetValue(mid, out info))
         {

@@ -172,6 +172,7 @@ namespace ServerStandIn
                 return;
             uint dmg = Math.Min(mon.hp, World.Damage(skill, _world.Attack(_role), mon.conf.def, _roll));
             mon.hp -= dmg;
+            OnStruck(mon, dmg);
             if (mon.target == null)
             {
                 mon.target = _role;

@@ -1,13 +1,17 @@
 // Stands in for the game's server: the missions. A role's taken missions (their kill counts) and how far each mission
 // line has come, kept beside the role; the rules (what may be taken, when a goal is met, the awards) from the
-// server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis), its goal's monsters
+// server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis) and the role's level
+// that it asks (accept.attchk), its goal's monsters
 // (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
 // first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given, and its
 // time kept as the role's best at that difficulty (the role's records: c2s_get_lvl_cnt_info); leaving brings the role
-// back where it stood. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while entries are left.
+// back where it stood, and the copy closes. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while
+// entries are left. The cross-server boss level is checked in to (c2s_check_in_lvl) for a copy as any other; each
+// cross-server boss's (settings.crossBosses) last death is news (c2s_bsserver_msg tp 3): its killer and who struck it,
+// the most damage first.
 // The quiz: its questions and right answers are the client's question tables (DataBase/QuestionsA.csv,
 // QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
 // timed; a right answer gives the question's exp. The world bosses (settings.worldBosses: each boss's map): when each
@@ -98,6 +102,8 @@ namespace ServerStandIn
         public List<Stack> quizAward = new List<Stack>();
         /// <summary>The solo bosses: each monster's copy (its level).</summary>
         public Dictionary<uint, uint> soloBosses = new Dictionary<uint, uint>();
+        /// <summary>The cross-server bosses (the monsters of the cross-server boss level's map).</summary>
+        public List<uint> crossBosses = new List<uint>();
     }
 
     public partial class GameSession
@@ -198,6 +204,12 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 38 && m.subtp == 1:
                     OnSweep(m);
+                    break;
+                case c2s_check_in_lvl m when m.arenaid == -9999999 && m.ltpid > 0:
+                    OnCheckIn(m);
+                    break;
+                case c2s_bsserver_msg m when m.tp == 3:
+                    Send(CrossBossNews(m.mid));
                     break;
                 case c2s_get_associate_lvls _:
                     Send(OpenLevels());
@@ -431,13 +443,34 @@ namespace ServerStandIn
         /// </summary>
         void OnCreateLevel(c2s_create_lvl m)
         {
-            RoleLevel level = NewLevel(m.ltpid, m.diff_lvl);
+            RoleLevel level = MakeLevel(m.ltpid, m.diff_lvl);
+            if (level != null)
+                Send(new s2c_create_lvl_res { llid = level.llid });
+        }
+
+        /// <summary>
+        /// A check-in to a level that is no arena's (the cross-server boss level, EnterBossFunction): its copy is made
+        /// for the role as c2s_create_lvl makes one, and the answer carries its llid, which the role then enters.
+        /// </summary>
+        void OnCheckIn(c2s_check_in_lvl m)
+        {
+            RoleLevel level = MakeLevel(m.ltpid, 1);
+            if (level != null)
+                Send(new s2c_check_in_lvl_res { llid = (int)level.llid });
+        }
+
+        /// <summary>
+        /// The role's new copy of a level at a difficulty (null, with the error sent, when NewLevel refuses it); a role in
+        /// a copy leaves that one: the new copy returns it where it entered the old.
+        /// </summary>
+        RoleLevel MakeLevel(uint ltpid, uint diff)
+        {
+            RoleLevel level = NewLevel(ltpid, diff);
             if (level == null)
-                return;
+                return null;
             if (Missions.level != null && Missions.level.entered)
                 (level.map, level.x, level.y) = (Missions.level.map, Missions.level.x, Missions.level.y);
-            Missions.level = level;
-            Send(new s2c_create_lvl_res { llid = level.llid });
+            return Missions.level = level;
         }
 
         /// <summary>
@@ -764,6 +797,52 @@ namespace ServerStandIn
             System.Threading.Interlocked.Increment(ref s_killersChanged);
         }
     
+        /// <summary>
+        /// A cross-server boss's fight: the damage dealt by each role in its life so far, and the news of its last death
+        /// (its killer, and those who struck it, the most damage first).
+        /// </summary>
+        public class CrossBossFight
+        {
+            public readonly Dictionary<uint, msg_ply_fun_list> dealt = new Dictionary<uint, msg_ply_fun_list>();
+            public s2c_bsserver_msg_res last;
+        }
+
+        static readonly ConditionalWeakTable<World, Dictionary<uint, CrossBossFight>> CrossBossFights = new ConditionalWeakTable<World, Dictionary<uint, CrossBossFight>>();
+
+        /// <summary>
+        /// A blow at a cross-server boss counts for the role in the boss's fight; the blow that fells it makes the fight
+        /// its last death's news, and the next life's fight begins anew.
+        /// </summary>
+        partial void OnStruck(Monster mon, uint dmg)
+        {
+            if (!_world.settings.crossBosses.Contains(mon.mid))
+                return;
+            Dictionary<uint, CrossBossFight> fights = CrossBossFights.GetOrCreateValue(_world);
+            CrossBossFight fight;
+            if (!fights.TryGetValue(mon.mid, out fight))
+                fights[mon.mid] = fight = new CrossBossFight();
+            msg_ply_fun_list mine;
+            if (!fight.dealt.TryGetValue(_role.cid, out mine))
+                fight.dealt[_role.cid] = mine = new msg_ply_fun_list { cid = _role.cid, name = _role.name };
+            mine.dmg += dmg;
+            if (mon.hp > 0)
+                return;
+            fight.last = new s2c_bsserver_msg_res { tp = 3, monid = mon.mid, klcid = _role.cid, klname = _role.name,
+                dmglist = fight.dealt.Values.OrderByDescending(d => d.dmg).Take(15).ToList() };
+            fight.dealt.Clear();
+        }
+
+        /// <summary>
+        /// A cross-server boss's news (c2s_bsserver_msg tp 3): its last death's, or none (no killer, nobody struck it).
+        /// </summary>
+        s2c_bsserver_msg_res CrossBossNews(uint mid)
+        {
+            CrossBossFight fight;
+            if (CrossBossFights.GetOrCreateValue(_world).TryGetValue(mid, out fight) && fight.last != null)
+                return fight.last;
+            return new s2c_bsserver_msg_res { tp = 3, monid = mid, klname = string.Empty, dmglist = new List<msg_ply_fun_list>() };
+        }
+
         /// <summary>
         /// The quiz's award, once: when its timed round has ended (all answered, or its clock run out) with three
         /// fifths of a round right, its items go to the bag; refused otherwise.

@@ -173,6 +173,10 @@ namespace ServerStandIn
         /// <summary>The same kill, for the activities that count kills (the activities area implements it).</summary>
         partial void OnActivityKill(uint mid);
 
+        /// <summary>A blow of this session's role at a monster (the combat area calls it), for the areas that keep who
+        /// dealt what (the missions area implements it).</summary>
+        partial void OnStruck(Monster mon, uint dmg);
+
         /// <summary>
         /// After the map change into a map has gone out (the combat area shows the map's monsters).
         /// </summary>

@@ -105,6 +105,17 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
         Assert.DoesNotContain("at Pad_CrossServiceHall.", run.log);
     }
 
+    /// <summary>
+    /// The cross-server boss level is entered from the hall's boss tab and its bosses felled; the tab then names the
+    /// role as each boss's top damage and last hit, from the server's news of each (it read "--" whatever was fought).
+    /// </summary>
+    [Fact]
+    public void TheCrossServerBossesFoughtShowTheRoleAsTheirTopDamageAndLastHit()
+    {
+        run.Passed(14);
+        Assert.DoesNotContain("at MonsterController.", run.log);
+    }
+
     [Fact]
     public void TheBossHallsSoloBossWonBeforeIsSweptForItsAwardsIntoTheBag()
     {

@@ -220,6 +220,14 @@ namespace NetSocket.Request
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            // In writebyte's form, tp 3 only.
+            tp = buff.read_uint(4);
+            if (tp == 3u)
+            {
+                mid = buff.read_uint(16);
+                if (buff.read_bool())
+                    bslvl = buff.read_bool();
+            }
             return this;
         }
     }

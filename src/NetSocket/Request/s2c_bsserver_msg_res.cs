@@ -34,9 +34,24 @@ namespace NetSocket.Request {
             msg_type_ = t_msg_type;
 		}
 		
+		/// <summary>
+		/// In readbyte's form, tp 3 only.
+		/// </summary>
 		public override byte[] writebyte(){
             base.writebyte();
-            return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint(tp, 4);
+			if(tp==3){
+				ba.write_uint(monid, 24);
+				ba.write_uint(klcid, 24);
+				ba.write_str(klname ?? string.Empty);
+				ba.write_uint((uint)dmglist.Count, 4);
+				foreach(msg_ply_fun_list d in dmglist){
+					ba.write_uint(d.cid, 24);
+					ba.write_str(d.name);
+				}
+			}
+			return msg_bits.pack_rpc(229, ba);
 		}
 
 		/// <summary>
