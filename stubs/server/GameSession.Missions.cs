@@ -1,13 +1,17 @@
 // Stands in for the game's server: the missions. A role's taken missions (their kill counts) and how far each mission
 // line has come, kept beside the role; the rules (what may be taken, when a goal is met, the awards) from the
-// server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis), its goal's monsters
+// server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis) and the role's level
+// that it asks (accept.attchk), its goal's monsters
 // (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
 // first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given, and its
 // time kept as the role's best at that difficulty (the role's records: c2s_get_lvl_cnt_info); leaving brings the role
-// back where it stood. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while entries are left.
+// back where it stood, and the copy closes. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while
+// entries are left. The cross-server boss level is checked in to (c2s_check_in_lvl) for a copy as any other; each
+// cross-server boss's (settings.crossBosses) last death is news (c2s_bsserver_msg tp 3): its killer and who struck it,
+// the most damage first.
 // The quiz: its questions and right answers are the client's question tables (DataBase/QuestionsA.csv,
 // QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
 // timed; a right answer gives the question's exp. The world bosses (settings.worldBosses: each boss's map): when each
@@ -29,6 +33,8 @@ namespace ServerStandIn
         public uint id;
         public int line;
         public uint premis;
+        /// <summary>Its accept row, whose checks (attchk) the role must pass.</summary>
+        public JsonElement accept;
         public bool repeatable;
         /// <summary>The repeatable kind (mis.cxml rmis) that gives it, 0 for none.</summary>
         public uint rmis;
@@ -96,6 +102,8 @@ namespace ServerStandIn
         public List<Stack> quizAward = new List<Stack>();
         /// <summary>The solo bosses: each monster's copy (its level).</summary>
         public Dictionary<uint, uint> soloBosses = new Dictionary<uint, uint>();
+        /// <summary>The cross-server bosses (the monsters of the cross-server boss level's map).</summary>
+        public List<uint> crossBosses = new List<uint>();
     }
 
     public partial class GameSession
@@ -147,7 +155,8 @@ namespace ServerStandIn
                     m.line = (int)Number(p.Value, "misline");
                     m.repeatable = Number(p.Value, "rep") > 0;
                     m.rmis = Number(p.Value, "rmis");
-                    m.premis = Number(First(p.Value, "accept"), "premis");
+                    m.accept = First(p.Value, "accept").Clone();
+                    m.premis = Number(m.accept, "premis");
                     foreach (JsonElement k in Each(First(p.Value, "goal"), "kilmon"))
                         m.kills.Add(new KeyValuePair<uint, uint>(Number(k, "monid"), Number(k, "cnt")));
                     JsonElement award = First(First(p.Value, "awards"), "award");
@@ -195,6 +204,15 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 38 && m.subtp == 1:
                     OnSweep(m);
+                    break;
+                case c2s_check_in_lvl m when m.arenaid == -9999999 && m.ltpid > 0:
+                    OnCheckIn(m);
+                    break;
+                case c2s_bsserver_msg m when m.tp == 3:
+                    Send(CrossBossNews(m.mid));
+                    break;
+                case c2s_get_associate_lvls _:
+                    Send(OpenLevels());
                     break;
                 case c2s_get_lvl_cnt_info _:
                     Send(Records(Missions.best.Keys));
@@ -252,14 +270,15 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A mission of the table that is not taken, not handed in (unless it repeats), and whose mission before is
-        /// handed in.
+        /// A mission of the table that is not taken, not handed in (unless it repeats), whose mission before is handed
+        /// in and whose level checks the role passes.
         /// </summary>
         public int AcceptMission(uint misid)
         {
             MissionConf conf;
             RoleMissions mine = Missions;
-            if (!MissionTable.TryGetValue(misid, out conf) || mine.taken.ContainsKey(misid) || (mine.done.Contains(misid) && !conf.repeatable))
+            if (!MissionTable.TryGetValue(misid, out conf) || mine.taken.ContainsKey(misid) || (mine.done.Contains(misid) && !conf.repeatable)
+                || !LevelAllows(conf.accept))
                 return World.ERR_REFUSED;
             if (conf.premis > 0 && !mine.done.Contains(conf.premis))
                 return World.ERR_REFUSED;
@@ -424,13 +443,34 @@ namespace ServerStandIn
         /// </summary>
         void OnCreateLevel(c2s_create_lvl m)
         {
-            RoleLevel level = NewLevel(m.ltpid, m.diff_lvl);
+            RoleLevel level = MakeLevel(m.ltpid, m.diff_lvl);
+            if (level != null)
+                Send(new s2c_create_lvl_res { llid = level.llid });
+        }
+
+        /// <summary>
+        /// A check-in to a level that is no arena's (the cross-server boss level, EnterBossFunction): its copy is made
+        /// for the role as c2s_create_lvl makes one, and the answer carries its llid, which the role then enters.
+        /// </summary>
+        void OnCheckIn(c2s_check_in_lvl m)
+        {
+            RoleLevel level = MakeLevel(m.ltpid, 1);
+            if (level != null)
+                Send(new s2c_check_in_lvl_res { llid = (int)level.llid });
+        }
+
+        /// <summary>
+        /// The role's new copy of a level at a difficulty (null, with the error sent, when NewLevel refuses it); a role in
+        /// a copy leaves that one: the new copy returns it where it entered the old.
+        /// </summary>
+        RoleLevel MakeLevel(uint ltpid, uint diff)
+        {
+            RoleLevel level = NewLevel(ltpid, diff);
             if (level == null)
-                return;
+                return null;
             if (Missions.level != null && Missions.level.entered)
                 (level.map, level.x, level.y) = (Missions.level.map, Missions.level.x, Missions.level.y);
-            Missions.level = level;
-            Send(new s2c_create_lvl_res { llid = level.llid });
+            return Missions.level = level;
         }
 
         /// <summary>
@@ -448,14 +488,22 @@ namespace ServerStandIn
                 return null;
             }
             level.share = ShareOf(level.row);
-            bool allowed = Each(level.row, "attchk").All(c => c.GetProperty("name").GetString() != "level" || _role.level >= Number(c, "min"));
-            if (!allowed || EntriesLeft(level.share) == 0)
+            if (!LevelAllows(level.row) || EntriesLeft(level.share) == 0)
             {
                 Send(new s2c_lvl_err_msg { res = -410 });
                 return null;
             }
             level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
             return level;
+        }
+
+        /// <summary>
+        /// Whether the role passes a row's level checks (attchk "level": its min, and its max where it has one).
+        /// </summary>
+        bool LevelAllows(JsonElement row)
+        {
+            return Each(row, "attchk").All(c => c.GetProperty("name").GetString() != "level"
+                || (_role.level >= Number(c, "min") && (Number(c, "max") == 0 || _role.level <= Number(c, "max"))));
         }
 
         /// <summary>
@@ -614,7 +662,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role leaves its copy (s2c_leave_lvl) for the place where it stood before.
+        /// The role leaves its copy (s2c_leave_lvl) for the place where it stood before; the copy closes with it
+        /// (s2c_close_lvl_res).
         /// </summary>
         void OnLeaveLevel()
         {
@@ -623,7 +672,20 @@ namespace ServerStandIn
             if (level == null || !level.entered)
                 return;
             Send(new s2c_leave_lvl());
+            Send(new s2c_close_lvl_res { llid = level.llid });
             MoveTo(level.map, level.x, level.y);
+        }
+
+        /// <summary>
+        /// The copies open to the role (c2s_get_associate_lvls): the one it is in.
+        /// </summary>
+        s2c_get_associate_lvls_res OpenLevels()
+        {
+            RoleLevel level = Missions.level;
+            s2c_get_associate_lvls_res res = new s2c_get_associate_lvls_res();
+            if (level != null && level.entered)
+                res.lvls.Add(new msg_lvls { llid = level.llid, ltpid = level.ltpid, diff_lvl = level.diff, end_tm = level.joined + level.tm * 60 });
+            return res;
         }
 
         /// <summary>The answers of a quiz round; the seconds of its timed round.</summary>
@@ -735,6 +797,52 @@ namespace ServerStandIn
             System.Threading.Interlocked.Increment(ref s_killersChanged);
         }
     
+        /// <summary>
+        /// A cross-server boss's fight: the damage dealt by each role in its life so far, and the news of its last death
+        /// (its killer, and those who struck it, the most damage first).
+        /// </summary>
+        public class CrossBossFight
+        {
+            public readonly Dictionary<uint, msg_ply_fun_list> dealt = new Dictionary<uint, msg_ply_fun_list>();
+            public s2c_bsserver_msg_res last;
+        }
+
+        static readonly ConditionalWeakTable<World, Dictionary<uint, CrossBossFight>> CrossBossFights = new ConditionalWeakTable<World, Dictionary<uint, CrossBossFight>>();
+
+        /// <summary>
+        /// A blow at a cross-server boss counts for the role in the boss's fight; the blow that fells it makes the fight
+        /// its last death's news, and the next life's fight begins anew.
+        /// </summary>
+        partial void OnStruck(Monster mon, uint dmg)
+        {
+            if (!_world.settings.crossBosses.Contains(mon.mid))
+                return;
+            Dictionary<uint, CrossBossFight> fights = CrossBossFights.GetOrCreateValue(_world);
+            CrossBossFight fight;
+            if (!fights.TryGetValue(mon.mid, out fight))
+                fights[mon.mid] = fight = new CrossBossFight();
+            msg_ply_fun_list mine;
+            if (!fight.dealt.TryGetValue(_role.cid, out mine))
+                fight.dealt[_role.cid] = mine = new msg_ply_fun_list { cid = _role.cid, name = _role.name };
+            mine.dmg += dmg;
+            if (mon.hp > 0)
+                return;
+            fight.last = new s2c_bsserver_msg_res { tp = 3, monid = mon.mid, klcid = _role.cid, klname = _role.name,
+                dmglist = fight.dealt.Values.OrderByDescending(d => d.dmg).Take(15).ToList() };
+            fight.dealt.Clear();
+        }
+
+        /// <summary>
+        /// A cross-server boss's news (c2s_bsserver_msg tp 3): its last death's, or none (no killer, nobody struck it).
+        /// </summary>
+        s2c_bsserver_msg_res CrossBossNews(uint mid)
+        {
+            CrossBossFight fight;
+            if (CrossBossFights.GetOrCreateValue(_world).TryGetValue(mid, out fight) && fight.last != null)
+                return fight.last;
+            return new s2c_bsserver_msg_res { tp = 3, monid = mid, klname = string.Empty, dmglist = new List<msg_ply_fun_list>() };
+        }
+
         /// <summary>
         /// The quiz's award, once: when its timed round has ended (all answered, or its clock run out) with three
         /// fifths of a round right, its items go to the bag; refused otherwise.
