@@ -734,7 +734,6 @@ public partial class MsgManager : MonoBehaviour
             }
             if (msg.dmispt > 0)
             {
-                PlayerManager.characterInfo.dmispt -= (int)msg.dmispt;
                 UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("compose", "cloak_convert_succ"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
                 GUIManager.Pad_ActiveConvert.RefreshPanel();
             }

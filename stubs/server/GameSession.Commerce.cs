@@ -42,6 +42,15 @@ namespace ServerStandIn
                 case c2s_fetch_itm_card m:
                     OnGiftCode(m);
                     break;
+                case c2s_get_itmcards m when m.awdtps == null || m.awdtps.Count == 0:
+                    // The gift cards (asked at each world entry): the role holds none and fetched none (a card comes
+                    // with a recharge, and nothing is paid here); the kinds are the settings' bargain gifts.
+                    Send(new s2c_item_card_res { cards = new List<msg_cards>(), fetched_cards = new List<msg_fetched_cards>(), tpawds = _world.GiftCardKinds() });
+                    break;
+                case c2s_get_itmcards m:
+                    // A kind's award claimed: the role holds no card of it.
+                    Error(World.ERR_REFUSED);
+                    break;
                 case c2s_ply_msg m when m.tp == 28 && m.subtp == 7:
                     // The goods' daily counts left: of the market table's goods, the clan shop's have a daily limit.
                     Send(new s2c_ply_msg { tp = 28, subtp = 7, clan = _world.ClanShopLeft(_role) });
@@ -132,15 +141,16 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A purchase in the shop of the request's market type: the cost paid (in ingots or bound ingots) and the new
-        /// stack, or the result code alone.
+        /// A purchase in the shop of the request's market type: the role's activity points first when it changed them
+        /// (spent in the exchange, or won by the bound ingots spent), then the cost paid and the new stack, or the result
+        /// code alone.
         /// </summary>
         void OnBuy(c2s_buy_item m)
         {
             BagItem item;
             uint points = _role.dmispt;
             long cost = _world.Buy(_role, m.mktp, m.tpid, m.cnt, out item);
-            if (_role.dmispt > points)
+            if (_role.dmispt != points)
                 Send(new s2c_self_attchange { dmispt = (int)_role.dmispt });
             s2c_buy_item_res res = new s2c_buy_item_res();
             if (cost < 0)
@@ -163,7 +173,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A lottery draw (tp 0) of cnt: the ingots paid and the prizes, in the temporary store (tp 3), as one bag change.
+        /// A lottery draw (tp 0) of cnt, with the draw's item when usetp is 1: the item taken as a bag change, then the
+        /// ingots paid and the prizes, in the temporary store (tp 3), as one bag change.
         /// </summary>
         void OnDraw(c2s_lottery m)
         {
@@ -173,12 +184,15 @@ namespace ServerStandIn
                 return;
             }
             List<BagItem> prizes = null;
-            long cost = m.tp == 0 && m.lolvl > 0 && m.cnt > 0 ? _world.Draw(_role, (uint)m.lolvl, (uint)m.cnt, out prizes) : World.ERR_REFUSED;
+            List<BagItem> used = new List<BagItem>();
+            long cost = m.tp == 0 && m.lolvl > 0 && m.cnt > 0 ? _world.Draw(_role, (uint)m.lolvl, (uint)m.cnt, m.usetp == 1, used, out prizes) : World.ERR_REFUSED;
             if (cost < 0)
             {
                 Error((int)cost);
                 return;
             }
+            if (used.Count > 0)
+                Send(Used(used, 0));
             s2c_item_change change = new s2c_item_change();
             change.tp = 3;
             change.yb = -(int)cost;

@@ -121,6 +121,7 @@ namespace ServerStandIn
             res.yb = role.yb;
             res.bndyb = role.bndyb;
             res.dmispt = (int)role.dmispt;
+            res.tmgx_pt = _world.DestinyOf(role).points;
             res.fhpt = role.fhpt;
             res.noblv = role.noblv;
             res.nobpt = role.nobpt;

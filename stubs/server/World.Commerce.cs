@@ -23,6 +23,19 @@ namespace ServerStandIn
             public uint id, type, day, tpval, bndyb;
             public List<Stack> items;
         }
+
+        /// <summary>
+        /// The bargain gifts (the New Server screen's page): kinds of gift card, each with its kind (tp, as the page's
+        /// claim buttons name them), the level it needs, its name and its items. A card of one comes with a recharge.
+        /// </summary>
+        public List<GiftCardConf> bargainGifts;
+
+        public class GiftCardConf
+        {
+            public uint tp, lvl;
+            public string name;
+            public List<Stack> items;
+        }
     }
 
     public partial class World
@@ -51,6 +64,20 @@ namespace ServerStandIn
                 awd = new msg_recharge_info_awd { bndyb = r.bndyb, item = r.items.ConvertAll(i => new ItemInfo { tpid = i.tpid, cnt = i.cnt }), eqp = new List<ItemInfo>() },
                 begin = r.type == 1 ? opened + (r.day - 1) * 86400 : opened,
                 end = r.type == 1 ? opened + r.day * 86400 : opened + settings.chargeBackDays * 86400
+            });
+        }
+
+        /// <summary>
+        /// The gift cards' kinds as the client reads them: the settings' bargain gifts (function 0, no end).
+        /// </summary>
+        public List<msg_tpawds> GiftCardKinds()
+        {
+            return (settings.bargainGifts ?? new List<Settings.GiftCardConf>()).ConvertAll(g => new msg_tpawds
+            {
+                tp = g.tp,
+                lvl = g.lvl,
+                name = g.name,
+                itm = g.items.ConvertAll(i => new msg_itm { id = i.tpid, cnt = i.cnt })
             });
         }
 
@@ -166,6 +193,8 @@ namespace ServerStandIn
         class LotteryConf
         {
             public Dictionary<uint, uint> costs = new Dictionary<uint, uint>();
+            /// <summary>The item (costitm) and count (costcnt) that pay for a draw of a count instead of ingots.</summary>
+            public Dictionary<uint, uint[]> items = new Dictionary<uint, uint[]>();
             public List<uint[]> prizes = new List<uint[]>();
             /// <summary>Destiny's draws a day, the first of them free, and the destiny points its cards give (lotpt).</summary>
             public uint maxCnt, freeCnt, points;
@@ -206,6 +235,8 @@ namespace ServerStandIn
                             foreach (JsonElement c in p.Value.GetProperty("lot_cnt").EnumerateArray())
                             {
                                 conf.costs[Number(c, "cnt", 0)] = Number(c, "ybcost", 0);
+                                if (Number(c, "costitm", 0) > 0)
+                                    conf.items[Number(c, "cnt", 0)] = new[] { Number(c, "costitm", 0), Number(c, "costcnt", 1) };
                                 conf.points = Number(c, "lotpt", 0);
                                 JsonElement change;
                                 if (c.TryGetProperty("change_cost", out change))
@@ -227,20 +258,26 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// cnt draws of the lottery of that level, paid in ingots (its lot_cnt row of that count): each draw picks a
-        /// prize by its rate into the temporary store. The cost, or a result code below 0 (no such lottery or count,
-        /// too little money, too few free slots in the store).
+        /// cnt draws of the lottery of that level, paid in ingots (its lot_cnt row of that count), or with the row's item
+        /// (usetp 1: its costitm and costcnt, taken from the bag's stacks, each changed one added to used): each draw
+        /// picks a prize by its rate into the temporary store. The ingots paid, or a result code below 0 (no such lottery
+        /// or count, too little money or too few of the item, too few free slots in the store).
         /// </summary>
-        public long Draw(Role role, uint lolvl, uint cnt, out List<BagItem> prizes)
+        public long Draw(Role role, uint lolvl, uint cnt, bool useItem, List<BagItem> used, out List<BagItem> prizes)
         {
             prizes = new List<BagItem>();
             LotteryConf conf = Lottery(lolvl);
             uint cost;
-            if (conf == null || !conf.costs.TryGetValue(cnt, out cost) || cost > role.yb || conf.prizes.Count == 0)
+            uint[] ticket = null;
+            if (conf == null || !conf.costs.TryGetValue(cnt, out cost) || (useItem && !conf.items.TryGetValue(cnt, out ticket))
+                || (!useItem && cost > role.yb) || conf.prizes.Count == 0)
                 return ERR_REFUSED;
             List<BagItem> store = TempStore(role);
             if (store.Count + cnt > TempStoreSize)
                 return ERR_BAG_FULL;
+            if (useItem && !TakeKind(role, ticket[0], ticket[1], used))
+                return ERR_REFUSED;
+            cost = useItem ? 0 : cost;
             role.yb -= cost;
             uint total = (uint)conf.prizes.Sum(p => p[2]);
             for (uint n = 0; n < cnt; n++)

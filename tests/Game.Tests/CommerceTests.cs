@@ -125,9 +125,37 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
-    public void DestinyDrawsFreeCardsIntoTheBagAndItsPointsExchangeOnceThenADrawCostsIngots()
+    public void TheLotteryTakesItsTicketInPlaceOfIngots()
     {
         run.Passed(9);
+    }
+
+    /// <summary>
+    /// The stand-in's draw with the ticket (lottery 1's costitm): it takes the ticket and no ingots, and is refused
+    /// without one (the ingots untouched); a draw of a count whose row names no item is refused with it.
+    /// </summary>
+    [Fact]
+    public void ADrawWithTheTicketTakesItInPlaceOfIngots()
+    {
+        World world = NewWorld();
+        Role role = NewRole(world, "alice", "Alpha");
+        world.AddItem(role, 1003, 1);
+        System.Collections.Generic.List<ServerStandIn.BagItem> used = new System.Collections.Generic.List<ServerStandIn.BagItem>(), prizes;
+        Assert.Equal(World.ERR_REFUSED, world.Draw(role, 1, 10, true, used, out prizes));
+        Assert.Equal(0, world.Draw(role, 1, 1, true, used, out prizes));
+        Assert.Equal(0u, Assert.Single(used).cnt);
+        Assert.DoesNotContain(role.bag, i => i.tpid == 1003);
+        Assert.Single(world.TempStore(role));
+        Assert.Equal(World.ERR_REFUSED, world.Draw(role, 1, 1, true, used, out prizes));
+        Assert.Equal(25u, role.yb);
+        Assert.Equal(5, world.Draw(role, 1, 1, false, used, out prizes));
+        Assert.Equal(20u, role.yb);
+    }
+
+    [Fact]
+    public void DestinyDrawsFreeCardsIntoTheBagAndItsPointsExchangeOnceThenADrawCostsIngots()
+    {
+        run.Passed(10);
     }
 
     /// <summary>
@@ -201,55 +229,62 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     [Fact]
     public void TheMonthCardAndVipPagesShowTheirAwardsAndTheirCardsAreNotGrantedWithoutIngots()
     {
-        run.Passed(10);
+        run.Passed(11);
     }
 
     [Fact]
     public void TheRebatesIconShowsDuringTheChargeBackPeriodAndOpensItsScreen()
     {
-        run.Passed(11);
+        run.Passed(12);
     }
 
     [Fact]
     public void TheRebatesRowsShowTheServersRebatesNoneDoneWithoutAPayment()
     {
-        run.Passed(12);
+        run.Passed(13);
     }
 
     [Fact]
     public void TheMonthCardsStateIsAnsweredAndItsPageStillOffersTheCard()
     {
-        run.Passed(13);
+        run.Passed(14);
         Assert.DoesNotContain("rpc 60095 not answered", ((ExampleScript)run).log);
     }
 
     [Fact]
     public void TheActivityPageShowsTheTablesFiveAwardBoxes()
     {
-        run.Passed(14);
+        run.Passed(15);
     }
 
     [Fact]
     public void TheLevelFundPageShowsTheTablesLevelsAndNothingInvested()
     {
-        run.Passed(15);
+        run.Passed(16);
     }
 
     [Fact]
     public void TheGiftBagsSurveyPageSaysThereIsNoSurvey()
     {
-        run.Passed(16);
+        run.Passed(17);
     }
 
     /// <summary>
-    /// The bargain gifts page fills its six rows (Pad_NewServerActive.4.cs InitContent2), which the prefab lacked: it threw
-    /// IndexOutOfRange as the page opened.
+    /// The bargain gifts page fills its rows (Pad_NewServerActive.4.cs InitContent2) from the answer to the world entry's
+    /// gift cards request (c2s_get_itmcards), which went unanswered.
     /// </summary>
     [Fact]
-    public void TheNewServerScreensBargainGiftsPageOpensWithNoGiftsAndTheFundPageStillShows()
+    public void TheNewServerScreensBargainGiftsPageShowsTheServersGiftsAndTheFundPageStillShows()
     {
-        run.Passed(17);
+        run.Passed(18);
         Assert.DoesNotContain("Pad_NewServerActive.4.cs", ((ExampleScript)run).log);
+        Assert.DoesNotContain("rpc 60023 not answered", ((ExampleScript)run).log);
+    }
+
+    [Fact]
+    public void TheDestinyPointsComeBackWithTheWorldEntry()
+    {
+        run.Passed(19);
     }
 
     /// <summary>

@@ -452,7 +452,13 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			awdtps = null;
+			if (buff.read_bool())
+			{
+				awdtps = new List<uint>();
+				for (uint n = buff.read_uint(8); n > 0; n--)
+					awdtps.Add(buff.read_uint(10));
+			}
 			return this;
 		}
 	}

@@ -516,7 +516,55 @@ namespace NetSocket.Request {
 
 		public override byte[] writebyte(){
 			base.writebyte();
-			return ms.OutByte();
+			// In readbyte's form: no card fetched; the kinds fetched, the cards held and the kinds (their end, name,
+			// bound ingots and items; no start, gold, ingots, equipment or description), each list behind its presence bit.
+			BitsArray ba = new BitsArray();
+			ba.write_bool(false);
+			ba.write_bool(fetched_cards != null);
+			if (fetched_cards != null)
+				ba.write_uint((uint)fetched_cards.Count, 8u);
+			foreach (msg_fetched_cards f in fetched_cards ?? new List<msg_fetched_cards>()) {
+				ba.write_uint(f.tp, 10u);
+				ba.write_uint(f.tm, 32u);
+			}
+			ba.write_bool(cards != null);
+			if (cards != null) {
+				ba.write_uint((uint)cards.Count, 8u);
+				foreach (msg_cards c in cards) {
+					ba.write_uint(c.tp, 10u);
+					ba.write_str(c.cardid ?? string.Empty);
+				}
+			}
+			ba.write_bool(tpawds != null);
+			if (tpawds != null) {
+				ba.write_uint((uint)tpawds.Count, 12u);
+				foreach (msg_tpawds a in tpawds) {
+					ba.write_uint(a.tp, 10u);
+					ba.write_uint(a.functp, 10u);
+					ba.write_uint(a.uidbind, 2u);
+					ba.write_uint(a.lvl, 10u);
+					ba.write_bool(false);
+					ba.write_uint(a.fintm, 32u);
+					ba.write_str(a.name ?? string.Empty);
+					ba.write_bool(false);
+					ba.write_bool(false);
+					ba.write_bool(a.bndyb > 0);
+					if (a.bndyb > 0)
+						ba.write_uint(a.bndyb, 24u);
+					ba.write_bool(a.itm != null);
+					if (a.itm != null) {
+						ba.write_uint((uint)a.itm.Count, 5u);
+						foreach (msg_itm t in a.itm) {
+							ba.write_uint(t.id, 16u);
+							ba.write_uint(t.cnt, 12u);
+						}
+					}
+					ba.write_bool(false);
+					ba.write_bool(false);
+				}
+			}
+			ba.write_bool(false);
+			return msg_bits.pack_rpc(23, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff){
