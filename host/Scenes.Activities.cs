@@ -175,6 +175,7 @@ namespace Host
             Arrays(events, 6, "ChargeBackContent2_Obj", "ChargeBackContent2_Title", "ChargeBackContent2_Item1", "ChargeBackContent2_Item2", "ChargeBackContent2_Item3",
                 "ChargeBackContent2_Item4", "ChargeBackContent2_Item5", "ChargeBackContent2_Item6", "ChargeBackContent2_GetTimes", "ChargeBackContent2_GetBtnLabel");
             Arrays(events, 4, "ChargeBackContent4_PopWindow_Item");
+            LevelFundPage(events);
             Arrays(events, 15, "ChargeBackContent4_ItemGetBtn");
             // The level fund page's rows (level, return, claim button's label).
             Arrays(events, 15, "ChargeBackContent4_ItemObj", "ChargeBackContent4_ItemTitle", "ChargeBackContent4_ItemMoney", "ChargeBackContent4_ItemLabel");

@@ -77,8 +77,11 @@ namespace Host
             for (int i = 0; i < 5; i++)
                 shop.Items[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), prefab.transform);
             Wire(shop);
-            // The month card page's buy button (the card is bought with ingots, as a shop item).
+            // The month card page's buy button (the card is bought with ingots, as a shop item) and, while a card runs,
+            // its claim of today's award.
             shop.BuyMonthBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnBuyMonthCard));
+            shop.GetMonthBtn.AddComponent<BoxCollider>();
+            shop.GetMonthBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnClickGetMonthAwd));
             // The VIP page: its award cells, its buy button (the VIP card, a shop item) and its claim button.
             shop.awardItems = new GuiBagItem[5];
             for (int i = 0; i < 5; i++)
@@ -239,6 +242,16 @@ namespace Host
                     model.Items[j] = Cell(row.transform, "Item_" + j);
                 Wire(model);
             }
+        }
+
+        /// <summary>
+        /// The New Server screen's level fund page (of Scenes.Activities' prefab): the investment button opens the window
+        /// of the amounts (OnClickGive), whose four amounts' labels it reads.
+        /// </summary>
+        static void LevelFundPage(Pad_NewServerActive events)
+        {
+            Arrays(events, 4, "ChargeBackContent4_PopWindow_Label");
+            events.ChargeBackContent4_GiveBtn.onClick.Add(new EventDelegate(events, "OnClickGive"));
         }
 
         /// <summary>

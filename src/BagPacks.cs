@@ -491,6 +491,13 @@ public class BagPacks
         {
             return;
         }
+        // The shop's second page's follow-up (UIToolTipManager.ShowShopSecondPad), once.
+        Action bought = _buy_callback;
+        _buy_callback = null;
+        if (bought != null)
+        {
+            bought();
+        }
         for (int i = 0; i < itms.Count; i++)
         {
             List<Action> list;

@@ -384,6 +384,8 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
         if (msg.noblv > NotSent) noblv = (uint)msg.noblv;
         if (msg.camp > NotSent) camp = (uint)msg.camp;
         if (msg.dmispt > NotSent) dmispt = msg.dmispt;
+        if (msg.month_card != null) month_card = msg.month_card;
+        if (msg.mcard_awds != null) mcard_awds = msg.mcard_awds;
         if (msg.clang > NotSent) clang = msg.clang;
         if (msg.clana > NotSent) clana = msg.clana;
         if (msg.clanawd > NotSent) clanawd = (uint)msg.clanawd;

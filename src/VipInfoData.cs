@@ -43,6 +43,11 @@ public class VipInfoData
 
     public void set_vipData(s2c_get_vip_res msg)
     {
+        if (msg.vip > -9999999)
+        {
+            PlayerManager.characterInfo.vip = (uint)msg.vip;
+            PlayerManager.characterInfo.isVip = msg.vip > 0;
+        }
         _info = new vip_info();
         _info.vip = (int)PlayerManager.characterInfo.vip;
         List<Action<vip_info>> backs = _backs;

@@ -55,14 +55,24 @@ namespace ServerStandIn
                     // The goods' daily counts left: of the market table's goods, the clan shop's have a daily limit.
                     Send(new s2c_ply_msg { tp = 28, subtp = 7, clan = _world.ClanShopLeft(_role) });
                     break;
-                case c2s_ply_msg m when m.tp == 13 && (m.subtp == 1 || m.subtp == 4 || m.subtp == 10):
-                    // The investments' state: the month's, the level fund's (its levels from the table, none returned)
-                    // and the week's; none is bought (nothing is paid here), so each stands at 0.
-                    Send(new s2c_ply_msg { tp = 13, subtp = m.subtp, noretbndyb = m.subtp == 4 ? _world.LevelFund() : null });
+                case c2s_ply_msg m when m.tp == 13 && (m.subtp == 1 || m.subtp == 10):
+                    // The month's and the week's investments: none is bought (each a purchase, and nothing is paid
+                    // here), so each stands at 0.
+                    Send(new s2c_ply_msg { tp = 13, subtp = m.subtp });
+                    break;
+                case c2s_ply_msg m when m.tp == 13 && m.subtp == 4:
+                    // The level fund: the ingots invested, its returns with what each still owes.
+                    Send(new s2c_ply_msg { tp = 13, subtp = 4, uplvl_invest_yb = _world.FundOf(_role).invested, noretbndyb = _world.LevelFund(_role) });
                     break;
                 case c2s_ply_msg m when m.tp == 13 && m.subtp == 5:
-                    // Investing in the level fund is a purchase: refused.
-                    Send(new s2c_ply_msg { tp = 13, subtp = 5, res = World.ERR_REFUSED });
+                    // Ingots invested in the level fund: the ingots paid, or refused.
+                    if (_world.InvestInFund(_role, m.costyb))
+                        Send(new s2c_ply_msg { tp = 13, subtp = 5, res = 1, yb = (int)m.costyb });
+                    else
+                        Send(new s2c_ply_msg { tp = 13, subtp = 5, res = World.ERR_REFUSED });
+                    break;
+                case c2s_ply_msg m when m.tp == 13 && m.subtp == 6:
+                    OnFundReturn(m);
                     break;
                 case c2s_ply_msg m when m.tp == 72 && m.subtp == 1:
                     // The current survey (the gift bag's Q&A page): the stand-in holds none, so none is current.
@@ -88,12 +98,22 @@ namespace ServerStandIn
                     OnGetBack(m);
                     break;
                 case c2s_itm_msg m when m.tp == 20:
-                    // The month card's state: no role of the stand-in has a card active (nothing activates one), so
-                    // none shows, and no day awards.
-                    Send(new s2c_self_attchange { month_card = new msg_month_card(), mcard_awds = new List<mcard_awds>() });
+                    SendMonthCard();
                     break;
-                case c2s_itm_msg m when m.tp == 18 || m.tp == 19:
-                    // The month card's awards (18: today's, 19: a day's): refused without a card.
+                case c2s_itm_msg m when m.tp == 18:
+                    // Today's award of the month card: its bound ingots, then the card's state; refused without a card
+                    // or once taken today.
+                    uint award = _world.ClaimMonthCardAward(_role);
+                    if (award == 0)
+                    {
+                        Error(World.ERR_REFUSED);
+                        break;
+                    }
+                    Send(new s2c_item_change { bndyb = (int)award });
+                    SendMonthCard();
+                    break;
+                case c2s_itm_msg m when m.tp == 19:
+                    // A day's award of the month card (general mcard_awd): no such rows ship, so none is claimable.
                     Error(World.ERR_REFUSED);
                     break;
                 case c2s_ply_msg m when m.tp == 89 && m.subtp == 1:
@@ -138,6 +158,41 @@ namespace ServerStandIn
                     handled = false;
                     break;
             }
+        }
+
+        /// <summary>
+        /// The month card's state (its days left, today's award claimable or not; no day awards, as no general mcard_awd
+        /// rows ship).
+        /// </summary>
+        void SendMonthCard()
+        {
+            Send(new s2c_self_attchange { month_card = _world.MonthCardOf(_role), mcard_awds = new List<mcard_awds>() });
+        }
+
+        /// <summary>
+        /// A stack used (GameSession.OnUse) of a card: the VIP card's new VIP level (as the VIP data's answer), or the
+        /// month card's bound ingots given at once and its state.
+        /// </summary>
+        void OnCardUsed(uint tpid)
+        {
+            if (tpid == _world.VipCard())
+                Send(new s2c_get_vip_res { vip = (int)_world.Vip(_role) });
+            if (tpid != World.MONTH_CARD)
+                return;
+            Send(new s2c_item_change { bndyb = (int)_world.MonthCardAward("extra_awd") });
+            SendMonthCard();
+        }
+
+        /// <summary>
+        /// A level fund's return claimed (its level and class tier): the bound ingots it gives, or refused.
+        /// </summary>
+        void OnFundReturn(c2s_ply_msg m)
+        {
+            msg_noretbndyb row = _world.ClaimFundReturn(_role, (uint)m.level, m.carrlvl);
+            if (row == null)
+                Send(new s2c_ply_msg { tp = 13, subtp = 6, res = World.ERR_REFUSED });
+            else
+                Send(new s2c_ply_msg { tp = 13, subtp = 6, res = 1, id = row.id, level = (int)row.level, bndyb = (int)row.bndyb, carrlvl = row.carrlvl });
         }
 
         /// <summary>

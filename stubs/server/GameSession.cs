@@ -417,6 +417,7 @@ namespace ServerStandIn
         /// </summary>
         void OnUse(c2s_use_uitem m)
         {
+            uint tpid = _world.Find(_role, m.id)?.tpid ?? 0;
             long left = _world.Use(_role, m.id, m.batch > 0 ? (uint)m.batch : 1);
             s2c_use_uitem_res res = new s2c_use_uitem_res();
             if (left < 0)
@@ -433,6 +434,7 @@ namespace ServerStandIn
             Send(change);
             res.res = World.OK;
             Send(res);
+            OnCardUsed(tpid);
         }
 
         void OnSplit(c2s_split_item m)

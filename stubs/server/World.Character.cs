@@ -8,7 +8,7 @@ namespace ServerStandIn
 {
     public partial class World
     {
-        /// <summary>The VIP level of each role (by cid) that has one: none, unless a test's own call sets it.</summary>
+        /// <summary>The VIP level of each role (by cid) that has one: none, unless a VIP card bought with ingots was used (World.UseCard) or a test's own call sets it.</summary>
         readonly Dictionary<uint, uint> _vip = new Dictionary<uint, uint>();
 
         public uint Vip(Role role)
@@ -18,7 +18,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Only a test's own call: no payment is made here, so no role becomes a VIP otherwise.
+        /// The VIP card's use, or a test's own call: no payment is made here.
         /// </summary>
         public void SetVip(Role role, uint level)
         {

@@ -1,8 +1,9 @@
 // Stands in for the game's server: the commerce rules (the shop's goods and prices from the market and item tables, the
-// lottery, the level fund's levels, the player shop, the gift bag's sign-in, activities, offline and missed experience, the rebates), called
+// lottery, the level fund, the VIP and month cards, the player shop, the gift bag's sign-in, activities, offline and missed experience, the rebates), called
 // under the lock of the World.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json;
 
@@ -172,21 +173,173 @@ namespace ServerStandIn
             return cost;
         }
 
+        /// <summary>A role's level fund: the ingots invested, and the bound ingots taken of each return (by its id).</summary>
+        public class FundState
+        {
+            public uint invested;
+            public Dictionary<uint, uint> taken = new Dictionary<uint, uint>();
+        }
+
+        readonly Dictionary<Role, FundState> _funds = new Dictionary<Role, FundState>();
+
+        public FundState FundOf(Role role)
+        {
+            FundState fund;
+            if (!_funds.TryGetValue(role, out fund))
+                _funds[role] = fund = new FundState();
+            return fund;
+        }
+
         /// <summary>
-        /// The level fund's returns (general.cxml uplvlinvest lvlret: id, level, carrlvl), by level; none is owed, as no
-        /// fund is bought.
+        /// The level fund's returns (general.cxml uplvlinvest lvlret: id, level, carrlvl), by level, each with the bound
+        /// ingots it still owes the role: its retper percent of the ingots invested, less what the role took of it.
         /// </summary>
-        public List<msg_noretbndyb> LevelFund()
+        public List<msg_noretbndyb> LevelFund(Role role)
         {
             List<msg_noretbndyb> rows = new List<msg_noretbndyb>();
+            FundState fund = FundOf(role);
+            uint min, max;
+            foreach (JsonElement r in FundReturns(out min, out max))
+            {
+                uint id = Number(r, "id", 0);
+                uint owed = fund.invested * Number(r, "retper", 0) / 100 - fund.taken.GetValueOrDefault(id);
+                rows.Add(new msg_noretbndyb { id = id, level = Number(r, "level", 0), carrlvl = Number(r, "carrlvl", 0), bndyb = owed });
+            }
+            return rows.OrderBy(r => r.level).ToList();
+        }
+
+        /// <summary>The level fund's return rows, and the least and most ingots invested in all (mincostyb, maxcostyb).</summary>
+        List<JsonElement> FundReturns(out uint min, out uint max)
+        {
             using (JsonDocument doc = ReadTable("general"))
             {
                 JsonElement fund;
-                if (doc.RootElement.TryGetProperty("uplvlinvest", out fund))
-                    foreach (JsonProperty p in fund.GetProperty("lvlret").EnumerateObject())
-                        rows.Add(new msg_noretbndyb { id = Number(p.Value, "id", 0), level = Number(p.Value, "level", 0), carrlvl = Number(p.Value, "carrlvl", 0) });
+                min = max = 0;
+                if (!doc.RootElement.TryGetProperty("uplvlinvest", out fund))
+                    return new List<JsonElement>();
+                min = Number(fund, "mincostyb", 0);
+                max = Number(fund, "maxcostyb", 0);
+                return fund.GetProperty("lvlret").EnumerateObject().Select(p => p.Value.Clone()).ToList();
             }
-            return rows.OrderBy(r => r.level).ToList();
+        }
+
+        /// <summary>
+        /// Invests yb ingots in the level fund: at least mincostyb, and in all no more than maxcostyb. False, taking
+        /// nothing, for another amount or too few ingots.
+        /// </summary>
+        public bool InvestInFund(Role role, uint yb)
+        {
+            uint min, max;
+            FundReturns(out min, out max);
+            FundState fund = FundOf(role);
+            if (yb < min || fund.invested + yb > max || yb > role.yb)
+                return false;
+            role.yb -= yb;
+            fund.invested += yb;
+            return true;
+        }
+
+        /// <summary>
+        /// The return of the row of that level and class tier, once the role reached both: the bound ingots it owes (as
+        /// LevelFund reckons them) into the role's. The row with the bound ingots given, or null (no such row, a level or
+        /// tier not reached, nothing owed).
+        /// </summary>
+        public msg_noretbndyb ClaimFundReturn(Role role, uint level, uint carrlvl)
+        {
+            msg_noretbndyb row = LevelFund(role).FirstOrDefault(r => r.level == level && r.carrlvl == carrlvl);
+            if (row == null || role.level < level || role.carrlvl < carrlvl || row.bndyb == 0)
+                return null;
+            FundState fund = FundOf(role);
+            fund.taken[row.id] = fund.taken.GetValueOrDefault(row.id) + row.bndyb;
+            role.bndyb += row.bndyb;
+            return row;
+        }
+
+        /// <summary>The month card (OnlineShop.BuyMonthCard's item) and the days one lasts (the page's bar counts 30).</summary>
+        public const uint MONTH_CARD = 30089;
+        public const uint MONTH_CARD_DAYS = 30;
+
+        /// <summary>A role's month card: the day after its last, and the last day whose award was taken.</summary>
+        public class MonthCard
+        {
+            public DateTime end, taken;
+        }
+
+        /// <summary>The roles' month cards.</summary>
+        public readonly Dictionary<Role, MonthCard> monthCards = new Dictionary<Role, MonthCard>();
+        uint _vipCard;
+
+        /// <summary>The VIP card: the client general's vipNeedItm (DataBase/general.xml).</summary>
+        public uint VipCard()
+        {
+            if (_vipCard == 0)
+            {
+                string file = Path.Combine(tablesDir, "..", "..", "DataBase", "general.xml");
+                _vipCard = (uint)System.Xml.Linq.XDocument.Load(file).Root.Element("vipNeedItm").Element("itm").Attribute("tpid");
+            }
+            return _vipCard;
+        }
+
+        /// <summary>
+        /// A card the role uses (World.Use): the VIP card makes it a VIP (level 1); the month card starts its days from
+        /// today (or, while one runs, adds a card's days to it) and gives the general table's mcard_dawd row's extra award
+        /// (its bound ingots) at once. The bound ingots given.
+        /// </summary>
+        public uint UseCard(Role role, uint tpid)
+        {
+            if (tpid == VipCard())
+                SetVip(role, Math.Max(1, Vip(role)));
+            if (tpid != MONTH_CARD)
+                return 0;
+            if (MonthCardDays(role) == 0)
+                monthCards[role] = new MonthCard { end = DateTime.Now.Date.AddDays(MONTH_CARD_DAYS) };
+            else
+                monthCards[role].end = monthCards[role].end.AddDays(MONTH_CARD_DAYS);
+            uint bndyb = MonthCardAward("extra_awd");
+            role.bndyb += bndyb;
+            return bndyb;
+        }
+
+        /// <summary>The days left of the role's month card, today's among them (0: none runs).</summary>
+        public uint MonthCardDays(Role role)
+        {
+            MonthCard card;
+            if (!monthCards.TryGetValue(role, out card))
+                return 0;
+            double left = (card.end - DateTime.Now.Date).TotalDays;
+            return left > 0 ? (uint)left : 0;
+        }
+
+        /// <summary>The role's month card as the client reads it: running, its days left, today's award claimable (1) or not.</summary>
+        public msg_month_card MonthCardOf(Role role)
+        {
+            uint days = MonthCardDays(role);
+            return new msg_month_card { actice = days > 0 ? 1u : 0, day = days, can_fatch = days > 0 && monthCards[role].taken != DateTime.Now.Date ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Today's award of the role's month card (the mcard_dawd row's award, once a day while the card runs): the
+        /// bound ingots given, or 0 (no card, taken today).
+        /// </summary>
+        public uint ClaimMonthCardAward(Role role)
+        {
+            if (MonthCardOf(role).can_fatch != 1)
+                return 0;
+            monthCards[role].taken = DateTime.Now.Date;
+            uint bndyb = MonthCardAward("awd");
+            role.bndyb += bndyb;
+            return bndyb;
+        }
+
+        /// <summary>The bound ingots of the general table's mcard_dawd row's award of that name (awd: a day's; extra_awd: at once).</summary>
+        public uint MonthCardAward(string name)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement rows;
+                return doc.RootElement.TryGetProperty("mcard_dawd", out rows)
+                    ? (uint)rows[0].GetProperty(name).EnumerateArray().Sum(a => Number(a, "bndyb", 0)) : 0;
+            }
         }
 
         /// <summary>One draw's cost and count (general.cxml lottery.N.lot_cnt), and the prizes (itm: id, cnt, rate).</summary>

@@ -470,7 +470,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Uses up count of an item of the table's "item" part; what is left of the stack, or a result code below 0.
+        /// Uses up count of an item of the table's "item" part (a card taking effect: UseCard); what is left of the stack,
+        /// or a result code below 0.
         /// </summary>
         public long Use(Role role, uint id, uint count)
         {
@@ -478,6 +479,7 @@ namespace ServerStandIn
             ItemConf conf = item == null ? null : Item(item.tpid);
             if (item == null || conf == null || conf.equip || count == 0 || item.cnt < count)
                 return ERR_REFUSED;
+            UseCard(role, item.tpid);
             item.cnt -= count;
             if (item.cnt == 0)
                 role.bag.Remove(item);

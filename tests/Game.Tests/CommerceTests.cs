@@ -41,6 +41,25 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         return new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
     }
 
+    /// <summary>
+    /// An example script run on a server of the test's own, whose world prepare sets up first (the server stops after
+    /// the run: its world stays as the run left it).
+    /// </summary>
+    internal static ExampleScript OnServer(string script, System.Action<World> prepare)
+    {
+        GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
+        try
+        {
+            lock (s.world)
+                prepare(s.world);
+            return new ExampleScript(script, "--server", s.BaseUrl);
+        }
+        finally
+        {
+            s.Stop();
+        }
+    }
+
     /// <summary>A new account's new role in the world.</summary>
     internal static Role NewRole(World world, string account, string name)
     {
@@ -315,6 +334,117 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
 }
 
 /// <summary>
+/// The commerce jobs of a role with ingots to spend (host/examples/CommerceSetUp.txt), on a server of the test's own: the
+/// account vera, its role Vera of level 90 with 1100 ingots, 10 bound ingots and an empty bag.
+/// </summary>
+[Collection("Engine")]
+public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
+{
+    public class Run
+    {
+        /// <summary>Vera's ingots, bound ingots and VIP level at the end.</summary>
+        public readonly uint yb, bndyb, vip;
+        public readonly ExampleScript script;
+
+        public Run()
+        {
+            Role vera = null;
+            World world = null;
+            script = CommerceTests.OnServer("CommerceSetUp.txt", w =>
+            {
+                world = w;
+                vera = CommerceTests.NewRole(world, "vera", "Vera");
+                vera.level = 90;
+                vera.yb = 1100;
+                vera.bag.Clear();
+            });
+            yb = vera.yb;
+            bndyb = vera.bndyb;
+            vip = world.Vip(vera);
+        }
+    }
+
+    readonly Run run;
+
+    public CommerceSetUpTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void AVipCardBoughtWithIngotsIsUsedByThePurchasesFollowUpAndMakesTheRoleAVip()
+    {
+        Assert.Equal(1u, run.vip);
+        run.script.Passed(0);
+        run.script.Passed(1);
+    }
+
+    [Fact]
+    public void AMonthCardBoughtWithIngotsAndUsedGivesItsAwardAtOnceAndTodaysOnce()
+    {
+        run.script.Passed(2);
+    }
+
+    [Fact]
+    public void TheLevelFundTakesTheIngotsInvestedAndGivesAReachedLevelsReturnOnce()
+    {
+        run.script.Passed(3);
+        Assert.Equal(1100u - 20 - 30 - 1000, run.yb);
+        Assert.Equal(10u + 30 + 10 + 300, run.bndyb);
+    }
+
+    /// <summary>
+    /// The stand-in's month card: no award without a card; a card used gives its extra award at once and runs 30 days,
+    /// today's award once a day (again on the next); a second card adds its days.
+    /// </summary>
+    [Fact]
+    public void AMonthCardRunsItsDaysAndGivesTodaysAwardOnceADay()
+    {
+        World world = CommerceTests.NewWorld();
+        Role role = CommerceTests.NewRole(world, "vera", "Vera");
+        Assert.Equal(0u, world.ClaimMonthCardAward(role));
+        Assert.Equal(30u, world.UseCard(role, World.MONTH_CARD));
+        Assert.Equal(30u, world.MonthCardDays(role));
+        Assert.Equal(10u, world.ClaimMonthCardAward(role));
+        Assert.Equal(0u, world.ClaimMonthCardAward(role));
+        Assert.Equal(0, world.MonthCardOf(role).can_fatch);
+        Assert.Equal(10u + 30 + 10, role.bndyb);
+        world.UseCard(role, World.MONTH_CARD);
+        Assert.Equal(60u, world.MonthCardDays(role));
+        World.MonthCard card = world.monthCards[role];
+        card.taken = card.taken.AddDays(-1);
+        Assert.Equal(10u, world.ClaimMonthCardAward(role));
+    }
+
+    /// <summary>
+    /// The stand-in's level fund: an investment below the least, past the most in all or the role's ingots is refused;
+    /// a return is owed its percent of all that was invested, given once the level is reached, and what a later
+    /// investment adds is owed again.
+    /// </summary>
+    [Fact]
+    public void TheLevelFundTakesOnlyAllowedAmountsAndOwesEachReturnItsShare()
+    {
+        World world = CommerceTests.NewWorld();
+        Role role = CommerceTests.NewRole(world, "vera", "Vera");
+        role.yb = 20000;
+        Assert.False(world.InvestInFund(role, 999));
+        Assert.False(world.InvestInFund(role, 10001));
+        Assert.True(world.InvestInFund(role, 1000));
+        Assert.Equal(19000u, role.yb);
+        Assert.Null(world.ClaimFundReturn(role, 90, 0));
+        role.level = 90;
+        Assert.Equal(300u, world.ClaimFundReturn(role, 90, 0).bndyb);
+        Assert.Null(world.ClaimFundReturn(role, 90, 0));
+        Assert.Null(world.ClaimFundReturn(role, 100, 0));
+        Assert.True(world.InvestInFund(role, 9000));
+        Assert.False(world.InvestInFund(role, 1000));
+        Assert.Equal(2700u, world.ClaimFundReturn(role, 90, 0).bndyb);
+        Assert.Equal(new uint[] { 0, 4000, 5000 }, world.LevelFund(role).ConvertAll(r => r.bndyb));
+        Assert.False(world.InvestInFund(CommerceTests.NewRole(world, "wes", "Wes"), 1000));
+    }
+}
+
+/// <summary>
 /// The player shop of two players, as the example scripts host/examples/market-a.txt (the seller) and market-b.txt (the
 /// buyer) type them: two hosts, each in a process of its own, against one server stand-in.
 /// </summary>
@@ -449,28 +579,15 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
 
         public Run()
         {
-            GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
-            try
+            Role olga = null;
+            script = CommerceTests.OnServer("gift-offline.txt", world =>
             {
-                Role olga;
-                lock (s.world)
-                {
-                    s.world.Register("olga", "secret1");
-                    s.world.CreateRole(s.world.Login("olga", "secret1"), 1, "Olga", 1, 0, 0, out olga);
-                    s.world.LoggedOut(olga, World.Now() - 3 * 86400);
-                }
-                script = new ExampleScript("gift-offline.txt", "--server", s.BaseUrl);
-                lock (s.world)
-                {
-                    level = olga.level;
-                    exp = olga.exp;
-                    yb = olga.yb;
-                }
-            }
-            finally
-            {
-                s.Stop();
-            }
+                olga = CommerceTests.NewRole(world, "olga", "Olga");
+                world.LoggedOut(olga, World.Now() - 3 * 86400);
+            });
+            level = olga.level;
+            exp = olga.exp;
+            yb = olga.yb;
         }
     }
 

@@ -210,7 +210,9 @@ public class s2c_self_attchange: Protocol_base
         {
             ba.write_uint(month_card.actice, 4);
             ba.write_uint(month_card.day, 8);
-            ba.write_bool(false);
+            ba.write_bool(month_card.can_fatch > -9999999);
+            if (month_card.can_fatch > -9999999)
+                ba.write_uint((uint)month_card.can_fatch, 4);
         }
         ba.write_bool(mcard_awds != null);
         if (mcard_awds != null)

@@ -771,7 +771,27 @@ namespace NetSocket.Request
                     }
                 }
                 else if (subtp == 5)
+                {
                     ba.write_int(res, 16);
+                    ba.write_bool(res == 1);
+                    if (res == 1)
+                        ba.write_int(yb, 32);
+                    ba.write_bool(false);
+                    ba.write_bool(false);
+                }
+                else if (subtp == 6)
+                {
+                    // The return claimed: its id, level, bound ingots and class tier, each behind its presence bit.
+                    ba.write_int(res, 16);
+                    ba.write_bool(true);
+                    ba.write_uint(id, 16);
+                    ba.write_bool(true);
+                    ba.write_int(level, 16);
+                    ba.write_bool(true);
+                    ba.write_int(bndyb, 32);
+                    ba.write_bool(true);
+                    ba.write_uint(carrlvl, 5);
+                }
                 else if (subtp == 10)
                 {
                     ba.write_uint(start_time, 32);
