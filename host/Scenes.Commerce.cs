@@ -180,6 +180,7 @@ namespace Host
             foreach (string choice in new[] { "getback1", "getback2", "getback3" })
                 Toggle(gift.OfflineContent, choice, 110, false, gift.GetBackValueChanged);
             Button(gift.OfflineContent, "btn_get", gift.GetOutlineExp);
+            SurveyPage(gift);
             // The missed experience page (the offline page's right tab): its six rows (an activity's name and
             // experience, its free and paid claims) and its note when none is left.
             gift.RightButton.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(gift.GetBackRes));
@@ -192,6 +193,35 @@ namespace Host
                 Button(row, "btn_free", missed.FreeGetBack);
                 Button(row, "btn_yb", missed.MoneyGetBack);
             }
+        }
+
+        /// <summary>
+        /// The gift bag's Q&A page: its four questions (each its title and four answers: a button named by its place,
+        /// whose click marks it, with its text and mark) and its submit button.
+        /// </summary>
+        static void SurveyPage(Pad_GiftBag gift)
+        {
+            gift.questionChildren = new QuestionChildCtr[4];
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject row = Child(gift.questionGrid.gameObject, "Question_" + i);
+                QuestionChildCtr question = gift.questionChildren[i] = row.AddComponent<QuestionChildCtr>();
+                question.Question = Label(row, "Question");
+                question.AnswerDatas = new AnswerData[4];
+                for (int j = 0; j < 4; j++)
+                {
+                    AnswerData answer = question.AnswerDatas[j] = new AnswerData();
+                    answer.Obj = Child(row, (j + 1).ToString());
+                    EventDelegate click = new EventDelegate(question, "AnswerClick");
+                    click.parameters = new[] { new EventDelegate.Parameter { obj = answer.Obj } };
+                    answer.Obj.AddComponent<UIButton>().onClick.Add(click);
+                    answer.answer = Label(answer.Obj, "answer");
+                    answer.Mark = Child(answer.Obj, "Mark");
+                }
+            }
+            foreach (Component part in new Component[] { gift.questionGrid, gift.QuestionButton, gift.ItemParent })
+                part.transform.parent = gift.QuestionContent.transform;
+            gift.QuestionButton.onClick.Add(new EventDelegate(gift.QuestionClick));
         }
 
         /// <summary>

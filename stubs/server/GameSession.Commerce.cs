@@ -74,9 +74,8 @@ namespace ServerStandIn
                 case c2s_ply_msg m when m.tp == 13 && m.subtp == 6:
                     OnFundReturn(m);
                     break;
-                case c2s_ply_msg m when m.tp == 72 && m.subtp == 1:
-                    // The current survey (the gift bag's Q&A page): the stand-in holds none, so none is current.
-                    Send(new s2c_ply_msg { tp = 72, subtp = 4 });
+                case c2s_ply_msg m when m.tp == 72:
+                    OnSurvey(m);
                     break;
                 case c2s_ply_msg m when m.tp == 108:
                     // The recharge amounts whose first-recharge gift was had: no payment was ever made.
@@ -158,6 +157,42 @@ namespace ServerStandIn
                     handled = false;
                     break;
             }
+        }
+
+        /// <summary>
+        /// The gift bag's survey (the settings' current one): asked (subtp 1: its questions, whether the role answered,
+        /// its items; subtp 4 when none is set), answered (subtp 2: its items into the bag, then the answer taken; refused
+        /// once answered or when an answer is missing), its shares (subtp 3: each answer's share of the roles that
+        /// answered).
+        /// </summary>
+        void OnSurvey(c2s_ply_msg m)
+        {
+            Settings.SurveyConf survey = _world.settings.survey;
+            if (m.subtp == 2)
+            {
+                List<BagItem> items = _world.AnswerSurvey(_role, m.id, m.ques);
+                if (items == null)
+                {
+                    Error(World.ERR_REFUSED);
+                    return;
+                }
+                Send(new s2c_item_change { add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+                Send(new s2c_ply_msg { tp = 72, subtp = 2 });
+            }
+            else if (survey == null)
+                Send(new s2c_ply_msg { tp = 72, subtp = 4 });
+            else if (m.subtp == 1 || m.subtp == 3)
+                Send(new s2c_ply_msg
+                {
+                    tp = 72,
+                    subtp = m.subtp,
+                    id = survey.id,
+                    isgot = _world.Surveyed(_role),
+                    ques = _world.SurveyQuestions(),
+                    ques_itm = survey.items.ConvertAll(i => new msg_itm { id = i.tpid, cnt = i.cnt })
+                });
+            else
+                Error(World.ERR_REFUSED);
         }
 
         /// <summary>

@@ -37,6 +37,27 @@ namespace ServerStandIn
             public string name;
             public List<Stack> items;
         }
+
+        /// <summary>
+        /// The current survey (the gift bag's Q&A page; none when not set): its id, its questions (each with its id, its
+        /// title, multi 1 when more than one answer may be chosen, and up to four answers, whose ids are 1, 2...) and the
+        /// items that answering it gives.
+        /// </summary>
+        public SurveyConf survey;
+
+        public class SurveyConf
+        {
+            public uint id;
+            public List<QuestionConf> questions;
+            public List<Stack> items;
+        }
+
+        public class QuestionConf
+        {
+            public uint id, multi;
+            public string title;
+            public List<string> answers;
+        }
     }
 
     public partial class World
@@ -80,6 +101,72 @@ namespace ServerStandIn
                 name = g.name,
                 itm = g.items.ConvertAll(i => new msg_itm { id = i.tpid, cnt = i.cnt })
             });
+        }
+
+        /// <summary>The roles that answered the current survey, and how many chose each answer (by question, then answer id).</summary>
+        readonly HashSet<Role> _surveyed = new HashSet<Role>();
+        readonly Dictionary<uint, Dictionary<uint, uint>> _surveyChoices = new Dictionary<uint, Dictionary<uint, uint>>();
+
+        /// <summary>Whether the role answered the current survey.</summary>
+        public bool Surveyed(Role role)
+        {
+            return _surveyed.Contains(role);
+        }
+
+        /// <summary>
+        /// The current survey's questions as the client reads them, each answer with its share (per mille) of the roles that
+        /// answered; null when there is none.
+        /// </summary>
+        public List<msg_ques> SurveyQuestions()
+        {
+            return settings.survey?.questions.ConvertAll(q => new msg_ques
+            {
+                id = q.id,
+                title = q.title,
+                multi = q.multi,
+                answer = q.answers.Select((a, i) => new msg_ques_answer
+                {
+                    id = (uint)i + 1,
+                    option = a,
+                    per = Chosen(q.id, (uint)i + 1) * 1000 / (uint)Math.Max(1, _surveyed.Count)
+                }).ToList()
+            });
+        }
+
+        /// <summary>How many roles chose the answer of the survey's question.</summary>
+        uint Chosen(uint question, uint answer)
+        {
+            Dictionary<uint, uint> counts;
+            return _surveyChoices.TryGetValue(question, out counts) ? counts.GetValueOrDefault(answer) : 0;
+        }
+
+        /// <summary>
+        /// The role's answers to the survey of that id (each question's choice: bit n for answer n + 1), once: counted, and
+        /// the survey's items given. The new stacks, or null (no such survey, answered already, a question without an
+        /// answer or with one it has not, more than one where one is asked, no room in the bag).
+        /// </summary>
+        public List<BagItem> AnswerSurvey(Role role, uint id, List<msg_ques> answers)
+        {
+            Settings.SurveyConf survey = settings.survey;
+            if (survey == null || survey.id != id || _surveyed.Contains(role) || answers == null || role.bag.Count + survey.items.Count > settings.bagSize)
+                return null;
+            foreach (Settings.QuestionConf q in survey.questions)
+            {
+                msg_ques a = answers.FirstOrDefault(x => x.id == q.id);
+                if (a == null || a.choice == 0 || a.choice >= 1u << q.answers.Count || (q.multi != 1 && (a.choice & (a.choice - 1)) != 0))
+                    return null;
+            }
+            _surveyed.Add(role);
+            foreach (Settings.QuestionConf q in survey.questions)
+            {
+                uint choice = answers.First(x => x.id == q.id).choice;
+                if (!_surveyChoices.ContainsKey(q.id))
+                    _surveyChoices[q.id] = new Dictionary<uint, uint>();
+                for (uint n = 0; n < q.answers.Count; n++)
+                    if ((choice & (1u << (int)n)) != 0)
+                        _surveyChoices[q.id][n + 1] = Chosen(q.id, n + 1) + 1;
+            }
+            return survey.items.Select(i => AddItem(role, i.tpid, i.cnt)).ToList();
         }
 
         /// <summary>The market type of a purchase (c2s_buy_item.mktp): the ingot shop's "sell" list, paid in ingots.</summary>

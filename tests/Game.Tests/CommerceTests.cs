@@ -283,9 +283,34 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
-    public void TheGiftBagsSurveyPageSaysThereIsNoSurvey()
+    public void TheGiftBagsSurveyIsAnsweredForItsAwardAndShowsTheAnswersShares()
     {
         run.Passed(17);
+    }
+
+    /// <summary>
+    /// The stand-in's survey: none without the settings' one; an answer is refused for another survey, a question left
+    /// unanswered, an answer the question has not, two where one is asked; the shares count each role's answers once.
+    /// </summary>
+    [Fact]
+    public void ASurveyIsAnsweredOnceWithAnAnswerToEachQuestionAndCountsTheShares()
+    {
+        World world = NewWorld();
+        Role alice = NewRole(world, "alice", "Alpha"), bob = NewRole(world, "bob", "Beta");
+        System.Func<uint, uint, System.Collections.Generic.List<msg_ques>> answers = (first, second) =>
+            new System.Collections.Generic.List<msg_ques> { new msg_ques { id = 1, choice = first }, new msg_ques { id = 2, choice = second } };
+        Assert.Null(world.AnswerSurvey(alice, 2, answers(1, 1)));
+        Assert.Null(world.AnswerSurvey(alice, 1, answers(1, 0)));
+        Assert.Null(world.AnswerSurvey(alice, 1, answers(8, 1)));
+        Assert.Null(world.AnswerSurvey(alice, 1, answers(3, 1)));
+        Assert.Single(world.AnswerSurvey(alice, 1, answers(1, 5)));
+        Assert.Null(world.AnswerSurvey(alice, 1, answers(1, 5)));
+        Assert.True(world.Surveyed(alice));
+        world.AnswerSurvey(bob, 1, answers(2, 1));
+        Assert.Equal(new uint[] { 1000, 0, 500 }, world.SurveyQuestions()[1].answer.ConvertAll(a => a.per));
+        world.settings.survey = null;
+        Assert.Null(world.SurveyQuestions());
+        Assert.Null(world.AnswerSurvey(NewRole(world, "carl", "Gamma"), 1, answers(1, 1)));
     }
 
     /// <summary>

@@ -1287,7 +1287,7 @@ namespace NetSocket.Request{
 				return ms.OutByte();
 			}
 			/// <summary>
-			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the investments (13: subtp; 5 costyb; 6 carrlvl, level), the survey (72: subtp), the Taiji board (48: subtp), the day's arena counts (33: subtp; 6 ltpid), the nobility (10: subtp), the shield (45: subtp, type; 46: subtp), the clan's invitation (58: cid, clid) and its acceptance (59: cid), the missed experience got back (41: exp_tp, cost_tp), the charge-back (89: subtp), the educations (26: subtp; 2 id, line, line_lvl), the solo level's sweep (38: subtp, ltpid; 1 fin_cnt, diff_lvl, cost_tp), and 107 (id).
+			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the investments (13: subtp; 5 costyb; 6 carrlvl, level), the survey (72: subtp; 2 and 3 id; 2 the answers' ques), the Taiji board (48: subtp), the day's arena counts (33: subtp; 6 ltpid), the nobility (10: subtp), the shield (45: subtp, type; 46: subtp), the clan's invitation (58: cid, clid) and its acceptance (59: cid), the missed experience got back (41: exp_tp, cost_tp), the charge-back (89: subtp), the educations (26: subtp; 2 id, line, line_lvl), the solo level's sweep (38: subtp, ltpid; 1 fin_cnt, diff_lvl, cost_tp), and 107 (id).
 			/// </summary>
 			public override Iclient_requst readbyte(BitsArray buff)
 			{
@@ -1321,7 +1321,17 @@ namespace NetSocket.Request{
 				else if (tp == 28)
 					subtp = buff.read_uint(4);
 				else if (tp == 72 && buff.read_bits_available() >= 3)
+				{
 					subtp = buff.read_uint(3);
+					if (subtp == 2 || subtp == 3)
+						id = buff.read_uint(8);
+					if (subtp == 2 && buff.read_bits_available() >= 6)
+					{
+						ques = new List<msg_ques>();
+						for (uint n = buff.read_uint(6); n > 0; n--)
+							ques.Add(new msg_ques { id = buff.read_uint(6), choice = buff.read_uint(4) });
+					}
+				}
 				else if (tp == 13)
 				{
 					subtp = buff.read_uint(4);

@@ -818,10 +818,42 @@ namespace NetSocket.Request
                 ba.write_uint(cntleft, 6);
                 ba.write_uint(buy_cnt, 6);
             }
-            else if (tp == 72 && subtp == 4)
+            else if (tp == 72)
             {
+                // The survey: 1 its questions (with the role's answered mark) and its award, 3 its questions with each
+                // answer's share, 2 the answers taken (nothing more), 4 none current (its id).
                 ba.write_uint(subtp, 3);
-                ba.write_uint(id, 8);
+                if (subtp != 2)
+                    ba.write_uint(id, 8);
+                if (subtp == 1)
+                    ba.write_bool(isgot);
+                if (subtp == 1 || subtp == 3)
+                {
+                    ba.write_uint((uint)ques.Count, 6);
+                    foreach (msg_ques q in ques)
+                    {
+                        ba.write_uint(q.id, 6);
+                        ba.write_str(q.title);
+                        ba.write_uint(q.multi, 2);
+                        ba.write_uint((uint)q.answer.Count, 3);
+                        foreach (msg_ques_answer a in q.answer)
+                        {
+                            ba.write_uint(a.id, 3);
+                            ba.write_str(a.option);
+                            ba.write_uint(a.per, 10);
+                        }
+                    }
+                }
+                if (subtp == 1)
+                {
+                    ba.write_uint((uint)ques_itm.Count, 3);
+                    foreach (msg_itm i in ques_itm)
+                    {
+                        ba.write_uint(i.id, 16);
+                        ba.write_uint(i.cnt, 12);
+                        ba.write_bool(false);
+                    }
+                }
             }
             else if (tp == 108 || tp == 109)
             {
