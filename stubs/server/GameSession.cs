@@ -413,7 +413,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Uses one of the stack, or batch of them; the bag change carries the count left, or the stack that is gone.
+        /// Uses one of the stack, or batch of them; the bag change carries the count left, or the stack that is gone; then
+        /// what a card used changed (GameSession.Commerce).
         /// </summary>
         void OnUse(c2s_use_uitem m)
         {
