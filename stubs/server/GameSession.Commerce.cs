@@ -42,22 +42,40 @@ namespace ServerStandIn
                 case c2s_fetch_itm_card m:
                     OnGiftCode(m);
                     break;
+                case c2s_get_itmcards m when m.awdtps == null || m.awdtps.Count == 0:
+                    // The gift cards (asked at each world entry): the role holds none and fetched none (a card comes
+                    // with a recharge, and nothing is paid here); the kinds are the settings' bargain gifts.
+                    Send(new s2c_item_card_res { cards = new List<msg_cards>(), fetched_cards = new List<msg_fetched_cards>(), tpawds = _world.GiftCardKinds() });
+                    break;
+                case c2s_get_itmcards m:
+                    // A kind's award claimed: the role holds no card of it.
+                    Error(World.ERR_REFUSED);
+                    break;
                 case c2s_ply_msg m when m.tp == 28 && m.subtp == 7:
                     // The goods' daily counts left: of the market table's goods, the clan shop's have a daily limit.
                     Send(new s2c_ply_msg { tp = 28, subtp = 7, clan = _world.ClanShopLeft(_role) });
                     break;
-                case c2s_ply_msg m when m.tp == 13 && (m.subtp == 1 || m.subtp == 4 || m.subtp == 10):
-                    // The investments' state: the month's, the level fund's (its levels from the table, none returned)
-                    // and the week's; none is bought (nothing is paid here), so each stands at 0.
-                    Send(new s2c_ply_msg { tp = 13, subtp = m.subtp, noretbndyb = m.subtp == 4 ? _world.LevelFund() : null });
+                case c2s_ply_msg m when m.tp == 13 && (m.subtp == 1 || m.subtp == 10):
+                    // The month's and the week's investments: none is bought (each a purchase, and nothing is paid
+                    // here), so each stands at 0.
+                    Send(new s2c_ply_msg { tp = 13, subtp = m.subtp });
+                    break;
+                case c2s_ply_msg m when m.tp == 13 && m.subtp == 4:
+                    // The level fund: the ingots invested, its returns with what each still owes.
+                    Send(new s2c_ply_msg { tp = 13, subtp = 4, uplvl_invest_yb = _world.FundOf(_role).invested, noretbndyb = _world.LevelFund(_role) });
                     break;
                 case c2s_ply_msg m when m.tp == 13 && m.subtp == 5:
-                    // Investing in the level fund is a purchase: refused.
-                    Send(new s2c_ply_msg { tp = 13, subtp = 5, res = World.ERR_REFUSED });
+                    // Ingots invested in the level fund: the ingots paid, or refused.
+                    if (_world.InvestInFund(_role, m.costyb))
+                        Send(new s2c_ply_msg { tp = 13, subtp = 5, res = 1, yb = (int)m.costyb });
+                    else
+                        Send(new s2c_ply_msg { tp = 13, subtp = 5, res = World.ERR_REFUSED });
                     break;
-                case c2s_ply_msg m when m.tp == 72 && m.subtp == 1:
-                    // The current survey (the gift bag's Q&A page): the stand-in holds none, so none is current.
-                    Send(new s2c_ply_msg { tp = 72, subtp = 4 });
+                case c2s_ply_msg m when m.tp == 13 && m.subtp == 6:
+                    OnFundReturn(m);
+                    break;
+                case c2s_ply_msg m when m.tp == 72:
+                    OnSurvey(m);
                     break;
                 case c2s_ply_msg m when m.tp == 108:
                     // The recharge amounts whose first-recharge gift was had: no payment was ever made.
@@ -79,12 +97,22 @@ namespace ServerStandIn
                     OnGetBack(m);
                     break;
                 case c2s_itm_msg m when m.tp == 20:
-                    // The month card's state: no role of the stand-in has a card active (nothing activates one), so
-                    // none shows, and no day awards.
-                    Send(new s2c_self_attchange { month_card = new msg_month_card(), mcard_awds = new List<mcard_awds>() });
+                    SendMonthCard();
                     break;
-                case c2s_itm_msg m when m.tp == 18 || m.tp == 19:
-                    // The month card's awards (18: today's, 19: a day's): refused without a card.
+                case c2s_itm_msg m when m.tp == 18:
+                    // Today's award of the month card: its bound ingots, then the card's state; refused without a card
+                    // or once taken today.
+                    uint award = _world.ClaimMonthCardAward(_role);
+                    if (award == 0)
+                    {
+                        Error(World.ERR_REFUSED);
+                        break;
+                    }
+                    Send(new s2c_item_change { bndyb = (int)award });
+                    SendMonthCard();
+                    break;
+                case c2s_itm_msg m when m.tp == 19:
+                    // A day's award of the month card (general mcard_awd): no such rows ship, so none is claimable.
                     Error(World.ERR_REFUSED);
                     break;
                 case c2s_ply_msg m when m.tp == 89 && m.subtp == 1:
@@ -132,15 +160,87 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A purchase in the shop of the request's market type: the cost paid (in ingots or bound ingots) and the new
-        /// stack, or the result code alone.
+        /// The gift bag's survey (the settings' current one): asked (subtp 1: its questions, whether the role answered,
+        /// its items; subtp 4 when none is set), answered (subtp 2: its items into the bag, then the answer taken; refused
+        /// once answered or when an answer is missing), its shares (subtp 3: each answer's share of the roles that
+        /// answered).
+        /// </summary>
+        void OnSurvey(c2s_ply_msg m)
+        {
+            Settings.SurveyConf survey = _world.settings.survey;
+            if (m.subtp == 2)
+            {
+                List<BagItem> items = _world.AnswerSurvey(_role, m.id, m.ques);
+                if (items == null)
+                {
+                    Error(World.ERR_REFUSED);
+                    return;
+                }
+                Send(new s2c_item_change { add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+                Send(new s2c_ply_msg { tp = 72, subtp = 2 });
+            }
+            else if (survey == null)
+                Send(new s2c_ply_msg { tp = 72, subtp = 4 });
+            else if (m.subtp == 1 || m.subtp == 3)
+                Send(new s2c_ply_msg
+                {
+                    tp = 72,
+                    subtp = m.subtp,
+                    id = survey.id,
+                    isgot = _world.Surveyed(_role),
+                    ques = _world.SurveyQuestions(),
+                    ques_itm = survey.items.ConvertAll(i => new msg_itm { id = i.tpid, cnt = i.cnt })
+                });
+            else
+                Error(World.ERR_REFUSED);
+        }
+
+        /// <summary>
+        /// The month card's state (its days left, today's award claimable or not; no day awards, as no general mcard_awd
+        /// rows ship).
+        /// </summary>
+        void SendMonthCard()
+        {
+            Send(new s2c_self_attchange { month_card = _world.MonthCardOf(_role), mcard_awds = new List<mcard_awds>() });
+        }
+
+        /// <summary>
+        /// A stack used (GameSession.OnUse) of a card: the VIP card's new VIP level (as the VIP data's answer), or the
+        /// month card's bound ingots given at once and its state.
+        /// </summary>
+        void OnCardUsed(uint tpid)
+        {
+            if (tpid == _world.VipCard())
+                Send(new s2c_get_vip_res { vip = (int)_world.Vip(_role) });
+            if (tpid != World.MONTH_CARD)
+                return;
+            Send(new s2c_item_change { bndyb = (int)_world.MonthCardAward("extra_awd") });
+            SendMonthCard();
+        }
+
+        /// <summary>
+        /// A level fund's return claimed (its level and class tier): the bound ingots it gives, or refused.
+        /// </summary>
+        void OnFundReturn(c2s_ply_msg m)
+        {
+            msg_noretbndyb row = _world.ClaimFundReturn(_role, (uint)m.level, m.carrlvl);
+            if (row == null)
+                Send(new s2c_ply_msg { tp = 13, subtp = 6, res = World.ERR_REFUSED });
+            else
+                Send(new s2c_ply_msg { tp = 13, subtp = 6, res = 1, id = row.id, level = (int)row.level, bndyb = (int)row.bndyb, carrlvl = row.carrlvl });
+        }
+
+        /// <summary>
+        /// A purchase in the shop of the request's market type: the role's activity points first when it changed them
+        /// (spent in the exchange, or won by the bound ingots spent), then the cost paid and the new stack, or the result
+        /// code alone.
         /// </summary>
         void OnBuy(c2s_buy_item m)
         {
             BagItem item;
             uint points = _role.dmispt;
             long cost = _world.Buy(_role, m.mktp, m.tpid, m.cnt, out item);
-            if (_role.dmispt > points)
+            if (_role.dmispt != points)
                 Send(new s2c_self_attchange { dmispt = (int)_role.dmispt });
             s2c_buy_item_res res = new s2c_buy_item_res();
             if (cost < 0)
@@ -163,7 +263,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A lottery draw (tp 0) of cnt: the ingots paid and the prizes, in the temporary store (tp 3), as one bag change.
+        /// A lottery draw (tp 0) of cnt, with the draw's item when usetp is 1: the item taken as a bag change, then the
+        /// ingots paid and the prizes, in the temporary store (tp 3), as one bag change.
         /// </summary>
         void OnDraw(c2s_lottery m)
         {
@@ -173,12 +274,15 @@ namespace ServerStandIn
                 return;
             }
             List<BagItem> prizes = null;
-            long cost = m.tp == 0 && m.lolvl > 0 && m.cnt > 0 ? _world.Draw(_role, (uint)m.lolvl, (uint)m.cnt, out prizes) : World.ERR_REFUSED;
+            List<BagItem> used = new List<BagItem>();
+            long cost = m.tp == 0 && m.lolvl > 0 && m.cnt > 0 ? _world.Draw(_role, (uint)m.lolvl, (uint)m.cnt, m.usetp == 1, used, out prizes) : World.ERR_REFUSED;
             if (cost < 0)
             {
                 Error((int)cost);
                 return;
             }
+            if (used.Count > 0)
+                Send(Used(used, 0));
             s2c_item_change change = new s2c_item_change();
             change.tp = 3;
             change.yb = -(int)cost;

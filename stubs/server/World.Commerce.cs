@@ -1,8 +1,9 @@
 // Stands in for the game's server: the commerce rules (the shop's goods and prices from the market and item tables, the
-// lottery, the level fund's levels, the player shop, the gift bag's sign-in, activities, offline and missed experience, the rebates), called
+// lottery, the level fund, the VIP and month cards, the player shop, the gift bag's sign-in, activities, offline and missed experience, the rebates), called
 // under the lock of the World.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json;
 
@@ -22,6 +23,40 @@ namespace ServerStandIn
         {
             public uint id, type, day, tpval, bndyb;
             public List<Stack> items;
+        }
+
+        /// <summary>
+        /// The bargain gifts (the New Server screen's page): kinds of gift card, each with its kind (tp, as the page's
+        /// claim buttons name them), the level it needs, its name and its items. A card of one comes with a recharge.
+        /// </summary>
+        public List<GiftCardConf> bargainGifts;
+
+        public class GiftCardConf
+        {
+            public uint tp, lvl;
+            public string name;
+            public List<Stack> items;
+        }
+
+        /// <summary>
+        /// The current survey (the gift bag's Q&A page; none when not set): its id, its questions (each with its id, its
+        /// title, multi 1 when more than one answer may be chosen, and up to four answers, whose ids are 1, 2...) and the
+        /// items that answering it gives.
+        /// </summary>
+        public SurveyConf survey;
+
+        public class SurveyConf
+        {
+            public uint id;
+            public List<QuestionConf> questions;
+            public List<Stack> items;
+        }
+
+        public class QuestionConf
+        {
+            public uint id, multi;
+            public string title;
+            public List<string> answers;
         }
     }
 
@@ -52,6 +87,86 @@ namespace ServerStandIn
                 begin = r.type == 1 ? opened + (r.day - 1) * 86400 : opened,
                 end = r.type == 1 ? opened + r.day * 86400 : opened + settings.chargeBackDays * 86400
             });
+        }
+
+        /// <summary>
+        /// The gift cards' kinds as the client reads them: the settings' bargain gifts (function 0, no end).
+        /// </summary>
+        public List<msg_tpawds> GiftCardKinds()
+        {
+            return (settings.bargainGifts ?? new List<Settings.GiftCardConf>()).ConvertAll(g => new msg_tpawds
+            {
+                tp = g.tp,
+                lvl = g.lvl,
+                name = g.name,
+                itm = g.items.ConvertAll(i => new msg_itm { id = i.tpid, cnt = i.cnt })
+            });
+        }
+
+        /// <summary>The roles that answered the current survey, and how many chose each answer (by question, then answer id).</summary>
+        readonly HashSet<Role> _surveyed = new HashSet<Role>();
+        readonly Dictionary<uint, Dictionary<uint, uint>> _surveyChoices = new Dictionary<uint, Dictionary<uint, uint>>();
+
+        /// <summary>Whether the role answered the current survey.</summary>
+        public bool Surveyed(Role role)
+        {
+            return _surveyed.Contains(role);
+        }
+
+        /// <summary>
+        /// The current survey's questions as the client reads them, each answer with its share (per mille) of the roles that
+        /// answered; null when there is none.
+        /// </summary>
+        public List<msg_ques> SurveyQuestions()
+        {
+            return settings.survey?.questions.ConvertAll(q => new msg_ques
+            {
+                id = q.id,
+                title = q.title,
+                multi = q.multi,
+                answer = q.answers.Select((a, i) => new msg_ques_answer
+                {
+                    id = (uint)i + 1,
+                    option = a,
+                    per = Chosen(q.id, (uint)i + 1) * 1000 / (uint)Math.Max(1, _surveyed.Count)
+                }).ToList()
+            });
+        }
+
+        /// <summary>How many roles chose the answer of the survey's question.</summary>
+        uint Chosen(uint question, uint answer)
+        {
+            Dictionary<uint, uint> counts;
+            return _surveyChoices.TryGetValue(question, out counts) ? counts.GetValueOrDefault(answer) : 0;
+        }
+
+        /// <summary>
+        /// The role's answers to the survey of that id (each question's choice: bit n for answer n + 1), once: counted, and
+        /// the survey's items given. The new stacks, or null (no such survey, answered already, a question without an
+        /// answer or with one it has not, more than one where one is asked, no room in the bag).
+        /// </summary>
+        public List<BagItem> AnswerSurvey(Role role, uint id, List<msg_ques> answers)
+        {
+            Settings.SurveyConf survey = settings.survey;
+            if (survey == null || survey.id != id || _surveyed.Contains(role) || answers == null || role.bag.Count + survey.items.Count > settings.bagSize)
+                return null;
+            foreach (Settings.QuestionConf q in survey.questions)
+            {
+                msg_ques a = answers.FirstOrDefault(x => x.id == q.id);
+                if (a == null || a.choice == 0 || a.choice >= 1u << q.answers.Count || (q.multi != 1 && (a.choice & (a.choice - 1)) != 0))
+                    return null;
+            }
+            _surveyed.Add(role);
+            foreach (Settings.QuestionConf q in survey.questions)
+            {
+                uint choice = answers.First(x => x.id == q.id).choice;
+                if (!_surveyChoices.ContainsKey(q.id))
+                    _surveyChoices[q.id] = new Dictionary<uint, uint>();
+                for (uint n = 0; n < q.answers.Count; n++)
+                    if ((choice & (1u << (int)n)) != 0)
+                        _surveyChoices[q.id][n + 1] = Chosen(q.id, n + 1) + 1;
+            }
+            return survey.items.Select(i => AddItem(role, i.tpid, i.cnt)).ToList();
         }
 
         /// <summary>The market type of a purchase (c2s_buy_item.mktp): the ingot shop's "sell" list, paid in ingots.</summary>
@@ -145,27 +260,181 @@ namespace ServerStandIn
             return cost;
         }
 
+        /// <summary>A role's level fund: the ingots invested, and the bound ingots taken of each return (by its id).</summary>
+        public class FundState
+        {
+            public uint invested;
+            public Dictionary<uint, uint> taken = new Dictionary<uint, uint>();
+        }
+
+        readonly Dictionary<Role, FundState> _funds = new Dictionary<Role, FundState>();
+
+        public FundState FundOf(Role role)
+        {
+            FundState fund;
+            if (!_funds.TryGetValue(role, out fund))
+                _funds[role] = fund = new FundState();
+            return fund;
+        }
+
         /// <summary>
-        /// The level fund's returns (general.cxml uplvlinvest lvlret: id, level, carrlvl), by level; none is owed, as no
-        /// fund is bought.
+        /// The level fund's returns (general.cxml uplvlinvest lvlret: id, level, carrlvl), by level, each with the bound
+        /// ingots it still owes the role: its retper percent of the ingots invested, less what the role took of it.
         /// </summary>
-        public List<msg_noretbndyb> LevelFund()
+        public List<msg_noretbndyb> LevelFund(Role role)
         {
             List<msg_noretbndyb> rows = new List<msg_noretbndyb>();
+            FundState fund = FundOf(role);
+            uint min, max;
+            foreach (JsonElement r in FundReturns(out min, out max))
+            {
+                uint id = Number(r, "id", 0);
+                uint owed = fund.invested * Number(r, "retper", 0) / 100 - fund.taken.GetValueOrDefault(id);
+                rows.Add(new msg_noretbndyb { id = id, level = Number(r, "level", 0), carrlvl = Number(r, "carrlvl", 0), bndyb = owed });
+            }
+            return rows.OrderBy(r => r.level).ToList();
+        }
+
+        /// <summary>The level fund's return rows, and the least and most ingots invested in all (mincostyb, maxcostyb).</summary>
+        List<JsonElement> FundReturns(out uint min, out uint max)
+        {
             using (JsonDocument doc = ReadTable("general"))
             {
                 JsonElement fund;
-                if (doc.RootElement.TryGetProperty("uplvlinvest", out fund))
-                    foreach (JsonProperty p in fund.GetProperty("lvlret").EnumerateObject())
-                        rows.Add(new msg_noretbndyb { id = Number(p.Value, "id", 0), level = Number(p.Value, "level", 0), carrlvl = Number(p.Value, "carrlvl", 0) });
+                min = max = 0;
+                if (!doc.RootElement.TryGetProperty("uplvlinvest", out fund))
+                    return new List<JsonElement>();
+                min = Number(fund, "mincostyb", 0);
+                max = Number(fund, "maxcostyb", 0);
+                return fund.GetProperty("lvlret").EnumerateObject().Select(p => p.Value.Clone()).ToList();
             }
-            return rows.OrderBy(r => r.level).ToList();
+        }
+
+        /// <summary>
+        /// Invests yb ingots in the level fund: at least mincostyb, and in all no more than maxcostyb. False, taking
+        /// nothing, for another amount or too few ingots.
+        /// </summary>
+        public bool InvestInFund(Role role, uint yb)
+        {
+            uint min, max;
+            FundReturns(out min, out max);
+            FundState fund = FundOf(role);
+            if (yb < min || fund.invested + yb > max || yb > role.yb)
+                return false;
+            role.yb -= yb;
+            fund.invested += yb;
+            return true;
+        }
+
+        /// <summary>
+        /// The return of the row of that level and class tier, once the role reached both: the bound ingots it owes (as
+        /// LevelFund reckons them) into the role's. The row with the bound ingots given, or null (no such row, a level or
+        /// tier not reached, nothing owed).
+        /// </summary>
+        public msg_noretbndyb ClaimFundReturn(Role role, uint level, uint carrlvl)
+        {
+            msg_noretbndyb row = LevelFund(role).FirstOrDefault(r => r.level == level && r.carrlvl == carrlvl);
+            if (row == null || role.level < level || role.carrlvl < carrlvl || row.bndyb == 0)
+                return null;
+            FundState fund = FundOf(role);
+            fund.taken[row.id] = fund.taken.GetValueOrDefault(row.id) + row.bndyb;
+            role.bndyb += row.bndyb;
+            return row;
+        }
+
+        /// <summary>The month card (OnlineShop.BuyMonthCard's item) and the days one lasts (the page's bar counts 30).</summary>
+        public const uint MONTH_CARD = 30089;
+        public const uint MONTH_CARD_DAYS = 30;
+
+        /// <summary>A role's month card: the day after its last, and the last day whose award was taken.</summary>
+        public class MonthCard
+        {
+            public DateTime end, taken;
+        }
+
+        /// <summary>The roles' month cards.</summary>
+        public readonly Dictionary<Role, MonthCard> monthCards = new Dictionary<Role, MonthCard>();
+        uint _vipCard;
+
+        /// <summary>The VIP card: the client general's vipNeedItm (DataBase/general.xml).</summary>
+        public uint VipCard()
+        {
+            if (_vipCard == 0)
+            {
+                string file = Path.Combine(tablesDir, "..", "..", "DataBase", "general.xml");
+                _vipCard = (uint)System.Xml.Linq.XDocument.Load(file).Root.Element("vipNeedItm").Element("itm").Attribute("tpid");
+            }
+            return _vipCard;
+        }
+
+        /// <summary>
+        /// A card the role uses (World.Use): the VIP card makes it a VIP (level 1); the month card starts its days from
+        /// today (or, while one runs, adds a card's days to it) and gives the general table's mcard_dawd row's extra award
+        /// (its bound ingots) at once. The bound ingots given.
+        /// </summary>
+        public uint UseCard(Role role, uint tpid)
+        {
+            if (tpid == VipCard())
+                SetVip(role, Math.Max(1, Vip(role)));
+            if (tpid != MONTH_CARD)
+                return 0;
+            if (MonthCardDays(role) == 0)
+                monthCards[role] = new MonthCard { end = DateTime.Now.Date.AddDays(MONTH_CARD_DAYS) };
+            else
+                monthCards[role].end = monthCards[role].end.AddDays(MONTH_CARD_DAYS);
+            uint bndyb = MonthCardAward("extra_awd");
+            role.bndyb += bndyb;
+            return bndyb;
+        }
+
+        /// <summary>The days left of the role's month card, today's among them (0: none runs).</summary>
+        public uint MonthCardDays(Role role)
+        {
+            MonthCard card;
+            if (!monthCards.TryGetValue(role, out card))
+                return 0;
+            double left = (card.end - DateTime.Now.Date).TotalDays;
+            return left > 0 ? (uint)left : 0;
+        }
+
+        /// <summary>The role's month card as the client reads it: running, its days left, today's award claimable (1) or not.</summary>
+        public msg_month_card MonthCardOf(Role role)
+        {
+            uint days = MonthCardDays(role);
+            return new msg_month_card { actice = days > 0 ? 1u : 0, day = days, can_fatch = days > 0 && monthCards[role].taken != DateTime.Now.Date ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Today's award of the role's month card (the mcard_dawd row's award, once a day while the card runs): the
+        /// bound ingots given, or 0 (no card, taken today).
+        /// </summary>
+        public uint ClaimMonthCardAward(Role role)
+        {
+            if (MonthCardOf(role).can_fatch != 1)
+                return 0;
+            monthCards[role].taken = DateTime.Now.Date;
+            uint bndyb = MonthCardAward("awd");
+            role.bndyb += bndyb;
+            return bndyb;
+        }
+
+        /// <summary>The bound ingots of the general table's mcard_dawd row's award of that name (awd: a day's; extra_awd: at once).</summary>
+        public uint MonthCardAward(string name)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement rows;
+                return doc.RootElement.TryGetProperty("mcard_dawd", out rows)
+                    ? (uint)rows[0].GetProperty(name).EnumerateArray().Sum(a => Number(a, "bndyb", 0)) : 0;
+            }
         }
 
         /// <summary>One draw's cost and count (general.cxml lottery.N.lot_cnt), and the prizes (itm: id, cnt, rate).</summary>
         class LotteryConf
         {
             public Dictionary<uint, uint> costs = new Dictionary<uint, uint>();
+            /// <summary>The item (costitm) and count (costcnt) that pay for a draw of a count instead of ingots.</summary>
+            public Dictionary<uint, uint[]> items = new Dictionary<uint, uint[]>();
             public List<uint[]> prizes = new List<uint[]>();
             /// <summary>Destiny's draws a day, the first of them free, and the destiny points its cards give (lotpt).</summary>
             public uint maxCnt, freeCnt, points;
@@ -206,6 +475,8 @@ namespace ServerStandIn
                             foreach (JsonElement c in p.Value.GetProperty("lot_cnt").EnumerateArray())
                             {
                                 conf.costs[Number(c, "cnt", 0)] = Number(c, "ybcost", 0);
+                                if (Number(c, "costitm", 0) > 0)
+                                    conf.items[Number(c, "cnt", 0)] = new[] { Number(c, "costitm", 0), Number(c, "costcnt", 1) };
                                 conf.points = Number(c, "lotpt", 0);
                                 JsonElement change;
                                 if (c.TryGetProperty("change_cost", out change))
@@ -227,20 +498,26 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// cnt draws of the lottery of that level, paid in ingots (its lot_cnt row of that count): each draw picks a
-        /// prize by its rate into the temporary store. The cost, or a result code below 0 (no such lottery or count,
-        /// too little money, too few free slots in the store).
+        /// cnt draws of the lottery of that level, paid in ingots (its lot_cnt row of that count), or with the row's item
+        /// (usetp 1: its costitm and costcnt, taken from the bag's stacks, each changed one added to used): each draw
+        /// picks a prize by its rate into the temporary store. The ingots paid, or a result code below 0 (no such lottery
+        /// or count, too little money or too few of the item, too few free slots in the store).
         /// </summary>
-        public long Draw(Role role, uint lolvl, uint cnt, out List<BagItem> prizes)
+        public long Draw(Role role, uint lolvl, uint cnt, bool useItem, List<BagItem> used, out List<BagItem> prizes)
         {
             prizes = new List<BagItem>();
             LotteryConf conf = Lottery(lolvl);
             uint cost;
-            if (conf == null || !conf.costs.TryGetValue(cnt, out cost) || cost > role.yb || conf.prizes.Count == 0)
+            uint[] ticket = null;
+            if (conf == null || !conf.costs.TryGetValue(cnt, out cost) || (useItem && !conf.items.TryGetValue(cnt, out ticket))
+                || (!useItem && cost > role.yb) || conf.prizes.Count == 0)
                 return ERR_REFUSED;
             List<BagItem> store = TempStore(role);
             if (store.Count + cnt > TempStoreSize)
                 return ERR_BAG_FULL;
+            if (useItem && !TakeKind(role, ticket[0], ticket[1], used))
+                return ERR_REFUSED;
+            cost = useItem ? 0 : cost;
             role.yb -= cost;
             uint total = (uint)conf.prizes.Sum(p => p[2]);
             for (uint n = 0; n < cnt; n++)

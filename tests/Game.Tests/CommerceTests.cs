@@ -41,6 +41,25 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         return new World(settings, Path.GetFullPath(Path.Combine(folder, settings.tables)));
     }
 
+    /// <summary>
+    /// An example script run on a server of the test's own, whose world prepare sets up first (the server stops after
+    /// the run: its world stays as the run left it).
+    /// </summary>
+    internal static ExampleScript OnServer(string script, System.Action<World> prepare)
+    {
+        GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
+        try
+        {
+            lock (s.world)
+                prepare(s.world);
+            return new ExampleScript(script, "--server", s.BaseUrl);
+        }
+        finally
+        {
+            s.Stop();
+        }
+    }
+
     /// <summary>A new account's new role in the world.</summary>
     internal static Role NewRole(World world, string account, string name)
     {
@@ -125,9 +144,37 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
-    public void DestinyDrawsFreeCardsIntoTheBagAndItsPointsExchangeOnceThenADrawCostsIngots()
+    public void TheLotteryTakesItsTicketInPlaceOfIngots()
     {
         run.Passed(9);
+    }
+
+    /// <summary>
+    /// The stand-in's draw with the ticket (lottery 1's costitm): it takes the ticket and no ingots, and is refused
+    /// without one (the ingots untouched); a draw of a count whose row names no item is refused with it.
+    /// </summary>
+    [Fact]
+    public void ADrawWithTheTicketTakesItInPlaceOfIngots()
+    {
+        World world = NewWorld();
+        Role role = NewRole(world, "alice", "Alpha");
+        world.AddItem(role, 1003, 1);
+        System.Collections.Generic.List<ServerStandIn.BagItem> used = new System.Collections.Generic.List<ServerStandIn.BagItem>(), prizes;
+        Assert.Equal(World.ERR_REFUSED, world.Draw(role, 1, 10, true, used, out prizes));
+        Assert.Equal(0, world.Draw(role, 1, 1, true, used, out prizes));
+        Assert.Equal(0u, Assert.Single(used).cnt);
+        Assert.DoesNotContain(role.bag, i => i.tpid == 1003);
+        Assert.Single(world.TempStore(role));
+        Assert.Equal(World.ERR_REFUSED, world.Draw(role, 1, 1, true, used, out prizes));
+        Assert.Equal(25u, role.yb);
+        Assert.Equal(5, world.Draw(role, 1, 1, false, used, out prizes));
+        Assert.Equal(20u, role.yb);
+    }
+
+    [Fact]
+    public void DestinyDrawsFreeCardsIntoTheBagAndItsPointsExchangeOnceThenADrawCostsIngots()
+    {
+        run.Passed(10);
     }
 
     /// <summary>
@@ -201,55 +248,87 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     [Fact]
     public void TheMonthCardAndVipPagesShowTheirAwardsAndTheirCardsAreNotGrantedWithoutIngots()
     {
-        run.Passed(10);
+        run.Passed(11);
     }
 
     [Fact]
     public void TheRebatesIconShowsDuringTheChargeBackPeriodAndOpensItsScreen()
     {
-        run.Passed(11);
+        run.Passed(12);
     }
 
     [Fact]
     public void TheRebatesRowsShowTheServersRebatesNoneDoneWithoutAPayment()
     {
-        run.Passed(12);
+        run.Passed(13);
     }
 
     [Fact]
     public void TheMonthCardsStateIsAnsweredAndItsPageStillOffersTheCard()
     {
-        run.Passed(13);
+        run.Passed(14);
         Assert.DoesNotContain("rpc 60095 not answered", ((ExampleScript)run).log);
     }
 
     [Fact]
     public void TheActivityPageShowsTheTablesFiveAwardBoxes()
     {
-        run.Passed(14);
+        run.Passed(15);
     }
 
     [Fact]
     public void TheLevelFundPageShowsTheTablesLevelsAndNothingInvested()
     {
-        run.Passed(15);
-    }
-
-    [Fact]
-    public void TheGiftBagsSurveyPageSaysThereIsNoSurvey()
-    {
         run.Passed(16);
     }
 
-    /// <summary>
-    /// The bargain gifts page fills its six rows (Pad_NewServerActive.4.cs InitContent2), which the prefab lacked: it threw
-    /// IndexOutOfRange as the page opened.
-    /// </summary>
     [Fact]
-    public void TheNewServerScreensBargainGiftsPageOpensWithNoGiftsAndTheFundPageStillShows()
+    public void TheGiftBagsSurveyIsAnsweredForItsAwardAndShowsTheAnswersShares()
     {
         run.Passed(17);
+    }
+
+    /// <summary>
+    /// The stand-in's survey: none without the settings' one; an answer is refused for another survey, a question left
+    /// unanswered, an answer the question has not, two where one is asked; the shares count each role's answers once.
+    /// </summary>
+    [Fact]
+    public void ASurveyIsAnsweredOnceWithAnAnswerToEachQuestionAndCountsTheShares()
+    {
+        World world = NewWorld();
+        Role alice = NewRole(world, "alice", "Alpha"), bob = NewRole(world, "bob", "Beta");
+        System.Func<uint, uint, System.Collections.Generic.List<msg_ques>> answers = (first, second) =>
+            new System.Collections.Generic.List<msg_ques> { new msg_ques { id = 1, choice = first }, new msg_ques { id = 2, choice = second } };
+        Assert.Null(world.AnswerSurvey(alice, 2, answers(1, 1)));
+        Assert.Null(world.AnswerSurvey(alice, 1, answers(1, 0)));
+        Assert.Null(world.AnswerSurvey(alice, 1, answers(8, 1)));
+        Assert.Null(world.AnswerSurvey(alice, 1, answers(3, 1)));
+        Assert.Single(world.AnswerSurvey(alice, 1, answers(1, 5)));
+        Assert.Null(world.AnswerSurvey(alice, 1, answers(1, 5)));
+        Assert.True(world.Surveyed(alice));
+        world.AnswerSurvey(bob, 1, answers(2, 1));
+        Assert.Equal(new uint[] { 1000, 0, 500 }, world.SurveyQuestions()[1].answer.ConvertAll(a => a.per));
+        world.settings.survey = null;
+        Assert.Null(world.SurveyQuestions());
+        Assert.Null(world.AnswerSurvey(NewRole(world, "carl", "Gamma"), 1, answers(1, 1)));
+    }
+
+    /// <summary>
+    /// The bargain gifts page fills its rows (Pad_NewServerActive.4.cs InitContent2) from the answer to the world entry's
+    /// gift cards request (c2s_get_itmcards), which went unanswered.
+    /// </summary>
+    [Fact]
+    public void TheNewServerScreensBargainGiftsPageShowsTheServersGiftsAndTheFundPageStillShows()
+    {
+        run.Passed(18);
         Assert.DoesNotContain("Pad_NewServerActive.4.cs", ((ExampleScript)run).log);
+        Assert.DoesNotContain("rpc 60023 not answered", ((ExampleScript)run).log);
+    }
+
+    [Fact]
+    public void TheDestinyPointsComeBackWithTheWorldEntry()
+    {
+        run.Passed(19);
     }
 
     /// <summary>
@@ -276,6 +355,117 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         run.Passed(4);
         Assert.Contains("payment unpaid: {\"roleID\":\"1\",\"itemID\":\"1\"", run.log);
         Assert.DoesNotContain("payment paid", run.log);
+    }
+}
+
+/// <summary>
+/// The commerce jobs of a role with ingots to spend (host/examples/CommerceSetUp.txt), on a server of the test's own: the
+/// account vera, its role Vera of level 90 with 1100 ingots, 10 bound ingots and an empty bag.
+/// </summary>
+[Collection("Engine")]
+public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
+{
+    public class Run
+    {
+        /// <summary>Vera's ingots, bound ingots and VIP level at the end.</summary>
+        public readonly uint yb, bndyb, vip;
+        public readonly ExampleScript script;
+
+        public Run()
+        {
+            Role vera = null;
+            World world = null;
+            script = CommerceTests.OnServer("CommerceSetUp.txt", w =>
+            {
+                world = w;
+                vera = CommerceTests.NewRole(world, "vera", "Vera");
+                vera.level = 90;
+                vera.yb = 1100;
+                vera.bag.Clear();
+            });
+            yb = vera.yb;
+            bndyb = vera.bndyb;
+            vip = world.Vip(vera);
+        }
+    }
+
+    readonly Run run;
+
+    public CommerceSetUpTests(Run run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void AVipCardBoughtWithIngotsIsUsedByThePurchasesFollowUpAndMakesTheRoleAVip()
+    {
+        Assert.Equal(1u, run.vip);
+        run.script.Passed(0);
+        run.script.Passed(1);
+    }
+
+    [Fact]
+    public void AMonthCardBoughtWithIngotsAndUsedGivesItsAwardAtOnceAndTodaysOnce()
+    {
+        run.script.Passed(2);
+    }
+
+    [Fact]
+    public void TheLevelFundTakesTheIngotsInvestedAndGivesAReachedLevelsReturnOnce()
+    {
+        run.script.Passed(3);
+        Assert.Equal(1100u - 20 - 30 - 1000, run.yb);
+        Assert.Equal(10u + 30 + 10 + 300, run.bndyb);
+    }
+
+    /// <summary>
+    /// The stand-in's month card: no award without a card; a card used gives its extra award at once and runs 30 days,
+    /// today's award once a day (again on the next); a second card adds its days.
+    /// </summary>
+    [Fact]
+    public void AMonthCardRunsItsDaysAndGivesTodaysAwardOnceADay()
+    {
+        World world = CommerceTests.NewWorld();
+        Role role = CommerceTests.NewRole(world, "vera", "Vera");
+        Assert.Equal(0u, world.ClaimMonthCardAward(role));
+        Assert.Equal(30u, world.UseCard(role, World.MONTH_CARD));
+        Assert.Equal(30u, world.MonthCardDays(role));
+        Assert.Equal(10u, world.ClaimMonthCardAward(role));
+        Assert.Equal(0u, world.ClaimMonthCardAward(role));
+        Assert.Equal(0, world.MonthCardOf(role).can_fatch);
+        Assert.Equal(10u + 30 + 10, role.bndyb);
+        world.UseCard(role, World.MONTH_CARD);
+        Assert.Equal(60u, world.MonthCardDays(role));
+        World.MonthCard card = world.monthCards[role];
+        card.taken = card.taken.AddDays(-1);
+        Assert.Equal(10u, world.ClaimMonthCardAward(role));
+    }
+
+    /// <summary>
+    /// The stand-in's level fund: an investment below the least, past the most in all or the role's ingots is refused;
+    /// a return is owed its percent of all that was invested, given once the level is reached, and what a later
+    /// investment adds is owed again.
+    /// </summary>
+    [Fact]
+    public void TheLevelFundTakesOnlyAllowedAmountsAndOwesEachReturnItsShare()
+    {
+        World world = CommerceTests.NewWorld();
+        Role role = CommerceTests.NewRole(world, "vera", "Vera");
+        role.yb = 20000;
+        Assert.False(world.InvestInFund(role, 999));
+        Assert.False(world.InvestInFund(role, 10001));
+        Assert.True(world.InvestInFund(role, 1000));
+        Assert.Equal(19000u, role.yb);
+        Assert.Null(world.ClaimFundReturn(role, 90, 0));
+        role.level = 90;
+        Assert.Equal(300u, world.ClaimFundReturn(role, 90, 0).bndyb);
+        Assert.Null(world.ClaimFundReturn(role, 90, 0));
+        Assert.Null(world.ClaimFundReturn(role, 100, 0));
+        Assert.True(world.InvestInFund(role, 9000));
+        Assert.False(world.InvestInFund(role, 1000));
+        Assert.Equal(2700u, world.ClaimFundReturn(role, 90, 0).bndyb);
+        Assert.Equal(new uint[] { 0, 4000, 5000 }, world.LevelFund(role).ConvertAll(r => r.bndyb));
+        Assert.False(world.InvestInFund(CommerceTests.NewRole(world, "wes", "Wes"), 1000));
     }
 }
 
@@ -414,28 +604,15 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
 
         public Run()
         {
-            GameServerStandIn s = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"), 0, 0);
-            try
+            Role olga = null;
+            script = CommerceTests.OnServer("gift-offline.txt", world =>
             {
-                Role olga;
-                lock (s.world)
-                {
-                    s.world.Register("olga", "secret1");
-                    s.world.CreateRole(s.world.Login("olga", "secret1"), 1, "Olga", 1, 0, 0, out olga);
-                    s.world.LoggedOut(olga, World.Now() - 3 * 86400);
-                }
-                script = new ExampleScript("gift-offline.txt", "--server", s.BaseUrl);
-                lock (s.world)
-                {
-                    level = olga.level;
-                    exp = olga.exp;
-                    yb = olga.yb;
-                }
-            }
-            finally
-            {
-                s.Stop();
-            }
+                olga = CommerceTests.NewRole(world, "olga", "Olga");
+                world.LoggedOut(olga, World.Now() - 3 * 86400);
+            });
+            level = olga.level;
+            exp = olga.exp;
+            yb = olga.yb;
         }
     }
 
