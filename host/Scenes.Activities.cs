@@ -269,8 +269,8 @@ namespace Host
         }
 
         /// <summary>
-        /// The cross-server hall's arena (its solo war's tab): the record's parts and the day's win task under the solo
-        /// content, the win streak's two digits, its match button, the buttons of its two award pages; the division award
+        /// The cross-server hall's arena (its solo war's tab): the record's parts and the day's win task (its claim button's
+        /// click) under the solo content, the win streak's two digits, its match button, the buttons of its two award pages; the division award
         /// page (hidden till opened: yesterday's division's awards and the next's, three cells each, its claim and close
         /// buttons); the week award page (hidden till opened: the role's award, two cells; the places' rows, three of two
         /// cells); the match view (hidden till a match is asked: the role's and the opponent's parts each under its own,
@@ -284,6 +284,7 @@ namespace Host
                 part.transform.parent = hall.SingleContent.transform;
             hall.WinTimes = new[] { Child(hall.SingleContent, "WinTimes_0").AddComponent<UISprite>(), Child(hall.SingleContent, "WinTimes_1").AddComponent<UISprite>() };
             hall.StartMatchBtn.onClick.Add(new EventDelegate(hall.StartMatch));
+            hall.WinTaskGetBtn.onClick.Add(new EventDelegate(hall.GetLsAwd));
             Button(hall.SingleContent, "btn_rankawd", hall.OpenRankAwd);
             Button(hall.SingleContent, "btn_weekawd", hall.OpenWeekAwd);
             foreach (Component part in new Component[] { hall.GetBtn, hall.NextGetTimeLab, hall.RankAwdTips, hall.LastRankLvl })

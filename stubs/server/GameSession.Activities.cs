@@ -3,7 +3,7 @@
 // tp 1; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7; the cross-server hall's arena: the
-// record, c2s_arena tp 1, the win streak, c2s_award tp 21, the week's points, tp 3, the week's award, tp 4, the division
+// record, c2s_arena tp 1, the win streak, c2s_award tp 21, the day's win task, tp 22, the week's points, tp 3, the week's award, tp 4, the division
 // award, tp 28, the day's counts, c2s_ply_msg tp 33 subtp 6, its match, c2s_check_in_lvl with an arenaid, and the
 // match's fight, fought out on the server's clock once both roles are in its copy; the camp war copy's board,
 // c2s_get_lvl_pvpinfo_board), answered from the role's state and the shipped tables.
@@ -71,11 +71,14 @@ namespace ServerStandIn
                     OnArenaCheckIn(m);
                     break;
                 case c2s_award m when m.tp == 21:
-                    // The cross-server war's win streak: the role's wins in a row in its arenas, today's most in a row; no
-                    // streak award is taken here.
+                    // The cross-server war's win streak: the role's wins in a row in its arenas, today's most in a row, and
+                    // the day's win tasks taken (their ccnt).
                     World.ArenaState arena = _world.Arena(_role);
                     uint cwin = arena.records.Values.Select(r => r.cwin).DefaultIfEmpty().Max();
-                    Send(new s2c_award_res { tp = m.tp, win = cwin, cwin = cwin, max_cwin = (int)arena.records.Values.Select(r => r.dayCwin).DefaultIfEmpty().Max(), gotawd = new List<uint>() });
+                    Send(new s2c_award_res { tp = m.tp, win = cwin, cwin = cwin, max_cwin = (int)_world.DayCwin(_role), gotawd = arena.winTasksTaken.ToList() });
+                    break;
+                case c2s_award m when m.tp == 22:
+                    OnWinTask(m.awdid);
                     break;
                 case c2s_ply_msg m when m.tp == 33 && m.subtp == 6:
                     SendArenaDay();
@@ -144,7 +147,7 @@ namespace ServerStandIn
                 return;
             _world.AddCampPoints(_role, _world.LevelNumber(level.ltpid, "kp_pt"));
             if (level.won && _world.LevelNumber(level.ltpid, "kp_pt") > 0)
-                _world.campWarEnded[_role.sid] = World.Now();
+                _world.EndCampWar(_role.sid);
             if (level.won && _world.IsWorldLevelWar(level.ltpid))
                 _world.warGods[_role.sid] = _role.cid;
         }
@@ -152,7 +155,8 @@ namespace ServerStandIn
         /// <summary>
         /// The camp war's standing (s2c_award_res tp 25, a level.cxml row with kp_pt): the server's roles with points, the
         /// most first (their camp, points and place), each camp's points (the sum of its roles'), the role's own place (0:
-        /// none), when the last war ended and when the role took its awards (those of a war ended since are due).
+        /// none), when the last war ended and when the role took its awards (those of a war ended since are due), and the
+        /// wars in a row that the last war's camp won.
         /// </summary>
         void OnCampWar(uint ltpid)
         {
@@ -165,7 +169,8 @@ namespace ServerStandIn
             s2c_award_res res = new s2c_award_res { tp = 25, selfidx = ranks.IndexOf(_role) + 1, pvp_pt_rnk_tm = (int)_world.campWarEnded.GetValueOrDefault(_role.sid),
                 pvp_pt_awdtm = (int)_world.campAwardTaken.GetValueOrDefault(_role.cid), pvp_pt_campawdtm = (int)_world.campSideAwardTaken.GetValueOrDefault(_role.cid) };
             res.pt_plys_ary = ranks.Select((r, i) => new msg_pt_plys_ary { cid = r.cid, pt = _world.CampPoints(r), camp = r.camp, nm = r.name, idx = i + 1 }).ToList();
-            res.side_pt = new List<uint> { 1, 2 }.ConvertAll(camp => new msg_level_sidept { sideid = camp, pt = (uint)ranks.Where(r => r.camp == camp).Sum(r => _world.CampPoints(r)) });
+            res.side_pt = new List<uint> { 1, 2 }.ConvertAll(camp => new msg_level_sidept { sideid = camp, pt = _world.CampSidePoints(_role.sid, camp) });
+            res.side_wincnt = _world.CampWinsInARow(_role.sid);
             Send(res);
         }
 
@@ -194,12 +199,12 @@ namespace ServerStandIn
             s2c_worship_res res = new s2c_worship_res { tp = 1, wscnt = new List<msg_worship_wscnt>() };
             Role god = _world.warGods.TryGetValue(_role.sid, out uint cid) ? _world.RoleOf(cid) : null;
             if (god != null)
-                res.god = new msg_worship_god { cid = god.cid, carr = god.carr, sex = god.sex, nm = god.name, eqp = new List<msg_eqp>() };
+                res.god = new msg_worship_god { cid = god.cid, carr = god.carr, sex = god.sex, nm = god.name, eqp = god.equip.ConvertAll(e => new msg_eqp { id = e.id, tpid = e.tpid, flvl = e.flvl }) };
             Send(res);
         }
 
         /// <summary>
-        /// The seven-day goals (s2c_ply_msg tp 79, the days 0..6 of seven_target.cxml): 1 the days, their login
+        /// The seven-day goals (s2c_ply_msg tp 79, the days of seven_target.cxml, the last its clregtm): 1 the days, their login
         /// award and goals with their awards; 2 their state from the role (a day reached: its login award to take, a
         /// goal: the role's progress, 1 reached or 2 taken); 4 a day's login award, 5 a goal's award into the bag.
         /// </summary>
@@ -208,21 +213,21 @@ namespace ServerStandIn
             s2c_ply_msg res = new s2c_ply_msg();
             res.tp = 79;
             res.subtp = m.subtp;
-            res.clregtm = 6;
+            res.clregtm = _world.SevenLastDay();
             List<BagItem> awards = new List<BagItem>();
             if (m.subtp == 1)
             {
-                res.loginawd = _world.SevenDays().ConvertAll(d => SevenDay(d));
+                res.loginawd = _world.SevenDays().ConvertAll(d => SevenDay(d, res.clregtm));
             }
             else if (m.subtp == 2)
             {
                 World.SevenGoals taken = _world.Seven(_role);
                 uint today = World.SevenToday(_role);
                 res.seven_loginawd = new msg_seven_loginawd();
-                res.seven_loginawd.clregtm = 6;
+                res.seven_loginawd.clregtm = res.clregtm;
                 res.seven_loginawd.day = new List<msg_seven_day_res>();
                 res.seven_loginawd.target = new List<msg_seven_target>();
-                foreach (msg_loginawd day in _world.SevenDays().ConvertAll(d => SevenDay(d)))
+                foreach (msg_loginawd day in _world.SevenDays().ConvertAll(d => SevenDay(d, res.clregtm)))
                 {
                     msg_seven_day_res d = new msg_seven_day_res();
                     d.opregtm = d.clregtm = day.day.tm.opregtm;
@@ -268,8 +273,8 @@ namespace ServerStandIn
             Send(res);
         }
 
-        /// <summary>A day's row of seven_target as the reply lays it out (its goals open from that day to day 6).</summary>
-        static msg_loginawd SevenDay(JsonElement row)
+        /// <summary>A day's row of seven_target as the reply lays it out (its goals open from that day to the last).</summary>
+        static msg_loginawd SevenDay(JsonElement row, uint lastDay)
         {
             uint day = row.GetProperty("day").GetUInt32();
             msg_loginawd l = new msg_loginawd();
@@ -281,7 +286,7 @@ namespace ServerStandIn
             l.target = row.GetProperty("target").EnumerateArray().Select(g => new msg_loginawd_target
             {
                 id = g.GetProperty("id").GetUInt32(),
-                tm = new msg_server_tm { opregtm = day, clregtm = 6 },
+                tm = new msg_server_tm { opregtm = day, clregtm = lastDay },
                 tar = g.GetProperty("tar").EnumerateArray().Select(t => new msg_loginawd_target_tar
                 {
                     tp = t.GetProperty("tp").GetUInt32(),
@@ -482,10 +487,26 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The day's win task of that count of wins (World.ClaimWinTask): its honour and week points go to the role
+        /// (s2c_self_attchange), and the award is taken (s2c_award_res tp 22; the hall then asks the win streak anew).
+        /// </summary>
+        void OnWinTask(uint ccnt)
+        {
+            if (!_world.ClaimWinTask(_role, ccnt, out uint honour, out uint weekPoints))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_self_attchange { hexpadd = (int)honour, cw_hexpt = (int)weekPoints });
+            Send(new s2c_award_res { tp = 22 });
+        }
+
+        /// <summary>
         /// An arena's check-in (c2s_check_in_lvl with its arenaid). With cancel, the role leaves the arena's queue. Else,
         /// its fight level's level check and entries passed (-410 otherwise), the role is in the queue (s2c_check_in_lvl_res
-        /// llid 0), and the role waiting there, if another (online), is its match: a copy of the fight level is made for
-        /// both, and each is sent its llid with the other's record (m_ply); with none waiting, the role waits there.
+        /// llid 0), and a role waiting there that the arena's match row takes (World.ArenaMatch) is its match: a copy of
+        /// the fight level is made for both, and each is sent its llid with the other's record (m_ply); with none, the role
+        /// waits there.
         /// </summary>
         void OnArenaCheckIn(c2s_check_in_lvl m)
         {
@@ -495,24 +516,19 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
-            uint waiting = _world.arenaQueue.GetValueOrDefault(arenaid);
             if (m.cancel)
             {
-                if (waiting == _role.cid)
-                    _world.arenaQueue.Remove(arenaid);
+                _world.ArenaQueue(arenaid).RemoveAll(w => w.cid == _role.cid);
                 return;
             }
             RoleLevel level = NewLevel(_world.ArenaLevel(arenaid), 1);
             if (level == null)
                 return;
             Send(new s2c_check_in_lvl_res());
-            GameSession other = _server.Others(this, o => o.Role.cid == waiting).FirstOrDefault();
+            uint match = _world.ArenaMatch(arenaid, _role, cid => _server.Others(this, o => o.Role.cid == cid).Count > 0);
+            GameSession other = _server.Others(this, o => o.Role.cid == match).FirstOrDefault();
             if (other == null)
-            {
-                _world.arenaQueue[arenaid] = _role.cid;
                 return;
-            }
-            _world.arenaQueue.Remove(arenaid);
             Missions.level = level;
             other.Missions.level = new RoleLevel { llid = level.llid, ltpid = level.ltpid, diff = level.diff, tm = level.tm, row = level.row, share = level.share };
             Send(new s2c_check_in_lvl_res { llid = (int)level.llid, m_ply = ArenaPly(other.Role, arenaid) });
@@ -556,7 +572,7 @@ namespace ServerStandIn
         {
             World.ArenaState state = _world.Arena(_role);
             Send(new s2c_ply_msg { tp = 33, subtp = 6, daily_arena_win_cnt = (int)state.records.Values.Sum(r => r.dayWins),
-                daily_enter_arena_cnt = (int)state.records.Values.Sum(r => r.dayFights), daily_arena_max_cwin = (int)state.records.Values.Sum(r => r.dayCwin) });
+                daily_enter_arena_cnt = (int)state.records.Values.Sum(r => r.dayFights), daily_arena_max_cwin = (int)_world.DayCwin(_role) });
         }
 
         /// <summary>A role as its opponent sees it in a match: its name and level, its record in the arena.</summary>

@@ -62,6 +62,8 @@ namespace ServerStandIn
         public readonly HashSet<uint> soloWon = new HashSet<uint>();
         /// <summary>The missions of each repeatable kind handed in today.</summary>
         public readonly Dictionary<uint, uint> rmisDone = new Dictionary<uint, uint>();
+        /// <summary>The day of the day's counts (World.DayTurned): the entries, the quiz, the solo bosses won, the missions handed in.</summary>
+        public uint day;
         /// <summary>The copies won: by level, each difficulty's best time (seconds from entry to win).</summary>
         public readonly Dictionary<uint, Dictionary<uint, uint>> best = new Dictionary<uint, Dictionary<uint, uint>>();
     }
@@ -105,7 +107,20 @@ namespace ServerStandIn
 
         RoleMissions Missions
         {
-            get { return RoleMissionsTable.GetValue(_role, r => new RoleMissions()); }
+            get
+            {
+                RoleMissions mine = RoleMissionsTable.GetValue(_role, r => new RoleMissions());
+                if (World.DayTurned(ref mine.day))
+                {
+                    mine.entries.Clear();
+                    mine.answers[0].Clear();
+                    mine.answers[1].Clear();
+                    (mine.quizEnd, mine.quizAwarded) = (0, false);
+                    mine.soloWon.Clear();
+                    mine.rmisDone.Clear();
+                }
+                return mine;
+            }
         }
 
         Dictionary<uint, MissionConf> MissionTable
@@ -411,7 +426,7 @@ namespace ServerStandIn
         /// </summary>
         void OnSoloBosses()
         {
-            uint back = (World.Now() / 86400 + 1) * 86400;
+            uint back = World.NextDay();
             Send(new s2c_ply_msg { tp = 76, subtp = 1, selfboss = _world.settings.soloBosses.Select(b => new msg_selfboss { mid = b.Key, cd = Missions.soloWon.Contains(b.Value) ? back : 0 }).ToList() });
         }
 

@@ -323,7 +323,7 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
-            s2c_rmis_res res = new s2c_rmis_res { rmisarryid = id, next_reflush_tm = (World.Now() / 86400 + 1) * 86400, rmisarry = new List<msg_rmisarry>() };
+            s2c_rmis_res res = new s2c_rmis_res { rmisarryid = id, next_reflush_tm = World.NextDay(), rmisarry = new List<msg_rmisarry>() };
             foreach (uint kind in kinds)
             {
                 Send(RepeatableState(kind));

@@ -18,24 +18,49 @@ namespace ServerStandIn
             public uint lvl = 1;
             public uint pos;
             public uint tcnt;
+            /// <summary>The day of its rolls (DayTurned).</summary>
+            public uint day;
         }
 
         readonly Dictionary<uint, TaijiBoard> _taiji = new Dictionary<uint, TaijiBoard>();
 
         /// <summary>
-        /// The role's board; a new one starts on square 0 of board 1 with its max_time rolls.
+        /// The role's board; a new one starts on square 0 of board 1. Each day (DayTurned) it has its board's max_time rolls.
         /// </summary>
         public TaijiBoard Taiji(Role role)
         {
-            TaijiBoard board;
-            if (!_taiji.TryGetValue(role.cid, out board))
-            {
-                board = new TaijiBoard();
+            TaijiBoard board = OfRole(_taiji, role);
+            if (DayTurned(ref board.day))
                 using (JsonDocument doc = ReadTable("general"))
                     board.tcnt = Number(ChessGame(doc, board.lvl), "max_time", 0);
-                _taiji[role.cid] = board;
-            }
             return board;
+        }
+
+        /// <summary>
+        /// The day's turn, the one rule of every count of a day (the Taiji rolls, the arena's fights of the day, its points
+        /// at the day's start and its awards of the day, the ladder's challenges, the daily missions, the solo bosses won,
+        /// the copies' entries, the quiz): the day is the local one, as the tables' daily times (tmchk's dtb..dte) and the
+        /// client's days count it, and a count kept on an earlier day starts over. True when the day has turned since
+        /// day (the day the counts were kept), which becomes today: the caller then starts its counts over.
+        /// </summary>
+        public static bool DayTurned(ref uint day)
+        {
+            if (day == Today())
+                return false;
+            day = Today();
+            return true;
+        }
+
+        /// <summary>The day (as Today counts them) of a server time.</summary>
+        public static uint Day(uint time)
+        {
+            return (uint)(DateTimeOffset.FromUnixTimeSeconds(time).LocalDateTime.Date - DateTime.UnixEpoch).TotalDays;
+        }
+
+        /// <summary>When the day turns next (server time, seconds): tomorrow's local midnight.</summary>
+        public static uint NextDay()
+        {
+            return (uint)new DateTimeOffset(DateTime.Now.Date.AddDays(1)).ToUnixTimeSeconds();
         }
 
         /// <summary>
@@ -124,6 +149,12 @@ namespace ServerStandIn
         {
             using (JsonDocument doc = ReadTable("seven_target"))
                 return doc.RootElement.EnumerateArray().Select(d => d.Clone()).ToList();
+        }
+
+        /// <summary>The last day of seven_target.cxml (the goals' end, clregtm).</summary>
+        public uint SevenLastDay()
+        {
+            return SevenDays().Select(d => Number(d, "day", 0)).DefaultIfEmpty().Max();
         }
 
         /// <summary>
@@ -295,6 +326,36 @@ namespace ServerStandIn
         /// </summary>
         public readonly Dictionary<int, uint> campWarEnded = new Dictionary<int, uint>();
         public readonly Dictionary<uint, uint> campAwardTaken = new Dictionary<uint, uint>(), campSideAwardTaken = new Dictionary<uint, uint>();
+        /// <summary>Each server's camp wars ended: the camp that won each (0: none), the last last.</summary>
+        readonly Dictionary<int, List<uint>> _campWarWinners = new Dictionary<int, List<uint>>();
+
+        /// <summary>The camp-war points of a camp of the server: the sum of its roles'.</summary>
+        public uint CampSidePoints(int sid, uint camp)
+        {
+            return (uint)CampWarRanks(sid).Where(r => r.camp == camp).Sum(r => CampPoints(r));
+        }
+
+        /// <summary>A camp war of the server ends now: its standing is ranked, and the camp (1 or 2) with more points won it.</summary>
+        public void EndCampWar(int sid)
+        {
+            campWarEnded[sid] = Now();
+            uint order = CampSidePoints(sid, 1), chaos = CampSidePoints(sid, 2);
+            OfServer(_campWarWinners, sid).Add(order > chaos ? 1u : chaos > order ? 2u : 0u);
+        }
+
+        /// <summary>The wars in a row, the last back, that the camp which won the server's last camp war won; 0 before any.</summary>
+        public uint CampWinsInARow(int sid)
+        {
+            List<uint> winners = OfServer(_campWarWinners, sid);
+            return winners.Count == 0 || winners[^1] == 0 ? 0 : (uint)winners.AsEnumerable().Reverse().TakeWhile(c => c == winners[^1]).Count();
+        }
+
+        static List<uint> OfServer(Dictionary<int, List<uint>> all, int sid)
+        {
+            if (!all.TryGetValue(sid, out List<uint> list))
+                all[sid] = list = new List<uint>();
+            return list;
+        }
 
         /// <summary>
         /// The camp war's award of the role for its last war into the bag (the level.cxml row's pvp: rnk_awd by its place
@@ -379,12 +440,12 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The challenges that the role has left today (UTC): general.cxml game olarena_day_plunder_cnt and those bought
+        /// The challenges that the role has left today (Day): general.cxml game olarena_day_plunder_cnt and those bought
         /// today, less those made.
         /// </summary>
         public uint ChallengesLeft(Role role)
         {
-            int made = LadderFights(role).Count(f => f.attack && f.tm / 86400 == Now() / 86400);
+            int made = LadderFights(role).Count(f => f.attack && Day(f.tm) == Today());
             return (uint)Math.Max(0, (int)(GameRow("olarena_day_plunder_cnt") + ChallengesBought(role)) - made);
         }
 
@@ -395,7 +456,7 @@ namespace ServerStandIn
         /// <summary>The challenges that the role bought today.</summary>
         public uint ChallengesBought(Role role)
         {
-            return _ladderBought.TryGetValue(role.cid, out var bought) && bought.day == Now() / 86400 ? bought.cnt : 0;
+            return _ladderBought.TryGetValue(role.cid, out var bought) && bought.day == Today() ? bought.cnt : 0;
         }
 
         /// <summary>
@@ -408,7 +469,7 @@ namespace ServerStandIn
             if (count == 0 || bought + count > GameRow("today_ladder_buy_cnt") || cost > role.yb)
                 return ERR_REFUSED;
             role.yb -= cost;
-            _ladderBought[role.cid] = (Now() / 86400, bought + count);
+            _ladderBought[role.cid] = (Today(), bought + count);
             return cost;
         }
 
@@ -510,8 +571,44 @@ namespace ServerStandIn
             public int pt, ptYest;
         }
 
-        /// <summary>The role waiting in each arena's queue (by arena id: its cid).</summary>
-        public readonly Dictionary<uint, uint> arenaQueue = new Dictionary<uint, uint>();
+        /// <summary>The roles waiting in each arena's queue (by arena id: their cids and since when, the first first).</summary>
+        public readonly Dictionary<uint, List<(uint cid, uint since)>> arenaQueue = new Dictionary<uint, List<(uint, uint)>>();
+
+        /// <summary>
+        /// A check-in of the role to the arena, matched by the arena's match row (level.cxml arena's match): the first
+        /// role waiting in its queue (and online, as online says) whose points in the arena differ from the role's by
+        /// diffpt at most and whose level by difflvl at most, or that has waited waittm seconds, is its match and leaves the
+        /// queue; with none, the role waits there. The match's cid, or 0.
+        /// </summary>
+        public uint ArenaMatch(uint arenaid, Role role, Func<uint, bool> online)
+        {
+            List<(uint cid, uint since)> queue = ArenaQueue(arenaid);
+            queue.RemoveAll(w => w.cid == role.cid || !online(w.cid));
+            using (JsonDocument doc = ReadTable("level"))
+            {
+                JsonElement match = doc.RootElement.GetProperty("arena").GetProperty(arenaid.ToString()).GetProperty("match")[0];
+                int pt = ArenaOf(role, arenaid).pt;
+                foreach ((uint cid, uint since) in queue)
+                {
+                    Role other = RoleOf(cid);
+                    if (Math.Abs(ArenaOf(other, arenaid).pt - pt) <= Number(match, "diffpt", 0) && Math.Abs((int)other.level - (int)role.level) <= Number(match, "difflvl", 0)
+                        || Now() - since >= Number(match, "waittm", 0))
+                    {
+                        queue.Remove((cid, since));
+                        return cid;
+                    }
+                }
+            }
+            queue.Add((role.cid, Now()));
+            return 0;
+        }
+
+        public List<(uint cid, uint since)> ArenaQueue(uint arenaid)
+        {
+            if (!arenaQueue.TryGetValue(arenaid, out var queue))
+                arenaQueue[arenaid] = queue = new List<(uint, uint)>();
+            return queue;
+        }
 
         /// <summary>The points that a fight in an arena wins its winner and loses its loser (the stand-in's own: no table holds them).</summary>
         public const int ARENA_FIGHT_PT = 20;
@@ -547,20 +644,67 @@ namespace ServerStandIn
                 return Number(doc.RootElement.GetProperty("arena").GetProperty(arenaid.ToString()), "battle_lvl", 0);
         }
 
-        /// <summary>A role's arena state: its records by arena, its honour, its week points by week (UTC), the day of its
-        /// last division award and the week of the last week award it took.</summary>
+        /// <summary>A role's arena state: its records by arena, its honour, its week points by week (UTC), the week of the
+        /// last week award it took; of its day (DayTurned): whether it took the division award, the win task's awards
+        /// taken (their ccnt).</summary>
         public class ArenaState
         {
             public readonly Dictionary<uint, ArenaRecord> records = new Dictionary<uint, ArenaRecord>();
             public readonly Dictionary<uint, uint> weekPoints = new Dictionary<uint, uint>();
-            public uint honour, gradeDay, weekTaken;
+            public uint honour, weekTaken, day;
+            public bool gradeTaken;
+            public readonly List<uint> winTasksTaken = new List<uint>();
         }
 
         readonly Dictionary<uint, ArenaState> _arena = new Dictionary<uint, ArenaState>();
 
+        /// <summary>
+        /// The role's arena state. As the day turns (DayTurned), each record's fights and wins of the day start over and
+        /// its points at the day's start are its points, and the day's awards are due again.
+        /// </summary>
         public ArenaState Arena(Role role)
         {
-            return OfRole(_arena, role);
+            ArenaState state = OfRole(_arena, role);
+            if (DayTurned(ref state.day))
+            {
+                foreach (ArenaRecord r in state.records.Values)
+                {
+                    r.dayFights = r.dayWins = r.dayCwin = 0;
+                    r.ptYest = r.pt;
+                }
+                state.gradeTaken = false;
+                state.winTasksTaken.Clear();
+            }
+            return state;
+        }
+
+        /// <summary>The most fights that the role won in a row today, in any of its arenas.</summary>
+        public uint DayCwin(Role role)
+        {
+            return Arena(role).records.Values.Select(r => r.dayCwin).DefaultIfEmpty().Max();
+        }
+
+        /// <summary>
+        /// The day's win task of that count of wins (general.cxml arena_cwin_awd's ccnt), its wins made today in its
+        /// arenas, once a day: the honour and week points (this week's) of its hexp row whose ptmin..ptmax holds the role's
+        /// points in one of its arenas go to the role. False when refused.
+        /// </summary>
+        public bool ClaimWinTask(Role role, uint ccnt, out uint honour, out uint weekPoints)
+        {
+            honour = weekPoints = 0;
+            ArenaState state = Arena(role);
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement task = doc.RootElement.GetProperty("arena_cwin_awd").EnumerateArray().FirstOrDefault(t => Number(t, "ccnt", 0) == ccnt);
+                JsonElement? row = task.ValueKind != JsonValueKind.Object ? null : task.GetProperty("hexp").EnumerateArray()
+                    .Where(h => state.records.Values.Any(r => r.pt >= Number(h, "ptmin", 0) && r.pt <= Number(h, "ptmax", 0))).Select(h => (JsonElement?)h).FirstOrDefault();
+                if (row == null || state.winTasksTaken.Contains(ccnt) || state.records.Values.Sum(r => r.dayWins) < ccnt)
+                    return false;
+                state.winTasksTaken.Add(ccnt);
+                honour = Number(row.Value, "val", 0);
+                weekPoints = AddHonour(role, honour, Number(row.Value, "w_hexpt", 0));
+                return true;
+            }
         }
 
         /// <summary>The role's record in the arena of level.cxml of that id (new at its init_pt); null for no such arena.</summary>
@@ -606,17 +750,23 @@ namespace ServerStandIn
                 if (!doc.RootElement.GetProperty("arena_grade_awd").TryGetProperty(id.ToString(), out JsonElement row) || GradeAwardTaken(role)
                     || !state.records.Values.Any(r => r.ptYest >= Number(row, "ptmin", 0) && r.ptYest <= Number(row, "ptmax", 0)))
                     return false;
-                state.gradeDay = Now() / 86400;
+                state.gradeTaken = true;
                 honour = Number(row, "hexp", 0);
-                state.honour += honour;
-                weekPoints = state.weekPoints[Week(Now())] = WeekPoints(role, Week(Now())) + Number(row, "w_hexpt", 0);
+                weekPoints = AddHonour(role, honour, Number(row, "w_hexpt", 0));
                 return true;
             }
         }
 
+        /// <summary>An arena award's honour and week points (this week's) to the role: its week points now.</summary>
+        uint AddHonour(Role role, uint honour, uint weekPoints)
+        {
+            Arena(role).honour += honour;
+            return Arena(role).weekPoints[Week(Now())] = WeekPoints(role, Week(Now())) + weekPoints;
+        }
+
         public bool GradeAwardTaken(Role role)
         {
-            return Arena(role).gradeDay == Now() / 86400;
+            return Arena(role).gradeTaken;
         }
 
         /// <summary>

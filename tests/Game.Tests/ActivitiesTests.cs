@@ -139,6 +139,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheCampWarsTabCountsTheWarsInARowThatTheLeadingCampWon()
+    {
+        run.Passed(19);
+    }
+
+    [Fact]
     public void TheCampWarsGuideShowsTheWarsBoardWithTheRoleFirst()
     {
         run.Passed(18);
@@ -234,7 +240,7 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
                 {
                     bool waiting;
                     lock (s.world)
-                        waiting = s.world.arenaQueue.ContainsValue(roles[0].cid);
+                        waiting = s.world.ArenaQueue(1).Exists(w => w.cid == roles[0].cid);
                     if (queued && !waiting)
                         break;
                     queued |= waiting;
@@ -275,6 +281,12 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
     {
         run.a.Passed(3);
         run.b.Passed(3);
+    }
+
+    [Fact]
+    public void TheDaysWinTaskMadeIsClaimedOnceForItsHonourAndWeekPoints()
+    {
+        run.a.Passed(4);
     }
 }
 
@@ -528,6 +540,59 @@ namespace ServerStandIn
             Assert.True(world.ClaimWeekAward(role, week, awards));
             Assert.False(world.WeekAwardDue(role, week));
             Assert.Equal(new[] { 3u, 5u }, awards.ConvertAll(a => a.cnt));
+        }
+
+        /// <summary>
+        /// The day's win task (general.cxml arena_cwin_awd: 1 win, 10 honour and 10 week points) only once its wins are
+        /// made today, once; as the day turns (the counts kept yesterday), the day's counts start over: the arena's fights
+        /// of the day, its points at the day's start (the points now), its awards of the day, the Taiji board's rolls.
+        /// </summary>
+        [Fact]
+        public void AtTheDaysTurnTheDaysCountsStartOver()
+        {
+            World world = NewWorld(out Role role);
+            world.CreateRole(world.Login("alice", "secret1"), 1, "Beta", 1, 0, 0, out Role weak);
+            role.level = 9;
+            Assert.False(world.ClaimWinTask(role, 1, out _, out _));
+            world.ArenaFight(1, role, weak);
+            Assert.False(world.ClaimWinTask(role, 3, out _, out _));
+            Assert.True(world.ClaimWinTask(role, 1, out uint honour, out uint points));
+            Assert.Equal((10u, 10u), (honour, points));
+            Assert.False(world.ClaimWinTask(role, 1, out _, out _));
+            Assert.True(world.ClaimGradeAward(role, 1, out _, out _));
+            world.RollTaiji(role, new List<uint>(), new List<BagItem>());
+            Assert.Equal(1u, world.DayCwin(role));
+            world.Arena(role).day--;
+            world.Taiji(role).day--;
+            World.ArenaRecord record = world.ArenaOf(role, 1);
+            Assert.Equal((0u, 0u, 0u, 1020, 1u), (record.dayFights, record.dayWins, record.dayCwin, record.ptYest, record.win));
+            Assert.Equal(0u, world.DayCwin(role));
+            Assert.False(world.GradeAwardTaken(role));
+            Assert.Empty(world.Arena(role).winTasksTaken);
+            Assert.Equal(3u, world.Taiji(role).tcnt);
+        }
+
+        /// <summary>
+        /// The arena's match row (level.cxml arena 1: diffpt 200, difflvl 10, waittm 60): a check-in is matched with the
+        /// first role waiting whose points and level are near enough, or that has waited the row's time; else it waits.
+        /// </summary>
+        [Fact]
+        public void TheArenaMatchesTheFirstWaitingRoleThatItsMatchRowTakes()
+        {
+            World world = NewWorld(out Role high);
+            high.level = 30;
+            Role[] low = new Role[3];
+            for (int i = 0; i < low.Length; i++)
+                world.CreateRole(world.Login("alice", "secret1"), 1, "Low" + i, 1, 0, 0, out low[i]);
+            low[1].level = 5;
+            world.ArenaOf(low[2], 1).pt = 1300;
+            Assert.Equal(0u, world.ArenaMatch(1, high, cid => true));
+            Assert.Equal(0u, world.ArenaMatch(1, low[0], cid => true));
+            Assert.Equal(low[0].cid, world.ArenaMatch(1, low[1], cid => true));
+            Assert.Equal(0u, world.ArenaMatch(1, low[2], cid => true));
+            world.ArenaQueue(1)[0] = (high.cid, World.Now() - 60);
+            Assert.Equal(high.cid, world.ArenaMatch(1, low[0], cid => cid != low[2].cid));
+            Assert.Empty(world.ArenaQueue(1));
         }
 
         [Fact]
