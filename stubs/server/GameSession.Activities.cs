@@ -1,4 +1,5 @@
-// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the city-war tab's
+// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the New Server rank
+// activities, c2s_get_ract tp 2 and 3; the city-war tab's
 // clan territory, c2s_clanter tp 1; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
 // tp 1; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
@@ -24,6 +25,9 @@ namespace ServerStandIn
             {
                 case c2s_get_ract m when m.tp == 6 || m.tp == 7:
                     OnTargetActs(m);
+                    break;
+                case c2s_get_ract m when m.tp == 2 || m.tp == 3:
+                    OnRankAct(m);
                     break;
                 case c2s_award m when m.tp == 25:
                     OnCampWar(m.ltpid);
@@ -109,6 +113,39 @@ namespace ServerStandIn
             }
             SendAwards(awards);
             Send(new s2c_get_ract_res { tp = 7, ractid = m.ractid, tid = m.tid, selfgot = true });
+        }
+
+        /// <summary>
+        /// A rank activity of general.cxml rankact (s2c_get_ract_res): the server's roles ranked as the rankings screen
+        /// ranks them by the row's tp (2 level, 3 combat power); tp 2 the role's value and place (0: none) and the first
+        /// maxrec places, tp 3 the places begin_idx..end_idx (15 at most). Each is good for a minute (expire_tm); the
+        /// activity is over once the last day of its tmchk (cltm, from the server's opening) is past.
+        /// </summary>
+        void OnRankAct(c2s_get_ract m)
+        {
+            JsonElement row = _world.RankAct(m.ractid);
+            if (row.ValueKind != JsonValueKind.Object)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            uint tp = Number(row, "tp");
+            List<Role> ranked = _world.RolesOf(_role.sid).OrderByDescending(r => RankValue(r, tp)).ThenBy(r => r.name, System.StringComparer.Ordinal).ToList();
+            s2c_get_ract_res res = new s2c_get_ract_res { tp = (uint)m.tp, ractid = m.ractid, expire_tm = World.Now() + 60, total_cnt = (uint)ranked.Count,
+                act_over = World.Day(World.Now()) > World.Day(_world.opened) + Number(row.GetProperty("tmchk"), "cltm") };
+            if (m.tp == 2)
+            {
+                res.rnkv = RankValue(_role, tp);
+                res.self_idx = (uint)(ranked.IndexOf(_role) + 1);
+                res.top = ranked.Take((int)Number(row, "maxrec")).Select(r => new top { cid = r.cid, rnkv = RankValue(r, tp), name = r.name }).ToList();
+            }
+            else
+            {
+                res.begin_idx = m.begin_idx;
+                res.pls = ranked.Skip((int)m.begin_idx).Take((int)System.Math.Min(m.end_idx + 1 - m.begin_idx, 15)).Select(r => new pls { cid = r.cid, rnkv = RankValue(r, tp), name = r.name }).ToList();
+                res.rnk_pls = new List<pls>();
+            }
+            Send(res);
         }
 
         void SendTargetActs()

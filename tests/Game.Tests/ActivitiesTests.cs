@@ -88,6 +88,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheNewServerRankRaceNamesTheServersFirstRoleByLevel()
+    {
+        pvp.script.Passed(5);
+    }
+
+    [Fact]
     public void TheActivityHallListsTodaysActivitiesAndRefusesOneAboveTheRolesLevel()
     {
         run.Passed(1);

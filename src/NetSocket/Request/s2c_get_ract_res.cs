@@ -64,7 +64,8 @@ namespace NetSocket.Request
 		public	List<first_mode>	encAwdState;	//	限时充值奖励领取状态
 		/// <summary>
 		/// The mirror of readbyte's head: the activity id, the first activity times (when set), the result and the
-		/// sub-protocol type with the rank value of tp 1, the flags of tp 4 and 5, the target activities of tp 6 (each
+		/// sub-protocol type with the rank value of tp 1, a rank activity's state (tp 2: the role's value and place, the
+		/// first places) and ranking (tp 3), the flags of tp 4 and 5, the target activities of tp 6 (each
 		/// target's claims left and taken; its monster, kills left and reached) and the claimed target of tp 7; the lists
 		/// of the other types are not written.
 		/// </summary>
@@ -88,6 +89,29 @@ namespace NetSocket.Request
 			buff.write_uint(tp, 5);
 			if (tp == 1)
 				buff.write_uint(rnkv, 32);
+			else if (tp == 2)
+			{
+				buff.write_uint(rnkv, 32);
+				buff.write_uint(recrnkv, 32);
+				buff.write_uint(expire_tm, 32);
+				buff.write_uint(total_cnt, 8);
+				buff.write_uint(rnkvdist, 32);
+				buff.write_uint(self_idx, 8);
+				buff.write_bool(act_over);
+				buff.write_bool(true);
+				WriteRanks(buff, top.ConvertAll(t => new pls { cid = t.cid, rnkv = t.rnkv, name = t.name }), 4);
+				buff.write_bool(false);
+				buff.write_bool(false);
+			}
+			else if (tp == 3)
+			{
+				buff.write_uint(expire_tm, 32);
+				buff.write_uint(total_cnt, 8);
+				buff.write_uint(begin_idx, 8);
+				buff.write_bool(act_over);
+				WriteRanks(buff, pls, 4);
+				WriteRanks(buff, rnk_pls, 5);
+			}
 			else if (tp == 4)
 				buff.write_uint(dget, 1);
 			else if (tp == 5)
@@ -117,6 +141,17 @@ namespace NetSocket.Request
 				buff.write_bool(selfgot);
 			}
 			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
+		}
+		// A ranking's roles as readbyte reads them (tp 2's top, tp 3's lists): its count of bits bits, each cid, value, name.
+		static void WriteRanks(BitsArray buff, List<pls> ranks, uint bits)
+		{
+			buff.write_uint((uint)ranks.Count, bits);
+			foreach (pls p in ranks)
+			{
+				buff.write_uint(p.cid, 24);
+				buff.write_uint(p.rnkv, 32);
+				buff.write_str(p.name);
+			}
 		}
 		// The target activities of tp 6 as readbyte reads them: each one's id and targets, a target's tid and then its fields.
 		static void WriteActs(BitsArray buff, List<awdacts> acts, System.Action<tar> fields)
