@@ -1,7 +1,7 @@
 // Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the New Server rank
 // activities, c2s_get_ract tp 2 and 3; the city-war tab's
 // clan territory, c2s_clanter tp 1; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
-// tp 1; the PvP ladder,
+// tp 1; the operator-run activities' windows, c2s_ply_msg tp 78; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7; the cross-server hall's arena: the
 // record, c2s_arena tp 1, the win streak, c2s_award tp 21, the day's win task, tp 22, the week's points, tp 3, the week's award, tp 4, the division
@@ -83,6 +83,12 @@ namespace ServerStandIn
                     break;
                 case c2s_award m when m.tp == 22:
                     OnWinTask(m.awdid);
+                    break;
+                case c2s_ply_msg m when m.tp == 78 && m.subtp != 6:
+                    // The operator-run activities' windows of the subtp (the charge-back's, 6, are the commerce's).
+                    List<msg_app_act> windows = _world.AppActs(m.subtp);
+                    Send(new s2c_ply_msg { tp = 78, subtp = m.subtp, app_act_data = windows, hf_act_data = windows, doubleexp = windows, dropitm = windows,
+                        add_probability = windows, app_cloak_evo = windows, app_special = windows });
                     break;
                 case c2s_ply_msg m when m.tp == 33 && m.subtp == 6:
                     SendArenaDay();

@@ -10,8 +10,29 @@ using System.Text.Json;
 
 namespace ServerStandIn
 {
+    public partial class Settings
+    {
+        /// <summary>
+        /// The operator-run activities' windows (c2s_ply_msg tp 78): each of its subtp (1 the festival's tabs, 2 the
+        /// merged-server screen's, 3 double experience, 4 more drops, 5 better odds, 8 the broadcasts), its id and its days
+        /// from the server's start (day, the first, and days).
+        /// </summary>
+        public List<AppActConf> appActs = new List<AppActConf>();
+
+        public class AppActConf
+        {
+            public uint subtp, id, day, days;
+        }
+    }
+
     public partial class World
     {
+        /// <summary>The operator-run activities' windows of that subtp (id, start, end), from the settings' appActs.</summary>
+        public List<msg_app_act> AppActs(uint subtp)
+        {
+            return settings.appActs.Where(a => a.subtp == subtp).Select(a => new msg_app_act { id = a.id, starttm = opened + a.day * 86400, endtm = opened + (a.day + a.days) * 86400 }).ToList();
+        }
+
         /// <summary>A role's place on the Taiji board: its board (chess_game id), square and rolls left today.</summary>
         public class TaijiBoard
         {

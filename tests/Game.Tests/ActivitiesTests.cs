@@ -176,6 +176,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheFestivalsOperatorRunWindowsOpenItsTabAndShowTheDoubleExperiencesTime()
+    {
+        run.Passed(20);
+    }
+
+    [Fact]
     public void TheFestivalsGrowthGoalsCountDownTheTimeLeftOfTheirWeek()
     {
         run.Passed(10);

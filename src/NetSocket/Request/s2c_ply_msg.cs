@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the educations (26: subtp 1 the list, 2 a raise), the solo bosses (76, subtp 1), the day's arena counts (33, subtp 6), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), a solo level's sweep (38, subtp 1), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the educations (26: subtp 1 the list, 2 a raise), the solo bosses (76, subtp 1), the operator-run activities' windows (78, by subtp), the day's arena counts (33, subtp 6), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), a solo level's sweep (38, subtp 1), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
         /// clan's invitation (58: who, of which clan) and its acceptance (59: who), the couple's tree (105: its level and points).
         /// </summary>
         public override byte[] writebyte()
@@ -338,10 +338,11 @@ namespace NetSocket.Request
                     ba.write_uint(b.cd, 32);
                 }
             }
-            else if (tp == 78 && subtp == 6)
+            else if (tp == 78)
             {
                 ba.write_uint(subtp, 4);
-                List<msg_app_act> acts = app_chargeback_data ?? new List<msg_app_act>();
+                List<msg_app_act> acts = (subtp == 1 ? app_act_data : subtp == 2 ? hf_act_data : subtp == 3 ? doubleexp : subtp == 4 ? dropitm
+                    : subtp == 5 ? add_probability : subtp == 7 ? app_cloak_evo : subtp == 8 ? app_special : app_chargeback_data) ?? new List<msg_app_act>();
                 ba.write_uint((uint)acts.Count, 5);
                 foreach (msg_app_act a in acts)
                 {
