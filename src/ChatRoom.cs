@@ -8,7 +8,7 @@ using NetSocket.Request;
 /// "/name text" in the input is a private message to name; items shown in the input (from an
 /// item's tooltip, AddBackGroundText) are sent as their link text.
 ///
-/// Radios: 0 all, 1 world, 2 clan, 3 team, 4 system, 5 private. A radio shows the messages whose
+/// Radios: 0 all, 1 world, 2 camp, 3 team, 4 system, 5 private. A radio shows the messages whose
 /// tp is among its channels (ChannelsOf); sending goes out on the radio's own channel.
 /// </summary>
 public class ChatRoom : PadBase
@@ -25,18 +25,19 @@ public class ChatRoom : PadBase
 
     public const int RADIO_ALL = 0;
     public const int RADIO_WORLD = 1;
-    public const int RADIO_CLAN = 2;
+    public const int RADIO_CAMP = 2;
     public const int RADIO_TEAM = 3;
     public const int RADIO_SYSTEM = 4;
     public const int RADIO_PRIVATE = 5;
 
-    // Channels (s2c_chat_msg.tp) as the messages come: 0 system, 1 world, 6 private; clan and team
-    // are 10 and 5 (ClanPanel sends its invitations on 10).
+    // Channels (s2c_chat_msg.tp) as the messages come: 0 system, 1 world, 6 private; the camp's and
+    // the team's are 10 and 5 (ClanPanel sends its recruiting and GetMarry its advert on 10, whose
+    // lines MsgManager shows to the player's own camp alone).
     public const uint TP_SYSTEM = (uint)E_SPEAK_CHANNEL_TYPE.C_SYSTEM;
     public const uint TP_WORLD = (uint)E_SPEAK_CHANNEL_TYPE.C_WORLD;
     public const uint TP_TEAM = 5;
     public const uint TP_PRIVATE = (uint)E_SPEAK_CHANNEL_TYPE.C_PERSONAL_MSG;
-    public const uint TP_CLAN = 10;
+    public const uint TP_CAMP = 10;
 
     private const int MaxLines = 50;
 
@@ -94,7 +95,7 @@ public class ChatRoom : PadBase
         switch (radio)
         {
             case RADIO_WORLD: return new uint[] { TP_WORLD };
-            case RADIO_CLAN: return new uint[] { TP_CLAN };
+            case RADIO_CAMP: return new uint[] { TP_CAMP };
             case RADIO_TEAM: return new uint[] { TP_TEAM };
             case RADIO_SYSTEM: return new uint[] { TP_SYSTEM };
             case RADIO_PRIVATE: return new uint[] { TP_PRIVATE };
@@ -109,7 +110,7 @@ public class ChatRoom : PadBase
     {
         switch (radio)
         {
-            case RADIO_CLAN: return TP_CLAN;
+            case RADIO_CAMP: return TP_CAMP;
             case RADIO_TEAM: return TP_TEAM;
             case RADIO_PRIVATE: return TP_PRIVATE;
             default: return TP_WORLD;

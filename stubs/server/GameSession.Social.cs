@@ -12,13 +12,14 @@ namespace ServerStandIn
     public partial class GameSession
     {
         /// <summary>
-        /// The chat's channels (c2s_chat_msg.tp) that the stand-in carries: the world, a private line (with no target,
-        /// a notice to all).
+        /// The chat's channels (c2s_chat_msg.tp) that the stand-in carries: those to every role online (the world; the
+        /// team's recruiting and the stall's shouts; the camp's, whose lines each client shows to its own camp alone), a
+        /// private line (with no target, a notice to all), and the team's two (the "I am here" of the main screen's team
+        /// list, the chat room's team radio), to the other members.
         /// </summary>
-        const uint CHAT_WORLD = 1;
+        static readonly uint[] CHAT_TO_ALL = { 1, 7, 10 };
         const uint CHAT_PRIVATE = 6;
-        /// <summary>The clan's channel: its members online.</summary>
-        const uint CHAT_CLAN = 10;
+        static readonly uint[] CHAT_TEAM = { 3, 5 };
         /// <summary>The kinds of c2s_get_clan_info that the stand-in answers: the clan's record, its log, the requests to join.</summary>
         const uint CLAN_INFO = 1;
         const uint CLAN_LOG = 3;
@@ -272,17 +273,18 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A line on the world channel goes to every other role online, a private one to its target's session alone (one
-        /// on that channel with no target, a notice such as the skill book exchange's, to every other role online);
-        /// the sender gets res 1 (sent, as the client reads it: its own words are shown then), or an error for an empty
-        /// line, a target that is not online or a channel that the stand-in does not carry.
+        /// A line on a channel to all goes to every other role online, a private one to its target's session alone (one
+        /// on that channel with no target, a notice such as the skill book exchange's, to every other role online), a
+        /// team's line to the other members online; the sender gets res 1 (sent, as the client reads it: its own words
+        /// are shown then), or an error for an empty line, a target that is not online, a team's line from a role in
+        /// none or a channel that the stand-in does not carry.
         /// </summary>
         void OnChat(c2s_chat_msg m)
         {
             s2c_chat_msg line = new s2c_chat_msg { tp = m.tp, cid = _role.cid, nm = _role.name, sex = _role.sex, camp = _role.camp, carr = _role.carr, msg = m.msg };
             GameSession to = m.tp == CHAT_PRIVATE && m.cid > 0 ? _server.Online((uint)m.cid) : null;
-            Clan clan = m.tp == CHAT_CLAN ? _world.ClanOf(_role) : null;
-            bool sent = !string.IsNullOrWhiteSpace(m.msg) && (m.tp == CHAT_WORLD || m.tp == CHAT_PRIVATE && m.cid == 0 || to != null || clan != null);
+            Team team = CHAT_TEAM.Contains(m.tp) ? _world.TeamOf(_role.cid) : null;
+            bool sent = !string.IsNullOrWhiteSpace(m.msg) && (CHAT_TO_ALL.Contains(m.tp) || m.tp == CHAT_PRIVATE && m.cid == 0 || to != null || team != null);
             Send(new s2c_chat_msg_res { res = sent ? World.OK : World.ERR_REFUSED });
             if (!sent)
             {
@@ -293,7 +295,7 @@ namespace ServerStandIn
                 to.Post(line);
             else
             {
-                foreach (GameSession other in _server.Others(this, o => clan == null || clan.members.Contains(o.Role.cid)))
+                foreach (GameSession other in _server.Others(this, o => team == null || team.members.Contains(o.Role.cid)))
                     other.Post(line);
             }
         }

@@ -150,7 +150,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
-    public void ChatLinesReachTheWorldAndAPrivateLineItsTargetAlone()
+    public void ChatLinesReachTheWorldAndTheCampAndAPrivateLineItsTargetAlone()
     {
         run.Passed(0);
         run.Passed(1);

@@ -95,6 +95,13 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     [Fact]
+    public void ALineOnTheTeamsChannelReachesTheOtherMember()
+    {
+        run.a.Passed(8);
+        run.b.Passed(8);
+    }
+
+    [Fact]
     public void TheLeadersNoCallsTheReadyCheckOffAndOnTheOthersYesTheTeamGoesIntoTheDungeon()
     {
         run.a.Passed(4);
