@@ -134,13 +134,13 @@ public class pad_rank : PadBase
 	}
 
 	/// <summary>
-	/// The player's own place in the ranking (unranked when the server gives none).
+	/// The player's own place in the ranking, from 1 (unranked when the server gives none).
 	/// </summary>
 	public void refreshMyInfo(s2c_get_rank_info_res msg)
 	{
-		if (msg.self_idx >= 0)
+		if (msg.self_idx > 0)
 		{
-			myRankLabel.text = (msg.self_idx + 1).ToString();
+			myRankLabel.text = msg.self_idx.ToString();
 		}
 		else
 		{

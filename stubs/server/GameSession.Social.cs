@@ -698,7 +698,8 @@ namespace ServerStandIn
         /// <summary>
         /// A ranking of the roles of the server: type 2 by level, type 3 by combat power (attack and defence), each
         /// then by name (equal roles keep one order, whichever was made first); type 4 in their order on the PvP ladder
-        /// (with their combat power); the page asked for and the role's own place. The other rankings hold no one.
+        /// (with their combat power); the page asked for and the role's own place (from 1: RankData keeps a place of 0
+        /// or none as not sent). The other rankings hold no one.
         /// </summary>
         void OnRank(c2s_get_rank_info m)
         {
@@ -711,7 +712,7 @@ namespace ServerStandIn
                 res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = (int)r.carrlvl, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });
             int self = ranked.IndexOf(_role);
             if (self >= 0)
-                res.self_idx = self;
+                res.self_idx = self + 1;
             Send(res);
         }
 

@@ -191,6 +191,17 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.Passed(4);
     }
 
+    /// <summary>
+    /// The player's place comes from 1: a first place, on a page that comes after one where the player was second, is not
+    /// taken for a place that was not sent.
+    /// </summary>
+    [Fact]
+    public void TheRankingsFirstPlaceStaysFirstAfterASecondPlace()
+    {
+        clans.a.Passed(26);
+        clans.a.Passed(17);
+    }
+
     [Fact]
     public void AClanCostsABadgeAndANameOfItsOwnAndOnlyTheLeaderDismissesIt()
     {
