@@ -45,34 +45,30 @@ public class MailData
     }
 
     /// <summary>
-    /// The ids of the mails to all players; each is asked for.
+    /// The mails to all players listed; each new one is asked for.
     /// </summary>
     public void set_glbMailList(s2c_get_mail_list msg)
     {
-        if (msg.glbmaillist == null)
-        {
-            return;
-        }
-        for (int i = 0; i < msg.glbmaillist.Count; i++)
-        {
-            if (!_Gmail_list.Exists(m => m.id == msg.glbmaillist[i]))
-            {
-                get_mail(msg.glbmaillist[i], 1);
-            }
-        }
+        Ask(msg, _Gmail_list, 1);
     }
 
     public void set_ptMailList(s2c_get_mail_list msg)
     {
-        if (msg.glbmaillist == null)
+        Ask(msg, _mail_list, 0);
+    }
+
+    private void Ask(s2c_get_mail_list msg, List<mails> list, uint glbmail)
+    {
+        if (msg.mails == null)
         {
             return;
         }
-        for (int i = 0; i < msg.glbmaillist.Count; i++)
+        for (int i = 0; i < msg.mails.Count; i++)
         {
-            if (!_mail_list.Exists(m => m.id == msg.glbmaillist[i]))
+            uint id = msg.mails[i].id;
+            if (!list.Exists(m => m.id == id))
             {
-                get_mail(msg.glbmaillist[i], 0);
+                get_mail(id, glbmail);
             }
         }
     }

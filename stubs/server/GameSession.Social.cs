@@ -89,8 +89,9 @@ namespace ServerStandIn
                     OnAddBuddy(m);
                     break;
                 case c2s_get_mail_list m:
-                    // The mails to all players (glbmail 1): none; the role's own, by id.
-                    Send(new s2c_get_mail_list { glbmail = m.glbmail == 1 ? 1u : 0, glbmaillist = m.glbmail == 1 ? new List<uint>() : _world.Mails(_role).ConvertAll(x => x.id) });
+                    // The mails to all players (glbmail 1), with those whose attachment the role took; or the role's own.
+                    Send(new s2c_get_mail_list { glbmail = m.glbmail == 1 ? 1u : 0, mails = _world.Mails(_role, m.glbmail == 1).ConvertAll(MailRow),
+                        glbmaillist = m.glbmail == 1 ? TakenToAll() : null });
                     break;
                 case c2s_get_mail m:
                     OnGetMail(m.mailid);
@@ -99,7 +100,8 @@ namespace ServerStandIn
                     OnTakeMailItems(m.mailid);
                     break;
                 case c2s_del_mail m:
-                    Send(new s2c_del_mail_res { res = _world.Mails(_role).RemoveAll(x => x.id == m.mailid) > 0 ? World.OK : World.ERR_REFUSED, id = m.mailid });
+                    Mail deleted = _world.MailOf(_role, m.mailid);
+                    Send(new s2c_del_mail_res { res = deleted != null && _world.Mails(_role, deleted.toAll).Remove(deleted) ? World.OK : World.ERR_REFUSED, id = m.mailid });
                     break;
                 case c2s_get_rank_info m:
                     OnRank(m);
@@ -664,18 +666,36 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// One of the role's mails (flag 1 once it was asked for before: the first answer, to the list's fetch, shows it
-        /// unread), with its attachment until it is taken.
+        /// What a mail list shows of a mail: its title, time, whether it was read (flag 1) and its attachment's count
+        /// until it is taken.
+        /// </summary>
+        static mails MailRow(Mail mail)
+        {
+            return new mails { id = mail.id, tm = mail.tm, title = mail.conf.title, flag = mail.read ? 1u : 0, glbmail = mail.toAll ? 1 : 0,
+                itms_cnt = !mail.taken && mail.conf.items != null ? (uint)mail.conf.items.Count : 0 };
+        }
+
+        /// <summary>
+        /// The mails to all players whose attachment the role took (the client shows theirs no more).
+        /// </summary>
+        List<uint> TakenToAll()
+        {
+            return _world.Mails(_role, true).Where(x => x.taken).Select(x => x.id).ToList();
+        }
+
+        /// <summary>
+        /// One of the role's mails, its own or one to all players (glbmail 1), (flag 1 once it was asked for before:
+        /// the first answer, to the list's fetch, shows it unread), with its attachment until it is taken.
         /// </summary>
         void OnGetMail(uint id)
         {
-            Mail mail = _world.Mails(_role).Find(x => x.id == id);
+            Mail mail = _world.MailOf(_role, id);
             if (mail == null)
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
-            s2c_get_mail res = new s2c_get_mail { id = id, tm = mail.tm, title = mail.conf.title, msg = mail.conf.msg, flag = mail.read ? 1u : 0 };
+            s2c_get_mail res = new s2c_get_mail { id = id, glbmail = mail.toAll ? 1u : 0, tm = mail.tm, title = mail.conf.title, msg = mail.conf.msg, flag = mail.read ? 1u : 0 };
             mail.read = true;
             if (!mail.taken && mail.conf.items != null)
                 res.itm = new msg_mails_itms { itm = mail.conf.items.ConvertAll(i => new msg_mails_itm { id = i.tpid, cnt = i.cnt }), eqp = new List<msg_mails_eqp>() };
@@ -683,7 +703,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The mail's attachment into the bag (a bag change with the new stacks), then the answer.
+        /// The mail's attachment into the bag (a bag change with the new stacks), then the answer (with, for a mail to
+        /// all players, those whose attachment the role took).
         /// </summary>
         void OnTakeMailItems(uint id)
         {
@@ -691,7 +712,11 @@ namespace ServerStandIn
             s2c_get_mail_item_res res = new s2c_get_mail_item_res { id = id };
             res.res = _world.TakeMailItems(_role, id, out added);
             if (res.res == World.OK)
+            {
                 Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+                if (_world.MailOf(_role, id).toAll)
+                    res.glbmaillist = TakenToAll();
+            }
             Send(res);
         }
 

@@ -10,7 +10,7 @@ namespace ServerStandIn
 {
     public partial class Settings
     {
-        /// <summary>The mails that a new role finds (from the game), each with its attachment.</summary>
+        /// <summary>The mails to all players (from the game), each with its attachment: a new role finds them.</summary>
         public List<MailConf> mails;
 
         public class MailConf
@@ -22,7 +22,7 @@ namespace ServerStandIn
     }
 
     /// <summary>
-    /// A mail that a role holds: read or not, its attachment taken or not.
+    /// A mail that a role holds, its own or one to all players (toAll): read or not, its attachment taken or not.
     /// </summary>
     public class Mail
     {
@@ -31,6 +31,7 @@ namespace ServerStandIn
         public Settings.MailConf conf;
         public bool read;
         public bool taken;
+        public bool toAll;
     }
 
     /// <summary>
@@ -105,8 +106,11 @@ namespace ServerStandIn
         uint _nextClanId = 1;
         // The cids in each role's buddy list of each type (1 friends, 2 enemies, 3 the black list).
         readonly Dictionary<(uint cid, uint type), List<uint>> _buddies = new Dictionary<(uint, uint), List<uint>>();
-        // Each role's mails, the settings' mails when it is first asked.
-        readonly Dictionary<uint, List<Mail>> _mails = new Dictionary<uint, List<Mail>>();
+        // Each role's own mails, and the mails to all players as it keeps them (the settings' mails when first asked).
+        readonly Dictionary<(uint cid, bool toAll), List<Mail>> _mails = new Dictionary<(uint, bool), List<Mail>>();
+        /// <summary>The mails to all players take the ids above this one (a role's own count from 1: the client lists
+        /// both by their ids, and takes those above 100000 for its cards' mails).</summary>
+        public const uint MAIL_TO_ALL = 90000;
 
         /// <summary>
         /// The role of the server of that name, or null.
@@ -158,19 +162,28 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role's mails: those of the settings, sent when the role was made, until it deletes them.
+        /// The role's own mails (sent to it alone, as a sale's notice), or (toAll) the mails to all players, those of the
+        /// settings, as the role keeps them (read, taken), until it deletes them.
         /// </summary>
-        public List<Mail> Mails(Role role)
+        public List<Mail> Mails(Role role, bool toAll = false)
         {
             List<Mail> list;
-            if (!_mails.TryGetValue(role.cid, out list))
+            if (!_mails.TryGetValue((role.cid, toAll), out list))
             {
                 list = new List<Mail>();
-                foreach (Settings.MailConf conf in settings.mails ?? new List<Settings.MailConf>())
-                    list.Add(new Mail { id = (uint)list.Count + 1, tm = role.crtm, conf = conf });
-                _mails[role.cid] = list;
+                foreach (Settings.MailConf conf in toAll && settings.mails != null ? settings.mails : new List<Settings.MailConf>())
+                    list.Add(new Mail { id = MAIL_TO_ALL + (uint)list.Count + 1, tm = role.crtm, conf = conf, toAll = true });
+                _mails[(role.cid, toAll)] = list;
             }
             return list;
+        }
+
+        /// <summary>
+        /// The role's mail of that id, its own or one to all players; null for none.
+        /// </summary>
+        public Mail MailOf(Role role, uint id)
+        {
+            return Mails(role).Concat(Mails(role, true)).FirstOrDefault(m => m.id == id);
         }
 
         /// <summary>
@@ -180,7 +193,7 @@ namespace ServerStandIn
         public int TakeMailItems(Role role, uint id, out List<BagItem> added)
         {
             added = new List<BagItem>();
-            Mail mail = Mails(role).FirstOrDefault(m => m.id == id);
+            Mail mail = MailOf(role, id);
             if (mail == null || mail.taken || mail.conf.items == null)
                 return ERR_REFUSED;
             if (role.bag.Count + mail.conf.items.Count > settings.bagSize)

@@ -167,9 +167,29 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
-    public void AMailIsReadItsAttachmentTakenOnceIntoTheBagAndItIsDeleted()
+    public void AMailToAllIsListedReadItsAttachmentTakenOnceIntoTheBagAndItIsDeleted()
     {
         run.a.Passed(3);
+    }
+
+    /// <summary>
+    /// The mails to all players (the settings' mails) are each role's to read, take once and delete, apart from its own
+    /// mails and from another role's copy.
+    /// </summary>
+    [Fact]
+    public void EachRoleTakesAMailToAllOnceApartFromItsOwnMailsAndTheOtherRoles()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1);
+        Role bob = Prepare(world, "bob", "Bob", 1, 0);
+        Assert.Empty(world.Mails(ann));
+        Mail welcome = world.Mails(ann, true).Single();
+        Assert.True(welcome.id > World.MAIL_TO_ALL && welcome.toAll);
+        Assert.Same(welcome, world.MailOf(ann, welcome.id));
+        Assert.Equal(World.OK, world.TakeMailItems(ann, welcome.id, out List<ServerStandIn.BagItem> added));
+        Assert.Equal(welcome.conf.items.Count, added.Count);
+        Assert.Equal(World.ERR_REFUSED, world.TakeMailItems(ann, welcome.id, out _));
+        Assert.Equal(World.OK, world.TakeMailItems(bob, welcome.id, out _));
     }
 
     [Fact]

@@ -3,13 +3,15 @@ using System.Collections.Generic;
 namespace NetSocket.Request
 {
 	/// <summary>
-	/// Mail list: glbmail 1 is the global mails, whose ids come in glbmaillist.
+	/// Mail list: the player's mails (glbmail 0) or the global ones (glbmail 1); with the global ones,
+	/// those whose attachment the player took (glbmaillist, which MsgManager keeps as such).
 	/// </summary>
 	[MessagePortalAttribute((ushort)50152)]
 	public class s2c_get_mail_list : Protocol_base
 	{
 		public const ushort t_msg_type = 50152;
 		public uint glbmail;
+		public List<mails> mails;
 		public List<uint> glbmaillist;
 
 		public s2c_get_mail_list()
@@ -22,6 +24,13 @@ namespace NetSocket.Request
 			base.writebyte();
 			BitsArray ba = new BitsArray();
 			ba.write_uint(glbmail, 2);
+			ba.write_bool(mails != null);
+			if (mails != null)
+			{
+				ba.write_uint((uint)mails.Count, 10);
+				foreach (mails e0 in mails)
+					msg_bits.write_mails(ba, e0);
+			}
 			ba.write_bool(glbmaillist != null);
 			if (glbmaillist != null)
 			{
@@ -36,6 +45,12 @@ namespace NetSocket.Request
 		{
 			base.readbyte(buff);
 			glbmail = buff.read_uint(2);
+			if (buff.read_bool())
+			{
+				mails = new List<mails>();
+				for (uint n0 = buff.read_uint(10); n0 > 0; n0--)
+					mails.Add(msg_bits.read_mails(buff));
+			}
 			if (buff.read_bool())
 			{
 				glbmaillist = new List<uint>();
