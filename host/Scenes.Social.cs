@@ -209,7 +209,7 @@ namespace Host
         /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kinds
         /// by agreement and forced, group 302, and its button; the couple's tree, whose page is the tree's own object, with
         /// its eleven captions, its seven attribute rows (each with its value and its next level's gain), its raise button
-        /// and its feed button, its love skills and their detail).
+        /// and its feed button, its love skills and their detail; the sweetness page and its flowers).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -247,12 +247,7 @@ namespace Host
             UnityEngine.Object.DestroyImmediate(marry.LoveTreePage);
             marry.LoveTreePage = tree.gameObject;
             tree.loveTreeLabs = Labels(tree.gameObject, "loveTreeLabs", 11);
-            for (int i = 0; i < 7; i++)
-            {
-                UILabel att = Label(tree.TreeAttPanernt.gameObject, "att_" + i);
-                Label(att.gameObject, "value");
-                Label(att.gameObject, "next");
-            }
+            AttributeRows(tree.TreeAttPanernt.gameObject);
             tree.Upgradebtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(tree.OnClickUpGrade));
             Button(tree.UpDateLvl, "clkupdatelvl", tree.OnClickTrainMarryTree);
             // The love skills' slots, one for each of the skills table's two (LoveSkill binds their icon and upgrade
@@ -263,6 +258,35 @@ namespace Host
             Label(tree.showMarrySkill.UpBtn, "Label");
             tree.showMarrySkill.UpBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(tree.showMarrySkill.OnClickUp));
             tree.showMarrySkill.gameObject.SetActive(false);
+            // The couple's page's raise button; the sweetness tab, whose page is the heart's own object, with its seven
+            // attribute rows, its points' caption and its flower button (its caption); the flower panel (the chosen
+            // flower's cell, its send button; hidden).
+            Button(couple.gameObject, "btn_uplvl", couple.OnclickUpdata);
+            Toggle(marry.MarriedBg, "eyeToeye", 301, false, marry.LeftOptionValueChanged);
+            ToHeart heart = marry._toHeart;
+            heart.transform.parent = marry.ToEyetoEyePage.transform;
+            heart.attrLab = new UILabel[0];
+            AttributeRows(heart.AttParent.gameObject);
+            Label(heart.Sweetpt.gameObject, "Label");
+            heart.sendbtnName.transform.parent = Button(heart.gameObject, "btn_flower", heart.OnClickOpenFlower).transform;
+            SendFlowers flowers = marry._sendFlowers;
+            UnityEngine.Object.DestroyImmediate(flowers.NeedItem.gameObject);
+            flowers.NeedItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), flowers.transform);
+            Button(flowers.gameObject, "btn_send", flowers.OnClickSend);
+            flowers.gameObject.SetActive(false);
+        }
+
+        /// <summary>
+        /// The seven rows of a marriage page's attributes, each with its value and its next level's gain.
+        /// </summary>
+        static void AttributeRows(GameObject parent)
+        {
+            for (int i = 0; i < 7; i++)
+            {
+                UILabel att = Label(parent, "att_" + i);
+                Label(att.gameObject, "value");
+                Label(att.gameObject, "next");
+            }
         }
     }
 }

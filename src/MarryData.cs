@@ -17,11 +17,13 @@ public class MarryData
     private const uint TP_APPLY_DIVORCE = 3;
     private const uint TP_REPLY_DIVORCE = 9;
     private const uint TP_FORCE_DIVORCE = 8;
+    // An interaction, the kind that carries its row's id (7: dlgid); flowers, the kind that carries the item, its count,
+    // the auto-buy and the mate (16).
     private const uint TP_SWEET_LVLUP = 6;
-    private const uint TP_LOVERS_LVLUP = 7;
+    private const uint TP_LOVERS_LVLUP = 10;
     private const uint TP_CHANGE_RING = 8;
-    private const uint TP_FLOWERS = 9;
-    private const uint TP_INTERACT = 10;
+    private const uint TP_FLOWERS = 16;
+    private const uint TP_INTERACT = 7;
     private const uint TP_TREE_INFO = 11;
     private const uint TP_TREE_TRAIN = 12;
     private const uint TP_TREE_UPGRADE = 13;
@@ -130,6 +132,10 @@ public class MarryData
         {
             marryeqp = msg.marryeqp;
         }
+        if (msg.marry_levels != null)
+        {
+            _levels = msg.marry_levels;
+        }
         _marry = msg;
         if (panel != null && msg.mate != null)
         {
@@ -166,7 +172,13 @@ public class MarryData
     public void LvlupSweetlvl() { Send(TP_SWEET_LVLUP); }
     public void UpLoversLvl() { Send(TP_LOVERS_LVLUP); }
     public void ChangeRing(uint ringid) { Send(TP_CHANGE_RING, 0, ringid); }
-    public void LoversInteract(uint id) { Send(TP_INTERACT, 0, id); }
+    public void LoversInteract(uint id)
+    {
+        c2s_marry msg = new c2s_marry();
+        msg.tp = TP_INTERACT;
+        msg.dlgid = id;
+        NetworkManager.ClientHandle.Send(msg);
+    }
     /// <summary>
     /// Goes to the mate (or, with a non-zero tp, where the mate asks).
     /// </summary>
@@ -179,7 +191,7 @@ public class MarryData
         msg.tpid = tpid;
         msg.cnt = cnt;
         msg.autobuy = autobuy;
-        msg.cid = cid;
+        msg.tarcid = (int)cid;
         NetworkManager.ClientHandle.Send(msg);
     }
 

@@ -50,6 +50,11 @@ namespace ServerStandIn
         const uint DIVORCE_ANSWER = 9;
         /// <summary>A divorce without the mate's answer (c2s_marry.tp, with its force flag).</summary>
         const uint DIVORCE_FORCED = 8;
+        /// <summary>The marriage raised a level; flowers given to the mate; the marriage's state with its couple's copies
+        /// (c2s_marry.tp).</summary>
+        const uint MARRY_UPGRADE = 10;
+        const uint FLOWERS = 16;
+        const uint MARRY_LEVELS = 14;
         /// <summary>The couple's tree (c2s_marry.tp): its state, fed an item, raised a level; and the message that tells
         /// of it (s2c_ply_msg tp, its subtp the request's kind).</summary>
         const uint TREE_INFO = 11;
@@ -222,8 +227,11 @@ namespace ServerStandIn
                 case c2s_marry m when m.tp == MARRY_ANSWER:
                     OnAnswerProposal(m);
                     break;
-                case c2s_marry m when m.tp == MARRY_INFO:
-                    Send(Marriage(_role, MARRY_INFO));
+                case c2s_marry m when m.tp == MARRY_INFO || m.tp == MARRY_LEVELS:
+                    Send(Marriage(_role, m.tp));
+                    break;
+                case c2s_marry m when m.tp == MARRY_UPGRADE || m.tp == FLOWERS:
+                    OnRaiseMarriage(m);
                     break;
                 case c2s_marry m when m.tp == TREE_INFO:
                     SendTree(this, TREE_INFO);
@@ -237,6 +245,8 @@ namespace ServerStandIn
                         break;
                     }
                     Send(Used(fed, 0));
+                    if (m.tp == TREE_UPGRADE)
+                        SendCoupleAttributes(_role, _world.RoleOf(_world.Mate(_role)));
                     SendTree(this, m.tp);
                     GameSession mateOnline = _server.Online(_world.Mate(_role));
                     if (mateOnline != null)
@@ -539,8 +549,30 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// What the marriage screen shows of a role's marriage (of level 1, no logs yet): its mate, the ring given; none
-        /// for a role that is not married.
+        /// Flowers given to the mate (the bag's change; the marriage's points) or the marriage raised a level (the bag's
+        /// change; the couple's attributes, which its level's row adds to): the marriage's state to both, the mate's
+        /// first; an error when refused.
+        /// </summary>
+        void OnRaiseMarriage(c2s_marry m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            Role mate = _world.RoleOf(_world.Mate(_role));
+            int res = m.tp == FLOWERS ? _world.GiveFlowers(_role, (uint)m.tarcid, m.tpid, m.cnt, used) : _world.UpgradeMarriage(_role, used);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            Send(Used(used, 0));
+            if (m.tp == MARRY_UPGRADE)
+                SendCoupleAttributes(_role, mate);
+            _server.Online(mate.cid)?.Post(Marriage(mate, m.tp));
+            Send(Marriage(_role, m.tp));
+        }
+
+        /// <summary>
+        /// What the marriage screen shows of a role's marriage (no logs yet): its mate, its level and points, the ring
+        /// given, its couple's copies (none made); none for a role that is not married.
         /// </summary>
         s2c_marry_res Marriage(Role r, uint tp)
         {
@@ -548,9 +580,12 @@ namespace ServerStandIn
             s2c_marry_res res = new s2c_marry_res { tp = tp, dlglog = new List<msg_marry_dlglog>(), dlg_cnts = new List<msg_marry_dlg_cnts>() };
             if (mate != null)
             {
+                (uint lvl, uint pt) marriage = _world.Marriage(r);
                 res.cid = mate.cid;
                 res.id = 1;
-                res.lvl = (int)World.MARRIED_LEVEL;
+                res.lvl = (int)marriage.lvl;
+                res.pt = (int)marriage.pt;
+                res.marry_levels = new List<msg_marry_marry_levels>();
                 res.mate = new msg_marry_mate { cid = mate.cid, iswife = mate.sex == 1 };
                 res.marryeqp = new List<msg_marry_marryeqp> { new msg_marry_marryeqp { tpid = _world.Ring(r) } };
             }

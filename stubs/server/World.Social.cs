@@ -1,6 +1,6 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
-// buddy lists and mails, the clans (with their tasks' qualities), the marriages (with their couple's trees and what their
-// love skills' levels ask and add to a married role's attributes).
+// buddy lists and mails, the clans (with their tasks' qualities), the marriages (their levels and points, their couple's
+// trees, and what those and their love skills' levels ask and add to a married role's attributes).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,7 +89,7 @@ namespace ServerStandIn
     {
         /// <summary>The level that marrying asks of both roles.</summary>
         public const uint MARRY_LEVEL = 54;
-        /// <summary>The level of a marriage (the stand-in's marriages stay at their first).</summary>
+        /// <summary>The level of a new marriage.</summary>
         public const uint MARRIED_LEVEL = 1;
         /// <summary>The love skills' kind (skils.cxml skill_type), raised on the marriage screen's tree page.</summary>
         public const uint LOVE_SKILL = 10;
@@ -99,8 +99,10 @@ namespace ServerStandIn
         // Each married role's ring (the one given); the divorces asked (by whom, of whom) that wait for their answer.
         readonly Dictionary<uint, uint> _rings = new Dictionary<uint, uint>();
         readonly HashSet<(uint from, uint to)> _divorces = new HashSet<(uint, uint)>();
-        // Each couple's tree (its level and points), by the couple (the lower cid first), while they are married.
+        // Each couple's tree (its level and points), and its marriage's level and points once either rose, by the couple
+        // (the lower cid first), while they are married.
         readonly Dictionary<(uint, uint), (uint lvl, uint exp)> _trees = new Dictionary<(uint, uint), (uint, uint)>();
+        readonly Dictionary<(uint, uint), (uint lvl, uint pt)> _marriages = new Dictionary<(uint, uint), (uint, uint)>();
         // The clans, by id.
         readonly Dictionary<uint, Clan> _clans = new Dictionary<uint, Clan>();
         uint _nextClanId = 1;
@@ -635,6 +637,83 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The marriage of a married role: its level (from MARRIED_LEVEL) and its points toward the next; (0, 0) for a
+        /// role that is not married.
+        /// </summary>
+        public (uint lvl, uint pt) Marriage(Role role)
+        {
+            uint mate = Mate(role);
+            if (mate == 0)
+                return (0, 0);
+            return _marriages.TryGetValue(Couple(role.cid, mate), out var marriage) ? marriage : (MARRIED_LEVEL, 0);
+        }
+
+        /// <summary>
+        /// A married role gives its mate (to) flowers: cnt of an item whose row (items.cxml uitem) adds marriage points
+        /// (addmarrypt), taken from the bag (its stacks added to used), for that many points each. Refused for a role
+        /// not married or to another, another item, and too few held (what an auto-buy would buy is not bought).
+        /// </summary>
+        public int GiveFlowers(Role role, uint to, uint tpid, uint cnt, List<BagItem> used)
+        {
+            uint pt = 0;
+            using (JsonDocument doc = ReadTable("items"))
+                if (doc.RootElement.TryGetProperty("uitem", out JsonElement items) && items.TryGetProperty(tpid.ToString(), out JsonElement item))
+                    pt = Number(item, "addmarrypt", 0);
+            if (Mate(role) == 0 || Mate(role) != to || pt == 0 || cnt == 0 || !TakeKind(role, tpid, cnt, used))
+                return ERR_REFUSED;
+            (uint lvl, uint pt) marriage = Marriage(role);
+            _marriages[Couple(role.cid, to)] = (marriage.lvl, marriage.pt + pt * cnt);
+            return OK;
+        }
+
+        /// <summary>
+        /// A married role raises its marriage to the next level (general.cxml marrylvl), whose points (pt, spent) the
+        /// marriage has, whose checks (attchk level) the role passes and whose items (cost) the bag holds (taken: their
+        /// stacks added to used). Refused otherwise, and past the table's last level.
+        /// </summary>
+        public int UpgradeMarriage(Role role, List<BagItem> used)
+        {
+            (uint lvl, uint pt) marriage = Marriage(role);
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement next, chk, cost;
+                if (marriage.lvl == 0 || !doc.RootElement.GetProperty("marrylvl").TryGetProperty((marriage.lvl + 1).ToString(), out next))
+                    return ERR_REFUSED;
+                uint pt = Number(next, "pt", 0);
+                bool levelled = !next.TryGetProperty("attchk", out chk)
+                    || chk.EnumerateArray().All(c => c.GetProperty("name").GetString() != "level" || Number(c, "min", 0) <= role.level);
+                List<Settings.Stack> items = next.TryGetProperty("cost", out cost) ? Held(role, cost[0].GetProperty("itm"), "id") : new List<Settings.Stack>();
+                if (marriage.pt < pt || !levelled || items == null)
+                    return ERR_REFUSED;
+                TakeAll(role, items, used);
+                _marriages[Couple(role.cid, Mate(role))] = (marriage.lvl + 1, marriage.pt - pt);
+            }
+            return OK;
+        }
+
+        /// <summary>
+        /// What a married role's marriage adds to its attribute (key, as the rows name it: atk_in_add, def_in_add,
+        /// hp_in_add), as the married view and the tree page show it: its level's row (general.cxml marrylvl att) and its
+        /// couple's tree level's (marry_tree lvlconf att).
+        /// </summary>
+        public uint MarriageAttribute(Role role, string key)
+        {
+            (uint lvl, uint pt) marriage = Marriage(role);
+            uint add = 0, tree = Tree(role).lvl;
+            if (marriage.lvl == 0)
+                return 0;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement levels = doc.RootElement.GetProperty("marry_tree")[0].GetProperty("lvlconf"), row, atts;
+                if (doc.RootElement.GetProperty("marrylvl").TryGetProperty(marriage.lvl.ToString(), out row) && row.TryGetProperty("att", out atts))
+                    add += Number(atts[0], key, 0);
+                if (tree < levels.GetArrayLength() && levels[(int)tree].TryGetProperty("att", out atts))
+                    add += Number(atts[0], key, 0);
+            }
+            return add;
+        }
+
+        /// <summary>
         /// The couple's tree of a married role: its level and points (level 0 with none at first); (0, 0) for a role that
         /// is not married.
         /// </summary>
@@ -669,7 +748,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// A married role raises the couple's tree to its next level (general.cxml marry_tree lvlconf), whose points
-        /// (costpt, spent) the tree has, whose marriage level (attchk marry_lv) the marriage (of MARRIED_LEVEL) has and
+        /// (costpt, spent) the tree has, whose marriage level (attchk marry_lv) the marriage has and
         /// whose items (line_cost) the bag holds (taken: their stacks added to used). Refused otherwise.
         /// </summary>
         public int UpgradeTree(Role role, List<BagItem> used)
@@ -683,7 +762,7 @@ namespace ServerStandIn
                 JsonElement next = levels[(int)tree.lvl + 1], chk, lineCost;
                 uint costpt = Number(next, "costpt", 0);
                 bool marriedEnough = !next.TryGetProperty("attchk", out chk)
-                    || chk.EnumerateArray().All(c => c.GetProperty("name").GetString() != "marry_lv" || Number(c, "min", 0) <= MARRIED_LEVEL);
+                    || chk.EnumerateArray().All(c => c.GetProperty("name").GetString() != "marry_lv" || Number(c, "min", 0) <= Marriage(role).lvl);
                 List<Settings.Stack> items = next.TryGetProperty("line_cost", out lineCost)
                     ? Held(role, lineCost[0].GetProperty("itm"), "id") : new List<Settings.Stack>();
                 if (tree.exp < costpt || !marriedEnough || items == null)
@@ -761,6 +840,7 @@ namespace ServerStandIn
         void Divorce(params uint[] couple)
         {
             _trees.Remove(Couple(couple[0], couple[1]));
+            _marriages.Remove(Couple(couple[0], couple[1]));
             foreach (uint cid in couple)
             {
                 _mates.Remove(cid);

@@ -65,7 +65,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
     /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring,
-    /// 3 Love Seeds and a Love Knot).
+    /// 9 Love Seeds, a Love Knot and 10 Roses).
     /// </summary>
     public class ClanRun : Run
     {
@@ -79,8 +79,9 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             clara.yb = 1000;
             Role bruno = Prepare(world, "bruno", "Bruno", 2, 0);
             world.AddItem(bruno, RING, 1);
-            world.AddItem(bruno, LOVE_SEED, 3);
+            world.AddItem(bruno, LOVE_SEED, 9);
             world.AddItem(bruno, LOVE_KNOT, 1);
+            world.AddItem(bruno, ROSE, 10);
             foreach (Role r in new[] { clara, bruno })
             {
                 r.level = World.MARRY_LEVEL;
@@ -106,6 +107,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     const uint LOVE_KNOT = 46102;
     /// <summary>The love skill Heart's Shelter, whose level 2 asks a couple's tree of level 1 and a knot.</summary>
     const uint HEARTS_SHELTER = 801;
+    /// <summary>Flowers, each adding 10 to a marriage's points (items.cxml uitem addmarrypt).</summary>
+    const uint ROSE = 46201;
 
     /// <summary>
     /// An account of that name and its one role, on the first server.
@@ -198,6 +201,17 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         run.a.Passed(8);
     }
 
+    /// <summary>
+    /// The player's place comes from 1: a first place, on a page that comes after one where the player was second, is not
+    /// taken for a place that was not sent.
+    /// </summary>
+    [Fact]
+    public void TheRankingsFirstPlaceStaysFirstAfterASecondPlace()
+    {
+        clans.a.Passed(26);
+        clans.a.Passed(17);
+    }
+
     [Fact]
     public void TheHallsRankListShowsTheLadderOnTheRankingsWhoseCloseButtonBringsTheHallBack()
     {
@@ -209,17 +223,6 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     {
         clans.Passed(0);
         clans.Passed(4);
-    }
-
-    /// <summary>
-    /// The player's place comes from 1: a first place, on a page that comes after one where the player was second, is not
-    /// taken for a place that was not sent.
-    /// </summary>
-    [Fact]
-    public void TheRankingsFirstPlaceStaysFirstAfterASecondPlace()
-    {
-        clans.a.Passed(26);
-        clans.a.Passed(17);
     }
 
     [Fact]
@@ -525,7 +528,14 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         world.AddItem(ann, LOVE_SEED, 2);
         for (int i = 0; i < 4; i++)
             Assert.Equal(World.OK, world.FeedTree(ann, LOVE_SEED, used));
+        world.AddItem(ann, LOVE_SEED, 2);
         Assert.Equal(World.ERR_REFUSED, world.UpgradeTree(ann, used));
+        // The marriage raised to its second level (for flowers' points), the tree is raised.
+        world.AddItem(ann, ROSE, 10);
+        world.GiveFlowers(ann, bob.cid, ROSE, 10, used);
+        world.UpgradeMarriage(bob, used);
+        Assert.Equal(World.OK, world.UpgradeTree(ann, used));
+        Assert.Equal(2u, world.Tree(bob).lvl);
         // Divorced and married again: a new tree.
         world.ForceDivorce(ann, true, true);
         Assert.Equal((0u, 0u), world.Tree(ann));
@@ -589,17 +599,74 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         ann.level = bob.level = World.MARRY_LEVEL;
         uint hp = world.MaxHp(ann), atk = world.Attack(ann);
         Marry(world, ann, bob);
+        // (The marriage's own rows count too: MarriageAttribute.)
+        hp += world.MarriageAttribute(ann, "hp_in_add");
+        atk += world.MarriageAttribute(ann, "atk_in_add");
         Assert.Equal((hp + 100, atk + 20), (world.MaxHp(ann), world.Attack(ann)));
         world.FeedTree(ann, LOVE_SEED, used);
         world.FeedTree(ann, LOVE_SEED, used);
         world.UpgradeTree(ann, used);
         Assert.Equal(World.OK, world.RaiseLoveSkill(ann, HEARTS_SHELTER, 1, used));
-        Assert.Equal((hp + 200, atk + 20), (world.MaxHp(ann), world.Attack(ann)));
+        Assert.Equal(hp + 200 + 100, world.MaxHp(ann));
         Assert.Equal(100u, world.LoveSkillAttribute(bob, "hp_in_add"));
         world.ForceDivorce(ann, true, true);
-        Assert.Equal((hp, atk, 0u), (world.MaxHp(ann), world.Attack(ann), world.LoveSkillAttribute(bob, "atk_in_add")));
+        Assert.Equal((0u, 0u, 0u), (world.LoveSkillAttribute(ann, "hp_in_add"), world.LoveSkillAttribute(bob, "atk_in_add"), world.MarriageAttribute(ann, "hp_in_add")));
         Marry(world, ann, bob);
         Assert.Equal(hp + 200, world.MaxHp(ann));
+    }
+
+    [Fact]
+    public void FlowersGivenToTheSpouseBringTheMarriageTheirPoints()
+    {
+        clans.Passed(23);
+    }
+
+    [Fact]
+    public void TheMarriageIsRaisedALevelForItsPoints()
+    {
+        clans.a.Passed(24);
+    }
+
+    [Fact]
+    public void TheCouplesTreePassesLevelOneOnTheMarriagesSecondLevelAndTheCouplesBonusCountsInTheAttack()
+    {
+        clans.Passed(25);
+    }
+
+    /// <summary>
+    /// Flowers (c2s_marry tp 16) are given by a married role to its mate alone, of an item with marriage points, from the
+    /// bag; the marriage rises a level (tp 10) for its next row's points, not past the table's last, and its level's row
+    /// and its tree's count in both roles' attributes while they are married.
+    /// </summary>
+    [Fact]
+    public void FlowersGiveTheMarriagePointsForItsNextLevelWhoseRowCountsInTheAttributes()
+    {
+        List<ServerStandIn.BagItem> used = new List<ServerStandIn.BagItem>();
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1), bob = Prepare(world, "bob", "Bob", 1, 0);
+        world.AddItem(ann, ROSE, 12);
+        world.AddItem(ann, LOVE_SEED, 1);
+        Assert.Equal(World.ERR_REFUSED, world.GiveFlowers(ann, bob.cid, ROSE, 1, used));
+        Marry(world, ann, bob);
+        Assert.Equal((World.MARRIED_LEVEL, 0u), world.Marriage(bob));
+        uint atk = world.Attack(bob);
+        // To another than the mate, an item without marriage points, more than held: refused, nothing taken.
+        Assert.Equal(World.ERR_REFUSED, world.GiveFlowers(ann, ann.cid, ROSE, 1, used));
+        Assert.Equal(World.ERR_REFUSED, world.GiveFlowers(ann, bob.cid, LOVE_SEED, 1, used));
+        Assert.Equal(World.ERR_REFUSED, world.GiveFlowers(ann, bob.cid, ROSE, 13, used));
+        Assert.Empty(used);
+        // 9 roses are short of level 2's 100 points; a tenth reaches them, and the raise spends them.
+        Assert.Equal(World.OK, world.GiveFlowers(ann, bob.cid, ROSE, 9, used));
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeMarriage(bob, used));
+        Assert.Equal(World.OK, world.GiveFlowers(ann, bob.cid, ROSE, 1, used));
+        Assert.Equal(World.OK, world.UpgradeMarriage(bob, used));
+        Assert.Equal((2u, 0u), world.Marriage(ann));
+        Assert.Equal(atk + 10, world.Attack(bob));
+        // Level 2 is the table's last; divorced, the marriage and its rows are gone.
+        Assert.Equal(World.OK, world.GiveFlowers(ann, bob.cid, ROSE, 2, used));
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeMarriage(ann, used));
+        world.ForceDivorce(ann, true, true);
+        Assert.Equal(((0u, 0u), 0u), (world.Marriage(ann), world.MarriageAttribute(bob, "atk_in_add")));
     }
 
     [Fact]

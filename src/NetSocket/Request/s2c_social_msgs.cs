@@ -228,7 +228,8 @@ namespace NetSocket.Request
 	{
 		public const ushort t_msg_type = 50167;
 		/// <summary>What it answers (c2s_marry's tp): 0 the marriage's state, 4 a proposal to the player (cid, the ring id), 5 a
-		/// proposal's answer, 3 a divorce asked of the player (cid), 9 a divorce's answer (mate: none once divorced).</summary>
+		/// proposal's answer, 3 a divorce asked of the player (cid), 9 a divorce's answer (mate: none once divorced); 10 the
+		/// marriage raised, 16 flowers given, 14 the couple's copies: its state.</summary>
 		public uint tp;
 		public uint cid;
 		public int id;
@@ -242,6 +243,8 @@ namespace NetSocket.Request
 		public List<msg_marry_dlg_cnts> dlg_cnts;
 		/// <summary>The couple's rings worn (the first is shown).</summary>
 		public List<msg_marry_marryeqp> marryeqp;
+		/// <summary>The couple's copies made (MarryData.marryLevelInfo, the level tab's countdown).</summary>
+		public List<msg_marry_marry_levels> marry_levels;
 
 		public s2c_marry_res()
 		{
@@ -284,6 +287,18 @@ namespace NetSocket.Request
 				foreach (msg_marry_marryeqp e0 in marryeqp)
 					ba.write_uint(e0.tpid, 16);
 			}
+			ba.write_bool(marry_levels != null);
+			if (marry_levels != null)
+			{
+				ba.write_uint((uint)marry_levels.Count, 4);
+				foreach (msg_marry_marry_levels e0 in marry_levels)
+				{
+					ba.write_uint(e0.ltpid, 32);
+					ba.write_uint(e0.diff_lvl, 8);
+					ba.write_uint(e0.llid, 32);
+					ba.write_uint(e0.createtm, 32);
+				}
+			}
 			return msg_bits.pack_rpc(167, ba);
 		}
 
@@ -317,6 +332,12 @@ namespace NetSocket.Request
 				marryeqp = new List<msg_marry_marryeqp>();
 				for (uint n0 = buff.read_uint(4); n0 > 0; n0--)
 					marryeqp.Add(new msg_marry_marryeqp { tpid = buff.read_uint(16) });
+			}
+			if (buff.read_bool())
+			{
+				marry_levels = new List<msg_marry_marry_levels>();
+				for (uint n0 = buff.read_uint(4); n0 > 0; n0--)
+					marry_levels.Add(new msg_marry_marry_levels { ltpid = buff.read_uint(32), diff_lvl = buff.read_uint(8), llid = buff.read_uint(32), createtm = buff.read_uint(32) });
 			}
 			return this;
 		}
