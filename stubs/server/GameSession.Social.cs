@@ -12,13 +12,14 @@ namespace ServerStandIn
     public partial class GameSession
     {
         /// <summary>
-        /// The chat's channels (c2s_chat_msg.tp) that the stand-in carries: the world, a private line (with no target,
-        /// a notice to all).
+        /// The chat's channels (c2s_chat_msg.tp) that the stand-in carries: those to every role online (the world; the
+        /// team's recruiting and the stall's shouts; the camp's, whose lines each client shows to its own camp alone), a
+        /// private line (with no target, a notice to all), and the team's two (the "I am here" of the main screen's team
+        /// list, the chat room's team radio), to the other members.
         /// </summary>
-        const uint CHAT_WORLD = 1;
+        static readonly uint[] CHAT_TO_ALL = { 1, 7, 10 };
         const uint CHAT_PRIVATE = 6;
-        /// <summary>The clan's channel: its members online.</summary>
-        const uint CHAT_CLAN = 10;
+        static readonly uint[] CHAT_TEAM = { 3, 5 };
         /// <summary>The kinds of c2s_get_clan_info that the stand-in answers: the clan's record, its log, the requests to join.</summary>
         const uint CLAN_INFO = 1;
         const uint CLAN_LOG = 3;
@@ -49,6 +50,11 @@ namespace ServerStandIn
         const uint DIVORCE_ANSWER = 9;
         /// <summary>A divorce without the mate's answer (c2s_marry.tp, with its force flag).</summary>
         const uint DIVORCE_FORCED = 8;
+        /// <summary>The marriage raised a level; flowers given to the mate; the marriage's state with its couple's copies
+        /// (c2s_marry.tp).</summary>
+        const uint MARRY_UPGRADE = 10;
+        const uint FLOWERS = 16;
+        const uint MARRY_LEVELS = 14;
         /// <summary>The couple's tree (c2s_marry.tp): its state, fed an item, raised a level; and the message that tells
         /// of it (s2c_ply_msg tp, its subtp the request's kind).</summary>
         const uint TREE_INFO = 11;
@@ -88,8 +94,9 @@ namespace ServerStandIn
                     OnAddBuddy(m);
                     break;
                 case c2s_get_mail_list m:
-                    // The mails to all players (glbmail 1): none; the role's own, by id.
-                    Send(new s2c_get_mail_list { glbmail = m.glbmail == 1 ? 1u : 0, glbmaillist = m.glbmail == 1 ? new List<uint>() : _world.Mails(_role).ConvertAll(x => x.id) });
+                    // The mails to all players (glbmail 1), with those whose attachment the role took; or the role's own.
+                    Send(new s2c_get_mail_list { glbmail = m.glbmail == 1 ? 1u : 0, mails = _world.Mails(_role, m.glbmail == 1).ConvertAll(MailRow),
+                        glbmaillist = m.glbmail == 1 ? TakenToAll() : null });
                     break;
                 case c2s_get_mail m:
                     OnGetMail(m.mailid);
@@ -98,7 +105,8 @@ namespace ServerStandIn
                     OnTakeMailItems(m.mailid);
                     break;
                 case c2s_del_mail m:
-                    Send(new s2c_del_mail_res { res = _world.Mails(_role).RemoveAll(x => x.id == m.mailid) > 0 ? World.OK : World.ERR_REFUSED, id = m.mailid });
+                    Mail deleted = _world.MailOf(_role, m.mailid);
+                    Send(new s2c_del_mail_res { res = deleted != null && _world.Mails(_role, deleted.toAll).Remove(deleted) ? World.OK : World.ERR_REFUSED, id = m.mailid });
                     break;
                 case c2s_get_rank_info m:
                     OnRank(m);
@@ -219,8 +227,11 @@ namespace ServerStandIn
                 case c2s_marry m when m.tp == MARRY_ANSWER:
                     OnAnswerProposal(m);
                     break;
-                case c2s_marry m when m.tp == MARRY_INFO:
-                    Send(Marriage(_role, MARRY_INFO));
+                case c2s_marry m when m.tp == MARRY_INFO || m.tp == MARRY_LEVELS:
+                    Send(Marriage(_role, m.tp));
+                    break;
+                case c2s_marry m when m.tp == MARRY_UPGRADE || m.tp == FLOWERS:
+                    OnRaiseMarriage(m);
                     break;
                 case c2s_marry m when m.tp == TREE_INFO:
                     SendTree(this, TREE_INFO);
@@ -234,6 +245,8 @@ namespace ServerStandIn
                         break;
                     }
                     Send(Used(fed, 0));
+                    if (m.tp == TREE_UPGRADE)
+                        SendCoupleAttributes(_role, _world.RoleOf(_world.Mate(_role)));
                     SendTree(this, m.tp);
                     GameSession mateOnline = _server.Online(_world.Mate(_role));
                     if (mateOnline != null)
@@ -272,17 +285,18 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A line on the world channel goes to every other role online, a private one to its target's session alone (one
-        /// on that channel with no target, a notice such as the skill book exchange's, to every other role online);
-        /// the sender gets res 1 (sent, as the client reads it: its own words are shown then), or an error for an empty
-        /// line, a target that is not online or a channel that the stand-in does not carry.
+        /// A line on a channel to all goes to every other role online, a private one to its target's session alone (one
+        /// on that channel with no target, a notice such as the skill book exchange's, to every other role online), a
+        /// team's line to the other members online; the sender gets res 1 (sent, as the client reads it: its own words
+        /// are shown then), or an error for an empty line, a target that is not online, a team's line from a role in
+        /// none or a channel that the stand-in does not carry.
         /// </summary>
         void OnChat(c2s_chat_msg m)
         {
             s2c_chat_msg line = new s2c_chat_msg { tp = m.tp, cid = _role.cid, nm = _role.name, sex = _role.sex, camp = _role.camp, carr = _role.carr, msg = m.msg };
             GameSession to = m.tp == CHAT_PRIVATE && m.cid > 0 ? _server.Online((uint)m.cid) : null;
-            Clan clan = m.tp == CHAT_CLAN ? _world.ClanOf(_role) : null;
-            bool sent = !string.IsNullOrWhiteSpace(m.msg) && (m.tp == CHAT_WORLD || m.tp == CHAT_PRIVATE && m.cid == 0 || to != null || clan != null);
+            Team team = CHAT_TEAM.Contains(m.tp) ? _world.TeamOf(_role.cid) : null;
+            bool sent = !string.IsNullOrWhiteSpace(m.msg) && (CHAT_TO_ALL.Contains(m.tp) || m.tp == CHAT_PRIVATE && m.cid == 0 || to != null || team != null);
             Send(new s2c_chat_msg_res { res = sent ? World.OK : World.ERR_REFUSED });
             if (!sent)
             {
@@ -293,7 +307,7 @@ namespace ServerStandIn
                 to.Post(line);
             else
             {
-                foreach (GameSession other in _server.Others(this, o => clan == null || clan.members.Contains(o.Role.cid)))
+                foreach (GameSession other in _server.Others(this, o => team == null || team.members.Contains(o.Role.cid)))
                     other.Post(line);
             }
         }
@@ -535,8 +549,30 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// What the marriage screen shows of a role's marriage (of level 1, no logs yet): its mate, the ring given; none
-        /// for a role that is not married.
+        /// Flowers given to the mate (the bag's change; the marriage's points) or the marriage raised a level (the bag's
+        /// change; the couple's attributes, which its level's row adds to): the marriage's state to both, the mate's
+        /// first; an error when refused.
+        /// </summary>
+        void OnRaiseMarriage(c2s_marry m)
+        {
+            List<BagItem> used = new List<BagItem>();
+            Role mate = _world.RoleOf(_world.Mate(_role));
+            int res = m.tp == FLOWERS ? _world.GiveFlowers(_role, (uint)m.tarcid, m.tpid, m.cnt, used) : _world.UpgradeMarriage(_role, used);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            Send(Used(used, 0));
+            if (m.tp == MARRY_UPGRADE)
+                SendCoupleAttributes(_role, mate);
+            _server.Online(mate.cid)?.Post(Marriage(mate, m.tp));
+            Send(Marriage(_role, m.tp));
+        }
+
+        /// <summary>
+        /// What the marriage screen shows of a role's marriage (no logs yet): its mate, its level and points, the ring
+        /// given, its couple's copies (none made); none for a role that is not married.
         /// </summary>
         s2c_marry_res Marriage(Role r, uint tp)
         {
@@ -544,9 +580,12 @@ namespace ServerStandIn
             s2c_marry_res res = new s2c_marry_res { tp = tp, dlglog = new List<msg_marry_dlglog>(), dlg_cnts = new List<msg_marry_dlg_cnts>() };
             if (mate != null)
             {
+                (uint lvl, uint pt) marriage = _world.Marriage(r);
                 res.cid = mate.cid;
                 res.id = 1;
-                res.lvl = (int)World.MARRIED_LEVEL;
+                res.lvl = (int)marriage.lvl;
+                res.pt = (int)marriage.pt;
+                res.marry_levels = new List<msg_marry_marry_levels>();
                 res.mate = new msg_marry_mate { cid = mate.cid, iswife = mate.sex == 1 };
                 res.marryeqp = new List<msg_marry_marryeqp> { new msg_marry_marryeqp { tpid = _world.Ring(r) } };
             }
@@ -662,18 +701,36 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// One of the role's mails (flag 1 once it was asked for before: the first answer, to the list's fetch, shows it
-        /// unread), with its attachment until it is taken.
+        /// What a mail list shows of a mail: its title, time, whether it was read (flag 1) and its attachment's count
+        /// until it is taken.
+        /// </summary>
+        static mails MailRow(Mail mail)
+        {
+            return new mails { id = mail.id, tm = mail.tm, title = mail.conf.title, flag = mail.read ? 1u : 0, glbmail = mail.toAll ? 1 : 0,
+                itms_cnt = !mail.taken && mail.conf.items != null ? (uint)mail.conf.items.Count : 0 };
+        }
+
+        /// <summary>
+        /// The mails to all players whose attachment the role took (the client shows theirs no more).
+        /// </summary>
+        List<uint> TakenToAll()
+        {
+            return _world.Mails(_role, true).Where(x => x.taken).Select(x => x.id).ToList();
+        }
+
+        /// <summary>
+        /// One of the role's mails, its own or one to all players (glbmail 1), (flag 1 once it was asked for before:
+        /// the first answer, to the list's fetch, shows it unread), with its attachment until it is taken.
         /// </summary>
         void OnGetMail(uint id)
         {
-            Mail mail = _world.Mails(_role).Find(x => x.id == id);
+            Mail mail = _world.MailOf(_role, id);
             if (mail == null)
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
-            s2c_get_mail res = new s2c_get_mail { id = id, tm = mail.tm, title = mail.conf.title, msg = mail.conf.msg, flag = mail.read ? 1u : 0 };
+            s2c_get_mail res = new s2c_get_mail { id = id, glbmail = mail.toAll ? 1u : 0, tm = mail.tm, title = mail.conf.title, msg = mail.conf.msg, flag = mail.read ? 1u : 0 };
             mail.read = true;
             if (!mail.taken && mail.conf.items != null)
                 res.itm = new msg_mails_itms { itm = mail.conf.items.ConvertAll(i => new msg_mails_itm { id = i.tpid, cnt = i.cnt }), eqp = new List<msg_mails_eqp>() };
@@ -681,7 +738,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The mail's attachment into the bag (a bag change with the new stacks), then the answer.
+        /// The mail's attachment into the bag (a bag change with the new stacks), then the answer (with, for a mail to
+        /// all players, those whose attachment the role took).
         /// </summary>
         void OnTakeMailItems(uint id)
         {
@@ -689,14 +747,19 @@ namespace ServerStandIn
             s2c_get_mail_item_res res = new s2c_get_mail_item_res { id = id };
             res.res = _world.TakeMailItems(_role, id, out added);
             if (res.res == World.OK)
+            {
                 Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+                if (_world.MailOf(_role, id).toAll)
+                    res.glbmaillist = TakenToAll();
+            }
             Send(res);
         }
 
         /// <summary>
         /// A ranking of the roles of the server: type 2 by level, type 3 by combat power (attack and defence), each
         /// then by name (equal roles keep one order, whichever was made first); type 4 in their order on the PvP ladder
-        /// (with their combat power); the page asked for and the role's own place. The other rankings hold no one.
+        /// (with their combat power); the page asked for and the role's own place (from 1: RankData keeps a place of 0
+        /// or none as not sent). The other rankings hold no one.
         /// </summary>
         void OnRank(c2s_get_rank_info m)
         {
@@ -709,7 +772,7 @@ namespace ServerStandIn
                 res.infos.Add(new msg_rank_info { rnkv = RankValue(r, m.rnk_tp), cid = (int)r.cid, carr = (int)r.carr, carrlvl = (int)r.carrlvl, name = r.name, sex = (int)(r.sex & 1), camp = (int)r.camp });
             int self = ranked.IndexOf(_role);
             if (self >= 0)
-                res.self_idx = self;
+                res.self_idx = self + 1;
             Send(res);
         }
 

@@ -1,6 +1,6 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
-// buddy lists and mails, the clans (with their tasks' qualities), the marriages (with their couple's trees and what their
-// love skills' levels ask and add to a married role's attributes).
+// buddy lists and mails, the clans (with their tasks' qualities), the marriages (their levels and points, their couple's
+// trees, and what those and their love skills' levels ask and add to a married role's attributes).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +10,7 @@ namespace ServerStandIn
 {
     public partial class Settings
     {
-        /// <summary>The mails that a new role finds (from the game), each with its attachment.</summary>
+        /// <summary>The mails to all players (from the game), each with its attachment: a new role finds them.</summary>
         public List<MailConf> mails;
 
         public class MailConf
@@ -22,7 +22,7 @@ namespace ServerStandIn
     }
 
     /// <summary>
-    /// A mail that a role holds: read or not, its attachment taken or not.
+    /// A mail that a role holds, its own or one to all players (toAll): read or not, its attachment taken or not.
     /// </summary>
     public class Mail
     {
@@ -31,6 +31,7 @@ namespace ServerStandIn
         public Settings.MailConf conf;
         public bool read;
         public bool taken;
+        public bool toAll;
     }
 
     /// <summary>
@@ -88,7 +89,7 @@ namespace ServerStandIn
     {
         /// <summary>The level that marrying asks of both roles.</summary>
         public const uint MARRY_LEVEL = 54;
-        /// <summary>The level of a marriage (the stand-in's marriages stay at their first).</summary>
+        /// <summary>The level of a new marriage.</summary>
         public const uint MARRIED_LEVEL = 1;
         /// <summary>The love skills' kind (skils.cxml skill_type), raised on the marriage screen's tree page.</summary>
         public const uint LOVE_SKILL = 10;
@@ -98,15 +99,20 @@ namespace ServerStandIn
         // Each married role's ring (the one given); the divorces asked (by whom, of whom) that wait for their answer.
         readonly Dictionary<uint, uint> _rings = new Dictionary<uint, uint>();
         readonly HashSet<(uint from, uint to)> _divorces = new HashSet<(uint, uint)>();
-        // Each couple's tree (its level and points), by the couple (the lower cid first), while they are married.
+        // Each couple's tree (its level and points), and its marriage's level and points once either rose, by the couple
+        // (the lower cid first), while they are married.
         readonly Dictionary<(uint, uint), (uint lvl, uint exp)> _trees = new Dictionary<(uint, uint), (uint, uint)>();
+        readonly Dictionary<(uint, uint), (uint lvl, uint pt)> _marriages = new Dictionary<(uint, uint), (uint, uint)>();
         // The clans, by id.
         readonly Dictionary<uint, Clan> _clans = new Dictionary<uint, Clan>();
         uint _nextClanId = 1;
         // The cids in each role's buddy list of each type (1 friends, 2 enemies, 3 the black list).
         readonly Dictionary<(uint cid, uint type), List<uint>> _buddies = new Dictionary<(uint, uint), List<uint>>();
-        // Each role's mails, the settings' mails when it is first asked.
-        readonly Dictionary<uint, List<Mail>> _mails = new Dictionary<uint, List<Mail>>();
+        // Each role's own mails, and the mails to all players as it keeps them (the settings' mails when first asked).
+        readonly Dictionary<(uint cid, bool toAll), List<Mail>> _mails = new Dictionary<(uint, bool), List<Mail>>();
+        /// <summary>The mails to all players take the ids above this one (a role's own count from 1: the client lists
+        /// both by their ids, and takes those above 100000 for its cards' mails).</summary>
+        public const uint MAIL_TO_ALL = 90000;
 
         /// <summary>
         /// The role of the server of that name, or null.
@@ -158,19 +164,28 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role's mails: those of the settings, sent when the role was made, until it deletes them.
+        /// The role's own mails (sent to it alone, as a sale's notice), or (toAll) the mails to all players, those of the
+        /// settings, as the role keeps them (read, taken), until it deletes them.
         /// </summary>
-        public List<Mail> Mails(Role role)
+        public List<Mail> Mails(Role role, bool toAll = false)
         {
             List<Mail> list;
-            if (!_mails.TryGetValue(role.cid, out list))
+            if (!_mails.TryGetValue((role.cid, toAll), out list))
             {
                 list = new List<Mail>();
-                foreach (Settings.MailConf conf in settings.mails ?? new List<Settings.MailConf>())
-                    list.Add(new Mail { id = (uint)list.Count + 1, tm = role.crtm, conf = conf });
-                _mails[role.cid] = list;
+                foreach (Settings.MailConf conf in toAll && settings.mails != null ? settings.mails : new List<Settings.MailConf>())
+                    list.Add(new Mail { id = MAIL_TO_ALL + (uint)list.Count + 1, tm = role.crtm, conf = conf, toAll = true });
+                _mails[(role.cid, toAll)] = list;
             }
             return list;
+        }
+
+        /// <summary>
+        /// The role's mail of that id, its own or one to all players; null for none.
+        /// </summary>
+        public Mail MailOf(Role role, uint id)
+        {
+            return Mails(role).Concat(Mails(role, true)).FirstOrDefault(m => m.id == id);
         }
 
         /// <summary>
@@ -180,7 +195,7 @@ namespace ServerStandIn
         public int TakeMailItems(Role role, uint id, out List<BagItem> added)
         {
             added = new List<BagItem>();
-            Mail mail = Mails(role).FirstOrDefault(m => m.id == id);
+            Mail mail = MailOf(role, id);
             if (mail == null || mail.taken || mail.conf.items == null)
                 return ERR_REFUSED;
             if (role.bag.Count + mail.conf.items.Count > settings.bagSize)
@@ -622,6 +637,83 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The marriage of a married role: its level (from MARRIED_LEVEL) and its points toward the next; (0, 0) for a
+        /// role that is not married.
+        /// </summary>
+        public (uint lvl, uint pt) Marriage(Role role)
+        {
+            uint mate = Mate(role);
+            if (mate == 0)
+                return (0, 0);
+            return _marriages.TryGetValue(Couple(role.cid, mate), out var marriage) ? marriage : (MARRIED_LEVEL, 0);
+        }
+
+        /// <summary>
+        /// A married role gives its mate (to) flowers: cnt of an item whose row (items.cxml uitem) adds marriage points
+        /// (addmarrypt), taken from the bag (its stacks added to used), for that many points each. Refused for a role
+        /// not married or to another, another item, and too few held (what an auto-buy would buy is not bought).
+        /// </summary>
+        public int GiveFlowers(Role role, uint to, uint tpid, uint cnt, List<BagItem> used)
+        {
+            uint pt = 0;
+            using (JsonDocument doc = ReadTable("items"))
+                if (doc.RootElement.TryGetProperty("uitem", out JsonElement items) && items.TryGetProperty(tpid.ToString(), out JsonElement item))
+                    pt = Number(item, "addmarrypt", 0);
+            if (Mate(role) == 0 || Mate(role) != to || pt == 0 || cnt == 0 || !TakeKind(role, tpid, cnt, used))
+                return ERR_REFUSED;
+            (uint lvl, uint pt) marriage = Marriage(role);
+            _marriages[Couple(role.cid, to)] = (marriage.lvl, marriage.pt + pt * cnt);
+            return OK;
+        }
+
+        /// <summary>
+        /// A married role raises its marriage to the next level (general.cxml marrylvl), whose points (pt, spent) the
+        /// marriage has, whose checks (attchk level) the role passes and whose items (cost) the bag holds (taken: their
+        /// stacks added to used). Refused otherwise, and past the table's last level.
+        /// </summary>
+        public int UpgradeMarriage(Role role, List<BagItem> used)
+        {
+            (uint lvl, uint pt) marriage = Marriage(role);
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement next, chk, cost;
+                if (marriage.lvl == 0 || !doc.RootElement.GetProperty("marrylvl").TryGetProperty((marriage.lvl + 1).ToString(), out next))
+                    return ERR_REFUSED;
+                uint pt = Number(next, "pt", 0);
+                bool levelled = !next.TryGetProperty("attchk", out chk)
+                    || chk.EnumerateArray().All(c => c.GetProperty("name").GetString() != "level" || Number(c, "min", 0) <= role.level);
+                List<Settings.Stack> items = next.TryGetProperty("cost", out cost) ? Held(role, cost[0].GetProperty("itm"), "id") : new List<Settings.Stack>();
+                if (marriage.pt < pt || !levelled || items == null)
+                    return ERR_REFUSED;
+                TakeAll(role, items, used);
+                _marriages[Couple(role.cid, Mate(role))] = (marriage.lvl + 1, marriage.pt - pt);
+            }
+            return OK;
+        }
+
+        /// <summary>
+        /// What a married role's marriage adds to its attribute (key, as the rows name it: atk_in_add, def_in_add,
+        /// hp_in_add), as the married view and the tree page show it: its level's row (general.cxml marrylvl att) and its
+        /// couple's tree level's (marry_tree lvlconf att).
+        /// </summary>
+        public uint MarriageAttribute(Role role, string key)
+        {
+            (uint lvl, uint pt) marriage = Marriage(role);
+            uint add = 0, tree = Tree(role).lvl;
+            if (marriage.lvl == 0)
+                return 0;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement levels = doc.RootElement.GetProperty("marry_tree")[0].GetProperty("lvlconf"), row, atts;
+                if (doc.RootElement.GetProperty("marrylvl").TryGetProperty(marriage.lvl.ToString(), out row) && row.TryGetProperty("att", out atts))
+                    add += Number(atts[0], key, 0);
+                if (tree < levels.GetArrayLength() && levels[(int)tree].TryGetProperty("att", out atts))
+                    add += Number(atts[0], key, 0);
+            }
+            return add;
+        }
+
+        /// <summary>
         /// The couple's tree of a married role: its level and points (level 0 with none at first); (0, 0) for a role that
         /// is not married.
         /// </summary>
@@ -656,7 +748,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// A married role raises the couple's tree to its next level (general.cxml marry_tree lvlconf), whose points
-        /// (costpt, spent) the tree has, whose marriage level (attchk marry_lv) the marriage (of MARRIED_LEVEL) has and
+        /// (costpt, spent) the tree has, whose marriage level (attchk marry_lv) the marriage has and
         /// whose items (line_cost) the bag holds (taken: their stacks added to used). Refused otherwise.
         /// </summary>
         public int UpgradeTree(Role role, List<BagItem> used)
@@ -670,7 +762,7 @@ namespace ServerStandIn
                 JsonElement next = levels[(int)tree.lvl + 1], chk, lineCost;
                 uint costpt = Number(next, "costpt", 0);
                 bool marriedEnough = !next.TryGetProperty("attchk", out chk)
-                    || chk.EnumerateArray().All(c => c.GetProperty("name").GetString() != "marry_lv" || Number(c, "min", 0) <= MARRIED_LEVEL);
+                    || chk.EnumerateArray().All(c => c.GetProperty("name").GetString() != "marry_lv" || Number(c, "min", 0) <= Marriage(role).lvl);
                 List<Settings.Stack> items = next.TryGetProperty("line_cost", out lineCost)
                     ? Held(role, lineCost[0].GetProperty("itm"), "id") : new List<Settings.Stack>();
                 if (tree.exp < costpt || !marriedEnough || items == null)
@@ -748,6 +840,7 @@ namespace ServerStandIn
         void Divorce(params uint[] couple)
         {
             _trees.Remove(Couple(couple[0], couple[1]));
+            _marriages.Remove(Couple(couple[0], couple[1]));
             foreach (uint cid in couple)
             {
                 _mates.Remove(cid);
