@@ -5,7 +5,7 @@ using Cross;
 public class BossGraveManager : MonoBehaviour
 {
     private int _gravemodelID = 0;
-    public int gravemodelID { get { return _gravemodelID; } }
+    public int gravemodelID { get { int.TryParse(CfgDatabase.clientGeneralConfig.GetCommonConf("bossgravemodelid"), out _gravemodelID); return _gravemodelID; } }
 
     public Dictionary<int, BossGraveController> bossgraves = new Dictionary<int, BossGraveController>();
 
@@ -18,7 +18,6 @@ public class BossGraveManager : MonoBehaviour
     void Awake()
     {
         _instance = this;
-        int.TryParse(CfgDatabase.clientGeneralConfig.GetCommonConf("bossgravemodelid"), out _gravemodelID);
     }
 
     // Update is called once per frame
