@@ -45,13 +45,14 @@ namespace ServerStandIn
                     OnCast(m.sid, m.to_iid);
                     break;
                 case c2s_set_pk_state m when m.tp == 1:
+                    _role.pkState = m.pk_state;
                     Send(new s2c_pk_state_change { pk_state = (int)m.pk_state });
                     break;
                 case c2s_pick_dpitem m:
                     OnPick(m.id);
                     break;
                 case c2s_respawn m:
-                    OnRespawn(m.type == 2);
+                    OnRespawn(m.type == 1);
                     break;
                 case c2s_get_line_info _:
                     // How busy the one line is: the roles online on it (at most 127).
@@ -94,6 +95,9 @@ namespace ServerStandIn
                 _fighter = _role;
                 _hp = _world.MaxHp(_role);
                 _mp = _world.MaxMp(_role);
+                // The client starts at peace: the PK state that the role kept.
+                if (_role.pkState != 0)
+                    Send(new s2c_pk_state_change { pk_state = (int)_role.pkState });
             }
             if (_combatClock == null)
                 _combatClock = new Timer(_ => CombatTick(), null, COMBAT_TICK_MS, COMBAT_TICK_MS);
@@ -280,23 +284,52 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The dead role comes back with hp and mp full: where it fell (in place), else at the map's entry point.
+        /// The dead role comes back with hp and mp full: where it fell for one revive item (the death tip's "Revive here";
+        /// refused without one), else back in its town (the new role's map and place, a map change from another map).
         /// </summary>
         void OnRespawn(bool inPlace)
         {
-            if (_hp > 0)
+            BagItem revive = _role.bag.FirstOrDefault(i => i.tpid == _world.ReviveItem());
+            if (_hp > 0 || (inPlace && revive == null))
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
+            if (inPlace)
+            {
+                _world.Use(_role, revive.id, 1);
+                Send(UsedOne(revive));
+            }
             _hp = _world.MaxHp(_role);
             _mp = _world.MaxMp(_role);
-            if (!inPlace)
+            Settings.NewRole town = _world.settings.newRole;
+            if (!inPlace && _role.map == town.map)
             {
-                _role.x = _world.settings.newRole.x;
-                _role.y = _world.settings.newRole.y;
+                _role.x = town.x;
+                _role.y = town.y;
             }
             Send(new s2c_player_respawn { iid = _iid, hp = _hp, mp = _mp, x = _role.x, y = _role.y });
+            if (!inPlace && _role.map != town.map)
+                MoveTo(town.map, town.x, town.y);
+        }
+
+        /// <summary>
+        /// What using count of an item does besides using it up: a potion restores hp and mp (its states in the skill
+        /// table), at most to the full, which the player is shown.
+        /// </summary>
+        void OnUsed(uint tpid, uint count)
+        {
+            int[] restore = _world.Restores(tpid);
+            if (restore == null || _hp == 0)
+                return;
+            uint hp = Math.Min(_world.MaxHp(_role), _hp + (uint)(restore[0] * count));
+            uint mp = Math.Min(_world.MaxMp(_role), _mp + (uint)(restore[1] * count));
+            if (hp > _hp)
+                Send(HpChange(_iid, (int)(hp - _hp), false, 0, 0));
+            if (mp > _mp)
+                Send(new s2c_self_attchange { mpadd = (int)(mp - _mp) });
+            _hp = hp;
+            _mp = mp;
         }
 
         /// <summary>

@@ -145,7 +145,8 @@ namespace ServerStandIn
             res.edu_pet = new msg_edu_pet();
             res.edu_baobao = new msg_edu_baobao();
             res.edu_wing = new msg_edu_wing();
-            res.line = 1;
+            // The stand-in's one line, counted from 0 as c2s_change_line counts them (GameSession.Combat.cs).
+            res.line = 0;
             res.crttm = role.crtm;
             res.user_name = _account.name;
             res.vip = _world.Vip(role);

@@ -298,7 +298,8 @@ namespace ServerStandIn
             }
             uint to = _pendingMap;
             _pendingMap = 0;
-            MoveTo(to, _world.settings.newRole.x, _world.settings.newRole.y);
+            uint[] at = _world.Arrival(_role.map, to);
+            MoveTo(to, at[0], at[1]);
         }
 
         /// <summary>
@@ -417,6 +418,7 @@ namespace ServerStandIn
         /// </summary>
         void OnUse(c2s_use_uitem m)
         {
+            uint tpid = _world.Find(_role, m.id)?.tpid ?? 0;
             long left = _world.Use(_role, m.id, m.batch > 0 ? (uint)m.batch : 1);
             s2c_use_uitem_res res = new s2c_use_uitem_res();
             if (left < 0)
@@ -431,6 +433,7 @@ namespace ServerStandIn
             else
                 change.modcnts = new List<modcnts> { new modcnts { id = m.id, cnt = (uint)left } };
             Send(change);
+            OnUsed(tpid, m.batch > 0 ? (uint)m.batch : 1);
             res.res = World.OK;
             Send(res);
         }

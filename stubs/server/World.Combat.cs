@@ -6,8 +6,10 @@
 // Places are in hundredths of a tile, as the messages carry them. Every method is called under the lock of the World.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Xml.Linq;
 
 namespace ServerStandIn
 {
@@ -99,10 +101,12 @@ namespace ServerStandIn
         public const int ERR_DROP_FULL = -824;
 
         Dictionary<uint, List<Monster>> _monsters;
-        /// <summary>Each map's portals (the map table's portals): the map each leads to and its tile.</summary>
+        /// <summary>Each map's portals (the map table's portals): the map each leads to, its tile and the tile it puts the role on there.</summary>
         readonly Dictionary<uint, List<uint[]>> _portals = new Dictionary<uint, List<uint[]>>();
         Dictionary<uint, SkillConf> _skills;
         Dictionary<uint, Dictionary<uint, long>> _levelExp;
+        /// <summary>What one of a usable item restores (hp, mp): its states' (items uitem state) timers in the skill table.</summary>
+        Dictionary<uint, int[]> _restores;
         readonly List<Drop> _drops = new List<Drop>();
         uint _nextDpid;
 
@@ -140,7 +144,7 @@ namespace ServerStandIn
                     _monsters[uint.Parse(p.Name)] = list;
                     JsonElement portals;
                     if (p.Value.TryGetProperty("portals", out portals))
-                        _portals[uint.Parse(p.Name)] = portals.EnumerateArray().Select(l => new uint[] { Number(l, "goto_pos", 0), Number(l, "x", 0), Number(l, "y", 0) }).ToList();
+                        _portals[uint.Parse(p.Name)] = portals.EnumerateArray().Select(l => new uint[] { Number(l, "goto_pos", 0), Number(l, "x", 0), Number(l, "y", 0), Number(l, "to_x", 0), Number(l, "to_y", 0) }).ToList();
                 }
             }
             _skills = new Dictionary<uint, SkillConf>();
@@ -161,6 +165,26 @@ namespace ServerStandIn
                         s.dmgMax = Number(tres[0], "dmg_max", s.dmgMin);
                     }
                     _skills[uint.Parse(p.Name)] = s;
+                }
+            }
+            _restores = new Dictionary<uint, int[]>();
+            using (JsonDocument skills = ReadTable("skils"))
+            using (JsonDocument items = ReadTable("items"))
+            {
+                foreach (JsonProperty p in items.RootElement.GetProperty("uitem").EnumerateObject())
+                {
+                    JsonElement states;
+                    if (!p.Value.TryGetProperty("state", out states))
+                        continue;
+                    int[] restore = new int[2];
+                    foreach (JsonElement dd in states.EnumerateArray().SelectMany(st => skills.RootElement.GetProperty("state")
+                        .GetProperty(Number(st, "tar_state", 0).ToString()).GetProperty("timer").GetProperty("dd").EnumerateArray()))
+                    {
+                        JsonElement v;
+                        restore[0] -= dd.TryGetProperty("hp_dmg", out v) ? v.GetInt32() : 0;
+                        restore[1] -= dd.TryGetProperty("mp_dmg", out v) ? v.GetInt32() : 0;
+                    }
+                    _restores[uint.Parse(p.Name)] = restore;
                 }
             }
             _levelExp = new Dictionary<uint, Dictionary<uint, long>>();
@@ -193,6 +217,39 @@ namespace ServerStandIn
                 return 0;
             uint[] link = portals.FirstOrDefault(l => Math.Abs((long)l[1] - x / 100) < 2 && Math.Abs((long)l[2] - y / 100) < 2);
             return link == null ? 0 : link[0];
+        }
+
+        /// <summary>
+        /// Where (hundredths of a tile) a role coming from a map arrives on the map that it goes to: the arrival point of the
+        /// portal that leads there (beside the portal back), else the new role's place.
+        /// </summary>
+        public uint[] Arrival(uint from, uint to)
+        {
+            LoadCombat();
+            List<uint[]> portals;
+            uint[] link = _portals.TryGetValue(from, out portals) ? portals.FirstOrDefault(l => l[0] == to && l[3] > 0) : null;
+            return link == null ? new[] { settings.newRole.x, settings.newRole.y } : new[] { link[3] * 100, link[4] * 100 };
+        }
+
+        /// <summary>
+        /// The revive item that a revive in place takes: the client's general table's "live" feature (the death tip's
+        /// "Revive here" looks for it in the bag); 0 for none.
+        /// </summary>
+        public uint ReviveItem()
+        {
+            XElement live = XDocument.Load(Path.Combine(tablesDir, "..", "..", "DataBase", "general.xml")).Root.Elements("features")
+                .FirstOrDefault(f => (string)f.Attribute("type") == "live");
+            return live == null ? 0 : uint.Parse(((string)live.Attribute("tpid")).Split(',')[0]);
+        }
+
+        /// <summary>
+        /// The hp and mp that one of the item restores as it is used (none: null).
+        /// </summary>
+        public int[] Restores(uint tpid)
+        {
+            LoadCombat();
+            int[] restore;
+            return _restores.TryGetValue(tpid, out restore) ? restore : null;
         }
 
         public Monster MonsterOf(uint map, uint iid)

@@ -83,7 +83,7 @@ namespace ServerStandIn
                 Dictionary<uint, uint> itemYb = new Dictionary<uint, uint>();
                 using (JsonDocument doc = ReadTable("items"))
                 {
-                    foreach (JsonProperty part in doc.RootElement.EnumerateObject().Where(s => s.Name == "item" || s.Name == "equip" || s.Name == "stone"))
+                    foreach (JsonProperty part in doc.RootElement.EnumerateObject().Where(s => s.Name == "item" || s.Name == "uitem" || s.Name == "equip" || s.Name == "stone"))
                         foreach (JsonProperty p in part.Value.EnumerateObject())
                             itemYb[uint.Parse(p.Name)] = Number(p.Value, "yb", 0);
                 }

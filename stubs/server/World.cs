@@ -132,6 +132,8 @@ namespace ServerStandIn
         public uint camp;
         /// <summary>The class level (tier): 0 until the first class transfer.</summary>
         public uint carrlvl;
+        /// <summary>The PK state that the player set (c2s_set_pk_state; 0 peace).</summary>
+        public uint pkState;
         public uint level;
         public uint exp;
         public uint map;
@@ -168,12 +170,13 @@ namespace ServerStandIn
     }
 
     /// <summary>
-    /// What the server's item table says of one item: the items of its "item" part are used up, those of its "equip"
-    /// part are worn, in the slot pos; sellprice is what one of it sells for.
+    /// What the server's item table says of one item: the items of its "item" and "uitem" parts are used up, those of its
+    /// "equip" part are worn, in the slot pos; sellprice is what one of it sells for, mul how many one stack holds.
     /// </summary>
     public class ItemConf
     {
         public bool equip;
+        public uint mul;
         public uint pos;
         public uint sellprice;
         /// <summary>A clan badge: founds a clan.</summary>
@@ -213,7 +216,7 @@ namespace ServerStandIn
             this.tablesDir = tablesDir;
             using (JsonDocument doc = ReadTable("items"))
             {
-                foreach (string part in new[] { "item", "equip" })
+                foreach (string part in new[] { "item", "uitem", "equip" })
                 {
                     JsonElement section;
                     if (!doc.RootElement.TryGetProperty(part, out section))
@@ -223,6 +226,7 @@ namespace ServerStandIn
                         ItemConf conf = new ItemConf();
                         conf.equip = part == "equip";
                         conf.sellprice = Number(p.Value, "sellprice", 0);
+                        conf.mul = Number(p.Value, "mul", 1);
                         conf.pos = Number(p.Value, "pos", 0);
                         conf.crtclan = p.Value.TryGetProperty("crtclan", out _);
                         conf.limit_price = Number(p.Value, "limit_price", 0);
@@ -436,9 +440,21 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A new stack in the first free slot; null when the bag is full.
+        /// Onto a stack of the item that holds the count within the table's mul, else a new stack in the first free slot;
+        /// null when the bag is full.
         /// </summary>
         public BagItem AddItem(Role role, uint tpid, uint cnt)
+        {
+            BagItem stack = role.bag.FirstOrDefault(i => i.tpid == tpid && !i.bnd && i.cnt + cnt <= (Item(tpid)?.mul ?? 1));
+            if (stack != null)
+            {
+                stack.cnt += cnt;
+                return stack;
+            }
+            return NewStack(role, tpid, cnt);
+        }
+
+        BagItem NewStack(Role role, uint tpid, uint cnt)
         {
             if (role.bag.Count >= settings.bagSize)
                 return null;
@@ -470,7 +486,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Uses up count of an item of the table's "item" part; what is left of the stack, or a result code below 0.
+        /// Uses up count of an item of the table's "item" or "uitem" part; what is left of the stack, or a result code below 0.
         /// </summary>
         public long Use(Role role, uint id, uint count)
         {
@@ -493,7 +509,7 @@ namespace ServerStandIn
             to = null;
             if (from == null || count == 0 || count >= from.cnt)
                 return ERR_REFUSED;
-            to = AddItem(role, from.tpid, count);
+            to = NewStack(role, from.tpid, count);
             if (to == null)
                 return ERR_BAG_FULL;
             to.bnd = from.bnd;
