@@ -1,11 +1,12 @@
 // Stands in for the game's server: one role's fights (World.Combat.cs keeps the monsters and drops). Entering a map
 // shows its monsters; a cast hits its target monster with the damage of the skill's row and the two sides' values; a
 // kill gives experience (and levels, by the level table), drops, and the kill to the areas that count kills; a monster
-// that was hit strikes back on the session's clock until the role dies; the respawn brings the role back full. The
-// skill list is the class's rows of the skill table; moves keep the role's place, and a joystick's step onto a
-// portal of the map table takes the role to the portal's map; the PK state is set as asked; the
-// stand-in is one line, which a line change keeps. What happens to a monster (its hp, its drops, its return) goes to
-// every role on the map, and a picked drop goes from their ground.
+// that was hit strikes back on the session's clock until the role dies; the respawn brings the role back full, in
+// place for a revive item, else in its town; a potion used restores hp and mana. The skill list is the class's rows of
+// the skill table; moves keep the role's place, and a joystick's step onto a portal of the map table takes the role to
+// the portal's map, at the portal's arrival point; the PK state is kept as asked; the stand-in is one line (line 0),
+// which a line change keeps. What happens to a monster (its hp, its drops, its return) goes to every role on the map,
+// and a picked drop goes from their ground.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -440,21 +440,9 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Onto a stack of the item that holds the count within the table's mul, else a new stack in the first free slot;
-        /// null when the bag is full.
+        /// A new stack in the first free slot; null when the bag is full.
         /// </summary>
         public BagItem AddItem(Role role, uint tpid, uint cnt)
-        {
-            BagItem stack = role.bag.FirstOrDefault(i => i.tpid == tpid && !i.bnd && i.cnt + cnt <= (Item(tpid)?.mul ?? 1));
-            if (stack != null)
-            {
-                stack.cnt += cnt;
-                return stack;
-            }
-            return NewStack(role, tpid, cnt);
-        }
-
-        BagItem NewStack(Role role, uint tpid, uint cnt)
         {
             if (role.bag.Count >= settings.bagSize)
                 return null;
@@ -509,7 +497,7 @@ namespace ServerStandIn
             to = null;
             if (from == null || count == 0 || count >= from.cnt)
                 return ERR_REFUSED;
-            to = NewStack(role, from.tpid, count);
+            to = AddItem(role, from.tpid, count);
             if (to == null)
                 return ERR_BAG_FULL;
             to.bnd = from.bnd;
