@@ -17,13 +17,14 @@ namespace Host
 
         /// <summary>
         /// The world map: its two tabs (the map, idle hunting), the list of maps laid out as a table, and the row
-        /// template (its labels and its travel button); the line chooser (its button, its hidden panel with its OK button, and
-        /// the row template with its pick toggle).
+        /// template (its labels and its travel button); the idle-hunting tab's drop row (in its grid); the line chooser (its
+        /// button, its hidden panel with its OK button, and the row template with its pick toggle).
         /// </summary>
         static void MapPanel(GameObject prefab)
         {
             mapPanel pad = prefab.GetComponent<mapPanel>();
             pad.world = new[] { Toggle(prefab, "worldMap", 25, true, pad.LeftOptionValueChanged), Toggle(prefab, "worldGuaJi", 25, false, pad.LeftOptionValueChanged) };
+            pad.WorldTrusteeshipChild = new[] { UnityEngine.Object.Instantiate(Resources.Load<WorldTrusteeshipCtr>("WorldTrusteeshipCtr"), pad.grid.transform) };
             pad.lineparent.AddComponent<UITable>();
             mapLine line = pad.linetemplate;
             Wire(line);
@@ -39,11 +40,17 @@ namespace Host
         }
 
         /// <summary>
-        /// The get-stronger screen: its check's seven points and the seven checks' marks (warning, fine, unchecked).
+        /// The get-stronger screen: its check's seven points and the seven checks' marks (warning, fine, unchecked); the
+        /// analysis' heading template (its two kinds' captions and the recommended one's label; a heading has no
+        /// StrongerTemple, as the analysis' rows do).
         /// </summary>
         static void GetStronger(GameObject prefab)
         {
             Pad_GetStronger pad = prefab.GetComponent<Pad_GetStronger>();
+            pad.titleTemple = Child(prefab, "heading");
+            Label(Child(pad.titleTemple, "type"), "Label");
+            Label(Child(pad.titleTemple, "type1"), "Label");
+            Label(pad.titleTemple, "label");
             pad.checkPoint = Objects(prefab, "checkPoint", 7);
             pad._redWarnImgArr = Objects(prefab, "redWarnImg", 7);
             pad._greenWarnImgArr = Objects(prefab, "greenWarnImg", 7);

@@ -42,13 +42,13 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     [Fact]
-    public void TheKillsDropIsPickedUpIntoTheBag()
+    public void TheKillsDropIsPickedUpOntoItsStackInTheBag()
     {
         run.Passed(3);
     }
 
     [Fact]
-    public void AMonstersBlowsKillThePlayerWhoRespawnsFull()
+    public void AMonstersBlowsKillThePlayerWhoGoesBackToTownFull()
     {
         run.Passed(4);
     }
@@ -84,9 +84,32 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     [Fact]
-    public void AJoystickStepOntoAPortalTakesTheRoleToItsMap()
+    public void AJoystickStepOntoAPortalTakesTheRoleBesideTheOtherMapsPortalBack()
     {
         run.Passed(10);
+    }
+
+    [Fact]
+    public void AHealingPotionRestoresHp()
+    {
+        run.Passed(11);
+    }
+
+    [Fact]
+    public void TheWorldMapsIdleHuntingTabListsTheWorldDrops()
+    {
+        run.Passed(12);
+    }
+
+    /// <summary>
+    /// The start finds the stand-in's resource version (not the error path of a missing file), and the world's boss
+    /// graves read their model row once the tables are there (BossGraveManager woke before they loaded).
+    /// </summary>
+    [Fact]
+    public void TheStartReadsTheVersionFileAndTheBossGraveRowWithoutErrors()
+    {
+        Assert.Contains("GET /assetbundles_android/version.txt 200", run.log);
+        Assert.DoesNotContain("BossGraveManager", run.output);
     }
 
     static World NewWorld()
@@ -128,7 +151,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Drop drop = world.DropsOf(wolf)[0];
         int res;
         for (uint i = 0; i < world.settings.bagSize; i++)
-            world.AddItem(role, 1001, 1);
+            world.AddItem(role, 2001, 1);
         Assert.Null(world.Pick(role, drop.dpid, out res));
         Assert.Equal(World.ERR_DROP_FULL, res);
         role.bag.RemoveAt(0);
@@ -137,6 +160,62 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Assert.Equal(drop.tpid, item.tpid);
         Assert.Null(world.Pick(role, drop.dpid, out res));
         Assert.Equal(World.ERR_DROP_GONE, res);
+    }
+
+    /// <summary>
+    /// A picked drop goes onto a stack of its item up to the items table's mul (99 potions), then into a new stack.
+    /// </summary>
+    [Fact]
+    public void APickedDropGoesOntoItsStackUpToItsMul()
+    {
+        World world = NewWorld();
+        Role role = new Role { carr = 1, level = 1, map = 1001 };
+        ServerStandIn.Monster wolf = world.Monsters(1001).Find(m => m.mid == 3001);
+        ServerStandIn.BagItem potions = world.AddItem(role, 1001, 98);
+        int res;
+        Assert.Same(potions, world.Pick(role, world.DropsOf(wolf)[0].dpid, out res));
+        Assert.Equal(99u, potions.cnt);
+        Assert.NotSame(potions, world.Pick(role, world.DropsOf(wolf)[0].dpid, out res));
+        Assert.Equal(2, role.bag.Count);
+    }
+
+    /// <summary>
+    /// A revive in place (the death tip's "Revive here": c2s_respawn type 1) takes a Revival Charm, the client general
+    /// table's "live" item: refused without one, with one the dead role is back full where it fell and the charm is gone.
+    /// </summary>
+    [Fact]
+    public void ARevivalInPlaceTakesARevivalCharmAndIsRefusedWithoutOne()
+    {
+        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
+        Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        try
+        {
+            MonsterInfo boar = Receive(TwoPlayersTests.Enter(server, "Gina", socket), new s2c_monster_enter_zone()).monsters.Find(m => m.mid == 3002);
+            uint sid;
+            lock (server.world)
+                sid = server.world.Skills().Where(s => s.Value.carr == 1).Min(s => s.Key);
+            socket.Send(new c2s_cast_target_skill { sid = sid, to_iid = boar.iid }.writebyte());
+            while (Receive(socket, new s2c_attchange()).hpchange?.die != true)
+            {
+            }
+            socket.Send(new c2s_respawn { itmtp = 1, type = 1 }.writebyte());
+            Assert.Equal(World.ERR_REFUSED, Receive(socket, new s2c_err_msg()).res);
+            Role gina = server.Online("Gina").Role;
+            lock (server.world)
+                server.world.AddItem(gina, server.world.ReviveItem(), 1);
+            socket.Send(new c2s_respawn { itmtp = 1, type = 1 }.writebyte());
+            s2c_player_respawn back = Receive(socket, new s2c_player_respawn());
+            lock (server.world)
+            {
+                Assert.Equal(server.world.MaxHp(gina), back.hp);
+                Assert.DoesNotContain(gina.bag, i => i.tpid == server.world.ReviveItem());
+            }
+        }
+        finally
+        {
+            socket.Dispose();
+            server.Stop();
+        }
     }
 
     /// <summary>
@@ -181,7 +260,8 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
-    /// The stand-in is one line: a change to a line past it is refused.
+    /// The stand-in is one line, line 0 as the world entry tells it (the line changes count so): a change to a line past
+    /// it is refused.
     /// </summary>
     [Fact]
     public void ALineThatTheServerLacksIsRefused()
@@ -190,7 +270,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         try
         {
-            Receive(TwoPlayersTests.Enter(server, "Erin", socket), new s2c_monster_enter_zone());
+            Assert.Equal(0u, Receive(TwoPlayersTests.Enter(server, "Erin", socket), new s2c_join_world_res()).line);
             socket.Send(new c2s_change_line { idx = 1 }.writebyte());
             Assert.Equal(World.ERR_REFUSED, Receive(socket, new s2c_err_msg()).res);
         }
