@@ -302,7 +302,8 @@ namespace ServerStandIn
             }
             uint to = _pendingMap;
             _pendingMap = 0;
-            MoveTo(to, _world.settings.newRole.x, _world.settings.newRole.y);
+            uint[] at = _world.Arrival(_role.map, to);
+            MoveTo(to, at[0], at[1]);
         }
 
         /// <summary>
@@ -437,6 +438,7 @@ namespace ServerStandIn
             else
                 change.modcnts = new List<modcnts> { new modcnts { id = m.id, cnt = (uint)left } };
             Send(change);
+            OnUsed(tpid, m.batch > 0 ? (uint)m.batch : 1);
             res.res = World.OK;
             Send(res);
             OnCardUsed(tpid);

@@ -132,6 +132,8 @@ namespace ServerStandIn
         public uint camp;
         /// <summary>The class level (tier): 0 until the first class transfer.</summary>
         public uint carrlvl;
+        /// <summary>The PK state that the player set (c2s_set_pk_state; 0 peace).</summary>
+        public uint pkState;
         public uint level;
         public uint exp;
         public uint map;
@@ -168,12 +170,13 @@ namespace ServerStandIn
     }
 
     /// <summary>
-    /// What the server's item table says of one item: the items of its "item" part are used up, those of its "equip"
-    /// part are worn, in the slot pos; sellprice is what one of it sells for.
+    /// What the server's item table says of one item: the items of its "item" and "uitem" parts are used up, those of its
+    /// "equip" part are worn, in the slot pos; sellprice is what one of it sells for, mul how many one stack holds.
     /// </summary>
     public class ItemConf
     {
         public bool equip;
+        public uint mul;
         public uint pos;
         public uint sellprice;
         /// <summary>A clan badge: founds a clan.</summary>
@@ -213,7 +216,7 @@ namespace ServerStandIn
             this.tablesDir = tablesDir;
             using (JsonDocument doc = ReadTable("items"))
             {
-                foreach (string part in new[] { "item", "equip" })
+                foreach (string part in new[] { "item", "uitem", "equip" })
                 {
                     JsonElement section;
                     if (!doc.RootElement.TryGetProperty(part, out section))
@@ -223,6 +226,7 @@ namespace ServerStandIn
                         ItemConf conf = new ItemConf();
                         conf.equip = part == "equip";
                         conf.sellprice = Number(p.Value, "sellprice", 0);
+                        conf.mul = Number(p.Value, "mul", 1);
                         conf.pos = Number(p.Value, "pos", 0);
                         conf.crtclan = p.Value.TryGetProperty("crtclan", out _);
                         conf.limit_price = Number(p.Value, "limit_price", 0);
@@ -470,8 +474,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Uses up count of an item of the table's "item" part (a card taking effect: UseCard); what is left of the stack,
-        /// or a result code below 0.
+        /// Uses up count of an item of the table's "item" or "uitem" part (a card taking effect: UseCard); what is left of
+        /// the stack, or a result code below 0.
         /// </summary>
         public long Use(Role role, uint id, uint count)
         {
