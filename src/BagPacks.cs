@@ -118,15 +118,16 @@ public class BagPacks
         BagItem item;
         if (BagItemPackIndexs.TryGetValue(info.id, out item))
         {
-            // A stack that is held already (what was added went onto it): its new count, in its own cell.
-            pkg_mod_item_cnt(info.id, info.cnt, 0);
-            return;
+            item.info.cnt = info.cnt;
         }
-        item = CreateItem(info);
-        item.posType = PositionType.Bag;
-        BagItemPackIndexs[info.id] = item;
-        init_tm_prompt_itms(item.info);
-        sister_helper_notice(item.info, true);
+        else
+        {
+            item = CreateItem(info);
+            item.posType = PositionType.Bag;
+            BagItemPackIndexs[info.id] = item;
+            init_tm_prompt_itms(item.info);
+            sister_helper_notice(item.info, true);
+        }
         if (GUIManager.BagPanel != null)
         {
             GUIManager.BagPanel.PutItemInCurrentPackage(item);

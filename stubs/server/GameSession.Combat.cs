@@ -67,11 +67,16 @@ namespace ServerStandIn
                     Error(World.ERR_REFUSED);
                     break;
                 case c2s_move m:
+                    // The first move on a map starts where the role arrived: one from elsewhere was sent on the map left
+                    // and reaches the stand-in after the change.
+                    if (!_arrived && (Math.Abs((long)m.frm_x - _role.x) > 100 || Math.Abs((long)m.frm_y - _role.y) > 100))
+                        break;
+                    _arrived = true;
+                    // A joystick's step onto a portal, on its way from the last move, takes the role to the portal's map
+                    // (the client asks for it only on the paths that it walks itself: AIActCrossMapMove).
+                    uint portal = m.is_rocker ? _world.PortalOnWay(_role.map, _role.x, _role.y, m.to_x, m.to_y) : 0;
                     _role.x = m.to_x;
                     _role.y = m.to_y;
-                    // A joystick's step onto a portal takes the role to the portal's map (the client asks for it
-                    // only on the paths that it walks itself: AIActCrossMapMove).
-                    uint portal = m.is_rocker ? _world.PortalAt(_role.map, m.to_x, m.to_y) : 0;
                     if (_world.MapExists(portal))
                     {
                         _pendingMap = portal;
@@ -266,17 +271,21 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A drop of the role's map into its bag: the bag's new stack, then the answer. The others on the map are told
-        /// that the drop is gone (the answer's -822, by which their client takes it off the ground).
+        /// A drop of the role's map into its bag: the stack's new count or the bag's new stack, then the answer. The others
+        /// on the map are told that the drop is gone (the answer's -822, by which their client takes it off the ground).
         /// </summary>
         void OnPick(uint dpid)
         {
             int res;
+            uint newId = _role.nextItemId;
             BagItem item = _world.Pick(_role, dpid, out res);
             if (item != null)
             {
                 s2c_item_change change = new s2c_item_change();
-                change.add = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
+                if (item.id < newId)
+                    change.modcnts = new List<modcnts> { new modcnts { id = item.id, cnt = item.cnt } };
+                else
+                    change.add = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
                 Send(change);
                 s2c_pick_dpitem_res gone = new s2c_pick_dpitem_res { res = World.ERR_DROP_GONE, id = dpid };
                 foreach (GameSession other in _server.OnMap(_role.map, this))

@@ -29,6 +29,8 @@ namespace ServerStandIn
         Role _role;
         uint _iid;
         uint _pendingMap;
+        /// <summary>Whether a move of the role's map came since it arrived there.</summary>
+        bool _arrived;
 
         public GameSession(GameServerStandIn server, Socket socket)
         {
@@ -315,6 +317,7 @@ namespace ServerStandIn
             _role.map = map;
             _role.x = x;
             _role.y = y;
+            _arrived = false;
             Send(MapChange());
             EnterMap();
             OnEnteredMap();

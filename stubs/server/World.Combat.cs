@@ -220,6 +220,22 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The map that a portal on the way from one place to another leads to (a joystick's walk between two of its moves,
+        /// which the client sends at most every 0.3 s: the portal may lie between them); 0 for none.
+        /// </summary>
+        public uint PortalOnWay(uint map, uint x0, uint y0, uint x1, uint y1)
+        {
+            long steps = Math.Max(Math.Abs((long)x1 - x0), Math.Abs((long)y1 - y0)) / 50 + 1;
+            for (long i = 1; i <= steps; i++)
+            {
+                uint portal = PortalAt(map, (uint)(x0 + ((long)x1 - x0) * i / steps), (uint)(y0 + ((long)y1 - y0) * i / steps));
+                if (portal != 0)
+                    return portal;
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// Where (hundredths of a tile) a role coming from a map arrives on the map that it goes to: the arrival point of the
         /// portal that leads there (beside the portal back), else the new role's place.
         /// </summary>

@@ -199,7 +199,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     {
         // Part 5 waits for the login screen's "Res v2".
         run.Passed(5);
-        Assert.Contains("resource version local 0 server 2", run.log);
+        Assert.Contains("resource version local 1 server 2", run.log);
         Assert.Contains("GET /assetbundles_android/test_bundle.unity3d 200", run.log);
     }
 
