@@ -19,11 +19,14 @@ namespace Host
             // The cross-server hall (its boss war in Scenes.Missions.cs), with its arena's parts.
             EngineHost.RegisterPrefab("Pad_CrossServiceHall", prefab => { CrossHallScreen(prefab); CrossHallArena(prefab); });
             // The copies' guide (Scenes.Missions.cs), with the camp war guide's board rows: ten (it fills at most ten), each
-            // with its rank (1-3 and the others'), name, points and camp.
+            // with its rank (1-3 and the others'), name, points and camp; the city war's guide on its page (ClanWar, which
+            // _setCltwarInfo shows).
             EngineHost.RegisterPrefab("Pad_CopyGuide", prefab =>
             {
                 DungeonGuideScreen(prefab);
-                FightGuide fight = prefab.GetComponent<CopyGuidePanel>()._fightGuide;
+                CopyGuidePanel guide = prefab.GetComponent<CopyGuidePanel>();
+                guide._clanWarGuide = Wire(guide.ClanWar.AddComponent<ClanWarGuide>());
+                FightGuide fight = guide._fightGuide;
                 fight.scoreRank = new template_score_rank[10];
                 for (int i = 0; i < 10; i++)
                     fight.scoreRank[i] = Wire(Child(fight.scoreRankParent, "scoreRank_" + i).AddComponent<template_score_rank>());
@@ -60,9 +63,11 @@ namespace Host
                 tab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(pages[i]));
             }
             // The camp war's page: its holder line while no camp leads (a label), its entry button, its award button (plain,
-            // and glowing while a war's award is due); the world-level war's page: its entry button.
+            // and glowing while a war's award is due); the city war's page: its entry button; the world-level war's page:
+            // its entry button.
             hall.campowner1.AddComponent<UILabel>();
             Button(hall._Influence, "gotoCampWar", hall.gotoCampWar);
+            Button(hall._School, "gotoClanWar", hall.gotoClanWar);
             hall.GetRewardBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetCampwarWard));
             hall.GetRewardBtnEff.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetCampwarWard));
             Button(hall._Single, "GotoBattle", hall.GotoBattle);

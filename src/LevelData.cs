@@ -495,8 +495,15 @@ public class LevelData
         return ret;
     }
 
+    /// <summary>
+    /// A copy's monsters (s2c_ply_msg tp 28): subtp 5, a city war's bosses' health, goes to its guide.
+    /// </summary>
     public void Synchrdata(s2c_ply_msg msg)
     {
+        if (msg.subtp == 5 && msg.mons != null)
+        {
+            GUIManager.CopyGuidePanel._clanWarGuide.UpdateLvlMonHp(msg.mons, false);
+        }
     }
     #endregion
 
@@ -531,13 +538,14 @@ public class LevelData
     }
 
     /// <summary>
-    /// The reply names no territory: in a city war's copy it is of its level, outside it of the territory that the
-    /// activity hall's city-war tab asks (camp 2 holds 4, the other camps 2), which it then shows.
+    /// The reply names no territory: it is of the one that the activity hall's city-war tab asks, its camp's (camp 2
+    /// holds 4, the other camps 2), which the camp's city war (its level's cltwarid) is fought for; the tab shows it.
     /// </summary>
     public void on_clanter_res(s2c_clanter_res msg)
     {
-        _clanter[in_level ? Curltpid : (PlayerManager.characterInfo.camp == 2 ? 4u : 2u)] = msg;
-        if (!in_level && GUIManager.ActivityHallPanel != null)
+        _clanter[PlayerManager.characterInfo.camp == 2 ? 4u : 2u] = msg;
+        update_clanter_office_info(msg, true);
+        if (GUIManager.ActivityHallPanel != null)
             GUIManager.ActivityHallPanel.UpdateCltWarInfo(msg);
     }
 
@@ -547,19 +555,37 @@ public class LevelData
         return _clanter.TryGetValue(id, out res) ? res : null;
     }
 
+    /// <summary>
+    /// The holders' offices come with the territory's reply (show_ply_list), which on_clanter_res keeps; with refresh,
+    /// the hall's city-war tab shows the player's office award.
+    /// </summary>
     public void update_clanter_office_info(s2c_clanter_res data, bool refresh)
     {
+        if (refresh && GUIManager.ActivityHallPanel != null)
+            GUIManager.ActivityHallPanel.GetAwdRes();
     }
 
+    /// <summary>
+    /// The player's office (cid, its award's state, its rank in the clan) in the territory; null for none.
+    /// </summary>
     public msg_clanter_office_awd get_clanter_office_info(uint tp, int cid)
     {
-        return null;
+        s2c_clanter_res res = GetClanTerrInfo(tp);
+        return res != null && res.show_ply_list != null ? res.show_ply_list.Find(p => p.cid == (uint)cid) : null;
     }
 
+    /// <summary>
+    /// The office award's claim: no line of the first commit names its c2s_clanter tp (only tp 1, the territory's
+    /// holders, is named), so nothing is asked.
+    /// </summary>
     public void get_clter_office_awd(uint tp)
     {
     }
 
+    /// <summary>
+    /// The territories asked at each world entry: no line of the first commit names the c2s_clanter tp, so nothing is
+    /// asked (the hall's city-war tab asks its territory, tp 1).
+    /// </summary>
     public void GetTerritory()
     {
     }
@@ -586,9 +612,13 @@ public class LevelData
         return res != null && res.show_ply_list != null && res.show_ply_list.Count > 0 ? res.show_ply_list[0].clanid : 0;
     }
 
+    /// <summary>
+    /// The territory that the city war's copy the player is in is fought for (its level's cltwarid).
+    /// </summary>
     public s2c_clanter_res GetCitywarInfo()
     {
-        return GetClanTerrInfo(Curltpid);
+        cfg_level_lvl conf = get_curr_lvl_conf();
+        return conf != null ? GetClanTerrInfo((uint)conf.cltwarid) : null;
     }
     #endregion
 

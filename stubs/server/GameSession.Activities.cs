@@ -1,6 +1,7 @@
 // Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the New Server rank
-// activities, c2s_get_ract tp 2 and 3; the city-war tab's
-// clan territory, c2s_clanter tp 1; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
+// activities, c2s_get_ract tp 2 and 3; the city-war tab's clan territory, c2s_clanter tp 1, and its holder's name,
+// c2s_query_clinfo; the city war's bosses, c2s_ply_msg tp 28 subtp 5, whose copy won takes the territory for the role's
+// clan; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
 // tp 1; the operator-run activities' windows, c2s_ply_msg tp 78; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7; the cross-server hall's arena: the
@@ -40,6 +41,13 @@ namespace ServerStandIn
                     break;
                 case c2s_clanter m when m.tp == 1:
                     OnTerritory(m.clteid);
+                    break;
+                case c2s_query_clinfo m:
+                    OnHolderClan(m.clid);
+                    break;
+                case c2s_ply_msg m when m.tp == 28 && m.subtp == 5:
+                    _warBossesAsked = m.self_level_iid;
+                    SendWarBosses();
                     break;
                 case c2s_olarena_ladder m when m.tp == 3 || m.tp == 4 || m.tp == 6 || m.tp == 7:
                     OnLadder((uint)m.tp);
@@ -193,6 +201,36 @@ namespace ServerStandIn
                 _world.EndCampWar(_role.sid);
             if (level.won && _world.IsWorldLevelWar(level.ltpid))
                 _world.warGods[_role.sid] = _role.cid;
+            if (level.won && _warWon != level.llid && _world.WinTerritory(_role, level.ltpid))
+                _warWon = level.llid;
+            SendWarBosses();
+        }
+
+        /// <summary>The city war's copy (its llid) whose win took its territory for the role's clan.</summary>
+        uint _warWon;
+        /// <summary>The copy (llid) whose bosses the city war's guide waits for (c2s_ply_msg tp 28 subtp 5; 0: none), and their
+        /// health as last sent.</summary>
+        uint _warBossesAsked;
+        string _warBossesSent;
+
+        /// <summary>
+        /// The bosses of the city war's copy that the guide asked for (s2c_ply_msg tp 28 subtp 5): each one's health left
+        /// (hp_per, dead ones 0), the least tpid first. Each answer asks again, so the guide is answered once their health
+        /// differs from the last answer's (now, or at the next kill).
+        /// </summary>
+        void SendWarBosses()
+        {
+            RoleLevel level = Missions.level;
+            if (level == null || !level.entered || level.llid != _warBossesAsked)
+                return;
+            List<monC> bosses = _world.Monsters(_role.map).OrderBy(m => m.mid)
+                .Select(m => new monC { mon_id = m.mid, mon_iid = m.iid, hp_per = (m.hp * 100 + m.conf.hp - 1) / m.conf.hp }).ToList();
+            string state = level.llid + ":" + string.Join(",", bosses.Select(b => b.hp_per));
+            if (state == _warBossesSent)
+                return;
+            _warBossesSent = state;
+            _warBossesAsked = 0;
+            Send(new s2c_ply_msg { tp = 28, subtp = 5, level_iid = level.llid, mons = bosses });
         }
 
         /// <summary>
@@ -359,9 +397,15 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The state of a holder's office award as the hall's city-war tab reads it (0: due): the stand-in gives none, as
+        /// no line of the first commit names the c2s_clanter tp that claims it.
+        /// </summary>
+        const uint OFFICE_AWARD_NOT_DUE = 1;
+
+        /// <summary>
         /// A clan territory of level.cxml (s2c_clanter_res, c2s_clanter tp 1): its holder's wars won in a row, the camp
-        /// that defends it (the holder's) and the holder's leader, then its members (their rank, clan and name); none
-        /// while it is vacant.
+        /// that defends it (the holder's) and the holder's leader, then its members (their office award's state, rank,
+        /// clan and name); none while it is vacant.
         /// </summary>
         void OnTerritory(uint clteid)
         {
@@ -377,9 +421,25 @@ namespace ServerStandIn
                 res.cltwar_wincnt = holder.wins;
                 res.defside = clan.camp;
                 foreach (uint cid in clan.members.OrderBy(cid => cid != clan.leader).Take(6))
-                    res.show_ply_list.Add(new msg_clanter_show_ply { cid = cid, clanc = cid == clan.leader ? CLAN_LEADER : CLAN_MEMBER, clanid = clan.id, name = _world.RoleOf(cid).name });
+                    res.show_ply_list.Add(new msg_clanter_show_ply { cid = cid, state = OFFICE_AWARD_NOT_DUE, clanc = cid == clan.leader ? CLAN_LEADER : CLAN_MEMBER, clanid = clan.id, name = _world.RoleOf(cid).name });
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// A clan of the role's server (s2c_query_clinfo_res, c2s_query_clinfo; res 1): its level, leader, members and
+        /// camp, its leader's name and its own (as the hall's city-war tab names a territory's holder); -1 for none.
+        /// </summary>
+        void OnHolderClan(uint clid)
+        {
+            Clan clan = _world.ClanOf(_role, clid);
+            if (clid == 0 || clan == null)
+            {
+                Send(new s2c_query_clinfo_res { id = clid, res = -1 });
+                return;
+            }
+            Send(new s2c_query_clinfo_res { id = clid, res = 1, lvl = clan.lvl, pcid = clan.leader, plycnt = (uint)clan.members.Count, camp = clan.camp,
+                name = _world.RoleOf(clan.leader).name, clname = clan.name });
         }
 
         /// <summary>

@@ -303,6 +303,21 @@ namespace ServerStandIn
         /// </summary>
         public readonly Dictionary<uint, (uint clan, uint wins)> territories = new Dictionary<uint, (uint, uint)>();
 
+        /// <summary>
+        /// The role's clan takes the territory that a city war's copy (a level.cxml row with its cltwarid) is fought for,
+        /// the role having won it; its wars won in a row count on while it holds it. False for another level or a role of
+        /// no clan.
+        /// </summary>
+        public bool WinTerritory(Role role, uint ltpid)
+        {
+            uint territory = LevelNumber(ltpid, "cltwarid");
+            Clan clan = ClanOf(role);
+            if (territory == 0 || clan == null)
+                return false;
+            territories[territory] = (clan.id, territories.TryGetValue(territory, out var held) && held.clan == clan.id ? held.wins + 1 : 1);
+            return true;
+        }
+
         /// <summary>Whether level.cxml has a clan territory of that id.</summary>
         public bool IsTerritory(uint id)
         {

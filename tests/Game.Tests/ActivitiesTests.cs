@@ -321,6 +321,33 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// A city war's copy won (level.cxml 701, fought for territory 2) takes the territory for the winner's clan, whose
+        /// wins in a row count on until another clan takes it; a role of no clan and a copy of no city war take none.
+        /// </summary>
+        [Fact]
+        public void ACityWarWonTakesItsTerritoryForTheWinnersClanAndCountsItsWinsInARow()
+        {
+            Role role;
+            World world = NewWorld(out role);
+            Assert.False(world.WinTerritory(role, 701));
+            world.Register("bob", "secret1");
+            Role other;
+            world.CreateRole(world.Login("bob", "secret1"), 1, "Bravo", 1, 0, 0, out other);
+            Clan mine, theirs;
+            foreach (Role r in new[] { role, other })
+                world.AddItem(r, 869, 1);
+            world.CreateClan(role, 869, "Oak", out mine, out _);
+            world.CreateClan(other, 869, "Elm", out theirs, out _);
+            Assert.False(world.WinTerritory(role, 101));
+            Assert.True(world.WinTerritory(role, 701));
+            Assert.True(world.WinTerritory(role, 701));
+            Assert.Equal((mine.id, 2u), world.territories[2]);
+            Assert.True(world.WinTerritory(other, 701));
+            Assert.Equal((theirs.id, 1u), world.territories[2]);
+            Assert.False(world.territories.ContainsKey(4));
+        }
+
+        /// <summary>
         /// The seven-day goals (seven_target.cxml) on a new role (level 1, day 1): a goal's award is taken once, only
         /// when the role's progress reaches it; a login award only for a day reached, once.
         /// </summary>

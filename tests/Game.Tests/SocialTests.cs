@@ -65,7 +65,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
     /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring,
-    /// 3 Love Seeds and a Love Knot).
+    /// 3 Love Seeds and a Love Knot; a VIP with a Clan Badge of its own, for the clan that fights the city war).
     /// </summary>
     public class ClanRun : Run
     {
@@ -81,6 +81,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             world.AddItem(bruno, RING, 1);
             world.AddItem(bruno, LOVE_SEED, 3);
             world.AddItem(bruno, LOVE_KNOT, 1);
+            world.SetVip(bruno, 1);
+            world.AddItem(bruno, CLAN_BADGE, 1);
             foreach (Role r in new[] { clara, bruno })
             {
                 r.level = World.MARRY_LEVEL;
@@ -659,5 +661,11 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(ann.cid, world.Mate(bob));
         world.AddItem(ann, RING, 1);
         Assert.Equal(World.ERR_REFUSED, world.Propose(ann, bob.cid, RING));
+    }
+
+    [Fact]
+    public void AClansLeaderWinsTheCityWarsCopyAndTheHallsCityWarTabNamesItsClanTheHolderToBoth()
+    {
+        clans.Passed(23);
     }
 }

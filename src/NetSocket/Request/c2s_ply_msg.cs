@@ -1319,7 +1319,11 @@ namespace NetSocket.Request{
 					}
 				}
 				else if (tp == 28)
+				{
 					subtp = buff.read_uint(4);
+					if (subtp >= 2 && subtp <= 5)
+						self_level_iid = buff.read_uint(14);
+				}
 				else if (tp == 72 && buff.read_bits_available() >= 3)
 				{
 					subtp = buff.read_uint(3);

@@ -40,6 +40,8 @@ namespace NetSocket.Request
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            clid = buff.read_uint(20);
+            errchk = buff.read_uint(4);
             return this;
         }
     }

@@ -388,6 +388,21 @@ namespace NetSocket.Request
                 ba.write_bool(false);
                 ba.write_bool(false);
             }
+            else if (tp == 28 && subtp == 5)
+            {
+                // Subtp 5 (a city war's bosses): the copy, no single boss, then each boss's health left (hp_per).
+                ba.write_uint(subtp, 4);
+                ba.write_uint(level_iid, 14);
+                ba.write_bool(false);
+                ba.write_bool(true);
+                ba.write_uint((uint)mons.Count, 8);
+                foreach (monC m in mons)
+                {
+                    ba.write_uint(m.mon_id, 16);
+                    ba.write_uint(m.mon_iid, 16);
+                    ba.write_uint(m.hp_per, 32);
+                }
+            }
             else if (tp == 28)
             {
                 // Subtp 7 (the goods' daily counts): of its four lists (bndsell, sell, clan, hsell) only the clan

@@ -27,7 +27,29 @@ namespace NetSocket.Request {
 		
 		public override byte[] writebyte(){
             base.writebyte();
-            return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint(id, 20);
+			ba.write_uint(errchk, 4);
+			ba.write_int(res, 16);
+			if(res==1){
+				ba.write_uint(lvl, 10);
+				ba.write_uint(pcid, 24);
+				ba.write_uint(plycnt, 10);
+				ba.write_uint(depd, 16);
+				ba.write_uint(camp, 2);
+				ba.write_bool(false);
+			}
+			ba.write_uint(tech != null ? (uint)tech.Count : 0, 8);
+			if(tech != null){
+				foreach(techC t in tech){
+					ba.write_uint(t.id, 8);
+					ba.write_uint(t.lvl, 7);
+				}
+			}
+			ba.write_str(name ?? string.Empty);
+			ba.write_str(clname ?? string.Empty);
+			ba.write_str(board ?? string.Empty);
+            return msg_bits.pack_rpc(224, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
