@@ -119,6 +119,13 @@ public class BagPacks
         if (BagItemPackIndexs.TryGetValue(info.id, out item))
         {
             item.info.cnt = info.cnt;
+            // A stack that a cell shows already (what was added went onto it): its new count in its own cell.
+            if (GUIManager.BagPanel != null && GUIManager.BagPanel.gbisBagItem != null
+                && Array.Exists(GUIManager.BagPanel.gbisBagItem, g => g.bagItem == item))
+            {
+                GUIManager.BagPanel.UpdateBagItems(info.id);
+                return;
+            }
         }
         else
         {

@@ -120,12 +120,13 @@ namespace ServerStandIn
                 return;
             }
             List<BagItem> awards = new List<BagItem>();
+            Dictionary<uint, uint> counts = World.Counts(_role);
             if (!_world.ClaimTarget(_role, m.ractid, m.tid, awards))
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
-            SendAwards(awards);
+            Send(BagChange(counts));
             Send(new s2c_get_ract_res { tp = 7, ractid = m.ractid, tid = m.tid, selfgot = true });
         }
 
@@ -262,12 +263,13 @@ namespace ServerStandIn
         void OnCampAward(c2s_award m)
         {
             List<BagItem> awards = new List<BagItem>();
+            Dictionary<uint, uint> counts = World.Counts(_role);
             if (!_world.ClaimCampAward(_role, m.ltpid, m.tp == 27, awards))
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
-            SendAwards(awards);
+            Send(BagChange(counts));
             Send(new s2c_award_res { tp = m.tp, pvp_pt_awdtm = (int)_world.campAwardTaken.GetValueOrDefault(_role.cid), pvp_pt_campawdtm = (int)_world.campSideAwardTaken.GetValueOrDefault(_role.cid) });
         }
 
@@ -296,6 +298,7 @@ namespace ServerStandIn
             res.subtp = m.subtp;
             res.clregtm = _world.SevenLastDay();
             List<BagItem> awards = new List<BagItem>();
+            Dictionary<uint, uint> counts = World.Counts(_role);
             if (m.subtp == 1)
             {
                 res.loginawd = _world.SevenDays().ConvertAll(d => SevenDay(d, res.clregtm));
@@ -350,7 +353,7 @@ namespace ServerStandIn
                 return;
             }
             if (awards.Count > 0)
-                SendAwards(awards);
+                Send(BagChange(counts));
             Send(res);
         }
 
@@ -387,13 +390,6 @@ namespace ServerStandIn
             award.idx = idx;
             award.item = items.EnumerateArray().Select(i => new msg_ugoal_item { tpid = i.GetProperty("id").GetUInt32(), cnt = i.GetProperty("cnt").GetUInt32() }).ToList();
             return award;
-        }
-
-        void SendAwards(List<BagItem> awards)
-        {
-            s2c_item_change change = new s2c_item_change();
-            change.add = awards.ConvertAll(a => (EquipInfo)Info(a, new EquipInfo()));
-            Send(change);
         }
 
         /// <summary>
@@ -449,13 +445,14 @@ namespace ServerStandIn
         void OnLadder(uint tp)
         {
             List<BagItem> awards = new List<BagItem>();
+            Dictionary<uint, uint> counts = World.Counts(_role);
             if (tp == 6 && !_world.ClaimLadderAward(_role, awards))
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
             if (awards.Count > 0)
-                SendAwards(awards);
+                Send(BagChange(counts));
             s2c_olarena_ladder res = new s2c_olarena_ladder { tp = tp, self = new msg_olarena_rank { rank = _world.LadderRank(_role) }, awdfetched = new Variant(_world.LadderAwardTaken(_role)), cawdcnt = (int)_world.ChallengesLeft(_role),
                 buycnt = (int)_world.ChallengesBought(_role), cd = _world.LadderCd(_role), cd_lock = new Variant(_world.LadderLocked(_role)) };
             if (tp == 7)
@@ -515,6 +512,7 @@ namespace ServerStandIn
             else if (subtp == 2)
             {
                 List<BagItem> awards = new List<BagItem>();
+                Dictionary<uint, uint> counts = World.Counts(_role);
                 res.chessawd = new List<uint>();
                 res.step = _world.RollTaiji(_role, res.chessawd, awards);
                 if (res.step == 0)
@@ -523,7 +521,7 @@ namespace ServerStandIn
                     return;
                 }
                 if (awards.Count > 0)
-                    SendAwards(awards);
+                    Send(BagChange(counts));
             }
             Send(res);
         }
@@ -564,13 +562,14 @@ namespace ServerStandIn
         {
             uint week = World.Week(World.Now()) - 1;
             List<BagItem> awards = new List<BagItem>();
+            Dictionary<uint, uint> counts = World.Counts(_role);
             if (fetch && !_world.ClaimWeekAward(_role, week, awards))
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
             if (awards.Count > 0)
-                SendAwards(awards);
+                Send(BagChange(counts));
             Send(new s2c_award_res { tp = 4, awded = _world.WeekAwardDue(_role, week) ? 1u : 0u });
         }
 

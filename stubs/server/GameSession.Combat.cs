@@ -277,16 +277,11 @@ namespace ServerStandIn
         void OnPick(uint dpid)
         {
             int res;
-            uint newId = _role.nextItemId;
+            Dictionary<uint, uint> counts = World.Counts(_role);
             BagItem item = _world.Pick(_role, dpid, out res);
             if (item != null)
             {
-                s2c_item_change change = new s2c_item_change();
-                if (item.id < newId)
-                    change.modcnts = new List<modcnts> { new modcnts { id = item.id, cnt = item.cnt } };
-                else
-                    change.add = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
-                Send(change);
+                Send(BagChange(counts));
                 s2c_pick_dpitem_res gone = new s2c_pick_dpitem_res { res = World.ERR_DROP_GONE, id = dpid };
                 foreach (GameSession other in _server.OnMap(_role.map, this))
                     other.Post(gone);

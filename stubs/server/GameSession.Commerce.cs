@@ -170,13 +170,13 @@ namespace ServerStandIn
             Settings.SurveyConf survey = _world.settings.survey;
             if (m.subtp == 2)
             {
-                List<BagItem> items = _world.AnswerSurvey(_role, m.id, m.ques);
-                if (items == null)
+                Dictionary<uint, uint> counts = World.Counts(_role);
+                if (_world.AnswerSurvey(_role, m.id, m.ques) == null)
                 {
                     Error(World.ERR_REFUSED);
                     return;
                 }
-                Send(new s2c_item_change { add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+                Send(BagChange(counts));
                 Send(new s2c_ply_msg { tp = 72, subtp = 2 });
             }
             else if (survey == null)
@@ -232,13 +232,14 @@ namespace ServerStandIn
 
         /// <summary>
         /// A purchase in the shop of the request's market type: the role's activity points first when it changed them
-        /// (spent in the exchange, or won by the bound ingots spent), then the cost paid and the new stack, or the result
-        /// code alone.
+        /// (spent in the exchange, or won by the bound ingots spent), then the cost paid and the stacks that took what
+        /// was bought, or the result code alone.
         /// </summary>
         void OnBuy(c2s_buy_item m)
         {
             BagItem item;
             uint points = _role.dmispt;
+            Dictionary<uint, uint> counts = World.Counts(_role);
             long cost = _world.Buy(_role, m.mktp, m.tpid, m.cnt, out item);
             if (_role.dmispt != points)
                 Send(new s2c_self_attchange { dmispt = (int)_role.dmispt });
@@ -258,7 +259,7 @@ namespace ServerStandIn
                 res.tmgx_pt = (uint)cost;
             else
                 res.dmispt = (uint)cost;
-            res.itms = new List<EquipInfo> { (EquipInfo)Info(item, new EquipInfo()) };
+            res.itms = Changed(counts);
             Send(res);
         }
 
@@ -319,13 +320,13 @@ namespace ServerStandIn
             }
             else if (m.subtp == 1)
             {
-                List<BagItem> items = _world.ClaimSignBox(_role, m.scnt);
-                if (items == null)
+                Dictionary<uint, uint> counts = World.Counts(_role);
+                if (_world.ClaimSignBox(_role, m.scnt) == null)
                 {
                     Error(World.ERR_REFUSED);
                     return;
                 }
-                Send(new s2c_item_change { add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+                Send(BagChange(counts));
                 res.fetch_scnt = m.scnt;
             }
             else
@@ -354,13 +355,13 @@ namespace ServerStandIn
             World.DailyState state = _world.DailyOf(_role);
             if (m.tp == 2)
             {
-                List<BagItem> items = _world.ClaimDailyAward(_role, m.awdid);
-                if (items == null)
+                Dictionary<uint, uint> counts = World.Counts(_role);
+                if (_world.ClaimDailyAward(_role, m.awdid) == null)
                 {
                     Error(World.ERR_REFUSED);
                     return;
                 }
-                Send(new s2c_item_change { add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+                Send(BagChange(counts));
             }
             s2c_dmis_res res = new s2c_dmis_res { acp_ids = new List<uint>(), prog = new List<prog>(), fin_ids = new List<uint>() };
             foreach (World.DailyActivity a in _world.Dailies())
@@ -422,15 +423,13 @@ namespace ServerStandIn
         /// </summary>
         void OnGiftCode(c2s_fetch_itm_card m)
         {
-            List<BagItem> items = _world.RedeemCode(_role, m.cardid);
-            if (items == null)
+            Dictionary<uint, uint> counts = World.Counts(_role);
+            if (_world.RedeemCode(_role, m.cardid) == null)
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
-            s2c_item_change change = new s2c_item_change();
-            change.add = items.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo()));
-            Send(change);
+            Send(BagChange(counts));
         }
 
         /// <summary>
@@ -534,13 +533,15 @@ namespace ServerStandIn
             else
             {
                 uint points = 0;
-                List<BagItem> added = m.tp == 4 ? _world.TakeDestiny(_role, out points) : null;
-                if (added == null)
+                Dictionary<uint, uint> counts = World.Counts(_role);
+                if ((m.tp == 4 ? _world.TakeDestiny(_role, out points) : null) == null)
                 {
                     Error(World.ERR_REFUSED);
                     return;
                 }
-                Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())), tmgx_pt = points });
+                s2c_item_change change = BagChange(counts);
+                change.tmgx_pt = points;
+                Send(change);
             }
             Send(res);
         }

@@ -132,25 +132,19 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Decomposes one of the bag's stack: the bag change carries what is left of it and the new stacks of what it
-        /// gives; a refusal is an error message.
+        /// Decomposes one of the bag's stack: the bag change carries what is left of it and the stacks that took what
+        /// it gives; a refusal is an error message.
         /// </summary>
         void OnDecompose(uint id)
         {
-            List<BagItem> given = new List<BagItem>();
-            long left = _world.Decompose(_role, id, given);
+            Dictionary<uint, uint> counts = World.Counts(_role);
+            long left = _world.Decompose(_role, id, new List<BagItem>());
             if (left < 0)
             {
                 Error((int)left);
                 return;
             }
-            s2c_item_change change = new s2c_item_change();
-            if (left == 0)
-                change.rmvids = new List<uint> { id };
-            else
-                change.modcnts = new List<modcnts> { new modcnts { id = id, cnt = (uint)left } };
-            change.add = given.Select(EquipInfo).ToList();
-            Send(change);
+            Send(BagChange(counts));
         }
 
         static StoneInfo Stone(World.Stone stone)
@@ -187,16 +181,12 @@ namespace ServerStandIn
         void OnUnembed(c2s_remove_stone m)
         {
             s2c_remove_stone_res res = new s2c_remove_stone_res { eqpid = m.eqpid, stnid = m.stnid };
+            Dictionary<uint, uint> counts = World.Counts(_role);
             BagItem gem = _world.Unembed(_role, m.eqpid, m.stnid);
             res.res = gem == null ? World.ERR_REFUSED : World.OK;
             if (gem != null)
             {
-                s2c_item_change change = new s2c_item_change();
-                if (gem.cnt == 1)
-                    change.add = new List<EquipInfo> { EquipInfo(gem) };
-                else
-                    change.modcnts = new List<modcnts> { new modcnts { id = gem.id, cnt = gem.cnt } };
-                Send(change);
+                Send(BagChange(counts));
                 res.succ = true;
             }
             Send(res);
@@ -226,15 +216,14 @@ namespace ServerStandIn
         /// </summary>
         void OnCompose(c2s_itm_merge m)
         {
-            List<BagItem> used = new List<BagItem>();
-            BagItem made;
+            Dictionary<uint, uint> counts = World.Counts(_role);
             long gold = _role.gold;
             s2c_itm_merge_res res = new s2c_itm_merge_res();
-            res.res = _world.Compose(_role, m.id, m.cost_itms.ConvertAll(c => new KeyValuePair<uint, uint>(c.id, c.cnt)), used, out made);
+            res.res = _world.Compose(_role, m.id, m.cost_itms.ConvertAll(c => new KeyValuePair<uint, uint>(c.id, c.cnt)), new List<BagItem>(), out _);
             if (res.res == World.OK)
             {
-                s2c_item_change change = Used(used, _role.gold - gold);
-                change.add = made == null ? null : new List<EquipInfo> { EquipInfo(made) };
+                s2c_item_change change = BagChange(counts);
+                change.gold = (int)(_role.gold - gold);
                 Send(change);
             }
             Send(res);

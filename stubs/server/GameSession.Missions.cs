@@ -375,16 +375,12 @@ namespace ServerStandIn
         /// </summary>
         void GiveAwards(uint gold, List<KeyValuePair<uint, uint>> items, uint exp)
         {
-            s2c_item_change change = new s2c_item_change();
-            change.gold = (int)gold;
+            Dictionary<uint, uint> counts = World.Counts(_role);
             _role.gold += gold;
-            change.add = new List<EquipInfo>();
             foreach (KeyValuePair<uint, uint> i in items)
-            {
-                BagItem item = _world.AddItem(_role, i.Key, i.Value);
-                if (item != null)
-                    change.add.Add((EquipInfo)Info(item, new EquipInfo()));
-            }
+                _world.AddItem(_role, i.Key, i.Value);
+            s2c_item_change change = BagChange(counts);
+            change.gold = (int)gold;
             Send(change);
             AddExp(exp);
         }

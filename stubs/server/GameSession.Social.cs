@@ -138,12 +138,12 @@ namespace ServerStandIn
                     }
                     break;
                 case c2s_buy_item m when m.mktp == CLAN_SHOP:
-                    BagItem bought;
-                    long paid = _world.BuyInClanShop(_role, m.tpid, m.cnt, out bought);
+                    Dictionary<uint, uint> held = World.Counts(_role);
+                    long paid = _world.BuyInClanShop(_role, m.tpid, m.cnt, out _);
                     if (paid < 0)
                         Send(new s2c_buy_item_res { res = (int)paid });
                     else
-                        Send(new s2c_buy_item_res { res = World.OK, clang = (int)paid, itms = new List<EquipInfo> { (EquipInfo)Info(bought, new EquipInfo()) } });
+                        Send(new s2c_buy_item_res { res = World.OK, clang = (int)paid, itms = Changed(held) });
                     break;
                 case c2s_skexp_up m when m.tp == CLAN_SKILL:
                     int learnt = _world.LearnClanSkill(_role, (uint)m.skid, out uint clang);
@@ -738,17 +738,17 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The mail's attachment into the bag (a bag change with the new stacks), then the answer (with, for a mail to
-        /// all players, those whose attachment the role took).
+        /// The mail's attachment into the bag (a bag change with the stacks that took it), then the answer (with, for a
+        /// mail to all players, those whose attachment the role took).
         /// </summary>
         void OnTakeMailItems(uint id)
         {
-            List<BagItem> added;
+            Dictionary<uint, uint> counts = World.Counts(_role);
             s2c_get_mail_item_res res = new s2c_get_mail_item_res { id = id };
-            res.res = _world.TakeMailItems(_role, id, out added);
+            res.res = _world.TakeMailItems(_role, id, out _);
             if (res.res == World.OK)
             {
-                Send(new s2c_item_change { add = added.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())) });
+                Send(BagChange(counts));
                 if (_world.MailOf(_role, id).toAll)
                     res.glbmaillist = TakenToAll();
             }

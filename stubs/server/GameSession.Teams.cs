@@ -470,7 +470,9 @@ namespace ServerStandIn
                 GameSession to = _server.Online(side.cid);
                 if (to == null)
                     continue;
-                to.Post(new s2c_item_change { rmvids = side.items, add = side.got.ConvertAll(i => (EquipInfo)Info(i, new EquipInfo())), gold = (int)other.gold - (int)side.gold });
+                s2c_item_change change = BagChange(side.counts, to.Role);
+                change.gold = (int)other.gold - (int)side.gold;
+                to.Post(change);
                 to.Post(new s2c_trade_done());
             }
         }

@@ -4,6 +4,7 @@
 // writebyte of the s2c classes.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using Cross;
@@ -352,6 +353,31 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The bag change since counts (World.Counts) were taken of the role's bag (the session's own when none is
+        /// given): a new stack as added, a stack whose count changed as its new count (modcnts), one that is gone as
+        /// removed.
+        /// </summary>
+        s2c_item_change BagChange(Dictionary<uint, uint> counts, Role role = null)
+        {
+            List<BagItem> bag = (role ?? _role).bag;
+            s2c_item_change change = new s2c_item_change();
+            change.add = bag.Where(i => !counts.ContainsKey(i.id)).Select(i => (EquipInfo)Info(i, new EquipInfo())).ToList();
+            change.modcnts = bag.Where(i => counts.ContainsKey(i.id) && counts[i.id] != i.cnt)
+                .Select(i => new modcnts { id = i.id, cnt = i.cnt }).ToList();
+            change.rmvids = counts.Keys.Where(id => bag.All(i => i.id != id)).ToList();
+            return change;
+        }
+
+        /// <summary>
+        /// The stacks new or changed since counts were taken, as a purchase's answer lists them.
+        /// </summary>
+        List<EquipInfo> Changed(Dictionary<uint, uint> counts)
+        {
+            return _role.bag.Where(i => !counts.ContainsKey(i.id) || counts[i.id] != i.cnt)
+                .Select(i => (EquipInfo)Info(i, new EquipInfo())).ToList();
+        }
+
+        /// <summary>
         /// sold 0 is the bag: its stacks (from begin_idx to end_idx when asked), items and worn pieces apart; 3 the
         /// temporary store. The warehouse (2) is empty.
         /// </summary>
@@ -461,7 +487,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// tp 0 sorts the bag and sends every stack's new slot; the warehouse (2) and temporary store (3) are empty.
+        /// tp 0 sorts the bag and sends the stacks merged (their new counts, those gone) and every stack's new slot;
+        /// the warehouse (2) and temporary store (3) are empty.
         /// </summary>
         void OnSort(c2s_sort_pkg m)
         {
@@ -469,7 +496,9 @@ namespace ServerStandIn
             List<itmidx> idx = new List<itmidx>();
             if (m.tp == 0)
             {
+                Dictionary<uint, uint> counts = World.Counts(_role);
                 _world.Sort(_role);
+                change = BagChange(counts);
                 foreach (BagItem item in _role.bag)
                     idx.Add(new itmidx { itemid = (int)item.id, itemidx = item.index });
                 change.pkgitmidx = idx;

@@ -367,24 +367,11 @@ namespace ServerStandIn
         public BagItem Pick(Role role, uint dpid, out int res)
         {
             Drop d = _drops.FirstOrDefault(x => x.map == role.map && x.dpid == dpid);
-            BagItem item = d == null ? null : Stack(role, d.tpid, d.cnt);
+            BagItem item = d == null ? null : AddItem(role, d.tpid, d.cnt);
             res = d == null ? ERR_DROP_GONE : item == null ? ERR_DROP_FULL : OK;
             if (item != null)
                 _drops.Remove(d);
             return item;
-        }
-
-        /// <summary>
-        /// Onto a stack of the item that holds the count within the items table's mul, else a new stack (null when the
-        /// bag is full).
-        /// </summary>
-        BagItem Stack(Role role, uint tpid, uint cnt)
-        {
-            BagItem stack = role.bag.FirstOrDefault(i => i.tpid == tpid && !i.bnd && i.cnt + cnt <= (Item(tpid)?.mul ?? 1));
-            if (stack == null)
-                return AddItem(role, tpid, cnt);
-            stack.cnt += cnt;
-            return stack;
         }
     }
 }

@@ -141,9 +141,9 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role's answers to the survey of that id (each question's choice: bit n for answer n + 1), once: counted, and
-        /// the survey's items given. The new stacks, or null (no such survey, answered already, a question without an
-        /// answer or with one it has not, more than one where one is asked, no room in the bag).
+        /// The role's answers to the survey of that id (each question's choice: bit n for answer n + 1), once: counted,
+        /// and the survey's items given. The stacks that took them, or null (no such survey, answered already, a
+        /// question without an answer or with one it has not, more than one where one is asked, no room in the bag).
         /// </summary>
         public List<BagItem> AnswerSurvey(Role role, uint id, List<msg_ques> answers)
         {
@@ -240,7 +240,7 @@ namespace ServerStandIn
             long cost = (long)ShopPrice(mktp, tpid) * cnt;
             if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : mktp == MKTP_BNDYB ? role.bndyb : mktp == MKTP_CPTW ? DestinyOf(role).points : role.dmispt))
                 return ERR_REFUSED;
-            item = AddItem(role, tpid, cnt);
+            item = AddItem(role, tpid, cnt, mktp != MKTP_YB && mktp != MKTP_BNDYB && mktp != MKTP_CPTW);
             if (item == null)
                 return ERR_BAG_FULL;
             if (mktp == MKTP_YB)
@@ -253,10 +253,7 @@ namespace ServerStandIn
             else if (mktp == MKTP_CPTW)
                 DestinyOf(role).points -= (uint)cost;
             else
-            {
                 role.dmispt -= (uint)cost;
-                item.bnd = true;
-            }
             return cost;
         }
 
@@ -628,7 +625,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The destiny cards into the bag (one new stack each) and the draw's destiny points to the role; the new stacks
+        /// The destiny cards into the bag and the draw's destiny points to the role; the stacks that took them
         /// (none when there are no cards), or null for a bag without room for them.
         /// </summary>
         public List<BagItem> TakeDestiny(Role role, out uint points)
@@ -832,8 +829,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// The sign-in box of scnt signed days (general's signin_awd row of that scnt) gives its items once, when the
-        /// role has signed in that many days this month; the new stacks, or null (no such box, too few days, taken
-        /// already, no room in the bag).
+        /// role has signed in that many days this month; the stacks that took them, or null (no such box, too few days,
+        /// taken already, no room in the bag).
         /// </summary>
         public List<BagItem> ClaimSignBox(Role role, uint scnt)
         {
@@ -856,8 +853,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A gift code of the settings (giftCodes) gives its items to the role once; the new stacks, or null for a code
-        /// that is not one, one the role used already, or a bag without room for them all.
+        /// A gift code of the settings (giftCodes) gives its items to the role once; the stacks that took them, or null
+        /// for a code that is not one, one the role used already, or a bag without room for them all.
         /// </summary>
         public List<BagItem> RedeemCode(Role role, string code)
         {
@@ -945,7 +942,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// The activity award of that id (mis.cxml dmis_awd) gives its items once the role's activity points reach its
-        /// minpt; the new stacks, or null (no such award, too few points, taken already, no room in the bag).
+        /// minpt; the stacks that took them, or null (no such award, too few points, taken already, no room in the
+        /// bag).
         /// </summary>
         public List<BagItem> ClaimDailyAward(Role role, uint id)
         {

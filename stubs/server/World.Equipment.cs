@@ -121,8 +121,9 @@ namespace ServerStandIn
         Dictionary<uint, List<Settings.Stack>> _resolves;
 
         /// <summary>
-        /// Decomposes one of the bag's stack id into the items of its table's resolve entries (new stacks, added to
-        /// given); what is left of the stack, or a result code below 0 (no such item, nothing to give, a full bag).
+        /// Decomposes one of the bag's stack id into the items of its table's resolve entries (the stacks that took
+        /// them, added to given); what is left of the stack, or a result code below 0 (no such item, nothing to give, a
+        /// full bag).
         /// </summary>
         public long Decompose(Role role, uint id, List<BagItem> given)
         {
@@ -229,10 +230,8 @@ namespace ServerStandIn
             Stone slot = piece == null || stoneId == 0 ? null : Stones(piece).FirstOrDefault(s => s.id == stoneId);
             if (slot == null)
                 return null;
-            BagItem gem = role.bag.FirstOrDefault(b => b.tpid == slot.tpid);
-            if (gem != null)
-                gem.cnt++;
-            else if ((gem = AddItem(role, slot.tpid, 1)) == null)
+            BagItem gem = AddItem(role, slot.tpid, 1);
+            if (gem == null)
                 return null;
             slot.id = 0;
             slot.tpid = 0;
@@ -269,7 +268,7 @@ namespace ServerStandIn
         /// <summary>
         /// Composes by the recipe from the bag's stacks given (id, count): each of its cost items must be covered by
         /// given stacks of that item, and the gold by the role's; the stacks are taken (added to used) and, when the
-        /// rate's roll succeeds, the made item is a new stack. OK, ERR_NO_GOLD, ERR_BAG_FULL or ERR_REFUSED.
+        /// rate's roll succeeds, the made item goes into the bag. OK, ERR_NO_GOLD, ERR_BAG_FULL or ERR_REFUSED.
         /// </summary>
         public int Compose(Role role, uint id, List<KeyValuePair<uint, uint>> given, List<BagItem> used, out BagItem made)
         {

@@ -40,8 +40,8 @@ namespace ServerStandIn
         public uint gold;
         public bool locked;
         public bool done;
-        /// <summary>What it got once the trade is done: the other's items in its bag.</summary>
-        public List<BagItem> got;
+        /// <summary>Its bag's counts (World.Counts) before the trade is done: what it gave and got.</summary>
+        public Dictionary<uint, uint> counts;
     }
 
     public class Trade
@@ -318,20 +318,14 @@ namespace ServerStandIn
             List<BagItem>[] given = new List<BagItem>[2];
             for (int i = 0; i < 2; i++)
             {
+                trade.sides[i].counts = Counts(roles[i]);
                 given[i] = trade.sides[i].items.Select(id => Find(roles[i], id)).ToList();
                 roles[i].bag.RemoveAll(given[i].Contains);
                 roles[i].gold = roles[i].gold - trade.sides[i].gold + trade.sides[1 - i].gold;
             }
             for (int i = 0; i < 2; i++)
-            {
-                trade.sides[i].got = new List<BagItem>();
                 foreach (BagItem item in given[1 - i])
-                {
-                    BagItem got = AddItem(roles[i], item.tpid, item.cnt);
-                    got.flvl = item.flvl;
-                    trade.sides[i].got.Add(got);
-                }
-            }
+                    AddItem(roles[i], item.tpid, item.cnt).flvl = item.flvl;
             done = trade;
             return OK;
         }

@@ -170,8 +170,9 @@ namespace ServerStandIn
     }
 
     /// <summary>
-    /// What the server's item table says of one item: the items of its "item" and "uitem" parts are used up, those of its
-    /// "equip" part are worn, in the slot pos; sellprice is what one of it sells for, mul how many one stack holds.
+    /// What the server's item table says of one item: the items of its "item" and "uitem" parts are used up, those of
+    /// its "equip" part are worn, in the slot pos, those of its "stone" part set in a piece; sellprice is what one of
+    /// it sells for, mul how many one stack holds.
     /// </summary>
     public class ItemConf
     {
@@ -216,7 +217,7 @@ namespace ServerStandIn
             this.tablesDir = tablesDir;
             using (JsonDocument doc = ReadTable("items"))
             {
-                foreach (string part in new[] { "item", "uitem", "equip" })
+                foreach (string part in new[] { "item", "uitem", "equip", "stone" })
                 {
                     JsonElement section;
                     if (!doc.RootElement.TryGetProperty(part, out section))
@@ -440,9 +441,48 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// Adds cnt of the item onto the bag's stacks of it up to the items table's mul, the rest in new stacks (a
+        /// bound one, and equipment of mul 1, always in new ones): the last stack that took some, or null, with nothing
+        /// added, when the bag has no room for it all.
+        /// </summary>
+        public BagItem AddItem(Role role, uint tpid, uint cnt, bool bnd = false)
+        {
+            uint mul = Mul(tpid);
+            List<BagItem> stacks = role.bag.Where(i => !bnd && i.tpid == tpid && !i.bnd && i.cnt < mul).ToList();
+            if (stacks.Sum(i => (long)(mul - i.cnt)) + (long)(settings.bagSize - role.bag.Count) * mul < cnt)
+                return null;
+            BagItem item = null;
+            foreach (BagItem stack in stacks.TakeWhile(s => cnt > 0))
+            {
+                uint put = Math.Min(cnt, mul - stack.cnt);
+                stack.cnt += put;
+                cnt -= put;
+                item = stack;
+            }
+            for (; cnt > 0; cnt -= item.cnt)
+            {
+                item = NewStack(role, tpid, Math.Min(cnt, mul));
+                item.bnd = bnd;
+            }
+            return item;
+        }
+
+        /// <summary>How many of the item a stack holds (the items table's mul; 1 without a row).</summary>
+        uint Mul(uint tpid)
+        {
+            return Math.Max(1, Item(tpid)?.mul ?? 1);
+        }
+
+        /// <summary>The bag's counts by stack id, taken before a change (GameSession.BagChange tells it).</summary>
+        public static Dictionary<uint, uint> Counts(Role role)
+        {
+            return role.bag.ToDictionary(i => i.id, i => i.cnt);
+        }
+
+        /// <summary>
         /// A new stack in the first free slot; null when the bag is full.
         /// </summary>
-        public BagItem AddItem(Role role, uint tpid, uint cnt)
+        BagItem NewStack(Role role, uint tpid, uint cnt)
         {
             if (role.bag.Count >= settings.bagSize)
                 return null;
@@ -499,7 +539,7 @@ namespace ServerStandIn
             to = null;
             if (from == null || count == 0 || count >= from.cnt)
                 return ERR_REFUSED;
-            to = AddItem(role, from.tpid, count);
+            to = NewStack(role, from.tpid, count);
             if (to == null)
                 return ERR_BAG_FULL;
             to.bnd = from.bnd;
@@ -513,11 +553,24 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Puts the bag in order of item and stack id, in slots from 0.
+        /// Puts the bag in order of item and stack id, in slots from 0, the stacks of one item (not bound) poured onto
+        /// the first of them up to the items table's mul (those emptied go).
         /// </summary>
         public void Sort(Role role)
         {
             List<BagItem> sorted = role.bag.OrderBy(i => i.tpid).ThenBy(i => i.id).ToList();
+            foreach (List<BagItem> same in sorted.Where(i => !i.bnd).GroupBy(i => i.tpid).Select(g => g.ToList()))
+                for (int to = 0, from = same.Count - 1; to < from;)
+                {
+                    uint put = Math.Min(same[from].cnt, Math.Max(same[to].cnt, Mul(same[to].tpid)) - same[to].cnt);
+                    same[to].cnt += put;
+                    same[from].cnt -= put;
+                    if (same[from].cnt == 0)
+                        from--;
+                    else
+                        to++;
+                }
+            sorted.RemoveAll(i => i.cnt == 0);
             for (int i = 0; i < sorted.Count; i++)
                 sorted[i].index = i;
             role.bag = sorted;

@@ -163,10 +163,12 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
-    /// A picked drop goes onto a stack of its item up to the items table's mul (99 potions), then into a new stack.
+    /// An item added (a picked drop here) goes onto the bag's stacks of it up to the items table's mul (99 potions),
+    /// the rest into a new stack, also into a full bag while a stack has room; a bound one and equipment (mul 1) always
+    /// into new ones. The bag's sort pours the stacks of one item, not bound, onto the first of them up to mul.
     /// </summary>
     [Fact]
-    public void APickedDropGoesOntoItsStackUpToItsMul()
+    public void AnItemGoesOntoItsStacksUpToItsMulAndTheSortMergesThem()
     {
         World world = NewWorld();
         Role role = new Role { carr = 1, level = 1, map = 1001 };
@@ -175,8 +177,22 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         int res;
         Assert.Same(potions, world.Pick(role, world.DropsOf(wolf)[0].dpid, out res));
         Assert.Equal(99u, potions.cnt);
-        Assert.NotSame(potions, world.Pick(role, world.DropsOf(wolf)[0].dpid, out res));
-        Assert.Equal(2, role.bag.Count);
+        ServerStandIn.BagItem more = world.AddItem(role, 1001, 3);
+        Assert.Equal(new uint[] { 99, 3 }, role.bag.Select(i => i.cnt));
+        Assert.True(world.AddItem(role, 1001, 1, true).bnd);
+        world.AddItem(role, 2001, 2);
+        Assert.Equal(5, role.bag.Count);
+        while (role.bag.Count < world.settings.bagSize)
+            world.AddItem(role, 2001, 1);
+        Assert.Same(more, world.AddItem(role, 1001, 96));
+        Assert.Null(world.AddItem(role, 1001, 1));
+        role.bag.RemoveAll(i => i.tpid == 2001);
+        ServerStandIn.BagItem from, to;
+        world.Split(role, potions.id, 40, out from, out to);
+        world.Split(role, more.id, 9, out from, out to);
+        world.Sort(role);
+        Assert.Equal(new uint[] { 99, 99, 1 }, role.bag.Select(i => i.cnt));
+        Assert.Equal(new[] { potions.id, more.id }, role.bag.Where(i => !i.bnd).Select(i => i.id));
     }
 
     /// <summary>

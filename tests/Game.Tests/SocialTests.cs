@@ -442,9 +442,10 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(World.ERR_REFUSED, world.BuyInClanShop(ann, MANA_POTION, 1, out _));
         world.Donate(ann, 1000000, 0, out clan, out _);
         Assert.Equal(World.ERR_REFUSED, world.BuyInClanShop(ann, CLAN_BADGE, 1, out _));
-        // Bought: 4 of the 100 contribution a potion, the stack in the bag; at most 5 a day; refused past the contribution.
+        // Bought: 4 of the 100 contribution a potion, onto the role's stack of 3; at most 5 a day; refused past the
+        // contribution.
         Assert.Equal(16, world.BuyInClanShop(ann, MANA_POTION, 4, out ServerStandIn.BagItem potions));
-        Assert.Equal((MANA_POTION, 4u, 84u), (potions.tpid, potions.cnt, clan.donors[ann.cid].clang));
+        Assert.Equal((MANA_POTION, 7u, 84u), (potions.tpid, potions.cnt, clan.donors[ann.cid].clang));
         Assert.Equal(1u, world.ClanShopLeft(ann)[MANA_POTION].left_cnt);
         Assert.Equal(World.ERR_REFUSED, world.BuyInClanShop(ann, MANA_POTION, 2, out _));
         Assert.Equal(4, world.BuyInClanShop(ann, MANA_POTION, 1, out _));
