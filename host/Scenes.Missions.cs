@@ -162,7 +162,8 @@ namespace Host
         /// The boss hall: its kind tabs in group 310 (each toggle named as its page, its caption chosen under its first
         /// child and idle; the world bosses' tab opens its page), the page titles, the two boss areas of the level
         /// bosses' page (their model panels), the world bosses' rows (each a toggle of group 46 whose change selects
-        /// it: its icon, name, state, map, the follow button of a slain boss), the go button and the close button.
+        /// it: its icon, name, state, map, the follow button of a slain boss), the solo bosses' pages, the go button
+        /// and the close button.
         /// </summary>
         static void BossHallScreen(GameObject prefab)
         {
@@ -212,6 +213,18 @@ namespace Host
                 toggle.onChange.Add(new EventDelegate(row.ClickMessage));
                 hall.SingleBossChilds.Add(row);
             }
+            // The solo-boss page of the general table's selfboss_old: its row (group 49: icon, lock, caption, level
+            // limit, the follow button and its mark), which InitNewSingleData shows.
+            NewSingleChild single = Wire(Child(hall.NewSingleMap, "nboss_0").AddComponent<NewSingleChild>());
+            Label(single.AttenBtn, "Label");
+            single.AttenBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(single.OnClickAtten));
+            single.HasAtten.AddComponent<UILabel>();
+            UIToggle singleToggle = single.gameObject.AddComponent<UIToggle>();
+            singleToggle.group = 49;
+            singleToggle.activeSprite = Child(single.gameObject, "chosen").AddComponent<UISprite>();
+            singleToggle.onChange.Add(new EventDelegate(single.ClickMessage));
+            single.gameObject.SetActive(false);
+            hall.NewSingleChilds = new List<NewSingleChild> { single };
             hall.diffTog = new UIToggle[2];
             for (int i = 0; i < 2; i++)
                 (hall.diffTog[i] = Child(hall.singleRightPart, "diff_" + i).AddComponent<UIToggle>()).group = 49;

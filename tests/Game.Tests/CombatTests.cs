@@ -102,14 +102,16 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
-    /// The start finds the stand-in's resource version (not the error path of a missing file), and the world's boss
-    /// graves read their model row once the tables are there (BossGraveManager woke before they loaded).
+    /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
+    /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
+    /// table's solo-boss entry is read as its row class holds it.
     /// </summary>
     [Fact]
-    public void TheStartReadsTheVersionFileAndTheBossGraveRowWithoutErrors()
+    public void TheStartReadsTheVersionFileAndTheBossGraveAndSoloBossRowsWithoutErrors()
     {
         Assert.Contains("GET /assetbundles_android/version.txt 200", run.log);
         Assert.DoesNotContain("BossGraveManager", run.output);
+        Assert.DoesNotContain("instClassName= selfboss_old", run.output + run.log);
     }
 
     static World NewWorld()
