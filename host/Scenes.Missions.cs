@@ -16,6 +16,7 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_QA", QuizScreen);
             EngineHost.RegisterPrefab("Pad_GetTreasure", BossHallScreen);
             EngineHost.RegisterPrefab("Pad_CrossServiceHall", CrossHallScreen);
+            EngineHost.RegisterPrefab("SweepPrefab", TowerSweepRow);
             // The cutscene of Elder's Memory (map 788, which CutSceneManager.CheckCutsceneCondition plays for a role of
             // level 1 with the main screen's parts, the skill buttons and the joystick hidden).
             EngineHost.RegisterPrefab("cutsce001", prefab => ElderCutscene(prefab, "This is how the village looked before the wolves came.",
@@ -115,6 +116,48 @@ namespace Host
             copy.DownSweepBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(copy.SweepCopyMap));
             Button(copy.SweepContent, "btn_sweep", copy.StartSweep);
             copy.SweepFreeTimes.transform.parent = copy.SweepContent.transform;
+            TowerPage(copy);
+        }
+
+        /// <summary>
+        /// The dungeons screen's tower page (NinePage): its panel (NineContent) with the floors' buttons (four a page, each
+        /// with its place for the marker and its name), the floor awards' cells, the challenge and sweep buttons; the sweep
+        /// panel (shown by the sweep button; its rows from their prefab) and the sweep's award list (shown by the award),
+        /// each with its close button.
+        /// </summary>
+        static void TowerPage(Pad_CopyMap copy)
+        {
+            NineContent nine = copy._NineContent;
+            foreach (Component part in new Component[] { nine, copy.nineSweepPanel, copy.SweepAwd })
+                part.transform.parent = copy.NinePage.transform;
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject floor = Child(nine.FatherPos.gameObject, "floor");
+                Child(floor, "bg");
+                Child(floor, "marker");
+                Label(floor, "name");
+            }
+            for (int i = 0; i < 3; i++)
+                UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), nine.ItemList);
+            Button(nine.gameObject, "btn_challenge", copy.EnterLVL);
+            Button(nine.gameObject, "btn_sweep", copy.openSweepUI);
+            copy.nineSweepPanel.sweepChild = Resources.Load<GameObject>("SweepPrefab");
+            Button(copy.nineSweepPanel.gameObject, "btn_close", copy.nineSweepPanel.Close);
+            copy.nineSweepPanel.gameObject.SetActive(false);
+            Button(copy.SweepAwd.gameObject, "btn_collect", copy.SweepAwd.Close);
+            copy.SweepAwd.gameObject.SetActive(false);
+        }
+
+        /// <summary>
+        /// A row of the tower's sweep panel: its light backdrop first (shown on every other row), and its sweep button with
+        /// its caption.
+        /// </summary>
+        static void TowerSweepRow(GameObject prefab)
+        {
+            SweepPrefab row = prefab.GetComponent<SweepPrefab>();
+            Child(prefab, "light").AddComponent<UISprite>().transform.SetSiblingIndex(0);
+            row.btnname.transform.parent = row.sweepBtn.transform;
+            row.sweepBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(row, "sweep"));
         }
 
         /// <summary>
@@ -127,6 +170,11 @@ namespace Host
             end.Simplelabs = Labels(end.SimplePage, "Simplelabs", 1);
             end.Teamlabs = Labels(end.ZuDuiPage, "Teamlabs", 4);
             Button(end.SimplePage, "btn_exit", end.OnClickExit);
+            // The tower page: the floor's awards (its cells), its leave and next-floor buttons.
+            for (int i = 0; i < 3; i++)
+                UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), end.TowerItemsParent);
+            end.TowerlevelBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(end.OnClickExit));
+            end.TowerToNextBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(end.OnClickNextTower));
             DungeonEndTeamPage(end);
         }
 

@@ -98,13 +98,12 @@ public class DatabaseLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The floors of a chapter in their order (idx); null when the chapter has none.
+	/// The floors of a chapter in their order (idx); none for a chapter that has none (the sweep's
+	/// list counts every chapter's floors).
 	/// </summary>
 	public List<cfg_level_lvlmis> get_levelmis_byChapter(uint chapter)
 	{
 		List<cfg_level_lvlmis> ret = data.lvlmis.ValueList.FindAll(m => m.chapter == (int)chapter);
-		if (ret.Count == 0)
-			return null;
 		ret.Sort((a, b) => a.idx.CompareTo(b.idx));
 		return ret;
 	}
@@ -114,8 +113,7 @@ public class DatabaseLevel : MonoBehaviour
 	/// </summary>
 	public uint GetLevelMisFloor(cfg_level_lvlmis mis)
 	{
-		List<cfg_level_lvlmis> floors = get_levelmis_byChapter((uint)mis.chapter);
-		return floors == null ? 0u : (uint)(floors.IndexOf(mis) + 1);
+		return (uint)(get_levelmis_byChapter((uint)mis.chapter).IndexOf(mis) + 1);
 	}
 
 	public int GetlvlmisLine(uint id)

@@ -313,10 +313,15 @@ public class LevelData
     /// <summary>
     /// A solo level swept (subtp 1): its counts left are kept where the screens read them (the
     /// level's share of entries when its difficulty costs one, else the level's own), and its items
-    /// go to the boss hall's sweep panel while it shows.
+    /// go to the boss hall's sweep panel while it shows. The tower's sweep award collected (subtp 3,
+    /// its items only) goes to the tower page, whose award list shows it.
     /// </summary>
     public void RecSweepSingleLvl(s2c_ply_msg msg)
     {
+        if (msg.subtp == 3)
+        {
+            ToTowerPage(msg);
+        }
         if (msg.subtp != 1)
         {
             return;
@@ -467,14 +472,42 @@ public class LevelData
     {
     }
 
+    /// <summary>
+    /// The tower's news (tp 30), kept with what each subtp carries: 1 the resets left and those a
+    /// player may buy, 2 the floor reached (a floor won), 3 a sweep (the resets left and the floor
+    /// reached); then handed on to the tower page.
+    /// </summary>
     public void UpdateLvlmisInfo(s2c_ply_msg msg)
     {
-        if (_lvlmis != null)
+        _lvlmis = _lvlmis ?? new s2c_get_lvlmis_res();
+        if (msg.subtp == 1)
         {
-            _lvlmis.idx = msg.idx;
-            _lvlmis.maxidx = msg.maxidx;
-            _lvlmis.chapter = msg.chapter;
+            _lvlmis.can_buy_reset_cnt = (int)msg.can_buy_reset_cnt;
+        }
+        else if (msg.subtp == 2)
+        {
             _lvlmis.is_enter = msg.is_enter;
+        }
+        if (msg.subtp >= 1 && msg.subtp <= 3)
+        {
+            _lvlmis.reset_cnt = (int)msg.reset_cnt;
+        }
+        if (msg.subtp == 2 || msg.subtp == 3)
+        {
+            _lvlmis.chapter = msg.chapter;
+            _lvlmis.idx = msg.idx;
+        }
+        ToTowerPage(msg);
+    }
+
+    /// <summary>
+    /// The tower's news to the tower page while it shows (it draws the tower again as it opens).
+    /// </summary>
+    private static void ToTowerPage(s2c_ply_msg msg)
+    {
+        if (GUIManager.pad_CopyMap != null && GUIManager.pad_CopyMap.IsShow())
+        {
+            GUIManager.pad_CopyMap.UpdateTowerData(msg);
         }
     }
 

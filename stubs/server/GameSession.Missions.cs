@@ -11,7 +11,10 @@
 // back where it stood, and the copy closes. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while
 // entries are left. The cross-server boss level is checked in to (c2s_check_in_lvl) for a copy as any other; each
 // cross-server boss's (settings.crossBosses) last death is news (c2s_bsserver_msg tp 3): its killer and who struck it,
-// the most damage first.
+// the most damage first. The tower (level.cxml lvlmis: floors in chapters, each a level, each after the one before it
+// (prelvlmis)): the role climbs it a floor at a time, each won as a copy; a chapter's floors won may be swept (its free
+// sweeps a day: settings.towerSweeps; those to buy, general.cxml buy_lvlmis_reset_cnt, are refused: unpaid) for their
+// win awards, which the role then collects.
 // The quiz: its questions and right answers are the client's question tables (DataBase/QuestionsA.csv,
 // QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
 // timed; a right answer gives the question's exp. The world bosses (settings.worldBosses: each boss's map): when each
@@ -70,6 +73,24 @@ namespace ServerStandIn
         public readonly Dictionary<uint, uint> rmisDone = new Dictionary<uint, uint>();
         /// <summary>The copies won: by level, each difficulty's best time (seconds from entry to win).</summary>
         public readonly Dictionary<uint, Dictionary<uint, uint>> best = new Dictionary<uint, Dictionary<uint, uint>>();
+        /// <summary>The tower: the last floor won (0: none), the sweeps made today, and a sweep's awards not yet collected.</summary>
+        public uint towerFloor;
+        public uint towerSweeps;
+        public s2c_ply_msg towerAward;
+    }
+
+    /// <summary>
+    /// A floor of the tower (level.cxml lvlmis): its chapter and place in it (idx), its level and difficulty, and the
+    /// floor before it (0 for the first).
+    /// </summary>
+    public class TowerFloor
+    {
+        public uint id;
+        public uint chapter;
+        public uint idx;
+        public uint ltpid;
+        public uint diff;
+        public uint prelvlmis;
     }
 
     /// <summary>
@@ -104,6 +125,8 @@ namespace ServerStandIn
         public Dictionary<uint, uint> soloBosses = new Dictionary<uint, uint>();
         /// <summary>The cross-server bosses (the monsters of the cross-server boss level's map).</summary>
         public List<uint> crossBosses = new List<uint>();
+        /// <summary>The tower's free sweeps a day.</summary>
+        public uint towerSweeps;
     }
 
     public partial class GameSession
@@ -205,6 +228,9 @@ namespace ServerStandIn
                 case c2s_ply_msg m when m.tp == 38 && m.subtp == 1:
                     OnSweep(m);
                     break;
+                case c2s_ply_msg m when m.tp == 30:
+                    OnTower(m);
+                    break;
                 case c2s_check_in_lvl m when m.arenaid == -9999999 && m.ltpid > 0:
                     OnCheckIn(m);
                     break;
@@ -253,8 +279,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// For each line asked, the last mission handed in (0: none yet); with it, the tower's line (which no request asks
-        /// for): no floor passed yet.
+        /// For each line asked, the last mission handed in (0: none yet); with it, the tower's state (which no request
+        /// asks for).
         /// </summary>
         void OnLineState(c2s_get_mis_line_state m)
         {
@@ -266,7 +292,7 @@ namespace ServerStandIn
                 res.misline.Add(Missions.lines.TryGetValue((int)line, out last) ? last : 0);
             }
             Send(res);
-            Send(new s2c_get_lvlmis_res { misline = new List<s2c_get_lvlmis_res.mislineC>() });
+            Send(TowerState());
         }
 
         /// <summary>
@@ -476,7 +502,7 @@ namespace ServerStandIn
         /// <summary>
         /// A new copy (its llid) of the level table's level at a difficulty: its row, time and share of entries; null, with
         /// the error sent, for a level that the table hasn't, or one whose level check the role fails or whose share has no
-        /// entries left (-410).
+        /// entries left (-410); a tower floor counts no entries, but only the floor after the role's last is open.
         /// </summary>
         RoleLevel NewLevel(uint ltpid, uint diff)
         {
@@ -488,7 +514,8 @@ namespace ServerStandIn
                 return null;
             }
             level.share = ShareOf(level.row);
-            if (!LevelAllows(level.row) || EntriesLeft(level.share) == 0)
+            TowerFloor floor = TowerFloors().Find(f => f.ltpid == ltpid);
+            if (!LevelAllows(level.row) || (floor == null ? EntriesLeft(level.share) == 0 : floor.prelvlmis != Missions.towerFloor))
             {
                 Send(new s2c_lvl_err_msg { res = -410 });
                 return null;
@@ -558,9 +585,12 @@ namespace ServerStandIn
                 Send(new s2c_lvl_err_msg { res = World.ERR_REFUSED });
                 return;
             }
-            UseEntries(level.share, 1);
             level.entered = true;
-            Send(new s2c_self_attchange { lvlshare = Share(level.share) });
+            if (level.share > 0)
+            {
+                UseEntries(level.share, 1);
+                Send(new s2c_self_attchange { lvlshare = Share(level.share) });
+            }
             if (level.map == 0)
                 (level.map, level.x, level.y) = (_role.map, _role.x, _role.y);
             uint now = level.joined = World.Now();
@@ -588,6 +618,13 @@ namespace ServerStandIn
             uint time = World.Now() - level.joined, was;
             best[level.diff] = best.TryGetValue(level.diff, out was) ? System.Math.Min(was, time) : time;
             Send(Records(new[] { level.ltpid }));
+            TowerFloor floor = TowerFloors().Find(f => f.ltpid == level.ltpid);
+            if (floor != null && floor.prelvlmis == Missions.towerFloor)
+            {
+                Missions.towerFloor = floor.id;
+                s2c_get_lvlmis_res state = TowerState();
+                Send(new s2c_ply_msg { tp = 30, subtp = 2, chapter = state.chapter, idx = state.idx, is_enter = true, reset_cnt = (uint)state.reset_cnt });
+            }
         }
 
         /// <summary>
@@ -659,6 +696,78 @@ namespace ServerStandIn
             GiveAwards(gold, items, exp);
             Send(new s2c_ply_msg { tp = 38, subtp = 1, gold = gold, exp = (int)exp, fin_cnt = m.fin_cnt,
                 itms = items.Select(i => new msg_itm { id = i.Key, cnt = i.Value }).ToList(), ltpid = m.ltpid, diff_lvl = m.diff_lvl, cntleft = EntriesLeft(share) });
+        }
+
+        /// <summary>
+        /// The tower's floors (level.cxml lvlmis).
+        /// </summary>
+        List<TowerFloor> TowerFloors()
+        {
+            using (JsonDocument doc = Table("level"))
+                return doc.RootElement.TryGetProperty("lvlmis", out JsonElement rows) ? rows.EnumerateObject().Select(r => new TowerFloor { id = uint.Parse(r.Name),
+                    chapter = Number(r.Value, "chapter"), idx = Number(r.Value, "idx"), ltpid = Number(r.Value, "tpid"), diff = Number(r.Value, "lvlmis_diff"),
+                    prelvlmis = Number(r.Value, "prelvlmis") }).ToList() : new List<TowerFloor>();
+        }
+
+        /// <summary>
+        /// The role's tower: the chapter and place (idx) of the last floor won, whether one was (a role that won none is
+        /// at the first chapter's start), the sweeps left today and those to buy (the table's, as none is ever bought).
+        /// </summary>
+        s2c_get_lvlmis_res TowerState()
+        {
+            TowerFloor last = TowerFloors().Find(f => f.id == Missions.towerFloor);
+            int toBuy;
+            using (JsonDocument doc = Table("general"))
+                toBuy = doc.RootElement.TryGetProperty("buy_lvlmis_reset_cnt", out JsonElement rows) ? rows.GetArrayLength() : 0;
+            uint free = _world.settings.towerSweeps;
+            return new s2c_get_lvlmis_res { chapter = last?.chapter ?? 1, idx = last?.idx ?? 0, maxidx = last?.idx ?? 0, is_enter = last != null,
+                reset_cnt = (int)(free > Missions.towerSweeps ? free - Missions.towerSweeps : 0), can_buy_reset_cnt = toBuy,
+                misline = new List<s2c_get_lvlmis_res.mislineC>() };
+        }
+
+        /// <summary>
+        /// The tower's requests (c2s_ply_msg tp 30): 3 a chapter swept, while a sweep is left today and the last one's awards
+        /// are collected: the awards of its floors that the role has won (each its win awards), kept until collected (the
+        /// reply lists them with the tower's state);
+        /// 4 the sweep's awards collected (into the bag; the reply, tp 38 subtp 3, lists the items); 1 a sweep bought is
+        /// refused (unpaid), as is any other.
+        /// </summary>
+        void OnTower(c2s_ply_msg m)
+        {
+            RoleMissions mine = Missions;
+            s2c_get_lvlmis_res state = TowerState();
+            List<TowerFloor> floors = TowerFloors();
+            HashSet<uint> won = new HashSet<uint>();
+            for (TowerFloor f = floors.Find(x => x.id == mine.towerFloor); f != null && won.Add(f.id); f = floors.Find(x => x.id == f.prelvlmis))
+            {
+            }
+            List<TowerFloor> swept = floors.FindAll(f => f.chapter == m.chapter && won.Contains(f.id));
+            if (m.subtp == 3 && swept.Count > 0 && state.reset_cnt > 0 && mine.towerAward == null)
+            {
+                mine.towerSweeps++;
+                s2c_ply_msg award = new s2c_ply_msg { tp = 30, subtp = 3, reset_cnt = (uint)state.reset_cnt - 1, idx = state.idx, chapter = state.chapter };
+                List<KeyValuePair<uint, uint>> items = new List<KeyValuePair<uint, uint>>();
+                foreach (TowerFloor f in swept)
+                {
+                    uint tm;
+                    JsonElement win = First(LevelRow(f.ltpid, f.diff, out tm), "win_awd");
+                    award.gold += Number(win, "gld");
+                    award.exp += (int)Number(win, "exp");
+                    items.AddRange(Items(win, 1));
+                }
+                award.itms = items.GroupBy(i => i.Key).Select(g => new msg_itm { id = g.Key, cnt = (uint)g.Sum(i => i.Value) }).ToList();
+                mine.towerAward = award;
+                Send(award);
+            }
+            else if (m.subtp == 4 && mine.towerAward != null)
+            {
+                s2c_ply_msg award = mine.towerAward;
+                mine.towerAward = null;
+                GiveAwards(award.gold, award.itms.Select(i => new KeyValuePair<uint, uint>(i.id, i.cnt)).ToList(), (uint)award.exp);
+                Send(new s2c_ply_msg { tp = 38, subtp = 3, itms = award.itms });
+            }
+            else
+                Error(World.ERR_REFUSED);
         }
 
         /// <summary>

@@ -135,6 +135,16 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     /// <summary>
+    /// The tower page shows its first chapter's floors; each floor won (its copy, then the server's news of it) opens the
+    /// next, and the chapter's sweep shows the floors' awards in the award list.
+    /// </summary>
+    [Fact]
+    public void TheTowersFloorsAreWonInTurnAndTheirChapterSweptForTheirAwards()
+    {
+        run.Passed(15);
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
@@ -323,13 +333,24 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
     [Fact]
     public void AMissionAboveTheRolesLevelIsRefused()
     {
+        InTheWorld("Milo", socket =>
+        {
+            socket.Send(new c2s_accept_mis { misid = 50 }.writebyte());
+            Assert.Equal(World.ERR_REFUSED, CombatTests.Receive(socket, new s2c_accept_mis_res()).res);
+        });
+    }
+
+    /// <summary>
+    /// A new role of that name in the world of a stand-in of its own, through its socket.
+    /// </summary>
+    static void InTheWorld(string name, System.Action<Socket> job)
+    {
         GameServerStandIn server = GameServerStandIn.Start(System.IO.Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
         Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         try
         {
-            CombatTests.Receive(TwoPlayersTests.Enter(server, "Milo", socket), new s2c_monster_enter_zone());
-            socket.Send(new c2s_accept_mis { misid = 50 }.writebyte());
-            Assert.Equal(World.ERR_REFUSED, CombatTests.Receive(socket, new s2c_accept_mis_res()).res);
+            CombatTests.Receive(TwoPlayersTests.Enter(server, name, socket), new s2c_monster_enter_zone());
+            job(socket);
         }
         finally
         {
@@ -345,5 +366,43 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         GameDataManager.levelData.RefreshLvlShare(new msg_lvlshare { tp = 1, cntleft = 0 });
         Assert.Equal(0, GameDataManager.playerEnterData.GetLevelCntInfo(101)["free_cnt"]._int);
         GameDataManager.levelData.SetLvlShare(null);
+    }
+
+    /// <summary>
+    /// The tower's news (s2c_ply_msg tp 30) keeps what each kind carries: the counts alone (subtp 1) leave the floor
+    /// reached (subtp 2) as it was.
+    /// </summary>
+    [Fact]
+    public void TheTowersNewsKeepsTheFloorReachedWhenOnlyItsCountsChange()
+    {
+        Receive(new s2c_get_lvlmis_res { chapter = 1 });
+        Receive(new s2c_ply_msg { tp = 30, subtp = 2, chapter = 1, idx = 3, is_enter = true, reset_cnt = 1 });
+        Receive(new s2c_ply_msg { tp = 30, subtp = 1, reset_cnt = 0, can_buy_reset_cnt = 2 });
+        s2c_get_lvlmis_res tower = GameDataManager.levelData.get_lvlmis_data();
+        Assert.Equal(3u, tower.idx);
+        Assert.True(tower.is_enter);
+        Assert.Equal(0, tower.reset_cnt);
+        Assert.Equal(2, tower.can_buy_reset_cnt);
+    }
+
+    /// <summary>
+    /// The stand-in opens the tower's floors in turn: the second floor's copy is refused before the first is won, and no
+    /// chapter is swept before a floor is won, nor a sweep sold (unpaid); the first floor's copy is made.
+    /// </summary>
+    [Fact]
+    public void OnlyTheTowersNextFloorOpensAndNoSweepComesBeforeAFloorIsWon()
+    {
+        InTheWorld("Tia", socket =>
+        {
+            socket.Send(new c2s_create_lvl { ltpid = 402, diff_lvl = 1 }.writebyte());
+            Assert.Equal(-410, CombatTests.Receive(socket, new s2c_lvl_err_msg()).res);
+            foreach (uint subtp in new uint[] { 3, 1 })
+            {
+                socket.Send(new c2s_ply_msg { tp = 30, subtp = subtp, chapter = 1 }.writebyte());
+                Assert.Equal(World.ERR_REFUSED, CombatTests.Receive(socket, new s2c_err_msg()).res);
+            }
+            socket.Send(new c2s_create_lvl { ltpid = 401, diff_lvl = 1 }.writebyte());
+            Assert.NotEqual(0u, CombatTests.Receive(socket, new s2c_create_lvl_res()).llid);
+        });
     }
 }

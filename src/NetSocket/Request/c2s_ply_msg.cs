@@ -1379,6 +1379,14 @@ namespace NetSocket.Request{
 				}
 				else if (tp == 107)
 					id = buff.read_uint(32);
+				else if (tp == 30)
+				{
+					subtp = buff.read_uint(4);
+					if (subtp == 3)
+						chapter = buff.read_uint(6);
+					else if (subtp == 4)
+						ltpid = buff.read_uint(12);
+				}
 				else if (tp == 38)
 				{
 					subtp = buff.read_uint(4);

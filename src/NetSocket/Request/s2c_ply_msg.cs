@@ -307,6 +307,19 @@ namespace NetSocket.Request
         /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the educations (26: subtp 1 the list, 2 a raise), the solo bosses (76, subtp 1), the day's arena counts (33, subtp 6), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), a solo level's sweep (38, subtp 1), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
         /// clan's invitation (58: who, of which clan) and its acceptance (59: who), the couple's tree (105: its level and points).
         /// </summary>
+        /// <summary>
+        /// The items (itms) as the readers take them: a count, then each item's id and count.
+        /// </summary>
+        void WriteItems(BitsArray ba)
+        {
+            ba.write_uint((uint)itms.Count, 10);
+            foreach (msg_itm i in itms)
+            {
+                ba.write_uint(i.id, 16);
+                ba.write_uint(i.cnt, 12);
+            }
+        }
+
         public override byte[] writebyte()
         {
             base.writebyte();
@@ -778,6 +791,39 @@ namespace NetSocket.Request
                     ba.write_uint(0, 3);
                 }
             }
+            else if (tp == 30)
+            {
+                // The tower: 1 the resets left and to buy, 2 the floor reached, 3 a sweep's awards (no equipment).
+                ba.write_uint(subtp, 4);
+                if (subtp == 1)
+                {
+                    ba.write_uint(reset_cnt, 6);
+                    ba.write_uint(can_buy_reset_cnt, 6);
+                }
+                else if (subtp == 2)
+                {
+                    ba.write_uint(chapter, 6);
+                    ba.write_uint(idx, 6);
+                    ba.write_bool(is_enter);
+                    ba.write_uint(reset_cnt, 6);
+                }
+                else if (subtp == 3)
+                {
+                    ba.write_uint(reset_cnt, 6);
+                    ba.write_uint(gold, 32);
+                    ba.write_uint((uint)exp, 32);
+                    ba.write_uint(idx, 6);
+                    ba.write_uint(chapter, 6);
+                    WriteItems(ba);
+                    ba.write_uint(0, 10);
+                }
+            }
+            else if (tp == 38 && subtp == 3)
+            {
+                // The tower's sweep award collected: its items.
+                ba.write_uint(subtp, 4);
+                WriteItems(ba);
+            }
             else if (tp == 38 && subtp == 1)
             {
                 // A solo level's sweep: its gold, exp and count, its items (no equipment), the level and the counts left.
@@ -785,12 +831,7 @@ namespace NetSocket.Request
                 ba.write_uint(gold, 32);
                 ba.write_uint((uint)exp, 32);
                 ba.write_uint(fin_cnt, 6);
-                ba.write_uint((uint)itms.Count, 10);
-                foreach (msg_itm i in itms)
-                {
-                    ba.write_uint(i.id, 16);
-                    ba.write_uint(i.cnt, 12);
-                }
+                WriteItems(ba);
                 ba.write_uint(0, 10);
                 ba.write_uint(ltpid, 12);
                 ba.write_uint(diff_lvl, 4);
