@@ -370,11 +370,31 @@ public class MissionData
     }
 
     /// <summary>
-    /// The client goals (goals the client checks itself) by id.
+    /// The client goals (goals the client checks itself: general.xml clientgoal) of the taken missions, by id: met
+    /// ({ complete }) once the player has handed in each goal's repeatable kind (type rmis: par) cnt times today (its
+    /// fincnt, from s2c_rmis_res); else its goals with how far each has come ({ cgoals }).
     /// </summary>
     public Variant get_mis_cgoal_arr()
     {
-        return new Variant();
+        Variant arr = new Variant();
+        foreach (int misid in misacept._uintdct.Keys)
+        {
+            cfg_mission_mission conf = MissionConf((uint)misid);
+            int id = conf != null && conf.goal.Count > 0 ? conf.goal[0].GetInt("clientgoal") : 0;
+            Variant cgoals = id > 0 ? CfgDatabase.clientGeneralConfig.GetCgoals(id) : null;
+            if (cgoals == null)
+            {
+                continue;
+            }
+            bool met = true;
+            foreach (Variant goal in cgoals._arr)
+            {
+                goal["fincnt"] = goal["type"]._str == "rmis" ? GameDataManager.rmissionData.GetPlayerRmisInfo(goal["par"]._int)["fincnt"]._int : 0;
+                met &= goal["fincnt"]._int >= goal["cnt"]._int;
+            }
+            arr[id.ToString()] = met ? APP.createGroup("complete", true) : APP.createGroup("cgoals", cgoals);
+        }
+        return arr;
     }
 
     /// <summary>
@@ -401,14 +421,15 @@ public class MissionData
     }
 
     /// <summary>
-    /// The missions this NPC gives or takes back, as an array of ids.
+    /// The missions this NPC gives (that may be taken now) or takes back (taken, with their goals met), as an array of
+    /// ids; a mission taken whose goals are not met is neither.
     /// </summary>
     public Variant get_first_mis_npc(int npcid)
     {
         Variant ids = new Variant();
         foreach (cfg_mission_mission m in CfgDatabase.svrMissionConfig.get_missions().ValueList)
         {
-            if (m.accept != null && m.accept.npc == npcid && (is_accepted_mis((uint)m.id) || !is_mis_complete(m.id)))
+            if ((m.accept != null && m.accept.npc == npcid && IsAcceptable(m)) || (m.awards.npc == npcid && is_attchk_commit_mis((uint)m.id)))
             {
                 ids.pushBack(m.id);
             }

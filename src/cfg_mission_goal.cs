@@ -21,6 +21,7 @@ public class cfg_mission_goal : cfg_var_base
 	public int show_welfare;
 	public int joinclan;
 	public List<cfg_mission_ownskil> ownskil;
+	public int clientgoal;
 	/// <summary>
 	/// Ints start at -22222 and every list, including mis_tar, starts empty, so no field is null
 	/// after construction.
@@ -41,11 +42,12 @@ public class cfg_mission_goal : cfg_var_base
 		show_welfare = -22222;
 		joinclan = -22222;
 		ownskil = new List<cfg_mission_ownskil>();
+		clientgoal = -22222;
 	}
 
 
 	/// <summary>
-	/// Covers only the five int fields. For list keys, or a key that is absent, it returns 0, which
+	/// Covers only the six int fields. For list keys, or a key that is absent, it returns 0, which
 	/// looks the same as a configured 0.
 	/// </summary>
 	public override int GetInt(string key)
@@ -63,6 +65,8 @@ public class cfg_mission_goal : cfg_var_base
 				return show_welfare;
 			case "joinclan":
 				return joinclan;
+			case "clientgoal":
+				return clientgoal;
 		}
 		return 0;
 	}
@@ -141,6 +145,9 @@ public class cfg_mission_goal : cfg_var_base
 			case "ownskil":
 				if (ContainsValue(ownskil)) return true;
 				break;
+			case "clientgoal":
+				if (ContainsValue(clientgoal)) return true;
+				break;
 
 		}
 		return false;
@@ -183,6 +190,8 @@ public class cfg_mission_goal : cfg_var_base
 				return joinclan;
 			case "ownskil":
 				return ownskil;
+			case "clientgoal":
+				return clientgoal;
 		}
 		return null;
 	}
@@ -250,6 +259,10 @@ public class cfg_mission_goal : cfg_var_base
 		{
 			memberNameList.Add("ownskil");
 		}
+		if (ContainsKey("clientgoal"))
+		{
+			memberNameList.Add("clientgoal");
+		}
 		return memberNameList;
 	}
 	/// <summary>
@@ -314,6 +327,10 @@ public class cfg_mission_goal : cfg_var_base
 		if (ContainsKey("ownskil"))
 		{
 			memberObjList.Add(ownskil);
+		}
+		if (ContainsKey("clientgoal"))
+		{
+			memberObjList.Add(clientgoal);
 		}
 		return memberObjList;
 	}

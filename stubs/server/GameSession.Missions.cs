@@ -2,7 +2,8 @@
 // line has come, kept beside the role; the rules (what may be taken, when a goal is met, the awards) from the
 // server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis) and the role's level
 // that it asks (accept.attchk), its goal's monsters
-// (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
+// (goal[0].kilmon) and client goal (goal[0].clientgoal: the client's general.xml clientgoal, whose goals of type rmis
+// are met once the role has handed in a repeatable kind's missions so often today) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
 // first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
@@ -24,6 +25,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
+using System.Xml.Linq;
 using NetSocket.Request;
 
 namespace ServerStandIn
@@ -43,6 +45,8 @@ namespace ServerStandIn
         public uint rmis;
         /// <summary>The monsters to kill: tpid and how many.</summary>
         public List<KeyValuePair<uint, uint>> kills = new List<KeyValuePair<uint, uint>>();
+        /// <summary>Its client goal (general.xml clientgoal), 0 for none.</summary>
+        public uint clientgoal;
         public uint exp;
         public uint gold;
         /// <summary>The items given: tpid and how many.</summary>
@@ -180,6 +184,7 @@ namespace ServerStandIn
                     m.rmis = Number(p.Value, "rmis");
                     m.accept = First(p.Value, "accept").Clone();
                     m.premis = Number(m.accept, "premis");
+                    m.clientgoal = Number(First(p.Value, "goal"), "clientgoal");
                     foreach (JsonElement k in Each(First(p.Value, "goal"), "kilmon"))
                         m.kills.Add(new KeyValuePair<uint, uint>(Number(k, "monid"), Number(k, "cnt")));
                     JsonElement award = First(First(p.Value, "awards"), "award");
@@ -261,7 +266,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A taken mission's record: its kills so far, and what is left to kill (cntleft, 0 once its goal is met).
+        /// A taken mission's record: its kills so far, and what is left to do (cntleft, 0 once its goal is met): the kills,
+        /// and the repeatable missions that its client goal still asks today.
         /// </summary>
         misacept Taken(uint misid)
         {
@@ -275,7 +281,28 @@ namespace ServerStandIn
                 mis.km.Add(new km { monid = k.Key, cnt = cnt });
                 mis.cntleft += k.Value - cnt;
             }
+            foreach (KeyValuePair<uint, uint> g in ClientGoal(MissionTable[misid].clientgoal))
+                mis.cntleft += g.Value - System.Math.Min(g.Value, Missions.rmisDone.GetValueOrDefault(g.Key));
             return mis;
+        }
+
+        /// <summary>
+        /// A client goal's goals of a repeatable kind (the client's general.xml clientgoal, type rmis): each kind (par) and
+        /// how many of its missions (cnt).
+        /// </summary>
+        List<KeyValuePair<uint, uint>> ClientGoal(uint id)
+        {
+            if (id == 0)
+                return new List<KeyValuePair<uint, uint>>();
+            return XDocument.Load(ClientTable("general.xml")).Root.Elements("clientgoal").Elements("goal")
+                .Where(g => (string)g.Attribute("id") == id.ToString()).Elements("mis").Where(m => (string)m.Attribute("type") == "rmis")
+                .Select(m => new KeyValuePair<uint, uint>((uint)m.Attribute("par"), (uint)m.Attribute("cnt"))).ToList();
+        }
+
+        /// <summary>A table of the client's (StreamingAssets/DataBase).</summary>
+        string ClientTable(string file)
+        {
+            return System.IO.Path.Combine(_world.tablesDir, "..", "..", "DataBase", file);
         }
 
         /// <summary>
@@ -350,7 +377,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// A taken mission whose goal is met: it is handed in, its line comes that far, and its awards are given
-        /// (gold and items in one bag change, then the exp).
+        /// (gold and items in one bag change, then the exp); a repeatable kind's mission counts for the client goals of
+        /// the missions taken (each sent again).
         /// </summary>
         void OnCommitMission(c2s_comit_mis m)
         {
@@ -378,6 +406,8 @@ namespace ServerStandIn
                 mine.rmisDone.TryGetValue(conf.rmis, out count);
                 mine.rmisDone[conf.rmis] = count + 1;
                 Send(RepeatableState(conf.rmis));
+                foreach (uint taken in mine.taken.Keys.Where(t => ClientGoal(MissionTable[t].clientgoal).Any(g => g.Key == conf.rmis)))
+                    Send(new s2c_mis_data_modify { mis = Taken(taken) });
             }
         }
 
@@ -810,9 +840,8 @@ namespace ServerStandIn
         {
             if (s_questions == null)
             {
-                string dir = System.IO.Path.Combine(_world.tablesDir, "..", "..", "DataBase");
                 s_questions = new[] { "QuestionsA", "QuestionsB" }
-                    .SelectMany(n => CsvImporter.Parser<Questions>(System.IO.File.ReadAllBytes(System.IO.Path.Combine(dir, n + ".csv")))).ToArray();
+                    .SelectMany(n => CsvImporter.Parser<Questions>(System.IO.File.ReadAllBytes(ClientTable(n + ".csv")))).ToArray();
             }
             return s_questions;
         }

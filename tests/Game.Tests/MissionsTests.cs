@@ -145,6 +145,17 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     /// <summary>
+    /// A mission whose goal is a client goal (the day's errand) shows the errand not yet run once taken, and is handed in
+    /// once the errand is.
+    /// </summary>
+    [Fact]
+    public void AMissionsClientGoalIsMetByTheDaysErrandAndTheMissionHandedIn()
+    {
+        run.Passed(16);
+        run.Passed(17);
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
