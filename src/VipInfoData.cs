@@ -41,10 +41,17 @@ public class VipInfoData
         NetworkManager.ClientHandle.Send(msg);
     }
 
+    /// <summary>
+    /// The server's VIP data: its level and awards for the screens that asked, and the days until it ends (its
+    /// vip_data's expire, a time in seconds; none once it has ended or when not sent).
+    /// </summary>
     public void set_vipData(s2c_get_vip_res msg)
     {
         _info = new vip_info();
-        _info.vip = (int)PlayerManager.characterInfo.vip;
+        _info.vip = msg.vip;
+        _info.fbvip_awd = msg.fbvip_awd;
+        long left = msg.vip_is_expire || msg.vip_data == null ? 0 : msg.vip_data.expire - NetSocket.Connection.cur_server_tm / 1000;
+        expireDay = left > 0 ? (int)Math.Ceiling(left / 86400.0) : 0;
         List<Action<vip_info>> backs = _backs;
         _backs = new List<Action<vip_info>>();
         for (int i = 0; i < backs.Count; i++)

@@ -1,9 +1,11 @@
 // Stands in for the game's server: the role's own screens. Its skills' levels (raised by the skill table's level rows;
 // the skill list, GameSession.Combat.cs, gives them); its name (a rename, for the general table's rename cost);
-// its pet (raised by the general table's pet_breeder rows); its class level (the general table's carr rows); its
-// offline robot's settings; its camp; another role's info; its attributes (attack, defence, fighting power).
+// its pet (raised by the general table's pet_breeder rows, by the breeding points that a copy's score gives; a grade's
+// award claimed); its class level (the general table's carr rows); its offline robot's settings; its camp; another
+// role's info; its attributes (attack, defence, fighting power).
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using NetSocket.Request;
@@ -288,8 +290,9 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Another role's info (RoleInfoScript): its name, class, level, camp, full hit points, and whether it is
-        /// online (the server's registry) on which map and place; -1 for a cid that no role of the server bears.
+        /// Another role's info (RoleInfoScript): its name, class, level, camp, clan, full hit points, attack, defence and
+        /// fighting power, worn pieces, and whether it is online (the server's registry) on which map and place; -1 for a
+        /// cid that no role of the server bears.
         /// </summary>
         void OnPlayerInfo(uint cid)
         {
@@ -304,7 +307,8 @@ namespace ServerStandIn
             {
                 name = other.name, cid = other.cid, level = other.level, carr = other.carr, carrlvl = other.carrlvl, sex = other.sex, camp = other.camp,
                 hp = hp, max_hp = hp, online = _server.Online(cid) != null, map_id = other.map, x = other.x, y = other.y, is_end = true,
-                edu_equip = new msg_edu_equip(), edu_weapon = new msg_edu_weapon()
+                edu_equip = new msg_edu_equip(), edu_weapon = new msg_edu_weapon(), combpt = _world.Power(other), atk = _world.Attack(other),
+                def = _world.Defence(other), clanid = _world.ClanOf(other)?.id ?? 0, equip = other.equip.Select(EquipInfo).ToList()
             });
         }
 

@@ -100,8 +100,8 @@ namespace ServerStandIn
                     Error(World.ERR_REFUSED);
                     break;
                 case c2s_get_vip m:
-                    // The role's VIP level (no award of it is taken here).
-                    Send(new s2c_get_vip_res { vip = (int)_world.Vip(_role) });
+                    // The role's VIP level and its end, if it has one (no award of it is taken here).
+                    Send(new s2c_get_vip_res { vip = (int)_world.Vip(_role), vip_data = _world.VipEnd(_role) > 0 ? new vip_data { expire = _world.VipEnd(_role) } : null });
                     break;
                 case c2s_ply_msg m when m.tp == 39 && m.subtp == 1:
                     // The player shop's suggested price of the item to put up.

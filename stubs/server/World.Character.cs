@@ -17,12 +17,24 @@ namespace ServerStandIn
             return _vip.TryGetValue(role.cid, out vip) ? vip : 0;
         }
 
+        /// <summary>When the VIP of each role (by cid) whose VIP was given for some days ends (World.Now's seconds).</summary>
+        readonly Dictionary<uint, uint> _vipEnds = new Dictionary<uint, uint>();
+
+        public uint VipEnd(Role role)
+        {
+            uint end;
+            return _vipEnds.TryGetValue(role.cid, out end) ? end : 0;
+        }
+
         /// <summary>
-        /// Only a test's own call: no payment is made here, so no role becomes a VIP otherwise.
+        /// Only a test's own call: no payment is made here, so no role becomes a VIP otherwise. For some days, or
+        /// without an end (0).
         /// </summary>
-        public void SetVip(Role role, uint level)
+        public void SetVip(Role role, uint level, uint days = 0)
         {
             _vip[role.cid] = level;
+            if (days > 0)
+                _vipEnds[role.cid] = Now() + days * 86400;
         }
 
         /// <summary>The items table's normal_att of each piece that has it (by item): attribute (atk, def) and amount.</summary>

@@ -31,8 +31,8 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
 
     /// <summary>
     /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
-    /// account vera, its roles Wolf, Vera (level 2, no camp, a VIP by the test's own call, as no payment is made
-    /// here, with two Rename Cards) and Tess (level 50, camp 1, with 6 Manual Fragments); the account bert, its role Bert of level 5.
+    /// account vera, its roles Wolf, Vera (level 2, no camp, a VIP for 30 days by the test's own call, as no payment is
+    /// made here, with two Rename Cards) and Tess (level 50, camp 1, with 6 Manual Fragments); the account bert, its role Bert of level 5.
     /// </summary>
     public class SetUpRun : System.IDisposable
     {
@@ -52,7 +52,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 world.CreateRole(account, 1, "Wolf", 2, 0, 0, out wolf);
                 world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
                 vera.level = 2;
-                world.SetVip(vera, 1);
+                world.SetVip(vera, 1, 30);
                 world.AddItem(vera, 868, 2);
                 world.CreateRole(account, 1, "Tess", 1, 0, 1, out tess);
                 tess.level = 50;

@@ -35,7 +35,8 @@ namespace NetSocket.Request
 		{
 			base.writebyte();
 			// The head of what readbyte reads, each behind its presence bit: expiry, total cost, growth, the
-			// compensation taken and the level; the award lists after them are left off.
+			// compensation taken and the level; no award list; the VIP's data, when given, with its end only; what
+			// follows is left off.
 			BitsArray ba = new BitsArray();
 			ba.write_bool(true);
 			ba.write_bool(vip_is_expire);
@@ -48,6 +49,15 @@ namespace NetSocket.Request
 			ba.write_bool(vip > -9999999);
 			if (vip > -9999999)
 				ba.write_uint((uint)vip, 4);
+			ba.write_bool(false);
+			ba.write_bool(vip_data != null);
+			if (vip_data != null)
+			{
+				for (int i = 0; i < 10; i++)
+					ba.write_bool(false);
+				ba.write_bool(true);
+				ba.write_uint(vip_data.expire, 32);
+			}
 			return msg_bits.pack_rpc(46, ba);
 		}
 		public	override Iclient_requst	readbyte(BitsArray buff)

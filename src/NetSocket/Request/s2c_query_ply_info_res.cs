@@ -155,9 +155,32 @@ namespace NetSocket.Request
             ba.write_uint(x, 15);
             ba.write_uint(y, 15);
             ba.write_bool(is_end);
-            // No reset level, clan, team or equipment; the training outfit and weapon, when given.
-            for (int i = 0; i < 4; i++)
-                ba.write_bool(false);
+            // No reset level; the clan, when in one; no team; the worn pieces (no stones, nor the optional fields of a
+            // piece); the training outfit and weapon, when given; the hit points, attack and defence.
+            ba.write_bool(false);
+            ba.write_bool(clanid > 0);
+            if (clanid > 0)
+                ba.write_uint(clanid, 20);
+            ba.write_bool(false);
+            ba.write_bool(equip != null);
+            if (equip != null)
+            {
+                ba.write_uint((uint)equip.Count, 5);
+                foreach (EquipInfo e in equip)
+                {
+                    ba.write_uint(e.id, 32);
+                    ba.write_uint(e.tpid, 16);
+                    ba.write_uint(e.flvl, 5);
+                    ba.write_uint(e.fpt, 30);
+                    ba.write_uint(e.fp, 22);
+                    ba.write_uint((uint)e.exatt, 22);
+                    ba.write_uint(e.flag, 24);
+                    ba.write_bool(e.bnd);
+                    ba.write_uint(0, 3);
+                    for (int i = 0; i < 20; i++)
+                        ba.write_bool(false);
+                }
+            }
             void Edu(bool given, uint id, uint line, uint line_lvl, bool is_active)
             {
                 ba.write_bool(given);
@@ -171,6 +194,21 @@ namespace NetSocket.Request
             }
             Edu(edu_equip != null, edu_equip?.id ?? 0, edu_equip?.line ?? 0, edu_equip?.line_lvl ?? 0, edu_equip?.is_active ?? false);
             Edu(edu_weapon != null, edu_weapon?.id ?? 0, edu_weapon?.line ?? 0, edu_weapon?.line_lvl ?? 0, edu_weapon?.is_active ?? false);
+            // No pet, baby or wing training, no educations, no equipment totals; no str, agi, con, inte, nor attack range.
+            for (int i = 0; i < 12; i++)
+                ba.write_bool(false);
+            ba.write_bool(true);
+            ba.write_uint(hp, 32);
+            ba.write_bool(true);
+            ba.write_uint(max_hp, 32);
+            for (int i = 0; i < 4; i++)
+                ba.write_bool(false);
+            ba.write_bool(true);
+            ba.write_uint(atk, 32);
+            ba.write_bool(false);
+            ba.write_bool(true);
+            ba.write_uint(def, 32);
+            ba.write_uint(def_add, 32);
             return msg_bits.pack_rpc(253, ba);
         }
 
