@@ -149,7 +149,7 @@ namespace Host
 
         /// <summary>
         /// The pet screen: its tab names, the preview's caption, the attribute rows (name, value, next value), the
-        /// grade's five stars, the pet's item cells, its advance and close buttons.
+        /// grade's five stars, the pet's item cells, its advance, award claim and close buttons.
         /// </summary>
         static void PetScreen(GameObject prefab)
         {
@@ -167,6 +167,7 @@ namespace Host
             pets.Curorb = BagCell(pets.Curorb);
             pets.Item = BagCell(pets.Item);
             Button(prefab, "btn_up", pets.UpPetBreederLevel);
+            pets.ReceiveBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(pets.GetPet));
             Button(prefab, "btn_close", pets.ClosePanel);
         }
 

@@ -13,14 +13,15 @@ using NetSocket.Request;
 namespace ServerStandIn
 {
     /// <summary>
-    /// What the role's own screens keep of a role: the levels that its skills were raised to, its pet's level and
-    /// its breeding points.
+    /// What the role's own screens keep of a role: the levels that its skills were raised to, its pet's level, its
+    /// breeding points and the state of the awards of the pet's levels that have one (1 to claim, 2 claimed).
     /// </summary>
     public class RoleCharacter
     {
         public readonly Dictionary<uint, uint> skills = new Dictionary<uint, uint>();
         public uint petLevel;
         public uint petPoints;
+        public readonly Dictionary<uint, uint> petAwards = new Dictionary<uint, uint>();
         /// <summary>The offline robot's settings, as the client last set them (c2s_ply_msg tp 14).</summary>
         public readonly s2c_ply_msg offline = new s2c_ply_msg { tp = 14, subtp = 1, offline_time = 0 };
     }
@@ -54,6 +55,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 31 && m.subtp == 1:
                     OnPetUp();
+                    break;
+                case c2s_ply_msg m when m.tp == 31 && m.subtp == 2:
+                    OnPetAward(m.level);
                     break;
                 case c2s_ply_msg m when m.tp == 14:
                     OnOfflineRobot(m);
@@ -192,7 +196,7 @@ namespace ServerStandIn
         /// <summary>
         /// The class transfer: the general table's row of the role's class for the next class level (carr carrlvl)
         /// must be there and its checks allow the role (attchk: "level" min, "finmis" a mission handed in); the new
-        /// class level comes back in the role's attributes (s2c_self_attchange).
+        /// class level comes back in the role's attributes (s2c_self_attchange), then the attributes that its row gives.
         /// </summary>
         void OnTransfer()
         {
@@ -217,6 +221,17 @@ namespace ServerStandIn
             }
             _role.carrlvl++;
             Send(new s2c_self_attchange { carrlvl = (int)_role.carrlvl });
+            SendGains();
+        }
+
+        /// <summary>
+        /// The attributes and the most hit points after a change of what World.CharacterAttribute counts (a class tier, the
+        /// pet's level).
+        /// </summary>
+        void SendGains()
+        {
+            SendAttributes();
+            Send(new s2c_attchange { iid = _iid, maxhp = _world.MaxHp(_role) });
         }
 
         /// <summary>
@@ -246,13 +261,14 @@ namespace ServerStandIn
         /// <summary>
         /// Raises the role's pet a level: the general table's pet_breeder row of the next level must be there, its
         /// level checks (attchk "level" min) must allow the role's, and its breeding points (pet_breeder_pt) are
-        /// taken. The pet's level and points come back (s2c_ply_msg tp 31, subtp 1).
+        /// taken. A row with items (itm) is the award of its level, to claim. The pet's level, points and awards come
+        /// back (s2c_ply_msg tp 31, subtp 1), then the attributes that the new level's row gives.
         /// </summary>
         void OnPetUp()
         {
             RoleCharacter c = CharacterOf(_role);
             JsonElement next;
-            bool ok;
+            bool ok, award = false;
             uint cost = 0;
             using (JsonDocument doc = Table("general"))
             {
@@ -263,6 +279,7 @@ namespace ServerStandIn
                     foreach (JsonElement chk in next.GetProperty("attchk").EnumerateArray())
                         ok &= chk.GetProperty("name").GetString() != "level" || _role.level >= Int(chk, "min");
                     ok &= c.petPoints >= cost;
+                    award = next.TryGetProperty("itm", out _);
                 }
             }
             if (!ok)
@@ -272,7 +289,64 @@ namespace ServerStandIn
             }
             c.petLevel++;
             c.petPoints -= cost;
-            Send(new s2c_ply_msg { tp = 31, subtp = 1, pet_breeder_lvl = c.petLevel, pet_breeder_pt = c.petPoints });
+            if (award)
+                c.petAwards[c.petLevel] = 1;
+            Send(PetState(c));
+            SendGains();
+        }
+
+        static s2c_ply_msg PetState(RoleCharacter c)
+        {
+            return new s2c_ply_msg { tp = 31, subtp = 1, pet_breeder_lvl = c.petLevel, pet_breeder_pt = c.petPoints,
+                pet_breeder_awd = PetAwards(c) };
+        }
+
+        internal static List<msg_pet_breeder_awd> PetAwards(RoleCharacter c)
+        {
+            return c.petAwards.Select(a => new msg_pet_breeder_awd { level = a.Key, awd = a.Value }).ToList();
+        }
+
+        /// <summary>
+        /// The award of a pet's level that it reached and that was not claimed: the items of its pet_breeder row into the
+        /// bag, then the pet's state with the award claimed (2).
+        /// </summary>
+        void OnPetAward(uint level)
+        {
+            RoleCharacter c = CharacterOf(_role);
+            uint state;
+            if (!c.petAwards.TryGetValue(level, out state) || state != 1)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            List<KeyValuePair<uint, uint>> items;
+            using (JsonDocument doc = Table("general"))
+                items = Items(doc.RootElement.GetProperty("pet_breeder").GetProperty(level.ToString()), 1);
+            c.petAwards[level] = 2;
+            GiveAwards(0, items, 0);
+            Send(PetState(c));
+        }
+
+        /// <summary>
+        /// A copy won in so many seconds: the breeding points (pet_breeder_pt) of its difficulty row's score band that the
+        /// time reached (score_awd_tm: the first whose tm it is within) go to the role (s2c_self_attchange).
+        /// </summary>
+        void ScorePetPoints(JsonElement row, uint seconds)
+        {
+            JsonElement bands;
+            if (!row.TryGetProperty("score_awd_tm", out bands))
+                return;
+            foreach (JsonElement band in bands.EnumerateArray())
+                if (seconds <= Int(band, "tm"))
+                {
+                    uint points = Int(band, "pet_breeder_pt");
+                    if (points > 0)
+                    {
+                        CharacterOf(_role).petPoints += points;
+                        Send(new s2c_self_attchange { pet_breeder_pt_add = (int)points });
+                    }
+                    return;
+                }
         }
 
         /// <summary>

@@ -539,6 +539,7 @@ namespace ServerStandIn
                 Missions.best[level.ltpid] = best = new Dictionary<uint, uint>();
             uint time = World.Now() - level.joined, was;
             best[level.diff] = best.TryGetValue(level.diff, out was) ? System.Math.Min(was, time) : time;
+            ScorePetPoints(level.row, time);
             Send(Records(new[] { level.ltpid }));
         }
 

@@ -152,6 +152,7 @@ namespace ServerStandIn
             res.clanid = _world.ClanOf(role)?.id ?? 0;
             res.pet_breeder_lvl = CharacterOf(role).petLevel;
             res.pet_breeder_pt = CharacterOf(role).petPoints;
+            res.pet_breeder_awd = PetAwards(CharacterOf(role));
             res.wing_info = new msg_wing_info { line = role.feathers["wing"].line, line_lvl = role.feathers["wing"].lvl, exp = role.feathers["wing"].exp };
             res.guard_info = new msg_wing_info();
             res.magic_info = new msg_wing_info { line = role.feathers["magic"].line, line_lvl = role.feathers["magic"].lvl, exp = role.feathers["magic"].exp };

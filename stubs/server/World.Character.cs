@@ -1,5 +1,6 @@
 // Stands in for the game's server: what the role's own screens ask of the world (GameSession.Character.cs), and what
-// its worn pieces add to its attributes (the items table's normal_att).
+// its worn pieces (the items table's normal_att), its class tier and its pet (the general table's rows) add to its
+// attributes.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -58,6 +59,35 @@ namespace ServerStandIn
             foreach (BagItem worn in role.equip)
                 if (_normalAtt.TryGetValue(worn.tpid, out Dictionary<string, uint> atts) && atts.TryGetValue(key, out uint v))
                     add += v;
+            return add;
+        }
+
+        /// <summary>
+        /// What the role's class tier and its pet add to an attribute (by either of its names, as the rows' att give them):
+        /// the general table's carr row of the role's class level (hp_in_add, atk_in_add) and the pet_breeder row of
+        /// the pet's level (def, hp). Each row holds its tier's or level's whole gain, not a step over the one before.
+        /// </summary>
+        public uint CharacterAttribute(Role role, params string[] keys)
+        {
+            uint petLevel = GameSession.CharacterOf(role).petLevel;
+            uint add = 0;
+            if (role.carrlvl == 0 && petLevel == 0)
+                return 0;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement general = doc.RootElement, row;
+                List<JsonElement> rows = new List<JsonElement>();
+                if (general.GetProperty("carr").TryGetProperty(role.carr.ToString(), out row) && row.TryGetProperty("carrlvl", out row)
+                    && row.TryGetProperty(role.carrlvl.ToString(), out row))
+                    rows.Add(row);
+                if (general.GetProperty("pet_breeder").TryGetProperty(petLevel.ToString(), out row))
+                    rows.Add(row);
+                foreach (JsonElement r in rows)
+                    if (r.TryGetProperty("att", out JsonElement atts))
+                        foreach (JsonElement att in atts.EnumerateArray())
+                            foreach (string key in keys)
+                                add += Number(att, key, 0);
+            }
             return add;
         }
     }

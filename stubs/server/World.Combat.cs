@@ -231,12 +231,13 @@ namespace ServerStandIn
         public uint Attack(Role role)
         {
             return Carr(role).atk + Carr(role).lvl_atk * (role.level - 1) + ClanSkillAttribute(role, "atk_in_add") + EquipmentAttribute(role, "atk")
-                + LoveSkillAttribute(role, "atk_in_add");
+                + LoveSkillAttribute(role, "atk_in_add") + CharacterAttribute(role, "atk_in_add", "atk");
         }
 
         public uint Defence(Role role)
         {
-            return Carr(role).def + Carr(role).lvl_def * (role.level - 1) + ClanSkillAttribute(role, "def_in_add") + EquipmentAttribute(role, "def");
+            return Carr(role).def + Carr(role).lvl_def * (role.level - 1) + ClanSkillAttribute(role, "def_in_add") + EquipmentAttribute(role, "def")
+                + CharacterAttribute(role, "def_in_add", "def");
         }
 
         /// <summary>The role's fighting power, as its attribute page and the power ranking show it: attack and defence.</summary>
@@ -247,7 +248,8 @@ namespace ServerStandIn
 
         public uint MaxHp(Role role)
         {
-            return settings.newRole.hp + Carr(role).lvl_hp * (role.level - 1) + LoveSkillAttribute(role, "hp_in_add");
+            return settings.newRole.hp + Carr(role).lvl_hp * (role.level - 1) + LoveSkillAttribute(role, "hp_in_add")
+                + CharacterAttribute(role, "hp_in_add", "hp");
         }
 
         public uint MaxMp(Role role)

@@ -93,10 +93,11 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     {
         run.script.Passed(0);
         run.script.Passed(1);
-        // Levels 1 and 2 cost the 100 and 200 gold of their rows, of the 1000 a new role has.
+        // Levels 1 and 2 cost the 100 and 200 gold of their rows, of the 1000 a new role has; the Wolf Den of part 9
+        // gives 300.
         World world = run.server.world;
         lock (world)
-            Assert.Equal(700u, world.Roles(world.Login("alice", "secret1"), 1)[0].gold);
+            Assert.Equal(1000u, world.Roles(world.Login("alice", "secret1"), 1)[0].gold);
     }
 
     [Fact]
@@ -115,6 +116,34 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     public void APetGrowsByItsBreederRowsWhileTheRoleHasThePointsTheyAsk()
     {
         run.script.Passed(3);
+    }
+
+    [Fact]
+    public void APetGrowsPastGradeOneByTheBreedingPointsOfACopysScoreAndItsGradesAwardIsClaimedOnce()
+    {
+        run.script.Passed(10);
+        World world = run.server.world;
+        lock (world)
+        {
+            Role alpha = world.Roles(world.Login("alice", "secret1"), 1)[0];
+            // The award (the Young Tiger) given once; the level-6 row's defence (30) over the Warrior's own.
+            Assert.Single(alpha.bag, b => b.tpid == 5002);
+            Assert.Equal(10 + 2 * (alpha.level - 1) + 30, world.Defence(alpha));
+        }
+    }
+
+    [Fact]
+    public void TheSkillBarsSkillsHaveTheirIconsFromTheSkillTable()
+    {
+        run.script.Passed(1);
+        // InitialSkillBtn returns early, with this error, for a skill whose row has no icon.
+        Assert.DoesNotMatch("GetSkillIconName  = 10[01]", run.script.log);
+    }
+
+    [Fact]
+    public void AVipRoleSeesTheDaysUntilItsVipEnds()
+    {
+        setUp.script.Passed(10);
     }
 
     [Fact]

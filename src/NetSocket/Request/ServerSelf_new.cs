@@ -155,7 +155,7 @@ public class s2c_self_attchange: Protocol_base
     /// <summary>
     /// The server's side, in readbyte's form, of what the stand-in sends: the soul points added (the 1st optional
     /// field), the class level (the 13th), the honour added (the 18th), the camp (the 33rd), the share of copy entries (lvlshare, the 39th), the
-    /// week's arena points (the 43rd), the slots' strengthen levels (the 46th), the activity points (the 47th), the month card (the 49th) and its day awards
+    /// breeding points added (the 41st), the week's arena points (the 43rd), the slots' strengthen levels (the 46th), the activity points (the 47th), the month card (the 49th) and its day awards
     /// (the 50th); each other optional field before them is absent (its presence bit 0).
     /// </summary>
     public override byte[] writebyte()
@@ -187,7 +187,9 @@ public class s2c_self_attchange: Protocol_base
         }
         for (int i = 40; i < 46; i++)
         {
-            ba.write_bool(i == 43 && cw_hexpt > -9999999);
+            ba.write_bool((i == 41 && pet_breeder_pt_add > -9999999) || (i == 43 && cw_hexpt > -9999999));
+            if (i == 41 && pet_breeder_pt_add > -9999999)
+                ba.write_int(pet_breeder_pt_add, 32);
             if (i == 43 && cw_hexpt > -9999999)
                 ba.write_int(cw_hexpt, 24);
         }
