@@ -209,7 +209,7 @@ namespace Host
         /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kinds
         /// by agreement and forced, group 302, and its button; the couple's tree, whose page is the tree's own object, with
         /// its eleven captions, its seven attribute rows (each with its value and its next level's gain), its raise button
-        /// and its feed button, its love skills and their detail; the sweetness page and its flowers).
+        /// and its feed button, its love skills and their detail; the sweetness page, its raise and its flowers).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -259,9 +259,19 @@ namespace Host
             tree.showMarrySkill.UpBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(tree.showMarrySkill.OnClickUp));
             tree.showMarrySkill.gameObject.SetActive(false);
             // The couple's page's raise button; the sweetness tab, whose page is the heart's own object, with its seven
-            // attribute rows, its points' caption and its flower button (its caption); the flower panel (the chosen
-            // flower's cell, its send button; hidden).
+            // attribute rows, its points' caption, its flower button and its raise button (their captions); the flower
+            // panel (the chosen flower's cell, its send button; hidden).
             Button(couple.gameObject, "btn_uplvl", couple.OnclickUpdata);
+            // The couple's page's interactions (hand, hug, kiss: their tip's button, their price, their button, named as
+            // ToMarryOnClick reads them; SetInteractInfo binds both buttons).
+            string[] interactions = { "hand", "hug", "kiss" };
+            couple.InteractionBtns = Objects(couple.gameObject, "InteractionBtns", interactions.Length);
+            for (int i = 0; i < interactions.Length; i++)
+            {
+                Child(couple.InteractionBtns[i], interactions[i] + "Tips").AddComponent<UIButton>();
+                Label(couple.InteractionBtns[i], "price");
+                Child(couple.InteractionBtns[i], interactions[i]).AddComponent<UIButton>();
+            }
             Toggle(marry.MarriedBg, "eyeToeye", 301, false, marry.LeftOptionValueChanged);
             ToHeart heart = marry._toHeart;
             heart.transform.parent = marry.ToEyetoEyePage.transform;
@@ -269,6 +279,7 @@ namespace Host
             AttributeRows(heart.AttParent.gameObject);
             Label(heart.Sweetpt.gameObject, "Label");
             heart.sendbtnName.transform.parent = Button(heart.gameObject, "btn_flower", heart.OnClickOpenFlower).transform;
+            heart.upBtnName.transform.parent = Button(heart.gameObject, "btn_up", heart.UpGrade).transform;
             SendFlowers flowers = marry._sendFlowers;
             UnityEngine.Object.DestroyImmediate(flowers.NeedItem.gameObject);
             flowers.NeedItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), flowers.transform);

@@ -69,7 +69,8 @@ public class MarryData
     /// <summary>
     /// The marriage's state (its rings worn; the marriage screen's married view shows it); a proposal to the player (the
     /// marriage screen asks it, when it is loaded); a proposal's answer: married (the mate, the bag's spouse) or
-    /// refused; a divorce that the mate asks (the main screen's tip); a divorce's answer: divorced, or still married.
+    /// refused; a divorce that the mate asks (the main screen's tip); a divorce's answer: divorced, or still married;
+    /// the sweetness that an interaction or a raise changed (the sweetness tab).
     /// </summary>
     public void MarryS2cBack(s2c_marry_res msg)
     {
@@ -140,6 +141,11 @@ public class MarryData
         if (panel != null && msg.mate != null)
         {
             panel.RefreshMarryInfoData(msg);
+            // An interaction's or a raise's sweetness, on the sweetness tab.
+            if (msg.tp == TP_INTERACT || msg.tp == TP_SWEET_LVLUP)
+            {
+                panel.ReflushSweetlvl(msg, msg.tp == TP_SWEET_LVLUP);
+            }
         }
     }
 

@@ -55,6 +55,9 @@ namespace ServerStandIn
         const uint MARRY_UPGRADE = 10;
         const uint FLOWERS = 16;
         const uint MARRY_LEVELS = 14;
+        /// <summary>The role's sweetness raised a level; an interaction with the mate (c2s_marry.tp, with its dlgid).</summary>
+        const uint SWEETNESS_UPGRADE = 6;
+        const uint INTERACT = 7;
         /// <summary>The couple's tree (c2s_marry.tp): its state, fed an item, raised a level; and the message that tells
         /// of it (s2c_ply_msg tp, its subtp the request's kind).</summary>
         const uint TREE_INFO = 11;
@@ -230,7 +233,7 @@ namespace ServerStandIn
                 case c2s_marry m when m.tp == MARRY_INFO || m.tp == MARRY_LEVELS:
                     Send(Marriage(_role, m.tp));
                     break;
-                case c2s_marry m when m.tp == MARRY_UPGRADE || m.tp == FLOWERS:
+                case c2s_marry m when m.tp == MARRY_UPGRADE || m.tp == FLOWERS || m.tp == SWEETNESS_UPGRADE || m.tp == INTERACT:
                     OnRaiseMarriage(m);
                     break;
                 case c2s_marry m when m.tp == TREE_INFO:
@@ -549,22 +552,29 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Flowers given to the mate (the bag's change; the marriage's points) or the marriage raised a level (the bag's
-        /// change; the couple's attributes, which its level's row adds to): the marriage's state to both, the mate's
-        /// first; an error when refused.
+        /// Flowers given to the mate (the bag's change; the marriage's points), the marriage raised a level (the bag's
+        /// change; the couple's attributes, which its level's row adds to), an interaction with the mate (the money paid;
+        /// both spouses' sweetness points) or the role's sweetness raised a level (its attributes, which its level's row
+        /// adds to): the marriage's state to both, the mate's first; an error when refused.
         /// </summary>
         void OnRaiseMarriage(c2s_marry m)
         {
             List<BagItem> used = new List<BagItem>();
             Role mate = _world.RoleOf(_world.Mate(_role));
-            int res = m.tp == FLOWERS ? _world.GiveFlowers(_role, (uint)m.tarcid, m.tpid, m.cnt, used) : _world.UpgradeMarriage(_role, used);
+            long gold = _role.gold, bndyb = _role.bndyb, yb = _role.yb;
+            int res = m.tp == FLOWERS ? _world.GiveFlowers(_role, (uint)m.tarcid, m.tpid, m.cnt, used)
+                : m.tp == INTERACT ? _world.Interact(_role, m.dlgid)
+                : m.tp == SWEETNESS_UPGRADE ? _world.RaiseSweetness(_role) : _world.UpgradeMarriage(_role, used);
             if (res != World.OK)
             {
                 Error(res);
                 return;
             }
-            Send(Used(used, 0));
-            if (m.tp == MARRY_UPGRADE)
+            s2c_item_change change = Used(used, _role.gold - gold);
+            change.bndyb = (int)(_role.bndyb - bndyb);
+            change.yb = (int)(_role.yb - yb);
+            Send(change);
+            if (m.tp == MARRY_UPGRADE || m.tp == SWEETNESS_UPGRADE)
                 SendCoupleAttributes(_role, mate);
             _server.Online(mate.cid)?.Post(Marriage(mate, m.tp));
             Send(Marriage(_role, m.tp));
@@ -572,7 +582,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// What the marriage screen shows of a role's marriage (no logs yet): its mate, its level and points, the ring
-        /// given, its couple's copies (none made); none for a role that is not married.
+        /// given, its couple's copies (none made), the role's sweetness (its level, points and interactions made today)
+        /// and its mate's sweetness level; none for a role that is not married.
         /// </summary>
         s2c_marry_res Marriage(Role r, uint tp)
         {
@@ -588,6 +599,11 @@ namespace ServerStandIn
                 res.marry_levels = new List<msg_marry_marry_levels>();
                 res.mate = new msg_marry_mate { cid = mate.cid, iswife = mate.sex == 1 };
                 res.marryeqp = new List<msg_marry_marryeqp> { new msg_marry_marryeqp { tpid = _world.Ring(r) } };
+                Sweetness own = _world.SweetnessOf(r);
+                res.swlvl = (int)own.lvl;
+                res.swpt = (int)own.pt;
+                res.mateswlvl = _world.SweetnessOf(mate).lvl;
+                res.dlg_cnts = own.interactions.Select(i => new msg_marry_dlg_cnts { dlgid = i.Key, cnt = i.Value }).ToList();
             }
             return res;
         }

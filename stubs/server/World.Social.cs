@@ -1,6 +1,7 @@
 // Stands in for the game's server: what the social screens keep in the world (GameSession.Social.cs): each role's
 // buddy lists and mails, the clans (with their tasks' qualities), the marriages (their levels and points, their couple's
-// trees, and what those and their love skills' levels ask and add to a married role's attributes).
+// trees, each spouse's sweetness and interactions, and what those and their love skills' levels ask and add to a married
+// role's attributes).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -85,6 +86,18 @@ namespace ServerStandIn
         }
     }
 
+    /// <summary>
+    /// A married role's sweetness: its level (general.cxml sweetlvl, from 0) and its points toward the next; and how many
+    /// of each interaction with its mate (general.cxml marrydlg, by id) it made on the day (of World.Today) kept.
+    /// </summary>
+    public class Sweetness
+    {
+        public uint lvl;
+        public uint pt;
+        public uint day;
+        public Dictionary<uint, uint> interactions = new Dictionary<uint, uint>();
+    }
+
     public partial class World
     {
         /// <summary>The level that marrying asks of both roles.</summary>
@@ -103,6 +116,8 @@ namespace ServerStandIn
         // (the lower cid first), while they are married.
         readonly Dictionary<(uint, uint), (uint lvl, uint exp)> _trees = new Dictionary<(uint, uint), (uint, uint)>();
         readonly Dictionary<(uint, uint), (uint lvl, uint pt)> _marriages = new Dictionary<(uint, uint), (uint, uint)>();
+        // Each married role's sweetness, while it is married.
+        readonly Dictionary<uint, Sweetness> _sweetness = new Dictionary<uint, Sweetness>();
         // The clans, by id.
         readonly Dictionary<uint, Clan> _clans = new Dictionary<uint, Clan>();
         uint _nextClanId = 1;
@@ -693,8 +708,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// What a married role's marriage adds to its attribute (key, as the rows name it: atk_in_add, def_in_add,
-        /// hp_in_add), as the married view and the tree page show it: its level's row (general.cxml marrylvl att) and its
-        /// couple's tree level's (marry_tree lvlconf att).
+        /// hp_in_add), as the married view, the tree page and the sweetness tab show it: its level's row (general.cxml
+        /// marrylvl att), its couple's tree level's (marry_tree lvlconf att) and its own sweetness level's (sweetlvl att).
         /// </summary>
         public uint MarriageAttribute(Role role, string key)
         {
@@ -708,6 +723,8 @@ namespace ServerStandIn
                 if (doc.RootElement.GetProperty("marrylvl").TryGetProperty(marriage.lvl.ToString(), out row) && row.TryGetProperty("att", out atts))
                     add += Number(atts[0], key, 0);
                 if (tree < levels.GetArrayLength() && levels[(int)tree].TryGetProperty("att", out atts))
+                    add += Number(atts[0], key, 0);
+                if (doc.RootElement.GetProperty("sweetlvl").TryGetProperty(SweetnessOf(role).lvl.ToString(), out row) && row.TryGetProperty("att", out atts))
                     add += Number(atts[0], key, 0);
             }
             return add;
@@ -759,16 +776,89 @@ namespace ServerStandIn
                 JsonElement levels = doc.RootElement.GetProperty("marry_tree")[0].GetProperty("lvlconf");
                 if (Mate(role) == 0 || tree.lvl + 1 >= levels.GetArrayLength())
                     return ERR_REFUSED;
-                JsonElement next = levels[(int)tree.lvl + 1], chk, lineCost;
+                JsonElement next = levels[(int)tree.lvl + 1], lineCost;
                 uint costpt = Number(next, "costpt", 0);
-                bool marriedEnough = !next.TryGetProperty("attchk", out chk)
-                    || chk.EnumerateArray().All(c => c.GetProperty("name").GetString() != "marry_lv" || Number(c, "min", 0) <= Marriage(role).lvl);
                 List<Settings.Stack> items = next.TryGetProperty("line_cost", out lineCost)
                     ? Held(role, lineCost[0].GetProperty("itm"), "id") : new List<Settings.Stack>();
-                if (tree.exp < costpt || !marriedEnough || items == null)
+                if (tree.exp < costpt || !MarriedEnough(role, next) || items == null)
                     return ERR_REFUSED;
                 TakeAll(role, items, used);
                 _trees[Couple(role.cid, Mate(role))] = (tree.lvl + 1, tree.exp - costpt);
+            }
+            return OK;
+        }
+
+        /// <summary>
+        /// Whether the role's marriage is of the level that a row's checks ask (attchk marry_lv min), if any.
+        /// </summary>
+        bool MarriedEnough(Role role, JsonElement row)
+        {
+            return !row.TryGetProperty("attchk", out JsonElement chk)
+                || chk.EnumerateArray().All(c => c.GetProperty("name").GetString() != "marry_lv" || Number(c, "min", 0) <= Marriage(role).lvl);
+        }
+
+        /// <summary>
+        /// A married role's sweetness (its interactions of another day counted no more); none for a role not married.
+        /// </summary>
+        public Sweetness SweetnessOf(Role role)
+        {
+            Sweetness sweetness;
+            if (role == null || Mate(role) == 0)
+                return null;
+            if (!_sweetness.TryGetValue(role.cid, out sweetness))
+                _sweetness[role.cid] = sweetness = new Sweetness();
+            if (DayTurned(ref sweetness.day))
+                sweetness.interactions.Clear();
+            return sweetness;
+        }
+
+        /// <summary>
+        /// A married role's interaction with its mate (its general.cxml marrydlg row, by id), up to the row's count a day
+        /// (dalycnt): paid in the row's gold, bound yuanbao or yuanbao, the first that it names (the yuanbao rising by
+        /// addyb for each one made today), it adds its points to the role's sweetness (addpt) and to the mate's
+        /// (addmatept). Refused for a role not married, another row, one made its count today, and too little money.
+        /// </summary>
+        public int Interact(Role role, uint dlgid)
+        {
+            Sweetness own = SweetnessOf(role);
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement row;
+                uint made = 0;
+                if (own == null || !doc.RootElement.GetProperty("marrydlg").TryGetProperty(dlgid.ToString(), out row)
+                    || (own.interactions.TryGetValue(dlgid, out made) && made >= Number(row, "dalycnt", 0)))
+                    return ERR_REFUSED;
+                uint gold = Number(row, "gold", 0), bndyb = Number(row, "bndyb", 0), yb = Number(row, "yb", 0) + made * Number(row, "addyb", 0);
+                if (gold > 0 ? role.gold < gold : bndyb > 0 ? role.bndyb < bndyb : role.yb < yb)
+                    return ERR_REFUSED;
+                if (gold > 0)
+                    role.gold -= gold;
+                else if (bndyb > 0)
+                    role.bndyb -= bndyb;
+                else
+                    role.yb -= yb;
+                own.interactions[dlgid] = made + 1;
+                own.pt += Number(row, "addpt", 0);
+                SweetnessOf(RoleOf(Mate(role))).pt += Number(row, "addmatept", 0);
+            }
+            return OK;
+        }
+
+        /// <summary>
+        /// A married role raises its sweetness to the next level (general.cxml sweetlvl), whose points (pt, spent) it has
+        /// and whose marriage level (attchk marry_lv) its marriage has. Refused otherwise, and past the table's last level.
+        /// </summary>
+        public int RaiseSweetness(Role role)
+        {
+            Sweetness sweetness = SweetnessOf(role);
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement next;
+                if (sweetness == null || !doc.RootElement.GetProperty("sweetlvl").TryGetProperty((sweetness.lvl + 1).ToString(), out next)
+                    || sweetness.pt < Number(next, "pt", 0) || !MarriedEnough(role, next))
+                    return ERR_REFUSED;
+                sweetness.pt -= Number(next, "pt", 0);
+                sweetness.lvl++;
             }
             return OK;
         }
@@ -845,6 +935,7 @@ namespace ServerStandIn
             {
                 _mates.Remove(cid);
                 _rings.Remove(cid);
+                _sweetness.Remove(cid);
             }
             _divorces.RemoveWhere(d => couple.Contains(d.from));
         }

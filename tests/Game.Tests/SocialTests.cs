@@ -669,6 +669,58 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(((0u, 0u), 0u), (world.Marriage(ann), world.MarriageAttribute(bob, "atk_in_add")));
     }
 
+    /// <summary>
+    /// An interaction (c2s_marry tp 7) is a married role's, of a general.cxml marrydlg row, paid in the row's money up to
+    /// its count a day, the yuanbao's price rising with each; it brings both spouses sweetness points, for which each
+    /// raises its own sweetness (tp 6) up to the level that the marriage's level allows and the table's last; the
+    /// level's row counts in the attack while married.
+    /// </summary>
+    [Fact]
+    public void InteractionsArePaidUpToTheirCountADayAndTheSweetnessRisesForItsPointsUpToTheMarriagesLevel()
+    {
+        List<ServerStandIn.BagItem> used = new List<ServerStandIn.BagItem>();
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1), bob = Prepare(world, "bob", "Bob", 1, 0);
+        ann.gold = 1000;
+        ann.yb = 30;
+        ann.bndyb = 0;
+        Assert.Equal((World.ERR_REFUSED, World.ERR_REFUSED), (world.Interact(ann, 1), world.RaiseSweetness(ann)));
+        Marry(world, ann, bob);
+        uint atk = world.Attack(ann);
+        // No such row; a row paid in bound yuanbao, none held: refused.
+        Assert.Equal((World.ERR_REFUSED, World.ERR_REFUSED), (world.Interact(ann, 4), world.Interact(ann, 2)));
+        // The hand, 1000 gold, once a day; the kiss, 10 yuanbao and 20 the second time, so not a third with none left.
+        Assert.Equal(World.OK, world.Interact(ann, 1));
+        ann.gold = 1000;
+        Assert.Equal(World.ERR_REFUSED, world.Interact(ann, 1));
+        Assert.Equal((World.OK, World.OK, World.ERR_REFUSED), (world.Interact(ann, 3), world.Interact(ann, 3), world.Interact(ann, 3)));
+        Assert.Equal((1000u, 0u), (ann.gold, ann.yb));
+        Assert.Equal((70u, 70u), (world.SweetnessOf(ann).pt, world.SweetnessOf(bob).pt));
+        // Level 1 for 10 points, its Attack +10; level 2 asks the marriage's level 2, and is the table's last.
+        Assert.Equal((World.OK, World.ERR_REFUSED), (world.RaiseSweetness(ann), world.RaiseSweetness(ann)));
+        Assert.Equal(atk + 10, world.Attack(ann));
+        world.AddItem(ann, ROSE, 10);
+        world.GiveFlowers(ann, bob.cid, ROSE, 10, used);
+        world.UpgradeMarriage(ann, used);
+        Assert.Equal((World.OK, World.ERR_REFUSED), (world.RaiseSweetness(ann), world.RaiseSweetness(ann)));
+        Assert.Equal((2u, 40u), (world.SweetnessOf(ann).lvl, world.SweetnessOf(ann).pt));
+        // Divorced, the sweetness is gone.
+        world.ForceDivorce(ann, true, true);
+        Assert.Null(world.SweetnessOf(ann));
+    }
+
+    [Fact]
+    public void AnInteractionOfTheMarriedViewIsPaidAndBringsBothSpousesSweetness()
+    {
+        clans.Passed(27);
+    }
+
+    [Fact]
+    public void TheSweetnessTabRaisesTheSweetnessALevelForItsPointsAndTheSpouseSeesIt()
+    {
+        clans.Passed(28);
+    }
+
     [Fact]
     public void ADivorceAskedOfTheSpouseIsAgreedAndBothAreDivorced()
     {
