@@ -203,13 +203,14 @@ namespace Host
         }
 
         /// <summary>
-        /// The marriage's prefab: its tabs' captions and red points; the proposal page with its ring (a cell of the bag's
-        /// cell prefab), the button that opens the list of friends to choose and that list's rows; the page of a proposal
-        /// to the player, with the ring offered and its accept and refuse buttons; the married view's tabs (group 301, named
-        /// as LeftOptionValueChanged reads them: the couple's page, with its ring's cell; the divorce page, with its kinds
-        /// by agreement and forced, group 302, and its button; the couple's tree, whose page is the tree's own object, with
-        /// its eleven captions, its seven attribute rows (each with its value and its next level's gain), its raise button
-        /// and its feed button, its love skills and their detail; the sweetness page, its raise and its flowers).
+        /// The marriage's prefab: its tabs' captions and red points; the proposal page with its rings (a cell of the bag's
+        /// cell prefab each, one for each of the marriage's rings), the button that opens the list of friends to choose and
+        /// that list's rows; the page of a proposal to the player, with the ring offered and its accept and refuse buttons;
+        /// the married view's tabs (group 301, named as LeftOptionValueChanged reads them: the couple's page, with its
+        /// ring's cell and its ring page; the divorce page, with its kinds by agreement and forced, group 302, and its
+        /// button; the couple's tree, whose page is the tree's own object, with its eleven captions, its seven attribute
+        /// rows (each with its value and its next level's gain), its raise button and its feed button, its love skills
+        /// and their detail; the sweetness page, its raise and its flowers).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -218,10 +219,14 @@ namespace Host
             marry.MarryRed = Objects(prefab, "MarryRed", 4);
             GetMarry propose = marry._getMarryPage;
             propose.attrlabel = Array.ConvertAll(Objects(propose.gameObject, "attrlabel", 4), o => o.AddComponent<UILabel>());
-            MarryRingitem ring = Wire(Child(propose.gameObject, "Ring_0").AddComponent<MarryRingitem>());
-            UnityEngine.Object.DestroyImmediate(ring.Ringitem.gameObject);
-            ring.Ringitem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), ring.transform);
-            propose.Rings = new[] { ring };
+            propose.Rings = new MarryRingitem[3];
+            for (int i = 0; i < propose.Rings.Length; i++)
+            {
+                MarryRingitem ring = Wire(Child(propose.gameObject, "Ring_" + i).AddComponent<MarryRingitem>());
+                UnityEngine.Object.DestroyImmediate(ring.Ringitem.gameObject);
+                ring.Ringitem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), ring.transform);
+                propose.Rings[i] = ring;
+            }
             Button(propose.gameObject, "btn_friends", propose.showPopup);
             for (int i = 0; i < 5; i++)
                 Wire(Child(propose.popupList.gameObject, "friend_" + i).AddComponent<temp_friend_info>());
@@ -237,6 +242,21 @@ namespace Host
             couple.initInfoLab = Labels(couple.gameObject, "initInfoLab", 5);
             UnityEngine.Object.DestroyImmediate(couple.Ringitem.gameObject);
             couple.Ringitem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), couple.transform);
+            // The ring page (its button; hidden): its list holds a cell for each of the two rings that it offers, then
+            // each one's button (its caption first), whose click hands it to OnClickChangeBtn.
+            Button(couple.gameObject, "btn_ring", couple.OpenRingPage);
+            couple.ChangeRingList.parent = couple.ChangeRingPage.transform;
+            for (int i = 0; i < 2; i++)
+                UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), couple.ChangeRingList).name = "ring_" + i;
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject change = Child(couple.ChangeRingList.gameObject, "change_" + i);
+                Label(change, "Label");
+                EventDelegate click = new EventDelegate(couple, "OnClickChangeBtn");
+                click.parameters = new[] { new EventDelegate.Parameter { obj = change } };
+                change.AddComponent<UIButton>().onClick.Add(click);
+            }
+            couple.ChangeRingPage.SetActive(false);
             ToDivorce divorce = marry._toDivorce;
             divorce.transform.parent = marry.ToDivorcePage.transform;
             Toggle(divorce.gameObject, "agreement", 302, false, divorce.ToggleValueChange);

@@ -18,13 +18,15 @@ public class MarryData
     private const uint TP_REPLY_DIVORCE = 9;
     private const uint TP_FORCE_DIVORCE = 8;
     // An interaction, the kind that carries its row's id (7: dlgid); flowers, the kind that carries the item, its count,
-    // the auto-buy and the mate (16).
+    // the auto-buy and the mate (16); the ring change, the kind that carries an id alone, in the 32 bits of a bag item's
+    // id (11: the ring's, ToMarry.OnClickChange); the couple's tree's state, asked with nothing, the kind that carries
+    // nothing and that no other request takes (2).
     private const uint TP_SWEET_LVLUP = 6;
     private const uint TP_LOVERS_LVLUP = 10;
-    private const uint TP_CHANGE_RING = 8;
+    private const uint TP_CHANGE_RING = 11;
     private const uint TP_FLOWERS = 16;
     private const uint TP_INTERACT = 7;
-    private const uint TP_TREE_INFO = 11;
+    private const uint TP_TREE_INFO = 2;
     private const uint TP_TREE_TRAIN = 12;
     private const uint TP_TREE_UPGRADE = 13;
     private const uint TP_LEVELS = 14;

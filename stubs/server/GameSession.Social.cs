@@ -55,12 +55,14 @@ namespace ServerStandIn
         const uint MARRY_UPGRADE = 10;
         const uint FLOWERS = 16;
         const uint MARRY_LEVELS = 14;
-        /// <summary>The role's sweetness raised a level; an interaction with the mate (c2s_marry.tp, with its dlgid).</summary>
+        /// <summary>The role's sweetness raised a level; an interaction with the mate (c2s_marry.tp, with its dlgid); the
+        /// couple's ring changed (with the bag item's id).</summary>
         const uint SWEETNESS_UPGRADE = 6;
         const uint INTERACT = 7;
+        const uint RING_CHANGE = 11;
         /// <summary>The couple's tree (c2s_marry.tp): its state, fed an item, raised a level; and the message that tells
-        /// of it (s2c_ply_msg tp, its subtp the request's kind).</summary>
-        const uint TREE_INFO = 11;
+        /// of it (s2c_ply_msg tp, its subtp of the request's kind).</summary>
+        const uint TREE_INFO = 2;
         const uint TREE_FEED = 12;
         const uint TREE_UPGRADE = 13;
         const uint TREE_STATE = 105;
@@ -233,7 +235,7 @@ namespace ServerStandIn
                 case c2s_marry m when m.tp == MARRY_INFO || m.tp == MARRY_LEVELS:
                     Send(Marriage(_role, m.tp));
                     break;
-                case c2s_marry m when m.tp == MARRY_UPGRADE || m.tp == FLOWERS || m.tp == SWEETNESS_UPGRADE || m.tp == INTERACT:
+                case c2s_marry m when m.tp == MARRY_UPGRADE || m.tp == FLOWERS || m.tp == SWEETNESS_UPGRADE || m.tp == INTERACT || m.tp == RING_CHANGE:
                     OnRaiseMarriage(m);
                     break;
                 case c2s_marry m when m.tp == TREE_INFO:
@@ -554,8 +556,9 @@ namespace ServerStandIn
         /// <summary>
         /// Flowers given to the mate (the bag's change; the marriage's points), the marriage raised a level (the bag's
         /// change; the couple's attributes, which its level's row adds to), an interaction with the mate (the money paid;
-        /// both spouses' sweetness points) or the role's sweetness raised a level (its attributes, which its level's row
-        /// adds to): the marriage's state to both, the mate's first; an error when refused.
+        /// both spouses' sweetness points), the role's sweetness raised a level (its attributes, which its level's row
+        /// adds to) or the couple's ring changed (the bag's change): the marriage's state to both, the mate's first; an
+        /// error when refused.
         /// </summary>
         void OnRaiseMarriage(c2s_marry m)
         {
@@ -564,7 +567,8 @@ namespace ServerStandIn
             long gold = _role.gold, bndyb = _role.bndyb, yb = _role.yb;
             int res = m.tp == FLOWERS ? _world.GiveFlowers(_role, (uint)m.tarcid, m.tpid, m.cnt, used)
                 : m.tp == INTERACT ? _world.Interact(_role, m.dlgid)
-                : m.tp == SWEETNESS_UPGRADE ? _world.RaiseSweetness(_role) : _world.UpgradeMarriage(_role, used);
+                : m.tp == SWEETNESS_UPGRADE ? _world.RaiseSweetness(_role)
+                : m.tp == RING_CHANGE ? _world.ChangeRing(_role, m.id, used) : _world.UpgradeMarriage(_role, used);
             if (res != World.OK)
             {
                 Error(res);
@@ -642,12 +646,13 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The couple's tree (its level and points) to a session of the couple (subtp: the request's kind, from 1).
+        /// The couple's tree (its level and points) to a session of the couple (subtp, of the request's kind: 1 its state,
+        /// 2 fed, 3 raised, the three that s2c_ply_msg reads).
         /// </summary>
         void SendTree(GameSession to, uint kind)
         {
             (uint lvl, uint exp) tree = _world.Tree(to.Role);
-            to.Post(new s2c_ply_msg { tp = TREE_STATE, subtp = kind - TREE_INFO + 1, marry_tree_lvl = tree.lvl, marry_tree_exp = tree.exp });
+            to.Post(new s2c_ply_msg { tp = TREE_STATE, subtp = kind == TREE_INFO ? 1 : kind - TREE_FEED + 2, marry_tree_lvl = tree.lvl, marry_tree_exp = tree.exp });
         }
 
         /// <summary>

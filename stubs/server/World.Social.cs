@@ -613,6 +613,23 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// A married role changes the couple's ring for one of its bag (id: its stack), one of the marriage's rings
+        /// (general.cxml marryseek needitm) above the ring given (as the ring page lists them), used up (its stack added to
+        /// used). Refused otherwise.
+        /// </summary>
+        public int ChangeRing(Role role, uint id, List<BagItem> used)
+        {
+            BagItem ring = role.bag.FirstOrDefault(i => i.id == id && i.cnt > 0);
+            using (JsonDocument doc = ReadTable("general"))
+                if (Mate(role) == 0 || ring == null || ring.tpid <= Ring(role)
+                    || !doc.RootElement.GetProperty("marryseek").GetProperty("needitm").EnumerateArray().Any(r => Number(r, "id", 0) == ring.tpid))
+                    return ERR_REFUSED;
+            TakeKind(role, ring.tpid, 1, used);
+            _rings[role.cid] = _rings[Mate(role)] = ring.tpid;
+            return OK;
+        }
+
+        /// <summary>
         /// A married role asks its mate for a divorce; refused for a role that is not married.
         /// </summary>
         public int AskDivorce(Role role)

@@ -65,7 +65,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
     /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring,
-    /// 9 Love Seeds, a Love Knot and 10 Roses).
+    /// 9 Love Seeds, a Love Knot, 10 Roses and a Gold Ring).
     /// </summary>
     public class ClanRun : Run
     {
@@ -82,6 +82,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             world.AddItem(bruno, LOVE_SEED, 9);
             world.AddItem(bruno, LOVE_KNOT, 1);
             world.AddItem(bruno, ROSE, 10);
+            world.AddItem(bruno, GOLD_RING, 1);
             foreach (Role r in new[] { clara, bruno })
             {
                 r.level = World.MARRY_LEVEL;
@@ -101,6 +102,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     const uint CLAN_SKILL = 1;
     /// <summary>The marriage's ring (general.cxml marryseek).</summary>
     const uint RING = 46001;
+    /// <summary>A ring that the couple's ring may change to (general.xml MarryRing).</summary>
+    const uint GOLD_RING = 46002;
     /// <summary>What the couple's tree is fed and raised with (general.cxml marry_tree).</summary>
     const uint LOVE_SEED = 46101;
     /// <summary>What the love skills' levels take (skils.cxml skill_type 10).</summary>
@@ -709,6 +712,29 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Null(world.SweetnessOf(ann));
     }
 
+    /// <summary>
+    /// The ring change (c2s_marry tp 11, with the bag item's id) is a married role's, for a ring of the marriage's
+    /// (general.cxml marryseek) that it holds, above the couple's: used up, it is both spouses' ring.
+    /// </summary>
+    [Fact]
+    public void TheCouplesRingChangesForAHigherMarriageRingOfTheBag()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1), bob = Prepare(world, "bob", "Bob", 1, 0);
+        foreach (uint tpid in new[] { GOLD_RING, RING, ROSE })
+            world.AddItem(bob, tpid, 1);
+        uint gold = bob.bag.First(i => i.tpid == GOLD_RING).id;
+        List<ServerStandIn.BagItem> used = new List<ServerStandIn.BagItem>();
+        Assert.Equal(World.ERR_REFUSED, world.ChangeRing(bob, gold, used));
+        Marry(world, ann, bob);
+        // Not a ring, not above the couple's, not of the bag: refused.
+        Assert.Equal(World.ERR_REFUSED, world.ChangeRing(bob, bob.bag.First(i => i.tpid == ROSE).id, used));
+        Assert.Equal(World.ERR_REFUSED, world.ChangeRing(bob, bob.bag.First(i => i.tpid == RING).id, used));
+        Assert.Equal(World.ERR_REFUSED, world.ChangeRing(ann, gold, used));
+        Assert.Equal(World.OK, world.ChangeRing(bob, gold, used));
+        Assert.Equal((GOLD_RING, GOLD_RING, 0u), (world.Ring(ann), world.Ring(bob), used.Single().cnt));
+    }
+
     [Fact]
     public void AnInteractionOfTheMarriedViewIsPaidAndBringsBothSpousesSweetness()
     {
@@ -719,6 +745,12 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void TheSweetnessTabRaisesTheSweetnessALevelForItsPointsAndTheSpouseSeesIt()
     {
         clans.Passed(28);
+    }
+
+    [Fact]
+    public void TheRingPageChangesTheCouplesRingForOneOfTheBagWhichBothSpousesWear()
+    {
+        clans.Passed(29);
     }
 
     [Fact]
