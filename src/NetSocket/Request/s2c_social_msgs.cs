@@ -229,7 +229,8 @@ namespace NetSocket.Request
 		public const ushort t_msg_type = 50167;
 		/// <summary>What it answers (c2s_marry's tp): 0 the marriage's state, 4 a proposal to the player (cid, the ring id), 5 a
 		/// proposal's answer, 3 a divorce asked of the player (cid), 9 a divorce's answer (mate: none once divorced); 10 the
-		/// marriage raised, 16 flowers given, 14 the couple's copies: its state.</summary>
+		/// marriage raised, 16 flowers given, 14 the couple's copies, 7 an interaction, 6 the sweetness raised, 11 the ring
+		/// changed: its state.</summary>
 		public uint tp;
 		public uint cid;
 		public int id;
