@@ -27,7 +27,8 @@ namespace Host
         static void BagAttributePage(GameObject prefab)
         {
             BagPad bag = prefab.GetComponent<BagPad>();
-            Toggle(prefab, "BtnAttribut", 201, false, bag.SwitchToggle);
+            // The tab is the screen's toggleAttribut, which its OnDisable lets go (so that a click shows the page again).
+            bag.toggleAttribut = Toggle(prefab, "BtnAttribut", 201, false, bag.SwitchToggle);
             for (int i = 0; i < 3; i++)
             {
                 GameObject row = Child(bag.goAttributePanel, "att_" + i);
