@@ -27,7 +27,8 @@ namespace Host
         static void BagAttributePage(GameObject prefab)
         {
             BagPad bag = prefab.GetComponent<BagPad>();
-            Toggle(prefab, "BtnAttribut", 201, false, bag.SwitchToggle);
+            // The tab is the screen's toggleAttribut, which its OnDisable lets go (so that a click shows the page again).
+            bag.toggleAttribut = Toggle(prefab, "BtnAttribut", 201, false, bag.SwitchToggle);
             for (int i = 0; i < 3; i++)
             {
                 GameObject row = Child(bag.goAttributePanel, "att_" + i);
@@ -149,7 +150,7 @@ namespace Host
 
         /// <summary>
         /// The pet screen: its tab names, the preview's caption, the attribute rows (name, value, next value), the
-        /// grade's five stars, the pet's item cells, its advance and close buttons.
+        /// grade's five stars, the pet's item cells, its advance, award claim and close buttons.
         /// </summary>
         static void PetScreen(GameObject prefab)
         {
@@ -167,6 +168,7 @@ namespace Host
             pets.Curorb = BagCell(pets.Curorb);
             pets.Item = BagCell(pets.Item);
             Button(prefab, "btn_up", pets.UpPetBreederLevel);
+            pets.ReceiveBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(pets.GetPet));
             Button(prefab, "btn_close", pets.ClosePanel);
         }
 

@@ -2,7 +2,8 @@
 // line has come, kept beside the role; the rules (what may be taken, when a goal is met, the awards) from the
 // server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis) and the role's level
 // that it asks (accept.attchk), its goal's monsters
-// (goal[0].kilmon) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
+// (goal[0].kilmon) and client goal (goal[0].clientgoal: the client's general.xml clientgoal, whose goals of type rmis
+// are met once the role has handed in a repeatable kind's missions so often today) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
 // first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
@@ -11,7 +12,10 @@
 // back where it stood, and the copy closes. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while
 // entries are left. The cross-server boss level is checked in to (c2s_check_in_lvl) for a copy as any other; each
 // cross-server boss's (settings.crossBosses) last death is news (c2s_bsserver_msg tp 3): its killer and who struck it,
-// the most damage first.
+// the most damage first. The tower (level.cxml lvlmis: floors in chapters, each a level, each after the one before it
+// (prelvlmis)): the role climbs it a floor at a time, each won as a copy; a chapter's floors won may be swept (its free
+// sweeps a day: settings.towerSweeps; those to buy, general.cxml buy_lvlmis_reset_cnt, are refused: unpaid) for their
+// win awards, which the role then collects.
 // The quiz: its questions and right answers are the client's question tables (DataBase/QuestionsA.csv,
 // QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
 // timed; a right answer gives the question's exp. The world bosses (settings.worldBosses: each boss's map): when each
@@ -21,6 +25,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
+using System.Xml.Linq;
 using NetSocket.Request;
 
 namespace ServerStandIn
@@ -40,6 +45,8 @@ namespace ServerStandIn
         public uint rmis;
         /// <summary>The monsters to kill: tpid and how many.</summary>
         public List<KeyValuePair<uint, uint>> kills = new List<KeyValuePair<uint, uint>>();
+        /// <summary>Its client goal (general.xml clientgoal), 0 for none.</summary>
+        public uint clientgoal;
         public uint exp;
         public uint gold;
         /// <summary>The items given: tpid and how many.</summary>
@@ -72,6 +79,24 @@ namespace ServerStandIn
         public uint day;
         /// <summary>The copies won: by level, each difficulty's best time (seconds from entry to win).</summary>
         public readonly Dictionary<uint, Dictionary<uint, uint>> best = new Dictionary<uint, Dictionary<uint, uint>>();
+        /// <summary>The tower: the last floor won (0: none), the sweeps made today, and a sweep's awards not yet collected.</summary>
+        public uint towerFloor;
+        public uint towerSweeps;
+        public s2c_ply_msg towerAward;
+    }
+
+    /// <summary>
+    /// A floor of the tower (level.cxml lvlmis): its chapter and place in it (idx), its level and difficulty, and the
+    /// floor before it (0 for the first).
+    /// </summary>
+    public class TowerFloor
+    {
+        public uint id;
+        public uint chapter;
+        public uint idx;
+        public uint ltpid;
+        public uint diff;
+        public uint prelvlmis;
     }
 
     /// <summary>
@@ -106,6 +131,8 @@ namespace ServerStandIn
         public Dictionary<uint, uint> soloBosses = new Dictionary<uint, uint>();
         /// <summary>The cross-server bosses (the monsters of the cross-server boss level's map).</summary>
         public List<uint> crossBosses = new List<uint>();
+        /// <summary>The tower's free sweeps a day.</summary>
+        public uint towerSweeps;
     }
 
     public partial class GameSession
@@ -172,6 +199,7 @@ namespace ServerStandIn
                     m.rmis = Number(p.Value, "rmis");
                     m.accept = First(p.Value, "accept").Clone();
                     m.premis = Number(m.accept, "premis");
+                    m.clientgoal = Number(First(p.Value, "goal"), "clientgoal");
                     foreach (JsonElement k in Each(First(p.Value, "goal"), "kilmon"))
                         m.kills.Add(new KeyValuePair<uint, uint>(Number(k, "monid"), Number(k, "cnt")));
                     JsonElement award = First(First(p.Value, "awards"), "award");
@@ -220,6 +248,9 @@ namespace ServerStandIn
                 case c2s_ply_msg m when m.tp == 38 && m.subtp == 1:
                     OnSweep(m);
                     break;
+                case c2s_ply_msg m when m.tp == 30:
+                    OnTower(m);
+                    break;
                 case c2s_check_in_lvl m when m.arenaid == -9999999 && m.ltpid > 0:
                     OnCheckIn(m);
                     break;
@@ -250,7 +281,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A taken mission's record: its kills so far, and what is left to kill (cntleft, 0 once its goal is met).
+        /// A taken mission's record: its kills so far, and what is left to do (cntleft, 0 once its goal is met): the kills,
+        /// and the repeatable missions that its client goal still asks today.
         /// </summary>
         misacept Taken(uint misid)
         {
@@ -264,12 +296,33 @@ namespace ServerStandIn
                 mis.km.Add(new km { monid = k.Key, cnt = cnt });
                 mis.cntleft += k.Value - cnt;
             }
+            foreach (KeyValuePair<uint, uint> g in ClientGoal(MissionTable[misid].clientgoal))
+                mis.cntleft += g.Value - System.Math.Min(g.Value, Missions.rmisDone.GetValueOrDefault(g.Key));
             return mis;
         }
 
         /// <summary>
-        /// For each line asked, the last mission handed in (0: none yet); with it, the tower's line (which no request asks
-        /// for): no floor passed yet.
+        /// A client goal's goals of a repeatable kind (the client's general.xml clientgoal, type rmis): each kind (par) and
+        /// how many of its missions (cnt).
+        /// </summary>
+        List<KeyValuePair<uint, uint>> ClientGoal(uint id)
+        {
+            if (id == 0)
+                return new List<KeyValuePair<uint, uint>>();
+            return XDocument.Load(ClientTable("general.xml")).Root.Elements("clientgoal").Elements("goal")
+                .Where(g => (string)g.Attribute("id") == id.ToString()).Elements("mis").Where(m => (string)m.Attribute("type") == "rmis")
+                .Select(m => new KeyValuePair<uint, uint>((uint)m.Attribute("par"), (uint)m.Attribute("cnt"))).ToList();
+        }
+
+        /// <summary>A table of the client's (StreamingAssets/DataBase).</summary>
+        string ClientTable(string file)
+        {
+            return System.IO.Path.Combine(_world.tablesDir, "..", "..", "DataBase", file);
+        }
+
+        /// <summary>
+        /// For each line asked, the last mission handed in (0: none yet); with it, the tower's state (which no request
+        /// asks for).
         /// </summary>
         void OnLineState(c2s_get_mis_line_state m)
         {
@@ -281,7 +334,7 @@ namespace ServerStandIn
                 res.misline.Add(Missions.lines.TryGetValue((int)line, out last) ? last : 0);
             }
             Send(res);
-            Send(new s2c_get_lvlmis_res { misline = new List<s2c_get_lvlmis_res.mislineC>() });
+            Send(TowerState());
         }
 
         /// <summary>
@@ -339,7 +392,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// A taken mission whose goal is met: it is handed in, its line comes that far, and its awards are given
-        /// (gold and items in one bag change, then the exp).
+        /// (gold and items in one bag change, then the exp); a repeatable kind's mission counts for the client goals of
+        /// the missions taken (each sent again).
         /// </summary>
         void OnCommitMission(c2s_comit_mis m)
         {
@@ -367,6 +421,8 @@ namespace ServerStandIn
                 mine.rmisDone.TryGetValue(conf.rmis, out count);
                 mine.rmisDone[conf.rmis] = count + 1;
                 Send(RepeatableState(conf.rmis));
+                foreach (uint taken in mine.taken.Keys.Where(t => ClientGoal(MissionTable[t].clientgoal).Any(g => g.Key == conf.rmis)))
+                    Send(new s2c_mis_data_modify { mis = Taken(taken) });
             }
         }
 
@@ -487,7 +543,7 @@ namespace ServerStandIn
         /// <summary>
         /// A new copy (its llid) of the level table's level at a difficulty: its row, time and share of entries; null, with
         /// the error sent, for a level that the table hasn't, or one whose level check the role fails or whose share has no
-        /// entries left (-410).
+        /// entries left (-410); a tower floor counts no entries, but only the floor after the role's last is open.
         /// </summary>
         RoleLevel NewLevel(uint ltpid, uint diff)
         {
@@ -499,7 +555,8 @@ namespace ServerStandIn
                 return null;
             }
             level.share = ShareOf(level.row);
-            if (!LevelAllows(level.row) || EntriesLeft(level.share) == 0)
+            TowerFloor floor = TowerFloors().Find(f => f.ltpid == ltpid);
+            if (!LevelAllows(level.row) || (floor == null ? EntriesLeft(level.share) == 0 : floor.prelvlmis != Missions.towerFloor))
             {
                 Send(new s2c_lvl_err_msg { res = -410 });
                 return null;
@@ -569,9 +626,12 @@ namespace ServerStandIn
                 Send(new s2c_lvl_err_msg { res = World.ERR_REFUSED });
                 return;
             }
-            UseEntries(level.share, 1);
             level.entered = true;
-            Send(new s2c_self_attchange { lvlshare = Share(level.share) });
+            if (level.share > 0)
+            {
+                UseEntries(level.share, 1);
+                Send(new s2c_self_attchange { lvlshare = Share(level.share) });
+            }
             if (level.map == 0)
                 (level.map, level.x, level.y) = (_role.map, _role.x, _role.y);
             uint now = level.joined = World.Now();
@@ -598,7 +658,15 @@ namespace ServerStandIn
                 Missions.best[level.ltpid] = best = new Dictionary<uint, uint>();
             uint time = World.Now() - level.joined, was;
             best[level.diff] = best.TryGetValue(level.diff, out was) ? System.Math.Min(was, time) : time;
+            ScorePetPoints(level.row, time);
             Send(Records(new[] { level.ltpid }));
+            TowerFloor floor = TowerFloors().Find(f => f.ltpid == level.ltpid);
+            if (floor != null && floor.prelvlmis == Missions.towerFloor)
+            {
+                Missions.towerFloor = floor.id;
+                s2c_get_lvlmis_res state = TowerState();
+                Send(new s2c_ply_msg { tp = 30, subtp = 2, chapter = state.chapter, idx = state.idx, is_enter = true, reset_cnt = (uint)state.reset_cnt });
+            }
         }
 
         /// <summary>
@@ -673,6 +741,78 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The tower's floors (level.cxml lvlmis).
+        /// </summary>
+        List<TowerFloor> TowerFloors()
+        {
+            using (JsonDocument doc = Table("level"))
+                return doc.RootElement.TryGetProperty("lvlmis", out JsonElement rows) ? rows.EnumerateObject().Select(r => new TowerFloor { id = uint.Parse(r.Name),
+                    chapter = Number(r.Value, "chapter"), idx = Number(r.Value, "idx"), ltpid = Number(r.Value, "tpid"), diff = Number(r.Value, "lvlmis_diff"),
+                    prelvlmis = Number(r.Value, "prelvlmis") }).ToList() : new List<TowerFloor>();
+        }
+
+        /// <summary>
+        /// The role's tower: the chapter and place (idx) of the last floor won, whether one was (a role that won none is
+        /// at the first chapter's start), the sweeps left today and those to buy (the table's, as none is ever bought).
+        /// </summary>
+        s2c_get_lvlmis_res TowerState()
+        {
+            TowerFloor last = TowerFloors().Find(f => f.id == Missions.towerFloor);
+            int toBuy;
+            using (JsonDocument doc = Table("general"))
+                toBuy = doc.RootElement.TryGetProperty("buy_lvlmis_reset_cnt", out JsonElement rows) ? rows.GetArrayLength() : 0;
+            uint free = _world.settings.towerSweeps;
+            return new s2c_get_lvlmis_res { chapter = last?.chapter ?? 1, idx = last?.idx ?? 0, maxidx = last?.idx ?? 0, is_enter = last != null,
+                reset_cnt = (int)(free > Missions.towerSweeps ? free - Missions.towerSweeps : 0), can_buy_reset_cnt = toBuy,
+                misline = new List<s2c_get_lvlmis_res.mislineC>() };
+        }
+
+        /// <summary>
+        /// The tower's requests (c2s_ply_msg tp 30): 3 a chapter swept, while a sweep is left today and the last one's awards
+        /// are collected: the awards of its floors that the role has won (each its win awards), kept until collected (the
+        /// reply lists them with the tower's state);
+        /// 4 the sweep's awards collected (into the bag; the reply, tp 38 subtp 3, lists the items); 1 a sweep bought is
+        /// refused (unpaid), as is any other.
+        /// </summary>
+        void OnTower(c2s_ply_msg m)
+        {
+            RoleMissions mine = Missions;
+            s2c_get_lvlmis_res state = TowerState();
+            List<TowerFloor> floors = TowerFloors();
+            HashSet<uint> won = new HashSet<uint>();
+            for (TowerFloor f = floors.Find(x => x.id == mine.towerFloor); f != null && won.Add(f.id); f = floors.Find(x => x.id == f.prelvlmis))
+            {
+            }
+            List<TowerFloor> swept = floors.FindAll(f => f.chapter == m.chapter && won.Contains(f.id));
+            if (m.subtp == 3 && swept.Count > 0 && state.reset_cnt > 0 && mine.towerAward == null)
+            {
+                mine.towerSweeps++;
+                s2c_ply_msg award = new s2c_ply_msg { tp = 30, subtp = 3, reset_cnt = (uint)state.reset_cnt - 1, idx = state.idx, chapter = state.chapter };
+                List<KeyValuePair<uint, uint>> items = new List<KeyValuePair<uint, uint>>();
+                foreach (TowerFloor f in swept)
+                {
+                    uint tm;
+                    JsonElement win = First(LevelRow(f.ltpid, f.diff, out tm), "win_awd");
+                    award.gold += Number(win, "gld");
+                    award.exp += (int)Number(win, "exp");
+                    items.AddRange(Items(win, 1));
+                }
+                award.itms = items.GroupBy(i => i.Key).Select(g => new msg_itm { id = g.Key, cnt = (uint)g.Sum(i => i.Value) }).ToList();
+                mine.towerAward = award;
+                Send(award);
+            }
+            else if (m.subtp == 4 && mine.towerAward != null)
+            {
+                s2c_ply_msg award = mine.towerAward;
+                mine.towerAward = null;
+                GiveAwards(award.gold, award.itms.Select(i => new KeyValuePair<uint, uint>(i.id, i.cnt)).ToList(), (uint)award.exp);
+                Send(new s2c_ply_msg { tp = 38, subtp = 3, itms = award.itms });
+            }
+            else
+                Error(World.ERR_REFUSED);
+        }
+
+        /// <summary>
         /// The role leaves its copy (s2c_leave_lvl) for the place where it stood before; the copy closes with it
         /// (s2c_close_lvl_res).
         /// </summary>
@@ -712,9 +852,8 @@ namespace ServerStandIn
         {
             if (s_questions == null)
             {
-                string dir = System.IO.Path.Combine(_world.tablesDir, "..", "..", "DataBase");
                 s_questions = new[] { "QuestionsA", "QuestionsB" }
-                    .SelectMany(n => CsvImporter.Parser<Questions>(System.IO.File.ReadAllBytes(System.IO.Path.Combine(dir, n + ".csv")))).ToArray();
+                    .SelectMany(n => CsvImporter.Parser<Questions>(System.IO.File.ReadAllBytes(ClientTable(n + ".csv")))).ToArray();
             }
             return s_questions;
         }

@@ -154,6 +154,7 @@ namespace ServerStandIn
             res.clanid = _world.ClanOf(role)?.id ?? 0;
             res.pet_breeder_lvl = CharacterOf(role).petLevel;
             res.pet_breeder_pt = CharacterOf(role).petPoints;
+            res.pet_breeder_awd = PetAwards(CharacterOf(role));
             res.wing_info = WingInfo(role.feathers["wing"]);
             res.guard_info = WingInfo(role.feathers["guard"]);
             res.magic_info = WingInfo(role.feathers["magic"]);

@@ -65,7 +65,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// One run of clans-a.txt and clans-b.txt against a server with the roles they play, friends of camp 1 and level 54:
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
     /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring,
-    /// 9 Love Seeds, a Love Knot and 10 Roses; a VIP with a Clan Badge of its own, for the clan that fights the city war).
+    /// 9 Love Seeds, a Love Knot, 10 Roses and a Gold Ring; a VIP with a Clan Badge of its own, for the clan that fights the city war).
     /// </summary>
     public class ClanRun : Run
     {
@@ -84,6 +84,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             world.AddItem(bruno, ROSE, 10);
             world.SetVip(bruno, 1);
             world.AddItem(bruno, CLAN_BADGE, 1);
+            world.AddItem(bruno, GOLD_RING, 1);
             foreach (Role r in new[] { clara, bruno })
             {
                 r.level = World.MARRY_LEVEL;
@@ -103,6 +104,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     const uint CLAN_SKILL = 1;
     /// <summary>The marriage's ring (general.cxml marryseek).</summary>
     const uint RING = 46001;
+    /// <summary>A ring that the couple's ring may change to (general.xml MarryRing).</summary>
+    const uint GOLD_RING = 46002;
     /// <summary>What the couple's tree is fed and raised with (general.cxml marry_tree).</summary>
     const uint LOVE_SEED = 46101;
     /// <summary>What the love skills' levels take (skils.cxml skill_type 10).</summary>
@@ -672,6 +675,87 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(((0u, 0u), 0u), (world.Marriage(ann), world.MarriageAttribute(bob, "atk_in_add")));
     }
 
+    /// <summary>
+    /// An interaction (c2s_marry tp 7) is a married role's, of a general.cxml marrydlg row, paid in the row's money up to
+    /// its count a day, the yuanbao's price rising with each; it brings both spouses sweetness points, for which each
+    /// raises its own sweetness (tp 6) up to the level that the marriage's level allows and the table's last; the
+    /// level's row counts in the attack while married.
+    /// </summary>
+    [Fact]
+    public void InteractionsArePaidUpToTheirCountADayAndTheSweetnessRisesForItsPointsUpToTheMarriagesLevel()
+    {
+        List<ServerStandIn.BagItem> used = new List<ServerStandIn.BagItem>();
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1), bob = Prepare(world, "bob", "Bob", 1, 0);
+        ann.gold = 1000;
+        ann.yb = 30;
+        ann.bndyb = 0;
+        Assert.Equal((World.ERR_REFUSED, World.ERR_REFUSED), (world.Interact(ann, 1), world.RaiseSweetness(ann)));
+        Marry(world, ann, bob);
+        uint atk = world.Attack(ann);
+        // No such row; a row paid in bound yuanbao, none held: refused.
+        Assert.Equal((World.ERR_REFUSED, World.ERR_REFUSED), (world.Interact(ann, 4), world.Interact(ann, 2)));
+        // The hand, 1000 gold, once a day; the kiss, 10 yuanbao and 20 the second time, so not a third with none left.
+        Assert.Equal(World.OK, world.Interact(ann, 1));
+        ann.gold = 1000;
+        Assert.Equal(World.ERR_REFUSED, world.Interact(ann, 1));
+        Assert.Equal((World.OK, World.OK, World.ERR_REFUSED), (world.Interact(ann, 3), world.Interact(ann, 3), world.Interact(ann, 3)));
+        Assert.Equal((1000u, 0u), (ann.gold, ann.yb));
+        Assert.Equal((70u, 70u), (world.SweetnessOf(ann).pt, world.SweetnessOf(bob).pt));
+        // Level 1 for 10 points, its Attack +10; level 2 asks the marriage's level 2, and is the table's last.
+        Assert.Equal((World.OK, World.ERR_REFUSED), (world.RaiseSweetness(ann), world.RaiseSweetness(ann)));
+        Assert.Equal(atk + 10, world.Attack(ann));
+        world.AddItem(ann, ROSE, 10);
+        world.GiveFlowers(ann, bob.cid, ROSE, 10, used);
+        world.UpgradeMarriage(ann, used);
+        Assert.Equal((World.OK, World.ERR_REFUSED), (world.RaiseSweetness(ann), world.RaiseSweetness(ann)));
+        Assert.Equal((2u, 40u), (world.SweetnessOf(ann).lvl, world.SweetnessOf(ann).pt));
+        // Divorced, the sweetness is gone.
+        world.ForceDivorce(ann, true, true);
+        Assert.Null(world.SweetnessOf(ann));
+    }
+
+    /// <summary>
+    /// The ring change (c2s_marry tp 11, with the bag item's id) is a married role's, for a ring of the marriage's
+    /// (general.cxml marryseek) that it holds, above the couple's: used up, it is both spouses' ring.
+    /// </summary>
+    [Fact]
+    public void TheCouplesRingChangesForAHigherMarriageRingOfTheBag()
+    {
+        World world = NewWorld();
+        Role ann = Prepare(world, "ann", "Ann", 1, 1), bob = Prepare(world, "bob", "Bob", 1, 0);
+        foreach (uint tpid in new[] { GOLD_RING, RING, ROSE })
+            world.AddItem(bob, tpid, 1);
+        uint gold = bob.bag.First(i => i.tpid == GOLD_RING).id;
+        List<ServerStandIn.BagItem> used = new List<ServerStandIn.BagItem>();
+        Assert.Equal(World.ERR_REFUSED, world.ChangeRing(bob, gold, used));
+        Marry(world, ann, bob);
+        // Not a ring, not above the couple's, not of the bag: refused.
+        Assert.Equal(World.ERR_REFUSED, world.ChangeRing(bob, bob.bag.First(i => i.tpid == ROSE).id, used));
+        Assert.Equal(World.ERR_REFUSED, world.ChangeRing(bob, bob.bag.First(i => i.tpid == RING).id, used));
+        Assert.Equal(World.ERR_REFUSED, world.ChangeRing(ann, gold, used));
+        Assert.Equal(World.OK, world.ChangeRing(bob, gold, used));
+        Assert.Equal((GOLD_RING, GOLD_RING, 0u), (world.Ring(ann), world.Ring(bob), used.Single().cnt));
+    }
+
+    [Fact]
+    public void AnInteractionOfTheMarriedViewIsPaidAndBringsBothSpousesSweetness()
+    {
+        clans.Passed(27);
+    }
+
+    [Fact]
+    public void TheSweetnessTabRaisesTheSweetnessALevelForItsPointsAndTheSpouseSeesIt()
+    {
+        clans.Passed(28);
+    }
+
+    [Fact]
+    public void TheRingPageChangesTheCouplesRingForOneOfTheBagWhichBothSpousesWear()
+    {
+        clans.Passed(29);
+    }
+
     [Fact]
     public void ADivorceAskedOfTheSpouseIsAgreedAndBothAreDivorced()
     {
@@ -765,6 +849,6 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     [Fact]
     public void AClansLeaderWinsTheCityWarsCopyAndTheHallsCityWarTabNamesItsClanTheHolderToBoth()
     {
-        clans.Passed(27);
+        clans.Passed(30);
     }
 }
