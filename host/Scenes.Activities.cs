@@ -188,7 +188,10 @@ namespace Host
             // The week investment's seven days' claim labels (InitContent6Msg, as a screen closes: Pad_MainGUI.askChargeBack).
             Arrays(events, 7, "ChargeBackContent6_ItemGetBtnLabel");
             foreach (GameObject go in events.ContentGetBtnGo)
+            {
                 Label(go, "Label");
+                go.AddComponent<UIButton>();
+            }
             Child(events.BtnPossprite, "button").AddComponent<BoxCollider>();
             events.isShowKillMonRed = new bool[7];
             events.UI = Child(prefab, "background").AddComponent<UITexture>();

@@ -573,12 +573,14 @@ namespace ServerStandIn
             Assert.True(world.ClaimGradeAward(other, 1, out _, out _));
             Assert.Equal(new[] { role, other }, world.WeekRanks(1, week));
             List<BagItem> awards = new List<BagItem>();
+            Dictionary<uint, uint> otherHeld = World.Counts(other), roleHeld = World.Counts(role);
             Assert.True(world.ClaimWeekAward(other, week, awards));
             Assert.False(world.ClaimWeekAward(other, week, awards));
             Assert.True(world.WeekAwardDue(role, week));
             Assert.True(world.ClaimWeekAward(role, week, awards));
             Assert.False(world.WeekAwardDue(role, week));
-            Assert.Equal(new[] { 3u, 5u }, awards.ConvertAll(a => a.cnt));
+            // Onto the stacks that each role held: the second place's 3, the first's 5.
+            Assert.Equal(new[] { 3u, 5u }, new[] { awards[0].cnt - otherHeld.GetValueOrDefault(awards[0].id), awards[1].cnt - roleHeld.GetValueOrDefault(awards[1].id) });
         }
 
         /// <summary>
@@ -642,7 +644,8 @@ namespace ServerStandIn
             World.TaijiBoard board = world.Taiji(role);
             Assert.Equal(3u, board.tcnt);
             List<uint> allPassed = new List<uint>();
-            int bag = role.bag.Count;
+            Func<uint, long> held = tpid => role.bag.Where(i => i.tpid == tpid).Sum(i => (long)i.cnt);
+            long mana = held(1002), healing = held(1001);
             for (uint roll = 0; roll < 3; roll++)
             {
                 uint from = board.pos;
@@ -656,10 +659,11 @@ namespace ServerStandIn
             }
             // Square 1 on the first roll; square 10 once the three rolls reach it.
             Assert.Equal(board.pos >= 10 ? new uint[] { 1, 10 } : new uint[] { 1 }, allPassed);
-            Assert.Equal(bag + allPassed.Count, role.bag.Count);
+            // Their awards onto the bag's stacks: a Mana Potion, and 2 Healing Potions at square 10.
+            Assert.Equal((mana + 1, healing + (board.pos >= 10 ? 2 : 0)), (held(1002), held(1001)));
             Assert.Equal(0u, board.tcnt);
             Assert.Equal(0u, world.RollTaiji(role, new List<uint>(), new List<BagItem>()));
-            Assert.Equal(bag + allPassed.Count, role.bag.Count);
+            Assert.Equal((mana + 1, healing + (board.pos >= 10 ? 2 : 0)), (held(1002), held(1001)));
         }
     }
 }
