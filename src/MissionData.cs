@@ -405,9 +405,19 @@ public class MissionData
         return APP.createGroup("complete", !string.IsNullOrEmpty(operate));
     }
 
+    /// <summary>
+    /// A quiz goal's state ({ complete }): the quiz's round qamis (1 the first, 2 the timed one: the player's answers,
+    /// from s2c_ply_msg tp 57), answered through once it holds its twenty answers; null before the quiz's state came.
+    /// </summary>
     public Variant get_mis_qa(int qamis)
     {
-        return null;
+        Dictionary<int, List<msg_answer_list>> rounds = GameDataManager.playerFunData.answerdata;
+        List<msg_answer_list> round;
+        if (rounds == null || !rounds.TryGetValue(qamis, out round))
+        {
+            return null;
+        }
+        return APP.createGroup("complete", round.Count >= 20);
     }
 
     /// <summary>

@@ -22,6 +22,7 @@ public class cfg_mission_goal : cfg_var_base
 	public int joinclan;
 	public List<cfg_mission_ownskil> ownskil;
 	public int clientgoal;
+	public cfg_mission_qa qa;
 	/// <summary>
 	/// Ints start at -22222 and every list, including mis_tar, starts empty, so no field is null
 	/// after construction.
@@ -148,6 +149,9 @@ public class cfg_mission_goal : cfg_var_base
 			case "clientgoal":
 				if (ContainsValue(clientgoal)) return true;
 				break;
+			case "qa":
+				if (ContainsValue(qa)) return true;
+				break;
 
 		}
 		return false;
@@ -192,6 +196,8 @@ public class cfg_mission_goal : cfg_var_base
 				return ownskil;
 			case "clientgoal":
 				return clientgoal;
+			case "qa":
+				return qa;
 		}
 		return null;
 	}
@@ -263,6 +269,10 @@ public class cfg_mission_goal : cfg_var_base
 		{
 			memberNameList.Add("clientgoal");
 		}
+		if (ContainsKey("qa"))
+		{
+			memberNameList.Add("qa");
+		}
 		return memberNameList;
 	}
 	/// <summary>
@@ -331,6 +341,10 @@ public class cfg_mission_goal : cfg_var_base
 		if (ContainsKey("clientgoal"))
 		{
 			memberObjList.Add(clientgoal);
+		}
+		if (ContainsKey("qa"))
+		{
+			memberObjList.Add(qa);
 		}
 		return memberObjList;
 	}

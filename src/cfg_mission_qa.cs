@@ -5,23 +5,25 @@ using XLua;
 using UnityEngine.UI;
 
 /// <summary>
-/// Quiz quest record, exposing one int field, qamis, to scripts by key.
+/// Quiz quest record, exposing its int fields, qamis and npc (where the goal is gone about), to scripts by key.
 /// </summary>
 [Serializable]
 public class cfg_mission_qa : cfg_var_base
 {
     public int qamis;
+    public int npc;
 
     public cfg_mission_qa() : base()
     {
         // -22222 marks qamis as unset. ContainsKey hides the field while
         // cfg_root_base.ContainsValue rejects this value.
         this.qamis = -22222;
+        this.npc = -22222;
     }
 
 
     /// <summary>
-    /// Returns 0 for an unknown key and for an unset qamis alike.
+    /// Returns 0 for an unknown key and for an unset field alike.
     /// </summary>
     public override int GetInt( string key )
     {
@@ -30,6 +32,7 @@ public class cfg_mission_qa : cfg_var_base
             switch (key)
             {
                 case "qamis": return qamis;
+                case "npc": return npc;
             }
         }
         
@@ -75,6 +78,7 @@ public class cfg_mission_qa : cfg_var_base
         {
         // Presence follows the stored value, not the key alone.
         case "qamis": if (cfg_root_base.ContainsValue(this.qamis)) return true; break;
+        case "npc": if (cfg_root_base.ContainsValue(this.npc)) return true; break;
         }
         return false;
     }
@@ -87,6 +91,7 @@ public class cfg_mission_qa : cfg_var_base
             switch(key)
             {
                 case "qamis": return this.qamis;
+                case "npc": return this.npc;
             }
         }
         
@@ -98,17 +103,19 @@ public class cfg_mission_qa : cfg_var_base
     {
         List<string> ret = new List<string>();
         if (ContainsKey("qamis")) ret.Add("qamis");
+        if (ContainsKey("npc")) ret.Add("npc");
         return ret;
     }
 
 
     /// <summary>
-    /// The int is boxed, so the returned list holds a snapshot of qamis.
+    /// The ints are boxed, so the returned list holds a snapshot of them.
     /// </summary>
     public override List<object> GetAllMemberObjs()
     {
         List<object> ret = new List<object>();
         if (ContainsKey("qamis")) ret.Add(this.qamis);
+        if (ContainsKey("npc")) ret.Add(this.npc);
         return ret;
     }
 

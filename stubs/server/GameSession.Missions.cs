@@ -3,7 +3,8 @@
 // server's mission table (mis.cxml): each mission's line, the mission before it (accept.premis) and the role's level
 // that it asks (accept.attchk), its goal's monsters
 // (goal[0].kilmon) and client goal (goal[0].clientgoal: the client's general.xml clientgoal, whose goals of type rmis
-// are met once the role has handed in a repeatable kind's missions so often today) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
+// are met once the role has handed in a repeatable kind's missions so often today), quiz goal (goal[0].qa.qamis: the
+// quiz's round, met once answered through) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
 // first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
 // level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
@@ -47,6 +48,8 @@ namespace ServerStandIn
         public List<KeyValuePair<uint, uint>> kills = new List<KeyValuePair<uint, uint>>();
         /// <summary>Its client goal (general.xml clientgoal), 0 for none.</summary>
         public uint clientgoal;
+        /// <summary>Its quiz goal (goal qa): the quiz's round to answer through (1 the first, 2 the timed), 0 for none.</summary>
+        public uint qamis;
         public uint exp;
         public uint gold;
         /// <summary>The items given: tpid and how many.</summary>
@@ -200,6 +203,7 @@ namespace ServerStandIn
                     m.accept = First(p.Value, "accept").Clone();
                     m.premis = Number(m.accept, "premis");
                     m.clientgoal = Number(First(p.Value, "goal"), "clientgoal");
+                    m.qamis = Number(First(First(p.Value, "goal"), "qa"), "qamis");
                     foreach (JsonElement k in Each(First(p.Value, "goal"), "kilmon"))
                         m.kills.Add(new KeyValuePair<uint, uint>(Number(k, "monid"), Number(k, "cnt")));
                     JsonElement award = First(First(p.Value, "awards"), "award");
@@ -282,7 +286,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// A taken mission's record: its kills so far, and what is left to do (cntleft, 0 once its goal is met): the kills,
-        /// and the repeatable missions that its client goal still asks today.
+        /// the repeatable missions that its client goal still asks today, and the answers that its quiz round still asks.
         /// </summary>
         misacept Taken(uint misid)
         {
@@ -298,6 +302,9 @@ namespace ServerStandIn
             }
             foreach (KeyValuePair<uint, uint> g in ClientGoal(MissionTable[misid].clientgoal))
                 mis.cntleft += g.Value - System.Math.Min(g.Value, Missions.rmisDone.GetValueOrDefault(g.Key));
+            uint qamis = MissionTable[misid].qamis;
+            if (qamis > 0)
+                mis.cntleft += (uint)System.Math.Max(0, QUIZ_ROUND - Missions.answers[qamis - 1].Count);
             return mis;
         }
 
@@ -894,7 +901,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// An answer to a question of the tables not yet answered, in a round not full (the timed one while its clock
-        /// runs): right (flag 1) when it is the question's answer, which gives its exp; wrong (flag 0) otherwise.
+        /// runs): right (flag 1) when it is the question's answer, which gives its exp; wrong (flag 0) otherwise. It counts
+        /// for each taken mission whose quiz goal is that round (its record sent again).
         /// </summary>
         void OnAnswer(c2s_ply_msg m)
         {
@@ -911,6 +919,8 @@ namespace ServerStandIn
             Send(new s2c_ply_msg { tp = 57, subtp = 3, answertype = m.answertype, id = answer.id, flag = answer.flag, exp = answer.exp });
             if (right)
                 AddExp(answer.exp);
+            foreach (uint taken in Missions.taken.Keys.Where(t => MissionTable[t].qamis == (m.answertype == 2 ? 2 : 1)))
+                Send(new s2c_mis_data_modify { mis = Taken(taken) });
         }
     
         /// <summary>The world bosses' killers (by boss), and how often they changed; what this session was last sent.</summary>

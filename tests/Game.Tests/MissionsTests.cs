@@ -156,6 +156,16 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     /// <summary>
+    /// A mission whose goal is a quiz goal (the quiz's first round) is not met with part 5's one answer once taken, and is
+    /// handed in once the round is answered through.
+    /// </summary>
+    [Fact]
+    public void AMissionsQuizGoalIsMetByTheQuizsRoundAnsweredThroughAndTheMissionHandedIn()
+    {
+        run.Passed(18);
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
@@ -291,6 +301,19 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         Receive(Quiz(20, 12));
         Assert.Contains(track.getMissionContent(), quiz);
         PlayerManager.characterInfo.level = level;
+    }
+
+    /// <summary>
+    /// A quiz goal (mis.cxml 7: the first round) is met once its round holds twenty answers, right or wrong.
+    /// </summary>
+    [Fact]
+    public void AQuizGoalIsMetOnceItsRoundHoldsTwentyAnswers()
+    {
+        MissionData missions = GameDataManager.missionData;
+        Receive(Quiz(19, 19));
+        Assert.False(missions.get_mis_qa(1)["complete"]._bool);
+        Receive(Quiz(20, 0));
+        Assert.True(missions.get_mis_qa(1)["complete"]._bool);
     }
 
     [Fact]
