@@ -67,25 +67,39 @@ namespace ServerStandIn
                     Error(World.ERR_REFUSED);
                     break;
                 case c2s_move m:
-                    // The first move on a map starts where the role arrived: one from elsewhere was sent on the map left
-                    // and reaches the stand-in after the change.
-                    if (!_arrived && (Math.Abs((long)m.frm_x - _role.x) > 100 || Math.Abs((long)m.frm_y - _role.y) > 100))
-                        break;
-                    _arrived = true;
                     // A joystick's step onto a portal, on its way from the last move, takes the role to the portal's map
                     // (the client asks for it only on the paths that it walks itself: AIActCrossMapMove).
-                    uint portal = m.is_rocker ? _world.PortalOnWay(_role.map, _role.x, _role.y, m.to_x, m.to_y) : 0;
-                    _role.x = m.to_x;
-                    _role.y = m.to_y;
-                    if (_world.MapExists(portal))
-                    {
-                        _pendingMap = portal;
-                        OnEndChangeMap();
-                    }
+                    Walk(m.frm_x, m.frm_y, m.to_x, m.to_y, m.is_rocker);
+                    break;
+                case c2s_stop m:
+                    // The joystick let go: the role stops where it stands, which may be past the last move.
+                    Walk(m.x, m.y, m.x, m.y, true);
                     break;
                 default:
                     handled = false;
                     break;
+            }
+        }
+
+        /// <summary>
+        /// The role walks on from (frm) to (to); on a joystick's walk, a portal on its way from the last place takes it to
+        /// the portal's map. A walk from about where the role left its last map, not from where it arrived, that comes within
+        /// a second of the change, was sent on the map left before the client had the change (the client's first moves on
+        /// the new map, sent at most every 0.3 s, start where the role walked on to, which at the tests' pace is some tiles
+        /// on: they are taken).
+        /// </summary>
+        void Walk(uint frmX, uint frmY, uint toX, uint toY, bool rocker)
+        {
+            if (World.NowMs() - _arrivedAt < 1000 && Math.Max(Math.Abs((long)frmX - _role.x), Math.Abs((long)frmY - _role.y)) > 100
+                && Math.Max(Math.Abs((long)frmX - _leftX), Math.Abs((long)frmY - _leftY)) <= 300)
+                return;
+            uint portal = rocker ? _world.PortalOnWay(_role.map, _role.x, _role.y, toX, toY) : 0;
+            _role.x = toX;
+            _role.y = toY;
+            if (_world.MapExists(portal))
+            {
+                _pendingMap = portal;
+                OnEndChangeMap();
             }
         }
 

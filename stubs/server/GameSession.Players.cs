@@ -147,12 +147,10 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role stays where it stops; the others on the map see it stop there.
+        /// The others on the map see the role stop there (the areas keep its place: GameSession.Combat.cs).
         /// </summary>
         void OnStop(c2s_stop m)
         {
-            _role.x = m.x;
-            _role.y = m.y;
             s2c_stop stop = new s2c_stop { tm = m.tm, iid = _iid, x = m.x, y = m.y, face = m.face };
             foreach (GameSession other in _server.OnMap(_role.map, this))
                 other.Post(stop);

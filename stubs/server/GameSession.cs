@@ -30,8 +30,9 @@ namespace ServerStandIn
         Role _role;
         uint _iid;
         uint _pendingMap;
-        /// <summary>Whether a move of the role's map came since it arrived there.</summary>
-        bool _arrived;
+        /// <summary>When the role last arrived on a map (World.NowMs), 0 before a map change, and where it left the map before.</summary>
+        long _arrivedAt;
+        uint _leftX, _leftY;
 
         public GameSession(GameServerStandIn server, Socket socket)
         {
@@ -257,6 +258,7 @@ namespace ServerStandIn
                     break;
                 case c2s_stop m:
                     OnStop(m);
+                    OnArea(req);
                     break;
                 default:
                     if (!OnArea(req))
@@ -315,10 +317,12 @@ namespace ServerStandIn
         void MoveTo(uint map, uint x, uint y)
         {
             LeaveMap();
+            _leftX = _role.x;
+            _leftY = _role.y;
             _role.map = map;
             _role.x = x;
             _role.y = y;
-            _arrived = false;
+            _arrivedAt = World.NowMs();
             Send(MapChange());
             EnterMap();
             OnEnteredMap();
