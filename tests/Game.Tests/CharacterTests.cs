@@ -8,6 +8,7 @@ using Xunit;
 /// the script runs once, and each job's test checks that the commands of its part ("# N." and what follows) did what
 /// they say (each wait shows what the server computed).
 /// </summary>
+[Collection("Engine")]
 public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<CharacterTests.SetUpRun>
 {
     /// <summary>

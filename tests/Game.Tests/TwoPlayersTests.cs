@@ -14,6 +14,7 @@ using Xunit;
 /// Two players on one server: the game (the host, running the example two-a.txt in a process of its own) and a second
 /// client, a raw socket speaking the game's own message classes, on one stand-in, see each other's role on the map.
 /// </summary>
+[Collection("Engine")]
 public class TwoPlayersTests
 {
     [Fact]
