@@ -32,7 +32,7 @@ namespace Host
         /// <summary>
         /// The shop's prefab: its left tabs (the shop, recharge, VIP, month card: BtnOnline.. in group 51), the shop's
         /// pages (hot.. in group 52) with their goods pages, the goods cell template (whose click opens the buy tip),
-        /// and the labels that its Awake fills.
+        /// the labels that its Awake fills, and the month card page's buttons.
         /// </summary>
         static void ShopScreen(GameObject prefab)
         {
@@ -82,6 +82,23 @@ namespace Host
             shop.BuyMonthBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnBuyMonthCard));
             shop.GetMonthBtn.AddComponent<BoxCollider>();
             shop.GetMonthBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnClickGetMonthAwd));
+            // Its day awards' buttons, each named by its place (which onClkRadioBtn parses): a click claims its award
+            // once it can be taken (OnClickGetMonthCardAwd with its day), else shows what it gives; each with its day's
+            // label and its claimable effect.
+            GameObject days = Child(prefab, "mcard_awds");
+            shop.mcard_awdsObj = new UIButton[2];
+            shop.mcard_awdsDayCount = new UILabel[2];
+            shop.mcard_awdsObjEffs = new GameObject[2];
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject day = Child(days, i.ToString());
+                shop.mcard_awdsObj[i] = day.AddComponent<UIButton>();
+                UIButtonMessage claim = day.AddComponent<UIButtonMessage>();
+                claim.target = prefab;
+                claim.functionName = "onClkRadioBtn";
+                shop.mcard_awdsDayCount[i] = Label(day, "day");
+                shop.mcard_awdsObjEffs[i] = Child(day, "effect");
+            }
             // The VIP page: its award cells, its buy button (the VIP card, a shop item) and its claim button.
             shop.awardItems = new GuiBagItem[5];
             for (int i = 0; i < 5; i++)

@@ -112,8 +112,7 @@ namespace ServerStandIn
                     SendMonthCard();
                     break;
                 case c2s_itm_msg m when m.tp == 19:
-                    // A day's award of the month card (general mcard_awd): no such rows ship, so none is claimable.
-                    Error(World.ERR_REFUSED);
+                    OnMonthCardDayAward(m.day);
                     break;
                 case c2s_ply_msg m when m.tp == 89 && m.subtp == 1:
                     // The charge-back period's rebates.
@@ -196,12 +195,28 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The month card's state (its days left, today's award claimable or not; no day awards, as no general mcard_awd
-        /// rows ship).
+        /// The month card's state: its days left, today's award claimable or not, and its day awards (general mcard_awd)
+        /// each waiting, claimable or taken.
         /// </summary>
         void SendMonthCard()
         {
-            Send(new s2c_self_attchange { month_card = _world.MonthCardOf(_role), mcard_awds = new List<mcard_awds>() });
+            Send(new s2c_self_attchange { month_card = _world.MonthCardOf(_role), mcard_awds = _world.MonthCardDayAwards(_role) });
+        }
+
+        /// <summary>
+        /// A day's award of the month card claimed: its items into the bag, then the card's state; refused without a
+        /// card, before its day or once taken.
+        /// </summary>
+        void OnMonthCardDayAward(uint day)
+        {
+            Dictionary<uint, uint> counts = World.Counts(_role);
+            if (_world.ClaimMonthCardDayAward(_role, day) == null)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(BagChange(counts));
+            SendMonthCard();
         }
 
         /// <summary>

@@ -343,10 +343,14 @@ namespace ServerStandIn
         public const uint MONTH_CARD = 30089;
         public const uint MONTH_CARD_DAYS = 30;
 
-        /// <summary>A role's month card: the day after its last, and the last day whose award was taken.</summary>
+        /// <summary>
+        /// A role's month card: the day it started, the day after its last, the last day whose award was taken, and the
+        /// card's day awards taken (general mcard_awd, by their day).
+        /// </summary>
         public class MonthCard
         {
-            public DateTime end, taken;
+            public DateTime start, end, taken;
+            public readonly HashSet<uint> dayAwards = new HashSet<uint>();
         }
 
         /// <summary>The roles' month cards.</summary>
@@ -376,7 +380,7 @@ namespace ServerStandIn
             if (tpid != MONTH_CARD)
                 return 0;
             if (MonthCardDays(role) == 0)
-                monthCards[role] = new MonthCard { end = DateTime.Now.Date.AddDays(MONTH_CARD_DAYS) };
+                monthCards[role] = new MonthCard { start = DateTime.Now.Date, end = DateTime.Now.Date.AddDays(MONTH_CARD_DAYS) };
             else
                 monthCards[role].end = monthCards[role].end.AddDays(MONTH_CARD_DAYS);
             uint bndyb = MonthCardAward("extra_awd");
@@ -392,6 +396,40 @@ namespace ServerStandIn
                 return 0;
             double left = (card.end - DateTime.Now.Date).TotalDays;
             return left > 0 ? (uint)left : 0;
+        }
+
+        /// <summary>The day of its run that the role's month card is at (1: the day it started; 0: none runs).</summary>
+        public uint MonthCardDay(Role role)
+        {
+            return MonthCardDays(role) == 0 ? 0 : (uint)(DateTime.Now.Date - monthCards[role].start).TotalDays + 1;
+        }
+
+        /// <summary>
+        /// The month card's day awards as the client reads them (general mcard_awd's rows, in order): each one's day and
+        /// whether it waits for its day or for a card (0), can be claimed (1) or was taken (2).
+        /// </summary>
+        public List<mcard_awds> MonthCardDayAwards(Role role)
+        {
+            uint day = MonthCardDay(role);
+            return ScntRows("mcard_awd").Select(r => new mcard_awds
+            {
+                day = r.Key,
+                can_fetch = day == 0 || r.Key > day ? 0u : monthCards[role].dayAwards.Contains(r.Key) ? 2u : 1u
+            }).ToList();
+        }
+
+        /// <summary>
+        /// The month card's award of that day (general mcard_awd's row of that scnt) gives its items once, when the
+        /// role's card has run that many days; the stacks that took them, or null (no such award, no card, a day not yet
+        /// reached, taken already, no room in the bag).
+        /// </summary>
+        public List<BagItem> ClaimMonthCardDayAward(Role role, uint day)
+        {
+            List<uint[]> items = ScntRows("mcard_awd").FirstOrDefault(r => r.Key == day).Value;
+            if (items == null || MonthCardDay(role) < day || monthCards[role].dayAwards.Contains(day) || role.bag.Count + items.Count > settings.bagSize)
+                return null;
+            monthCards[role].dayAwards.Add(day);
+            return items.Select(i => AddItem(role, i[0], i[1])).ToList();
         }
 
         /// <summary>The role's month card as the client reads it: running, its days left, today's award claimable (1) or not.</summary>
@@ -834,15 +872,7 @@ namespace ServerStandIn
         /// </summary>
         public List<BagItem> ClaimSignBox(Role role, uint scnt)
         {
-            List<uint[]> items = null;
-            using (JsonDocument doc = ReadTable("general"))
-            {
-                JsonElement rows;
-                if (doc.RootElement.TryGetProperty("signin_awd", out rows))
-                    foreach (JsonElement row in rows.EnumerateArray())
-                        if (Number(row, "scnt", 0) == scnt)
-                            items = row.GetProperty("itm").EnumerateArray().Select(i => new[] { Number(i, "id", 0), Number(i, "cnt", 1) }).ToList();
-            }
+            List<uint[]> items = ScntRows("signin_awd").FirstOrDefault(r => r.Key == scnt).Value;
             HashSet<uint> fetched;
             if (!_fetchedBoxes.TryGetValue(role, out fetched))
                 _fetchedBoxes[role] = fetched = new HashSet<uint>();
@@ -850,6 +880,19 @@ namespace ServerStandIn
                 return null;
             fetched.Add(scnt);
             return items.Select(i => AddItem(role, i[0], i[1])).ToList();
+        }
+
+        /// <summary>The general table's award rows of that name, in order: each one's count (scnt) and its items (id, cnt).</summary>
+        List<KeyValuePair<uint, List<uint[]>>> ScntRows(string name)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement rows;
+                return doc.RootElement.TryGetProperty(name, out rows)
+                    ? rows.EnumerateArray().Select(row => new KeyValuePair<uint, List<uint[]>>(Number(row, "scnt", 0),
+                        row.GetProperty("itm").EnumerateArray().Select(i => new[] { Number(i, "id", 0), Number(i, "cnt", 1) }).ToList())).ToList()
+                    : new List<KeyValuePair<uint, List<uint[]>>>();
+            }
         }
 
         /// <summary>

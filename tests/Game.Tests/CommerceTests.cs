@@ -418,6 +418,12 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
         Assert.Equal(10u + 30 + 10 + 300, run.bndyb);
     }
 
+    [Fact]
+    public void AMonthCardsDayAwardReachedIsClaimedIntoTheBag()
+    {
+        run.script.Passed(4);
+    }
+
     /// <summary>
     /// The stand-in's month card: no award without a card; a card used gives its extra award at once and runs 30 days,
     /// today's award once a day (again on the next); a second card adds its days.
@@ -439,6 +445,28 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
         World.MonthCard card = world.monthCards[role];
         card.taken = card.taken.AddDays(-1);
         Assert.Equal(10u, world.ClaimMonthCardAward(role));
+    }
+
+    /// <summary>
+    /// The stand-in's month card's day awards: none without a card; with one, a day reached gives its items once, a
+    /// later day waits for it, and a card run out takes no claim.
+    /// </summary>
+    [Fact]
+    public void AMonthCardsDayAwardWaitsForItsDayAndIsGivenOnce()
+    {
+        World world = CommerceTests.NewWorld();
+        Role role = CommerceTests.NewRole(world, "vera", "Vera");
+        Assert.Null(world.ClaimMonthCardDayAward(role, 1));
+        world.UseCard(role, World.MONTH_CARD);
+        Assert.Null(world.ClaimMonthCardDayAward(role, 7));
+        Assert.Equal(new uint[] { 1006 }, world.ClaimMonthCardDayAward(role, 1).ConvertAll(i => i.tpid));
+        Assert.Null(world.ClaimMonthCardDayAward(role, 1));
+        World.MonthCard card = world.monthCards[role];
+        card.start = card.start.AddDays(-6);
+        Assert.Equal(new uint[] { 2, 1 }, world.MonthCardDayAwards(role).ConvertAll(a => a.can_fetch));
+        card.end = System.DateTime.Now.Date;
+        Assert.Null(world.ClaimMonthCardDayAward(role, 7));
+        Assert.Equal(new uint[] { 0, 0 }, world.MonthCardDayAwards(role).ConvertAll(a => a.can_fetch));
     }
 
     /// <summary>
