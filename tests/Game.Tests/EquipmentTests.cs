@@ -22,7 +22,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     /// <summary>
     /// One run of host/examples/EquipmentSetUp.txt against a server of the test's own with the role it plays: the account
     /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
-    /// forge stone; and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
+    /// forge stone and three Lucky Tickets in a bag filled to its 60 slots (with bound Mana Potions); and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
     /// with 600 nobility points and 300 soul points, who wears a Dragon Blade of soul level 12 and carries five Lucky
     /// Tickets, two Jade Charms, two Shield Essences, a Spirit Collar, two Spirit Stones and three Cloak Silk.
     /// </summary>
@@ -45,6 +45,10 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 nora.equip[0].flvl = 13;
                 nora.gold = 1600;
                 world.AddItem(nora, ServerStandIn.World.BOOST_X5, 1);
+                world.AddItem(nora, 1003, 3);
+                while (world.AddItem(nora, 1002, 1, true) != null)
+                {
+                }
                 world.Register("titus", "secret2");
                 ServerStandIn.Role titus;
                 world.CreateRole(world.Login("titus", "secret2"), 1, "Titus", 1, 0, 0, out titus);
@@ -194,6 +198,18 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheGuardsSecondAndThirdRaisesFillItsLastLevel()
+    {
+        run.Passed(18);
+    }
+
+    [Fact]
+    public void TheMagicWeaponsPageShowsItsTitleAndCaptionsAndWearsItsLook()
+    {
+        run.Passed(19);
+    }
+
+    [Fact]
     public void TheNobilityScreenRaisesALevelTenRoleOneRankForItsPoints()
     {
         setUp.script.Passed(0);
@@ -213,9 +229,15 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
-    public void TheLegendForgesBoostStoneIsTakenForFiveTimesTheExperience()
+    public void AComposeWithAFullBagIsRefusedWithTheReason()
     {
         setUp.script.Passed(4);
+    }
+
+    [Fact]
+    public void TheLegendForgesBoostStoneIsTakenForFiveTimesTheExperience()
+    {
+        setUp.script.Passed(5);
     }
 
     [Fact]
@@ -464,6 +486,23 @@ namespace ServerStandIn
             Assert.Equal(1u, tickets.cnt);
             Assert.Equal(new[] { tickets }, used);
             Assert.Equal((1101u, 1u), (made.tpid, made.cnt));
+        }
+
+        [Fact]
+        public void AComposeWithAFullBagIsRefusedUnlessItsCostEmptiesAStack()
+        {
+            BagItem tickets = world.AddItem(role, 1003, 3);
+            while (world.AddItem(role, 1002, 1, true) != null)
+            {
+            }
+            List<BagItem> used = new List<BagItem>();
+            BagItem made;
+            List<KeyValuePair<uint, uint>> two = new List<KeyValuePair<uint, uint>> { new KeyValuePair<uint, uint>(tickets.id, 2) };
+            Assert.Equal(World.ERR_BAG_FULL, world.Compose(role, 1, two, used, out made));
+            Assert.Equal(3u, tickets.cnt);
+            world.TakeKind(role, 1003, 1, used);
+            Assert.Equal(World.OK, world.Compose(role, 1, two, used, out made));
+            Assert.Equal(1101u, made.tpid);
         }
 
         [Fact]
