@@ -174,8 +174,7 @@ namespace Host
         /// The wings screen's prefab: its six tab captions, its three tabs (group 150: the wing, the magic weapon, the
         /// guard) and their red points; each page's title and cost captions, button captions, three attribute rows (a
         /// name, the value, the gain), four cost cells, the ingots toggle's button and the captions of its wear and take
-        /// off buttons on them. The magic weapon's captions hold their text: no code sets them (GodFeatherPanel.InitLabel
-        /// calls the wing's and the guard's InitLabel only).
+        /// off buttons on them.
         /// </summary>
         static void GodFeatherScreen(GameObject prefab)
         {
@@ -204,8 +203,6 @@ namespace Host
                 page.TakeOffBtnLabel.transform.parent = page.TakeOffButton.transform;
             }
             panel.Guard.infoLabel = Labels(panel.Guard.gameObject, "info", 1);
-            panel.MagicWeapon.TakeOnBtnLabel.text = "Wear";
-            panel.MagicWeapon.TakeOffBtnLabel.text = "Take off";
         }
 
         /// <summary>

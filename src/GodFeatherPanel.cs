@@ -30,6 +30,7 @@ public class GodFeatherPanel : PadBase
 		this.LefTogUILabels[4].text = SystemManager.database.GetLanguagePark("wing", "hint_5");
 		this.LefTogUILabels[5].text = SystemManager.database.GetLanguagePark("wing", "hint_5");
 		this.GodWing.InitLabel();
+		this.MagicWeapon.InitLabel();
 		this.Guard.InitLabel();
 	}
 	private void InitGameObject()
