@@ -20,12 +20,14 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_CrossServiceHall", prefab => { CrossHallScreen(prefab); CrossHallArena(prefab); });
             // The copies' guide (Scenes.Missions.cs), with the camp war guide's board rows: ten (it fills at most ten), each
             // with its rank (1-3 and the others'), name, points and camp; the city war's guide on its page (ClanWar, which
-            // _setCltwarInfo shows).
+            // _setCltwarInfo shows), with the captions that its Awake fills (copyguidepanel clanwarlabs0..5), one for each of
+            // its parts: the war's time, the stage's time, the captains felled, the goal, the captain's health, the awards.
             EngineHost.RegisterPrefab("Pad_CopyGuide", prefab =>
             {
                 DungeonGuideScreen(prefab);
                 CopyGuidePanel guide = prefab.GetComponent<CopyGuidePanel>();
                 guide._clanWarGuide = Wire(guide.ClanWar.AddComponent<ClanWarGuide>());
+                guide._clanWarGuide.alllabs = Labels(guide.ClanWar, "alllabs", 6);
                 FightGuide fight = guide._fightGuide;
                 fight.scoreRank = new template_score_rank[10];
                 for (int i = 0; i < 10; i++)
@@ -180,6 +182,8 @@ namespace Host
             Arrays(events, 6, "ChargeBackContent2_Obj", "ChargeBackContent2_Title", "ChargeBackContent2_Item1", "ChargeBackContent2_Item2", "ChargeBackContent2_Item3",
                 "ChargeBackContent2_Item4", "ChargeBackContent2_Item5", "ChargeBackContent2_Item6", "ChargeBackContent2_GetTimes", "ChargeBackContent2_GetBtnLabel");
             Arrays(events, 4, "ChargeBackContent4_PopWindow_Item");
+            // The login gifts' box cell (InitContent1: the chosen box's item).
+            Arrays(events, 1, "ChargeBackContent1_Item");
             LevelFundPage(events);
             Arrays(events, 15, "ChargeBackContent4_ItemGetBtn");
             // The level fund page's rows (level, return, claim button's label).
@@ -199,8 +203,9 @@ namespace Host
 
         /// <summary>
         /// The festival events: which are open (tab 6, the growth goals, alone), the 17 tabs (button, red point, name) and
-        /// their 14 pages, the labels its Awake fills, the buttons its initGO binds, and the rows of the target pages on
-        /// their scroll view's grid (title, award cells, the gift mark, claim button and its label).
+        /// their 14 pages, the labels its Awake fills, the buttons its initGO binds, the rows of the target pages on
+        /// their scroll view's grid (title, award cells, the gift mark, claim button and its label) and the parts of the
+        /// pages of the operator-run windows.
         /// </summary>
         static void FestivalScreen(GameObject prefab)
         {
@@ -233,6 +238,19 @@ namespace Host
                     Cell(cells.transform, "cell" + j);
                 Label(festival.Content5_GetBtn[i].gameObject, "Label");
             }
+            // The lucky drops' page: its button's caption. The lucky days' page: its list (a grid) of one row, the row's
+            // day and name, its icon and its go button (the button's caption and its lock), in the order that
+            // InitConten14 reads them.
+            Label(festival.Content13_btn, "Label");
+            festival.Content14_itemList.gameObject.AddComponent<UIGrid>();
+            GameObject row = Child(festival.Content14_itemList.gameObject, "row0");
+            Label(row, "day");
+            Label(row, "name");
+            Child(row, "icon");
+            GameObject go = Child(row, "go");
+            go.AddComponent<UIButton>();
+            Label(go, "Label");
+            Child(go, "lock");
         }
 
         /// <summary>

@@ -4,7 +4,8 @@
 // clan; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
 // tp 1; the operator-run activities' windows, c2s_ply_msg tp 78; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
-// tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7; the cross-server hall's arena: the
+// tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7, and their kills, c2s_ply_msg tp 28
+// subtp 6; the New Server screen's login gifts, c2s_get_ract tp 16; the cross-server hall's arena: the
 // record, c2s_arena tp 1, the win streak, c2s_award tp 21, the day's win task, tp 22, the week's points, tp 3, the week's award, tp 4, the division
 // award, tp 28, the day's counts, c2s_ply_msg tp 33 subtp 6, its match, c2s_check_in_lvl with an arenaid, and the
 // match's fight, fought out on the server's clock once both roles are in its copy; the camp war copy's board,
@@ -48,6 +49,13 @@ namespace ServerStandIn
                 case c2s_ply_msg m when m.tp == 28 && m.subtp == 5:
                     _warBossesAsked = m.self_level_iid;
                     SendWarBosses();
+                    break;
+                case c2s_ply_msg m when m.tp == 28 && m.subtp == 6:
+                    _killsAsked = true;
+                    SendKills();
+                    break;
+                case c2s_get_ract m when m.tp == 16:
+                    OnGiftBoxes(m.ractid);
                     break;
                 case c2s_olarena_ladder m when m.tp == 3 || m.tp == 4 || m.tp == 6 || m.tp == 7:
                     OnLadder((uint)m.tp);
@@ -138,7 +146,7 @@ namespace ServerStandIn
         /// </summary>
         void OnRankAct(c2s_get_ract m)
         {
-            JsonElement row = _world.RankAct(m.ractid);
+            JsonElement row = _world.Act("rankact", m.ractid);
             if (row.ValueKind != JsonValueKind.Object)
             {
                 Error(World.ERR_REFUSED);
@@ -185,15 +193,63 @@ namespace ServerStandIn
             Send(res);
         }
 
+        /// <summary>Whether the kill activities' counts were asked (c2s_ply_msg tp 28 subtp 6) and not yet answered, and
+        /// the counts as last sent.</summary>
+        bool _killsAsked;
+        string _killsSent;
+
         /// <summary>
-        /// A kill that a target activity counts sends the role its targets anew. A kill in a camp war's copy gives the role
-        /// its points, and its win ends the war (its standing ranked); the role that wins a world-level war's copy is that
-        /// war's god.
+        /// The kill activities' counts (s2c_ply_msg tp 28 subtp 6): the monster of each target of general.cxml awdact that
+        /// asks for kills, and the kills it still needs. Each answer asks again (with the targets, c2s_get_ract tp 6), so
+        /// the question is answered once the counts differ from the last answer's (now, or at the next kill counted).
+        /// </summary>
+        void SendKills()
+        {
+            if (!_killsAsked)
+                return;
+            List<km> kills = new List<km>();
+            foreach (JsonElement act in _world.AwdActs())
+                foreach (JsonProperty t in act.GetProperty("target").EnumerateObject())
+                {
+                    uint left = _world.KillsLeft(_role, t.Value, out uint monid);
+                    if (monid != 0)
+                        kills.Add(new km { monid = monid, cnt = left });
+                }
+            string state = _role.cid + ":" + string.Join(",", kills.Select(k => k.monid + ":" + k.cnt));
+            if (state == _killsSent)
+                return;
+            _killsSent = state;
+            _killsAsked = false;
+            Send(new s2c_ply_msg { tp = 28, subtp = 6, awdact_killmon = kills });
+        }
+
+        /// <summary>
+        /// The login gifts of the New Server screen (s2c_get_ract_res tp 16, a row of general.cxml shoppingact): each box
+        /// of the row with the role's count of it bought. A box is bought only by c2s_get_ract tp 17, which the stand-in
+        /// does not answer (the row names no price, and the page's buy button only says the feature is coming), so every
+        /// count is 0.
+        /// </summary>
+        void OnGiftBoxes(uint ractid)
+        {
+            JsonElement row = _world.Act("shoppingact", ractid);
+            if (row.ValueKind != JsonValueKind.Object)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_get_ract_res { tp = 16, ractid = ractid,
+                shoppingact = row.GetProperty("item").EnumerateObject().Select(i => new shoppingact { tpid = Number(i.Value, "tpid") }).ToList() });
+        }
+
+        /// <summary>
+        /// A kill that a target activity counts answers the kill activities' counts asked. A kill in a camp war's copy
+        /// gives the role its points, and its win ends the war (its standing ranked); the role that wins a world-level
+        /// war's copy is that war's god.
         /// </summary>
         partial void OnActivityKill(uint mid)
         {
             if (_world.CountKill(_role, mid))
-                SendTargetActs();
+                SendKills();
             RoleLevel level = Missions.level;
             if (level == null || !level.entered)
                 return;

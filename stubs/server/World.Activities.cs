@@ -231,11 +231,11 @@ namespace ServerStandIn
             return OfRole(_targetActs, role);
         }
 
-        /// <summary>The rank activity of general.cxml rankact of that id; undefined when none.</summary>
-        public JsonElement RankAct(uint id)
+        /// <summary>The activity of that id of general.cxml's kind (rankact, shoppingact); undefined when none.</summary>
+        public JsonElement Act(string kind, uint id)
         {
             using (JsonDocument doc = ReadTable("general"))
-                return doc.RootElement.GetProperty("rankact").TryGetProperty(id.ToString(), out JsonElement row) ? row.Clone() : default;
+                return doc.RootElement.GetProperty(kind).TryGetProperty(id.ToString(), out JsonElement row) ? row.Clone() : default;
         }
 
         /// <summary>The target activities (general.cxml awdact), each with its targets (tid, killmon, awd).</summary>

@@ -118,6 +118,18 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void AKillAnswersTheKillActivitiesCountsAndTheOpenWolfHuntShowsTheWolfKilled()
+    {
+        run.Passed(21);
+    }
+
+    [Fact]
+    public void TheLoginGiftsPageShowsItsBoxToBuyWithNoneBought()
+    {
+        run.Passed(22);
+    }
+
+    [Fact]
     public void TheTaijiBoardRollsFromTheRolesSquareAndAwardsTheSquaresPassed()
     {
         run.Passed(4);
@@ -179,6 +191,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheFestivalsOperatorRunWindowsOpenItsTabAndShowTheDoubleExperiencesTime()
     {
         run.Passed(20);
+    }
+
+    [Fact]
+    public void TheFestivalsLuckyDropsAndLuckyDaysPagesShowTheirWindows()
+    {
+        run.Passed(23);
     }
 
     [Fact]

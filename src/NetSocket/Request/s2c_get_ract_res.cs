@@ -66,8 +66,8 @@ namespace NetSocket.Request
 		/// The mirror of readbyte's head: the activity id, the first activity times (when set), the result and the
 		/// sub-protocol type with the rank value of tp 1, a rank activity's state (tp 2: the role's value and place, the
 		/// first places) and ranking (tp 3), the flags of tp 4 and 5, the target activities of tp 6 (each
-		/// target's claims left and taken; its monster, kills left and reached) and the claimed target of tp 7; the lists
-		/// of the other types are not written.
+		/// target's claims left and taken; its monster, kills left and reached), the claimed target of tp 7 and the boxes
+		/// bought of tp 16 (no day's limits); the lists of the other types are not written.
 		/// </summary>
 		public	override byte[] writebyte()
 		{
@@ -139,6 +139,17 @@ namespace NetSocket.Request
 				buff.write_uint(tid, 4);
 				buff.write_uint(leftcnt, 15);
 				buff.write_bool(selfgot);
+			}
+			else if (tp == 16)
+			{
+				buff.write_bool(true);
+				buff.write_uint((uint)shoppingact.Count, 8);
+				foreach (shoppingact s in shoppingact)
+				{
+					buff.write_uint(s.tpid, 16);
+					buff.write_uint(s.buycnt, 16);
+				}
+				buff.write_bool(false);
 			}
 			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
 		}

@@ -416,6 +416,13 @@ namespace NetSocket.Request
                     ba.write_uint(m.hp_per, 32);
                 }
             }
+            else if (tp == 28 && subtp == 6)
+            {
+                // Subtp 6 (the kill activities): each monster and its kills still needed.
+                ba.write_uint(subtp, 4);
+                ba.write_uint((uint)awdact_killmon.Count, 8);
+                awdact_killmon.ForEach(k => { ba.write_uint(k.monid, 16); ba.write_uint(k.cnt, 10); });
+            }
             else if (tp == 28)
             {
                 // Subtp 7 (the goods' daily counts): of its four lists (bndsell, sell, clan, hsell) only the clan
