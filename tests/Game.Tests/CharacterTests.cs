@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using NetSocket;
+using NetSocket.Request;
 using ServerStandIn;
 using Xunit;
 
@@ -32,8 +34,9 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
 
     /// <summary>
     /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
-    /// account vera, its roles Wolf, Vera (level 2, no camp, a VIP for 30 days by the test's own call, as no payment is
-    /// made here, with two Rename Cards) and Tess (level 50, camp 1, with 6 Manual Fragments); the account bert, its role Bert of level 5.
+    /// account vera, its roles Wolf (a full bag: its two potions, 3 Lucky Tickets, 57 Bronze Swords), Vera (level 2, no
+    /// camp, a VIP for 30 days by the test's own call, as no payment is made here, with two Rename Cards) and Tess (level
+    /// 50, camp 1, with 6 Manual Fragments); the account bert, its role Bert of level 5.
     /// </summary>
     public class SetUpRun : System.IDisposable
     {
@@ -51,6 +54,8 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 Account account = world.Login("vera", "secret1");
                 Role wolf;
                 world.CreateRole(account, 1, "Wolf", 2, 0, 0, out wolf);
+                world.AddItem(wolf, 1003, 3);
+                world.AddItem(wolf, 2002, 57);
                 world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
                 vera.level = 2;
                 world.SetVip(vera, 1, 30);
@@ -139,6 +144,29 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         run.script.Passed(1);
         // InitialSkillBtn returns early, with this error, for a skill whose row has no icon.
         Assert.DoesNotMatch("GetSkillIconName  = 10[01]", run.script.log);
+    }
+
+    [Fact]
+    public void ABagFullToItsRoomIsListedAsTheWorldIsEntered()
+    {
+        setUp.script.Passed(11);
+    }
+
+    [Fact]
+    public void ABagReplyLongerThanAnRpcHeaderTellsComesThroughTheFramesWhole()
+    {
+        // 60 pieces with four gem slots each, as the stand-in sends them: over the 8191 bytes of a 13-bit length.
+        itemInfo bag = new itemInfo { maxi = 60, eqp = Enumerable.Range(1, 60).Select(i => new EquipInfo { id = (uint)i, tpid = 2002, cnt = 1,
+            index = i, stn = Enumerable.Range(0, 4).Select(h => new StoneInfo { idx = (uint)h, is_active = new Cross.Variant(h == 0) }).ToList()
+        }).ToList() };
+        byte[] frame = new s2c_get_items_res { info = bag }.writebyte();
+        byte[] body = null;
+        Assert.Equal(frame.Length, Connection.SplitFrames(frame, frame.Length, (first, b) => body = b));
+        BitsArray bits = new BitsArray();
+        bits.set_byte_ary(body.Skip(1).ToArray());
+        itemInfo got = ((s2c_get_items_res)new s2c_get_items_res().readbyte(bits)).info;
+        Assert.Equal(Enumerable.Range(1, 60), got.eqp.Select(e => e.index));
+        Assert.All(got.eqp, e => Assert.Equal(4, e.stn.Count));
     }
 
     [Fact]

@@ -126,7 +126,8 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form, of what the stand-in sends: the role's fixed fields, its nobility
-        /// level and whether it is online on which map; each optional field before them absent (its presence bit 0).
+        /// level and whether it is online on which map, its worn pieces and attributes; each optional field not sent
+        /// absent (its presence bit 0).
         /// </summary>
         public override byte[] writebyte()
         {
@@ -209,6 +210,21 @@ namespace NetSocket.Request
             ba.write_bool(true);
             ba.write_uint(def, 32);
             ba.write_uint(def_add, 32);
+            void Given(bool given, params uint[] values)
+            {
+                foreach (uint v in values)
+                {
+                    ba.write_bool(given);
+                    if (given)
+                        ba.write_uint(v, 32);
+                }
+            }
+            // No magic pair, rates or extra attacks; the multipliers of attack, defence, magic defence and hit points,
+            // none of the direct or extra values, then that of magic attack.
+            Given(false, new uint[10]);
+            Given(true, atk_mul, def_mul, mdef_mul, hp_mul);
+            Given(false, new uint[10]);
+            Given(true, matk_mul);
             return msg_bits.pack_rpc(253, ba);
         }
 
