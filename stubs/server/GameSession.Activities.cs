@@ -254,8 +254,11 @@ namespace ServerStandIn
             if (level == null || !level.entered)
                 return;
             _world.AddCampPoints(_role, _world.LevelNumber(level.ltpid, "kp_pt"));
-            if (level.won && _world.LevelNumber(level.ltpid, "kp_pt") > 0)
+            if (level.won && _campWarWon != level.llid && _world.LevelNumber(level.ltpid, "kp_pt") > 0)
+            {
+                _campWarWon = level.llid;
                 _world.EndCampWar(_role.sid);
+            }
             if (level.won && _world.IsWorldLevelWar(level.ltpid))
                 _world.warGods[_role.sid] = _role.cid;
             if (level.won && _warWon != level.llid && _world.WinTerritory(_role, level.ltpid))
@@ -265,6 +268,8 @@ namespace ServerStandIn
 
         /// <summary>The city war's copy (its llid) whose win took its territory for the role's clan.</summary>
         uint _warWon;
+        /// <summary>The camp war's copy (its llid) whose win ended the war: once, though its monsters respawn and fall again.</summary>
+        uint _campWarWon;
         /// <summary>The copy (llid) whose bosses the city war's guide waits for (c2s_ply_msg tp 28 subtp 5; 0: none), and their
         /// health as last sent.</summary>
         uint _warBossesAsked;
