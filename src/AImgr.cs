@@ -123,10 +123,13 @@ public class AImgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Fights the monsters around where the player stands.
+    /// Fights the monsters around where the player stands. The target of the player's own attack is let go first:
+    /// SkillMgr.AttackRange keeps it without the setter, which arms the fight (isTargeKill), so a kill act that chose the
+    /// same monster would find it set and never fight it.
     /// </summary>
     public void AutoGame()
     {
+        PlayController.Instance.components.skillmgr.target = null;
         doAct(new AIActAutoGame(new Variant()));
     }
 
