@@ -145,7 +145,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The skills of the role's class that its level has reached, each at its level (GameSession.Character.cs).
+        /// The skills of the role's class that its level has reached, and the love skills, each at its level
+        /// (GameSession.Character.cs); not the rage skills, which only the nobility table names.
         /// </summary>
         void OnSkillInfo()
         {
@@ -153,7 +154,7 @@ namespace ServerStandIn
             res.skills = new List<skillsInfo>();
             foreach (KeyValuePair<uint, SkillConf> s in _world.Skills())
             {
-                if ((s.Value.carr == 0 || s.Value.carr == _role.carr) && s.Value.plv <= _role.level)
+                if ((s.Value.type == World.LOVE_SKILL || s.Value.carr == _role.carr) && s.Value.plv <= _role.level)
                     res.skills.Add(new skillsInfo { skid = s.Key, sklvl = SkillLevel(s.Key), islearn = true });
             }
             Send(res);

@@ -85,6 +85,8 @@ namespace ServerStandIn
     public class SkillConf
     {
         public uint carr;
+        /// <summary>Its kind (skill_type): a love skill (World.LOVE_SKILL) is no class's.</summary>
+        public uint type;
         public uint plv;
         public int mp;
         public uint cd;
@@ -154,6 +156,7 @@ namespace ServerStandIn
                 {
                     SkillConf s = new SkillConf();
                     s.carr = Number(p.Value, "carr_id", 0);
+                    s.type = Number(p.Value, "skill_type", 0);
                     JsonElement lv = p.Value.GetProperty("lv").GetProperty("1");
                     s.plv = Number(lv, "plv", 0);
                     s.mp = (int)Number(lv, "mp_c", 0);

@@ -114,6 +114,17 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Assert.DoesNotContain("instClassName= selfboss_old", run.output + run.log);
     }
 
+    /// <summary>
+    /// The rage button of a role below the first nobility level shows its class's rage skill locked: the nobility table
+    /// has no row for level 0, so it asks the skill of the class's id (DatabaseGeneral.GetNobilityRageByPinfo), whose
+    /// icon the skills table holds.
+    /// </summary>
+    [Fact]
+    public void TheRageButtonFindsItsLockedSkillsIcon()
+    {
+        Assert.DoesNotContain("GetSkillIconName", run.output);
+    }
+
     static World NewWorld()
     {
         string folder = Path.Combine(ConfigTests.RepoRoot(), "stubs", "server");
