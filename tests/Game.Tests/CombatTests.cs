@@ -101,6 +101,12 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         run.Passed(12);
     }
 
+    [Fact]
+    public void ARevivalCharmIsBoughtInTheDeathTipAndTakenByReviveHereAndRefusedWithoutIngots()
+    {
+        run.Passed(13);
+    }
+
     /// <summary>
     /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
     /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
@@ -245,6 +251,24 @@ public class CombatTests : IClassFixture<CombatTests.Run>
             socket.Dispose();
             server.Stop();
         }
+    }
+
+    /// <summary>
+    /// The death tip's buy of a Revival Charm (c2s_buy_item in the ingot shop): the items table's 20 ingots are taken and
+    /// the charm added; a role short of them is refused, and keeps its ingots.
+    /// </summary>
+    [Fact]
+    public void ARevivalCharmCostsItsIngotsAndIsRefusedWithoutEnough()
+    {
+        World world = NewWorld();
+        Role role = new Role { carr = 1, level = 1, yb = 25 };
+        ServerStandIn.BagItem charm;
+        Assert.Equal(20, world.Buy(role, World.MKTP_YB, world.ReviveItem(), 1, out charm));
+        Assert.Equal(world.ReviveItem(), charm.tpid);
+        Assert.Equal(5u, role.yb);
+        Assert.Equal(World.ERR_REFUSED, world.Buy(role, World.MKTP_YB, world.ReviveItem(), 1, out charm));
+        Assert.Equal(5u, role.yb);
+        Assert.Single(role.bag);
     }
 
     /// <summary>
