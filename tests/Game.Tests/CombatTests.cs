@@ -101,6 +101,12 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         run.Passed(12);
     }
 
+    [Fact]
+    public void ARevivalCharmIsBoughtInTheDeathTipAndTakenByReviveHereAndRefusedWithoutIngots()
+    {
+        run.Passed(13);
+    }
+
     /// <summary>
     /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
     /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
@@ -112,6 +118,17 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Assert.Contains("GET /assetbundles_android/version.txt 200", run.log);
         Assert.DoesNotContain("BossGraveManager", run.output);
         Assert.DoesNotContain("instClassName= selfboss_old", run.output + run.log);
+    }
+
+    /// <summary>
+    /// The rage button of a role below the first nobility level shows its class's rage skill locked: the nobility table
+    /// has no row for level 0, so it asks the skill of the class's id (DatabaseGeneral.GetNobilityRageByPinfo), whose
+    /// icon the skills table holds.
+    /// </summary>
+    [Fact]
+    public void TheRageButtonFindsItsLockedSkillsIcon()
+    {
+        Assert.DoesNotContain("GetSkillIconName", run.output);
     }
 
     static World NewWorld()
@@ -234,6 +251,24 @@ public class CombatTests : IClassFixture<CombatTests.Run>
             socket.Dispose();
             server.Stop();
         }
+    }
+
+    /// <summary>
+    /// The death tip's buy of a Revival Charm (c2s_buy_item in the ingot shop): the items table's 20 ingots are taken and
+    /// the charm added; a role short of them is refused, and keeps its ingots.
+    /// </summary>
+    [Fact]
+    public void ARevivalCharmCostsItsIngotsAndIsRefusedWithoutEnough()
+    {
+        World world = NewWorld();
+        Role role = new Role { carr = 1, level = 1, yb = 25 };
+        ServerStandIn.BagItem charm;
+        Assert.Equal(20, world.Buy(role, World.MKTP_YB, world.ReviveItem(), 1, out charm));
+        Assert.Equal(world.ReviveItem(), charm.tpid);
+        Assert.Equal(5u, role.yb);
+        Assert.Equal(World.ERR_REFUSED, world.Buy(role, World.MKTP_YB, world.ReviveItem(), 1, out charm));
+        Assert.Equal(5u, role.yb);
+        Assert.Single(role.bag);
     }
 
     /// <summary>
