@@ -100,6 +100,8 @@ namespace Host
             main.playerskilluse = bar;
             bar.gameObject.AddComponent<UIWidget>();
             Wire(bar, 3);
+            // The rage skill's lasting icon, its first child's sprite (InitTaitanContinueIcon).
+            Child(bar.TitanContinue.gameObject, "icon").AddComponent<UISprite>();
             SkillBtnContainer[] buttons = { bar.skillbutton0, bar.skillbutton1, bar.skillbutton2, bar.skillbutton3, bar.skillbutton4, bar.skillbutton5 };
             // Each button's cooldown parts (SkillCdController takes the bar's list): its cover and its seconds left.
             bar.skills = new List<SkillCoolDownCom>();
