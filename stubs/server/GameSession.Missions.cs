@@ -15,8 +15,8 @@
 // cross-server boss's (settings.crossBosses) last death is news (c2s_bsserver_msg tp 3): its killer and who struck it,
 // the most damage first. The tower (level.cxml lvlmis: floors in chapters, each a level, each after the one before it
 // (prelvlmis)): the role climbs it a floor at a time, each won as a copy; a chapter's floors won may be swept (its free
-// sweeps a day: settings.towerSweeps; those to buy, general.cxml buy_lvlmis_reset_cnt, are refused: unpaid) for their
-// win awards, which the role then collects.
+// sweeps a day: settings.towerSweeps; more bought with ingots, general.cxml buy_lvlmis_reset_cnt: a row a buy, each its
+// price and the VIP level it asks) for their win awards, which the role then collects.
 // The quiz: its questions and right answers are the client's question tables (DataBase/QuestionsA.csv,
 // QuestionsB.csv, read with the game's own parser); two rounds of twenty answers, the second
 // timed; a right answer gives the question's exp. The world bosses (settings.worldBosses: each boss's map): when each
@@ -82,9 +82,10 @@ namespace ServerStandIn
         public uint day;
         /// <summary>The copies won: by level, each difficulty's best time (seconds from entry to win).</summary>
         public readonly Dictionary<uint, Dictionary<uint, uint>> best = new Dictionary<uint, Dictionary<uint, uint>>();
-        /// <summary>The tower: the last floor won (0: none), the sweeps made today, and a sweep's awards not yet collected.</summary>
+        /// <summary>The tower: the last floor won (0: none), the sweeps made and bought today, and a sweep's awards not yet collected.</summary>
         public uint towerFloor;
         public uint towerSweeps;
+        public uint towerBought;
         public s2c_ply_msg towerAward;
     }
 
@@ -156,6 +157,7 @@ namespace ServerStandIn
                     (mine.quizEnd, mine.quizAwarded) = (0, false);
                     mine.soloWon.Clear();
                     mine.rmisDone.Clear();
+                    (mine.towerSweeps, mine.towerBought) = (0, 0);
                 }
                 return mine;
             }
@@ -760,26 +762,38 @@ namespace ServerStandIn
 
         /// <summary>
         /// The role's tower: the chapter and place (idx) of the last floor won, whether one was (a role that won none is
-        /// at the first chapter's start), the sweeps left today and those to buy (the table's, as none is ever bought).
+        /// at the first chapter's start), the sweeps left today (the free ones and those bought, less those made) and those
+        /// still to buy (the table's rows less those bought).
         /// </summary>
         s2c_get_lvlmis_res TowerState()
         {
-            TowerFloor last = TowerFloors().Find(f => f.id == Missions.towerFloor);
-            int toBuy;
-            using (JsonDocument doc = Table("general"))
-                toBuy = doc.RootElement.TryGetProperty("buy_lvlmis_reset_cnt", out JsonElement rows) ? rows.GetArrayLength() : 0;
-            uint free = _world.settings.towerSweeps;
+            RoleMissions mine = Missions;
+            TowerFloor last = TowerFloors().Find(f => f.id == mine.towerFloor);
+            uint had = _world.settings.towerSweeps + mine.towerBought;
             return new s2c_get_lvlmis_res { chapter = last?.chapter ?? 1, idx = last?.idx ?? 0, maxidx = last?.idx ?? 0, is_enter = last != null,
-                reset_cnt = (int)(free > Missions.towerSweeps ? free - Missions.towerSweeps : 0), can_buy_reset_cnt = toBuy,
+                reset_cnt = (int)(had > mine.towerSweeps ? had - mine.towerSweeps : 0), can_buy_reset_cnt = TowerBuys().Count - (int)mine.towerBought,
                 misline = new List<s2c_get_lvlmis_res.mislineC>() };
+        }
+
+        /// <summary>
+        /// The tower's sweeps to buy a day (general.cxml buy_lvlmis_reset_cnt), in the order bought: each one's VIP level
+        /// asked (chk_vip) and price in ingots (cost_yb).
+        /// </summary>
+        List<(uint vip, uint yb)> TowerBuys()
+        {
+            using (JsonDocument doc = Table("general"))
+                return doc.RootElement.TryGetProperty("buy_lvlmis_reset_cnt", out JsonElement rows)
+                    ? rows.EnumerateArray().Select(r => (Number(r, "chk_vip"), Number(r, "cost_yb"))).ToList() : new List<(uint, uint)>();
         }
 
         /// <summary>
         /// The tower's requests (c2s_ply_msg tp 30): 3 a chapter swept, while a sweep is left today and the last one's awards
         /// are collected: the awards of its floors that the role has won (each its win awards), kept until collected (the
         /// reply lists them with the tower's state);
-        /// 4 the sweep's awards collected (into the bag; the reply, tp 38 subtp 3, lists the items); 1 a sweep bought is
-        /// refused (unpaid), as is any other.
+        /// 4 the sweep's awards collected (into the bag; the reply, tp 38 subtp 3, lists the items); 1 a sweep bought with
+        /// ingots: the day's next row to buy (TowerBuys) for a role of its VIP level with its price, paid (a bag change),
+        /// and the sweeps left and to buy in reply (tp 30 subtp 1). Any other, or a buy without a row left or the ingots,
+        /// is refused.
         /// </summary>
         void OnTower(c2s_ply_msg m)
         {
@@ -807,6 +821,14 @@ namespace ServerStandIn
                 award.itms = items.GroupBy(i => i.Key).Select(g => new msg_itm { id = g.Key, cnt = (uint)g.Sum(i => i.Value) }).ToList();
                 mine.towerAward = award;
                 Send(award);
+            }
+            else if (m.subtp == 1 && state.can_buy_reset_cnt > 0 && TowerBuys()[(int)mine.towerBought] is var buy
+                && _world.Vip(_role) >= buy.vip && _role.yb >= buy.yb)
+            {
+                _role.yb -= buy.yb;
+                mine.towerBought++;
+                Send(new s2c_item_change { yb = -(int)buy.yb });
+                Send(new s2c_ply_msg { tp = 30, subtp = 1, reset_cnt = (uint)state.reset_cnt + 1, can_buy_reset_cnt = (uint)state.can_buy_reset_cnt - 1 });
             }
             else if (m.subtp == 4 && mine.towerAward != null)
             {

@@ -166,6 +166,16 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     /// <summary>
+    /// With the day's free sweep of the tower used, a sweep is bought with 20 of the role's 25 ingots (general.cxml
+    /// buy_lvlmis_reset_cnt) and sweeps the chapter at once; the next buy is refused by the client with 5 ingots left.
+    /// </summary>
+    [Fact]
+    public void ATowerSweepIsBoughtWithIngotsAndRefusedWhenTheyAreShort()
+    {
+        run.Passed(19);
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
@@ -375,6 +385,23 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
     }
 
     /// <summary>
+    /// The stand-in sells a tower sweep for the ingots of the day's next row to buy: the first for 20 of a new role's 25
+    /// (a sweep more, one left to buy), the second refused with the 5 left.
+    /// </summary>
+    [Fact]
+    public void ATowerSweepIsSoldForItsIngotsAndRefusedWithoutEnough()
+    {
+        InTheWorld("Ivo", socket =>
+        {
+            socket.Send(new c2s_ply_msg { tp = 30, subtp = 1 }.writebyte());
+            s2c_ply_msg bought = CombatTests.Receive(socket, new s2c_ply_msg());
+            Assert.Equal((30u, 1u, 2u, 1u), (bought.tp, bought.subtp, bought.reset_cnt, bought.can_buy_reset_cnt));
+            socket.Send(new c2s_ply_msg { tp = 30, subtp = 1 }.writebyte());
+            Assert.Equal(World.ERR_REFUSED, CombatTests.Receive(socket, new s2c_err_msg()).res);
+        });
+    }
+
+    /// <summary>
     /// A new role of that name in the world of a stand-in of its own, through its socket.
     /// </summary>
     static void InTheWorld(string name, System.Action<Socket> job)
@@ -421,7 +448,7 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
 
     /// <summary>
     /// The stand-in opens the tower's floors in turn: the second floor's copy is refused before the first is won, and no
-    /// chapter is swept before a floor is won, nor a sweep sold (unpaid); the first floor's copy is made.
+    /// chapter is swept before a floor is won; the first floor's copy is made.
     /// </summary>
     [Fact]
     public void OnlyTheTowersNextFloorOpensAndNoSweepComesBeforeAFloorIsWon()
@@ -430,11 +457,8 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         {
             socket.Send(new c2s_create_lvl { ltpid = 402, diff_lvl = 1 }.writebyte());
             Assert.Equal(-410, CombatTests.Receive(socket, new s2c_lvl_err_msg()).res);
-            foreach (uint subtp in new uint[] { 3, 1 })
-            {
-                socket.Send(new c2s_ply_msg { tp = 30, subtp = subtp, chapter = 1 }.writebyte());
-                Assert.Equal(World.ERR_REFUSED, CombatTests.Receive(socket, new s2c_err_msg()).res);
-            }
+            socket.Send(new c2s_ply_msg { tp = 30, subtp = 3, chapter = 1 }.writebyte());
+            Assert.Equal(World.ERR_REFUSED, CombatTests.Receive(socket, new s2c_err_msg()).res);
             socket.Send(new c2s_create_lvl { ltpid = 401, diff_lvl = 1 }.writebyte());
             Assert.NotEqual(0u, CombatTests.Receive(socket, new s2c_create_lvl_res()).llid);
         });
