@@ -55,6 +55,12 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> s_Destroys = new List<KeyValuePair<Object, float>>();
         // Every behaviour that the frame loop updates, in the order they were added.
         static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
+        // Those of them that can run (on an active object, or with routines or invokes waiting), in the same order: most of
+        // a game's screens are closed, and a frame steps only these; the frame's own list, and whether a frame is running.
+        static readonly List<MonoBehaviour> s_Running = new List<MonoBehaviour>();
+        static readonly List<MonoBehaviour> s_Frame = new List<MonoBehaviour>();
+        static bool s_InFrame;
+        static int s_Serial;
         static float s_FixedAccumulator;
         // As in the engine, the frame thread has a synchronization context whose posts run in the frame's Update phase.
         static readonly FrameContext s_Context = new FrameContext();
@@ -73,9 +79,19 @@ namespace UnityEngine
 
             // The destroyed leave the list here, at once (removing each as it goes costs the square of their number).
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
-            MonoBehaviour[] all = s_Behaviours.ToArray();
-            foreach (MonoBehaviour b in all)
+            // The frame's behaviours: those that can run; one that wakes or is given a routine or an invoke during the frame joins them (Joins).
+            s_Running.RemoveAll(b => !(b.m_Running = !b.m_Destroyed && (b.m_OnEnableCalled || b.m_Coroutines.Count > 0 || b.m_Invokes.Count > 0)));
+            List<MonoBehaviour> all = s_Frame;
+            all.Clear();
+            foreach (MonoBehaviour b in s_Running)
             {
+                b.m_JoinedFrame = Time.s_FrameCount;
+                all.Add(b);
+            }
+            s_InFrame = true;
+            for (int i = 0; i < all.Count; i++)
+            {
+                MonoBehaviour b = all[i];
                 if (!b.m_Destroyed && !b.m_Started && b.isActiveAndEnabled)
                 {
                     b.m_Started = true;
@@ -88,13 +104,13 @@ namespace UnityEngine
             {
                 s_FixedAccumulator -= Time.fixedDeltaTime;
                 Time.s_FixedTime += Time.fixedDeltaTime;
-                foreach (MonoBehaviour b in all)
-                    if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) Call(b, "FixedUpdate");
+                for (int i = 0; i < all.Count; i++)
+                    if (!all[i].m_Destroyed && all[i].m_Started && all[i].isActiveAndEnabled) Call(all[i], "FixedUpdate");
                 StepCoroutines(all, c => c.WaitsForFixedUpdate);
             }
 
-            foreach (MonoBehaviour b in all)
-                if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) Call(b, "Update");
+            for (int i = 0; i < all.Count; i++)
+                if (!all[i].m_Destroyed && all[i].m_Started && all[i].isActiveAndEnabled) Call(all[i], "Update");
             Animator.s_All.RemoveAll(a => a.m_Destroyed);
             foreach (Animator a in Animator.s_All.ToArray())
                 if (a.isActiveAndEnabled) a.Update(Time.s_DeltaTime);
@@ -103,10 +119,11 @@ namespace UnityEngine
             StepCoroutines(all, c => !c.WaitsForEndOfFrame && !c.WaitsForFixedUpdate);
             RunInvokes(all);
 
-            foreach (MonoBehaviour b in all)
-                if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) Call(b, "LateUpdate");
+            for (int i = 0; i < all.Count; i++)
+                if (!all[i].m_Destroyed && all[i].m_Started && all[i].isActiveAndEnabled) Call(all[i], "LateUpdate");
 
-            StepCoroutines(s_Behaviours.ToArray(), c => c.WaitsForEndOfFrame);
+            StepCoroutines(s_Running.ToArray(), c => c.WaitsForEndOfFrame);
+            s_InFrame = false;
             RunDestroys();
         }
 
@@ -119,6 +136,9 @@ namespace UnityEngine
             Object.s_Live.Clear();
             Transform.ClearRoots();
             s_Behaviours.Clear();
+            s_Running.Clear();
+            s_Frame.Clear();
+            s_InFrame = false;
             s_Destroys.Clear();
             s_FixedAccumulator = 0f;
             s_Context.Clear();
@@ -128,20 +148,22 @@ namespace UnityEngine
             QuitRequested = false;
         }
 
-        static void StepCoroutines(MonoBehaviour[] behaviours, Predicate<Coroutine> which)
+        static void StepCoroutines(IList<MonoBehaviour> behaviours, Predicate<Coroutine> which)
         {
-            foreach (MonoBehaviour b in behaviours)
+            for (int i = 0; i < behaviours.Count; i++)
             {
+                MonoBehaviour b = behaviours[i];
                 if (b.m_Destroyed || b.m_Coroutines.Count == 0) continue;
                 foreach (Coroutine co in b.m_Coroutines.ToArray())
                     if (!co.m_Done && which(co)) co.Step();
             }
         }
 
-        static void RunInvokes(MonoBehaviour[] behaviours)
+        static void RunInvokes(List<MonoBehaviour> behaviours)
         {
-            foreach (MonoBehaviour b in behaviours)
+            for (int i = 0; i < behaviours.Count; i++)
             {
+                MonoBehaviour b = behaviours[i];
                 if (b.m_Destroyed || b.m_Invokes.Count == 0) continue;
                 foreach (InvokeEntry e in b.m_Invokes.ToArray())
                 {
@@ -235,6 +257,7 @@ namespace UnityEngine
             bool shouldRun = active && b.enabled;
             if (shouldRun && !b.m_OnEnableCalled)
             {
+                Joins(b);
                 b.m_OnEnableCalled = true;
                 Call(b, "OnEnable");
             }
@@ -246,10 +269,32 @@ namespace UnityEngine
             if (!active) b.StopAllCoroutines();
         }
 
+        // A behaviour that may run now (woken, or given a routine or an invoke) is among those that can run, in its place; if it
+        // was in the engine's list when the frame began, it joins the frame's behaviours.
+        internal static void Joins(MonoBehaviour b)
+        {
+            if (!b.m_Running && b.m_Serial > 0)
+            {
+                b.m_Running = true;
+                int at = s_Running.BinarySearch(b, BySerial);
+                s_Running.Insert(at < 0 ? ~at : at, b);
+            }
+            if (s_InFrame && b.m_JoinedFrame != Time.s_FrameCount && b.m_AddedFrame < Time.s_FrameCount)
+            {
+                b.m_JoinedFrame = Time.s_FrameCount;
+                s_Frame.Add(b);
+            }
+        }
+
+        static readonly Comparer<MonoBehaviour> BySerial = Comparer<MonoBehaviour>.Create((a, b) => a.m_Serial.CompareTo(b.m_Serial));
+
         internal static void ComponentAdded(Component c)
         {
             MonoBehaviour b = c as MonoBehaviour;
-            if (b == null) return;
+            // A prefab asset's parts never run (its copies do): only the scene's behaviours are stepped each frame.
+            if (b == null || b.transform.root.gameObject.m_IsAsset) return;
+            b.m_AddedFrame = Time.s_FrameCount;
+            b.m_Serial = ++s_Serial;
             s_Behaviours.Add(b);
             Sync(b);
         }

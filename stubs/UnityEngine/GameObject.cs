@@ -21,6 +21,9 @@ namespace UnityEngine
         bool m_ActiveSelf = true;
         // An asset (a prefab): never in the scene, never active in the hierarchy, only copied by Instantiate.
         internal bool m_IsAsset;
+        internal static int s_ActivityEpoch;
+        int m_ActiveEpoch = -1;
+        bool m_ActiveCached;
         // Made from a prefab placeholder (the placeholder, its copies, the children made under them): GetComponent and
         // Transform.Find make there what is missing (Prefabs).
         internal bool m_FromPrefab;
@@ -41,6 +44,7 @@ namespace UnityEngine
         internal void CopyStateFrom(GameObject original)
         {
             m_ActiveSelf = original.m_ActiveSelf;
+            s_ActivityEpoch++;
             m_FromPrefab = original.m_FromPrefab;
             m_Layer = original.m_Layer;
             m_Tag = original.m_Tag;
@@ -53,6 +57,7 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(name);
             go.m_IsAsset = true;
+            s_ActivityEpoch++;
             go.m_FromPrefab = true;
             go.m_Transform.Detach();
             return go;
@@ -66,9 +71,12 @@ namespace UnityEngine
         {
             get
             {
-                if (!m_ActiveSelf || m_Destroyed || m_IsAsset) return false;
+                // Kept until an object's activity, parent or life changes anywhere (s_ActivityEpoch): the frame asks it of each behaviour.
+                if (m_ActiveEpoch == s_ActivityEpoch) return m_ActiveCached;
                 Transform p = m_Transform.parent;
-                return p == null || p.gameObject.activeInHierarchy;
+                m_ActiveCached = m_ActiveSelf && !m_Destroyed && !m_IsAsset && (p == null || p.gameObject.activeInHierarchy);
+                m_ActiveEpoch = s_ActivityEpoch;
+                return m_ActiveCached;
             }
         }
 
@@ -77,6 +85,7 @@ namespace UnityEngine
             if (m_ActiveSelf == value) return;
             bool wasActive = activeInHierarchy;
             m_ActiveSelf = value;
+            s_ActivityEpoch++;
             EngineHost.ActiveChanged(this, wasActive);
         }
 

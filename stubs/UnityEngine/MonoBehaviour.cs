@@ -11,6 +11,11 @@ namespace UnityEngine
         // Where this behaviour stands in its life (driven by EngineHost).
         internal bool m_Awoken;
         internal bool m_Started;
+        // The frame it was added to the engine's list in, and the last frame whose behaviours it is among (EngineHost.Joins).
+        internal int m_AddedFrame, m_JoinedFrame = -1;
+        // Its place among the engine's behaviours, and whether it is among those that can run (EngineHost.Joins).
+        internal int m_Serial;
+        internal bool m_Running;
         internal bool m_OnEnableCalled;
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
         internal readonly List<InvokeEntry> m_Invokes = new List<InvokeEntry>();
@@ -30,6 +35,7 @@ namespace UnityEngine
             }
             Coroutine co = new Coroutine(this, routine, null);
             m_Coroutines.Add(co);
+            EngineHost.Joins(this);
             co.Step();
             return co;
         }
@@ -75,11 +81,13 @@ namespace UnityEngine
         public void Invoke(string methodName, float time)
         {
             m_Invokes.Add(new InvokeEntry(methodName, Time.time + Mathf.Max(0f, time), -1f));
+            EngineHost.Joins(this);
         }
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             if (repeatRate <= 0.00001f && repeatRate != 0f) throw new UnityException("Invoke repeat rate has to be larger than 0.00001F)");
             m_Invokes.Add(new InvokeEntry(methodName, Time.time + Mathf.Max(0f, time), repeatRate));
+            EngineHost.Joins(this);
         }
         public void CancelInvoke() { m_Invokes.Clear(); }
         public void CancelInvoke(string methodName) { m_Invokes.RemoveAll(e => e.MethodName == methodName); }

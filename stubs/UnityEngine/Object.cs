@@ -99,6 +99,7 @@ namespace UnityEngine
         {
             if (m_Destroyed) return;
             m_Destroyed = true;
+            GameObject.s_ActivityEpoch++;
             s_Live.Remove(m_InstanceID);
         }
 

@@ -173,6 +173,7 @@ namespace UnityEngine
             bool wasActive = gameObject != null && gameObject.activeInHierarchy;
             Detach();
             m_Parent = parent;
+            GameObject.s_ActivityEpoch++;
             if (parent != null) parent.m_Children.Add(this);
             else s_Roots.Add(this);
             if (worldPositionStays)
@@ -191,6 +192,7 @@ namespace UnityEngine
         {
             Detach();
             m_Parent = parent;
+            GameObject.s_ActivityEpoch++;
             parent.m_Children.Add(this);
         }
 
@@ -200,6 +202,7 @@ namespace UnityEngine
             if (m_Parent != null) m_Parent.m_Children.Remove(this);
             else s_Roots.Remove(this);
             m_Parent = null;
+            GameObject.s_ActivityEpoch++;
         }
 
         public Transform root
