@@ -53,7 +53,7 @@ namespace UnityEngine
 
         // Destroys queued with their due time (game time).
         static readonly List<KeyValuePair<Object, float>> s_Destroys = new List<KeyValuePair<Object, float>>();
-        // Every behaviour that the frame loop updates, in the order they were added.
+        // Every behaviour of the scene (not of a prefab asset), in the order they were added.
         static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         // Those of them that can run (on an active object, or with routines or invokes waiting), in the same order: most of
         // a game's screens are closed, and a frame steps only these; the frame's own list, and whether a frame is running.
