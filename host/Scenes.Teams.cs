@@ -16,7 +16,8 @@ namespace Host
         /// <summary>
         /// The main screen's team parts: the team button, the bottom tips (hidden until a tip shows; the team invitation's
         /// and the join requests' take their clicks), the team list (five rows, each member's name and level shown with
-        /// the row) and the head of the other player clicked (hidden; its click offers the actions on that player).
+        /// the row; a click on a row opens its menu, whose "I am here" is bound) and the head of the other player clicked
+        /// (hidden; its click offers the actions on that player).
         /// </summary>
         static void MainScreenTeams(GameObject prefab, Pad_MainGUI main)
         {
@@ -33,6 +34,13 @@ namespace Host
                 row.PlayerName.transform.parent = row.PlayerLevel.transform.parent = row.msgGo.transform;
                 main.hasTeamList[i] = row;
             }
+            // A row's menu (hidden until a row is clicked; the screen shows the buttons that fit the row, in
+            // _setArrButtonState's order): the fifth, of the player's own row, sends where it stands to the team.
+            foreach (GameObject button in main.ArrButton)
+                button.transform.parent = main.arrBtnGo.transform;
+            main.arrBtnGo.SetActive(false);
+            Label(main.ArrButton[4], "Label").text = "I am here";
+            main.ArrButton[4].AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickArrbtnFasong));
             main.otherPlayerHead.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickOtherHead));
             main.otherPlayerHead.SetActive(false);
         }

@@ -489,8 +489,11 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.Passed(7);
     }
 
+    /// <summary>
+    /// Part 10: the married view, and its raise short of the next level's points refused with the tip (marry Fated).
+    /// </summary>
     [Fact]
-    public void TheMarriedViewShowsTheSpouseAndTheMarriagesLevel()
+    public void TheMarriedViewShowsTheSpouseAndTheMarriagesLevelAndRefusesARaiseShortOfPoints()
     {
         clans.a.Passed(10);
     }

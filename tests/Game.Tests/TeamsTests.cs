@@ -94,8 +94,12 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.b.Passed(3);
     }
 
+    /// <summary>
+    /// Part 8: a line of the chat room's team radio, then the main screen's "I am here" (the own row's menu of the team
+    /// list, Pad_MainGUI.OnClickArrbtnFasong: channel 3, the map and the place), each shown to the other member.
+    /// </summary>
     [Fact]
-    public void ALineOnTheTeamsChannelReachesTheOtherMember()
+    public void ALineOnTheTeamsChannelAndTheIAmHereOfTheTeamListReachTheOtherMember()
     {
         run.a.Passed(8);
         run.b.Passed(8);
