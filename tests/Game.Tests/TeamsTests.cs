@@ -105,6 +105,10 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.b.Passed(8);
     }
 
+    /// <summary>
+    /// Part 4 ends, for the other member, with the leader's word on channel 7 (TeamScript.enterLevel: the string of the
+    /// goal's kind, levelState, which the team's copy picks by its row of general.xml zudui_level): the Gem dungeon's.
+    /// </summary>
     [Fact]
     public void TheLeadersNoCallsTheReadyCheckOffAndOnTheOthersYesTheTeamGoesIntoTheDungeon()
     {
