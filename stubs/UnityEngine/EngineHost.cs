@@ -53,10 +53,9 @@ namespace UnityEngine
 
         // Destroys queued with their due time (game time).
         static readonly List<KeyValuePair<Object, float>> s_Destroys = new List<KeyValuePair<Object, float>>();
-        // Every behaviour of the scene (not of a prefab asset), in the order they were added.
-        static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
-        // Those of them that can run (on an active object, or with routines or invokes waiting), in the same order: most of
-        // a game's screens are closed, and a frame steps only these; the frame's own list, and whether a frame is running.
+        // The behaviours of the scene (not of a prefab asset; each numbered as added, m_Serial) that can run (on an active
+        // object, or with routines or invokes waiting), in the order they were added: most of a game's screens are closed,
+        // and a frame steps only these; the frame's own list, and whether a frame is running.
         static readonly List<MonoBehaviour> s_Running = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> s_Frame = new List<MonoBehaviour>();
         static bool s_InFrame;
@@ -77,9 +76,8 @@ namespace UnityEngine
             SynchronizationContext.SetSynchronizationContext(s_Context);
             SceneManager.RunPendingLoads();
 
-            // The destroyed leave the list here, at once (removing each as it goes costs the square of their number).
-            s_Behaviours.RemoveAll(b => b.m_Destroyed);
-            // The frame's behaviours: those that can run; one that wakes or is given a routine or an invoke during the frame joins them (Joins).
+            // The frame's behaviours: those that can run (the destroyed and those that stopped leave the list here, at once:
+            // removing each as it goes costs the square of their number); one that wakes or is given a routine or an invoke during the frame joins them (Joins).
             s_Running.RemoveAll(b => !(b.m_Running = !b.m_Destroyed && (b.m_OnEnableCalled || b.m_Coroutines.Count > 0 || b.m_Invokes.Count > 0)));
             List<MonoBehaviour> all = s_Frame;
             all.Clear();
@@ -135,7 +133,6 @@ namespace UnityEngine
             foreach (Object o in Object.LiveObjects()) Object.DestroyImmediate(o);
             Object.s_Live.Clear();
             Transform.ClearRoots();
-            s_Behaviours.Clear();
             s_Running.Clear();
             s_Frame.Clear();
             s_InFrame = false;
@@ -270,7 +267,7 @@ namespace UnityEngine
         }
 
         // A behaviour that may run now (woken, or given a routine or an invoke) is among those that can run, in its place; if it
-        // was in the engine's list when the frame began, it joins the frame's behaviours.
+        // was among the scene's behaviours when the frame began, it joins the frame's behaviours.
         internal static void Joins(MonoBehaviour b)
         {
             if (!b.m_Running && b.m_Serial > 0)
@@ -295,7 +292,6 @@ namespace UnityEngine
             if (b == null || b.transform.root.gameObject.m_IsAsset) return;
             b.m_AddedFrame = Time.s_FrameCount;
             b.m_Serial = ++s_Serial;
-            s_Behaviours.Add(b);
             Sync(b);
         }
 

@@ -11,9 +11,9 @@ namespace UnityEngine
         // Where this behaviour stands in its life (driven by EngineHost).
         internal bool m_Awoken;
         internal bool m_Started;
-        // The frame it was added to the engine's list in, and the last frame whose behaviours it is among (EngineHost.Joins).
+        // The frame it was added to the scene in, and the last frame whose behaviours it is among (EngineHost.Joins).
         internal int m_AddedFrame, m_JoinedFrame = -1;
-        // Its place among the engine's behaviours, and whether it is among those that can run (EngineHost.Joins).
+        // Its place among the scene's behaviours (0: not one, as a prefab asset's), and whether it is among those that can run (EngineHost.Joins).
         internal int m_Serial;
         internal bool m_Running;
         internal bool m_OnEnableCalled;
