@@ -51,6 +51,9 @@ namespace Host
             TextWriter output = Console.Out;
             TextWriter gameLog = TextWriter.Synchronized(log != null ? new StreamWriter(log) { AutoFlush = true } : Console.Error);
             Console.SetOut(gameLog);
+            // The game's warnings, errors and exceptions (the engine stand-in's Debug writes them to standard error) too.
+            if (log != null)
+                Console.SetError(gameLog);
             // The in-process server stand-in's lines (its threads) go to the game's log too, marked as its own.
             options.ServerLog = line => gameLog.WriteLine("server: " + line);
 

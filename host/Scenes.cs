@@ -163,10 +163,34 @@ namespace Host
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
             MainScreenCombat(prefab, main);
             MainScreenTeams(prefab, main);
+            MainScreenCharacter(prefab, main);
+            MainScreenEquipment(prefab, main);
+            MainScreenSocial(prefab, main);
+            MainScreenCommerce(prefab, main);
+            MainScreenMissions(prefab, main);
+            MainScreenActivities(prefab, main);
             // The marriage's bottom tip: a divorce that the mate asks.
             Label(main.BottomTips[8], "Label").text = "Divorce asked";
             main.BottomTips[8].AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickMarryTip));
         }
+
+        /// <summary>The main screen's buttons of each area, in its own file (Scenes.AREA.cs).</summary>
+        static partial void MainScreenCharacter(GameObject prefab, Pad_MainGUI main);
+        static partial void MainScreenEquipment(GameObject prefab, Pad_MainGUI main);
+        static partial void MainScreenSocial(GameObject prefab, Pad_MainGUI main);
+        static partial void MainScreenCommerce(GameObject prefab, Pad_MainGUI main);
+        static partial void MainScreenMissions(GameObject prefab, Pad_MainGUI main);
+        static partial void MainScreenActivities(GameObject prefab, Pad_MainGUI main);
+
+        /// <summary>The world's tips of each area (each hidden after), in its own file (Scenes.AREA.cs).</summary>
+        static partial void TipsCombat(UIToolTipManager tips);
+        static partial void TipsCharacter(UIToolTipManager tips);
+        static partial void TipsEquipment(UIToolTipManager tips);
+        static partial void TipsSocial(UIToolTipManager tips);
+        static partial void TipsTeams(UIToolTipManager tips);
+        static partial void TipsCommerce(UIToolTipManager tips);
+        static partial void TipsMissions(UIToolTipManager tips);
+        static partial void TipsActivities(UIToolTipManager tips);
 
         /// <summary>
         /// n children named NAME_0.. of the parent.
@@ -614,11 +638,23 @@ namespace Host
             }
             tips.ToolInvitePanelTip.nolable.AddComponent<UILabel>();
             tips.ToolDialogTip.queding.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickSure));
-            // The confirm dialog's sure button: its caption takes the click.
+            // Its cancel and close buttons (one of the two shows, as the question has a cancel or not).
+            foreach (GameObject cancel in new[] { tips.ToolDialogTip.quxiao, tips.ToolDialogTip.guanbi })
+                cancel.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolDialogTip.OnClickCancel));
+            // The confirm dialog's sure and cancel buttons: their captions take the clicks.
             tips.ToolSystemTip.SureBtnLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolSystemTip.OnClickSure));
+            tips.ToolSystemTip.CanelBtnLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolSystemTip.OnClickCancel));
             DeathTip(tips.ToolDeathTip);
             ShopTips(tips);
             PlayerTips(tips);
+            TipsCombat(tips);
+            TipsCharacter(tips);
+            TipsEquipment(tips);
+            TipsSocial(tips);
+            TipsTeams(tips);
+            TipsCommerce(tips);
+            TipsMissions(tips);
+            TipsActivities(tips);
             // The bottom-right tip's notice as the editor serializes it: an empty one until a notice shows.
             tips.ToolRightBottonTip._SisterNoticeData = new SisterNoticeData();
             RightBottomTip(tips.ToolRightBottonTip);

@@ -128,7 +128,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     [Fact]
     public void TheRageButtonFindsItsLockedSkillsIcon()
     {
-        Assert.DoesNotContain("GetSkillIconName", run.output);
+        Assert.DoesNotContain("GetSkillIconName", run.log);
     }
 
     static World NewWorld()
