@@ -23,6 +23,18 @@ namespace Host
                 "Go back west, and keep it safe."));
         }
 
+        /// <summary>The main screen's task icon, which opens the missions screen.</summary>
+        static partial void MainScreenMissions(GameObject prefab, Pad_MainGUI main)
+        {
+            Button(prefab, "btn_taskicon", main.OnClickTaskIcon);
+        }
+
+        /// <summary>The help tip's close button (the dungeons screen's help opens it).</summary>
+        static partial void TipsMissions(UIToolTipManager tips)
+        {
+            Button(tips.ToolHelpTip.gameObject, "btn_close", tips.ToolHelpTip.OnCloseTip);
+        }
+
         /// <summary>
         /// The missions screen: its tab of the main line (type 2, as the track gives it) with its line template (a
         /// toggle whose change shows the mission's goal and awards); the goal's link (UrlTrigger) goes about the
@@ -61,8 +73,8 @@ namespace Host
         /// The dungeons screen: its kind tabs (the tower, solo and team dungeons: Nine, Person, Teamp in group 310,
         /// each with its caption idle and chosen), the destiny button, the strip of nine dungeon cards (each a panel
         /// named by its index, whose click opens it), the difficulty card's template (its click shows its details), the
-        /// background's frames and the challenge button; the card's sweep button, and the sweep panel's sweep button and
-        /// its count of free sweeps.
+        /// background's frames, the challenge and help buttons; the card's sweep button and award item (with the award
+        /// panel that it shows), and the sweep panel's sweep button, its count of free sweeps and its count of sweeps.
         /// </summary>
         static void DungeonScreen(GameObject prefab)
         {
@@ -113,15 +125,29 @@ namespace Host
             level._award1_title.AddComponent<UILabel>();
             level._award2_title.AddComponent<UILabel>();
             copy.TempCard.AddComponent<UIButtonMessage>().functionName = "ClickMessage";
+            // The card's award item: its click shows the difficulty's awards in the award panel (its cells and close button).
+            level.itemSprite.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(level, "ClickItemMessage"));
+            copy.itemScroll.transform.parent = copy.AwardItemPanel.transform;
+            copy.awardItems = new GuiBagItem[3];
+            for (int i = 0; i < 3; i++)
+                copy.awardItems[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), copy.AwardItemPanel.transform);
+            Button(copy.AwardItemPanel, "btn_close", copy.CloseAwardItemPanel);
+            copy.AwardItemPanel.SetActive(false);
+            Button(prefab, "btn_help", copy.OpenCopyMapTip);
             copy.DownSweepBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(copy.SweepCopyMap));
             Button(copy.SweepContent, "btn_sweep", copy.StartSweep);
             copy.SweepFreeTimes.transform.parent = copy.SweepContent.transform;
+            // The sweep's count, with its buttons that raise and lower it.
+            copy.SweepCountLabel.transform.parent = copy.SweepContent.transform;
+            Button(copy.SweepContent, "btn_add", copy.AddSweepNum);
+            Button(copy.SweepContent, "btn_minus", copy.MinusSweepNum);
             TowerPage(copy);
         }
 
         /// <summary>
         /// The dungeons screen's tower page (NinePage): its panel (NineContent) with the floors' buttons (four a page, each
-        /// with its place for the marker and its name), the floor awards' cells, the challenge and sweep buttons; the sweep
+        /// with its place for the marker and its name), the floor awards' cells, the challenge, sweep, cloak and cloak
+        /// exchange buttons; the sweep
         /// panel (shown by the sweep button; its rows from their prefab) and the sweep's award list (shown by the award),
         /// each with its close button.
         /// </summary>
@@ -141,6 +167,9 @@ namespace Host
                 UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), nine.ItemList);
             Button(nine.gameObject, "btn_challenge", copy.EnterLVL);
             Button(nine.gameObject, "btn_sweep", copy.openSweepUI);
+            // The cloak screen's and the cloak exchange's buttons.
+            Button(nine.gameObject, "btn_cloak", nine.OpenCloak);
+            Button(nine.gameObject, "btn_scoreshop", nine.OpenScoreShop);
             copy.nineSweepPanel.sweepChild = Resources.Load<GameObject>("SweepPrefab");
             Button(copy.nineSweepPanel.gameObject, "btn_close", copy.nineSweepPanel.Close);
             copy.nineSweepPanel.gameObject.SetActive(false);
@@ -210,8 +239,8 @@ namespace Host
         /// The boss hall: its kind tabs in group 310 (each toggle named as its page, its caption chosen under its first
         /// child and idle; the world bosses' tab opens its page), the page titles, the two boss areas of the level
         /// bosses' page (their model panels), the world bosses' rows (each a toggle of group 46 whose change selects
-        /// it: its icon, name, state, map, the follow button of a slain boss), the solo bosses' pages, the go button
-        /// and the close button.
+        /// it: its icon, name, state, map, the follow button of a slain boss), the solo bosses' pages (their difficulty
+        /// toggles and VIP button), the go button and the close button.
         /// </summary>
         static void BossHallScreen(GameObject prefab)
         {
@@ -277,6 +306,10 @@ namespace Host
             for (int i = 0; i < 2; i++)
                 (hall.diffTog[i] = Child(hall.singleRightPart, "diff_" + i).AddComponent<UIToggle>()).group = 49;
             hall.diffTog[0].value = true;
+            foreach (UIToggle diff in hall.diffTog)
+                diff.onChange.Add(new EventDelegate(hall.HandleDiffTog));
+            // The shop's VIP page, for more entries.
+            Button(hall.singleRightPart, "btn_vip", hall.BuyVIP);
             hall.singleStars = new UISprite[3];
             for (int i = 0; i < 3; i++)
                 hall.singleStars[i] = Child(hall.singleRightPart, "star_" + i).AddComponent<UISprite>();

@@ -423,7 +423,8 @@ public class LevelData
     }
 
     /// <summary>
-    /// The items a copy's difficulty gives on a win, as an array of { tpid, cnt }.
+    /// The items a copy's difficulty gives on a win, as an array of { tpid, cnt } (its id too, as the dungeons screen's
+    /// award panel and sweep panel read it).
     /// </summary>
     public Variant GetItems(int ltpid, int diff)
     {
@@ -442,7 +443,7 @@ public class LevelData
             }
             for (int j = 0; j < d.win_awd[i].itm.Count; j++)
             {
-                ret.pushBack(APP.createGroup("tpid", d.win_awd[i].itm[j].id, "cnt", d.win_awd[i].itm[j].cnt));
+                ret.pushBack(APP.createGroup("tpid", d.win_awd[i].itm[j].id, "id", d.win_awd[i].itm[j].id, "cnt", d.win_awd[i].itm[j].cnt));
             }
         }
         return ret;

@@ -176,6 +176,44 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
     }
 
     /// <summary>
+    /// The tower sweep's buy question answered Cancel is gone (not among the labels shown after it) and bought nothing:
+    /// the panel still offers two sweeps, and part 19 still buys one with 20 of the role's 25 ingots.
+    /// </summary>
+    [Fact]
+    public void TheTowerSweepsBuyQuestionAnsweredCancelIsGoneAndBuysNothing()
+    {
+        run.Passed(20);
+        string after = run.output.Substring(run.output.IndexOf("ToolDialogTip/quxiao"));
+        after = after.Substring(0, after.IndexOf("\n> wait", after.IndexOf("> labels")));
+        Assert.DoesNotContain("ToolDialogTip/labTitle", after);
+        run.Passed(19);
+    }
+
+    [Fact]
+    public void TheMainScreensTaskIconOpensTheMissionsScreen()
+    {
+        run.Passed(21);
+    }
+
+    [Fact]
+    public void TheBossHallRefusesTheHardDifficultyOfABossNotYetWonAndItsVipButtonOpensTheShopsVipPage()
+    {
+        run.Passed(22);
+    }
+
+    [Fact]
+    public void TheDungeonsScreensHelpAwardPanelAndSweepCountShowAndClose()
+    {
+        run.Passed(23);
+    }
+
+    [Fact]
+    public void TheTowerPagesCloakButtonsOpenTheCloakScreenAndTheCloakExchange()
+    {
+        run.Passed(24);
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
