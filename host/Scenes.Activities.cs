@@ -88,6 +88,42 @@ namespace Host
             // The buttons that buy challenges and clear the challenge cooldown.
             Button(prefab, "addCountBtn", hall.OnClickAddCount);
             Button(prefab, "clearCdBtn", hall.OnClickClerTime);
+            // The hall's close button, the online page's arrows (the card before and after the chosen one) and the rule
+            // button (the chosen activity's rule, or the page's).
+            Button(prefab, "btn_close", hall.Btn_close);
+            Button(hall._Online, "btn_last", hall.OnClicklastAct);
+            Button(hall._Online, "btn_next", hall.OnClickNextAct);
+            Button(prefab, "ruleButton", hall.ShowRule);
+            // The PvP page's hint button, the fights' log (hidden till opened: its rows and its close button) and the award
+            // icons, each opening its award's name (the other's closes).
+            hall.tipsBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.ClickTipsBtn));
+            hall.logPvpParent.transform.parent = hall.logPanle.transform;
+            Button(hall.logPanle, "btn_close", hall.OnClickCloseLog);
+            hall.logPanle.SetActive(false);
+            hall.wuxuninfolable.transform.parent = hall.wuxunInfo.transform;
+            hall.jingyaninfolable.transform.parent = hall.jyinfo.transform;
+            hall.wuxunInfo.SetActive(false);
+            hall.jyinfo.SetActive(false);
+            Button(hall.pvpAward1, "icon", hall.OnClickWuxunIcon);
+            Button(hall.pvpWward2, "icon", hall.OnClickJingyanIcon);
+            // The ladder's award preview (hidden till its button opens it): the role's rank (or the unranked line), its
+            // award's two cells, the award rows (the template: the places and two cells) and its close button.
+            Button(prefab, "rankRewardButton", hall.OnClickDayReward);
+            foreach (Component part in new Component[] { hall.rewardRank, hall.NOrewardRank, hall.rewardParent, hall.rewardItem.transform })
+                part.transform.parent = hall.rewardPanle.transform;
+            hall.MyRankReward = Cells(hall.rewardPanle, "MyRankReward", 2);
+            TemplateReward row = hall.rewardItem.AddComponent<TemplateReward>();
+            row.lableLv = Label(hall.rewardItem, "lableLv");
+            row.prop = Cells(hall.rewardItem, "prop", 2);
+            hall.rewardItem.SetActive(false);
+            Button(hall.rewardPanle, "btn_close", hall.CloseDayReward);
+            hall.rewardPanle.SetActive(false);
+        }
+
+        /// <summary>The help tip (the rules that the activities' rule buttons show): its close button.</summary>
+        static partial void TipsActivities(UIToolTipManager tips)
+        {
+            Button(tips.ToolHelpTip.gameObject, "btn_close", tips.ToolHelpTip.OnCloseTip);
         }
 
         /// <summary>The PvP tab's tip that buys challenges: its buy button.</summary>
@@ -199,6 +235,11 @@ namespace Host
             Child(events.BtnPossprite, "button").AddComponent<BoxCollider>();
             events.isShowKillMonRed = new bool[7];
             events.UI = Child(prefab, "background").AddComponent<UITexture>();
+            // The close button; the first rebate page's link to the second tab; the first recharge's gift button (claims
+            // the gift once paid, else opens the shop's recharge page).
+            Button(prefab, "btn_close", events.OnClosePanle);
+            Button(events.ChargeBackContent[0], "btn_next", events.ChargeBackClick2);
+            Button(prefab, "btn_getgift", events.OnClickGetGift);
         }
 
         /// <summary>
@@ -293,6 +334,17 @@ namespace Host
             board.RotateBtn.onClick.Add(new EventDelegate(board.StartRotate));
             // No animator of its own: Update takes the book's (model 90008) once it is spawned.
             board.animator = null;
+            // The awards got of a roll (shown after the walk) and its close button; the award preview (hidden till its
+            // button opens it: the end square's award) and its close button; the rules link and the rule button; the
+            // close button.
+            Button(board.awdItem, "btn_sure", board.Onaward);
+            board.EndItem.transform.parent = board.itemAward.transform;
+            Button(board.itemAward, "btn_close", board.OnCloseAward);
+            board.itemAward.SetActive(false);
+            Button(prefab, "btn_award", board.OnOpenAward);
+            board.urlLable.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(board.OnClickBtnRemark));
+            Button(prefab, "btn_rule", board.ShowRule);
+            Button(prefab, "btn_close", board.Close);
         }
 
         /// <summary>
@@ -314,6 +366,17 @@ namespace Host
             hall.WinTaskGetBtn.onClick.Add(new EventDelegate(hall.GetLsAwd));
             Button(hall.SingleContent, "btn_rankawd", hall.OpenRankAwd);
             Button(hall.SingleContent, "btn_weekawd", hall.OpenWeekAwd);
+            // The rankings' cross-server page and the match view shown again while the role waits in the queue.
+            Button(hall.SingleContent, "btn_rank", hall.OpenRank);
+            Button(hall.SingleContent, "btn_matching", hall.openmetchUI);
+            // The boss war's award page (hidden till opened: the chosen boss's drops, three cells; its close button) and
+            // the boss war's rule button.
+            Button(hall.BossContent, "btn_rankawd", hall.OpenBossRankAwd);
+            Button(hall.BossContent, "btn_rule", hall.ShowKuafuBossRule);
+            hall.bossAwdCtr.transform.parent = hall.BossRankPanel.transform;
+            hall.bossAwdCtr.BossDrop = Cells(hall.bossAwdCtr.gameObject, "BossDrop", 3);
+            Button(hall.BossRankPanel, "btn_close", hall.CloseBossRankAwd);
+            hall.BossRankPanel.SetActive(false);
             foreach (Component part in new Component[] { hall.GetBtn, hall.NextGetTimeLab, hall.RankAwdTips, hall.LastRankLvl })
                 part.transform.parent = hall.RankAwd.transform;
             hall.GetBtn.onClick.Add(new EventDelegate(hall.AwdGetBtnFunction));

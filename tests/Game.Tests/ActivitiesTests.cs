@@ -99,6 +99,56 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
         run.Passed(1);
     }
 
+    /// <summary>The labels that the script's first "labels" after the command lists.</summary>
+    static string LabelsAfter(ExampleScript script, string command)
+    {
+        string rest = script.output.Substring(script.output.IndexOf("> " + command + "\n"));
+        rest = rest.Substring(rest.IndexOf("> labels\n") + 9);
+        int next = rest.IndexOf("\n> ");
+        return next < 0 ? rest : rest.Substring(0, next);
+    }
+
+    [Fact]
+    public void TheHallsRuleButtonShowsTheChosenCardsRuleItsArrowsChooseTheOthersAndItsCloseButtonClosesIt()
+    {
+        run.Passed(24);
+        Assert.DoesNotContain("Pad_ActivityHall/", LabelsAfter(run, "click UI Root/Camera/Pad_ActivityHall/btn_close"));
+    }
+
+    [Fact]
+    public void ThePvpTabsHintAwardIconsRuleAndAwardPreviewShowTheirTextsAndThePreviewCloses()
+    {
+        run.Passed(25);
+        Assert.DoesNotContain("rewardPanle/", LabelsAfter(run, "click UI Root/Camera/Pad_ActivityHall/rewardPanle/btn_close"));
+    }
+
+    [Fact]
+    public void TheFightsLogsCloseButtonClosesTheLog()
+    {
+        pvp.script.Passed(6);
+        Assert.DoesNotContain("You beat Bert", LabelsAfter(pvp.script, "click UI Root/Camera/Pad_ActivityHall/logPanle/btn_close"));
+    }
+
+    [Fact]
+    public void TheTaijiBoardsAwardBoxesRulesAndCloseButtonWork()
+    {
+        run.Passed(26);
+        Assert.DoesNotContain("Pad_TaijiPan/", LabelsAfter(run, "click UI Root/Camera/Pad_TaijiPan/btn_close"));
+    }
+
+    [Fact]
+    public void TheNewServerScreenClosesItsFirstPagesLinkOpensTheSecondTabAndItsGiftButtonOpensTheRechargePage()
+    {
+        run.Passed(27);
+        Assert.DoesNotContain("Pad_NewServerActive/", LabelsAfter(run, "click UI Root/Camera/Pad_NewServerActive/btn_close"));
+    }
+
+    [Fact]
+    public void TheCrossServerHallsRankingsMatchViewAndBossAwardPageOpen()
+    {
+        run.Passed(28);
+    }
+
     [Fact]
     public void AHallCardsJoinEntersTheCopyOfItsActivity()
     {
