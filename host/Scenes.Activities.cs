@@ -120,11 +120,6 @@ namespace Host
             hall.rewardPanle.SetActive(false);
         }
 
-        /// <summary>The help tip (the rules that the activities' rule buttons show): its close button.</summary>
-        static partial void TipsActivities(UIToolTipManager tips)
-        {
-            Button(tips.ToolHelpTip.gameObject, "btn_close", tips.ToolHelpTip.OnCloseTip);
-        }
 
         /// <summary>The PvP tab's tip that buys challenges: its buy button.</summary>
         static void LadderBuyTip(UIToolPvpBuyCountTip tip)

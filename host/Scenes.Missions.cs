@@ -29,11 +29,6 @@ namespace Host
             Button(prefab, "btn_taskicon", main.OnClickTaskIcon);
         }
 
-        /// <summary>The help tip's close button (the dungeons screen's help opens it).</summary>
-        static partial void TipsMissions(UIToolTipManager tips)
-        {
-            Button(tips.ToolHelpTip.gameObject, "btn_close", tips.ToolHelpTip.OnCloseTip);
-        }
 
         /// <summary>
         /// The missions screen: its tab of the main line (type 2, as the track gives it) with its line template (a

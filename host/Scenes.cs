@@ -644,6 +644,8 @@ namespace Host
             // The confirm dialog's sure and cancel buttons: their captions take the clicks.
             tips.ToolSystemTip.SureBtnLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolSystemTip.OnClickSure));
             tips.ToolSystemTip.CanelBtnLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(tips.ToolSystemTip.OnClickCancel));
+            // The help tip's close (the screens' rule and help buttons open it).
+            Button(tips.ToolHelpTip.gameObject, "btn_close", tips.ToolHelpTip.OnCloseTip);
             DeathTip(tips.ToolDeathTip);
             ShopTips(tips);
             PlayerTips(tips);
