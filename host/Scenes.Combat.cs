@@ -13,12 +13,15 @@ namespace Host
             EngineHost.RegisterPrefab("HudText", HeadTexts);
             EngineHost.RegisterPrefab("Pad_GetStronger", GetStronger);
             EngineHost.RegisterPrefab("mapPanel", MapPanel);
+            // The idle-hunting tab's drop row: its go button.
+            EngineHost.RegisterPrefab("WorldTrusteeshipCtr", prefab => Button(prefab, "btn_go", prefab.GetComponent<WorldTrusteeshipCtr>().GotoBtn));
         }
 
         /// <summary>
         /// The world map: its two tabs (the map, idle hunting), the list of maps laid out as a table, and the row
         /// template (its labels and its travel button); the idle-hunting tab's drop row (in its grid); the line chooser (its
-        /// button, its hidden panel with its OK button, and the row template with its pick toggle).
+        /// button, its hidden panel with its OK button, and the row template with its pick toggle); the list's arrows and the
+        /// close button.
         /// </summary>
         static void MapPanel(GameObject prefab)
         {
@@ -37,12 +40,15 @@ namespace Host
             pad.template_chose.gameObject.SetActive(false);
             Button(pad.nChoseLine.gameObject, "btn_sure", pad.OnClickReqLine);
             pad.nChoseLine.gameObject.SetActive(false);
+            Button(prefab, "btn_left", pad.OnClickLeft);
+            Button(prefab, "btn_right", pad.OnCLickRight);
+            Button(prefab, "btn_close", pad.OnClickClose);
         }
 
         /// <summary>
         /// The get-stronger screen: its check's seven points and the seven checks' marks (warning, fine, unchecked); the
         /// analysis' heading template (its two kinds' captions and the recommended one's label; a heading has no
-        /// StrongerTemple, as the analysis' rows do).
+        /// StrongerTemple, as the analysis' rows do); its check and close buttons.
         /// </summary>
         static void GetStronger(GameObject prefab)
         {
@@ -55,6 +61,8 @@ namespace Host
             pad._redWarnImgArr = Objects(prefab, "redWarnImg", 7);
             pad._greenWarnImgArr = Objects(prefab, "greenWarnImg", 7);
             pad._unCheckImgArr = Objects(prefab, "unCheckImg", 7);
+            Button(prefab, "btn_check", pad.OnClickCheck);
+            Button(prefab, "btn_close", pad.OnClickClosed);
         }
 
         /// <summary>
@@ -74,12 +82,18 @@ namespace Host
         }
 
         /// <summary>
-        /// The death tip's two buttons: revive here (sure) and back to town (cancel).
+        /// The death tip's two buttons: revive here (sure) and back to town (cancel); its close button and its quick links
+        /// (the forge, compose, the shop's VIP page, get stronger).
         /// </summary>
         static void DeathTip(UIToolDeathTip tip)
         {
             Button(tip.gameObject, "btn_sure", tip.OnClickSure);
             Button(tip.gameObject, "btn_cancel", tip.OnClickCancel);
+            tip.closeBtn.onClick.Add(new EventDelegate(tip.OnClickClosePanel));
+            tip.dzBtn.onClick.Add(new EventDelegate(tip.OnClickDzPanel));
+            tip.hcBtn.onClick.Add(new EventDelegate(tip.OnClickHcPanel));
+            tip.vipBtn.onClick.Add(new EventDelegate(tip.OnClickVipPanel));
+            Button(tip.gameObject, "btn_stronger", tip.OnClickBqPanel);
         }
 
         /// <summary>

@@ -108,6 +108,55 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
+    /// At the death tip, without a Revival Charm or the ingots for one, the charm's buy asks to recharge: the question's
+    /// Cancel closes it, and the death tip stays.
+    /// </summary>
+    [Fact]
+    public void TheRechargeQuestionsCancelLeavesTheDeathTip()
+    {
+        run.Passed(14);
+        string shown = Shown("ToolDialogTip/quxiao");
+        Assert.DoesNotContain("ToolDialogTip/", shown);
+        Assert.Contains("ToolDeathTip/deathLabTex = Killed by Boar King", shown);
+    }
+
+    /// <summary>
+    /// The death tip's links open their screens; its close hides it under the charm's buy tip, which brings it back as
+    /// the buy fails.
+    /// </summary>
+    [Fact]
+    public void TheDeathTipsLinksOpenTheirScreensAndItsCloseHidesIt()
+    {
+        run.Passed(15);
+        string shown = Shown("ToolDeathTip/closeBtn");
+        Assert.DoesNotContain("ToolDeathTip/", shown);
+        Assert.Contains("ToolTipShop/ItemName = Revival Charm", shown);
+    }
+
+    [Fact]
+    public void GetStrongersCloseButtonClosesIt()
+    {
+        run.Passed(16);
+        Assert.DoesNotContain("Pad_GetStronger/", Shown("Pad_GetStronger/btn_close"));
+    }
+
+    [Fact]
+    public void TheWorldMapsArrowsDropRowsGoAndCloseButtonWork()
+    {
+        run.Passed(17);
+        Assert.DoesNotContain("mapPanel/", Shown("mapPanel/btn_close"));
+        Assert.DoesNotContain("at mapPanel.", run.log);
+    }
+
+    /// <summary>The labels that the script's labels command shows after the command that ends with the text.</summary>
+    string Shown(string command)
+    {
+        string after = run.output.Substring(run.output.IndexOf(command + "\n"));
+        after = after.Substring(after.IndexOf("> labels"));
+        return after.Substring(0, after.IndexOf("\n> ", 1));
+    }
+
+    /// <summary>
     /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
     /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
     /// table's solo-boss entry is read as its row class holds it.
