@@ -97,9 +97,38 @@ namespace Host
         }
 
         /// <summary>
+        /// The system screen's settings (SystemScreen calls it): the display level's four toggles (named ShowLevel0..3, as
+        /// the handler reads them), the auto-fight page's pick-all button, the offline robot's pick toggles' change, the
+        /// auto-fight line's chooser (its open button; its hidden panel with the rows, each with its pick toggle, and its OK
+        /// button) and the unstuck button.
+        /// </summary>
+        static void SystemScreenCombat(GameObject prefab, pad_system system)
+        {
+            UIToggle[] levels = { system.showLevel0, system.showLevel1, system.showLevel2, system.showLevel3 };
+            for (int i = 0; i < levels.Length; i++)
+            {
+                levels[i].name = "ShowLevel" + i;
+                levels[i].group = 209;
+                levels[i].onChange.Add(new EventDelegate(system.OnClickToggle));
+            }
+            system.autoPickAll.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(system.OnClickAll));
+            foreach (UIToggle pick in system.OffLinePickToggles)
+                pick.onChange.Add(new EventDelegate(system.OffLineTogglesSetting));
+            Button(prefab, "btn_line", system.OnClickOpenLine);
+            system.ChoselineParent.transform.parent = system.PanelChose.transform;
+            system.ChoselineParent.AddComponent<UITable>();
+            Wire(system.template_chose);
+            Toggle(system.template_chose.gameObject, "pick", 27, false, system.template_chose.OnClickLine);
+            system.template_chose.gameObject.SetActive(false);
+            Button(system.PanelChose, "btn_sure", system.OnClickChose);
+            system.PanelChose.SetActive(false);
+            Button(prefab, "btn_outofbug", system.OnClickOutOfBug);
+        }
+
+        /// <summary>
         /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, and its skill bar (one object, which the screen names
         /// playerskillusec and playerskilluse): its buttons in their places on the bar (skillbutton0 the normal attack, 1-5 the skills), each with its touch,
-        /// icon, lock and cooldown parts; the button that switches the target.
+        /// icon, lock and cooldown parts; the button that switches the target; the PK mode's button and the experience bonus' panel.
         /// </summary>
         static void MainScreenCombat(GameObject prefab, Pad_MainGUI main)
         {
@@ -125,6 +154,20 @@ namespace Host
                 bar.skills.Add(new SkillCoolDownCom { CoolImage = Child(buttons[i].gameObject, "CoolImage").AddComponent<UISprite>(), CoolTimeShow = Label(buttons[i].gameObject, "CoolTimeShow") });
             }
             bar.switchTargetBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(bar.OnClickSwitchEnemy));
+            // The PK mode's button (from level 50, the PK tip).
+            Button(prefab, "btn_pk", main.OnClickPK);
+            // The experience bonus' shortcut: its icon opens its panel (the three ways to the bonus, each with its button,
+            // under its title), whose close button closes it.
+            Experience bonus = main._experience;
+            bonus._Exp.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(bonus.ShowExperience));
+            bonus._info1 = new RichText[3];
+            for (int i = 0; i < 3; i++)
+                bonus._info1[i] = Child(bonus._bg, "_info1_" + i).AddComponent<RichText>();
+            bonus._info2 = Labels(bonus._bg, "_info2", 3);
+            foreach (UILabel label in new[] { bonus._buy1, bonus._buy2, bonus._buy3, bonus._TopShow })
+                label.transform.parent = bonus._bg.transform;
+            Button(bonus._bg, "btn_close", bonus.CloseExper);
+            bonus._bg.SetActive(false);
         }
     }
 }

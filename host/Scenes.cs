@@ -108,6 +108,7 @@ namespace Host
             GameObject options = Child(Child(system.PanelSystem, "page"), "options");
             for (int i = 0; i < 4; i++)
                 Child(options, "option_" + i);
+            SystemScreenCombat(prefab, system);
         }
 
         /// <summary>

@@ -148,6 +148,31 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Assert.DoesNotContain("at mapPanel.", run.log);
     }
 
+    [Fact]
+    public void ThePkButtonRefusesBelowLevelFifty()
+    {
+        run.Passed(18);
+    }
+
+    [Fact]
+    public void TheExperienceBonusPanelOpensAndCloses()
+    {
+        run.Passed(19);
+        Assert.DoesNotContain("_experience/_bg/", Shown("_experience/_bg/btn_close"));
+    }
+
+    /// <summary>
+    /// The system screen's line chooser closes on its OK; the display level's toggle reaches the game's show settings.
+    /// </summary>
+    [Fact]
+    public void TheSystemScreensLineChooserAndDisplayLevelWork()
+    {
+        run.Passed(20);
+        Assert.DoesNotContain("lineword", Shown("PanelChose/btn_sure"));
+        Assert.Contains("ShowLevel----3", run.log);
+        Assert.DoesNotContain("at pad_system.", run.log);
+    }
+
     /// <summary>The labels that the script's labels command shows after the command that ends with the text.</summary>
     string Shown(string command)
     {
