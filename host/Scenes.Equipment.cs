@@ -174,7 +174,7 @@ namespace Host
         /// The wings screen's prefab: its six tab captions, its three tabs (group 150: the wing, the magic weapon, the
         /// guard) and their red points; each page's title and cost captions, button captions, three attribute rows (a
         /// name, the value, the gain), four cost cells, the ingots toggle's button and the captions of its wear and take
-        /// off buttons on them.
+        /// off buttons on them; the help button (the shown tab's help).
         /// </summary>
         static void GodFeatherScreen(GameObject prefab)
         {
@@ -203,6 +203,7 @@ namespace Host
                 page.TakeOffBtnLabel.transform.parent = page.TakeOffButton.transform;
             }
             panel.Guard.infoLabel = Labels(panel.Guard.gameObject, "info", 1);
+            Button(prefab, "btn_help", panel.OnClickBtnRemark);
         }
 
         /// <summary>

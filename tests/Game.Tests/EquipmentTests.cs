@@ -210,6 +210,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheWingsRaiseWithNoFeatherIsRefusedWithItsTextAndTheGuardCaptionsItsLevelNeed()
+    {
+        run.Passed(20);
+    }
+
+    [Fact]
     public void TheNobilityScreenRaisesALevelTenRoleOneRankForItsPoints()
     {
         setUp.script.Passed(0);
@@ -238,6 +244,17 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheLegendForgesBoostStoneIsTakenForFiveTimesTheExperience()
     {
         setUp.script.Passed(5);
+    }
+
+    /// <summary>
+    /// The rage button's lasting icon after a rise (nobility_skill) and after the limit break (nobility_break_skill): each
+    /// row names its titan's rage skill, whose icon the skills table holds.
+    /// </summary>
+    [Fact]
+    public void TheRageButtonFindsTheTitansSkillIconAfterARiseAndTheLimitBreak()
+    {
+        Assert.DoesNotContain("GetSkillIconName", setUp.script.log);
+        Assert.DoesNotContain("GetSkillIconName", setUp.breakScript.log);
     }
 
     [Fact]
