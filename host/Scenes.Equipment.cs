@@ -61,8 +61,8 @@ namespace Host
         /// <summary>
         /// The forge's prefab: its pages' tabs (group 204), the cell template of its two lists (worn and carried
         /// equipment, made by the editor's "creatBag" menu), the strengthen page's piece (cell and name), level,
-        /// stars, attributes, materials and button, the slot strengthen's rows (NewStrengthen, on its page), and the
-        /// label rows that its Awake fills.
+        /// stars, attributes, materials and button, the slot strengthen's rows (NewStrengthen, on its page, with its ten
+        /// slots' toggles), the label rows that its Awake fills, and its help and close buttons.
         /// </summary>
         static void ForgeScreen(GameObject prefab)
         {
@@ -101,13 +101,25 @@ namespace Host
                 GameObject slot = Button(forge.tfStones.gameObject, "stone_" + i, chooseSlot[i]).gameObject;
                 Cell(slot.transform, "gem");
                 Label(slot, "att");
-                foreach (string part in new[] { "plus", "frame", "chosen", "lock" })
+                // The plus of an open empty slot: the tip of where its gem is got.
+                Button(slot, "plus", forge.OnClickInlayPlus);
+                foreach (string part in new[] { "frame", "chosen", "lock" })
                     Child(slot, part);
             }
             forge.guiBagInlay = new GuiBagItem[30];
             for (int i = 0; i < 30; i++)
                 forge.guiBagInlay[i] = Cell(forge.PanelInlay.transform, "gem_" + i);
             Button(forge.PanelInlay, "btn_change", forge.OnClickBtnChange);
+            Button(forge.PanelInlay, "btn_debus", forge.OnClickBtnDebus);
+            // The tip of where a gem is got (hidden until a plus shows it): the gem's cell and name, its compose and boss
+            // links and its close button.
+            UnityEngine.Object.DestroyImmediate(forge.SkillItem.gameObject);
+            forge.SkillItem = Cell(forge.goToTips.transform, "SkillItem");
+            forge.SkillItemName.transform.parent = forge.goToTips.transform;
+            Button(forge.goToTips, "btn_compose", forge.OnClickHc);
+            Button(forge.goToTips, "btn_boss", forge.OnClickDbBoss);
+            Button(forge.goToTips, "btn_close", forge.CloseGotoTips);
+            forge.goToTips.SetActive(false);
 
             // The enchant page: the piece's cell and name (over its background), the material's row (its cell, name and
             // count) and the enchant and remove buttons.
@@ -117,6 +129,7 @@ namespace Host
             Cell(forge.goNeed.transform, "item");
             Label(forge.goNeed, "name");
             Label(forge.goNeed, "count");
+            Button(forge.goNeed, "buy", forge.OnClickBuyAttachedNeedItem);
             Button(forge.PanelAttached, "btn_attach", forge.OnClickBtnAttached);
             Button(forge.PanelAttached, "btn_remove", forge.OnClickRemoveAttached);
 
@@ -168,6 +181,13 @@ namespace Host
             slots.attLab = Labels(slots.gameObject, "att", 4);
             Button(slots.gameObject, "btn_strengthen", slots.OnClickStrengthen);
             Button(slots.gameObject, "btn_onekey", slots.OnClickOnekey);
+            // The ten slots' toggles (group 81), in the slots' order; the weapon's is on.
+            string[] slotTabs = { "Weapon", "Cloth", "Hand", "Hand2", "Ring", "Ring2", "EarRing", "EarRing2", "Necklace", "Shoes" };
+            GameObject equips = Child(slots.gameObject, "equips");
+            for (int i = 0; i < slotTabs.Length; i++)
+                Toggle(equips, slotTabs[i], 81, i == 0, slots.OnChangeEquipTog);
+            Button(prefab, "btn_help", forge.OnClickBtnRemark);
+            Button(prefab, "btn_close", forge.OnClickClose);
         }
 
         /// <summary>
@@ -209,9 +229,10 @@ namespace Host
         /// <summary>
         /// The compose screen's prefab: its eight left tabs (group 205: a caption under a holder, a red point, a
         /// caption), the templates of a recipe group (its title's two captions, the holder of its recipes' table, a red
-        /// point) and of a recipe row (its name, a frame, a red point), the made item's cell, five material rows (a
-        /// cell, the empty mark, the link mark, the buy and get captions), the compose button and the count of a
-        /// several-fold compose (its label and its add, reduce and max buttons).
+        /// point) and of a recipe row (its name, a frame, a red point), the made item's cell, five
+        /// material rows (named by their index, which the picker reads: a cell, the empty mark, the link mark, the buy and
+        /// get captions), the compose button and the count of a several-fold compose (its label and its add, reduce and
+        /// max buttons).
         /// </summary>
         static void ComposeScreen(GameObject prefab)
         {
@@ -245,7 +266,7 @@ namespace Host
             compose.gbiProduceItem = Cell(prefab.transform, "produce");
             for (int i = 0; i < compose.gbisNeedMateria.Length; i++)
             {
-                GameObject row = Child(compose.tfNeedMaterials.gameObject, "need_" + i);
+                GameObject row = Child(compose.tfNeedMaterials.gameObject, i.ToString());
                 compose.gbisNeedMateria[i] = Cell(row.transform, "item");
                 Child(row, "empty");
                 Child(row, "link");
@@ -258,12 +279,23 @@ namespace Host
             Button(compose.goCompMul, "btn_add", compose.OnClickAdd);
             Button(compose.goCompMul, "btn_reduce", compose.OnClickReduce);
             Button(compose.goCompMul, "btn_max", compose.OnClickMax);
+            // The ingot boost of a recipe with one (its toggle, group 0, and its caption), the picker of a piece to
+            // compose from (hidden until a piece's slot is clicked: the piece's name, its cells' holder, its close
+            // button), the help and close buttons.
+            compose.utAddRate.transform.parent = compose.goAddRate.transform;
+            compose.utAddRate.onChange.Add(new EventDelegate(compose.OnClickCheckBox));
+            compose.labAddRateDesc.transform.parent = compose.goAddRate.transform;
+            foreach (Component part in new Component[] { compose.labSelectItemsName, compose.tfSelectTtems })
+                part.transform.parent = compose.goDialogPanel.transform;
+            Button(compose.goDialogPanel, "btn_close", compose.OnClickDialogClose);
+            Button(prefab, "btn_help", compose.OnClickRemark);
+            Button(prefab, "btn_close", compose.OnClickClose);
         }
 
         /// <summary>
         /// The shield screen's prefab: its two tabs (group 201: the shield, the iron shield), the captions that it fills,
-        /// the rows of the current attributes (name, value, the next level's gain), the effect's animation and the
-        /// buttons of a level (once, auto) and of the next line.
+        /// the rows of the current attributes (name, value, the next level's gain), the effect's animation, the
+        /// buttons of a level (once, auto) and of the next line, and its help, get-more and close buttons.
         /// </summary>
         static void ShieldScreen(GameObject prefab)
         {
@@ -279,6 +311,17 @@ namespace Host
             shield.shield_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickLvlUp));
             shield.shield_auto_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickAutoLvlUp));
             shield.shield_up_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickUpgradeShield));
+            Button(prefab, "btn_tips", shield.OnClickTips);
+            Button(prefab, "btn_go", shield.OnClickGO);
+            Button(prefab, "btn_close", shield.OnClickClose);
+        }
+
+        /// <summary>
+        /// The main screen's equipment parts: the shield's bar, whose click opens the shield screen.
+        /// </summary>
+        static partial void MainScreenEquipment(GameObject prefab, Pad_MainGUI main)
+        {
+            main.sheildSlider.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickSheild));
         }
 
         /// <summary>

@@ -216,6 +216,39 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheForgesGemTipTakeAllBuyHelpAndCloseButtonsDoWhatTheySay()
+    {
+        run.Passed(21);
+        Assert.DoesNotContain("/goToTips/", Listed(run, 21)[0]);
+        Assert.DoesNotContain("/Pad_Forge/", Listed(run, 21)[1]);
+    }
+
+    [Fact]
+    public void TheComposeScreensBoostToggleShowsTheBoostedRateAndItsPickerAndScreenClose()
+    {
+        run.Passed(22);
+        Assert.DoesNotContain("/goDialogPanel/", Listed(run, 22)[0]);
+        Assert.DoesNotContain("/Pad_Compose/", Listed(run, 22)[1]);
+    }
+
+    [Fact]
+    public void TheShieldBarOpensTheShieldScreenWhoseHelpGetMoreAndCloseButtonsWork()
+    {
+        run.Passed(23);
+        Assert.DoesNotContain("/Pad_Sheild/", Listed(run, 23)[0]);
+    }
+
+    /// <summary>
+    /// What each "labels" command of the script's part listed (the shown labels, a line each), in order.
+    /// </summary>
+    static string[] Listed(ExampleScript script, int part)
+    {
+        string text = script.output.Substring(script.output.IndexOf("> # " + part + "."));
+        int end = text.IndexOf("> # " + (part + 1) + ".");
+        return (end < 0 ? text : text.Substring(0, end)).Split("> labels\n").Skip(1).Select(l => l.Substring(0, l.IndexOf("\n> "))).ToArray();
+    }
+
+    [Fact]
     public void TheNobilityScreenRaisesALevelTenRoleOneRankForItsPoints()
     {
         setUp.script.Passed(0);
