@@ -331,8 +331,9 @@ namespace Host
         /// change turns the page), each with two captions;
         /// the attribute rows (a name, the value, the next rank's gain) and their strips, the worn pieces' lists under
         /// their holder, the skills page (five skill slots, each an icon and a lock, their frames, the chosen one's name and
-        /// description), the preview's eight titan tiers (an icon, a name, a state) and the limit break page's parts that its
-        /// Awake captions.
+        /// description), the preview's eight titan tiers (an icon, a name, a state), the buttons between the pages, the
+        /// help and close buttons, and the limit break page's parts that its Awake captions, with its own lower tabs,
+        /// skills page and preview.
         /// </summary>
         static void NobilityScreen(GameObject prefab)
         {
@@ -354,16 +355,15 @@ namespace Host
             GameObject pieces = Child(prefab, "equipments");
             wuxun.EqpLisLeft.transform.parent = pieces.transform;
             wuxun.EqpListRight.transform.parent = pieces.transform;
-            TaitanSkillPage skills = Wire(wuxun.SkillPage.AddComponent<TaitanSkillPage>());
-            skills.Selects = Objects(wuxun.SkillPage, "select", 5);
-            for (int i = 0; i < 5; i++)
-            {
-                GameObject slot = Child(skills.SkillList.gameObject, i.ToString());
-                Child(slot, "icon").AddComponent<UISprite>();
-                Child(slot, "lock");
-            }
-            for (int i = 0; i < 8; i++)
-                Wire(Child(wuxun.PreviewList.gameObject, "item_" + i).AddComponent<PreviewItem>()).gameObject.AddComponent<UIToggle>();
+            SkillSlots(Wire(wuxun.SkillPage.AddComponent<TaitanSkillPage>()));
+            PreviewItems(wuxun.PreviewList, 8);
+            // The preview's way back to the rise, the rise's buy button, the way to the limit break (at the last rank),
+            // the help and close buttons.
+            Button(wuxun.PreviewPage, "btn_upgrade", wuxun.OnClickGoToUpGrade);
+            Button(wuxun.UpGradePage, "btn_buy", wuxun.OnBuyItem);
+            wuxun.btn_GoToBroken.AddComponent<UIButton>().onClick.Add(new EventDelegate(wuxun.OnClickGoToBroken));
+            Button(prefab, "btn_help", wuxun.OnClickBtnRemark);
+            Button(prefab, "btn_close", wuxun.OnClickClose);
 
             WuxunBroken broken = Wire(wuxun.WuxunBroken);
             broken.GradeMaxObj.AddComponent<UILabel>();
@@ -379,15 +379,61 @@ namespace Host
             broken.AttEff = Objects(broken.AttParent.gameObject, "full", 5);
             broken.SelectEff = Objects(broken.AttParent.gameObject, "select", 5);
             Button(broken.UpLvlObj, "button", broken.OnClickUplvl);
+            // The raise's item buy button and the help button; the page's three lower tabs (group 156: rise, skills,
+            // preview; their change turns the page, the rise's shown first), the skills page (its skill slots) and the
+            // preview (a titan tier and the way back to the rise).
+            Button(broken.UpLvlObj, "btn_add", broken.OnClickAddUplvlItem);
+            Button(broken.gameObject, "btn_rule", broken.OnClickRule);
+            UIToggle[] brokenTabs = { broken.upGrade, broken.Skill, broken.Preview };
+            string[] brokenNames = { "UpGradeBtn", "SkillBtn", "PreviewBtn" };
+            for (int i = 0; i < brokenTabs.Length; i++)
+            {
+                brokenTabs[i].name = brokenNames[i];
+                brokenTabs[i].group = 156;
+                brokenTabs[i].onChange.Add(new EventDelegate(broken.ChangeBottomLeftTog));
+            }
+            broken.TaitanSkill.transform.parent = broken.BrokenSkill.transform;
+            SkillSlots(Wire(broken.TaitanSkill));
+            broken.PreviewList.parent = broken.BrokenPreview.transform;
+            PreviewItems(broken.PreviewList, 1);
+            Button(broken.BrokenPreview, "btn_upgrade", broken.OnClickWanaUpGrade);
+        }
+
+        /// <summary>
+        /// A nobility skills page's five skill slots (named by their index: an icon and a lock; a click shows that
+        /// skill) and their chosen marks.
+        /// </summary>
+        static void SkillSlots(TaitanSkillPage skills)
+        {
+            skills.Selects = Objects(skills.gameObject, "select", 5);
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject slot = Child(skills.SkillList.gameObject, i.ToString());
+                Child(slot, "icon").AddComponent<UISprite>();
+                Child(slot, "lock");
+                EventDelegate choose = new EventDelegate(skills, "OnClickSkill");
+                choose.parameters = new[] { new EventDelegate.Parameter { obj = slot } };
+                slot.AddComponent<UIButton>().onClick.Add(choose);
+            }
+        }
+
+        /// <summary>
+        /// n titan tiers of a nobility preview (an icon, a name, a state; a toggle each).
+        /// </summary>
+        static void PreviewItems(Transform list, int n)
+        {
+            for (int i = 0; i < n; i++)
+                Wire(Child(list.gameObject, "item_" + i).AddComponent<PreviewItem>()).gameObject.AddComponent<UIToggle>();
         }
 
         /// <summary>
         /// The legend forge's prefab: its two pages' tabs (group 204: strengthen, awaken), the cell template of its two
         /// lists (shown cells made by the editor's "creatBag" menu, the template then hidden; a row's name, level caption
         /// and power at the cell's children 9 to 11), the strengthen page's level label, 13 stars, four attribute labels,
-        /// four material cells and button, the x5 and x10 boost ticks (their clicks), the confirm's send and shop buttons
-        /// (hidden until shown), the awaken page's level label, base and soul attribute labels, four material rows (a cell,
-        /// the get, buy and use captions) and button, and the effect preview's model parts.
+        /// four material cells and button, the x5 and x10 boost ticks (their clicks) and captions, the confirm's texts,
+        /// send, shop, close buttons and tick (hidden until shown), the awaken page's level label, base and soul attribute
+        /// labels, four material rows (a cell, the get, buy and use captions) and button, the effect preview (its model
+        /// parts and buttons), and the help and close buttons.
         /// </summary>
         static void SuperForgeScreen(GameObject prefab)
         {
@@ -413,6 +459,14 @@ namespace Host
             forge.CheckBoxTips.SetActive(false);
             forge.fiveToggle.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.CheckSelectFive));
             forge.tenToggle.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.CheckSelectTen));
+            // The confirm's texts, its no-more-asking tick and close button; the boost ticks' captions (a click shows
+            // the stone's tip).
+            foreach (UILabel text in new[] { forge.tipsMsg, forge.leftBtnName, forge.rightBtnName })
+                text.transform.parent = forge.CheckBoxTips.transform;
+            Toggle(forge.CheckBoxTips, "noTips", 0, false, null).gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickCheckBox));
+            Button(forge.CheckBoxTips, "btn_close", forge.TipsClose);
+            forge.CheckLeftLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickfiveLab));
+            forge.CheckRightLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickTenLab));
 
             for (int i = 0; i < 4; i++)
             {
@@ -426,7 +480,16 @@ namespace Host
             Labels(forge.goAwakenAttChange, "att", 4);
             Labels(forge.fhgoAwakenAttChange, "att", 2);
             Button(forge.PanelAwaken, "btn_awaken", forge.OnClickSendAwMsg);
-            Wire(forge.forgTemps);
+            // The effect preview (hidden until its button shows it): the model with its level's caption, the arrows
+            // between the levels and the close button; the help and close buttons.
+            Wire(forge.forgTemps).transform.parent = forge.effGo.transform;
+            Button(forge.PanelStrengthen, "btn_effect", forge.ShowEffPanle);
+            Button(forge.effGo, "btn_left", forge.ClickLeftjt);
+            Button(forge.effGo, "btn_right", forge.ClickRightjt);
+            Button(forge.effGo, "btn_close", forge.CloseEffPanle);
+            forge.effGo.SetActive(false);
+            Button(prefab, "btn_help", forge.OnClickBtnRemark);
+            Button(prefab, "btn_close", forge.OnClickClose);
         }
 
         /// <summary>
@@ -447,7 +510,7 @@ namespace Host
 
         /// <summary>
         /// The cloak exchange's prefab: its wardrobe page's first part (two children: the screen hides the second), the
-        /// wardrobe's grid, the goods row template (the exchange's goods row) and the close button.
+        /// wardrobe's grid, the goods row template (the exchange's goods row), the close button and its tabs.
         /// </summary>
         static void CloakConvertScreen(GameObject prefab)
         {
@@ -459,6 +522,17 @@ namespace Host
             ExchangeRow(convert.ChildPrefab);
             convert.ChildPrefab.SetActive(false);
             Button(prefab, "btn_close", convert.Close);
+            // The left tab of the wardrobe (group 60) and the wardrobe's pages (group 73: classic, suits, the points shop).
+            convert.CloakTog.name = "cloakbtn";
+            convert.CloakTog.group = 60;
+            convert.CloakTog.onChange.Add(new EventDelegate(convert.LeftChangeTog));
+            GameObject pages = Child(prefab, "pages");
+            Toggle(pages, "ClassicTog", 73, false, convert.ChangeTog);
+            Toggle(pages, "SuitTog", 73, false, convert.ChangeTog);
+            convert.hexpShop.transform.parent = pages.transform;
+            convert.hexpShop.group = 73;
+            convert.hexpShop.onChange.Add(new EventDelegate(convert.ChangeTog));
+            convert.HexpLab.transform.parent = convert.HexpShopParent;
         }
     }
 }

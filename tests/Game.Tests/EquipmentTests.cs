@@ -218,34 +218,34 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     [Fact]
     public void TheForgesGemTipTakeAllBuyHelpAndCloseButtonsDoWhatTheySay()
     {
-        run.Passed(21);
-        Assert.DoesNotContain("/goToTips/", Listed(run, 21)[0]);
-        Assert.DoesNotContain("/Pad_Forge/", Listed(run, 21)[1]);
+        PassedAndClosed(run, 21, "/goToTips/", "/Pad_Forge/");
     }
 
     [Fact]
     public void TheComposeScreensBoostToggleShowsTheBoostedRateAndItsPickerAndScreenClose()
     {
-        run.Passed(22);
-        Assert.DoesNotContain("/goDialogPanel/", Listed(run, 22)[0]);
-        Assert.DoesNotContain("/Pad_Compose/", Listed(run, 22)[1]);
+        PassedAndClosed(run, 22, "/goDialogPanel/", "/Pad_Compose/");
     }
 
     [Fact]
     public void TheShieldBarOpensTheShieldScreenWhoseHelpGetMoreAndCloseButtonsWork()
     {
-        run.Passed(23);
-        Assert.DoesNotContain("/Pad_Sheild/", Listed(run, 23)[0]);
+        PassedAndClosed(run, 23, "/Pad_Sheild/");
     }
 
     /// <summary>
-    /// What each "labels" command of the script's part listed (the shown labels, a line each), in order.
+    /// The part's commands all did what they say, and each of its "labels" commands in turn listed no label under the
+    /// place named for it (a screen, a page or a tip that the part closed or turned away from).
     /// </summary>
-    static string[] Listed(ExampleScript script, int part)
+    static void PassedAndClosed(ExampleScript script, int part, params string[] closed)
     {
+        script.Passed(part);
         string text = script.output.Substring(script.output.IndexOf("> # " + part + "."));
         int end = text.IndexOf("> # " + (part + 1) + ".");
-        return (end < 0 ? text : text.Substring(0, end)).Split("> labels\n").Skip(1).Select(l => l.Substring(0, l.IndexOf("\n> "))).ToArray();
+        string[] listed = (end < 0 ? text : text.Substring(0, end)).Split("> labels\n").Skip(1).Select(l => l.Substring(0, l.IndexOf("\n> "))).ToArray();
+        Assert.Equal(closed.Length, listed.Length);
+        for (int i = 0; i < closed.Length; i++)
+            Assert.DoesNotContain(closed[i], listed[i]);
     }
 
     [Fact]
@@ -279,6 +279,31 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
         setUp.script.Passed(5);
     }
 
+    [Fact]
+    public void TheNobilityScreensSkillSlotPreviewWayBackBuyHelpAndCloseButtonsWork()
+    {
+        PassedAndClosed(setUp.script, 6, "/Pad_wuxun/");
+    }
+
+    [Fact]
+    public void TheLegendForgesConfirmTicksCaptionsAndEffectPreviewDoWhatTheySay()
+    {
+        PassedAndClosed(setUp.script, 7, "/CheckBoxTips/", "/CheckBoxTips/", "/effGo/", "/Pad_SuperForge/");
+    }
+
+    [Fact]
+    public void TheLimitBreaksWayInRuleBuyAndLowerTabsTurnItsPages()
+    {
+        PassedAndClosed(setUp.breakScript, 1, "/BrokenPreview/", "/BrokenSkill/", "/BrokenPreview/");
+    }
+
+    [Fact]
+    public void TheCloakExchangesTabsShowItsWardrobeSuitsAndPointsShop()
+    {
+        PassedAndClosed(setUp.breakScript, 9, "/ClassicParent/");
+        Assert.Contains("Click_Pad_CloakConvert_LeftChangeTog", setUp.breakScript.log);
+    }
+
     /// <summary>
     /// The rage button's lasting icon after a rise (nobility_skill) and after the limit break (nobility_break_skill): each
     /// row names its titan's rage skill, whose icon the skills table holds.
@@ -293,43 +318,43 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     [Fact]
     public void TheLimitBreakFillsItsFiveAttributesAndBreaksForTheRowsCosts()
     {
-        setUp.breakScript.Passed(1);
+        setUp.breakScript.Passed(2);
     }
 
     [Fact]
     public void TheLegendForgesAwakenTakesItsRowsCostAndShowsTheNextLevel()
     {
-        setUp.breakScript.Passed(2);
+        setUp.breakScript.Passed(3);
     }
 
     [Fact]
     public void TheIronShieldTabSpendsItsTablesCostForPoints()
     {
-        setUp.breakScript.Passed(3);
+        setUp.breakScript.Passed(4);
     }
 
     [Fact]
     public void TheForgesPetPageTransfersAStageForItsEntrysCost()
     {
-        setUp.breakScript.Passed(4);
+        setUp.breakScript.Passed(5);
     }
 
     [Fact]
     public void TheCloakExchangeComposesItsRowsCloakForItsSilk()
     {
-        setUp.breakScript.Passed(5);
+        setUp.breakScript.Passed(6);
     }
 
     [Fact]
     public void TheCloakScreenActivatesTheCloakAndRaisesItForEachLevelsItems()
     {
-        setUp.breakScript.Passed(6);
+        setUp.breakScript.Passed(7);
     }
 
     [Fact]
     public void TheServersRefusalOfASlotStrengthenForWantOfGoldShowsItsText()
     {
-        setUp.breakScript.Passed(7);
+        setUp.breakScript.Passed(8);
     }
 }
 
