@@ -211,19 +211,23 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Composes by the recipe: the bag change carries the gold paid, the stacks taken (what is left of each) and the
-        /// item made, then the reply's result.
+        /// Composes by the recipe from the stacks and pieces given (with the ingot boost asked): the bag change carries the
+        /// gold and ingots paid, the stacks taken (what is left of each) and the item made, then the reply's result.
         /// </summary>
         void OnCompose(c2s_itm_merge m)
         {
             Dictionary<uint, uint> counts = World.Counts(_role);
             long gold = _role.gold;
             s2c_itm_merge_res res = new s2c_itm_merge_res();
-            res.res = _world.Compose(_role, m.id, m.cost_itms.ConvertAll(c => new KeyValuePair<uint, uint>(c.id, c.cnt)), new List<BagItem>(), out _);
+            long yb = _role.yb;
+            List<KeyValuePair<uint, uint>> given = m.cost_itms.ConvertAll(c => new KeyValuePair<uint, uint>(c.id, c.cnt));
+            given.AddRange((m.cost_eqps ?? new List<uint>()).Select(id => new KeyValuePair<uint, uint>(id, 1)));
+            res.res = _world.Compose(_role, m.id, given, new List<BagItem>(), out _, m.rate_yb_id > 0 ? (uint)m.rate_yb_id : 0);
             if (res.res == World.OK)
             {
                 s2c_item_change change = BagChange(counts);
                 change.gold = (int)(_role.gold - gold);
+                change.yb = (int)(_role.yb - yb);
                 Send(change);
             }
             Send(res);

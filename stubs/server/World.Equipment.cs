@@ -254,23 +254,32 @@ namespace ServerStandIn
         }
 
         /// <summary>A compose recipe (the items table's itm_merge_grp row): its gold, rate (per thousand), the items
-        /// it takes and the item it makes.</summary>
+        /// it takes (its cost_itm and the pieces of its cost_eqp, each the first piece its match names), the item it
+        /// makes and its ingot boost (rate_yb: the id that asks it, its ingots and the rate it adds).</summary>
         public class Recipe
         {
             public uint gold;
             public uint rate;
             public List<Settings.Stack> cost;
             public uint made;
+            public uint ybId, ybCost, ybRate;
         }
 
         Dictionary<uint, Recipe> _recipes;
 
+        /// <summary>The entries of a row's list (none when the row has no such list).</summary>
+        static IEnumerable<JsonElement> Rows(JsonElement row, string name)
+        {
+            return row.TryGetProperty(name, out JsonElement list) ? list.EnumerateArray() : Enumerable.Empty<JsonElement>();
+        }
+
         /// <summary>
         /// Composes by the recipe from the bag's stacks given (id, count): each of its cost items must be covered by
-        /// given stacks of that item, and the gold by the role's; the stacks are taken (added to used) and, when the
-        /// rate's roll succeeds, the made item goes into the bag. OK, ERR_NO_GOLD, ERR_BAG_FULL or ERR_REFUSED.
+        /// given stacks of that item, and the gold by the role's (with the ingot boost of id ybId, its ingots too, for its
+        /// added rate); the stacks are taken (added to used) and, when the rate's roll succeeds, the made item goes into
+        /// the bag. OK, ERR_NO_GOLD, ERR_BAG_FULL or ERR_REFUSED.
         /// </summary>
-        public int Compose(Role role, uint id, List<KeyValuePair<uint, uint>> given, List<BagItem> used, out BagItem made)
+        public int Compose(Role role, uint id, List<KeyValuePair<uint, uint>> given, List<BagItem> used, out BagItem made, uint ybId = 0)
         {
             if (_recipes == null)
                 using (JsonDocument doc = ReadTable("items"))
@@ -278,12 +287,16 @@ namespace ServerStandIn
                     {
                         gold = Number(p.Value, "gold", 0),
                         rate = Number(p.Value, "rate", 0),
-                        cost = p.Value.GetProperty("cost_itm").EnumerateArray().Select(c => new Settings.Stack { tpid = Number(c, "itmid", 0), cnt = Number(c, "cnt", 1) }).ToList(),
+                        cost = p.Value.GetProperty("cost_itm").EnumerateArray().Select(c => new Settings.Stack { tpid = Number(c, "itmid", 0), cnt = Number(c, "cnt", 1) })
+                            .Concat(Rows(p.Value, "cost_eqp").Select(c => new Settings.Stack { tpid = Number(c.GetProperty("n_match_1")[0].GetProperty("match_chk")[0].GetProperty("cfgchk")[0], "val", 0), cnt = Number(c, "cnt", 1) })).ToList(),
                         made = Number(p.Value.GetProperty("gen_itm")[0], "itmid", 0),
+                        ybId = Rows(p.Value, "rate_yb").Select(y => Number(y, "id", 0)).FirstOrDefault(),
+                        ybCost = Rows(p.Value, "rate_yb").Select(y => Number(y, "cost_yb", 0)).FirstOrDefault(),
+                        ybRate = Rows(p.Value, "rate_yb").Select(y => Number(y, "rate", 0)).FirstOrDefault(),
                     });
             made = null;
             Recipe recipe;
-            if (!_recipes.TryGetValue(id, out recipe))
+            if (!_recipes.TryGetValue(id, out recipe) || (ybId != 0 && (ybId != recipe.ybId || role.yb < recipe.ybCost)))
                 return ERR_REFUSED;
             List<KeyValuePair<BagItem, uint>> takes = given.Select(g => new KeyValuePair<BagItem, uint>(Find(role, g.Key), g.Value)).ToList();
             if (takes.Any(t => t.Key == null || t.Key.cnt < t.Value)
@@ -294,6 +307,8 @@ namespace ServerStandIn
             if (role.bag.Count >= settings.bagSize && takes.All(t => t.Key.cnt > t.Value))
                 return ERR_BAG_FULL;
             role.gold -= recipe.gold;
+            if (ybId != 0)
+                role.yb -= recipe.ybCost;
             foreach (KeyValuePair<BagItem, uint> t in takes)
             {
                 t.Key.cnt -= t.Value;
@@ -301,7 +316,7 @@ namespace ServerStandIn
                     role.bag.Remove(t.Key);
                 used.Add(t.Key);
             }
-            if (_random.Next(1000) < recipe.rate)
+            if (_random.Next(1000) < recipe.rate + (ybId != 0 ? recipe.ybRate : 0))
                 made = AddItem(role, recipe.made, 1);
             return OK;
         }

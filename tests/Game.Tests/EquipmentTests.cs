@@ -564,6 +564,21 @@ namespace ServerStandIn
         }
 
         [Fact]
+        public void ARecipesPieceAndIngotBoostAreTakenWithItsItems()
+        {
+            KeyValuePair<uint, uint> ticket = new KeyValuePair<uint, uint>(world.AddItem(role, 1003, 1).id, 1);
+            BagItem bronze = world.AddItem(role, 2002, 1);
+            KeyValuePair<uint, uint> piece = new KeyValuePair<uint, uint>(bronze.id, 1);
+            role.yb = 10;
+            List<BagItem> used = new List<BagItem>();
+            BagItem made;
+            Assert.Equal(World.ERR_REFUSED, world.Compose(role, 4, new List<KeyValuePair<uint, uint>> { ticket }, used, out made, 1));
+            Assert.Equal(World.ERR_REFUSED, world.Compose(role, 4, new List<KeyValuePair<uint, uint>> { ticket, piece }, used, out made, 2));
+            Assert.Equal(World.OK, world.Compose(role, 4, new List<KeyValuePair<uint, uint>> { ticket, piece }, used, out made, 1));
+            Assert.Equal((0u, false), (role.yb, role.bag.Contains(bronze)));
+        }
+
+        [Fact]
         public void AComposeWithAFullBagIsRefusedUnlessItsCostEmptiesAStack()
         {
             BagItem tickets = world.AddItem(role, 1003, 3);
