@@ -61,8 +61,8 @@ namespace Host
         /// <summary>
         /// The forge's prefab: its pages' tabs (group 204), the cell template of its two lists (worn and carried
         /// equipment, made by the editor's "creatBag" menu), the strengthen page's piece (cell and name), level,
-        /// stars, attributes, materials and button, the slot strengthen's rows (NewStrengthen, on its page), and the
-        /// label rows that its Awake fills.
+        /// stars, attributes, materials and button, the slot strengthen's rows (NewStrengthen, on its page, with its ten
+        /// slots' toggles), the label rows that its Awake fills, and its help and close buttons.
         /// </summary>
         static void ForgeScreen(GameObject prefab)
         {
@@ -101,13 +101,25 @@ namespace Host
                 GameObject slot = Button(forge.tfStones.gameObject, "stone_" + i, chooseSlot[i]).gameObject;
                 Cell(slot.transform, "gem");
                 Label(slot, "att");
-                foreach (string part in new[] { "plus", "frame", "chosen", "lock" })
+                // The plus of an open empty slot: the tip of where its gem is got.
+                Button(slot, "plus", forge.OnClickInlayPlus);
+                foreach (string part in new[] { "frame", "chosen", "lock" })
                     Child(slot, part);
             }
             forge.guiBagInlay = new GuiBagItem[30];
             for (int i = 0; i < 30; i++)
                 forge.guiBagInlay[i] = Cell(forge.PanelInlay.transform, "gem_" + i);
             Button(forge.PanelInlay, "btn_change", forge.OnClickBtnChange);
+            Button(forge.PanelInlay, "btn_debus", forge.OnClickBtnDebus);
+            // The tip of where a gem is got (hidden until a plus shows it): the gem's cell and name, its compose and boss
+            // links and its close button.
+            UnityEngine.Object.DestroyImmediate(forge.SkillItem.gameObject);
+            forge.SkillItem = Cell(forge.goToTips.transform, "SkillItem");
+            forge.SkillItemName.transform.parent = forge.goToTips.transform;
+            Button(forge.goToTips, "btn_compose", forge.OnClickHc);
+            Button(forge.goToTips, "btn_boss", forge.OnClickDbBoss);
+            Button(forge.goToTips, "btn_close", forge.CloseGotoTips);
+            forge.goToTips.SetActive(false);
 
             // The enchant page: the piece's cell and name (over its background), the material's row (its cell, name and
             // count) and the enchant and remove buttons.
@@ -117,6 +129,7 @@ namespace Host
             Cell(forge.goNeed.transform, "item");
             Label(forge.goNeed, "name");
             Label(forge.goNeed, "count");
+            Button(forge.goNeed, "buy", forge.OnClickBuyAttachedNeedItem);
             Button(forge.PanelAttached, "btn_attach", forge.OnClickBtnAttached);
             Button(forge.PanelAttached, "btn_remove", forge.OnClickRemoveAttached);
 
@@ -168,13 +181,20 @@ namespace Host
             slots.attLab = Labels(slots.gameObject, "att", 4);
             Button(slots.gameObject, "btn_strengthen", slots.OnClickStrengthen);
             Button(slots.gameObject, "btn_onekey", slots.OnClickOnekey);
+            // The ten slots' toggles (group 81), in the slots' order; the weapon's is on.
+            string[] slotTabs = { "Weapon", "Cloth", "Hand", "Hand2", "Ring", "Ring2", "EarRing", "EarRing2", "Necklace", "Shoes" };
+            GameObject equips = Child(slots.gameObject, "equips");
+            for (int i = 0; i < slotTabs.Length; i++)
+                Toggle(equips, slotTabs[i], 81, i == 0, slots.OnChangeEquipTog);
+            Button(prefab, "btn_help", forge.OnClickBtnRemark);
+            Button(prefab, "btn_close", forge.OnClickClose);
         }
 
         /// <summary>
         /// The wings screen's prefab: its six tab captions, its three tabs (group 150: the wing, the magic weapon, the
         /// guard) and their red points; each page's title and cost captions, button captions, three attribute rows (a
         /// name, the value, the gain), four cost cells, the ingots toggle's button and the captions of its wear and take
-        /// off buttons on them.
+        /// off buttons on them; the help button (the shown tab's help).
         /// </summary>
         static void GodFeatherScreen(GameObject prefab)
         {
@@ -203,14 +223,16 @@ namespace Host
                 page.TakeOffBtnLabel.transform.parent = page.TakeOffButton.transform;
             }
             panel.Guard.infoLabel = Labels(panel.Guard.gameObject, "info", 1);
+            Button(prefab, "btn_help", panel.OnClickBtnRemark);
         }
 
         /// <summary>
         /// The compose screen's prefab: its eight left tabs (group 205: a caption under a holder, a red point, a
         /// caption), the templates of a recipe group (its title's two captions, the holder of its recipes' table, a red
-        /// point) and of a recipe row (its name, a frame, a red point), the made item's cell, five material rows (a
-        /// cell, the empty mark, the link mark, the buy and get captions), the compose button and the count of a
-        /// several-fold compose (its label and its add, reduce and max buttons).
+        /// point) and of a recipe row (its name, a frame, a red point), the made item's cell, five
+        /// material rows (named by their index, which the picker reads: a cell, the empty mark, the link mark, the buy and
+        /// get captions), the compose button and the count of a several-fold compose (its label and its add, reduce and
+        /// max buttons).
         /// </summary>
         static void ComposeScreen(GameObject prefab)
         {
@@ -244,7 +266,7 @@ namespace Host
             compose.gbiProduceItem = Cell(prefab.transform, "produce");
             for (int i = 0; i < compose.gbisNeedMateria.Length; i++)
             {
-                GameObject row = Child(compose.tfNeedMaterials.gameObject, "need_" + i);
+                GameObject row = Child(compose.tfNeedMaterials.gameObject, i.ToString());
                 compose.gbisNeedMateria[i] = Cell(row.transform, "item");
                 Child(row, "empty");
                 Child(row, "link");
@@ -257,12 +279,23 @@ namespace Host
             Button(compose.goCompMul, "btn_add", compose.OnClickAdd);
             Button(compose.goCompMul, "btn_reduce", compose.OnClickReduce);
             Button(compose.goCompMul, "btn_max", compose.OnClickMax);
+            // The ingot boost of a recipe with one (its toggle, group 0, and its caption), the picker of a piece to
+            // compose from (hidden until a piece's slot is clicked: the piece's name, its cells' holder, its close
+            // button), the help and close buttons.
+            compose.utAddRate.transform.parent = compose.goAddRate.transform;
+            compose.utAddRate.onChange.Add(new EventDelegate(compose.OnClickCheckBox));
+            compose.labAddRateDesc.transform.parent = compose.goAddRate.transform;
+            foreach (Component part in new Component[] { compose.labSelectItemsName, compose.tfSelectTtems })
+                part.transform.parent = compose.goDialogPanel.transform;
+            Button(compose.goDialogPanel, "btn_close", compose.OnClickDialogClose);
+            Button(prefab, "btn_help", compose.OnClickRemark);
+            Button(prefab, "btn_close", compose.OnClickClose);
         }
 
         /// <summary>
         /// The shield screen's prefab: its two tabs (group 201: the shield, the iron shield), the captions that it fills,
-        /// the rows of the current attributes (name, value, the next level's gain), the effect's animation and the
-        /// buttons of a level (once, auto) and of the next line.
+        /// the rows of the current attributes (name, value, the next level's gain), the effect's animation, the
+        /// buttons of a level (once, auto) and of the next line, and its help, get-more and close buttons.
         /// </summary>
         static void ShieldScreen(GameObject prefab)
         {
@@ -278,6 +311,17 @@ namespace Host
             shield.shield_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickLvlUp));
             shield.shield_auto_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickAutoLvlUp));
             shield.shield_up_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(shield.OnClickUpgradeShield));
+            Button(prefab, "btn_tips", shield.OnClickTips);
+            Button(prefab, "btn_go", shield.OnClickGO);
+            Button(prefab, "btn_close", shield.OnClickClose);
+        }
+
+        /// <summary>
+        /// The main screen's equipment parts: the shield's bar, whose click opens the shield screen.
+        /// </summary>
+        static partial void MainScreenEquipment(GameObject prefab, Pad_MainGUI main)
+        {
+            main.sheildSlider.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickSheild));
         }
 
         /// <summary>
@@ -287,8 +331,9 @@ namespace Host
         /// change turns the page), each with two captions;
         /// the attribute rows (a name, the value, the next rank's gain) and their strips, the worn pieces' lists under
         /// their holder, the skills page (five skill slots, each an icon and a lock, their frames, the chosen one's name and
-        /// description), the preview's eight titan tiers (an icon, a name, a state) and the limit break page's parts that its
-        /// Awake captions.
+        /// description), the preview's eight titan tiers (an icon, a name, a state), the buttons between the pages, the
+        /// help and close buttons, and the limit break page's parts that its Awake captions, with its own lower tabs,
+        /// skills page and preview.
         /// </summary>
         static void NobilityScreen(GameObject prefab)
         {
@@ -310,16 +355,15 @@ namespace Host
             GameObject pieces = Child(prefab, "equipments");
             wuxun.EqpLisLeft.transform.parent = pieces.transform;
             wuxun.EqpListRight.transform.parent = pieces.transform;
-            TaitanSkillPage skills = Wire(wuxun.SkillPage.AddComponent<TaitanSkillPage>());
-            skills.Selects = Objects(wuxun.SkillPage, "select", 5);
-            for (int i = 0; i < 5; i++)
-            {
-                GameObject slot = Child(skills.SkillList.gameObject, i.ToString());
-                Child(slot, "icon").AddComponent<UISprite>();
-                Child(slot, "lock");
-            }
-            for (int i = 0; i < 8; i++)
-                Wire(Child(wuxun.PreviewList.gameObject, "item_" + i).AddComponent<PreviewItem>()).gameObject.AddComponent<UIToggle>();
+            SkillSlots(Wire(wuxun.SkillPage.AddComponent<TaitanSkillPage>()));
+            PreviewItems(wuxun.PreviewList, 8);
+            // The preview's way back to the rise, the rise's buy button, the way to the limit break (at the last rank),
+            // the help and close buttons.
+            Button(wuxun.PreviewPage, "btn_upgrade", wuxun.OnClickGoToUpGrade);
+            Button(wuxun.UpGradePage, "btn_buy", wuxun.OnBuyItem);
+            wuxun.btn_GoToBroken.AddComponent<UIButton>().onClick.Add(new EventDelegate(wuxun.OnClickGoToBroken));
+            Button(prefab, "btn_help", wuxun.OnClickBtnRemark);
+            Button(prefab, "btn_close", wuxun.OnClickClose);
 
             WuxunBroken broken = Wire(wuxun.WuxunBroken);
             broken.GradeMaxObj.AddComponent<UILabel>();
@@ -335,15 +379,61 @@ namespace Host
             broken.AttEff = Objects(broken.AttParent.gameObject, "full", 5);
             broken.SelectEff = Objects(broken.AttParent.gameObject, "select", 5);
             Button(broken.UpLvlObj, "button", broken.OnClickUplvl);
+            // The raise's item buy button and the help button; the page's three lower tabs (group 156: rise, skills,
+            // preview; their change turns the page, the rise's shown first), the skills page (its skill slots) and the
+            // preview (a titan tier and the way back to the rise).
+            Button(broken.UpLvlObj, "btn_add", broken.OnClickAddUplvlItem);
+            Button(broken.gameObject, "btn_rule", broken.OnClickRule);
+            UIToggle[] brokenTabs = { broken.upGrade, broken.Skill, broken.Preview };
+            string[] brokenNames = { "UpGradeBtn", "SkillBtn", "PreviewBtn" };
+            for (int i = 0; i < brokenTabs.Length; i++)
+            {
+                brokenTabs[i].name = brokenNames[i];
+                brokenTabs[i].group = 156;
+                brokenTabs[i].onChange.Add(new EventDelegate(broken.ChangeBottomLeftTog));
+            }
+            broken.TaitanSkill.transform.parent = broken.BrokenSkill.transform;
+            SkillSlots(Wire(broken.TaitanSkill));
+            broken.PreviewList.parent = broken.BrokenPreview.transform;
+            PreviewItems(broken.PreviewList, 1);
+            Button(broken.BrokenPreview, "btn_upgrade", broken.OnClickWanaUpGrade);
+        }
+
+        /// <summary>
+        /// A nobility skills page's five skill slots (named by their index: an icon and a lock; a click shows that
+        /// skill) and their chosen marks.
+        /// </summary>
+        static void SkillSlots(TaitanSkillPage skills)
+        {
+            skills.Selects = Objects(skills.gameObject, "select", 5);
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject slot = Child(skills.SkillList.gameObject, i.ToString());
+                Child(slot, "icon").AddComponent<UISprite>();
+                Child(slot, "lock");
+                EventDelegate choose = new EventDelegate(skills, "OnClickSkill");
+                choose.parameters = new[] { new EventDelegate.Parameter { obj = slot } };
+                slot.AddComponent<UIButton>().onClick.Add(choose);
+            }
+        }
+
+        /// <summary>
+        /// n titan tiers of a nobility preview (an icon, a name, a state; a toggle each).
+        /// </summary>
+        static void PreviewItems(Transform list, int n)
+        {
+            for (int i = 0; i < n; i++)
+                Wire(Child(list.gameObject, "item_" + i).AddComponent<PreviewItem>()).gameObject.AddComponent<UIToggle>();
         }
 
         /// <summary>
         /// The legend forge's prefab: its two pages' tabs (group 204: strengthen, awaken), the cell template of its two
         /// lists (shown cells made by the editor's "creatBag" menu, the template then hidden; a row's name, level caption
         /// and power at the cell's children 9 to 11), the strengthen page's level label, 13 stars, four attribute labels,
-        /// four material cells and button, the x5 and x10 boost ticks (their clicks), the confirm's send and shop buttons
-        /// (hidden until shown), the awaken page's level label, base and soul attribute labels, four material rows (a cell,
-        /// the get, buy and use captions) and button, and the effect preview's model parts.
+        /// four material cells and button, the x5 and x10 boost ticks (their clicks) and captions, the confirm's texts,
+        /// send, shop, close buttons and tick (hidden until shown), the awaken page's level label, base and soul attribute
+        /// labels, four material rows (a cell, the get, buy and use captions) and button, the effect preview (its model
+        /// parts and buttons), and the help and close buttons.
         /// </summary>
         static void SuperForgeScreen(GameObject prefab)
         {
@@ -369,6 +459,14 @@ namespace Host
             forge.CheckBoxTips.SetActive(false);
             forge.fiveToggle.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.CheckSelectFive));
             forge.tenToggle.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.CheckSelectTen));
+            // The confirm's texts, its no-more-asking tick and close button; the boost ticks' captions (a click shows
+            // the stone's tip).
+            foreach (UILabel text in new[] { forge.tipsMsg, forge.leftBtnName, forge.rightBtnName })
+                text.transform.parent = forge.CheckBoxTips.transform;
+            Toggle(forge.CheckBoxTips, "noTips", 0, false, null).gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickCheckBox));
+            Button(forge.CheckBoxTips, "btn_close", forge.TipsClose);
+            forge.CheckLeftLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickfiveLab));
+            forge.CheckRightLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickTenLab));
 
             for (int i = 0; i < 4; i++)
             {
@@ -382,7 +480,16 @@ namespace Host
             Labels(forge.goAwakenAttChange, "att", 4);
             Labels(forge.fhgoAwakenAttChange, "att", 2);
             Button(forge.PanelAwaken, "btn_awaken", forge.OnClickSendAwMsg);
-            Wire(forge.forgTemps);
+            // The effect preview (hidden until its button shows it): the model with its level's caption, the arrows
+            // between the levels and the close button; the help and close buttons.
+            Wire(forge.forgTemps).transform.parent = forge.effGo.transform;
+            Button(forge.PanelStrengthen, "btn_effect", forge.ShowEffPanle);
+            Button(forge.effGo, "btn_left", forge.ClickLeftjt);
+            Button(forge.effGo, "btn_right", forge.ClickRightjt);
+            Button(forge.effGo, "btn_close", forge.CloseEffPanle);
+            forge.effGo.SetActive(false);
+            Button(prefab, "btn_help", forge.OnClickBtnRemark);
+            Button(prefab, "btn_close", forge.OnClickClose);
         }
 
         /// <summary>
@@ -403,7 +510,7 @@ namespace Host
 
         /// <summary>
         /// The cloak exchange's prefab: its wardrobe page's first part (two children: the screen hides the second), the
-        /// wardrobe's grid, the goods row template (the exchange's goods row) and the close button.
+        /// wardrobe's grid, the goods row template (the exchange's goods row), the close button and its tabs.
         /// </summary>
         static void CloakConvertScreen(GameObject prefab)
         {
@@ -415,6 +522,17 @@ namespace Host
             ExchangeRow(convert.ChildPrefab);
             convert.ChildPrefab.SetActive(false);
             Button(prefab, "btn_close", convert.Close);
+            // The left tab of the wardrobe (group 60) and the wardrobe's pages (group 73: classic, suits, the points shop).
+            convert.CloakTog.name = "cloakbtn";
+            convert.CloakTog.group = 60;
+            convert.CloakTog.onChange.Add(new EventDelegate(convert.LeftChangeTog));
+            GameObject pages = Child(prefab, "pages");
+            Toggle(pages, "ClassicTog", 73, false, convert.ChangeTog);
+            Toggle(pages, "SuitTog", 73, false, convert.ChangeTog);
+            convert.hexpShop.transform.parent = pages.transform;
+            convert.hexpShop.group = 73;
+            convert.hexpShop.onChange.Add(new EventDelegate(convert.ChangeTog));
+            convert.HexpLab.transform.parent = convert.HexpShopParent;
         }
     }
 }

@@ -210,6 +210,45 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheWingsRaiseWithNoFeatherIsRefusedWithItsTextAndTheGuardCaptionsItsLevelNeed()
+    {
+        run.Passed(20);
+    }
+
+    [Fact]
+    public void TheForgesGemTipTakeAllBuyHelpAndCloseButtonsDoWhatTheySay()
+    {
+        PassedAndClosed(run, 21, "/goToTips/", "/Pad_Forge/");
+    }
+
+    [Fact]
+    public void TheComposeScreensBoostToggleShowsTheBoostedRateAndItsPickerAndScreenClose()
+    {
+        PassedAndClosed(run, 22, "/goDialogPanel/", "/Pad_Compose/");
+    }
+
+    [Fact]
+    public void TheShieldBarOpensTheShieldScreenWhoseHelpGetMoreAndCloseButtonsWork()
+    {
+        PassedAndClosed(run, 23, "/Pad_Sheild/");
+    }
+
+    /// <summary>
+    /// The part's commands all did what they say, and each of its "labels" commands in turn listed no label under the
+    /// place named for it (a screen, a page or a tip that the part closed or turned away from).
+    /// </summary>
+    static void PassedAndClosed(ExampleScript script, int part, params string[] closed)
+    {
+        script.Passed(part);
+        string text = script.output.Substring(script.output.IndexOf("> # " + part + "."));
+        int end = text.IndexOf("> # " + (part + 1) + ".");
+        string[] listed = (end < 0 ? text : text.Substring(0, end)).Split("> labels\n").Skip(1).Select(l => l.Substring(0, l.IndexOf("\n> "))).ToArray();
+        Assert.Equal(closed.Length, listed.Length);
+        for (int i = 0; i < closed.Length; i++)
+            Assert.DoesNotContain(closed[i], listed[i]);
+    }
+
+    [Fact]
     public void TheNobilityScreenRaisesALevelTenRoleOneRankForItsPoints()
     {
         setUp.script.Passed(0);
@@ -241,45 +280,81 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
-    public void TheLimitBreakFillsItsFiveAttributesAndBreaksForTheRowsCosts()
+    public void TheNobilityScreensSkillSlotPreviewWayBackBuyHelpAndCloseButtonsWork()
     {
-        setUp.breakScript.Passed(1);
+        PassedAndClosed(setUp.script, 6, "/Pad_wuxun/");
     }
 
     [Fact]
-    public void TheLegendForgesAwakenTakesItsRowsCostAndShowsTheNextLevel()
+    public void TheLegendForgesConfirmTicksCaptionsAndEffectPreviewDoWhatTheySay()
+    {
+        PassedAndClosed(setUp.script, 7, "/CheckBoxTips/", "/CheckBoxTips/", "/effGo/", "/Pad_SuperForge/");
+    }
+
+    [Fact]
+    public void TheLimitBreaksWayInRuleBuyAndLowerTabsTurnItsPages()
+    {
+        PassedAndClosed(setUp.breakScript, 1, "/BrokenPreview/", "/BrokenSkill/", "/BrokenPreview/");
+    }
+
+    [Fact]
+    public void TheCloakExchangesTabsShowItsWardrobeSuitsAndPointsShop()
+    {
+        PassedAndClosed(setUp.breakScript, 9, "/ClassicParent/");
+        Assert.Contains("Click_Pad_CloakConvert_LeftChangeTog", setUp.breakScript.log);
+    }
+
+    /// <summary>
+    /// The rage button's lasting icon after a rise (nobility_skill) and after the limit break (nobility_break_skill): each
+    /// row names its titan's rage skill, whose icon the skills table holds.
+    /// </summary>
+    [Fact]
+    public void TheRageButtonFindsTheTitansSkillIconAfterARiseAndTheLimitBreak()
+    {
+        Assert.DoesNotContain("GetSkillIconName", setUp.script.log);
+        Assert.DoesNotContain("GetSkillIconName", setUp.breakScript.log);
+    }
+
+    [Fact]
+    public void TheLimitBreakFillsItsFiveAttributesAndBreaksForTheRowsCosts()
     {
         setUp.breakScript.Passed(2);
     }
 
     [Fact]
-    public void TheIronShieldTabSpendsItsTablesCostForPoints()
+    public void TheLegendForgesAwakenTakesItsRowsCostAndShowsTheNextLevel()
     {
         setUp.breakScript.Passed(3);
     }
 
     [Fact]
-    public void TheForgesPetPageTransfersAStageForItsEntrysCost()
+    public void TheIronShieldTabSpendsItsTablesCostForPoints()
     {
         setUp.breakScript.Passed(4);
     }
 
     [Fact]
-    public void TheCloakExchangeComposesItsRowsCloakForItsSilk()
+    public void TheForgesPetPageTransfersAStageForItsEntrysCost()
     {
         setUp.breakScript.Passed(5);
     }
 
     [Fact]
-    public void TheCloakScreenActivatesTheCloakAndRaisesItForEachLevelsItems()
+    public void TheCloakExchangeComposesItsRowsCloakForItsSilk()
     {
         setUp.breakScript.Passed(6);
     }
 
     [Fact]
-    public void TheServersRefusalOfASlotStrengthenForWantOfGoldShowsItsText()
+    public void TheCloakScreenActivatesTheCloakAndRaisesItForEachLevelsItems()
     {
         setUp.breakScript.Passed(7);
+    }
+
+    [Fact]
+    public void TheServersRefusalOfASlotStrengthenForWantOfGoldShowsItsText()
+    {
+        setUp.breakScript.Passed(8);
     }
 }
 
@@ -486,6 +561,21 @@ namespace ServerStandIn
             Assert.Equal(1u, tickets.cnt);
             Assert.Equal(new[] { tickets }, used);
             Assert.Equal((1101u, 1u), (made.tpid, made.cnt));
+        }
+
+        [Fact]
+        public void ARecipesPieceAndIngotBoostAreTakenWithItsItems()
+        {
+            KeyValuePair<uint, uint> ticket = new KeyValuePair<uint, uint>(world.AddItem(role, 1003, 1).id, 1);
+            BagItem bronze = world.AddItem(role, 2002, 1);
+            KeyValuePair<uint, uint> piece = new KeyValuePair<uint, uint>(bronze.id, 1);
+            role.yb = 10;
+            List<BagItem> used = new List<BagItem>();
+            BagItem made;
+            Assert.Equal(World.ERR_REFUSED, world.Compose(role, 4, new List<KeyValuePair<uint, uint>> { ticket }, used, out made, 1));
+            Assert.Equal(World.ERR_REFUSED, world.Compose(role, 4, new List<KeyValuePair<uint, uint>> { ticket, piece }, used, out made, 2));
+            Assert.Equal(World.OK, world.Compose(role, 4, new List<KeyValuePair<uint, uint>> { ticket, piece }, used, out made, 1));
+            Assert.Equal((0u, false), (role.yb, role.bag.Contains(bronze)));
         }
 
         [Fact]
