@@ -224,7 +224,8 @@ namespace Host
 
         /// <summary>
         /// The quiz screen: its four answer buttons (btn_answer1.., each holding its answer's label; the number in the
-        /// name is the answer given) and its close button.
+        /// name is the answer given) and its close button; the round's result (child2_2, shown in the questions' place)
+        /// with its text and its buttons: close, the second round (its confirm joins it) and the award.
         /// </summary>
         static void QuizScreen(GameObject prefab)
         {
@@ -233,6 +234,10 @@ namespace Host
             for (int i = 0; i < answers.Length; i++)
                 answers[i].transform.parent = Button(quiz.child2_1, "btn_answer" + (i + 1), quiz.OnClickAnswer).transform;
             Button(prefab, "btn_close", quiz.OnClickClose);
+            foreach (Component part in new Component[] { quiz.child2_2_text, quiz.child2_2_btnclose, quiz.child2_2_btnnext, quiz.child2_2_btnget })
+                part.transform.parent = quiz.child2_2.transform;
+            quiz.child2_2_btnnext.onClick.Add(new EventDelegate(quiz.OnClickNext));
+            quiz.child2_2_btnget.onClick.Add(new EventDelegate(quiz.OnClickGetAward));
         }
     
         /// <summary>

@@ -129,8 +129,6 @@ namespace ServerStandIn
     {
         /// <summary>The world bosses: each monster's map.</summary>
         public Dictionary<uint, uint> worldBosses = new Dictionary<uint, uint>();
-        /// <summary>The quiz's award: the items given for a timed round ended with three fifths right.</summary>
-        public List<Stack> quizAward = new List<Stack>();
         /// <summary>The solo bosses: each monster's copy (its level).</summary>
         public Dictionary<uint, uint> soloBosses = new Dictionary<uint, uint>();
         /// <summary>The cross-server bosses (the monsters of the cross-server boss level's map).</summary>
@@ -146,21 +144,27 @@ namespace ServerStandIn
 
         RoleMissions Missions
         {
-            get
+            get { return MissionsOf(_role); }
+        }
+
+        /// <summary>
+        /// A role's missions, its day's counts begun anew once the day has turned (a test prepares a role's so, e.g. its
+        /// quiz's rounds answered earlier that day).
+        /// </summary>
+        public static RoleMissions MissionsOf(Role role)
+        {
+            RoleMissions mine = RoleMissionsTable.GetValue(role, r => new RoleMissions());
+            if (World.DayTurned(ref mine.day))
             {
-                RoleMissions mine = RoleMissionsTable.GetValue(_role, r => new RoleMissions());
-                if (World.DayTurned(ref mine.day))
-                {
-                    mine.entries.Clear();
-                    mine.answers[0].Clear();
-                    mine.answers[1].Clear();
-                    (mine.quizEnd, mine.quizAwarded) = (0, false);
-                    mine.soloWon.Clear();
-                    mine.rmisDone.Clear();
-                    (mine.towerSweeps, mine.towerBought) = (0, 0);
-                }
-                return mine;
+                mine.entries.Clear();
+                mine.answers[0].Clear();
+                mine.answers[1].Clear();
+                (mine.quizEnd, mine.quizAwarded) = (0, false);
+                mine.soloWon.Clear();
+                mine.rmisDone.Clear();
+                (mine.towerSweeps, mine.towerBought) = (0, 0);
             }
+            return mine;
         }
 
         Dictionary<uint, MissionConf> MissionTable
@@ -922,15 +926,17 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// An answer to a question of the tables not yet answered, in a round not full (the timed one while its clock
-        /// runs): right (flag 1) when it is the question's answer, which gives its exp; wrong (flag 0) otherwise. It counts
-        /// for each taken mission whose quiz goal is that round (its record sent again).
+        /// An answer to a question of the tables, in a round not full (the timed one while its clock runs): right (flag 1)
+        /// when it is the question's answer, which gives its exp; wrong (flag 0) otherwise. A question answered before may
+        /// come again: the quiz screen keeps out only the questions it asked itself (Pad_QA.readyanswer), so after a new
+        /// login it may ask one answered earlier that day. It counts for each taken mission whose quiz goal is that round
+        /// (its record sent again).
         /// </summary>
         void OnAnswer(c2s_ply_msg m)
         {
             List<msg_answer_list> round = Missions.answers[m.answertype == 2 ? 1 : 0];
             Questions q = QuizQuestions().FirstOrDefault(x => x.id == m.id);
-            if (q == null || round.Count >= QUIZ_ROUND || Missions.answers.Any(r => r.Any(a => a.id == m.id)) || (m.answertype == 2 && QuizLeft() == 0))
+            if (q == null || round.Count >= QUIZ_ROUND || (m.answertype == 2 && QuizLeft() == 0))
             {
                 Error(World.ERR_REFUSED);
                 return;
@@ -1027,7 +1033,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// The quiz's award, once: when its timed round has ended (all answered, or its clock run out) with three
-        /// fifths of a round right, its items go to the bag; refused otherwise.
+        /// fifths of a round right, its items go to the bag: one of each item of the client's general.xml
+        /// fushiextra_award, the award row that the quiz screen shows; refused otherwise.
         /// </summary>
         void OnQuizAward()
         {
@@ -1038,7 +1045,9 @@ namespace ServerStandIn
             if (ended && !mine.quizAwarded && timed.Count(a => a.flag == 1) * 5 >= QUIZ_ROUND * 3)
             {
                 mine.quizAwarded = true;
-                GiveAwards(0, _world.settings.quizAward.Select(i => new KeyValuePair<uint, uint>(i.tpid, i.cnt)).ToList(), 0);
+                string award = XDocument.Load(ClientTable("general.xml")).Root.Element("common").Elements("cfg")
+                    .Where(c => (string)c.Attribute("id") == "fushiextra_award").Select(c => (string)c.Attribute("val")).Single();
+                GiveAwards(0, award.Split(',').Select(id => new KeyValuePair<uint, uint>(uint.Parse(id), 1)).ToList(), 0);
                 res.res = World.OK;
             }
             Send(res);

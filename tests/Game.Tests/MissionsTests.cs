@@ -7,10 +7,10 @@ using Xunit;
 /// <summary>
 /// The missions' jobs, as the example script (host/examples/Missions.txt) types them against the server stand-in: the
 /// script runs once, and each job's test checks that the commands of its part ("# N." and what follows) did what they
-/// say.
+/// say; so does host/examples/MissionsQuiz.txt, the quiz's second round and award for roles that have answered before.
 /// </summary>
 [Collection("Engine")]
-public class MissionsTests : IClassFixture<MissionsTests.Run>
+public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<MissionsTests.QuizRun>
 {
     public class Run : ExampleScript
     {
@@ -19,11 +19,62 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
         }
     }
 
-    readonly Run run;
+    /// <summary>
+    /// One run of host/examples/MissionsQuiz.txt against a server of the test's own with the roles it plays: the account
+    /// quinn, its roles of level 2 (past the Travelling Merchant's errand, which would share the track's branch rows with
+    /// the quiz): Quinn (nineteen answers of the day's first round, fifteen right) and Rowan (both rounds answered through,
+    /// fifteen right each, the award not taken; an empty bag).
+    /// </summary>
+    public class QuizRun : System.IDisposable
+    {
+        public readonly GameServerStandIn server = GameServerStandIn.Start(System.IO.Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
+        public readonly ExampleScript script;
 
-    public MissionsTests(Run run)
+        public QuizRun()
+        {
+            World world = server.world;
+            lock (world)
+            {
+                world.Register("quinn", "secret1");
+                Account account = world.Login("quinn", "secret1");
+                Role quinn, rowan;
+                world.CreateRole(account, 1, "Quinn", 1, 0, 1, out quinn);
+                quinn.level = 2;
+                Answered(GameSession.MissionsOf(quinn).answers[0], 1, 19, 20);
+                world.CreateRole(account, 1, "Rowan", 1, 0, 1, out rowan);
+                rowan.level = 2;
+                RoleMissions rowans = GameSession.MissionsOf(rowan);
+                Answered(rowans.answers[0], 1, 20, 20);
+                Answered(rowans.answers[1], 101, 20, 30);
+                rowans.quizEnd = World.Now();
+                rowan.bag.Clear();
+            }
+            script = new ExampleScript("MissionsQuiz.txt", "--server", server.BaseUrl);
+        }
+
+        /// <summary>
+        /// A round's answers to the questions from the first id on (QuestionsA.csv from 1, QuestionsB.csv from 101),
+        /// fifteen of them right, each giving its question's exp.
+        /// </summary>
+        static void Answered(List<msg_answer_list> round, uint first, int answered, int exp)
+        {
+            for (int i = 0; i < answered; i++)
+                round.Add(new msg_answer_list { id = first + (uint)i, flag = i < 15 ? 1u : 0u, exp = i < 15 ? exp : 0 });
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+    }
+
+    readonly Run run;
+    readonly ExampleScript quiz;
+
+    public MissionsTests(Run run, QuizRun quiz)
     {
         this.run = run;
+        this.quiz = quiz.script;
     }
 
     [Fact]
@@ -187,6 +238,26 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>
         after = after.Substring(0, after.IndexOf("\n> wait", after.IndexOf("> labels")));
         Assert.DoesNotContain("ToolDialogTip/labTitle", after);
         run.Passed(19);
+    }
+
+    /// <summary>
+    /// A first round ended three fifths right offers the second round, whose confirm joins it: its first question shows
+    /// with the round's clock.
+    /// </summary>
+    [Fact]
+    public void TheQuizsFirstRoundEndedWellOffersTheSecondRoundWhoseFirstQuestionShows()
+    {
+        quiz.Passed(25);
+    }
+
+    /// <summary>
+    /// The second round ended three fifths right offers the award, whose items (general.xml fushiextra_award) arrive in
+    /// the bag.
+    /// </summary>
+    [Fact]
+    public void TheQuizsAwardIsTakenIntoTheBagOnceTheSecondRoundEndedWell()
+    {
+        quiz.Passed(26);
     }
 
     [Fact]
@@ -482,6 +553,29 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         Assert.True(tower.is_enter);
         Assert.Equal(0, tower.reset_cnt);
         Assert.Equal(2, tower.can_buy_reset_cnt);
+    }
+
+    /// <summary>
+    /// The stand-in judges a question answered before again: the quiz screen keeps out only the questions it asked
+    /// itself, so after a new login it may ask one answered earlier that day (MissionsQuiz.txt part 25 answers after
+    /// nineteen answers of an earlier login).
+    /// </summary>
+    [Fact]
+    public void AQuizQuestionAnsweredBeforeIsJudgedAgain()
+    {
+        InTheWorld("Ada", socket =>
+        {
+            socket.ReceiveTimeout = 10000;
+            for (int i = 0; i < 2; i++)
+            {
+                socket.Send(new c2s_ply_msg { tp = 57, subtp = 3, answertype = 1, id = 1, flag = 1 }.writebyte());
+                s2c_ply_msg answer;
+                do
+                    answer = CombatTests.Receive(socket, new s2c_ply_msg());
+                while (answer.subtp != 3);
+                Assert.Equal((1u, 1u), (answer.id, answer.flag));
+            }
+        });
     }
 
     /// <summary>
