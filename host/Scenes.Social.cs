@@ -17,8 +17,24 @@ namespace Host
         }
 
         /// <summary>
-        /// The chat room's prefab: its radios (radio_0 all .. radio_5 private, group 61), the send button, and the
-        /// template of a line (hidden) with its own, another's and the system's layouts, each holding its parts.
+        /// The main screen's social parts: the bottom tips of a new mail (its click opens the mail) and of a friend request
+        /// (its click opens the friends and hides the tip), and the chat's lines (a click opens the chat room).
+        /// </summary>
+        static partial void MainScreenSocial(GameObject prefab, Pad_MainGUI main)
+        {
+            Label(main.BottomTips[0], "Label").text = "New mail";
+            main.BottomTips[0].AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickMail));
+            Label(main.BottomTips[4], "Label").text = "Friend request";
+            UIButton friend = main.BottomTips[4].AddComponent<UIButton>();
+            friend.onClick.Add(new EventDelegate(main.OnClickFriend));
+            friend.onClick.Add(new EventDelegate(main.OnClickTipFriend));
+            main.talkList.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickOpenChat));
+        }
+
+        /// <summary>
+        /// The chat room's prefab: its radios (radio_0 all .. radio_5 private, group 61), the send and close buttons, and the
+        /// template of a line (hidden) with its own, another's and the system's layouts, each holding its parts (another's
+        /// head offers the actions on that player).
         /// </summary>
         static void ChatScreen(GameObject prefab)
         {
@@ -26,6 +42,7 @@ namespace Host
             for (int i = ChatRoom.RADIO_ALL; i <= ChatRoom.RADIO_PRIVATE; i++)
                 Toggle(prefab, "radio_" + i, 61, i == ChatRoom.RADIO_WORLD, room.OnRadioChange);
             Button(prefab, "btn_send", room.OnClickSend);
+            Button(prefab, "btn_close", room.TogglePad);
             ShowChatPrebab line = room.chatItemPrefab.GetComponent<ShowChatPrebab>();
             Transform item = room.chatItemPrefab.transform;
             for (int i = item.childCount - 1; i >= 0; i--)
@@ -35,6 +52,7 @@ namespace Host
                 if (layout != null && part.gameObject != layout)
                     part.parent = layout.transform;
             }
+            line.otherheadsprite.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(line.OnClickHead));
             room.chatItemPrefab.SetActive(false);
         }
 
@@ -42,7 +60,11 @@ namespace Host
         /// The friends' prefab: its tabs (Toggle_1 friends, Toggle_2 enemies, Toggle_3 the black list, Toggle_4 the
         /// requests), the add dialog (the name, its sure button; hidden), the option panel with each list's options,
         /// the delete buttons (their caption the second child), and the row template (hidden; its button opens the
-        /// options, or accepts a request).
+        /// options, or accepts a request; its delete toggle, shown as the friends are chosen to delete). The add dialog's
+        /// cancel; the friend's options (private chat, team invitation, its info, its name copied), an
+        /// enemy's and a black-listed one's (made a friend, removed) and the options' close; the requests' page's
+        /// buttons (all accepted, other players asked for); the delete buttons (choosing, deleting those chosen, back);
+        /// the close button.
         /// </summary>
         static void FriendScreen(GameObject prefab)
         {
@@ -59,20 +81,37 @@ namespace Host
             Button(panel.FriendOptPanel, "btn_black", panel.OnClickAddBlack);
             Button(panel.FriendOptPanel, "btn_del", panel.OnClickDel);
             Button(panel.BlackOptPanel, "btn_del", panel.OnClickDelBlack);
-            foreach (GameObject button in new[] { panel.DeleteBtn, panel.BackBtn, panel.DeleteAllBtn })
+            Button(panel.addfriendPanel, "btnCancel", panel.OnClickCancle);
+            Button(panel.FriendOptPanel, "btn_private", panel.OnClickPrivate);
+            Button(panel.FriendOptPanel, "btn_invite", panel.OnClickInvite);
+            Button(panel.FriendOptPanel, "btn_view", panel.OnClickView);
+            Button(panel.FriendOptPanel, "btn_copy", panel.OnClickCopy);
+            Button(panel.EmemyOptPanel, "btn_add", panel.OnClickAdd);
+            Button(panel.EmemyOptPanel, "btn_del", panel.OnClickDelEmemy);
+            Button(panel.BlackOptPanel, "btn_add", panel.OnClickAdd);
+            Button(panel.OptPanel, "btn_close", panel.OnClickCloseOPT);
+            panel.addAll.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.OnClickAndAllFriend));
+            Button(panel.addAll, "btn_change", panel.OnClickChangeALot);
+            EventDelegate.Callback[] deletes = { panel.OnClickDeleteAll, panel.OnClickBack, panel.DeleteAllFriends };
+            GameObject[] deleteButtons = { panel.DeleteBtn, panel.BackBtn, panel.DeleteAllBtn };
+            for (int i = 0; i < deletes.Length; i++)
             {
-                Child(button, "Background");
-                Label(button, "Label");
+                Child(deleteButtons[i], "Background");
+                Label(deleteButtons[i], "Label");
+                deleteButtons[i].AddComponent<UIButton>().onClick.Add(new EventDelegate(deletes[i]));
             }
+            Button(prefab, "btn_close", panel.OnClickCLose);
             template_firend row = panel._friend;
             row.uilables = new[] { Label(row.gameObject, "uilables_0") };
             row.btn_offLien.onClick.Add(new EventDelegate(row.OnClickOpt));
+            row.DeleteSelectTog.AddComponent<UIToggle>().onChange.Add(new EventDelegate(row.SelectAct));
             row.gameObject.SetActive(false);
         }
 
         /// <summary>
         /// The mail's prefab: its red points (friends, mail), the row template (a toggle, hidden), the attachment's
-        /// cells (built by the editor's "creatckbag" menu from the bag's cell prefab), the take and delete buttons.
+        /// cells (built by the editor's "creatckbag" menu from the bag's cell prefab), the take and delete buttons; the
+        /// list's take-all and delete-all buttons, the close button.
         /// </summary>
         static void MailScreen(GameObject prefab)
         {
@@ -84,6 +123,9 @@ namespace Host
             panel.creatckbag();
             Button(panel.right, "btn_get", panel.OnClickGet);
             Button(panel.right, "btn_del", panel.OnClickDel);
+            Button(panel.left, "btn_onekey", panel.OnClickOneKey);
+            Button(panel.left, "btn_delall", panel.OnClickDelAll);
+            Button(prefab, "btn_close", panel.OnClickClose);
         }
 
         /// <summary>
@@ -206,11 +248,12 @@ namespace Host
         /// The marriage's prefab: its tabs' captions and red points; the proposal page with its rings (a cell of the bag's
         /// cell prefab each, one for each of the marriage's rings), the button that opens the list of friends to choose and
         /// that list's rows; the page of a proposal to the player, with the ring offered and its accept and refuse buttons;
-        /// the married view's tabs (group 301, named as LeftOptionValueChanged reads them: the couple's page, with its
-        /// ring's cell and its ring page; the divorce page, with its kinds by agreement and forced, group 302, and its
+        /// the advert's button (a line on the camp's channel) and the close button; the married view's tabs (group 301, named as LeftOptionValueChanged reads them: the couple's page, with its
+        /// ring's cell and its ring page, its private panel; the divorce page, with its kinds by agreement and forced, group 302, and its
         /// button; the couple's tree, whose page is the tree's own object, with its eleven captions, its seven attribute
-        /// rows (each with its value and its next level's gain), its raise button and its feed button, its love skills
-        /// and their detail; the sweetness page, its raise and its flowers).
+        /// rows (each with its value and its next level's gain), its raise button and its feed buttons (one, and on until
+        /// the seeds run out), its rule's button, its love skills and their detail; the sweetness page, its raise and its
+        /// flowers, whose panel counts them: one more, one less, the most, with the ingots' auto-buy or not).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
@@ -228,6 +271,8 @@ namespace Host
                 propose.Rings[i] = ring;
             }
             Button(propose.gameObject, "btn_friends", propose.showPopup);
+            Button(propose.gameObject, "btn_advert", propose.OnClickSendMsg);
+            Button(propose.gameObject, "btn_close", propose.CloseGetMarry);
             for (int i = 0; i < 5; i++)
                 Wire(Child(propose.popupList.gameObject, "friend_" + i).AddComponent<temp_friend_info>());
             AskMarry ask = marry._askMarryPage;
@@ -270,6 +315,8 @@ namespace Host
             AttributeRows(tree.TreeAttPanernt.gameObject);
             tree.Upgradebtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(tree.OnClickUpGrade));
             Button(tree.UpDateLvl, "clkupdatelvl", tree.OnClickTrainMarryTree);
+            Button(tree.gameObject, "btn_auto", tree.OnClickTranMarryTreeAuto);
+            Button(tree.gameObject, "btn_rule", tree.OnclickRule);
             // The love skills' slots, one for each of the skills table's two (LoveSkill binds their icon and upgrade
             // mark); the skill's detail, hidden until an icon is clicked, with its upgrade button's caption.
             tree.loveSkills = new LoveSkill[2];
@@ -282,6 +329,17 @@ namespace Host
             // attribute rows, its points' caption, its flower button and its raise button (their captions); the flower
             // panel (the chosen flower's cell, its send button; hidden).
             Button(couple.gameObject, "btn_uplvl", couple.OnclickUpdata);
+            // The couple's private panel (its button; hidden): a whisper to the mate, the couple's team, the log, the
+            // mate's info, its close.
+            Button(couple.gameObject, "btn_secret", couple.OnClickOpenSerectPanel);
+            couple.Transbtn.gameObject.AddComponent<UIButton>();
+            couple.Transbtn.transform.parent = couple.SerectPanel.transform;
+            Button(couple.SerectPanel, "btn_whisper", couple.OnClickWhisper);
+            Button(couple.SerectPanel, "btn_concentric", couple.OnClickConcentric);
+            Button(couple.SerectPanel, "btn_log", couple.OnClickLog);
+            Button(couple.SerectPanel, "btn_look", couple.OnClickLook);
+            Button(couple.SerectPanel, "btn_close", couple.OnClickCloseSerect);
+            couple.SerectPanel.SetActive(false);
             // The couple's page's interactions (hand, hug, kiss: their tip's button, their price, their button, named as
             // ToMarryOnClick reads them; SetInteractInfo binds both buttons).
             string[] interactions = { "hand", "hug", "kiss" };
@@ -304,6 +362,11 @@ namespace Host
             UnityEngine.Object.DestroyImmediate(flowers.NeedItem.gameObject);
             flowers.NeedItem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), flowers.transform);
             Button(flowers.gameObject, "btn_send", flowers.OnClickSend);
+            flowers.Autobuy.onChange.Add(new EventDelegate(flowers.OnClickAutobuy));
+            Button(flowers.gameObject, "btn_add", flowers.OnClickAdd);
+            Button(flowers.gameObject, "btn_minus", flowers.OnClickMinus);
+            Button(flowers.gameObject, "btn_max", flowers.OnClickMax);
+            Button(flowers.gameObject, "btn_close", flowers.OnClickClose);
             flowers.gameObject.SetActive(false);
         }
 

@@ -141,7 +141,8 @@ public class BuddyData
         _becomeBuddy.Add(msg.buddy);
         if (GUIManager.MainGUIPanel != null)
         {
-            GUIManager.MainGUIPanel.ShowBottomTip(5, true);
+            // The friend's bottom tip (Pad_MainGUI.OnClickTipFriend hides tip 4; 5 is the wing's).
+            GUIManager.MainGUIPanel.ShowBottomTip(4, true);
         }
     }
 

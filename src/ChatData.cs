@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using NetSocket.Request;
 
 /// <summary>
-/// The chat: the messages received (shown in the chat room) and the player's own, sent as
+/// The chat: the messages received (shown in the chat room and the main screen's chat lines) and the player's own, sent as
 /// c2s_chat_msg on a channel (tp).
 /// </summary>
 public class ChatData
@@ -22,6 +22,11 @@ public class ChatData
         if (GUIManager.chattingroomPanel != null)
         {
             GUIManager.chattingroomPanel.ShowChatMessage(msg);
+        }
+        // The main screen's chat lines too (their click opens the chat room).
+        if (GUIManager.MainGUIPanel != null)
+        {
+            GUIManager.MainGUIPanel.ShowTalkMsg(msg);
         }
     }
 

@@ -173,6 +173,7 @@ namespace ServerStandIn
             foreach (s2c_rmis_res state in RepeatableStates())
                 Send(state);
             Send(change);
+            SendBuddyLists();
             EnterMap();
             OnEnteredMap();
             _server.Log("tcp: " + role.name + " joined the world on map " + role.map);

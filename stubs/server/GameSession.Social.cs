@@ -99,8 +99,10 @@ namespace ServerStandIn
                     OnAddBuddy(m);
                     break;
                 case c2s_get_mail_list m:
-                    // The mails to all players (glbmail 1), with those whose attachment the role took; or the role's own.
-                    Send(new s2c_get_mail_list { glbmail = m.glbmail == 1 ? 1u : 0, mails = _world.Mails(_role, m.glbmail == 1).ConvertAll(MailRow),
+                    // The page asked (cnt mails from begin) of the mails to all players (glbmail 1), with those whose
+                    // attachment the role took; or of the role's own. A frame holds 8191 bytes at most: all of a long list
+                    // would not go in one.
+                    Send(new s2c_get_mail_list { glbmail = m.glbmail == 1 ? 1u : 0, mails = _world.Mails(_role, m.glbmail == 1).Skip(Math.Max(0, m.begin)).Take((int)m.cnt).Select(MailRow).ToList(),
                         glbmaillist = m.glbmail == 1 ? TakenToAll() : null });
                     break;
                 case c2s_get_mail m:
@@ -702,6 +704,16 @@ namespace ServerStandIn
                     res.buddys.Add(Buddy(_world.RoleOf(cid), type));
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// The role's buddy lists (1 friends, 2 enemies, 3 the black list), as it enters the world: the client asks only
+        /// for the players it may add (type 0), and for the friends as the proposal page opens.
+        /// </summary>
+        void SendBuddyLists()
+        {
+            for (uint type = 1; type <= 3; type++)
+                OnGetBuddies(type);
         }
 
         /// <summary>

@@ -66,6 +66,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
     /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring,
     /// 9 Love Seeds, a Love Knot, 10 Roses and a Gold Ring; a VIP with a Clan Badge of its own, for the clan that fights the city war).
+    /// Clara holds 1000 mails of her own (Letter 1 to Letter 1000), more than one frame takes, and Bruno is on her enemies' list.
     /// </summary>
     public class ClanRun : Run
     {
@@ -91,6 +92,9 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
                 r.camp = 1;
                 world.AddBuddy(r, r == clara ? bruno.cid : clara.cid, 1, out _);
             }
+            world.AddBuddy(clara, bruno.cid, 2, out _);
+            for (uint i = 1; i <= 1000; i++)
+                world.Mails(clara).Add(new Mail { id = i, tm = clara.crtm, conf = new Settings.MailConf { title = "Letter " + i, msg = "Dear Clara" } });
         })
         {
         }
@@ -198,6 +202,40 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(welcome.conf.items.Count, added.Count);
         Assert.Equal(World.ERR_REFUSED, world.TakeMailItems(ann, welcome.id, out _));
         Assert.Equal(World.OK, world.TakeMailItems(bob, welcome.id, out _));
+    }
+
+    [Fact]
+    public void AFriendRequestsTipOpensTheFriendsWhoseAddAllAcceptsIt()
+    {
+        run.Passed(9);
+    }
+
+    /// <summary>
+    /// The buddy lists come as the role enters the world: the client asks for none of them there.
+    /// </summary>
+    [Fact]
+    public void FriendsAreListedAgainAfterBothEnterTheWorldAgain()
+    {
+        run.Passed(10);
+    }
+
+    [Fact]
+    public void TheFriendsOptionsShowItsInfoAddressAPrivateLineAndInviteItToATeam()
+    {
+        run.Passed(11);
+        Assert.Contains("Your team is made.", run.a.output);
+    }
+
+    [Fact]
+    public void TheFriendsChosenAreDeletedOnceAskedAndAgreed()
+    {
+        run.a.Passed(12);
+    }
+
+    [Fact]
+    public void TheMainScreensChatLinesOpenTheChatRoomWhereALinesHeadOffersThePlayersActions()
+    {
+        run.Passed(13);
     }
 
     [Fact]
@@ -757,6 +795,42 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void TheRingPageChangesTheCouplesRingForOneOfTheBagWhichBothSpousesWear()
     {
         clans.Passed(29);
+    }
+
+    [Fact]
+    public void TheMarriedViewsPrivatePanelTellsOfTheCouplesTeamAndLogShowsTheSpouseAndAddressesAWhisper()
+    {
+        clans.a.Passed(31);
+    }
+
+    [Fact]
+    public void TheTreesRuleShowsAndItsFeedingOnIsRefusedWithoutSeeds()
+    {
+        clans.a.Passed(32);
+    }
+
+    [Fact]
+    public void TheFlowerPanelCountsUpDownAndToTheMostTheIngotsBuyWithAutoBuy()
+    {
+        clans.a.Passed(33);
+    }
+
+    [Fact]
+    public void TheFirstPageOfAThousandMailsIsListedTakenAndDeleted()
+    {
+        clans.a.Passed(34);
+    }
+
+    [Fact]
+    public void AnEnemyIsRemovedFromTheEnemiesList()
+    {
+        clans.a.Passed(35);
+    }
+
+    [Fact]
+    public void TheProposalPagesAdvertGoesOutOnceAMinuteAndItsCloseClosesTheScreen()
+    {
+        clans.a.Passed(36);
     }
 
     [Fact]
