@@ -227,7 +227,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
-    public void TheFriendsChosenAreDeletedOnceAskedAndAgreed()
+    public void TheFriendsDeleteWithNoneChosenIsRefusedOnceAskedAndAgreed()
     {
         run.a.Passed(12);
     }
