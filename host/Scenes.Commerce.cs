@@ -32,7 +32,7 @@ namespace Host
         /// <summary>
         /// The shop's prefab: its left tabs (the shop, recharge, VIP, month card: BtnOnline.. in group 51), the shop's
         /// pages (hot.. in group 52) with their goods pages, the goods cell template (whose click opens the buy tip),
-        /// the labels that its Awake fills, and the month card page's buttons.
+        /// the labels that its Awake fills, the month card page's buttons and its close button.
         /// </summary>
         static void ShopScreen(GameObject prefab)
         {
@@ -108,12 +108,15 @@ namespace Host
             foreach (GameObject page in new[] { shop.Hot_panel, shop.Grow_panel, shop.consumables_panel, shop.BndSell_panel, shop.needBnd_panel, shop.limitBnd_panel })
                 GoodsPage(page);
             shop.bg.AddComponent<UIDragScrollView>();
+            Button(prefab, "btn_close", shop.closePanel);
         }
 
         /// <summary>
         /// The lottery's prefab: its first tab (the low draw, "lotty" in group 56), its draw buttons, the prize tip's
-        /// cells (hidden until a draw's prizes show), and its temporary store (shown beside it: its labels, its grid and
-        /// its take-all button).
+        /// cells (hidden until a draw's prizes show), its temporary store (shown beside it: its labels, its grid, its
+        /// take-all and close buttons, its background, whose click hides it too) and the button that opens it again
+        /// (with the ingots held), the prize preview (hidden until its button opens it: its caption and its close
+        /// button), the points' help button and the close button.
         /// </summary>
         static void LotteryScreen(GameObject prefab)
         {
@@ -128,14 +131,26 @@ namespace Host
             lottery.tipPanel.SetActive(false);
             UIToolWareHouse store = Wire(lottery.ToolWareHouse);
             Button(store.gameObject, "btn_takeall", store.RemoveAlltoBagItem);
+            Button(store.gameObject, "btn_close", store.close);
+            Button(store.gameObject, "bg", store.OnClickBackground);
+            Button(prefab, "btn_store", lottery.onOpenLotteryBack);
+            // The preview, whose content no code fills: its caption.
+            Button(prefab, "btn_preview", lottery.OnOpenPreview);
+            Label(lottery.previewPanel, "title").text = "Prize preview";
+            Button(lottery.previewPanel, "btn_close", lottery.OnClosePreview);
+            lottery.previewPanel.SetActive(false);
+            Button(prefab, "btn_scorehelp", lottery.OnClickScoreHelp);
+            Button(prefab, "btn_close", lottery.ClosePanel);
         }
 
         /// <summary>
         /// The gift bag's prefab: its left tabs (Login, Active, GetBack, ActiveItem, Q&A in group 311), the sign-in
         /// page (a cell for each day of a month, today's "sign in" label under its cell's background, the six boxes of
-        /// signed-day awards, each claimed by a click), the gift-code page (its code input and its exchange button), the
-        /// daily activity page, the offline experience page (its award cells, claim choices and claim button) and the missed
-        /// experience page.
+        /// signed-day awards, each claimed by a click), the gift-code page (its code input and its exchange button),
+        /// the daily activity page, the offline experience page (its award cells, claim choices and claim button; the
+        /// buttons to the shop for the experience elixir and the training doll, shown while none was used; the VIP
+        /// button, which opens the shop's VIP page and comes back here as the shop closes; the mask over it for a role
+        /// that is no VIP, whose click says so), the missed experience page and the close button.
         /// </summary>
         static void GiftScreen(GameObject prefab)
         {
@@ -197,6 +212,14 @@ namespace Host
             foreach (string choice in new[] { "getback1", "getback2", "getback3" })
                 Toggle(gift.OfflineContent, choice, 110, false, gift.GetBackValueChanged);
             Button(gift.OfflineContent, "btn_get", gift.GetOutlineExp);
+            // The shop's buttons of the offline page, and the mask over its VIP's claims.
+            gift.BuyJYJBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(gift.BuyJYJ));
+            gift.BuyBBBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(gift.BuyBB));
+            gift.VipBtnLabel.transform.parent = Button(gift.OfflineContent, "btn_vip", gift.VipBuy).transform;
+            gift.NotOpen.AddComponent<UIButton>().onClick.Add(new EventDelegate(gift.NotOpenTips));
+            foreach (GameObject part in new[] { gift.BuyJYJBtn, gift.BuyBBBtn, gift.NotOpen })
+                part.transform.parent = gift.OfflineContent.transform;
+            Button(prefab, "btn_close", gift.Closed);
             SurveyPage(gift);
             // The missed experience page (the offline page's right tab): its six rows (an activity's name and
             // experience, its free and paid claims) and its note when none is left.
@@ -303,12 +326,13 @@ namespace Host
 
         /// <summary>
         /// The first-recharge gift's prefab: its receive button (which claims the gift once paid, else opens the shop's
-        /// recharge page).
+        /// recharge page) and its close button.
         /// </summary>
         static void FirstRechargeScreen(GameObject prefab)
         {
             FirstRecharge first = prefab.GetComponent<FirstRecharge>();
             Button(prefab, "btn_receive", first.OnClickReceive);
+            Button(prefab, "btn_close", first.Close);
         }
 
         /// <summary>
@@ -326,12 +350,16 @@ namespace Host
         }
 
         /// <summary>
-        /// The player shop's prefab: its three tabs (the market, my shop, the log: BtnShop.. in group 207); the market's
-        /// page of rows (the row template: the stack's cell, its name, unit price and total with their money icons, its
-        /// buy button) under its scroll view, and its price sort; my shop's page (its own stacks' rows: name, price,
-        /// the take-down button and the cell at 7; the income, its fetch button, and the button to the sale page), and
-        /// the sale page (the bag's cells and their filter tabs in group 202, the stack chosen, its count and unit
-        /// price, the sale button).
+        /// The player shop's prefab: its three tabs (the market, my shop, the log: BtnShop.. in group 207); the
+        /// market's page of rows (the row template: the stack's cell, its name, unit price and total with their money
+        /// icons, its buy button) under its scroll view, its price and total sorts, its categories (their templates, of
+        /// which the screen makes general.xml's market groups as it opens: a group's title, with its tween and open and
+        /// closed marks, over its list; a category's row, its name, whose click asks for the stacks of that category,
+        /// named by its id) and its search (the name typed, the search button); my shop's page (its own stacks' rows:
+        /// name, price, the take-down button and the cell at 7; the income, its fetch button, the button to the sale
+        /// page and the gold's sale), and the sale page (the bag's cells and their filter tabs in group 202, the stack
+        /// chosen, its count and unit price with the price's raise, lower and highest buttons, the sale button); the
+        /// close button.
         /// </summary>
         static void PlayerShopScreen(GameObject prefab)
         {
@@ -357,6 +385,25 @@ namespace Host
             Child(Label(sale, "total").gameObject, "icon").AddComponent<UISprite>();
             RowButton(sale, "btn_buy", shop, "OnClickBuyAucItm");
             sale.SetActive(false);
+            Button(shop.PanelShop, "btn_total", shop.OnClickUpTotal);
+            // The categories' templates (a group: its title over its list; a category, whose click names it) and the
+            // search.
+            shop.tfTypeListFather.parent = shop.PanelShop.transform;
+            GameObject title = Child(shop.goType, "title");
+            Label(title, "Label");
+            Child(title, "open");
+            Child(title, "closed");
+            title.AddComponent<UIPlayTween>();
+            Child(Child(shop.goType, "list"), "items");
+            shop.goType.SetActive(false);
+            Label(shop.goItem, "Label");
+            EventDelegate cate = new EventDelegate(shop, "OnClickCate");
+            cate.parameters = new[] { new EventDelegate.Parameter { obj = shop.goItem } };
+            shop.goItem.AddComponent<UIButton>().onClick.Add(cate);
+            shop.goItem.SetActive(false);
+            UnityEngine.Object.DestroyImmediate(shop.inputSearch.gameObject);
+            shop.inputSearch = Input(shop.PanelShop, "inputSearch");
+            Button(shop.PanelShop, "btn_search", shop.OnClickBtnSearch);
 
             GameObject mine = Child(shop.PanelMyShop, "MyGoods");
             GameObject salePage = Child(shop.PanelMyShop, "Sale");
@@ -365,6 +412,7 @@ namespace Host
             shop.Effect.transform.parent = mine.transform;
             Button(mine, "btn_fetch", shop.OnClickFetchAucMoney);
             Button(mine, "btn_sell", shop.OnCLickShowMySaleOperate);
+            Button(mine, "btn_coin", shop.OnClickSaleCoin);
             GameObject goods = shop.goMyGoods;
             Label(goods, "name");
             Label(goods, "price");
@@ -390,8 +438,12 @@ namespace Host
             shop.inputSaleNum.onChange.Add(new EventDelegate(shop.OnSaleNumChange));
             shop.inputSalePrice = Input(salePage, "inputSalePrice");
             shop.inputSalePrice.onChange.Add(new EventDelegate(shop.OnSalePriceChange));
+            Button(salePage, "btn_priceadd", shop.OnClickAddSalePrice);
+            Button(salePage, "btn_pricered", shop.OnClickRedSalePrice);
+            Button(salePage, "btn_pricemax", shop.OnClickMax);
             Button(salePage, "btn_sale", shop.OnClickBtnSale);
             Button(salePage, "btn_back", shop.OnClickShowMySaleList);
+            Button(prefab, "btn_close", shop.OnClickClose);
         }
 
         /// <summary>
@@ -424,10 +476,11 @@ namespace Host
         }
 
         /// <summary>
-        /// Destiny's prefab (the dungeons screen's destiny button): five cards, each a face-down card (its move and turn,
-        /// each tween's end starting the next step) over its prize card (CardAwdItem: the item's cell, its change
+        /// Destiny's prefab (the dungeons screen's destiny button): five cards, each a face-down card (its move and
+        /// turn, each tween's end starting the next step) over its prize card (CardAwdItem: the item's cell, its change
         /// button); the draw, take and change-all buttons, the skip-the-turn box, the exchange and close buttons; the
-        /// change panel (its view of the three change items' cells, its close button) and the log's twenty rows.
+        /// change panel (its view of the three change items' cells, its close button), the log's twenty rows and the
+        /// rules' button.
         /// </summary>
         static void DestinyScreen(GameObject prefab)
         {
@@ -460,11 +513,12 @@ namespace Host
             Button(destiny.ChangeitemPanel, "btn_close", destiny.OnCloseChangeItem);
             destiny.ChangeitemPanel.SetActive(false);
             Labels(destiny.AllTog.gameObject, "log", 20);
+            Button(prefab, "btn_remark", destiny.OnClickBtnRemark);
         }
 
         /// <summary>
         /// Destiny's exchange prefab: its two captions, the destiny points, the goods rows' view and row template (a
-        /// shown one: its copies are not shown by the screen).
+        /// shown one: its copies are not shown by the screen), its close button and the points' help button.
         /// </summary>
         static void DestinyExchangeScreen(GameObject prefab)
         {
@@ -472,11 +526,15 @@ namespace Host
             exchange.languageLabel = Labels(prefab, "languageLabel", 2);
             ExchangeRow(exchange.ChildPrefab);
             Button(prefab, "btn_close", exchange.ClosePanel);
+            Button(prefab, "btn_scorehelp", exchange.OnClickScoreHelp);
         }
 
         /// <summary>
         /// The tips' panel's parts that the shop uses: the buy tip (UIToolTipShop: its item's cell of the bag's cell
-        /// prefab, its count buttons and its buy button) and the pop tip's three rows of notices and money gains.
+        /// prefab, its count buttons and its buy button), the exchange tip (its count, with its lower, raise and
+        /// highest buttons, its exchange and close buttons), the player shop's buy tip (its buy and close buttons), the
+        /// text tip of an award (the month card's day awards, the sign-in boxes: its four cells, each with its count)
+        /// and the pop tip's three rows of notices and money gains.
         /// </summary>
         static void ShopTips(UIToolTipManager tips)
         {
@@ -490,10 +548,25 @@ namespace Host
             Cloakexchange exchange = tips.ToolExchangePane;
             exchange.guibagitem = BagCell(exchange.guibagitem);
             Button(exchange.gameObject, "btn_exchange", exchange.ExchangeItem);
+            UnityEngine.Object.DestroyImmediate(exchange.ItemCnt.gameObject);
+            exchange.ItemCnt = Input(exchange.gameObject, "ItemCnt");
+            Button(exchange.gameObject, "btn_minus", exchange.minus);
+            Button(exchange.gameObject, "btn_plus", exchange.plus);
+            Button(exchange.gameObject, "btn_max", exchange.plusToMax);
+            Button(exchange.gameObject, "btn_close", exchange.Close);
             exchange.gameObject.SetActive(false);
             UIToolMarketBuy marketBuy = tips.ToolTipMarketBuy;
             marketBuy.gbi = BagCell(marketBuy.gbi);
             Button(marketBuy.gameObject, "btn_buy", marketBuy.OnClickBuy);
+            Button(marketBuy.gameObject, "btn_close", marketBuy.OnClickClose);
+            UIToolTextTip text = tips.ToolTextTip;
+            text.AccumulativeAwards = new GuiBagItem[4];
+            text.AccumulativeAwardsnum = new UILabel[4];
+            for (int i = 0; i < 4; i++)
+            {
+                text.AccumulativeAwards[i] = Cell(text.transform, "AccumulativeAwards_" + i);
+                text.AccumulativeAwardsnum[i] = Label(text.AccumulativeAwards[i].gameObject, "num");
+            }
             UIToolPopTip pop = tips.ToolPopTip;
             pop.bg = Objects(pop.gameObject, "bg", 3);
             pop.expAdd = Objects(pop.gameObject, "expAdd", 3);

@@ -12,7 +12,7 @@ namespace Host
 
         /// <summary>
         /// The charge-back screen: its side tab's labels, its two tabs (rebates, exchange: each a sprite with its label
-        /// first) and their red points, and its rebate rows.
+        /// first) and their red points, its rebate rows and its close button.
         /// </summary>
         static void ChargeBackScreen(GameObject prefab)
         {
@@ -24,6 +24,7 @@ namespace Host
             foreach (GameObject tab in back.LeftSecondTog)
                 tab.AddComponent<UISprite>();
             RebateRows(back.charBackModel1);
+            Button(prefab, "btn_close", back.Close);
         }
     
         /// <summary>

@@ -125,6 +125,24 @@ namespace UnityEngine
             RunDestroys();
         }
 
+        /// <summary>
+        /// Starts what the next frame would start first: the behaviours woken since the last frame's Start. The engine
+        /// reads input in an Update (the UI kit's camera's), after the Start of all that the frames before it showed,
+        /// so a host calls this before it sends an input event between frames (a tab shown by the last frame is
+        /// started, as a click on it finds it in the engine).
+        /// </summary>
+        public static void StartPending()
+        {
+            foreach (MonoBehaviour b in s_Running.ToArray())
+            {
+                if (!b.m_Destroyed && !b.m_Started && b.isActiveAndEnabled)
+                {
+                    b.m_Started = true;
+                    Call(b, "Start");
+                }
+            }
+        }
+
         /// <summary>For tests: destroys every object, forgets the scenes, and puts time back to zero.</summary>
         public static void Reset()
         {

@@ -448,9 +448,9 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The player shop's list: a role's own stacks (cid: auctp 0, with its income and slots), or else the page of
-        /// all stacks up and not expired from row (auctp -1, as its reader takes it), of the items asked for (tpids) when
-        /// given.
+        /// The player shop's list: a role's own stacks (cid: auctp 0, with its income and slots), or else the page from
+        /// row (auctp -1, as its reader takes it) of the market's list (World.MarketList: of the items asked for, of
+        /// the category asked for, in the order asked for).
         /// </summary>
         void OnMarketList(c2s_get_ply_auc_list m)
         {
@@ -467,7 +467,7 @@ namespace ServerStandIn
             else
             {
                 res.auctp = -1;
-                List<World.Listing> found = _world.market.FindAll(l => (m.tpids == null || m.tpids.Contains(l.item.tpid)) && !_world.Expired(l));
+                List<World.Listing> found = _world.MarketList(m.tpids, m.cate, m.up_odr == null ? (bool?)null : m.up_odr._bool, m.up_total == null ? (bool?)null : m.up_total._bool);
                 res.itms = found.Skip(System.Math.Max(m.row, 0)).Take(page).Select(Listed).ToList();
             }
             Send(res);

@@ -727,6 +727,31 @@ namespace ServerStandIn
 
         /// <summary>The stacks up in the player shop, oldest first.</summary>
         public readonly List<Listing> market = new List<Listing>();
+        /// <summary>The items table's cate of each item and stone (the market's categories), read as first asked.</summary>
+        Dictionary<uint, int> _marketCates;
+
+        /// <summary>
+        /// The stacks that the player shop's market lists (not expired): of the items asked for (tpids) and of a
+        /// category (the items table's cate, which general.xml's market categories name by their id; below 0: any),
+        /// ordered by unit price or by total when asked (ascending when true), else oldest first.
+        /// </summary>
+        public List<Listing> MarketList(List<uint> tpids, int cate, bool? byPrice, bool? byTotal)
+        {
+            if (_marketCates == null)
+            {
+                _marketCates = new Dictionary<uint, int>();
+                using (JsonDocument doc = ReadTable("items"))
+                    foreach (string part in new[] { "item", "stone" })
+                        foreach (JsonProperty p in doc.RootElement.GetProperty(part).EnumerateObject())
+                            _marketCates[uint.Parse(p.Name)] = (int)Number(p.Value, "cate", 0);
+            }
+            IEnumerable<Listing> found = market.Where(l => (tpids == null || tpids.Contains(l.item.tpid)) && (cate < 0 || _marketCates.GetValueOrDefault(l.item.tpid) == cate) && !Expired(l));
+            if (byPrice != null)
+                found = byPrice.Value ? found.OrderBy(l => l.yb / l.item.cnt) : found.OrderByDescending(l => l.yb / l.item.cnt);
+            else if (byTotal != null)
+                found = byTotal.Value ? found.OrderBy(l => l.yb) : found.OrderByDescending(l => l.yb);
+            return found.ToList();
+        }
         readonly Dictionary<Role, uint> _marketIncome = new Dictionary<Role, uint>();
 
         /// <summary>The ingots that the role's sold stacks earned and it has not fetched.</summary>

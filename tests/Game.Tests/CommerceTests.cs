@@ -60,6 +60,15 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
         }
     }
 
+    /// <summary>What the part's last "labels" command printed: the labels shown as the part ends.</summary>
+    internal static string LastLabels(ExampleScript script, int part)
+    {
+        string text = script.output.Substring(script.output.IndexOf("> # " + part + "."));
+        int next = text.IndexOf("> # ", 4);
+        text = text.Substring(text.LastIndexOf("> labels", next < 0 ? text.Length - 1 : next) + 8);
+        return text.Substring(0, text.IndexOf("\n> ") < 0 ? text.Length : text.IndexOf("\n> "));
+    }
+
     /// <summary>A new account's new role in the world.</summary>
     internal static Role NewRole(World world, string account, string name)
     {
@@ -350,6 +359,21 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void DestinysRulesAndItsExchangesPointsShowTheirHelp()
+    {
+        run.Passed(20);
+    }
+
+    [Fact]
+    public void TheFirstRechargeGiftAndTheRebatesScreenCloseWithTheirCloseButtons()
+    {
+        run.Passed(21);
+        run.Passed(22);
+        Assert.DoesNotContain("FirstRecharge/", LastLabels(run, 21));
+        Assert.DoesNotContain("Pad_ChargeBack/", LastLabels(run, 22));
+    }
+
+    [Fact]
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
         run.Passed(4);
@@ -367,8 +391,8 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
 {
     public class Run
     {
-        /// <summary>Vera's ingots, bound ingots and VIP level at the end.</summary>
-        public readonly uint yb, bndyb, vip;
+        /// <summary>Vera's ingots, bound ingots, VIP level and activity points at the end.</summary>
+        public readonly uint yb, bndyb, vip, dmispt;
         public readonly ExampleScript script;
 
         public Run()
@@ -381,9 +405,11 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
                 vera = CommerceTests.NewRole(world, "vera", "Vera");
                 vera.level = 90;
                 vera.yb = 1100;
+                vera.dmispt = 45;
                 vera.bag.Clear();
             });
             yb = vera.yb;
+            dmispt = vera.dmispt;
             bndyb = vera.bndyb;
             vip = world.Vip(vera);
         }
@@ -396,32 +422,58 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
         this.run = run;
     }
 
+    /// <summary>
+    /// The month card tab clicked as soon as the shop first shows: the host sends the click after the Start of what the
+    /// last frame showed (EngineHost.StartPending), as the engine does, so the tab's toggle has started and its click
+    /// draws the page.
+    /// </summary>
     [Fact]
-    public void AVipCardBoughtWithIngotsIsUsedByThePurchasesFollowUpAndMakesTheRoleAVip()
+    public void TheMonthCardTabChosenAsTheShopFirstOpensShowsTheCardAndADaysButtonWhatItGives()
     {
-        Assert.Equal(1u, run.vip);
         run.script.Passed(0);
         run.script.Passed(1);
     }
 
     [Fact]
+    public void AVipCardBoughtWithIngotsIsUsedByThePurchasesFollowUpAndMakesTheRoleAVip()
+    {
+        Assert.Equal(1u, run.vip);
+        run.script.Passed(2);
+    }
+
+    [Fact]
     public void AMonthCardBoughtWithIngotsAndUsedGivesItsAwardAtOnceAndTodaysOnce()
     {
-        run.script.Passed(2);
+        run.script.Passed(3);
     }
 
     [Fact]
     public void TheLevelFundTakesTheIngotsInvestedAndGivesAReachedLevelsReturnOnce()
     {
-        run.script.Passed(3);
+        run.script.Passed(4);
         Assert.Equal(1100u - 20 - 30 - 1000, run.yb);
         Assert.Equal(10u + 30 + 10 + 300, run.bndyb);
     }
 
     [Fact]
-    public void AMonthCardsDayAwardReachedIsClaimedIntoTheBag()
+    public void AMonthCardsDayAwardReachedIsClaimedIntoTheBagAndItsButtonsThenShowWhatTheyGive()
     {
-        run.script.Passed(4);
+        run.script.Passed(5);
+    }
+
+    [Fact]
+    public void TheLotterysStoreOpensAndHidesItsPreviewOpensAndClosesAndItsHelpShows()
+    {
+        run.script.Passed(6);
+        Assert.DoesNotContain("Pad_Lottery/", CommerceTests.LastLabels(run.script, 6));
+    }
+
+    [Fact]
+    public void TheExchangeTipsCountIsRaisedToItsHighestAndLoweredAndThatManyAreExchanged()
+    {
+        run.script.Passed(7);
+        Assert.Equal(45u - 2 * 15, run.dmispt);
+        Assert.DoesNotContain("ToolExchangePane/", CommerceTests.LastLabels(run.script, 7));
     }
 
     /// <summary>
@@ -563,6 +615,32 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
         run.seller.Passed(2);
     }
 
+    [Fact]
+    public void TheSalePricesButtonsTheMarketsSortSearchAndCategoriesAndTheGoldsSaleRefused()
+    {
+        run.seller.Passed(3);
+        Assert.DoesNotContain("Pad_PlayerShop/", CommerceTests.LastLabels(run.seller, 3));
+    }
+
+    /// <summary>
+    /// The stand-in's market list: a category (the items table's cate) lists its items' stacks only, the items asked
+    /// for theirs only; asked, it is ordered by total or by unit price.
+    /// </summary>
+    [Fact]
+    public void TheMarketListsACategoryOrTheItemsAskedForInTheOrderAsked()
+    {
+        World world = CommerceTests.NewWorld();
+        Role seller = CommerceTests.NewRole(world, "alice", "Alpha");
+        World.Listing potions = world.PutUp(seller, seller.bag[0].id, 50);
+        World.Listing charms = world.PutUp(seller, world.AddItem(seller, 1004, 2).id, 30);
+        World.Listing ruby = world.PutUp(seller, world.AddItem(seller, 1101, 1).id, 20);
+        Assert.Equal(new[] { charms }, world.MarketList(null, 1, null, null));
+        Assert.Equal(new[] { ruby }, world.MarketList(new System.Collections.Generic.List<uint> { 1101 }, -1, null, null));
+        Assert.Empty(world.MarketList(new System.Collections.Generic.List<uint> { 1101 }, 1, null, null));
+        Assert.Equal(new[] { ruby, charms, potions }, world.MarketList(null, -1, null, true));
+        Assert.Equal(new[] { potions, charms, ruby }, world.MarketList(null, -1, true, null));
+    }
+
     /// <summary>
     /// The stand-in's market rules: a bound stack is not put up; a role does not buy its own stack, nor one it lacks the
     /// ingots for (the stack stays up); a stack is taken down by its seller alone; the income is fetched once.
@@ -652,18 +730,25 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
     }
 
     [Fact]
-    public void ADaysOfflineExperienceIsClaimedOnceFromTheGiftBag()
+    public void TheOfflinePagesButtonsLeadToTheShopAndTheVipsBackAndTheGiftBagCloses()
     {
         run.script.Passed(0);
         run.script.Passed(1);
+        Assert.DoesNotContain("Pad_GiftPad/", CommerceTests.LastLabels(run.script, 1));
+    }
+
+    [Fact]
+    public void ADaysOfflineExperienceIsClaimedOnceFromTheGiftBag()
+    {
+        run.script.Passed(2);
         Assert.Equal(3u, run.level);
     }
 
     [Fact]
     public void TheMissedActivitiesExperienceIsGotBackFreeAtHalfOrWithIngotsInFull()
     {
-        run.script.Passed(2);
-        // Part 1 left 1040 (over levels 1 and 2); then 30 free and 60 for 15 of the 25 ingots.
+        run.script.Passed(3);
+        // Part 2 left 1040 (over levels 1 and 2); then 30 free and 60 for 15 of the 25 ingots.
         Assert.Equal(1040u + 30 + 60, run.exp);
         Assert.Equal(25u - 15, run.yb);
     }

@@ -175,6 +175,7 @@ namespace NetSocket.Request
             ms.WriteBytes(data);
             return ms.OutByte();
         }
+        // The server stand-in's read: every filter, each after its presence flag, in writebyte's order.
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
@@ -189,6 +190,28 @@ namespace NetSocket.Request
                 for (uint n = buff.read_uint(32); n > 0; n--)
                     tpids.Add(buff.read_uint(16));
             }
+            if (buff.read_bool())
+                carr = (int)buff.read_uint(3);
+            if (buff.read_bool())
+                up_max = (int)buff.read_uint(10);
+            if (buff.read_bool())
+                cate = (int)buff.read_uint(16);
+            if (buff.read_bool())
+                cate_att = (int)buff.read_uint(32);
+            if (buff.read_bool())
+                cnt = (int)buff.read_uint(10);
+            if (buff.read_bool())
+                up_odr = buff.read_bool();
+            if (buff.read_bool())
+                up_total = buff.read_bool();
+            if (buff.read_bool())
+                lvl = (int)buff.read_uint(10);
+            if (buff.read_bool())
+                lvl_min = (int)buff.read_uint(10);
+            if (buff.read_bool())
+                lvl_max = (int)buff.read_uint(10);
+            if (buff.read_bool())
+                qual = (int)buff.read_uint(4);
             return this;
         } 
        
