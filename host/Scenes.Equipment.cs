@@ -47,20 +47,41 @@ namespace Host
         }
 
         /// <summary>
-        /// A strengthen page's 13 stars, four attribute labels and n material cells (the forge's and the legend forge's).
+        /// A strengthen page's 13 stars, four attribute labels and n material cells (the forge's and the legend forge's), each
+        /// with its plus, whose click (the forge's OnClickStrengPlusToM, the cell its argument) shows where it is got.
         /// </summary>
-        static void StrengthenParts(GameObject stars, GameObject atts, GameObject need, int n)
+        static void StrengthenParts(GameObject stars, GameObject atts, GameObject need, int n, MonoBehaviour forge)
         {
             for (int i = 0; i < 13; i++)
                 Child(stars, "star_" + i).AddComponent<UISprite>();
             Labels(atts, "att", 4);
             for (int i = 0; i < n; i++)
-                Cell(need.transform, "need_" + i);
+            {
+                GuiBagItem cell = Cell(need.transform, "need_" + i);
+                EventDelegate origin = new EventDelegate(forge, "OnClickStrengPlusToM");
+                origin.parameters = new[] { new EventDelegate.Parameter { obj = cell.gameObject } };
+                Child(cell.gameObject, "plus").AddComponent<UIButton>().onClick.Add(origin);
+            }
+        }
+
+        /// <summary>
+        /// The world's equipment tip: the tip of where an item is got (a material's plus shows it): the item's cell, its
+        /// background and five rows, each a source's text.
+        /// </summary>
+        static partial void TipsEquipment(UIToolTipManager tips)
+        {
+            ItemOrigion origin = tips.ToolItemOri;
+            origin.BG.AddComponent<UISprite>();
+            UnityEngine.Object.DestroyImmediate(origin.ShowItem.gameObject);
+            origin.ShowItem = Cell(origin.transform, "ShowItem");
+            for (int i = 0; i < 5; i++)
+                Child(Child(origin.List.gameObject, "row_" + i), "text").AddComponent<RichText>();
         }
 
         /// <summary>
         /// The forge's prefab: its pages' tabs (group 204), the cell template of its two lists (worn and carried
-        /// equipment, made by the editor's "creatBag" menu), the strengthen page's piece (cell and name), level,
+        /// equipment, made by the editor's "creatBag" menu, each in its holder under its title's toggle), the soul page's
+        /// soul item buy, the strengthen page's piece (cell and name), level,
         /// stars, attributes, materials and button, the slot strengthen's rows (NewStrengthen, on its page, with its ten
         /// slots' toggles), the label rows that its Awake fills, and its help and close buttons.
         /// </summary>
@@ -82,11 +103,23 @@ namespace Host
             forge.templateBg.gameObject.SetActive(false);
             forge.tfList1BagItems.gameObject.AddComponent<UIScrollView>();
             forge.creatBag();
+            // The two lists' holders and their titles (group 21, named as ChangeToggle reads them: "body", the worn pieces,
+            // "bag", the carried ones), whose change shows its list and hides the other; both show until one is chosen.
+            forge.tfList1BagItems.parent = forge.TweenGo1.transform;
+            forge.tfList3BagItems.parent = forge.TweenGo2.transform;
+            string[] titles = { "body", "bag" };
+            UIToggle[] titleTogs = { forge.titleTog1, forge.titleTog2 };
+            for (int i = 0; i < titles.Length; i++)
+            {
+                titleTogs[i].name = titles[i];
+                titleTogs[i].group = 21;
+                titleTogs[i].onChange.Add(new EventDelegate(forge.ChangeToggle));
+            }
 
             Cell(forge.strengItemTf, "item");
             Child(Label(forge.strengItemTf.gameObject, "name").gameObject, "bg").AddComponent<UISprite>();
             Labels(forge.goStrenLevelUp, "level", 2);
-            StrengthenParts(forge.goStrenStars, forge.goStrenAttChange, forge.goStrenNeed, 3);
+            StrengthenParts(forge.goStrenStars, forge.goStrenAttChange, forge.goStrenNeed, 3, forge);
             Button(forge.PanelStars, "btn_strengthen", forge.OnClickStrengthen);
 
             // The inlay page: the piece's cell and name (over its background), its four gem slots (a row each, whose
@@ -139,6 +172,8 @@ namespace Host
             forge.soulItem = Cell(forge.PanelEquipmentAttSoul.transform, "soulItem");
             Child(forge.soulItemName.gameObject, "bg").AddComponent<UISprite>();
             Button(forge.PanelEquipmentAttSoul, "btn_soul", forge.OnClickBtnAttSoul);
+            // The soul item's buy (the client table's fh_buyitem).
+            Button(forge.PanelEquipmentAttSoul, "btn_fhitem", forge.OnClickFHItem);
             UnityEngine.Object.DestroyImmediate(forge.recoveryItem.gameObject);
             forge.recoveryItem = Cell(forge.PanelEecoverySoul.transform, "recoveryItem");
             Child(forge.recoveryName.gameObject, "bg").AddComponent<UISprite>();
@@ -229,7 +264,7 @@ namespace Host
         /// <summary>
         /// The compose screen's prefab: its eight left tabs (group 205: a caption under a holder, a red point, a
         /// caption), the templates of a recipe group (its title's two captions, the holder of its recipes' table, a red
-        /// point) and of a recipe row (its name, a frame, a red point), the made item's cell, five
+        /// point) and of a recipe row (its name, a frame, a red point; a click shows its recipe), the made item's cell, five
         /// material rows (named by their index, which the picker reads: a cell, the empty mark, the link mark, the buy and
         /// get captions), the compose button and the count of a several-fold compose (its label and its add, reduce and
         /// max buttons).
@@ -260,6 +295,10 @@ namespace Host
             Label(compose.goGoods, "name");
             Child(compose.goGoods, "frame");
             Child(compose.goGoods, "sign");
+            // A recipe row's click shows its recipe (the row, named by its recipe, is the handler's argument).
+            EventDelegate pick = new EventDelegate(compose, "OnClickComposeItem");
+            pick.parameters = new[] { new EventDelegate.Parameter { obj = compose.goGoods } };
+            compose.goGoods.AddComponent<UIButton>().onClick.Add(pick);
             compose.goGoods.SetActive(false);
 
             UnityEngine.Object.DestroyImmediate(compose.gbiProduceItem.gameObject);
@@ -432,7 +471,7 @@ namespace Host
         /// and power at the cell's children 9 to 11), the strengthen page's level label, 13 stars, four attribute labels,
         /// four material cells and button, the x5 and x10 boost ticks (their clicks) and captions, the confirm's texts,
         /// send, shop, close buttons and tick (hidden until shown), the awaken page's level label, base and soul attribute
-        /// labels, four material rows (a cell, the get, buy and use captions) and button, the effect preview (its model
+        /// labels, four material rows (a cell, the get, buy and use captions), button and soul item buy, the effect preview (its model
         /// parts and buttons), and the help and close buttons.
         /// </summary>
         static void SuperForgeScreen(GameObject prefab)
@@ -452,7 +491,7 @@ namespace Host
             forge.templateBg.gameObject.SetActive(false);
 
             Label(forge.goStrenLevelUp, "level");
-            StrengthenParts(forge.goStrenStars, forge.goStrenAttChange, forge.goStrenNeed, 4);
+            StrengthenParts(forge.goStrenStars, forge.goStrenAttChange, forge.goStrenNeed, 4, forge);
             Button(forge.PanelStrengthen, "btn_strengthen", forge.OnClickStrengthen);
             Button(forge.CheckBoxTips, "btn_left", forge.ClickLeftBtn);
             Button(forge.CheckBoxTips, "btn_right", forge.ClickRightBtn);
@@ -480,6 +519,7 @@ namespace Host
             Labels(forge.goAwakenAttChange, "att", 4);
             Labels(forge.fhgoAwakenAttChange, "att", 2);
             Button(forge.PanelAwaken, "btn_awaken", forge.OnClickSendAwMsg);
+            Button(forge.PanelAwaken, "btn_fhitem", forge.OnClickFHItem);
             // The effect preview (hidden until its button shows it): the model with its level's caption, the arrows
             // between the levels and the close button; the help and close buttons.
             Wire(forge.forgTemps).transform.parent = forge.effGo.transform;

@@ -1075,7 +1075,11 @@ public class Pad_SuperForge : PadBase
         needCallBack = true;
         // The callback fields are cleared, so returning from the source tip doesn't reopen a
         // previous target.
-        UIToolTipManager.Instance.ShowItemOrigian(true, obj.GetComponent<GuiBagItem>().bagItem);
+        // The material cell holds its item without its table row (NONE_BAG_TYPE), whose source the tip reads: the tip
+        // gets the item of that id with its row.
+        BagItem item = BagItem.Create(BagItemType.Generic);
+        item.Init(obj.GetComponent<GuiBagItem>().bagItem.info.tpid);
+        UIToolTipManager.Instance.ShowItemOrigian(true, item);
     }
 
     public void OnClickBuyb(GuiBagItem gbi)

@@ -113,19 +113,19 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Strengthens the piece one level: the bag change carries the gold paid and the piece's new level, then the
+        /// Strengthens the piece one level: the bag change carries the gold and materials paid and the piece's new level, then the
         /// forge's reply; a refusal is an error message.
         /// </summary>
         void OnStrengthen(c2s_eqp_forge m)
         {
-            long gold = _world.Strengthen(_role, m.id);
+            List<BagItem> used = new List<BagItem>();
+            long gold = _world.Strengthen(_role, m.id, used);
             if (gold < 0)
             {
                 Error((int)gold);
                 return;
             }
-            s2c_item_change change = new s2c_item_change();
-            change.gold = -(int)gold;
+            s2c_item_change change = Used(used, -gold);
             change.modatts = new List<modatts> { new modatts { id = m.id, flvl = _world.Piece(_role, m.id).flvl } };
             Send(change);
             Send(new s2c_eqp_forge_res());

@@ -66,6 +66,8 @@ namespace ServerStandIn
 
         /// <summary>The gold of each strengthen level of a piece, by item (its eqp_forge_grp's forge_lvl rows).</summary>
         Dictionary<uint, Dictionary<uint, uint>> _forgeGold;
+        /// <summary>The materials of each strengthen level of a piece that names some (its forge_lvl rows' frgitm), by item.</summary>
+        Dictionary<uint, Dictionary<uint, List<Settings.Stack>>> _forgeItems;
 
         /// <summary>
         /// What strengthening the piece to level lvl costs in gold; 0 when its forge group has no such level.
@@ -75,6 +77,7 @@ namespace ServerStandIn
             if (_forgeGold == null)
             {
                 _forgeGold = new Dictionary<uint, Dictionary<uint, uint>>();
+                _forgeItems = new Dictionary<uint, Dictionary<uint, List<Settings.Stack>>>();
                 using (JsonDocument doc = ReadTable("items"))
                 {
                     JsonElement groups = doc.RootElement.GetProperty("eqp_forge_grp");
@@ -84,6 +87,8 @@ namespace ServerStandIn
                         if (!p.Value.TryGetProperty("eqp_forge_grp", out grp) || !groups.TryGetProperty(grp.GetUInt32().ToString(), out grp))
                             continue;
                         _forgeGold[uint.Parse(p.Name)] = grp.GetProperty("forge_lvl").EnumerateObject().Where(l => Number(l.Value, "is_super_forge", 0) == 0).ToDictionary(l => uint.Parse(l.Name), l => Number(l.Value, "gold", 0));
+                        _forgeItems[uint.Parse(p.Name)] = grp.GetProperty("forge_lvl").EnumerateObject().Where(l => l.Value.TryGetProperty("frgitm", out _)).ToDictionary(l => uint.Parse(l.Name),
+                            l => l.Value.GetProperty("frgitm").EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, "itm", 0), cnt = Number(i, "cost_cnt", 1) }).ToList());
                     }
                 }
             }
@@ -101,10 +106,11 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Raises the piece's strengthen level by one for the gold of the next level; the gold paid, or a result code
-        /// below 0 (no such piece or level, too little gold).
+        /// Raises the piece's strengthen level by one for the gold and the materials of the next level (the stacks taken
+        /// added to used); the gold paid, or a result code below 0 (no such piece or level, too little gold, too few
+        /// materials).
         /// </summary>
-        public long Strengthen(Role role, uint id)
+        public long Strengthen(Role role, uint id, List<BagItem> used)
         {
             BagItem piece = Piece(role, id);
             uint gold = piece == null ? 0 : ForgeGold(piece.tpid, piece.flvl + 1);
@@ -112,6 +118,13 @@ namespace ServerStandIn
                 return ERR_REFUSED;
             if (role.gold < gold)
                 return ERR_NO_GOLD;
+            Dictionary<uint, List<Settings.Stack>> levels;
+            List<Settings.Stack> items;
+            if (!_forgeItems.TryGetValue(piece.tpid, out levels) || !levels.TryGetValue(piece.flvl + 1, out items))
+                items = new List<Settings.Stack>();
+            if (items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt))
+                return ERR_NO_ITEMS;
+            TakeAll(role, items, used);
             role.gold -= gold;
             piece.flvl++;
             return gold;
@@ -360,11 +373,11 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A cost entry's items (their id under idKey, and cnt) when the bag holds them all; else null.
+        /// A cost entry's items (their id under idKey, their count under cntKey) when the bag holds them all; else null.
         /// </summary>
-        List<Settings.Stack> Held(Role role, JsonElement itms, string idKey)
+        List<Settings.Stack> Held(Role role, JsonElement itms, string idKey, string cntKey = "cnt")
         {
-            List<Settings.Stack> items = itms.EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, idKey, 0), cnt = Number(i, "cnt", 1) }).ToList();
+            List<Settings.Stack> items = itms.EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, idKey, 0), cnt = Number(i, cntKey, 1) }).ToList();
             return items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt) ? null : items;
         }
 
@@ -834,9 +847,10 @@ namespace ServerStandIn
 
         /// <summary>
         /// Forges the piece id on past its strengthen levels (its forge group's is_super_forge rows) once: the next level's
-        /// gold for its add_flvl_exp of experience (five or ten times that for a boost stone, taken into used), whose
-        /// flvl_exp takes the piece to that level (the rest kept, and on while it reaches the next). The gold paid, or a
-        /// result code below 0 (no such piece or row, too little gold, no such stone).
+        /// gold and materials (frgitm) for its add_flvl_exp of experience (five or ten times that for a boost stone; the stone
+        /// and materials taken into used), whose flvl_exp takes the piece to that level (the rest kept, and on while it
+        /// reaches the next). The gold paid, or a result code below 0 (no such piece or row, too little gold, no such stone
+        /// or too few materials).
         /// </summary>
         public long SuperForge(Role role, uint id, int stone, List<BagItem> used)
         {
@@ -853,8 +867,11 @@ namespace ServerStandIn
                 uint times = stone == BOOST_X5 ? 5u : stone == BOOST_X10 ? 10u : 1u;
                 if (role.gold < gold)
                     return ERR_NO_GOLD;
-                if (times > 1 && !TakeKind(role, (uint)stone, 1, used))
+                JsonElement frgitm;
+                List<Settings.Stack> items = row.TryGetProperty("frgitm", out frgitm) ? Held(role, frgitm, "itm", "cost_cnt") : new List<Settings.Stack>();
+                if (items == null || times > 1 && !TakeKind(role, (uint)stone, 1, used))
                     return ERR_NO_ITEMS;
+                TakeAll(role, items, used);
                 role.gold -= gold;
                 piece.flvlExp += Number(row, "add_flvl_exp", 0) * times;
                 while (levels.TryGetProperty((piece.flvl + 1).ToString(), out row) && Number(row, "is_super_forge", 0) != 0 && piece.flvlExp >= Number(row, "flvl_exp", 0))

@@ -233,6 +233,18 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
         PassedAndClosed(run, 23, "/Pad_Sheild/");
     }
 
+    [Fact]
+    public void TheForgesListTitlesShowOneListAndItsSoulItemAndMaterialSourceShow()
+    {
+        PassedAndClosed(run, 24, "/TweenGo1/", "/TweenGo2/");
+    }
+
+    [Fact]
+    public void TheComposeScreensRecipeRowShowsItsRecipeAndClosesThePicker()
+    {
+        PassedAndClosed(run, 25, "/goDialogPanel/");
+    }
+
     /// <summary>
     /// The part's commands all did what they say, and each of its "labels" commands in turn listed no label under the
     /// place named for it (a screen, a page or a tip that the part closed or turned away from).
@@ -289,6 +301,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheLegendForgesConfirmTicksCaptionsAndEffectPreviewDoWhatTheySay()
     {
         PassedAndClosed(setUp.script, 7, "/CheckBoxTips/", "/CheckBoxTips/", "/effGo/", "/Pad_SuperForge/");
+    }
+
+    [Fact]
+    public void TheLegendForgesMaterialsPlusShowsWhereItIsGot()
+    {
+        setUp.script.Passed(8);
     }
 
     [Fact]
@@ -356,6 +374,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     {
         setUp.breakScript.Passed(8);
     }
+
+    [Fact]
+    public void TheLegendForgesAwakenPageShowsItsSoulItemInTheShopsTip()
+    {
+        setUp.breakScript.Passed(10);
+    }
 }
 
 namespace ServerStandIn
@@ -414,14 +438,27 @@ namespace ServerStandIn
         {
             BagItem sword = role.equip[0];
             role.gold = 250;
-            Assert.Equal(100, world.Strengthen(role, sword.id));
-            Assert.Equal(World.ERR_NO_GOLD, world.Strengthen(role, sword.id));
+            Assert.Equal(100, world.Strengthen(role, sword.id, new List<BagItem>()));
+            Assert.Equal(World.ERR_NO_GOLD, world.Strengthen(role, sword.id, new List<BagItem>()));
             Assert.Equal(1u, sword.flvl);
             Assert.Equal(150u, role.gold);
-            Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, role.bag[0].id));
+            Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, role.bag[0].id, new List<BagItem>()));
             role.gold = 100000;
             sword.flvl = 13;
-            Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, sword.id));
+            Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, sword.id, new List<BagItem>()));
+        }
+
+        [Fact]
+        public void AStrengthenLevelThatNamesMaterialsTakesThemAndIsRefusedWithout()
+        {
+            BagItem sword = role.equip[0];
+            sword.flvl = 4;
+            role.gold = 1000;
+            List<BagItem> used = new List<BagItem>();
+            Assert.Equal(World.ERR_NO_ITEMS, world.Strengthen(role, sword.id, used));
+            BagItem tickets = world.AddItem(role, 1003, 2);
+            Assert.Equal(500, world.Strengthen(role, sword.id, used));
+            Assert.Equal((5u, 1u, 500u), (sword.flvl, tickets.cnt, role.gold));
         }
 
         [Fact]
@@ -731,7 +768,7 @@ namespace ServerStandIn
             Assert.Equal(World.ERR_REFUSED, world.SuperForge(role, sword.id, 0, used));
             sword.flvl = 13;
             role.gold = 600;
-            Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, sword.id));
+            Assert.Equal(World.ERR_REFUSED, world.Strengthen(role, sword.id, used));
             Assert.Equal(500, world.SuperForge(role, sword.id, 0, used));
             Assert.Equal((13u, 10u), (sword.flvl, sword.flvlExp));
             Assert.Equal(World.ERR_NO_GOLD, world.SuperForge(role, sword.id, 0, used));
