@@ -1,6 +1,6 @@
 // The activity screens' prefabs (see Scenes.cs): what the activity hall, the seven-day goals, the festival and
-// new-server events, the Taiji board, the cross-server hall's arena and the camp war guide's board look up or bind
-// beyond the engine's placeholder.
+// new-server events, the Taiji board (and its pet outing's dice board), the cross-server hall's arena and the camp war
+// guide's board look up or bind beyond the engine's placeholder.
 using UnityEngine;
 
 namespace Host
@@ -313,7 +313,8 @@ namespace Host
 
         /// <summary>
         /// The Taiji board: its two tabs (the board, the pet outing), the tabs' five captions, the board's award squares
-        /// (each with its index label), the roll button's click, and no animator set (the book's is taken).
+        /// (each with its index label), the roll button's click, and no animator set (the book's is taken); the pet
+        /// outing's page holds its dice board.
         /// </summary>
         static void TaijiScreen(GameObject prefab)
         {
@@ -340,6 +341,63 @@ namespace Host
             board.urlLable.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(board.OnClickBtnRemark));
             Button(prefab, "btn_rule", board.ShowRule);
             Button(prefab, "btn_close", board.Close);
+            // The pet outing's page (hidden till its tab shows it): the dice board.
+            DiceBoard(board.mcGo);
+            board.mcGo.SetActive(false);
+        }
+
+        /// <summary>
+        /// The pet outing's dice board (PlayCrapsPanel: GUIManager.PadPlayCraps finds it on the Taiji board's pet-outing
+        /// page): the places of its squares (sixteen, the board's first half, as ChangeLine shows it), the square's
+        /// template (hidden: as eachpoint shows a square, its icon, the two step-count marks, the start and end marks and
+        /// the award cell), the arrows between the halves, the roll's tip (hidden: the die and its seconds), its buttons
+        /// (roll, buy with bound ingots, buy with ingots, clear the cooldown, rule, close) with the captions that it fills
+        /// (uilab1 the roll's, uilab2 the cooldown's, tipsBtnLab the rule's), no animator set (the walker model's is
+        /// taken) and its buy page (hidden).
+        /// </summary>
+        static void DiceBoard(GameObject page)
+        {
+            PlayCrapsPanel dice = page.GetComponent<PlayCrapsPanel>();
+            dice.trspos = new Transform[16];
+            for (int i = 0; i < dice.trspos.Length; i++)
+            {
+                dice.trspos[i] = Child(page, "trspos_" + i).transform;
+                dice.trspos[i].localPosition = new Vector3(53 * i, 0, 0);
+            }
+            eachpoint square = dice._eachpoint.GetComponent<eachpoint>();
+            square.icon2 = Objects(square.gameObject, "icon2", 2);
+            dice._eachpoint.SetActive(false);
+            dice.RightLeftBtn = Objects(page, "RightLeftBtn", 2);
+            dice.stepNum.transform.parent = dice.toolTips.transform;
+            dice.Timers.transform.parent = dice.toolTips.transform;
+            dice.toolTips.SetActive(false);
+            dice.uilab1.transform.parent = Button(page, "btn_roll", dice.OnClickrownum).transform;
+            Button(page, "btn_buybnd", dice.OnClickBYbuy);
+            Button(page, "btn_buy", dice.OnClickYBbuy);
+            dice.uilab2.transform.parent = Button(page, "btn_clearcd", dice.OnClickClearCD).transform;
+            dice.tipsBtnLab.transform.parent = Button(page, "btn_rule", dice.OpenHelpTip).transform;
+            Button(page, "btn_close", dice.CloseBtn);
+            dice.animator = null;
+            BuyRollsPage(dice.BuyPage);
+        }
+
+        /// <summary>
+        /// The dice board's buy page: its two halves (bound ingots, ingots), each with its caption (buyLab), its count and
+        /// the buttons that raise and lower it, and its buy button (named as OnClickBuy tells them apart, its caption
+        /// uilab2 or uilab3); the close button.
+        /// </summary>
+        static void BuyRollsPage(BuyTimesPanel buy)
+        {
+            GameObject page = buy.gameObject;
+            buy.buyLab = Labels(page, "buyLab", 2);
+            Button(page, "btn_addby", buy.OnClickAddBY);
+            Button(page, "btn_minusby", buy.OnClickBYMinus);
+            Button(page, "btn_addyb", buy.OnClickAddYB);
+            Button(page, "btn_minusyb", buy.OnClickYBMinus);
+            buy.uilab2.transform.parent = Button(page, "buy_by", buy.OnClickBuy).transform;
+            buy.uilab3.transform.parent = Button(page, "buy_yb", buy.OnClickBuy).transform;
+            Button(page, "btn_close", buy.OnClickClose);
+            page.SetActive(false);
         }
 
         /// <summary>

@@ -51,7 +51,6 @@ public partial class GUIManager : MonoBehaviour
 		{ "pad_CopyEnd", typeof(CopyEndPanel) },
 		{ "Pad_ChargeBack", typeof(Pad_ChargeBack) },
 		{ "mapPanel", typeof(mapPanel) },
-		{ "PlayCrapsPanel", typeof(PlayCrapsPanel) },
 		{ "FriendPanel", typeof(FriendPanel) },
 		{ "Pad_Transfer", typeof(Pad_Transfer) },
 		{ "Pad_Lottery", typeof(LotteryPanel) },

@@ -1031,6 +1031,7 @@ public class PlayCrapsPanel : MonoBehaviour
             case "moveFin":
 			GameDataManager.playerFunData.getRichman(5, 1, false);
                     break;
+            case "buycnt_bnd":
             case "buycnt_yb":
 
                     int BYneed = _richmanConfData.need_bndyb;

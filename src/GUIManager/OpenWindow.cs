@@ -43,7 +43,6 @@ public partial class GUIManager
 		{ open_window_type.CloakConvertPanel, "Pad_CloakConvert" },
 		{ open_window_type.ExperiencePanel, "UIExperienceTip" },
 		{ open_window_type.GetItemSuessPanel, "Pad_GetItmSuccess" },
-		{ open_window_type.PlayCrapsPanel, "PlayCrapsPanel" },
 		{ open_window_type.SheildPanel, "Pad_Sheild" },
 		{ open_window_type.MarryPanel, "Pad_Marry" },
 		{ open_window_type.DestinyPanel, "Pad_Destiny" },

@@ -1,5 +1,6 @@
-// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48; the New Server rank
-// activities, c2s_get_ract tp 2 and 3; the city-war tab's clan territory, c2s_clanter tp 1, and its holder's name,
+// Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48, and its pet outing's dice
+// board, tp 43; the New Server rank activities, c2s_get_ract tp 2 and 3; the city-war tab's clan territory, c2s_clanter tp
+// 1, and its holder's name,
 // c2s_query_clinfo; the city war's bosses, c2s_ply_msg tp 28 subtp 5, whose copy won takes the territory for the role's
 // clan; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
 // tp 1; the operator-run activities' windows, c2s_ply_msg tp 78; the PvP ladder,
@@ -68,6 +69,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 48:
                     OnTaiji(m.subtp);
+                    break;
+                case c2s_ply_msg m when m.tp == 43:
+                    OnDice(m);
                     break;
                 case c2s_ply_msg m when m.tp == 79:
                     OnSevenGoals(m);
@@ -585,6 +589,43 @@ namespace ServerStandIn
                     Send(BagChange(counts));
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// The dice board of the pet outing (c2s_ply_msg tp 43, answered with s2c_ply_msg tp 43 by subtp): 1 the role's
+        /// board; 2 rolls bought (isbnd: with bound ingots), paid as a bag change, then the bound-ingot buys (5) and the
+        /// rolls left (6); 3 the cooldown cleared for ingots, then the next roll's time (4); 4 a roll: the square to move
+        /// to and the die (3), the rolls left (6) and the next roll's time (4); 5 the walk done: the square's award into
+        /// the bag, the gate and square (2). A refusal is an error.
+        /// </summary>
+        void OnDice(c2s_ply_msg m)
+        {
+            World.DiceBoard board = _world.Dice(_role);
+            Dictionary<uint, uint> counts = World.Counts(_role);
+            List<BagItem> awards = new List<BagItem>();
+            long cost = 0;
+            int num = 0;
+            bool done = m.subtp == 1 || (m.subtp == 2 && (cost = _world.BuyRolls(_role, m.cnt, m.isbnd)) > 0)
+                || (m.subtp == 3 && (cost = _world.ClearDiceCd(_role)) > 0) || (m.subtp == 4 && (num = (int)_world.RollDice(_role)) > 0)
+                || (m.subtp == 5 && _world.DiceWalked(_role, awards));
+            if (!done)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            if (cost > 0)
+            {
+                bool bnd = m.subtp == 2 && m.isbnd;
+                Send(new s2c_item_change { yb = bnd ? 0 : -(int)cost, bndyb = bnd ? -(int)cost : 0 });
+            }
+            if (awards.Count > 0)
+                Send(BagChange(counts));
+            // The answers of each request, in their order; the next roll's time is now when no cooldown runs (the client
+            // counts the time left as unsigned).
+            uint[] answers = m.subtp == 1 ? new uint[] { 1 } : m.subtp == 2 ? new uint[] { 5, 6 } : m.subtp == 3 ? new uint[] { 4 } : m.subtp == 4 ? new uint[] { 3, 6, 4 } : new uint[] { 2 };
+            foreach (uint subtp in answers)
+                Send(new s2c_ply_msg { tp = 43, subtp = subtp, cur_gate = board.gate, cur_step = board.step, mov_to_step = board.movTo, num = num,
+                    next_throw_tm = System.Math.Max(board.nextThrow, World.Now()), bndyb_buy_cnt = board.bndBought, richman_leftcnt = board.left });
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
-// Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the
-// seven-day goals: the server's own table seven_target.cxml; the target activities: general.cxml awdact; the clan
+// Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the dice
+// board of the pet outing: general.cxml richman; the seven-day goals: the server's own table seven_target.cxml; the
+// target activities: general.cxml awdact; the clan
 // territories, the camp war's points and awards and the world-level war: level.cxml; the PvP ladder; the cross-server
 // hall's arena: level.cxml arena, its queue and its fights, general.cxml arena_grade_awd and w_hexp_rnk_awd), called under
 // the lock of the World.
@@ -110,6 +111,119 @@ namespace ServerStandIn
                 }
                 return step;
             }
+        }
+
+        /// <summary>
+        /// A role's place on the dice board of the pet outing (general.cxml richman): its gate (a level of the board) and
+        /// square (a step's id), the square a roll sent it to till its walk is done (0: none), the end of its roll
+        /// cooldown (server time), its rolls left and bound-ingot buys made today.
+        /// </summary>
+        public class DiceBoard
+        {
+            public uint gate = 1, step = 1, movTo, nextThrow, left, bndBought;
+            /// <summary>The day of its rolls and buys (DayTurned).</summary>
+            public uint day;
+        }
+
+        readonly Dictionary<uint, DiceBoard> _dice = new Dictionary<uint, DiceBoard>();
+
+        /// <summary>The role's dice board; each day (DayTurned) it has richman's free_cnt rolls and no buys.</summary>
+        public DiceBoard Dice(Role role)
+        {
+            DiceBoard board = OfRole(_dice, role);
+            if (DayTurned(ref board.day))
+            {
+                board.left = Richman("free_cnt");
+                board.bndBought = 0;
+            }
+            return board;
+        }
+
+        /// <summary>A number of general.cxml richman.</summary>
+        uint Richman(string key)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+                return Number(doc.RootElement.GetProperty("richman"), key, 0);
+        }
+
+        /// <summary>The steps of the board's gate (richman level), in their order.</summary>
+        List<JsonElement> DiceSteps(uint gate)
+        {
+            using (JsonDocument doc = ReadTable("general"))
+                return doc.RootElement.GetProperty("richman").GetProperty("level").GetProperty(gate.ToString()).GetProperty("step").EnumerateArray().Select(e => e.Clone()).ToList();
+        }
+
+        /// <summary>
+        /// A roll of 1..6, with a roll left, no walk unfinished, the gate's end not reached and no more than richman
+        /// max_tm seconds of cooldown left: the square it sends the role to (the gate's end at most), and richman add_tm
+        /// seconds more cooldown. The die, or 0 when refused.
+        /// </summary>
+        public uint RollDice(Role role)
+        {
+            DiceBoard board = Dice(role);
+            List<JsonElement> steps = DiceSteps(board.gate);
+            uint end = steps.Where(s => Number(s, "is_end", 0) > 0).Select(s => Number(s, "id", 0)).DefaultIfEmpty((uint)steps.Count).Min();
+            if (board.left == 0 || board.movTo > 0 || board.step >= end || board.nextThrow > Now() + Richman("max_tm"))
+                return 0;
+            uint num = (uint)_random.Next(1, 7);
+            board.movTo = Math.Min(board.step + num, end);
+            board.left--;
+            board.nextThrow = Math.Max(board.nextThrow, Now()) + Richman("add_tm");
+            return num;
+        }
+
+        /// <summary>
+        /// The role's walk done: it stands on the square rolled, whose award (an award step, tp 1) goes into the bag.
+        /// False with no walk to finish.
+        /// </summary>
+        public bool DiceWalked(Role role, List<BagItem> awards)
+        {
+            DiceBoard board = Dice(role);
+            if (board.movTo == 0)
+                return false;
+            board.step = board.movTo;
+            board.movTo = 0;
+            JsonElement step = DiceSteps(board.gate).FirstOrDefault(s => Number(s, "id", 0) == board.step);
+            if (step.ValueKind == JsonValueKind.Object && Number(step, "tp", 0) == 1 && step.TryGetProperty("awd", out JsonElement awd))
+                foreach (JsonElement a in awd.EnumerateArray())
+                    Award(role, a.GetProperty("itm"), awards);
+            return true;
+        }
+
+        /// <summary>
+        /// Rolls bought: with bound ingots (richman need_bndyb each, at most bnd_yb_cnt a day) or ingots (need_yb each).
+        /// The cost, or ERR_REFUSED (none asked, past the day's bound-ingot buys, too few of the money).
+        /// </summary>
+        public long BuyRolls(Role role, uint cnt, bool bnd)
+        {
+            DiceBoard board = Dice(role);
+            uint cost = cnt * Richman(bnd ? "need_bndyb" : "need_yb");
+            if (cnt == 0 || cost > (bnd ? role.bndyb : role.yb) || (bnd && board.bndBought + cnt > Richman("bnd_yb_cnt")))
+                return ERR_REFUSED;
+            if (bnd)
+            {
+                role.bndyb -= cost;
+                board.bndBought += cnt;
+            }
+            else
+                role.yb -= cost;
+            board.left += cnt;
+            return cost;
+        }
+
+        /// <summary>
+        /// Clears the roll cooldown for richman tm_clear_cost ingots a minute of it left (a minute begun counts, as the
+        /// board prices it): the ingots paid, or ERR_REFUSED (no cooldown, too few ingots).
+        /// </summary>
+        public long ClearDiceCd(Role role)
+        {
+            DiceBoard board = Dice(role);
+            uint cost = board.nextThrow > Now() ? (board.nextThrow - Now() + 59) / 60 * Richman("tm_clear_cost") : 0;
+            if (cost == 0 || cost > role.yb)
+                return ERR_REFUSED;
+            role.yb -= cost;
+            board.nextThrow = Now();
+            return cost;
         }
 
         /// <summary>The award's items (id, cnt) into the bag, the stacks made added to awards.</summary>

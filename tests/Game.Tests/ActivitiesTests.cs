@@ -150,6 +150,25 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void ThePetOutingsDiceBoardRollsWalksThePetAndGivesTheSquaresAward()
+    {
+        run.Passed(29);
+    }
+
+    [Fact]
+    public void TheDiceBoardsBuyPageBuysRollsWithIngotsAndBoundIngots()
+    {
+        run.Passed(30);
+    }
+
+    [Fact]
+    public void TheDiceBoardsWaitRefusesARollUntilIngotsClearIt()
+    {
+        run.Passed(31);
+        Assert.Contains("mcGo/btn_roll/uilab1 = Roll", LabelsAfter(run, "click UI Root/Camera/Pad_TaijiPan/mcGo/btn_close"));
+    }
+
+    [Fact]
     public void AHallCardsJoinEntersTheCopyOfItsActivity()
     {
         run.Passed(11);
@@ -559,6 +578,41 @@ namespace ServerStandIn
             Assert.Equal(World.ERR_REFUSED, world.BuyChallenges(role, 1));
             Assert.Equal(4u, role.yb);
             Assert.Equal(3u, world.ChallengesLeft(role));
+        }
+
+        /// <summary>
+        /// The dice board (general.cxml richman: 1 roll a day, 10 minutes' wait a roll, locked past 5; 16 squares, 2-15 a
+        /// Mana Potion each): a roll walks the role at most to the end square, and the next waits for the walk, a roll
+        /// left and the wait; the square's award comes with the walk. Bound-ingot buys stop at the day's one; the wait's
+        /// clear costs 2 ingots a minute begun. Each refusal takes nothing.
+        /// </summary>
+        [Fact]
+        public void TheDiceBoardRollsOnlyWithARollLeftTheWalkDoneAndTheWaitUnderItsLimit()
+        {
+            World world = NewWorld(out Role role);
+            World.DiceBoard board = world.Dice(role);
+            uint num = world.RollDice(role);
+            Assert.Equal(1 + num, board.movTo);
+            Assert.Equal(0u, world.RollDice(role));
+            List<BagItem> awards = new List<BagItem>();
+            Assert.True(world.DiceWalked(role, awards));
+            Assert.Equal(1002u, Assert.Single(awards).tpid);
+            Assert.False(world.DiceWalked(role, awards));
+            Assert.Equal(5, world.BuyRolls(role, 1, true));
+            Assert.Equal(World.ERR_REFUSED, world.BuyRolls(role, 1, true));
+            Assert.Equal(0u, world.RollDice(role));
+            role.yb = 19;
+            Assert.Equal(World.ERR_REFUSED, world.ClearDiceCd(role));
+            role.yb = 25;
+            Assert.Equal(20, world.ClearDiceCd(role));
+            Assert.Equal(World.ERR_REFUSED, world.ClearDiceCd(role));
+            board.step = 15;
+            Assert.NotEqual(0u, world.RollDice(role));
+            Assert.Equal(16u, board.movTo);
+            board.left = 1;
+            board.nextThrow = 0;
+            world.DiceWalked(role, awards);
+            Assert.Equal((0u, 5u), (world.RollDice(role), role.bndyb));
         }
 
         /// <summary>

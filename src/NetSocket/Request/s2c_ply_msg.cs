@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the educations (26: subtp 1 the list, 2 a raise), the wing, magic weapon and guard (91, 92, 93: subtp 1 a raise, 3 a look worn), the solo bosses (76, subtp 1), the operator-run activities' windows (78, by subtp), the day's arena counts (33, subtp 6), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), a solo level's sweep (38, subtp 1), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the dice board (43, subtps 1-6), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the educations (26: subtp 1 the list, 2 a raise), the wing, magic weapon and guard (91, 92, 93: subtp 1 a raise, 3 a look worn), the solo bosses (76, subtp 1), the operator-run activities' windows (78, by subtp), the day's arena counts (33, subtp 6), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), a solo level's sweep (38, subtp 1), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
         /// clan's invitation (58: who, of which clan) and its acceptance (59: who), the couple's tree (105: its level and points).
         /// </summary>
         /// <summary>
@@ -474,6 +474,39 @@ namespace NetSocket.Request
                     ba.write_uint(add_chess_cnt, 3);
                 }
                 ba.write_bool(false);
+            }
+            else if (tp == 43)
+            {
+                // The dice board: 1 the role's board (no log), 2 its gate and square, 3 a roll's square to move to and
+                // the die, 4 the next roll's time, 5 the bound-ingot buys, 6 the rolls left.
+                ba.write_uint(subtp, 3);
+                if (subtp == 1)
+                {
+                    ba.write_uint(cur_gate, 3);
+                    ba.write_uint(cur_step, 10);
+                    ba.write_uint(mov_to_step, 10);
+                    ba.write_uint(next_throw_tm, 32);
+                    ba.write_uint(bndyb_buy_cnt, 4);
+                    ba.write_uint(richman_leftcnt, 8);
+                    ba.write_uint(0, 8);
+                }
+                else if (subtp == 2)
+                {
+                    ba.write_uint(cur_gate, 4);
+                    ba.write_uint(cur_step, 10);
+                }
+                else if (subtp == 3)
+                {
+                    ba.write_uint(mov_to_step, 10);
+                    ba.write_bool(true);
+                    ba.write_uint((uint)num, 3);
+                }
+                else if (subtp == 4)
+                    ba.write_uint(next_throw_tm, 32);
+                else if (subtp == 5)
+                    ba.write_uint(bndyb_buy_cnt, 4);
+                else if (subtp == 6)
+                    ba.write_uint(richman_leftcnt, 8);
             }
             else if (tp == 33 && subtp == 6)
             {
