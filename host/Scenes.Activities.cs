@@ -235,6 +235,10 @@ namespace Host
             Button(prefab, "btn_close", events.OnClosePanle);
             Button(events.ChargeBackContent[0], "btn_next", events.ChargeBackClick2);
             Button(prefab, "btn_getgift", events.OnClickGetGift);
+            // The links to the shop's recharge page, to its bound-ingot page and to the Taiji board.
+            Button(prefab, "btn_charge", events.GotoCharge);
+            Button(prefab, "btn_bshop", events.GotoBShop);
+            Button(prefab, "btn_taiji", events.GotoTaiji);
         }
 
         /// <summary>
@@ -426,6 +430,11 @@ namespace Host
             // the boss war's rule button.
             Button(hall.BossContent, "btn_rankawd", hall.OpenBossRankAwd);
             Button(hall.BossContent, "btn_rule", hall.ShowKuafuBossRule);
+            // The arrows that move the boss war's window of three bosses (each shown while it can move it).
+            foreach (GameObject arrow in new[] { hall.LeftArrow, hall.RightArrow })
+                arrow.transform.parent = hall.BossContent.transform;
+            hall.LeftArrow.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.MoveLeft));
+            hall.RightArrow.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.MoveRight));
             hall.bossAwdCtr.transform.parent = hall.BossRankPanel.transform;
             hall.bossAwdCtr.BossDrop = Cells(hall.bossAwdCtr.gameObject, "BossDrop", 3);
             Button(hall.BossRankPanel, "btn_close", hall.CloseBossRankAwd);

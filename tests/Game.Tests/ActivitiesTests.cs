@@ -108,39 +108,41 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
         return next < 0 ? rest : rest.Substring(0, next);
     }
 
+    /// <summary>The part passed, and the labels listed after the command (by its part's "labels") show no TEXT.</summary>
+    static void PassedWithout(ExampleScript script, int part, string text, string command)
+    {
+        script.Passed(part);
+        Assert.DoesNotContain(text, LabelsAfter(script, command));
+    }
+
     [Fact]
     public void TheHallsRuleButtonShowsTheChosenCardsRuleItsArrowsChooseTheOthersAndItsCloseButtonClosesIt()
     {
-        run.Passed(24);
-        Assert.DoesNotContain("Pad_ActivityHall/", LabelsAfter(run, "click UI Root/Camera/Pad_ActivityHall/btn_close"));
+        PassedWithout(run, 24, "Pad_ActivityHall/", "click UI Root/Camera/Pad_ActivityHall/btn_close");
     }
 
     [Fact]
     public void ThePvpTabsHintAwardIconsRuleAndAwardPreviewShowTheirTextsAndThePreviewCloses()
     {
-        run.Passed(25);
-        Assert.DoesNotContain("rewardPanle/", LabelsAfter(run, "click UI Root/Camera/Pad_ActivityHall/rewardPanle/btn_close"));
+        PassedWithout(run, 25, "rewardPanle/", "click UI Root/Camera/Pad_ActivityHall/rewardPanle/btn_close");
     }
 
     [Fact]
     public void TheFightsLogsCloseButtonClosesTheLog()
     {
-        pvp.script.Passed(6);
-        Assert.DoesNotContain("You beat Bert", LabelsAfter(pvp.script, "click UI Root/Camera/Pad_ActivityHall/logPanle/btn_close"));
+        PassedWithout(pvp.script, 6, "You beat Bert", "click UI Root/Camera/Pad_ActivityHall/logPanle/btn_close");
     }
 
     [Fact]
     public void TheTaijiBoardsAwardBoxesRulesAndCloseButtonWork()
     {
-        run.Passed(26);
-        Assert.DoesNotContain("Pad_TaijiPan/", LabelsAfter(run, "click UI Root/Camera/Pad_TaijiPan/btn_close"));
+        PassedWithout(run, 26, "Pad_TaijiPan/", "click UI Root/Camera/Pad_TaijiPan/btn_close");
     }
 
     [Fact]
     public void TheNewServerScreenClosesItsFirstPagesLinkOpensTheSecondTabAndItsGiftButtonOpensTheRechargePage()
     {
-        run.Passed(27);
-        Assert.DoesNotContain("Pad_NewServerActive/", LabelsAfter(run, "click UI Root/Camera/Pad_NewServerActive/btn_close"));
+        PassedWithout(run, 27, "Pad_NewServerActive/", "click UI Root/Camera/Pad_NewServerActive/btn_close");
     }
 
     [Fact]
@@ -166,6 +168,18 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     {
         run.Passed(31);
         Assert.Contains("mcGo/btn_roll/uilab1 = Roll", LabelsAfter(run, "click UI Root/Camera/Pad_TaijiPan/mcGo/btn_close"));
+    }
+
+    [Fact]
+    public void TheBossWarsRightArrowChoosesTheWindowsFirstBossAgain()
+    {
+        PassedWithout(run, 32, "BossDrop_0/LabelCount", "click UI Root/Camera/Pad_CrossServiceHall/BossContent/RightArrow");
+    }
+
+    [Fact]
+    public void TheNewServerScreensLinksOpenTheTaijiBoardAndTheShopsRechargeAndBoundIngotPages()
+    {
+        PassedWithout(pvp.script, 7, "Hot_panel/", "click UI Root/Camera/Pad_NewServerActive/btn_bshop");
     }
 
     [Fact]
