@@ -108,45 +108,78 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
         return next < 0 ? rest : rest.Substring(0, next);
     }
 
+    /// <summary>The part passed, and the labels listed after the command (by its part's "labels") show no TEXT.</summary>
+    static void PassedWithout(ExampleScript script, int part, string text, string command)
+    {
+        script.Passed(part);
+        Assert.DoesNotContain(text, LabelsAfter(script, command));
+    }
+
     [Fact]
     public void TheHallsRuleButtonShowsTheChosenCardsRuleItsArrowsChooseTheOthersAndItsCloseButtonClosesIt()
     {
-        run.Passed(24);
-        Assert.DoesNotContain("Pad_ActivityHall/", LabelsAfter(run, "click UI Root/Camera/Pad_ActivityHall/btn_close"));
+        PassedWithout(run, 24, "Pad_ActivityHall/", "click UI Root/Camera/Pad_ActivityHall/btn_close");
     }
 
     [Fact]
     public void ThePvpTabsHintAwardIconsRuleAndAwardPreviewShowTheirTextsAndThePreviewCloses()
     {
-        run.Passed(25);
-        Assert.DoesNotContain("rewardPanle/", LabelsAfter(run, "click UI Root/Camera/Pad_ActivityHall/rewardPanle/btn_close"));
+        PassedWithout(run, 25, "rewardPanle/", "click UI Root/Camera/Pad_ActivityHall/rewardPanle/btn_close");
     }
 
     [Fact]
     public void TheFightsLogsCloseButtonClosesTheLog()
     {
-        pvp.script.Passed(6);
-        Assert.DoesNotContain("You beat Bert", LabelsAfter(pvp.script, "click UI Root/Camera/Pad_ActivityHall/logPanle/btn_close"));
+        PassedWithout(pvp.script, 6, "You beat Bert", "click UI Root/Camera/Pad_ActivityHall/logPanle/btn_close");
     }
 
     [Fact]
     public void TheTaijiBoardsAwardBoxesRulesAndCloseButtonWork()
     {
-        run.Passed(26);
-        Assert.DoesNotContain("Pad_TaijiPan/", LabelsAfter(run, "click UI Root/Camera/Pad_TaijiPan/btn_close"));
+        PassedWithout(run, 26, "Pad_TaijiPan/", "click UI Root/Camera/Pad_TaijiPan/btn_close");
     }
 
     [Fact]
     public void TheNewServerScreenClosesItsFirstPagesLinkOpensTheSecondTabAndItsGiftButtonOpensTheRechargePage()
     {
-        run.Passed(27);
-        Assert.DoesNotContain("Pad_NewServerActive/", LabelsAfter(run, "click UI Root/Camera/Pad_NewServerActive/btn_close"));
+        PassedWithout(run, 27, "Pad_NewServerActive/", "click UI Root/Camera/Pad_NewServerActive/btn_close");
     }
 
     [Fact]
     public void TheCrossServerHallsRankingsMatchViewAndBossAwardPageOpen()
     {
         run.Passed(28);
+    }
+
+    [Fact]
+    public void ThePetOutingsDiceBoardRollsWalksThePetAndGivesTheSquaresAward()
+    {
+        run.Passed(29);
+    }
+
+    [Fact]
+    public void TheDiceBoardsBuyPageBuysRollsWithIngotsAndBoundIngots()
+    {
+        run.Passed(30);
+    }
+
+    [Fact]
+    public void TheDiceBoardsWaitRefusesARollUntilIngotsClearIt()
+    {
+        run.Passed(31);
+        Assert.Contains("mcGo/btn_roll/uilab1 = Roll", LabelsAfter(run, "click UI Root/Camera/Pad_TaijiPan/mcGo/btn_close"));
+    }
+
+    [Fact]
+    public void TheBossWarsRightArrowChoosesTheWindowsFirstBossAgain()
+    {
+        PassedWithout(run, 32, "BossDrop_0/LabelCount", "click UI Root/Camera/Pad_CrossServiceHall/BossContent/RightArrow");
+    }
+
+    [Fact]
+    public void TheNewServerScreensLinksOpenTheTaijiBoardAndTheShopsRechargeAndBoundIngotPages()
+    {
+        PassedWithout(pvp.script, 7, "Hot_panel/", "click UI Root/Camera/Pad_NewServerActive/btn_bshop");
     }
 
     [Fact]
@@ -559,6 +592,41 @@ namespace ServerStandIn
             Assert.Equal(World.ERR_REFUSED, world.BuyChallenges(role, 1));
             Assert.Equal(4u, role.yb);
             Assert.Equal(3u, world.ChallengesLeft(role));
+        }
+
+        /// <summary>
+        /// The dice board (general.cxml richman: 1 roll a day, 10 minutes' wait a roll, locked past 5; 16 squares, 2-15 a
+        /// Mana Potion each): a roll walks the role at most to the end square, and the next waits for the walk, a roll
+        /// left and the wait; the square's award comes with the walk. Bound-ingot buys stop at the day's one; the wait's
+        /// clear costs 2 ingots a minute begun. Each refusal takes nothing.
+        /// </summary>
+        [Fact]
+        public void TheDiceBoardRollsOnlyWithARollLeftTheWalkDoneAndTheWaitUnderItsLimit()
+        {
+            World world = NewWorld(out Role role);
+            World.DiceBoard board = world.Dice(role);
+            uint num = world.RollDice(role);
+            Assert.Equal(1 + num, board.movTo);
+            Assert.Equal(0u, world.RollDice(role));
+            List<BagItem> awards = new List<BagItem>();
+            Assert.True(world.DiceWalked(role, awards));
+            Assert.Equal(1002u, Assert.Single(awards).tpid);
+            Assert.False(world.DiceWalked(role, awards));
+            Assert.Equal(5, world.BuyRolls(role, 1, true));
+            Assert.Equal(World.ERR_REFUSED, world.BuyRolls(role, 1, true));
+            Assert.Equal(0u, world.RollDice(role));
+            role.yb = 19;
+            Assert.Equal(World.ERR_REFUSED, world.ClearDiceCd(role));
+            role.yb = 25;
+            Assert.Equal(20, world.ClearDiceCd(role));
+            Assert.Equal(World.ERR_REFUSED, world.ClearDiceCd(role));
+            board.step = 15;
+            Assert.NotEqual(0u, world.RollDice(role));
+            Assert.Equal(16u, board.movTo);
+            board.left = 1;
+            board.nextThrow = 0;
+            world.DiceWalked(role, awards);
+            Assert.Equal((0u, 5u), (world.RollDice(role), role.bndyb));
         }
 
         /// <summary>
