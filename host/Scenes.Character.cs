@@ -46,6 +46,32 @@ namespace Host
         }
 
         /// <summary>
+        /// The main screen's buttons of the role: the mount's (up or down).
+        /// </summary>
+        static partial void MainScreenCharacter(GameObject prefab, Pad_MainGUI main)
+        {
+            Button(prefab, "btn_ride", main.OnClickRideUPorDown);
+        }
+
+        /// <summary>
+        /// The bag's other pages: the sale page (its tab, BtnSale, of the page tabs' group 201; the pick of the pieces
+        /// that the put button puts up, PutEquipW or PutEquipR of group 203, with the put and sell buttons under the sale
+        /// slots), the market's two buttons (the VIP gift's goods in the sale slots, and back) and the player shop's.
+        /// </summary>
+        static void BagPages(GameObject prefab)
+        {
+            BagPad bag = prefab.GetComponent<BagPad>();
+            bag.toggleSale = Toggle(prefab, "BtnSale", 201, false, bag.SwitchToggle);
+            Toggle(bag.goSaleItem, "PutEquipW", 203, true, bag.SwitchTogglePutEquip);
+            Toggle(bag.goSaleItem, "PutEquipR", 203, false, bag.SwitchTogglePutEquip);
+            Button(bag.goSaleItem, "btn_put", bag.OnClickBtnPut);
+            Button(bag.goSaleItem, "btn_sale", bag.OnClickBtnSale);
+            foreach (GameObject market in new[] { bag.BtnMarket, bag.BtnMarketYl })
+                market.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.OnClickMarket));
+            Button(bag.goSalePanel, "btn_shop", bag.OnClickShop);
+        }
+
+        /// <summary>
         /// The camp screen: the two camps and the random pick (each told by its name, OnClickChoseCamp), the sure button.
         /// </summary>
         static void CampScreen(GameObject prefab)
@@ -105,9 +131,11 @@ namespace Host
         }
 
         /// <summary>
-        /// The skill screen: its tab names, its sub-panels' own parts, the inner-force page's rows (one a class level
-        /// of PlayerSkills.curCarrLVL, three skills each, a skill's click opening its upgrade panel) and the upgrade
-        /// panel's button.
+        /// The skill screen: its tabs (inner force, attack manuals, assist manuals, cloak skills: a click shows the page,
+        /// with its sound), its sub-panels' own parts, the inner-force page's rows (one a class level of
+        /// PlayerSkills.curCarrLVL, three skills each, a skill's click opening its upgrade panel, its plus raising it) and
+        /// the upgrade panel's buttons; the reset item's buy button and its go-to tip; the manual pages (SkillManualPages);
+        /// the cloak page's button to the cloak screen.
         /// </summary>
         static void SkillsScreen(GameObject prefab)
         {
@@ -124,7 +152,23 @@ namespace Host
             panel.upgradeBtn.AddComponent<UISprite>();
             panel.upgradeBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.btn_QiSkill));
             panel.btnName.transform.parent = panel.upgradeBtn.transform;
+            Button(panel.gameObject, "btn_close", panel.CloseThisPanel);
             Button(prefab, "closebtn", skills.closebtn);
+            UIToggle[] tabs = { skills.LeftTog1, skills.LeftTog2, skills.LeftTog3, skills.LeftTog4 };
+            EventDelegate.Callback[] pages = { () => skills.showTog1(), skills.showTog2, skills.showTog3, skills.showTog4 };
+            for (int i = 0; i < tabs.Length; i++)
+            {
+                tabs[i].group = 41;
+                UIButton tab = tabs[i].gameObject.AddComponent<UIButton>();
+                tab.onClick.Add(new EventDelegate(skills.OnClikToggle));
+                tab.onClick.Add(new EventDelegate(pages[i]));
+            }
+            // The reset item's go-to tip: the shop, the other route, close.
+            GoToTip(skills.goToTips, skills.jiahao, skills.buyRepairItem, new Component[] { skills.PopWindowlab0, skills.PopWindowlab1,
+                skills.PopWindowlab2, skills.Item, skills.ItemName }, ("btn_shop", skills.BuyRepairItemFirst),
+                ("btn_level", skills.BuyRepairItemarrivelevel), ("btn_close", skills.CloseGotoTips));
+            SkillManualPages(prefab, skills);
+            Button(skills.rightList4, "btn_cloak", skills.OnClickOpenCloak);
             for (int i = 0; i < 13; i++)
             {
                 QiskillPrefab row = Wire(Child(skills.tfLeftList.gameObject, "qi_" + i).AddComponent<QiskillPrefab>());
@@ -132,9 +176,37 @@ namespace Host
                 {
                     Wire(skill);
                     skill.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(skill.ShowSkillInfo));
+                    skill.Mlus.AddComponent<UIButton>().onClick.Add(new EventDelegate(skill.OnClickMlus));
                 }
                 skills.qiSkill.Add(row);
             }
+        }
+
+        /// <summary>
+        /// The attack manuals' page: a manual's row (the template, kept under a hidden holder so that its copies show; a
+        /// click selects the manual), the selected manual's three skills, the tip panel with its buttons (the plus of the
+        /// item that a raise needs, jiahao, and the experience's; the item's go-to tip with its title and the item: first
+        /// top-up, shop, VIP, treasure, close), and the raise button, each under the page. (The assist page's tip panel is
+        /// the same screen's; the client's bookList names no assist manual, so it has none to show.)
+        /// </summary>
+        static void SkillManualPages(GameObject prefab, PlayerSkills skills)
+        {
+            GameObject templates = Child(prefab, "templates");
+            templates.SetActive(false);
+            skills.AttSkillPrefab.transform.parent = templates.transform;
+            GuiSkillTemple manual = Wire(skills.AttSkillPrefab.AddComponent<GuiSkillTemple>(), 2);
+            manual.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(manual.OnClickBook));
+            skills.AttChildList.parent = skills.rightList2.transform;
+            for (int i = 0; i < 3; i++)
+                Wire(Child(skills.AttChildList.gameObject, "skill_" + i).AddComponent<actskillprefab>());
+            PlayerSkillsIntro intro = skills.ShowATTTipPanel;
+            intro.transform.parent = skills.rightList2.transform;
+            GoToTip(intro.goToTips, intro.jiahao, intro.OnClickBuySkillitem, new Component[] { intro.PopWindowlab0, intro.PopWindowlab1,
+                intro.PopWindowlab2, intro.PopWindowlab3, intro.SkillItem, intro.SkillItemName }, ("btn_first", intro.OnClickBuySkillFirst),
+                ("btn_shop", intro.OnClickBuySkillShop), ("btn_vip", intro.OnClickBuySkillVip), ("btn_treasure", intro.OnClickBuySkillAtk),
+                ("btn_close", intro.CloseGotoTips));
+            Button(intro.gameObject, "btn_exp", intro.OnClickBuyEXE);
+            Button(skills.rightList2, "btn_up", skills.btn_UPbook);
         }
 
         /// <summary>
@@ -150,7 +222,10 @@ namespace Host
 
         /// <summary>
         /// The pet screen: its tab names, the preview's caption, the attribute rows (name, value, next value), the
-        /// grade's five stars, the pet's item cells, its advance, award claim and close buttons.
+        /// grade's five stars, the pet's item cells, its advance, award claim and close buttons; the next grade's preview
+        /// (the preview's click opens it: the next pet's model with its caption and its left arrow, the right arrow and the
+        /// close button), the help buttons, and the plus of the item that breeding asks (jiahao), which opens its go-to
+        /// tip (its title and the item; shop, treasure, the other route, close).
         /// </summary>
         static void PetScreen(GameObject prefab)
         {
@@ -170,6 +245,18 @@ namespace Host
             Button(prefab, "btn_up", pets.UpPetBreederLevel);
             pets.ReceiveBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(pets.GetPet));
             Button(prefab, "btn_close", pets.ClosePanel);
+            pets.previewGo.AddComponent<UIButton>().onClick.Add(new EventDelegate(pets.OpenNextPetModel));
+            pets.Modelpos2.transform.parent = pets.nextmodel.transform;
+            pets.nextmodelpanel.transform.parent = pets.Modelpos2.transform;
+            Button(pets.Modelpos2.gameObject, "btn_left", pets.OnclickModelleft);
+            Button(pets.nextmodel, "btn_right", pets.OnclickModelRight);
+            Button(pets.nextmodel, "btn_close", pets.CloseNextPetModel);
+            Button(prefab, "btn_help", pets.OnClickHelp);
+            Button(prefab, "btn_tip", pets.OpenXunShouTip);
+            GoToTip(pets.goToTips, pets.jiahao, pets.BuyItem, new Component[] { pets.PopWindowlab0, pets.PopWindowlab1, pets.PopWindowlab2,
+                pets.Item, pets.ItemName }, ("btn_shop", pets.BuyItemFirst), ("btn_treasure", pets.Goto), ("btn_atk", pets.BuyItemAtk),
+                ("btn_close", pets.CloseGotoTips));
+            pets.nextmodel.SetActive(false);
         }
 
         /// <summary>
@@ -201,7 +288,7 @@ namespace Host
 
         /// <summary>
         /// The manual exchange: its title, two book rows (name, the book's cell, its fragment price; a click asks for
-        /// the exchange) and the close button.
+        /// the exchange), the close and help buttons.
         /// </summary>
         static void SkillBookScreen(GameObject prefab)
         {
@@ -216,6 +303,7 @@ namespace Host
             }
             Set(books, "bookChild", rows);
             Button(prefab, "btn_close", books.OnClose);
+            Button(prefab, "btn_help", books.OpenTips);
         }
 
         /// <summary>
@@ -256,6 +344,21 @@ namespace Host
                 Label(row, "right");
             }
             Button(prefab, "btn_close", info.Close);
+        }
+
+        /// <summary>
+        /// A go-to tip (where to get an item), hidden until its plus (jiahao) opens it: its parts that show in it (its
+        /// title, the item's cell and name) and its buttons, each a name and its handler.
+        /// </summary>
+        static void GoToTip(GameObject tip, GameObject plus, EventDelegate.Callback open, Component[] parts,
+            params (string, EventDelegate.Callback)[] buttons)
+        {
+            plus.AddComponent<UIButton>().onClick.Add(new EventDelegate(open));
+            foreach (Component part in parts)
+                part.transform.parent = tip.transform;
+            foreach ((string name, EventDelegate.Callback onClick) in buttons)
+                Button(tip, name, onClick);
+            tip.SetActive(false);
         }
 
         /// <summary>

@@ -125,6 +125,7 @@ namespace Host
             Toggle(prefab, "BtnAll", 202, true, bag.SwitchToggleShowItemByType);
             Toggle(prefab, "BtnEquipment", 202, false, bag.SwitchToggleShowItemByType);
             BagAttributePage(prefab);
+            BagPages(prefab);
         }
 
         /// <summary>

@@ -344,9 +344,12 @@ public class BagPacks
         return info.expire > 0 && (long)info.expire * 1000 <= NetSocket.Connection.cur_server_tm;
     }
 
+    /// <summary>
+    /// A piece with a gem in one of its slots (an open slot without one holds no stone).
+    /// </summary>
     public bool EqpHasStone(BagItem item)
     {
-        return item != null && item.info != null && item.info.stn != null && item.info.stn.Count > 0;
+        return item != null && item.info != null && item.info.stn != null && item.info.stn.Exists(s => s.tpid != 0);
     }
 
     /// <summary>

@@ -19,6 +19,11 @@ namespace ServerStandIn
     public class RoleCharacter
     {
         public readonly Dictionary<uint, uint> skills = new Dictionary<uint, uint>();
+        /// <summary>The levels of the manuals that it learned (by the skill table's skill_book id).</summary>
+        public readonly Dictionary<uint, uint> books = new Dictionary<uint, uint>();
+        /// <summary>Its inner-force experience (which shows the skill rows' plus buttons) and its skill experience (which a
+        /// manual's raise may take).</summary>
+        public uint qexp, skexp;
         public uint petLevel;
         public uint petPoints;
         public readonly Dictionary<uint, uint> petAwards = new Dictionary<uint, uint>();
@@ -28,6 +33,9 @@ namespace ServerStandIn
 
     public partial class GameSession
     {
+        /// <summary>The kind of a c2s_skexp_up that raises a manual (SkillData.SendSkillUpMsg).</summary>
+        const int MANUAL = 2;
+
         /// <summary>Not enough gold (the code's ServerErrorCode).</summary>
         const int ERR_NO_GOLD = -1219;
 
@@ -44,6 +52,9 @@ namespace ServerStandIn
             handled = true;
             switch (req)
             {
+                case c2s_skexp_up m when m.tp == MANUAL:
+                    OnManualUp((uint)m.bkid);
+                    break;
                 case c2s_skexp_up m when m.tp != CLAN_SKILL && !_world.IsLoveSkill(m.skid):
                     OnSkillUp(m);
                     break;
@@ -157,12 +168,24 @@ namespace ServerStandIn
                 Error(string.IsNullOrEmpty(name) ? World.ERR_REFUSED : World.ERR_NAME_TAKEN);
                 return;
             }
-            BagItem stack = _role.bag.Find(b => b.tpid == tpid && b.cnt >= cnt);
-            if (stack == null)
+            if (!TakeItem(tpid, cnt))
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
+            _role.name = name;
+            Send(new s2c_ply_msg { tp = 17, name = name });
+        }
+
+        /// <summary>
+        /// Takes cnt of a stack of the item from the bag (the bag's change goes to the client); false when no stack holds
+        /// as many.
+        /// </summary>
+        bool TakeItem(uint tpid, uint cnt)
+        {
+            BagItem stack = _role.bag.Find(b => b.tpid == tpid && b.cnt >= cnt);
+            if (stack == null)
+                return false;
             long left = _world.Use(_role, stack.id, cnt);
             s2c_item_change change = new s2c_item_change();
             if (left == 0)
@@ -170,8 +193,55 @@ namespace ServerStandIn
             else
                 change.modcnts = new List<modcnts> { new modcnts { id = stack.id, cnt = (uint)left } };
             Send(change);
-            _role.name = name;
-            Send(new s2c_ply_msg { tp = 17, name = name });
+            return true;
+        }
+
+        /// <summary>
+        /// Raises a manual of the role by one level (level 1 learns it): the skill table's skill_book row, whose class tier
+        /// (carr_lvl) the role must have, and its next level's row (bk_lvl), whose role level (up_level), skill experience
+        /// (up_skexp), gold (up_gold) and items (cost_item) it takes. The cost first (res 3), then the manual's new level
+        /// (s2c_skillup_res tp 1), which the skill screen's manual page shows.
+        /// </summary>
+        void OnManualUp(uint bkid)
+        {
+            RoleCharacter c = CharacterOf(_role);
+            uint lvl;
+            c.books.TryGetValue(bkid, out lvl);
+            JsonElement book, next = default;
+            bool ok;
+            List<KeyValuePair<uint, uint>> items = new List<KeyValuePair<uint, uint>>();
+            using (JsonDocument doc = Table("skils"))
+            {
+                ok = doc.RootElement.GetProperty("skill_book").TryGetProperty(bkid.ToString(), out book) && _role.carrlvl >= Int(book, "carr_lvl")
+                    && book.GetProperty("bk_lvl").TryGetProperty((lvl + 1).ToString(), out next);
+                if (ok)
+                {
+                    next = next.Clone();
+                    if (next.TryGetProperty("cost_item", out JsonElement cost))
+                        foreach (JsonElement itm in cost.EnumerateArray())
+                            items.Add(new KeyValuePair<uint, uint>(Int(itm, "tpid"), Int(itm, "cnt")));
+                }
+            }
+            ok = ok && _role.level >= Int(next, "up_level") && c.skexp >= Int(next, "up_skexp")
+                && items.All(i => _role.bag.Any(b => b.tpid == i.Key && b.cnt >= i.Value));
+            if (!ok || _role.gold < Int(next, "up_gold"))
+            {
+                Send(new s2c_skexp_up_res { res = ok ? ERR_NO_GOLD : World.ERR_REFUSED });
+                return;
+            }
+            foreach (KeyValuePair<uint, uint> i in items)
+                TakeItem(i.Key, i.Value);
+            _role.gold -= Int(next, "up_gold");
+            c.skexp -= Int(next, "up_skexp");
+            c.books[bkid] = lvl + 1;
+            Send(new s2c_skexp_up_res { res = 3, gld_cost = Int(next, "up_gold"), skexp_cost = Int(next, "up_skexp") });
+            Send(new s2c_skillup_res { tp = 1, bkid = bkid, bk_lvl = lvl + 1 });
+        }
+
+        /// <summary>The manuals that the role learned, at their levels (the skill list carries them).</summary>
+        List<skillbooks> Books()
+        {
+            return CharacterOf(_role).books.Select(b => new skillbooks { bkid = b.Key, bk_lvl = b.Value }).ToList();
         }
 
         /// <summary>
@@ -190,7 +260,7 @@ namespace ServerStandIn
             uint atk = _world.Attack(r), def = _world.Defence(r);
             return new s2c_detail_info_change { pinfo = new s2c_detail_info_change.pinfoC { atk = (int)atk, atk_min_mul = 1000,
                 atk_max_mul = 1000, def = (int)def, atk_mul = 1000, matk_mul = 1000, def_mul = 1000, mdef_mul = 1000, hp_mul = 1000,
-                combpt = (int)_world.Power(r) } };
+                combpt = (int)_world.Power(r), qexp = (int)CharacterOf(r).qexp, skexp = (int)CharacterOf(r).skexp } };
         }
 
         /// <summary>

@@ -157,6 +157,7 @@ namespace ServerStandIn
                 if ((s.Value.type == World.LOVE_SKILL || s.Value.carr == _role.carr) && s.Value.plv <= _role.level)
                     res.skills.Add(new skillsInfo { skid = s.Key, sklvl = SkillLevel(s.Key), islearn = true });
             }
+            res.books = Books();
             Send(res);
         }
 

@@ -37,6 +37,17 @@ namespace ServerStandIn
                 _vipEnds[role.cid] = Now() + days * 86400;
         }
 
+        /// <summary>
+        /// Inner-force and skill experience for the role: nothing of the stand-in earns them, so a test's own call gives
+        /// them (the role's attributes carry them).
+        /// </summary>
+        public void GiveExperience(Role role, uint qexp, uint skexp)
+        {
+            RoleCharacter c = GameSession.CharacterOf(role);
+            c.qexp += qexp;
+            c.skexp += skexp;
+        }
+
         /// <summary>The items table's normal_att of each piece that has it (by item): attribute (atk, def) and amount.</summary>
         Dictionary<uint, Dictionary<string, uint>> _normalAtt;
 

@@ -63,6 +63,8 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 world.CreateRole(account, 1, "Tess", 1, 0, 1, out tess);
                 tess.level = 50;
                 world.AddItem(tess, 900, 6);
+                world.AddItem(tess, 1003, 1);
+                world.GiveExperience(tess, 5, 0);
                 world.Register("bert", "secret1");
                 Role bert;
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 2, 0, 0, out bert);
@@ -107,15 +109,22 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
+    public void ThePetsGoToTipLeadsToTheShopAndTheTreasureScreen()
+    {
+        setUp.script.Passed(15);
+    }
+
+    [Fact]
     public void ASkillOfTheNewClassTierIsLearnedForTheGoldOfItsLevelZeroRowAndTakesItsButtonOnTheBar()
     {
         setUp.script.Passed(1);
         // Before it was learned, its button struck nothing down.
         string part = setUp.script.output.Substring(setUp.script.output.IndexOf("> # 1."));
         Assert.DoesNotContain("itemtext", part.Substring(0, part.IndexOf("> click UI Root/Camera/Pad_MainGUI/IconAllBtn_1")));
-        // The 1000 gold a new role has and the 1000 of the trial mission (mis.cxml 50), less the 500 of the learning.
+        // The 1000 gold a new role has and the 1000 of the trial mission (mis.cxml 50), less the 500 of the learning (and
+        // part 13's 100 of a raise and 200 of the manual).
         lock (setUp.server.world)
-            Assert.Equal(1500u, setUp.tess.gold);
+            Assert.Equal(1200u, setUp.tess.gold);
     }
 
     [Fact]
@@ -135,6 +144,54 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
             // The award (the Young Tiger) given once; the level-6 row's defence (30) over the Warrior's own.
             Assert.Single(alpha.bag, b => b.tpid == 5002);
             Assert.Equal(10 + 2 * (alpha.level - 1) + 30, world.Defence(alpha));
+        }
+    }
+
+    [Fact]
+    public void TheSkillScreensPlusRaisesASkillAndAManualIsLearnedForItsRowsGoldAndItem()
+    {
+        setUp.script.Passed(13);
+        // The upgrade panel and the two go-to tips closed.
+        Hidden(setUp.script, "_skillprefabpanel/CurSkillLevel", "Pad_Skills/_skillprefabpanel/btn_close");
+        Hidden(setUp.script, "goToTips/ItemName", "Pad_Skills/goToTips/btn_level", "Pad_Skills/goToTips/btn_close");
+        Hidden(setUp.script, "goToTips/SkillItemName", "Pad_Skills/rightList2/ShowATTTipPanel/goToTips/btn_close");
+        // The manual took the Lucky Ticket.
+        lock (setUp.server.world)
+            Assert.DoesNotContain(setUp.tess.bag, b => b.tpid == 1003);
+    }
+
+    [Fact]
+    public void ThePetScreensPreviewShowsTheNextGradeAndItsTipsOpenAndClose()
+    {
+        run.script.Passed(14);
+        Hidden(run.script, "nextmodelpanel", "Pad_Xunshou/nextmodel/Modelpos2/btn_left", "Pad_Xunshou/nextmodel/btn_close");
+        Hidden(run.script, "goToTips/ItemName", "Pad_Xunshou/goToTips/btn_atk", "Pad_Xunshou/goToTips/btn_close");
+    }
+
+    [Fact]
+    public void TheBagsSalePagePutsUpAndSellsThePiecesOfItsPickAndItsMarketShowsTheVipGoods()
+    {
+        setUp.script.Passed(12);
+        // 30 of the 57 Bronze Swords sold, 40 gold each.
+        lock (setUp.server.world)
+        {
+            Role wolf = setUp.server.world.Roles(setUp.server.world.Login("vera", "secret1"), 1).Single(r => r.name == "Wolf");
+            Assert.Equal(27, wolf.bag.Count(b => b.tpid == 2002));
+            Assert.Equal(1000u + 30 * 40, wolf.gold);
+        }
+    }
+
+    /// <summary>
+    /// The labels that the script listed after each click (on UI Root/Camera/PATH; its "labels" before the next click)
+    /// do not show the label.
+    /// </summary>
+    static void Hidden(ExampleScript script, string label, params string[] clicks)
+    {
+        foreach (string path in clicks)
+        {
+            string click = "> click UI Root/Camera/" + path + "\n";
+            string after = script.output.Substring(script.output.IndexOf(click) + click.Length);
+            Assert.DoesNotContain(label, after.Substring(0, after.IndexOf("> click")));
         }
     }
 
@@ -209,6 +266,12 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
+    public void TheManualExchangesHelpButtonShowsItsHelp()
+    {
+        setUp.script.Passed(17);
+    }
+
+    [Fact]
     public void ACutsceneMapPlaysItsCutsceneToItsEndAndTheRoleGoesBackToTheVillage()
     {
         run.script.Passed(8);
@@ -265,6 +328,12 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         World world = run.server.world;
         lock (world)
             Assert.Equal(2u, world.Roles(world.Login("alice", "secret1"), 1)[0].level);
+    }
+
+    [Fact]
+    public void TheMountButtonTellsARoleBelowLevel29ThatMountsOpenThere()
+    {
+        run.script.Passed(16);
     }
 
     [Fact]
