@@ -248,7 +248,7 @@ public class XunshouScript : PadBase
             allgrade = 0;//阶级
             _grade = 0;
             Gradetxt.text = "0" + SystemManager.database.GetLanguagePark("lan_panel", "xunshou1");//宠物阶级（*阶）
-            leveltxt.text = "[fff004]0" + SystemManager.database.GetLanguagePark("lan_panel", "xunshou2 s");
+            leveltxt.text = "[fff004]0" + SystemManager.database.GetLanguagePark("lan_panel", "xunshou2");
             _setStar(0);
             CurPetPicName.text = string.Empty;
             CurPetPicName.gameObject.SetActive(false);
