@@ -54,9 +54,38 @@ namespace Host
         }
 
         /// <summary>
+        /// The role's tips: the batch use's (the item's cell, its count and its buttons: less, more, all, use with its
+        /// caption, close) and
+        /// the pack chooser's (the four packs' cells and names; its use button with its caption, its close button).
+        /// </summary>
+        static partial void TipsCharacter(UIToolTipManager tips)
+        {
+            UIToolBatchUseTip batch = tips.ToolBatchUse;
+            batch.guiItem = BagCell(batch.guiItem);
+            Button(batch.gameObject, "btn_minus", batch.OnClickMinus);
+            Button(batch.gameObject, "btn_add", batch.OnClickAdd);
+            Button(batch.gameObject, "btn_max", batch.OnClickAddMax);
+            batch.btnLab.transform.parent = Button(batch.gameObject, "btn_use", batch.OnClickBatchUse).transform;
+            Button(batch.gameObject, "btn_close", batch.OnCloseTip);
+            UIToolUseRndTitem packs = tips.useRndItem;
+            packs.Items = new GuiBagItem[4];
+            packs.ItemsName = new UILabel[4];
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject pack = Child(packs.gameObject, "pack_" + i);
+                packs.Items[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), pack.transform);
+                packs.ItemsName[i] = Label(pack, "name");
+            }
+            Label(packs.UseBtn.gameObject, "Label");
+            packs.UseBtn.onClick.Add(new EventDelegate(packs.UseItemBtn));
+            Button(packs.gameObject, "btn_close", packs.ClosePanel);
+        }
+
+        /// <summary>
         /// The bag's other pages: the sale page (its tab, BtnSale, of the page tabs' group 201; the pick of the pieces
         /// that the put button puts up, PutEquipW or PutEquipR of group 203, with the put and sell buttons under the sale
-        /// slots), the market's two buttons (the VIP gift's goods in the sale slots, and back) and the player shop's.
+        /// slots), the market's two buttons (the VIP gift's goods in the sale slots, and back) and the player shop's; the
+        /// titles page (BagTitlesPage).
         /// </summary>
         static void BagPages(GameObject prefab)
         {
@@ -69,10 +98,62 @@ namespace Host
             foreach (GameObject market in new[] { bag.BtnMarket, bag.BtnMarketYl })
                 market.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.OnClickMarket));
             Button(bag.goSalePanel, "btn_shop", bag.OnClickShop);
+            BagTitlesPage(prefab, bag);
         }
 
         /// <summary>
-        /// The camp screen: the two camps and the random pick (each told by its name, OnClickChoseCamp), the sure button.
+        /// The bag's titles page: its tab (Btnappellation); a title's row (the template, under a hidden holder so that its
+        /// copies show: its two sprites; a click shows the title); the parts under the page: the two groups' lists (each
+        /// a grid in a scroll view, closed by its tween, whose end stops its table's layout), their headers (a click lists
+        /// the group; the other group's tween closes its list), the selected title's attribute rows, source, time left,
+        /// wear and take-off buttons (with their captions), and the all-attributes page (its rows and fighting power) with
+        /// its open and close buttons.
+        /// </summary>
+        static void BagTitlesPage(GameObject prefab, BagPad bag)
+        {
+            Toggle(prefab, "Btnappellation", 201, false, bag.SwitchToggle);
+            GameObject templates = Child(prefab, "templates");
+            templates.SetActive(false);
+            bag.TitlePrefab.transform.parent = templates.transform;
+            TitleItem title = Wire(bag.TitlePrefab.AddComponent<TitleItem>());
+            bag.TitlePrefab.AddComponent<UIButton>().onClick.Add(new EventDelegate(title.OnClickTitleSprite));
+            GameObject page = bag.Appellation;
+            TweenScale[] lists = { bag._uitable, bag._uitable2 };
+            UIPlayTween[] headers = { bag.Com, bag.Special };
+            EventDelegate.Callback[] opens = { bag.OnClickTable, bag.OnClickTable2 };
+            EventDelegate.Callback[] closes = { bag.OnClickCloseTable, bag.OnClickCloseTable2 };
+            for (int i = 0; i < lists.Length; i++)
+            {
+                lists[i].transform.parent = page.transform;
+                lists[i].gameObject.AddComponent<UIScrollView>();
+                lists[i].gameObject.AddComponent<UIGrid>();
+                lists[i].from = new Vector3(1f, 0f, 1f);
+                lists[i].to = Vector3.one;
+                lists[i].enabled = false;
+                lists[i].onFinished.Add(new EventDelegate(closes[i]));
+                headers[i].transform.parent = page.transform;
+                headers[i].tweenTarget = lists[i].gameObject;
+                headers[i].gameObject.AddComponent<UISprite>();
+                headers[i].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(opens[i]));
+            }
+            foreach (Component part in new Component[] { bag.AchiveAttList, bag.AchiveFrom, bag.Timer, bag.WearBtn.transform, bag.TakeOfBtn.transform,
+                bag.AllAttPage.transform, bag.Allpowervalue, bag.HeadTitleSprite, bag.HeadTitleName })
+                part.transform.parent = page.transform;
+            Labels(bag.AchiveAttList.gameObject, "att", 3);
+            Label(bag.WearBtn, "Label").text = "Wear";
+            bag.WearBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.onClkTitleBtn));
+            Label(bag.TakeOfBtn, "Label").text = "Take off";
+            bag.TakeOfBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.onGetDownTitle));
+            bag.AchiveAllAttList.parent = bag.AllAttPage.transform;
+            bag.Allpowervalue2.transform.parent = bag.AllAttPage.transform;
+            Labels(bag.AchiveAllAttList.gameObject, "att", 3);
+            Button(page, "btn_allatt", bag.OnClickOpenAllAttPage);
+            Button(bag.AllAttPage, "btn_close", bag.OnClickCloseAllAttPage);
+        }
+
+        /// <summary>
+        /// The camp screen: the two camps and the random pick (each told by its name, OnClickChoseCamp), the sure button;
+        /// the two camps' pictures, each of which chooses its camp at once.
         /// </summary>
         static void CampScreen(GameObject prefab)
         {
@@ -80,6 +161,8 @@ namespace Host
             foreach (string name in new[] { "good", "evil", "btn_random" })
                 Button(prefab, name, camps.OnClickChoseCamp);
             Button(prefab, "btn_sure", camps.OnSure);
+            camps.goodTexture.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(camps.OnClickZheng));
+            camps.evilTexture.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(camps.OnClickXie));
         }
 
         /// <summary>

@@ -34,11 +34,22 @@ public class AchivesData
         NetworkManager.ClientHandle.Send(new c2s_get_archives_res());
     }
 
+    /// <summary>
+    /// A title put on (newachid) or taken off (oldachid): the player's own change updates the worn list and the bag's
+    /// titles page.
+    /// </summary>
     public void OnActAchiveChange(s2c_cur_archive_change msg)
     {
-        if (GUIManager.BagPanel != null)
+        if (GUIManager.BagPanel != null && PlayController.Instance != null && msg.iid == PlayController.Instance.IID)
         {
-            GUIManager.BagPanel.refreshAchiveData();
+            if (msg.oldachid > 0)
+            {
+                GUIManager.BagPanel.DeactiveAchive(msg.oldachid);
+            }
+            if (msg.newachid > 0)
+            {
+                GUIManager.BagPanel.ActiveAchive(msg.newachid);
+            }
         }
     }
 

@@ -24,6 +24,9 @@ namespace ServerStandIn
         /// <summary>Its inner-force experience (which shows the skill rows' plus buttons) and its skill experience (which a
         /// manual's raise may take).</summary>
         public uint qexp, skexp;
+        /// <summary>The titles that it has (none expires) and the one it wears (0: none).</summary>
+        public readonly List<uint> titles = new List<uint>();
+        public uint title;
         public uint petLevel;
         public uint petPoints;
         public readonly Dictionary<uint, uint> petAwards = new Dictionary<uint, uint>();
@@ -78,6 +81,9 @@ namespace ServerStandIn
                     break;
                 case c2s_query_ply_info m:
                     OnPlayerInfo(m.cid);
+                    break;
+                case c2s_set_cur_archive m:
+                    OnWearTitle(m.archiveid, m.is_active != null && m.is_active._bool);
                     break;
                 default:
                     handled = false;
@@ -236,6 +242,47 @@ namespace ServerStandIn
             c.books[bkid] = lvl + 1;
             Send(new s2c_skexp_up_res { res = 3, gld_cost = Int(next, "up_gold"), skexp_cost = Int(next, "up_skexp") });
             Send(new s2c_skillup_res { tp = 1, bkid = bkid, bk_lvl = lvl + 1 });
+        }
+
+        /// <summary>
+        /// A title of the role put on (the one worn before comes off) or taken off: the change goes to the client
+        /// (s2c_cur_archive_change: the new title, the old one); -1 for a title that it does not have or does not wear.
+        /// </summary>
+        void OnWearTitle(uint id, bool wear)
+        {
+            RoleCharacter c = CharacterOf(_role);
+            if (!c.titles.Contains(id) || (!wear && c.title != id))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            s2c_cur_archive_change change = new s2c_cur_archive_change { iid = _iid, newachid = wear ? id : 0, oldachid = c.title };
+            c.title = wear ? id : 0;
+            Send(change);
+        }
+
+        /// <summary>The role's titles, as its details carry them (none expires: tm 0).</summary>
+        internal static List<msg_achives> Titles(Role role)
+        {
+            return CharacterOf(role).titles.Select(t => new msg_achives { id = t }).ToList();
+        }
+
+        /// <summary>
+        /// An item of packs to choose from, used with the choice (idx, the items table's uitem itempkg row): the items of that
+        /// pack (the client general's dropitmpkg of its dpid) into the bag.
+        /// </summary>
+        void OnChosenPack(uint tpid, int idx)
+        {
+            int dpid = -1;
+            using (JsonDocument doc = Table("items"))
+                if (doc.RootElement.GetProperty("uitem").TryGetProperty(tpid.ToString(), out JsonElement item)
+                    && item.TryGetProperty("itempkg", out JsonElement packs) && idx >= 0 && idx < packs.GetArrayLength())
+                    dpid = (int)Int(packs[idx], "dpid");
+            if (dpid < 0)
+                return;
+            string general = Path.Combine(_world.tablesDir, "..", "..", "DataBase", "general.xml");
+            System.Xml.Linq.XElement pack = System.Xml.Linq.XDocument.Load(general).Root.Elements("dropitmpkg").First(p => (int)p.Attribute("dpid") == dpid);
+            GiveAwards(0, pack.Elements("itm").Select(i => new KeyValuePair<uint, uint>((uint)i.Attribute("tpid"), (uint)i.Attribute("cnt"))).ToList(), 0);
         }
 
         /// <summary>The manuals that the role learned, at their levels (the skill list carries them).</summary>

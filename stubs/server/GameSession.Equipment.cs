@@ -14,7 +14,8 @@ namespace ServerStandIn
             switch (req)
             {
                 case c2s_get_player_detail_info _:
-                    Send(new s2c_player_detail_info { pinfo = new s2c_player_detail_info.pinfoC { eqp = _role.equip.Select(EquipInfo).ToList() } });
+                    Send(new s2c_player_detail_info { pinfo = new s2c_player_detail_info.pinfoC { eqp = _role.equip.Select(EquipInfo).ToList(),
+                        achs = Titles(_role) } });
                     break;
                 case c2s_change_eqp m:
                     OnChangeEquip(m);

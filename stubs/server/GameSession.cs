@@ -475,6 +475,7 @@ namespace ServerStandIn
             res.res = World.OK;
             Send(res);
             OnCardUsed(tpid);
+            OnChosenPack(tpid, m.idx);
         }
 
         void OnSplit(c2s_split_item m)

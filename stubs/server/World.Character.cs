@@ -48,6 +48,15 @@ namespace ServerStandIn
             c.skexp += skexp;
         }
 
+        /// <summary>
+        /// A title (the general table's achive id) for the role: nothing of the stand-in earns titles, so a test's own
+        /// call gives it (the role's details carry it).
+        /// </summary>
+        public void GiveTitle(Role role, uint id)
+        {
+            GameSession.CharacterOf(role).titles.Add(id);
+        }
+
         /// <summary>The items table's normal_att of each piece that has it (by item): attribute (atk, def) and amount.</summary>
         Dictionary<uint, Dictionary<string, uint>> _normalAtt;
 

@@ -60,11 +60,14 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 vera.level = 2;
                 world.SetVip(vera, 1, 30);
                 world.AddItem(vera, 868, 2);
+                world.AddItem(vera, 1008, 7);
+                world.AddItem(vera, 1010, 2);
                 world.CreateRole(account, 1, "Tess", 1, 0, 1, out tess);
                 tess.level = 50;
                 world.AddItem(tess, 900, 6);
                 world.AddItem(tess, 1003, 1);
                 world.GiveExperience(tess, 5, 0);
+                world.GiveTitle(tess, 101);
                 world.Register("bert", "secret1");
                 Role bert;
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 2, 0, 0, out bert);
@@ -158,6 +161,26 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         // The manual took the Lucky Ticket.
         lock (setUp.server.world)
             Assert.DoesNotContain(setUp.tess.bag, b => b.tpid == 1003);
+    }
+
+    [Fact]
+    public void TheBagsTitlesPageShowsItsTitlesAndWearsAndTakesOffOneThatTheRoleHas()
+    {
+        setUp.script.Passed(18);
+        // A title that she has not has no wear button; taken off, the take-off button goes; the all-attributes page closed.
+        Hidden(setUp.script, "WearBtn", "Pad_Bag/Appellation/_uitable/1");
+        Hidden(setUp.script, "TakeOfBtn", "Pad_Bag/Appellation/TakeOfBtn");
+        Hidden(setUp.script, "AchiveAllAttList", "Pad_Bag/Appellation/AllAttPage/btn_close");
+    }
+
+    [Fact]
+    public void TheBatchUseUsesTheCountChosenAndTheChestGivesThePackChosen()
+    {
+        setUp.script.Passed(19);
+        Hidden(setUp.script, "ToolBatchUse/labNum", "ToolTipsManager/ToolBatchUse/btn_close");
+        Hidden(setUp.script, "useRndItem/ItemName", "ToolTipsManager/useRndItem/btn_close");
+        lock (setUp.server.world)
+            Assert.Single(setUp.vera.bag, b => b.tpid == 1010);
     }
 
     [Fact]
@@ -284,7 +307,9 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         // The screen closed with the choice: its countdown's time past, no label of it is shown and no second pick went.
         string shown = run.script.output.Substring(run.script.output.IndexOf("> labels"));
         Assert.DoesNotContain("Pad_ChoseCamp/", shown.Substring(0, shown.IndexOf("\n> #")));
-        Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.script.log, "Game_Chose_Camp_"));
+        // The two pictures' asks (Order, then Chaos) and the sure button's, none of the countdown's.
+        var asked = System.Text.RegularExpressions.Regex.Matches(run.script.log, "Game_Chose_Camp_(\\d)");
+        Assert.Equal(new[] { "1", "2", "1" }, asked.Select(m => m.Groups[1].Value));
         World world = run.server.world;
         lock (world)
             Assert.Equal(1u, world.Roles(world.Login("alice", "secret1"), 1)[0].camp);

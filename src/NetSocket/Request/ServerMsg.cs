@@ -645,7 +645,9 @@ namespace NetSocket.Request
 		override public Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-
+			archiveid = buff.read_uint(10);
+			if (buff.read_bool())
+				is_active = new Cross.Variant(buff.read_bool());
 			return this;
 		}
 	}

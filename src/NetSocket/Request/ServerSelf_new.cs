@@ -594,7 +594,13 @@ public class s2c_cur_archive_change: Protocol_base
     public override byte[] writebyte()
     {
         base.writebyte();
-        return ms.OutByte();
+        BitsArray ba = new BitsArray();
+        ba.write_uint(iid, 12);
+        ba.write_bool(true);
+        ba.write_uint(newachid, 10);
+        ba.write_bool(true);
+        ba.write_uint(oldachid, 10);
+        return msg_bits.pack_rpc(34, ba);
     }
     /// <summary>
     /// iid is mandatory, 12 bits. Either achievement id may be missing and then stays 0, so 0
