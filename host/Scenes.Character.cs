@@ -85,7 +85,7 @@ namespace Host
         /// The bag's other pages: the sale page (its tab, BtnSale, of the page tabs' group 201; the pick of the pieces
         /// that the put button puts up, PutEquipW or PutEquipR of group 203, with the put and sell buttons under the sale
         /// slots), the market's two buttons (the VIP gift's goods in the sale slots, and back) and the player shop's; the
-        /// titles page (BagTitlesPage).
+        /// warehouse; the titles page (BagTitlesPage).
         /// </summary>
         static void BagPages(GameObject prefab)
         {
@@ -98,6 +98,14 @@ namespace Host
             foreach (GameObject market in new[] { bag.BtnMarket, bag.BtnMarketYl })
                 market.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.OnClickMarket));
             Button(bag.goSalePanel, "btn_shop", bag.OnClickShop);
+            // The warehouse: its cells (the editor's "creatckbag" menu) and its count, its take-all button, and the store
+            // button that shows it (btnStore, shown while it is open).
+            bag.creatckbag();
+            bag.tfWareHouseTtems.parent = bag.Warehouse.transform;
+            bag.labWareCount.transform.parent = bag.Warehouse.transform;
+            Button(bag.Warehouse, "btn_getall", bag.OnClickOneKeyGet);
+            bag.Warehouse.SetActive(false);
+            bag.btnStore.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.OnClickStore));
             BagTitlesPage(prefab, bag);
         }
 
@@ -217,8 +225,8 @@ namespace Host
         /// The skill screen: its tabs (inner force, attack manuals, assist manuals, cloak skills: a click shows the page,
         /// with its sound), its sub-panels' own parts, the inner-force page's rows (one a class level of
         /// PlayerSkills.curCarrLVL, three skills each, a skill's click opening its upgrade panel, its plus raising it) and
-        /// the upgrade panel's buttons; the reset item's buy button and its go-to tip; the manual pages (SkillManualPages);
-        /// the cloak page's button to the cloak screen.
+        /// the upgrade panel's buttons; the reset item's go-to tip; the attack manuals' page (SkillManualPages); the cloak
+        /// page's button to the cloak screen; the help button (the shown page's rules).
         /// </summary>
         static void SkillsScreen(GameObject prefab)
         {
@@ -237,6 +245,7 @@ namespace Host
             panel.btnName.transform.parent = panel.upgradeBtn.transform;
             Button(panel.gameObject, "btn_close", panel.CloseThisPanel);
             Button(prefab, "closebtn", skills.closebtn);
+            Button(prefab, "btn_rule", skills.ShowRule);
             UIToggle[] tabs = { skills.LeftTog1, skills.LeftTog2, skills.LeftTog3, skills.LeftTog4 };
             EventDelegate.Callback[] pages = { () => skills.showTog1(), skills.showTog2, skills.showTog3, skills.showTog4 };
             for (int i = 0; i < tabs.Length; i++)

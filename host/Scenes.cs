@@ -410,6 +410,7 @@ namespace Host
             texts.Add(Label(Button(panel.waitPanel, "btn_select", panel.OnClickSelectServer).gameObject, "Label"));
             panel.enterLabel = Label(Button(panel.waitPanel, "btn_enter", panel.OnClickQuickLogin).gameObject, "Label");
             panel.ReturnBtn = Button(panel.waitPanel, "btn_return", panel.OnClickRetrun).gameObject;
+            Button(panel.waitPanel, "btn_notice", panel.OnClickNotice);
             panel.ReturnBtn.SetActive(false);
 
             panel.server = Child(panelObj, "server");

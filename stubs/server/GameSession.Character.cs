@@ -27,6 +27,9 @@ namespace ServerStandIn
         /// <summary>The titles that it has (none expires) and the one it wears (0: none).</summary>
         public readonly List<uint> titles = new List<uint>();
         public uint title;
+        /// <summary>Whether its warehouse is open (the bag lists' prepo), and the stacks in it.</summary>
+        public bool warehouse;
+        public readonly List<BagItem> repo = new List<BagItem>();
         public uint petLevel;
         public uint petPoints;
         public readonly Dictionary<uint, uint> petAwards = new Dictionary<uint, uint>();
@@ -81,6 +84,9 @@ namespace ServerStandIn
                     break;
                 case c2s_query_ply_info m:
                     OnPlayerInfo(m.cid);
+                    break;
+                case c2s_trans_repo_itm m when m.repotp != 1:
+                    OnWarehouseMove(m.item_id, m.direct);
                     break;
                 case c2s_set_cur_archive m:
                     OnWearTitle(m.archiveid, m.is_active != null && m.is_active._bool);
@@ -265,6 +271,62 @@ namespace ServerStandIn
         internal static List<msg_achives> Titles(Role role)
         {
             return CharacterOf(role).titles.Select(t => new msg_achives { id = t }).ToList();
+        }
+
+        /// <summary>Whether the role's warehouse is open, as the bag lists say it (prepo).</summary>
+        uint Prepo()
+        {
+            return CharacterOf(_role).warehouse ? 1u : 0u;
+        }
+
+        /// <summary>The warehouse's list (c2s_get_items sold 2): its stacks, in the room of a bag, while it is open.</summary>
+        void WarehouseItems(itemInfo info)
+        {
+            if (!CharacterOf(_role).warehouse)
+                return;
+            info.maxi = (uint)_world.settings.bagSize;
+            foreach (BagItem item in CharacterOf(_role).repo)
+            {
+                ItemConf conf = _world.Item(item.tpid);
+                if (conf != null && conf.equip)
+                    info.eqp.Add((EquipInfo)Info(item, new EquipInfo()));
+                else
+                    info.itm.Add(Info(item, new ItemInfo()));
+            }
+        }
+
+        /// <summary>
+        /// A stack into the open warehouse from the bag (direct 1) or back into the bag (0), each to its first free slot:
+        /// s2c_trans_repo_itm_res, which moves it on the client too; -1 (-1101: no room) otherwise.
+        /// </summary>
+        void OnWarehouseMove(uint id, uint direct)
+        {
+            RoleCharacter c = CharacterOf(_role);
+            List<BagItem> from = direct == 1 ? _role.bag : c.repo, to = direct == 1 ? c.repo : _role.bag;
+            BagItem item = from.Find(b => b.id == id);
+            if (!c.warehouse || item == null || to.Count >= _world.settings.bagSize)
+            {
+                Error(item != null && c.warehouse ? World.ERR_BAG_FULL : World.ERR_REFUSED);
+                return;
+            }
+            from.Remove(item);
+            item.index = 0;
+            while (to.Any(b => b.index == item.index))
+                item.index++;
+            to.Add(item);
+            Send(new s2c_trans_repo_itm_res { item_id = id, direct = direct });
+        }
+
+        /// <summary>The warehouse sorted (c2s_sort_pkg tp 2): its stacks by item, each slot's new index.</summary>
+        void WarehouseSort(List<itmidx> idx)
+        {
+            List<BagItem> repo = CharacterOf(_role).repo;
+            repo.Sort((a, b) => a.tpid.CompareTo(b.tpid));
+            for (int i = 0; i < repo.Count; i++)
+            {
+                repo[i].index = i;
+                idx.Add(new itmidx { itemid = (int)repo[i].id, itemidx = i });
+            }
         }
 
         /// <summary>

@@ -383,7 +383,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// sold 0 is the bag: its stacks (from begin_idx to end_idx when asked), items and worn pieces apart; 3 the
-        /// temporary store. The warehouse (2) is empty.
+        /// temporary store; 2 the warehouse (GameSession.Character.cs). Each says whether the warehouse is open (prepo).
         /// </summary>
         void OnGetItems(c2s_get_items m)
         {
@@ -412,6 +412,9 @@ namespace ServerStandIn
                 foreach (BagItem item in _world.TempStore(_role))
                     res.info.itm.Add(Info(item, new ItemInfo()));
             }
+            else if (m.sold == 2)
+                WarehouseItems(res.info);
+            res.prepo = Prepo();
             res.info.total_cnt = (uint)(res.info.itm.Count + res.info.eqp.Count);
             Send(res);
         }
@@ -493,7 +496,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// tp 0 sorts the bag and sends the stacks merged (their new counts, those gone) and every stack's new slot;
-        /// the warehouse (2) and temporary store (3) are empty.
+        /// tp 2 the warehouse (GameSession.Character.cs); the temporary store (3) is empty.
         /// </summary>
         void OnSort(c2s_sort_pkg m)
         {
@@ -514,7 +517,10 @@ namespace ServerStandIn
                 change.temprepoitmidx = idx;
             }
             else
+            {
+                WarehouseSort(idx);
                 change.repoitmidx = idx;
+            }
             Send(change);
         }
 

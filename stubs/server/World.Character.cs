@@ -57,6 +57,15 @@ namespace ServerStandIn
             GameSession.CharacterOf(role).titles.Add(id);
         }
 
+        /// <summary>
+        /// Opens the role's warehouse: nothing here sells its entry item (an item of modatt prepo), so a test's own call
+        /// opens it (the bag lists carry it, prepo).
+        /// </summary>
+        public void OpenWarehouse(Role role)
+        {
+            GameSession.CharacterOf(role).warehouse = true;
+        }
+
         /// <summary>The items table's normal_att of each piece that has it (by item): attribute (atk, def) and amount.</summary>
         Dictionary<uint, Dictionary<string, uint>> _normalAtt;
 

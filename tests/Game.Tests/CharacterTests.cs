@@ -56,6 +56,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 world.CreateRole(account, 1, "Wolf", 2, 0, 0, out wolf);
                 world.AddItem(wolf, 1003, 3);
                 world.AddItem(wolf, 2002, 57);
+                world.OpenWarehouse(wolf);
                 world.CreateRole(account, 1, "Vera", 1, 1, 0, out vera);
                 vera.level = 2;
                 world.SetVip(vera, 1, 30);
@@ -202,6 +203,14 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
             Assert.Equal(27, wolf.bag.Count(b => b.tpid == 2002));
             Assert.Equal(1000u + 30 * 40, wolf.gold);
         }
+    }
+
+    [Fact]
+    public void AStackGoesIntoTheOpenWarehouseAndTheTakeAllButtonBringsItBack()
+    {
+        setUp.script.Passed(20);
+        string after = setUp.script.output.Substring(setUp.script.output.IndexOf("> click UI Root/Camera/Pad_Bag/Warehouse/btn_getall"));
+        Assert.DoesNotContain("tfWareHouseTtems/templateBg(Clone)/LabelCount", after);
     }
 
     /// <summary>
