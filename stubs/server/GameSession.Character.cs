@@ -19,6 +19,17 @@ namespace ServerStandIn
     public class RoleCharacter
     {
         public readonly Dictionary<uint, uint> skills = new Dictionary<uint, uint>();
+        /// <summary>The levels of the manuals that it learned (by the skill table's skill_book id).</summary>
+        public readonly Dictionary<uint, uint> books = new Dictionary<uint, uint>();
+        /// <summary>Its inner-force experience (which shows the skill rows' plus buttons) and its skill experience (which a
+        /// manual's raise may take).</summary>
+        public uint qexp, skexp;
+        /// <summary>The titles that it has (none expires) and the one it wears (0: none).</summary>
+        public readonly List<uint> titles = new List<uint>();
+        public uint title;
+        /// <summary>Whether its warehouse is open (the bag lists' prepo), and the stacks in it.</summary>
+        public bool warehouse;
+        public readonly List<BagItem> repo = new List<BagItem>();
         public uint petLevel;
         public uint petPoints;
         public readonly Dictionary<uint, uint> petAwards = new Dictionary<uint, uint>();
@@ -28,6 +39,9 @@ namespace ServerStandIn
 
     public partial class GameSession
     {
+        /// <summary>The kind of a c2s_skexp_up that raises a manual (SkillData.SendSkillUpMsg).</summary>
+        const int MANUAL = 2;
+
         /// <summary>Not enough gold (the code's ServerErrorCode).</summary>
         const int ERR_NO_GOLD = -1219;
 
@@ -44,6 +58,9 @@ namespace ServerStandIn
             handled = true;
             switch (req)
             {
+                case c2s_skexp_up m when m.tp == MANUAL:
+                    OnManualUp((uint)m.bkid);
+                    break;
                 case c2s_skexp_up m when m.tp != CLAN_SKILL && !_world.IsLoveSkill(m.skid):
                     OnSkillUp(m);
                     break;
@@ -67,6 +84,12 @@ namespace ServerStandIn
                     break;
                 case c2s_query_ply_info m:
                     OnPlayerInfo(m.cid);
+                    break;
+                case c2s_trans_repo_itm m when m.repotp != 1:
+                    OnWarehouseMove(m.item_id, m.direct);
+                    break;
+                case c2s_set_cur_archive m:
+                    OnWearTitle(m.archiveid, m.is_active != null && m.is_active._bool);
                     break;
                 default:
                     handled = false;
@@ -157,12 +180,24 @@ namespace ServerStandIn
                 Error(string.IsNullOrEmpty(name) ? World.ERR_REFUSED : World.ERR_NAME_TAKEN);
                 return;
             }
-            BagItem stack = _role.bag.Find(b => b.tpid == tpid && b.cnt >= cnt);
-            if (stack == null)
+            if (!TakeItem(tpid, cnt))
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
+            _role.name = name;
+            Send(new s2c_ply_msg { tp = 17, name = name });
+        }
+
+        /// <summary>
+        /// Takes cnt of a stack of the item from the bag (the bag's change goes to the client); false when no stack holds
+        /// as many.
+        /// </summary>
+        bool TakeItem(uint tpid, uint cnt)
+        {
+            BagItem stack = _role.bag.Find(b => b.tpid == tpid && b.cnt >= cnt);
+            if (stack == null)
+                return false;
             long left = _world.Use(_role, stack.id, cnt);
             s2c_item_change change = new s2c_item_change();
             if (left == 0)
@@ -170,8 +205,152 @@ namespace ServerStandIn
             else
                 change.modcnts = new List<modcnts> { new modcnts { id = stack.id, cnt = (uint)left } };
             Send(change);
-            _role.name = name;
-            Send(new s2c_ply_msg { tp = 17, name = name });
+            return true;
+        }
+
+        /// <summary>
+        /// Raises a manual of the role by one level (level 1 learns it): the skill table's skill_book row, whose class tier
+        /// (carr_lvl) the role must have, and its next level's row (bk_lvl), whose role level (up_level), skill experience
+        /// (up_skexp), gold (up_gold) and items (cost_item) it takes. The cost first (res 3), then the manual's new level
+        /// (s2c_skillup_res tp 1), which the skill screen's manual page shows.
+        /// </summary>
+        void OnManualUp(uint bkid)
+        {
+            RoleCharacter c = CharacterOf(_role);
+            uint lvl;
+            c.books.TryGetValue(bkid, out lvl);
+            JsonElement book, next = default;
+            bool ok;
+            List<KeyValuePair<uint, uint>> items = new List<KeyValuePair<uint, uint>>();
+            using (JsonDocument doc = Table("skils"))
+            {
+                ok = doc.RootElement.GetProperty("skill_book").TryGetProperty(bkid.ToString(), out book) && _role.carrlvl >= Int(book, "carr_lvl")
+                    && book.GetProperty("bk_lvl").TryGetProperty((lvl + 1).ToString(), out next);
+                if (ok)
+                {
+                    next = next.Clone();
+                    if (next.TryGetProperty("cost_item", out JsonElement cost))
+                        foreach (JsonElement itm in cost.EnumerateArray())
+                            items.Add(new KeyValuePair<uint, uint>(Int(itm, "tpid"), Int(itm, "cnt")));
+                }
+            }
+            ok = ok && _role.level >= Int(next, "up_level") && c.skexp >= Int(next, "up_skexp")
+                && items.All(i => _role.bag.Any(b => b.tpid == i.Key && b.cnt >= i.Value));
+            if (!ok || _role.gold < Int(next, "up_gold"))
+            {
+                Send(new s2c_skexp_up_res { res = ok ? ERR_NO_GOLD : World.ERR_REFUSED });
+                return;
+            }
+            foreach (KeyValuePair<uint, uint> i in items)
+                TakeItem(i.Key, i.Value);
+            _role.gold -= Int(next, "up_gold");
+            c.skexp -= Int(next, "up_skexp");
+            c.books[bkid] = lvl + 1;
+            Send(new s2c_skexp_up_res { res = 3, gld_cost = Int(next, "up_gold"), skexp_cost = Int(next, "up_skexp") });
+            Send(new s2c_skillup_res { tp = 1, bkid = bkid, bk_lvl = lvl + 1 });
+        }
+
+        /// <summary>
+        /// A title of the role put on (the one worn before comes off) or taken off: the change goes to the client
+        /// (s2c_cur_archive_change: the new title, the old one); -1 for a title that it does not have or does not wear.
+        /// </summary>
+        void OnWearTitle(uint id, bool wear)
+        {
+            RoleCharacter c = CharacterOf(_role);
+            if (!c.titles.Contains(id) || (!wear && c.title != id))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            s2c_cur_archive_change change = new s2c_cur_archive_change { iid = _iid, newachid = wear ? id : 0, oldachid = c.title };
+            c.title = wear ? id : 0;
+            Send(change);
+        }
+
+        /// <summary>The role's titles, as its details carry them (none expires: tm 0).</summary>
+        internal static List<msg_achives> Titles(Role role)
+        {
+            return CharacterOf(role).titles.Select(t => new msg_achives { id = t }).ToList();
+        }
+
+        /// <summary>Whether the role's warehouse is open, as the bag lists say it (prepo).</summary>
+        uint Prepo()
+        {
+            return CharacterOf(_role).warehouse ? 1u : 0u;
+        }
+
+        /// <summary>The warehouse's list (c2s_get_items sold 2): its stacks, in the room of a bag, while it is open.</summary>
+        void WarehouseItems(itemInfo info)
+        {
+            if (!CharacterOf(_role).warehouse)
+                return;
+            info.maxi = (uint)_world.settings.bagSize;
+            foreach (BagItem item in CharacterOf(_role).repo)
+            {
+                ItemConf conf = _world.Item(item.tpid);
+                if (conf != null && conf.equip)
+                    info.eqp.Add((EquipInfo)Info(item, new EquipInfo()));
+                else
+                    info.itm.Add(Info(item, new ItemInfo()));
+            }
+        }
+
+        /// <summary>
+        /// A stack into the open warehouse from the bag (direct 1) or back into the bag (0), each to its first free slot:
+        /// s2c_trans_repo_itm_res, which moves it on the client too; -1 (-1101: no room) otherwise.
+        /// </summary>
+        void OnWarehouseMove(uint id, uint direct)
+        {
+            RoleCharacter c = CharacterOf(_role);
+            List<BagItem> from = direct == 1 ? _role.bag : c.repo, to = direct == 1 ? c.repo : _role.bag;
+            BagItem item = from.Find(b => b.id == id);
+            if (!c.warehouse || item == null || to.Count >= _world.settings.bagSize)
+            {
+                Error(item != null && c.warehouse ? World.ERR_BAG_FULL : World.ERR_REFUSED);
+                return;
+            }
+            from.Remove(item);
+            item.index = 0;
+            while (to.Any(b => b.index == item.index))
+                item.index++;
+            to.Add(item);
+            Send(new s2c_trans_repo_itm_res { item_id = id, direct = direct });
+        }
+
+        /// <summary>The warehouse sorted (c2s_sort_pkg tp 2): its stacks by item, each slot's new index.</summary>
+        void WarehouseSort(List<itmidx> idx)
+        {
+            List<BagItem> repo = CharacterOf(_role).repo;
+            repo.Sort((a, b) => a.tpid.CompareTo(b.tpid));
+            for (int i = 0; i < repo.Count; i++)
+            {
+                repo[i].index = i;
+                idx.Add(new itmidx { itemid = (int)repo[i].id, itemidx = i });
+            }
+        }
+
+        /// <summary>
+        /// An item of packs to choose from, used with the choice (idx, the items table's uitem itempkg row): the items of that
+        /// pack (the client general's dropitmpkg of its dpid) into the bag.
+        /// </summary>
+        void OnChosenPack(uint tpid, int idx)
+        {
+            int dpid = -1;
+            using (JsonDocument doc = Table("items"))
+                if (doc.RootElement.GetProperty("uitem").TryGetProperty(tpid.ToString(), out JsonElement item)
+                    && item.TryGetProperty("itempkg", out JsonElement packs) && idx >= 0 && idx < packs.GetArrayLength())
+                    dpid = (int)Int(packs[idx], "dpid");
+            if (dpid < 0)
+                return;
+            string general = Path.Combine(_world.tablesDir, "..", "..", "DataBase", "general.xml");
+            System.Xml.Linq.XElement pack = System.Xml.Linq.XDocument.Load(general).Root.Elements("dropitmpkg").First(p => (int)p.Attribute("dpid") == dpid);
+            GiveAwards(0, pack.Elements("itm").Select(i => new KeyValuePair<uint, uint>((uint)i.Attribute("tpid"), (uint)i.Attribute("cnt"))).ToList(), 0);
+        }
+
+        /// <summary>The manuals that the role learned, at their levels (the skill list carries them).</summary>
+        List<skillbooks> Books()
+        {
+            return CharacterOf(_role).books.Select(b => new skillbooks { bkid = b.Key, bk_lvl = b.Value }).ToList();
         }
 
         /// <summary>
@@ -190,7 +369,7 @@ namespace ServerStandIn
             uint atk = _world.Attack(r), def = _world.Defence(r);
             return new s2c_detail_info_change { pinfo = new s2c_detail_info_change.pinfoC { atk = (int)atk, atk_min_mul = 1000,
                 atk_max_mul = 1000, def = (int)def, atk_mul = 1000, matk_mul = 1000, def_mul = 1000, mdef_mul = 1000, hp_mul = 1000,
-                combpt = (int)_world.Power(r) } };
+                combpt = (int)_world.Power(r), qexp = (int)CharacterOf(r).qexp, skexp = (int)CharacterOf(r).skexp } };
         }
 
         /// <summary>

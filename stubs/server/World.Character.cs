@@ -37,6 +37,35 @@ namespace ServerStandIn
                 _vipEnds[role.cid] = Now() + days * 86400;
         }
 
+        /// <summary>
+        /// Inner-force and skill experience for the role: nothing of the stand-in earns them, so a test's own call gives
+        /// them (the role's attributes carry them).
+        /// </summary>
+        public void GiveExperience(Role role, uint qexp, uint skexp)
+        {
+            RoleCharacter c = GameSession.CharacterOf(role);
+            c.qexp += qexp;
+            c.skexp += skexp;
+        }
+
+        /// <summary>
+        /// A title (the general table's achive id) for the role: nothing of the stand-in earns titles, so a test's own
+        /// call gives it (the role's details carry it).
+        /// </summary>
+        public void GiveTitle(Role role, uint id)
+        {
+            GameSession.CharacterOf(role).titles.Add(id);
+        }
+
+        /// <summary>
+        /// Opens the role's warehouse: nothing here sells its entry item (an item of modatt prepo), so a test's own call
+        /// opens it (the bag lists carry it, prepo).
+        /// </summary>
+        public void OpenWarehouse(Role role)
+        {
+            GameSession.CharacterOf(role).warehouse = true;
+        }
+
         /// <summary>The items table's normal_att of each piece that has it (by item): attribute (atk, def) and amount.</summary>
         Dictionary<uint, Dictionary<string, uint>> _normalAtt;
 
