@@ -2,6 +2,7 @@
 // screen's skill bar and its fight buttons, the head texts' numbers, the death tip's buttons, the get-stronger screen.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Host
@@ -13,15 +14,19 @@ namespace Host
             EngineHost.RegisterPrefab("HudText", HeadTexts);
             EngineHost.RegisterPrefab("Pad_GetStronger", GetStronger);
             EngineHost.RegisterPrefab("mapPanel", MapPanel);
-            // The idle-hunting tab's drop row: its go button.
-            EngineHost.RegisterPrefab("WorldTrusteeshipCtr", prefab => Button(prefab, "btn_go", prefab.GetComponent<WorldTrusteeshipCtr>().GotoBtn));
+            // The idle-hunting tab's drop row: its go and go-now buttons.
+            EngineHost.RegisterPrefab("WorldTrusteeshipCtr", prefab =>
+            {
+                Button(prefab, "btn_go", prefab.GetComponent<WorldTrusteeshipCtr>().GotoBtn);
+                Button(prefab, "btn_gonow", prefab.GetComponent<WorldTrusteeshipCtr>().GoNowBtn);
+            });
         }
 
         /// <summary>
         /// The world map: its two tabs (the map, idle hunting), the list of maps laid out as a table, and the row
-        /// template (its labels and its travel button); the idle-hunting tab's drop row (in its grid); the line chooser (its
-        /// button, its hidden panel with its OK button, and the row template with its pick toggle); the list's arrows and the
-        /// close button.
+        /// template (a click on it shows its map; its labels and its travel button); the idle-hunting tab's drop row (in its
+        /// grid); the line chooser (its button, its hidden panel with its OK and close buttons, and the row template with its
+        /// pick toggle); the list's arrows, the auto-fight button (at the shown map's place) and the close button.
         /// </summary>
         static void MapPanel(GameObject prefab)
         {
@@ -31,17 +36,21 @@ namespace Host
             pad.lineparent.AddComponent<UITable>();
             mapLine line = pad.linetemplate;
             Wire(line);
+            line.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(line.onClick));
             Button(line.gameObject, "btn_go", line.onClickTransport);
             line.gameObject.SetActive(false);
             Button(prefab, "btn_line", pad.OnClickChoseLine);
+            pad.ChoselineParent.transform.parent = pad.nChoseLine.transform;
             pad.ChoselineParent.AddComponent<UITable>();
             Wire(pad.template_chose);
             Toggle(pad.template_chose.gameObject, "pick", 26, false, pad.template_chose.OnClickLine);
             pad.template_chose.gameObject.SetActive(false);
             Button(pad.nChoseLine.gameObject, "btn_sure", pad.OnClickReqLine);
+            Button(pad.nChoseLine.gameObject, "btn_close", pad.OnClickCloseLine);
             pad.nChoseLine.gameObject.SetActive(false);
             Button(prefab, "btn_left", pad.OnClickLeft);
             Button(prefab, "btn_right", pad.OnCLickRight);
+            Button(prefab, "btn_autogame", pad.OnClickAutoGame);
             Button(prefab, "btn_close", pad.OnClickClose);
         }
 
@@ -97,13 +106,21 @@ namespace Host
         }
 
         /// <summary>
-        /// The system screen's settings (SystemScreen calls it): the display level's four toggles (named ShowLevel0..3, as
-        /// the handler reads them), the auto-fight page's pick-all button, the offline robot's pick toggles' change, the
-        /// auto-fight line's chooser (its open button; its hidden panel with the rows, each with its pick toggle, and its OK
-        /// button) and the unstuck button.
+        /// The system screen's settings (SystemScreen calls it): its pages' tabs (the system page first; the auto-fight and
+        /// offline pages' captions on their pages), the display level's four toggles (named ShowLevel0..3, as the handler
+        /// reads them), the sliders, the auto-fight page's pick-all button and Revival Charm's buy, the offline robot's pick
+        /// toggles' change, its page's item buy and save button, the auto-fight line's chooser (its open button; its hidden
+        /// panel with the rows, each with its pick toggle, and its OK and close buttons), the unstuck button, the language's
+        /// toggles and the close button.
         /// </summary>
         static void SystemScreenCombat(GameObject prefab, pad_system system)
         {
+            foreach (string tab in new[] { "BtnSystem", "BtnAfk", "OffLineAfk" })
+                Toggle(prefab, tab, 208, tab == "BtnSystem", system.SwitchToggle);
+            foreach (UILabel label in system.afklab)
+                label.transform.parent = system.PanelAfk.transform;
+            foreach (Component part in new Component[] { system.TimeLabel, system.SetOptionBtn }.Concat(system.offLabs))
+                part.transform.parent = system.PanelOffLine.transform;
             UIToggle[] levels = { system.showLevel0, system.showLevel1, system.showLevel2, system.showLevel3 };
             for (int i = 0; i < levels.Length; i++)
             {
@@ -111,7 +128,14 @@ namespace Host
                 levels[i].group = 209;
                 levels[i].onChange.Add(new EventDelegate(system.OnClickToggle));
             }
+            // The sliders, named as the handler reads them (the scene's draw distance has no field).
+            system.showPlayerNum.name = "ShowPlayerNum";
+            foreach (UISlider slider in new[] { system.showPlayerNum, Child(prefab, "ShowSceneDraw").AddComponent<UISlider>(), system.autoHpValue, system.autoMpValue, system.musicValue, system.soundValue })
+                slider.onChange.Add(new EventDelegate(system.OnClickSlider));
             system.autoPickAll.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(system.OnClickAll));
+            Button(system.PanelAfk, "btn_buy", system.OnClickBuy);
+            Button(system.PanelOffLine, "btn_fun", system.OnClickFun);
+            system.SetOptionBtn.onClick.Add(new EventDelegate(system.SaveSetting));
             foreach (UIToggle pick in system.OffLinePickToggles)
                 pick.onChange.Add(new EventDelegate(system.OffLineTogglesSetting));
             Button(prefab, "btn_line", system.OnClickOpenLine);
@@ -121,8 +145,14 @@ namespace Host
             Toggle(system.template_chose.gameObject, "pick", 27, false, system.template_chose.OnClickLine);
             system.template_chose.gameObject.SetActive(false);
             Button(system.PanelChose, "btn_sure", system.OnClickChose);
+            Button(system.PanelChose, "btn_close", system.OnClickCloseLine);
             system.PanelChose.SetActive(false);
             Button(prefab, "btn_outofbug", system.OnClickOutOfBug);
+            // The language's toggles (one group, named as the handler reads them), each with its caption.
+            string[] languages = { "cn", "en", "tai" };
+            for (int i = 0; i < languages.Length; i++)
+                system.language_label[i].transform.parent = Toggle(system.changeLan, languages[i], 111, false, system.OnClickChangeLan).transform;
+            Button(prefab, "btn_close", system.OnClickClose);
         }
 
         /// <summary>
@@ -166,6 +196,8 @@ namespace Host
             bonus._info2 = Labels(bonus._bg, "_info2", 3);
             foreach (UILabel label in new[] { bonus._buy1, bonus._buy2, bonus._buy3, bonus._TopShow })
                 label.transform.parent = bonus._bg.transform;
+            // The blessing's way: its Go opens the New Server events on their rebates' second page.
+            bonus._buy3.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(bonus.GoActive));
             Button(bonus._bg, "btn_close", bonus.CloseExper);
             bonus._bg.SetActive(false);
         }

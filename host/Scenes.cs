@@ -286,7 +286,10 @@ namespace Host
             loadingObj.AddComponent<UIPanel>();
             system._loading = Wire(loadingObj.AddComponent<Loading>());
 
-            Root("PreloadObjectManager").AddComponent<PreloadObjectManager>();
+            PreloadObjectManager preload = Root("PreloadObjectManager").AddComponent<PreloadObjectManager>();
+            // The head words' atlases of each language (the heads' force icons take them; a language change clears them).
+            foreach (string atlas in new[] { "HeadWords_Atlas", "HeadWords_Atlas_EN", "HeadWords_Atlas_TAI" })
+                Set(preload, atlas, Child(preload.gameObject, atlas).AddComponent<UIAtlas>());
             // The app's bundle identifier, which the recharge table's rows name as their area.
             Root("PlatformSdkManager").AddComponent<PlatformSdkManager>()._bundleIdentifier = "com.loopback.game";
             Root("HotfixManager").AddComponent<HotfixManager>();

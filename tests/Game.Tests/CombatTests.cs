@@ -173,6 +173,51 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Assert.DoesNotContain("at pad_system.", run.log);
     }
 
+    /// <summary>
+    /// The system screen's close is refused while its line chooser is open, whose own close closes it; the screen's close
+    /// then closes the screen.
+    /// </summary>
+    [Fact]
+    public void TheSystemScreensTabsSlidersBuysAndClosesWork()
+    {
+        run.Passed(21);
+        string chooserClosed = Shown("PanelChose/btn_close");
+        Assert.Contains("Pad_System/lineText", chooserClosed);
+        Assert.DoesNotContain("lineword", chooserClosed);
+        Assert.DoesNotContain("Pad_System/", Shown("PanelOffLine/SetOptionBtn"));
+    }
+
+    /// <summary>
+    /// The world map's auto-fight kills at the shown map's place until the idle-hunting row's Go now takes the player to
+    /// the drop's place, where it fights no more.
+    /// </summary>
+    [Fact]
+    public void TheWorldMapsAutoFightIsStoppedByGoNow()
+    {
+        run.Passed(22);
+        Assert.DoesNotContain("lineword", Shown("nChoseLine/btn_close"));
+        string after = Shown("btn_gonow");
+        Assert.Contains("Lable_Exp = 26%", after);
+        Assert.Contains("mapPos = 16,19", after);
+    }
+
+    [Fact]
+    public void TheExperienceBlessingsGoOpensTheEvents()
+    {
+        run.Passed(23);
+    }
+
+    /// <summary>
+    /// A language picked starts the game again: English, which ships, back into the world; Chinese stops at the update, as
+    /// its database does not ship.
+    /// </summary>
+    [Fact]
+    public void ALanguagePickedStartsTheGameAgain()
+    {
+        run.Passed(24);
+        Assert.Contains("database_cn.unity3d", run.log);
+    }
+
     /// <summary>The labels that the script's labels command shows after the command that ends with the text.</summary>
     string Shown(string command)
     {
