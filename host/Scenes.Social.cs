@@ -60,7 +60,7 @@ namespace Host
         /// The friends' prefab: its tabs (Toggle_1 friends, Toggle_2 enemies, Toggle_3 the black list, Toggle_4 the
         /// requests), the add dialog (the name, its sure button; hidden), the option panel with each list's options,
         /// the delete buttons (their caption the second child), and the row template (hidden; its button opens the
-        /// options, or accepts a request). The add dialog's
+        /// options, or accepts a request; its delete toggle, shown as the friends are chosen to delete). The add dialog's
         /// cancel; the friend's options (private chat, team invitation, its info, its name copied), an
         /// enemy's and a black-listed one's (made a friend, removed) and the options' close; the requests' page's
         /// buttons (all accepted, other players asked for); the delete buttons (choosing, deleting those chosen, back);
@@ -104,6 +104,7 @@ namespace Host
             template_firend row = panel._friend;
             row.uilables = new[] { Label(row.gameObject, "uilables_0") };
             row.btn_offLien.onClick.Add(new EventDelegate(row.OnClickOpt));
+            row.DeleteSelectTog.AddComponent<UIToggle>().onChange.Add(new EventDelegate(row.SelectAct));
             row.gameObject.SetActive(false);
         }
 
@@ -328,10 +329,10 @@ namespace Host
             // attribute rows, its points' caption, its flower button and its raise button (their captions); the flower
             // panel (the chosen flower's cell, its send button; hidden).
             Button(couple.gameObject, "btn_uplvl", couple.OnclickUpdata);
-            // The couple's private panel (its button; hidden): a whisper to the mate, the couple's team, the log, the
-            // mate's info, its close.
+            // The couple's private panel (its button; hidden): the teleport to the mate, a whisper to the mate, the couple's
+            // team, the log, the mate's info, its close.
             Button(couple.gameObject, "btn_secret", couple.OnClickOpenSerectPanel);
-            couple.Transbtn.gameObject.AddComponent<UIButton>();
+            couple.Transbtn.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(couple.OnClickTrans));
             couple.Transbtn.transform.parent = couple.SerectPanel.transform;
             Button(couple.SerectPanel, "btn_whisper", couple.OnClickWhisper);
             Button(couple.SerectPanel, "btn_concentric", couple.OnClickConcentric);

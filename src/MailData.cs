@@ -45,7 +45,8 @@ public class MailData
     }
 
     /// <summary>
-    /// The mails to all players listed; each new one is asked for.
+    /// The mails to all players listed; each new one is kept as listed (its flag says whether it was read, which the
+    /// list's answer looks at for the main screen's mail tip) and asked for.
     /// </summary>
     public void set_glbMailList(s2c_get_mail_list msg)
     {
@@ -68,6 +69,7 @@ public class MailData
             uint id = msg.mails[i].id;
             if (!list.Exists(m => m.id == id))
             {
+                list.Add(msg.mails[i]);
                 get_mail(id, glbmail);
             }
         }

@@ -60,6 +60,8 @@ namespace ServerStandIn
         const uint SWEETNESS_UPGRADE = 6;
         const uint INTERACT = 7;
         const uint RING_CHANGE = 11;
+        /// <summary>The role goes to its mate (c2s_marry.tp: the married view's private panel's teleport).</summary>
+        const uint TO_MATE = 15;
         /// <summary>The couple's tree (c2s_marry.tp): its state, fed an item, raised a level; and the message that tells
         /// of it (s2c_ply_msg tp, its subtp of the request's kind).</summary>
         const uint TREE_INFO = 2;
@@ -281,6 +283,9 @@ namespace ServerStandIn
                     SendCoupleAttributes(_role, mateRole);
                     Send(Marriage(_role, DIVORCE_ANSWER));
                     mateSession?.Post(Marriage(mateRole, DIVORCE_ANSWER));
+                    break;
+                case c2s_marry m when m.tp == TO_MATE:
+                    OnGoToMate();
                     break;
                 case c2s_rmv_buddy m:
                     Send(new s2c_rmv_buddy_res { res = _world.Buddies(_role, m.type).Remove(m.cid) ? World.OK : World.ERR_REFUSED, cid = m.cid, type = m.type });
@@ -553,6 +558,21 @@ namespace ServerStandIn
             SendCoupleAttributes(_role, proposer);
             to?.Post(Marriage(proposer, MARRY_ANSWER));
             Send(Marriage(_role, MARRY_ANSWER));
+        }
+
+        /// <summary>
+        /// The role goes to where its mate stands, a map change to the mate's map and place; refused for a role with no
+        /// mate online, or while either of the two is in a copy.
+        /// </summary>
+        void OnGoToMate()
+        {
+            Role mate = _world.RoleOf(_world.Mate(_role));
+            if (mate == null || _server.Online(mate.cid) == null || Missions.level?.entered == true || MissionsOf(mate).level?.entered == true)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            MoveTo(mate.map, mate.x, mate.y);
         }
 
         /// <summary>

@@ -227,7 +227,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
-    public void TheFriendsDeleteWithNoneChosenIsRefusedOnceAskedAndAgreed()
+    public void TheFriendsDeleteIsRefusedWithNoneChosenAndRemovesTheRowTicked()
     {
         run.a.Passed(12);
     }
@@ -804,6 +804,12 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
+    public void ThePrivatePanelsTeleportTakesThePlayerToTheSpousesPlace()
+    {
+        clans.a.Passed(37);
+    }
+
+    [Fact]
     public void TheTreesRuleShowsAndItsFeedingOnIsRefusedWithoutSeeds()
     {
         clans.a.Passed(32);
@@ -816,7 +822,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
-    public void TheFirstPageOfAThousandMailsIsListedTakenAndDeleted()
+    public void TheNewMailTipOfTheWorldsEntryOpensTheFirstPageOfAThousandMailsListedTakenAndDeleted()
     {
         clans.a.Passed(34);
     }
