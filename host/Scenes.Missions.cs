@@ -211,6 +211,10 @@ namespace Host
         {
             CopyGuidePanel guide = prefab.GetComponent<CopyGuidePanel>();
             guide.simplelabs = Labels(guide.Simple, "simplelabs", 3);
+            // The points copy's and the marriage copy's guides on their pages, which the panel hides but in their modes
+            // (4 and 7): each asks its boss's name every frame while it is active.
+            guide._pointGuide.transform.parent = guide.Point.transform;
+            guide._marryGuide.transform.parent = guide.Marry.transform;
             guide._NewSingleGuide = Wire(guide.NewSingle.AddComponent<NewSingleGuide>());
             guide._SingleBossGuide.stars = Objects(guide._SingleBossGuide.gameObject, "stars", 3);
             foreach (GameObject star in guide._SingleBossGuide.stars)
