@@ -200,6 +200,8 @@ namespace Host
             }
             panel.MyClanPage.btn_quit.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage.quitClan));
             panel.MyClanPage.btn_dissolution.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage._onDismissClan));
+            // The clans' buttons that the team area binds (Scenes.Teams.cs).
+            ClanButtons(panel);
         }
 
         /// <summary>

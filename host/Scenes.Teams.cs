@@ -1,5 +1,6 @@
-// The team and trade screens' prefabs (the team screen, the trade screen), the main screen's team parts and the team
-// tip: what the code looks up or binds beyond the engine's placeholder.
+// The team and trade screens' prefabs (the team screen, the trade screen), the main screen's team parts, the team
+// tips and the clans' screen's buttons that the team area binds: what the code looks up or binds beyond the engine's
+// placeholder.
 using UnityEngine;
 
 namespace Host
@@ -16,7 +17,8 @@ namespace Host
         /// <summary>
         /// The main screen's team parts: the team button, the bottom tips (hidden until a tip shows; the team invitation's
         /// and the join requests' take their clicks), the team list (five rows, each member's name and level shown with
-        /// the row; a click on a row opens its menu, whose "I am here" is bound) and the head of the other player clicked
+        /// the row; a click on a row opens its menu, with the captions of its buttons), the mark of a member followed, the
+        /// mission track's team tab and the view of a player in no team (hidden), and the head of the other player clicked
         /// (hidden; its click offers the actions on that player).
         /// </summary>
         static void MainScreenTeams(GameObject prefab, Pad_MainGUI main)
@@ -35,14 +37,56 @@ namespace Host
                 main.hasTeamList[i] = row;
             }
             // A row's menu (hidden until a row is clicked; the screen shows the buttons that fit the row, in
-            // _setArrButtonState's order): the fifth, of the player's own row, sends where it stands to the team.
-            foreach (GameObject button in main.ArrButton)
-                button.transform.parent = main.arrBtnGo.transform;
+            // _setArrButtonState's order): on another's row, follow it, go to it and, the leader's, make it the leader
+            // or put it out; on the player's own, send where it stands to the team or leave the team; on the row of the
+            // member followed, stop following (in the place of follow).
+            string[] captions = { "Follow", "Go to", "Make leader", "Remove", "I am here", "Leave team", "Stop following" };
+            EventDelegate.Callback[] actions = { main.OnClickArrbtnGensui, main.OnClickArrbtnChuansong, main.OnClickArrbtnYijiao,
+                main.OnClickArrbtnQingli, main.OnClickArrbtnFasong, main.OnClickArrbtnLikai, main.OnClickArrbtnQuxiao };
+            for (int i = 0; i < main.ArrButton.Length; i++)
+            {
+                main.ArrButton[i].transform.parent = main.arrBtnGo.transform;
+                Label(main.ArrButton[i], "Label").text = captions[i];
+                main.ArrButton[i].AddComponent<UIButton>().onClick.Add(new EventDelegate(actions[i]));
+            }
             main.arrBtnGo.SetActive(false);
-            Label(main.ArrButton[4], "Label").text = "I am here";
-            main.ArrButton[4].AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickArrbtnFasong));
+            // The mark of a member followed (hidden until the player follows one).
+            Label(main.genzhanzhong, "Label").text = "Following";
+            main.genzhanzhong.SetActive(false);
+            // The team tab of the mission track: its click shows the team list, or the view of a player in no team
+            // (hidden until then).
+            main.team.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickTeamBtnWithoutLUA));
+            Label(main.noTeam, "Label").text = "No team";
+            main.noTeam.SetActive(false);
             main.otherPlayerHead.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickOtherHead));
             main.otherPlayerHead.SetActive(false);
+        }
+
+        /// <summary>
+        /// The team screen's tips: the list of all teams (its title, its "none" label, its grid, the row template, hidden,
+        /// with its ask-to-join button's caption; its close), the requests to join the leader's team (the same, each row
+        /// with its no and yes buttons' captions) and the recruitment's text (its title, the text typed, its send button
+        /// with its caption).
+        /// </summary>
+        static partial void TipsTeams(UIToolTipManager tips)
+        {
+            UIToolTeamPanel teams = tips.ToolTeamPanelTip;
+            teams.noLabel.AddComponent<UILabel>();
+            teams.listPos.gameObject.AddComponent<UIGrid>();
+            Label(Wire(teams.listItem.AddComponent<teamItem>()).addBtn, "Label");
+            teams.listItem.SetActive(false);
+            Button(teams.gameObject, "btn_close", teams.OnClickClose);
+            UIToolApplyPanel requests = tips.ToolApplyPanelTip;
+            requests.noLabel.AddComponent<UILabel>();
+            requests.listPos.gameObject.AddComponent<UIGrid>();
+            applyItem request = Wire(requests.listItem.AddComponent<applyItem>());
+            Label(request.noBtn, "Label");
+            Label(request.yesBtn, "Label");
+            requests.listItem.SetActive(false);
+            requests.closeBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(requests.OnClickClose));
+            UIToolWriteTip write = tips.ToolWriteTip;
+            write.input.label = Label(write.input.gameObject, "Label");
+            write.TitleBtn.transform.parent = Button(write.gameObject, "btn_send", write.OnClick).transform;
         }
 
         /// <summary>
@@ -68,7 +112,8 @@ namespace Host
         /// The team screen's prefab: the goal toggles of a player in no team (group 110: none, then the four kinds of team
         /// dungeon; the one chosen is the goal of the team it makes), the create and leave buttons, five member slots, each a member's parts (shown
         /// with it) or the invite button of an empty slot, and the list of teams (a grid; the row template, hidden, with
-        /// its ask-to-join button's caption label).
+        /// its ask-to-join button's caption label); its tips, the list's refresh, the list of all teams, the leader's
+        /// requests, goal, goal dropped and recruit buttons, and its close (with their captions).
         /// </summary>
         static void TeamScreen(GameObject prefab)
         {
@@ -99,6 +144,22 @@ namespace Host
             team.teamTeamLis.gameObject.AddComponent<UIGrid>();
             Label(Wire(team.teamTeamItem.AddComponent<teamTeamItem>()).addBtn, "Label");
             team.teamTeamItem.SetActive(false);
+            // The team screen's tips (shown as it opens; a tap closes them).
+            Label(team.helpTips, "Label").text = "Choose a goal, then make a team or ask to join one.";
+            team.helpTips.AddComponent<UIButton>().onClick.Add(new EventDelegate(team.OnClickHelpTips));
+            // The list's refresh; the list of all teams (a tip) for a player in no team.
+            Label(Button(team.TeamTeamObj, "btn_refresh", team.OnClickRefresh).gameObject, "Label").text = "Refresh";
+            Label(Button(prefab, "btn_findteam", team.OnClickFindTeam).gameObject, "Label").text = "Find a team";
+            // The leader's buttons: the requests to join (a tip), the team's goal asked again or dropped, and the
+            // recruitment written to the world channel.
+            Label(team.applyBtn, "Label").text = "Requests";
+            team.applyBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(team.OnClickApplyBtn));
+            Label(Button(prefab, "btn_changegoal", team.OnClickChangeTeamType).gameObject, "Label").text = "Set goal";
+            Label(Button(prefab, "btn_dropgoal", team.OnClickExitNo).gameObject, "Label").text = "Drop goal";
+            Label(team.recruitBtn, "Label").text = "Recruit";
+            team.recruitBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(team.openSendTeamMsg));
+            // Its close.
+            Button(prefab, "btn_close", team.close);
         }
 
         /// <summary>
@@ -120,6 +181,62 @@ namespace Host
                 end.TeamPlayerItems[i] = row;
             }
             Button(end.ZuDuiPage, "btn_exit", end.OnClickExit);
+        }
+
+        /// <summary>
+        /// The clans' screen's buttons beyond its pages' own (ClanScreen, Scenes.Social.cs): the own clan page's requests
+        /// (its applylist) and log buttons (with their captions), and each of those pages' back button; the list page's
+        /// apply-to-five button (its caption); the founding panel's quick buy of the badge and its buy-VIP button (with
+        /// their captions); the tasks page's reset of the whole set and its paid refresh's cancel (the confirmation's
+        /// title, the cancel's caption); the donation page's less, more and most of the gold, the yuanbao and the item
+        /// given (by each input); a member row's button that opens the actions on it, whose pages each show the member's
+        /// name (the panel's background closes them); the own clan page's notice page (its button with its caption; its
+        /// title and hint, its cancel; hidden) and the impeachment's page (its button with its caption; its title, its
+        /// two lines and its impeach button's caption, its close; hidden).
+        /// </summary>
+        static void ClanButtons(ClanPanel panel)
+        {
+            myClanpage own = panel.MyClanPage;
+            panel.ClanApplyListLab.transform.parent = own.applylist.transform;
+            own.applylist.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.OpenApplyList));
+            panel.ClanApplyListLab2.transform.parent = Button(own.gameObject, "btn_log", panel.OpenClanLog).transform;
+            foreach (GameObject page in new[] { panel.ApplyPage, panel.ClanLogPage })
+                Label(Button(page, "btn_back", panel.CloseListAndLog).gameObject, "Label").text = "Back";
+            panel.ClanListBtnLab1.transform.parent = Button(panel.ClanListPage, "btn_autoapply", panel.OnClickAutoApply).transform;
+            CreatClanPanel create = panel._CreatClanPanel.GetComponent<CreatClanPanel>();
+            create.uilab6.transform.parent = Button(panel._CreatClanPanel, "btn_fastbuy", create.FastBuy).transform;
+            create.uilab7.transform.parent = create.buyVIPbtn.transform;
+            create.buyVIPbtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(create._buyVIP));
+            ClanTask tasks = panel._clanTask;
+            Label(Button(tasks.gameObject, "btn_retask", tasks.OnClickReTask).gameObject, "Label").text = "Reset all";
+            tasks.lable5.transform.parent = tasks.showtip.transform;
+            tasks.lable7.transform.parent = Button(tasks.showtip, "btn_cancel", tasks.OnCanel).transform;
+            ClanGongXian donate = panel._clanGongXian;
+            EventDelegate.Callback[] counts = { donate.OnClickMinGold, donate.OnClickPlusGold, donate.OnClickMaxGold, donate.OnClickMinYB,
+                donate.OnClickPlusYB, donate.OnClickMaxYB, donate.OnClickMinMPL, donate.OnClickPlusMPL, donate.OnClickMaxMPL };
+            UIInput[] inputs = { donate.gold, donate.yb, donate.mpl };
+            for (int i = 0; i < counts.Length; i++)
+                Button(inputs[i / 3].gameObject, new[] { "btn_min", "btn_plus", "btn_max" }[i % 3], counts[i]);
+            clanMemberinfo member = panel.MemberPrefab.GetComponent<clanMemberinfo>();
+            member.FUNbtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(member.OpenFnnctionBtn));
+            clanmemberfun actions = member.funpage;
+            actions.leaderPageNameLabel.transform.parent = actions.LeaderPage.transform;
+            actions.memberNameLabel.transform.parent = actions.MemberPage.transform;
+            actions.secNameLabel.transform.parent = actions.secondLeaderpage.transform;
+            actions.appointNameLabel.transform.parent = actions.appointPage.transform;
+            actions.background.AddComponent<UIButton>().onClick.Add(new EventDelegate(actions.close));
+            own.uilab5.transform.parent = own.btn_Writebtn.transform;
+            own.btn_Writebtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(own.OpenLeagueNotice));
+            own.uilab9.transform.parent = own.uilab10.transform.parent = own.WritePage.transform;
+            Button(own.WritePage, "btn_cancel", own.CanelSave);
+            own.WritePage.SetActive(false);
+            own.uilab8.transform.parent = own.btn_impeach.transform;
+            own.btn_impeach.AddComponent<UIButton>().onClick.Add(new EventDelegate(own.OpenLeagueFire));
+            GameObject fire = own.FireLeaderPage;
+            own.uilab11.transform.parent = own.uilab12.transform.parent = own.uilab13.transform.parent = fire.transform;
+            own.uilab14.transform.parent = Button(fire, "btn_fire", own._fireClanLeader).transform;
+            Button(fire, "btn_close", own.closeFireLeaderPage);
+            fire.SetActive(false);
         }
 
         /// <summary>
@@ -146,9 +263,10 @@ namespace Host
 
         /// <summary>
         /// The trade screen's prefab, on none of its three pages until one opens: the other player's actions (trade,
-        /// team), the requests' page (the row template, hidden; yes, no), the trade page (the bag's grid of cells, built by
+        /// team, close), the requests' page (the row template, hidden; yes, no), the trade page (the bag's grid of cells, built by
         /// the editor's "creatBag" menu from the bag's cell prefab, with its kind toggles, group 221; the ten cells of
-        /// each side; lock, trade and close) and the captions that the screen writes.
+        /// each side; lock, trade and close; the gold offered and the panel where it is typed) and the captions that the
+        /// screen writes.
         /// </summary>
         static void TradeScreen(GameObject prefab)
         {
@@ -156,8 +274,8 @@ namespace Host
             trade.seeTipInfo = Labels(trade.seeTip, "seeTipInfo", 5);
             trade.seeTipInfo[2].transform.parent = Button(trade.seeTip, "btn_trade", trade.SendTrad).transform;
             Button(trade.seeTip, "btn_team", trade.addTeam);
+            Button(trade.seeTip, "btn_close", trade.OnCloseTradeForTip);
             trade.tardeApplyInfo = Labels(trade.tradeApply, "tardeApplyInfo", 4);
-            trade.moneyName = Labels(trade.tradeApply, "moneyName", 2);
             trade.applyGrid.transform.parent = trade.tradeApply.transform;
             trade.applyTemple.SetActive(false);
             Button(trade.tradeApply, "btn_agree", trade.agreeApply);
@@ -182,6 +300,16 @@ namespace Host
             trade.lockBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(trade.OnClickLock));
             trade.tradeBtnButton.onClick.Add(new EventDelegate(trade.OnClickTradeDone));
             Button(trade.trade, "btn_close", trade.OnCloseTrade);
+            // The gold offered: a tap on its field opens the panel where it is typed (its caption, the gold typed, its
+            // sure button with its caption, its close; hidden).
+            trade.myGoldPut.transform.parent = trade.trade.transform;
+            trade.myGoldPut.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(trade.oppenInputGold));
+            GameObject gold = trade.goldInputPanel;
+            trade.moneyName = new[] { Label(gold, "moneyName_0"), null };
+            trade.playerGoldInput.transform.parent = gold.transform;
+            trade.moneyName[1] = Label(Button(gold, "btn_sure", trade.OnClickSureGold).gameObject, "moneyName_1");
+            Button(gold, "btn_close", trade.CloseInputGoldPanel);
+            gold.SetActive(false);
             foreach (GameObject page in new[] { trade.seeTip, trade.tradeApply, trade.trade })
                 page.SetActive(false);
         }

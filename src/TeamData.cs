@@ -423,11 +423,19 @@ public class TeamData
         }
     }
 
+    /// <summary>
+    /// The teams published: to the team screen's list and to the list of all teams (a tip), each of which shows them
+    /// while it is shown.
+    /// </summary>
     public void pulished_team_res(s2c_get_pubed_team_res msg)
     {
         if (GUIManager.Teampanel != null)
         {
             GUIManager.Teampanel.get_publish_team(msg);
+        }
+        if (UIToolTipManager.Instance != null)
+        {
+            UIToolTipManager.Instance.ToolTeamPanelTip.get_publish_team(msg);
         }
     }
 

@@ -17,6 +17,8 @@ public class TradeData
     private List<EquipInfo> _theirs = new List<EquipInfo>();
     // The ids of the items that the player put in (an item's id is its owner's: the other's may be the same).
     private List<uint> _offered = new List<uint>();
+    // The gold that the player put in and the server has not yet echoed (the echo names no side).
+    private uint _goldOffered;
     private s2c_ply_msg _limit;
 
     public void trade_req(uint cid)
@@ -46,6 +48,7 @@ public class TradeData
         {
             _offered.AddRange(ids);
         }
+        _goldOffered += gold;
         NetworkManager.ClientHandle.Send(msg);
     }
 
@@ -100,6 +103,7 @@ public class TradeData
         _mine.Clear();
         _theirs.Clear();
         _offered.Clear();
+        _goldOffered = 0;
         if (GUIManager.TradPanel != null)
         {
             GUIManager.TradPanel.TradePid = tradeCid;
@@ -117,15 +121,22 @@ public class TradeData
         _mine.Clear();
         _theirs.Clear();
         _offered.Clear();
+        _goldOffered = 0;
     }
 
     /// <summary>
-    /// Items put in: the player's own (they are in its bag) or the other's.
+    /// Items put in: the player's own (they are in its bag) or the other's; gold alone, the player's own when it is
+    /// the gold that the player put in.
     /// </summary>
     public void addItem(s2c_trade_add_itm msg)
     {
         BagItem own;
-        bool mine = msg.add != null && msg.add.Count > 0 && _offered.Contains(msg.add[0].id)
+        bool goldMine = (msg.add == null || msg.add.Count == 0) && msg.gold > 0 && msg.gold <= _goldOffered;
+        if (goldMine)
+        {
+            _goldOffered -= msg.gold;
+        }
+        bool mine = goldMine || msg.add != null && msg.add.Count > 0 && _offered.Contains(msg.add[0].id)
             && PlayerManager.bagPacks.BagItemPackIndexs.TryGetValue(msg.add[0].id, out own) && own.info.tpid == msg.add[0].tpid;
         if (msg.add != null)
         {

@@ -22,6 +22,9 @@ namespace ServerStandIn
                 case c2s_create_team m when m.tp == 4:
                     OnTeamEntryAnswer(m.back);
                     break;
+                case c2s_create_team m when m.tp == 10:
+                    OnGoToTeammate(m.cid);
+                    break;
                 case c2s_create_lvl m when _world.TeamOf(_role.cid)?.leader == _role.cid && _world.TeamCopy(m.ltpid):
                     OnEnterTeamCopy(m);
                     break;
@@ -248,7 +251,24 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The leader publishes the copy its team goes for (none when pub is 0 or no copy is sent); refused for others.
+        /// Where a teammate online stands (c2s_create_team tp 10, its cid), for the member that goes to it: the map and the
+        /// place (tp 10); refused for a role that is not of the asker's team.
+        /// </summary>
+        void OnGoToTeammate(uint cid)
+        {
+            Team team = _world.TeamOf(_role.cid);
+            Role to = _server.Online(cid)?.Role;
+            if (team == null || to == null || cid == _role.cid || !team.members.Contains(cid))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_create_team_res { tp = 10, res = true, cid = cid, map_id = to.map, x = to.x, y = to.y });
+        }
+
+        /// <summary>
+        /// The leader publishes the copy its team goes for (pub 1); none when pub is 0 or 3 (the team screen's drop of the
+        /// goal) or no copy is sent. Refused for others.
         /// </summary>
         void OnPublishTeam(c2s_publish_team m)
         {
@@ -258,7 +278,7 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
-            team.ltpid = m.pub > 0 ? m.ltpid : 0;
+            team.ltpid = m.pub == 1 ? m.ltpid : 0;
             team.ldiff = m.ldiff;
             Send(new s2c_publish_team_res());
             ToTeam(team, new s2c_team_setting { ltpid = (int)team.ltpid });

@@ -34,6 +34,9 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
                     // screen's founding spends it.
                     s.world.AddItem(tess, 869, 1);
                     s.world.CreateClan(tess, 869, "Wolves", out _, out _);
+                    // Gold and yuanbao for her clan's donation page's counts (its gold goes in steps of 100000).
+                    tess.gold = 250000;
+                    tess.yb = 250;
                 }
                 // The second enters the world once the first is there (the first's script taps the other by its
                 // instance id).
@@ -125,10 +128,69 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     {
         run.a.Passed(5);
         run.b.Passed(5);
-        string shown = run.a.output.Substring(run.a.output.IndexOf("> labels\n") + 9);
-        shown = shown.Substring(0, shown.IndexOf("\n> "));
+        string shown = LabelsAfter(run.a, "wait 300 member_1/msgGo/name = [00ff00]Tess[-]");
         Assert.Contains("Pad_Team/TeamPrefabList/member_0/msgGo/name = Theo", shown);
         Assert.DoesNotContain("enterCopyBtn", shown);
+    }
+
+    /// <summary>
+    /// Part 9 closes the team screen's tips, the list of all teams and the requests' tip: the labels after each show
+    /// none of it.
+    /// </summary>
+    [Fact]
+    public void TheTeamScreensButtonsDropSetAndRecruitForTheGoalListAllTeamsRefreshAndShowTheRequests()
+    {
+        run.a.Passed(9);
+        run.b.Passed(9);
+        Assert.DoesNotContain("Pad_Team/helpTips", LabelsAfter(run.a, "click UI Root/Camera/Pad_Team/helpTips"));
+        Assert.DoesNotContain("ToolApplyPanelTip/", LabelsAfter(run.a, "click UI Root/Camera/ToolTipsManager/ToolApplyPanelTip/closeBtn"));
+        Assert.DoesNotContain("ToolTeamPanelTip/", LabelsAfter(run.b, "click UI Root/Camera/ToolTipsManager/ToolTeamPanelTip/btn_close"));
+    }
+
+    [Fact]
+    public void TheMainScreensTeamListFollowsGoesToHandsTheLeadPutsOutAndLeaves()
+    {
+        run.a.Passed(10);
+        run.b.Passed(10);
+    }
+
+    /// <summary>
+    /// Part 11: the gold offered shows on both sides; the gold's panel and the other player's actions, closed, show no
+    /// more.
+    /// </summary>
+    [Fact]
+    public void TheTradesGoldIsOfferedOrRefusedAndTheActionsOnAPlayerClose()
+    {
+        run.a.Passed(11);
+        run.b.Passed(11);
+        Assert.DoesNotContain("goldInputPanel/", LabelsAfter(run.a, "click UI Root/Camera/Pad_Trade/goldInputPanel/btn_close"));
+        Assert.DoesNotContain("Pad_Trade/", LabelsAfter(run.b, "click UI Root/Camera/Pad_Trade/seeTip/btn_close"));
+    }
+
+    /// <summary>
+    /// Part 12: the paid refresh's confirmation, the actions on a member, the notice's page and the impeachment's page,
+    /// closed, show no more.
+    /// </summary>
+    [Fact]
+    public void TheClanScreensRequestsLogDonationCountsFoundingPanelMemberActionsAndImpeachment()
+    {
+        run.a.Passed(12);
+        run.b.Passed(12);
+        Assert.DoesNotContain("showtip/", LabelsAfter(run.a, "click UI Root/Camera/Pad_Clan/_clanTask/showtip/btn_cancel"));
+        string shown = LabelsAfter(run.a, "click UI Root/Camera/Pad_Clan/MyClanPage/WritePage/btn_cancel");
+        Assert.DoesNotContain("LeaderPage/", shown);
+        Assert.DoesNotContain("WritePage/", shown);
+        Assert.DoesNotContain("FireLeaderPage/", LabelsAfter(run.b, "click UI Root/Camera/Pad_Clan/MyClanPage/FireLeaderPage/btn_close"));
+    }
+
+    /// <summary>
+    /// The labels that the script's `labels` command printed first after the command given (the lines after its own).
+    /// </summary>
+    static string LabelsAfter(ExampleScript script, string command)
+    {
+        string shown = script.output.Substring(script.output.IndexOf("> " + command + "\n"));
+        shown = shown.Substring(shown.IndexOf("> labels\n") + 9);
+        return shown.Substring(0, shown.IndexOf("\n> "));
     }
 
     [Fact]

@@ -203,14 +203,18 @@ namespace NetSocket.Request
 		public override Iclient_requst readbyte(BitsArray buff)
 		{
 			base.readbyte(buff);
-			// A tp 1 (a new team), 3 and 5 (a team copy) and 4 (an answer) are read whole; the server reads no other
-			// tp's fields.
+			// A tp 1 (a new team), 3 and 5 (a team copy), 4 (an answer) and 10 (to a teammate) are read whole; the
+			// server reads no other tp's fields.
 			tp = buff.read_uint(4);
 			if (tp == 4)
 			{
 				back = buff.read_bool();
 				if (buff.read_bool())
 					cid = buff.read_uint(24);
+			}
+			else if (tp == 10)
+			{
+				cid = buff.read_uint(24);
 			}
 			else if (tp == 1 || tp == 3 || tp == 5)
 			{
