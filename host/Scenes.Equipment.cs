@@ -29,6 +29,16 @@ namespace Host
         }
 
         /// <summary>
+        /// The handler of that name of the screen, called with the objects (the inspector's parameters).
+        /// </summary>
+        static EventDelegate Handler(MonoBehaviour screen, string method, params Object[] args)
+        {
+            EventDelegate handler = new EventDelegate(screen, method);
+            handler.parameters = System.Array.ConvertAll(args, a => new EventDelegate.Parameter { obj = a });
+            return handler;
+        }
+
+        /// <summary>
         /// The corner notice of a better piece (or a stack to use): the power's caption on its Evaluate, the piece in a cell of
         /// the bag's cell prefab, the count box of a stack to use (its input and +/- buttons), its button (the caption takes
         /// the click) and its close button.
@@ -58,9 +68,7 @@ namespace Host
             for (int i = 0; i < n; i++)
             {
                 GuiBagItem cell = Cell(need.transform, "need_" + i);
-                EventDelegate origin = new EventDelegate(forge, "OnClickStrengPlusToM");
-                origin.parameters = new[] { new EventDelegate.Parameter { obj = cell.gameObject } };
-                Child(cell.gameObject, "plus").AddComponent<UIButton>().onClick.Add(origin);
+                Child(cell.gameObject, "plus").AddComponent<UIButton>().onClick.Add(Handler(forge, "OnClickStrengPlusToM", cell.gameObject));
             }
         }
 
@@ -76,6 +84,11 @@ namespace Host
             origin.ShowItem = Cell(origin.transform, "ShowItem");
             for (int i = 0; i < 5; i++)
                 Child(Child(origin.List.gameObject, "row_" + i), "text").AddComponent<RichText>();
+            // The chain tip (the forges' chain buttons show it): the captions that it reads as it wakes and its close
+            // button (its go button's click the tip sets).
+            UIToolLinkBag chain = tips.ToollinkbagTip;
+            chain.uilabels = Labels(chain.gameObject, "uilabel", 2);
+            Button(chain.gameObject, "btn_close", chain.OnClickClose);
         }
 
         /// <summary>
@@ -83,7 +96,7 @@ namespace Host
         /// equipment, made by the editor's "creatBag" menu, each in its holder under its title's toggle), the soul page's
         /// soul item buy, the strengthen page's piece (cell and name), level,
         /// stars, attributes, materials and button, the slot strengthen's rows (NewStrengthen, on its page, with its ten
-        /// slots' toggles), the label rows that its Awake fills, and its help and close buttons.
+        /// slots' toggles), the label rows that its Awake fills, and its chain, help and close buttons.
         /// </summary>
         static void ForgeScreen(GameObject prefab)
         {
@@ -221,6 +234,10 @@ namespace Host
             GameObject equips = Child(slots.gameObject, "equips");
             for (int i = 0; i < slotTabs.Length; i++)
                 Toggle(equips, slotTabs[i], 81, i == 0, slots.OnChangeEquipTog);
+            // The chain buttons: the bag's chain tip of the role's totals (strengthen, gems, soul).
+            Button(prefab, "btn_chainStrengthen", forge.OnClickChainStrengthen);
+            Button(prefab, "btn_chainInlay", forge.OnClickChainInlay);
+            Button(prefab, "btn_chainSoul", forge.OnClickChainSoul);
             Button(prefab, "btn_help", forge.OnClickBtnRemark);
             Button(prefab, "btn_close", forge.OnClickClose);
         }
@@ -263,10 +280,10 @@ namespace Host
 
         /// <summary>
         /// The compose screen's prefab: its eight left tabs (group 205: a caption under a holder, a red point, a
-        /// caption), the templates of a recipe group (its title's two captions, the holder of its recipes' table, a red
-        /// point) and of a recipe row (its name, a frame, a red point; a click shows its recipe), the made item's cell, five
-        /// material rows (named by their index, which the picker reads: a cell, the empty mark, the link mark, the buy and
-        /// get captions), the compose button and the count of a several-fold compose (its label and its add, reduce and
+        /// caption), the templates of a recipe group (its title's two captions and opening, the holder of its recipes'
+        /// table, a red point) and of a recipe row (its name, a frame, a red point; a click shows its recipe, a toggle), the
+        /// made item's cell, five material rows (named by their index, which the picker reads: a cell, the empty mark, the
+        /// link, buy and get captions), the compose button and the count of a several-fold compose (its label and its add, reduce and
         /// max buttons).
         /// </summary>
         static void ComposeScreen(GameObject prefab)
@@ -284,33 +301,49 @@ namespace Host
             }
             compose.tfListFather.gameObject.AddComponent<UITable>();
 
+            // A group's title plays its list's opening (a scale tween), at whose end (the handler's argument: the group)
+            // it shows its open caption and chooses its first recipe; the group starts closed.
             GameObject group = compose.goComps;
             GameObject title = Child(group, "Title");
-            title.AddComponent<UIPlayTween>();
-            Label(Child(title, "open"), "name");
+            GameObject open = Child(title, "open");
+            Label(open, "name");
+            open.SetActive(false);
             Label(Child(title, "closed"), "name");
-            Child(Child(group, "list"), "table").AddComponent<UITable>();
+            GameObject list = Child(group, "list");
+            TweenScale opening = list.AddComponent<TweenScale>();
+            opening.from = list.transform.localScale = new Vector3(1f, 0f, 1f);
+            opening.to = Vector3.one;
+            opening.duration = 0.2f;
+            opening.enabled = false;
+            UIPlayTween play = title.AddComponent<UIPlayTween>();
+            play.tweenTarget = list;
+            play.onFinished.Add(Handler(compose, "OnTweenFinished", group));
+            Child(list, "table").AddComponent<UITable>();
             Child(group, "sign");
             group.SetActive(false);
-            Label(compose.goGoods, "name");
+            UILabel name = Label(compose.goGoods, "name");
             Child(compose.goGoods, "frame");
             Child(compose.goGoods, "sign");
-            // A recipe row's click shows its recipe (the row, named by its recipe, is the handler's argument).
-            EventDelegate pick = new EventDelegate(compose, "OnClickComposeItem");
-            pick.parameters = new[] { new EventDelegate.Parameter { obj = compose.goGoods } };
-            compose.goGoods.AddComponent<UIButton>().onClick.Add(pick);
+            // A recipe row's click shows its recipe (the row, named by its recipe, is the handler's argument); its toggle
+            // (group 206: one row chosen) tells its change with the row's name and toggle.
+            compose.goGoods.AddComponent<UIButton>().onClick.Add(Handler(compose, "OnClickComposeItem", compose.goGoods));
+            UIToggle chosen = compose.goGoods.AddComponent<UIToggle>();
+            chosen.group = 206;
+            chosen.onChange.Add(Handler(compose, "OnComposeValueChange", name, chosen));
             compose.goGoods.SetActive(false);
 
             UnityEngine.Object.DestroyImmediate(compose.gbiProduceItem.gameObject);
             compose.gbiProduceItem = Cell(prefab.transform, "produce");
+            // Each material row's link, buy and get captions (the client table's composeMaterial row of its item) take the
+            // row's cell as their handler's argument.
             for (int i = 0; i < compose.gbisNeedMateria.Length; i++)
             {
                 GameObject row = Child(compose.tfNeedMaterials.gameObject, i.ToString());
-                compose.gbisNeedMateria[i] = Cell(row.transform, "item");
+                GuiBagItem cell = compose.gbisNeedMateria[i] = Cell(row.transform, "item");
                 Child(row, "empty");
-                Child(row, "link");
-                Label(row, "buy");
-                Label(row, "get");
+                Child(row, "link").AddComponent<UIButton>().onClick.Add(Handler(compose, "OnClickFun", cell));
+                Label(row, "buy").gameObject.AddComponent<UIButton>().onClick.Add(Handler(compose, "OnClickBuy", cell));
+                Label(row, "get").gameObject.AddComponent<UIButton>().onClick.Add(Handler(compose, "OnClickFastGet", cell));
             }
             compose.buttonCompose.AddComponent<BoxCollider>();
             compose.buttonCompose.AddComponent<UIButton>().onClick.Add(new EventDelegate(compose.OnClickComp));
@@ -450,9 +483,7 @@ namespace Host
                 GameObject slot = Child(skills.SkillList.gameObject, i.ToString());
                 Child(slot, "icon").AddComponent<UISprite>();
                 Child(slot, "lock");
-                EventDelegate choose = new EventDelegate(skills, "OnClickSkill");
-                choose.parameters = new[] { new EventDelegate.Parameter { obj = slot } };
-                slot.AddComponent<UIButton>().onClick.Add(choose);
+                slot.AddComponent<UIButton>().onClick.Add(Handler(skills, "OnClickSkill", slot));
             }
         }
 
@@ -468,11 +499,11 @@ namespace Host
         /// <summary>
         /// The legend forge's prefab: its two pages' tabs (group 204: strengthen, awaken), the cell template of its two
         /// lists (shown cells made by the editor's "creatBag" menu, the template then hidden; a row's name, level caption
-        /// and power at the cell's children 9 to 11), the strengthen page's level label, 13 stars, four attribute labels,
+        /// and power at the cell's children 9 to 11) in their holders under their titles' toggles, the strengthen page's level label, 13 stars, four attribute labels,
         /// four material cells and button, the x5 and x10 boost ticks (their clicks) and captions, the confirm's texts,
         /// send, shop, close buttons and tick (hidden until shown), the awaken page's level label, base and soul attribute
-        /// labels, four material rows (a cell, the get, buy and use captions), button and soul item buy, the effect preview (its model
-        /// parts and buttons), and the help and close buttons.
+        /// labels, four material rows (a cell, the get, buy and use captions), button and soul item buy, the effect preview
+        /// (its model parts and buttons), and the chain, help and close buttons.
         /// </summary>
         static void SuperForgeScreen(GameObject prefab)
         {
@@ -489,6 +520,19 @@ namespace Host
                 Label(forge.templateBg.gameObject, "caption_" + forge.templateBg.transform.childCount);
             forge.creatBag();
             forge.templateBg.gameObject.SetActive(false);
+            // The two lists' holders and their titles (group 22), whose change (the handler's argument: the title's value)
+            // shows its list and hides the other.
+            forge.tfList1BagItems.parent = forge.TweenGo1.transform;
+            forge.tfList2BagItems.parent = forge.TweenGo2.transform;
+            UIToggle[] titles = { forge.title1, forge.title2 };
+            string[] shows = { "OnClick1Show", "OnClick2Show" };
+            for (int i = 0; i < titles.Length; i++)
+            {
+                titles[i].group = 22;
+                EventDelegate show = new EventDelegate(forge, shows[i]);
+                show.parameters = new[] { new EventDelegate.Parameter { obj = titles[i], field = "value" } };
+                titles[i].onChange.Add(show);
+            }
 
             Label(forge.goStrenLevelUp, "level");
             StrengthenParts(forge.goStrenStars, forge.goStrenAttChange, forge.goStrenNeed, 4, forge);
@@ -507,13 +551,15 @@ namespace Host
             forge.CheckLeftLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickfiveLab));
             forge.CheckRightLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickTenLab));
 
+            // The awaken page's four material rows: a cell, and the get, buy and use captions (the client table's
+            // composeMaterial row of its item), which take the row's cell as their handler's argument.
             for (int i = 0; i < 4; i++)
             {
                 GameObject row = Child(forge.goAwakenNeed, "need_" + i);
-                Cell(row.transform, "item");
-                Label(row, "get");
-                Label(row, "buy");
-                Label(row, "fun");
+                GuiBagItem cell = Cell(row.transform, "item");
+                Label(row, "get").gameObject.AddComponent<UIButton>().onClick.Add(Handler(forge, "OnClickFastGet", cell));
+                Label(row, "buy").gameObject.AddComponent<UIButton>().onClick.Add(Handler(forge, "OnClickBuyb", cell));
+                Label(row, "fun").gameObject.AddComponent<UIButton>().onClick.Add(Handler(forge, "OnClickFun", cell));
             }
             Label(forge.goAwakenLevelUp, "level");
             Labels(forge.goAwakenAttChange, "att", 4);
@@ -528,6 +574,11 @@ namespace Host
             Button(forge.effGo, "btn_right", forge.ClickRightjt);
             Button(forge.effGo, "btn_close", forge.CloseEffPanle);
             forge.effGo.SetActive(false);
+            // The chain buttons (the bag's chain tip of the role's totals), the help and close buttons.
+            Button(prefab, "btn_chainStrengthen", forge.OnClickChainStrengthen);
+            Button(prefab, "btn_chainInlay", forge.OnClickChainInlay);
+            Button(prefab, "btn_chainSoul", forge.OnClickChainSoul);
+            Button(prefab, "btn_chainAwaken", forge.OnClickChainAwaken);
             Button(prefab, "btn_help", forge.OnClickBtnRemark);
             Button(prefab, "btn_close", forge.OnClickClose);
         }

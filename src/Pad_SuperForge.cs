@@ -1131,7 +1131,11 @@ public class Pad_SuperForge : PadBase
             callback = faw;
             if (funstr == "showOri")
             {
-                UIToolTipManager.Instance.ShowItemOrigian(true, gbi.bagItem);
+                // The awaken material's cell holds its item without its table row (NONE_BAG_TYPE), whose source the tip
+                // reads: the tip gets the item of that id with its row.
+                BagItem item = BagItem.Create(BagItemType.Generic);
+                item.Init(gbi.bagItem.info.tpid);
+                UIToolTipManager.Instance.ShowItemOrigian(true, item);
             }
             else
             {

@@ -2,7 +2,8 @@
 // a toggle's onChange, a tween's onFinished), run by Execute; a oneShot one is removed once run.
 // As in the kit, a callback of a behaviour's method is kept as its target and method name, so that a copy of the
 // widget (Instantiate) calls the same method (on the copy of the target, when the target was copied with it).
-// A method of one argument takes the object of its parameter (set in the inspector), e.g. a list row of the button.
+// A method of arguments takes the values of its parameters (set in the inspector): each an object, e.g. a list row of
+// the button, or the value of that object's field or property of the parameter's name, e.g. a toggle's value.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -18,16 +19,27 @@ public class EventDelegate
 
     public bool oneShot;
 
-    /// <summary>An argument of the method, set in the inspector.</summary>
+    /// <summary>An argument of the method, set in the inspector: the object, or its field or property of that name.</summary>
     [System.Serializable]
     public class Parameter
     {
         public Object obj;
+        public string field;
+
+        public object value
+        {
+            get
+            {
+                if (obj == null || string.IsNullOrEmpty(@field)) return obj;
+                System.Reflection.PropertyInfo property = obj.GetType().GetProperty(@field);
+                return property != null ? property.GetValue(obj) : obj.GetType().GetField(@field).GetValue(obj);
+            }
+        }
     }
 
     public EventDelegate() { }
 
-    /// <summary>The target's method of that name, called with the parameters' objects.</summary>
+    /// <summary>The target's method of that name, called with the parameters' values.</summary>
     public EventDelegate(MonoBehaviour target, string methodName)
     {
         mTarget = target;
@@ -51,7 +63,8 @@ public class EventDelegate
     {
         if (mCallback == null && mTarget != null && parameters.Length > 0)
         {
-            mTarget.GetType().GetMethod(mMethodName, new[] { parameters[0].obj.GetType() }).Invoke(mTarget, new object[] { parameters[0].obj });
+            object[] args = System.Array.ConvertAll(parameters, p => p.value);
+            mTarget.GetType().GetMethod(mMethodName, System.Array.ConvertAll(args, a => a.GetType())).Invoke(mTarget, args);
             return true;
         }
         if (mCallback == null && mTarget != null && !string.IsNullOrEmpty(mMethodName))

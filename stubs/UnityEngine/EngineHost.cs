@@ -67,6 +67,9 @@ namespace UnityEngine
         /// <summary>Runs one frame: scene loads, Start, FixedUpdate, Update, the animators, coroutines, Invoke, LateUpdate, end-of-frame routines, destroys.</summary>
         public static void RunFrame()
         {
+            // What a host's input destroyed between the frames goes first: the engine takes input in a frame's Update, and
+            // destroys at that frame's end, before the next frame's routines look at what is left.
+            RunDestroys();
             Time.s_FrameCount++;
             Time.s_UnscaledDeltaTime = s_FrameSeconds;
             Time.s_DeltaTime = s_FrameSeconds * Time.timeScale;

@@ -84,6 +84,22 @@ namespace ServerStandIn
                     handled = false;
                     break;
             }
+            if (handled && !_world.ChainTotals(_role).SequenceEqual(_chainTotals))
+                SendChainTotals();
+        }
+
+        /// <summary>The chains' totals last sent to the role (World.ChainTotals).</summary>
+        uint[] _chainTotals;
+
+        /// <summary>
+        /// The chains' totals of what the role wears (its details' eqp_flvl, stone, fh and aw totals, which the forges'
+        /// chain tip shows against the items table's tiers), sent as it enters the world and as a request changes them.
+        /// </summary>
+        void SendChainTotals()
+        {
+            _chainTotals = _world.ChainTotals(_role);
+            Send(new s2c_detail_info_change { pinfo = new s2c_detail_info_change.pinfoC { eqp_flvl_total_lvl = (int)_chainTotals[0],
+                eqp_stone_total_lvl = (int)_chainTotals[1], eqp_fh_total_lvl = (int)_chainTotals[2], eqp_aw_total_lvl_id = (int)_chainTotals[3] } });
         }
 
         EquipInfo EquipInfo(BagItem item)

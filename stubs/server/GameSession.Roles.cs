@@ -169,6 +169,7 @@ namespace ServerStandIn
             res.clanskill = _world.ClanSkills(role);
             Send(res);
             SendAttributes();
+            SendChainTotals();
             Send(QuizState());
             foreach (s2c_rmis_res state in RepeatableStates())
                 Send(state);

@@ -194,6 +194,23 @@ namespace ServerStandIn
             return item.stones ?? (item.stones = _holeCosts.Select((cost, i) => new Stone { idx = (uint)i, open = cost == 0 }).ToList());
         }
 
+        /// <summary>The level of each gem (the items table's stone part, stnlvl).</summary>
+        Dictionary<uint, uint> _gemLevels;
+
+        /// <summary>
+        /// The four totals of the pieces that the role wears, which the chains' tiers (the items table's
+        /// eqp_flvl/stone/fh/aw_total_lvl) count: their strengthen levels, their gems' levels, their soul levels and
+        /// their awaken levels.
+        /// </summary>
+        public uint[] ChainTotals(Role role)
+        {
+            if (_gemLevels == null)
+                using (JsonDocument doc = ReadTable("items"))
+                    _gemLevels = doc.RootElement.GetProperty("stone").EnumerateObject().ToDictionary(p => uint.Parse(p.Name), p => Number(p.Value, "stnlvl", 0));
+            return new[] { (uint)role.equip.Sum(w => w.flvl), (uint)role.equip.Sum(w => Stones(w).Sum(g => g.id == 0 ? 0 : _gemLevels[g.tpid])),
+                (uint)role.equip.Sum(w => w.fh), (uint)role.equip.Sum(w => w.aw) };
+        }
+
         /// <summary>
         /// Sets one of the bag's gem gemId in the open, empty slot idx of the piece eqpid (a worn one or the bag's) when
         /// the gem fits the piece's pos; OK, or ERR_REFUSED.

@@ -22,7 +22,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     /// <summary>
     /// One run of host/examples/EquipmentSetUp.txt against a server of the test's own with the role it plays: the account
     /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
-    /// forge stone and three Lucky Tickets in a bag filled to its 60 slots (with bound Mana Potions); and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
+    /// forge stone, three Lucky Tickets and a Bronze Sword of +13 in a bag filled to its 60 slots (with bound Mana Potions); and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
     /// with 600 nobility points and 300 soul points, who wears a Dragon Blade of soul level 12 and carries five Lucky
     /// Tickets, two Jade Charms, two Shield Essences, a Spirit Collar, two Spirit Stones and three Cloak Silk.
     /// </summary>
@@ -46,6 +46,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 nora.gold = 1600;
                 world.AddItem(nora, ServerStandIn.World.BOOST_X5, 1);
                 world.AddItem(nora, 1003, 3);
+                world.AddItem(nora, 2002, 1).flvl = 13;
                 while (world.AddItem(nora, 1002, 1, true) != null)
                 {
                 }
@@ -245,6 +246,23 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
         PassedAndClosed(run, 25, "/goDialogPanel/");
     }
 
+    [Fact]
+    public void TheForgesChainButtonsShowTheWornPiecesTotalsAgainstTheTiersAsTheyChange()
+    {
+        PassedAndClosed(run, 26, "/ToollinkbagTip/");
+    }
+
+    /// <summary>
+    /// The group's opening ends in its handler with the group, the first row's toggle in its own with the row's name and
+    /// toggle, the material's link and buy with the row's cell: each finds its method by the parameters' values.
+    /// </summary>
+    [Fact]
+    public void TheComposeScreensGroupOpensAndItsMaterialsLinkAndBuyShowTheirTips()
+    {
+        run.Passed(27);
+        Assert.DoesNotContain("at EventDelegate.Execute", run.log);
+    }
+
     /// <summary>
     /// The part's commands all did what they say, and each of its "labels" commands in turn listed no label under the
     /// place named for it (a screen, a page or a tip that the part closed or turned away from).
@@ -307,6 +325,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheLegendForgesMaterialsPlusShowsWhereItIsGot()
     {
         setUp.script.Passed(8);
+    }
+
+    [Fact]
+    public void TheLegendForgesListTitlesShowOneListAndItsChainButtonsTheTotals()
+    {
+        PassedAndClosed(setUp.script, 9, "/TweenGo1/", "/TweenGo2/");
     }
 
     [Fact]
@@ -380,6 +404,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     {
         setUp.breakScript.Passed(10);
     }
+
+    [Fact]
+    public void TheLegendForgesAwakenMaterialsUseBuyAndGetAndItsAwakenChainShowTheBladesLevel()
+    {
+        setUp.breakScript.Passed(11);
+    }
 }
 
 namespace ServerStandIn
@@ -405,6 +435,16 @@ namespace ServerStandIn
             world = new World(settings, tables);
             world.Register("alice", "secret1");
             world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
+        }
+
+        [Fact]
+        public void TheChainTotalsCountTheWornPiecesAndTheirGemsLevelsNotACarriedPiece()
+        {
+            role.equip[0].flvl = 4;
+            world.AddItem(role, 2002, 1).flvl = 13;
+            BagItem ruby = world.AddItem(role, 1101, 1);
+            Assert.Equal(World.OK, world.Embed(role, role.equip[0].id, ruby.id, 0));
+            Assert.Equal(new uint[] { 4, 1, 0, 0 }, world.ChainTotals(role));
         }
 
         [Fact]
