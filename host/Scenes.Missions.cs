@@ -23,12 +23,31 @@ namespace Host
                 "Go back west, and keep it safe."));
         }
 
-        /// <summary>The main screen's task icon, which opens the missions screen.</summary>
+        /// <summary>
+        /// The main screen's task icon, which opens the missions screen; the mission track's task tab (the team tab's
+        /// pair), whose choice also hides the team list's member menu; the experience copy's total (its label in its panel,
+        /// hidden until the copy is left), with its close button.
+        /// </summary>
         static partial void MainScreenMissions(GameObject prefab, Pad_MainGUI main)
         {
             Button(prefab, "btn_taskicon", main.OnClickTaskIcon);
+            main.task.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickToggleTask));
+            main.fbExpLable.transform.parent = main.fbExpInfo.transform;
+            Button(main.fbExpInfo, "btn_close", main.OnClickCloseExpInfo);
+            main.fbExpInfo.SetActive(false);
         }
 
+
+        /// <summary>
+        /// The mission tip (a mission taken that tells where it leads: beginner_guide): its confirm (its caption on it) and
+        /// close buttons.
+        /// </summary>
+        static partial void TipsMissions(UIToolTipManager tips)
+        {
+            UIToolmissonTip tip = tips.ToolmissonTip;
+            tip.btnlab.transform.parent = Button(tip.gameObject, "btn_sure", tip.OnCklickSure).transform;
+            Button(tip.gameObject, "btn_close", tip.Close);
+        }
 
         /// <summary>
         /// The missions screen: its tab of the main line (type 2, as the track gives it) with its line template (a
@@ -129,6 +148,8 @@ namespace Host
             Button(copy.AwardItemPanel, "btn_close", copy.CloseAwardItemPanel);
             copy.AwardItemPanel.SetActive(false);
             Button(prefab, "btn_help", copy.OpenCopyMapTip);
+            // The buy of a difficulty's entry item (shown when its entry takes one).
+            copy.AddItemBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(copy.onClickBuyItem));
             copy.DownSweepBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(copy.SweepCopyMap));
             Button(copy.SweepContent, "btn_sweep", copy.StartSweep);
             copy.SweepFreeTimes.transform.parent = copy.SweepContent.transform;
@@ -203,9 +224,9 @@ namespace Host
         }
 
         /// <summary>
-        /// The in-dungeon guide: the simple page's captions (each showing sets three), and the solo dungeon's page (the
-        /// NewSingle object its mode shows) with its guide: title, goal, time left; the boss hall's solo guide's three
-        /// stars (sprites whose state shows its rating).
+        /// The in-dungeon guide (its pages hidden): the simple page's captions (each showing sets three), and the solo
+        /// dungeon's page (the NewSingle object its mode shows) with its guide: title, goal, time left; the boss hall's solo
+        /// guide's three stars (sprites whose state shows its rating); the experience copies' goods and experience buy.
         /// </summary>
         static void DungeonGuideScreen(GameObject prefab)
         {
@@ -219,6 +240,26 @@ namespace Host
             guide._SingleBossGuide.stars = Objects(guide._SingleBossGuide.gameObject, "stars", 3);
             foreach (GameObject star in guide._SingleBossGuide.stars)
                 star.AddComponent<UISprite>();
+            // The experience copies' goods (general.xml exeLvlId): two cells with their prices and buy buttons (each button
+            // named by the guide after its item, which its click buys); the left side's buy of the experience item.
+            guide.EXEShowItems = new GuiBagItem[2];
+            guide.EXEShowBtns = new UIButton[2];
+            guide.EXEShowItemPrices = Labels(guide.EXEBottom, "EXEShowItemPrices", 2);
+            for (int i = 0; i < 2; i++)
+            {
+                guide.EXEShowItems[i] = Cell(guide.EXEBottom.transform, "EXEShowItems_" + i);
+                guide.EXEShowBtns[i] = Child(guide.EXEBottom, "EXEShowBtns_" + i).AddComponent<UIButton>();
+                guide.EXEShowBtns[i].gameObject.AddComponent<UISprite>();
+                EventDelegate buy = new EventDelegate(guide, "OnClickBuyExeItem");
+                buy.parameters = new[] { new EventDelegate.Parameter { obj = guide.EXEShowBtns[i].gameObject } };
+                guide.EXEShowBtns[i].onClick.Add(buy);
+            }
+            guide.LeftBuyExp.onClick.Add(new EventDelegate(guide.OnClickBuyExp));
+            // Its pages saved hidden, as its close leaves them (OnDisable): each showing shows its own.
+            foreach (GameObject page in new[] { guide.Simple, guide.Marry, guide.Tower, guide.Point, guide.Battle, guide.Treasure, guide.ClanWar,
+                guide.Practice, guide.Fight, guide.Pvp, guide.SingleBoss, guide.NewSingle, guide.EXEBottom, guide._crossBossGuild.gameObject,
+                guide._getTreasureGuild.gameObject })
+                page.SetActive(false);
         }
 
         /// <summary>

@@ -7,7 +7,8 @@
 // quiz's round, met once answered through) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
 // first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
-// level_share: dailyrep) has some left; entered, the role goes to the copy's map (its monsters are the map's, as the
+// level_share: dailyrep) has some left and the bag holds the items that an entry takes (cost: expenditm, taken as the
+// role enters); entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given, and its
 // time kept as the role's best at that difficulty (the role's records: c2s_get_lvl_cnt_info); leaving brings the role
 // back where it stood, and the copy closes. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while
@@ -556,7 +557,8 @@ namespace ServerStandIn
         /// <summary>
         /// A new copy (its llid) of the level table's level at a difficulty: its row, time and share of entries; null, with
         /// the error sent, for a level that the table hasn't, or one whose level check the role fails or whose share has no
-        /// entries left (-410); a tower floor counts no entries, but only the floor after the role's last is open.
+        /// entries left (-410), or whose entry items the bag lacks (-6); a tower floor counts no entries, but only the floor
+        /// after the role's last is open.
         /// </summary>
         RoleLevel NewLevel(uint ltpid, uint diff)
         {
@@ -572,6 +574,11 @@ namespace ServerStandIn
             if (!LevelAllows(level.row) || (floor == null ? EntriesLeft(level.share) == 0 : floor.prelvlmis != Missions.towerFloor))
             {
                 Send(new s2c_lvl_err_msg { res = -410 });
+                return null;
+            }
+            if (EntryItems(level.row).Any(i => _role.bag.Where(b => b.tpid == i.Key).Sum(b => b.cnt) < i.Value))
+            {
+                Send(new s2c_lvl_err_msg { res = World.ERR_NO_ITEMS });
                 return null;
             }
             level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
@@ -628,8 +635,9 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role goes into the copy made for it: an entry of its share is used, the copy's times and kills go out
-        /// (s2c_enter_lvl_res) once the role is on the copy's map (the map change clears the screens).
+        /// The role goes into the copy made for it: an entry of its share is used and its entry items taken (a bag change),
+        /// the copy's times and kills go out (s2c_enter_lvl_res) once the role is on the copy's map (the map change clears
+        /// the screens).
         /// </summary>
         void OnEnterLevel(c2s_enter_lvl m)
         {
@@ -644,6 +652,13 @@ namespace ServerStandIn
             {
                 UseEntries(level.share, 1);
                 Send(new s2c_self_attchange { lvlshare = Share(level.share) });
+            }
+            if (EntryItems(level.row).Count > 0)
+            {
+                Dictionary<uint, uint> counts = World.Counts(_role);
+                foreach (KeyValuePair<uint, uint> i in EntryItems(level.row))
+                    _world.TakeKind(_role, i.Key, i.Value, new List<BagItem>());
+                Send(BagChange(counts));
             }
             if (level.map == 0)
                 (level.map, level.x, level.y) = (_role.map, _role.x, _role.y);
@@ -714,6 +729,12 @@ namespace ServerStandIn
                 tm = Number(conf, "tm");
                 return row.Clone();
             }
+        }
+
+        /// <summary>The items that an entry of a difficulty row takes (cost: expenditm tpid, cnt).</summary>
+        static List<KeyValuePair<uint, uint>> EntryItems(JsonElement row)
+        {
+            return Each(First(row, "cost"), "expenditm").Select(i => new KeyValuePair<uint, uint>(Number(i, "tpid"), Number(i, "cnt"))).ToList();
         }
 
         /// <summary>The share of entries that a difficulty row costs (cost_ch).</summary>

@@ -285,6 +285,35 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     }
 
     /// <summary>
+    /// The experience dungeon's entry item is bought from its card and taken by its entry; its guide's experience buys open
+    /// their buy tips; no end screen, but the experience total, gone once closed.
+    /// </summary>
+    [Fact]
+    public void AnExperienceDungeonsEntryItemIsBoughtItsGoodsOfferedAndItsTotalClosed()
+    {
+        run.Passed(27);
+        Assert.DoesNotContain("fbExpInfo/", After("fbExpInfo/btn_close"));
+    }
+
+    /// <summary>
+    /// The task tab hides the member menu that the team tab's row opened.
+    /// </summary>
+    [Fact]
+    public void TheTracksTaskTabHidesTheTeamListsMemberMenu()
+    {
+        run.Passed(28);
+        Assert.DoesNotContain("arrBtnGo/", After("Pad_MainGUI/task"));
+    }
+
+    /// <summary>The labels that the first "labels" after the click on that path shows.</summary>
+    string After(string path)
+    {
+        string after = run.output.Substring(run.output.IndexOf("> click UI Root/Camera/" + path));
+        after = after.Substring(after.IndexOf("> labels"));
+        return after.Substring(0, after.IndexOf("\n> ", 1));
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
@@ -490,6 +519,19 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         {
             socket.Send(new c2s_accept_mis { misid = 50 }.writebyte());
             Assert.Equal(World.ERR_REFUSED, CombatTests.Receive(socket, new s2c_accept_mis_res()).res);
+        });
+    }
+
+    /// <summary>
+    /// The stand-in makes a copy whose entry takes an item (level 112: a Den Key) only for a role that holds it.
+    /// </summary>
+    [Fact]
+    public void ACopyWhoseEntryTakesAnItemIsRefusedWithoutIt()
+    {
+        InTheWorld("Kit", socket =>
+        {
+            socket.Send(new c2s_create_lvl { ltpid = 112, diff_lvl = 1 }.writebyte());
+            Assert.Equal(World.ERR_NO_ITEMS, CombatTests.Receive(socket, new s2c_lvl_err_msg()).res);
         });
     }
 
