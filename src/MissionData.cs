@@ -456,8 +456,13 @@ public class MissionData
         NetworkManager.ClientHandle.Send(msg);
     }
 
-    public void go_toNpc(uint npcid)
+    /// <summary>
+    /// Goes to the NPC whom the mission's goal asks to talk to (the mission tip's confirm passes the mission, whose
+    /// NPC and map the tip names).
+    /// </summary>
+    public void go_toNpc(uint misid)
     {
+        uint npcid = (uint)Mission.get_goal_conf(CfgDatabase.svrMissionConfig.get_mission_conf(misid, PlayerManager.characterInfo.camp)).GetInt("talknpc");
         AImgr.goto_map(LoadConfigManager.svrMapConfig.get_npc_map_id(npcid), 0, 0, true, APP.createGroup("npcid", npcid));
     }
 

@@ -91,16 +91,13 @@ public partial class UIUtility
 
 	/// <summary>
 	/// Sends the player to an NPC: the auto play stops (when asked) and walks, across maps, to
-	/// (x, y) beside it on the NPC's map; data carries the map and NPC, and a mission to take up
-	/// there (misid).
+	/// (x, y) beside it on the NPC's map; data carries the map and NPC. The walk is not given the
+	/// mission that data may name (misid): a walk for a mission to an NPC of another map follows
+	/// the transnpc link, which calls this again, without end.
 	/// </summary>
 	public static void TrantoNPC(uint npcid, uint x, uint y, bool stopAI, Variant data)
 	{
 		Variant par = APP.createGroup("npcid", npcid, "mpid", data["map"], "x", x, "y", y);
-		if (data.ContainsKey("misid"))
-		{
-			par["misid"] = data["misid"];
-		}
 		if (stopAI)
 		{
 			PlayController.Instance.components.aiMgr.stop();

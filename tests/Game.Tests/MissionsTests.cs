@@ -305,6 +305,15 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         Assert.DoesNotContain("arrBtnGo/", After("Pad_MainGUI/task"));
     }
 
+    /// <summary>
+    /// The mission tip's confirm walks the player to the mission's talk NPC on another map.
+    /// </summary>
+    [Fact]
+    public void TheMissionTipsConfirmWalksToTheMissionsNpcOnItsMap()
+    {
+        run.Passed(29);
+    }
+
     /// <summary>The labels that the first "labels" after the click on that path shows.</summary>
     string After(string path)
     {
