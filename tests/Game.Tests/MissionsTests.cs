@@ -292,7 +292,7 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     public void AnExperienceDungeonsEntryItemIsBoughtItsGoodsOfferedAndItsTotalClosed()
     {
         run.Passed(27);
-        Assert.DoesNotContain("fbExpInfo/", After("fbExpInfo/btn_close"));
+        Assert.DoesNotContain("fbExpInfo/", After("Pad_MainGUI/fbExpInfo/btn_close"));
     }
 
     /// <summary>
