@@ -55,8 +55,9 @@ namespace Host
 
         /// <summary>
         /// The role's tips: the batch use's (the item's cell, its count and its buttons: less, more, all, use with its
-        /// caption, close) and
-        /// the pack chooser's (the four packs' cells and names; its use button with its caption, its close button).
+        /// caption, close),
+        /// the pack chooser's (the four packs' cells and names; its use button with its caption, its close button) and
+        /// the skill tip's.
         /// </summary>
         static partial void TipsCharacter(UIToolTipManager tips)
         {
@@ -79,13 +80,15 @@ namespace Host
             Label(packs.UseBtn.gameObject, "Label");
             packs.UseBtn.onClick.Add(new EventDelegate(packs.UseItemBtn));
             Button(packs.gameObject, "btn_close", packs.ClosePanel);
+            // The skill tip fills its labels (its inspector's tick).
+            tips.ToolTipSkill._isShow = true;
         }
 
         /// <summary>
         /// The bag's other pages: the sale page (its tab, BtnSale, of the page tabs' group 201; the pick of the pieces
         /// that the put button puts up, PutEquipW or PutEquipR of group 203, with the put and sell buttons under the sale
         /// slots), the market's two buttons (the VIP gift's goods in the sale slots, and back) and the player shop's; the
-        /// warehouse; the titles page (BagTitlesPage).
+        /// warehouse; the pet beside the role; the titles page (BagTitlesPage).
         /// </summary>
         static void BagPages(GameObject prefab)
         {
@@ -98,14 +101,19 @@ namespace Host
             foreach (GameObject market in new[] { bag.BtnMarket, bag.BtnMarketYl })
                 market.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.OnClickMarket));
             Button(bag.goSalePanel, "btn_shop", bag.OnClickShop);
-            // The warehouse: its cells (the editor's "creatckbag" menu) and its count, its take-all button, and the store
-            // button that shows it (btnStore, shown while it is open).
+            // The warehouse: its cells (the editor's "creatckbag" menu) and its count, its take-all and sort buttons, and
+            // the store buttons that show it (btnStore, shown while it is open; btnNoStore while it is not, which offers
+            // its entry item).
             bag.creatckbag();
             bag.tfWareHouseTtems.parent = bag.Warehouse.transform;
             bag.labWareCount.transform.parent = bag.Warehouse.transform;
             Button(bag.Warehouse, "btn_getall", bag.OnClickOneKeyGet);
+            Button(bag.Warehouse, "btn_sort", bag.WareSort);
             bag.Warehouse.SetActive(false);
-            bag.btnStore.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.OnClickStore));
+            foreach (GameObject store in new[] { bag.btnStore, bag.btnNoStore })
+                store.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.OnClickStore));
+            // The pet (baobao) beside the role's model: a click shows the piece's tip.
+            bag.BaobaoParent.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(bag.OnClickBaobao));
             BagTitlesPage(prefab, bag);
         }
 
@@ -276,9 +284,10 @@ namespace Host
 
         /// <summary>
         /// The attack manuals' page: a manual's row (the template, kept under a hidden holder so that its copies show; a
-        /// click selects the manual), the selected manual's three skills, the tip panel with its buttons (the plus of the
-        /// item that a raise needs, jiahao, and the experience's; the item's go-to tip with its title and the item: first
-        /// top-up, shop, VIP, treasure, close), and the raise button, each under the page. (The assist page's tip panel is
+        /// click selects the manual), the selected manual's three skills (a click shows the skill's tip), the tip panel
+        /// with its buttons (the plus of the item that a raise needs, jiahao, and the experience's; the item's go-to tip
+        /// with its title and the item: first top-up, shop, VIP, treasure, close), and the raise button, each under the
+        /// page. (The assist page's tip panel is
         /// the same screen's; the client's bookList names no assist manual, so it has none to show.)
         /// </summary>
         static void SkillManualPages(GameObject prefab, PlayerSkills skills)
@@ -290,7 +299,10 @@ namespace Host
             manual.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(manual.OnClickBook));
             skills.AttChildList.parent = skills.rightList2.transform;
             for (int i = 0; i < 3; i++)
-                Wire(Child(skills.AttChildList.gameObject, "skill_" + i).AddComponent<actskillprefab>());
+            {
+                actskillprefab skill = Wire(Child(skills.AttChildList.gameObject, "skill_" + i).AddComponent<actskillprefab>());
+                skill.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(skill.OnClickSkill));
+            }
             PlayerSkillsIntro intro = skills.ShowATTTipPanel;
             intro.transform.parent = skills.rightList2.transform;
             GoToTip(intro.goToTips, intro.jiahao, intro.OnClickBuySkillitem, new Component[] { intro.PopWindowlab0, intro.PopWindowlab1,

@@ -1335,6 +1335,7 @@ public class BaseController : MonoBehaviour
                 if (this.IID == PlayerManager.characterInfo.iid) 
                 { 
                     PlayerManager.characterInfo.SetPandaState(true, (uint)tpid); 
+                    PlayerManager.characterInfo.BaoBao_id = (int)tpid;
                 }
                 PlayerManager.Instance.ChangeBaoBao(this.IID, true, tpid);
                 break;

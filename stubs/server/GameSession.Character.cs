@@ -317,6 +317,20 @@ namespace ServerStandIn
             Send(new s2c_trans_repo_itm_res { item_id = id, direct = direct });
         }
 
+        /// <summary>
+        /// The warehouse's entry item used (an item of the items table's modatt prepo, which the shop sells): the role's
+        /// warehouse is open, and its list (sold 2) says so (prepo).
+        /// </summary>
+        void OnWarehouseKey(uint tpid)
+        {
+            using (JsonDocument doc = Table("items"))
+                if (!doc.RootElement.GetProperty("uitem").TryGetProperty(tpid.ToString(), out JsonElement item)
+                    || !item.TryGetProperty("modatt", out JsonElement modatt) || !modatt[0].TryGetProperty("prepo", out _))
+                    return;
+            _world.OpenWarehouse(_role);
+            OnGetItems(new c2s_get_items { sold = 2 });
+        }
+
         /// <summary>The warehouse sorted (c2s_sort_pkg tp 2): its stacks by item, each slot's new index.</summary>
         void WarehouseSort(List<itmidx> idx)
         {

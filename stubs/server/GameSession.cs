@@ -479,6 +479,7 @@ namespace ServerStandIn
             Send(res);
             OnCardUsed(tpid);
             OnChosenPack(tpid, m.idx);
+            OnWarehouseKey(tpid);
         }
 
         void OnSplit(c2s_split_item m)

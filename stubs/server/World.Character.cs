@@ -58,8 +58,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Opens the role's warehouse: nothing here sells its entry item (an item of modatt prepo), so a test's own call
-        /// opens it (the bag lists carry it, prepo).
+        /// Opens the role's warehouse, as its entry item (an item of modatt prepo, which the shop sells) does when used;
+        /// a test's own call opens it for a role set up so (the bag lists carry it, prepo).
         /// </summary>
         public void OpenWarehouse(Role role)
         {

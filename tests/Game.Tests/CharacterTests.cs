@@ -36,7 +36,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
     /// account vera, its roles Wolf (a full bag: its two potions, 3 Lucky Tickets, 57 Bronze Swords), Vera (level 2, no
     /// camp, a VIP for 30 days by the test's own call, as no payment is made here, with two Rename Cards) and Tess (level
-    /// 50, camp 1, with 6 Manual Fragments); the account bert, its role Bert of level 5.
+    /// 50, camp 1, with 6 Manual Fragments, wearing a Panda Cub); the account bert, its role Bert of level 5.
     /// </summary>
     public class SetUpRun : System.IDisposable
     {
@@ -69,6 +69,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 world.AddItem(tess, 1003, 1);
                 world.GiveExperience(tess, 5, 0);
                 world.GiveTitle(tess, 101);
+                world.Wear(tess, world.AddItem(tess, 2007, 1).id, new System.Collections.Generic.List<ServerStandIn.BagItem>());
                 world.Register("bert", "secret1");
                 Role bert;
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 2, 0, 0, out bert);
@@ -210,7 +211,45 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     {
         setUp.script.Passed(20);
         string after = setUp.script.output.Substring(setUp.script.output.IndexOf("> click UI Root/Camera/Pad_Bag/Warehouse/btn_getall"));
-        Assert.DoesNotContain("tfWareHouseTtems/templateBg(Clone)/LabelCount", after);
+        Assert.DoesNotContain("tfWareHouseTtems/templateBg(Clone)/LabelCount", after.Substring(0, after.IndexOf("> # 21.")));
+    }
+
+    [Fact]
+    public void TheWarehousesSortButtonListsItsStacksByItem()
+    {
+        setUp.script.Passed(21);
+        // The tickets (3) put in first, then the potions (5); sorted, the potions come first.
+        string part = setUp.script.output.Substring(setUp.script.output.IndexOf("> # 21."));
+        int sort = part.IndexOf("> click UI Root/Camera/Pad_Bag/Warehouse/btn_sort");
+        Assert.Equal(new[] { "3", "5" }, WarehouseCounts(part.Substring(0, sort)));
+        Assert.Equal(new[] { "5", "3" }, WarehouseCounts(part.Substring(sort)));
+    }
+
+    static string[] WarehouseCounts(string text)
+    {
+        return System.Text.RegularExpressions.Regex.Matches(text, @"tfWareHouseTtems/templateBg\(Clone\)/LabelCount = (\d+)").Select(m => m.Groups[1].Value).ToArray();
+    }
+
+    [Fact]
+    public void TheWarehousesEntryItemSoldOnItsButtonOpensTheWarehouseWhenUsed()
+    {
+        run.script.Passed(22);
+        // The key's 20 ingots paid, the key used up.
+        World world = run.server.world;
+        lock (world)
+            Assert.Equal((25u - 20, false), world.Roles(world.Login("alice", "secret1"), 1).Select(r => (r.yb, r.bag.Any(b => b.tpid == 870))).Single());
+    }
+
+    [Fact]
+    public void ThePetBesideTheRoleInTheBagShowsTheWornPiecesTip()
+    {
+        setUp.script.Passed(23);
+    }
+
+    [Fact]
+    public void AManualsSkillShowsItsTipWithItsNameAndWhatItDoes()
+    {
+        setUp.script.Passed(24);
     }
 
     /// <summary>
