@@ -358,8 +358,8 @@ namespace Host
         /// named by its id) and its search (the name typed, the search button); my shop's page (its own stacks' rows:
         /// name, price, the take-down button and the cell at 7; the income, its fetch button, the button to the sale
         /// page and the gold's sale), and the sale page (the bag's cells and their filter tabs in group 202, the stack
-        /// chosen, its count and unit price with the price's raise, lower and highest buttons, the sale button); the
-        /// close button.
+        /// chosen, its count with its hold-down add and reduce buttons, its unit price with the price's raise, lower and
+        /// highest buttons, the sale button); the close button.
         /// </summary>
         static void PlayerShopScreen(GameObject prefab)
         {
@@ -438,6 +438,9 @@ namespace Host
             shop.inputSaleNum.onChange.Add(new EventDelegate(shop.OnSaleNumChange));
             shop.inputSalePrice = Input(salePage, "inputSalePrice");
             shop.inputSalePrice.onChange.Add(new EventDelegate(shop.OnSalePriceChange));
+            // The count's hold-down buttons: each, let go, adds one to the count or takes one off (OnPress_Add, OnPress_Red).
+            PressBinding.Bind(Child(salePage, "btn_numadd"), shop, nameof(shop.OnPress_Add));
+            PressBinding.Bind(Child(salePage, "btn_numred"), shop, nameof(shop.OnPress_Red));
             Button(salePage, "btn_priceadd", shop.OnClickAddSalePrice);
             Button(salePage, "btn_pricered", shop.OnClickRedSalePrice);
             Button(salePage, "btn_pricemax", shop.OnClickMax);
@@ -574,6 +577,28 @@ namespace Host
             pop.Icon = new UISprite[3];
             for (int i = 0; i < 3; i++)
                 pop.Icon[i] = Child(pop.gameObject, "Icon_" + i).AddComponent<UISprite>();
+        }
+    }
+
+    /// <summary>
+    /// A button's hold-down binding as a prefab's inspector sets it: the button's press and its release (the UI kit's
+    /// OnPress) call the screen's handler of one bool with the press's state (a click binding takes no value).
+    /// </summary>
+    public class PressBinding : MonoBehaviour
+    {
+        public MonoBehaviour target;
+        public string method;
+
+        public static void Bind(GameObject button, MonoBehaviour target, string method)
+        {
+            PressBinding binding = button.AddComponent<PressBinding>();
+            binding.target = target;
+            binding.method = method;
+        }
+
+        void OnPress(bool pressed)
+        {
+            target.GetType().GetMethod(method).Invoke(target, new object[] { pressed });
         }
     }
 }

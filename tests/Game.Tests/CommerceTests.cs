@@ -616,6 +616,12 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
     }
 
     [Fact]
+    public void TheSalePagesCountHeldDownIsOneLessOrOneMore()
+    {
+        run.seller.Passed(4);
+    }
+
+    [Fact]
     public void TheSalePricesButtonsTheMarketsSortSearchAndCategoriesAndTheGoldsSaleRefused()
     {
         run.seller.Passed(3);
