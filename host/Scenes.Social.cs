@@ -251,7 +251,7 @@ namespace Host
         /// cell prefab each, one for each of the marriage's rings), the button that opens the list of friends to choose and
         /// that list's rows; the page of a proposal to the player, with the ring offered and its accept and refuse buttons;
         /// the advert's button (a line on the camp's channel) and the close button; the married view's tabs (group 301, named as LeftOptionValueChanged reads them: the couple's page, with its
-        /// ring's cell and its ring page, its private panel; the divorce page, with its kinds by agreement and forced, group 302, and its
+        /// ring's cell and its ring page, its private panel, its next level's material with its buy; the divorce page, with its kinds by agreement and forced, group 302, and its
         /// button; the couple's tree, whose page is the tree's own object, with its eleven captions, its seven attribute
         /// rows (each with its value and its next level's gain), its raise button and its feed buttons (one, and on until
         /// the seeds run out), its rule's button, its love skills and their detail; the sweetness page, its raise and its
@@ -331,6 +331,8 @@ namespace Host
             // attribute rows, its points' caption, its flower button and its raise button (their captions); the flower
             // panel (the chosen flower's cell, its send button; hidden).
             Button(couple.gameObject, "btn_uplvl", couple.OnclickUpdata);
+            // The next level's material's add button, which buys one (shown while the level asks one).
+            couple.AddNeedItem.AddComponent<UIButton>().onClick.Add(new EventDelegate(couple.OnclickbuyStone));
             // The couple's private panel (its button; hidden): the teleport to the mate, a whisper to the mate, the couple's
             // team, the log, the mate's info, its close.
             Button(couple.gameObject, "btn_secret", couple.OnClickOpenSerectPanel);

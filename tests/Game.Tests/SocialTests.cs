@@ -106,6 +106,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     const uint MANA_POTION = 1002;
     /// <summary>The clan skill (skils.cxml clanskill).</summary>
     const uint CLAN_SKILL = 1;
+    /// <summary>The material of the marriage's second level (general.cxml marrylvl 2 cost).</summary>
+    const uint BOND_STONE = 325;
     /// <summary>The marriage's ring (general.cxml marryseek).</summary>
     const uint RING = 46001;
     /// <summary>A ring that the couple's ring may change to (general.xml MarryRing).</summary>
@@ -580,6 +582,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         // The marriage raised to its second level (for flowers' points), the tree is raised.
         world.AddItem(ann, ROSE, 10);
         world.GiveFlowers(ann, bob.cid, ROSE, 10, used);
+        world.AddItem(bob, BOND_STONE, 1);
         world.UpgradeMarriage(bob, used);
         Assert.Equal(World.OK, world.UpgradeTree(ann, used));
         Assert.Equal(2u, world.Tree(bob).lvl);
@@ -669,7 +672,13 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
-    public void TheMarriageIsRaisedALevelForItsPoints()
+    public void TheMarriagesMaterialIsBoughtWithIngotsOnItsAddButton()
+    {
+        clans.a.Passed(38);
+    }
+
+    [Fact]
+    public void TheMarriageIsRaisedALevelForItsPointsAndMaterial()
     {
         clans.a.Passed(24);
     }
@@ -702,11 +711,15 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(World.ERR_REFUSED, world.GiveFlowers(ann, bob.cid, LOVE_SEED, 1, used));
         Assert.Equal(World.ERR_REFUSED, world.GiveFlowers(ann, bob.cid, ROSE, 13, used));
         Assert.Empty(used);
-        // 9 roses are short of level 2's 100 points; a tenth reaches them, and the raise spends them.
+        // 9 roses are short of level 2's 100 points; a tenth reaches them, and the raise spends them and the row's Bond
+        // Stone, without which it is refused.
+        world.AddItem(bob, BOND_STONE, 1);
         Assert.Equal(World.OK, world.GiveFlowers(ann, bob.cid, ROSE, 9, used));
         Assert.Equal(World.ERR_REFUSED, world.UpgradeMarriage(bob, used));
         Assert.Equal(World.OK, world.GiveFlowers(ann, bob.cid, ROSE, 1, used));
+        Assert.Equal(World.ERR_REFUSED, world.UpgradeMarriage(ann, used));
         Assert.Equal(World.OK, world.UpgradeMarriage(bob, used));
+        Assert.DoesNotContain(bob.bag, b => b.tpid == BOND_STONE);
         Assert.Equal((2u, 0u), world.Marriage(ann));
         Assert.Equal(atk + 10, world.Attack(bob));
         // Level 2 is the table's last; divorced, the marriage and its rows are gone.
@@ -748,6 +761,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.Equal(atk + 10, world.Attack(ann));
         world.AddItem(ann, ROSE, 10);
         world.GiveFlowers(ann, bob.cid, ROSE, 10, used);
+        world.AddItem(ann, BOND_STONE, 1);
         world.UpgradeMarriage(ann, used);
         Assert.Equal((World.OK, World.ERR_REFUSED), (world.RaiseSweetness(ann), world.RaiseSweetness(ann)));
         Assert.Equal((2u, 40u), (world.SweetnessOf(ann).lvl, world.SweetnessOf(ann).pt));
