@@ -287,8 +287,8 @@ namespace Host
         /// click selects the manual), the selected manual's three skills (a click shows the skill's tip), the tip panel
         /// with its buttons (the plus of the item that a raise needs, jiahao, and the experience's; the item's go-to tip
         /// with its title and the item: first top-up, shop, VIP, treasure, close), and the raise button, each under the
-        /// page. (The assist page's tip panel is
-        /// the same screen's; the client's bookList names no assist manual, so it has none to show.)
+        /// page. (The assist page's tip panel is the same screen's; the client's bookList names no assist manual, so it
+        /// has none to show.)
         /// </summary>
         static void SkillManualPages(GameObject prefab, PlayerSkills skills)
         {

@@ -218,7 +218,9 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     public void TheWarehousesSortButtonListsItsStacksByItem()
     {
         setUp.script.Passed(21);
-        // The tickets (3) put in first, then the potions (5); sorted, the potions come first.
+        // The Mana Potions (3) put in first, then the Healing Potions (5); sorted by item, the Healing Potions come first.
+        lock (setUp.server.world)
+            Assert.DoesNotContain(setUp.server.world.RoleNamed(1, "Wolf").bag, b => b.tpid == 1001 || b.tpid == 1002);
         string part = setUp.script.output.Substring(setUp.script.output.IndexOf("> # 21."));
         int sort = part.IndexOf("> click UI Root/Camera/Pad_Bag/Warehouse/btn_sort");
         Assert.Equal(new[] { "3", "5" }, WarehouseCounts(part.Substring(0, sort)));
