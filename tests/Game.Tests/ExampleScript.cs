@@ -54,7 +54,7 @@ public class ExampleScript
                 }
                 if (line.StartsWith("> "))
                     command = line.Substring(2);
-                else if (command != null && Regex.IsMatch(line, "^(click|type|slide|frames|wait|unknown command)\\b"))
+                else if (command != null && Regex.IsMatch(line, "^(click|type|press|choose|slide|joystick|touch|frames|wait|unknown command)\\b"))
                 {
                     failures[part].Add(command + " -> " + line);
                     // A start that failed holds every later part: the script ends there.
