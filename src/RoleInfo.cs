@@ -433,6 +433,12 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
     public void on_mod_exp(s2c_mod_exp msg)
     {
         exp += msg.mod_exp;
+        // In an experience copy (general.xml judgment) the gain counts towards the copy's total, which the main screen
+        // shows as the copy is left (CopyEndPanel.OnLevelFinish) and its close clears.
+        if (GameDataManager.levelData.in_level && CfgDatabase.clientGeneralConfig.HasCommonConfIntValue("judgment", GameDataManager.levelData.current_lvl))
+        {
+            GUIManager.CopyEndPanel._updateGetEXP(msg.mod_exp);
+        }
         if (GUIManager.MainGUIPanel != null)
         {
             GUIManager.MainGUIPanel.UpdateExp();

@@ -286,7 +286,7 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
 
     /// <summary>
     /// The experience dungeon's entry item is bought from its card and taken by its entry; its guide's experience buys open
-    /// their buy tips; no end screen, but the experience total, gone once closed.
+    /// their buy tips; no end screen, but the experience total (the copy's kills and win), gone once closed.
     /// </summary>
     [Fact]
     public void AnExperienceDungeonsEntryItemIsBoughtItsGoodsOfferedAndItsTotalClosed()
