@@ -26,7 +26,8 @@ namespace Host
         /// <summary>
         /// The main screen's task icon, which opens the missions screen; the mission track's task tab (the team tab's
         /// pair), whose choice also hides the team list's member menu; the experience copy's total (its label in its panel,
-        /// hidden until the copy is left), with its close button.
+        /// hidden until the copy is left), with its close button; the timed mission's row (a copy of its template heads the
+        /// track's branch list): its text, whose click starts the run-out countdown again, and its award's cell.
         /// </summary>
         static partial void MainScreenMissions(GameObject prefab, Pad_MainGUI main)
         {
@@ -35,6 +36,11 @@ namespace Host
             main.fbExpLable.transform.parent = main.fbExpInfo.transform;
             Button(main.fbExpInfo, "btn_close", main.OnClickCloseExpInfo);
             main.fbExpInfo.SetActive(false);
+            MissionTipTemplate timed = main._missionTipTemplate.AddComponent<MissionTipTemplate>();
+            timed.desc = Child(timed.gameObject, "desc").AddComponent<RichText>();
+            timed.desc.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnResetTimeMisClick));
+            timed.awdItem = Cell(timed.transform, "awdItem");
+            main._missionTipTemplate.SetActive(false);
         }
 
 

@@ -314,6 +314,15 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         run.Passed(29);
     }
 
+    /// <summary>
+    /// The timed mission's row, its countdown run out, starts it again when tapped.
+    /// </summary>
+    [Fact]
+    public void TheTimedMissionsRowStartsItsCountdownAgainOnceRunOut()
+    {
+        run.Passed(30);
+    }
+
     /// <summary>The labels that the first "labels" after the click on that path shows.</summary>
     string After(string path)
     {
