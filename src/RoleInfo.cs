@@ -420,6 +420,7 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
             max_dp = (int)msg.pinfo.max_dp;
         }
         max_exp_ = GetMaxExp();
+        CountInExpCopy(msg.mod_exp);
         if (GUIManager.MainGUIPanel != null)
         {
             GUIManager.MainGUIPanel.SetCharacterInfo();
@@ -430,15 +431,23 @@ public class RoleInfo : BaseAttrInfo, CfgProperty
         }
     }
 
+    /// <summary>
+    /// Experience gained (s2c_mod_exp, or s2c_lvl_up's when it crosses a level) in an experience copy (general.xml judgment;
+    /// current_lvl is 0 outside copies) counts towards the copy's total, which the main screen shows as the copy is left
+    /// (CopyEndPanel.OnLevelFinish) and its close clears.
+    /// </summary>
+    private static void CountInExpCopy(int gained)
+    {
+        if (CfgDatabase.clientGeneralConfig.HasCommonConfIntValue("judgment", GameDataManager.levelData.current_lvl))
+        {
+            GUIManager.CopyEndPanel._updateGetEXP(gained);
+        }
+    }
+
     public void on_mod_exp(s2c_mod_exp msg)
     {
         exp += msg.mod_exp;
-        // In an experience copy (general.xml judgment) the gain counts towards the copy's total, which the main screen
-        // shows as the copy is left (CopyEndPanel.OnLevelFinish) and its close clears.
-        if (GameDataManager.levelData.in_level && CfgDatabase.clientGeneralConfig.HasCommonConfIntValue("judgment", GameDataManager.levelData.current_lvl))
-        {
-            GUIManager.CopyEndPanel._updateGetEXP(msg.mod_exp);
-        }
+        CountInExpCopy(msg.mod_exp);
         if (GUIManager.MainGUIPanel != null)
         {
             GUIManager.MainGUIPanel.UpdateExp();
