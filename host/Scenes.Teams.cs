@@ -65,8 +65,8 @@ namespace Host
         /// <summary>
         /// The team screen's tips: the list of all teams (its title, its "none" label, its grid, the row template, hidden,
         /// with its ask-to-join button's caption; its close), the requests to join the leader's team (the same, each row
-        /// with its no and yes buttons' captions) and the recruitment's text (its title, the text typed, its send button
-        /// with its caption).
+        /// with its no and yes buttons' captions), the players to invite (below) and the recruitment's text (its title,
+        /// the text typed, its send button with its caption).
         /// </summary>
         static partial void TipsTeams(UIToolTipManager tips)
         {
@@ -84,6 +84,23 @@ namespace Host
             Label(request.yesBtn, "Label");
             requests.listItem.SetActive(false);
             requests.closeBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(requests.OnClickClose));
+            // The invitation's list of a team's empty slot: its tabs (group 23, named as ChangeToggleIndex reads them: the
+            // friends online, the clan's members online), its grid, the row template (hidden; its invite button and the grey
+            // one, each with its caption), its close.
+            UIToolInvitePanel invite = tips.ToolInvitePanelTip;
+            invite.togFriend.name = "toggleB";
+            invite.togNearby.name = "toggleC";
+            foreach (UIToggle tab in new[] { invite.togFriend, invite.togNearby })
+            {
+                tab.group = 23;
+                tab.onChange.Add(new EventDelegate(invite.ChangeToggleIndex));
+            }
+            invite.listPosC.gameObject.AddComponent<UIGrid>();
+            inviteItem row = Wire(invite.listItem.AddComponent<inviteItem>());
+            Label(row.addBtn, "Label");
+            Label(row.GreyBtn, "Label");
+            invite.listItem.SetActive(false);
+            invite.closeBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(invite.OnClickClose));
             UIToolWriteTip write = tips.ToolWriteTip;
             write.input.label = Label(write.input.gameObject, "Label");
             write.TitleBtn.transform.parent = Button(write.gameObject, "btn_send", write.OnClick).transform;
@@ -158,6 +175,11 @@ namespace Host
             Label(Button(prefab, "btn_dropgoal", team.OnClickExitNo).gameObject, "Label").text = "Drop goal";
             Label(team.recruitBtn, "Label").text = "Recruit";
             team.recruitBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(team.openSendTeamMsg));
+            // The leader's box that keeps the team to the players it invites (its recruiting's link then says so), with
+            // its caption; shown as the team's goal lets it.
+            team._receiveApply.transform.parent = team.receiveApply.transform;
+            Label(team._receiveApply.gameObject, "Label").text = "Invited only";
+            team._receiveApply.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(team.setReceiveApply));
             // Its close.
             Button(prefab, "btn_close", team.close);
         }
@@ -207,16 +229,29 @@ namespace Host
             create.uilab6.transform.parent = Button(panel._CreatClanPanel, "btn_fastbuy", create.FastBuy).transform;
             create.uilab7.transform.parent = create.buyVIPbtn.transform;
             create.buyVIPbtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(create._buyVIP));
+            Button(panel._CreatClanPanel, "btn_close", create.hide);
+            panel.StringSearch.onChange.Add(new EventDelegate(panel.OnSearchValueChange));
             ClanTask tasks = panel._clanTask;
             Label(Button(tasks.gameObject, "btn_retask", tasks.OnClickReTask).gameObject, "Label").text = "Reset all";
             tasks.lable5.transform.parent = tasks.showtip.transform;
             tasks.lable7.transform.parent = Button(tasks.showtip, "btn_cancel", tasks.OnCanel).transform;
+            tasks.direciton.transform.parent = tasks.showtip.transform;
+            tasks.lable8.transform.parent = tasks.direciton.transform;
+            tasks.direciton.onChange.Add(new EventDelegate(tasks.NeverShow));
             ClanGongXian donate = panel._clanGongXian;
             EventDelegate.Callback[] counts = { donate.OnClickMinGold, donate.OnClickPlusGold, donate.OnClickMaxGold, donate.OnClickMinYB,
                 donate.OnClickPlusYB, donate.OnClickMaxYB, donate.OnClickMinMPL, donate.OnClickPlusMPL, donate.OnClickMaxMPL };
             UIInput[] inputs = { donate.gold, donate.yb, donate.mpl };
             for (int i = 0; i < counts.Length; i++)
                 Button(inputs[i / 3].gameObject, new[] { "btn_min", "btn_plus", "btn_max" }[i % 3], counts[i]);
+            string[] gifts = { "1000000", "3000000", "5000000" };
+            EventDelegate.Callback[] gives = { donate.OnDonationGold100, donate.OnDonationGold300, donate.OnDonationGold500 };
+            for (int i = 0; i < gives.Length; i++)
+                Label(Button(donate.gameObject, "btn_donate_" + gifts[i], gives[i]).gameObject, "Label").text = gifts[i];
+            Label(Button(donate.gold.gameObject, "btn_clanmax", donate.OnDonationGoldMAx).gameObject, "Label").text = "MAX";
+            Label(Button(donate.yb.gameObject, "btn_clanmax", donate.OnDonationYBMAx).gameObject, "Label").text = "MAX";
+            donate.ClanGongXianLab15.transform.parent = Button(donate.gameObject, "btn_donate_mpl", donate.OnDonationMPL).transform;
+            donate.mpl.onChange.Add(new EventDelegate(donate.OnInputMPLChange));
             clanMemberinfo member = panel.MemberPrefab.GetComponent<clanMemberinfo>();
             member.FUNbtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(member.OpenFnnctionBtn));
             clanmemberfun actions = member.funpage;
@@ -225,11 +260,29 @@ namespace Host
             actions.secNameLabel.transform.parent = actions.secondLeaderpage.transform;
             actions.appointNameLabel.transform.parent = actions.appointPage.transform;
             actions.background.AddComponent<UIButton>().onClick.Add(new EventDelegate(actions.close));
+            string[] names = { "btn_appoint", "btn_check", "btn_block", "btn_team", "btn_friend", "btn_chat", "btn_kick", "btn_check", "btn_chat",
+                "btn_block", "btn_team", "btn_leader", "btn_vice", "btn_guardian", "btn_elder", "btn_unset", "btn_check", "btn_chat", "btn_block",
+                "btn_team", "btn_kick" };
+            EventDelegate.Callback[] acts = { actions.SetJob, actions.check, actions.addBlock, actions.inviteJoinTeam, actions.addFriend,
+                actions.chatTo, actions.kickMember, actions.check, actions.chatTo, actions.addBlock, actions.inviteJoinTeam, actions.setLeader,
+                actions.setPresbyter, actions.setHufa, actions.setZhanglao, actions.unsetjob, actions.check, actions.chatTo, actions.addBlock,
+                actions.inviteJoinTeam, actions.kickMember };
+            GameObject[] pages = { actions.LeaderPage, actions.MemberPage, actions.appointPage, actions.secondLeaderpage };
+            for (int i = 0; i < acts.Length; i++)
+                actions.btnnames[i].transform.parent = Button(pages[i < 7 ? 0 : i < 11 ? 1 : i < 16 ? 2 : 3], names[i], acts[i]).transform;
             own.uilab5.transform.parent = own.btn_Writebtn.transform;
             own.btn_Writebtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(own.OpenLeagueNotice));
-            own.uilab9.transform.parent = own.uilab10.transform.parent = own.WritePage.transform;
+            own.uilab9.transform.parent = own.uilab10.transform.parent = own._write.transform.parent = own.WritePage.transform;
+            own._write.gameObject.AddComponent<UIInput>().label = own._write;
+            Label(Button(own.WritePage, "btn_save", own.SaveNotice).gameObject, "Label").text = "Save";
             Button(own.WritePage, "btn_cancel", own.CanelSave);
             own.WritePage.SetActive(false);
+            own.direciton.transform.parent = own.ridiobutton.transform;
+            Label(own.direciton.gameObject, "Label").text = "Join without approval";
+            own.direciton.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(own._onDirectJoin));
+            own.uilab15.transform.parent = own.uilab16.transform.parent = Button(own.gameObject, "btn_chat", own.GoToChatRoom).transform;
+            Label(own.changeNameBtn, "Label").text = "Rename";
+            own.changeNameBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(own.OnClikChangeName));
             own.uilab8.transform.parent = own.btn_impeach.transform;
             own.btn_impeach.AddComponent<UIButton>().onClick.Add(new EventDelegate(own.OpenLeagueFire));
             GameObject fire = own.FireLeaderPage;
@@ -262,24 +315,28 @@ namespace Host
         }
 
         /// <summary>
-        /// The trade screen's prefab, on none of its three pages until one opens: the other player's actions (trade,
-        /// team, close), the requests' page (the row template, hidden; yes, no), the trade page (the bag's grid of cells, built by
-        /// the editor's "creatBag" menu from the bag's cell prefab, with its kind toggles, group 221; the ten cells of
-        /// each side; lock, trade and close; the gold offered and the panel where it is typed) and the captions that the
-        /// screen writes.
+        /// The trade screen's prefab, on none of its three pages until one opens: the other player's actions (its info, a
+        /// private chat, trade, team, a friend request, each under its caption; close), the requests' page (the row
+        /// template, hidden; yes, no, clear all), the trade page (the bag's grid of cells, built by the editor's "creatBag"
+        /// menu from the bag's cell prefab, with its kind toggles, group 221; the ten cells of each side; lock, trade and
+        /// close; the gold offered and the panel where it is typed; the split of a stack) and the captions that the screen
+        /// writes.
         /// </summary>
         static void TradeScreen(GameObject prefab)
         {
             Pad_Trade trade = prefab.GetComponent<Pad_Trade>();
             trade.seeTipInfo = Labels(trade.seeTip, "seeTipInfo", 5);
-            trade.seeTipInfo[2].transform.parent = Button(trade.seeTip, "btn_trade", trade.SendTrad).transform;
-            Button(trade.seeTip, "btn_team", trade.addTeam);
+            EventDelegate.Callback[] actions = { trade.SearchInof, trade.privateChat, trade.SendTrad, trade.addTeam, trade.addfiend };
+            string[] names = { "btn_info", "btn_chat", "btn_trade", "btn_team", "btn_friend" };
+            for (int i = 0; i < actions.Length; i++)
+                trade.seeTipInfo[i].transform.parent = Button(trade.seeTip, names[i], actions[i]).transform;
             Button(trade.seeTip, "btn_close", trade.OnCloseTradeForTip);
             trade.tardeApplyInfo = Labels(trade.tradeApply, "tardeApplyInfo", 4);
             trade.applyGrid.transform.parent = trade.tradeApply.transform;
             trade.applyTemple.SetActive(false);
             Button(trade.tradeApply, "btn_agree", trade.agreeApply);
             Button(trade.tradeApply, "btn_refuse", trade.refuseApply);
+            Label(Button(trade.tradeApply, "btn_clear", trade.clearAllApply).gameObject, "Label").text = "Clear all";
             trade.bagInfo = Labels(trade.trade, "bagInfo", 9);
             trade.leftLab = Labels(trade.trade, "leftLab", 4);
             trade.itemCancelLabel = Labels(trade.trade, "itemCancelLabel", 2);
@@ -300,16 +357,27 @@ namespace Host
             trade.lockBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(trade.OnClickLock));
             trade.tradeBtnButton.onClick.Add(new EventDelegate(trade.OnClickTradeDone));
             Button(trade.trade, "btn_close", trade.OnCloseTrade);
-            // The gold offered: a tap on its field opens the panel where it is typed (its caption, the gold typed, its
-            // sure button with its caption, its close; hidden).
+            // The gold offered: a tap on its field opens the panel where it is typed (its caption, the gold typed, whose
+            // change keeps it to the gold held, its sure button with its caption, its close; hidden).
             trade.myGoldPut.transform.parent = trade.trade.transform;
             trade.myGoldPut.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(trade.oppenInputGold));
             GameObject gold = trade.goldInputPanel;
             trade.moneyName = new[] { Label(gold, "moneyName_0"), null };
             trade.playerGoldInput.transform.parent = gold.transform;
+            trade.playerGoldInput.onChange.Add(new EventDelegate(trade.JudgeGoldIsValid));
             trade.moneyName[1] = Label(Button(gold, "btn_sure", trade.OnClickSureGold).gameObject, "moneyName_1");
             Button(gold, "btn_close", trade.CloseInputGoldPanel);
             gold.SetActive(false);
+            // The split of a stack put in (hidden until one is): the stack (a cell of the bag's cell prefab), its name,
+            // the count to put in, its less and more, the sure, the whole stack and the close buttons (with captions).
+            GameObject split = trade.splitObj;
+            Object.DestroyImmediate(trade.splitItem.gameObject);
+            trade.splitItem = Object.Instantiate(trade.gbisBagItem, split.transform);
+            trade.itemName.transform.parent = trade.splitNumInput.transform.parent = split.transform;
+            EventDelegate.Callback[] counts = { trade.decSplitNum, trade.addSplitNum, trade.split, trade.sendSplitAllItem, trade.CloseSplitObj };
+            string[] captions = { "-", "+", "Put in", "All", "Close" };
+            for (int i = 0; i < counts.Length; i++)
+                Label(Button(split, new[] { "btn_minus", "btn_plus", "btn_sure", "btn_all", "btn_close" }[i], counts[i]).gameObject, "Label").text = captions[i];
             foreach (GameObject page in new[] { trade.seeTip, trade.tradeApply, trade.trade })
                 page.SetActive(false);
         }

@@ -311,10 +311,13 @@ public class ClanData
         NetworkManager.ClientHandle.Send(msg);
     }
 
+    /// <summary>
+    /// Whether roles that ask join at once (1) or wait for the leader (0): the info of kind 3, which alone carries it.
+    /// </summary>
     public void ChangeClanDirectJoin(uint directJoin)
     {
         c2s_change_clan_info msg = new c2s_change_clan_info();
-        msg.infotp = 0;
+        msg.infotp = 3;
         msg.info = string.Empty;
         msg.direct_join = directJoin;
         NetworkManager.ClientHandle.Send(msg);

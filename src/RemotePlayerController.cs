@@ -26,7 +26,7 @@ public class RemotePlayerController : MovCharacterController
 
     /// <summary>
     /// A tap on the player: it is the one clicked, and its head shows on the main screen, whose
-    /// actions (trade, team...) go to it.
+    /// actions (trade, team, a private chat to its name...) go to it.
     /// </summary>
     void OnClick()
     {
@@ -37,6 +37,7 @@ public class RemotePlayerController : MovCharacterController
         }
         PlayController.Instance.components.skillmgr.ClickTarget = this;
         GUIManager.TradPanel.TradePid = info.cid;
+        GUIManager.TradPanel.Name = info.name;
         GUIManager.TradPanel.currentChoseGUID = GUID;
         GUIManager.MainGUIPanel.ShowOtherPlayerHead(true, info);
     }

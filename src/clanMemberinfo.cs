@@ -160,12 +160,10 @@ public class clanMemberinfo : MonoBehaviour {
         _setclanjob(job);
         _setMenmbername(data.name);
 
-        // Your own row has no action button and no collider, so it cannot be clicked.
-        if (data.cid == PlayerManager.characterInfo.cid)
-        {
-            FUNbtn.SetActive(false);
-            GetComponent<BoxCollider>().enabled = false;
-        }
+        // Your own row has no action button and no collider, so it cannot be clicked; a row that
+        // the list reuses for another member (the order changes with the ranks) has them again.
+        FUNbtn.SetActive(data.cid != PlayerManager.characterInfo.cid);
+        GetComponent<BoxCollider>().enabled = data.cid != PlayerManager.characterInfo.cid;
     }
 
     void _setGrayText()

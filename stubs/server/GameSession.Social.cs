@@ -27,6 +27,8 @@ namespace ServerStandIn
         /// <summary>The clan's invitation (c2s/s2c_ply_msg tp): a member invites a role, the role accepts.</summary>
         const uint CLAN_INVITE = 58;
         const uint CLAN_INVITE_ACCEPTED = 59;
+        /// <summary>The clan's rename (c2s_clan_msg.tp).</summary>
+        const uint CLAN_RENAME = 6;
         /// <summary>The clan's funds spent (c2s_spend_clan_money.tartp) on its next level.</summary>
         const uint CLAN_UPGRADE = 1;
         /// <summary>The clan shop's market type (c2s_buy_item.mktp), paid in the member's contribution.</summary>
@@ -130,7 +132,7 @@ namespace ServerStandIn
                 case c2s_get_clan_selfinfo m:
                     Clan own = _world.ClanOf(_role);
                     Donor donor = own != null && own.donors.TryGetValue(_role.cid, out donor) ? donor.On(World.Today()) : new Donor();
-                    Send(new s2c_get_clan_selfinfo_res { clanid = own != null ? own.id : 0, clanc = own != null && own.leader == _role.cid ? CLAN_LEADER : CLAN_MEMBER,
+                    Send(new s2c_get_clan_selfinfo_res { clanid = own != null ? own.id : 0, clanc = own != null ? World.Rank(own, _role.cid) : CLAN_MEMBER,
                         clang = donor.clang, clana = donor.clana, cur_clanagld = donor.gold, cur_clanayb = donor.yb });
                     break;
                 case c2s_clan_donate m:
@@ -140,11 +142,7 @@ namespace ServerStandIn
                     if (_world.UpgradeClan(_role, out Clan upgraded) != World.OK)
                         Error(World.ERR_REFUSED);
                     else
-                    {
-                        s2c_get_clan_info_res upgradedRecord = ClanRecord(upgraded);
-                        foreach (GameSession member in _server.Others(null, o => upgraded.members.Contains(o.Role.cid)))
-                            member.Post(upgradedRecord);
-                    }
+                        ToClan(upgraded, ClanRecord(upgraded));
                     break;
                 case c2s_buy_item m when m.mktp == CLAN_SHOP:
                     Dictionary<uint, uint> held = World.Counts(_role);
@@ -213,8 +211,36 @@ namespace ServerStandIn
                     Clan asked;
                     int joinRes = _world.AskToJoin(_role, m.clid, out asked);
                     Send(new s2c_join_clan_req_res { res = joinRes, clid = m.clid });
-                    if (joinRes == World.OK)
+                    if (joinRes == World.OK && asked.members.Contains(_role.cid))
+                        Joined(asked, _role.cid);
+                    else if (joinRes == World.OK)
                         _server.Online(asked.leader)?.Post(new s2c_join_clan_req());
+                    break;
+                case c2s_kick_clan_ply m:
+                    OnKickFromClan(m.cid);
+                    break;
+                case c2s_change_clan_leader m:
+                    OnClanRank(m.cid, CLAN_LEADER);
+                    break;
+                case c2s_change_ply_clanc m:
+                    OnClanRank(m.cid, m.clanc);
+                    break;
+                case c2s_clan_msg m when m.tp == CLAN_RENAME:
+                    int renamed = _world.RenameClan(_role, m.clanname, out Clan renaming, out uint renameCost);
+                    if (renamed != World.OK)
+                        Error(renamed);
+                    else
+                    {
+                        Send(new s2c_item_change { yb = -(int)renameCost });
+                        ToClan(renaming, new s2c_clan_info_change { clanid = renaming.id, clanName = renaming.name });
+                        ToClan(renaming, ClanRecord(renaming));
+                    }
+                    break;
+                case c2s_change_clan_info m:
+                    if (_world.ChangeClanInfo(_role, m.infotp, m.info, m.direct_join, out Clan changed) != World.OK)
+                        Error(World.ERR_REFUSED);
+                    else
+                        ToClan(changed, ClanRecord(changed));
                     break;
                 case c2s_aprov_join_clan m:
                     OnApprove(m);
@@ -434,28 +460,86 @@ namespace ServerStandIn
             Donor today = clan.today.On(World.Today());
             return new s2c_get_clan_info_res { tp = CLAN_INFO, info = new List<s2c_get_clan_info_res.infoC>(), info_obj = new s2c_get_clan_info_res.infoC { id = clan.id, lvl = clan.lvl,
                 pcid = clan.leader, plycnt = (uint)clan.members.Count, camp = clan.camp, gold = clan.gold, yb = clan.yb, clan_pt = clan.clan_pt, name = _world.RoleOf(clan.leader).name,
-                clname = clan.name, slogen = "", board = "", direct_join = 0, day_record = new day_recordC { mon = (uint)now.Month, d = (uint)now.Day, gold = today.gold, yb = today.yb } } };
+                clname = clan.name, slogen = "", board = clan.board, direct_join = clan.directJoin, day_record = new day_recordC { mon = (uint)now.Month, d = (uint)now.Day, gold = today.gold, yb = today.yb } } };
         }
 
         /// <summary>
-        /// A member's donation (gold, yuanbao; -1 for none; items are not taken): what it gave and earned, then the clan's
-        /// record to its members online (its funds and points); an error when refused.
+        /// A member's donation (gold, yuanbao; -1 for none; or items, which go from its bag: a bag change): what it gave
+        /// and earned (the clan's items given), then the clan's record to its members online (its funds and points); an
+        /// error when refused.
         /// </summary>
         void OnDonate(c2s_clan_donate m)
         {
             Clan clan = null;
             uint points = 0;
             uint gld = (uint)Math.Max(m.gld, 0), yb = (uint)Math.Max(m.yb, 0);
-            int res = m.itms != null && m.itms.Count > 0 ? World.ERR_REFUSED : _world.Donate(_role, gld, yb, out clan, out points);
+            List<BagItem> used = new List<BagItem>();
+            int res = m.itms != null && m.itms.Count > 0 ? _world.DonateItems(_role, m.itms.ConvertAll(i => (i.tpid, i.cnt)), used, out clan)
+                : _world.Donate(_role, gld, yb, out clan, out points);
             if (res != World.OK)
             {
                 Error(res);
                 return;
             }
+            if (used.Count > 0)
+                Send(Used(used, 0));
             s2c_get_clan_info_res record = ClanRecord(clan);
-            Send(new s2c_clan_donate_res { gld = gld, yb = yb, clang_add = points, clana_add = points, clan_pt = points, day_record = record.info_obj.day_record });
+            Send(new s2c_clan_donate_res { gld = gld, yb = yb, clang_add = points, clana_add = points, clan_pt = points, day_record = record.info_obj.day_record,
+                itms_donate = clan.items.Select(i => new itms_donateC { tpid = i.Key, cnt = i.Value }).ToList() });
+            ToClan(clan, record);
+        }
+
+        /// <summary>
+        /// A message to the clan's members online.
+        /// </summary>
+        void ToClan(Clan clan, Iclient_requst msg)
+        {
             foreach (GameSession member in _server.Others(null, o => clan.members.Contains(o.Role.cid)))
-                member.Post(record);
+                member.Post(msg);
+        }
+
+        /// <summary>
+        /// The role cid, a member now: it learns of its clan (and the clan kinds' states), the other members online of the
+        /// new one.
+        /// </summary>
+        void Joined(Clan clan, uint cid)
+        {
+            foreach (GameSession member in _server.Others(null, o => clan.members.Contains(o.Role.cid)))
+                member.Post(member.Role.cid == cid ? (Iclient_requst)new s2c_join_clan() : new s2c_pl_join_clan { cid = cid });
+            _server.Online(cid)?.SendClanKinds();
+        }
+
+        /// <summary>
+        /// The leader gives a member a rank (clanc) or the lead (4): the members online learn of the ranks changed (they ask
+        /// theirs and the members' again), of a new leader with the clan's record too; an error when refused.
+        /// </summary>
+        void OnClanRank(uint cid, uint clanc)
+        {
+            if (_world.SetRank(_role, cid, clanc, out Clan clan) != World.OK)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            ToClan(clan, new s2c_change_ply_clanc());
+            if (clanc == CLAN_LEADER)
+                ToClan(clan, ClanRecord(clan));
+        }
+
+        /// <summary>
+        /// A member put out of the clan: the members online and it learn that it left; it gets the clan kinds' states
+        /// again. An error when refused.
+        /// </summary>
+        void OnKickFromClan(uint cid)
+        {
+            if (_world.Kick(_role, cid, out Clan clan) != World.OK)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            ToClan(clan, new s2c_pl_leave_clan { cid = cid });
+            GameSession kicked = _server.Online(cid);
+            kicked?.Post(new s2c_pl_leave_clan { cid = cid });
+            kicked?.SendClanKinds();
         }
 
         /// <summary>
@@ -472,7 +556,7 @@ namespace ServerStandIn
                 {
                     bool online = _server.Online(r.cid) != null;
                     res.ol_cnt += online ? 1u : 0;
-                    res.pls.Add(new clan_plysC { cid = r.cid, clanc = r.cid == clan.leader ? CLAN_LEADER : CLAN_MEMBER, carr = r.carr, carrlvl = r.carrlvl, lvl = r.level, lastlogoff = online ? 0 : Math.Max(1, r.last), name = r.name });
+                    res.pls.Add(new clan_plysC { cid = r.cid, clanc = World.Rank(clan, r.cid), carr = r.carr, carrlvl = r.carrlvl, lvl = r.level, lastlogoff = online ? 0 : Math.Max(1, r.last), name = r.name });
                 }
             }
             Send(res);
@@ -489,11 +573,7 @@ namespace ServerStandIn
             if (res != World.OK)
                 Error(res);
             else if (m.approved._bool)
-            {
-                foreach (GameSession member in _server.Others(null, o => clan.members.Contains(o.Role.cid)))
-                    member.Post(member.Role.cid == m.cid ? (Iclient_requst)new s2c_join_clan() : new s2c_pl_join_clan { cid = m.cid });
-                _server.Online(m.cid)?.SendClanKinds();
-            }
+                Joined(clan, m.cid);
         }
 
         /// <summary>

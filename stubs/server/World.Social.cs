@@ -60,6 +60,13 @@ namespace ServerStandIn
         public Donor today = new Donor();
         /// <summary>Each member's donations.</summary>
         public Dictionary<uint, Donor> donors = new Dictionary<uint, Donor>();
+        /// <summary>The ranks (clanc) that the leader gave members: vice-leader 3, guardian 2, elder 1 (none: a member, 0).</summary>
+        public Dictionary<uint, uint> ranks = new Dictionary<uint, uint>();
+        /// <summary>Its notice, and whether a role that asks to join is a member at once (1) or waits for the leader (0).</summary>
+        public string board = "";
+        public uint directJoin;
+        /// <summary>The items that its members gave it, by tpid.</summary>
+        public Dictionary<uint, uint> items = new Dictionary<uint, uint>();
     }
 
     /// <summary>
@@ -263,14 +270,21 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role asks to join a clan of its server; refused for a role in a clan and a clan that it asked before.
+        /// The role asks to join a clan of its server: a clan that takes roles at once (directJoin) has it as a member,
+        /// another keeps its request for the leader. Refused for a role in a clan and a clan that it asked before.
         /// </summary>
         public int AskToJoin(Role role, uint clanid, out Clan clan)
         {
             clan = ClanOf(role, clanid);
             if (clan == null || ClanOf(role) != null || clan.requests.Contains(role.cid))
                 return ERR_REFUSED;
-            clan.requests.Add(role.cid);
+            if (clan.directJoin == 1)
+            {
+                clan.members.Add(role.cid);
+                clan.log.Add((Now(), role.cid, 0));
+            }
+            else
+                clan.requests.Add(role.cid);
             return OK;
         }
 
@@ -335,7 +349,105 @@ namespace ServerStandIn
                 _clans.Remove(clan.id);
             else
                 clan.members.Remove(role.cid);
+            clan.ranks.Remove(role.cid);
             return clan;
+        }
+
+        /// <summary>A member's rank (clanc) in its clan: the leader's 4, else the rank given it (0: none).</summary>
+        public static uint Rank(Clan clan, uint cid)
+        {
+            return cid == clan.leader ? 4 : clan.ranks.TryGetValue(cid, out uint rank) ? rank : 0;
+        }
+
+        /// <summary>
+        /// The leader gives another member of its clan a rank (clanc: 1 to 3, 0 none; logged) or the lead (4: the leader
+        /// is a member then; it comes first of the members). Refused for a role that does not lead, itself, a role not of
+        /// its clan and another rank.
+        /// </summary>
+        public int SetRank(Role role, uint cid, uint clanc, out Clan clan)
+        {
+            clan = ClanOf(role);
+            if (clan == null || clan.leader != role.cid || cid == role.cid || !clan.members.Contains(cid) || clanc > 4)
+                return ERR_REFUSED;
+            clan.ranks.Remove(cid);
+            if (clanc == 4)
+            {
+                clan.leader = cid;
+                clan.members.Remove(cid);
+                clan.members.Insert(0, cid);
+            }
+            else if (clanc > 0)
+                clan.ranks[cid] = clanc;
+            if (clanc > 0)
+                clan.log.Add((Now(), cid, clanc));
+            return OK;
+        }
+
+        /// <summary>
+        /// A member of a rank puts a member of a lower rank out of its clan. Refused for a role of no rank, of a rank not
+        /// above the other's, and a role not of its clan.
+        /// </summary>
+        public int Kick(Role role, uint cid, out Clan clan)
+        {
+            clan = ClanOf(role);
+            if (clan == null || !clan.members.Contains(cid) || Rank(clan, role.cid) == 0 || Rank(clan, role.cid) <= Rank(clan, cid))
+                return ERR_REFUSED;
+            clan.members.Remove(cid);
+            clan.ranks.Remove(cid);
+            return OK;
+        }
+
+        /// <summary>
+        /// The leader or the vice-leader changes the clan's notice (infotp 2) or whether roles join it at once (infotp 3,
+        /// directJoin); the slogan (infotp 1) the stand-in keeps not. Refused for another role.
+        /// </summary>
+        public int ChangeClanInfo(Role role, uint infotp, string info, uint directJoin, out Clan clan)
+        {
+            clan = ClanOf(role);
+            if (clan == null || Rank(clan, role.cid) < ClanRankToChangeInfo)
+                return ERR_REFUSED;
+            if (infotp == 2)
+                clan.board = info ?? "";
+            else if (infotp == 3)
+                clan.directJoin = directJoin;
+            return OK;
+        }
+
+        /// <summary>
+        /// The leader renames its clan for the ingots that general.cxml's game clan_change_name_yb asks (cost, spent).
+        /// Refused for another role, an empty name and too few ingots; -118 for a name that another clan of the server has.
+        /// </summary>
+        public int RenameClan(Role role, string name, out Clan clan, out uint cost)
+        {
+            Clan own = clan = ClanOf(role);
+            cost = GameRow("clan_change_name_yb");
+            if (own == null || own.leader != role.cid || string.IsNullOrWhiteSpace(name) || role.yb < cost)
+                return ERR_REFUSED;
+            if (Clans(role.sid).Any(c => c != own && c.name == name))
+                return ERR_NAME_TAKEN;
+            role.yb -= cost;
+            own.name = name;
+            return OK;
+        }
+
+        /// <summary>The lowest rank that changes the clan's notice and joining: the vice-leader's.</summary>
+        const uint ClanRankToChangeInfo = 3;
+
+        /// <summary>
+        /// A member gives its clan items of its bag (tpid, count): they go into the clan's (its changed stacks added to
+        /// used); no table gives points for them. Refused for a role in no clan, none given and more than the bag holds.
+        /// </summary>
+        public int DonateItems(Role role, List<(uint tpid, uint cnt)> given, List<BagItem> used, out Clan clan)
+        {
+            clan = ClanOf(role);
+            if (clan == null || given.Count == 0 || given.Any(g => g.cnt == 0 || role.bag.Where(b => b.tpid == g.tpid).Sum(b => b.cnt) < g.cnt))
+                return ERR_REFUSED;
+            foreach ((uint tpid, uint cnt) in given)
+            {
+                TakeKind(role, tpid, cnt, used);
+                clan.items[tpid] = (clan.items.TryGetValue(tpid, out uint had) ? had : 0) + cnt;
+            }
+            return OK;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ using Xunit;
 /// <summary>
 /// Teams and trade of two players, as the example scripts host/examples/teams-a.txt and teams-b.txt type them: two
 /// hosts, each in a process of its own, against one server stand-in that holds their roles (of the level that trade
-/// asks for, one item each); each job's test checks the commands of its part in both scripts did what they say.
+/// asks for, one stack each); each job's test checks the commands of its part in both scripts did what they say.
 /// </summary>
 [Collection("Engine")]
 public class TeamsTests : IClassFixture<TeamsTests.Run>
@@ -29,13 +29,15 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
                 lock (s.world)
                 {
                     Role tess = Prepare(s.world, "tess", "Tess", 1, 1, 2002);
-                    Prepare(s.world, "theo", "Theo", 2, 0, 1101);
+                    // Theo's Ruby a stack of 3, which trade splits.
+                    s.world.AddItem(Prepare(s.world, "theo", "Theo", 2, 0, 1101), 1101, 2);
                     // Tess leads the clan Wolves, founded for the Clan Badge (the items table's crtclan) as the clan
                     // screen's founding spends it.
                     s.world.AddItem(tess, 869, 1);
                     s.world.CreateClan(tess, 869, "Wolves", out _, out _);
-                    // Gold and yuanbao for her clan's donation page's counts (its gold goes in steps of 100000).
-                    tess.gold = 250000;
+                    // Gold and yuanbao for her clan's donation page's counts (its gold goes in steps of 100000) and its
+                    // million given at once (not three, nor five).
+                    tess.gold = 4500000;
                     tess.yb = 250;
                 }
                 // The second enters the world once the first is there (the first's script taps the other by its
@@ -181,6 +183,53 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         Assert.DoesNotContain("LeaderPage/", shown);
         Assert.DoesNotContain("WritePage/", shown);
         Assert.DoesNotContain("FireLeaderPage/", LabelsAfter(run.b, "click UI Root/Camera/Pad_Clan/MyClanPage/FireLeaderPage/btn_close"));
+    }
+
+    /// <summary>
+    /// Part 13: the split panel, closed, and the trade requests, cleared, show no more.
+    /// </summary>
+    [Fact]
+    public void TheTradesSplitPutsPartOfAStackInAndTheOtherPlayersActionsAndTheRequestsClearAllWork()
+    {
+        run.a.Passed(13);
+        run.b.Passed(13);
+        Assert.DoesNotContain("applyGrid/", LabelsAfter(run.a, "click UI Root/Camera/Pad_Trade/tradeApply/btn_clear"));
+        Assert.DoesNotContain("splitObj/", LabelsAfter(run.b, "click UI Root/Camera/Pad_Trade/splitObj/btn_close"));
+    }
+
+    [Fact]
+    public void TheLeadersInvitedOnlyBoxFlagsTheRecruitingsLink()
+    {
+        run.a.Passed(14);
+    }
+
+    /// <summary>
+    /// Part 15: the invitation's list, closed, shows no more.
+    /// </summary>
+    [Fact]
+    public void TheInvitationListOfAnEmptySlotInvitesAClanMember()
+    {
+        run.a.Passed(15);
+        Assert.DoesNotContain("ToolInvitePanelTip/", LabelsAfter(run.a, "click UI Root/Camera/ToolTipsManager/ToolInvitePanelTip/closeBtn"));
+    }
+
+    /// <summary>
+    /// Part 16: the founding panel, closed, shows no more; the search for a name of no clan lists none.
+    /// </summary>
+    [Fact]
+    public void TheClanScreensDonationsTasksNoticeChatRenameFoundingCloseAndSearch()
+    {
+        run.a.Passed(16);
+        run.b.Passed(16);
+        Assert.DoesNotContain("_CreatClanPanel/", LabelsAfter(run.b, "click UI Root/Camera/Pad_Clan/_CreatClanPanel/btn_close"));
+        Assert.DoesNotContain("ClanListPrefab(Clone)/", LabelsAfter(run.b, "type UI Root/Camera/Pad_Clan/StringSearch = Bears"));
+    }
+
+    [Fact]
+    public void TheClansActionsOnAMemberRankPutOutInviteChatAndHandTheLead()
+    {
+        run.a.Passed(17);
+        run.b.Passed(17);
     }
 
     /// <summary>

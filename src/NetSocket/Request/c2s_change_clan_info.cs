@@ -50,8 +50,12 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
-                        return this;
+            infotp = buff.read_uint(2);
+            if (infotp == 1 || infotp == 2)
+                info = buff.read_str();
+            else if (infotp == 3)
+                direct_join = buff.read_uint(1);
+            return this;
         } 
        
     }

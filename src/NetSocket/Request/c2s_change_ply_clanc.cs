@@ -44,8 +44,9 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
-                        return this;
+            cid = buff.read_uint(24);
+            clanc = buff.read_uint(3);
+            return this;
         } 
        
     }

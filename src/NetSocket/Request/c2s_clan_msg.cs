@@ -75,6 +75,24 @@ namespace NetSocket.Request
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            // The fields of each tp, as writebyte puts them.
+            tp = buff.read_uint(4);
+            if (tp == 1u)
+            {
+                calltp = buff.read_uint(4);
+                msg = buff.read_str();
+            }
+            else if (tp == 2u)
+                tclid = buff.read_uint(24);
+            else if (tp == 4u)
+                clid = buff.read_uint(24);
+            else if (tp == 5u)
+            {
+                cid = buff.read_uint(24);
+                itmtpid = buff.read_uint(16);
+            }
+            else if (tp == 6u || tp == 7u)
+                clanname = buff.read_str();
             return this;
         }
     }

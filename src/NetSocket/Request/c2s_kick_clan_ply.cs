@@ -41,8 +41,8 @@ namespace NetSocket.Request
         public   override Iclient_requst readbyte(BitsArray buff)
         {
             base.readbyte(buff);
-                        
-                        return this;
+            cid = buff.read_uint(24);
+            return this;
         } 
        
     }
