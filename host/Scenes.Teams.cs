@@ -24,6 +24,9 @@ namespace Host
         static void MainScreenTeams(GameObject prefab, Pad_MainGUI main)
         {
             Button(prefab, "btn_team", main.OnClickTeam);
+            // The clan icon's first click also ends the clan dot that stays on until then (its click opens the clan
+            // screen through the listener that the screen sets).
+            main.IconAllBtn[9].AddComponent<UIButton>().onClick.Add(new EventDelegate(main.setFirstClickClan));
             main.BottomTips = Objects(prefab, "BottomTips", "", "", "", "Team invitation", "", "", "Join requests", "", "", "");
             foreach (GameObject tip in main.BottomTips)
                 tip.SetActive(false);
