@@ -747,10 +747,6 @@ public partial class ForgePanel : PadBase
         cachePb = null;
         callback = null;
         needCallBack = true;
-        // The material cell holds its item without its table row (NONE_BAG_TYPE), whose source the tip reads: the tip
-        // gets the item of that id with its row.
-        BagItem item = BagItem.Create(BagItemType.Generic);
-        item.Init(obj.GetComponent<GuiBagItem>().bagItem.info.tpid);
-        UIToolTipManager.Instance.ShowItemOrigian(true, item);
+        UIToolTipManager.Instance.ShowItemOrigian(true, obj.GetComponent<GuiBagItem>().bagItem);
     }
 }

@@ -56,8 +56,10 @@ public class ItemOrigion : MonoBehaviour {
         if (isShow)
         {
 
-            // An item with an empty source list still shows one row, looked up with an empty key.
-            List<int> source = item.baseItemTemp.GetIntList("source");
+            // An item with an empty source list still shows one row, looked up with an empty key. A cell's item held
+            // without its table row (NONE_BAG_TYPE, as the forge's materials) has the row of its id read.
+            cfg_var_base row = item.baseItemTemp ?? CfgDatabase.svrItemConfig.get_item_conf(item.info.tpid);
+            List<int> source = row.GetIntList("source");
             if (source != null)
             {
                 List<string> list = new List<string>();
@@ -72,7 +74,7 @@ public class ItemOrigion : MonoBehaviour {
                         list.Add(source[i].ToString());
                     }
                 }
-                string color = UIUtility.GetItemColorbyQual(item.baseItemTemp.GetInt("qual"));
+                string color = UIUtility.GetItemColorbyQual(row.GetInt("qual"));
                 SetData(list, (int)item.info.tpid,color);
             }
         }

@@ -1075,11 +1075,7 @@ public class Pad_SuperForge : PadBase
         needCallBack = true;
         // The callback fields are cleared, so returning from the source tip doesn't reopen a
         // previous target.
-        // The material cell holds its item without its table row (NONE_BAG_TYPE), whose source the tip reads: the tip
-        // gets the item of that id with its row.
-        BagItem item = BagItem.Create(BagItemType.Generic);
-        item.Init(obj.GetComponent<GuiBagItem>().bagItem.info.tpid);
-        UIToolTipManager.Instance.ShowItemOrigian(true, item);
+        UIToolTipManager.Instance.ShowItemOrigian(true, obj.GetComponent<GuiBagItem>().bagItem);
     }
 
     public void OnClickBuyb(GuiBagItem gbi)
@@ -1131,11 +1127,7 @@ public class Pad_SuperForge : PadBase
             callback = faw;
             if (funstr == "showOri")
             {
-                // The awaken material's cell holds its item without its table row (NONE_BAG_TYPE), whose source the tip
-                // reads: the tip gets the item of that id with its row.
-                BagItem item = BagItem.Create(BagItemType.Generic);
-                item.Init(gbi.bagItem.info.tpid);
-                UIToolTipManager.Instance.ShowItemOrigian(true, item);
+                UIToolTipManager.Instance.ShowItemOrigian(true, gbi.bagItem);
             }
             else
             {
