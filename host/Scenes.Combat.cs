@@ -40,18 +40,27 @@ namespace Host
             Button(line.gameObject, "btn_go", line.onClickTransport);
             line.gameObject.SetActive(false);
             Button(prefab, "btn_line", pad.OnClickChoseLine);
-            pad.ChoselineParent.transform.parent = pad.nChoseLine.transform;
-            pad.ChoselineParent.AddComponent<UITable>();
-            Wire(pad.template_chose);
-            Toggle(pad.template_chose.gameObject, "pick", 26, false, pad.template_chose.OnClickLine);
-            pad.template_chose.gameObject.SetActive(false);
-            Button(pad.nChoseLine.gameObject, "btn_sure", pad.OnClickReqLine);
-            Button(pad.nChoseLine.gameObject, "btn_close", pad.OnClickCloseLine);
-            pad.nChoseLine.gameObject.SetActive(false);
+            LineChooser(pad.nChoseLine.gameObject, pad.ChoselineParent, pad.template_chose, 26, pad.OnClickReqLine, pad.OnClickCloseLine);
             Button(prefab, "btn_left", pad.OnClickLeft);
             Button(prefab, "btn_right", pad.OnCLickRight);
             Button(prefab, "btn_autogame", pad.OnClickAutoGame);
             Button(prefab, "btn_close", pad.OnClickClose);
+        }
+
+        /// <summary>
+        /// A line chooser (the world map's and the system screen's): its hidden panel holding the list (laid out as a
+        /// table), the row template (hidden) with its pick toggle of the group given, and the OK and close buttons.
+        /// </summary>
+        static void LineChooser(GameObject panel, GameObject list, template_choseline row, int group, EventDelegate.Callback sure, EventDelegate.Callback close)
+        {
+            list.transform.parent = panel.transform;
+            list.AddComponent<UITable>();
+            Wire(row);
+            Toggle(row.gameObject, "pick", group, false, row.OnClickLine);
+            row.gameObject.SetActive(false);
+            Button(panel, "btn_sure", sure);
+            Button(panel, "btn_close", close);
+            panel.SetActive(false);
         }
 
         /// <summary>
@@ -139,14 +148,7 @@ namespace Host
             foreach (UIToggle pick in system.OffLinePickToggles)
                 pick.onChange.Add(new EventDelegate(system.OffLineTogglesSetting));
             Button(prefab, "btn_line", system.OnClickOpenLine);
-            system.ChoselineParent.transform.parent = system.PanelChose.transform;
-            system.ChoselineParent.AddComponent<UITable>();
-            Wire(system.template_chose);
-            Toggle(system.template_chose.gameObject, "pick", 27, false, system.template_chose.OnClickLine);
-            system.template_chose.gameObject.SetActive(false);
-            Button(system.PanelChose, "btn_sure", system.OnClickChose);
-            Button(system.PanelChose, "btn_close", system.OnClickCloseLine);
-            system.PanelChose.SetActive(false);
+            LineChooser(system.PanelChose, system.ChoselineParent, system.template_chose, 27, system.OnClickChose, system.OnClickCloseLine);
             Button(prefab, "btn_outofbug", system.OnClickOutOfBug);
             // The language's toggles (one group, named as the handler reads them), each with its caption.
             string[] languages = { "cn", "en", "tai" };
