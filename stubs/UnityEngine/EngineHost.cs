@@ -91,14 +91,7 @@ namespace UnityEngine
             }
             s_InFrame = true;
             for (int i = 0; i < all.Count; i++)
-            {
-                MonoBehaviour b = all[i];
-                if (!b.m_Destroyed && !b.m_Started && b.isActiveAndEnabled)
-                {
-                    b.m_Started = true;
-                    Call(b, "Start");
-                }
-            }
+                StartOnce(all[i]);
 
             s_FixedAccumulator += Time.s_DeltaTime;
             while (s_FixedAccumulator >= Time.fixedDeltaTime)
@@ -137,12 +130,16 @@ namespace UnityEngine
         public static void StartPending()
         {
             foreach (MonoBehaviour b in s_Running.ToArray())
+                StartOnce(b);
+        }
+
+        /// <summary>A behaviour's Start, the first time that it runs active and enabled.</summary>
+        static void StartOnce(MonoBehaviour b)
+        {
+            if (!b.m_Destroyed && !b.m_Started && b.isActiveAndEnabled)
             {
-                if (!b.m_Destroyed && !b.m_Started && b.isActiveAndEnabled)
-                {
-                    b.m_Started = true;
-                    Call(b, "Start");
-                }
+                b.m_Started = true;
+                Call(b, "Start");
             }
         }
 
