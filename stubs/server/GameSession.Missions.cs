@@ -576,7 +576,7 @@ namespace ServerStandIn
                 Send(new s2c_lvl_err_msg { res = -410 });
                 return null;
             }
-            if (EntryItems(level.row).Any(i => _role.bag.Where(b => b.tpid == i.Key).Sum(b => b.cnt) < i.Value))
+            if (EntryItems(level.row).Any(i => World.HeldCount(_role, i.Key) < i.Value))
             {
                 Send(new s2c_lvl_err_msg { res = World.ERR_NO_ITEMS });
                 return null;

@@ -122,7 +122,7 @@ namespace ServerStandIn
             List<Settings.Stack> items;
             if (!_forgeItems.TryGetValue(piece.tpid, out levels) || !levels.TryGetValue(piece.flvl + 1, out items))
                 items = new List<Settings.Stack>();
-            if (items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt))
+            if (items.Any(i => HeldCount(role, i.tpid) < i.cnt))
                 return ERR_NO_ITEMS;
             TakeAll(role, items, used);
             role.gold -= gold;
@@ -395,7 +395,7 @@ namespace ServerStandIn
         List<Settings.Stack> Held(Role role, JsonElement itms, string idKey, string cntKey = "cnt")
         {
             List<Settings.Stack> items = itms.EnumerateArray().Select(i => new Settings.Stack { tpid = Number(i, idKey, 0), cnt = Number(i, cntKey, 1) }).ToList();
-            return items.Any(i => role.bag.Where(b => b.tpid == i.tpid).Sum(b => b.cnt) < i.cnt) ? null : items;
+            return items.Any(i => HeldCount(role, i.tpid) < i.cnt) ? null : items;
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace ServerStandIn
             Dictionary<uint, EnchantLevel> levels = _enchantLevels[atts[piece.attId == 0 ? 1 : piece.attId].Key];
             EnchantLevel from = levels[piece.attLvl];
             EnchantLevel to = piece.attId == 0 ? from : levels[piece.attLvl + 1];
-            if (role.bag.Where(b => b.tpid == from.item).Sum(b => b.cnt) < (piece.attId == 0 ? 1 : from.cnt))
+            if (HeldCount(role, from.item) < (piece.attId == 0 ? 1 : from.cnt))
                 return ERR_REFUSED;
             if (role.gold < to.gold)
                 return ERR_NO_GOLD;

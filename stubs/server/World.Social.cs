@@ -440,12 +440,12 @@ namespace ServerStandIn
         public int DonateItems(Role role, List<(uint tpid, uint cnt)> given, List<BagItem> used, out Clan clan)
         {
             clan = ClanOf(role);
-            if (clan == null || given.Count == 0 || given.Any(g => g.cnt == 0 || role.bag.Where(b => b.tpid == g.tpid).Sum(b => b.cnt) < g.cnt))
+            if (clan == null || given.Count == 0 || given.Any(g => g.cnt == 0 || HeldCount(role, g.tpid) < g.cnt))
                 return ERR_REFUSED;
             foreach ((uint tpid, uint cnt) in given)
             {
                 TakeKind(role, tpid, cnt, used);
-                clan.items[tpid] = (clan.items.TryGetValue(tpid, out uint had) ? had : 0) + cnt;
+                clan.items[tpid] = clan.items.GetValueOrDefault(tpid) + cnt;
             }
             return OK;
         }

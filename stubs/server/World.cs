@@ -479,6 +479,12 @@ namespace ServerStandIn
             return role.bag.ToDictionary(i => i.id, i => i.cnt);
         }
 
+        /// <summary>How many of the item the bag holds, over all its stacks.</summary>
+        public static long HeldCount(Role role, uint tpid)
+        {
+            return role.bag.Where(b => b.tpid == tpid).Sum(b => b.cnt);
+        }
+
         /// <summary>
         /// A new stack in the first free slot; null when the bag is full.
         /// </summary>
