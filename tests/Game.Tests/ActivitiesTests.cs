@@ -99,20 +99,11 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
         run.Passed(1);
     }
 
-    /// <summary>The labels that the script's first "labels" after the command lists.</summary>
-    static string LabelsAfter(ExampleScript script, string command)
-    {
-        string rest = script.output.Substring(script.output.IndexOf("> " + command + "\n"));
-        rest = rest.Substring(rest.IndexOf("> labels\n") + 9);
-        int next = rest.IndexOf("\n> ");
-        return next < 0 ? rest : rest.Substring(0, next);
-    }
-
     /// <summary>The part passed, and the labels listed after the command (by its part's "labels") show no TEXT.</summary>
     static void PassedWithout(ExampleScript script, int part, string text, string command)
     {
         script.Passed(part);
-        Assert.DoesNotContain(text, LabelsAfter(script, command));
+        Assert.DoesNotContain(text, script.LabelsAfter(command));
     }
 
     [Fact]
@@ -167,7 +158,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheDiceBoardsWaitRefusesARollUntilIngotsClearIt()
     {
         run.Passed(31);
-        Assert.Contains("mcGo/btn_roll/uilab1 = Roll", LabelsAfter(run, "click UI Root/Camera/Pad_TaijiPan/mcGo/btn_close"));
+        Assert.Contains("mcGo/btn_roll/uilab1 = Roll", run.LabelsAfter("click UI Root/Camera/Pad_TaijiPan/mcGo/btn_close"));
     }
 
     [Fact]

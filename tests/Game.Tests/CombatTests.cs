@@ -115,7 +115,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void TheRechargeQuestionsCancelLeavesTheDeathTip()
     {
         run.Passed(14);
-        string shown = Shown("ToolDialogTip/quxiao");
+        string shown = run.LabelsAfter("ToolDialogTip/quxiao");
         Assert.DoesNotContain("ToolDialogTip/", shown);
         Assert.Contains("ToolDeathTip/deathLabTex = Killed by Boar King", shown);
     }
@@ -128,7 +128,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void TheDeathTipsLinksOpenTheirScreensAndItsCloseHidesIt()
     {
         run.Passed(15);
-        string shown = Shown("ToolDeathTip/closeBtn");
+        string shown = run.LabelsAfter("ToolDeathTip/closeBtn");
         Assert.DoesNotContain("ToolDeathTip/", shown);
         Assert.Contains("ToolTipShop/ItemName = Revival Charm", shown);
     }
@@ -137,14 +137,14 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void GetStrongersCloseButtonClosesIt()
     {
         run.Passed(16);
-        Assert.DoesNotContain("Pad_GetStronger/", Shown("Pad_GetStronger/btn_close"));
+        Assert.DoesNotContain("Pad_GetStronger/", run.LabelsAfter("Pad_GetStronger/btn_close"));
     }
 
     [Fact]
     public void TheWorldMapsArrowsDropRowsGoAndCloseButtonWork()
     {
         run.Passed(17);
-        Assert.DoesNotContain("mapPanel/", Shown("mapPanel/btn_close"));
+        Assert.DoesNotContain("mapPanel/", run.LabelsAfter("mapPanel/btn_close"));
         Assert.DoesNotContain("at mapPanel.", run.log);
     }
 
@@ -158,7 +158,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void TheExperienceBonusPanelOpensAndCloses()
     {
         run.Passed(19);
-        Assert.DoesNotContain("_experience/_bg/", Shown("_experience/_bg/btn_close"));
+        Assert.DoesNotContain("_experience/_bg/", run.LabelsAfter("_experience/_bg/btn_close"));
     }
 
     /// <summary>
@@ -168,7 +168,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void TheSystemScreensLineChooserAndDisplayLevelWork()
     {
         run.Passed(20);
-        Assert.DoesNotContain("lineword", Shown("PanelChose/btn_sure"));
+        Assert.DoesNotContain("lineword", run.LabelsAfter("PanelChose/btn_sure"));
         Assert.Contains("ShowLevel----3", run.log);
         Assert.DoesNotContain("at pad_system.", run.log);
     }
@@ -181,10 +181,10 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void TheSystemScreensTabsSlidersBuysAndClosesWork()
     {
         run.Passed(21);
-        string chooserClosed = Shown("PanelChose/btn_close");
+        string chooserClosed = run.LabelsAfter("PanelChose/btn_close");
         Assert.Contains("Pad_System/lineText", chooserClosed);
         Assert.DoesNotContain("lineword", chooserClosed);
-        Assert.DoesNotContain("Pad_System/", Shown("PanelOffLine/SetOptionBtn"));
+        Assert.DoesNotContain("Pad_System/", run.LabelsAfter("PanelOffLine/SetOptionBtn"));
     }
 
     /// <summary>
@@ -195,8 +195,8 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void TheWorldMapsAutoFightIsStoppedByGoNow()
     {
         run.Passed(22);
-        Assert.DoesNotContain("lineword", Shown("nChoseLine/btn_close"));
-        string after = Shown("btn_gonow");
+        Assert.DoesNotContain("lineword", run.LabelsAfter("nChoseLine/btn_close"));
+        string after = run.LabelsAfter("btn_gonow");
         Assert.Contains("Lable_Exp = 26%", after);
         Assert.Contains("mapPos = 16,19", after);
     }
@@ -216,14 +216,6 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     {
         run.Passed(24);
         Assert.Contains("database_cn.unity3d", run.log);
-    }
-
-    /// <summary>The labels that the script's labels command shows after the command that ends with the text.</summary>
-    string Shown(string command)
-    {
-        string after = run.output.Substring(run.output.IndexOf(command + "\n"));
-        after = after.Substring(after.IndexOf("> labels"));
-        return after.Substring(0, after.IndexOf("\n> ", 1));
     }
 
     /// <summary>

@@ -72,6 +72,18 @@ public class ExampleScript
     }
 
     /// <summary>The repository's root: the nearest folder above the tests that holds Game.csproj.</summary>
+    /// <summary>
+    /// The labels that the script's first "labels" command after the command (the first line that ends with this text)
+    /// printed.
+    /// </summary>
+    public string LabelsAfter(string command)
+    {
+        string rest = output.Substring(output.IndexOf(command + "\n"));
+        rest = rest.Substring(rest.IndexOf("> labels\n") + 9);
+        int next = rest.IndexOf("\n> ");
+        return next < 0 ? rest : rest.Substring(0, next);
+    }
+
     /// <summary>The commands of the part all did what they say.</summary>
     public void Passed(int part)
     {

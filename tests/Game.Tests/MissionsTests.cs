@@ -292,7 +292,7 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     public void AnExperienceDungeonsEntryItemIsBoughtItsGoodsOfferedAndItsTotalClosed()
     {
         run.Passed(27);
-        Assert.DoesNotContain("fbExpInfo/", After("Pad_MainGUI/fbExpInfo/btn_close"));
+        Assert.DoesNotContain("fbExpInfo/", run.LabelsAfter("Pad_MainGUI/fbExpInfo/btn_close"));
     }
 
     /// <summary>
@@ -302,7 +302,7 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     public void TheTracksTaskTabHidesTheTeamListsMemberMenu()
     {
         run.Passed(28);
-        Assert.DoesNotContain("arrBtnGo/", After("Pad_MainGUI/task"));
+        Assert.DoesNotContain("arrBtnGo/", run.LabelsAfter("Pad_MainGUI/task"));
     }
 
     /// <summary>
@@ -321,14 +321,6 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     public void TheTimedMissionsRowStartsItsCountdownAgainOnceRunOut()
     {
         run.Passed(30);
-    }
-
-    /// <summary>The labels that the first "labels" after the click on that path shows.</summary>
-    string After(string path)
-    {
-        string after = run.output.Substring(run.output.IndexOf("> click UI Root/Camera/" + path));
-        after = after.Substring(after.IndexOf("> labels"));
-        return after.Substring(0, after.IndexOf("\n> ", 1));
     }
 
     /// <summary>

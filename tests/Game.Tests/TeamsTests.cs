@@ -130,7 +130,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     {
         run.a.Passed(5);
         run.b.Passed(5);
-        string shown = LabelsAfter(run.a, "wait 300 member_1/msgGo/name = [00ff00]Tess[-]");
+        string shown = run.a.LabelsAfter("wait 300 member_1/msgGo/name = [00ff00]Tess[-]");
         Assert.Contains("Pad_Team/TeamPrefabList/member_0/msgGo/name = Theo", shown);
         Assert.DoesNotContain("enterCopyBtn", shown);
     }
@@ -144,9 +144,9 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     {
         run.a.Passed(9);
         run.b.Passed(9);
-        Assert.DoesNotContain("Pad_Team/helpTips", LabelsAfter(run.a, "click UI Root/Camera/Pad_Team/helpTips"));
-        Assert.DoesNotContain("ToolApplyPanelTip/", LabelsAfter(run.a, "click UI Root/Camera/ToolTipsManager/ToolApplyPanelTip/closeBtn"));
-        Assert.DoesNotContain("ToolTeamPanelTip/", LabelsAfter(run.b, "click UI Root/Camera/ToolTipsManager/ToolTeamPanelTip/btn_close"));
+        Assert.DoesNotContain("Pad_Team/helpTips", run.a.LabelsAfter("click UI Root/Camera/Pad_Team/helpTips"));
+        Assert.DoesNotContain("ToolApplyPanelTip/", run.a.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolApplyPanelTip/closeBtn"));
+        Assert.DoesNotContain("ToolTeamPanelTip/", run.b.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolTeamPanelTip/btn_close"));
     }
 
     [Fact]
@@ -165,8 +165,8 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     {
         run.a.Passed(11);
         run.b.Passed(11);
-        Assert.DoesNotContain("goldInputPanel/", LabelsAfter(run.a, "click UI Root/Camera/Pad_Trade/goldInputPanel/btn_close"));
-        Assert.DoesNotContain("Pad_Trade/", LabelsAfter(run.b, "click UI Root/Camera/Pad_Trade/seeTip/btn_close"));
+        Assert.DoesNotContain("goldInputPanel/", run.a.LabelsAfter("click UI Root/Camera/Pad_Trade/goldInputPanel/btn_close"));
+        Assert.DoesNotContain("Pad_Trade/", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/seeTip/btn_close"));
     }
 
     /// <summary>
@@ -178,11 +178,11 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     {
         run.a.Passed(12);
         run.b.Passed(12);
-        Assert.DoesNotContain("showtip/", LabelsAfter(run.a, "click UI Root/Camera/Pad_Clan/_clanTask/showtip/btn_cancel"));
-        string shown = LabelsAfter(run.a, "click UI Root/Camera/Pad_Clan/MyClanPage/WritePage/btn_cancel");
+        Assert.DoesNotContain("showtip/", run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/_clanTask/showtip/btn_cancel"));
+        string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/MyClanPage/WritePage/btn_cancel");
         Assert.DoesNotContain("LeaderPage/", shown);
         Assert.DoesNotContain("WritePage/", shown);
-        Assert.DoesNotContain("FireLeaderPage/", LabelsAfter(run.b, "click UI Root/Camera/Pad_Clan/MyClanPage/FireLeaderPage/btn_close"));
+        Assert.DoesNotContain("FireLeaderPage/", run.b.LabelsAfter("click UI Root/Camera/Pad_Clan/MyClanPage/FireLeaderPage/btn_close"));
     }
 
     /// <summary>
@@ -193,8 +193,8 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     {
         run.a.Passed(13);
         run.b.Passed(13);
-        Assert.DoesNotContain("applyGrid/", LabelsAfter(run.a, "click UI Root/Camera/Pad_Trade/tradeApply/btn_clear"));
-        Assert.DoesNotContain("splitObj/", LabelsAfter(run.b, "click UI Root/Camera/Pad_Trade/splitObj/btn_close"));
+        Assert.DoesNotContain("applyGrid/", run.a.LabelsAfter("click UI Root/Camera/Pad_Trade/tradeApply/btn_clear"));
+        Assert.DoesNotContain("splitObj/", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/splitObj/btn_close"));
     }
 
     [Fact]
@@ -210,7 +210,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     public void TheInvitationListOfAnEmptySlotInvitesAClanMember()
     {
         run.a.Passed(15);
-        Assert.DoesNotContain("ToolInvitePanelTip/", LabelsAfter(run.a, "click UI Root/Camera/ToolTipsManager/ToolInvitePanelTip/closeBtn"));
+        Assert.DoesNotContain("ToolInvitePanelTip/", run.a.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolInvitePanelTip/closeBtn"));
     }
 
     /// <summary>
@@ -221,8 +221,8 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     {
         run.a.Passed(16);
         run.b.Passed(16);
-        Assert.DoesNotContain("_CreatClanPanel/", LabelsAfter(run.b, "click UI Root/Camera/Pad_Clan/_CreatClanPanel/btn_close"));
-        Assert.DoesNotContain("ClanListPrefab(Clone)/", LabelsAfter(run.b, "type UI Root/Camera/Pad_Clan/StringSearch = Bears"));
+        Assert.DoesNotContain("_CreatClanPanel/", run.b.LabelsAfter("click UI Root/Camera/Pad_Clan/_CreatClanPanel/btn_close"));
+        Assert.DoesNotContain("ClanListPrefab(Clone)/", run.b.LabelsAfter("type UI Root/Camera/Pad_Clan/StringSearch = Bears"));
     }
 
     [Fact]
@@ -232,15 +232,6 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.b.Passed(17);
     }
 
-    /// <summary>
-    /// The labels that the script's `labels` command printed first after the command given (the lines after its own).
-    /// </summary>
-    static string LabelsAfter(ExampleScript script, string command)
-    {
-        string shown = script.output.Substring(script.output.IndexOf("> " + command + "\n"));
-        shown = shown.Substring(shown.IndexOf("> labels\n") + 9);
-        return shown.Substring(0, shown.IndexOf("\n> "));
-    }
 
     [Fact]
     public void TheEndScreensInvitationOfATeamDungeonTakesAMemberIntoTheClan()
