@@ -252,9 +252,7 @@ namespace Host
                 {
                     AnswerData answer = question.AnswerDatas[j] = new AnswerData();
                     answer.Obj = Child(row, (j + 1).ToString());
-                    EventDelegate click = new EventDelegate(question, "AnswerClick");
-                    click.parameters = new[] { new EventDelegate.Parameter { obj = answer.Obj } };
-                    answer.Obj.AddComponent<UIButton>().onClick.Add(click);
+                    answer.Obj.AddComponent<UIButton>().onClick.Add(Handler(question, "AnswerClick", answer.Obj));
                     answer.answer = Label(answer.Obj, "answer");
                     answer.Mark = Child(answer.Obj, "Mark");
                 }
@@ -341,10 +339,8 @@ namespace Host
         /// </summary>
         static void RowButton(GameObject row, string name, MonoBehaviour screen, string handler)
         {
-            EventDelegate click = new EventDelegate(screen, handler);
-            click.parameters = new[] { new EventDelegate.Parameter { obj = row } };
             GameObject button = Child(row, name);
-            button.AddComponent<UIButton>().onClick.Add(click);
+            button.AddComponent<UIButton>().onClick.Add(Handler(screen, handler, row));
             Child(button, "bg");
             Label(button, "Label");
         }
@@ -397,9 +393,7 @@ namespace Host
             Child(Child(shop.goType, "list"), "items");
             shop.goType.SetActive(false);
             Label(shop.goItem, "Label");
-            EventDelegate cate = new EventDelegate(shop, "OnClickCate");
-            cate.parameters = new[] { new EventDelegate.Parameter { obj = shop.goItem } };
-            shop.goItem.AddComponent<UIButton>().onClick.Add(cate);
+            shop.goItem.AddComponent<UIButton>().onClick.Add(Handler(shop, "OnClickCate", shop.goItem));
             shop.goItem.SetActive(false);
             UnityEngine.Object.DestroyImmediate(shop.inputSearch.gameObject);
             shop.inputSearch = Input(shop.PanelShop, "inputSearch");

@@ -29,16 +29,6 @@ namespace Host
         }
 
         /// <summary>
-        /// The handler of that name of the screen, called with the objects (the inspector's parameters).
-        /// </summary>
-        static EventDelegate Handler(MonoBehaviour screen, string method, params Object[] args)
-        {
-            EventDelegate handler = new EventDelegate(screen, method);
-            handler.parameters = System.Array.ConvertAll(args, a => new EventDelegate.Parameter { obj = a });
-            return handler;
-        }
-
-        /// <summary>
         /// The corner notice of a better piece (or a stack to use): the power's caption on its Evaluate, the piece in a cell of
         /// the bag's cell prefab, the count box of a stack to use (its input and +/- buttons), its button (the caption takes
         /// the click) and its close button.

@@ -134,9 +134,7 @@ namespace Host
                 card.notOpen = Child(panel, "notOpen").AddComponent<UITexture>();
                 Label(card.notOpen.gameObject, "Label");
                 card.Red = Child(panel, "Red");
-                EventDelegate open = new EventDelegate(copy, "TextureClick");
-                open.parameters = new[] { new EventDelegate.Parameter { obj = panel } };
-                panel.AddComponent<UIButton>().onClick.Add(open);
+                panel.AddComponent<UIButton>().onClick.Add(Handler(copy, "TextureClick", panel));
                 copy.Cards[i] = card;
             }
             copy.RedPoint = Objects(prefab, "RedPoint", 4);
@@ -256,9 +254,7 @@ namespace Host
                 guide.EXEShowItems[i] = Cell(guide.EXEBottom.transform, "EXEShowItems_" + i);
                 guide.EXEShowBtns[i] = Child(guide.EXEBottom, "EXEShowBtns_" + i).AddComponent<UIButton>();
                 guide.EXEShowBtns[i].gameObject.AddComponent<UISprite>();
-                EventDelegate buy = new EventDelegate(guide, "OnClickBuyExeItem");
-                buy.parameters = new[] { new EventDelegate.Parameter { obj = guide.EXEShowBtns[i].gameObject } };
-                guide.EXEShowBtns[i].onClick.Add(buy);
+                guide.EXEShowBtns[i].onClick.Add(Handler(guide, "OnClickBuyExeItem", guide.EXEShowBtns[i].gameObject));
             }
             guide.LeftBuyExp.onClick.Add(new EventDelegate(guide.OnClickBuyExp));
             // Its pages saved hidden, as its close leaves them (OnDisable): each showing shows its own.

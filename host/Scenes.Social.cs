@@ -299,9 +299,7 @@ namespace Host
             {
                 GameObject change = Child(couple.ChangeRingList.gameObject, "change_" + i);
                 Label(change, "Label");
-                EventDelegate click = new EventDelegate(couple, "OnClickChangeBtn");
-                click.parameters = new[] { new EventDelegate.Parameter { obj = change } };
-                change.AddComponent<UIButton>().onClick.Add(click);
+                change.AddComponent<UIButton>().onClick.Add(Handler(couple, "OnClickChangeBtn", change));
             }
             couple.ChangeRingPage.SetActive(false);
             ToDivorce divorce = marry._toDivorce;

@@ -723,6 +723,16 @@ namespace Host
         }
 
         /// <summary>
+        /// The handler of that name of the screen, called with the objects (the inspector's parameters).
+        /// </summary>
+        static EventDelegate Handler(MonoBehaviour screen, string method, params UnityEngine.Object[] args)
+        {
+            EventDelegate handler = new EventDelegate(screen, method);
+            handler.parameters = System.Array.ConvertAll(args, a => new EventDelegate.Parameter { obj = a });
+            return handler;
+        }
+
+        /// <summary>
         /// A button whose click (its onClick, set in the inspector) calls the handler.
         /// </summary>
         static UIButton Button(GameObject parent, string name, EventDelegate.Callback onClick)
