@@ -66,6 +66,33 @@ public class ConfigTests
         }
     }
 
+    /// <summary>
+    /// The language table read as the program reads it (DataBase through CsvImporter): a text that holds a comma is
+    /// written quoted and comes back whole, not cut at its first comma.
+    /// </summary>
+    [Fact]
+    public void LanguageTextsWithACommaComeBackWhole()
+    {
+        EngineHost.Reset();
+        EngineHost.StreamingAssetsPath = Path.Combine(RepoRoot(), "StreamingAssets");
+        try
+        {
+            DataBase db = new GameObject("DataBase").AddComponent<DataBase>();
+            db.Initial(true);
+            Assert.Equal("A plain iron sword, the first blade of every warrior.", db.GetLanguagePark("itemname", "desc_2001"));
+            foreach (string line in File.ReadLines(Path.Combine(EngineHost.StreamingAssetsPath, "DataBase", "LanguagePack.csv")))
+            {
+                string[] cells = line.Split(',', 3);
+                if (cells.Length == 3 && cells[2].StartsWith("\""))
+                    Assert.Equal(cells[2].Trim('"'), db.GetLanguagePark(cells[0], cells[1]));
+            }
+        }
+        finally
+        {
+            EngineHost.Reset();
+        }
+    }
+
     static IEnumerator Run(LoadConfigManager loader, Action done)
     {
         yield return loader.StartCoroutine(loader.LoadFromLocal());
