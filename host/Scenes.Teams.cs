@@ -321,9 +321,9 @@ namespace Host
         /// The trade screen's prefab, on none of its three pages until one opens: the other player's actions (its info, a
         /// private chat, trade, team, a friend request, each under its caption; close), the requests' page (the row
         /// template, hidden; yes, no, clear all), the trade page (the bag's grid of cells, built by the editor's "creatBag"
-        /// menu from the bag's cell prefab, with its kind toggles, group 221; the ten cells of each side; lock, trade and
-        /// close; the gold offered and the panel where it is typed; the split of a stack) and the captions that the screen
-        /// writes.
+        /// menu from the bag's cell prefab, with its kind toggles, group 221, named as SwitchToggle reads them; the ten
+        /// cells of each side; lock, trade and close; the gold offered and the panel where it is typed; the split of a
+        /// stack) and the captions that the screen writes.
         /// </summary>
         static void TradeScreen(GameObject prefab)
         {
@@ -345,8 +345,12 @@ namespace Host
             trade.itemCancelLabel = Labels(trade.trade, "itemCancelLabel", 2);
             trade.gbisBagItem = Resources.Load<GuiBagItem>("GuiBagItem");
             trade.creatBag();
-            foreach (UIToggle kind in new[] { trade.toggleAll, trade.toggleEquip, trade.toggleMater, trade.toggleUse })
+            UIToggle[] kinds = { trade.toggleAll, trade.toggleEquip, trade.toggleMater, trade.toggleUse };
+            string[] kindNames = { "BtnAll", "BtnEquipment", "BtnMaterial", "BtnGoods" };
+            for (int i = 0; i < kinds.Length; i++)
             {
+                UIToggle kind = kinds[i];
+                kind.name = kindNames[i];
                 kind.transform.parent = trade.trade.transform;
                 kind.group = 221;
                 kind.startsActive = kind == trade.toggleAll;

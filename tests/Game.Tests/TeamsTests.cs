@@ -11,7 +11,7 @@ using Xunit;
 /// <summary>
 /// Teams and trade of two players, as the example scripts host/examples/teams-a.txt and teams-b.txt type them: two
 /// hosts, each in a process of its own, against one server stand-in that holds their roles (of the level that trade
-/// asks for, one stack each); each job's test checks the commands of its part in both scripts did what they say.
+/// asks for, with their stacks); each job's test checks the commands of its part in both scripts did what they say.
 /// </summary>
 [Collection("Engine")]
 public class TeamsTests : IClassFixture<TeamsTests.Run>
@@ -29,8 +29,11 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
                 lock (s.world)
                 {
                     Role tess = Prepare(s.world, "tess", "Tess", 1, 1, 2002);
-                    // Theo's Ruby a stack of 3, which trade splits.
-                    s.world.AddItem(Prepare(s.world, "theo", "Theo", 2, 0, 1101), 1101, 2);
+                    // Theo's Ruby a stack of 3, which trade splits; and a Bronze Sword, a piece that trade's Equipment
+                    // tab lists alone.
+                    Role theo = Prepare(s.world, "theo", "Theo", 2, 0, 1101);
+                    s.world.AddItem(theo, 1101, 2);
+                    s.world.AddItem(theo, 2002, 1);
                     // Tess leads the clan Wolves, founded for the Clan Badge (the items table's crtclan) as the clan
                     // screen's founding spends it.
                     s.world.AddItem(tess, 869, 1);
@@ -230,6 +233,16 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     {
         run.a.Passed(17);
         run.b.Passed(17);
+    }
+
+    /// <summary>
+    /// Part 18: on the Equipment tab, the trade's bag lists the piece alone: no cell shows the Rubies' count.
+    /// </summary>
+    [Fact]
+    public void TheTradesEquipmentTabListsThePiecesAlone()
+    {
+        run.b.Passed(18);
+        Assert.DoesNotContain("bagObj/GuiBagItem(Clone)/LabelCount = 3", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnEquipment"));
     }
 
 
