@@ -217,7 +217,7 @@ namespace Host
         /// given (by each input); a member row's button that opens the actions on it, whose pages each show the member's
         /// name (the panel's background closes them); the own clan page's notice page (its button with its caption; its
         /// title and hint, its cancel; hidden) and the impeachment's page (its button with its caption; its title, its
-        /// two lines and its impeach button's caption, its close; hidden).
+        /// two lines and its impeach button's caption, its close; hidden); the territory's tabs (below).
         /// </summary>
         static void ClanButtons(ClanPanel panel)
         {
@@ -227,6 +227,22 @@ namespace Host
             panel.ClanApplyListLab2.transform.parent = Button(own.gameObject, "btn_log", panel.OpenClanLog).transform;
             foreach (GameObject page in new[] { panel.ApplyPage, panel.ClanLogPage })
                 Label(Button(page, "btn_back", panel.CloseListAndLog).gameObject, "Label").text = "Back";
+            // The territory tab (group 53, shown to a member) and, on its page, its tabs (group 55, named as
+            // Change_ZD_TogVlaue reads them, the shop third as EnterClanShop finds it): the recruiting (the requests'
+            // page with its fifth part, the clan's invitation, hidden until then: the text to all, its send button with
+            // its caption), the skills, the shop and the log, each the page of the tab of that name.
+            Toggle(panel.Tog.gameObject, "ClanZhongDi", 53, false, panel.ChangeTogVlaue);
+            panel.ZD_Toggle.transform.parent = panel.ClanZhongDi.transform;
+            foreach (string tab in new[] { "zhaomu", "jineng", "shangdian", "danganrizhi" })
+                Toggle(panel.ZD_Toggle.gameObject, tab, 55, false, panel.Change_ZD_TogVlaue);
+            foreach (UILabel title in new[] { panel.ApplyListTitleLab, panel.ApplyListTitleLab1, panel.ApplyListTitleLab2, panel.ApplyListTitleLab3 })
+                title.transform.parent = panel.ApplyPage.transform;
+            GameObject invitation = Child(panel.ApplyPage, "invitation");
+            invitation.transform.SetSiblingIndex(4);
+            panel.applyNotice.transform.parent = invitation.transform;
+            panel.applyNotice.label = Label(panel.applyNotice.gameObject, "Label");
+            Label(Button(invitation, "btn_send", panel.OnClickSendInvitation).gameObject, "Label").text = "Send";
+            invitation.SetActive(false);
             panel.ClanListBtnLab1.transform.parent = Button(panel.ClanListPage, "btn_autoapply", panel.OnClickAutoApply).transform;
             CreatClanPanel create = panel._CreatClanPanel.GetComponent<CreatClanPanel>();
             create.uilab6.transform.parent = Button(panel._CreatClanPanel, "btn_fastbuy", create.FastBuy).transform;

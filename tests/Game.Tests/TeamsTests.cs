@@ -245,6 +245,18 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         Assert.DoesNotContain("bagObj/GuiBagItem(Clone)/LabelCount = 3", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnEquipment"));
     }
 
+    /// <summary>
+    /// Part 19: the territory's log tab shows the log's page alone, not the skills' or the shop's rows before it.
+    /// </summary>
+    [Fact]
+    public void TheClansTerritoryTabsRecruitOnTheWorldChannelAndShowTheSkillsShopAndLog()
+    {
+        run.a.Passed(19);
+        string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/ClanZhongDi/ZD_Toggle/danganrizhi");
+        Assert.DoesNotContain("template(Clone)/attrName", shown);
+        Assert.DoesNotContain("shopParent/0/attrName", shown);
+    }
+
 
     [Fact]
     public void TheEndScreensInvitationOfATeamDungeonTakesAMemberIntoTheClan()
