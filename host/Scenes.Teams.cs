@@ -68,8 +68,8 @@ namespace Host
         /// <summary>
         /// The team screen's tips: the list of all teams (its title, its "none" label, its grid, the row template, hidden,
         /// with its ask-to-join button's caption; its close), the requests to join the leader's team (the same, each row
-        /// with its no and yes buttons' captions), the players to invite (below) and the recruitment's text (its title,
-        /// the text typed, its send button with its caption).
+        /// with its no and yes buttons' captions), the players to invite (below), the recruitment's text (its title,
+        /// the text typed, its send button with its caption) and the PK picker.
         /// </summary>
         static partial void TipsTeams(UIToolTipManager tips)
         {
@@ -107,6 +107,18 @@ namespace Host
             UIToolWriteTip write = tips.ToolWriteTip;
             write.input.label = Label(write.input.gameObject, "Label");
             write.TitleBtn.transform.parent = Button(write.gameObject, "btn_send", write.OnClick).transform;
+            // The PK picker (the main screen's PK button, from level 50): a toggle of each PK state (group 112), named as
+            // showPad scans them (Toggle and the state: peace, all, team, clan, camp), each with its caption; its click
+            // (the toggle's button, OnToggleChange reads UIButton.current) sets the state. Its close.
+            UIToolChangePK pk = tips.ToolChangePk;
+            string[] states = { "Peace", "All", "Team", "Clan", "Camp" };
+            for (int i = 0; i < states.Length; i++)
+            {
+                UIToggle state = Toggle(pk.toggleParent, "Toggle" + i, 112, false, null);
+                Label(state.gameObject, "Label").text = states[i];
+                state.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(pk.OnToggleChange));
+            }
+            Button(pk.gameObject, "btn_close", pk.OnClickClose);
         }
 
         /// <summary>

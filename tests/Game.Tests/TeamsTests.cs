@@ -257,6 +257,16 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         Assert.DoesNotContain("shopParent/0/attrName", shown);
     }
 
+    /// <summary>
+    /// Part 20: the PK picker, closed, shows no more.
+    /// </summary>
+    [Fact]
+    public void ThePkPickerSetsTheStateFromLevel50()
+    {
+        run.a.Passed(20);
+        Assert.DoesNotContain("ToolChangePk/", run.a.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolChangePk/btn_close"));
+    }
+
 
     [Fact]
     public void TheEndScreensInvitationOfATeamDungeonTakesAMemberIntoTheClan()
