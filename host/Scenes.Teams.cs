@@ -68,8 +68,8 @@ namespace Host
         /// <summary>
         /// The team screen's tips: the list of all teams (its title, its "none" label, its grid, the row template, hidden,
         /// with its ask-to-join button's caption; its close), the requests to join the leader's team (the same, each row
-        /// with its no and yes buttons' captions), the players to invite (below) and the recruitment's text (its title,
-        /// the text typed, its send button with its caption).
+        /// with its no and yes buttons' captions), the players to invite (below), the recruitment's text (its title,
+        /// the text typed, its send button with its caption) and the PK picker.
         /// </summary>
         static partial void TipsTeams(UIToolTipManager tips)
         {
@@ -107,6 +107,18 @@ namespace Host
             UIToolWriteTip write = tips.ToolWriteTip;
             write.input.label = Label(write.input.gameObject, "Label");
             write.TitleBtn.transform.parent = Button(write.gameObject, "btn_send", write.OnClick).transform;
+            // The PK picker (the main screen's PK button, from level 50): a toggle of each PK state (group 112), named as
+            // showPad scans them (Toggle and the state: peace, all, team, clan, camp), each with its caption; its click
+            // (the toggle's button, OnToggleChange reads UIButton.current) sets the state. Its close.
+            UIToolChangePK pk = tips.ToolChangePk;
+            string[] states = { "Peace", "All", "Team", "Clan", "Camp" };
+            for (int i = 0; i < states.Length; i++)
+            {
+                UIToggle state = Toggle(pk.toggleParent, "Toggle" + i, 112, false, null);
+                Label(state.gameObject, "Label").text = states[i];
+                state.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(pk.OnToggleChange));
+            }
+            Button(pk.gameObject, "btn_close", pk.OnClickClose);
         }
 
         /// <summary>
@@ -217,7 +229,7 @@ namespace Host
         /// given (by each input); a member row's button that opens the actions on it, whose pages each show the member's
         /// name (the panel's background closes them); the own clan page's notice page (its button with its caption; its
         /// title and hint, its cancel; hidden) and the impeachment's page (its button with its caption; its title, its
-        /// two lines and its impeach button's caption, its close; hidden).
+        /// two lines and its impeach button's caption, its close; hidden); the territory's tabs (below).
         /// </summary>
         static void ClanButtons(ClanPanel panel)
         {
@@ -227,6 +239,22 @@ namespace Host
             panel.ClanApplyListLab2.transform.parent = Button(own.gameObject, "btn_log", panel.OpenClanLog).transform;
             foreach (GameObject page in new[] { panel.ApplyPage, panel.ClanLogPage })
                 Label(Button(page, "btn_back", panel.CloseListAndLog).gameObject, "Label").text = "Back";
+            // The territory tab (group 53, shown to a member) and, on its page, its tabs (group 55, named as
+            // Change_ZD_TogVlaue reads them, the shop third as EnterClanShop finds it): the recruiting (the requests'
+            // page with its fifth part, the clan's invitation, hidden until then: the text to all, its send button with
+            // its caption), the skills, the shop and the log, each the page of the tab of that name.
+            Toggle(panel.Tog.gameObject, "ClanZhongDi", 53, false, panel.ChangeTogVlaue);
+            panel.ZD_Toggle.transform.parent = panel.ClanZhongDi.transform;
+            foreach (string tab in new[] { "zhaomu", "jineng", "shangdian", "danganrizhi" })
+                Toggle(panel.ZD_Toggle.gameObject, tab, 55, false, panel.Change_ZD_TogVlaue);
+            foreach (UILabel title in new[] { panel.ApplyListTitleLab, panel.ApplyListTitleLab1, panel.ApplyListTitleLab2, panel.ApplyListTitleLab3 })
+                title.transform.parent = panel.ApplyPage.transform;
+            GameObject invitation = Child(panel.ApplyPage, "invitation");
+            invitation.transform.SetSiblingIndex(4);
+            panel.applyNotice.transform.parent = invitation.transform;
+            panel.applyNotice.label = Label(panel.applyNotice.gameObject, "Label");
+            Label(Button(invitation, "btn_send", panel.OnClickSendInvitation).gameObject, "Label").text = "Send";
+            invitation.SetActive(false);
             panel.ClanListBtnLab1.transform.parent = Button(panel.ClanListPage, "btn_autoapply", panel.OnClickAutoApply).transform;
             CreatClanPanel create = panel._CreatClanPanel.GetComponent<CreatClanPanel>();
             create.uilab6.transform.parent = Button(panel._CreatClanPanel, "btn_fastbuy", create.FastBuy).transform;
@@ -321,9 +349,9 @@ namespace Host
         /// The trade screen's prefab, on none of its three pages until one opens: the other player's actions (its info, a
         /// private chat, trade, team, a friend request, each under its caption; close), the requests' page (the row
         /// template, hidden; yes, no, clear all), the trade page (the bag's grid of cells, built by the editor's "creatBag"
-        /// menu from the bag's cell prefab, with its kind toggles, group 221; the ten cells of each side; lock, trade and
-        /// close; the gold offered and the panel where it is typed; the split of a stack) and the captions that the screen
-        /// writes.
+        /// menu from the bag's cell prefab, with its kind toggles, group 221, named as SwitchToggle reads them; the ten
+        /// cells of each side; lock, trade and close; the gold offered and the panel where it is typed; the split of a
+        /// stack) and the captions that the screen writes.
         /// </summary>
         static void TradeScreen(GameObject prefab)
         {
@@ -345,8 +373,12 @@ namespace Host
             trade.itemCancelLabel = Labels(trade.trade, "itemCancelLabel", 2);
             trade.gbisBagItem = Resources.Load<GuiBagItem>("GuiBagItem");
             trade.creatBag();
-            foreach (UIToggle kind in new[] { trade.toggleAll, trade.toggleEquip, trade.toggleMater, trade.toggleUse })
+            UIToggle[] kinds = { trade.toggleAll, trade.toggleEquip, trade.toggleMater, trade.toggleUse };
+            string[] kindNames = { "BtnAll", "BtnEquipment", "BtnMaterial", "BtnGoods" };
+            for (int i = 0; i < kinds.Length; i++)
             {
+                UIToggle kind = kinds[i];
+                kind.name = kindNames[i];
                 kind.transform.parent = trade.trade.transform;
                 kind.group = 221;
                 kind.startsActive = kind == trade.toggleAll;
