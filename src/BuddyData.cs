@@ -102,11 +102,24 @@ public class BuddyData
         list.Add(msg.buddy);
         _becomeBuddy.RemoveAll(b => b.fcid == msg.buddy.fcid);
         _addFriend.RemoveAll(b => b.fcid == msg.buddy.fcid);
+        ShowChange();
     }
 
     public void rmvBuddy(uint cid, uint type)
     {
         getBuddyList(type).RemoveAll(b => b.fcid == cid);
+        ShowChange();
+    }
+
+    /// <summary>
+    /// The friends screen shown anew, as a list changes.
+    /// </summary>
+    private void ShowChange()
+    {
+        if (GUIManager.FriendPanel != null)
+        {
+            GUIManager.FriendPanel.UpdatePanel();
+        }
     }
 
     /// <summary>
@@ -122,10 +135,7 @@ public class BuddyData
         {
             _lists[msg.type] = msg.buddys;
         }
-        if (GUIManager.FriendPanel != null)
-        {
-            GUIManager.FriendPanel.UpdatePanel();
-        }
+        ShowChange();
     }
 
     /// <summary>
@@ -139,6 +149,7 @@ public class BuddyData
         }
         _becomeBuddy.RemoveAll(b => b.fcid == msg.buddy.fcid);
         _becomeBuddy.Add(msg.buddy);
+        ShowChange();
         if (GUIManager.MainGUIPanel != null)
         {
             // The friend's bottom tip (Pad_MainGUI.OnClickTipFriend hides tip 4; 5 is the wing's).
@@ -147,21 +158,25 @@ public class BuddyData
     }
 
     /// <summary>
-    /// Who of the friends is online (1) or not (0).
+    /// Who of the friends is online (1) or not (0). The friends screen asks every 3 s, and is shown anew only when
+    /// that changed: showing it anew leaves the delete's choosing and closes the options.
     /// </summary>
     public void getOLBuddy(s2c_get_buddy_ol_res msg)
     {
+        bool changed = false;
         foreach (msg_buddy_ol ol in msg.buddys)
         {
             msg_buddy b = getBuddyList(socialType.FRIEND).Find(f => f.fcid == ol.fcid);
             if (b != null)
             {
-                b.online = ol.online ? 1 : (int)PlayerOnlineState.Offline;
+                int online = ol.online ? 1 : (int)PlayerOnlineState.Offline;
+                changed |= b.online != online;
+                b.online = online;
             }
         }
-        if (GUIManager.FriendPanel != null)
+        if (changed)
         {
-            GUIManager.FriendPanel.UpdatePanel();
+            ShowChange();
         }
     }
 }
