@@ -34,7 +34,7 @@ namespace Host
         /// <summary>
         /// The chat room's prefab: its radios (radio_0 all .. radio_5 private, group 61), the send and close buttons, and the
         /// template of a line (hidden) with its own, another's and the system's layouts, each holding its parts (another's
-        /// head offers the actions on that player).
+        /// head offers the actions on that player; a voice line's bubble, its own or another's, plays its clip).
         /// </summary>
         static void ChatScreen(GameObject prefab)
         {
@@ -53,6 +53,8 @@ namespace Host
                     part.parent = layout.transform;
             }
             line.otherheadsprite.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(line.OnClickHead));
+            line.otherYy.AddComponent<UIButton>().onClick.Add(new EventDelegate(line.onClickOtherYY));
+            line.selYy.AddComponent<UIButton>().onClick.Add(new EventDelegate(line.OnClickSelfYY));
             room.chatItemPrefab.SetActive(false);
         }
 

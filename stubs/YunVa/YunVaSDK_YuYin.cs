@@ -1,6 +1,6 @@
 // Stand-in for the YunVa voice-chat SDK's entry point (YunVaSDK_YuYin). There is no voice service
 // here: logging in reports that the network is down (an ImNetStateNotify with netState NoNet on the
-// event queue), and a voice clip ends at once without playing.
+// event queue), and a voice clip ends at once without playing (the log says which).
 using System;
 using YunvaIM;
 
@@ -18,6 +18,7 @@ public class YunVaSDK_YuYin
     /// <summary>Plays a voice clip, from filePath or else from url; onFinish runs when it has ended.</summary>
     public void RecordStartPlayRequest(string filePath, string url, Action onFinish)
     {
+        YunvaLogPrint.YvDebugLog("RecordStartPlayRequest", "no voice service: " + (filePath ?? url) + " is not played");
         if (onFinish != null)
             onFinish();
     }

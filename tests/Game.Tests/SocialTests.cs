@@ -240,6 +240,17 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         run.Passed(13);
     }
 
+    /// <summary>
+    /// The other's voice line plays as it comes and on its bubble's click, the own one on its click alone.
+    /// </summary>
+    [Fact]
+    public void AVoiceLinesBubbleShowsItsSecondsAndPlaysItsClipOnItsClick()
+    {
+        run.Passed(14);
+        Assert.Equal(2, run.a.log.Split("ben-1.amr is not played").Length - 1);
+        Assert.Equal(1, run.b.log.Split("ben-1.amr is not played").Length - 1);
+    }
+
     [Fact]
     public void TheLevelRankingListsTheRolesOfTheServerAndThePlayersPlace()
     {
