@@ -253,8 +253,8 @@ namespace Host
         /// cell prefab each, one for each of the marriage's rings), the button that opens the list of friends to choose and
         /// that list's rows; the page of a proposal to the player, with the ring offered and its accept and refuse buttons;
         /// the advert's button (a line on the camp's channel) and the close button; the married view's tabs (group 301, named as LeftOptionValueChanged reads them: the couple's page, with its
-        /// ring's cell and its ring page, its private panel, its next level's material with its buy; the divorce page, with its kinds by agreement and forced, group 302, and its
-        /// button; the couple's tree, whose page is the tree's own object, with its eleven captions, its seven attribute
+        /// ring's cell and its ring page, its private panel, its next level's material with its buy; the divorce page, with its kinds by agreement, forced and from a spouse gone, group 302, and its
+        /// button; the level tab's page (the couple's copies); the couple's tree, whose page is the tree's own object, with its eleven captions, its seven attribute
         /// rows (each with its value and its next level's gain), its raise button and its feed buttons (one, and on until
         /// the seeds run out), its rule's button, its love skills and their detail; the sweetness page, its raise and its
         /// flowers, whose panel counts them: one more, one less, the most, with the ingots' auto-buy or not).
@@ -308,6 +308,7 @@ namespace Host
             divorce.transform.parent = marry.ToDivorcePage.transform;
             Toggle(divorce.gameObject, "agreement", 302, false, divorce.ToggleValueChange);
             Toggle(divorce.gameObject, "force", 302, false, divorce.ToggleValueChange);
+            Toggle(divorce.gameObject, "disappear", 302, false, divorce.ToggleValueChange);
             Button(divorce.gameObject, "btn_divorce", divorce.OnClickDivorce);
             marry.LoveTreeTog = Toggle(marry.MarriedBg, "loveTree", 301, false, marry.LeftOptionValueChanged);
             LoveTree tree = marry.lovetree;
@@ -354,6 +355,15 @@ namespace Host
                 Label(couple.InteractionBtns[i], "price");
                 Child(couple.InteractionBtns[i], interactions[i]).AddComponent<UIButton>();
             }
+            // The level tab: its page holds a row of the couple's copies for each row of general.xml's marry_level (one),
+            // the award cells of the current row's copy and the button that enters it.
+            marry.lvltog = Toggle(marry.MarriedBg, "lvl", 301, false, marry.LeftOptionValueChanged);
+            ToLVL level = marry._toLVL;
+            level.transform.parent = marry.ToLVLPage.transform;
+            Wire(Child(level.lvlParent.gameObject, "level_0").AddComponent<temp_marry_level>());
+            for (int i = 0; i < 2; i++)
+                UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), level.AwdParent);
+            Button(level.gameObject, "btn_enter", level.OnClickEnter);
             Toggle(marry.MarriedBg, "eyeToeye", 301, false, marry.LeftOptionValueChanged);
             ToHeart heart = marry._toHeart;
             heart.transform.parent = marry.ToEyetoEyePage.transform;

@@ -853,6 +853,18 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     [Fact]
+    public void TheMarriagesLevelTabShowsItsCouplesCopyWhoseEnterButtonGoesIntoIt()
+    {
+        clans.a.Passed(39);
+    }
+
+    [Fact]
+    public void TheDivorceFromASpouseGoneIsRefusedWhileTheSpouseIsOnline()
+    {
+        clans.a.Passed(40);
+    }
+
+    [Fact]
     public void AnEnemyIsRemovedFromTheEnemiesList()
     {
         clans.a.Passed(35);
