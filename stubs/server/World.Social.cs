@@ -212,14 +212,18 @@ namespace ServerStandIn
 
         /// <summary>
         /// The mail's attachment into the bag, each stack in a free slot; refused for a mail that the role has not or
-        /// whose attachment is taken, and for a bag without room for all of it.
+        /// whose attachment is taken, and for a bag without room for all of it. A mail without one gives nothing: the
+        /// mail screen's take-all (mailPanel.OnClickOneKey) asks for every mail's, and takes any other answer for a
+        /// refusal.
         /// </summary>
         public int TakeMailItems(Role role, uint id, out List<BagItem> added)
         {
             added = new List<BagItem>();
             Mail mail = MailOf(role, id);
-            if (mail == null || mail.taken || mail.conf.items == null)
+            if (mail == null || mail.taken)
                 return ERR_REFUSED;
+            if (mail.conf.items == null)
+                return OK;
             if (role.bag.Count + mail.conf.items.Count > settings.bagSize)
                 return ERR_BAG_FULL;
             foreach (Settings.Stack stack in mail.conf.items)

@@ -852,6 +852,16 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.a.Passed(34);
     }
 
+    /// <summary>
+    /// The take-all asks for each letter's attachment, which none has: no refusal shows beside the one taken.
+    /// </summary>
+    [Fact]
+    public void TheMailsTakeAllOverLettersWithoutAttachmentsShowsNoRefusal()
+    {
+        clans.a.Passed(34);
+        Assert.DoesNotContain("could not be taken", clans.a.LabelsAfter("click UI Root/Camera/Pad_mail/left/btn_onekey"));
+    }
+
     [Fact]
     public void TheMarriagesLevelTabShowsItsCouplesCopyWhoseEnterButtonGoesIntoIt()
     {
