@@ -240,6 +240,17 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         run.Passed(13);
     }
 
+    /// <summary>
+    /// The other's voice line plays as it comes and on its bubble's click, the own one on its click alone.
+    /// </summary>
+    [Fact]
+    public void AVoiceLinesBubbleShowsItsSecondsAndPlaysItsClipOnItsClick()
+    {
+        run.Passed(14);
+        Assert.Equal(2, run.a.log.Split("ben-1.amr is not played").Length - 1);
+        Assert.Equal(1, run.b.log.Split("ben-1.amr is not played").Length - 1);
+    }
+
     [Fact]
     public void TheLevelRankingListsTheRolesOfTheServerAndThePlayersPlace()
     {
@@ -839,6 +850,28 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void TheNewMailTipOfTheWorldsEntryOpensTheFirstPageOfAThousandMailsListedTakenAndDeleted()
     {
         clans.a.Passed(34);
+    }
+
+    /// <summary>
+    /// The take-all asks for each letter's attachment, which none has: no refusal shows beside the one taken.
+    /// </summary>
+    [Fact]
+    public void TheMailsTakeAllOverLettersWithoutAttachmentsShowsNoRefusal()
+    {
+        clans.a.Passed(34);
+        Assert.DoesNotContain("could not be taken", clans.a.LabelsAfter("click UI Root/Camera/Pad_mail/left/btn_onekey"));
+    }
+
+    [Fact]
+    public void TheMarriagesLevelTabShowsItsCouplesCopyWhoseEnterButtonGoesIntoIt()
+    {
+        clans.a.Passed(39);
+    }
+
+    [Fact]
+    public void TheDivorceFromASpouseGoneIsRefusedWhileTheSpouseIsOnline()
+    {
+        clans.a.Passed(40);
     }
 
     [Fact]
