@@ -117,8 +117,9 @@ namespace Host
         /// <summary>
         /// The system screen's settings (SystemScreen calls it): its pages' tabs (the system page first; the auto-fight and
         /// offline pages' captions on their pages), the display level's four toggles (named ShowLevel0..3, as the handler
-        /// reads them), the sliders, the auto-fight page's pick-all button and Revival Charm's buy, the offline robot's pick
-        /// toggles' change, its page's item buy and save button, the auto-fight line's chooser (its open button; its hidden
+        /// reads them), the sliders, the auto-fight page's pick-all button and Revival Charm's buy, the check boxes (music,
+        /// sound, the picks, the rage skill, fight on, revival), the offline robot's pick and revival toggles' change, its
+        /// page's item buy and save button, the auto-fight line's chooser (its open button; its hidden
         /// panel with the rows, each with its pick toggle, and its OK and close buttons), the unstuck button, the language's
         /// toggles and the close button.
         /// </summary>
@@ -142,6 +143,20 @@ namespace Host
             foreach (UISlider slider in new[] { system.showPlayerNum, Child(prefab, "ShowSceneDraw").AddComponent<UISlider>(), system.autoHpValue, system.autoMpValue, system.musicValue, system.soundValue })
                 slider.onChange.Add(new EventDelegate(system.OnClickSlider));
             system.autoPickAll.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(system.OnClickAll));
+            // The all-equipment box's button, before its toggle (OnClickAll reads the value that the toggle's change then
+            // sets).
+            GameObject allEquipment = system.autoPickAllEqp.gameObject;
+            UnityEngine.Object.DestroyImmediate(system.autoPickAllEqp);
+            allEquipment.AddComponent<UIButton>().onClick.Add(new EventDelegate(system.OnClickAll));
+            system.autoPickAllEqp = allEquipment.AddComponent<UIToggle>();
+            // The check boxes of the system and auto-fight pages, named as the handler reads them (their fields' names).
+            foreach (UIToggle box in new[] { system.music, system.sound, system.autoPickDrugs, system.autoPickStone, system.autoPickOther, system.autoPickAllEqp,
+                system.autoPickExt, system.autoPickExtpurple, system.autoPickMater, system.autoUseAngerySkil, system.autoReauto, system.autoRespawn })
+                box.onChange.Add(new EventDelegate(system.OnClickToggle));
+            // The offline page's revival box, named as its handler reads it.
+            system.FightToggle.name = "autoRespawn";
+            system.FightToggle.transform.parent = system.PanelOffLine.transform;
+            system.FightToggle.onChange.Add(new EventDelegate(system.OffLineTogglesSetting));
             Button(system.PanelAfk, "btn_buy", system.OnClickBuy);
             Button(system.PanelOffLine, "btn_fun", system.OnClickFun);
             system.SetOptionBtn.onClick.Add(new EventDelegate(system.SaveSetting));

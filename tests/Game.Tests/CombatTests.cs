@@ -219,6 +219,23 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
+    /// The system screen's check boxes keep what they set: sound and music, off, stay off through a role change (no click
+    /// sound or map music between the display levels picked before and after it) until their boxes, made anew off, turn
+    /// them on; the potions' pick follows its box (the script's bag counts).
+    /// </summary>
+    [Fact]
+    public void TheSystemScreensCheckBoxesKeepTheirSettingsThroughARoleChange()
+    {
+        run.Passed(25);
+        int off = run.log.IndexOf("ShowLevel----1"), on = run.log.IndexOf("ShowLevel----0");
+        string silent = run.log.Substring(off, on - off), after = run.log.Substring(on);
+        Assert.DoesNotContain("Music plays", silent);
+        Assert.DoesNotContain("jm_ty_1 plays", silent);
+        Assert.Contains("Music plays", after);
+        Assert.Contains("jm_ty_1 plays", after);
+    }
+
+    /// <summary>
     /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
     /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
     /// table's solo-boss entry is read as its row class holds it.
