@@ -235,6 +235,13 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Assert.Contains("jm_ty_1 plays", after);
     }
 
+    [Fact]
+    public void ThePkListsTeamAndClanSayWhyWithoutATeamOrAClan()
+    {
+        run.Passed(26);
+        Assert.Contains("pkstateclone = [FF4141FF]All", run.LabelsAfter("Pk_StateObj = Clan"));
+    }
+
     /// <summary>
     /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
     /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
