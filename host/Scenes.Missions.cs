@@ -283,11 +283,12 @@ namespace Host
         }
     
         /// <summary>
-        /// The boss hall: its kind tabs in group 310 (each toggle named as its page, its caption chosen under its first
-        /// child and idle; the world bosses' tab opens its page), the page titles, the two boss areas of the level
-        /// bosses' page (their model panels), the world bosses' rows (each a toggle of group 46 whose change selects
-        /// it: its icon, name, state, map, the follow button of a slain boss), the solo bosses' pages (their difficulty
-        /// toggles and VIP button), the go button and the close button.
+        /// The boss hall: its kind tabs in group 310 under the tab grid (each toggle named as its page, its caption chosen
+        /// under its first child and idle; each opens its page), the page titles, the bosses' right side (the chosen
+        /// boss's name, map and state; the world part with its killer, the solo part with its entries left, the solo
+        /// dungeon part with its state and time), the map pages (BossHallMapPages), the world bosses' rows (each a toggle
+        /// of group 46 whose change selects it: its icon, name, state, map, the follow button of a slain boss), the solo
+        /// bosses' pages (their difficulty toggles and VIP button), the go button and the close button.
         /// </summary>
         static void BossHallScreen(GameObject prefab)
         {
@@ -296,7 +297,9 @@ namespace Host
             hall.newSingle.name = "NewSingle";
             foreach (UIToggle tab in new[] { hall.Trusteeship, hall.Neutral, hall.WorldBoss, hall.UpLvBoss, hall.SinisterZone, hall.SingleBoss, hall.newSingle })
             {
+                tab.transform.parent = hall.ToggleGrid.transform;
                 tab.group = 310;
+                tab.onChange.Add(new EventDelegate(hall.LeftOptionValueChanged));
                 GameObject chosen = Child(tab.gameObject, "chosen");
                 chosen.transform.SetSiblingIndex(0);
                 Label(chosen, "Label");
@@ -306,12 +309,14 @@ namespace Host
                     Child(tab.gameObject, "mark").transform.SetSiblingIndex(1);
                 Label(tab.gameObject, "Label").transform.SetSiblingIndex(marked ? 2 : 1);
             }
-            hall.WorldBoss.onChange.Add(new EventDelegate(hall.LeftOptionValueChanged));
-            hall.SingleBoss.onChange.Add(new EventDelegate(hall.LeftOptionValueChanged));
             hall.titlelab = Labels(prefab, "titlelab", 4);
-            hall.UpLvBossInfo = new BossArea[2];
-            for (int i = 0; i < 2; i++)
-                hall.UpLvBossInfo[i] = new BossArea { modepanel = Child(hall.UpLvBossMap, "modepanel_" + i).AddComponent<GuiModelBag>() };
+            foreach (Component part in new Component[] { hall.worldRightPart.transform, hall.singleRightPart.transform, hall.newSingleRightPart.transform,
+                hall.monName, hall.monMap, hall.monState })
+                part.transform.parent = hall.BossMapRightPanel.transform;
+            hall.KillerName.transform.parent = hall.worldRightPart.transform;
+            hall.freeCntLab.transform.parent = hall.VIPCntLab.transform.parent = hall.singleRightPart.transform;
+            hall.newSingleState.transform.parent = hall.newSingleTime.transform.parent = hall.newSingleRightPart.transform;
+            BossHallMapPages(hall);
             hall.WorldBossChilds = new List<WorldBossChild>();
             for (int i = 0; i < 4; i++)
             {
@@ -366,6 +371,73 @@ namespace Host
             Wire(hall.singleSweeppanel);
             Button(hall.singleSweeppanel.gameObject, "btn_close", hall.singleSweeppanel.Close);
             hall.singleSweeppanel.gameObject.SetActive(false);
+        }
+
+        /// <summary>
+        /// The boss hall's map pages. Neutral Lands: the neutral maps' list (ScrollViewNeutral: a row a map, its click
+        /// chooses it), the chosen map's boss rows (each its area, name, state, drops, model, the follow button of a slain
+        /// boss with its mark, and its info button, named by its place from 1, which shows the boss's info panel), its
+        /// awards, entries left and the item an entry takes; the Sinister Zone shows the same page with its zones' list (SinisterContent: a row
+        /// a zone, its click chooses it; the chosen one's name and the zone's tips) in the maps' place. Boss Valley:
+        /// its areas' list (a row an area, its click chooses it), its two boss areas (model, state, the mark of a slain
+        /// one), awards, entries left and the item an entry takes. The world drops (WorldTrusteeship): a row a drop, its item, name, place, and
+        /// its buttons that walk and fly there. The boss info panel, hidden, with its close button.
+        /// </summary>
+        static void BossHallMapPages(Pad_GetTreasure hall)
+        {
+            GameObject page = hall.NeutralMap;
+            foreach (Component part in new Component[] { hall.ScrollViewNeutral.transform, hall.SinisterContent.transform, hall.NeatralMapScrollView,
+                hall.LastText, hall.ItemText })
+                part.transform.parent = page.transform;
+            NeutralMapCtr map = Wire(Child(hall.ScrollViewNeutral, "map_0").AddComponent<NeutralMapCtr>());
+            map.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(map.ClickMessage));
+            hall.NeutralMapChild = new[] { map };
+            foreach (Component part in new Component[] { hall.SelectCardGo.transform, hall.SinisterAd, hall.SinisterZoneTips })
+                part.transform.parent = hall.SinisterContent.transform;
+            hall.SelectCardGo.AddComponent<UILabel>();
+            // A zone's row takes its click itself (PetMapCtr.OnClick); its button and collider are turned off while locked.
+            PetMapCtr zone = Wire(Child(hall.SinisterContent, "zone_0").AddComponent<PetMapCtr>());
+            zone.gameObject.AddComponent<BoxCollider>();
+            zone.gameObject.AddComponent<UIButton>();
+            hall.petMapCtrs = new[] { zone };
+            hall.BossInfo = new BossArea[2];
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject row = Child(page, "BossInfo_" + i);
+                BossArea boss = hall.BossInfo[i] = new BossArea { obj = row, area = Label(row, "area"), BossName = Label(row, "BossName"),
+                    ReliveTime = Label(row, "ReliveTime"), DropItem = Label(row, "DropItem"), AttionBtn = Child(row, "AttionBtn"),
+                    HasAttion = Child(row, "HasAttion"), modepanel = Child(row, "modepanel").AddComponent<GuiModelBag>() };
+                Label(boss.AttionBtn, "Label");
+                boss.AttionBtn.AddComponent<UIButton>().onClick.Add(Handler(hall, "OnClickAttenBeatBoss", boss.AttionBtn, boss.HasAttion));
+                GameObject info = Child(row, (i + 1).ToString());
+                info.AddComponent<UIButton>().onClick.Add(Handler(hall, "OnClickInfoBtn", info));
+            }
+            hall.NeatralMapAwards = new[] { Cell(hall.NeatralMapScrollView.transform, "award_0"), Cell(hall.NeatralMapScrollView.transform, "award_1") };
+            Wire(hall.bossInfoPanel);
+            Button(hall.bossInfoPanel.gameObject, "btn_close", hall.bossInfoPanel.Close);
+            hall.bossInfoPanel.gameObject.SetActive(false);
+
+            GameObject valley = hall.UpLvBossMap;
+            foreach (Component part in new Component[] { hall.UpLvMapScrollView, hall.UpLvLastText, hall.UpLvItemText, hall.UpLvBossMapBtnlab })
+                part.transform.parent = valley.transform;
+            UpLvMapCtr area = Wire(Child(hall.UpLvMapScrollView.gameObject, "area_0").AddComponent<UpLvMapCtr>());
+            area.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(area.ClickMessage));
+            hall.UpLvMapChild = new[] { area };
+            hall.UpLvBossInfo = new BossArea[2];
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject row = Child(valley, "UpLvBossInfo_" + i);
+                hall.UpLvBossInfo[i] = new BossArea { obj = row, modepanel = Child(row, "modepanel").AddComponent<GuiModelBag>(),
+                    ReliveTime = Label(row, "ReliveTime"), Kill = Child(row, "Kill") };
+            }
+            hall.UpLvMapAwards = new[] { Cell(valley.transform, "award_0") };
+
+            WorldTrusteeshipCtr drop = Child(hall.WorldTrusteeship, "drop_0").AddComponent<WorldTrusteeshipCtr>();
+            drop.item = Cell(drop.transform, "item");
+            Wire(drop);
+            drop.btnName.transform.parent = Button(drop.gameObject, "btn_go", drop.GotoBtn).transform;
+            Button(drop.gameObject, "btn_fly", drop.GoNowBtn);
+            hall.WorldTrusteeshipChild = new[] { drop };
         }
 
         /// <summary>

@@ -335,6 +335,73 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
             "Pad_CopyMap.initTileLvl", "Pad_CopyMap.reflushPageData", "Pad_CopyMap._refreshTowerPage" })
             Assert.DoesNotContain("at " + place + "(", run.log);
     }
+
+    /// <summary>The boss hall's pages other than Neutral Lands, and the bosses' right side of the world and solo pages.</summary>
+    static readonly string[] OtherBossHallPages = { "WorldBossMap/", "SingleBossMap/", "NewSingleMap/", "UpLvBossMap/", "WorldTrusteeship/",
+        "SinisterContent/", "BossMapRightPanel/" };
+
+    /// <summary>
+    /// The boss hall from the main screen's icon opens on the Neutral Lands page alone, its map's boss row shown (every
+    /// page's rows showed at once: only the world and solo bosses' tabs were bound).
+    /// </summary>
+    [Fact]
+    public void TheBossHallOpensOnTheNeutralLandsPageAloneWithItsMapsBoss()
+    {
+        run.Passed(31);
+        string shown = run.LabelsAfter("Pad_GetTreasure/NeutralMap/0 = Entries left today: 2");
+        foreach (string page in OtherBossHallPages)
+            Assert.DoesNotContain(page, shown);
+    }
+
+    /// <summary>
+    /// The Neutral Lands boss row's info button shows the boss's info panel, which its close button hides.
+    /// </summary>
+    [Fact]
+    public void TheNeutralLandsBossRowsInfoButtonShowsTheBossesInfoPanel()
+    {
+        run.Passed(32);
+        Assert.DoesNotContain("bossInfoPanel/", run.LabelsAfter("Pad_GetTreasure/bossInfoPanel/btn_close"));
+    }
+
+    /// <summary>
+    /// The Sinister Zone tab shows its zone and the zone's boss in the neutral maps' place.
+    /// </summary>
+    [Fact]
+    public void TheBossHallsSinisterZoneTabShowsItsZonesBossInTheMapsPlace()
+    {
+        run.Passed(33);
+        Assert.DoesNotContain("ScrollViewNeutral/", run.LabelsAfter("Pad_GetTreasure/ToggleGrid/SinisterZone"));
+    }
+
+    [Fact]
+    public void TheBossHallsBossValleyTabShowsItsAreaAndItsTwoBossesStates()
+    {
+        run.Passed(34);
+    }
+
+    [Fact]
+    public void TheBossHallsWorldDropsTabShowsTheWorldDropWithItsPlace()
+    {
+        run.Passed(35);
+    }
+
+    [Fact]
+    public void TheBossHallsSoloDungeonTabShowsItsBoss()
+    {
+        run.Passed(36);
+    }
+
+    /// <summary>
+    /// The Neutral Lands tab, pressed after another page's, shows its page alone again.
+    /// </summary>
+    [Fact]
+    public void TheBossHallsNeutralLandsTabShowsItsPageAloneAgain()
+    {
+        run.Passed(37);
+        string shown = run.LabelsAfter("Pad_GetTreasure/ToggleGrid/NeutralMap");
+        foreach (string page in OtherBossHallPages)
+            Assert.DoesNotContain(page, shown);
+    }
 }
 
 /// <summary>
