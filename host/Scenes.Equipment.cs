@@ -235,8 +235,9 @@ namespace Host
         /// <summary>
         /// The wings screen's prefab: its six tab captions, its three tabs (group 150: the wing, the magic weapon, the
         /// guard) and their red points; each page's title and cost captions, button captions, three attribute rows (a
-        /// name, the value, the gain), four cost cells, the ingots toggle's button and the captions of its wear and take
-        /// off buttons on them; the help button (the shown tab's help).
+        /// name, the value, the gain), four cost cells, the ingots toggle's button, the toggle and its caption in the ingots
+        /// option (shown where a level's cost names ingots in place of its items) and the captions of its wear and take off
+        /// buttons on them; the help button (the shown tab's help).
         /// </summary>
         static void GodFeatherScreen(GameObject prefab)
         {
@@ -261,6 +262,8 @@ namespace Host
                 for (int i = 0; i < 4; i++)
                     Cell(page.CostItemParent, "cost_" + i);
                 page.InsteadOfYbTog.gameObject.AddComponent<UIButton>();
+                page.InsteadOfYbTog.transform.parent = page.InsteadOfYb.transform;
+                page.InsteadOfYbLabel.transform.parent = page.InsteadOfYb.transform;
                 page.TakeOnBtnLabel.transform.parent = page.TakeOnButton.transform;
                 page.TakeOffBtnLabel.transform.parent = page.TakeOffButton.transform;
             }

@@ -59,8 +59,15 @@ namespace ServerStandIn
                 case c2s_ply_msg m when (m.tp == 91 || m.tp == 92 || m.tp == 93) && m.subtp == 1:
                     OnRaiseFeather(m.tp);
                     break;
+                case c2s_ply_msg m when (m.tp == 91 || m.tp == 92 || m.tp == 93) && m.subtp == 2:
+                    OnUpgradeFeather(m.tp);
+                    break;
                 case c2s_ply_msg m when (m.tp == 91 || m.tp == 92) && m.subtp == 3:
                     OnWearFeather(m);
+                    break;
+                case c2s_ply_msg m when (m.tp == 91 || m.tp == 92 || m.tp == 93) && m.subtp == 4:
+                    _role.feathers[FeatherTable(m.tp)].auto = m.auto == 0 ? 0u : 1u;
+                    Send(new s2c_ply_msg { tp = (uint)m.tp, subtp = 4, auto = _role.feathers[FeatherTable(m.tp)].auto });
                     break;
                 case c2s_ply_msg m when m.tp == 26 && m.subtp == 1:
                     Send(new s2c_ply_msg { tp = 26, subtp = 1, education = _role.educations });
@@ -334,21 +341,55 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Raises the wing (tp 91) or the magic weapon (tp 92) once: the bag change carries the gold and items paid, then
-        /// the same message (subtp 1) its experience, grade and level; a refusal is an error message.
+        /// Raises the wing (tp 91), the magic weapon (tp 92) or the guard (tp 93) once: the bag change carries the gold,
+        /// ingots and items paid, then the same message (subtp 1) its experience, grade and level; too few ingots in place
+        /// of the items is subtp 5 with the ingots needed, another refusal an error message.
         /// </summary>
         void OnRaiseFeather(int tp)
         {
             List<BagItem> used = new List<BagItem>();
-            long gold = _world.RaiseFeather(_role, FeatherTable(tp), used);
+            long gold = _world.RaiseFeather(_role, FeatherTable(tp), used, out uint yb);
+            if (gold == World.ERR_NO_YB)
+            {
+                Send(new s2c_ply_msg { tp = (uint)tp, subtp = 5, res = 1, need_yb = (int)yb });
+                return;
+            }
             if (gold < 0)
             {
                 Error((int)gold);
                 return;
             }
-            Send(Used(used, -gold));
+            s2c_item_change change = Used(used, -gold);
+            change.yb = -(int)yb;
+            Send(change);
             World.Feather f = _role.feathers[FeatherTable(tp)];
             Send(new s2c_ply_msg { tp = (uint)tp, subtp = 1, exp = (int)f.exp, line = f.line, line_lvl = f.lvl });
+        }
+
+        /// <summary>
+        /// Tries the grade-up of the wing, magic weapon or guard: the bag change carries the items paid, then the same
+        /// message (subtp 2) its luck, and its experience, grade and level when it rose; a refusal is an error message.
+        /// </summary>
+        void OnUpgradeFeather(int tp)
+        {
+            List<BagItem> used = new List<BagItem>();
+            World.Feather f = _role.feathers[FeatherTable(tp)];
+            uint line = f.line;
+            int res = _world.UpgradeFeather(_role, FeatherTable(tp), used);
+            if (res != World.OK)
+            {
+                Error(res);
+                return;
+            }
+            Send(Used(used, 0));
+            s2c_ply_msg msg = new s2c_ply_msg { tp = (uint)tp, subtp = 2, lucky = f.lucky };
+            if (f.line != line)
+            {
+                msg.exp = (int)f.exp;
+                msg.line = f.line;
+                msg.line_lvl = f.lvl;
+            }
+            Send(msg);
         }
 
         /// <summary>The general table of the wing (tp 91), the magic weapon (92) or the guard (93).</summary>
@@ -373,7 +414,7 @@ namespace ServerStandIn
         /// <summary>The wing, magic weapon or guard as the world entry sends it.</summary>
         static msg_wing_info WingInfo(World.Feather f)
         {
-            return new msg_wing_info { line = f.line, line_lvl = f.lvl, exp = f.exp, wear_id = f.wear, wear_flag = f.wearFlag };
+            return new msg_wing_info { line = f.line, line_lvl = f.lvl, exp = f.exp, wear_id = f.wear, wear_flag = f.wearFlag, auto = f.auto, lucky = f.lucky };
         }
 
         /// <summary>

@@ -610,22 +610,28 @@ namespace ServerStandIn
             role.slotLvl[pos] = lvl + 1;
             return band[2];
         }
-        /// <summary>A wing, magic weapon or guard: its grade (0: none yet), level in the grade and experience, and the look
-        /// worn (an avatar of its grades) with its flag (1 worn, 0 taken off).</summary>
+        /// <summary>A wing, magic weapon or guard: its grade (0: none yet), level in the grade and experience, the look
+        /// worn (an avatar of its grades) with its flag (1 worn, 0 taken off), its ingots toggle (1: ingots in place of
+        /// missing items) and the luck of its grade-up's tries.</summary>
         public class Feather
         {
-            public uint line, lvl, exp, wear, wearFlag;
+            public uint line, lvl, exp, wear, wearFlag, auto, lucky;
         }
+
+        /// <summary>Too few ingots for the cost (the wings screen's subtp 5 tells it).</summary>
+        public const int ERR_NO_YB = -3;
 
         /// <summary>
         /// Raises the wing, magic weapon or guard (its general table: "wing", "magic", "guard") once for its level's cost
         /// (the first grade's when it has none yet: the gold and items of its first cost entry, taken from the bag's
-        /// stacks into used): its first raise gives it the first grade, each adds the entry's experience, and the level's
-        /// need of it goes on to the next level of the grade (the last level's stays full). The gold paid, or a result
-        /// code below 0 (the last level full, too few items or too little gold).
+        /// stacks into used; with its ingots toggle on and too few of them, the entry's tran_yb ingots, yb, in their place):
+        /// its first raise gives it the first grade, each adds the entry's experience, and the level's need of it goes on
+        /// to the next level of the grade (the last level's stays full). The gold paid, or a result code below 0 (the last
+        /// level full, too few items, too little gold or too few ingots).
         /// </summary>
-        public long RaiseFeather(Role role, string table, List<BagItem> used)
+        public long RaiseFeather(Role role, string table, List<BagItem> used, out uint yb)
         {
+            yb = 0;
             Feather f = role.feathers[table];
             JsonElement lvl;
             bool last;
@@ -643,12 +649,16 @@ namespace ServerStandIn
             JsonElement cost = lvl.GetProperty("cost_item")[0];
             List<Settings.Stack> items = Held(role, cost.GetProperty("itm"), "id");
             uint gold = Number(cost, "gold", 0);
-            if (items == null)
+            if (items == null && (yb = f.auto == 0 ? 0 : Number(cost, "tran_yb", 0)) == 0)
                 return ERR_REFUSED;
             if (role.gold < gold)
                 return ERR_NO_GOLD;
-            TakeAll(role, items, used);
+            if (role.yb < yb)
+                return ERR_NO_YB;
+            if (items != null)
+                TakeAll(role, items, used);
             role.gold -= gold;
+            role.yb -= yb;
             f.line = System.Math.Max(f.line, 1);
             f.exp = System.Math.Min(f.exp + Number(cost, "add_exp", 0), need);
             if (f.exp == need && !last)
@@ -657,6 +667,40 @@ namespace ServerStandIn
                 f.lvl++;
             }
             return gold;
+        }
+
+        /// <summary>
+        /// Tries the grade-up of the wing, magic weapon or guard (its general table) whose grade's last level is full, for
+        /// its grade's cost (the items of its first cost entry, taken from the bag's stacks into used): the try adds the
+        /// entry's lucky_add to its luck, and at 100 (the screen's ceiling of it) it takes the next grade at level 0, its
+        /// experience and luck 0. OK, or a result code below 0 (not at its grade's full last level, no next grade, too few
+        /// items).
+        /// </summary>
+        public int UpgradeFeather(Role role, string table, List<BagItem> used)
+        {
+            Feather f = role.feathers[table];
+            JsonElement grade;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                JsonElement grades = doc.RootElement.GetProperty(table).GetProperty("line_ex");
+                if (f.line == 0 || !grades.TryGetProperty((f.line + 1).ToString(), out _) || !grades.GetProperty(f.line.ToString()).TryGetProperty("cost", out grade))
+                    return ERR_REFUSED;
+                JsonElement levels = grades.GetProperty(f.line.ToString()).GetProperty("line_lvl");
+                if (levels.TryGetProperty((f.lvl + 1).ToString(), out _) || f.exp < Number(levels.GetProperty(f.lvl.ToString()), "need_exp", 0))
+                    return ERR_REFUSED;
+                grade = grade[0].Clone();
+            }
+            List<Settings.Stack> items = Held(role, grade.GetProperty("itm"), "id");
+            if (items == null)
+                return ERR_NO_ITEMS;
+            TakeAll(role, items, used);
+            f.lucky += Number(grade, "lucky_add", 100);
+            if (f.lucky >= 100)
+            {
+                f.line++;
+                f.lvl = f.exp = f.lucky = 0;
+            }
+            return OK;
         }
 
         /// <summary>

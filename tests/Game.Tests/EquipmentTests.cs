@@ -24,7 +24,8 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     /// nora, its role Nora of level 10 with 150 nobility points and 1600 gold, who wears an Iron Sword of +13 and carries a x5
     /// forge stone, three Lucky Tickets and a Bronze Sword of +13 in a bag filled to its 60 slots (with bound Mana Potions); and host/examples/EquipmentBreak.txt with the account titus, its role Titus of level 100 and rank 40
     /// with 600 nobility points and 300 soul points, who wears a Dragon Blade of soul level 12 and carries five Lucky
-    /// Tickets, two Jade Charms, two Shield Essences, a Spirit Collar, two Spirit Stones and three Cloak Silk.
+    /// Tickets, two Jade Charms, two Shield Essences, a Spirit Collar, two Spirit Stones, three Cloak Silk and four Wing
+    /// Feathers, her wing and magic weapon at their first grade's last level, full.
     /// </summary>
     public class SetUpRun : IDisposable
     {
@@ -66,6 +67,9 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
                 ServerStandIn.BagItem blade = world.AddItem(titus, 2004, 1);
                 blade.fh = 12;
                 world.Wear(titus, blade.id, new List<ServerStandIn.BagItem>());
+                foreach (string kind in new[] { "wing", "magic" })
+                    titus.feathers[kind] = new ServerStandIn.World.Feather { line = 1, lvl = 2, exp = 30 };
+                world.AddItem(titus, 1005, 4);
             }
             script = new ExampleScript("EquipmentSetUp.txt", "--server", server.BaseUrl);
             breakScript = new ExampleScript("EquipmentBreak.txt", "--server", server.BaseUrl);
@@ -410,6 +414,29 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     {
         setUp.breakScript.Passed(11);
     }
+
+    [Fact]
+    public void TheWingsGradeUpFailsOnceForItsLuckAndThenGivesTheWingItsSecondGrade()
+    {
+        setUp.breakScript.Passed(12);
+    }
+
+    [Fact]
+    public void TheMagicWeaponsGradeUpGivesItItsSecondGradeOnItsSecondTry()
+    {
+        setUp.breakScript.Passed(13);
+    }
+
+    [Fact]
+    public void TheWingsIngotsToggleRaisesItForIngotsInPlaceOfTheFeatherUntilTooFewAndOffRefuses()
+    {
+        setUp.breakScript.Passed(14);
+        lock (setUp.server.world)
+        {
+            ServerStandIn.Role titus = setUp.server.world.RoleNamed(1, "Titus");
+            Assert.Equal((2u, 1u, 0u, 5u), (titus.feathers["wing"].line, titus.feathers["wing"].lvl, titus.feathers["wing"].auto, titus.yb));
+        }
+    }
 }
 
 namespace ServerStandIn
@@ -536,17 +563,56 @@ namespace ServerStandIn
         {
             List<BagItem> used = new List<BagItem>();
             World.Feather wing = role.feathers["wing"];
-            Assert.Equal(World.ERR_REFUSED, world.RaiseFeather(role, "wing", used));
+            Assert.Equal(World.ERR_REFUSED, world.RaiseFeather(role, "wing", used, out _));
             BagItem feathers = world.AddItem(role, 1005, 10);
-            Assert.Equal(0, world.RaiseFeather(role, "wing", used));
+            Assert.Equal(0, world.RaiseFeather(role, "wing", used, out _));
             Assert.Equal((1u, 1u, 0u, 9u), (wing.line, wing.lvl, wing.exp, feathers.cnt));
-            Assert.Equal(0, world.RaiseFeather(role, "wing", used));
+            Assert.Equal(0, world.RaiseFeather(role, "wing", used, out _));
             Assert.Equal((1u, 10u), (wing.lvl, wing.exp));
-            while (world.RaiseFeather(role, "wing", used) == 0)
+            while (world.RaiseFeather(role, "wing", used, out _) == 0)
             {
             }
             Assert.Equal((2u, 30u, 4u), (wing.lvl, wing.exp, feathers.cnt));
             Assert.Equal(0u, role.feathers["magic"].line);
+        }
+
+        [Fact]
+        public void AWingRaiseWithItsIngotsToggleOnPaysTheLevelsIngotsForMissingItemsAndIsRefusedWithTooFew()
+        {
+            World.Feather wing = role.feathers["wing"];
+            wing.line = 2;
+            role.yb = 30;
+            Assert.Equal(World.ERR_REFUSED, world.RaiseFeather(role, "wing", new List<BagItem>(), out uint yb));
+            wing.auto = 1;
+            Assert.Equal(0, world.RaiseFeather(role, "wing", new List<BagItem>(), out yb));
+            Assert.Equal((20u, 10u, 1u), (yb, role.yb, wing.lvl));
+            Assert.Equal(World.ERR_NO_YB, world.RaiseFeather(role, "wing", new List<BagItem>(), out yb));
+            Assert.Equal((20u, 10u, 0u), (yb, role.yb, wing.exp));
+            BagItem feather = world.AddItem(role, 1005, 1);
+            Assert.Equal(0, world.RaiseFeather(role, "wing", new List<BagItem>(), out yb));
+            Assert.Equal((0u, 10u, 0u, 10u), (yb, role.yb, feather.cnt, wing.exp));
+        }
+
+        [Fact]
+        public void AGradeUpAtTheFullLastLevelTakesItsItemsAndAddsLuckUntilAHundredGivesTheNextGrade()
+        {
+            World.Feather wing = role.feathers["wing"];
+            List<BagItem> used = new List<BagItem>();
+            BagItem feathers = world.AddItem(role, 1005, 2);
+            wing.line = 1;
+            wing.lvl = 2;
+            wing.exp = 20;
+            Assert.Equal(World.ERR_REFUSED, world.UpgradeFeather(role, "wing", used));
+            wing.exp = 30;
+            Assert.Equal(World.OK, world.UpgradeFeather(role, "wing", used));
+            Assert.Equal((1u, 2u, 30u, 50u, 1u), (wing.line, wing.lvl, wing.exp, wing.lucky, feathers.cnt));
+            Assert.Equal(World.OK, world.UpgradeFeather(role, "wing", used));
+            Assert.Equal((2u, 0u, 0u, 0u, 0u), (wing.line, wing.lvl, wing.exp, wing.lucky, feathers.cnt));
+            wing.lvl = 1;
+            wing.exp = 20;
+            Assert.Equal(World.ERR_REFUSED, world.UpgradeFeather(role, "wing", used));
+            role.feathers["magic"] = new World.Feather { line = 1, lvl = 2, exp = 30 };
+            Assert.Equal(World.ERR_NO_ITEMS, world.UpgradeFeather(role, "magic", used));
         }
 
         [Fact]
@@ -555,7 +621,7 @@ namespace ServerStandIn
             World.Feather wing = role.feathers["wing"];
             Assert.Equal(World.ERR_REFUSED, world.WearFeather(role, "wing", 501, 1));
             world.AddItem(role, 1005, 1);
-            world.RaiseFeather(role, "wing", new List<BagItem>());
+            world.RaiseFeather(role, "wing", new List<BagItem>(), out _);
             Assert.Equal(World.ERR_REFUSED, world.WearFeather(role, "wing", 601, 1));
             Assert.Equal(World.OK, world.WearFeather(role, "wing", 501, 1));
             Assert.Equal((501u, 1u), (wing.wear, wing.wearFlag));

@@ -1287,7 +1287,7 @@ namespace NetSocket.Request{
 				return ms.OutByte();
 			}
 			/// <summary>
-			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the investments (13: subtp; 5 costyb; 6 carrlvl, level), the survey (72: subtp; 2 and 3 id; 2 the answers' ques), the Taiji board (48: subtp), the dice board (43: subtp; 2 isbnd, cnt), the day's arena counts (33: subtp; 6 ltpid), the nobility (10: subtp), the shield (45: subtp, type; 46: subtp), the clan's invitation (58: cid, clid) and its acceptance (59: cid), the missed experience got back (41: exp_tp, cost_tp), the charge-back (89: subtp), the educations (26: subtp; 2 id, line, line_lvl), the solo level's sweep (38: subtp, ltpid; 1 fin_cnt, diff_lvl, cost_tp), the wing, magic weapon and guard (91, 92, 93: subtp; 3 wear_id, wear_flag), and 107 (id).
+			/// The server's side: tp, and what writebyte puts after it for the rename (1), the pet breeder (31), the level's queries (28: subtp), the investments (13: subtp; 5 costyb; 6 carrlvl, level), the survey (72: subtp; 2 and 3 id; 2 the answers' ques), the Taiji board (48: subtp), the dice board (43: subtp; 2 isbnd, cnt), the day's arena counts (33: subtp; 6 ltpid), the nobility (10: subtp), the shield (45: subtp, type; 46: subtp), the clan's invitation (58: cid, clid) and its acceptance (59: cid), the missed experience got back (41: exp_tp, cost_tp), the charge-back (89: subtp), the educations (26: subtp; 2 id, line, line_lvl), the solo level's sweep (38: subtp, ltpid; 1 fin_cnt, diff_lvl, cost_tp), the wing, magic weapon and guard (91, 92, 93: subtp; 3 wear_id, wear_flag; 4 auto), and 107 (id).
 			/// </summary>
 			public override Iclient_requst readbyte(BitsArray buff)
 			{
@@ -1451,6 +1451,8 @@ namespace NetSocket.Request{
 						wear_id = buff.read_uint(32);
 						wear_flag = buff.read_uint(4);
 					}
+					else if (subtp == 4)
+						auto = buff.read_uint(4);
 				}
 				else if (tp == 10 && buff.read_bool())
 					subtp = buff.read_uint(2);

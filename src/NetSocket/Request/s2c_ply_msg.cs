@@ -304,7 +304,7 @@ namespace NetSocket.Request
 
         /// <summary>
         /// The server's side, in readbyte's form: tp, and after it the offline robot (14, subtp 1), the new name (17) and the pet breeder's level,
-        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the dice board (43, subtps 1-6), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the educations (26: subtp 1 the list, 2 a raise), the wing, magic weapon and guard (91, 92, 93: subtp 1 a raise, 3 a look worn), the solo bosses (76, subtp 1), the operator-run activities' windows (78, by subtp), the day's arena counts (33, subtp 6), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), a solo level's sweep (38, subtp 1), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
+        /// points and awards (31, subtp 1), the Taiji board (48: subtp 1 its state, 2 a roll, 3 the rolls added), the dice board (43, subtps 1-6), the quiz (57), the nobility (10) and its limit break (64), the shields (45), the educations (26: subtp 1 the list, 2 a raise), the wing, magic weapon and guard (91, 92, 93: subtp 1 a raise, 2 a grade-up's try, 3 a look worn, 4 the ingots toggle, 5 too few ingots), the solo bosses (76, subtp 1), the operator-run activities' windows (78, by subtp), the day's arena counts (33, subtp 6), the missed activities (40) and one got back (41), the investments (13: subtp 1 the month's, 4 the level fund's with its levels not yet returned, 5 a refused investment, 10 the week's, none of them bought), the survey's end (72, subtp 4), a solo level's sweep (38, subtp 1), the charge-back's rebates (89, subtp 1) and the role's recharges (89, subtp 3), a
         /// clan's invitation (58: who, of which clan) and its acceptance (59: who), the couple's tree (105: its level and points).
         /// </summary>
         /// <summary>
@@ -730,6 +730,30 @@ namespace NetSocket.Request
                 ba.write_uint(wear_id, 32);
                 ba.write_uint(wear_flag, 4);
                 ba.write_uint(iid, 12);
+            }
+            else if ((tp == 91 || tp == 92 || tp == 93) && subtp == 2)
+            {
+                ba.write_uint(subtp, 4);
+                ba.write_bool(exp > -9999999);
+                if (exp > -9999999)
+                {
+                    ba.write_uint((uint)exp, 32);
+                    ba.write_uint(line, 32);
+                    ba.write_uint(line_lvl, 32);
+                }
+                ba.write_uint(lucky, 32);
+            }
+            else if ((tp == 91 || tp == 92 || tp == 93) && subtp == 4)
+            {
+                ba.write_uint(subtp, 4);
+                ba.write_uint(auto, 4);
+            }
+            else if ((tp == 91 || tp == 92 || tp == 93) && subtp == 5)
+            {
+                ba.write_uint(subtp, 4);
+                ba.write_uint((uint)res, 3);
+                if (res == 1)
+                    ba.write_uint((uint)need_yb, 32);
             }
             else if (tp == 26 && subtp == 1)
             {
