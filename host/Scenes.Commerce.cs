@@ -112,19 +112,36 @@ namespace Host
         }
 
         /// <summary>
-        /// The lottery's prefab: its first tab (the low draw, "lotty" in group 56), its draw buttons, the prize tip's
-        /// cells (hidden until a draw's prizes show), its temporary store (shown beside it: its labels, its grid, its
-        /// take-all and close buttons, its background, whose click hides it too) and the button that opens it again
-        /// (with the ingots held), the prize preview (hidden until its button opens it: its caption and its close
-        /// button), the points' help button and the close button.
+        /// The lottery's prefab: its tabs in their grid (the low, senior and ultimate draws and the exchange: lotty,
+        /// seniorlotty, ultimate and exchange in group 56, each with its two captions), the draws' page (its costs,
+        /// prize cells, points and draw buttons), the exchange page (the points, the goods rows' view and row template,
+        /// a shown one: the screen does not show its copies), the prize tip's cells (hidden until a draw's prizes show),
+        /// its temporary store (shown beside it: its labels, its grid, its take-all and close buttons, its background,
+        /// whose click hides it too) and the button that opens it again (with the ingots held), the prize preview
+        /// (hidden until its button opens it: its caption and its close button), the points' help button and the close
+        /// button.
         /// </summary>
         static void LotteryScreen(GameObject prefab)
         {
             LotteryPanel lottery = prefab.GetComponent<LotteryPanel>();
             UnityEngine.Object.DestroyImmediate(lottery.firsttog.gameObject);
-            lottery.firsttog = Toggle(prefab, "lotty", 56, false, lottery.LeftOptionValueChanged);
-            Button(prefab, "btn_one", lottery.getOneBack);
-            Button(prefab, "btn_ten", lottery.getTenBack);
+            string[] tabNames = { "lotty", "seniorlotty", "ultimate", "exchange" };
+            lottery.TogglesObj = new GameObject[4];
+            for (int i = 0; i < 4; i++)
+            {
+                UIToggle tab = Toggle(lottery.ToggleGrid.gameObject, tabNames[i], 56, false, lottery.LeftOptionValueChanged);
+                Label(Child(tab.gameObject, "Background"), "Label");
+                Label(tab.gameObject, "Label");
+                lottery.TogglesObj[i] = tab.gameObject;
+            }
+            lottery.firsttog = lottery.TogglesObj[0].GetComponent<UIToggle>();
+            foreach (Component part in new Component[] { lottery.cost1, lottery.cost2, lottery.cost3, lottery.itemlist, lottery.LuckyItem, lottery.lottyEXPinFindPanel, lottery.roundEff })
+                part.transform.parent = lottery.LottyPage.transform;
+            Button(lottery.LottyPage, "btn_one", lottery.getOneBack);
+            Button(lottery.LottyPage, "btn_ten", lottery.getTenBack);
+            ExchangeRow(lottery.ChildPrefab);
+            foreach (Component part in new Component[] { lottery.Lottyexpt, lottery.LottyView, lottery.ChildPrefab.transform })
+                part.transform.parent = lottery.LottyExchangePage.transform;
             for (int i = 0; i < 10; i++)
                 UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), lottery.tipItemsParent);
             Button(lottery.tipPanel, "btn_close", lottery.OnCloseGetTip);

@@ -272,6 +272,8 @@ namespace ServerStandIn
                 res.bndyb = (int)cost;
             else if (m.mktp == World.MKTP_CPTW)
                 res.tmgx_pt = (uint)cost;
+            else if (m.mktp == World.MKTP_LOTEXPT)
+                res.lotexpt = (int)cost;
             else
                 res.dmispt = (uint)cost;
             res.itms = Changed(counts);
@@ -280,7 +282,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// A lottery draw (tp 0) of cnt, with the draw's item when usetp is 1: the item taken as a bag change, then the
-        /// ingots paid and the prizes, in the temporary store (tp 3), as one bag change.
+        /// ingots paid and the prizes, in the temporary store (tp 3), as one bag change, and the points that the draw gave
+        /// (s2c_self_attchange).
         /// </summary>
         void OnDraw(c2s_lottery m)
         {
@@ -291,6 +294,7 @@ namespace ServerStandIn
             }
             List<BagItem> prizes = null;
             List<BagItem> used = new List<BagItem>();
+            uint points = _world.LotteryPoints(_role);
             long cost = m.tp == 0 && m.lolvl > 0 && m.cnt > 0 ? _world.Draw(_role, (uint)m.lolvl, (uint)m.cnt, m.usetp == 1, used, out prizes) : World.ERR_REFUSED;
             if (cost < 0)
             {
@@ -304,6 +308,8 @@ namespace ServerStandIn
             change.yb = -(int)cost;
             change.add = prizes.ConvertAll(p => (EquipInfo)Info(p, new EquipInfo()));
             Send(change);
+            if (_world.LotteryPoints(_role) != points)
+                Send(new s2c_self_attchange { lotexptadd = (int)(_world.LotteryPoints(_role) - points) });
         }
 
         /// <summary>

@@ -122,6 +122,7 @@ namespace ServerStandIn
             res.bndyb = role.bndyb;
             res.dmispt = (int)role.dmispt;
             res.tmgx_pt = _world.DestinyOf(role).points;
+            res.lotexpt = (int)_world.LotteryPoints(role);
             res.fhpt = role.fhpt;
             res.noblv = role.noblv;
             res.nobpt = role.nobpt;

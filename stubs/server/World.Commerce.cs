@@ -177,11 +177,14 @@ namespace ServerStandIn
         public const uint MKTP_DMIS = 6;
         /// <summary>Destiny's exchange (the market table's tmgx_sell list), paid in destiny points.</summary>
         public const uint MKTP_CPTW = 5;
+        /// <summary>The lottery's exchange (the market table's lottery list), paid in the lottery's points.</summary>
+        public const uint MKTP_LOTEXPT = 9;
 
         Dictionary<uint, uint> _ybPrices;
         Dictionary<uint, uint> _bndybPrices;
         Dictionary<uint, uint> _dmisPrices;
         Dictionary<uint, uint> _tmgxPrices;
+        Dictionary<uint, uint> _lotexptPrices;
 
         /// <summary>
         /// What one of the item costs in the shop of that market type, from the market table (a "sell" row takes the
@@ -195,6 +198,7 @@ namespace ServerStandIn
                 _bndybPrices = new Dictionary<uint, uint>();
                 _dmisPrices = new Dictionary<uint, uint>();
                 _tmgxPrices = new Dictionary<uint, uint>();
+                _lotexptPrices = new Dictionary<uint, uint>();
                 Dictionary<uint, uint> itemYb = new Dictionary<uint, uint>();
                 using (JsonDocument doc = ReadTable("items"))
                 {
@@ -217,6 +221,9 @@ namespace ServerStandIn
                     if (doc.RootElement.TryGetProperty("tmgx_sell", out rows))
                         foreach (JsonProperty p in rows.EnumerateObject())
                             _tmgxPrices[Number(p.Value, "item_id", 0)] = Number(p.Value, "tmgx_pt", 0);
+                    if (doc.RootElement.TryGetProperty("lottery", out rows))
+                        foreach (JsonElement p in rows.EnumerateArray())
+                            _lotexptPrices[Number(p, "item_id", 0)] = Number(p, "lotexpt", 0);
                 }
                 using (JsonDocument doc = ReadTable("general"))
                 {
@@ -226,7 +233,7 @@ namespace ServerStandIn
                             _dmisPrices[Number(p, "itmid", 0)] = Number(p, "dmispt", 0);
                 }
             }
-            Dictionary<uint, uint> prices = mktp == MKTP_YB ? _ybPrices : mktp == MKTP_BNDYB ? _bndybPrices : mktp == MKTP_DMIS ? _dmisPrices : mktp == MKTP_CPTW ? _tmgxPrices : null;
+            Dictionary<uint, uint> prices = mktp == MKTP_YB ? _ybPrices : mktp == MKTP_BNDYB ? _bndybPrices : mktp == MKTP_DMIS ? _dmisPrices : mktp == MKTP_CPTW ? _tmgxPrices : mktp == MKTP_LOTEXPT ? _lotexptPrices : null;
             return prices == null ? 0 : prices.GetValueOrDefault(tpid);
         }
 
@@ -238,9 +245,9 @@ namespace ServerStandIn
         {
             item = null;
             long cost = (long)ShopPrice(mktp, tpid) * cnt;
-            if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : mktp == MKTP_BNDYB ? role.bndyb : mktp == MKTP_CPTW ? DestinyOf(role).points : role.dmispt))
+            if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : mktp == MKTP_BNDYB ? role.bndyb : mktp == MKTP_CPTW ? DestinyOf(role).points : mktp == MKTP_LOTEXPT ? LotteryPoints(role) : role.dmispt))
                 return ERR_REFUSED;
-            item = AddItem(role, tpid, cnt, mktp != MKTP_YB && mktp != MKTP_BNDYB && mktp != MKTP_CPTW);
+            item = AddItem(role, tpid, cnt, mktp != MKTP_YB && mktp != MKTP_BNDYB && mktp != MKTP_CPTW && mktp != MKTP_LOTEXPT);
             if (item == null)
                 return ERR_BAG_FULL;
             if (mktp == MKTP_YB)
@@ -252,6 +259,8 @@ namespace ServerStandIn
             }
             else if (mktp == MKTP_CPTW)
                 DestinyOf(role).points -= (uint)cost;
+            else if (mktp == MKTP_LOTEXPT)
+                _lotteryPoints[role] -= (uint)cost;
             else
                 role.dmispt -= (uint)cost;
             return cost;
@@ -468,6 +477,8 @@ namespace ServerStandIn
         class LotteryConf
         {
             public Dictionary<uint, uint> costs = new Dictionary<uint, uint>();
+            /// <summary>The lottery's points that a draw of a count gives (lotexptadd).</summary>
+            public Dictionary<uint, uint> pointsAdd = new Dictionary<uint, uint>();
             /// <summary>The item (costitm) and count (costcnt) that pay for a draw of a count instead of ingots.</summary>
             public Dictionary<uint, uint[]> items = new Dictionary<uint, uint[]>();
             public List<uint[]> prizes = new List<uint[]>();
@@ -482,6 +493,7 @@ namespace ServerStandIn
 
         Dictionary<uint, LotteryConf> _lotteries;
         readonly Dictionary<Role, List<BagItem>> _tempStores = new Dictionary<Role, List<BagItem>>();
+        readonly Dictionary<Role, uint> _lotteryPoints = new Dictionary<Role, uint>();
         readonly Random _random = new Random();
 
         /// <summary>
@@ -493,6 +505,12 @@ namespace ServerStandIn
             if (!_tempStores.TryGetValue(role, out store))
                 _tempStores[role] = store = new List<BagItem>();
             return store;
+        }
+
+        /// <summary>The role's lottery points (its draws' lotexptadd, spent in the lottery's exchange).</summary>
+        public uint LotteryPoints(Role role)
+        {
+            return _lotteryPoints.GetValueOrDefault(role);
         }
 
         LotteryConf Lottery(uint lolvl)
@@ -510,6 +528,7 @@ namespace ServerStandIn
                             foreach (JsonElement c in p.Value.GetProperty("lot_cnt").EnumerateArray())
                             {
                                 conf.costs[Number(c, "cnt", 0)] = Number(c, "ybcost", 0);
+                                conf.pointsAdd[Number(c, "cnt", 0)] = Number(c, "lotexptadd", 0);
                                 if (Number(c, "costitm", 0) > 0)
                                     conf.items[Number(c, "cnt", 0)] = new[] { Number(c, "costitm", 0), Number(c, "costcnt", 1) };
                                 conf.points = Number(c, "lotpt", 0);
@@ -535,8 +554,9 @@ namespace ServerStandIn
         /// <summary>
         /// cnt draws of the lottery of that level, paid in ingots (its lot_cnt row of that count), or with the row's item
         /// (usetp 1: its costitm and costcnt, taken from the bag's stacks, each changed one added to used): each draw
-        /// picks a prize by its rate into the temporary store. The ingots paid, or a result code below 0 (no such lottery
-        /// or count, too little money or too few of the item, too few free slots in the store).
+        /// picks a prize by its rate into the temporary store, and the draw gives the role its points. The ingots paid, or
+        /// a result code below 0 (no such lottery or count, too little money or too few of the item, too few free slots in
+        /// the store).
         /// </summary>
         public long Draw(Role role, uint lolvl, uint cnt, bool useItem, List<BagItem> used, out List<BagItem> prizes)
         {
@@ -554,6 +574,7 @@ namespace ServerStandIn
                 return ERR_REFUSED;
             cost = useItem ? 0 : cost;
             role.yb -= cost;
+            _lotteryPoints[role] = LotteryPoints(role) + conf.pointsAdd[cnt];
             uint total = (uint)conf.prizes.Sum(p => p[2]);
             for (uint n = 0; n < cnt; n++)
             {

@@ -393,6 +393,8 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
     {
         /// <summary>Vera's ingots, bound ingots, VIP level and activity points at the end.</summary>
         public readonly uint yb, bndyb, vip, dmispt;
+        /// <summary>The prizes in Vera's prize store at the end.</summary>
+        public readonly System.Collections.Generic.List<uint> prizes;
         public readonly ExampleScript script;
 
         public Run()
@@ -412,6 +414,7 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
             dmispt = vera.dmispt;
             bndyb = vera.bndyb;
             vip = world.Vip(vera);
+            prizes = world.TempStore(vera).ConvertAll(i => i.tpid);
         }
     }
 
@@ -451,7 +454,8 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
     public void TheLevelFundTakesTheIngotsInvestedAndGivesAReachedLevelsReturnOnce()
     {
         run.script.Passed(4);
-        Assert.Equal(1100u - 20 - 30 - 1000, run.yb);
+        // Part 8's draws took 10 and 20 more.
+        Assert.Equal(1100u - 20 - 30 - 1000 - 10 - 20, run.yb);
         Assert.Equal(10u + 30 + 10 + 300, run.bndyb);
     }
 
@@ -474,6 +478,38 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
         run.script.Passed(7);
         Assert.Equal(45u - 2 * 15, run.dmispt);
         Assert.DoesNotContain("ToolExchangePane/", CommerceTests.LastLabels(run.script, 7));
+    }
+
+    [Fact]
+    public void TheLotterysSeniorAndUltimateTabsDrawTheirOwnPrizesAndItsExchangeTabSpendsTheDrawsPoints()
+    {
+        run.script.Passed(8);
+        Assert.DoesNotContain("LottyPage/", CommerceTests.LastLabels(run.script, 8));
+        Assert.Contains(run.prizes[0], new uint[] { 1006, 1101 });
+        Assert.Contains(run.prizes[1], new uint[] { 1004, 1010 });
+    }
+
+    /// <summary>
+    /// The stand-in's lottery points: a draw gives its count's (lotexptadd, with the ingots' draw or the ticket's), and
+    /// the lottery's exchange takes them only when there are enough.
+    /// </summary>
+    [Fact]
+    public void ADrawGivesItsPointsAndTheLotterysExchangeTakesThemOnlyWhenThereAreEnough()
+    {
+        World world = CommerceTests.NewWorld();
+        Role role = CommerceTests.NewRole(world, "vera", "Vera");
+        role.yb = 100;
+        ServerStandIn.BagItem item;
+        System.Collections.Generic.List<ServerStandIn.BagItem> prizes;
+        Assert.Equal(World.ERR_REFUSED, world.Buy(role, World.MKTP_LOTEXPT, 1006, 1, out item));
+        Assert.Equal(90, world.Draw(role, 2, 10, false, new System.Collections.Generic.List<ServerStandIn.BagItem>(), out prizes));
+        world.AddItem(role, 1003, 1);
+        Assert.Equal(0, world.Draw(role, 1, 1, true, new System.Collections.Generic.List<ServerStandIn.BagItem>(), out prizes));
+        Assert.Equal(21u, world.LotteryPoints(role));
+        Assert.Equal(World.ERR_REFUSED, world.Buy(role, World.MKTP_LOTEXPT, 1006, 5, out item));
+        Assert.Equal(20, world.Buy(role, World.MKTP_LOTEXPT, 1006, 4, out item));
+        Assert.Equal(1u, world.LotteryPoints(role));
+        Assert.Equal(10u, role.yb);
     }
 
     /// <summary>

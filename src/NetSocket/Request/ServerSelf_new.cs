@@ -154,7 +154,7 @@ public class s2c_self_attchange: Protocol_base
 
     /// <summary>
     /// The server's side, in readbyte's form, of what the stand-in sends: the soul points added (the 1st optional
-    /// field), the mana added (the 2nd), the class level (the 13th), the honour added (the 18th), the camp (the 33rd), the share of copy entries (lvlshare, the 39th), the
+    /// field), the mana added (the 2nd), the lottery points added (the 7th), the class level (the 13th), the honour added (the 18th), the camp (the 33rd), the share of copy entries (lvlshare, the 39th), the
     /// breeding points added (the 41st), the week's arena points (the 43rd), the slots' strengthen levels (the 46th), the activity points (the 47th), the month card (the 49th) and its day awards
     /// (the 50th); each other optional field before them is absent (its presence bit 0).
     /// </summary>
@@ -164,11 +164,13 @@ public class s2c_self_attchange: Protocol_base
         BitsArray ba = new BitsArray();
         for (int i = 0; i < 32; i++)
         {
-            ba.write_bool((i == 0 && fhptadd > -9999999) || (i == 1 && mpadd > -9999999) || (i == 12 && carrlvl > -9999999) || (i == 17 && hexpadd > -9999999));
+            ba.write_bool((i == 0 && fhptadd > -9999999) || (i == 1 && mpadd > -9999999) || (i == 6 && lotexptadd > -9999999) || (i == 12 && carrlvl > -9999999) || (i == 17 && hexpadd > -9999999));
             if (i == 0 && fhptadd > -9999999)
                 ba.write_int(fhptadd, 24);
             if (i == 1 && mpadd > -9999999)
                 ba.write_int(mpadd, 20);
+            if (i == 6 && lotexptadd > -9999999)
+                ba.write_int(lotexptadd, 24);
             if (i == 17 && hexpadd > -9999999)
                 ba.write_int(hexpadd, 24);
             if (i == 12 && carrlvl > -9999999)
