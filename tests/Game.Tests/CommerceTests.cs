@@ -635,7 +635,7 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
         run.seller.Passed(1);
         run.buyer.Passed(1);
         Assert.Equal(25u + 20, run.sellerYb);
-        // The buyer's destiny card change (part 2) took one more.
+        // The buyer's destiny card change (part 2) took one more; its buy with too few (part 3) none.
         Assert.Equal(25u - 20 - 1, run.buyerYb);
     }
 
@@ -643,6 +643,14 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
     public void DestinyChangesACardForAnIngotAndItsLogShowsTheCardsTaken()
     {
         run.buyer.Passed(2);
+    }
+
+    [Fact]
+    public void ABuyWithTooFewIngotsSaysSoAndBuysNothing()
+    {
+        run.seller.Passed(5);
+        run.buyer.Passed(3);
+        Assert.DoesNotContain("ToolTipMarketBuy/", CommerceTests.LastLabels(run.buyer, 3));
     }
 
     [Fact]
