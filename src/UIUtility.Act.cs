@@ -91,9 +91,10 @@ public partial class UIUtility
 
 	/// <summary>
 	/// Sends the player to an NPC: the auto play stops (when asked) and walks, across maps, to
-	/// (x, y) beside it on the NPC's map; data carries the map and NPC. The walk is not given the
-	/// mission that data may name (misid): a walk for a mission to an NPC of another map follows
-	/// the transnpc link, which calls this again, without end.
+	/// (x, y) beside it on the NPC's map; data carries the map and NPC. A mission that data names
+	/// (misid) goes on after the walk, as the mission's own walk does on the NPC's map (its NPC's
+	/// dialog opens there). The walk is not given the mission: a walk for a mission to an NPC of
+	/// another map follows the transnpc link, which calls this again, without end.
 	/// </summary>
 	public static void TrantoNPC(uint npcid, uint x, uint y, bool stopAI, Variant data)
 	{
@@ -101,6 +102,10 @@ public partial class UIUtility
 		if (stopAI)
 		{
 			PlayController.Instance.components.aiMgr.stop();
+		}
+		if (data.ContainsKey("misid"))
+		{
+			PlayController.Instance.components.aiMgr.doAct(AIActDoMission.createMisAct(APP.createGroup("misid", (uint)data["misid"])));
 		}
 		PlayController.Instance.components.aiMgr.doAct(new AIActCrossMapMove(par));
 	}

@@ -324,6 +324,15 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     }
 
     /// <summary>
+    /// The track's walk to the mission's NPC on another map opens his dialog there, with one click.
+    /// </summary>
+    [Fact]
+    public void TheTracksWalkToTheMissionsNpcOnAnotherMapOpensHisDialog()
+    {
+        run.Passed(40);
+    }
+
+    /// <summary>
     /// Along the script's path, the game threw none of the exceptions that missing prefab parts, rows or data slips
     /// gave: the solo boss guide's stars, the dungeons screen's cards (hidden while refreshed), its tower page (the
     /// tower's line state), its team tab (the team levels' score awards).
