@@ -44,7 +44,7 @@ public class BagPacks
 
     #region 背包数据
     /// <summary>
-    /// The bag as s2c_get_items_res brings it: its size and its items (a reply with begin_idx above
+    /// The bag as s2c_get_items_res brings it: its size and its items, shown with their count where the bag is open (a reply with begin_idx above
     /// 0 continues the one before).
     /// </summary>
     public void SetItems(s2c_get_items_res msg)
@@ -67,6 +67,7 @@ public class BagPacks
         {
             GUIManager.BagPanel.SetBagItems();
             GUIManager.BagPanel.RefreshBagItems();
+            GUIManager.BagPanel.RefreshCapCount();
         }
     }
 
