@@ -85,7 +85,8 @@ namespace Host
         }
 
         /// <summary>
-        /// The bag's other pages: the sale page (its tab, BtnSale, of the page tabs' group 201; the pick of the pieces
+        /// The bag's other pages: the bag page's own tab (BtnBag, the screen's toggleBag, which the main screen's bag button
+        /// sets) and the sale page (its tab, BtnSale, of the page tabs' group 201; the pick of the pieces
         /// that the put button puts up, PutEquipW or PutEquipR of group 203, with the put and sell buttons under the sale
         /// slots), the market's two buttons (the VIP gift's goods in the sale slots, and back) and the player shop's; the
         /// warehouse; the pet beside the role; the titles page (BagTitlesPage).
@@ -94,6 +95,7 @@ namespace Host
         {
             BagPad bag = prefab.GetComponent<BagPad>();
             bag.toggleSale = Toggle(prefab, "BtnSale", 201, false, bag.SwitchToggle);
+            bag.toggleBag = Toggle(prefab, "BtnBag", 201, false, bag.SwitchToggle);
             Toggle(bag.goSaleItem, "PutEquipW", 203, true, bag.SwitchTogglePutEquip);
             Toggle(bag.goSaleItem, "PutEquipR", 203, false, bag.SwitchTogglePutEquip);
             Button(bag.goSaleItem, "btn_put", bag.OnClickBtnPut);

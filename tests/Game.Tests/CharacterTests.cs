@@ -176,6 +176,14 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
+    public void TheBagTabBringsTheBagPageBackFromAnotherTab()
+    {
+        run.script.Passed(23);
+        // The attribute panel hidden.
+        Hidden(run.script, "Pad_Bag/goAttributePanel/", "Pad_Bag/BtnBag");
+    }
+
+    [Fact]
     public void TheBatchUseUsesTheCountChosenAndTheChestGivesThePackChosen()
     {
         setUp.script.Passed(19);
