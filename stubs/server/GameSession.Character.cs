@@ -368,9 +368,9 @@ namespace ServerStandIn
 
         /// <summary>
         /// The role's attributes as the stand-in computes them (World.Attack, World.Defence: class, level, worn pieces,
-        /// clan skills, love skills; the multipliers at 1000, no change; the fighting power, World.Power), sent as the role
-        /// enters the world and as they change (a piece worn or taken off, a level up, a clan or love skill raised, a
-        /// marriage or divorce).
+        /// clan skills, love skills; the multipliers, and the damage bonus and reduction that count down from it, at 1000,
+        /// no change; the fighting power, World.Power), sent as the role enters the world and as they change (a piece worn
+        /// or taken off, a level up, a clan or love skill raised, a marriage or divorce).
         /// </summary>
         void SendAttributes()
         {
@@ -382,6 +382,7 @@ namespace ServerStandIn
             uint atk = _world.Attack(r), def = _world.Defence(r);
             return new s2c_detail_info_change { pinfo = new s2c_detail_info_change.pinfoC { atk = (int)atk, atk_min_mul = 1000,
                 atk_max_mul = 1000, def = (int)def, atk_mul = 1000, matk_mul = 1000, def_mul = 1000, mdef_mul = 1000, hp_mul = 1000,
+                direct_add_all_atk = 1000, direct_sub_all_atk_bak = 1000,
                 combpt = (int)_world.Power(r), qexp = (int)CharacterOf(r).qexp, skexp = (int)CharacterOf(r).skexp } };
         }
 
@@ -576,7 +577,8 @@ namespace ServerStandIn
                 hp = hp, max_hp = hp, online = _server.Online(cid) != null, map_id = other.map, x = other.x, y = other.y, is_end = true,
                 edu_equip = new msg_edu_equip(), edu_weapon = new msg_edu_weapon(), combpt = (uint)att.combpt, atk = (uint)att.atk,
                 def = (uint)att.def, atk_mul = (uint)att.atk_mul, matk_mul = (uint)att.matk_mul, def_mul = (uint)att.def_mul,
-                mdef_mul = (uint)att.mdef_mul, hp_mul = (uint)att.hp_mul, clanid = _world.ClanOf(other)?.id ?? 0,
+                mdef_mul = (uint)att.mdef_mul, hp_mul = (uint)att.hp_mul, direct_add_all_atk = (uint)att.direct_add_all_atk,
+                direct_sub_all_atk_bak = (uint)att.direct_sub_all_atk_bak, clanid = _world.ClanOf(other)?.id ?? 0,
                 equip = other.equip.Select(EquipInfo).ToList()
             });
         }

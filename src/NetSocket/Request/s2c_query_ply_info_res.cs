@@ -220,10 +220,13 @@ namespace NetSocket.Request
                 }
             }
             // No magic pair, rates or extra attacks; the multipliers of attack, defence, magic defence and hit points,
-            // none of the direct or extra values, then that of magic attack.
+            // no extra values, the direct damage bonus and reduction, none of the other direct values, then the
+            // multiplier of magic attack.
             Given(false, new uint[10]);
             Given(true, atk_mul, def_mul, mdef_mul, hp_mul);
-            Given(false, new uint[10]);
+            Given(false, new uint[2]);
+            Given(true, direct_add_all_atk, direct_sub_all_atk_bak);
+            Given(false, new uint[6]);
             Given(true, matk_mul);
             return msg_bits.pack_rpc(253, ba);
         }
