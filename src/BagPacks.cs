@@ -234,11 +234,13 @@ public class BagPacks
             {
                 item.info.flvl = msg.modatts[i].flvl;
                 GUIManager.ForgePanel.UpdateEquipItemLevel(id, "bag");
+                GUIManager.SuperForgePad.UpdateEquipItemLevel(id, "bag");
             }
             else if (EquipmentPackIndexs.TryGetValue(id, out worn))
             {
                 worn.info.flvl = msg.modatts[i].flvl;
                 GUIManager.ForgePanel.UpdateEquipItemLevel(id, "eqp");
+                GUIManager.SuperForgePad.UpdateEquipItemLevel(id, "eqp");
             }
         }
         if (msg.add != null)
