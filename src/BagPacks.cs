@@ -67,6 +67,7 @@ public class BagPacks
         {
             GUIManager.BagPanel.SetBagItems();
             GUIManager.BagPanel.RefreshBagItems();
+            GUIManager.BagPanel.RefreshCapCount();
         }
     }
 
