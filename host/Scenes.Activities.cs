@@ -21,14 +21,17 @@ namespace Host
             // The copies' guide (Scenes.Missions.cs), with the camp war guide's board rows: ten (it fills at most ten), each
             // with its rank (1-3 and the others'), name, points and camp; the city war's guide on its page (ClanWar, which
             // _setCltwarInfo shows), with the captions that its Awake fills (copyguidepanel clanwarlabs0..5), one for each of
-            // its parts: the war's time, the stage's time, the captains felled, the goal, the captain's health, the awards.
+            // its parts: the war's time, the stage's time, the captains felled, the goal, the captain's health, the awards;
+            // each war's exit, on the page that its guide shows.
             EngineHost.RegisterPrefab("Pad_CopyGuide", prefab =>
             {
                 DungeonGuideScreen(prefab);
                 CopyGuidePanel guide = prefab.GetComponent<CopyGuidePanel>();
                 guide._clanWarGuide = Wire(guide.ClanWar.AddComponent<ClanWarGuide>());
                 guide._clanWarGuide.alllabs = Labels(guide.ClanWar, "alllabs", 6);
+                Button(guide.ClanWar, "btn_exit", guide._clanWarGuide.OnClickExit);
                 FightGuide fight = guide._fightGuide;
+                Button(guide.Fight, "btn_exit", fight.OnClickExit);
                 fight.scoreRank = new template_score_rank[10];
                 for (int i = 0; i < 10; i++)
                     fight.scoreRank[i] = Wire(Child(fight.scoreRankParent, "scoreRank_" + i).AddComponent<template_score_rank>());

@@ -230,7 +230,8 @@ namespace Host
         /// <summary>
         /// The in-dungeon guide (its pages hidden): the simple page's captions (each showing sets three), and the solo
         /// dungeon's page (the NewSingle object its mode shows) with its guide: title, goal, time left; the boss hall's solo
-        /// guide's three stars (sprites whose state shows its rating); the experience copies' goods and experience buy.
+        /// guide's three stars (sprites whose state shows its rating); the experience copies' goods and experience buy; the
+        /// pages' exits.
         /// </summary>
         static void DungeonGuideScreen(GameObject prefab)
         {
@@ -257,6 +258,11 @@ namespace Host
                 guide.EXEShowBtns[i].onClick.Add(Handler(guide, "OnClickBuyExeItem", guide.EXEShowBtns[i].gameObject));
             }
             guide.LeftBuyExp.onClick.Add(new EventDelegate(guide.OnClickBuyExp));
+            // The exit (its confirm leaves the copy) of each page that a copy shows: the solo dungeon's, its guide's own;
+            // the simple page's (which the scripted copies show), the panel's own. The camp war's and the city war's are
+            // in Scenes.Activities.cs.
+            Button(guide.NewSingle, "btn_exit", guide._NewSingleGuide.OnClickExit);
+            Button(guide.Simple, "btn_exit", guide.OnClickExit);
             // Its pages saved hidden, as its close leaves them (OnDisable): each showing shows its own.
             foreach (GameObject page in new[] { guide.Simple, guide.Marry, guide.Tower, guide.Point, guide.Battle, guide.Treasure, guide.ClanWar,
                 guide.Practice, guide.Fight, guide.Pvp, guide.SingleBoss, guide.NewSingle, guide.EXEBottom, guide._crossBossGuild.gameObject,

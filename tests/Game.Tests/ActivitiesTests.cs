@@ -309,6 +309,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
         // Newbie Village's first track (MapInfo.csv's music columns).
         Assert.Contains("audio: Music plays bgm_village", run.log);
     }
+
+    [Fact]
+    public void TheCampWarsGuideExitAsksFirstAndLeavesTheCopy()
+    {
+        run.Passed(33);
+    }
 }
 
 /// <summary>

@@ -335,6 +335,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
             "Pad_CopyMap.initTileLvl", "Pad_CopyMap.reflushPageData", "Pad_CopyMap._refreshTowerPage" })
             Assert.DoesNotContain("at " + place + "(", run.log);
     }
+
+    [Fact]
+    public void ACopysGuideExitAsksFirstAndLeavesTheCopyForTheMapWhereTheRoleStood()
+    {
+        run.Passed(50);
+    }
 }
 
 /// <summary>
