@@ -411,6 +411,16 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         foreach (string page in OtherBossHallPages)
             Assert.DoesNotContain(page, shown);
     }
+
+    /// <summary>
+    /// A copy's guide's exit asks first, and its confirm leaves the copy for the map where the role stood: the Wolf Den's
+    /// solo page's and the Training Ground's simple page's.
+    /// </summary>
+    [Fact]
+    public void ACopysGuideExitAsksFirstAndLeavesTheCopyForTheMapWhereTheRoleStood()
+    {
+        run.Passed(50);
+    }
 }
 
 /// <summary>
