@@ -257,6 +257,7 @@ namespace Host
                 guide.EXEShowBtns[i].onClick.Add(Handler(guide, "OnClickBuyExeItem", guide.EXEShowBtns[i].gameObject));
             }
             guide.LeftBuyExp.onClick.Add(new EventDelegate(guide.OnClickBuyExp));
+            BossHallGuide(guide._getTreasureGuild);
             // Its pages saved hidden, as its close leaves them (OnDisable): each showing shows its own.
             foreach (GameObject page in new[] { guide.Simple, guide.Marry, guide.Tower, guide.Point, guide.Battle, guide.Treasure, guide.ClanWar,
                 guide.Practice, guide.Fight, guide.Pvp, guide.SingleBoss, guide.NewSingle, guide.EXEBottom, guide._crossBossGuild.gameObject,
@@ -381,7 +382,8 @@ namespace Host
         /// a zone, its click chooses it; the chosen one's name and the zone's tips) in the maps' place. Boss Valley:
         /// its areas' list (a row an area, its click chooses it), its two boss areas (model, state, the mark of a slain
         /// one), awards, entries left and the item an entry takes. The world drops (WorldTrusteeship): a row a drop, its item, name, place, and
-        /// its buttons that walk and fly there. The boss info panel, hidden, with its close button.
+        /// its buttons that walk and fly there. The boss info panel, hidden, with its close button. Each map page's entry:
+        /// BossHallEntry.
         /// </summary>
         static void BossHallMapPages(Pad_GetTreasure hall)
         {
@@ -416,10 +418,12 @@ namespace Host
             Wire(hall.bossInfoPanel);
             Button(hall.bossInfoPanel.gameObject, "btn_close", hall.bossInfoPanel.Close);
             hall.bossInfoPanel.gameObject.SetActive(false);
+            BossHallEntry(page, hall.btnLab, hall.ShowcntBtn, hall.BuyitemBtn, hall);
 
             GameObject valley = hall.UpLvBossMap;
-            foreach (Component part in new Component[] { hall.UpLvMapScrollView, hall.UpLvLastText, hall.UpLvItemText, hall.UpLvBossMapBtnlab })
+            foreach (Component part in new Component[] { hall.UpLvMapScrollView, hall.UpLvLastText, hall.UpLvItemText })
                 part.transform.parent = valley.transform;
+            BossHallEntry(valley, hall.UpLvBossMapBtnlab, hall.UpLvShowcntBtn, hall.UpLvBuyitemBtn, hall);
             UpLvMapCtr area = Wire(Child(hall.UpLvMapScrollView.gameObject, "area_0").AddComponent<UpLvMapCtr>());
             area.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(area.ClickMessage));
             hall.UpLvMapChild = new[] { area };
@@ -438,6 +442,35 @@ namespace Host
             drop.btnName.transform.parent = Button(drop.gameObject, "btn_go", drop.GotoBtn).transform;
             Button(drop.gameObject, "btn_fly", drop.GoNowBtn);
             hall.WorldTrusteeshipChild = new[] { drop };
+        }
+
+        /// <summary>
+        /// The guide of the boss hall's levels (their mode 1, GetTreasureGuide): a row a boss of the hall's chosen level
+        /// (BossBlood: its area, name and state), each a button named by its place from 1, whose click (GotoKillBoss)
+        /// walks the player to that boss and fights it.
+        /// </summary>
+        static void BossHallGuide(GetTreasureGuide guide)
+        {
+            guide.BossBlood = new UILabel[4];
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject row = Child(guide.LeftContainer1, (i + 1).ToString());
+                row.AddComponent<UIButton>().onClick.Add(Handler(guide, "GotoKillBoss", row));
+                guide.BossBlood[i] = row.AddComponent<UILabel>();
+            }
+        }
+
+        /// <summary>
+        /// A map page's entry (Neutral Lands and the Sinister Zone's page, Boss Valley's): its enter button with its caption
+        /// (Pad_GetTreasure.EnterNeutralMap, which enters the chosen level), the entries' buy beside the entries left
+        /// (clkVipBuy) and the entry item's buy (buyitem), which the page shows as its level has them.
+        /// </summary>
+        static void BossHallEntry(GameObject page, UILabel caption, GameObject entriesBuy, GameObject itemBuy, Pad_GetTreasure hall)
+        {
+            caption.transform.parent = Button(page, "btn_enter", hall.EnterNeutralMap).transform;
+            entriesBuy.transform.parent = itemBuy.transform.parent = page.transform;
+            entriesBuy.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.clkVipBuy));
+            itemBuy.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.buyitem));
         }
 
         /// <summary>

@@ -411,6 +411,41 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         foreach (string page in OtherBossHallPages)
             Assert.DoesNotContain(page, shown);
     }
+
+    /// <summary>
+    /// The Neutral Lands page's Go button enters its level, whose guide is the boss hall's with the map's boss; the hall is
+    /// closed by the entry.
+    /// </summary>
+    [Fact]
+    public void TheNeutralLandsGoButtonEntersItsLevelWithTheBossHallsGuide()
+    {
+        run.Passed(45);
+        Assert.DoesNotContain("Pad_GetTreasure/", run.LabelsAfter("LeftContainer1/1 = [40ba3d]North Ridge[-]  [fcf31c]Stag Lord[-]  Alive"));
+    }
+
+    [Fact]
+    public void TheNeutralLandsGuidesBossRowFightsTheBossAndTheCopyWonIsLeft()
+    {
+        run.Passed(46);
+    }
+
+    [Fact]
+    public void TheNeutralLandsEntryUsedLeavesOneAndItsCountButtonBuysNoneWhileOneIsLeft()
+    {
+        run.Passed(47);
+    }
+
+    [Fact]
+    public void TheSinisterZonesLevelIsEnteredFoughtAndLeft()
+    {
+        run.Passed(48);
+    }
+
+    [Fact]
+    public void BossValleysLevelIsEnteredWonAndItsEntryUsedWithNoneToBuy()
+    {
+        run.Passed(49);
+    }
 }
 
 /// <summary>
