@@ -259,10 +259,11 @@ namespace Host
             }
             guide.LeftBuyExp.onClick.Add(new EventDelegate(guide.OnClickBuyExp));
             // The exit (its confirm leaves the copy) of each page that a copy shows: the solo dungeon's, its guide's own;
-            // the simple page's (which the scripted copies show), the panel's own. The camp war's and the city war's are
-            // in Scenes.Activities.cs.
+            // the simple page's (which the scripted copies show), the panel's own; the boss hall's levels' (mode 1: the
+            // guide is its page), its guide's own. The camp war's and the city war's are in Scenes.Activities.cs.
             Button(guide.NewSingle, "btn_exit", guide._NewSingleGuide.OnClickExit);
             Button(guide.Simple, "btn_exit", guide.OnClickExit);
+            Button(guide._getTreasureGuild.gameObject, "btn_exit", guide._getTreasureGuild.OnClickExit);
             BossHallGuide(guide._getTreasureGuild);
             // Its pages saved hidden, as its close leaves them (OnDisable): each showing shows its own.
             foreach (GameObject page in new[] { guide.Simple, guide.Marry, guide.Tower, guide.Point, guide.Battle, guide.Treasure, guide.ClanWar,

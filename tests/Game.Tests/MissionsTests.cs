@@ -456,6 +456,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     {
         run.Passed(49);
     }
+
+    [Fact]
+    public void TheBossHallsGuideExitAsksFirstAndLeavesTheLevelForTheMapWhereTheRoleStood()
+    {
+        run.Passed(51);
+    }
 }
 
 /// <summary>
