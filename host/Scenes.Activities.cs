@@ -20,13 +20,15 @@ namespace Host
             EngineHost.RegisterPrefab("Pad_CrossServiceHall", prefab => { CrossHallScreen(prefab); CrossHallArena(prefab); });
             // The copies' guide (Scenes.Missions.cs), with the camp war guide's board rows: ten (it fills at most ten), each
             // with its rank (1-3 and the others'), name, points and camp; the city war's guide on its page (ClanWar, which
-            // _setCltwarInfo shows), with the captions that its Awake fills (copyguidepanel clanwarlabs0..5), one for each of
-            // its parts: the war's time, the stage's time, the captains felled, the goal, the captain's health, the awards;
+            // _setCltwarInfo shows; not beside it at the root, where it would show in every copy), with the captions that its
+            // Awake fills (copyguidepanel clanwarlabs0..5), one for each of its parts: the war's time, the stage's time, the
+            // captains felled, the goal, the captain's health, the awards;
             // each war's exit, on the page that its guide shows.
             EngineHost.RegisterPrefab("Pad_CopyGuide", prefab =>
             {
                 DungeonGuideScreen(prefab);
                 CopyGuidePanel guide = prefab.GetComponent<CopyGuidePanel>();
+                UnityEngine.Object.DestroyImmediate(guide._clanWarGuide.gameObject);
                 guide._clanWarGuide = Wire(guide.ClanWar.AddComponent<ClanWarGuide>());
                 guide._clanWarGuide.alllabs = Labels(guide.ClanWar, "alllabs", 6);
                 Button(guide.ClanWar, "btn_exit", guide._clanWarGuide.OnClickExit);

@@ -231,7 +231,7 @@ namespace Host
         /// The in-dungeon guide (its pages hidden): the simple page's captions (each showing sets three), and the solo
         /// dungeon's page (the NewSingle object its mode shows) with its guide: title, goal, time left; the boss hall's solo
         /// guide's three stars (sprites whose state shows its rating); the experience copies' goods and experience buy; the
-        /// pages' exits.
+        /// pages' exits; each guide and the simple page's labels on their pages.
         /// </summary>
         static void DungeonGuideScreen(GameObject prefab)
         {
@@ -241,6 +241,19 @@ namespace Host
             // (4 and 7): each asks its boss's name every frame while it is active.
             guide._pointGuide.transform.parent = guide.Point.transform;
             guide._marryGuide.transform.parent = guide.Marry.transform;
+            // The other guides on the pages that their modes show (each _setMode, and the camp war's open, shows its page),
+            // so that a copy shows only its own page's timers and labels; the simple page's own labels (written while it
+            // shows: its timer, kills, tips, stars) on it. The solo dungeon's guide is its page (NewSingle), not
+            // beside it at the root.
+            Component[] guides = { guide._battleGuide, guide._practiceGuide, guide._fightGuide, guide._getPvpGuild, guide._SingleBossGuide,
+                guide._treasureGuide, guide._towerGuide };
+            GameObject[] pages = { guide.Battle, guide.Practice, guide.Fight, guide.Pvp, guide.SingleBoss, guide.Treasure, guide.Tower };
+            for (int i = 0; i < guides.Length; i++)
+                guides[i].transform.parent = pages[i].transform;
+            foreach (Component part in new Component[] { guide.timeRemain, guide.killCount, guide.info, guide.score, guide.Star1.transform,
+                guide.Star2.transform, guide.Star3.transform })
+                part.transform.parent = guide.Simple.transform;
+            UnityEngine.Object.DestroyImmediate(guide._NewSingleGuide.gameObject);
             guide._NewSingleGuide = Wire(guide.NewSingle.AddComponent<NewSingleGuide>());
             guide._SingleBossGuide.stars = Objects(guide._SingleBossGuide.gameObject, "stars", 3);
             foreach (GameObject star in guide._SingleBossGuide.stars)

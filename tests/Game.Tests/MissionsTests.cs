@@ -424,13 +424,16 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
 
     /// <summary>
     /// The Neutral Lands page's Go button enters its level, whose guide is the boss hall's with the map's boss; the hall is
-    /// closed by the entry.
+    /// closed by the entry. The guide shows its own page alone: no other page's guide, nor the simple page's labels that
+    /// the experience dungeon (part 27) wrote.
     /// </summary>
     [Fact]
     public void TheNeutralLandsGoButtonEntersItsLevelWithTheBossHallsGuide()
     {
         run.Passed(45);
-        Assert.DoesNotContain("Pad_GetTreasure/", run.LabelsAfter("LeftContainer1/1 = [40ba3d]North Ridge[-]  [fcf31c]Stag Lord[-]  Alive"));
+        string labels = run.LabelsAfter("LeftContainer1/1 = [40ba3d]North Ridge[-]  [fcf31c]Stag Lord[-]  Alive");
+        Assert.DoesNotContain("Pad_GetTreasure/", labels);
+        Assert.DoesNotMatch("Pad_CopyGuide/(?!_getTreasureGuild/)", labels);
     }
 
     [Fact]
