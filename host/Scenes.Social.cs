@@ -161,7 +161,7 @@ namespace Host
 
         /// <summary>
         /// The clans' prefab: its page tabs (group 53, named as ChangeTogVlaue reads them), the search box's caption,
-        /// the list page's create button and the creation panel (its name, its create button; hidden), the templates of
+        /// the list page's create button and its list (the rows' parent) and the creation panel (its name, its create button; hidden), the templates of
         /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
         /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
         /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons; the
@@ -244,6 +244,8 @@ namespace Host
             }
             panel.MyClanPage.btn_quit.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage.quitClan));
             panel.MyClanPage.btn_dissolution.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage._onDismissClan));
+            // The list's rows on the list page, which the tabs (ChangeTog) show and hide.
+            panel.CnanLIst.parent = panel.ClanListPage.transform;
             // The clans' buttons that the team area binds (Scenes.Teams.cs).
             ClanButtons(panel);
         }

@@ -42,7 +42,7 @@ public class ShowMarrySkill : MonoBehaviour {
         UpBtn.transform.GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("skillPanel", "lvlUp");
 		MaxLabel.text = SystemManager.database.GetLanguagePark("newpanel","curmaxskill");
         NeedItemLab.text = SystemManager.database.GetLanguagePark("marrypanel", "marrypanellab10");
-        NeedCloseValueLab.text = SystemManager.database.GetLanguagePark("newpanel", "closeValue") + ":";
+        NeedCloseValueLab.text = SystemManager.database.GetLanguagePark("newpanel", "closeValue");
         NeedTreelvlLab.text = SystemManager.database.GetLanguagePark("marrypanel", "marrypanellab23") + SystemManager.database.GetLanguagePark("common", "skill_level_title") + ":";
 
     }

@@ -281,6 +281,16 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.Passed(4);
     }
 
+    /// <summary>
+    /// The list's rows are on the list page: the clan's own page, once joined from the list, shows none of them.
+    /// </summary>
+    [Fact]
+    public void TheClansOwnPageShowsNoRowOfTheList()
+    {
+        clans.b.Passed(4);
+        Assert.DoesNotContain("ClanListPrefab(Clone)", clans.b.LabelsAfter("click UI Root/Camera/Pad_Clan/ClanListPage/CnanLIst/ClanListPrefab(Clone)/btn_join"));
+    }
+
     [Fact]
     public void AClanCostsABadgeAndANameOfItsOwnAndOnlyTheLeaderDismissesIt()
     {
@@ -608,6 +618,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void ALoveSkillIsRaisedOnTheTreePageForItsKnotAndShowsItsNewLevel()
     {
         clans.Passed(22);
+        // The couple's points' caption (newpanel closeValue, its ": " its own) takes no second colon.
+        Assert.DoesNotContain("Couple's points: :", clans.b.output);
     }
 
     /// <summary>
