@@ -66,7 +66,7 @@ namespace Host
         /// cancel; the friend's options (private chat, team invitation, its info, its name copied), an
         /// enemy's and a black-listed one's (made a friend, removed) and the options' close; the requests' page's
         /// buttons (all accepted, other players asked for); the delete buttons (choosing, deleting those chosen, back);
-        /// the close button.
+        /// the close button; the side tabs.
         /// </summary>
         static void FriendScreen(GameObject prefab)
         {
@@ -103,6 +103,7 @@ namespace Host
                 deleteButtons[i].AddComponent<UIButton>().onClick.Add(new EventDelegate(deletes[i]));
             }
             Button(prefab, "btn_close", panel.OnClickCLose);
+            SideTabs(prefab, "friend");
             template_firend row = panel._friend;
             row.uilables = new[] { Label(row.gameObject, "uilables_0") };
             row.btn_offLien.onClick.Add(new EventDelegate(row.OnClickOpt));
@@ -113,7 +114,7 @@ namespace Host
         /// <summary>
         /// The mail's prefab: its red points (friends, mail), the row template (a toggle, hidden), the attachment's
         /// cells (built by the editor's "creatckbag" menu from the bag's cell prefab), the take and delete buttons; the
-        /// list's take-all and delete-all buttons, the close button.
+        /// list's take-all and delete-all buttons, the close button, the side tabs.
         /// </summary>
         static void MailScreen(GameObject prefab)
         {
@@ -128,6 +129,7 @@ namespace Host
             Button(panel.left, "btn_onekey", panel.OnClickOneKey);
             Button(panel.left, "btn_delall", panel.OnClickDelAll);
             Button(prefab, "btn_close", panel.OnClickClose);
+            SideTabs(prefab, "mail");
         }
 
         /// <summary>
@@ -384,6 +386,23 @@ namespace Host
             Button(flowers.gameObject, "btn_max", flowers.OnClickMax);
             Button(flowers.gameObject, "btn_close", flowers.OnClickClose);
             flowers.gameObject.SetActive(false);
+        }
+
+        /// <summary>
+        /// The side tabs that the mail, friends and system screens share (mail, friend, setting: each shows its screen and
+        /// hides the other two); the screen's own tab, in its chosen state, does nothing.
+        /// </summary>
+        static void SideTabs(GameObject prefab, string own)
+        {
+            MFSJumpCtr tabs = Wire(Child(prefab, "sideTabs").AddComponent<MFSJumpCtr>());
+            UISprite[] sprites = { tabs.mail, tabs.friend, tabs.setting };
+            EventDelegate.Callback[] jumps = { tabs.JumpToMail, tabs.JumpToFriend, tabs.JumpToSetting };
+            for (int i = 0; i < sprites.Length; i++)
+            {
+                sprites[i].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(jumps[i]));
+                if (sprites[i].name == own)
+                    sprites[i].spriteName = "侧标签选中态";
+            }
         }
 
         /// <summary>

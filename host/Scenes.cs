@@ -90,7 +90,7 @@ namespace Host
 
         /// <summary>
         /// The system screen's prefab: its change-role and rename buttons, the offline robot's pick toggles (six, then all),
-        /// the labels of its pages that it captions as it wakes.
+        /// the labels of its pages that it captions as it wakes, the side tabs of the mail and friends screens too.
         /// </summary>
         static void SystemScreen(GameObject prefab)
         {
@@ -109,6 +109,7 @@ namespace Host
             for (int i = 0; i < 4; i++)
                 Child(options, "option_" + i);
             SystemScreenCombat(prefab, system);
+            SideTabs(prefab, "setting");
         }
 
         /// <summary>

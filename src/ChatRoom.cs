@@ -191,7 +191,7 @@ public class ChatRoom : PadBase
             _lines.RemoveAt(0);
             if (old != null)
             {
-                Object.Destroy(old.gameObject);
+                old.DestorySelfObj();
             }
         }
     }
@@ -202,7 +202,7 @@ public class ChatRoom : PadBase
         {
             if (_lines[i] != null)
             {
-                Object.Destroy(_lines[i].gameObject);
+                _lines[i].DestorySelfObj();
             }
         }
         _lines.Clear();

@@ -174,10 +174,30 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.DoesNotContain("Systalktable = psst", run.a.output);
     }
 
+    /// <summary>
+    /// A channel's radio drops the lines of the channel before (each line removes itself): the private channel shows the
+    /// private line alone, not the world's line before it.
+    /// </summary>
+    [Fact]
+    public void AChannelsRadioShowsItsLinesAlone()
+    {
+        run.a.Passed(1);
+        Assert.DoesNotContain("selftalktable = Hello Ben", run.a.LabelsAfter("click UI Root/Camera/ChatRoom/radio_5"));
+    }
+
     [Fact]
     public void APlayerAddedByNameIsAnOnlineFriendMovedToTheBlackListAndRemoved()
     {
         run.Passed(2);
+    }
+
+    [Fact]
+    public void TheSideTabsOfTheMailFriendsAndSystemScreensShowOneAndHideTheOthers()
+    {
+        run.a.Passed(15);
+        string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_System/sideTabs/friend");
+        Assert.DoesNotContain("Pad_mail/", shown);
+        Assert.DoesNotContain("Pad_System/", shown);
     }
 
     [Fact]
