@@ -174,10 +174,30 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         Assert.DoesNotContain("Systalktable = psst", run.a.output);
     }
 
+    /// <summary>
+    /// A channel's radio drops the lines of the channel before (each line removes itself): the private channel shows the
+    /// private line alone, not the world's line before it.
+    /// </summary>
+    [Fact]
+    public void AChannelsRadioShowsItsLinesAlone()
+    {
+        run.a.Passed(1);
+        Assert.DoesNotContain("selftalktable = Hello Ben", run.a.LabelsAfter("click UI Root/Camera/ChatRoom/radio_5"));
+    }
+
     [Fact]
     public void APlayerAddedByNameIsAnOnlineFriendMovedToTheBlackListAndRemoved()
     {
         run.Passed(2);
+    }
+
+    [Fact]
+    public void TheSideTabsOfTheMailFriendsAndSystemScreensShowOneAndHideTheOthers()
+    {
+        run.a.Passed(15);
+        string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_System/sideTabs/friend");
+        Assert.DoesNotContain("Pad_mail/", shown);
+        Assert.DoesNotContain("Pad_System/", shown);
     }
 
     [Fact]
@@ -279,6 +299,16 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     {
         clans.Passed(0);
         clans.Passed(4);
+    }
+
+    /// <summary>
+    /// The list's rows are on the list page: the clan's own page, once joined from the list, shows none of them.
+    /// </summary>
+    [Fact]
+    public void TheClansOwnPageShowsNoRowOfTheList()
+    {
+        clans.b.Passed(4);
+        Assert.DoesNotContain("ClanListPrefab(Clone)", clans.b.LabelsAfter("click UI Root/Camera/Pad_Clan/ClanListPage/CnanLIst/ClanListPrefab(Clone)/btn_join"));
     }
 
     [Fact]
@@ -608,6 +638,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void ALoveSkillIsRaisedOnTheTreePageForItsKnotAndShowsItsNewLevel()
     {
         clans.Passed(22);
+        // The couple's points' caption (newpanel closeValue, its ": " its own) takes no second colon.
+        Assert.DoesNotContain("Couple's points: :", clans.b.output);
     }
 
     /// <summary>
