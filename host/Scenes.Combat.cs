@@ -115,7 +115,8 @@ namespace Host
         }
 
         /// <summary>
-        /// The system screen's settings (SystemScreen calls it): its pages' tabs (the system page first; the auto-fight and
+        /// The system screen's settings (SystemScreen calls it): its pages' tabs (under LeftUpLabParent, whose third, the
+        /// offline page's, the gift bag's link to the offline settings chooses; the system page first; the auto-fight and
         /// offline pages' captions on their pages), the display level's four toggles (named ShowLevel0..3, as the handler
         /// reads them), the sliders, the auto-fight page's pick-all button and Revival Charm's buy, the check boxes (music,
         /// sound, the picks, the rage skill, fight on, revival), the offline robot's pick and revival toggles' change, its
@@ -126,7 +127,7 @@ namespace Host
         static void SystemScreenCombat(GameObject prefab, pad_system system)
         {
             foreach (string tab in new[] { "BtnSystem", "BtnAfk", "OffLineAfk" })
-                Toggle(prefab, tab, 208, tab == "BtnSystem", system.SwitchToggle);
+                Toggle(system.LeftUpLabParent.gameObject, tab, 208, tab == "BtnSystem", system.SwitchToggle);
             foreach (UILabel label in system.afklab)
                 label.transform.parent = system.PanelAfk.transform;
             foreach (Component part in new Component[] { system.TimeLabel, system.SetOptionBtn }.Concat(system.offLabs))

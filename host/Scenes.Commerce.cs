@@ -19,6 +19,24 @@ namespace Host
         }
 
         /// <summary>
+        /// The main screen's commerce parts: the feature preview's detail (an AdController on the preview tip's
+        /// background, whose click shows or hides it: its content, with the tip's icon and its two texts, which
+        /// ShowAdTips fills, copied into it).
+        /// </summary>
+        static partial void MainScreenCommerce(GameObject prefab, Pad_MainGUI main)
+        {
+            AdController ad = main.AdBg.AddComponent<AdController>();
+            ad.IconSprite = main.AdSprite;
+            ad.txt1 = main.AdTxtLabel;
+            ad.txt2 = main.AdTxt1Label;
+            Wire(ad);
+            foreach (Component part in new Component[] { ad.Icon, ad.Content1, ad.Content2 })
+                part.transform.parent = ad.AdContent.transform;
+            ad.AdContent.SetActive(false);
+            main.AdBg.AddComponent<UIButton>().onClick.Add(new EventDelegate(ad.ShowAdContent));
+        }
+
+        /// <summary>
         /// A page of goods: a grid in a scroll view of three to a row.
         /// </summary>
         static void GoodsPage(GameObject page)
@@ -32,7 +50,8 @@ namespace Host
         /// <summary>
         /// The shop's prefab: its left tabs (the shop, recharge, VIP, month card: BtnOnline.. in group 51), the shop's
         /// pages (hot.. in group 52) with their goods pages, the goods cell template (whose click opens the buy tip),
-        /// the labels that its Awake fills, the month card page's buttons and its close button.
+        /// the labels that its Awake fills, the recharge page's first recharge button, the month card page's buttons and
+        /// its close button.
         /// </summary>
         static void ShopScreen(GameObject prefab)
         {
@@ -77,6 +96,8 @@ namespace Host
             for (int i = 0; i < 5; i++)
                 shop.Items[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), prefab.transform);
             Wire(shop);
+            // The recharge page's first recharge: the platform's payment page, with no package chosen.
+            Button(shop.Btnschool, "btn_webpay", shop.ShowfirstRecharge);
             // The month card page's buy button (the card is bought with ingots, as a shop item) and, while a card runs,
             // its claim of today's award.
             shop.BuyMonthBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnBuyMonthCard));
@@ -114,12 +135,12 @@ namespace Host
         /// <summary>
         /// The lottery's prefab: its tabs in their grid (the low, senior and ultimate draws and the exchange: lotty,
         /// seniorlotty, ultimate and exchange in group 56, each with its two captions), the draws' page (its costs,
-        /// prize cells, points and draw buttons), the exchange page (the points, the goods rows' view and row template,
-        /// a shown one: the screen does not show its copies), the prize tip's cells (hidden until a draw's prizes show),
-        /// its temporary store (shown beside it: its labels, its grid, its take-all and close buttons, its background,
-        /// whose click hides it too) and the button that opens it again (with the ingots held), the prize preview
-        /// (hidden until its button opens it: its caption and its close button), the points' help button and the close
-        /// button.
+        /// prize cells, points and draw buttons: one, ten and twenty), the exchange page (the points, the goods rows'
+        /// view and row template, a shown one: the screen does not show its copies; its link back to the draws), the
+        /// prize tip's cells (hidden until a draw's prizes show), its temporary store (shown beside it: its labels, its
+        /// grid, its take-all and close buttons, its background, whose click hides it too) and the button that opens it
+        /// again (with the ingots held), the prize preview (hidden until its button opens it: its caption and its close
+        /// button), the points' help button and the close button.
         /// </summary>
         static void LotteryScreen(GameObject prefab)
         {
@@ -139,7 +160,9 @@ namespace Host
                 part.transform.parent = lottery.LottyPage.transform;
             Button(lottery.LottyPage, "btn_one", lottery.getOneBack);
             Button(lottery.LottyPage, "btn_ten", lottery.getTenBack);
+            Button(lottery.LottyPage, "btn_twenty", lottery.getTwentyBack);
             ExchangeRow(lottery.ChildPrefab);
+            Button(lottery.LottyExchangePage, "btn_gotolotty", lottery.GotoLotty);
             foreach (Component part in new Component[] { lottery.Lottyexpt, lottery.LottyView, lottery.ChildPrefab.transform })
                 part.transform.parent = lottery.LottyExchangePage.transform;
             for (int i = 0; i < 10; i++)
@@ -167,7 +190,8 @@ namespace Host
         /// the daily activity page, the offline experience page (its award cells, claim choices and claim button; the
         /// buttons to the shop for the experience elixir and the training doll, shown while none was used; the VIP
         /// button, which opens the shop's VIP page and comes back here as the shop closes; the mask over it for a role
-        /// that is no VIP, whose click says so), the missed experience page and the close button.
+        /// that is no VIP, whose click says so; the link to the system screen's offline settings), the missed experience
+        /// page (its rows, its claim-all and its help) and the close button.
         /// </summary>
         static void GiftScreen(GameObject prefab)
         {
@@ -229,6 +253,8 @@ namespace Host
             foreach (string choice in new[] { "getback1", "getback2", "getback3" })
                 Toggle(gift.OfflineContent, choice, 110, false, gift.GetBackValueChanged);
             Button(gift.OfflineContent, "btn_get", gift.GetOutlineExp);
+            // The link to the system screen's offline settings (the offline robot's page).
+            Button(gift.OfflineContent, "btn_settings", gift.gotoOfflineSettings);
             // The shop's buttons of the offline page, and the mask over its VIP's claims.
             gift.BuyJYJBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(gift.BuyJYJ));
             gift.BuyBBBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(gift.BuyBB));
@@ -250,6 +276,9 @@ namespace Host
                 Button(row, "btn_free", missed.FreeGetBack);
                 Button(row, "btn_yb", missed.MoneyGetBack);
             }
+            // Its claim-all (a dialog: all free, or all with ingots), under its caption, and its help.
+            gift.btnname1.transform.parent = Button(gift.GetBackResContent, "btn_getall", gift.FreeGetAll).transform;
+            Button(gift.GetBackResContent, "btn_help", gift.ShowGetBackInfo);
         }
 
         /// <summary>
@@ -368,11 +397,11 @@ namespace Host
         /// icons, its buy button) under its scroll view, its price and total sorts, its categories (their templates, of
         /// which the screen makes general.xml's market groups as it opens: a group's title, with its tween and open and
         /// closed marks, over its list; a category's row, its name, whose click asks for the stacks of that category,
-        /// named by its id) and its search (the name typed, the search button); my shop's page (its own stacks' rows:
-        /// name, price, the take-down button and the cell at 7; the income, its fetch button, the button to the sale
-        /// page and the gold's sale), and the sale page (the bag's cells and their filter tabs in group 202, the stack
-        /// chosen, its count with its hold-down add and reduce buttons, its unit price with the price's raise, lower and
-        /// highest buttons, the sale button); the close button.
+        /// named by its id) and its search (the name typed, the names offered as it is typed, the search button); my
+        /// shop's page (its own stacks' rows: name, price, the take-down button and the cell at 7; the income, its fetch
+        /// button, the button to the sale page and the gold's sale), and the sale page (the bag's cells and their filter
+        /// tabs in group 202, the stack chosen, its count with its hold-down add and reduce buttons, its unit price with
+        /// the price's raise, lower and highest buttons, the sale button); the close button.
         /// </summary>
         static void PlayerShopScreen(GameObject prefab)
         {
@@ -415,6 +444,13 @@ namespace Host
             UnityEngine.Object.DestroyImmediate(shop.inputSearch.gameObject);
             shop.inputSearch = Input(shop.PanelShop, "inputSearch");
             Button(shop.PanelShop, "btn_search", shop.OnClickBtnSearch);
+            // The search's names: the input (of both fields) offers, as a name is typed, the items' names that begin
+            // with it in the drop-down list under it (OnInputChange); a name picked there is written in (OnSeachChange).
+            UnityEngine.Object.DestroyImmediate(shop.inputSeach.gameObject);
+            shop.inputSeach = shop.inputSearch;
+            shop.inputSearch.onChange.Add(new EventDelegate(shop.OnInputChange));
+            shop.pouplist.transform.parent = shop.PanelShop.transform;
+            shop.pouplist.onChange.Add(new EventDelegate(shop.OnSeachChange));
 
             GameObject mine = Child(shop.PanelMyShop, "MyGoods");
             GameObject salePage = Child(shop.PanelMyShop, "Sale");

@@ -374,6 +374,20 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheRechargePagesFirstRechargeAsksThePlatformsPaymentWhichStaysUnpaid()
+    {
+        run.Passed(23);
+        Assert.Contains("payment unpaid: {\"roleID\":\"1\",\"roleName\":\"Alpha\",\"zoneID\":\"1\",\"productId\":\"0\"}", run.log);
+    }
+
+    [Fact]
+    public void TheFeaturePreviewsClickShowsItsDetailAndASecondHidesIt()
+    {
+        run.Passed(24);
+        Assert.DoesNotContain("AdContent/", CommerceTests.LastLabels(run, 24));
+    }
+
+    [Fact]
     public void APaymentStaysUnpaidAndGrantsNothing()
     {
         run.Passed(4);
@@ -384,7 +398,7 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
 
 /// <summary>
 /// The commerce jobs of a role with ingots to spend (host/examples/CommerceSetUp.txt), on a server of the test's own: the
-/// account vera, its role Vera of level 90 with 1100 ingots, 10 bound ingots and an empty bag.
+/// account vera, its role Vera of level 90 with 1190 ingots, 10 bound ingots and an empty bag.
 /// </summary>
 [Collection("Engine")]
 public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
@@ -406,7 +420,7 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
                 world = w;
                 vera = CommerceTests.NewRole(world, "vera", "Vera");
                 vera.level = 90;
-                vera.yb = 1100;
+                vera.yb = 1190;
                 vera.dmispt = 45;
                 vera.bag.Clear();
             });
@@ -454,8 +468,8 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
     public void TheLevelFundTakesTheIngotsInvestedAndGivesAReachedLevelsReturnOnce()
     {
         run.script.Passed(4);
-        // Part 8's draws took 10 and 20 more.
-        Assert.Equal(1100u - 20 - 30 - 1000 - 10 - 20, run.yb);
+        // Part 8's draws took 10 and 20 more, part 10's 90.
+        Assert.Equal(1190u - 20 - 30 - 1000 - 10 - 20 - 90, run.yb);
         Assert.Equal(10u + 30 + 10 + 300, run.bndyb);
     }
 
@@ -487,6 +501,20 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
         Assert.DoesNotContain("LottyPage/", CommerceTests.LastLabels(run.script, 8));
         Assert.Contains(run.prizes[0], new uint[] { 1006, 1101 });
         Assert.Contains(run.prizes[1], new uint[] { 1004, 1010 });
+    }
+
+    [Fact]
+    public void TheLotterysExchangePageLinksBackToItsFirstDraws()
+    {
+        run.script.Passed(9);
+    }
+
+    [Fact]
+    public void TheLotterysTwentyDrawsTakeTheirIngotsAndPutTwentyPrizesIntoTheStore()
+    {
+        run.script.Passed(10);
+        Assert.Equal(22, run.prizes.Count);
+        Assert.All(run.prizes.GetRange(2, 20), p => Assert.Contains(p, new uint[] { 1001, 1002 }));
     }
 
     /// <summary>
@@ -672,6 +700,12 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
         Assert.DoesNotContain("Pad_PlayerShop/", CommerceTests.LastLabels(run.seller, 3));
     }
 
+    [Fact]
+    public void TheSearchOffersTheItemsNamesAsTheyAreTypedAndThePickedNameFindsItsStack()
+    {
+        run.seller.Passed(6);
+    }
+
     /// <summary>
     /// The stand-in's market list: a category (the items table's cate) lists its items' stacks only, the items asked
     /// for theirs only; asked, it is ordered by total or by unit price.
@@ -746,8 +780,8 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
 }
 
 /// <summary>
-/// The gift bag's offline experience (host/examples/gift-offline.txt) for a role that logged out three days ago, on a
-/// server of its own.
+/// The gift bag's offline experience (host/examples/gift-offline.txt) for a role that logged out three days ago (and its
+/// second role, away as long), on a server of its own.
 /// </summary>
 [Collection("Engine")]
 public class OfflineTests : IClassFixture<OfflineTests.Run>
@@ -755,20 +789,24 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
     public class Run
     {
         public readonly ExampleScript script;
-        /// <summary>The role's level, experience and ingots at the end.</summary>
-        public readonly uint level, exp, yb;
+        /// <summary>The role's level, experience and ingots at the end; the second role's experience and ingots.</summary>
+        public readonly uint level, exp, yb, ottoExp, ottoYb;
 
         public Run()
         {
-            Role olga = null;
+            Role olga = null, otto = null;
             script = CommerceTests.OnServer("gift-offline.txt", world =>
             {
                 olga = CommerceTests.NewRole(world, "olga", "Olga");
                 world.LoggedOut(olga, World.Now() - 3 * 86400);
+                world.CreateRole(world.Login("olga", "secret1"), 1, "Otto", 1, 0, 0, out otto);
+                world.LoggedOut(otto, World.Now() - 3 * 86400);
             });
             level = olga.level;
             exp = olga.exp;
             yb = olga.yb;
+            ottoExp = otto.exp;
+            ottoYb = otto.yb;
         }
     }
 
@@ -801,6 +839,26 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
         // Part 2 left 1040 (over levels 1 and 2); then 30 free and 60 for 15 of the 25 ingots.
         Assert.Equal(1040u + 30 + 60, run.exp);
         Assert.Equal(25u - 15, run.yb);
+    }
+
+    [Fact]
+    public void TheMissedExperiencePagesHelpShows()
+    {
+        run.script.Passed(4);
+    }
+
+    [Fact]
+    public void TheOfflinePageLinksToTheSystemScreensOfflineSettings()
+    {
+        run.script.Passed(5);
+    }
+
+    [Fact]
+    public void TheClaimAllGetsEveryRowBackFreeAtHalfAndWithTooFewIngotsNone()
+    {
+        run.script.Passed(6);
+        Assert.Equal(30u + 30, run.ottoExp);
+        Assert.Equal(25u, run.ottoYb);
     }
 
     /// <summary>
