@@ -151,10 +151,14 @@ public class LevelData
     {
     }
 
+    /// <summary>
+    /// A monster of the copy killed: the guide counts it (its simple page's "killed / total").
+    /// </summary>
     public void on_lvl_km(s2c_lvl_km msg)
     {
         if (GUIManager.CopyGuidePanel != null)
         {
+            GUIManager.CopyGuidePanel.LevelKill();
             GUIManager.CopyGuidePanel.RefreshVkmData();
         }
     }

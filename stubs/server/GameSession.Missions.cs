@@ -668,13 +668,16 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A kill of the role in its copy: once it has killed as many as the copy's map holds, the copy is won
-        /// (s2c_lvl_fin, closing in a minute) and its win awards given.
+        /// A kill of the role in its copy, told to it (s2c_lvl_km: the copy's guide counts it): once it has killed as many
+        /// as the copy's map holds, the copy is won (s2c_lvl_fin, closing in a minute) and its win awards given.
         /// </summary>
         void LevelKill()
         {
             RoleLevel level = Missions.level;
-            if (level == null || !level.entered || level.won || ++level.kills < _world.Monsters(_role.map).Count)
+            if (level == null || !level.entered || level.won)
+                return;
+            Send(new s2c_lvl_km());
+            if (++level.kills < _world.Monsters(_role.map).Count)
                 return;
             level.won = true;
             Missions.soloWon.Add(level.ltpid);

@@ -285,11 +285,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     }
 
     /// <summary>
-    /// The experience dungeon's entry item is bought from its card and taken by its entry; its guide's experience buys open
-    /// their buy tips; no end screen, but the experience total (the copy's kills and win), gone once closed.
+    /// The experience dungeon's entry item is bought from its card and taken by its entry; its simple page counts the copy's
+    /// kills as they are told (0 / 2, then 1 / 2); its guide's experience buys open their buy tips; no end screen, but the
+    /// experience total (the copy's kills and win), gone once closed.
     /// </summary>
     [Fact]
-    public void AnExperienceDungeonsEntryItemIsBoughtItsGoodsOfferedAndItsTotalClosed()
+    public void AnExperienceDungeonsEntryItemIsBoughtItsKillsCountedItsGoodsOfferedAndItsTotalClosed()
     {
         run.Passed(27);
         Assert.DoesNotContain("fbExpInfo/", run.LabelsAfter("Pad_MainGUI/fbExpInfo/btn_close"));
