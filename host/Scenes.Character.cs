@@ -21,8 +21,8 @@ namespace Host
 
         /// <summary>
         /// The bag's attribute page (BagPad.SetAttValues): its tab (BtnAttribut, of the page tabs' group 201), the
-        /// attribute panel (fighting power; hit points and experience with their bars) and the attribute rows (two
-        /// labels each; row 18 is not shown).
+        /// attribute panel (fighting power; hit points and experience with their bars) and, under it, the attribute rows
+        /// (two labels each; row 18 is not shown).
         /// </summary>
         static void BagAttributePage(GameObject prefab)
         {
@@ -43,6 +43,8 @@ namespace Host
                 Label(row, "left");
                 Label(row, "right");
             }
+            // The rows are the attribute page's (after its panel's three), hidden with it on the other pages.
+            bag.goRoleAtt.transform.parent = bag.goAttributePanel.transform;
         }
 
         /// <summary>
@@ -86,7 +88,7 @@ namespace Host
 
         /// <summary>
         /// The bag's other pages: the bag page's own tab (BtnBag, the screen's toggleBag, which the main screen's bag button
-        /// sets) and the sale page (its tab, BtnSale, of the page tabs' group 201; the pick of the pieces
+        /// sets) and the sale page (its tab, BtnSale, of the page tabs' group 201; under it, the pick of the pieces
         /// that the put button puts up, PutEquipW or PutEquipR of group 203, with the put and sell buttons under the sale
         /// slots), the market's two buttons (the VIP gift's goods in the sale slots, and back) and the player shop's; the
         /// warehouse; the pet beside the role; the titles page (BagTitlesPage).
@@ -96,6 +98,8 @@ namespace Host
             BagPad bag = prefab.GetComponent<BagPad>();
             bag.toggleSale = Toggle(prefab, "BtnSale", 201, false, bag.SwitchToggle);
             bag.toggleBag = Toggle(prefab, "BtnBag", 201, false, bag.SwitchToggle);
+            // The pick is the sale page's, hidden with it on the other pages.
+            bag.goSaleItem.transform.parent = bag.goSalePanel.transform;
             Toggle(bag.goSaleItem, "PutEquipW", 203, true, bag.SwitchTogglePutEquip);
             Toggle(bag.goSaleItem, "PutEquipR", 203, false, bag.SwitchTogglePutEquip);
             Button(bag.goSaleItem, "btn_put", bag.OnClickBtnPut);
@@ -328,7 +332,8 @@ namespace Host
 
         /// <summary>
         /// The pet screen: its tab names, the preview's caption, the attribute rows (name, value, next value), the
-        /// grade's five stars, the pet's item cells, its advance, award claim and close buttons; the next grade's preview
+        /// grade's five stars, the pet's item cells, its advance, award claim and close buttons; the grade award's place
+        /// (NoPet: the award's pet, curPet, shows over it; a click while none shows says so); the next grade's preview
         /// (the preview's click opens it: the next pet's model with its caption and its left arrow, the right arrow and the
         /// close button), the help buttons, and the plus of the item that breeding asks (jiahao), which opens its go-to
         /// tip (its title and the item; shop, treasure, the other route, close).
@@ -350,6 +355,7 @@ namespace Host
             pets.Item = BagCell(pets.Item);
             Button(prefab, "btn_up", pets.UpPetBreederLevel);
             pets.ReceiveBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(pets.GetPet));
+            pets.curPet.transform.parent = Button(prefab, "NoPet", pets.GetNoPet).transform;
             Button(prefab, "btn_close", pets.ClosePanel);
             pets.previewGo.AddComponent<UIButton>().onClick.Add(new EventDelegate(pets.OpenNextPetModel));
             pets.Modelpos2.transform.parent = pets.nextmodel.transform;

@@ -557,8 +557,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Another role's info (RoleInfoScript): its name, class, level, camp, clan, full hit points, worn pieces, and
-        /// whether it is online (the server's registry) on which map and place; its attack, defence, fighting power and
+        /// Another role's info (RoleInfoScript): its name, class, level, camp, clan, full hit points and mana, worn pieces,
+        /// and whether it is online (the server's registry) on which map and place; its attack, defence, fighting power and
         /// multipliers as its own attributes carry them (Attributes); -1 for a cid that no role of the server bears.
         /// </summary>
         void OnPlayerInfo(uint cid)
@@ -574,7 +574,7 @@ namespace ServerStandIn
             Send(new s2c_query_ply_info_res
             {
                 name = other.name, cid = other.cid, level = other.level, carr = other.carr, carrlvl = other.carrlvl, sex = other.sex, camp = other.camp,
-                hp = hp, max_hp = hp, online = _server.Online(cid) != null, map_id = other.map, x = other.x, y = other.y, is_end = true,
+                hp = hp, max_hp = hp, mp = _world.MaxMp(other), online = _server.Online(cid) != null, map_id = other.map, x = other.x, y = other.y, is_end = true,
                 edu_equip = new msg_edu_equip(), edu_weapon = new msg_edu_weapon(), combpt = (uint)att.combpt, atk = (uint)att.atk,
                 def = (uint)att.def, atk_mul = (uint)att.atk_mul, matk_mul = (uint)att.matk_mul, def_mul = (uint)att.def_mul,
                 mdef_mul = (uint)att.mdef_mul, hp_mul = (uint)att.hp_mul, direct_add_all_atk = (uint)att.direct_add_all_atk,

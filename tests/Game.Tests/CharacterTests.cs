@@ -179,8 +179,9 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     public void TheBagTabBringsTheBagPageBackFromAnotherTab()
     {
         run.script.Passed(23);
-        // The attribute panel hidden.
+        // The attribute panel hidden, and its rows with it.
         Hidden(run.script, "Pad_Bag/goAttributePanel/", "Pad_Bag/BtnBag");
+        Hidden(run.script, "goRoleAtt/", "Pad_Bag/BtnBag");
     }
 
     [Fact]
@@ -411,6 +412,12 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         World world = run.server.world;
         lock (world)
             Assert.Equal(2u, world.Roles(world.Login("alice", "secret1"), 1)[0].level);
+    }
+
+    [Fact]
+    public void ThePetScreensAwardPlaceSaysThatNoPetIsToBeClaimed()
+    {
+        run.script.Passed(24);
     }
 
     [Fact]

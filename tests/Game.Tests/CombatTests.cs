@@ -289,7 +289,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     {
         World world = NewWorld();
         Assert.Equal(100, world.LevelExp(1, 1));
-        Assert.Equal(0, world.LevelExp(1, 4));
+        Assert.Equal(0, world.LevelExp(1, 121));
         Role role = new Role { carr = 1, level = 1 };
         uint atk = world.Attack(role), hp = world.MaxHp(role);
         role.level = 3;

@@ -791,15 +791,15 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
     public void ADaysOfflineExperienceIsClaimedOnceFromTheGiftBag()
     {
         run.script.Passed(2);
-        Assert.Equal(3u, run.level);
+        Assert.Equal(4u, run.level);
     }
 
     [Fact]
     public void TheMissedActivitiesExperienceIsGotBackFreeAtHalfOrWithIngotsInFull()
     {
         run.script.Passed(3);
-        // Part 2 left 1040 (over levels 1 and 2); then 30 free and 60 for 15 of the 25 ingots.
-        Assert.Equal(1040u + 30 + 60, run.exp);
+        // Part 2 left 440 (over levels 1 to 3); then 30 free and 60 for 15 of the 25 ingots.
+        Assert.Equal(440u + 30 + 60, run.exp);
         Assert.Equal(25u - 15, run.yb);
     }
 

@@ -221,13 +221,13 @@ namespace NetSocket.Request
             }
             // No magic pair, rates or extra attacks; the multipliers of attack, defence, magic defence and hit points,
             // no extra values, the direct damage bonus and reduction, none of the other direct values, then the
-            // multiplier of magic attack.
+            // multiplier of magic attack and the mana.
             Given(false, new uint[10]);
             Given(true, atk_mul, def_mul, mdef_mul, hp_mul);
             Given(false, new uint[2]);
             Given(true, direct_add_all_atk, direct_sub_all_atk_bak);
             Given(false, new uint[6]);
-            Given(true, matk_mul);
+            Given(true, matk_mul, mp);
             return msg_bits.pack_rpc(253, ba);
         }
 
