@@ -236,13 +236,18 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     /// <summary>
-    /// Part 18: on the Equipment tab, the trade's bag lists the piece alone: no cell shows the Rubies' count.
+    /// Part 18: on the Equipment tab, the trade's bag lists the piece alone: no cell shows the Rubies' count; on the
+    /// Material tab (Pad_Trade.PutItemInCurrentPackage: item types 3, 4 and 6) the Rubies alone, of the items table's
+    /// type 4, which the bag's and the player shop's Material tabs read as a material too.
     /// </summary>
     [Fact]
-    public void TheTradesEquipmentTabListsThePiecesAlone()
+    public void TheTradesEquipmentAndMaterialTabsListTheirKindsAlone()
     {
         run.b.Passed(18);
         Assert.DoesNotContain("bagObj/GuiBagItem(Clone)/LabelCount = 3", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnEquipment"));
+        string shown = run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnMaterial");
+        Assert.Contains("Pad_Trade/bagObj/GuiBagItem(Clone)/LabelCount = 3", shown);
+        Assert.Contains("Pad_Trade/capLabel = 1/60", shown);
     }
 
     /// <summary>
