@@ -18,8 +18,9 @@ namespace Host
         /// The main screen's team parts: the team button, the bottom tips (hidden until a tip shows; the team invitation's
         /// and the join requests' take their clicks), the team list (five rows, each member's name and level shown with
         /// the row; a click on a row opens its menu, with the captions of its buttons), the mark of a member followed, the
-        /// mission track's team tab and the view of a player in no team (hidden), and the head of the other player clicked
-        /// (hidden; its click offers the actions on that player).
+        /// mission track's team tab and the view of a player in no team (hidden; its buttons, with their captions, make a
+        /// team or find one on the team screen), and the head of the other player clicked (hidden; its click offers the
+        /// actions on that player).
         /// </summary>
         static void MainScreenTeams(GameObject prefab, Pad_MainGUI main)
         {
@@ -60,6 +61,9 @@ namespace Host
             // (hidden until then).
             main.team.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickTeamBtnWithoutLUA));
             Label(main.noTeam, "Label").text = "No team";
+            TeamShow show = main.noTeam.AddComponent<TeamShow>();
+            Label(Button(main.noTeam, "btn_create", show.CreatTeam).gameObject, "Label").text = "Create team";
+            Label(Button(main.noTeam, "btn_find", show.FindTeam).gameObject, "Label").text = "Find a team";
             main.noTeam.SetActive(false);
             main.otherPlayerHead.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickOtherHead));
             main.otherPlayerHead.SetActive(false);
@@ -200,8 +204,10 @@ namespace Host
         }
 
         /// <summary>
-        /// The team page of a dungeon's end screen: the rows of the other members (four, of a team of five; each a member's
-        /// parts, shown with it: its friend and clan invitation buttons, with their captions, and their grey forms), and its
+        /// The team page of a dungeon's end screen, in two parts: the rows of the other members (four, of a team of five; each
+        /// a member's parts, shown with it: its friend and clan invitation buttons, with their captions, and their grey
+        /// forms) and its next button (with its caption), which shows the second part in its place: the time taken, the
+        /// stars, the awards' cells, the experience with the team's bonus and the player's level (hidden until then). Its
         /// leave button.
         /// </summary>
         static void DungeonEndTeamPage(CopyEndPanel end)
@@ -217,6 +223,12 @@ namespace Host
                 row.alllabs = new[] { Label(row.btnFriend, "alllabs_0"), Label(row.btnMenPai, "alllabs_1") };
                 end.TeamPlayerItems[i] = row;
             }
+            Label(Button(end.teamPart1, "btn_next", end.ShowPart2).gameObject, "Label").text = "Next";
+            end.teamPart2.transform.parent = end.ZuDuiPage.transform;
+            foreach (Component part in new Component[] { end.utilityTiem, end.TeamStarParent.transform, end.TeamParent.transform, end.addSlider,
+                end.addExpLable, end.plyLv, end.plyExpSlider })
+                part.transform.parent = end.teamPart2.transform;
+            end.teamPart2.SetActive(false);
             Button(end.ZuDuiPage, "btn_exit", end.OnClickExit);
         }
 
@@ -393,9 +405,11 @@ namespace Host
             trade.tradeBtnButton.onClick.Add(new EventDelegate(trade.OnClickTradeDone));
             Button(trade.trade, "btn_close", trade.OnCloseTrade);
             // The gold offered: a tap on its field opens the panel where it is typed (its caption, the gold typed, whose
-            // change keeps it to the gold held, its sure button with its caption, its close; hidden).
+            // change keeps it to the gold held, its sure button with its caption, its close; hidden); gold typed into the
+            // field itself is offered on its submit.
             trade.myGoldPut.transform.parent = trade.trade.transform;
             trade.myGoldPut.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(trade.oppenInputGold));
+            trade.myGoldPut.onSubmit.Add(new EventDelegate(trade.inputTradeGold));
             GameObject gold = trade.goldInputPanel;
             trade.moneyName = new[] { Label(gold, "moneyName_0"), null };
             trade.playerGoldInput.transform.parent = gold.transform;

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UIInput: a text field. Its value shows in its label; a change of value runs
-// onChange with UIInput.current set.
+// onChange, its submit (the OnSubmit message: Enter) onSubmit, each with UIInput.current set.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,6 +9,7 @@ public class UIInput : UIWidgetContainer
 
     public UILabel label;
     public List<EventDelegate> onChange = new List<EventDelegate>();
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
     string mValue = "";
 
@@ -23,5 +24,10 @@ public class UIInput : UIWidgetContainer
             if (label != null) label.text = value;
             EventDelegate.Execute(onChange, ref current, this);
         }
+    }
+
+    void OnSubmit()
+    {
+        EventDelegate.Execute(onSubmit, ref current, this);
     }
 }

@@ -160,8 +160,8 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     /// <summary>
-    /// Part 11: the gold offered shows on both sides; the gold's panel and the other player's actions, closed, show no
-    /// more.
+    /// Part 11: the gold offered (through its panel, then typed into its field: Pad_Trade.inputTradeGold on the field's
+    /// submit) shows on both sides; the gold's panel and the other player's actions, closed, show no more.
     /// </summary>
     [Fact]
     public void TheTradesGoldIsOfferedOrRefusedAndTheActionsOnAPlayerClose()
@@ -284,6 +284,28 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     public void APlayerGoingOfflineLeavesItsTeam()
     {
         run.a.Passed(7);
+    }
+
+    /// <summary>
+    /// Part 21: the end screen's next button (CopyEndPanel.ShowPart2) shows the team page's awards in the place of the
+    /// members' rows.
+    /// </summary>
+    [Fact]
+    public void TheEndScreensTeamPageShowsItsAwardsPartInThePlaceOfTheMembers()
+    {
+        run.a.Passed(21);
+        string shown = run.a.LabelsAfter("click UI Root/Camera/pad_CopyEnd/ZuDuiPage/teamPart1/btn_next");
+        Assert.Contains("pad_CopyEnd/ZuDuiPage/teamPart2/addExpLable = EXP +", shown);
+        Assert.DoesNotContain("teamPart1/", shown);
+    }
+
+    /// <summary>
+    /// Part 22: the mission track's view of a player in no team (TeamShow) finds a team and makes one.
+    /// </summary>
+    [Fact]
+    public void TheMissionTracksNoTeamViewFindsAndMakesATeam()
+    {
+        run.a.Passed(22);
     }
 
     /// <summary>
