@@ -160,8 +160,8 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     /// <summary>
-    /// Part 11: the gold offered shows on both sides; the gold's panel and the other player's actions, closed, show no
-    /// more.
+    /// Part 11: the gold offered (through its panel, then typed into its field: Pad_Trade.inputTradeGold on the field's
+    /// submit) shows on both sides; the gold's panel and the other player's actions, closed, show no more.
     /// </summary>
     [Fact]
     public void TheTradesGoldIsOfferedOrRefusedAndTheActionsOnAPlayerClose()
@@ -236,13 +236,18 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     /// <summary>
-    /// Part 18: on the Equipment tab, the trade's bag lists the piece alone: no cell shows the Rubies' count.
+    /// Part 18: on the Equipment tab, the trade's bag lists the piece alone: no cell shows the Rubies' count; on the
+    /// Material tab (Pad_Trade.PutItemInCurrentPackage: item types 3, 4 and 6) the Rubies alone, of the items table's
+    /// type 4, which the bag's and the player shop's Material tabs read as a material too.
     /// </summary>
     [Fact]
-    public void TheTradesEquipmentTabListsThePiecesAlone()
+    public void TheTradesEquipmentAndMaterialTabsListTheirKindsAlone()
     {
         run.b.Passed(18);
         Assert.DoesNotContain("bagObj/GuiBagItem(Clone)/LabelCount = 3", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnEquipment"));
+        string shown = run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnMaterial");
+        Assert.Contains("Pad_Trade/bagObj/GuiBagItem(Clone)/LabelCount = 3", shown);
+        Assert.Contains("Pad_Trade/capLabel = 1/60", shown);
     }
 
     /// <summary>
@@ -279,6 +284,28 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     public void APlayerGoingOfflineLeavesItsTeam()
     {
         run.a.Passed(7);
+    }
+
+    /// <summary>
+    /// Part 21: the end screen's next button (CopyEndPanel.ShowPart2) shows the team page's awards in the place of the
+    /// members' rows.
+    /// </summary>
+    [Fact]
+    public void TheEndScreensTeamPageShowsItsAwardsPartInThePlaceOfTheMembers()
+    {
+        run.a.Passed(21);
+        string shown = run.a.LabelsAfter("click UI Root/Camera/pad_CopyEnd/ZuDuiPage/teamPart1/btn_next");
+        Assert.Contains("pad_CopyEnd/ZuDuiPage/teamPart2/addExpLable = EXP +", shown);
+        Assert.DoesNotContain("teamPart1/", shown);
+    }
+
+    /// <summary>
+    /// Part 22: the mission track's view of a player in no team (TeamShow) finds a team and makes one.
+    /// </summary>
+    [Fact]
+    public void TheMissionTracksNoTeamViewFindsAndMakesATeam()
+    {
+        run.a.Passed(22);
     }
 
     /// <summary>
