@@ -254,7 +254,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     /// Part 19: the territory's log tab shows the log's page alone, not the skills' or the shop's rows before it.
     /// </summary>
     [Fact]
-    public void TheClansTerritoryTabsRecruitOnTheWorldChannelAndShowTheSkillsShopAndLog()
+    public void TheClansTerritoryTabsRecruitOnTheCampChannelAndShowTheSkillsShopAndLog()
     {
         run.a.Passed(19);
         string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/ClanZhongDi/ZD_Toggle/danganrizhi");
