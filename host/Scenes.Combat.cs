@@ -118,8 +118,8 @@ namespace Host
         /// The system screen's settings (SystemScreen calls it): its pages' tabs (the system page first; the auto-fight and
         /// offline pages' captions on their pages), the display level's four toggles (named ShowLevel0..3, as the handler
         /// reads them), the sliders, the auto-fight page's pick-all button and Revival Charm's buy, the check boxes (music,
-        /// sound, the picks, the rage skill, fight on, revival), the offline robot's pick and revival toggles' change, its
-        /// page's item buy and save button, the auto-fight line's chooser (its open button; its hidden
+        /// sound, the potions' use and buy, the picks, the rage skill, fight on, revival), the offline robot's pick and
+        /// revival toggles' change, its page's item buy and save button, the auto-fight line's chooser (its open button; its hidden
         /// panel with the rows, each with its pick toggle, and its OK and close buttons), the unstuck button, the language's
         /// toggles and the close button.
         /// </summary>
@@ -150,8 +150,9 @@ namespace Host
             allEquipment.AddComponent<UIButton>().onClick.Add(new EventDelegate(system.OnClickAll));
             system.autoPickAllEqp = allEquipment.AddComponent<UIToggle>();
             // The check boxes of the system and auto-fight pages, named as the handler reads them (their fields' names).
-            foreach (UIToggle box in new[] { system.music, system.sound, system.autoPickDrugs, system.autoPickStone, system.autoPickOther, system.autoPickAllEqp,
-                system.autoPickExt, system.autoPickExtpurple, system.autoPickMater, system.autoUseAngerySkil, system.autoReauto, system.autoRespawn })
+            foreach (UIToggle box in new[] { system.music, system.sound, system.autoHp, system.autoMp, system.autoBuyAll,
+                system.autoPickDrugs, system.autoPickStone, system.autoPickOther, system.autoPickAllEqp, system.autoPickExt,
+                system.autoPickExtpurple, system.autoPickMater, system.autoUseAngerySkil, system.autoReauto, system.autoRespawn })
                 box.onChange.Add(new EventDelegate(system.OnClickToggle));
             // The offline page's revival box, named as its handler reads it.
             system.FightToggle.name = "autoRespawn";

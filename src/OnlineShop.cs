@@ -1336,6 +1336,8 @@ public class OnlineShop : PadBase
         {
             return;
         }
+        // A buy answered before the main screen's first red-point check finds the lists not loaded yet.
+        InitShopData();
         // The items are marked only once. After the first call the flag stays false and later
         // calls change nothing.
         if (_firstSetShopRed)

@@ -102,7 +102,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     [Fact]
-    public void ARevivalCharmIsBoughtInTheDeathTipAndTakenByReviveHereAndRefusedWithoutIngots()
+    public void AReviveHereTakesTheRevivalCharmAndWithoutOneItsBuyIsRefusedWithoutIngots()
     {
         run.Passed(13);
     }
@@ -197,7 +197,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         run.Passed(22);
         Assert.DoesNotContain("lineword", run.LabelsAfter("nChoseLine/btn_close"));
         string after = run.LabelsAfter("btn_gonow");
-        Assert.Contains("Lable_Exp = 26%", after);
+        Assert.Contains("Lable_Exp = 46%", after);
         Assert.Contains("mapPos = 16,19", after);
     }
 
@@ -240,6 +240,23 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     {
         run.Passed(26);
         Assert.Contains("pkstateclone = [FF4141FF]All", run.LabelsAfter("Pk_StateObj = Clan"));
+    }
+
+    /// <summary>
+    /// The Revival Charm bought on the auto-fight page right after the entry, before the main screen's first red-point
+    /// check has loaded the shop's lists: the buy's daily counts (OnlineShop.SetRedPoint) load them, no exception.
+    /// </summary>
+    [Fact]
+    public void ARevivalCharmBoughtOnTheAutoFightPageAtOnceLogsNoException()
+    {
+        run.Passed(27);
+        Assert.DoesNotContain("at OnlineShop.SetRedPoint", run.log);
+    }
+
+    [Fact]
+    public void TheAutoFightPagesHpBoxUsesAPotionBelowTheSetHp()
+    {
+        run.Passed(28);
     }
 
     /// <summary>
