@@ -174,7 +174,8 @@ namespace Host
         }
 
         /// <summary>
-        /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, and its skill bar (one object, which the screen names
+        /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, the boss damage ranking's
+        /// buttons, and its skill bar (one object, which the screen names
         /// playerskillusec and playerskilluse): its buttons in their places on the bar (skillbutton0 the normal attack, 1-5 the skills), each with its touch,
         /// icon, lock and cooldown parts; the button that switches the target; the PK mode's button and the experience bonus' panel.
         /// </summary>
@@ -202,6 +203,11 @@ namespace Host
                 bar.skills.Add(new SkillCoolDownCom { CoolImage = Child(buttons[i].gameObject, "CoolImage").AddComponent<UISprite>(), CoolTimeShow = Label(buttons[i].gameObject, "CoolTimeShow") });
             }
             bar.switchTargetBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(bar.OnClickSwitchEnemy));
+            // The boss damage ranking (a boss of the monster table's type 3 with a row of the general table's wboss_dmg_sort
+            // opens it as it is struck): its show and hide buttons, each handing itself on (the handler reads its name).
+            BossHurtRank rank = main.bossHurtRank;
+            foreach (GameObject button in new[] { rank.Show, rank.Hide })
+                button.AddComponent<UIButton>().onClick.Add(Handler(rank, "ShowBossHurtRank", button));
             // The PK mode's button (from level 50, the PK tip).
             Button(prefab, "btn_pk", main.OnClickPK);
             // The experience bonus' shortcut: its icon opens its panel (the three ways to the bonus, each with its button,

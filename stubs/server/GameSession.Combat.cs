@@ -5,8 +5,8 @@
 // place for a revive item, else in its town; a potion used restores hp and mana. The skill list is the class's rows of
 // the skill table; moves keep the role's place, and a joystick's step onto a portal of the map table takes the role to
 // the portal's map, at the portal's arrival point; the PK state is kept as asked; the stand-in is one line (line 0),
-// which a line change keeps. What happens to a monster (its hp, its drops, its return) goes to every role on the map,
-// and a picked drop goes from their ground.
+// which a line change keeps; a boss's damage ranking is the damage that each role dealt it. What happens to a monster
+// (its hp, its drops, its return) goes to every role on the map, and a picked drop goes from their ground.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,6 +54,9 @@ namespace ServerStandIn
                     break;
                 case c2s_respawn m:
                     OnRespawn(m.type == 1);
+                    break;
+                case c2s_ply_msg m when m.tp == 47:
+                    OnBossDamage(m.monid);
                     break;
                 case c2s_get_line_info _:
                     // How busy the one line is: the roles online on it (at most 127).
@@ -198,6 +201,7 @@ namespace ServerStandIn
                 return;
             uint dmg = Math.Min(mon.hp, World.Damage(skill, _world.Attack(_role), mon.conf.def, _roll));
             mon.hp -= dmg;
+            mon.dealt[_role] = (mon.dealt.TryGetValue(_role, out uint dealt) ? dealt : 0) + dmg;
             OnStruck(mon, dmg);
             if (mon.target == null)
             {
@@ -207,6 +211,19 @@ namespace ServerStandIn
             ToMap(HpChange(mon.iid, -(int)dmg, mon.hp == 0, _iid, sid));
             if (mon.hp == 0)
                 OnMonsterDied(mon);
+        }
+
+        /// <summary>
+        /// A boss's damage ranking (c2s_ply_msg tp 47, of the monster's iid): the damage that each role dealt the monster of
+        /// the role's map since it came back, the most first (at most 31, as the answer counts them); none for a monster that
+        /// is not there.
+        /// </summary>
+        void OnBossDamage(uint iid)
+        {
+            Monster mon = _world.MonsterOf(_role.map, iid);
+            Send(new s2c_ply_msg { tp = 47, result = mon != null, ply_fun_list = mon == null ? new List<msg_ply_fun_list>()
+                : mon.dealt.OrderByDescending(d => d.Value).Take(31)
+                    .Select(d => new msg_ply_fun_list { cid = d.Key.cid, name = d.Key.name, dmg = d.Value }).ToList() });
         }
 
         /// <summary>
@@ -372,6 +389,7 @@ namespace ServerStandIn
                         if (mon.hp == 0 && now >= mon.respawnAt)
                         {
                             mon.hp = mon.conf.hp;
+                            mon.dealt.Clear();
                             ToMap(new s2c_monster_spawn { mid = mon.mid, iid = mon.iid, hp = mon.hp, max_hp = mon.hp, x = mon.x, y = mon.y, speed = mon.conf.speed });
                         }
                         if (mon.target == _role && now >= mon.strikeAt && mon.hp > 0)

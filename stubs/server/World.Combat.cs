@@ -65,6 +65,8 @@ namespace ServerStandIn
         public Role target;
         public long strikeAt;
         public long respawnAt;
+        /// <summary>The damage that each role dealt it since it came back (a boss's damage ranking).</summary>
+        public Dictionary<Role, uint> dealt = new Dictionary<Role, uint>();
     }
 
     public class Drop

@@ -260,6 +260,16 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
+    /// The Boar King, a world boss, opened the main screen's damage ranking as it was struck: its show button lists the
+    /// role's damage, and only then is its hide button there to fold it.
+    /// </summary>
+    [Fact]
+    public void TheBossDamageRankingListsTheRolesDamage()
+    {
+        run.Passed(29);
+    }
+
+    /// <summary>
     /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
     /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
     /// table's solo-boss entry is read as its row class holds it.

@@ -1468,6 +1468,8 @@ namespace NetSocket.Request{
 					if (tp == 45 && (subtp == 1 || subtp == 2))
 						type = buff.read_uint(3);
 				}
+				else if (tp == 47)
+					monid = buff.read_uint(32);
 				return this;
 			}
 		};

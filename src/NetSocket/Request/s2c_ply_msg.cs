@@ -475,6 +475,23 @@ namespace NetSocket.Request
                 }
                 ba.write_bool(false);
             }
+            else if (tp == 47)
+            {
+                // A boss's damage ranking: each role's damage (no class), no own damage apart, the result.
+                ba.write_uint((uint)ply_fun_list.Count, 5);
+                foreach (msg_ply_fun_list row in ply_fun_list)
+                {
+                    ba.write_uint(row.cid, 32);
+                    ba.write_str(row.name);
+                    ba.write_uint(row.dmg, 32);
+                    ba.write_bool(false);
+                }
+                ba.write_uint(0, 32);
+                ba.write_bool(false);
+                ba.write_bool(true);
+                ba.write_bool(result._bool);
+                ba.write_bool(false);
+            }
             else if (tp == 43)
             {
                 // The dice board: 1 the role's board (no log), 2 its gate and square, 3 a roll's square to move to and
