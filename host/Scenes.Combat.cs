@@ -119,8 +119,8 @@ namespace Host
         /// offline page's, the gift bag's link to the offline settings chooses; the system page first; the auto-fight and
         /// offline pages' captions on their pages), the display level's four toggles (named ShowLevel0..3, as the handler
         /// reads them), the sliders, the auto-fight page's pick-all button and Revival Charm's buy, the check boxes (music,
-        /// sound, the picks, the rage skill, fight on, revival), the offline robot's pick and revival toggles' change, its
-        /// page's item buy and save button, the auto-fight line's chooser (its open button; its hidden
+        /// sound, the potions' use and buy, the picks, the rage skill, fight on, revival), the offline robot's pick and
+        /// revival toggles' change, its page's item buy and save button, the auto-fight line's chooser (its open button; its hidden
         /// panel with the rows, each with its pick toggle, and its OK and close buttons), the unstuck button, the language's
         /// toggles and the close button.
         /// </summary>
@@ -151,8 +151,9 @@ namespace Host
             allEquipment.AddComponent<UIButton>().onClick.Add(new EventDelegate(system.OnClickAll));
             system.autoPickAllEqp = allEquipment.AddComponent<UIToggle>();
             // The check boxes of the system and auto-fight pages, named as the handler reads them (their fields' names).
-            foreach (UIToggle box in new[] { system.music, system.sound, system.autoPickDrugs, system.autoPickStone, system.autoPickOther, system.autoPickAllEqp,
-                system.autoPickExt, system.autoPickExtpurple, system.autoPickMater, system.autoUseAngerySkil, system.autoReauto, system.autoRespawn })
+            foreach (UIToggle box in new[] { system.music, system.sound, system.autoHp, system.autoMp, system.autoBuyAll,
+                system.autoPickDrugs, system.autoPickStone, system.autoPickOther, system.autoPickAllEqp, system.autoPickExt,
+                system.autoPickExtpurple, system.autoPickMater, system.autoUseAngerySkil, system.autoReauto, system.autoRespawn })
                 box.onChange.Add(new EventDelegate(system.OnClickToggle));
             // The offline page's revival box, named as its handler reads it.
             system.FightToggle.name = "autoRespawn";
@@ -174,7 +175,8 @@ namespace Host
         }
 
         /// <summary>
-        /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, and its skill bar (one object, which the screen names
+        /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, the boss damage ranking's
+        /// buttons, and its skill bar (one object, which the screen names
         /// playerskillusec and playerskilluse): its buttons in their places on the bar (skillbutton0 the normal attack, 1-5 the skills), each with its touch,
         /// icon, lock and cooldown parts; the button that switches the target; the PK mode's button and the experience bonus' panel.
         /// </summary>
@@ -202,6 +204,11 @@ namespace Host
                 bar.skills.Add(new SkillCoolDownCom { CoolImage = Child(buttons[i].gameObject, "CoolImage").AddComponent<UISprite>(), CoolTimeShow = Label(buttons[i].gameObject, "CoolTimeShow") });
             }
             bar.switchTargetBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(bar.OnClickSwitchEnemy));
+            // The boss damage ranking (a boss of the monster table's type 3 with a row of the general table's wboss_dmg_sort
+            // opens it as it is struck): its show and hide buttons, each handing itself on (the handler reads its name).
+            BossHurtRank rank = main.bossHurtRank;
+            foreach (GameObject button in new[] { rank.Show, rank.Hide })
+                button.AddComponent<UIButton>().onClick.Add(Handler(rank, "ShowBossHurtRank", button));
             // The PK mode's button (from level 50, the PK tip).
             Button(prefab, "btn_pk", main.OnClickPK);
             // The experience bonus' shortcut: its icon opens its panel (the three ways to the bonus, each with its button,
