@@ -138,9 +138,9 @@ namespace Host
         /// prize cells, points and draw buttons: one, ten and twenty), the exchange page (the points, the goods rows'
         /// view and row template, a shown one: the screen does not show its copies; its link back to the draws), the
         /// prize tip's cells (hidden until a draw's prizes show), its temporary store (shown beside it: its labels, its
-        /// grid, its take-all and close buttons, its background, whose click hides it too) and the button that opens it
-        /// again (with the ingots held), the prize preview (hidden until its button opens it: its caption and its close
-        /// button), the points' help button and the close button.
+        /// grid, its take-all, sort (with its caption) and close buttons, its background, whose click hides it too) and
+        /// the button that opens it again (with the ingots held), the prize preview (hidden until its button opens it: its
+        /// caption and its close button), the points' help button and the close button.
         /// </summary>
         static void LotteryScreen(GameObject prefab)
         {
@@ -171,6 +171,7 @@ namespace Host
             lottery.tipPanel.SetActive(false);
             UIToolWareHouse store = Wire(lottery.ToolWareHouse);
             Button(store.gameObject, "btn_takeall", store.RemoveAlltoBagItem);
+            store.btnname2.transform.parent = Button(store.gameObject, "btn_sort", store.sortTempWarehouse).transform;
             Button(store.gameObject, "btn_close", store.close);
             Button(store.gameObject, "bg", store.OnClickBackground);
             Button(prefab, "btn_store", lottery.onOpenLotteryBack);

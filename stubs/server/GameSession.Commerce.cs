@@ -313,6 +313,22 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The temporary store sorted (c2s_sort_pkg 3), as the warehouse is: its stacks by item (then as they came), each
+        /// slot's new index under its item, which is what the store reads (UIToolWareHouse.SortWarehouseItem matches an
+        /// entry's itemid to its stacks' tpid).
+        /// </summary>
+        void TempStoreSort(List<itmidx> idx)
+        {
+            List<BagItem> store = _world.TempStore(_role);
+            store.Sort((a, b) => a.tpid != b.tpid ? a.tpid.CompareTo(b.tpid) : a.id.CompareTo(b.id));
+            for (int i = 0; i < store.Count; i++)
+            {
+                store[i].index = i;
+                idx.Add(new itmidx { itemid = (int)store[i].tpid, itemidx = i });
+            }
+        }
+
+        /// <summary>
         /// A stack of the temporary store into the bag (the store's "take" sends repotp 1).
         /// </summary>
         void OnTakeFromTempStore(c2s_trans_repo_itm m)

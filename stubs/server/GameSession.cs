@@ -497,7 +497,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// tp 0 sorts the bag and sends the stacks merged (their new counts, those gone) and every stack's new slot;
-        /// tp 2 the warehouse (GameSession.Character.cs); the temporary store (3) is empty.
+        /// tp 2 the warehouse (GameSession.Character.cs), tp 3 the temporary store (GameSession.Commerce.cs).
         /// </summary>
         void OnSort(c2s_sort_pkg m)
         {
@@ -515,6 +515,7 @@ namespace ServerStandIn
             else if (m.tp == 3)
             {
                 change.tp = 3;
+                TempStoreSort(idx);
                 change.temprepoitmidx = idx;
             }
             else

@@ -64,7 +64,9 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     internal static string LastLabels(ExampleScript script, int part)
     {
         string text = script.output.Substring(script.output.IndexOf("> # " + part + "."));
-        int next = text.IndexOf("> # ", 4);
+        // (The next part's header: a header's later lines, "> #    ...", are no part's.)
+        System.Text.RegularExpressions.Match header = System.Text.RegularExpressions.Regex.Match(text, @"\n> # \d+\.");
+        int next = header.Success ? header.Index : -1;
         text = text.Substring(text.LastIndexOf("> labels", next < 0 ? text.Length - 1 : next) + 8);
         return text.Substring(0, text.IndexOf("\n> ") < 0 ? text.Length : text.IndexOf("\n> "));
     }
@@ -499,8 +501,9 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
     {
         run.script.Passed(8);
         Assert.DoesNotContain("LottyPage/", CommerceTests.LastLabels(run.script, 8));
-        Assert.Contains(run.prizes[0], new uint[] { 1006, 1101 });
-        Assert.Contains(run.prizes[1], new uint[] { 1004, 1010 });
+        // (Part 11 sorts the store: each draw's prize is in it once.)
+        Assert.Single(run.prizes, p => p == 1006 || p == 1101);
+        Assert.Single(run.prizes, p => p == 1004 || p == 1010);
     }
 
     [Fact]
@@ -514,7 +517,18 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
     {
         run.script.Passed(10);
         Assert.Equal(22, run.prizes.Count);
-        Assert.All(run.prizes.GetRange(2, 20), p => Assert.Contains(p, new uint[] { 1001, 1002 }));
+        Assert.Equal(20, run.prizes.FindAll(p => p == 1001 || p == 1002).Count);
+    }
+
+    /// <summary>
+    /// The prize store's sort: before it, the first cell holds the first draw's prize (part 8's senior draw); after the
+    /// server's sort by item, the lowest item drawn.
+    /// </summary>
+    [Fact]
+    public void ThePrizeStoresSortPutsItsStacksInOrderOfItem()
+    {
+        run.script.Passed(11);
+        Assert.Matches(@"ToolTipItem/uiLabelTitle = \[\w+\](Enchant Stone|Ruby)\[-\]", CommerceTests.LastLabels(run.script, 11));
     }
 
     /// <summary>
