@@ -1,6 +1,7 @@
 // The activity screens' prefabs (see Scenes.cs): what the activity hall, the seven-day goals, the festival and
 // new-server events, the Taiji board (and its pet outing's dice board), the cross-server hall's arena and the camp war
 // guide's board look up or bind beyond the engine's placeholder.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Host
@@ -23,7 +24,8 @@ namespace Host
             // _setCltwarInfo shows; not beside it at the root, where it would show in every copy), with the captions that its
             // Awake fills (copyguidepanel clanwarlabs0..5), one for each of its parts: the war's time, the stage's time, the
             // captains felled, the goal, the captain's health, the awards;
-            // each war's exit, on the page that its guide shows.
+            // each war's exit, on the page that its guide shows; the city war's button that goes to its goal (the link of
+            // the goal's text: the stage's captain).
             EngineHost.RegisterPrefab("Pad_CopyGuide", prefab =>
             {
                 DungeonGuideScreen(prefab);
@@ -32,6 +34,7 @@ namespace Host
                 guide._clanWarGuide = Wire(guide.ClanWar.AddComponent<ClanWarGuide>());
                 guide._clanWarGuide.alllabs = Labels(guide.ClanWar, "alllabs", 6);
                 Button(guide.ClanWar, "btn_exit", guide._clanWarGuide.OnClickExit);
+                Button(guide.ClanWar, "btn_goto", guide._clanWarGuide.GoToDoor);
                 FightGuide fight = guide._fightGuide;
                 Button(guide.Fight, "btn_exit", fight.OnClickExit);
                 fight.scoreRank = new template_score_rank[10];
@@ -69,11 +72,12 @@ namespace Host
                 Label(face, "caption");
                 tab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(pages[i]));
             }
-            // The camp war's page: its holder line while no camp leads (a label), its entry button, its award button (plain,
-            // and glowing while a war's award is due); the city war's page: its entry button; the world-level war's page:
-            // its entry button.
+            // The camp war's page: its holder line while no camp leads (a label), its entry button, the camp award's help
+            // button, its award button (plain, and glowing while a war's award is due); the city war's page: its entry
+            // button; the world-level war's page: its entry button.
             hall.campowner1.AddComponent<UILabel>();
             Button(hall._Influence, "gotoCampWar", hall.gotoCampWar);
+            Button(hall._Influence, "btn_campbuff", hall.ShowCampBUFF);
             Button(hall._School, "gotoClanWar", hall.gotoClanWar);
             hall.GetRewardBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetCampwarWard));
             hall.GetRewardBtnEff.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetCampwarWard));
@@ -359,10 +363,11 @@ namespace Host
         /// The pet outing's dice board (PlayCrapsPanel: GUIManager.PadPlayCraps finds it on the Taiji board's pet-outing
         /// page): the places of its squares (sixteen, the board's first half, as ChangeLine shows it), the square's
         /// template (hidden: as eachpoint shows a square, its icon, the two step-count marks, the start and end marks and
-        /// the award cell), the arrows between the halves, the roll's tip (hidden: the die and its seconds), its buttons
-        /// (roll, buy with bound ingots, buy with ingots, clear the cooldown, rule, close) with the captions that it fills
-        /// (uilab1 the roll's, uilab2 the cooldown's, tipsBtnLab the rule's), no animator set (the walker model's is
-        /// taken) and its buy page (hidden).
+        /// the award cell), the arrows between the halves (each with its caption: the first back to the first half, the
+        /// second on to the other; ChangeLine shows the one that leads away from the half shown), the roll's tip (hidden:
+        /// the die and its seconds), its buttons (roll, buy with bound ingots, buy with ingots, clear the cooldown, rule,
+        /// close) with the captions that it fills (uilab1 the roll's, uilab2 the cooldown's, tipsBtnLab the rule's), no
+        /// animator set (the walker model's is taken) and its buy page (hidden).
         /// </summary>
         static void DiceBoard(GameObject page)
         {
@@ -376,7 +381,9 @@ namespace Host
             eachpoint square = dice._eachpoint.GetComponent<eachpoint>();
             square.icon2 = Objects(square.gameObject, "icon2", 2);
             dice._eachpoint.SetActive(false);
-            dice.RightLeftBtn = Objects(page, "RightLeftBtn", 2);
+            dice.RightLeftBtn = Objects(page, "RightLeftBtn", "Previous", "Next");
+            dice.RightLeftBtn[0].AddComponent<UIButton>().onClick.Add(new EventDelegate(dice.ChangelineRight));
+            dice.RightLeftBtn[1].AddComponent<UIButton>().onClick.Add(new EventDelegate(dice.ChangeLineLeft));
             dice.stepNum.transform.parent = dice.toolTips.transform;
             dice.Timers.transform.parent = dice.toolTips.transform;
             dice.toolTips.SetActive(false);
@@ -393,7 +400,7 @@ namespace Host
         /// <summary>
         /// The dice board's buy page: its two halves (bound ingots, ingots), each with its caption (buyLab), its count and
         /// the buttons that raise and lower it, and its buy button (named as OnClickBuy tells them apart, its caption
-        /// uilab2 or uilab3); the close button.
+        /// uilab2 or uilab3), its typed count (an input whose submit takes it); the close button.
         /// </summary>
         static void BuyRollsPage(BuyTimesPanel buy)
         {
@@ -403,6 +410,8 @@ namespace Host
             Button(page, "btn_minusby", buy.OnClickBYMinus);
             Button(page, "btn_addyb", buy.OnClickAddYB);
             Button(page, "btn_minusyb", buy.OnClickYBMinus);
+            SubmitBinding.Bind(buy.BYNumber.gameObject, buy.BYSubmit);
+            SubmitBinding.Bind(buy.YBNumber.gameObject, buy.YBSubmit);
             buy.uilab2.transform.parent = Button(page, "buy_by", buy.OnClickBuy).transform;
             buy.uilab3.transform.parent = Button(page, "buy_yb", buy.OnClickBuy).transform;
             Button(page, "btn_close", buy.OnClickClose);
@@ -476,6 +485,25 @@ namespace Host
             for (int i = 0; i < n; i++)
                 cells[i] = Cell(parent.transform, name + "_" + i);
             return cells;
+        }
+    }
+
+    /// <summary>
+    /// An input's submit binding as a prefab's inspector sets it (the UI kit's onSubmit, which Enter runs): the submit
+    /// of the typed value calls the screen's handler.
+    /// </summary>
+    public class SubmitBinding : MonoBehaviour
+    {
+        public List<EventDelegate> onSubmit = new List<EventDelegate>();
+
+        public static void Bind(GameObject input, EventDelegate.Callback handler)
+        {
+            input.AddComponent<SubmitBinding>().onSubmit.Add(new EventDelegate(handler));
+        }
+
+        void OnSubmit()
+        {
+            EventDelegate.Execute(onSubmit);
         }
     }
 }

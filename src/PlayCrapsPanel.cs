@@ -1042,7 +1042,7 @@ public class PlayCrapsPanel : MonoBehaviour
                     bndb = APP.createGroup(
                                 "isbnd", true
                                 , "cnt", 1
-                                , "BYneed", BYneed
+                                , "need", BYneed
                                 , "BYmax", BYmaxbuy - Buycnt);
 
                     string newtips = SystemManager.database.GetLanguagePark("ui_text", "AdventureNoBndybCost");

@@ -519,7 +519,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// A copy of the level table at a difficulty whose level check the role passes, while its share of entries
-        /// has some left (-410 otherwise); it is made for the role, which then enters it. A role in a copy leaves that
+        /// has some left (else NewLevel's refusal); it is made for the role, which then enters it. A role in a copy leaves that
         /// one: the new copy returns it where it entered the old.
         /// </summary>
         void OnCreateLevel(c2s_create_lvl m)
@@ -556,9 +556,9 @@ namespace ServerStandIn
 
         /// <summary>
         /// A new copy (its llid) of the level table's level at a difficulty: its row, time and share of entries; null, with
-        /// the error sent, for a level that the table hasn't, or one whose level check the role fails or whose share has no
-        /// entries left (-410), or whose entry items the bag lacks (-6); a tower floor counts no entries, but only the floor
-        /// after the role's last is open.
+        /// the error sent, for a level that the table hasn't, or one whose level check the role fails (ERR_LEVEL_CHECK) or
+        /// whose share has no entries left (-410), or whose entry items the bag lacks (-6); a tower floor counts no entries,
+        /// but only the floor after the role's last is open.
         /// </summary>
         RoleLevel NewLevel(uint ltpid, uint diff)
         {
@@ -573,7 +573,7 @@ namespace ServerStandIn
             TowerFloor floor = TowerFloors().Find(f => f.ltpid == ltpid);
             if (!LevelAllows(level.row) || (floor == null ? EntriesLeft(level.share) == 0 : floor.prelvlmis != Missions.towerFloor))
             {
-                Send(new s2c_lvl_err_msg { res = -410 });
+                Send(new s2c_lvl_err_msg { res = LevelAllows(level.row) ? -410 : World.ERR_LEVEL_CHECK });
                 return null;
             }
             if (EntryItems(level.row).Any(i => World.HeldCount(_role, i.Key) < i.Value))

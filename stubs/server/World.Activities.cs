@@ -28,6 +28,9 @@ namespace ServerStandIn
 
     public partial class World
     {
+        /// <summary>A copy refused for the role's level, outside its level check (-410 is the refusal of no entries left).</summary>
+        public const int ERR_LEVEL_CHECK = -411;
+
         /// <summary>The operator-run activities' windows of that subtp (id, start, end), from the settings' appActs.</summary>
         public List<msg_app_act> AppActs(uint subtp)
         {

@@ -162,6 +162,30 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheDiceBoardsArrowsShowItsSecondHalfAndTheFirstAgain()
+    {
+        PassedWithout(run, 34, "RightLeftBtn_1/Label", "click UI Root/Camera/Pad_TaijiPan/mcGo/RightLeftBtn_1");
+    }
+
+    [Fact]
+    public void TheBuyPagesTypedCountIsHeldToWhatTheIngotsPay()
+    {
+        run.Passed(35);
+    }
+
+    [Fact]
+    public void TheBoundIngotPriceOfTheBuyPagesTypedCountIsCheckedAgainstTheRolesBoundIngots()
+    {
+        pvp.script.Passed(8);
+    }
+
+    [Fact]
+    public void TheCampWarTabsHelpTellsOfTheWinningCampsAward()
+    {
+        run.Passed(36);
+    }
+
+    [Fact]
     public void TheBossWarsRightArrowChoosesTheWindowsFirstBossAgain()
     {
         PassedWithout(run, 32, "BossDrop_0/LabelCount", "click UI Root/Camera/Pad_CrossServiceHall/BossContent/RightArrow");
@@ -319,8 +343,9 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
 
 /// <summary>
 /// The cross-server hall's arena fight of two players, as host/examples/arena-a.txt and arena-b.txt type them: two hosts,
-/// each in a process of its own, against one server stand-in that holds their roles (Ivy of level 10, Jon of level 3);
-/// the second starts once the first has left the arena's queue (the first then waits for it on the map).
+/// each in a process of its own, against one server stand-in that holds their roles (Ivy of level 10, the leader of a
+/// clan, Elm; Jon of level 3); the second starts once the first has left the arena's queue (the first then waits for it
+/// on the map).
 /// </summary>
 [Collection("Engine")]
 public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
@@ -344,6 +369,11 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
                         role.level = level;
                         roles.Add(role);
                     }
+                lock (s.world)
+                {
+                    s.world.AddItem(roles[0], 869, 1);
+                    s.world.CreateClan(roles[0], 869, "Elm", out _, out _);
+                }
                 System.Threading.Tasks.Task<ExampleScript> first = System.Threading.Tasks.Task.Run(() => new ExampleScript("arena-a.txt", "--server", s.BaseUrl));
                 bool queued = false;
                 for (int i = 0; i < 60000 && !first.IsCompleted; i++)
@@ -398,6 +428,18 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
     {
         run.a.Passed(4);
     }
+
+    [Fact]
+    public void TheBossHuntTakesARoleOfItsRowsLevelAndItsRefusalSaysWhy()
+    {
+        run.a.Passed(5);
+    }
+
+    [Fact]
+    public void TheCityWarGuidesGoButtonTakesTheRoleToItsGoalsCaptain()
+    {
+        run.a.Passed(6);
+    }
 }
 
 namespace ServerStandIn
@@ -416,6 +458,32 @@ namespace ServerStandIn
             world.Register("alice", "secret1");
             world.CreateRole(world.Login("alice", "secret1"), 1, "Alpha", 1, 0, 0, out role);
             return world;
+        }
+
+        /// <summary>
+        /// A copy refused for the role's level says so (ERR_LEVEL_CHECK, not the -410 of no entries left): the Boss
+        /// Hunt's (level.cxml 120, from level 10) for a role of level 1; at level 10 it is made.
+        /// </summary>
+        [Fact]
+        public void ACopyRefusedForTheRolesLevelSaysSo()
+        {
+            GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
+            using System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork,
+                System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+            try
+            {
+                CombatTests.Receive(TwoPlayersTests.Enter(server, "Ivo", socket), new NetSocket.Request.s2c_monster_enter_zone());
+                socket.Send(new NetSocket.Request.c2s_create_lvl { ltpid = 120, diff_lvl = 1 }.writebyte());
+                Assert.Equal(World.ERR_LEVEL_CHECK, CombatTests.Receive(socket, new NetSocket.Request.s2c_lvl_err_msg()).res);
+                lock (server.world)
+                    server.world.RoleNamed(1, "Ivo").level = 10;
+                socket.Send(new NetSocket.Request.c2s_create_lvl { ltpid = 120, diff_lvl = 1 }.writebyte());
+                Assert.NotEqual(0u, CombatTests.Receive(socket, new NetSocket.Request.s2c_create_lvl_res()).llid);
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
 
         /// <summary>
