@@ -1,7 +1,6 @@
 // The activity screens' prefabs (see Scenes.cs): what the activity hall, the seven-day goals, the festival and
 // new-server events, the Taiji board (and its pet outing's dice board), the cross-server hall's arena and the camp war
 // guide's board look up or bind beyond the engine's placeholder.
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace Host
@@ -410,8 +409,8 @@ namespace Host
             Button(page, "btn_minusby", buy.OnClickBYMinus);
             Button(page, "btn_addyb", buy.OnClickAddYB);
             Button(page, "btn_minusyb", buy.OnClickYBMinus);
-            SubmitBinding.Bind(buy.BYNumber.gameObject, buy.BYSubmit);
-            SubmitBinding.Bind(buy.YBNumber.gameObject, buy.YBSubmit);
+            buy.BYNumber.onSubmit.Add(new EventDelegate(buy.BYSubmit));
+            buy.YBNumber.onSubmit.Add(new EventDelegate(buy.YBSubmit));
             buy.uilab2.transform.parent = Button(page, "buy_by", buy.OnClickBuy).transform;
             buy.uilab3.transform.parent = Button(page, "buy_yb", buy.OnClickBuy).transform;
             Button(page, "btn_close", buy.OnClickClose);
@@ -485,25 +484,6 @@ namespace Host
             for (int i = 0; i < n; i++)
                 cells[i] = Cell(parent.transform, name + "_" + i);
             return cells;
-        }
-    }
-
-    /// <summary>
-    /// An input's submit binding as a prefab's inspector sets it (the UI kit's onSubmit, which Enter runs): the submit
-    /// of the typed value calls the screen's handler.
-    /// </summary>
-    public class SubmitBinding : MonoBehaviour
-    {
-        public List<EventDelegate> onSubmit = new List<EventDelegate>();
-
-        public static void Bind(GameObject input, EventDelegate.Callback handler)
-        {
-            input.AddComponent<SubmitBinding>().onSubmit.Add(new EventDelegate(handler));
-        }
-
-        void OnSubmit()
-        {
-            EventDelegate.Execute(onSubmit);
         }
     }
 }
