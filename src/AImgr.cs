@@ -46,10 +46,6 @@ public class AImgr : MonoBehaviour
     {
         _inst = inst;
         _states.Clear();
-        if (GameDataManager.systemData != null && GameDataManager.systemData._defaultData != null)
-        {
-            _states.Add(new AIStateDefault(GameDataManager.systemData._defaultData));
-        }
     }
 
     private void Update()
@@ -57,6 +53,11 @@ public class AImgr : MonoBehaviour
         if (_inst == null || !_inst.IsValid())
         {
             return;
+        }
+        // The settings are read at the map's first entry (SystemData.InitSystemSet), after the player is made.
+        if (_states.Count == 0 && GameDataManager.systemData != null && GameDataManager.systemData._defaultData != null)
+        {
+            _states.Add(new AIStateDefault(GameDataManager.systemData._defaultData));
         }
         for (int i = 0; i < _states.Count; i++)
         {

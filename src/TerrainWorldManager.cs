@@ -221,8 +221,6 @@ public class TerrainWorldManager : MonoBehaviour
         {
             initItemInfo = false;
             GameDataManager.systemData.InitSystemSet();
-            // The player, made before the settings were read, takes them (the potions' use below the set HP or MP).
-            PlayController.Instance.components.aiMgr.SetInst(PlayController.Instance);
             this.AskItemInfo();
             AskMarketInfo();
             InitMails();
