@@ -247,6 +247,33 @@ namespace Host
             Button(prefab, "btn_charge", events.GotoCharge);
             Button(prefab, "btn_bshop", events.GotoBShop);
             Button(prefab, "btn_taiji", events.GotoTaiji);
+            LoginDaysPage(events);
+        }
+
+        /// <summary>
+        /// The login days' gifts, the page of the screen's third tab (FKButton, shown on the server's days 1-7; its red
+        /// point, FKRed, counts the day awards not taken): FKContent, which the tab shows, holds the page's root
+        /// (logGiftPanent) with its backgrounds, the days' list (a scroll view) of seven slots (playerLoginItem: a side
+        /// tab's sprite, its icon, frame, award and day labels and today's mark; a tap chooses it) and the chosen day's
+        /// side: its model, its texts and the claim button (getLoginGifts) with its caption.
+        /// </summary>
+        static void LoginDaysPage(Pad_NewServerActive events)
+        {
+            events.logGiftPanent.parent = events.FKContent.transform;
+            foreach (Component part in new Component[] { events.LogBg, events.bg, events.modelParent, events.dragbg.transform, events.list, events.awdDes, events.awdItem, events.awdBtn, events.btnName })
+                part.transform.parent = events.logGiftPanent;
+            events.list.gameObject.AddComponent<UIScrollView>();
+            events.loginItems = new playerLoginItem[7];
+            events.current = new GameObject[7];
+            for (int i = 0; i < 7; i++)
+            {
+                GameObject slot = Child(events.list.gameObject, "day" + (i + 1));
+                slot.AddComponent<UISprite>();
+                events.loginItems[i] = Wire(slot.AddComponent<playerLoginItem>());
+                slot.AddComponent<UIButton>().onClick.Add(new EventDelegate(events.loginItems[i].OnClickItem));
+                events.current[i] = Child(slot, "current");
+            }
+            events.awdBtn.onClick.Add(new EventDelegate(events.getLoginGifts));
         }
 
         /// <summary>

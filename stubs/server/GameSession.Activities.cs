@@ -6,7 +6,8 @@
 // tp 1; the operator-run activities' windows, c2s_ply_msg tp 78; the PvP ladder,
 // c2s_olarena_ladder tp 3-8, and its challenges, c2s_create_lvl with a rank; the seven-day goals,
 // tp 79; the target activities of the new-server events, c2s_get_ract tp 6 and 7, and their kills, c2s_ply_msg tp 28
-// subtp 6; the New Server screen's login gifts, c2s_get_ract tp 16; the cross-server hall's arena: the
+// subtp 6; the New Server screen's login gifts, c2s_get_ract tp 16, and its login days' gifts, c2s_award tp 6; the
+// cross-server hall's arena: the
 // record, c2s_arena tp 1, the win streak, c2s_award tp 21, the day's win task, tp 22, the week's points, tp 3, the week's award, tp 4, the division
 // award, tp 28, the day's counts, c2s_ply_msg tp 33 subtp 6, its match, c2s_check_in_lvl with an arenaid, and the
 // match's fight, fought out on the server's clock once both roles are in its copy; the camp war copy's board,
@@ -28,6 +29,9 @@ namespace ServerStandIn
             {
                 case c2s_get_ract m when m.tp == 6 || m.tp == 7:
                     OnTargetActs(m);
+                    break;
+                case c2s_award m when m.tp == 6 && !m.vip:
+                    OnLoginDay(m);
                     break;
                 case c2s_get_ract m when m.tp == 2 || m.tp == 3:
                     OnRankAct(m);
@@ -140,6 +144,24 @@ namespace ServerStandIn
             }
             Send(BagChange(counts));
             Send(new s2c_get_ract_res { tp = 7, ractid = m.ractid, tid = m.tid, selfgot = true });
+        }
+
+        /// <summary>
+        /// A login day's gift (c2s_award tp 6, the New Server screen's login days' gifts): the day taken (s2c_award_res tp
+        /// 1's got_day_awd, which the client adds to its days taken, AwardData.GetHasAwdDays), then its items; refused for
+        /// a day not today, a role below the day's level or a day taken.
+        /// </summary>
+        void OnLoginDay(c2s_award m)
+        {
+            List<BagItem> awards = new List<BagItem>();
+            Dictionary<uint, uint> counts = World.Counts(_role);
+            if (!_world.ClaimLoginDay(_role, m.day, awards))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(new s2c_award_res { tp = 1, got_day_awd = m.day });
+            Send(BagChange(counts));
         }
 
         /// <summary>

@@ -342,7 +342,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The awards' state (tp 1: this month's signed days and the sign-in boxes taken; no day awards fetched), a
+        /// The awards' state (tp 1: this month's signed days and the sign-in boxes taken; the login days' gifts taken), a
         /// sign-in box (tp 16 subtp 1: its items, then the box taken) and today's sign-in (tp 16 subtp 2: the day
         /// signed, refused once signed).
         /// </summary>
@@ -352,7 +352,7 @@ namespace ServerStandIn
             res.tp = m.tp;
             if (m.tp == 1)
             {
-                res.day_awd = new msg_day_awd { fetched = new List<uint>(), fetched_vip = new List<uint>() };
+                res.day_awd = new msg_day_awd { fetched = _world.LoginDaysTaken(_role), fetched_vip = new List<uint>() };
                 res.signin_awd = new msg_signin_awd { signday = _world.SignedDays(_role), fetched = _world.FetchedSignBoxes(_role) };
             }
             else if (m.subtp == 1)

@@ -1,13 +1,16 @@
 // Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the dice
-// board of the pet outing: general.cxml richman; the seven-day goals: the server's own table seven_target.cxml; the
+// board of the pet outing: general.cxml richman; the seven-day goals: the server's own table seven_target.cxml; the New
+// Server screen's login days' gifts: the server's own table day_awd.cxml and the client general's loginbonus; the
 // target activities: general.cxml awdact; the clan
 // territories, the camp war's points and awards and the world-level war: level.cxml; the PvP ladder; the cross-server
 // hall's arena: level.cxml arena, its queue and its fights, general.cxml arena_grade_awd and w_hexp_rnk_awd), called under
 // the lock of the World.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Xml.Linq;
 
 namespace ServerStandIn
 {
@@ -305,6 +308,36 @@ namespace ServerStandIn
                 return false;
             Award(role, row.GetProperty("login"), awards);
             return true;
+        }
+
+        readonly Dictionary<uint, HashSet<uint>> _loginDays = new Dictionary<uint, HashSet<uint>>();
+
+        /// <summary>The days whose login gift (c2s_award tp 6) the role took.</summary>
+        public List<uint> LoginDaysTaken(Role role)
+        {
+            return OfRole(_loginDays, role).OrderBy(d => d).ToList();
+        }
+
+        /// <summary>
+        /// The login gift of a day of the New Server screen (c2s_award tp 6): on that day of the server's (1 on the day,
+        /// local time, that it opened, as the client counts from its first activity time), for a role of the level of
+        /// the client general's loginbonus row of the day, once; the server's own table day_awd.cxml gives the day's items
+        /// (the client's parser of the general table names a day_awd, ParseVariantGeneDataGeneral, but no class of the
+        /// client holds it: in general.cxml it would fail the client's parse). False when refused.
+        /// </summary>
+        public bool ClaimLoginDay(Role role, uint day, List<BagItem> awards)
+        {
+            XElement login = XDocument.Load(Path.Combine(tablesDir, "..", "..", "DataBase", "general.xml")).Root.Element("loginbonus")
+                ?.Elements("login").FirstOrDefault(l => (uint)l.Attribute("id") == day);
+            using (JsonDocument doc = ReadTable("day_awd"))
+            {
+                JsonElement row = doc.RootElement.EnumerateArray().FirstOrDefault(r => Number(r, "day", 0) == day);
+                if (login == null || row.ValueKind != JsonValueKind.Object || day != Day(Now()) - Day(opened) + 1
+                    || role.level < (uint)login.Attribute("level") || !OfRole(_loginDays, role).Add(day))
+                    return false;
+                Award(role, row.GetProperty("itm"), awards);
+                return true;
+            }
         }
 
         /// <summary>

@@ -228,6 +228,18 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheLoginDaysGiftOfTodayIsClaimedIntoTheBagAndTheDayShowsItTaken()
+    {
+        run.Passed(37);
+    }
+
+    [Fact]
+    public void TheLoginDaysGiftsClaimSaysWhyBelowTheDaysLevelAndOnAnotherDay()
+    {
+        pvp.script.Passed(9);
+    }
+
+    [Fact]
     public void TheTaijiBoardRollsFromTheRolesSquareAndAwardsTheSquaresPassed()
     {
         run.Passed(4);
@@ -532,6 +544,23 @@ namespace ServerStandIn
             Assert.True(world.ClaimSevenLogin(role, 1, awards));
             Assert.False(world.ClaimSevenLogin(role, 1, awards));
             Assert.Equal(new[] { 1002u, 1001u }, awards.ConvertAll(a => a.tpid));
+        }
+
+        /// <summary>
+        /// A login day's gift (c2s_award tp 6; day 1 of the client general's loginbonus: from level 2; day_awd.cxml,
+        /// day 1: 2 Lucky Tickets) on the server's first day: refused below the day's level and for another day, taken once.
+        /// </summary>
+        [Fact]
+        public void ALoginDaysGiftIsTakenOnItsDayFromItsLevelOnce()
+        {
+            World world = NewWorld(out Role role);
+            List<BagItem> awards = new List<BagItem>();
+            Assert.False(world.ClaimLoginDay(role, 1, awards));
+            role.level = 3;
+            Assert.False(world.ClaimLoginDay(role, 2, awards));
+            Assert.True(world.ClaimLoginDay(role, 1, awards));
+            Assert.False(world.ClaimLoginDay(role, 1, awards));
+            Assert.Equal(new[] { 1003u }, awards.ConvertAll(a => a.tpid));
         }
 
         /// <summary>
