@@ -836,7 +836,7 @@ namespace ServerStandIn
             if (m.subtp == 3 && swept.Count > 0 && state.reset_cnt > 0 && mine.towerAward == null)
             {
                 mine.towerSweeps++;
-                s2c_ply_msg award = new s2c_ply_msg { tp = 30, subtp = 3, reset_cnt = (uint)state.reset_cnt - 1, idx = state.idx, chapter = state.chapter };
+                s2c_ply_msg award = new s2c_ply_msg { tp = 30, subtp = 3, reset_cnt = (uint)state.reset_cnt - 1, idx = state.idx, chapter = state.chapter, exp = 0 };
                 List<KeyValuePair<uint, uint>> items = new List<KeyValuePair<uint, uint>>();
                 foreach (TowerFloor f in swept)
                 {
