@@ -165,7 +165,7 @@ namespace Host
             Button(lottery.LottyExchangePage, "btn_gotolotty", lottery.GotoLotty);
             foreach (Component part in new Component[] { lottery.Lottyexpt, lottery.LottyView, lottery.ChildPrefab.transform })
                 part.transform.parent = lottery.LottyExchangePage.transform;
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < 20; i++)
                 UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), lottery.tipItemsParent);
             Button(lottery.tipPanel, "btn_close", lottery.OnCloseGetTip);
             lottery.tipPanel.SetActive(false);

@@ -518,6 +518,7 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
         run.script.Passed(10);
         Assert.Equal(22, run.prizes.Count);
         Assert.Equal(20, run.prizes.FindAll(p => p == 1001 || p == 1002).Count);
+        Assert.DoesNotContain("LotteryPanel.RefreshGetItems", run.script.log);
     }
 
     /// <summary>
