@@ -211,7 +211,8 @@ namespace Nordarix
                 return;
             }
             BaseController body = Body;
-            if (body == null || body.CacheTrans == null)
+            // The joystick (isRocker while it is held) moves the player itself: a walk under way ends.
+            if (body == null || body.CacheTrans == null || (isRocker && _inst.ObType == ObjectType.MajorCharacter))
             {
                 StopWithoutDone();
                 return;
