@@ -356,7 +356,7 @@ namespace ServerStandIn
                     dpid = (int)Int(packs[idx], "dpid");
             if (dpid < 0)
                 return;
-            System.Xml.Linq.XElement pack = System.Xml.Linq.XDocument.Load(ClientTable("general.xml")).Root.Elements("dropitmpkg").First(p => (int)p.Attribute("dpid") == dpid);
+            System.Xml.Linq.XElement pack = System.Xml.Linq.XDocument.Load(_world.ClientTable("general.xml")).Root.Elements("dropitmpkg").First(p => (int)p.Attribute("dpid") == dpid);
             GiveAwards(0, pack.Elements("itm").Select(i => new KeyValuePair<uint, uint>((uint)i.Attribute("tpid"), (uint)i.Attribute("cnt"))).ToList(), 0);
         }
 

@@ -323,15 +323,9 @@ namespace ServerStandIn
         {
             if (id == 0)
                 return new List<KeyValuePair<uint, uint>>();
-            return XDocument.Load(ClientTable("general.xml")).Root.Elements("clientgoal").Elements("goal")
+            return XDocument.Load(_world.ClientTable("general.xml")).Root.Elements("clientgoal").Elements("goal")
                 .Where(g => (string)g.Attribute("id") == id.ToString()).Elements("mis").Where(m => (string)m.Attribute("type") == "rmis")
                 .Select(m => new KeyValuePair<uint, uint>((uint)m.Attribute("par"), (uint)m.Attribute("cnt"))).ToList();
-        }
-
-        /// <summary>A table of the client's (StreamingAssets/DataBase).</summary>
-        string ClientTable(string file)
-        {
-            return System.IO.Path.Combine(_world.tablesDir, "..", "..", "DataBase", file);
         }
 
         /// <summary>
@@ -571,9 +565,10 @@ namespace ServerStandIn
             }
             level.share = ShareOf(level.row);
             TowerFloor floor = TowerFloors().Find(f => f.ltpid == ltpid);
-            if (!LevelAllows(level.row) || (floor == null ? EntriesLeft(level.share) == 0 : floor.prelvlmis != Missions.towerFloor))
+            bool allowed = LevelAllows(level.row);
+            if (!allowed || (floor == null ? EntriesLeft(level.share) == 0 : floor.prelvlmis != Missions.towerFloor))
             {
-                Send(new s2c_lvl_err_msg { res = LevelAllows(level.row) ? -410 : World.ERR_LEVEL_CHECK });
+                Send(new s2c_lvl_err_msg { res = allowed ? -410 : World.ERR_LEVEL_CHECK });
                 return null;
             }
             if (EntryItems(level.row).Any(i => World.HeldCount(_role, i.Key) < i.Value))
@@ -910,7 +905,7 @@ namespace ServerStandIn
             if (s_questions == null)
             {
                 s_questions = new[] { "QuestionsA", "QuestionsB" }
-                    .SelectMany(n => CsvImporter.Parser<Questions>(System.IO.File.ReadAllBytes(ClientTable(n + ".csv")))).ToArray();
+                    .SelectMany(n => CsvImporter.Parser<Questions>(System.IO.File.ReadAllBytes(_world.ClientTable(n + ".csv")))).ToArray();
             }
             return s_questions;
         }
@@ -1069,7 +1064,7 @@ namespace ServerStandIn
             if (ended && !mine.quizAwarded && timed.Count(a => a.flag == 1) * 5 >= QUIZ_ROUND * 3)
             {
                 mine.quizAwarded = true;
-                string award = XDocument.Load(ClientTable("general.xml")).Root.Element("common").Elements("cfg")
+                string award = XDocument.Load(_world.ClientTable("general.xml")).Root.Element("common").Elements("cfg")
                     .Where(c => (string)c.Attribute("id") == "fushiextra_award").Select(c => (string)c.Attribute("val")).Single();
                 GiveAwards(0, award.Split(',').Select(id => new KeyValuePair<uint, uint>(uint.Parse(id), 1)).ToList(), 0);
                 res.res = World.OK;

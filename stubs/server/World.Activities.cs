@@ -7,7 +7,6 @@
 // the lock of the World.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Xml.Linq;
@@ -327,7 +326,7 @@ namespace ServerStandIn
         /// </summary>
         public bool ClaimLoginDay(Role role, uint day, List<BagItem> awards)
         {
-            XElement login = XDocument.Load(Path.Combine(tablesDir, "..", "..", "DataBase", "general.xml")).Root.Element("loginbonus")
+            XElement login = XDocument.Load(ClientTable("general.xml")).Root.Element("loginbonus")
                 ?.Elements("login").FirstOrDefault(l => (uint)l.Attribute("id") == day);
             using (JsonDocument doc = ReadTable("day_awd"))
             {

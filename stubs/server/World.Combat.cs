@@ -6,7 +6,6 @@
 // Places are in hundredths of a tile, as the messages carry them. Every method is called under the lock of the World.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Xml.Linq;
@@ -258,7 +257,7 @@ namespace ServerStandIn
         /// </summary>
         public uint ReviveItem()
         {
-            XElement live = XDocument.Load(Path.Combine(tablesDir, "..", "..", "DataBase", "general.xml")).Root.Elements("features")
+            XElement live = XDocument.Load(ClientTable("general.xml")).Root.Elements("features")
                 .FirstOrDefault(f => (string)f.Attribute("type") == "live");
             return live == null ? 0 : uint.Parse(((string)live.Attribute("tpid")).Split(',')[0]);
         }

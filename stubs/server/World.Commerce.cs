@@ -3,7 +3,6 @@
 // under the lock of the World.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Json;
 
@@ -371,7 +370,7 @@ namespace ServerStandIn
         {
             if (_vipCard == 0)
             {
-                string file = Path.Combine(tablesDir, "..", "..", "DataBase", "general.xml");
+                string file = ClientTable("general.xml");
                 _vipCard = (uint)System.Xml.Linq.XDocument.Load(file).Root.Element("vipNeedItm").Element("itm").Attribute("tpid");
             }
             return _vipCard;

@@ -274,6 +274,12 @@ namespace ServerStandIn
             return Path.Combine(tablesDir, name + ".cxml");
         }
 
+        /// <summary>A table of the client's (StreamingAssets/DataBase).</summary>
+        public string ClientTable(string file)
+        {
+            return Path.Combine(tablesDir, "..", "..", "DataBase", file);
+        }
+
         /// <summary>
         /// A table's version: the time it was last written, in seconds since 1970.
         /// </summary>
