@@ -466,6 +466,8 @@ namespace Host
             // The rankings' cross-server page and the match view shown again while the role waits in the queue.
             Button(hall.SingleContent, "btn_rank", hall.OpenRank);
             Button(hall.SingleContent, "btn_matching", hall.openmetchUI);
+            // The fights' buy beside the fights left today.
+            Button(hall.SingleContent, "btn_addtimes", hall.AddWeekRankTimes);
             // The boss war's award page (hidden till opened: the chosen boss's drops, three cells; its close button) and
             // the boss war's rule button.
             Button(hall.BossContent, "btn_rankawd", hall.OpenBossRankAwd);

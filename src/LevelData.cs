@@ -275,11 +275,26 @@ public class LevelData
     }
 
     /// <summary>
+    /// The share of entries that a level's difficulty costs (its cost_ch's first share), as the shares are kept; the
+    /// level's id where it costs none.
+    /// </summary>
+    private uint GetLvlShareTp(uint ltpid, int diff = 1)
+    {
+        cfg_level_lvl conf = CfgDatabase.svrLevelConfig.get_level_data(ltpid);
+        cfg_level_diff_lvl d;
+        if (conf != null && conf.diff_lvl.TryGetValue(diff, out d) && d.cost_ch.tp > 0)
+        {
+            return (uint)d.cost_ch.cost[0].share[0].tp;
+        }
+        return ltpid;
+    }
+
+    /// <summary>
     /// How many more times the player may go into this kind of copy.
     /// </summary>
     public int get_lvl_residue_cnt(uint ltpid)
     {
-        msg_lvlshare share = GetLvlShareByTp(ltpid);
+        msg_lvlshare share = GetLvlShareByTp(GetLvlShareTp(ltpid));
         return share != null ? (int)share.cntleft : 0;
     }
 
@@ -288,7 +303,7 @@ public class LevelData
     /// </summary>
     public int GetCanBuyCnt(uint ltpid)
     {
-        msg_lvlshare share = GetLvlShareByTp(ltpid);
+        msg_lvlshare share = GetLvlShareByTp(GetLvlShareTp(ltpid));
         return share != null ? (int)share.buycnt : 0;
     }
 
@@ -297,7 +312,7 @@ public class LevelData
     /// </summary>
     public int BuyCnt(uint ltpid)
     {
-        msg_lvlshare share = GetLvlShareByTp(ltpid);
+        msg_lvlshare share = GetLvlShareByTp(GetLvlShareTp(ltpid));
         return share != null ? share.costbuycnt : 0;
     }
 
@@ -330,13 +345,7 @@ public class LevelData
         {
             return;
         }
-        cfg_level_lvl conf = CfgDatabase.svrLevelConfig.get_level_data(msg.ltpid);
-        cfg_level_diff_lvl d;
-        uint tp = msg.ltpid;
-        if (conf != null && conf.diff_lvl.TryGetValue((int)msg.diff_lvl, out d) && d.cost_ch.tp > 0)
-        {
-            tp = (uint)d.cost_ch.cost[0].share[0].tp;
-        }
+        uint tp = GetLvlShareTp(msg.ltpid, (int)msg.diff_lvl);
         msg_lvlshare share = GetLvlShareByTp(tp) ?? new msg_lvlshare { tp = tp };
         share.cntleft = msg.cntleft;
         share.buycnt = msg.buy_cnt;

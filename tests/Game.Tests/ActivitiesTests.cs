@@ -442,6 +442,12 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
     }
 
     [Fact]
+    public void TheArenasFightsBuyIsRefusedWhileTheFightLevelsShareHasFightsLeft()
+    {
+        run.a.Passed(7);
+    }
+
+    [Fact]
     public void TheBossHuntTakesARoleOfItsRowsLevelAndItsRefusalSaysWhy()
     {
         run.a.Passed(5);
