@@ -36,7 +36,8 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     /// One run of host/examples/CharacterSetUp.txt against a server of the test's own with the roles it plays: the
     /// account vera, its roles Wolf (a full bag: its two potions, 3 Lucky Tickets, 57 Bronze Swords), Vera (level 2, no
     /// camp, a VIP for 30 days by the test's own call, as no payment is made here, with two Rename Cards) and Tess (level
-    /// 50, camp 1, with 6 Manual Fragments, wearing a Panda Cub); the account bert, its role Bert of level 5.
+    /// 50, camp 1, with 6 Manual Fragments, wearing a Panda Cub); the account bert, its role Bert of level 5 (a Mage of
+    /// camp 2).
     /// </summary>
     public class SetUpRun : System.IDisposable
     {
@@ -72,7 +73,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
                 world.Wear(tess, world.AddItem(tess, 2007, 1).id, new System.Collections.Generic.List<ServerStandIn.BagItem>());
                 world.Register("bert", "secret1");
                 Role bert;
-                world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 2, 0, 0, out bert);
+                world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 2, 0, 2, out bert);
                 bert.level = 5;
             }
             script = new ExampleScript("CharacterSetUp.txt", "--server", server.BaseUrl);
@@ -403,6 +404,13 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     public void TheRankingsOfferAnotherPlayersInfoThatTheServerGivesFromHisRole()
     {
         setUp.script.Passed(6);
+    }
+
+    [Fact]
+    public void TheClassIsNamedForARoleWithoutACampAndForOneOfCampTwo()
+    {
+        run.script.Passed(25);
+        setUp.script.Passed(25);
     }
 
     [Fact]
