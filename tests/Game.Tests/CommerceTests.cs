@@ -721,6 +721,12 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
         run.seller.Passed(6);
     }
 
+    [Fact]
+    public void TheSearchOffersAnEquipmentsShownName()
+    {
+        run.buyer.Passed(4);
+    }
+
     /// <summary>
     /// The stand-in's market list: a category (the items table's cate) lists its items' stacks only, the items asked
     /// for theirs only; asked, it is ordered by total or by unit price.
