@@ -137,10 +137,11 @@ namespace Host
         /// seniorlotty, ultimate and exchange in group 56, each with its two captions), the draws' page (its costs,
         /// prize cells, points and draw buttons: one, ten and twenty), the exchange page (the points, the goods rows'
         /// view and row template, a shown one: the screen does not show its copies; its link back to the draws), the
-        /// prize tip's cells (hidden until a draw's prizes show), its temporary store (shown beside it: its labels, its
-        /// grid, its take-all, sort (with its caption) and close buttons, its background, whose click hides it too) and
-        /// the button that opens it again (with the ingots held), the prize preview (hidden until its button opens it: its
-        /// caption and its close button), the points' help button and the close button.
+        /// prize tip (hidden until a draw's prizes show: its cells, its close caption and button), its temporary store
+        /// (shown beside it: its labels, its grid, its take-all, sort (with its caption) and close buttons, its
+        /// background, whose click hides it too) and the button that opens it again (with the ingots held), the prize
+        /// preview (hidden until its button opens it: its caption and its close button), the points' help button and
+        /// the close button.
         /// </summary>
         static void LotteryScreen(GameObject prefab)
         {
@@ -167,6 +168,8 @@ namespace Host
                 part.transform.parent = lottery.LottyExchangePage.transform;
             for (int i = 0; i < 20; i++)
                 UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), lottery.tipItemsParent);
+            foreach (Component part in new Component[] { lottery.tipItemsParent, lottery.closeTimeLabel })
+                part.transform.parent = lottery.tipPanel.transform;
             Button(lottery.tipPanel, "btn_close", lottery.OnCloseGetTip);
             lottery.tipPanel.SetActive(false);
             UIToolWareHouse store = Wire(lottery.ToolWareHouse);

@@ -24,8 +24,8 @@ public class LotteryPanel : PadBase
 		base.Awake();
 		tipItems = new List<GuiBagItem>();
 		// The reward slots are collected in hierarchy order, and RefreshGetItems fills them by
-		// index.
-		tipItems.AddRange(tipItemsParent.GetComponentsInChildren<GuiBagItem>());
+		// index; they wake hidden with the tip.
+		tipItems.AddRange(tipItemsParent.GetComponentsInChildren<GuiBagItem>(true));
 		modelParent.SpawnNuiModel (modelParent.transform, 90009);
 
 		// This creates 14 prize slots under itemlist. initCons later puts LuckyItem at slot 0

@@ -100,6 +100,12 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheLotterysPrizeTipHidesItsCellsAsItCloses()
+    {
+        Assert.DoesNotContain("tipItemsParent/", run.LabelsAfter("Pad_Lottery/tipPanel/btn_close"));
+    }
+
+    [Fact]
     public void TheGiftBagSignsInForTheDayClaimsItsBoxAndRedeemsAGiftCodeOnce()
     {
         run.Passed(6);
