@@ -100,6 +100,12 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void TheLotterysPrizeTipHidesItsCellsAsItCloses()
+    {
+        Assert.DoesNotContain("tipItemsParent/", run.LabelsAfter("Pad_Lottery/tipPanel/btn_close"));
+    }
+
+    [Fact]
     public void TheGiftBagSignsInForTheDayClaimsItsBoxAndRedeemsAGiftCodeOnce()
     {
         run.Passed(6);
@@ -719,6 +725,12 @@ public class PlayerShopTests : IClassFixture<PlayerShopTests.Run>
     public void TheSearchOffersTheItemsNamesAsTheyAreTypedAndThePickedNameFindsItsStack()
     {
         run.seller.Passed(6);
+    }
+
+    [Fact]
+    public void TheSearchOffersAnEquipmentsShownName()
+    {
+        run.buyer.Passed(4);
     }
 
     /// <summary>
