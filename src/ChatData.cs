@@ -10,7 +10,7 @@ public class ChatData
     public List<s2c_chat_msg> msgs = new List<s2c_chat_msg>();
 
     private const int MaxMsgs = 100;
-    private c2s_chat_msg _sending;
+    private Queue<c2s_chat_msg> _sending = new Queue<c2s_chat_msg>();
 
     public void on_chat_msg(s2c_chat_msg msg)
     {
@@ -43,26 +43,31 @@ public class ChatData
         msg.withtid = withtid;
         msg.sub_tp = (int)sub_tp;
         msg.itm_broad = itm_broad;
-        _sending = msg;
+        _sending.Enqueue(msg);
         NetworkManager.ClientHandle.Send(msg);
     }
 
     /// <summary>
-    /// The server took the message: the player's own words are shown.
+    /// The server's answer to the oldest message not yet answered: taken, the player's own words are shown; refused, they
+    /// are dropped.
     /// </summary>
-    public void sendMsgSuccess()
+    public void sendMsgSuccess(bool taken = true)
     {
-        if (_sending == null)
+        if (_sending.Count == 0)
+        {
+            return;
+        }
+        c2s_chat_msg sent = _sending.Dequeue();
+        if (!taken)
         {
             return;
         }
         s2c_chat_msg own = new s2c_chat_msg();
-        own.tp = _sending.tp;
+        own.tp = sent.tp;
         own.cid = PlayerManager.characterInfo.cid;
         own.nm = PlayerManager.characterInfo.name;
         own.selfflag = 1;
-        own.msg = _sending.msg;
-        _sending = null;
+        own.msg = sent.msg;
         on_chat_msg(own);
     }
 }

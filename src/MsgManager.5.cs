@@ -460,6 +460,7 @@ public partial class MsgManager : MonoBehaviour
         }
         else
         {
+            GameDataManager.chatData.sendMsgSuccess(false);
             UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetSystemErrorMsg(msg.res), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
         }
     }

@@ -278,6 +278,15 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     /// <summary>
+    /// Each line said is kept until the server answers it: lines said two frames apart all show as the player's own.
+    /// </summary>
+    [Fact]
+    public void LinesSaidBeforeTheOneBeforeIsAnsweredEachShowAsThePlayersOwn()
+    {
+        run.a.Passed(16);
+    }
+
+    /// <summary>
     /// The player's place comes from 1: a first place, on a page that comes after one where the player was second, is not
     /// taken for a place that was not sent.
     /// </summary>
