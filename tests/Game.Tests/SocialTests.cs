@@ -287,6 +287,15 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     /// <summary>
+    /// A page holding the player's own row alone is a page of the ranking, not only the player's place.
+    /// </summary>
+    [Fact]
+    public void ARankingOfThePlayerAloneListsItsRow()
+    {
+        run.a.Passed(17);
+    }
+
+    /// <summary>
     /// The player's place comes from 1: a first place, on a page that comes after one where the player was second, is not
     /// taken for a place that was not sent.
     /// </summary>
