@@ -176,7 +176,7 @@ namespace Host
 
         /// <summary>
         /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, the boss damage ranking's
-        /// buttons, and its skill bar (one object, which the screen names
+        /// buttons and rows, the boss bar's parts, and its skill bar (one object, which the screen names
         /// playerskillusec and playerskilluse): its buttons in their places on the bar (skillbutton0 the normal attack, 1-5 the skills), each with its touch,
         /// icon, lock and cooldown parts; the button that switches the target; the PK mode's button and the experience bonus' panel.
         /// </summary>
@@ -209,6 +209,13 @@ namespace Host
             BossHurtRank rank = main.bossHurtRank;
             foreach (GameObject button in new[] { rank.Show, rank.Hide })
                 button.AddComponent<UIButton>().onClick.Add(Handler(rank, "ShowBossHurtRank", button));
+            // Its rows on its panel (bg, which its hide and close fold to nothing), and the boss bar's parts on the bar (which
+            // the boss's death hides), its level on its own part.
+            foreach (UILabel label in new[] { rank.Title, rank.Tips, rank.CurrentRank, rank.Ranks, rank.Names, rank.Damages })
+                label.transform.parent = rank.bg.transform;
+            foreach (UIWidget part in new UIWidget[] { main.BossHead, main.BossName, main.BossHpSpite, main.BossHpNum })
+                part.transform.parent = main.BossHpContent.transform;
+            main.BossLevelLable.transform.parent = main.BossLevelGo.transform;
             // The PK mode's button (from level 50, the PK tip).
             Button(prefab, "btn_pk", main.OnClickPK);
             // The experience bonus' shortcut: its icon opens its panel (the three ways to the bonus, each with its button,

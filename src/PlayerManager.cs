@@ -116,7 +116,7 @@ public class PlayerManager : MonoBehaviour
         {
             msg_hpchange hpchange = info.data as msg_hpchange;
             BaseController bc = get_Character_by_iid(info.iid);
-            if (hpchange != null && bc != null && bc.IsValid() && bc.components.health != null)
+            if (hpchange != null && bc != null && bc.IsValidToSee() && bc.components.health != null)
             {
                 bc.components.health.OnHpChange(hpchange);
             }

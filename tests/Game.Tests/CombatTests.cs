@@ -270,6 +270,19 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
+    /// The Boar King's killing blow, shown a moment after the kill has flagged it dead, reaches its health: its bar and
+    /// its damage ranking go from the main screen (issue 63 item 1).
+    /// </summary>
+    [Fact]
+    public void TheBossBarAndItsRankingGoWithTheKilledBoss()
+    {
+        run.Passed(30);
+        string shown = run.LabelsAfter("wait 60 Lable_FramLevel = 3");
+        Assert.DoesNotContain("Pad_MainGUI/Boss", shown);
+        Assert.DoesNotContain("bossHurtRank/", shown);
+    }
+
+    /// <summary>
     /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
     /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
     /// table's solo-boss entry is read as its row class holds it.
