@@ -622,11 +622,12 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The shares of entries that the role has used, as join_world carries them.
+        /// The role's shares of entries (each of general's level_share, with the entries left), as join_world carries them.
         /// </summary>
         List<msg_lvlshare> LevelShares()
         {
-            return Missions.entries.Keys.Select(Share).ToList();
+            using (JsonDocument doc = Table("general"))
+                return doc.RootElement.GetProperty("level_share").EnumerateObject().Select(row => Share(uint.Parse(row.Name))).ToList();
         }
 
         /// <summary>
