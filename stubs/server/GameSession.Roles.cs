@@ -153,6 +153,9 @@ namespace ServerStandIn
             res.user_name = _account.name;
             res.vip = _world.Vip(role);
             res.clanid = _world.ClanOf(role)?.id ?? 0;
+            // The role's marriage (its id, as Marriage gives it) and its mate, so that a married role's screens show them.
+            res.mate_cid = _world.Mate(role);
+            res.marryid = res.mate_cid > 0 ? 1u : 0;
             res.pet_breeder_lvl = CharacterOf(role).petLevel;
             res.pet_breeder_pt = CharacterOf(role).petPoints;
             res.pet_breeder_awd = PetAwards(CharacterOf(role));

@@ -571,6 +571,15 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     /// <summary>
+    /// The marriage comes as the role enters the world: a married role that enters again has the married view.
+    /// </summary>
+    [Fact]
+    public void AMarriageIsShownAgainAfterTheRoleEntersTheWorldAgain()
+    {
+        clans.b.Passed(41);
+    }
+
+    /// <summary>
     /// Part 10: the married view, and its raise short of the next level's points refused with the tip (marry Fated).
     /// </summary>
     [Fact]
