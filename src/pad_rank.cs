@@ -90,10 +90,9 @@ public class pad_rank : PadBase
 
 	/// <summary>
 	/// Shows the rows of a ranking page: place, name, camp, career and the ranked value of each;
-	/// rows beyond the page are hidden, and the player's own place that the page tells (each page
-	/// asked tells it, a page holding the player's row alone too); a page of another ranking than the
-	/// one on show is left aside, and so is none (the education list's redraw before any ranking was
-	/// asked).
+	/// rows beyond the page are hidden, and the player's own place is the one the page tells (each page
+	/// tells it, one holding the player's row alone too); a page of another ranking than the one on
+	/// show is left aside, and so is none (the education list's redraw before any ranking was asked).
 	/// </summary>
 	public void refreshRank(s2c_get_rank_info_res msg)
 	{
