@@ -48,11 +48,21 @@ namespace Host
         }
 
         /// <summary>
-        /// The main screen's buttons of the role: the mount's (up or down).
+        /// The main screen's buttons of the role: the mount's (up or down); the skill bar's fourth button's cloak skill
+        /// entry on its lock (its lock and lock label are the button's): its click shows the locked button's tip (its
+        /// icon), whose close button hides it.
         /// </summary>
         static partial void MainScreenCharacter(GameObject prefab, Pad_MainGUI main)
         {
             Button(prefab, "btn_ride", main.OnClickRideUPorDown);
+            SkillBtnContainer fourth = main.playerskillusec.skillbutton4;
+            skillPiFengStr cloak = fourth.skillLock.AddComponent<skillPiFengStr>();
+            cloak.lockImg = fourth.skillLock;
+            cloak.lockLab = fourth.locklable;
+            Wire(cloak);
+            fourth.skillLock.AddComponent<UIButton>().onClick.Add(new EventDelegate(cloak.OnClickPanel));
+            Button(cloak.TipPanel, "btn_close", cloak.OnClosePanel);
+            cloak.TipPanel.SetActive(false);
         }
 
         /// <summary>

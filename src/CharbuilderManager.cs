@@ -73,7 +73,11 @@ public class CharbuilderManager : MonoBehaviour
 
     private void OnDestroy()
     {
-        s_instance = null;
+        // The old instance that a newer one's Awake destroys leaves the newer one in place.
+        if (s_instance == this)
+        {
+            s_instance = null;
+        }
     }
 
     public void EnterMapLevel()

@@ -429,6 +429,22 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     }
 
     [Fact]
+    public void TheRoleBuilderGoesWithTheRoleSceneAtASecondEntryAsAtTheFirst()
+    {
+        run.script.Passed(26);
+        string part = run.script.output.Substring(run.script.output.IndexOf("> # 26."));
+        Assert.DoesNotContain("UI Root(charbuilder)", part.Substring(part.LastIndexOf("> labels")));
+    }
+
+    [Fact]
+    public void TheLockedFourthSkillButtonsTipOpensOnItsLockAndItsCloseButtonHidesIt()
+    {
+        // The first close finds the tip shown; only the second finds nothing.
+        string close = "click UI Root/Camera/Pad_MainGUI/playerskillusec/skillbutton4/skillLock/TipPanel/btn_close";
+        Assert.Equal(new[] { close + " -> click: nothing shown at " + close.Substring(6) }, run.script.failures[27]);
+    }
+
+    [Fact]
     public void TheMountButtonTellsARoleBelowLevel29ThatMountsOpenThere()
     {
         run.script.Passed(16);
