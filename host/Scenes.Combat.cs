@@ -1,5 +1,6 @@
 // What the combat jobs' prefabs and the world's tips hold beyond the engine's placeholder (see Scenes.cs): the main
-// screen's skill bar and its fight buttons, the head texts' numbers, the death tip's buttons, the get-stronger screen.
+// screen's skill bar and its fight buttons, its buff row, the head texts' numbers, the death tip's buttons, the
+// get-stronger screen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -178,10 +179,19 @@ namespace Host
         /// The main screen's fight parts: its auto-fight and get-stronger buttons, the PK state's list, the boss damage ranking's
         /// buttons and rows, the boss bar's parts, and its skill bar (one object, which the screen names
         /// playerskillusec and playerskilluse): its buttons in their places on the bar (skillbutton0 the normal attack, 1-5 the skills), each with its touch,
-        /// icon, lock and cooldown parts; the button that switches the target; the PK mode's button and the experience bonus' panel.
+        /// icon, lock and cooldown parts; the button that switches the target; the PK mode's button and the experience bonus' panel;
+        /// the buff row.
         /// </summary>
         static void MainScreenCombat(GameObject prefab, Pad_MainGUI main)
         {
+            // The buff row (refreshStateTileInfo): the role's states' icons, copies of the template (hidden: no buff itself)
+            // laid out in the row's table under its window, each copy's click showing its own state's tip; the count's
+            // button shows or hides the window.
+            main.buffParent.parent = main.buffWindow.transform;
+            main.buffParent.gameObject.AddComponent<UITable>();
+            main.template_buff.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.template_buff.OnClickBuff));
+            main.template_buff.gameObject.SetActive(false);
+            main.buffCount.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickBuff));
             main.autoGame.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(main.OnClickAutoGame));
             Button(prefab, "btn_stronger", main.OnClickWantoStronger);
             // The PK state's list: an entry's index is the state (peace, all, team, clan, camp).

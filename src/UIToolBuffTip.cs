@@ -135,8 +135,9 @@ public class UIToolBuffTip : MonoBehaviour
                 str += DebugTrace.Printf(content, get_s_state_str(t));
             }
             // This branch uses the millisecond server clock, so the difference is divided by 1000
-            // and floored. For example a 12,400 ms gap shows as 12.
-            float fromPresentTime = Mathf.Floor((NetSocket.Connection.cur_server_ms_tm - data.end_tm) / 1000);
+            // and floored. For example a 12,400 ms gap shows as 12. The state's end_tm is the
+            // clock's low 32 bits, as the messages carry it, and so is the clock here.
+            float fromPresentTime = Mathf.Floor(((int)NetSocket.Connection.cur_server_ms_tm - data.end_tm) / 1000);
 
             string durationTime = SystemManager.database.GetLanguagePark("UITileBuff", "durationTime");
             string time = DebugTrace.Printf(durationTime, Mathf.Abs(fromPresentTime).ToString());

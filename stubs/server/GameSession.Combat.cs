@@ -2,14 +2,16 @@
 // shows its monsters; a cast hits its target monster with the damage of the skill's row and the two sides' values; a
 // kill gives experience (and levels, by the level table), drops, and the kill to the areas that count kills; a monster
 // that was hit strikes back on the session's clock until the role dies; the respawn brings the role back full, in
-// place for a revive item, else in its town; a potion used restores hp and mana. The skill list is the class's rows of
-// the skill table; moves keep the role's place, and a joystick's step onto a portal of the map table takes the role to
+// place for a revive item, else in its town; a potion used puts its states on the role (sent again as it enters the
+// world), whose timers restore hp and mana while they last, and which come off as they end or it dies. The skill list
+// is the class's rows of the skill table; moves keep the role's place, and a joystick's step onto a portal of the map table takes the role to
 // the portal's map, at the portal's arrival point; the PK state is kept as asked; the stand-in is one line (line 0),
 // which a line change keeps; a boss's damage ranking is the damage that each role dealt it. What happens to a monster
 // (its hp, its drops, its return) goes to every role on the map, and a picked drop goes from their ground.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using NetSocket.Request;
 
@@ -21,6 +23,23 @@ namespace ServerStandIn
         const int COMBAT_TICK_MS = 250;
         /// <summary>The stand-in's lines: one, line 0.</summary>
         const uint LINES = 1;
+
+        /// <summary>The states on each role (World.StateConf) while they last, kept as long as the role.</summary>
+        static readonly ConditionalWeakTable<Role, List<StateOn>> s_states = new ConditionalWeakTable<Role, List<StateOn>>();
+
+        /// <summary>A state on a role: from when to when it lasts, and when its timer acts next (milliseconds).</summary>
+        class StateOn
+        {
+            public StateConf conf;
+            public long start;
+            public long end;
+            public long nextAct;
+        }
+
+        static List<StateOn> StatesOf(Role role)
+        {
+            return s_states.GetValue(role, r => new List<StateOn>());
+        }
 
         readonly Random _roll = new Random();
         Timer _combatClock;
@@ -353,22 +372,67 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// What using count of an item does besides using it up: a potion restores hp and mp (its states in the skill
-        /// table), at most to the full, which the player is shown.
+        /// What using count of an item does besides using it up: a potion puts its states on the living role (once for a
+        /// count used at once; a state that it has begins again), whose timers act at once.
         /// </summary>
         void OnUsed(uint tpid, uint count)
         {
-            int[] restore = _world.Restores(tpid);
-            if (restore == null || _hp == 0)
+            List<StateConf> states = _world.ItemStates(tpid);
+            if (states == null || _hp == 0)
                 return;
-            uint hp = Math.Min(_world.MaxHp(_role), _hp + (uint)(restore[0] * count));
-            uint mp = Math.Min(_world.MaxMp(_role), _mp + (uint)(restore[1] * count));
+            long now = World.NowMs();
+            List<StateOn> on = StatesOf(_role);
+            on.RemoveAll(s => states.Any(c => c.id == s.conf.id));
+            List<StateOn> added = states.Select(c => new StateOn { conf = c, start = now, end = now + c.lastsMs, nextAct = now }).ToList();
+            on.AddRange(added);
+            Send(new s2c_add_state { iid = _iid, states = added.Select(StatePar).ToList() });
+            ActStates(now);
+        }
+
+        /// <summary>
+        /// The role's states at this time: each whose timer is due acts (its hp and mp restored, at most to the full, which
+        /// the player is shown), and those that have ended come off.
+        /// </summary>
+        void ActStates(long now)
+        {
+            List<StateOn> on = StatesOf(_role);
+            long hp = _hp, mp = _mp;
+            foreach (StateOn s in on.Where(s => s.nextAct <= now && s.nextAct < s.end))
+            {
+                hp += s.conf.hp;
+                mp += s.conf.mp;
+                s.nextAct = s.conf.intervalMs > 0 ? s.nextAct + s.conf.intervalMs : s.end;
+            }
+            hp = Math.Min(_world.MaxHp(_role), hp);
+            mp = Math.Min(_world.MaxMp(_role), mp);
             if (hp > _hp)
                 Send(HpChange(_iid, (int)(hp - _hp), false, 0, 0));
             if (mp > _mp)
                 Send(new s2c_self_attchange { mpadd = (int)(mp - _mp) });
-            _hp = hp;
-            _mp = mp;
+            _hp = (uint)hp;
+            _mp = (uint)mp;
+            List<uint> ended = on.Where(s => s.end <= now).Select(s => s.conf.id).ToList();
+            if (ended.Count == 0)
+                return;
+            on.RemoveAll(s => s.end <= now);
+            Send(new s2c_rmv_state { iid = _iid, ids = ended });
+        }
+
+        /// <summary>
+        /// The states on the role that still last as it enters the world (null: none); those that ended while it was away
+        /// are gone.
+        /// </summary>
+        msg_states LastingStates(Role role)
+        {
+            List<StateOn> on = StatesOf(role);
+            on.RemoveAll(s => s.end <= World.NowMs());
+            return on.Count == 0 ? null : new msg_states { state_par = on.Select(StatePar).ToList() };
+        }
+
+        /// <summary>A state as the messages carry it: its times are the low 32 bits of the milliseconds, as the client's clock sends them.</summary>
+        static msg_state_par StatePar(StateOn s)
+        {
+            return new msg_state_par { id = s.conf.id, par = (int)s.conf.par, start_tm = (int)s.start, end_tm = (int)s.end };
         }
 
         /// <summary>
@@ -384,6 +448,8 @@ namespace ServerStandIn
                     if (_role == null)
                         return;
                     long now = World.NowMs();
+                    if (_hp > 0)
+                        ActStates(now);
                     foreach (Monster mon in _world.Monsters(_role.map))
                     {
                         if (mon.hp == 0 && now >= mon.respawnAt)
@@ -417,7 +483,11 @@ namespace ServerStandIn
             Send(new s2c_attack { start_tm = (uint)now, frm_iid = mon.iid, to_iid = _iid });
             Send(HpChange(_iid, -(int)dmg, _hp == 0, mon.iid, 0));
             if (_hp == 0)
+            {
+                // Its states end with it, as the client takes them off at its death (BaseController.OnDeath: RemoveAllState).
+                StatesOf(_role).Clear();
                 _server.Log("tcp: " + _role.name + " was killed by monster " + mon.mid);
+            }
         }
     }
 }

@@ -171,6 +171,7 @@ namespace ServerStandIn
             res.misacept = TakenMissions();
             res.lvlshare = LevelShares();
             res.clanskill = _world.ClanSkills(role);
+            res.states = LastingStates(role);
             Send(res);
             SendAttributes();
             SendChainTotals();

@@ -95,6 +95,21 @@ namespace ServerStandIn
         public uint dmgMax;
     }
 
+    /// <summary>
+    /// A state of the skill table (skils state) that a usable item puts on the role (items uitem state): its parameter,
+    /// how long it lasts (the item's state_tm, in tenths of a second), how often its timer acts (interval, milliseconds;
+    /// 0: once, as it begins) and what each act restores (its dd's hp and mp, less their damage).
+    /// </summary>
+    public class StateConf
+    {
+        public uint id;
+        public uint par;
+        public long lastsMs;
+        public long intervalMs;
+        public int hp;
+        public int mp;
+    }
+
     public partial class World
     {
         /// <summary>The target is not there, dead, or the skill is not the role's.</summary>
@@ -108,8 +123,8 @@ namespace ServerStandIn
         readonly Dictionary<uint, List<uint[]>> _portals = new Dictionary<uint, List<uint[]>>();
         Dictionary<uint, SkillConf> _skills;
         Dictionary<uint, Dictionary<uint, long>> _levelExp;
-        /// <summary>What one of a usable item restores (hp, mp): its states' (items uitem state) timers in the skill table.</summary>
-        Dictionary<uint, int[]> _restores;
+        /// <summary>The states that a usable item puts on the role (items uitem state), with their timers in the skill table.</summary>
+        Dictionary<uint, List<StateConf>> _itemStates;
         readonly List<Drop> _drops = new List<Drop>();
         uint _nextDpid;
 
@@ -171,7 +186,7 @@ namespace ServerStandIn
                     _skills[uint.Parse(p.Name)] = s;
                 }
             }
-            _restores = new Dictionary<uint, int[]>();
+            _itemStates = new Dictionary<uint, List<StateConf>>();
             using (JsonDocument skills = ReadTable("skils"))
             using (JsonDocument items = ReadTable("items"))
             {
@@ -180,15 +195,21 @@ namespace ServerStandIn
                     JsonElement states;
                     if (!p.Value.TryGetProperty("state", out states))
                         continue;
-                    int[] restore = new int[2];
-                    foreach (JsonElement dd in states.EnumerateArray().SelectMany(st => skills.RootElement.GetProperty("state")
-                        .GetProperty(Number(st, "tar_state", 0).ToString()).GetProperty("timer").GetProperty("dd").EnumerateArray()))
+                    List<StateConf> list = new List<StateConf>();
+                    foreach (JsonElement st in states.EnumerateArray())
                     {
-                        JsonElement v;
-                        restore[0] -= dd.TryGetProperty("hp_dmg", out v) ? v.GetInt32() : 0;
-                        restore[1] -= dd.TryGetProperty("mp_dmg", out v) ? v.GetInt32() : 0;
+                        JsonElement timer = skills.RootElement.GetProperty("state").GetProperty(Number(st, "tar_state", 0).ToString()).GetProperty("timer");
+                        StateConf conf = new StateConf { id = Number(st, "tar_state", 0), par = Number(st, "state_par", 0),
+                            lastsMs = Number(st, "state_tm", 0) * 100L, intervalMs = Number(timer, "interval", 0) };
+                        foreach (JsonElement dd in timer.GetProperty("dd").EnumerateArray())
+                        {
+                            JsonElement v;
+                            conf.hp -= dd.TryGetProperty("hp_dmg", out v) ? v.GetInt32() : 0;
+                            conf.mp -= dd.TryGetProperty("mp_dmg", out v) ? v.GetInt32() : 0;
+                        }
+                        list.Add(conf);
                     }
-                    _restores[uint.Parse(p.Name)] = restore;
+                    _itemStates[uint.Parse(p.Name)] = list;
                 }
             }
             _levelExp = new Dictionary<uint, Dictionary<uint, long>>();
@@ -263,13 +284,13 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The hp and mp that one of the item restores as it is used (none: null).
+        /// The states that the item puts on the role as it is used (none: null).
         /// </summary>
-        public int[] Restores(uint tpid)
+        public List<StateConf> ItemStates(uint tpid)
         {
             LoadCombat();
-            int[] restore;
-            return _restores.TryGetValue(tpid, out restore) ? restore : null;
+            List<StateConf> states;
+            return _itemStates.TryGetValue(tpid, out states) ? states : null;
         }
 
         public Monster MonsterOf(uint map, uint iid)

@@ -283,6 +283,19 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
+    /// A potion's state shows in the main screen's buff row while it lasts (issue 67 item 1): its icon's tip names it with
+    /// its seconds left (of its 30), also after the role enters the world again; the row's button, hiding it and showing
+    /// it refreshed, takes the tip away.
+    /// </summary>
+    [Fact]
+    public void APotionsStateShowsItsIconAndTipWhileItLasts()
+    {
+        run.Passed(31);
+        Assert.DoesNotContain("ToolBuffTip/", run.LabelsAfter("Pad_MainGUI/buffCount"));
+        Assert.Matches("BuffStr = Healing\\\\nTime left: [1-3]?[0-9] s", run.output);
+    }
+
+    /// <summary>
     /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
     /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
     /// table's solo-boss entry is read as its row class holds it.

@@ -751,7 +751,17 @@ namespace NetSocket.Request {
 
 		public override byte[] writebyte(){
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint(iid, 12);
+			ba.write_uint((uint)states.Count, 4);
+			foreach (msg_state_par state in states)
+			{
+				ba.write_uint(state.id, 9);
+				ba.write_uint((uint)state.par, 16);
+				ba.write_uint((uint)state.start_tm, 32);
+				ba.write_uint((uint)state.end_tm, 32);
+			}
+			return msg_bits.pack_rpc(24, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff){
@@ -1218,7 +1228,12 @@ namespace NetSocket.Request {
 
 		public override byte[] writebyte(){
 			base.writebyte();
-			return ms.OutByte();
+			BitsArray ba = new BitsArray();
+			ba.write_uint(iid, 12);
+			ba.write_uint((uint)ids.Count, 5);
+			foreach (uint id in ids)
+				ba.write_uint(id, 9);
+			return msg_bits.pack_rpc(31, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff){
