@@ -354,6 +354,11 @@ public class LevelData
         {
             GUIManager.GetTreasure.singleSweeppanel.RefreshSweepItms(msg.itms);
         }
+        // The dungeons screen, while it shows, shows the swept difficulty's card again with its count.
+        if (GUIManager.pad_CopyMap != null && GUIManager.pad_CopyMap.gameObject.activeSelf)
+        {
+            GUIManager.pad_CopyMap.RefreshSingleLvlInfo(msg.diff_lvl);
+        }
     }
 
     /// <summary>
