@@ -231,7 +231,8 @@ namespace Host
         /// The in-dungeon guide (its pages hidden): the simple page's captions (each showing sets three), and the solo
         /// dungeon's page (the NewSingle object its mode shows) with its guide: title, goal, time left; the boss hall's solo
         /// guide's three stars (sprites whose state shows its rating); the experience copies' goods and experience buy; the
-        /// pages' exits; each guide and the simple page's labels on their pages.
+        /// pages' exits; the simple and solo pages' left folds, the solo page's go button; each guide and the simple page's
+        /// labels on their pages.
         /// </summary>
         static void DungeonGuideScreen(GameObject prefab)
         {
@@ -278,6 +279,17 @@ namespace Host
             Button(guide.Simple, "btn_exit", guide.OnClickExit);
             Button(guide._getTreasureGuild.gameObject, "btn_exit", guide._getTreasureGuild.OnClickExit);
             BossHallGuide(guide._getTreasureGuild);
+            // The left folds of the simple page (the panel's own) and of the solo dungeon's page (its guide's): the left
+            // part at its hidden resting place (which its fold's slides and the copy's timed ones start from), the
+            // arrow in its fold button, whose sprite each slide's end sets. The solo page's go button (GotoKill) walks
+            // the player to the place of the level's client multi_level row and fights there.
+            guide.LeftContainer1.transform.parent = guide.Simple.transform;
+            guide.LeftContainer1.transform.localPosition = new Vector3(-379f, 0f, 0f);
+            guide.btn_arrow.transform.parent = Button(guide.Simple, "btn_fold", guide.OnClickLeftFade).transform;
+            NewSingleGuide single = guide._NewSingleGuide;
+            single.LeftContainer1.transform.localPosition = new Vector3(-339f, 0f, 0f);
+            single.btn_arrow.transform.parent = Button(guide.NewSingle, "btn_fold", single.OnClickLeftFade).transform;
+            Button(guide.NewSingle, "btn_goto", single.GotoKill);
             // Its pages saved hidden, as its close leaves them (OnDisable): each showing shows its own.
             foreach (GameObject page in new[] { guide.Simple, guide.Marry, guide.Tower, guide.Point, guide.Battle, guide.Treasure, guide.ClanWar,
                 guide.Practice, guide.Fight, guide.Pvp, guide.SingleBoss, guide.NewSingle, guide.EXEBottom, guide._crossBossGuild.gameObject,

@@ -466,6 +466,12 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     {
         run.Passed(51);
     }
+
+    [Fact]
+    public void TheSoloDungeonsGuideFoldsItsLeftPartAndItsGoButtonFightsTheCopyThrough()
+    {
+        run.Passed(52);
+    }
 }
 
 /// <summary>
