@@ -63,7 +63,7 @@ namespace Host
         /// requests), the add dialog (the name, its sure button; hidden), the option panel with each list's options,
         /// the delete buttons (their caption the second child), and the row template (hidden; its button opens the
         /// options, or accepts a request; its delete toggle, shown as the friends are chosen to delete). The add dialog's
-        /// cancel; the friend's options (private chat, team invitation, its info, its name copied), an
+        /// cancel; the friend's options (private chat, team invitation, joining its team, its info, its name copied), an
         /// enemy's and a black-listed one's (made a friend, removed) and the options' close; the requests' page's
         /// buttons (all accepted, other players asked for); the delete buttons (choosing, deleting those chosen, back);
         /// the close button; the side tabs.
@@ -86,6 +86,7 @@ namespace Host
             Button(panel.addfriendPanel, "btnCancel", panel.OnClickCancle);
             Button(panel.FriendOptPanel, "btn_private", panel.OnClickPrivate);
             Button(panel.FriendOptPanel, "btn_invite", panel.OnClickInvite);
+            Button(panel.FriendOptPanel, "btn_join", panel.OnClickJoin);
             Button(panel.FriendOptPanel, "btn_view", panel.OnClickView);
             Button(panel.FriendOptPanel, "btn_copy", panel.OnClickCopy);
             Button(panel.EmemyOptPanel, "btn_add", panel.OnClickAdd);
@@ -167,19 +168,21 @@ namespace Host
         /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
         /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
         /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons; the
-        /// donation page (its tab; the gold and yuanbao typed, their donate buttons, the leader's upgrade button; hidden);
+        /// donation page (its tab; the gold and yuanbao typed, their donate buttons, the leader's upgrade button, the day's
+        /// wage's take button; hidden);
         /// the skills page (its tab, its list's table
         /// and the template of a skill's row, with its learn button; hidden); the tasks page (its tab, its list's table, the
         /// template of a task's row, a toggle of group 57 with five stars; hidden; the button that acts on the task chosen,
         /// with its caption and the caption's frame; the paid refresh's button and its confirmation, hidden, with its
         /// sure button); the shop page (its tab, its list's table and the
-        /// template of a row of goods, with its buy button; hidden).
+        /// template of a row of goods, with its buy button; hidden); the close button.
         /// </summary>
         static void ClanScreen(GameObject prefab)
         {
             ClanPanel panel = prefab.GetComponent<ClanPanel>();
             foreach (string tab in new[] { "myClan", "ClanMember", "ClanApply", "ClanList", "ClanLog", "ClanGongXian", "ClanSkill", "ClanShop", "ClanTask" })
                 Toggle(panel.Tog.gameObject, tab, 53, false, panel.ChangeTogVlaue);
+            Button(prefab, "btn_close", panel.closePanel);
             Label(panel.StringSearch.gameObject, "Label");
             Label(Button(panel.ClanListPage, "btn_create", panel.onCreate).gameObject, "Label").text = "Create a clan";
             CreatClanPanel create = panel._CreatClanPanel.AddComponent<CreatClanPanel>();
@@ -204,6 +207,7 @@ namespace Host
             donate.yb.onChange.Add(new EventDelegate(donate.OnInputYBChange));
             Button(donate.gameObject, "btn_donate_yb", donate.OnDonationYB);
             donate.btn_upgrade.AddComponent<UIButton>().onClick.Add(new EventDelegate(donate.OnClickUpgrade));
+            Button(donate.gameObject, "btn_get", donate.OnClickGet);
             donate.gameObject.SetActive(false);
             ClanSkill skills = panel._clanSkill;
             skills.skillParent.AddComponent<UITable>();
@@ -254,7 +258,7 @@ namespace Host
 
         /// <summary>
         /// The marriage's prefab: its tabs' captions and red points; the proposal page with its rings (a cell of the bag's
-        /// cell prefab each, one for each of the marriage's rings), the button that opens the list of friends to choose and
+        /// cell prefab each, one for each of the marriage's rings, and its buy button), the button that opens the list of friends to choose and
         /// that list's rows; the page of a proposal to the player, with the ring offered and its accept and refuse buttons;
         /// the advert's button (a line on the camp's channel) and the close button; the married view's tabs (group 301, named as LeftOptionValueChanged reads them: the couple's page, with its
         /// ring's cell and its ring page, its private panel, its next level's material with its buy; the divorce page, with its kinds by agreement, forced and from a spouse gone, group 302, and its
@@ -276,6 +280,7 @@ namespace Host
                 MarryRingitem ring = Wire(Child(propose.gameObject, "Ring_" + i).AddComponent<MarryRingitem>());
                 UnityEngine.Object.DestroyImmediate(ring.Ringitem.gameObject);
                 ring.Ringitem = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), ring.transform);
+                Button(ring.gameObject, "btn_buy", ring.OnClickBuy);
                 propose.Rings[i] = ring;
             }
             Button(propose.gameObject, "btn_friends", propose.showPopup);

@@ -110,14 +110,11 @@ public class TeamData
     }
 
     /// <summary>
-    /// Joins the team of a player ({ cid }).
+    /// Asks to join the team of a player ({ cid }): the player's info names its team (teamid), whose leader is asked.
     /// </summary>
     public void JoinTeam(Variant player)
     {
-        c2s_create_team msg = new c2s_create_team();
-        msg.tp = 2;
-        msg.cid = player["cid"]._uint;
-        NetworkManager.ClientHandle.Send(msg);
+        RemotePlayerManager.Instance.GetPlayerInfoByCid(player["cid"]._uint, (cid, info) => join_team_req(info.teamid, 0, 0, 0), -1, false, true);
     }
 
     public void kick_team_member(uint cid)

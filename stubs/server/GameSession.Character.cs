@@ -557,7 +557,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Another role's info (RoleInfoScript): its name, class, level, camp, clan, full hit points and mana, worn pieces,
+        /// Another role's info (RoleInfoScript): its name, class, level, camp, clan, team, full hit points and mana, worn pieces,
         /// and whether it is online (the server's registry) on which map and place; its attack, defence, fighting power and
         /// multipliers as its own attributes carry them (Attributes); -1 for a cid that no role of the server bears.
         /// </summary>
@@ -578,7 +578,7 @@ namespace ServerStandIn
                 edu_equip = new msg_edu_equip(), edu_weapon = new msg_edu_weapon(), combpt = (uint)att.combpt, atk = (uint)att.atk,
                 def = (uint)att.def, atk_mul = (uint)att.atk_mul, matk_mul = (uint)att.matk_mul, def_mul = (uint)att.def_mul,
                 mdef_mul = (uint)att.mdef_mul, hp_mul = (uint)att.hp_mul, direct_add_all_atk = (uint)att.direct_add_all_atk,
-                direct_sub_all_atk_bak = (uint)att.direct_sub_all_atk_bak, clanid = _world.ClanOf(other)?.id ?? 0,
+                direct_sub_all_atk_bak = (uint)att.direct_sub_all_atk_bak, clanid = _world.ClanOf(other)?.id ?? 0, teamid = _world.TeamOf(other.cid)?.id ?? 0,
                 equip = other.equip.Select(EquipInfo).ToList()
             });
         }

@@ -29,8 +29,9 @@ namespace ServerStandIn
         const uint CLAN_INVITE_ACCEPTED = 59;
         /// <summary>The clan's rename (c2s_clan_msg.tp).</summary>
         const uint CLAN_RENAME = 6;
-        /// <summary>The clan's funds spent (c2s_spend_clan_money.tartp) on its next level.</summary>
+        /// <summary>The clan's funds spent (c2s_spend_clan_money.tartp) on its next level; a member's wage of the day taken.</summary>
         const uint CLAN_UPGRADE = 1;
+        const uint CLAN_WAGE = 4;
         /// <summary>The clan shop's market type (c2s_buy_item.mktp), paid in the member's contribution.</summary>
         const uint CLAN_SHOP = 4;
         /// <summary>The clan skill's learning (c2s_skexp_up.tp), and its answer's kind (s2c_skexp_up_res.res).</summary>
@@ -143,6 +144,16 @@ namespace ServerStandIn
                         Error(World.ERR_REFUSED);
                     else
                         ToClan(upgraded, ClanRecord(upgraded));
+                    break;
+                case c2s_spend_clan_money m when m.tartp == CLAN_WAGE:
+                    uint wage = _world.TakeClanWage(_role);
+                    if (wage == 0)
+                        Error(World.ERR_REFUSED);
+                    else
+                    {
+                        Send(new s2c_item_change { bndyb = (int)wage });
+                        Send(new s2c_self_attchange { clanawd = 1 });
+                    }
                     break;
                 case c2s_buy_item m when m.mktp == CLAN_SHOP:
                     Dictionary<uint, uint> held = World.Counts(_role);

@@ -80,6 +80,8 @@ namespace ServerStandIn
         public uint day;
         public uint gold;
         public uint yb;
+        /// <summary>Whether the day's wage is taken.</summary>
+        public bool wage;
 
         /// <summary>The day's record, new on another day.</summary>
         public Donor On(uint today)
@@ -88,6 +90,7 @@ namespace ServerStandIn
             {
                 day = today;
                 gold = yb = 0;
+                wage = false;
             }
             return this;
         }
@@ -499,6 +502,30 @@ namespace ServerStandIn
             donor.clang += points;
             donor.clana += points;
             return OK;
+        }
+
+        /// <summary>
+        /// A member takes the day's wage (c2s_spend_clan_money tartp 4): the bound ingots of its clan's level's row of
+        /// general.cxml clan_pl_lvl. 0 (refused) for a role in no clan, a level without a wage, a wage taken that day.
+        /// </summary>
+        public uint TakeClanWage(Role role)
+        {
+            Clan clan = ClanOf(role);
+            uint wage = 0;
+            using (JsonDocument doc = ReadTable("general"))
+            {
+                if (clan != null && doc.RootElement.GetProperty("clan_pl_lvl").TryGetProperty(clan.lvl.ToString(), out JsonElement row))
+                    wage = Number(row.GetProperty("awd")[0], "bndyb", 0);
+            }
+            if (wage == 0)
+                return 0;
+            if (!clan.donors.TryGetValue(role.cid, out Donor donor))
+                clan.donors[role.cid] = donor = new Donor();
+            if (donor.On(Today()).wage)
+                return 0;
+            donor.wage = true;
+            role.bndyb += wage;
+            return wage;
         }
 
         /// <summary>

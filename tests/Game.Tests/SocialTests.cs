@@ -66,7 +66,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     /// the account clara, its role Clara (a VIP by the test's own call, as no payment is made here, with a Clan Badge and
     /// a Silver Ring, and 200000 gold and 1000 yuanbao to give her clan); the account bruno, its role Bruno (with a Silver Ring,
     /// 9 Love Seeds, a Love Knot, 10 Roses and a Gold Ring; a VIP with a Clan Badge of its own, for the clan that fights the city war).
-    /// Clara holds 1000 mails of her own (Letter 1 to Letter 1000), more than one frame takes, and Bruno is on her enemies' list.
+    /// Clara holds 1000 mails of her own (Letter 1 to Letter 1000), more than one frame takes, and Bruno is on her enemies' list;
+    /// the account cora, its role Cora (a Warrior of camp 2, level 1), is her friend.
     /// </summary>
     public class ClanRun : Run
     {
@@ -93,6 +94,9 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
                 world.AddBuddy(r, r == clara ? bruno.cid : clara.cid, 1, out _);
             }
             world.AddBuddy(clara, bruno.cid, 2, out _);
+            Role cora = Prepare(world, "cora", "Cora", 1, 1);
+            cora.camp = 2;
+            world.AddBuddy(clara, cora.cid, 1, out _);
             for (uint i = 1; i <= 1000; i++)
                 world.Mails(clara).Add(new Mail { id = i, tm = clara.crtm, conf = new Settings.MailConf { title = "Letter " + i, msg = "Dear Clara" } });
         })
@@ -943,6 +947,43 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void TheProposalPagesAdvertGoesOutOnceAMinuteAndItsCloseClosesTheScreen()
     {
         clans.a.Passed(36);
+    }
+
+    [Fact]
+    public void AProposalPagesRingIsBoughtForItsIngots()
+    {
+        clans.a.Passed(42);
+    }
+
+    /// <summary>
+    /// A friend's row names its class for its camp and tier (carrname CLASS_CAMP_TIER): a Warrior of camp 2.
+    /// </summary>
+    [Fact]
+    public void AFriendOfTheSecondCampNamesItsClass()
+    {
+        clans.a.Passed(43);
+    }
+
+    /// <summary>
+    /// The day's wage of a clan's member, its bound ingots (seen in the bound-ingot shop's tip), taken once a day.
+    /// </summary>
+    [Fact]
+    public void AClanMemberTakesTheDaysWageOnce()
+    {
+        clans.b.Passed(45);
+    }
+
+    [Fact]
+    public void AFriendsJoinButtonAsksItsTeamsLeader()
+    {
+        run.Passed(18);
+    }
+
+    [Fact]
+    public void TheClanScreensCloseButtonClosesIt()
+    {
+        clans.a.Passed(44);
+        Assert.DoesNotContain("Pad_Clan/", clans.a.LabelsAfter("click UI Root/Camera/Pad_Clan/btn_close"));
     }
 
     [Fact]

@@ -164,7 +164,7 @@ public class s2c_self_attchange: Protocol_base
         BitsArray ba = new BitsArray();
         for (int i = 0; i < 32; i++)
         {
-            ba.write_bool((i == 0 && fhptadd > -9999999) || (i == 1 && mpadd > -9999999) || (i == 6 && lotexptadd > -9999999) || (i == 12 && carrlvl > -9999999) || (i == 17 && hexpadd > -9999999));
+            ba.write_bool((i == 0 && fhptadd > -9999999) || (i == 1 && mpadd > -9999999) || (i == 6 && lotexptadd > -9999999) || (i == 12 && carrlvl > -9999999) || (i == 17 && hexpadd > -9999999) || (i == 29 && clanawd > -9999999));
             if (i == 0 && fhptadd > -9999999)
                 ba.write_int(fhptadd, 24);
             if (i == 1 && mpadd > -9999999)
@@ -175,6 +175,8 @@ public class s2c_self_attchange: Protocol_base
                 ba.write_int(hexpadd, 24);
             if (i == 12 && carrlvl > -9999999)
                 ba.write_uint((uint)carrlvl, 5);
+            if (i == 29 && clanawd > -9999999)
+                ba.write_uint((uint)clanawd, 1);
         }
         ba.write_bool(camp > -9999999);
         if (camp > -9999999)

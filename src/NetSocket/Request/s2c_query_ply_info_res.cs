@@ -156,13 +156,15 @@ namespace NetSocket.Request
             ba.write_uint(x, 15);
             ba.write_uint(y, 15);
             ba.write_bool(is_end);
-            // No reset level; the clan, when in one; no team; the worn pieces (no stones, nor the optional fields of a
+            // No reset level; the clan and the team, when in one; the worn pieces (no stones, nor the optional fields of a
             // piece); the training outfit and weapon, when given; the hit points, attack and defence.
             ba.write_bool(false);
             ba.write_bool(clanid > 0);
             if (clanid > 0)
                 ba.write_uint(clanid, 20);
-            ba.write_bool(false);
+            ba.write_bool(teamid > 0);
+            if (teamid > 0)
+                ba.write_uint(teamid, 12);
             ba.write_bool(equip != null);
             if (equip != null)
             {
