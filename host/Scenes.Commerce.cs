@@ -98,6 +98,8 @@ namespace Host
             Wire(shop);
             // The recharge page's first recharge: the platform's payment page, with no package chosen.
             Button(shop.Btnschool, "btn_webpay", shop.ShowfirstRecharge);
+            // Its link to the New Server screen's bargain gifts, which gives the shop back on this page as it closes.
+            Button(shop.Btnschool, "btn_active", shop.GoActive);
             // The month card page's buy button (the card is bought with ingots, as a shop item) and, while a card runs,
             // its claim of today's award.
             shop.BuyMonthBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnBuyMonthCard));
@@ -435,12 +437,26 @@ namespace Host
             // The categories' templates (a group: its title over its list; a category, whose click names it) and the
             // search.
             shop.tfTypeListFather.parent = shop.PanelShop.transform;
+            // A group's title plays its list's opening or folding (a scale tween; the list shown as it opens, hidden once
+            // folded), at whose end (the handler's argument: the group) it shows its open or closed mark; it starts folded.
             GameObject title = Child(shop.goType, "title");
             Label(title, "Label");
-            Child(title, "open");
-            Child(title, "closed");
-            title.AddComponent<UIPlayTween>();
-            Child(Child(shop.goType, "list"), "items");
+            UILabel open = Label(title, "open");
+            open.text = "-";
+            open.gameObject.SetActive(false);
+            Label(title, "closed").text = "+";
+            GameObject list = Child(shop.goType, "list");
+            Child(list, "items");
+            TweenScale opening = list.AddComponent<TweenScale>();
+            opening.from = list.transform.localScale = new Vector3(1f, 0f, 1f);
+            opening.to = Vector3.one;
+            opening.duration = 0.2f;
+            opening.enabled = false;
+            list.SetActive(false);
+            UIPlayTween play = title.AddComponent<UIPlayTween>();
+            play.tweenTarget = list;
+            play.onFinished.Add(Handler(shop, "OnTweenFinished", shop.goType));
+            title.AddComponent<PlayTweenOnClick>();
             shop.goType.SetActive(false);
             Label(shop.goItem, "Label");
             shop.goItem.AddComponent<UIButton>().onClick.Add(Handler(shop, "OnClickCate", shop.goItem));
@@ -571,24 +587,29 @@ namespace Host
         }
 
         /// <summary>
-        /// Destiny's exchange prefab: its two captions, the destiny points, the goods rows' view and row template (a
-        /// shown one: its copies are not shown by the screen), its close button and the points' help button.
+        /// Destiny's exchange prefab: its two captions, the destiny points, its tab (exchange, in the lottery's group 56,
+        /// on from the start), whose turning on shows its page: the goods rows' view and row template (a shown one: its
+        /// copies are not shown by the screen); its close button and the points' help button.
         /// </summary>
         static void DestinyExchangeScreen(GameObject prefab)
         {
             Pad_DestinyExchange exchange = prefab.GetComponent<Pad_DestinyExchange>();
             exchange.languageLabel = Labels(prefab, "languageLabel", 2);
+            exchange.TogglesObj = new[] { Toggle(prefab, "exchange", 56, true, exchange.LeftOptionValueChanged).gameObject };
             ExchangeRow(exchange.ChildPrefab);
+            foreach (Component part in new Component[] { exchange.LottyView, exchange.ChildPrefab.transform })
+                part.transform.parent = exchange.LottyExchangePage.transform;
+            exchange.LottyExchangePage.SetActive(false);
             Button(prefab, "btn_close", exchange.ClosePanel);
             Button(prefab, "btn_scorehelp", exchange.OnClickScoreHelp);
         }
 
         /// <summary>
         /// The tips' panel's parts that the shop uses: the buy tip (UIToolTipShop: its item's cell of the bag's cell
-        /// prefab, its count buttons and its buy button), the exchange tip (its count, with its lower, raise and
-        /// highest buttons, its exchange and close buttons), the player shop's buy tip (its buy and close buttons), the
-        /// text tip of an award (the month card's day awards, the sign-in boxes: its four cells, each with its count)
-        /// and the pop tip's three rows of notices and money gains.
+        /// prefab, its count buttons, its buy button and its typed count, whose change and submit it takes), the exchange
+        /// tip (its count, with its lower, raise and highest buttons, its exchange and close buttons), the player shop's
+        /// buy tip (its buy and close buttons), the text tip of an award (the month card's day awards, the sign-in boxes:
+        /// its four cells, each with its count) and the pop tip's three rows of notices and money gains.
         /// </summary>
         static void ShopTips(UIToolTipManager tips)
         {
@@ -599,6 +620,8 @@ namespace Host
             Button(tip.gameObject, "btn_max", tip.OnClickAddMax);
             Button(tip.gameObject, "btn_minus", tip.OnClickMinus);
             Button(tip.gameObject, "btn_buy", tip.OnClickBuy);
+            tip.num.onChange.Add(new EventDelegate(tip.OnInputChange));
+            tip.num.onSubmit.Add(new EventDelegate(tip.Submit));
             Cloakexchange exchange = tips.ToolExchangePane;
             exchange.guibagitem = BagCell(exchange.guibagitem);
             Button(exchange.gameObject, "btn_exchange", exchange.ExchangeItem);
@@ -628,6 +651,31 @@ namespace Host
             pop.Icon = new UISprite[3];
             for (int i = 0; i < 3; i++)
                 pop.Icon[i] = Child(pop.gameObject, "Icon_" + i).AddComponent<UISprite>();
+        }
+    }
+
+    /// <summary>
+    /// A UIPlayTween's click trigger as a prefab's inspector sets it (the UI kit's stand-in has none): a click plays its
+    /// target's tweens forward when the target is hidden (shown first), else in reverse, and hides the target once folded.
+    /// </summary>
+    public class PlayTweenOnClick : MonoBehaviour
+    {
+        void Awake()
+        {
+            GameObject target = GetComponent<UIPlayTween>().tweenTarget;
+            target.GetComponent<UITweener>().onFinished.Add(new EventDelegate(() =>
+            {
+                if (target.transform.localScale.y < 0.5f)
+                    target.SetActive(false);
+            }));
+        }
+
+        void OnClick()
+        {
+            UIPlayTween play = GetComponent<UIPlayTween>();
+            bool open = !play.tweenTarget.activeSelf;
+            play.tweenTarget.SetActive(true);
+            play.Play(open);
         }
     }
 

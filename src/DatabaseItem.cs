@@ -53,6 +53,7 @@ public class DatabaseItem : MonoBehaviour
 		ret.AddRange(data.item.Values);
 		ret.AddRange(data.equip.Values);
 		ret.AddRange(data.uitem.Values);
+		ret.AddRange(data.stone.Values);
 		return ret;
 	}
 

@@ -87,7 +87,7 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
-    public void TheShopSellsForIngotsAndRefusesTooFewOnce()
+    public void TheShopSellsATypedCountForIngotsAndRefusesTooFewOnce()
     {
         run.Passed(0);
         run.Passed(2);
@@ -393,6 +393,19 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     {
         run.Passed(24);
         Assert.DoesNotContain("AdContent/", CommerceTests.LastLabels(run, 24));
+    }
+
+    [Fact]
+    public void TheRechargePagesBargainGiftsLinkOpensTheirPageAndGivesTheShopBackAsItCloses()
+    {
+        run.Passed(25);
+        Assert.DoesNotContain("Pad_NewServerActive/", CommerceTests.LastLabels(run, 25));
+    }
+
+    [Fact]
+    public void TheMarketsSearchOffersAGemsName()
+    {
+        run.Passed(26);
     }
 
     [Fact]
