@@ -129,10 +129,18 @@ namespace Host
         }
 
 
-        /// <summary>The PvP tab's tip that buys challenges: its buy button.</summary>
+        /// <summary>
+        /// The PvP tab's tip that buys challenges: its buy button, its count's lower, raise and highest buttons and its
+        /// typed count (the input's change and submit).
+        /// </summary>
         static void LadderBuyTip(UIToolPvpBuyCountTip tip)
         {
             Button(tip.gameObject, "buy", tip.OnClickBuy);
+            Button(tip.gameObject, "btn_minus", tip.OnClickMinus);
+            Button(tip.gameObject, "btn_add", tip.OnClickAdd);
+            Button(tip.gameObject, "btn_max", tip.OnClickAddMax);
+            tip.num.onChange.Add(new EventDelegate(tip.OnInputChange));
+            tip.num.onSubmit.Add(new EventDelegate(tip.Submit));
         }
 
         /// <summary>
@@ -466,8 +474,9 @@ namespace Host
             // The rankings' cross-server page and the match view shown again while the role waits in the queue.
             Button(hall.SingleContent, "btn_rank", hall.OpenRank);
             Button(hall.SingleContent, "btn_matching", hall.openmetchUI);
-            // The fights' buy beside the fights left today.
+            // The fights' buy beside the fights left today, and the shop.
             Button(hall.SingleContent, "btn_addtimes", hall.AddWeekRankTimes);
+            Button(hall.SingleContent, "btn_shop", hall.OpenShop);
             // The boss war's award page (hidden till opened: the chosen boss's drops, three cells; its close button) and
             // the boss war's rule button.
             Button(hall.BossContent, "btn_rankawd", hall.OpenBossRankAwd);

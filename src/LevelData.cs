@@ -308,7 +308,7 @@ public class LevelData
     }
 
     /// <summary>
-    /// What the next buy costs.
+    /// The buys made today (the sell plan's place of the next buy).
     /// </summary>
     public int BuyCnt(uint ltpid)
     {
@@ -318,7 +318,7 @@ public class LevelData
 
     public void buy_lvl_cnt(uint ltpid, int cnt)
     {
-        GameDataManager.itemData.BuyItemNormal(0, ltpid, (uint)cnt, 0);
+        NetworkManager.ClientHandle.Send(new c2s_lvl { tp = 11, ltpid = ltpid, buy_lvl_cnt = (uint)cnt });
     }
 
     public void LvlTmCost(s2c_item_change msg)

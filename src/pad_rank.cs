@@ -144,11 +144,11 @@ public class pad_rank : PadBase
 	}
 
 	/// <summary>
-	/// The player's place on the arena ladder.
+	/// The player's place on the arena ladder (the stand-in's rank counts from 0, as ActivityHall shows it).
 	/// </summary>
 	public void SetMyPvpRank(s2c_olarena_ladder msg)
 	{
-		myPvpRankLabel.text = (msg.self != null) ? msg.self.rank.ToString() : SystemManager.database.GetLanguagePark("rank", "norank");
+		myPvpRankLabel.text = (msg.self != null) ? (msg.self.rank + 1).ToString() : SystemManager.database.GetLanguagePark("rank", "norank");
 	}
 
 	/// <summary>

@@ -68,6 +68,8 @@ namespace ServerStandIn
         public readonly Dictionary<int, uint> lines = new Dictionary<int, uint>();
         /// <summary>The entries into copies, by their share of entries.</summary>
         public readonly Dictionary<uint, uint> entries = new Dictionary<uint, uint>();
+        /// <summary>The entries bought today, by their share of entries.</summary>
+        public readonly Dictionary<uint, uint> bought = new Dictionary<uint, uint>();
         /// <summary>The copy made for the role, or null.</summary>
         public RoleLevel level;
         /// <summary>The quiz's answers of its two rounds, and when its timed round ends (0: not begun).</summary>
@@ -158,6 +160,7 @@ namespace ServerStandIn
             if (World.DayTurned(ref mine.day))
             {
                 mine.entries.Clear();
+                mine.bought.Clear();
                 mine.answers[0].Clear();
                 mine.answers[1].Clear();
                 (mine.quizEnd, mine.quizAwarded) = (0, false);
@@ -246,6 +249,9 @@ namespace ServerStandIn
                     break;
                 case c2s_leave_lvl _:
                     OnLeaveLevel();
+                    break;
+                case c2s_lvl m when m.tp == 11:
+                    OnBuyEntries(m);
                     break;
                 case c2s_ply_msg m when m.tp == 57:
                     OnQuiz(m);
@@ -590,19 +596,72 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The entries left of a share today: its dailyrep less those made.
+        /// The entries left of a share today: its dailyrep and those bought less those made.
         /// </summary>
         uint EntriesLeft(uint share)
         {
-            uint daily = 0, used;
+            uint daily = ShareNumber(share, "dailyrep") + Missions.bought.GetValueOrDefault(share), used;
+            Missions.entries.TryGetValue(share, out used);
+            return daily > used ? daily - used : 0;
+        }
+
+        /// <summary>A number of a share's row (general.cxml level_share): dailyrep, buycnt or vipbuycnt.</summary>
+        uint ShareNumber(uint share, string key)
+        {
             using (JsonDocument doc = Table("general"))
             {
                 JsonElement shares, row;
-                if (doc.RootElement.TryGetProperty("level_share", out shares) && shares.TryGetProperty(share.ToString(), out row))
-                    daily = Number(row, "dailyrep");
+                return doc.RootElement.TryGetProperty("level_share", out shares) && shares.TryGetProperty(share.ToString(), out row) ? Number(row, key) : 0;
             }
-            Missions.entries.TryGetValue(share, out used);
-            return daily > used ? daily - used : 0;
+        }
+
+        /// <summary>The buys of a share left today: its buycnt (and vipbuycnt for a VIP) less those made.</summary>
+        uint BuysLeft(uint share)
+        {
+            uint allowed = ShareNumber(share, "buycnt") + (_world.Vip(_role) > 0 ? ShareNumber(share, "vipbuycnt") : 0);
+            return allowed > Missions.bought.GetValueOrDefault(share) ? allowed - Missions.bought.GetValueOrDefault(share) : 0;
+        }
+
+        /// <summary>Entries bought (c2s_lvl tp 11: the level, the count), or the refusal.</summary>
+        void OnBuyEntries(c2s_lvl m)
+        {
+            int res = BuyEntries(m.ltpid, m.buy_lvl_cnt);
+            if (res != 0)
+                Error(res);
+        }
+
+        /// <summary>
+        /// n entries of a level's share bought (c2s_lvl tp 11, or an entry that buys its own), while the share has buys
+        /// left, each at the level's price (level.cxml canbuy_enter_lvl_conf): its sell plan's (general.cxml
+        /// level_sell_plan) price for the buys made today, in bound ingots, none sold past the plan's end; else costyb, in
+        /// ingots. The price is taken (a bag change) and the share goes out with its entries and buys. 0, or the refusal:
+        /// no such buy (-1), too few bound ingots (-5) or ingots (-3).
+        /// </summary>
+        int BuyEntries(uint ltpid, uint n)
+        {
+            uint tm, share = ShareOf(LevelRow(ltpid, 1, out tm)), bought = Missions.bought.GetValueOrDefault(share), cost = 0;
+            JsonElement conf = default(JsonElement), plans, row;
+            List<uint> plan = null;
+            using (JsonDocument doc = Table("level"))
+                if (doc.RootElement.GetProperty("lvl").TryGetProperty(ltpid.ToString(), out row))
+                    conf = First(row, "canbuy_enter_lvl_conf").Clone();
+            using (JsonDocument doc = Table("general"))
+                if (Number(conf, "level_sell_plan_id") > 0 && doc.RootElement.TryGetProperty("level_sell_plan", out plans) && plans.TryGetProperty(Number(conf, "level_sell_plan_id").ToString(), out row))
+                    plan = Each(row, "plan").Select(p => Number(p, "costbndyb")).ToList();
+            if (conf.ValueKind != JsonValueKind.Object || share == 0 || n == 0 || n > BuysLeft(share) || (plan != null && bought + n > plan.Count))
+                return World.ERR_REFUSED;
+            for (int i = 0; i < n; i++)
+                cost += plan != null ? plan[(int)bought + i] : Number(conf, "costyb");
+            if (cost > (plan != null ? _role.bndyb : _role.yb))
+                return plan != null ? World.ERR_NO_BNDYB : World.ERR_NO_YB;
+            if (plan != null)
+                _role.bndyb -= cost;
+            else
+                _role.yb -= cost;
+            Missions.bought[share] = bought + n;
+            Send(plan != null ? new s2c_item_change { bndyb = -(int)cost } : new s2c_item_change { yb = -(int)cost });
+            Send(new s2c_self_attchange { lvlshare = Share(share) });
+            return 0;
         }
 
         /// <summary>
@@ -614,11 +673,11 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A share of entries as the client counts it: the entries left.
+        /// A share of entries as the client counts it: the entries left, the buys left and those made (costbuycnt).
         /// </summary>
         msg_lvlshare Share(uint tp)
         {
-            return new msg_lvlshare { tp = tp, cntleft = EntriesLeft(tp) };
+            return new msg_lvlshare { tp = tp, cntleft = EntriesLeft(tp), buycnt = BuysLeft(tp), costbuycnt = (int)Missions.bought.GetValueOrDefault(tp) };
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     /// <summary>
     /// One run of host/examples/ActivitiesPvp.txt against a server stand-in of the test's own, which holds the account
     /// bert with its roles Bert (a warrior of level 1, like the role that the script makes, and older) and Cara (of level
-    /// 20: the first on the ladder).
+    /// 20: the first on the ladder); a new role has 30 ingots.
     /// </summary>
     public class PvpRun : System.IDisposable
     {
@@ -49,6 +49,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 1, 0, 0, out _);
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Cara", 1, 0, 0, out ServerStandIn.Role cara);
                 cara.level = 20;
+                world.settings.newRole.yb = 30;
             }
             script = new ExampleScript("ActivitiesPvp.txt", "--server", server.BaseUrl);
         }
@@ -85,6 +86,18 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void ChallengesUsedUpAreBoughtForIngots()
     {
         pvp.script.Passed(4);
+    }
+
+    [Fact]
+    public void TheLadderBuyTipsButtonsAndTypedCountPriceTheCountAndATypedCountIsBought()
+    {
+        pvp.script.Passed(10);
+    }
+
+    [Fact]
+    public void TheRankingsScreenShowsThePvpPlaceAsTheLadderCountsIt()
+    {
+        pvp.script.Passed(11);
     }
 
     [Fact]
@@ -356,7 +369,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
 /// <summary>
 /// The cross-server hall's arena fight of two players, as host/examples/arena-a.txt and arena-b.txt type them: two hosts,
 /// each in a process of its own, against one server stand-in that holds their roles (Ivy of level 10, the leader of a
-/// clan, Elm; Jon of level 3); the second starts once the first has left the arena's queue (the first then waits for it
+/// clan, Elm, with 4 of the day's 5 fights made; Jon of level 3); the second starts once the first has left the arena's queue (the first then waits for it
 /// on the map).
 /// </summary>
 [Collection("Engine")]
@@ -366,6 +379,7 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
     {
         public readonly ExampleScript a;
         public readonly ExampleScript b;
+        public readonly ServerStandIn.Role ivy;
 
         public Run()
         {
@@ -385,6 +399,7 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
                 {
                     s.world.AddItem(roles[0], 869, 1);
                     s.world.CreateClan(roles[0], 869, "Elm", out _, out _);
+                    ServerStandIn.GameSession.MissionsOf(roles[0]).entries[5] = 4;
                 }
                 System.Threading.Tasks.Task<ExampleScript> first = System.Threading.Tasks.Task.Run(() => new ExampleScript("arena-a.txt", "--server", s.BaseUrl));
                 bool queued = false;
@@ -400,6 +415,7 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
                 }
                 b = new ExampleScript("arena-b.txt", "--server", s.BaseUrl);
                 a = first.Result;
+                ivy = roles[0];
             }
             finally
             {
@@ -445,6 +461,20 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
     public void TheArenasFightsBuyIsRefusedWhileTheFightLevelsShareHasFightsLeft()
     {
         run.a.Passed(7);
+    }
+
+    [Fact]
+    public void AFightIsBoughtAtTheLevelsPriceOnceTheDaysAreUsedUpAndFoughtAndABuyPastThePlanIsRefused()
+    {
+        run.a.Passed(8);
+        run.b.Passed(8);
+        Assert.Equal(5u, run.ivy.bndyb);
+    }
+
+    [Fact]
+    public void TheHallsShopButtonOpensTheShopOnItsSecondTab()
+    {
+        run.a.Passed(9);
     }
 
     [Fact]

@@ -187,7 +187,9 @@ public class s2c_self_attchange: Protocol_base
             ba.write_uint(lvlshare.tp, 4);
             ba.write_uint(lvlshare.cntleft, 8);
             ba.write_uint(lvlshare.buycnt, 8);
-            ba.write_bool(false);
+            ba.write_bool(lvlshare.costbuycnt > -9999999);
+            if (lvlshare.costbuycnt > -9999999)
+                ba.write_uint((uint)lvlshare.costbuycnt, 8);
         }
         for (int i = 40; i < 46; i++)
         {

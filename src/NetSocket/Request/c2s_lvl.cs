@@ -126,9 +126,18 @@ namespace NetSocket.Request
             return ms.OutByte();
         }
 
+        /// <summary>
+        /// The request as the server reads it: tp, and for tp 11 (entries bought) the level and the count.
+        /// </summary>
         public override Iclient_requst readbyte(BitsArray buff)
         {
             var base_readbyte = base.readbyte(buff);
+            tp = buff.read_uint(5);
+            if (tp == 11u)
+            {
+                ltpid = buff.read_uint(12);
+                buy_lvl_cnt = buff.read_uint(12);
+            }
             return this;
         }
     }
