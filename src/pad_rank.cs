@@ -144,7 +144,7 @@ public class pad_rank : PadBase
 	}
 
 	/// <summary>
-	/// The player's place on the arena ladder (the stand-in's rank counts from 0, as ActivityHall shows it).
+	/// The player's place on the arena ladder (the message's rank counts from 0: ActivityHall shows it plus one too).
 	/// </summary>
 	public void SetMyPvpRank(s2c_olarena_ladder msg)
 	{
