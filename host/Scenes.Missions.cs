@@ -483,6 +483,7 @@ namespace Host
         /// </summary>
         static void BossHallGuide(GetTreasureGuide guide)
         {
+            BossHallGuideTime(guide);
             guide.BossBlood = new UILabel[4];
             for (int i = 0; i < 4; i++)
             {
@@ -490,6 +491,17 @@ namespace Host
                 row.AddComponent<UIButton>().onClick.Add(Handler(guide, "GotoKillBoss", row));
                 guide.BossBlood[i] = row.AddComponent<UILabel>();
             }
+        }
+
+        /// <summary>
+        /// The boss hall guide's time bought: its Add Time button (BuyDelayTimeBtn), which holds its caption, and the
+        /// toggle that buys time by itself (autoBuy, whose change is ValueChanged), which holds its own.
+        /// </summary>
+        static void BossHallGuideTime(GetTreasureGuide guide)
+        {
+            guide.DelayBtnLAB.transform.parent = Button(guide.gameObject, "btn_addtime", guide.BuyDelayTimeBtn).transform;
+            guide.AutoDelayLAB.transform.parent = guide.autoBuy.transform;
+            guide.autoBuy.onChange.Add(new EventDelegate(guide.ValueChanged));
         }
 
         /// <summary>

@@ -131,6 +131,11 @@ public class LevelData
         {
             req.cost_tp = cost_tp;
         }
+        // An entry bought once the day's free ones are gone: the server charges the level's price.
+        if (buy_enter_lvl)
+        {
+            req.buy_enter_lvl = buy_enter_lvl;
+        }
         // A ladder challenge names the rank of the role challenged.
         if (rank >= 0)
         {
@@ -321,12 +326,32 @@ public class LevelData
         GameDataManager.itemData.BuyItemNormal(0, ltpid, (uint)cnt, 0);
     }
 
+    /// <summary>
+    /// The ingots that time bought in a copy cost (s2c_item_change flag 8, already taken from the role): the player is
+    /// told what was spent.
+    /// </summary>
     public void LvlTmCost(s2c_item_change msg)
     {
+        string text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("multiLvlInfo", "buyTmCost"), new string[] { (-msg.yb).ToString() });
+        UIToolTipManager.Instance.ShowPopTipMessage(text, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
     }
 
+    /// <summary>
+    /// Time bought in a copy (s2c_ply_msg tp 44: the copy, its level and the seconds added): the copy ends that much
+    /// later, and its guide counts its time left from the new end.
+    /// </summary>
     public void RecBuyLevelTm(s2c_ply_msg msg)
     {
+        msg_lvls lvl;
+        if (_lvls.TryGetValue(msg.llid, out lvl))
+        {
+            lvl.end_tm += msg.add_time_s;
+        }
+        if (_cur_level != null && _cur_level.llid == msg.llid)
+        {
+            _cur_level.end_tm += msg.add_time_s;
+            GUIManager.CopyGuidePanel._endTm += msg.add_time_s;
+        }
     }
 
     /// <summary>

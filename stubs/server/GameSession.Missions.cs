@@ -7,8 +7,9 @@
 // quiz's round, met once answered through) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
 // first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
-// level_share: dailyrep) has some left and the bag holds the items that an entry takes (cost: expenditm, taken as the
-// role enters); entered, the role goes to the copy's map (its monsters are the map's, as the
+// level_share: dailyrep) has some left (or one is bought once none is: buycnt, vipbuycnt, at the level's price,
+// canbuy_enter_lvl_conf) and the bag holds the items that an entry takes (cost: expenditm, taken as the
+// role enters); time bought in it (add_time); entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given, and its
 // time kept as the role's best at that difficulty (the role's records: c2s_get_lvl_cnt_info); leaving brings the role
 // back where it stood, and the copy closes. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while
@@ -68,6 +69,8 @@ namespace ServerStandIn
         public readonly Dictionary<int, uint> lines = new Dictionary<int, uint>();
         /// <summary>The entries into copies, by their share of entries.</summary>
         public readonly Dictionary<uint, uint> entries = new Dictionary<uint, uint>();
+        /// <summary>The entries bought today, by their share of entries.</summary>
+        public readonly Dictionary<uint, uint> bought = new Dictionary<uint, uint>();
         /// <summary>The copy made for the role, or null.</summary>
         public RoleLevel level;
         /// <summary>The quiz's answers of its two rounds, and when its timed round ends (0: not begun).</summary>
@@ -121,6 +124,8 @@ namespace ServerStandIn
         public uint kills;
         /// <summary>When the role entered it.</summary>
         public uint joined;
+        /// <summary>The seconds of time bought in it.</summary>
+        public uint added;
         public uint map;
         public uint x;
         public uint y;
@@ -158,6 +163,7 @@ namespace ServerStandIn
             if (World.DayTurned(ref mine.day))
             {
                 mine.entries.Clear();
+                mine.bought.Clear();
                 mine.answers[0].Clear();
                 mine.answers[1].Clear();
                 (mine.quizEnd, mine.quizAwarded) = (0, false);
@@ -261,6 +267,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 30:
                     OnTower(m);
+                    break;
+                case c2s_ply_msg m when m.tp == 44 && m.subtp == 1:
+                    OnBuyTime(m);
                     break;
                 case c2s_check_in_lvl m when m.arenaid == -9999999 && m.ltpid > 0:
                     OnCheckIn(m);
@@ -518,7 +527,7 @@ namespace ServerStandIn
         /// </summary>
         void OnCreateLevel(c2s_create_lvl m)
         {
-            RoleLevel level = MakeLevel(m.ltpid, m.diff_lvl);
+            RoleLevel level = MakeLevel(m.ltpid, m.diff_lvl, m.buy_enter_lvl != null && m.buy_enter_lvl._bool ? m.cost_tp : 0);
             if (level != null)
                 Send(new s2c_create_lvl_res { llid = level.llid });
         }
@@ -535,12 +544,13 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role's new copy of a level at a difficulty (null, with the error sent, when NewLevel refuses it); a role in
-        /// a copy leaves that one: the new copy returns it where it entered the old.
+        /// The role's new copy of a level at a difficulty (null, with the error sent, when NewLevel refuses it), its entry
+        /// bought in a money (buyTp) once the free ones are gone; a role in a copy leaves that one: the new copy returns it
+        /// where it entered the old.
         /// </summary>
-        RoleLevel MakeLevel(uint ltpid, uint diff)
+        RoleLevel MakeLevel(uint ltpid, uint diff, int buyTp = 0)
         {
-            RoleLevel level = NewLevel(ltpid, diff);
+            RoleLevel level = NewLevel(ltpid, diff, buyTp);
             if (level == null)
                 return null;
             if (Missions.level != null && Missions.level.entered)
@@ -551,10 +561,10 @@ namespace ServerStandIn
         /// <summary>
         /// A new copy (its llid) of the level table's level at a difficulty: its row, time and share of entries; null, with
         /// the error sent, for a level that the table hasn't, or one whose level check the role fails (ERR_LEVEL_CHECK) or
-        /// whose share has no entries left (-410), or whose entry items the bag lacks (-6); a tower floor counts no entries,
-        /// but only the floor after the role's last is open.
+        /// whose share has no entries left (-410: unless one is bought, BuyEntry), or whose entry items the bag lacks (-6); a
+        /// tower floor counts no entries, but only the floor after the role's last is open.
         /// </summary>
-        RoleLevel NewLevel(uint ltpid, uint diff)
+        RoleLevel NewLevel(uint ltpid, uint diff, int buyTp = 0)
         {
             RoleLevel level = new RoleLevel { ltpid = ltpid, diff = diff };
             level.row = LevelRow(ltpid, diff, out level.tm);
@@ -566,7 +576,8 @@ namespace ServerStandIn
             level.share = ShareOf(level.row);
             TowerFloor floor = TowerFloors().Find(f => f.ltpid == ltpid);
             bool allowed = LevelAllows(level.row);
-            if (!allowed || (floor == null ? EntriesLeft(level.share) == 0 : floor.prelvlmis != Missions.towerFloor))
+            bool buy = floor == null && EntriesLeft(level.share) == 0 && buyTp > 0 && BuysLeft(level.share) > 0;
+            if (!allowed || (floor == null ? EntriesLeft(level.share) == 0 && !buy : floor.prelvlmis != Missions.towerFloor))
             {
                 Send(new s2c_lvl_err_msg { res = allowed ? -410 : World.ERR_LEVEL_CHECK });
                 return null;
@@ -576,6 +587,8 @@ namespace ServerStandIn
                 Send(new s2c_lvl_err_msg { res = World.ERR_NO_ITEMS });
                 return null;
             }
+            if (buy && !BuyEntry(ltpid, level.share, buyTp))
+                return null;
             level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
             return level;
         }
@@ -614,11 +627,53 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A share of entries as the client counts it: the entries left.
+        /// The entries of a share that the role may still buy today: its buycnt (and vipbuycnt for a VIP) less those bought.
+        /// </summary>
+        uint BuysLeft(uint share)
+        {
+            uint buys = 0;
+            using (JsonDocument doc = Table("general"))
+            {
+                JsonElement shares, row;
+                if (doc.RootElement.TryGetProperty("level_share", out shares) && shares.TryGetProperty(share.ToString(), out row))
+                    buys = Number(row, "buycnt") + (_world.Vip(_role) > 0 ? Number(row, "vipbuycnt") : 0);
+            }
+            uint bought = Missions.bought.GetValueOrDefault(share);
+            return buys > bought ? buys - bought : 0;
+        }
+
+        /// <summary>
+        /// An entry of a level's share bought: the level's price (level.cxml canbuy_enter_lvl_conf) in the money that the
+        /// client chose (1 ingots: costyb, 2 bound ingots: costbndyb) paid (a bag change), and the share's buys sent
+        /// (s2c_self_attchange); false, with the error sent, for a level that sells none or a role without the money.
+        /// </summary>
+        bool BuyEntry(uint ltpid, uint share, int buyTp)
+        {
+            uint price;
+            using (JsonDocument doc = Table("level"))
+                price = Number(First(doc.RootElement.GetProperty("lvl").GetProperty(ltpid.ToString()), "canbuy_enter_lvl_conf"), buyTp == 1 ? "costyb" : "costbndyb");
+            if (price == 0 || buyTp > 2 || (buyTp == 1 ? _role.yb : _role.bndyb) < price)
+            {
+                Send(new s2c_lvl_err_msg { res = price == 0 || buyTp > 2 ? World.ERR_REFUSED : buyTp == 1 ? World.ERR_NO_YB : World.ERR_NO_BNDYB });
+                return false;
+            }
+            if (buyTp == 1)
+                _role.yb -= price;
+            else
+                _role.bndyb -= price;
+            Missions.bought[share] = Missions.bought.GetValueOrDefault(share) + 1;
+            Send(new s2c_item_change { yb = buyTp == 1 ? -(int)price : 0, bndyb = buyTp == 2 ? -(int)price : 0 });
+            Send(new s2c_self_attchange { lvlshare = Share(share) });
+            return true;
+        }
+
+        /// <summary>
+        /// A share of entries as the client counts it: the entries left, and those that the role may still buy today and
+        /// has bought (buycnt, costbuycnt).
         /// </summary>
         msg_lvlshare Share(uint tp)
         {
-            return new msg_lvlshare { tp = tp, cntleft = EntriesLeft(tp) };
+            return new msg_lvlshare { tp = tp, cntleft = EntriesLeft(tp), buycnt = BuysLeft(tp), costbuycnt = (int)Missions.bought.GetValueOrDefault(tp) };
         }
 
         /// <summary>
@@ -888,8 +943,33 @@ namespace ServerStandIn
             RoleLevel level = Missions.level;
             s2c_get_associate_lvls_res res = new s2c_get_associate_lvls_res();
             if (level != null && level.entered)
-                res.lvls.Add(new msg_lvls { llid = level.llid, ltpid = level.ltpid, diff_lvl = level.diff, end_tm = level.joined + level.tm * 60 });
+                res.lvls.Add(new msg_lvls { llid = level.llid, ltpid = level.ltpid, diff_lvl = level.diff, end_tm = level.joined + level.tm * 60 + level.added });
             return res;
+        }
+
+        /// <summary>
+        /// Time bought in the role's copy (c2s_ply_msg tp 44 subtp 1): its level's add_time row of that id (level.cxml),
+        /// so many times over, for the row's ingots (a bag change, flag 8): the copy ends that much later (s2c_ply_msg tp
+        /// 44). Refused outside a copy, for a row that the level hasn't, or without the ingots.
+        /// </summary>
+        void OnBuyTime(c2s_ply_msg m)
+        {
+            RoleLevel level = Missions.level;
+            uint cost = 0, seconds = 0;
+            if (level != null && level.entered)
+                using (JsonDocument doc = Table("level"))
+                    foreach (JsonElement row in Each(doc.RootElement.GetProperty("lvl").GetProperty(level.ltpid.ToString()), "add_time"))
+                        if (Number(row, "id") == m.add_time_id)
+                            (cost, seconds) = (Number(row, "costyb") * m.buy_cnt, Number(row, "time_s") * m.buy_cnt);
+            if (seconds == 0 || _role.yb < cost)
+            {
+                Error(seconds == 0 ? World.ERR_REFUSED : World.ERR_NO_YB);
+                return;
+            }
+            _role.yb -= cost;
+            level.added += seconds;
+            Send(new s2c_item_change { yb = -(int)cost, flag = 8 });
+            Send(new s2c_ply_msg { tp = 44, subtp = 1, llid = level.llid, ltpid = level.ltpid, add_time_s = seconds });
         }
 
         /// <summary>The answers of a quiz round; the seconds of its timed round.</summary>

@@ -7,10 +7,11 @@ using Xunit;
 /// <summary>
 /// The missions' jobs, as the example script (host/examples/Missions.txt) types them against the server stand-in: the
 /// script runs once, and each job's test checks that the commands of its part ("# N." and what follows) did what they
-/// say; so does host/examples/MissionsQuiz.txt, the quiz's second round and award for roles that have answered before.
+/// say; so does host/examples/MissionsQuiz.txt, the quiz's second round and award for roles that have answered before,
+/// and host/examples/MissionsBuy.txt, entries and time bought by a role that has used the day's entries.
 /// </summary>
 [Collection("Engine")]
-public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<MissionsTests.QuizRun>
+public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<MissionsTests.QuizRun>, IClassFixture<MissionsTests.BuyRun>
 {
     public class Run : ExampleScript
     {
@@ -20,20 +21,35 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     }
 
     /// <summary>
+    /// One run of an example script against a server of the test's own, prepared with the roles that the script plays.
+    /// </summary>
+    public abstract class PreparedRun : System.IDisposable
+    {
+        public readonly GameServerStandIn server = GameServerStandIn.Start(System.IO.Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
+        public readonly ExampleScript script;
+
+        protected PreparedRun(string name, System.Action<World> prepare)
+        {
+            lock (server.world)
+                prepare(server.world);
+            script = new ExampleScript(name, "--server", server.BaseUrl);
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+    }
+
+    /// <summary>
     /// One run of host/examples/MissionsQuiz.txt against a server of the test's own with the roles it plays: the account
     /// quinn, its roles of level 2 (past the Travelling Merchant's errand, which would share the track's branch rows with
     /// the quiz): Quinn (nineteen answers of the day's first round, fifteen right) and Rowan (both rounds answered through,
     /// fifteen right each, the award not taken; an empty bag).
     /// </summary>
-    public class QuizRun : System.IDisposable
+    public class QuizRun : PreparedRun
     {
-        public readonly GameServerStandIn server = GameServerStandIn.Start(System.IO.Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
-        public readonly ExampleScript script;
-
-        public QuizRun()
-        {
-            World world = server.world;
-            lock (world)
+        public QuizRun() : base("MissionsQuiz.txt", world =>
             {
                 world.Register("quinn", "secret1");
                 Account account = world.Login("quinn", "secret1");
@@ -48,8 +64,8 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
                 Answered(rowans.answers[1], 101, 20, 30);
                 rowans.quizEnd = World.Now();
                 rowan.bag.Clear();
-            }
-            script = new ExampleScript("MissionsQuiz.txt", "--server", server.BaseUrl);
+            })
+        {
         }
 
         /// <summary>
@@ -61,20 +77,56 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
             for (int i = 0; i < answered; i++)
                 round.Add(new msg_answer_list { id = first + (uint)i, flag = i < 15 ? 1u : 0u, exp = i < 15 ? exp : 0 });
         }
+    }
 
-        public void Dispose()
+    /// <summary>
+    /// One run of host/examples/MissionsBuy.txt against a server of the test's own with the role it plays: the account
+    /// buyer, its role Buyer of level 5 (no VIP), who has used today's entries of the Wolf Den's share (general.cxml
+    /// level_share 1: three) and of the Neutral Lands' (9: two), with 25 bound ingots and 10 ingots.
+    /// </summary>
+    public class BuyRun : PreparedRun
+    {
+        public BuyRun() : base("MissionsBuy.txt", world =>
+            {
+                world.Register("buyer", "secret1");
+                Role buyer;
+                world.CreateRole(world.Login("buyer", "secret1"), 1, "Buyer", 1, 0, 1, out buyer);
+                buyer.level = 5;
+                (buyer.bndyb, buyer.yb) = (25, 10);
+                RoleMissions missions = GameSession.MissionsOf(buyer);
+                (missions.entries[1], missions.entries[9]) = (3, 2);
+            })
         {
-            server.Stop();
         }
     }
 
     readonly Run run;
     readonly ExampleScript quiz;
+    readonly ExampleScript buy;
 
-    public MissionsTests(Run run, QuizRun quiz)
+    public MissionsTests(Run run, QuizRun quiz, BuyRun buy)
     {
         this.run = run;
         this.quiz = quiz.script;
+        this.buy = buy.script;
+    }
+
+    [Fact]
+    public void TheBossHallsEntryIsBoughtOnceTheFreeOnesAreGoneAndItsCopyEntered()
+    {
+        buy.Passed(60);
+    }
+
+    [Fact]
+    public void TheBossHallGuidesAddTimeAddsTheLevelsTimeForItsIngots()
+    {
+        buy.Passed(61);
+    }
+
+    [Fact]
+    public void ADungeonsEntryIsBoughtOnceTheFreeOnesAreGoneAndItsCopyEnteredAndWon()
+    {
+        buy.Passed(62);
     }
 
     [Fact]

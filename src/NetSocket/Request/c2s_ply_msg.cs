@@ -1426,6 +1426,15 @@ namespace NetSocket.Request{
 					exp_tp = buff.read_uint(5);
 					cost_tp = (int)buff.read_uint(3);
 				}
+				else if (tp == 44)
+				{
+					subtp = buff.read_uint(3);
+					if (subtp == 1)
+					{
+						add_time_id = buff.read_uint(8);
+						buy_cnt = buff.read_uint(8);
+					}
+				}
 				else if (tp == 58)
 				{
 					cid = buff.read_uint(24);

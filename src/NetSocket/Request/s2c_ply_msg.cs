@@ -448,6 +448,14 @@ namespace NetSocket.Request
                 ba.write_uint(tpid, 16);
                 ba.write_uint(limit_price, 16);
             }
+            else if (tp == 44)
+            {
+                // Time bought in a copy (subtp 1): the copy, its level and the seconds added.
+                ba.write_uint(subtp, 3);
+                ba.write_uint(llid, 14);
+                ba.write_uint(ltpid, 12);
+                ba.write_uint(add_time_s, 32);
+            }
             else if (tp == 48)
             {
                 ba.write_bool(true);
