@@ -7,8 +7,9 @@
 // quiz's round, met once answered through) and its awards (awards.award[0]: exp, gld, itm); the repeatable kinds (mis.cxml rmis): a kind gives its
 // first mission until the day's count (dalycnt) is handed in; a clan kind (type 3) only to a role in a clan (its state sent again as the role's clan begins or ends). The dungeons (copies), by the level table
 // (level.cxml): a copy made for the role at a difficulty its level allows, while its share of entries (general.cxml
-// level_share: dailyrep) has some left and the bag holds the items that an entry takes (cost: expenditm, taken as the
-// role enters); entered, the role goes to the copy's map (its monsters are the map's, as the
+// level_share: dailyrep) has some left (or one is bought once none is: buycnt, vipbuycnt, at the level's price,
+// canbuy_enter_lvl_conf) and the bag holds the items that an entry takes (cost: expenditm, taken as the
+// role enters); time bought in it (add_time); entered, the role goes to the copy's map (its monsters are the map's, as the
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given, and its
 // time kept as the role's best at that difficulty (the role's records: c2s_get_lvl_cnt_info); leaving brings the role
 // back where it stood, and the copy closes. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while
@@ -123,6 +124,8 @@ namespace ServerStandIn
         public uint kills;
         /// <summary>When the role entered it.</summary>
         public uint joined;
+        /// <summary>The seconds of time bought in it.</summary>
+        public uint added;
         public uint map;
         public uint x;
         public uint y;
@@ -267,6 +270,9 @@ namespace ServerStandIn
                     break;
                 case c2s_ply_msg m when m.tp == 30:
                     OnTower(m);
+                    break;
+                case c2s_ply_msg m when m.tp == 44 && m.subtp == 1:
+                    OnBuyTime(m);
                     break;
                 case c2s_check_in_lvl m when m.arenaid == -9999999 && m.ltpid > 0:
                     OnCheckIn(m);
@@ -524,7 +530,7 @@ namespace ServerStandIn
         /// </summary>
         void OnCreateLevel(c2s_create_lvl m)
         {
-            RoleLevel level = MakeLevel(m.ltpid, m.diff_lvl);
+            RoleLevel level = MakeLevel(m.ltpid, m.diff_lvl, m.buy_enter_lvl != null && m.buy_enter_lvl._bool ? m.cost_tp : 0);
             if (level != null)
                 Send(new s2c_create_lvl_res { llid = level.llid });
         }
@@ -541,12 +547,13 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The role's new copy of a level at a difficulty (null, with the error sent, when NewLevel refuses it); a role in
-        /// a copy leaves that one: the new copy returns it where it entered the old.
+        /// The role's new copy of a level at a difficulty (null, with the error sent, when NewLevel refuses it), its entry
+        /// bought in a money (buyTp) once the free ones are gone; a role in a copy leaves that one: the new copy returns it
+        /// where it entered the old.
         /// </summary>
-        RoleLevel MakeLevel(uint ltpid, uint diff)
+        RoleLevel MakeLevel(uint ltpid, uint diff, int buyTp = 0)
         {
-            RoleLevel level = NewLevel(ltpid, diff);
+            RoleLevel level = NewLevel(ltpid, diff, buyTp);
             if (level == null)
                 return null;
             if (Missions.level != null && Missions.level.entered)
@@ -557,10 +564,10 @@ namespace ServerStandIn
         /// <summary>
         /// A new copy (its llid) of the level table's level at a difficulty: its row, time and share of entries; null, with
         /// the error sent, for a level that the table hasn't, or one whose level check the role fails (ERR_LEVEL_CHECK) or
-        /// whose share has no entries left (-410), or whose entry items the bag lacks (-6); a tower floor counts no entries,
-        /// but only the floor after the role's last is open.
+        /// whose share has no entries left (-410: unless one is bought, BuyEntry), or whose entry items the bag lacks (-6); a
+        /// tower floor counts no entries, but only the floor after the role's last is open.
         /// </summary>
-        RoleLevel NewLevel(uint ltpid, uint diff)
+        RoleLevel NewLevel(uint ltpid, uint diff, int buyTp = 0)
         {
             RoleLevel level = new RoleLevel { ltpid = ltpid, diff = diff };
             level.row = LevelRow(ltpid, diff, out level.tm);
@@ -572,7 +579,8 @@ namespace ServerStandIn
             level.share = ShareOf(level.row);
             TowerFloor floor = TowerFloors().Find(f => f.ltpid == ltpid);
             bool allowed = LevelAllows(level.row);
-            if (!allowed || (floor == null ? EntriesLeft(level.share) == 0 : floor.prelvlmis != Missions.towerFloor))
+            bool buy = floor == null && EntriesLeft(level.share) == 0 && buyTp > 0 && BuysLeft(level.share) > 0;
+            if (!allowed || (floor == null ? EntriesLeft(level.share) == 0 && !buy : floor.prelvlmis != Missions.towerFloor))
             {
                 Send(new s2c_lvl_err_msg { res = allowed ? -410 : World.ERR_LEVEL_CHECK });
                 return null;
@@ -582,6 +590,8 @@ namespace ServerStandIn
                 Send(new s2c_lvl_err_msg { res = World.ERR_NO_ITEMS });
                 return null;
             }
+            if (buy && !BuyEntry(ltpid, buyTp))
+                return null;
             level.llid = (uint)(System.Threading.Interlocked.Increment(ref s_lastLlid) % 16383 + 1);
             return level;
         }
@@ -633,11 +643,12 @@ namespace ServerStandIn
         /// <summary>
         /// n entries of a level's share bought (c2s_lvl tp 11, or an entry that buys its own), while the share has buys
         /// left, each at the level's price (level.cxml canbuy_enter_lvl_conf): its sell plan's (general.cxml
-        /// level_sell_plan) price for the buys made today, in bound ingots, none sold past the plan's end; else costyb, in
-        /// ingots. The price is taken (a bag change) and the share goes out with its entries and buys. 0, or the refusal:
-        /// no such buy (-1), too few bound ingots (-5) or ingots (-3).
+        /// level_sell_plan) price for the buys made today, in bound ingots, none sold past the plan's end; else, in the
+        /// money that the client chose (buyTp 1: costyb, in ingots; 2: costbndyb, in bound ingots). The price is taken (a bag
+        /// change) and the share goes out with its entries and buys. 0, or the refusal: no such buy (-1), too few bound
+        /// ingots (-5) or ingots (-3).
         /// </summary>
-        int BuyEntries(uint ltpid, uint n)
+        int BuyEntries(uint ltpid, uint n, int buyTp = 1)
         {
             uint tm, share = ShareOf(LevelRow(ltpid, 1, out tm)), bought = Missions.bought.GetValueOrDefault(share), cost = 0;
             JsonElement conf = default(JsonElement), plans, row;
@@ -648,18 +659,21 @@ namespace ServerStandIn
             using (JsonDocument doc = Table("general"))
                 if (Number(conf, "level_sell_plan_id") > 0 && doc.RootElement.TryGetProperty("level_sell_plan", out plans) && plans.TryGetProperty(Number(conf, "level_sell_plan_id").ToString(), out row))
                     plan = Each(row, "plan").Select(p => Number(p, "costbndyb")).ToList();
-            if (conf.ValueKind != JsonValueKind.Object || share == 0 || n == 0 || n > BuysLeft(share) || (plan != null && bought + n > plan.Count))
+            bool bound = plan != null || buyTp == 2;
+            if (conf.ValueKind != JsonValueKind.Object || share == 0 || n == 0 || buyTp > 2 || n > BuysLeft(share) || (plan != null && bought + n > plan.Count))
                 return World.ERR_REFUSED;
             for (int i = 0; i < n; i++)
-                cost += plan != null ? plan[(int)bought + i] : Number(conf, "costyb");
-            if (cost > (plan != null ? _role.bndyb : _role.yb))
-                return plan != null ? World.ERR_NO_BNDYB : World.ERR_NO_YB;
-            if (plan != null)
+                cost += plan != null ? plan[(int)bought + i] : Number(conf, bound ? "costbndyb" : "costyb");
+            if (cost == 0)
+                return World.ERR_REFUSED;
+            if (cost > (bound ? _role.bndyb : _role.yb))
+                return bound ? World.ERR_NO_BNDYB : World.ERR_NO_YB;
+            if (bound)
                 _role.bndyb -= cost;
             else
                 _role.yb -= cost;
             Missions.bought[share] = bought + n;
-            Send(plan != null ? new s2c_item_change { bndyb = -(int)cost } : new s2c_item_change { yb = -(int)cost });
+            Send(bound ? new s2c_item_change { bndyb = -(int)cost } : new s2c_item_change { yb = -(int)cost });
             Send(new s2c_self_attchange { lvlshare = Share(share) });
             return 0;
         }
@@ -670,6 +684,18 @@ namespace ServerStandIn
         void UseEntries(uint share, uint n)
         {
             Missions.entries[share] = Missions.entries.GetValueOrDefault(share) + n;
+        }
+
+        /// <summary>
+        /// An entry of a level's share bought for its copy (BuyEntries) in the money that the client chose (buyTp); false,
+        /// with the error sent, when it is refused.
+        /// </summary>
+        bool BuyEntry(uint ltpid, int buyTp)
+        {
+            int res = BuyEntries(ltpid, 1, buyTp);
+            if (res != 0)
+                Send(new s2c_lvl_err_msg { res = res });
+            return res == 0;
         }
 
         /// <summary>
@@ -947,8 +973,33 @@ namespace ServerStandIn
             RoleLevel level = Missions.level;
             s2c_get_associate_lvls_res res = new s2c_get_associate_lvls_res();
             if (level != null && level.entered)
-                res.lvls.Add(new msg_lvls { llid = level.llid, ltpid = level.ltpid, diff_lvl = level.diff, end_tm = level.joined + level.tm * 60 });
+                res.lvls.Add(new msg_lvls { llid = level.llid, ltpid = level.ltpid, diff_lvl = level.diff, end_tm = level.joined + level.tm * 60 + level.added });
             return res;
+        }
+
+        /// <summary>
+        /// Time bought in the role's copy (c2s_ply_msg tp 44 subtp 1): its level's add_time row of that id (level.cxml),
+        /// so many times over, for the row's ingots (a bag change, flag 8): the copy ends that much later (s2c_ply_msg tp
+        /// 44). Refused outside a copy, for a row that the level hasn't, or without the ingots.
+        /// </summary>
+        void OnBuyTime(c2s_ply_msg m)
+        {
+            RoleLevel level = Missions.level;
+            uint cost = 0, seconds = 0;
+            if (level != null && level.entered)
+                using (JsonDocument doc = Table("level"))
+                    foreach (JsonElement row in Each(doc.RootElement.GetProperty("lvl").GetProperty(level.ltpid.ToString()), "add_time"))
+                        if (Number(row, "id") == m.add_time_id)
+                            (cost, seconds) = (Number(row, "costyb") * m.buy_cnt, Number(row, "time_s") * m.buy_cnt);
+            if (seconds == 0 || _role.yb < cost)
+            {
+                Error(seconds == 0 ? World.ERR_REFUSED : World.ERR_NO_YB);
+                return;
+            }
+            _role.yb -= cost;
+            level.added += seconds;
+            Send(new s2c_item_change { yb = -(int)cost, flag = 8 });
+            Send(new s2c_ply_msg { tp = 44, subtp = 1, llid = level.llid, ltpid = level.ltpid, add_time_s = seconds });
         }
 
         /// <summary>The answers of a quiz round; the seconds of its timed round.</summary>
