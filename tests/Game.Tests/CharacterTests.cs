@@ -431,8 +431,8 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     [Fact]
     public void TheRoleBuilderGoesWithTheRoleSceneAtASecondEntryAsAtTheFirst()
     {
-        run.script.Passed(26);
-        string part = run.script.output.Substring(run.script.output.IndexOf("> # 26."));
+        run.script.Passed(27);
+        string part = run.script.output.Substring(run.script.output.IndexOf("> # 27."));
         Assert.DoesNotContain("UI Root(charbuilder)", part.Substring(part.LastIndexOf("> labels")));
     }
 
@@ -441,7 +441,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     {
         // The first close finds the tip shown; only the second finds nothing.
         string close = "click UI Root/Camera/Pad_MainGUI/playerskillusec/skillbutton4/skillLock/TipPanel/btn_close";
-        Assert.Equal(new[] { close + " -> click: nothing shown at " + close.Substring(6) }, run.script.failures[27]);
+        Assert.Equal(new[] { close + " -> click: nothing shown at " + close.Substring(6) }, run.script.failures[26]);
     }
 
     [Fact]
