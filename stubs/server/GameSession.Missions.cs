@@ -830,7 +830,7 @@ namespace ServerStandIn
         /// <summary>
         /// A solo level's sweep (c2s_ply_msg tp 38 subtp 1): a difficulty that the role has won before, swept as many
         /// times as its share has entries left (-410 otherwise); each uses an entry and gives the win awards (into the
-        /// bag), which the reply lists with the entries left. A sweep wins the copy for the day.
+        /// bag), which the reply lists with the entries and buys left. A sweep wins the copy for the day.
         /// </summary>
         void OnSweep(c2s_ply_msg m)
         {
@@ -855,7 +855,8 @@ namespace ServerStandIn
             uint gold = Number(award, "gld") * m.fin_cnt, exp = Number(award, "exp") * m.fin_cnt;
             GiveAwards(gold, items, exp);
             Send(new s2c_ply_msg { tp = 38, subtp = 1, gold = gold, exp = (int)exp, fin_cnt = m.fin_cnt,
-                itms = items.Select(i => new msg_itm { id = i.Key, cnt = i.Value }).ToList(), ltpid = m.ltpid, diff_lvl = m.diff_lvl, cntleft = EntriesLeft(share) });
+                itms = items.Select(i => new msg_itm { id = i.Key, cnt = i.Value }).ToList(), ltpid = m.ltpid, diff_lvl = m.diff_lvl, cntleft = EntriesLeft(share),
+                buy_cnt = BuysLeft(share) });
         }
 
         /// <summary>

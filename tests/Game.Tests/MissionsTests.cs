@@ -81,8 +81,9 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
 
     /// <summary>
     /// One run of host/examples/MissionsBuy.txt against a server of the test's own with the role it plays: the account
-    /// buyer, its role Buyer of level 5 (no VIP), who has used today's entries of the Wolf Den's share (general.cxml
-    /// level_share 1: three) and of the Neutral Lands' (9: two), with 25 bound ingots and 10 ingots.
+    /// buyer, its role Buyer of level 5 (no VIP), who has used today's entries of the Neutral Lands' share (general.cxml
+    /// level_share 9: two) and two of the Wolf Den's three (1), whose Deep Hall (level 111) it won in 100 seconds, with
+    /// 25 bound ingots and 10 ingots.
     /// </summary>
     public class BuyRun : PreparedRun
     {
@@ -94,7 +95,8 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
                 buyer.level = 5;
                 (buyer.bndyb, buyer.yb) = (25, 10);
                 RoleMissions missions = GameSession.MissionsOf(buyer);
-                (missions.entries[1], missions.entries[9]) = (3, 2);
+                (missions.entries[1], missions.entries[9]) = (2, 2);
+                missions.best[111] = new Dictionary<uint, uint> { [1] = 100 };
             })
         {
         }
@@ -127,6 +129,16 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     public void ADungeonsEntryIsBoughtOnceTheFreeOnesAreGoneAndItsCopyEnteredAndWon()
     {
         buy.Passed(62);
+    }
+
+    /// <summary>
+    /// A dungeon's last free entry swept, its card offers the share's entry to buy (the sweep's answer had no buys left:
+    /// the card read that VIPs can buy more, and Challenge refused).
+    /// </summary>
+    [Fact]
+    public void ADungeonsLastFreeEntrySweptLeavesItsEntryToBuyOffered()
+    {
+        buy.Passed(63);
     }
 
     [Fact]
