@@ -130,12 +130,13 @@ namespace Host
 
 
         /// <summary>
-        /// The PvP tab's tip that buys challenges: its buy button, its count's lower, raise and highest buttons and its
+        /// The PvP tab's tip that buys challenges: its buy and close buttons, its count's lower, raise and highest buttons and its
         /// typed count (the input's change and submit).
         /// </summary>
         static void LadderBuyTip(UIToolPvpBuyCountTip tip)
         {
             Button(tip.gameObject, "buy", tip.OnClickBuy);
+            Button(tip.gameObject, "btn_close", tip.closeBuyitem);
             Button(tip.gameObject, "btn_minus", tip.OnClickMinus);
             Button(tip.gameObject, "btn_add", tip.OnClickAdd);
             Button(tip.gameObject, "btn_max", tip.OnClickAddMax);

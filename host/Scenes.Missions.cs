@@ -216,7 +216,9 @@ namespace Host
         static void DungeonEndScreen(GameObject prefab)
         {
             CopyEndPanel end = prefab.GetComponent<CopyEndPanel>();
-            end.Simplelabs = Labels(end.SimplePage, "Simplelabs", 1);
+            // The simple page's caption on its win's part, which a loss hides.
+            end.WinObj.transform.parent = end.SimplePage.transform;
+            end.Simplelabs = Labels(end.WinObj, "Simplelabs", 1);
             end.Teamlabs = Labels(end.ZuDuiPage, "Teamlabs", 4);
             Button(end.SimplePage, "btn_exit", end.OnClickExit);
             // The tower page: the floor's awards (its cells), its leave and next-floor buttons.

@@ -95,6 +95,13 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheLadderBuyTipsCloseButtonClosesItWithoutABuy()
+    {
+        pvp.script.Passed(12);
+        Assert.DoesNotContain("ToolPvpBuyCountTip/", pvp.script.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolPvpBuyCountTip/btn_close"));
+    }
+
+    [Fact]
     public void TheRankingsScreenShowsThePvpPlaceAsTheLadderCountsIt()
     {
         pvp.script.Passed(11);
@@ -452,6 +459,12 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
     }
 
     [Fact]
+    public void ALossesEndScreenShowsNotTheWinsCaption()
+    {
+        Assert.DoesNotContain("Dungeon cleared!", run.b.LabelsAfter("wait 600 pad_CopyEnd/loseLabel = Defeated"));
+    }
+
+    [Fact]
     public void TheDaysWinTaskMadeIsClaimedOnceForItsHonourAndWeekPoints()
     {
         run.a.Passed(4);
@@ -472,9 +485,10 @@ public class ActivitiesArenaTests : IClassFixture<ActivitiesArenaTests.Run>
     }
 
     [Fact]
-    public void TheHallsShopButtonOpensTheShopOnItsSecondTab()
+    public void TheHallsShopButtonOpensTheShopOnItsSecondTabAndItsCloseClosesIt()
     {
         run.a.Passed(9);
+        Assert.DoesNotContain("Pad_OnlineShop/", run.a.LabelsAfter("click UI Root/Camera/Pad_OnlineShop/btn_close"));
     }
 
     [Fact]
