@@ -436,8 +436,9 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The session's clock: the dead monsters of the role's map whose time has come are back; each monster that
-        /// fights the role strikes it, while it is near, until it dies.
+        /// The session's clock, while the role is online through it (not once its connection closed or another entry
+        /// took the role, whose states that entry's clock acts on): the dead monsters of the role's map whose time has
+        /// come are back; each monster that fights the role strikes it, while it is near, until it dies.
         /// </summary>
         void CombatTick()
         {
@@ -445,7 +446,7 @@ namespace ServerStandIn
             {
                 lock (_world)
                 {
-                    if (_role == null)
+                    if (_role == null || _server.Online(_role.cid) != this)
                         return;
                     long now = World.NowMs();
                     if (_hp > 0)

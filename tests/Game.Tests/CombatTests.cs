@@ -296,6 +296,16 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
+    /// A potion's state ends after a new entry into the world with no fight (issue 70 item 1): its end reaches the new
+    /// entry's client, not the closed connection's, and the buff row's count goes to 0.
+    /// </summary>
+    [Fact]
+    public void APotionsStateEndsAfterANewEntryWithoutAFight()
+    {
+        run.Passed(32);
+    }
+
+    /// <summary>
     /// The start finds the stand-in's resource version (not the error path of a missing file), the world's boss graves
     /// read their model row once the tables are there (BossGraveManager woke before they loaded), and the general
     /// table's solo-boss entry is read as its row class holds it.
