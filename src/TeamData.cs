@@ -111,9 +111,11 @@ public class TeamData
 
     /// <summary>
     /// Asks to join the team of a player ({ cid }): the player's info names its team (teamid), whose leader is asked.
+    /// Her info is asked anew (the cached reply may name a team that she has since made or left).
     /// </summary>
     public void JoinTeam(Variant player)
     {
+        RemotePlayerManager.Instance._playInfoCache.Remove(player["cid"]._uint);
         RemotePlayerManager.Instance.GetPlayerInfoByCid(player["cid"]._uint, (cid, info) => join_team_req(info.teamid, 0, 0, 0), -1, false, true);
     }
 

@@ -955,6 +955,12 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.a.Passed(42);
     }
 
+    [Fact]
+    public void TheProposalPagesGoldRingIsBoughtForItsIngots()
+    {
+        clans.b.Passed(46);
+    }
+
     /// <summary>
     /// A friend's row names its class for its camp and tier (carrname CLASS_CAMP_TIER): a Warrior of camp 2.
     /// </summary>
@@ -973,9 +979,14 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.b.Passed(45);
     }
 
+    /// <summary>
+    /// A join refused while the friend is in no team leaves no reply behind: once she has made a team, the next join
+    /// asks her info anew and reaches her.
+    /// </summary>
     [Fact]
-    public void AFriendsJoinButtonAsksItsTeamsLeader()
+    public void AFriendsJoinButtonAsksItsTeamsLeaderOnceSheMadeIt()
     {
+        run.b.Passed(19);
         run.Passed(18);
     }
 
