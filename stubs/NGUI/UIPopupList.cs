@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIPopupList: a drop-down list of strings. Show opens it as a child object
+// Stand-in for NGUI's UIPopupList: a drop-down list of strings. Show (re)opens it as a child object
 // holding one label per item; a click on an item picks it and closes the list. A change of value
 // runs onChange with UIPopupList.current set.
 using System.Collections.Generic;
@@ -42,7 +42,8 @@ public class UIPopupList : UIWidgetContainer
     /// <summary>Opens the list: a child "Drop-down List" with a label for each item, one under another.</summary>
     public void Show()
     {
-        if (isOpen || items.Count == 0) return;
+        Close();
+        if (items.Count == 0) return;
         mChild = NGUITools.AddChild(gameObject);
         mChild.name = "Drop-down List";
         for (int i = 0; i < items.Count; ++i)

@@ -238,14 +238,15 @@ namespace ServerStandIn
 
         /// <summary>
         /// Buys cnt of the item in the shop of that market type: takes cnt × price from that money and adds the stack.
-        /// The cost, or a result code below 0 (no such goods, too little money, a full bag).
+        /// The cost, or a result code below 0 (no such goods, too little money: too few points or bound ingots have the
+        /// client's own codes, a full bag).
         /// </summary>
         public long Buy(Role role, uint mktp, uint tpid, uint cnt, out BagItem item)
         {
             item = null;
             long cost = (long)ShopPrice(mktp, tpid) * cnt;
             if (cost == 0 || cost > (mktp == MKTP_YB ? role.yb : mktp == MKTP_BNDYB ? role.bndyb : mktp == MKTP_CPTW ? DestinyOf(role).points : mktp == MKTP_LOTEXPT ? LotteryPoints(role) : role.dmispt))
-                return ERR_REFUSED;
+                return cost == 0 || mktp == MKTP_YB ? ERR_REFUSED : mktp == MKTP_BNDYB ? ERR_NO_BNDYB : ERR_NO_POINTS;
             item = AddItem(role, tpid, cnt, mktp != MKTP_YB && mktp != MKTP_BNDYB && mktp != MKTP_CPTW && mktp != MKTP_LOTEXPT);
             if (item == null)
                 return ERR_BAG_FULL;

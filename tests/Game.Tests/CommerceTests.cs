@@ -406,6 +406,7 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     public void TheMarketsSearchOffersAGemsName()
     {
         run.Passed(26);
+        Assert.DoesNotContain("Drop-down List/Enchant", CommerceTests.LastLabels(run, 26));
     }
 
     [Fact]
@@ -563,12 +564,12 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
         role.yb = 100;
         ServerStandIn.BagItem item;
         System.Collections.Generic.List<ServerStandIn.BagItem> prizes;
-        Assert.Equal(World.ERR_REFUSED, world.Buy(role, World.MKTP_LOTEXPT, 1006, 1, out item));
+        Assert.Equal(World.ERR_NO_POINTS, world.Buy(role, World.MKTP_LOTEXPT, 1006, 1, out item));
         Assert.Equal(90, world.Draw(role, 2, 10, false, new System.Collections.Generic.List<ServerStandIn.BagItem>(), out prizes));
         world.AddItem(role, 1003, 1);
         Assert.Equal(0, world.Draw(role, 1, 1, true, new System.Collections.Generic.List<ServerStandIn.BagItem>(), out prizes));
         Assert.Equal(21u, world.LotteryPoints(role));
-        Assert.Equal(World.ERR_REFUSED, world.Buy(role, World.MKTP_LOTEXPT, 1006, 5, out item));
+        Assert.Equal(World.ERR_NO_POINTS, world.Buy(role, World.MKTP_LOTEXPT, 1006, 5, out item));
         Assert.Equal(20, world.Buy(role, World.MKTP_LOTEXPT, 1006, 4, out item));
         Assert.Equal(1u, world.LotteryPoints(role));
         Assert.Equal(10u, role.yb);
