@@ -260,7 +260,7 @@ namespace Host
         /// The marriage's prefab: its tabs' captions and red points; the proposal page with its rings (a cell of the bag's
         /// cell prefab each, one for each of the marriage's rings, and its buy button), the button that opens the list of friends to choose and
         /// that list's rows; the page of a proposal to the player, with the ring offered and its accept and refuse buttons;
-        /// the advert's button (a line on the camp's channel) and the close button; the married view's tabs (group 301, named as LeftOptionValueChanged reads them: the couple's page, with its
+        /// the advert's button (a line on the camp's channel) and the close button; the married view's close and its tabs (group 301, named as LeftOptionValueChanged reads them: the couple's page, with its
         /// ring's cell and its ring page, its private panel, its next level's material with its buy; the divorce page, with its kinds by agreement, forced and from a spouse gone, group 302, and its
         /// button; the level tab's page (the couple's copies); the couple's tree, whose page is the tree's own object, with its eleven captions, its seven attribute
         /// rows (each with its value and its next level's gain), its raise button and its feed buttons (one, and on until
@@ -295,6 +295,7 @@ namespace Host
             Button(ask.gameObject, "btn_refuse", ask.OnClickDisagree);
             marry.marrytog = Toggle(marry.MarriedBg, "mate", 301, false, marry.LeftOptionValueChanged);
             marry.dismarrytog = Toggle(marry.MarriedBg, "divorce", 301, false, marry.LeftOptionValueChanged);
+            Button(marry.MarriedBg, "btn_close", marry.CloseUI);
             ToMarry couple = marry._toMarry;
             couple.transform.parent = marry.ToMarryPage.transform;
             couple.initInfoLab = Labels(couple.gameObject, "initInfoLab", 5);
@@ -330,12 +331,13 @@ namespace Host
             Button(tree.gameObject, "btn_auto", tree.OnClickTranMarryTreeAuto);
             Button(tree.gameObject, "btn_rule", tree.OnclickRule);
             // The love skills' slots, one for each of the skills table's two (LoveSkill binds their icon and upgrade
-            // mark); the skill's detail, hidden until an icon is clicked, with its upgrade button's caption.
+            // mark); the skill's detail, hidden until an icon is clicked, with its upgrade button's caption and its close.
             tree.loveSkills = new LoveSkill[2];
             for (int i = 0; i < tree.loveSkills.Length; i++)
                 tree.loveSkills[i] = Wire(Child(tree.SkillList.gameObject, "skill_" + i).AddComponent<LoveSkill>());
             Label(tree.showMarrySkill.UpBtn, "Label");
             tree.showMarrySkill.UpBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(tree.showMarrySkill.OnClickUp));
+            Button(tree.showMarrySkill.gameObject, "btn_close", tree.showMarrySkill.Close);
             tree.showMarrySkill.gameObject.SetActive(false);
             // The couple's page's raise button; the sweetness tab, whose page is the heart's own object, with its seven
             // attribute rows, its points' caption, its flower button and its raise button (their captions); the flower

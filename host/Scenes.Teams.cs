@@ -73,7 +73,7 @@ namespace Host
         /// The team screen's tips: the list of all teams (its title, its "none" label, its grid, the row template, hidden,
         /// with its ask-to-join button's caption; its close), the requests to join the leader's team (the same, each row
         /// with its no and yes buttons' captions), the players to invite (below), the recruitment's text (its title,
-        /// the text typed, its send button with its caption) and the PK picker.
+        /// the text typed, its send button with its caption, its close) and the PK picker.
         /// </summary>
         static partial void TipsTeams(UIToolTipManager tips)
         {
@@ -111,6 +111,7 @@ namespace Host
             UIToolWriteTip write = tips.ToolWriteTip;
             write.input.label = Label(write.input.gameObject, "Label");
             write.TitleBtn.transform.parent = Button(write.gameObject, "btn_send", write.OnClick).transform;
+            Button(write.gameObject, "btn_close", write.close);
             // The PK picker (the main screen's PK button, from level 50): a toggle of each PK state (group 112), named as
             // showPad scans them (Toggle and the state: peace, all, team, clan, camp), each with its caption; its click
             // (the toggle's button, OnToggleChange reads UIButton.current) sets the state. Its close.

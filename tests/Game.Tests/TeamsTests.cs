@@ -339,6 +339,19 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
             PlayerManager.characterInfo.cid = self;
         }
     }
+
+    /// <summary>
+    /// Part 23: the recruiting's tip, closed by its button (UIToolWriteTip.close), shows no more, and its line shows
+    /// nowhere.
+    /// </summary>
+    [Fact]
+    public void TheRecruitingTipClosesUnsentByItsButton()
+    {
+        run.a.Passed(23);
+        string shown = run.a.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolWriteTip/btn_close");
+        Assert.DoesNotContain("ToolWriteTip/", shown);
+        Assert.DoesNotContain("Looking for members", shown);
+    }
 }
 
 /// <summary>
