@@ -1094,24 +1094,24 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     /// <summary>
-    /// Part 46: the married view, closed by its button (Pad_Marry.CloseUI, which only a divorce called), shows no more,
+    /// Part 47: the married view, closed by its button (Pad_Marry.CloseUI, which only a divorce called), shows no more,
     /// and the marriage stands.
     /// </summary>
     [Fact]
     public void TheMarriedViewsCloseButtonClosesTheMarriageScreen()
     {
-        clans.Passed(46);
+        clans.Passed(47);
         Assert.DoesNotContain("Pad_Marry/", clans.a.LabelsAfter("click UI Root/Camera/Pad_Marry/MarriedBg/btn_close"));
     }
 
     /// <summary>
-    /// Part 47: the love skill's detail, closed by its button (ShowMarrySkill.Close, which nothing called), shows no
+    /// Part 48: the love skill's detail, closed by its button (ShowMarrySkill.Close, which nothing called), shows no
     /// more, and the tree page stays.
     /// </summary>
     [Fact]
     public void TheLoveSkillsDetailClosesByItsButton()
     {
-        clans.b.Passed(47);
+        clans.b.Passed(48);
         string shown = clans.b.LabelsAfter("click UI Root/Camera/Pad_Marry/lovetree/showMarrySkill/btn_close");
         Assert.DoesNotContain("showMarrySkill/", shown);
         Assert.Contains("lovetree/SkillList/skill_0/", shown);
