@@ -49,7 +49,8 @@ namespace Host
 
         /// <summary>
         /// The shop's prefab: its left tabs (the shop, recharge, VIP, month card: BtnOnline.. in group 51), the shop's
-        /// pages (hot.. in group 52) with their goods pages, the goods cell template (whose click opens the buy tip),
+        /// pages (hot.. in group 52) with their goods pages (under the shop tab's page, as the recharge page's packages
+        /// are under its own), the goods cell template (whose click opens the buy tip),
         /// the labels that its Awake fills, the recharge page's first recharge button, the month card page's buttons and
         /// its close button.
         /// </summary>
@@ -98,7 +99,8 @@ namespace Host
             Wire(shop);
             // The recharge page's first recharge: the platform's payment page, with no package chosen.
             Button(shop.Btnschool, "btn_webpay", shop.ShowfirstRecharge);
-            // Its link to the New Server screen's bargain gifts, which gives the shop back on this page as it closes.
+            // Its link to the New Server screen's bargain gifts (the shop closes; it does not come back as that screen
+            // closes: GoActive asks for the callback after the shop has closed, so the New Server screen records itself).
             Button(shop.Btnschool, "btn_active", shop.GoActive);
             // The month card page's buy button (the card is bought with ingots, as a shop item) and, while a card runs,
             // its claim of today's award.
@@ -129,8 +131,21 @@ namespace Host
             shop.onvipBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(shop.OnClickBuy));
             shop.bottom.onClick.Add(new EventDelegate(shop.GetVipProp));
             foreach (GameObject page in new[] { shop.Hot_panel, shop.Grow_panel, shop.consumables_panel, shop.BndSell_panel, shop.needBnd_panel, shop.limitBnd_panel })
+            {
                 GoodsPage(page);
+                page.transform.parent = shop.BtnOnline.transform;
+            }
             shop.bg.AddComponent<UIDragScrollView>();
+            // Each tab's page holds its own rows, which ToggleValueChanged shows and hides with it: the shop page its
+            // goods pages and their tabs, the recharge page its packages and their item cells, the VIP page its award
+            // cells, the month card page its day awards.
+            shop.toggleParent.transform.parent = shop.BtnOnline.transform;
+            foreach (GuiBagItem packageItem in shop.Items)
+                packageItem.transform.parent = shop.ItemsList;
+            shop.PrefabList.parent = shop.Btnschool.transform;
+            shop.ItemsList.parent = shop.Btnschool.transform;
+            shop.itemParent.transform.parent = shop.BtnOnVip.transform;
+            days.transform.parent = shop.BtnMonthCard.transform;
             Button(prefab, "btn_close", shop.closePanel);
         }
 
@@ -606,10 +621,10 @@ namespace Host
 
         /// <summary>
         /// The tips' panel's parts that the shop uses: the buy tip (UIToolTipShop: its item's cell of the bag's cell
-        /// prefab, its count buttons, its buy button and its typed count, whose change and submit it takes), the exchange
-        /// tip (its count, with its lower, raise and highest buttons, its exchange and close buttons), the player shop's
-        /// buy tip (its buy and close buttons), the text tip of an award (the month card's day awards, the sign-in boxes:
-        /// its four cells, each with its count) and the pop tip's three rows of notices and money gains.
+        /// prefab, its count buttons, its buy and close buttons and its typed count, whose change and submit it takes),
+        /// the exchange tip (its count, with its lower, raise and highest buttons, its exchange and close buttons), the
+        /// player shop's buy tip (its buy and close buttons), the text tip of an award (the month card's day awards, the
+        /// sign-in boxes: its four cells, each with its count) and the pop tip's three rows of notices and money gains.
         /// </summary>
         static void ShopTips(UIToolTipManager tips)
         {
@@ -620,6 +635,7 @@ namespace Host
             Button(tip.gameObject, "btn_max", tip.OnClickAddMax);
             Button(tip.gameObject, "btn_minus", tip.OnClickMinus);
             Button(tip.gameObject, "btn_buy", tip.OnClickBuy);
+            Button(tip.gameObject, "btn_close", tip.closeBuyitem);
             tip.num.onChange.Add(new EventDelegate(tip.OnInputChange));
             tip.num.onSubmit.Add(new EventDelegate(tip.Submit));
             Cloakexchange exchange = tips.ToolExchangePane;

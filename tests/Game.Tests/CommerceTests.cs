@@ -396,16 +396,35 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
-    public void TheRechargePagesBargainGiftsLinkOpensTheirPageAndGivesTheShopBackAsItCloses()
+    public void TheRechargePagesBargainGiftsLinkClosesTheShopForTheirPageWhichClosesToTheMainScreen()
     {
         run.Passed(25);
+        Assert.DoesNotContain("Pad_OnlineShop/", run.LabelsAfter("click UI Root/Camera/Pad_OnlineShop/Btnschool/btn_active"));
         Assert.DoesNotContain("Pad_NewServerActive/", CommerceTests.LastLabels(run, 25));
+        Assert.DoesNotContain("Pad_OnlineShop/", CommerceTests.LastLabels(run, 25));
     }
 
     [Fact]
     public void TheMarketsSearchOffersAGemsName()
     {
         run.Passed(26);
+    }
+
+    [Fact]
+    public void EachShopPageListsItsOwnRowsAlone()
+    {
+        run.Passed(27);
+        string shopPage = run.LabelsAfter("wait 300 Hot_panel/ItemPrefab(Clone)/costmoney = 10");
+        Assert.Contains("Pad_OnlineShop/BtnOnline/Hot_panel/ItemPrefab(Clone)/", shopPage);
+        Assert.DoesNotContain("PrefabList/", shopPage);
+        Assert.DoesNotContain("Hot_panel/", CommerceTests.LastLabels(run, 27));
+    }
+
+    [Fact]
+    public void TheShopsBuyTipClosesByItsButtonWithoutBuying()
+    {
+        run.Passed(28);
+        Assert.DoesNotContain("ToolTipShop/", CommerceTests.LastLabels(run, 28));
     }
 
     [Fact]
