@@ -396,10 +396,12 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
-    public void TheRechargePagesBargainGiftsLinkOpensTheirPageAndGivesTheShopBackAsItCloses()
+    public void TheRechargePagesBargainGiftsLinkClosesTheShopForTheirPageWhichClosesToTheMainScreen()
     {
         run.Passed(25);
+        Assert.DoesNotContain("Pad_OnlineShop/", run.LabelsAfter("click UI Root/Camera/Pad_OnlineShop/Btnschool/btn_active"));
         Assert.DoesNotContain("Pad_NewServerActive/", CommerceTests.LastLabels(run, 25));
+        Assert.DoesNotContain("Pad_OnlineShop/", CommerceTests.LastLabels(run, 25));
     }
 
     [Fact]
@@ -407,6 +409,23 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     {
         run.Passed(26);
         Assert.DoesNotContain("Drop-down List/Enchant", CommerceTests.LastLabels(run, 26));
+    }
+
+    [Fact]
+    public void EachShopPageListsItsOwnRowsAlone()
+    {
+        run.Passed(27);
+        string shopPage = run.LabelsAfter("wait 300 Hot_panel/ItemPrefab(Clone)/costmoney = 10");
+        Assert.Contains("Pad_OnlineShop/BtnOnline/Hot_panel/ItemPrefab(Clone)/", shopPage);
+        Assert.DoesNotContain("PrefabList/", shopPage);
+        Assert.DoesNotContain("Hot_panel/", CommerceTests.LastLabels(run, 27));
+    }
+
+    [Fact]
+    public void TheShopsBuyTipClosesByItsButtonWithoutBuying()
+    {
+        run.Passed(28);
+        Assert.DoesNotContain("ToolTipShop/", CommerceTests.LastLabels(run, 28));
     }
 
     [Fact]
