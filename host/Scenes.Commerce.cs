@@ -51,8 +51,8 @@ namespace Host
         /// The shop's prefab: its left tabs (the shop, recharge, VIP, month card: BtnOnline.. in group 51), the shop's
         /// pages (hot.. in group 52) with their goods pages (under the shop tab's page, as the recharge page's packages
         /// are under its own), the goods cell template (whose click opens the buy tip),
-        /// the labels that its Awake fills, the recharge page's first recharge button, the month card page's buttons and
-        /// its close button.
+        /// the labels that its Awake fills (each page's under it), the recharge page's first recharge button, the VIP
+        /// and month card pages' buttons and its close button.
         /// </summary>
         static void ShopScreen(GameObject prefab)
         {
@@ -69,11 +69,7 @@ namespace Host
             foreach (string page in new[] { "hot", "grow", "consumables", "BndSell", "needBnd", "limitBnd" })
                 Toggle(shop.toggleParent, page, 52, false, shop.ShopValueChanged);
             shop.hometog = shop.toggleParent.transform.GetChild(0).GetComponent<UIToggle>();
-            shop.vipInfoLab = Labels(prefab, "vipInfoLab", 3);
-            shop.rechargeLab = Labels(prefab, "rechargeLab", 2);
             shop.titleLeftlab = Labels(prefab, "titleLeftlab", 8);
-            shop.monthCardLab = Labels(prefab, "monthCardLab", 5);
-            shop.otherLab = Labels(prefab, "otherLab", 4);
 
             GameObject cellObj = Child(prefab, "ItemPrefab");
             shopItem cell = Wire(cellObj.AddComponent<shopItem>());
@@ -97,6 +93,13 @@ namespace Host
             for (int i = 0; i < 5; i++)
                 shop.Items[i] = UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), prefab.transform);
             Wire(shop);
+            // Each page's captions, under it: the shop page's (its ingot and bound-ingot goods), the recharge page's, the
+            // VIP page's (with its buy or claim caption) and the month card page's.
+            shop.otherLab = Labels(shop.BtnOnline, "otherLab", 4);
+            shop.rechargeLab = Labels(shop.Btnschool, "rechargeLab", 2);
+            shop.vipInfoLab = Labels(shop.BtnOnVip, "vipInfoLab", 3);
+            shop.btn_get_buy.transform.parent = shop.BtnOnVip.transform;
+            shop.monthCardLab = Labels(shop.BtnMonthCard, "monthCardLab", 5);
             // The recharge page's first recharge: the platform's payment page, with no package chosen.
             Button(shop.Btnschool, "btn_webpay", shop.ShowfirstRecharge);
             // Its link to the New Server screen's bargain gifts (the shop closes; it does not come back as that screen
@@ -146,6 +149,11 @@ namespace Host
             shop.ItemsList.parent = shop.Btnschool.transform;
             shop.itemParent.transform.parent = shop.BtnOnVip.transform;
             days.transform.parent = shop.BtnMonthCard.transform;
+            // Its buttons: the VIP page's buy and claim, the month card page's buy and claim.
+            shop.onvipBtn.transform.parent = shop.BtnOnVip.transform;
+            shop.bottom.transform.parent = shop.BtnOnVip.transform;
+            shop.BuyMonthBtn.transform.parent = shop.BtnMonthCard.transform;
+            shop.GetMonthBtn.transform.parent = shop.BtnMonthCard.transform;
             Button(prefab, "btn_close", shop.closePanel);
         }
 

@@ -2226,8 +2226,8 @@ public class Pad_GetTreasure : PadBase
     public void BuyVIP()
     {
         ShowPad(false);
-        GUIManager.PadShop.ShowPad(true);
         GUIManager.PadShop.SetCurrentToggle(3);
+        GUIManager.PadShop.ShowPad(true);
         GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1");
     }
 

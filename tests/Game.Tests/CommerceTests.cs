@@ -422,6 +422,24 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     [Fact]
+    public void EachShopTabShowsItsOwnCaptionsAndButtonsAlone()
+    {
+        run.Passed(29);
+        string[] pages = { "BtnOnVip", "BtnMonthCard", "Btnschool", "BtnOnline" };
+        string[] captions = { "vipInfoLab_0 = VIP privileges", "monthCardLab_0 = Month card", "rechargeLab_0 = Choose a package", "otherLab_0 = Ingot goods" };
+        for (int i = 0; i < pages.Length; i++)
+        {
+            string shown = run.LabelsAfter("wait 300 " + pages[i] + "/" + captions[i]);
+            for (int j = 0; j < pages.Length; j++)
+            {
+                if (j != i)
+                    Assert.DoesNotContain(captions[j], shown);
+            }
+            Assert.Equal(i == 0, shown.Contains("BtnOnVip/btn_get_buy = Buy VIP"));
+        }
+    }
+
+    [Fact]
     public void TheShopsBuyTipClosesByItsButtonWithoutBuying()
     {
         run.Passed(28);
