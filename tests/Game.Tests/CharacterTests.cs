@@ -118,6 +118,9 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
     public void ThePetsGoToTipLeadsToTheShopAndTheTreasureScreen()
     {
         setUp.script.Passed(15);
+        // The pet screen, opened again from the shop's bound-ingot page, shows without the shop.
+        string part = setUp.script.output.Substring(setUp.script.output.IndexOf("> # 15."));
+        Assert.DoesNotContain("Pad_OnlineShop/", part.Substring(part.IndexOf("> labels\n"), part.IndexOf("> click UI Root/Camera/Pad_Xunshou/goToTips/btn_treasure") - part.IndexOf("> labels\n")));
     }
 
     [Fact]
