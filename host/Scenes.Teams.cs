@@ -127,8 +127,8 @@ namespace Host
         }
 
         /// <summary>
-        /// The team tip (kept shown; its pages hidden until one shows): the invitation's and the join requests' yes and
-        /// no, the requests' rows (the row template: the asker's name, level and head, a toggle).
+        /// The team tip (kept shown; its pages hidden until one shows): the invitation's and the join requests' title, yes
+        /// and no (each with its caption), the requests' rows (the row template: the asker's name, level and head, a toggle).
         /// </summary>
         static void TeamTips(UIToolTipManager tips)
         {
@@ -136,10 +136,13 @@ namespace Host
             tip.inviteLabel.transform.parent = tip.InvitePage.transform;
             tip.childParent.parent = tip.JoinPage.transform;
             Wire(tip._team_join_reqs.AddComponent<temp_add_join>()).gameObject.AddComponent<UIToggle>();
+            // Each page's captions go with it: its title, and its yes and no buttons' captions.
             foreach (GameObject page in new[] { tip.InvitePage, tip.JoinPage })
             {
-                Button(page, "btn_agree", tip.OnClickAgree);
-                Button(page, "btn_refuse", tip.OnClickRefuse);
+                bool invite = page == tip.InvitePage;
+                (invite ? tip.titleLab0 : tip.titleLab).transform.parent = page.transform;
+                (invite ? tip.inviteLab0 : tip.AddLab0).transform.parent = Button(page, "btn_agree", tip.OnClickAgree).transform;
+                (invite ? tip.inviteLab1 : tip.AddLab1).transform.parent = Button(page, "btn_refuse", tip.OnClickRefuse).transform;
                 page.SetActive(false);
             }
             tip.gameObject.SetActive(true);

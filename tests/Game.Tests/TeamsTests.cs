@@ -352,6 +352,18 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         Assert.DoesNotContain("ToolWriteTip/", shown);
         Assert.DoesNotContain("Looking for members", shown);
     }
+
+    /// <summary>
+    /// Part 24: the team tip's captions show with their pages (the invitation's, the join requests'), and none on the
+    /// main screen before an invitation shows.
+    /// </summary>
+    [Fact]
+    public void TheTeamTipsCaptionsShowWithTheirPagesAlone()
+    {
+        run.a.Passed(24);
+        run.b.Passed(24);
+        Assert.DoesNotContain("ToolTeamTip/", run.b.LabelsAfter("wait 3000 Panel_HeadsDisplay/mRootObj/Tess/name = Tess"));
+    }
 }
 
 /// <summary>
