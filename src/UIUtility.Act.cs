@@ -150,9 +150,10 @@ public partial class UIUtility
 	}
 
 	/// <summary>
-	/// What entering a level costs once its free entries are spent: {cost_tp} (1 paid in yb, 2 in
-	/// bound yb, as the level's buy-entry plan asks), {str} the price as the tips show it, and
-	/// {cnt} the buys left; null when the level sells no entries.
+	/// What entering a level costs once its free entries are spent, as the entry's question
+	/// (GUIScriptEnter.costtp_to_lvl) names it: {cost_tp} 2, paid in bound yb, {str} the level's
+	/// costbndyb as the tips show it, and {cnt} the buys left; null when the level sells no
+	/// entries. A level's costyb prices the sweeps past the free entries (Pad_CopyMap._setConYb).
 	/// </summary>
 	public static Variant GetLevelCostTp(uint tpid, uint diff)
 	{
@@ -163,9 +164,7 @@ public partial class UIUtility
 		}
 		cfg_level_canbuy_enter_lvl_conf conf = lvl.canbuy_enter_lvl_conf[0];
 		Variant cntInfo = GameDataManager.playerEnterData.GetLevelCntInfo(tpid, (int)diff);
-		bool yb = conf.costyb > 0;
-		int cost = yb ? conf.costyb : conf.costbndyb;
-		string str = DebugTrace.Printf(SystemManager.database.GetLanguagePark("common", yb ? "yb" : "batpt"), new string[] { cost.ToString() });
-		return APP.createGroup("cost_tp", yb ? 1 : 2, "str", str, "cnt", (cntInfo != null) ? cntInfo["buy_cnt"]._int : 0);
+		string str = DebugTrace.Printf(SystemManager.database.GetLanguagePark("common", "batpt"), new string[] { conf.costbndyb.ToString() });
+		return APP.createGroup("cost_tp", 2, "str", str, "cnt", (cntInfo != null) ? cntInfo["buy_cnt"]._int : 0);
 	}
 }

@@ -13,7 +13,7 @@
 // fights show them); once it has killed as many as the map holds, the copy is won and its win awards given, and its
 // time kept as the role's best at that difficulty (the role's records: c2s_get_lvl_cnt_info); leaving brings the role
 // back where it stood, and the copy closes. A difficulty won may be swept (c2s_ply_msg tp 38) for its win awards while
-// entries are left. The cross-server boss level is checked in to (c2s_check_in_lvl) for a copy as any other; each
+// entries are left (or bought). The cross-server boss level is checked in to (c2s_check_in_lvl) for a copy as any other; each
 // cross-server boss's (settings.crossBosses) last death is news (c2s_bsserver_msg tp 3): its killer and who struck it,
 // the most damage first. The tower (level.cxml lvlmis: floors in chapters, each a level, each after the one before it
 // (prelvlmis)): the role climbs it a floor at a time, each won as a copy; a chapter's floors won may be swept (its free
@@ -646,7 +646,7 @@ namespace ServerStandIn
         /// level_sell_plan) price for the buys made today, in bound ingots, none sold past the plan's end; else, in the
         /// money that the client chose (buyTp 1: costyb, in ingots; 2: costbndyb, in bound ingots). The price is taken (a bag
         /// change) and the share goes out with its entries and buys. 0, or the refusal: no such buy (-1), too few bound
-        /// ingots (-5) or ingots (-3).
+        /// ingots (-5) or ingots (ERR_NO_INGOTS).
         /// </summary>
         int BuyEntries(uint ltpid, uint n, int buyTp = 1)
         {
@@ -667,7 +667,7 @@ namespace ServerStandIn
             if (cost == 0)
                 return World.ERR_REFUSED;
             if (cost > (bound ? _role.bndyb : _role.yb))
-                return bound ? World.ERR_NO_BNDYB : World.ERR_NO_YB;
+                return bound ? World.ERR_NO_BNDYB : ERR_NO_INGOTS;
             if (bound)
                 _role.bndyb -= cost;
             else
@@ -677,6 +677,9 @@ namespace ServerStandIn
             Send(new s2c_self_attchange { lvlshare = Share(share) });
             return 0;
         }
+
+        /// <summary>Too few ingots, in the client's own code for it (ServerErrorCode -1001: Mission.refreshStarByYb).</summary>
+        const int ERR_NO_INGOTS = -1001;
 
         /// <summary>
         /// n entries of the share used (a copy entered, or swept n times).
@@ -829,8 +832,10 @@ namespace ServerStandIn
 
         /// <summary>
         /// A solo level's sweep (c2s_ply_msg tp 38 subtp 1): a difficulty that the role has won before, swept as many
-        /// times as its share has entries left (-410 otherwise); each uses an entry and gives the win awards (into the
-        /// bag), which the reply lists with the entries and buys left. A sweep wins the copy for the day.
+        /// times as its share has entries and buys left (-410 otherwise); the sweeps past the entries left are bought
+        /// first, at the level's price in ingots that the sweep's question names (BuyEntries: costyb; its refusal sent).
+        /// Each uses an entry and gives the win awards (into the bag), which the reply lists with the entries and buys
+        /// left. A sweep wins the copy for the day.
         /// </summary>
         void OnSweep(c2s_ply_msg m)
         {
@@ -842,10 +847,16 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
-            uint share = ShareOf(row);
-            if (EntriesLeft(share) < m.fin_cnt)
+            uint share = ShareOf(row), left = EntriesLeft(share);
+            if (left + BuysLeft(share) < m.fin_cnt)
             {
                 Error(-410);
+                return;
+            }
+            int res = m.fin_cnt > left ? BuyEntries(m.ltpid, m.fin_cnt - left) : 0;
+            if (res != 0)
+            {
+                Error(res);
                 return;
             }
             UseEntries(share, m.fin_cnt);
@@ -994,7 +1005,7 @@ namespace ServerStandIn
                             (cost, seconds) = (Number(row, "costyb") * m.buy_cnt, Number(row, "time_s") * m.buy_cnt);
             if (seconds == 0 || _role.yb < cost)
             {
-                Error(seconds == 0 ? World.ERR_REFUSED : World.ERR_NO_YB);
+                Error(seconds == 0 ? World.ERR_REFUSED : ERR_NO_INGOTS);
                 return;
             }
             _role.yb -= cost;

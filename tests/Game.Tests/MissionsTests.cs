@@ -141,6 +141,26 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         buy.Passed(63);
     }
 
+    /// <summary>
+    /// A sweep past the free entries without the ingots that its question names (the level's costyb) is refused with
+    /// the client's text, and the card still offers the entry to buy.
+    /// </summary>
+    [Fact]
+    public void ASweepPastTheFreeEntriesIsRefusedWithoutTheIngotsItNames()
+    {
+        buy.Passed(64);
+    }
+
+    /// <summary>
+    /// A sweep past the free entries names its price in ingots (the level's costyb), and confirmed buys the entry with
+    /// them (the ingots held drop from 5 to 0) and sweeps it: the card then offers no entry to buy.
+    /// </summary>
+    [Fact]
+    public void ASweepPastTheFreeEntriesBuysItsEntryWithTheIngotsItNamesAndSweeps()
+    {
+        run.Passed(53);
+    }
+
     [Fact]
     public void TheMissionLineIsTakenFromTheTrackAndHandedInForItsAwards()
     {
