@@ -154,6 +154,10 @@ namespace Host
             shop.bottom.transform.parent = shop.BtnOnVip.transform;
             shop.BuyMonthBtn.transform.parent = shop.BtnMonthCard.transform;
             shop.GetMonthBtn.transform.parent = shop.BtnMonthCard.transform;
+            // Their captions: the VIP page's first purchase, the month card's buy and claim.
+            shop.viptitle.transform.parent = shop.BtnOnVip.transform;
+            shop.buylabel.transform.parent = shop.BuyMonthBtn.transform;
+            shop.getlabel.transform.parent = shop.GetMonthBtn.transform;
             Button(prefab, "btn_close", shop.closePanel);
         }
 

@@ -435,7 +435,8 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
                 if (j != i)
                     Assert.DoesNotContain(captions[j], shown);
             }
-            Assert.Equal(i == 0, shown.Contains("BtnOnVip/btn_get_buy = Buy VIP"));
+            Assert.Equal(i == 0, shown.Contains("BtnOnVip/btn_get_buy = Buy VIP") && shown.Contains("BtnOnVip/viptitle = First purchase"));
+            Assert.Equal(i == 1, shown.Contains("BuyMonthBtn/buylabel = Buy"));
         }
     }
 
