@@ -646,7 +646,7 @@ namespace ServerStandIn
         /// level_sell_plan) price for the buys made today, in bound ingots, none sold past the plan's end; else, in the
         /// money that the client chose (buyTp 1: costyb, in ingots; 2: costbndyb, in bound ingots). The price is taken (a bag
         /// change) and the share goes out with its entries and buys. 0, or the refusal: no such buy (-1), too few bound
-        /// ingots (-5) or ingots (ERR_NO_INGOTS).
+        /// ingots (-5) or ingots (-1001).
         /// </summary>
         int BuyEntries(uint ltpid, uint n, int buyTp = 1)
         {
@@ -667,7 +667,7 @@ namespace ServerStandIn
             if (cost == 0)
                 return World.ERR_REFUSED;
             if (cost > (bound ? _role.bndyb : _role.yb))
-                return bound ? World.ERR_NO_BNDYB : ERR_NO_INGOTS;
+                return bound ? World.ERR_NO_BNDYB : World.ERR_NO_YB;
             if (bound)
                 _role.bndyb -= cost;
             else
@@ -677,9 +677,6 @@ namespace ServerStandIn
             Send(new s2c_self_attchange { lvlshare = Share(share) });
             return 0;
         }
-
-        /// <summary>Too few ingots, in the client's own code for it (ServerErrorCode -1001: Mission.refreshStarByYb).</summary>
-        const int ERR_NO_INGOTS = -1001;
 
         /// <summary>
         /// n entries of the share used (a copy entered, or swept n times).
@@ -1005,7 +1002,7 @@ namespace ServerStandIn
                             (cost, seconds) = (Number(row, "costyb") * m.buy_cnt, Number(row, "time_s") * m.buy_cnt);
             if (seconds == 0 || _role.yb < cost)
             {
-                Error(seconds == 0 ? World.ERR_REFUSED : ERR_NO_INGOTS);
+                Error(seconds == 0 ? World.ERR_REFUSED : World.ERR_NO_YB);
                 return;
             }
             _role.yb -= cost;

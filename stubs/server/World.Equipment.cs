@@ -618,8 +618,9 @@ namespace ServerStandIn
             public uint line, lvl, exp, wear, wearFlag, auto, lucky;
         }
 
-        /// <summary>Too few ingots for the cost (the wings screen's subtp 5 tells it).</summary>
-        public const int ERR_NO_YB = -3;
+        /// <summary>Too few ingots for the cost, in the client's own code for it (ServerErrorCode -1001:
+        /// Mission.refreshStarByYb; the wings screen's subtp 5 tells it).</summary>
+        public const int ERR_NO_YB = -1001;
 
         /// <summary>
         /// Raises the wing, magic weapon or guard (its general table: "wing", "magic", "guard") once for its level's cost
