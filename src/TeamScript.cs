@@ -472,7 +472,7 @@ public class TeamScript : PadBase
 
 	public void OnClickApplyBtn()
 	{
-		GUIManager.MainGUIPanel.ShowBottomTip(6); 
+		GUIManager.MainGUIPanel.ShowBottomTip(6, false); 
 		UIToolTipManager.Instance.ShowApplyPanelTip();
 	}
 

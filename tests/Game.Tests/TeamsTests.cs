@@ -140,7 +140,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
 
     /// <summary>
     /// Part 9 closes the team screen's tips, the list of all teams and the requests' tip: the labels after each show
-    /// none of it.
+    /// none of it, nor the main screen's tip of join requests, answered through the team screen.
     /// </summary>
     [Fact]
     public void TheTeamScreensButtonsDropSetAndRecruitForTheGoalListAllTeamsRefreshAndShowTheRequests()
@@ -148,7 +148,9 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.a.Passed(9);
         run.b.Passed(9);
         Assert.DoesNotContain("Pad_Team/helpTips", run.a.LabelsAfter("click UI Root/Camera/Pad_Team/helpTips"));
-        Assert.DoesNotContain("ToolApplyPanelTip/", run.a.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolApplyPanelTip/closeBtn"));
+        string shown = run.a.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolApplyPanelTip/closeBtn");
+        Assert.DoesNotContain("ToolApplyPanelTip/", shown);
+        Assert.DoesNotContain("BottomTips_6/", shown);
         Assert.DoesNotContain("ToolTeamPanelTip/", run.b.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolTeamPanelTip/btn_close"));
     }
 
