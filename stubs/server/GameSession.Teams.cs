@@ -95,11 +95,11 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// What the team screens show of a member.
+        /// What the team screens show of a member (its fighting power as its own attributes carry it, World.Power).
         /// </summary>
         team_teammate Teammate(Role r)
         {
-            return new team_teammate { cid = r.cid, carr = r.carr, sex = r.sex, camp = r.camp, level = r.level, name = r.name, carrlvl = 1, online = _server.Online(r.cid) != null };
+            return new team_teammate { cid = r.cid, carr = r.carr, sex = r.sex, camp = r.camp, level = r.level, name = r.name, carrlvl = 1, combat = _world.Power(r), online = _server.Online(r.cid) != null };
         }
 
         /// <summary>

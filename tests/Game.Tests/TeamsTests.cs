@@ -79,6 +79,9 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         this.run = run;
     }
 
+    /// <summary>
+    /// Part 1: the other member's slot shows its power as its own screen shows it (the stand-in's teammate carries it).
+    /// </summary>
     [Fact]
     public void APlayerInvitedIntoATeamSaysYesBothSeeTheMembersAndItLeaves()
     {
@@ -275,6 +278,9 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
 
+    /// <summary>
+    /// Part 6: the end screen's row of the other member shows its power, as the team screen's slot does (part 1).
+    /// </summary>
     [Fact]
     public void TheEndScreensInvitationOfATeamDungeonTakesAMemberIntoTheClan()
     {
