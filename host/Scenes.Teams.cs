@@ -151,9 +151,10 @@ namespace Host
         /// <summary>
         /// The team screen's prefab: the goal toggles of a player in no team (group 110: none, then the four kinds of team
         /// dungeon; the one chosen is the goal of the team it makes), the create and leave buttons, five member slots, each a member's parts (shown
-        /// with it) or the invite button of an empty slot, and the list of teams (a grid; the row template, hidden, with
-        /// its ask-to-join button's caption label); its tips, the list's refresh, the list of all teams, the leader's
-        /// requests, goal, goal dropped and recruit buttons, and its close (with their captions).
+        /// with it) or the invite button of an empty slot, and the list of teams (a grid on its page, which the screen hides
+        /// in a team; the row template, hidden, with its ask-to-join button's caption label); its tips, the list's refresh,
+        /// the list of all teams, the leader's requests, goal, goal dropped and recruit buttons, and its close (with their
+        /// captions).
         /// </summary>
         static void TeamScreen(GameObject prefab)
         {
@@ -181,6 +182,7 @@ namespace Host
             team.limitLabels = Labels(prefab, "limitLabels", 4);
             Label(team.enterCopyBtn, "Label").text = "Enter";
             team.enterCopyBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(team.OnClickEnterLevel));
+            team.teamTeamLis.parent = team.TeamTeamObj.transform;
             team.teamTeamLis.gameObject.AddComponent<UIGrid>();
             Label(Wire(team.teamTeamItem.AddComponent<teamTeamItem>()).addBtn, "Label");
             team.teamTeamItem.SetActive(false);
@@ -241,11 +243,12 @@ namespace Host
         /// (its applylist) and log buttons (with their captions), and each of those pages' back button; the list page's
         /// apply-to-five button (its caption); the founding panel's quick buy of the badge and its buy-VIP button (with
         /// their captions); the tasks page's reset of the whole set and its paid refresh's cancel (the confirmation's
-        /// title, the cancel's caption); the donation page's less, more and most of the gold, the yuanbao and the item
-        /// given (by each input); a member row's button that opens the actions on it, whose pages each show the member's
-        /// name (the panel's background closes them); the own clan page's notice page (its button with its caption; its
-        /// title and hint, its cancel; hidden) and the impeachment's page (its button with its caption; its title, its
-        /// two lines and its impeach button's caption, its close; hidden); the territory's tabs (below).
+        /// title, text and sure's caption, the cancel's caption); the donation page's less, more and most of the gold, the
+        /// yuanbao and the item given (by each input); a member row's button that opens the actions on it, whose pages
+        /// each show the member's name (the panel's background closes them); the own clan page's notice page (its button
+        /// with its caption; its title and hint, its cancel; hidden) and the impeachment's page (its button with its
+        /// caption; its title, its two lines and its impeach button's caption, its close; hidden); the territory's tabs
+        /// (below).
         /// </summary>
         static void ClanButtons(ClanPanel panel)
         {
@@ -280,7 +283,8 @@ namespace Host
             panel.StringSearch.onChange.Add(new EventDelegate(panel.OnSearchValueChange));
             ClanTask tasks = panel._clanTask;
             Label(Button(tasks.gameObject, "btn_retask", tasks.OnClickReTask).gameObject, "Label").text = "Reset all";
-            tasks.lable5.transform.parent = tasks.showtip.transform;
+            tasks.lable5.transform.parent = tasks.tip.transform.parent = tasks.showtip.transform;
+            tasks.lable6.transform.parent = tasks.showtip.transform.Find("btn_sure");
             tasks.lable7.transform.parent = Button(tasks.showtip, "btn_cancel", tasks.OnCanel).transform;
             tasks.direciton.transform.parent = tasks.showtip.transform;
             tasks.lable8.transform.parent = tasks.direciton.transform;
@@ -362,9 +366,10 @@ namespace Host
         }
 
         /// <summary>
-        /// The trade screen's prefab, on none of its three pages until one opens: the other player's actions (its info, a
-        /// private chat, trade, team, a friend request, each under its caption; close), the requests' page (the row
-        /// template, hidden; yes, no, clear all), the trade page (the bag's grid of cells, built by the editor's "creatBag"
+        /// The trade screen's prefab, on none of its three pages until one opens: the other player's actions (its name; its
+        /// info, a private chat, trade, team, a friend request, each under its caption; close), the requests' page (the row
+        /// template, hidden; yes, no, clear all), the trade page (the bag's count, the gold held, the other's name, lock
+        /// state and gold offered; the bag's grid of cells, built by the editor's "creatBag"
         /// menu from the bag's cell prefab, with its kind toggles, group 221, named as SwitchToggle reads them; the ten
         /// cells of each side; lock, trade and close; the gold offered and the panel where it is typed; the split of a
         /// stack) and the captions that the screen writes.
@@ -373,6 +378,7 @@ namespace Host
         {
             Pad_Trade trade = prefab.GetComponent<Pad_Trade>();
             trade.seeTipInfo = Labels(trade.seeTip, "seeTipInfo", 5);
+            trade.seeName.transform.parent = trade.seeTip.transform;
             EventDelegate.Callback[] actions = { trade.SearchInof, trade.privateChat, trade.SendTrad, trade.addTeam, trade.addfiend };
             string[] names = { "btn_info", "btn_chat", "btn_trade", "btn_team", "btn_friend" };
             for (int i = 0; i < actions.Length; i++)
@@ -385,6 +391,8 @@ namespace Host
             Button(trade.tradeApply, "btn_refuse", trade.refuseApply);
             Label(Button(trade.tradeApply, "btn_clear", trade.clearAllApply).gameObject, "Label").text = "Clear all";
             trade.bagInfo = Labels(trade.trade, "bagInfo", 9);
+            foreach (UILabel part in new[] { trade.capLabel, trade.myGoldLabel, trade.oppName, trade.lockState, trade.goldNum })
+                part.transform.parent = trade.trade.transform;
             trade.leftLab = Labels(trade.trade, "leftLab", 4);
             trade.itemCancelLabel = Labels(trade.trade, "itemCancelLabel", 2);
             trade.gbisBagItem = Resources.Load<GuiBagItem>("GuiBagItem");

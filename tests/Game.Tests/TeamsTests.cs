@@ -98,11 +98,15 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.b.Passed(2);
     }
 
+    /// <summary>
+    /// Part 3: once in the team, the team screen's list of teams shows no row (it is hidden with its page).
+    /// </summary>
     [Fact]
     public void APlayerAsksToJoinATeamOfTheListAndItsLeaderSaysYes()
     {
         run.a.Passed(3);
         run.b.Passed(3);
+        Assert.DoesNotContain("teamTeamLis/", run.b.LabelsAfter("click UI Root/Camera/Pad_Team/TeamTeamObj/teamTeamLis/teamTeamItem(Clone)/addBtn"));
     }
 
     /// <summary>
@@ -178,15 +182,15 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     /// <summary>
-    /// Part 12: the paid refresh's confirmation, the actions on a member, the notice's page and the impeachment's page,
-    /// closed, show no more.
+    /// Part 12: the paid refresh's confirmation (its text and captions too), the actions on a member, the notice's page
+    /// and the impeachment's page, closed, show no more.
     /// </summary>
     [Fact]
     public void TheClanScreensRequestsLogDonationCountsFoundingPanelMemberActionsAndImpeachment()
     {
         run.a.Passed(12);
         run.b.Passed(12);
-        Assert.DoesNotContain("showtip/", run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/_clanTask/showtip/btn_cancel"));
+        Assert.DoesNotMatch("_clanTask/(showtip/|tip =|lable6 =)", run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/_clanTask/showtip/btn_cancel"));
         string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/MyClanPage/WritePage/btn_cancel");
         Assert.DoesNotContain("LeaderPage/", shown);
         Assert.DoesNotContain("WritePage/", shown);
@@ -194,14 +198,17 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     /// <summary>
-    /// Part 13: the split panel, closed, and the trade requests, cleared, show no more.
+    /// Part 13: the split panel, closed, and the trade requests, cleared, show no more; the requests' page shows none of
+    /// the other pages' labels.
     /// </summary>
     [Fact]
     public void TheTradesSplitPutsPartOfAStackInAndTheOtherPlayersActionsAndTheRequestsClearAllWork()
     {
         run.a.Passed(13);
         run.b.Passed(13);
-        Assert.DoesNotContain("applyGrid/", run.a.LabelsAfter("click UI Root/Camera/Pad_Trade/tradeApply/btn_clear"));
+        string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_Trade/tradeApply/btn_clear");
+        Assert.DoesNotContain("applyGrid/", shown);
+        Assert.All(shown.Split('\n').Where(l => l.Contains("/Pad_Trade/")), l => Assert.Contains("/Pad_Trade/tradeApply/", l));
         Assert.DoesNotContain("splitObj/", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/splitObj/btn_close"));
     }
 
@@ -252,7 +259,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         Assert.DoesNotContain("bagObj/GuiBagItem(Clone)/LabelCount = 3", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnEquipment"));
         string shown = run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnMaterial");
         Assert.Contains("Pad_Trade/bagObj/GuiBagItem(Clone)/LabelCount = 3", shown);
-        Assert.Contains("Pad_Trade/capLabel = 1/60", shown);
+        Assert.Contains("Pad_Trade/trade/capLabel = 1/60", shown);
     }
 
     /// <summary>
