@@ -79,6 +79,9 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         this.run = run;
     }
 
+    /// <summary>
+    /// Part 1: the other member's slot shows its power as its own screen shows it (the stand-in's teammate carries it).
+    /// </summary>
     [Fact]
     public void APlayerInvitedIntoATeamSaysYesBothSeeTheMembersAndItLeaves()
     {
@@ -95,11 +98,15 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.b.Passed(2);
     }
 
+    /// <summary>
+    /// Part 3: once in the team, the team screen's list of teams shows no row (it is hidden with its page).
+    /// </summary>
     [Fact]
     public void APlayerAsksToJoinATeamOfTheListAndItsLeaderSaysYes()
     {
         run.a.Passed(3);
         run.b.Passed(3);
+        Assert.DoesNotContain("teamTeamLis/", run.b.LabelsAfter("click UI Root/Camera/Pad_Team/TeamTeamObj/teamTeamLis/teamTeamItem(Clone)/addBtn"));
     }
 
     /// <summary>
@@ -140,7 +147,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
 
     /// <summary>
     /// Part 9 closes the team screen's tips, the list of all teams and the requests' tip: the labels after each show
-    /// none of it.
+    /// none of it, nor the main screen's tip of join requests, answered through the team screen.
     /// </summary>
     [Fact]
     public void TheTeamScreensButtonsDropSetAndRecruitForTheGoalListAllTeamsRefreshAndShowTheRequests()
@@ -148,7 +155,9 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.a.Passed(9);
         run.b.Passed(9);
         Assert.DoesNotContain("Pad_Team/helpTips", run.a.LabelsAfter("click UI Root/Camera/Pad_Team/helpTips"));
-        Assert.DoesNotContain("ToolApplyPanelTip/", run.a.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolApplyPanelTip/closeBtn"));
+        string shown = run.a.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolApplyPanelTip/closeBtn");
+        Assert.DoesNotContain("ToolApplyPanelTip/", shown);
+        Assert.DoesNotContain("BottomTips_6/", shown);
         Assert.DoesNotContain("ToolTeamPanelTip/", run.b.LabelsAfter("click UI Root/Camera/ToolTipsManager/ToolTeamPanelTip/btn_close"));
     }
 
@@ -173,15 +182,15 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     /// <summary>
-    /// Part 12: the paid refresh's confirmation, the actions on a member, the notice's page and the impeachment's page,
-    /// closed, show no more.
+    /// Part 12: the paid refresh's confirmation (its text and captions too), the actions on a member, the notice's page
+    /// and the impeachment's page, closed, show no more.
     /// </summary>
     [Fact]
     public void TheClanScreensRequestsLogDonationCountsFoundingPanelMemberActionsAndImpeachment()
     {
         run.a.Passed(12);
         run.b.Passed(12);
-        Assert.DoesNotContain("showtip/", run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/_clanTask/showtip/btn_cancel"));
+        Assert.DoesNotMatch("_clanTask/(showtip/|tip =|lable6 =)", run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/_clanTask/showtip/btn_cancel"));
         string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_Clan/MyClanPage/WritePage/btn_cancel");
         Assert.DoesNotContain("LeaderPage/", shown);
         Assert.DoesNotContain("WritePage/", shown);
@@ -189,14 +198,17 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
     /// <summary>
-    /// Part 13: the split panel, closed, and the trade requests, cleared, show no more.
+    /// Part 13: the split panel, closed, and the trade requests, cleared, show no more; the requests' page shows none of
+    /// the other pages' labels.
     /// </summary>
     [Fact]
     public void TheTradesSplitPutsPartOfAStackInAndTheOtherPlayersActionsAndTheRequestsClearAllWork()
     {
         run.a.Passed(13);
         run.b.Passed(13);
-        Assert.DoesNotContain("applyGrid/", run.a.LabelsAfter("click UI Root/Camera/Pad_Trade/tradeApply/btn_clear"));
+        string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_Trade/tradeApply/btn_clear");
+        Assert.DoesNotContain("applyGrid/", shown);
+        Assert.All(shown.Split('\n').Where(l => l.Contains("/Pad_Trade/")), l => Assert.Contains("/Pad_Trade/tradeApply/", l));
         Assert.DoesNotContain("splitObj/", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/splitObj/btn_close"));
     }
 
@@ -247,7 +259,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         Assert.DoesNotContain("bagObj/GuiBagItem(Clone)/LabelCount = 3", run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnEquipment"));
         string shown = run.b.LabelsAfter("click UI Root/Camera/Pad_Trade/trade/BtnMaterial");
         Assert.Contains("Pad_Trade/bagObj/GuiBagItem(Clone)/LabelCount = 3", shown);
-        Assert.Contains("Pad_Trade/capLabel = 1/60", shown);
+        Assert.Contains("Pad_Trade/trade/capLabel = 1/60", shown);
     }
 
     /// <summary>
@@ -273,6 +285,9 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
     }
 
 
+    /// <summary>
+    /// Part 6: the end screen's row of the other member shows its power, as the team screen's slot does (part 1).
+    /// </summary>
     [Fact]
     public void TheEndScreensInvitationOfATeamDungeonTakesAMemberIntoTheClan()
     {
