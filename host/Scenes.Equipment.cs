@@ -124,6 +124,11 @@ namespace Host
             Labels(forge.goStrenLevelUp, "level", 2);
             StrengthenParts(forge.goStrenStars, forge.goStrenAttChange, forge.goStrenNeed, 3, forge);
             Button(forge.PanelStars, "btn_strengthen", forge.OnClickStrengthen);
+            // Each page's parts that its own code fills, and the button's caption named for the page, under the page,
+            // which its tab shows: here the strengthen page's piece, level, attributes, materials, cost and rate; below
+            // the other pages'.
+            foreach (Component part in new Component[] { forge.strengItemTf, forge.goStrenLevelUp.transform, forge.goStrenAttChange.transform, forge.goStrenNeed.transform, forge.labStrenCoinNum, forge.labStrenRate })
+                part.transform.parent = forge.PanelStars.transform;
 
             // The inlay page: the piece's cell and name (over its background), its four gem slots (a row each, whose
             // click chooses it: the gem's cell, its attribute, the plus, a frame, the chosen mark, the lock), the
@@ -156,6 +161,8 @@ namespace Host
             Button(forge.goToTips, "btn_boss", forge.OnClickDbBoss);
             Button(forge.goToTips, "btn_close", forge.CloseGotoTips);
             forge.goToTips.SetActive(false);
+            foreach (Component part in new Component[] { forge.inlayItemName, forge.inlayNumber, forge.selegemName, forge.labOperate, forge.tfStones })
+                part.transform.parent = forge.PanelInlay.transform;
 
             // The enchant page: the piece's cell and name (over its background), the material's row (its cell, name and
             // count) and the enchant and remove buttons.
@@ -168,6 +175,8 @@ namespace Host
             Button(forge.goNeed, "buy", forge.OnClickBuyAttachedNeedItem);
             Button(forge.PanelAttached, "btn_attach", forge.OnClickBtnAttached);
             Button(forge.PanelAttached, "btn_remove", forge.OnClickRemoveAttached);
+            foreach (Component part in new Component[] { forge.AttItemName, forge.labLevelFrom, forge.labAttDes, forge.labAttDes1, forge.labCurAttribute, forge.labNetAttribute, forge.labAttFrom, forge.labAttTo, forge.goNeed.transform, forge.labCoinNum, forge.labRateNum, forge.PanelAttachedBtnlab })
+                part.transform.parent = forge.PanelAttached.transform;
 
             // The soul page and the recovery page: the piece's cell and name (over its background) and the button each.
             Toggle(tabs, "BtnEecoverySoul", 204, false, forge.SwitchToggle);
@@ -177,10 +186,14 @@ namespace Host
             Button(forge.PanelEquipmentAttSoul, "btn_soul", forge.OnClickBtnAttSoul);
             // The soul item's buy (the client table's fh_buyitem).
             Button(forge.PanelEquipmentAttSoul, "btn_fhitem", forge.OnClickFHItem);
+            foreach (Component part in new Component[] { forge.soulItemName, forge.labAttSoulLevelFrom, forge.labSoulAttFrom, forge.labSoulAttTo, forge.labSoulCost, forge.labSoulOwn, forge.PanelEquipmentAttSoulBtnlab })
+                part.transform.parent = forge.PanelEquipmentAttSoul.transform;
             UnityEngine.Object.DestroyImmediate(forge.recoveryItem.gameObject);
             forge.recoveryItem = Cell(forge.PanelEecoverySoul.transform, "recoveryItem");
             Child(forge.recoveryName.gameObject, "bg").AddComponent<UISprite>();
             Button(forge.PanelEecoverySoul, "btn_recover", forge.OnClickButtonRecoverySoul);
+            foreach (Component part in new Component[] { forge.recoveryName, forge.labReSoulLevelFrom, forge.labReSoulAttFrom, forge.labReSoulAttTo, forge.labReSoulNum, forge.labReSoulOwn, forge.PanelRecoverySoulBtnlab })
+                part.transform.parent = forge.PanelEecoverySoul.transform;
 
             // The pet page: the piece's cell and name (over its background), a label for each stage, the two material rows
             // (a cell, the buy button, the count) and the transfer button.
@@ -196,16 +209,18 @@ namespace Host
                 Label(row, "count");
             }
             Button(forge.PanelPetChange, "btn_pet", forge.OnClickBtnPetChange);
+            foreach (Component part in new Component[] { forge.petLvl, forge.petName, forge.tfPetAtts, forge.tfPetNeed, forge.labPetCoinNum, forge.labPetRateNum, forge.PanelPetChangeBtnlab })
+                part.transform.parent = forge.PanelPetChange.transform;
 
             forge.uilabel = Labels(prefab, "uilabel", 2);
             forge.bagTitleLabel = Labels(prefab, "bagTitleLabel", 2);
             forge.Attachedlabel = Labels(prefab, "Attachedlabel", 10);
-            forge.transItems = new[] { Cell(prefab.transform, "transItem_0"), Cell(prefab.transform, "transItem_1") };
-            forge.transItemName = Labels(prefab, "transItemName", 2);
+            forge.transItems = new[] { Cell(forge.PanelStarTrans.transform, "transItem_0"), Cell(forge.PanelStarTrans.transform, "transItem_1") };
+            forge.transItemName = Labels(forge.PanelStarTrans, "transItemName", 2);
             foreach (UILabel name in forge.transItemName)
                 Child(name.gameObject, "bg").AddComponent<UISprite>();
             Button(forge.PanelStarTrans, "btn_trans", forge.OnStarTransClick);
-            forge.transAtt = Labels(prefab, "transAtt", 2);
+            forge.transAtt = Labels(forge.PanelStarTrans, "transAtt", 2);
 
             NewStrengthen slots = forge.newStrengthen;
             slots.transform.parent = forge.PanelStrengthen.transform;
@@ -421,6 +436,7 @@ namespace Host
             wuxun.EqpLisLeft.transform.parent = pieces.transform;
             wuxun.EqpListRight.transform.parent = pieces.transform;
             SkillSlots(Wire(wuxun.SkillPage.AddComponent<TaitanSkillPage>()));
+            wuxun.PreviewList.parent = wuxun.PreviewPage.transform;
             PreviewItems(wuxun.PreviewList, 8);
             // The preview's way back to the rise, the rise's buy button, the way to the limit break (at the last rank),
             // the help and close buttons.
@@ -429,6 +445,12 @@ namespace Host
             wuxun.btn_GoToBroken.AddComponent<UIButton>().onClick.Add(new EventDelegate(wuxun.OnClickGoToBroken));
             Button(prefab, "btn_help", wuxun.OnClickBtnRemark);
             Button(prefab, "btn_close", wuxun.OnClickClose);
+            // The rank tab's page holds what its refresh fills (the rise's needs and buttons, the role's name, the
+            // attributes and the power); the limit break tab's page (hidden until its tab shows it) holds the limit break.
+            foreach (Transform part in new[] { wuxun.NeedLvl.transform, wuxun.NeedNob.transform, wuxun.titleName3.transform, wuxun.btn_UpGrade.transform, wuxun.btn_UpGradeGr.transform, wuxun.btn_GoToBroken.transform, wuxun.labRoleName.transform, wuxun.AttList.transform, wuxun.Zdl.transform })
+                part.parent = wuxun.Taitan.transform;
+            wuxun.WuxunBroken.transform.parent = wuxun.TaitanBroken.transform;
+            wuxun.TaitanBroken.SetActive(false);
 
             WuxunBroken broken = Wire(wuxun.WuxunBroken);
             broken.GradeMaxObj.AddComponent<UILabel>();
@@ -444,6 +466,14 @@ namespace Host
             broken.AttEff = Objects(broken.AttParent.gameObject, "full", 5);
             broken.SelectEff = Objects(broken.AttParent.gameObject, "select", 5);
             Button(broken.UpLvlObj, "button", broken.OnClickUplvl);
+            // The raise's and the break's labels under their parts (the one that the page's refresh shows), and those
+            // parts, the attributes and the break's caption under the rise page, whose tab shows it.
+            foreach (UILabel label in new[] { broken.UplvlNeedItem, broken.UplvlNeedItemCount, broken.UplvlNeedGold, broken.UplvlNeedRate, broken.UpLvlNeedLvlLab })
+                label.transform.parent = broken.UpLvlObj.transform;
+            foreach (UILabel label in new[] { broken.UpGradeNeedPt, broken.UpGradeNeedItem, broken.UpGradeNeedSoul, broken.UpGradeNeedLvlLab })
+                label.transform.parent = broken.UpGradeObj.transform;
+            foreach (Transform part in new[] { broken.AttParent, broken.UpLvlObj.transform, broken.UpGradeObj.transform, broken.FirstCanBreaklabl.transform })
+                part.parent = broken.BrokenupGrade.transform;
             // The raise's item buy button and the help button; the page's three lower tabs (group 156: rise, skills,
             // preview; their change turns the page, the rise's shown first), the skills page (its skill slots) and the
             // preview (a titan tier and the way back to the rise).
@@ -543,6 +573,10 @@ namespace Host
             Button(forge.CheckBoxTips, "btn_close", forge.TipsClose);
             forge.CheckLeftLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickfiveLab));
             forge.CheckRightLab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(forge.ClickTenLab));
+            // The strengthen page's parts that its own code fills (the piece and its name, level, materials, cost,
+            // experience, the boost ticks' captions and the no-piece caption) under the page, which its tab shows.
+            foreach (Component part in new Component[] { forge.strengItem, forge.strengName, forge.goStrenLevelUp.transform, forge.goStrenNeed.transform, forge.labStrenCoinNum, forge.progressNum, forge.CheckLeftLab, forge.CheckRightLab, forge.noEqpLab })
+                part.transform.parent = forge.PanelStrengthen.transform;
 
             // The awaken page's four material rows: a cell, and the get, buy and use captions (the client table's
             // composeMaterial row of its item), which take the row's cell as their handler's argument.
@@ -559,6 +593,10 @@ namespace Host
             Labels(forge.fhgoAwakenAttChange, "att", 2);
             Button(forge.PanelAwaken, "btn_awaken", forge.OnClickSendAwMsg);
             Button(forge.PanelAwaken, "btn_fhitem", forge.OnClickFHItem);
+            // The awaken page's parts that its own code fills (the piece and its name, level, attributes, materials,
+            // soul points and the no-piece caption) under the page, which its tab shows.
+            foreach (Component part in new Component[] { forge.awakenItem, forge.awakenName, forge.goAwakenLevelUp.transform, forge.goAwakenAttChange.transform, forge.fhgoAwakenAttChange.transform, forge.goAwakenNeed.transform, forge.labSoulCost, forge.labSoulOwn, forge.AwakeChooseEqp })
+                part.transform.parent = forge.PanelAwaken.transform;
             // The effect preview (hidden until its button shows it): the model with its level's caption, the arrows
             // between the levels and the close button; the help and close buttons.
             Wire(forge.forgTemps).transform.parent = forge.effGo.transform;

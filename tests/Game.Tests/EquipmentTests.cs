@@ -242,6 +242,9 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheForgesListTitlesShowOneListAndItsSoulItemAndMaterialSourceShow()
     {
         PassedAndClosed(run, 24, "/TweenGo1/", "/TweenGo2/");
+        // The soul page lists no part of another page: the inlay's, the enchant's, the recovery's, the strengthen's.
+        foreach (string part in new[] { "/labOperate = ", "/labLevelFrom = ", "/PanelAttachedBtnlab = ", "/labReSoulOwn = ", "/labStrenCoinNum = " })
+            Assert.DoesNotContain(part, run.LabelsAfter("click UI Root/Camera/Pad_Forge/bag"));
     }
 
     [Fact]
@@ -316,7 +319,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     [Fact]
     public void TheNobilityScreensSkillSlotPreviewWayBackBuyHelpAndCloseButtonsWork()
     {
-        PassedAndClosed(setUp.script, 6, "/Pad_wuxun/");
+        PassedAndClosed(setUp.script, 6, "/PreviewList/", "/Pad_wuxun/");
     }
 
     [Fact]
@@ -340,7 +343,10 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     [Fact]
     public void TheLimitBreaksWayInRuleBuyAndLowerTabsTurnItsPages()
     {
-        PassedAndClosed(setUp.breakScript, 1, "/BrokenPreview/", "/BrokenSkill/", "/BrokenPreview/");
+        PassedAndClosed(setUp.breakScript, 1, "/WuxunBroken/", "/BrokenPreview/", "/BrokenSkill/", "/BrokenPreview/");
+        // The limit break's skills page lists neither the rank tab's parts nor its own raise page's.
+        foreach (string part in new[] { "/NeedLvl = ", "/AttParent/", "/UplvlNeedGold = ", "/FirstCanBreaklabl = " })
+            Assert.DoesNotContain(part, setUp.breakScript.LabelsAfter("WuxunBroken/SkillBtn"));
     }
 
     [Fact]
@@ -365,6 +371,9 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     public void TheLimitBreakFillsItsFiveAttributesAndBreaksForTheRowsCosts()
     {
         setUp.breakScript.Passed(2);
+        // Broken, the page shows its highest grade: neither the raise's costs nor the break's.
+        foreach (string part in new[] { "/UplvlNeedGold = ", "/UpGradeNeedPt = " })
+            Assert.DoesNotContain(part, setUp.breakScript.LabelsAfter("wait 300 Titan of the Limit"));
     }
 
     [Fact]
@@ -406,7 +415,7 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     [Fact]
     public void TheLegendForgesAwakenPageShowsItsSoulItemInTheShopsTip()
     {
-        setUp.breakScript.Passed(10);
+        PassedAndClosed(setUp.breakScript, 10, "/awakenName = ", "/progressNum = ");
     }
 
     [Fact]
