@@ -85,9 +85,25 @@ namespace Host
             Child(hall.template_rank.bg.gameObject, "plate").AddComponent<UISprite>();
             Arrays(hall, 2, "pvpWward");
             hall.rewardButton.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetDailyAwards));
-            // The PvP page's challenger (one: the nearest; its model, name, rank, attack button and its caption), the
-            // fights' log button and the log's row (win and lose marks, text, time).
-            ModePanel model = Wire(Child(prefab, "modelPvp_0").AddComponent<ModePanel>());
+            // Each tab's parts on the page that the tab shows as it fills them: the online page's cards (ChangeToOnline);
+            // the city war's time, holder, wins in a row and rank rows (ChangeToSchool: InitClanWar, UpdateCltWarInfo); the
+            // camp war's time, leading camp (or the line while none leads), wins in a row and rank rows (ChangeToInfluence:
+            // InitCampWar, _setCampWarInfo, UpdatePvpRank); the world-level war's time and god (ChangeToSingleTog:
+            // _setWLWarInfo); the PvP page's cooldown, challenges, rank, power, award names and their icons' name boxes
+            // (ChangeToPVP: SetSelfInfo).
+            hall.OnlineList.parent = hall._Online.transform;
+            foreach (Component part in new Component[] { hall.SchoolTime, hall.clanowner, hall.clanNum, hall.clanWarParent.transform })
+                part.transform.parent = hall._School.transform;
+            foreach (Component part in new Component[] { hall.WarTime, hall.campowner, hall.campNum, hall.campowner1.transform, hall.campWarParent.transform })
+                part.transform.parent = hall._Influence.transform;
+            foreach (Component part in new Component[] { hall.WLActsTime, hall.NameLabel })
+                part.transform.parent = hall._Single.transform;
+            foreach (Component part in new Component[] { hall.pvpTime, hall.pvpCount, hall.pvpRank, hall.pvpCom, hall.pvpWward[0], hall.pvpWward[1],
+                hall.wuxunInfo.transform, hall.jyinfo.transform })
+                part.transform.parent = hall._Pvp.transform;
+            // The PvP page's challenger (one: the nearest, on the page; its model, name, rank, attack button and its
+            // caption), the fights' log button and the log's row (win and lose marks, text, time).
+            ModePanel model = Wire(Child(hall._Pvp, "modelPvp_0").AddComponent<ModePanel>());
             Label(model.btnAtk.gameObject, "Label");
             hall.modelPvp = new[] { model };
             Button(prefab, "logButton", hall.OnClickOpenLog);
@@ -216,7 +232,7 @@ namespace Host
         /// <summary>
         /// The new-server events: its seven title labels, the seven days' tabs (button, red point, today's mark), the
         /// rows of a day's targets (title, award cells, claim button and label, go buttons), the charge-back pages and
-        /// their buttons as its Awake binds them (see NewServerScreen for the tabs).
+        /// their buttons as its Awake binds them (see NewServerScreen for the tabs), each tab's and page's parts on it.
         /// </summary>
         static void NewServerEventsScreen(GameObject prefab)
         {
@@ -257,6 +273,55 @@ namespace Host
             Button(prefab, "btn_bshop", events.GotoBShop);
             Button(prefab, "btn_taiji", events.GotoTaiji);
             LoginDaysPage(events);
+            // The opening week's parts on its page (NSContent, which its tab shows, FirstTitleClick 1, as SevenDayClick
+            // fills them): its time left, its title buttons (each with its caption) and its rows (ContentObj, each shown
+            // with a target of the day: its title, award cells, claim button with its caption, go button and place).
+            events.SevenTextureLabel.transform.parent = events.NSContent.transform;
+            foreach ((UISprite button, UILabel caption) in new[] { (events.LeftTitleBtn, events.LeftTitleBtnLabel), (events.RightTitleBtn, events.RightTitleBtnLabel),
+                (events.ExtraTitleBtn, events.ExtraTitleBtnLabel) })
+            {
+                caption.transform.parent = button.transform;
+                button.transform.parent = events.NSContent.transform;
+            }
+            for (int i = 0; i < events.ContentObj.Length; i++)
+            {
+                foreach (Component part in new Component[] { events.ContentTitle[i], events.ContentItem1[i], events.ContentItem2[i], events.ContentItem3[i],
+                    events.ContentItem4[i], events.ContentGetBtn[i], events.ContentGrid[i], events.ContentBg[i], events.ContentBgLine[i] })
+                    part.transform.parent = events.ContentObj[i].transform;
+                events.ContentGetBtnLabel[i].transform.parent = events.ContentGetBtn[i].transform;
+                if (i < events.ContentGetBtnGo.Length)
+                {
+                    events.ContentGetBtnGo[i].transform.parent = events.ContentObj[i].transform;
+                    events.GotoPos[i].transform.parent = events.ContentObj[i].transform;
+                }
+                events.ContentObj[i].transform.parent = events.NSContent.transform;
+            }
+            // The rebates' pages on their tab's page (CBContent, FirstTitleClick 2), each page's parts (ChargeBackContentN_..)
+            // on the page that ChargeBackClick shows as it fills them: the login gifts' box (Content1Click) the first, the
+            // bargain gifts the second, the first recharge the third, the level fund the fourth, the week investment the
+            // fifth, the recharge returns the sixth.
+            PartsOnPages(prefab, "ChargeBackContent", events.ChargeBackContent, 0, 1, 2, 3, 5, 4);
+            foreach (GameObject page in events.ChargeBackContent)
+                page.transform.parent = events.CBContent.transform;
+        }
+
+        /// <summary>
+        /// The parts at the screen's root that are named after a page's fields, PREFIXN_.. (N from 1), each on the page
+        /// that shows them: pages[pageOf[N - 1]].
+        /// </summary>
+        static void PartsOnPages(GameObject screen, string prefix, GameObject[] pages, params int[] pageOf)
+        {
+            System.Collections.Generic.List<Transform> parts = new System.Collections.Generic.List<Transform>();
+            foreach (Transform part in screen.transform)
+                parts.Add(part);
+            foreach (Transform part in parts)
+            {
+                for (int n = 1; n <= pageOf.Length; n++)
+                {
+                    if (part.name.StartsWith(prefix + n + "_", System.StringComparison.Ordinal))
+                        part.parent = pages[pageOf[n - 1]].transform;
+                }
+            }
         }
 
         /// <summary>
@@ -288,8 +353,8 @@ namespace Host
         /// <summary>
         /// The festival events: which are open (tab 6, the growth goals, alone), the 17 tabs (button, red point, name) and
         /// their 14 pages, the labels its Awake fills, the buttons its initGO binds, the rows of the target pages on
-        /// their scroll view's grid (title, award cells, the gift mark, claim button and its label) and the parts of the
-        /// pages of the operator-run windows.
+        /// their scroll view's grid (title, award cells, the gift mark, claim button and its label), the parts of the
+        /// pages of the operator-run windows and each page's parts on it.
         /// </summary>
         static void FestivalScreen(GameObject prefab)
         {
@@ -335,6 +400,9 @@ namespace Host
             go.AddComponent<UIButton>();
             Label(go, "Label");
             Child(go, "lock");
+            // Each page's parts (ContentN_..) on the page that its tab shows as InitFestivalContent fills them: ContentN's
+            // on page N - 1 (FestivalClick: the growth goals' on page 4, the operator-run windows' on pages 11 to 13).
+            PartsOnPages(prefab, "Content", festival.Contents, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13);
         }
 
         /// <summary>
@@ -361,8 +429,8 @@ namespace Host
 
         /// <summary>
         /// The Taiji board: its two tabs (the board, the pet outing), the tabs' five captions, the board's award squares
-        /// (each with its index label), the roll button's click, and no animator set (the book's is taken); the pet
-        /// outing's page holds its dice board.
+        /// (each with its index label) and its other parts on the board's page, the roll button's click, and no animator
+        /// set (the book's is taken); the pet outing's page holds its dice board.
         /// </summary>
         static void TaijiScreen(GameObject prefab)
         {
@@ -372,9 +440,14 @@ namespace Host
             board.ItemTaiji = new Transform[3];
             for (int i = 0; i < board.ItemTaiji.Length; i++)
             {
-                board.ItemTaiji[i] = Child(prefab, "ItemTaiji_" + i).transform;
+                board.ItemTaiji[i] = Child(board.tsGo, "ItemTaiji_" + i).transform;
                 Label(board.ItemTaiji[i].gameObject, "index");
             }
+            // The board's parts on the board's page (tsGo, which its tab shows; the pet outing's tab hides it): its rolls
+            // left, rules link, roll button, the roll's and the square's lines (InitTaiji, CanRotate, ShowAwd).
+            foreach (Component part in new Component[] { board.CurrentDayLabel, board.urlLable, board.RotateBtn, board.upStep, board.curStep, board.allStep,
+                board.allStep1, board.nextStep })
+                part.transform.parent = board.tsGo.transform;
             board.RotateBtn.onClick.Add(new EventDelegate(board.StartRotate));
             // No animator of its own: Update takes the book's (model 90008) once it is spawned.
             board.animator = null;

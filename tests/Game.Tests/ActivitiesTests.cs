@@ -154,6 +154,10 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheNewServerScreenClosesItsFirstPagesLinkOpensTheSecondTabAndItsGiftButtonOpensTheRechargePage()
     {
         PassedWithout(run, 27, "Pad_NewServerActive/", "click UI Root/Camera/Pad_NewServerActive/btn_close");
+        // The second rebate page lists neither the opening week's rows nor the other rebate pages' parts.
+        string rebates = run.LabelsAfter("wait 30 ChargeBackContent_1/ChargeBackContent2_Title_0 = Gift pack for level");
+        foreach (string part in new[] { "ContentTitle_0", "ChargeBackContent1_", "ChargeBackContent4_" })
+            Assert.DoesNotContain(part, rebates);
     }
 
     [Fact]
@@ -165,7 +169,8 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     [Fact]
     public void ThePetOutingsDiceBoardRollsWalksThePetAndGivesTheSquaresAward()
     {
-        run.Passed(29);
+        // The pet outing's tab lists none of the board's parts.
+        PassedWithout(run, 29, "CurrentDayLabel", "wait 300 mcGo/CDtime = [5bff2f]Next roll in：9min");
     }
 
     [Fact]
@@ -315,6 +320,10 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheHallsWorldLevelWarTabNamesTheRoleThatWonTheWarsCopyItsGod()
     {
         run.Passed(13);
+        // The tab lists none of the other tabs' parts.
+        string single = run.LabelsAfter("wait 60 _Single/NameLabel = Alpha");
+        foreach (string part in new[] { "OnlineList/", "SchoolTime", "clanWarParent/", "WarTime", "campWarParent/", "pvpCount", "pvpWward_0", "modelPvp_0/", "jyinfo/" })
+            Assert.DoesNotContain(part, single);
     }
 
     [Fact]
@@ -327,6 +336,10 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheFestivalsLuckyDropsAndLuckyDaysPagesShowTheirWindows()
     {
         run.Passed(23);
+        // The lucky days' page lists none of the other pages' windows.
+        string luckyDays = run.LabelsAfter("wait 10 row0/2/Label = Go");
+        foreach (string part in new[] { "Content5_TimeLabel", "Content12_TimeLabel", "Content13_TimeLabel" })
+            Assert.DoesNotContain(part, luckyDays);
     }
 
     [Fact]
