@@ -26,13 +26,15 @@ namespace Host
         /// <summary>
         /// The world map: its two tabs (the map, idle hunting), the list of maps laid out as a table, and the row
         /// template (a click on it shows its map; its labels and its travel button); the idle-hunting tab's drop row (in its
-        /// grid); the line chooser (its button, its hidden panel with its OK and close buttons, and the row template with its
-        /// pick toggle); the list's arrows, the auto-fight button (at the shown map's place) and the close button.
+        /// grid, on the tab's page); the line chooser (its button, its hidden panel with its OK and close buttons, and the row
+        /// template with its pick toggle); the list's arrows, the auto-fight button (at the shown map's place) and the close
+        /// button.
         /// </summary>
         static void MapPanel(GameObject prefab)
         {
             mapPanel pad = prefab.GetComponent<mapPanel>();
             pad.world = new[] { Toggle(prefab, "worldMap", 25, true, pad.LeftOptionValueChanged), Toggle(prefab, "worldGuaJi", 25, false, pad.LeftOptionValueChanged) };
+            pad.grid.transform.parent = pad.worldTrusteeshipGo.transform;
             pad.WorldTrusteeshipChild = new[] { UnityEngine.Object.Instantiate(Resources.Load<WorldTrusteeshipCtr>("WorldTrusteeshipCtr"), pad.grid.transform) };
             pad.lineparent.AddComponent<UITable>();
             mapLine line = pad.linetemplate;

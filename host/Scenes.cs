@@ -100,7 +100,6 @@ namespace Host
             prefab.GetComponent<pad_system>().OffLinePickToggles = Array.ConvertAll(picks, name => Toggle(prefab, name, 0, false, null));
             pad_system system = prefab.GetComponent<pad_system>();
             system.SystemTitle = Labels(prefab, "SystemTitle", 7);
-            system.SystemLabs = Labels(prefab, "SystemLabs", 18);
             system.afklab = Labels(prefab, "afklab", 29);
             system.language_label = Labels(prefab, "language_label", 3);
             system.offLabs = Labels(prefab, "offLabs", 21);
@@ -108,6 +107,8 @@ namespace Host
             GameObject options = Child(Child(system.PanelSystem, "page"), "options");
             for (int i = 0; i < 4; i++)
                 Child(options, "option_" + i);
+            // The system page's captions, on it after its options.
+            system.SystemLabs = Labels(system.PanelSystem, "SystemLabs", 18);
             SystemScreenCombat(prefab, system);
             SideTabs(prefab, "setting");
         }
@@ -164,6 +165,12 @@ namespace Host
             main.HidePart = new[] { main._taskList, main.BranchStoryList.gameObject, main.playerskillusec.gameObject, main.autoGame.gameObject };
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
+            // The head of another player tapped (ShowOtherPlayerHead shows it as it fills them): its picture, name, level,
+            // hp and camp.
+            foreach (Component part in new Component[] { main.otherPlayerHeadSp, main.otherPlayerSprite, main.otherPlayerName, main.otherPlayerHp, main.otherLvl, main.otherCamp })
+                part.transform.parent = main.otherPlayerHead.transform;
+            // The chat box's lines (ShowTalkMsg shows the box as a line comes, closetalkicon hides it 30 s on).
+            main._talkTable.transform.parent = main.talkList.transform;
             MainScreenCombat(prefab, main);
             MainScreenTeams(prefab, main);
             MainScreenCharacter(prefab, main);

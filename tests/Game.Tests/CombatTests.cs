@@ -168,7 +168,10 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void TheSystemScreensLineChooserAndDisplayLevelWork()
     {
         run.Passed(20);
-        Assert.DoesNotContain("lineword", run.LabelsAfter("PanelChose/btn_sure"));
+        string shown = run.LabelsAfter("PanelChose/btn_sure");
+        Assert.DoesNotContain("lineword", shown);
+        // On the auto-fight page, none of the system page's captions.
+        Assert.DoesNotContain("SystemLabs_", shown);
         Assert.Contains("ShowLevel----3", run.log);
         Assert.DoesNotContain("at pad_system.", run.log);
     }
@@ -195,7 +198,10 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void TheWorldMapsAutoFightIsStoppedByGoNow()
     {
         run.Passed(22);
-        Assert.DoesNotContain("lineword", run.LabelsAfter("nChoseLine/btn_close"));
+        string map = run.LabelsAfter("nChoseLine/btn_close");
+        Assert.DoesNotContain("lineword", map);
+        // On the map's tab, none of the idle-hunting tab's rows.
+        Assert.DoesNotContain("WorldTrusteeshipCtr(Clone)/", map);
         string after = run.LabelsAfter("btn_gonow");
         Assert.Contains("Lable_Exp = 46%", after);
         Assert.Contains("mapPos = 16,19", after);
@@ -303,6 +309,16 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     public void APotionsStateEndsAfterANewEntryWithoutAFight()
     {
         run.Passed(32);
+    }
+
+    /// <summary>
+    /// A line on the world channel shows in the main screen's chat box, which hides with its lines 30 s on (issue 76).
+    /// </summary>
+    [Fact]
+    public void TheChatBoxsLineGoesWithTheBoxThirtySecondsOn()
+    {
+        run.Passed(33);
+        Assert.DoesNotContain("template_chat(Clone)", run.LabelsAfter("frames 960"));
     }
 
     /// <summary>

@@ -32,9 +32,12 @@ public class TwoPlayersTests
                     Thread.Sleep(50);
                 return RolesSeen(server, "Bert", socket);
             });
-            new ExampleScript("two-a.txt", "--server", server.BaseUrl).Passed(0);
+            ExampleScript first = new ExampleScript("two-a.txt", "--server", server.BaseUrl);
+            first.Passed(0);
             Assert.True(second.Wait(10000));
             Assert.Equal(new List<string> { "Anna" }, second.Result);
+            // The other's head, let go, takes its name, level and hp with it.
+            Assert.DoesNotContain("Pad_MainGUI/other", first.LabelsAfter("joystick 1 0 5"));
         }
         finally
         {
