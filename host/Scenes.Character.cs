@@ -139,7 +139,7 @@ namespace Host
         /// a grid in a scroll view, closed by its tween, whose end stops its table's layout), their headers (a click lists
         /// the group; the other group's tween closes its list), the selected title's attribute rows, source, time left,
         /// wear and take-off buttons (with their captions), and the all-attributes page (its rows and fighting power) with
-        /// its open and close buttons.
+        /// its open and close buttons. The page is hidden until its tab shows it.
         /// </summary>
         static void BagTitlesPage(GameObject prefab, BagPad bag)
         {
@@ -181,6 +181,7 @@ namespace Host
             Labels(bag.AchiveAllAttList.gameObject, "att", 3);
             Button(page, "btn_allatt", bag.OnClickOpenAllAttPage);
             Button(bag.AllAttPage, "btn_close", bag.OnClickCloseAllAttPage);
+            page.SetActive(false);
         }
 
         /// <summary>

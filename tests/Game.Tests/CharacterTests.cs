@@ -180,6 +180,9 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         Hidden(setUp.script, "WearBtn", "Pad_Bag/Appellation/_uitable/1");
         Hidden(setUp.script, "TakeOfBtn", "Pad_Bag/Appellation/TakeOfBtn");
         Hidden(setUp.script, "AchiveAllAttList", "Pad_Bag/Appellation/AllAttPage/btn_close");
+        // The bag's first opening (Character.txt part 25) lists none of the titles page (its Wear and Take off).
+        run.script.Passed(25);
+        Hidden(run.script, "Pad_Bag/Appellation/", "Pad_MainGUI/bag");
     }
 
     [Fact]
