@@ -138,8 +138,9 @@ namespace Host
         /// copies show: its two sprites; a click shows the title); the parts under the page: the two groups' lists (each
         /// a grid in a scroll view, closed by its tween, whose end stops its table's layout), their headers (a click lists
         /// the group; the other group's tween closes its list), the selected title's attribute rows, source, time left,
-        /// wear and take-off buttons (with their captions), and the all-attributes page (its rows and fighting power) with
-        /// its open and close buttons. The page is hidden until its tab shows it.
+        /// wear and take-off buttons (with their captions), the role's name (shown as the page first shows), and the
+        /// all-attributes page (its rows and fighting power) with its open and close buttons. The page is hidden until its
+        /// tab shows it.
         /// </summary>
         static void BagTitlesPage(GameObject prefab, BagPad bag)
         {
@@ -169,7 +170,7 @@ namespace Host
                 headers[i].gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(opens[i]));
             }
             foreach (Component part in new Component[] { bag.AchiveAttList, bag.AchiveFrom, bag.Timer, bag.WearBtn.transform, bag.TakeOfBtn.transform,
-                bag.AllAttPage.transform, bag.Allpowervalue, bag.HeadTitleSprite, bag.HeadTitleName })
+                bag.AllAttPage.transform, bag.Allpowervalue, bag.HeadTitleSprite, bag.HeadTitleName, bag.RoleName })
                 part.transform.parent = page.transform;
             Labels(bag.AchiveAttList.gameObject, "att", 3);
             Label(bag.WearBtn, "Label").text = "Wear";
@@ -249,8 +250,9 @@ namespace Host
         /// <summary>
         /// The skill screen: its tabs (inner force, attack manuals, assist manuals, cloak skills: a click shows the page,
         /// with its sound), its sub-panels' own parts, the inner-force page's rows (one a class level of
-        /// PlayerSkills.curCarrLVL, three skills each, a skill's click opening its upgrade panel, its plus raising it) and
-        /// the upgrade panel's buttons; the reset item's go-to tip; the attack manuals' page (SkillManualPages); the cloak
+        /// PlayerSkills.curCarrLVL, three skills each, a skill's click opening its upgrade panel, its plus raising it), its
+        /// class name and inner force points (SetQIskILL, RefreshQiDate) and the upgrade panel's buttons; the reset item's
+        /// go-to tip; the attack manuals' page (SkillManualPages); the assist manuals' tip panel, under its page; the cloak
         /// page's button to the cloak screen; the help button (the shown page's rules).
         /// </summary>
         static void SkillsScreen(GameObject prefab)
@@ -285,7 +287,10 @@ namespace Host
                 skills.PopWindowlab2, skills.Item, skills.ItemName }, ("btn_shop", skills.BuyRepairItemFirst),
                 ("btn_level", skills.BuyRepairItemarrivelevel), ("btn_close", skills.CloseGotoTips));
             SkillManualPages(prefab, skills);
+            skills.ShowASSTipPanel.transform.parent = skills.rightList3.transform;
             Button(skills.rightList4, "btn_cloak", skills.OnClickOpenCloak);
+            foreach (UILabel part in new[] { skills.QiSkillPageCarrName, skills.QiSkillQexp })
+                part.transform.parent = skills.rightList.transform;
             for (int i = 0; i < 13; i++)
             {
                 QiskillPrefab row = Wire(Child(skills.tfLeftList.gameObject, "qi_" + i).AddComponent<QiskillPrefab>());

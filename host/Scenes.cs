@@ -114,13 +114,16 @@ namespace Host
 
         /// <summary>
         /// The bag screen's prefab: saved on its bag page (the attribute page hidden), with its grid of cells (built by
-        /// the editor's "creatBag" menu), the arrange and close buttons.
+        /// the editor's "creatBag" menu) under the bag page's panel, the arrange and close buttons.
         /// </summary>
         static void BagScreen(GameObject prefab)
         {
             BagPad bag = prefab.GetComponent<BagPad>();
             bag.goAttributePanel.SetActive(false);
             bag.creatBag();
+            // The cells are the bag panel's (goBagPanel, which the bag and sale pages and the warehouse show), hidden with
+            // it on the attribute and titles pages.
+            bag.tfBagTtems.parent = bag.goBagPanel.transform;
             Button(prefab, "btn_arrange", bag.OnClickBtnArrange);
             Button(prefab, "btn_close", bag.OnClickClose);
             // The tabs by kind of item: all, equipment.

@@ -167,6 +167,9 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         // The skill screen, opened from each of the shop's pages, shows without the shop.
         foreach (string page in new[] { "Pad_OnlineShop/lableName = Tess", "Grow_panel/ItemPrefab(Clone)/itemName = [ffffff]Mana Potion", "BndSell_panel/ItemPrefab(Clone)/itemName = [ffffff]Mana Potion" })
             Assert.DoesNotContain("Pad_OnlineShop/", setUp.script.LabelsAfter("wait 300 " + page));
+        // The attack manuals' page lists none of the inner-force page's parts, nor the assist manuals' tip panel.
+        foreach (string part in new[] { "QiSkillPageCarrName", "QiSkillQexp", "ShowASSTipPanel/" })
+            Hidden(setUp.script, part, "Pad_Skills/rightList2/ShowATTTipPanel/goToTips/btn_close");
         // The manual took the Lucky Ticket.
         lock (setUp.server.world)
             Assert.DoesNotContain(setUp.tess.bag, b => b.tpid == 1003);
@@ -180,7 +183,10 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         Hidden(setUp.script, "WearBtn", "Pad_Bag/Appellation/_uitable/1");
         Hidden(setUp.script, "TakeOfBtn", "Pad_Bag/Appellation/TakeOfBtn");
         Hidden(setUp.script, "AchiveAllAttList", "Pad_Bag/Appellation/AllAttPage/btn_close");
-        // The bag's first opening (Character.txt part 25) lists none of the titles page (its Wear and Take off).
+        // The titles page lists none of the bag's cells; the bag page none of the titles page's parts (her name), nor
+        // does the bag's first opening (Character.txt part 25: its Wear and Take off).
+        Hidden(setUp.script, "tfBagTtems/", "Pad_Bag/Appellation/AllAttPage/btn_close");
+        Hidden(setUp.script, "/RoleName", "Pad_Bag/BtnBag");
         run.script.Passed(25);
         Hidden(run.script, "Pad_Bag/Appellation/", "Pad_MainGUI/bag");
     }
