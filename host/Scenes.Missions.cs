@@ -94,7 +94,7 @@ namespace Host
         /// each with its caption idle and chosen), the destiny button, the strip of nine dungeon cards (each a panel
         /// named by its index, whose click opens it), the difficulty card's template (its click shows its details), the
         /// background's frames, the challenge and help buttons; the card's sweep button and award item (with the award
-        /// panel that it shows), and the sweep panel's sweep button, its count of free sweeps and its count of sweeps.
+        /// panel that it shows), and the sweep panel's sweep button, its labels and its count of sweeps.
         /// </summary>
         static void DungeonScreen(GameObject prefab)
         {
@@ -156,7 +156,10 @@ namespace Host
             copy.AddItemBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(copy.onClickBuyItem));
             copy.DownSweepBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(copy.SweepCopyMap));
             Button(copy.SweepContent, "btn_sweep", copy.StartSweep);
-            copy.SweepFreeTimes.transform.parent = copy.SweepContent.transform;
+            // The sweep panel's labels on it (its dungeon's name, cost, free and bought entries, captions), shown as it opens.
+            foreach (Component part in new Component[] { copy.SweepName, copy.SweepNeedItem, copy.SweepNeedMoney, copy.SweepFreeTimes,
+                copy.SweepBuyTimes, copy.SweepTimes, copy.SweepButton, copy.SweepLabel1, copy.SweepLabel2, copy.SweepLabel3 })
+                part.transform.parent = copy.SweepContent.transform;
             // The sweep's count, with its buttons that raise and lower it.
             copy.SweepCountLabel.transform.parent = copy.SweepContent.transform;
             Button(copy.SweepContent, "btn_add", copy.AddSweepNum);

@@ -257,10 +257,15 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         run.Passed(12);
     }
 
+    /// <summary>
+    /// The third solo row, won with three stars, is swept with its last free entry; the sweep panel closed, the dungeons
+    /// screen lists none of its labels (its name, cost, entries and captions).
+    /// </summary>
     [Fact]
     public void TheDungeonsScreensThirdSoloRowWonWithThreeStarsIsSweptWithItsLastFreeEntry()
     {
         run.Passed(13);
+        Assert.DoesNotContain("Pad_CopyMap/Sweep", run.LabelsAfter("UI Root/Camera/Pad_CopyMap/SweepBg"));
     }
 
     [Fact]
