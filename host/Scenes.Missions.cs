@@ -58,7 +58,8 @@ namespace Host
         /// <summary>
         /// The missions screen: its tab of the main line (type 2, as the track gives it) with its line template (a
         /// toggle whose change shows the mission's goal and awards); the goal's link (UrlTrigger) goes about the
-        /// mission; the daily missions' tab and the clan missions' tab, which open their views (state, goal, awards).
+        /// mission; the daily missions' tab and the clan missions' tab, which open their views (state, goal, awards: on
+        /// each view, which each opening of the screen hides).
         /// </summary>
         static void TaskScreen(GameObject prefab)
         {
@@ -75,15 +76,24 @@ namespace Host
             task.goalLabel.gameObject.AddComponent<UrlTrigger>();
             Button(prefab, "tab_daily", task.onOpenRmis);
             Button(prefab, "tab_clan", task.onOpenRjRmis);
+            foreach (Component part in new Component[] { task.rmisStateLabel, task.rmisGoalLabel, task.rmisAwardLabel })
+                part.transform.parent = task.rmisView.transform;
+            foreach (Component part in new Component[] { task.rjStateLabel, task.rjGoalLabel, task.rjAwardLabel })
+                part.transform.parent = task.rjRmisView.transform;
         }
 
         /// <summary>
-        /// The NPC dialog: its OK button (accept, hand in, enter a dungeon) on both of its layouts, and its close
-        /// button.
+        /// The NPC dialog: its OK button (accept, hand in, enter a dungeon) on both of its layouts, each layout's name,
+        /// text, OK caption and award cells on it (ShowPad shows the one of its type: Type2 for an NPC's missions, Type1
+        /// for a story's talk), and its close button.
         /// </summary>
         static void NpcScreen(GameObject prefab)
         {
             pad_npc npc = prefab.GetComponent<pad_npc>();
+            foreach (Component part in new Component[] { npc._npcName, npc._desc, npc._btn_ok_text, npc.itemCont })
+                part.transform.parent = npc.Type1.transform;
+            foreach (Component part in new Component[] { npc._npcName2, npc._desc2, npc._btn_ok_text2, npc.itemCont2 })
+                part.transform.parent = npc.Type2.transform;
             Button(npc.Type1, "btn_ok", npc.OnClickOk);
             Button(npc.Type2, "btn_ok", npc.OnClickOk);
             Button(prefab, "btn_close", npc.OnClickClose);
@@ -91,10 +101,10 @@ namespace Host
 
         /// <summary>
         /// The dungeons screen: its kind tabs (the tower, solo and team dungeons: Nine, Person, Teamp in group 310,
-        /// each with its caption idle and chosen), the destiny button, the strip of nine dungeon cards (each a panel
-        /// named by its index, whose click opens it), the difficulty card's template (its click shows its details), the
-        /// background's frames, the challenge and help buttons; the card's sweep button and award item (with the award
-        /// panel that it shows), and the sweep panel's sweep button, its labels and its count of sweeps.
+        /// each with its caption idle and chosen), the destiny button, the solo and team page's strip of nine dungeon cards
+        /// (each a panel named by its index, whose click opens it), the difficulty card's template (its click shows its
+        /// details), the background's frames, the challenge and help buttons; the card's sweep button and award item (with
+        /// the award panel that it shows), and the sweep panel's sweep button, its labels and its count of sweeps.
         /// </summary>
         static void DungeonScreen(GameObject prefab)
         {
@@ -116,9 +126,17 @@ namespace Host
             Child(copy.leftBg, "frame").AddComponent<TextureManager>();
             Child(copy.leftBg, "lit").AddComponent<UITexture>();
             Child(copy.leftBg, "chosen").AddComponent<UITexture>();
-            GameObject strip = Child(prefab, "cards");
+            // The solo and team dungeons' page (CopyMapPage, which their tabs show and the tower's hides): the strip of
+            // cards, the chosen card's difficulty cards (ContentGrid, in the view that a card's opening shows), its entries
+            // text and level limit, and the challenge button with its caption. The team button (the team tab's) holds its own.
+            GameObject strip = Child(copy.CopyMapPage, "cards");
             strip.AddComponent<UIPanel>();
             copy.CopyScrollObj.transform.parent = strip.transform;
+            copy.ContentGrid.transform.parent = copy.ContentScrollObj.transform;
+            foreach (Component part in new Component[] { copy.ContentScrollObj.transform, copy.DownDes, copy.lab_limit, copy.ChallengeBtn })
+                part.transform.parent = copy.CopyMapPage.transform;
+            copy.ChallengeBtnLabel.transform.parent = copy.ChallengeBtn.transform;
+            copy.temaBtn.transform.parent = copy.teamBtn.transform;
             copy.Cards = new Pad_CopyMap.CardContent[9];
             for (int i = 0; i < 9; i++)
             {

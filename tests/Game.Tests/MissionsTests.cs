@@ -161,10 +161,15 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         run.Passed(53);
     }
 
+    /// <summary>
+    /// The mission line is taken from the track and handed in; the NPC's dialog lists its missions' layout alone (Type2),
+    /// none of the story talk's (Type1: its name, text, caption and award cells).
+    /// </summary>
     [Fact]
     public void TheMissionLineIsTakenFromTheTrackAndHandedInForItsAwards()
     {
         run.Passed(1);
+        Assert.DoesNotMatch("Pad_Npc/(_|itemCont/)", run.LabelsAfter("Pad_Npc/Type2/_desc2 = The Village Elder has been waiting"));
     }
 
     [Fact]
@@ -173,10 +178,15 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         run.Passed(2);
     }
 
+    /// <summary>
+    /// The daily mission is shown on its tab, taken from the track and handed in; the missions screen opened again shows
+    /// its main line's tab without the daily view's labels.
+    /// </summary>
     [Fact]
     public void TheDailyMissionIsShownOnItsTabTakenFromTheTrackAndHandedIn()
     {
         run.Passed(3);
+        Assert.DoesNotContain("rmis", run.LabelsAfter("template_line(Clone)/title = A Helping Hand"));
     }
 
     [Fact]
@@ -275,13 +285,16 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
     }
 
     /// <summary>
-    /// The tower page shows its first chapter's floors; each floor won (its copy, then the server's news of it) opens the
-    /// next, and the chapter's sweep shows the floors' awards in the award list.
+    /// The tower page shows its first chapter's floors (and none of the solo and team page's cards, difficulty cards,
+    /// texts or captions); each floor won (its copy, then the server's news of it) opens the next, and the chapter's
+    /// sweep shows the floors' awards in the award list.
     /// </summary>
     [Fact]
     public void TheTowersFloorsAreWonInTurnAndTheirChapterSweptForTheirAwards()
     {
         run.Passed(15);
+        Assert.DoesNotMatch("CopyScrollObj/|ContentGrid/|DownDes|lab_limit|ChallengeBtnLabel|temaBtn",
+            run.LabelsAfter("ResetCnt = Free sweeps today: 1"));
     }
 
     /// <summary>
@@ -361,10 +374,15 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         run.Passed(22);
     }
 
+    /// <summary>
+    /// The dungeons screen's help, award panel and sweep count show and close; the help shows over the strip of cards,
+    /// without the difficulty cards of the card opened before or the team button's caption.
+    /// </summary>
     [Fact]
     public void TheDungeonsScreensHelpAwardPanelAndSweepCountShowAndClose()
     {
         run.Passed(23);
+        Assert.DoesNotMatch("ContentGrid/|temaBtn", run.LabelsAfter("UI Root/Camera/Pad_CopyMap/btn_help"));
     }
 
     [Fact]
