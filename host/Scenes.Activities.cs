@@ -207,6 +207,8 @@ namespace Host
                     UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), row.ItemList);
             }
             seven.GoalTipConrtrol.HelpLabels = Labels(seven.GoalTipConrtrol.gameObject, "HelpLabels", 4);
+            // The goals' rule tip, hidden until the goal button shows it (SevenGoalTip.Show; its close hides it).
+            seven.GoalTipConrtrol.gameObject.SetActive(false);
         }
 
         /// <summary>
