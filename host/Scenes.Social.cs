@@ -60,7 +60,8 @@ namespace Host
 
         /// <summary>
         /// The friends' prefab: its tabs (Toggle_1 friends, Toggle_2 enemies, Toggle_3 the black list, Toggle_4 the
-        /// requests), the add dialog (the name, its sure button; hidden), the option panel with each list's options,
+        /// requests), the add dialog (its title, the name, its sure button; hidden), the option panel with the chosen
+        /// player's name and each list's options,
         /// the delete buttons (their caption the second child), and the row template (hidden; its button opens the
         /// options, or accepts a request; its delete toggle, shown as the friends are chosen to delete). The add dialog's
         /// cancel; the friend's options (private chat, team invitation, joining its team, its info, its name copied), an
@@ -74,12 +75,13 @@ namespace Host
             for (int i = 1; i <= 4; i++)
                 Toggle(prefab, "Toggle_" + i, 62, i == 1, panel.OnToggleTab);
             panel.btn_add.onClick.Add(new EventDelegate(panel.OnClickAddFriend));
-            panel.friendName.transform.parent = panel.addfriendPanel.transform;
+            panel.friendName.transform.parent = panel._titleNmae.transform.parent = panel.addfriendPanel.transform;
             Label(panel.addfriendPanel, "labExplain");
             Label(Button(panel.addfriendPanel, "btnSure", panel.OnClickSure).gameObject, "lab");
             panel.addfriendPanel.SetActive(false);
             foreach (GameObject opts in new[] { panel.FriendOptPanel, panel.EmemyOptPanel, panel.BlackOptPanel })
                 opts.transform.parent = panel.OptPanel.transform;
+            panel.OptNameLabel.transform.parent = panel.OptPanel.transform;
             Button(panel.FriendOptPanel, "btn_black", panel.OnClickAddBlack);
             Button(panel.FriendOptPanel, "btn_del", panel.OnClickDel);
             Button(panel.BlackOptPanel, "btn_del", panel.OnClickDelBlack);
@@ -114,8 +116,9 @@ namespace Host
 
         /// <summary>
         /// The mail's prefab: its red points (friends, mail), the row template (a toggle, hidden), the attachment's
-        /// cells (built by the editor's "creatckbag" menu from the bag's cell prefab), the take and delete buttons; the
-        /// list's take-all and delete-all buttons, the close button, the side tabs.
+        /// cells (built by the editor's "creatckbag" menu from the bag's cell prefab), the chosen mail's pane (its title,
+        /// text, sender and date, which UpdateMail fills as it shows the pane; the take and delete buttons); the list's
+        /// take-all and delete-all buttons, the close button, the side tabs.
         /// </summary>
         static void MailScreen(GameObject prefab)
         {
@@ -125,6 +128,8 @@ namespace Host
             panel.tmail.gameObject.SetActive(false);
             panel.templateBg = Resources.Load<GuiBagItem>("GuiBagItem");
             panel.creatckbag();
+            foreach (UILabel detail in new[] { panel.mailTitle, panel.mailDesc, panel.mailType, panel.mailDate })
+                detail.transform.parent = panel.right.transform;
             Button(panel.right, "btn_get", panel.OnClickGet);
             Button(panel.right, "btn_del", panel.OnClickDel);
             Button(panel.left, "btn_onekey", panel.OnClickOneKey);
@@ -163,8 +168,9 @@ namespace Host
         }
 
         /// <summary>
-        /// The clans' prefab: its page tabs (group 53, named as ChangeTogVlaue reads them), the search box's caption,
-        /// the list page's create button and its list (the rows' parent) and the creation panel (its name, its create button; hidden), the templates of
+        /// The clans' prefab: its page tabs (group 53, named as ChangeTogVlaue reads them), the search box's caption; the
+        /// list, member and log pages' captions (the list page's with its search box), the list page's create button and
+        /// its list (the rows' parent) and the creation panel (its name, its create button; hidden), the templates of
         /// a clan row (a frame with its highlight as its first child; its join button), of a member row (two children
         /// before its parts) and of a request row (its approve and refuse buttons; hidden), the log's list and row (its
         /// text and time), the own clan page's rows of ranks (picture, job, name) and its leave and dismiss buttons; the
@@ -174,7 +180,7 @@ namespace Host
         /// and the template of a skill's row, with its learn button; hidden); the tasks page (its tab, its list's table, the
         /// template of a task's row, a toggle of group 57 with five stars; hidden; the button that acts on the task chosen,
         /// with its caption and the caption's frame; the paid refresh's button and its confirmation, hidden, with its
-        /// sure button); the shop page (its tab, its list's table and the
+        /// question and its sure button (its caption)); the shop page (its tab, its list's table and the
         /// template of a row of goods, with its buy button; hidden); the close button.
         /// </summary>
         static void ClanScreen(GameObject prefab)
@@ -227,7 +233,8 @@ namespace Host
             tasks.btn_label.transform.parent = taskButton.transform;
             Child(tasks.btn_label.gameObject, "Background").AddComponent<UISprite>();
             Button(tasks.gameObject, "btn_refresh", tasks.onClickRefersh);
-            Button(tasks.showtip, "btn_sure", tasks.OnSure);
+            tasks.tip.transform.parent = tasks.showtip.transform;
+            tasks.lable6.transform.parent = Button(tasks.showtip, "btn_sure", tasks.OnSure).transform;
             tasks.showtip.SetActive(false);
             ClanShop shop = panel._clanShop;
             shop.shopParent.AddComponent<UITable>();
@@ -250,27 +257,35 @@ namespace Host
             }
             panel.MyClanPage.btn_quit.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage.quitClan));
             panel.MyClanPage.btn_dissolution.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.MyClanPage._onDismissClan));
-            // The list's rows on the list page, which the tabs (ChangeTog) show and hide.
+            // The list's rows on the list page, which the tabs (ChangeTog) show and hide; so each page's captions: the list
+            // page's (with its search box, which filters the rows), the members' and the log's.
             panel.CnanLIst.parent = panel.ClanListPage.transform;
+            foreach (Component part in new Component[] { panel.ClanListTitleLab, panel.ClanListTitleLab1, panel.ClanListTitleLab2, panel.ClanListTitleLab3,
+                panel.ClanListTitleLab4, panel.ClanListTitleLab5, panel.ClanListBtnLab2, panel.StringSearch })
+                part.transform.parent = panel.ClanListPage.transform;
+            foreach (UILabel title in new[] { panel.ClanmemberTitleLab, panel.ClanmemberTitleLab1, panel.ClanmemberTitleLab2, panel.ClanmemberTitleLab3,
+                panel.ClanmemberTitleLab4, panel.ClanmemberTitleLab5 })
+                title.transform.parent = panel.ClanMemberPage.transform;
+            panel.ClanLogTitleLab1.transform.parent = panel.ClanLogTitleLab2.transform.parent = panel.ClanLogPage.transform;
             // The clans' buttons that the team area binds (Scenes.Teams.cs).
             ClanButtons(panel);
         }
 
         /// <summary>
-        /// The marriage's prefab: its tabs' captions and red points; the proposal page with its rings (a cell of the bag's
+        /// The marriage's prefab: its tabs' captions (on the married view) and red points; the proposal page with its rings (a cell of the bag's
         /// cell prefab each, one for each of the marriage's rings, and its buy button), the button that opens the list of friends to choose and
-        /// that list's rows; the page of a proposal to the player, with the ring offered and its accept and refuse buttons;
+        /// that list's rows (in its popup); the page of a proposal to the player, with the ring offered and its accept and refuse buttons;
         /// the advert's button (a line on the camp's channel) and the close button; the married view's close and its tabs (group 301, named as LeftOptionValueChanged reads them: the couple's page, with its
         /// ring's cell and its ring page, its private panel, its next level's material with its buy; the divorce page, with its kinds by agreement, forced and from a spouse gone, group 302, and its
         /// button; the level tab's page (the couple's copies); the couple's tree, whose page is the tree's own object, with its eleven captions, its seven attribute
         /// rows (each with its value and its next level's gain), its raise button and its feed buttons (one, and on until
-        /// the seeds run out), its rule's button, its love skills and their detail; the sweetness page, its raise and its
+        /// the seeds run out), each with its caption, the caption of its top level's mark, its rule's button, its love skills and their detail; the sweetness page, its raise and its
         /// flowers, whose panel counts them: one more, one less, the most, with the ingots' auto-buy or not).
         /// </summary>
         static void MarryScreen(GameObject prefab)
         {
             Pad_Marry marry = prefab.GetComponent<Pad_Marry>();
-            marry.TogLabs = Array.ConvertAll(Objects(prefab, "TogLabs", 10), o => o.AddComponent<UILabel>());
+            marry.TogLabs = Array.ConvertAll(Objects(marry.MarriedBg, "TogLabs", 10), o => o.AddComponent<UILabel>());
             marry.MarryRed = Objects(prefab, "MarryRed", 4);
             GetMarry propose = marry._getMarryPage;
             propose.attrlabel = Array.ConvertAll(Objects(propose.gameObject, "attrlabel", 4), o => o.AddComponent<UILabel>());
@@ -286,6 +301,7 @@ namespace Host
             Button(propose.gameObject, "btn_friends", propose.showPopup);
             Button(propose.gameObject, "btn_advert", propose.OnClickSendMsg);
             Button(propose.gameObject, "btn_close", propose.CloseGetMarry);
+            propose.popupList.parent = propose.PopPage.transform;
             for (int i = 0; i < 5; i++)
                 Wire(Child(propose.popupList.gameObject, "friend_" + i).AddComponent<temp_friend_info>());
             AskMarry ask = marry._askMarryPage;
@@ -327,8 +343,11 @@ namespace Host
             tree.loveTreeLabs = Labels(tree.gameObject, "loveTreeLabs", 11);
             AttributeRows(tree.TreeAttPanernt.gameObject);
             tree.Upgradebtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(tree.OnClickUpGrade));
-            Button(tree.UpDateLvl, "clkupdatelvl", tree.OnClickTrainMarryTree);
-            Button(tree.gameObject, "btn_auto", tree.OnClickTranMarryTreeAuto);
+            // The feed buttons' and the raise button's captions under them, the top level's under its mark (SetLabs).
+            tree.loveTreeLabs[4].transform.parent = Button(tree.UpDateLvl, "clkupdatelvl", tree.OnClickTrainMarryTree).transform;
+            tree.loveTreeLabs[5].transform.parent = Button(tree.UpDateLvl, "btn_auto", tree.OnClickTranMarryTreeAuto).transform;
+            tree.loveTreeLabs[6].transform.parent = tree.Upgradebtn.transform;
+            tree.loveTreeLabs[7].transform.parent = tree.Max.transform;
             Button(tree.gameObject, "btn_rule", tree.OnclickRule);
             // The love skills' slots, one for each of the skills table's two (LoveSkill binds their icon and upgrade
             // mark); the skill's detail, hidden until an icon is clicked, with its upgrade button's caption and its close.
@@ -346,7 +365,7 @@ namespace Host
             // The next level's material's add button, which buys one (shown while the level asks one).
             couple.AddNeedItem.AddComponent<UIButton>().onClick.Add(new EventDelegate(couple.OnclickbuyStone));
             // The couple's private panel (its button; hidden): the teleport to the mate, a whisper to the mate, the couple's
-            // team, the log, the mate's info, its close.
+            // team, the log, the mate's info, its close; their captions.
             Button(couple.gameObject, "btn_secret", couple.OnClickOpenSerectPanel);
             couple.Transbtn.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(couple.OnClickTrans));
             couple.Transbtn.transform.parent = couple.SerectPanel.transform;
@@ -355,16 +374,19 @@ namespace Host
             Button(couple.SerectPanel, "btn_log", couple.OnClickLog);
             Button(couple.SerectPanel, "btn_look", couple.OnClickLook);
             Button(couple.SerectPanel, "btn_close", couple.OnClickCloseSerect);
+            foreach (UILabel caption in new[] { marry.serectlab0, marry.serectlab1, marry.serectlab2, marry.serectlab3, marry.serectlab4 })
+                caption.transform.parent = couple.SerectPanel.transform;
             couple.SerectPanel.SetActive(false);
-            // The couple's page's interactions (hand, hug, kiss: their tip's button, their price, their button, named as
-            // ToMarryOnClick reads them; SetInteractInfo binds both buttons).
+            // The couple's page's interactions (hand, hug, kiss: their tip's button, their price, their button with its
+            // caption, named as ToMarryOnClick reads them; SetInteractInfo binds both buttons).
             string[] interactions = { "hand", "hug", "kiss" };
+            UILabel[] interactionCaptions = { marry.HandbtnName, marry.HugbtnName, marry.KissbtnName };
             couple.InteractionBtns = Objects(couple.gameObject, "InteractionBtns", interactions.Length);
             for (int i = 0; i < interactions.Length; i++)
             {
                 Child(couple.InteractionBtns[i], interactions[i] + "Tips").AddComponent<UIButton>();
                 Label(couple.InteractionBtns[i], "price");
-                Child(couple.InteractionBtns[i], interactions[i]).AddComponent<UIButton>();
+                interactionCaptions[i].transform.parent = Child(couple.InteractionBtns[i], interactions[i]).AddComponent<UIButton>().transform;
             }
             // The level tab: its page holds a row of the couple's copies for each row of general.xml's marry_level (one),
             // the award cells of the current row's copy and the button that enters it.

@@ -202,12 +202,17 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         string shown = run.a.LabelsAfter("click UI Root/Camera/Pad_System/sideTabs/friend");
         Assert.DoesNotContain("Pad_mail/", shown);
         Assert.DoesNotContain("Pad_System/", shown);
+        // Nor the friends screen's closed panels: the options' name, the add dialog's title.
+        Assert.DoesNotContain("OptNameLabel", shown);
+        Assert.DoesNotContain("_titleNmae", shown);
     }
 
     [Fact]
     public void AMailToAllIsListedReadItsAttachmentTakenOnceIntoTheBagAndItIsDeleted()
     {
         run.a.Passed(3);
+        // The last mail deleted, its pane hides with its details.
+        Assert.DoesNotContain("Pad_mail/", run.a.LabelsAfter("wait 300 The mail is deleted."));
     }
 
     /// <summary>
@@ -415,6 +420,10 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void TheClanTasksPaidRefreshRaisesTheOpenTasksQualityAndItsAwards()
     {
         clans.a.Passed(18);
+        // The confirmation answered, the tasks page lists neither its parts nor another page's captions.
+        string shown = clans.a.LabelsAfter("click UI Root/Camera/Pad_Clan/_clanTask/showtip/btn_sure");
+        foreach (string part in new[] { "/tip = ", "lable6", "ClanListTitleLab", "ClanListBtnLab", "StringSearch", "ClanmemberTitleLab", "ClanLogTitleLab" })
+            Assert.DoesNotContain(part, shown);
     }
 
     /// <summary>
@@ -959,6 +968,10 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     public void TheProposalPagesGoldRingIsBoughtForItsIngots()
     {
         clans.b.Passed(46);
+        // The proposal page lists neither the married view's parts nor its friends' popup, closed.
+        string shown = clans.b.LabelsAfter("wait 300 Ring_2/pirce = 20");
+        foreach (string part in new[] { "TogLabs_", "HandbtnName", "serectlab", "popupList/" })
+            Assert.DoesNotContain(part, shown);
     }
 
     /// <summary>
@@ -1106,7 +1119,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
 
     /// <summary>
     /// Part 48: the love skill's detail, closed by its button (ShowMarrySkill.Close, which nothing called), shows no
-    /// more, and the tree page stays.
+    /// more, and the tree page stays (at its top level: its mark, no feed or raise button).
     /// </summary>
     [Fact]
     public void TheLoveSkillsDetailClosesByItsButton()
@@ -1115,5 +1128,9 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         string shown = clans.b.LabelsAfter("click UI Root/Camera/Pad_Marry/lovetree/showMarrySkill/btn_close");
         Assert.DoesNotContain("showMarrySkill/", shown);
         Assert.Contains("lovetree/SkillList/skill_0/", shown);
+        // The tree at its top level: its mark's caption, none of its feed and raise buttons'.
+        Assert.Contains("lovetree/Max/loveTreeLabs_7 = ", shown);
+        foreach (string caption in new[] { "loveTreeLabs_4", "loveTreeLabs_5", "loveTreeLabs_6" })
+            Assert.DoesNotContain(caption, shown);
     }
 }

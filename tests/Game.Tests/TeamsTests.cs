@@ -225,7 +225,7 @@ public class TeamsTests : IClassFixture<TeamsTests.Run>
         run.a.Passed(16);
         run.b.Passed(16);
         Assert.DoesNotContain("_CreatClanPanel/", run.b.LabelsAfter("click UI Root/Camera/Pad_Clan/_CreatClanPanel/btn_close"));
-        Assert.DoesNotContain("ClanListPrefab(Clone)/", run.b.LabelsAfter("type UI Root/Camera/Pad_Clan/StringSearch = Bears"));
+        Assert.DoesNotContain("ClanListPrefab(Clone)/", run.b.LabelsAfter("type UI Root/Camera/Pad_Clan/ClanListPage/StringSearch = Bears"));
     }
 
     [Fact]
