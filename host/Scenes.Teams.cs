@@ -243,12 +243,11 @@ namespace Host
         /// (its applylist) and log buttons (with their captions), and each of those pages' back button; the list page's
         /// apply-to-five button (its caption); the founding panel's quick buy of the badge and its buy-VIP button (with
         /// their captions); the tasks page's reset of the whole set and its paid refresh's cancel (the confirmation's
-        /// title, text and sure's caption, the cancel's caption); the donation page's less, more and most of the gold, the
-        /// yuanbao and the item given (by each input); a member row's button that opens the actions on it, whose pages
-        /// each show the member's name (the panel's background closes them); the own clan page's notice page (its button
-        /// with its caption; its title and hint, its cancel; hidden) and the impeachment's page (its button with its
-        /// caption; its title, its two lines and its impeach button's caption, its close; hidden); the territory's tabs
-        /// (below).
+        /// title, the cancel's caption); the donation page's less, more and most of the gold, the yuanbao and the item
+        /// given (by each input); a member row's button that opens the actions on it, whose pages each show the member's
+        /// name (the panel's background closes them); the own clan page's notice page (its button with its caption; its
+        /// title and hint, its cancel; hidden) and the impeachment's page (its button with its caption; its title, its
+        /// two lines and its impeach button's caption, its close; hidden); the territory's tabs (below).
         /// </summary>
         static void ClanButtons(ClanPanel panel)
         {
@@ -283,8 +282,7 @@ namespace Host
             panel.StringSearch.onChange.Add(new EventDelegate(panel.OnSearchValueChange));
             ClanTask tasks = panel._clanTask;
             Label(Button(tasks.gameObject, "btn_retask", tasks.OnClickReTask).gameObject, "Label").text = "Reset all";
-            tasks.lable5.transform.parent = tasks.tip.transform.parent = tasks.showtip.transform;
-            tasks.lable6.transform.parent = tasks.showtip.transform.Find("btn_sure");
+            tasks.lable5.transform.parent = tasks.showtip.transform;
             tasks.lable7.transform.parent = Button(tasks.showtip, "btn_cancel", tasks.OnCanel).transform;
             tasks.direciton.transform.parent = tasks.showtip.transform;
             tasks.lable8.transform.parent = tasks.direciton.transform;
