@@ -158,6 +158,9 @@ namespace Host
             shop.viptitle.transform.parent = shop.BtnOnVip.transform;
             shop.buylabel.transform.parent = shop.BuyMonthBtn.transform;
             shop.getlabel.transform.parent = shop.GetMonthBtn.transform;
+            // The VIP page's two views that UpdateVip switches (a VIP's own, the card's award) and the VIP's name and days.
+            foreach (Component part in new Component[] { shop.openVi.transform, shop.downObg.transform, shop.lableName, shop.day })
+                part.transform.parent = shop.BtnOnVip.transform;
             Button(prefab, "btn_close", shop.closePanel);
         }
 

@@ -165,7 +165,7 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         Hidden(setUp.script, "goToTips/ItemName", "Pad_Skills/goToTips/btn_level", "Pad_Skills/goToTips/btn_close");
         Hidden(setUp.script, "goToTips/SkillItemName", "Pad_Skills/rightList2/ShowATTTipPanel/goToTips/btn_close");
         // The skill screen, opened from each of the shop's pages, shows without the shop.
-        foreach (string page in new[] { "Pad_OnlineShop/lableName = Tess", "Grow_panel/ItemPrefab(Clone)/itemName = [ffffff]Mana Potion", "BndSell_panel/ItemPrefab(Clone)/itemName = [ffffff]Mana Potion" })
+        foreach (string page in new[] { "Pad_OnlineShop/BtnOnVip/lableName = Tess", "Grow_panel/ItemPrefab(Clone)/itemName = [ffffff]Mana Potion", "BndSell_panel/ItemPrefab(Clone)/itemName = [ffffff]Mana Potion" })
             Assert.DoesNotContain("Pad_OnlineShop/", setUp.script.LabelsAfter("wait 300 " + page));
         // The manual took the Lucky Ticket.
         lock (setUp.server.world)

@@ -437,6 +437,7 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
             }
             Assert.Equal(i == 0, shown.Contains("BtnOnVip/btn_get_buy = Buy VIP") && shown.Contains("BtnOnVip/viptitle = First purchase"));
             Assert.Equal(i == 1, shown.Contains("BuyMonthBtn/buylabel = Buy"));
+            Assert.Equal(i == 0, shown.Contains("lableName = Alpha"));
         }
     }
 
@@ -516,6 +517,11 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
     {
         Assert.Equal(1u, run.vip);
         run.script.Passed(2);
+        // The VIP's name and days, shown on the VIP page, are not on the shop page (part 3's end).
+        run.script.Passed(3);
+        string shopPage = CommerceTests.LastLabels(run.script, 3);
+        Assert.DoesNotContain("lableName = Vera", shopPage);
+        Assert.DoesNotContain("/day = 0", shopPage);
     }
 
     [Fact]
