@@ -246,7 +246,7 @@ namespace Host
             gift.ActiveItem = gift.Toggles[3].GetComponent<UIToggle>();
             gift.QuestionToggle = gift.Toggles[4].GetComponent<UIToggle>();
             gift.leftTitle = Labels(prefab, "leftTitle", 10);
-            gift.dayCount = Labels(prefab, "dayCount", 6);
+            gift.dayCount = Labels(gift.LoginContent, "dayCount", 6);
             gift.TipsRed = Objects(prefab, "TipsRed", 6);
             gift.BoxEffect = Objects(prefab, "BoxEffect", 6);
             gift.LoginItems = new UIButton[6];
@@ -280,7 +280,10 @@ namespace Host
             UnityEngine.Object.DestroyImmediate(gift.ActivationCode.gameObject);
             gift.ActivationCode = Input(gift.ActiveItemPage, "ActivationCode");
             Button(gift.ActiveItemPage, "btn_exchange", gift.onExBtnClk);
-            Button(prefab, "btn_activeShop", gift.ShowActiveShop);
+            // The exchange's button, with its caption (the label of its red point's parent, which Start names) and red point.
+            UIButton exchange = Button(prefab, "btn_activeShop", gift.ShowActiveShop);
+            Label(exchange.gameObject, "Label");
+            gift.ActiveShopRed.transform.parent = exchange.transform;
             ActivityPage(gift);
             gift.OffLineItems = new GuiBagItem[4];
             for (int i = 0; i < 4; i++)
@@ -315,6 +318,24 @@ namespace Host
             // Its claim-all (a dialog: all free, or all with ingots), under its caption, and its help.
             gift.btnname1.transform.parent = Button(gift.GetBackResContent, "btn_getall", gift.FreeGetAll).transform;
             Button(gift.GetBackResContent, "btn_help", gift.ShowGetBackInfo);
+            // Each page's own parts, under it (LeftOptionValueChanged shows one page a tab): the sign-in page's button, month,
+            // count and help; the activity page's points and tip; the gift code's button caption; the survey's submit caption;
+            // the offline page's two views (OfflineRes and GetBackRes switch them) and their tabs' captions; the offline
+            // experience's time, experience and claim captions; the missed experience's tips and note.
+            foreach (Component part in new Component[] { gift._signInButton.transform, gift.MonthLabel, gift.SignCount, gift.helplabel })
+                part.transform.parent = gift.LoginContent.transform;
+            foreach (Component part in new Component[] { gift.AcitveNumber, gift.ActiveTips })
+                part.transform.parent = gift.ActiveContent.transform;
+            gift.ActiveBtnName.transform.parent = gift.ActiveItemPage.transform;
+            gift.QuestionLable.transform.parent = gift.QuestionContent.transform;
+            foreach (Component part in new Component[] { gift.OfflineContent.transform, gift.GetBackResContent.transform, gift.tabname, gift.tabname1 })
+                part.transform.parent = gift.GetBackContent.transform;
+            foreach (Component part in new Component[] { gift.OffLineTime, gift.VIPLabel, gift.expLabel1, gift.expLabel2, gift.expLabel3,
+                gift.getExpLabel1, gift.getExpLabel2, gift.getExpLabel10, gift.btnname, gift.AutoGetlab1, gift.AutoGetlab2,
+                gift.AutoGetlab3, gift.AutoGetlab4, gift.AutoGetlab5, gift.AutoGetlab6, gift.AutoGetlab7 })
+                part.transform.parent = gift.OfflineContent.transform;
+            foreach (Component part in new Component[] { gift.GetBackTips1, gift.GetBackTips2, gift.NoTips.transform })
+                part.transform.parent = gift.GetBackResContent.transform;
         }
 
         /// <summary>

@@ -1808,8 +1808,8 @@ public class Pad_GiftBag : PadBase {
   public void VipBuy() {
     PadBase.needCallBack = true;
     PadBase.callback = delegate () {
-      GUIManager.PadGiftBad.SetTog(3);
       this.ShowPad(true);
+      GUIManager.PadGiftBad.SetTog(3);
     };
     GUIManager.PadShop.SetCurrentToggle(3);
     GUIManager.PadShop.ShowPad(true);

@@ -303,6 +303,9 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     public void TheGiftBagsSurveyIsAnsweredForItsAwardAndShowsTheAnswersShares()
     {
         run.Passed(17);
+        // The activity tab lists its page's labels alone, with the tabs' and the exchange button's captions.
+        Assert.All(System.Array.FindAll(LastLabels(run, 17).Split('\n'), l => l.Contains("Pad_GiftPad/")),
+            l => Assert.Matches("Pad_GiftPad/(ActiveContent/|leftTitle_|btn_activeShop/)", l));
     }
 
     /// <summary>
@@ -942,6 +945,10 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
     public void TheClaimAllGetsEveryRowBackFreeAtHalfAndWithTooFewIngotsNone()
     {
         run.script.Passed(6);
+        // The missed experience's view lists its own labels alone, with its page's and the screen's tabs' and the exchange
+        // button's captions.
+        Assert.All(System.Array.FindAll(CommerceTests.LastLabels(run.script, 6).Split('\n'), l => l.Contains("Pad_GiftPad/")),
+            l => Assert.Matches("Pad_GiftPad/(GetBackContent/(GetBackResContent/|tabname)|leftTitle_|btn_activeShop/)", l));
         Assert.Equal(30u + 30, run.ottoExp);
         Assert.Equal(25u, run.ottoYb);
     }
