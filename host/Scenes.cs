@@ -100,7 +100,6 @@ namespace Host
             prefab.GetComponent<pad_system>().OffLinePickToggles = Array.ConvertAll(picks, name => Toggle(prefab, name, 0, false, null));
             pad_system system = prefab.GetComponent<pad_system>();
             system.SystemTitle = Labels(prefab, "SystemTitle", 7);
-            system.SystemLabs = Labels(prefab, "SystemLabs", 18);
             system.afklab = Labels(prefab, "afklab", 29);
             system.language_label = Labels(prefab, "language_label", 3);
             system.offLabs = Labels(prefab, "offLabs", 21);
@@ -108,19 +107,24 @@ namespace Host
             GameObject options = Child(Child(system.PanelSystem, "page"), "options");
             for (int i = 0; i < 4; i++)
                 Child(options, "option_" + i);
+            // The system page's captions, on it after its options.
+            system.SystemLabs = Labels(system.PanelSystem, "SystemLabs", 18);
             SystemScreenCombat(prefab, system);
             SideTabs(prefab, "setting");
         }
 
         /// <summary>
         /// The bag screen's prefab: saved on its bag page (the attribute page hidden), with its grid of cells (built by
-        /// the editor's "creatBag" menu), the arrange and close buttons.
+        /// the editor's "creatBag" menu) under the bag page's panel, the arrange and close buttons.
         /// </summary>
         static void BagScreen(GameObject prefab)
         {
             BagPad bag = prefab.GetComponent<BagPad>();
             bag.goAttributePanel.SetActive(false);
             bag.creatBag();
+            // The cells are the bag panel's (goBagPanel, which the bag and sale pages and the warehouse show), hidden with
+            // it on the attribute and titles pages.
+            bag.tfBagTtems.parent = bag.goBagPanel.transform;
             Button(prefab, "btn_arrange", bag.OnClickBtnArrange);
             Button(prefab, "btn_close", bag.OnClickClose);
             // The tabs by kind of item: all, equipment.
@@ -164,6 +168,12 @@ namespace Host
             main.HidePart = new[] { main._taskList, main.BranchStoryList.gameObject, main.playerskillusec.gameObject, main.autoGame.gameObject };
             // The progress shortcut: its labels and its pulse.
             Wire(main._experience)._Exp.gameObject.AddComponent<TweenScale>();
+            // The head of another player tapped (ShowOtherPlayerHead shows it as it fills them): its picture, name, level,
+            // hp and camp.
+            foreach (Component part in new Component[] { main.otherPlayerHeadSp, main.otherPlayerSprite, main.otherPlayerName, main.otherPlayerHp, main.otherLvl, main.otherCamp })
+                part.transform.parent = main.otherPlayerHead.transform;
+            // The chat box's lines (ShowTalkMsg shows the box as a line comes, closetalkicon hides it 30 s on).
+            main._talkTable.transform.parent = main.talkList.transform;
             MainScreenCombat(prefab, main);
             MainScreenTeams(prefab, main);
             MainScreenCharacter(prefab, main);
