@@ -303,6 +303,9 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     public void TheGiftBagsSurveyIsAnsweredForItsAwardAndShowsTheAnswersShares()
     {
         run.Passed(17);
+        // The activity tab lists its page's labels alone, with the tabs' and the exchange button's captions.
+        Assert.All(System.Array.FindAll(LastLabels(run, 17).Split('\n'), l => l.Contains("Pad_GiftPad/")),
+            l => Assert.Matches("Pad_GiftPad/(ActiveContent/|leftTitle_|btn_activeShop/)", l));
     }
 
     /// <summary>
@@ -437,6 +440,7 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
             }
             Assert.Equal(i == 0, shown.Contains("BtnOnVip/btn_get_buy = Buy VIP") && shown.Contains("BtnOnVip/viptitle = First purchase"));
             Assert.Equal(i == 1, shown.Contains("BuyMonthBtn/buylabel = Buy"));
+            Assert.Equal(i == 0, shown.Contains("lableName = Alpha"));
         }
     }
 
@@ -516,6 +520,11 @@ public class CommerceSetUpTests : IClassFixture<CommerceSetUpTests.Run>
     {
         Assert.Equal(1u, run.vip);
         run.script.Passed(2);
+        // The VIP's name and days, shown on the VIP page, are not on the shop page (part 3's end).
+        run.script.Passed(3);
+        string shopPage = CommerceTests.LastLabels(run.script, 3);
+        Assert.DoesNotContain("lableName = Vera", shopPage);
+        Assert.DoesNotContain("/day = 0", shopPage);
     }
 
     [Fact]
@@ -936,6 +945,10 @@ public class OfflineTests : IClassFixture<OfflineTests.Run>
     public void TheClaimAllGetsEveryRowBackFreeAtHalfAndWithTooFewIngotsNone()
     {
         run.script.Passed(6);
+        // The missed experience's view lists its own labels alone, with its page's and the screen's tabs' and the exchange
+        // button's captions.
+        Assert.All(System.Array.FindAll(CommerceTests.LastLabels(run.script, 6).Split('\n'), l => l.Contains("Pad_GiftPad/")),
+            l => Assert.Matches("Pad_GiftPad/(GetBackContent/(GetBackResContent/|tabname)|leftTitle_|btn_activeShop/)", l));
         Assert.Equal(30u + 30, run.ottoExp);
         Assert.Equal(25u, run.ottoYb);
     }
