@@ -231,9 +231,8 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     [Fact]
     public void TheSevenDayGoalsShowTheRolesProgressAndAReachedGoalsAwardGoesIntoTheBag()
     {
-        run.Passed(2);
         // The goals' rule tip waits for its button.
-        Assert.DoesNotContain("GoalTipConrtrol/", run.LabelsAfter("wait 30 row0/TitleLabel = [75400d]Log in on day 1"));
+        PassedWithout(run, 2, "GoalTipConrtrol/", "wait 30 row0/TitleLabel = [75400d]Log in on day 1");
     }
 
     [Fact]
