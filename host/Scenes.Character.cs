@@ -274,13 +274,13 @@ namespace Host
             Button(prefab, "closebtn", skills.closebtn);
             Button(prefab, "btn_rule", skills.ShowRule);
             UIToggle[] tabs = { skills.LeftTog1, skills.LeftTog2, skills.LeftTog3, skills.LeftTog4 };
-            EventDelegate.Callback[] pages = { () => skills.showTog1(), skills.showTog2, skills.showTog3, skills.showTog4 };
+            string[] pages = { "showTog1", "showTog2", "showTog3", "showTog4" };
             for (int i = 0; i < tabs.Length; i++)
             {
                 tabs[i].group = 41;
                 UIButton tab = tabs[i].gameObject.AddComponent<UIButton>();
                 tab.onClick.Add(new EventDelegate(skills.OnClikToggle));
-                tab.onClick.Add(new EventDelegate(pages[i]));
+                tab.onClick.Add(new EventDelegate(skills, pages[i]));
             }
             // The reset item's go-to tip: the shop, the other route, close.
             GoToTip(skills.goToTips, skills.jiahao, skills.buyRepairItem, new Component[] { skills.PopWindowlab0, skills.PopWindowlab1,

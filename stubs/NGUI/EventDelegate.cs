@@ -3,7 +3,8 @@
 // As in the kit, a callback of a behaviour's method is kept as its target and method name, so that a copy of the
 // widget (Instantiate) calls the same method (on the copy of the target, when the target was copied with it).
 // A method of arguments takes the values of its parameters (set in the inspector): each an object, e.g. a list row of
-// the button, or the value of that object's field or property of the parameter's name, e.g. a toggle's value.
+// the button, or the value of that object's field or property of the parameter's name, e.g. a toggle's value; with
+// none set, each its type's empty value.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -68,7 +69,17 @@ public class EventDelegate
             return true;
         }
         if (mCallback == null && mTarget != null && !string.IsNullOrEmpty(mMethodName))
-            mCallback = (Callback)System.Delegate.CreateDelegate(typeof(Callback), mTarget, mMethodName);
+        {
+            mCallback = (Callback)System.Delegate.CreateDelegate(typeof(Callback), mTarget, mMethodName, false, false);
+            if (mCallback == null)
+            {
+                // As in the kit, a method's parameters that the inspector leaves unset pass their type's empty value (0, false).
+                System.Reflection.MethodInfo method = mTarget.GetType().GetMethod(mMethodName,
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                method.Invoke(mTarget, new object[method.GetParameters().Length]);
+                return true;
+            }
+        }
         if (mCallback == null) return false;
         mCallback();
         return true;
