@@ -279,6 +279,14 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         setUp.script.Passed(24);
     }
 
+    [Fact]
+    public void TheInnerForceTabAfterTheAssistManualsTabShowsItsPageAlone()
+    {
+        setUp.script.Passed(26);
+        // The assist manuals' page, its tip panel with it, hidden.
+        Hidden(setUp.script, "ShowASSTipPanel/", "Pad_Skills/LeftTog1");
+    }
+
     /// <summary>
     /// The labels that the script listed after each click (on UI Root/Camera/PATH; its "labels" before the next click)
     /// do not show the label.
