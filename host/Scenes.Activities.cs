@@ -10,6 +10,7 @@ namespace Host
         partial void RegisterActivities()
         {
             EngineHost.RegisterPrefab("Pad_ActivityHall", ActivityHallScreen);
+            EngineHost.RegisterPrefab("ActPrefab", ActivityCard);
             EngineHost.RegisterPrefab("Pad_TaijiPan", TaijiScreen);
             EngineHost.RegisterPrefab("Pad_SevenTarget", SevenGoalsScreen);
             EngineHost.RegisterPrefab("Pad_NewServerActive", NewServerEventsScreen);
@@ -43,13 +44,13 @@ namespace Host
         }
 
         /// <summary>
-        /// The activity hall: its card template (the card under the page that the hall names by index; the card's
-        /// click selects it, a click on the selected card joins its activity) with its drop cells, and its tabs.
+        /// The activity hall's card template, a prefab of its own that the hall copies onto its online page (SetOnlineAct,
+        /// which leaves the copies as saved: shown): the card under the page that the hall names by index (the card's
+        /// click selects it, a click on the selected card joins its activity) with its drop cells.
         /// </summary>
-        static void ActivityHallScreen(GameObject prefab)
+        static void ActivityCard(GameObject prefab)
         {
-            ActivityHall hall = prefab.GetComponent<ActivityHall>();
-            GameObject card = Child(hall.ActPrefab, "card");
+            GameObject card = Child(prefab, "card");
             ActivityPrefab act = Wire(card.AddComponent<ActivityPrefab>());
             // Its two drop cells.
             act.gbis = new GuiBagItem[2];
@@ -58,6 +59,16 @@ namespace Host
             card.AddComponent<UIPanel>();
             card.AddComponent<UICenterOnClick>();
             card.AddComponent<UIButton>().onClick.Add(new EventDelegate(act.OnJoinAct));
+        }
+
+        /// <summary>
+        /// The activity hall: its card template (ActivityCard, not a part of the screen) and its tabs.
+        /// </summary>
+        static void ActivityHallScreen(GameObject prefab)
+        {
+            ActivityHall hall = prefab.GetComponent<ActivityHall>();
+            UnityEngine.Object.DestroyImmediate(hall.ActPrefab);
+            hall.ActPrefab = Resources.Load<GameObject>("ActPrefab");
             // The five tabs (ChangeToogle finds them by name), each with its caption at face/1 and face/0/0; a tab's click
             // opens its page. The PvP page's two award names and its claim button.
             string[] tabs = { "BtnOnline", "Btnpvp", "Btnschool", "Btninfluence", "BtnSingle" };
@@ -81,8 +92,10 @@ namespace Host
             hall.GetRewardBtn.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetCampwarWard));
             hall.GetRewardBtnEff.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetCampwarWard));
             Button(hall._Single, "GotoBattle", hall.GotoBattle);
-            // The city-war tab's rank rows: the plate under a row's background (the first two ranks').
+            // The city-war and camp-war tabs' rank rows' template, hidden (InitClanWar and InitCampWar show its copies): the
+            // plate under a row's background (the first two ranks').
             Child(hall.template_rank.bg.gameObject, "plate").AddComponent<UISprite>();
+            hall.template_rank.gameObject.SetActive(false);
             Arrays(hall, 2, "pvpWward");
             hall.rewardButton.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(hall.GetDailyAwards));
             // Each tab's parts on the page that the tab shows as it fills them: the online page's cards (ChangeToOnline);
@@ -276,9 +289,11 @@ namespace Host
             Button(prefab, "btn_taiji", events.GotoTaiji);
             LoginDaysPage(events);
             // The opening week's parts on its page (NSContent, which its tab shows, FirstTitleClick 1, as SevenDayClick
-            // fills them): its time left, its title buttons (each with its caption) and its rows (ContentObj, each shown
-            // with a target of the day: its title, award cells, claim button with its caption, go button and place).
+            // fills them): its time left, the title buttons' line (LeftOrRightBtnClcik: Ways to level up), its title
+            // buttons (each with its caption) and its rows (ContentObj, each shown with a target of the day: its title,
+            // award cells, claim button with its caption, go button and place).
             events.SevenTextureLabel.transform.parent = events.NSContent.transform;
+            events.BtntoPos.transform.parent = events.NSContent.transform;
             foreach ((UISprite button, UILabel caption) in new[] { (events.LeftTitleBtn, events.LeftTitleBtnLabel), (events.RightTitleBtn, events.RightTitleBtnLabel),
                 (events.ExtraTitleBtn, events.ExtraTitleBtnLabel) })
             {

@@ -114,6 +114,24 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheLevelRacesLineAndTheHallsTemplatesListOnlyWhereTheirPagesShowThem()
+    {
+        // The line on the opening week's page, none on the rebate pages.
+        Assert.Contains("NSContent/BtntoPos = Ways to level up", pvp.script.LabelsAfter("wait 10 ContentTitle_1 = Places 2-3 by level"));
+        PassedWithout(pvp.script, 13, "BtntoPos", "wait 30 ChargeBackContent_0/ChargeBackContent1_ButtonLabel = Buy");
+        // The hall's online, PvP, world-level and camp war tabs list the templates' copies only (the cards, the rank rows).
+        string online = run.LabelsAfter("wait 300 ToolPopTip/labInfo = Requires level 10");
+        string campWar = run.LabelsAfter("wait 300 ToolPopTip/labInfo = The server refused the request.");
+        Assert.Contains("OnlineList/0/card/", online);
+        Assert.Contains("campWarParent/rank1/", campWar);
+        foreach (string tab in new[] { online, run.LabelsAfter("click UI Root/Camera/Pad_ActivityHall/rewardPanle/btn_close"), run.LabelsAfter("wait 60 _Single/NameLabel = Alpha"), campWar })
+        {
+            Assert.DoesNotContain("ActPrefab/", tab);
+            Assert.DoesNotContain("template_rank/", tab);
+        }
+    }
+
+    [Fact]
     public void TheActivityHallListsTodaysActivitiesAndRefusesOneAboveTheRolesLevel()
     {
         run.Passed(1);
