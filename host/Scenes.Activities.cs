@@ -164,7 +164,7 @@ namespace Host
         /// The seven-day goals, laid out as its InitPrefab would read them: the seven day tabs (each with two faces: the day's
         /// number, the all-taken mark, today's mark, the red dot; and the tip of a day not reached), the four kinds of a
         /// day (login, the two groups of goals, the gifts: two captions and a red dot each), the rows of the chosen kind
-        /// (title, two award cells, button) and the goals tip's four help lines.
+        /// (title, two award cells, button) and the goals tip's four help lines and goal row.
         /// </summary>
         static void SevenGoalsScreen(GameObject prefab)
         {
@@ -207,6 +207,10 @@ namespace Host
                     UnityEngine.Object.Instantiate(Resources.Load<GuiBagItem>("GuiBagItem"), row.ItemList);
             }
             seven.GoalTipConrtrol.HelpLabels = Labels(seven.GoalTipConrtrol.gameObject, "HelpLabels", 4);
+            // Its goal row: the award now and the next (GoalControl.SetCur, SetNext), the award's cell.
+            GoalControl goal = seven.GoalTipConrtrol.goalControl;
+            goal.TwoLanbels = Labels(goal.gameObject, "TwoLanbels", 2);
+            goal.Items = BagCell(goal.Items);
             // The goals' rule tip, hidden until the goal button shows it (SevenGoalTip.Show; its close hides it).
             seven.GoalTipConrtrol.gameObject.SetActive(false);
         }

@@ -107,7 +107,7 @@ public partial class UIUtility
 	}
 
 	/// <summary>
-	/// How many times per fits in cnt (the stages of a goal reached).
+	/// cnt as a share of per, in whole percent ("50%"; the seven-day goals' progress beside their "100%").
 	/// </summary>
 	public static string GetPerCnt(uint cnt, uint per)
 	{
@@ -115,7 +115,7 @@ public partial class UIUtility
 		{
 			return "0";
 		}
-		return (cnt / per).ToString();
+		return (cnt * 100 / per) + "%";
 	}
 
 	/// <summary>

@@ -375,8 +375,10 @@ namespace ServerStandIn
 
         /// <summary>
         /// The seven-day goals (s2c_ply_msg tp 79, the days of seven_target.cxml, the last its clregtm): 1 the days, their login
-        /// award and goals with their awards; 2 their state from the role (a day reached: its login award to take, a
-        /// goal: the role's progress, 1 reached or 2 taken); 4 a day's login award, 5 a goal's award into the bag.
+        /// award and goals with their awards, and the overall goals (seven_goal.cxml); 2 their state from the role (a day
+        /// reached: its login award to take, a goal: the role's progress, 1 reached or 2 taken; an overall goal's stage:
+        /// the role's goals reached at its count 1, taken 2); 4 a day's login award, 5 a goal's award, 9 a stage's award
+        /// into the bag.
         /// </summary>
         void OnSevenGoals(c2s_ply_msg m)
         {
@@ -389,6 +391,8 @@ namespace ServerStandIn
             if (m.subtp == 1)
             {
                 res.loginawd = _world.SevenDays().ConvertAll(d => SevenDay(d, res.clregtm));
+                res.goal = SevenOverall(_world.SevenOverall("goal"));
+                res.ugoal = SevenOverall(_world.SevenOverall("ugoal"));
             }
             else if (m.subtp == 2)
             {
@@ -423,6 +427,10 @@ namespace ServerStandIn
                         res.seven_loginawd.target.Add(t);
                     }
                 }
+                uint reached = _world.SevenReached(_role);
+                res.seven_loginawd_goal = new msg_seven_loginawd_goal();
+                res.seven_loginawd_goal.goal = SevenOverall(_world.SevenOverall("goal")).awds.ConvertAll(a => SevenStage(a, reached, taken));
+                res.seven_loginawd_goal.ugoal = SevenOverall(_world.SevenOverall("ugoal")).awds.ConvertAll(a => SevenStage(a, reached, taken));
             }
             else if (m.subtp == 4 && _world.ClaimSevenLogin(_role, m.opregtm, awards))
             {
@@ -432,6 +440,11 @@ namespace ServerStandIn
             }
             else if (m.subtp == 5 && (res.ltarid = _world.ClaimSevenGoal(_role, m.target_tp, m.par, m.equal, awards)) != null)
             {
+                res.flag = 2;
+            }
+            else if (m.subtp == 9 && _world.ClaimSevenStage(_role, m.equal, awards))
+            {
+                res.equal = m.equal;
                 res.flag = 2;
             }
             else
@@ -469,6 +482,30 @@ namespace ServerStandIn
                 }).ToList()
             }).ToList();
             return l;
+        }
+
+        /// <summary>An overall goal of seven_goal.cxml as the reply lays it out: each stage's count, its award (one group), its day.</summary>
+        static msg_ugoal SevenOverall(JsonElement row)
+        {
+            msg_ugoal goal = new msg_ugoal();
+            goal.id = row.GetProperty("id").GetUInt32();
+            goal.awds = row.GetProperty("stages").EnumerateArray().Select(s => new msg_ugoal_awd
+            {
+                equal = s.GetProperty("equal").GetUInt32(),
+                day = s.GetProperty("day").GetUInt32(),
+                items = new List<msg_ugoal_awd_items> { new msg_ugoal_awd_items { idx = 1, item = SevenAward(s.GetProperty("awd"), 1).item } }
+            }).ToList();
+            return goal;
+        }
+
+        /// <summary>A stage's state for the role: 2 taken, 1 its count of goals reached, else 0.</summary>
+        static msg_seven_goal_res SevenStage(msg_ugoal_awd stage, uint reached, World.SevenGoals taken)
+        {
+            msg_seven_goal_res r = new msg_seven_goal_res();
+            r.equal = stage.equal;
+            r.day = stage.day;
+            r.flag = taken.stages.Contains(stage.equal) ? 2u : reached >= stage.equal ? 1u : 0u;
+            return r;
         }
 
         static msg_seven_Items SevenAward(JsonElement items, uint idx)

@@ -1,5 +1,6 @@
 // Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the dice
-// board of the pet outing: general.cxml richman; the seven-day goals: the server's own table seven_target.cxml; the New
+// board of the pet outing: general.cxml richman; the seven-day goals: the server's own tables seven_target.cxml and
+// seven_goal.cxml; the New
 // Server screen's login days' gifts: the server's own table day_awd.cxml and the client general's loginbonus; the
 // target activities: general.cxml awdact; the clan
 // territories, the camp war's points and awards and the world-level war: level.cxml; the PvP ladder; the cross-server
@@ -242,11 +243,15 @@ namespace ServerStandIn
             }
         }
 
-        /// <summary>What a role took of its seven-day goals: the days of the login awards, the goals ("tp_equal_par").</summary>
+        /// <summary>
+        /// What a role took of its seven-day goals: the days of the login awards, the goals ("tp_equal_par"), the overall
+        /// goals' stages (their counts).
+        /// </summary>
         public class SevenGoals
         {
             public readonly HashSet<uint> days = new HashSet<uint>();
             public readonly HashSet<string> goals = new HashSet<string>();
+            public readonly HashSet<uint> stages = new HashSet<uint>();
         }
 
         readonly Dictionary<uint, SevenGoals> _seven = new Dictionary<uint, SevenGoals>();
@@ -295,6 +300,38 @@ namespace ServerStandIn
         public uint SevenLastDay()
         {
             return SevenDays().Select(d => Number(d, "day", 0)).DefaultIfEmpty().Max();
+        }
+
+        /// <summary>
+        /// An overall goal of the seven days (the server's table seven_goal.cxml; kind goal: its stages, ascending; ugoal:
+        /// its one stage, all the goals): its id and stages (each the goals reached that it asks, its award, its day).
+        /// </summary>
+        public JsonElement SevenOverall(string kind)
+        {
+            using (JsonDocument doc = ReadTable("seven_goal"))
+                return doc.RootElement.GetProperty(kind).Clone();
+        }
+
+        /// <summary>The role's goals reached of the days reached, as the client's goals screen counts them.</summary>
+        public uint SevenReached(Role role)
+        {
+            return (uint)SevenDays().Where(d => Number(d, "day", 0) <= SevenToday(role))
+                .SelectMany(d => d.GetProperty("target").EnumerateArray()).SelectMany(g => g.GetProperty("tar").EnumerateArray())
+                .Count(t => SevenProgress(role, Number(t, "tp", 0), t.GetProperty("par").GetString()) >= Number(t, "equal", 0));
+        }
+
+        /// <summary>
+        /// Takes an overall goal's stage (of goal or ugoal, by its count; the role's goals reached at it, once) into the
+        /// bag; false when refused.
+        /// </summary>
+        public bool ClaimSevenStage(Role role, uint equal, List<BagItem> awards)
+        {
+            JsonElement stage = new[] { "goal", "ugoal" }.SelectMany(kind => SevenOverall(kind).GetProperty("stages").EnumerateArray())
+                .FirstOrDefault(s => Number(s, "equal", 0) == equal);
+            if (stage.ValueKind != JsonValueKind.Object || SevenReached(role) < equal || !Seven(role).stages.Add(equal))
+                return false;
+            Award(role, stage.GetProperty("awd"), awards);
+            return true;
         }
 
         /// <summary>

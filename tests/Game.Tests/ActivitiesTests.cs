@@ -236,6 +236,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheSevenDayGoalsTipCountsTheGoalsReachedAndAReachedStagesAwardGoesIntoTheBagOnce()
+    {
+        run.Passed(38);
+    }
+
+    [Fact]
     public void TheNewServerWolfHuntAndTheFestivalGrowthGoalShowTheRolesProgressAndTheirAwardsAreClaimed()
     {
         run.Passed(3);

@@ -1399,6 +1399,8 @@ namespace NetSocket.Request{
 						par = buff.read_str();
 						equal = buff.read_uint(32);
 					}
+					else if (subtp == 9)
+						equal = buff.read_uint(32);
 				}
 				else if (tp == 107)
 					id = buff.read_uint(32);

@@ -592,13 +592,14 @@ namespace NetSocket.Request
             }
             else if (tp == 79)
             {
-                // The seven-day goals in readbyte's form: 1 the days (login award, goals, an empty market), 2 their
-                // state, 4 a day's login award taken, 5 a goal's award taken.
+                // The seven-day goals in readbyte's form: 1 the days (login award, goals, an empty market) and the
+                // overall goals (ugoal, goal), 2 their state, 4 a day's login award taken, 5 a goal's award taken, 9 an
+                // overall goal's stage taken.
                 ba.write_uint(subtp, 4);
                 if (subtp == 1)
                 {
                     ba.write_uint(clregtm, 32);
-                    ba.write_bool(false);
+                    WriteGoal(ba, ugoal);
                     ba.write_uint(modelid, 32);
                     ba.write_uint(opregtm, 32);
                     ba.write_uint((uint)loginawd.Count, 15);
@@ -645,7 +646,7 @@ namespace NetSocket.Request
                         ba.write_bool(true);
                         ba.write_uint(0, 15);
                     }
-                    ba.write_bool(false);
+                    WriteGoal(ba, goal);
                 }
                 else if (subtp == 2)
                 {
@@ -679,12 +680,19 @@ namespace NetSocket.Request
                     ba.write_bool(false);
                     ba.write_uint(seven_loginawd.opregtm, 32);
                     ba.write_uint(seven_loginawd.clregtm, 32);
-                    // No overall goals: their lists are empty.
                     ba.write_bool(true);
-                    ba.write_bool(true);
-                    ba.write_uint(0, 12);
-                    ba.write_bool(true);
-                    ba.write_uint(0, 12);
+                    foreach (List<msg_seven_goal_res> stages in new[] { seven_loginawd_goal.goal, seven_loginawd_goal.ugoal })
+                    {
+                        ba.write_bool(true);
+                        ba.write_uint((uint)stages.Count, 12);
+                        stages.ForEach(r =>
+                        {
+                            ba.write_uint(r.flag, 4);
+                            ba.write_uint(r.equal, 32);
+                            ba.write_bool(true);
+                            ba.write_uint(r.day, 8);
+                        });
+                    }
                 }
                 else if (subtp == 4)
                 {
@@ -695,6 +703,11 @@ namespace NetSocket.Request
                 else if (subtp == 5)
                 {
                     ba.write_str(ltarid);
+                    ba.write_uint(flag, 4);
+                }
+                else if (subtp == 9)
+                {
+                    ba.write_uint(equal, 32);
                     ba.write_uint(flag, 4);
                 }
             }
@@ -1036,6 +1049,27 @@ namespace NetSocket.Request
             ba.write_bool(true);
             ba.write_uint(tm.opregtm, 32);
             ba.write_uint(tm.clregtm, 32);
+        }
+
+        // An overall goal of the seven days: its id and its stages (the count reached, the award's groups of items, the day).
+        static void WriteGoal(BitsArray ba, msg_ugoal goal)
+        {
+            ba.write_bool(true);
+            ba.write_uint(goal.id, 32);
+            ba.write_bool(true);
+            ba.write_uint((uint)goal.awds.Count, 15);
+            foreach (msg_ugoal_awd a in goal.awds)
+            {
+                ba.write_uint(a.equal, 10);
+                ba.write_uint((uint)a.items.Count, 8);
+                foreach (msg_ugoal_awd_items group in a.items)
+                {
+                    ba.write_uint(group.idx, 8);
+                    WriteItems(ba, group.item, 8);
+                }
+                ba.write_bool(true);
+                ba.write_uint(a.day, 8);
+            }
         }
 
         // An award's items: their count (countBits), each an id and a count with no bind/sex/camp/class limits.
