@@ -1,8 +1,7 @@
 // Stands in for the game's server: the activities' rules (the Taiji board: its rows of general.cxml chess_game; the dice
 // board of the pet outing: general.cxml richman; the seven-day goals: the server's own tables seven_target.cxml and
-// seven_goal.cxml; the New
-// Server screen's login days' gifts: the server's own table day_awd.cxml and the client general's loginbonus; the
-// target activities: general.cxml awdact; the clan
+// seven_goal.cxml; the New Server screen's login days' gifts: the server's own table day_awd.cxml and the client
+// general's loginbonus; the target activities: general.cxml awdact; the clan
 // territories, the camp war's points and awards and the world-level war: level.cxml; the PvP ladder; the cross-server
 // hall's arena: level.cxml arena, its queue and its fights, general.cxml arena_grade_awd and w_hexp_rnk_awd), called under
 // the lock of the World.
