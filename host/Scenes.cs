@@ -623,7 +623,9 @@ namespace Host
         {
             GameObject world = Root("World");
             world.AddComponent<DonNotDestroy>();
-            GameObject cameraObj = Child(world, "Main Camera");
+            // The camera at the origin of its rig, which follows the player (CameraController, below).
+            GameObject rig = Child(world, "CameraController");
+            GameObject cameraObj = Child(rig, "Main Camera");
             cameraObj.tag = "MainCamera";
             Camera camera = cameraObj.AddComponent<Camera>();
             WorldManager manager = world.AddComponent<WorldManager>();
@@ -697,9 +699,14 @@ namespace Host
             GameObject miniMap = Root("MiniMap");
             Wire(miniMap.AddComponent<MiniMap>());
             Button(miniMap, "mapBtn", miniMap.GetComponent<MiniMap>().OnClickMiniMap);
-            CameraController follow = Child(world, "CameraController").AddComponent<CameraController>();
+            CameraController follow = rig.AddComponent<CameraController>();
             follow.theCamera = camera;
             follow.TargetTransform = players.PlayerController.transform;
+            // As its inspector gives it: behind and above the player, turned down to him; the system screen's draw distance
+            // takes it from there (1, as the slider starts) to the near end (0).
+            follow.RelateCameraPos = follow.StartPos = new Vector3(0f, 15f, -15f);
+            follow.EndPos = new Vector3(0f, 10f, -10f);
+            rig.transform.localEulerAngles = follow.StartTPos = follow.EndTPos = new Vector3(40f, 0f, 0f);
             // The boss kill's slow motion, which a cutscene's end clears.
             follow.gameObject.AddComponent<SlowPlay>();
             // Under the screens' camera, kept while it lives: a role change destroys the world and loads it again, and the

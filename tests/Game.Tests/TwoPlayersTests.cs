@@ -36,6 +36,11 @@ public class TwoPlayersTests
             first.Passed(0);
             Assert.True(second.Wait(10000));
             Assert.Equal(new List<string> { "Anna" }, second.Result);
+            // The other's head, tapped, stays while she is in sight: her name, level and hp 30 frames on.
+            string head = first.LabelsAfter("frames 30");
+            Assert.Contains("otherPlayerHead/otherPlayerName = Bert", head);
+            Assert.Contains("otherPlayerHead/otherLvl = ", head);
+            Assert.Contains("otherPlayerHead/otherPlayerHp = ", head);
             // The other's head, let go, takes its name, level and hp with it.
             Assert.DoesNotContain("Pad_MainGUI/other", first.LabelsAfter("joystick 1 0 5"));
         }
