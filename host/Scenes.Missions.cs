@@ -137,13 +137,15 @@ namespace Host
                 part.transform.parent = copy.CopyMapPage.transform;
             copy.ChallengeBtnLabel.transform.parent = copy.ChallengeBtn.transform;
             copy.temaBtn.transform.parent = copy.teamBtn.transform;
+            // The team tab moves cards 4 to 8 here (HideCard: a card is its background's parent), out of sight.
+            copy.hideCard.gameObject.SetActive(false);
             copy.Cards = new Pad_CopyMap.CardContent[9];
             for (int i = 0; i < 9; i++)
             {
                 Pad_CopyMap.CardContent card = new Pad_CopyMap.CardContent();
                 GameObject panel = Child(copy.CopyScrollObj, i.ToString());
                 card.cPanel = panel.AddComponent<UIPanel>();
-                card.Bgtex = Child(Child(panel, "bg"), "Bgtex").AddComponent<UITexture>();
+                card.Bgtex = Child(panel, "Bgtex").AddComponent<UITexture>();
                 card.NameSprite = Child(panel, "NameSprite").AddComponent<TextureManager>();
                 card.Eff0 = Child(panel, "Eff0");
                 card.Eff0.AddComponent<UITexture>();

@@ -195,6 +195,19 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         run.Passed(4);
     }
 
+    /// <summary>
+    /// The dungeons screen's team tab lists cards 0 to 3 alone (HideCard moved only the fifth to ninth cards' backgrounds,
+    /// to a place that showed); the solo tab's fifth card names the level that opens it (it had no row: "Tier 0"), and
+    /// tapped again says so (the row's lookup threw).
+    /// </summary>
+    [Fact]
+    public void TheDungeonsTeamTabListsItsFourCardsAloneAndALockedSoloCardNamesItsLevel()
+    {
+        run.Passed(54);
+        Assert.DoesNotMatch("CopyScrollObj/[4-8]/|hideCard/", run.LabelsAfter("CopyScrollObj/3/notOpen/Label = [d61414]Needs Lv.50"));
+        Assert.DoesNotContain("at Pad_CopyMap.TextureClick(", run.log);
+    }
+
     [Fact]
     public void TheQuizOpensFromTheTracksLinkAndJudgesAnAnswer()
     {
