@@ -240,6 +240,8 @@ public class Mission
     }
     public  void refreshRjMission()
     {
+        if (_dailyRjMissionData == null)
+            return;
         if (!_dailyRjMissionData.ContainsKey("rmis") ||
             !_dailyRjMissionData.ContainsKey("misid"))
         {

@@ -81,6 +81,7 @@ public class TaskPanel : PadBase
 			currType = 0;
 			rmisView.SetActive(false);
 			rjRmisView.SetActive(false);
+			ClearAward();
 			FillTabs();
 		}
 	}

@@ -189,6 +189,18 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         Assert.DoesNotContain("rmis", run.LabelsAfter("template_line(Clone)/title = A Helping Hand"));
     }
 
+    /// <summary>
+    /// The missions screen opened again shows no goal or awards of the mission handed in (ShowPad left them), and its clan
+    /// tab, with no clan mission, throws nothing (Mission.refreshRjMission read the missing mission).
+    /// </summary>
+    [Fact]
+    public void TheMissionsScreenReopenedShowsNoOldGoalAndItsClanTabWithoutAClanMissionThrowsNothing()
+    {
+        run.Passed(55);
+        Assert.DoesNotMatch("TaskPanel/(goalLabel|awardLabel)", run.LabelsAfter("template_line(Clone)/title = A Helping Hand"));
+        Assert.DoesNotContain("at Mission.refreshRjMission(", run.log);
+    }
+
     [Fact]
     public void ADungeonIsEnteredFromItsScreenClearedForItsAwardsAndLeft()
     {
