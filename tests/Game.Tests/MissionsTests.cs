@@ -189,10 +189,35 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         Assert.DoesNotContain("rmis", run.LabelsAfter("template_line(Clone)/title = A Helping Hand"));
     }
 
+    /// <summary>
+    /// The missions screen opened again shows no goal or awards of the mission handed in (ShowPad left them), and its clan
+    /// tab, with no clan mission, throws nothing (Mission.refreshRjMission read the missing mission).
+    /// </summary>
+    [Fact]
+    public void TheMissionsScreenReopenedShowsNoOldGoalAndItsClanTabWithoutAClanMissionThrowsNothing()
+    {
+        run.Passed(55);
+        Assert.DoesNotMatch("TaskPanel/(goalLabel|awardLabel)", run.LabelsAfter("template_line(Clone)/title = A Helping Hand"));
+        Assert.DoesNotContain("at Mission.refreshRjMission(", run.log);
+    }
+
     [Fact]
     public void ADungeonIsEnteredFromItsScreenClearedForItsAwardsAndLeft()
     {
         run.Passed(4);
+    }
+
+    /// <summary>
+    /// The dungeons screen's team tab lists cards 0 to 3 alone (HideCard moved only the fifth to ninth cards' backgrounds,
+    /// to a place that showed); the solo tab's fifth card names the level that opens it (it had no row: "Tier 0"), and
+    /// tapped again says so (the row's lookup threw).
+    /// </summary>
+    [Fact]
+    public void TheDungeonsTeamTabListsItsFourCardsAloneAndALockedSoloCardNamesItsLevel()
+    {
+        run.Passed(54);
+        Assert.DoesNotMatch("CopyScrollObj/[4-8]/|hideCard/", run.LabelsAfter("CopyScrollObj/3/notOpen/Label = [d61414]Needs Lv.50"));
+        Assert.DoesNotContain("at Pad_CopyMap.TextureClick(", run.log);
     }
 
     [Fact]
