@@ -357,7 +357,7 @@ public class RemotePlayerManager : MonoBehaviour {
             }
             child.components.locomotor._curMovePath = MapManager.Instance.findPath(
                 new Point(child.CacheTrans.position.x, child.CacheTrans.position.z),
-                new Point((float)msg.x, (float)msg.y),
+                new Point((float)msg.x / 100f, (float)msg.y / 100f),
                 child.components.locomotor._curMovePath);
             // A path of one point or none means the player is already at the stop point, so it
             // just stops, along with the follower.

@@ -12,7 +12,8 @@ using Xunit;
 
 /// <summary>
 /// Two players on one server: the game (the host, running the example two-a.txt in a process of its own) and a second
-/// client, a raw socket speaking the game's own message classes, on one stand-in, see each other's role on the map.
+/// client, a raw socket speaking the game's own message classes, on one stand-in, see each other's role on the map;
+/// and two hosts (two-a.txt, two-b.txt) see each other walk and stop.
 /// </summary>
 [Collection("Engine")]
 public class TwoPlayersTests
@@ -30,7 +31,13 @@ public class TwoPlayersTests
             {
                 for (int i = 0; i < 1200 && server.Online("Anna") == null; i++)
                     Thread.Sleep(50);
-                return RolesSeen(server, "Bert", socket);
+                List<string> seen = RolesSeen(server, "Bert", socket);
+                // Then it stops where it stands and says so on the world channel (two-b's part 1), which the first's
+                // script waits for before its tap.
+                Role bert = server.Online("Bert").Role;
+                socket.Send(new c2s_stop { x = bert.x, y = bert.y }.writebyte());
+                socket.Send(new c2s_chat_msg { tp = 1, msg = "Here I stop" }.writebyte());
+                return seen;
             });
             ExampleScript first = new ExampleScript("two-a.txt", "--server", server.BaseUrl);
             first.Passed(0);
@@ -47,6 +54,28 @@ public class TwoPlayersTests
         finally
         {
             socket.Dispose();
+            server.Stop();
+        }
+    }
+
+    /// <summary>
+    /// Two hosts on one stand-in (two-a.txt and two-b.txt, as README runs them): the other walks with the joystick and
+    /// stops (part 1); her stop, read in hundredths of a unit as her move, leaves her in sight, so that her head, tapped
+    /// after the stop came, stays 30 frames on.
+    /// </summary>
+    [Fact]
+    public void AnotherPlayerWhoWalksAndStopsStaysInSight()
+    {
+        GameServerStandIn server = GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
+        try
+        {
+            Task<ExampleScript> first = Task.Run(() => new ExampleScript("two-a.txt", "--server", server.BaseUrl));
+            new ExampleScript("two-b.txt", "--server", server.BaseUrl).Passed(1);
+            first.Result.Passed(1);
+            Assert.Contains("otherPlayerHead/otherPlayerName = Bert", first.Result.LabelsAfter("frames 30"));
+        }
+        finally
+        {
             server.Stop();
         }
     }
