@@ -101,6 +101,10 @@ public class BuddyData
         list.RemoveAll(b => b.fcid == msg.buddy.fcid);
         list.Add(msg.buddy);
         _becomeBuddy.RemoveAll(b => b.fcid == msg.buddy.fcid);
+        if (_becomeBuddy.Count == 0)
+        {
+            GUIManager.MainGUIPanel.ShowBottomTip(4, false);
+        }
         _addFriend.RemoveAll(b => b.fcid == msg.buddy.fcid);
         ShowChange();
     }
@@ -152,7 +156,8 @@ public class BuddyData
         ShowChange();
         if (GUIManager.MainGUIPanel != null)
         {
-            // The friend's bottom tip (Pad_MainGUI.OnClickTipFriend hides tip 4; 5 is the wing's).
+            // The friend's bottom tip (Pad_MainGUI.OnClickTipFriend hides tip 4, as addBuddy does once no request is
+            // left; 5 is the wing's).
             GUIManager.MainGUIPanel.ShowBottomTip(4, true);
         }
     }

@@ -242,6 +242,16 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     /// <summary>
+    /// Part 20: the request answered on the friends screen (part 2), none is left: the main screen's tip of it is gone.
+    /// </summary>
+    [Fact]
+    public void AFriendRequestsTipIsGoneOnceTheRequestIsAnsweredOnTheFriendsScreen()
+    {
+        run.b.Passed(20);
+        Assert.DoesNotContain("BottomTips_4/", run.b.LabelsAfter("wait 300 Ada is now your friend."));
+    }
+
+    /// <summary>
     /// The buddy lists come as the role enters the world: the client asks for none of them there.
     /// </summary>
     [Fact]
