@@ -220,6 +220,15 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         Assert.DoesNotContain("at Pad_CopyMap.TextureClick(", run.log);
     }
 
+    /// <summary>
+    /// The Wolf Den's difficulty card names its level range (its level.cxml row had no max: "Lv.1--22222").
+    /// </summary>
+    [Fact]
+    public void TheSoloDungeonsDifficultyCardNamesItsLevelRange()
+    {
+        run.Passed(57);
+    }
+
     [Fact]
     public void TheQuizOpensFromTheTracksLinkAndJudgesAnAnswer()
     {
