@@ -114,6 +114,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheNewServerScreensOtherDaysTabsNameTheirLine()
+    {
+        pvp.script.Passed(14);
+    }
+
+    [Fact]
     public void TheLevelRacesLineAndTheHallsTemplatesListOnlyWhereTheirPagesShowThem()
     {
         // The line on the opening week's page, none on the rebate pages.
