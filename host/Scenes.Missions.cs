@@ -56,10 +56,10 @@ namespace Host
         }
 
         /// <summary>
-        /// The missions screen: its tab of the main line (type 2, as the track gives it) with its line template (a
-        /// toggle whose change shows the mission's goal and awards); the goal's link (UrlTrigger) goes about the
-        /// mission; the daily missions' tab and the clan missions' tab, which open their views (state, goal, awards: on
-        /// each view, which each opening of the screen hides).
+        /// The missions screen: its tab of the main line (type 2, as the track gives it), whose click shows its lists
+        /// again, with its line template (a toggle whose change shows the mission's goal and awards); the goal's link
+        /// (UrlTrigger) goes about the mission; the daily missions' tab and the clan missions' tab, which open their
+        /// views (state, goal, awards: on each view, which each opening of the screen hides); its close button.
         /// </summary>
         static void TaskScreen(GameObject prefab)
         {
@@ -74,12 +74,14 @@ namespace Host
             task.misTabs = new[] { tab };
             task.tabTypes = new[] { 2 };
             task.goalLabel.gameObject.AddComponent<UrlTrigger>();
+            tab.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(task.onOpenMis));
             Button(prefab, "tab_daily", task.onOpenRmis);
             Button(prefab, "tab_clan", task.onOpenRjRmis);
             foreach (Component part in new Component[] { task.rmisStateLabel, task.rmisGoalLabel, task.rmisAwardLabel })
                 part.transform.parent = task.rmisView.transform;
             foreach (Component part in new Component[] { task.rjStateLabel, task.rjGoalLabel, task.rjAwardLabel })
                 part.transform.parent = task.rjRmisView.transform;
+            Button(prefab, "btn_close", task.TogglePad);
         }
 
         /// <summary>

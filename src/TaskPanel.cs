@@ -78,16 +78,15 @@ public class TaskPanel : PadBase
 		base.ShowPad(isShow);
 		if (isShow)
 		{
-			currType = 0;
-			rmisView.SetActive(false);
-			rjRmisView.SetActive(false);
+			onOpenMis();
 			ClearAward();
 			FillTabs();
 		}
 	}
 
 	/// <summary>
-	/// The missions tracked (as the main screen's track shows them); the tabs list them by type.
+	/// The missions tracked (as the main screen's track shows them); the tabs list them by type, and
+	/// the goal and awards shown go once their mission is no longer among them (handed in).
 	/// </summary>
 	public void SetTaskContent(List<Variant> missions)
 	{
@@ -95,6 +94,10 @@ public class TaskPanel : PadBase
 		if (IsShow())
 		{
 			FillTabs();
+			if (!content.Exists(m => m["tp"]._uint == misId))
+			{
+				ClearAward();
+			}
 		}
 	}
 
@@ -113,6 +116,16 @@ public class TaskPanel : PadBase
 	{
 		ShowPad(false);
 		PlayerManager.Instance.mission.AutoMis(misid);
+	}
+
+	/// <summary>
+	/// The main tab: the mission lists, without the daily and clan views.
+	/// </summary>
+	public void onOpenMis()
+	{
+		currType = 0;
+		rmisView.SetActive(false);
+		rjRmisView.SetActive(false);
 	}
 
 	public void onOpenRmis()

@@ -201,6 +201,22 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         Assert.DoesNotContain("at Mission.refreshRjMission(", run.log);
     }
 
+    /// <summary>
+    /// The missions screen's main tab after the daily tab shows its lists without the daily view (it did nothing); a
+    /// mission handed in with the screen open leaves no goal or awards of its own beside the next line (SetTaskContent
+    /// kept them); the close button closes the screen (it had none).
+    /// </summary>
+    [Fact]
+    public void TheMissionsScreensMainTabShowsItsListsAHandInClearsTheGoalAndItsCloseButtonClosesIt()
+    {
+        run.Passed(56);
+        Assert.DoesNotMatch("TaskPanel/(goalLabel|awardLabel)", run.LabelsAfter("title = The Elder's Questions"));
+        Assert.DoesNotContain("TaskPanel/", run.LabelsAfter("click UI Root/Camera/TaskPanel/btn_close"));
+        string lists = run.LabelsAfter("click UI Root/Camera/TaskPanel/tab_main");
+        Assert.Contains("template_line(Clone)/title = A Helping Hand", lists);
+        Assert.DoesNotContain("rmisView", lists);
+    }
+
     [Fact]
     public void ADungeonIsEnteredFromItsScreenClearedForItsAwardsAndLeft()
     {
