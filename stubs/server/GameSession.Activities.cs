@@ -165,8 +165,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// A rank activity of general.cxml rankact (s2c_get_ract_res): the server's roles ranked as the rankings screen
-        /// ranks them by the row's tp (2 level, 3 combat power); tp 2 the role's value and place (0: none) and the first
+        /// A rank activity of general.cxml rankact (s2c_get_ract_res): the server's roles ranked by their value of the
+        /// row's kind (RaceValue of its tp); tp 2 the role's value and place (0: none) and the first
         /// maxrec places, tp 3 the places begin_idx..end_idx (15 at most). Each is good for a minute (expire_tm); the
         /// activity is over once the last day of its tmchk (cltm, from the server's opening) is past.
         /// </summary>
@@ -179,22 +179,38 @@ namespace ServerStandIn
                 return;
             }
             uint tp = Number(row, "tp");
-            List<Role> ranked = _world.RolesOf(_role.sid).OrderByDescending(r => RankValue(r, tp)).ThenBy(r => r.name, System.StringComparer.Ordinal).ToList();
+            List<Role> ranked = _world.RolesOf(_role.sid).Where(r => RaceValue(r, tp) > 0).OrderByDescending(r => RaceValue(r, tp)).ThenBy(r => r.name, System.StringComparer.Ordinal).ToList();
             s2c_get_ract_res res = new s2c_get_ract_res { tp = (uint)m.tp, ractid = m.ractid, expire_tm = World.Now() + 60, total_cnt = (uint)ranked.Count,
                 act_over = World.Day(World.Now()) > World.Day(_world.opened) + Number(row.GetProperty("tmchk"), "cltm") };
             if (m.tp == 2)
             {
-                res.rnkv = RankValue(_role, tp);
+                res.rnkv = RaceValue(_role, tp);
                 res.self_idx = (uint)(ranked.IndexOf(_role) + 1);
-                res.top = ranked.Take((int)Number(row, "maxrec")).Select(r => new top { cid = r.cid, rnkv = RankValue(r, tp), name = r.name }).ToList();
+                res.top = ranked.Take((int)Number(row, "maxrec")).Select(r => new top { cid = r.cid, rnkv = RaceValue(r, tp), name = r.name }).ToList();
             }
             else
             {
                 res.begin_idx = m.begin_idx;
-                res.pls = ranked.Skip((int)m.begin_idx).Take((int)System.Math.Min(m.end_idx + 1 - m.begin_idx, 15)).Select(r => new pls { cid = r.cid, rnkv = RankValue(r, tp), name = r.name }).ToList();
+                res.pls = ranked.Skip((int)m.begin_idx).Take((int)System.Math.Min(m.end_idx + 1 - m.begin_idx, 15)).Select(r => new pls { cid = r.cid, rnkv = RaceValue(r, tp), name = r.name }).ToList();
                 res.rnk_pls = new List<pls>();
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// A race's value for a role by its rankact row's tp (2 level, 3 combat power, as the rankings screen ranks them);
+        /// 0 for a kind that the stand-in keeps nothing of, and a role of value 0 is not ranked.
+        /// </summary>
+        uint RaceValue(Role r, uint tp)
+        {
+            switch (tp)
+            {
+                case RANK_LEVEL:
+                case RANK_POWER:
+                    return RankValue(r, tp);
+                default:
+                    return 0;
+            }
         }
 
         void SendTargetActs()
