@@ -85,8 +85,10 @@ public class TaskPanel : PadBase
 	}
 
 	/// <summary>
-	/// The missions tracked (as the main screen's track shows them); the tabs list them by type, and
-	/// the goal and awards shown go once their mission is no longer among them (handed in).
+	/// The missions tracked (as the main screen's track shows them); the tabs list them by type. The
+	/// goal and awards shown are refilled while their mission is among the rows listed (the track's
+	/// own rows, level, auto play and quiz, have a tp that is no mission id), and go once it is not
+	/// (handed in).
 	/// </summary>
 	public void SetTaskContent(List<Variant> missions)
 	{
@@ -94,7 +96,11 @@ public class TaskPanel : PadBase
 		if (IsShow())
 		{
 			FillTabs();
-			if (!content.Exists(m => m["tp"]._uint == misId))
+			if (content.Exists(m => m.ContainsKey("type") && System.Array.IndexOf(tabTypes, m["type"]._int) >= 0 && m["tp"]._uint == misId))
+			{
+				SetAwardData(misId);
+			}
+			else
 			{
 				ClearAward();
 			}
@@ -196,8 +202,12 @@ public class TaskPanel : PadBase
 		}
 	}
 
+	/// <summary>
+	/// No mission shown: the goal, the awards and the mission chosen go.
+	/// </summary>
 	public void ClearAward()
 	{
+		misId = 0;
 		goalLabel.text = string.Empty;
 		awardLabel.text = string.Empty;
 		for (int i = 0; i < awardItems.Length; i++)

@@ -217,6 +217,18 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
         Assert.DoesNotContain("rmisView", lists);
     }
 
+    /// <summary>
+    /// With the missions screen open, the chosen line's goal counts the wolves as the track does (it was not refilled),
+    /// and Road to Green Plains handed in from the track's row leaves no goal or awards of its own beside the next line
+    /// (SetTaskContent found its id, 2, in the quiz's row of the track).
+    /// </summary>
+    [Fact]
+    public void MissionsHandedInWithTheScreenOpenLeaveNoGoalAndTheChosenGoalCounts()
+    {
+        run.Passed(58);
+        Assert.DoesNotMatch("TaskPanel/(goalLabel|awardLabel)", run.LabelsAfter("title = Report to the Elder"));
+    }
+
     [Fact]
     public void ADungeonIsEnteredFromItsScreenClearedForItsAwardsAndLeft()
     {
