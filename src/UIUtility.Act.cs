@@ -116,19 +116,19 @@ public partial class UIUtility
 	/// </summary>
 	public static int GetActDay(uint begin, uint start)
 	{
-		return GetCurDay(begin, start);
+		return GetCurDay(begin, start) + 1;
 	}
 
 	/// <summary>
-	/// The day (from 1) on which a time falls, counted from a day's zero hour (seconds).
+	/// The day (from 0) on which a time falls, counted from a day's zero hour (seconds); -1 before it.
 	/// </summary>
 	public static int GetCurDay(uint time, uint zeroTime)
 	{
 		if (time < zeroTime)
 		{
-			return 0;
+			return -1;
 		}
-		return (int)((time - zeroTime) / 86400) + 1;
+		return (int)((time - zeroTime) / 86400);
 	}
 
 	/// <summary>
@@ -146,7 +146,7 @@ public partial class UIUtility
 	/// </summary>
 	public static int GetShowActDay(long tb, uint start_tm)
 	{
-		return GetCurDay((uint)tb, start_tm);
+		return GetCurDay((uint)tb, start_tm) + 1;
 	}
 
 	/// <summary>

@@ -270,12 +270,12 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Today's day of the seven-day goals as the game counts it: 1 on the day (local time) the role was made.
+        /// Today's day of the seven-day goals as the game counts it: 0 on the day (local time) the role was made.
         /// </summary>
         public static uint SevenToday(Role role)
         {
             DateTime made = DateTimeOffset.FromUnixTimeSeconds(role.crtm).LocalDateTime.Date;
-            return (uint)(DateTime.Now.Date - made).TotalDays + 1;
+            return (uint)(DateTime.Now.Date - made).TotalDays;
         }
 
         /// <summary>

@@ -256,7 +256,15 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheSevenDayGoalsShowTheRolesProgressAndAReachedGoalsAwardGoesIntoTheBag()
     {
         // The goals' rule tip waits for its button.
-        PassedWithout(run, 2, "GoalTipConrtrol/", "wait 30 row0/TitleLabel = [75400d]Log in on day 1");
+        PassedWithout(run, 2, "GoalTipConrtrol/", "wait 30 row0/TitleLabel = [75400d]Log in on day 0");
+    }
+
+    [Fact]
+    public void TheSevenDayScreenOpensOnTheRolesFirstDayAsDay0CountingDownAndDay1NotYetOpen()
+    {
+        // Day 0's login tab counts down the rest of the day, not "The event is over.".
+        run.Passed(2);
+        Assert.Matches("CurTargetFinishLabel = \\d", run.LabelsAfter("wait 30 row0/TitleLabel = [75400d]Log in on day 0"));
     }
 
     [Fact]
@@ -620,7 +628,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The seven-day goals (seven_target.cxml) on a new role (level 1, day 1): a goal's award is taken once, only
+        /// The seven-day goals (seven_target.cxml) on a new role (level 1, day 0): a goal's award is taken once, only
         /// when the role's progress reaches it; a login award only for a day reached, once.
         /// </summary>
         [Fact]
@@ -628,15 +636,15 @@ namespace ServerStandIn
         {
             Role role;
             World world = NewWorld(out role);
-            Assert.Equal(1u, World.SevenToday(role));
+            Assert.Equal(0u, World.SevenToday(role));
             List<BagItem> awards = new List<BagItem>();
             Assert.Null(world.ClaimSevenGoal(role, 1, "", 3, awards));
             Assert.Equal("1_1_0", world.ClaimSevenGoal(role, 1, "", 1, awards));
             Assert.Null(world.ClaimSevenGoal(role, 1, "", 1, awards));
             Assert.Equal(new[] { 1002u }, awards.ConvertAll(a => a.tpid));
-            Assert.False(world.ClaimSevenLogin(role, 2, awards));
-            Assert.True(world.ClaimSevenLogin(role, 1, awards));
             Assert.False(world.ClaimSevenLogin(role, 1, awards));
+            Assert.True(world.ClaimSevenLogin(role, 0, awards));
+            Assert.False(world.ClaimSevenLogin(role, 0, awards));
             Assert.Equal(new[] { 1002u, 1001u }, awards.ConvertAll(a => a.tpid));
         }
 
