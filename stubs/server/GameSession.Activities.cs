@@ -198,6 +198,17 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The races' kinds of days 2-4 (a rankact row's tp): the wing and the magic weapon (valued by grade, then level:
+        /// grade x 100 + level), the nobility rank, and the camp war's points of camp 1 and of camp 2 (each race for its
+        /// camp's roles). Day 2's single winner (15) and the force war (16) are kinds that the stand-in keeps nothing of.
+        /// </summary>
+        const uint RACE_WING = 10;
+        const uint RACE_NOBILITY = 11;
+        const uint RACE_MAGIC = 12;
+        const uint RACE_CAMP1 = 13;
+        const uint RACE_CAMP2 = 14;
+
+        /// <summary>
         /// A race's value for a role by its rankact row's tp (2 level, 3 combat power, as the rankings screen ranks them);
         /// 0 for a kind that the stand-in keeps nothing of, and a role of value 0 is not ranked.
         /// </summary>
@@ -208,6 +219,15 @@ namespace ServerStandIn
                 case RANK_LEVEL:
                 case RANK_POWER:
                     return RankValue(r, tp);
+                case RACE_WING:
+                    return r.feathers["wing"].line * 100 + r.feathers["wing"].lvl;
+                case RACE_MAGIC:
+                    return r.feathers["magic"].line * 100 + r.feathers["magic"].lvl;
+                case RACE_NOBILITY:
+                    return r.noblv;
+                case RACE_CAMP1:
+                case RACE_CAMP2:
+                    return r.camp == tp - RACE_CAMP1 + 1 ? _world.CampPoints(r) : 0;
                 default:
                     return 0;
             }
