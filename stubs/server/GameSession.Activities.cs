@@ -198,6 +198,12 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// The rank race of the role's pet's grade (its pet_breeder level: rankact 23). The races of ingots spent (tp 21:
+        /// rankact 19) and of AddGrp (tp 22: rankact 4) are of kinds that the stand-in keeps nothing of.
+        /// </summary>
+        const uint RACE_PET = 20;
+
+        /// <summary>
         /// A race's value for a role by its rankact row's tp (2 level, 3 combat power, as the rankings screen ranks them);
         /// 0 for a kind that the stand-in keeps nothing of, and a role of value 0 is not ranked.
         /// </summary>
@@ -208,6 +214,8 @@ namespace ServerStandIn
                 case RANK_LEVEL:
                 case RANK_POWER:
                     return RankValue(r, tp);
+                case RACE_PET:
+                    return CharacterOf(r).petLevel;
                 default:
                     return 0;
             }

@@ -483,6 +483,15 @@ namespace ServerStandIn
     
 
         /// <summary>
+        /// The role's pet at that grade (its pet_breeder level), as growing it on the pet screen leaves it; a test's own
+        /// call raises it for a role that no script plays (the New Server screen's pet race ranks the roles by it).
+        /// </summary>
+        public void RaisePet(Role role, uint grade)
+        {
+            GameSession.CharacterOf(role).petLevel = grade;
+        }
+
+        /// <summary>
         /// The holders of the clan territories (level.cxml clan_territory, by id): the clan that won the territory's city
         /// war and its wars won in a row; a territory no clan won is vacant.
         /// </summary>

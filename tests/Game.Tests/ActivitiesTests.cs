@@ -33,7 +33,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     /// <summary>
     /// One run of host/examples/ActivitiesPvp.txt against a server stand-in of the test's own, which holds the account
     /// bert with its roles Bert (a warrior of level 1, like the role that the script makes, and older) and Cara (of level
-    /// 20: the first on the ladder); a new role has 30 ingots.
+    /// 20: the first on the ladder; her pet of grade 1); a new role has 30 ingots.
     /// </summary>
     public class PvpRun : System.IDisposable
     {
@@ -49,6 +49,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 1, 0, 0, out _);
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Cara", 1, 0, 0, out ServerStandIn.Role cara);
                 cara.level = 20;
+                world.RaisePet(cara, 1);
                 world.settings.newRole.yb = 30;
             }
             script = new ExampleScript("ActivitiesPvp.txt", "--server", server.BaseUrl);
@@ -117,6 +118,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheNewServerScreensOtherDaysTabsNameTheirLine()
     {
         pvp.script.Passed(14);
+    }
+
+    [Fact]
+    public void TheNewServerRacesOfDays5To7ShowTheirOwnPagesAndThePowerRaceNamesTheStrongestRole()
+    {
+        pvp.script.Passed(16);
     }
 
     [Fact]
