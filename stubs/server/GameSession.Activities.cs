@@ -198,15 +198,17 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// The races' kinds of days 2-4 (a rankact row's tp): the wing and the magic weapon (valued by grade, then level:
-        /// grade x 100 + level), the nobility rank, and the camp war's points of camp 1 and of camp 2 (each race for its
-        /// camp's roles). Day 2's single winner (15) and the force war (16) are kinds that the stand-in keeps nothing of.
+        /// The races' kinds (a rankact row's tp): the wing and the magic weapon (valued by grade, then level: grade x 100 +
+        /// level), the nobility rank, the camp war's points of camp 1 and of camp 2 (each race for its camp's roles) and
+        /// the pet's grade (its pet_breeder level). Day 2's single winner (15), the force war (16), ingots spent (21) and
+        /// AddGrp (22) are kinds that the stand-in keeps nothing of.
         /// </summary>
         const uint RACE_WING = 10;
         const uint RACE_NOBILITY = 11;
         const uint RACE_MAGIC = 12;
         const uint RACE_CAMP1 = 13;
         const uint RACE_CAMP2 = 14;
+        const uint RACE_PET = 20;
 
         /// <summary>
         /// A race's value for a role by its rankact row's tp (2 level, 3 combat power, as the rankings screen ranks them);
@@ -228,6 +230,8 @@ namespace ServerStandIn
                 case RACE_CAMP1:
                 case RACE_CAMP2:
                     return r.camp == tp - RACE_CAMP1 + 1 ? _world.CampPoints(r) : 0;
+                case RACE_PET:
+                    return CharacterOf(r).petLevel;
                 default:
                     return 0;
             }

@@ -33,7 +33,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     /// <summary>
     /// One run of host/examples/ActivitiesPvp.txt against a server stand-in of the test's own, which holds the account
     /// bert with its roles Bert (a warrior of level 1, like the role that the script makes, and older) and Cara (of level
-    /// 20: the first on the ladder; of nobility rank 2, with a wing); a new role has 30 ingots.
+    /// 20: the first on the ladder; of nobility rank 2, with a wing and a pet of grade 1); a new role has 30 ingots.
     /// </summary>
     public class PvpRun : System.IDisposable
     {
@@ -51,6 +51,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
                 cara.level = 20;
                 cara.noblv = 2;
                 cara.feathers["wing"].line = 1;
+                world.RaisePet(cara, 1);
                 world.settings.newRole.yb = 30;
             }
             script = new ExampleScript("ActivitiesPvp.txt", "--server", server.BaseUrl);
@@ -125,6 +126,12 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheNewServerScreensDaysTwoToFourRacesNameTheirTabsAndShowTheirOwnPagesAndFirstPlaces()
     {
         pvp.script.Passed(15);
+    }
+
+    [Fact]
+    public void TheNewServerRacesOfDays5To7ShowTheirOwnPagesAndThePowerRaceNamesTheStrongestRole()
+    {
+        pvp.script.Passed(16);
     }
 
     [Fact]
