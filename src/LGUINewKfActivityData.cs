@@ -200,6 +200,12 @@ public class LGUINewKfActivityData
 
     private void ShowYb(uint mode, string type, int id, int index, ybract yb)
     {
+        // Before the answer GetYbRankInfo gives a blank ybract (its ractid 0, its lists null): the page is drawn once the
+        // answer comes (OnGetAwdInfo).
+        if (yb.ractid == 0)
+        {
+            return;
+        }
         if (index >= 0)
         {
             Pad_FestivalActive fes = GUIManager.FestivalPanel;

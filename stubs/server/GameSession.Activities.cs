@@ -1,6 +1,6 @@
 // Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48, and its pet outing's dice
-// board, tp 43; the New Server rank activities, c2s_get_ract tp 2 and 3; the city-war tab's clan territory, c2s_clanter tp
-// 1, and its holder's name,
+// board, tp 43; the New Server rank activities, c2s_get_ract tp 2 and 3, and its top-up race, tp 10; the city-war tab's clan
+// territory, c2s_clanter tp 1, and its holder's name,
 // c2s_query_clinfo; the city war's bosses, c2s_ply_msg tp 28 subtp 5, whose copy won takes the territory for the role's
 // clan; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
 // tp 1; the operator-run activities' windows, c2s_ply_msg tp 78; the PvP ladder,
@@ -61,6 +61,9 @@ namespace ServerStandIn
                     break;
                 case c2s_get_ract m when m.tp == 16:
                     OnGiftBoxes(m.ractid);
+                    break;
+                case c2s_get_ract m when m.tp == 10:
+                    OnTopUpRace(m.ractid);
                     break;
                 case c2s_olarena_ladder m when m.tp == 3 || m.tp == 4 || m.tp == 6 || m.tp == 7:
                     OnLadder((uint)m.tp);
@@ -281,6 +284,32 @@ namespace ServerStandIn
             }
             Send(new s2c_get_ract_res { tp = 16, ractid = ractid,
                 shoppingact = row.GetProperty("item").EnumerateObject().Select(i => new shoppingact { tpid = Number(i.Value, "tpid") }).ToList() });
+        }
+
+        /// <summary>
+        /// A top-up race of general.cxml ybract (s2c_get_ract_res tp 10's ybract): the server's roles ranked by the ingots
+        /// each has topped up (TopUpTotal; a role of none is not ranked), the first maxrec places, the role's place (0:
+        /// none) and total. It is good for a minute (expire_tm) and over once the last day of its tmchk is past.
+        /// </summary>
+        void OnTopUpRace(uint ractid)
+        {
+            JsonElement row = _world.Act("ybract", ractid);
+            if (row.ValueKind != JsonValueKind.Object)
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            List<Role> ranked = _world.RolesOf(_role.sid).Where(r => TopUpTotal(r) > 0).OrderByDescending(TopUpTotal).ThenBy(r => r.name, System.StringComparer.Ordinal).ToList();
+            Send(new s2c_get_ract_res { tp = 10, ractid = ractid, ybract = new ybract { expire_tm = World.Now() + 60,
+                act_over = World.Day(World.Now()) > World.Day(_world.opened) + Number(row.GetProperty("tmchk"), "cltm"),
+                _rnkary = ranked.Take((int)Number(row, "maxrec")).Select(r => new rnkary { ybs = TopUpTotal(r), name = r.name, cid = r.cid }).ToList(),
+                self_idx = (uint)(ranked.IndexOf(_role) + 1), self_ybs = (int)TopUpTotal(_role) } });
+        }
+
+        /// <summary>The ingots that a role has topped up: every payment is answered unpaid (stubs/PlatformSdk), so none.</summary>
+        static uint TopUpTotal(Role r)
+        {
+            return 0;
         }
 
         /// <summary>

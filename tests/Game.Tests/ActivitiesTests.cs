@@ -119,6 +119,17 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
         pvp.script.Passed(14);
     }
 
+    /// <summary>
+    /// Day 1's Top-up Race is answered (c2s_get_ract tp 10) and its page drawn then, not before with no answer's lists
+    /// (InitDay4_1 threw): its time left, its rows, none first and the role not ranked, as no payment is ever made.
+    /// </summary>
+    [Fact]
+    public void TheNewServerTopUpRaceIsAnsweredAndNamesNoOneWhilePaymentsStayUnpaid()
+    {
+        pvp.script.Passed(17);
+        Assert.DoesNotContain("at Pad_NewServerActive.InitDay4_1", pvp.script.log);
+    }
+
     [Fact]
     public void TheLevelRacesLineAndTheHallsTemplatesListOnlyWhereTheirPagesShowThem()
     {

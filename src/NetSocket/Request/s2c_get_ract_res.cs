@@ -66,8 +66,9 @@ namespace NetSocket.Request
 		/// The mirror of readbyte's head: the activity id, the first activity times (when set), the result and the
 		/// sub-protocol type with the rank value of tp 1, a rank activity's state (tp 2: the role's value and place, the
 		/// first places) and ranking (tp 3), the flags of tp 4 and 5, the target activities of tp 6 (each
-		/// target's claims left and taken; its monster, kills left and reached), the claimed target of tp 7 and the boxes
-		/// bought of tp 16 (no day's limits); the lists of the other types are not written.
+		/// target's claims left and taken; its monster, kills left and reached), the claimed target of tp 7, a top-up race's
+		/// ybract of tp 10 (its places, the role's place and total) and the boxes bought of tp 16 (no day's limits); the
+		/// lists of the other types are not written.
 		/// </summary>
 		public	override byte[] writebyte()
 		{
@@ -139,6 +140,23 @@ namespace NetSocket.Request
 				buff.write_uint(tid, 4);
 				buff.write_uint(leftcnt, 15);
 				buff.write_bool(selfgot);
+			}
+			else if (tp == 10)
+			{
+				buff.write_uint(ybract.expire_tm, 32);
+				buff.write_bool(ybract.act_over);
+				buff.write_bool(ybract.gotawd);
+				buff.write_uint((uint)ybract._rnkary.Count, 6);
+				foreach (rnkary r in ybract._rnkary)
+				{
+					buff.write_uint(r.ybs, 32);
+					buff.write_str(r.name);
+					buff.write_uint(r.cid, 24);
+				}
+				buff.write_bool(true);
+				buff.write_uint(ybract.self_idx, 24);
+				buff.write_bool(true);
+				buff.write_uint((uint)ybract.self_ybs, 32);
 			}
 			else if (tp == 16)
 			{
