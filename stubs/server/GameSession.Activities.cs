@@ -391,10 +391,11 @@ namespace ServerStandIn
 
         /// <summary>
         /// The seven-day goals (s2c_ply_msg tp 79, the days of seven_target.cxml, the last its clregtm): 1 the days, their login
-        /// award and goals with their awards, and the overall goals (seven_goal.cxml); 2 their state from the role (a day
-        /// reached: its login award to take, a goal: the role's progress, 1 reached or 2 taken; an overall goal's stage:
-        /// the role's goals reached at its count 1, taken 2); 4 a day's login award, 5 a goal's award, 9 a stage's award
-        /// into the bag.
+        /// award, top-up grades, goals with their awards and gift packs, and the overall goals (seven_goal.cxml); 2 their
+        /// state from the role (a day reached: its login award to take, a goal: the role's progress, 1 reached or 2 taken;
+        /// a top-up grade: the role's top-up against it; a pack: the role's count bought; an overall goal's stage: the
+        /// role's goals reached at its count 1, taken 2); 4 a day's login award, 5 a goal's award, 7 a top-up grade's award,
+        /// 9 a stage's award into the bag; 6 a pack bought: its price paid, its items into the bag, the count bought.
         /// </summary>
         void OnSevenGoals(c2s_ply_msg m)
         {
@@ -404,6 +405,8 @@ namespace ServerStandIn
             res.clregtm = _world.SevenLastDay();
             List<BagItem> awards = new List<BagItem>();
             Dictionary<uint, uint> counts = World.Counts(_role);
+            long cost = 0;
+            bool bnd = false;
             if (m.subtp == 1)
             {
                 res.loginawd = _world.SevenDays().ConvertAll(d => SevenDay(d, res.clregtm));
@@ -443,6 +446,8 @@ namespace ServerStandIn
                         res.seven_loginawd.target.Add(t);
                     }
                 }
+                res.seven_loginawd.market = _world.SevenDays().ConvertAll(d => SevenPacks(d, taken));
+                res.seven_loginawd.recharge = _world.SevenDays().ConvertAll(d => SevenGrades(d, _world.ToppedUp(_role), taken));
                 uint reached = _world.SevenReached(_role);
                 res.seven_loginawd_goal = new msg_seven_loginawd_goal();
                 res.seven_loginawd_goal.goal = SevenOverall(_world.SevenOverall("goal")).awds.ConvertAll(a => SevenStage(a, reached, taken));
@@ -463,13 +468,30 @@ namespace ServerStandIn
                 res.equal = m.equal;
                 res.flag = 2;
             }
+            else if (m.subtp == 7 && _world.ClaimSevenRecharge(_role, m.opregtm, m.idx, awards))
+            {
+                res.idx = m.idx;
+                res.opregtm = m.opregtm;
+                res.flag = 2;
+            }
+            else if (m.subtp == 6 && (cost = _world.BuySevenPack(_role, m.opregtm, m.gear_idx, m.cnt, awards, out bnd)) >= 0)
+            {
+                res.gear_idx = m.gear_idx;
+                res.opregtm = m.opregtm;
+                res.buycnt = _world.Seven(_role).packs[(m.opregtm, m.gear_idx)];
+            }
             else
             {
                 Error(World.ERR_REFUSED);
                 return;
             }
             if (awards.Count > 0)
-                Send(BagChange(counts));
+            {
+                s2c_item_change change = BagChange(counts);
+                change.yb = bnd ? 0 : -(int)cost;
+                change.bndyb = bnd ? -(int)cost : 0;
+                Send(change);
+            }
             Send(res);
         }
 
@@ -483,6 +505,24 @@ namespace ServerStandIn
             l.day.id = day + 1;
             l.day.tm = new msg_server_tm { opregtm = day, clregtm = day };
             l.day.awditem = new List<msg_seven_Items> { SevenAward(row.GetProperty("login"), 1) };
+            l.recharge = new msg_loginawd_recharge { tm = l.day.tm, id = l.id };
+            l.recharge.grade = row.GetProperty("recharge").EnumerateArray().Select(g => new msg_loginawd_recharge_grade
+            {
+                yb = g.GetProperty("yb").GetUInt32(),
+                idx = g.GetProperty("idx").GetUInt32(),
+                items = new List<msg_seven_Items> { SevenAward(g.GetProperty("awd"), 1) }
+            }).ToList();
+            l.market = new msg_loginawd_market { tm = l.day.tm, id = l.id };
+            l.market.gear = row.GetProperty("market").EnumerateArray().Select(p => new msg_loginawd_market_gear
+            {
+                gear_idx = p.GetProperty("idx").GetUInt32(),
+                price = p.GetProperty("price").GetUInt32(),
+                real_price = p.GetProperty("real_price").GetUInt32(),
+                canbuycnt = p.GetProperty("canbuycnt").GetUInt32(),
+                bndyb = p.GetProperty("bndyb").GetUInt32(),
+                // Each item a group of its own (the client shows a group's first item that the role may have).
+                items = SevenAward(p.GetProperty("items"), 1).item.Select((item, i) => new msg_loginawd_market_items { idx = (uint)i + 1, item = new List<msg_ugoal_item> { item } }).ToList()
+            }).ToList();
             l.target = row.GetProperty("target").EnumerateArray().Select(g => new msg_loginawd_target
             {
                 id = g.GetProperty("id").GetUInt32(),
@@ -498,6 +538,36 @@ namespace ServerStandIn
                 }).ToList()
             }).ToList();
             return l;
+        }
+
+        /// <summary>A day's gift packs for the role (its day alone): each one's price and the role's count bought.</summary>
+        static msg_seven_market SevenPacks(JsonElement row, World.SevenGoals taken)
+        {
+            uint day = row.GetProperty("day").GetUInt32();
+            return new msg_seven_market
+            {
+                opregtm = day,
+                clregtm = day,
+                gear = row.GetProperty("market").EnumerateArray().Select(p => new msg_seven_market_items
+                {
+                    price = p.GetProperty("real_price").GetUInt32(),
+                    gear_idx = p.GetProperty("idx").GetUInt32(),
+                    buycnt = taken.packs.TryGetValue((day, p.GetProperty("idx").GetUInt32()), out uint bought) ? bought : 0
+                }).ToList()
+            };
+        }
+
+        /// <summary>A day's top-up grades for the role: each one's state (2 taken, 1 reached), the role's top-up and the grade's.</summary>
+        static msg_seven_recharge SevenGrades(JsonElement row, uint toppedUp, World.SevenGoals taken)
+        {
+            uint day = row.GetProperty("day").GetUInt32();
+            msg_seven_recharge r = new msg_seven_recharge { opregtm = day, clregtm = day, grade = new List<msg_seven_recharge_grade>() };
+            foreach (JsonElement g in row.GetProperty("recharge").EnumerateArray())
+            {
+                uint idx = g.GetProperty("idx").GetUInt32(), yb = g.GetProperty("yb").GetUInt32();
+                r.grade.Add(new msg_seven_recharge_grade { idx = idx, yb = toppedUp, conyb = yb, flag = taken.grades.Contains((day, idx)) ? 2u : toppedUp >= yb ? 1u : 0u });
+            }
+            return r;
         }
 
         /// <summary>An overall goal of seven_goal.cxml as the reply lays it out: each stage's count, its award (one group), its day.</summary>

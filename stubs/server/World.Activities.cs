@@ -244,13 +244,15 @@ namespace ServerStandIn
 
         /// <summary>
         /// What a role took of its seven-day goals: the days of the login awards, the goals ("tp_equal_par"), the overall
-        /// goals' stages (their counts).
+        /// goals' stages (their counts), the gift packs bought (how many, by day and idx) and the top-up grades taken.
         /// </summary>
         public class SevenGoals
         {
             public readonly HashSet<uint> days = new HashSet<uint>();
             public readonly HashSet<string> goals = new HashSet<string>();
             public readonly HashSet<uint> stages = new HashSet<uint>();
+            public readonly Dictionary<(uint day, uint idx), uint> packs = new Dictionary<(uint day, uint idx), uint>();
+            public readonly HashSet<(uint day, uint idx)> grades = new HashSet<(uint day, uint idx)>();
         }
 
         readonly Dictionary<uint, SevenGoals> _seven = new Dictionary<uint, SevenGoals>();
@@ -395,6 +397,56 @@ namespace ServerStandIn
                         return id;
                     }
             return null;
+        }
+
+        /// <summary>
+        /// The ingots that the role topped up: every payment stays unpaid here (the platform's stand-in pays none), so
+        /// none, and no top-up grade of seven_target.cxml is ever reached.
+        /// </summary>
+        public uint ToppedUp(Role role)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// Buys cnt of a day's gift pack (seven_target.cxml market, by its idx): on its own day alone, within its
+        /// canbuycnt, for its real_price each in ingots (bound ingots where bndyb), its items into the bag. The price
+        /// paid, or ERR_REFUSED.
+        /// </summary>
+        public long BuySevenPack(Role role, uint day, uint idx, uint cnt, List<BagItem> awards, out bool bnd)
+        {
+            JsonElement pack = SevenDays().Where(d => Number(d, "day", 0) == day).SelectMany(d => d.GetProperty("market").EnumerateArray())
+                .FirstOrDefault(p => Number(p, "idx", 0) == idx);
+            bnd = pack.ValueKind == JsonValueKind.Object && Number(pack, "bndyb", 0) != 0;
+            Seven(role).packs.TryGetValue((day, idx), out uint bought);
+            if (pack.ValueKind != JsonValueKind.Object || day != SevenToday(role) || cnt == 0 || bought + cnt > Number(pack, "canbuycnt", 0))
+                return ERR_REFUSED;
+            uint cost = cnt * Number(pack, "real_price", 0);
+            if (cost > (bnd ? role.bndyb : role.yb))
+                return ERR_REFUSED;
+            if (bnd)
+                role.bndyb -= cost;
+            else
+                role.yb -= cost;
+            Seven(role).packs[(day, idx)] = bought + cnt;
+            for (uint i = 0; i < cnt; i++)
+                Award(role, pack.GetProperty("items"), awards);
+            return cost;
+        }
+
+        /// <summary>
+        /// Takes a day's top-up grade (seven_target.cxml recharge, by its idx: a day reached, the role's top-up at its
+        /// yb, once) into the bag; false when refused.
+        /// </summary>
+        public bool ClaimSevenRecharge(Role role, uint day, uint idx, List<BagItem> awards)
+        {
+            JsonElement grade = SevenDays().Where(d => Number(d, "day", 0) == day).SelectMany(d => d.GetProperty("recharge").EnumerateArray())
+                .FirstOrDefault(g => Number(g, "idx", 0) == idx);
+            if (grade.ValueKind != JsonValueKind.Object || day > SevenToday(role) || ToppedUp(role) < Number(grade, "yb", 0)
+                || !Seven(role).grades.Add((day, idx)))
+                return false;
+            Award(role, grade.GetProperty("awd"), awards);
+            return true;
         }
 
         static JsonElement ChessGame(JsonDocument general, uint id)

@@ -266,6 +266,18 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     }
 
     [Fact]
+    public void TheSevenDayGiftsTabSellsTodaysPackForItsPriceUntilSoldOutAndOffersTheShopWithoutTheIngots()
+    {
+        run.Passed(39);
+    }
+
+    [Fact]
+    public void TheSevenDayLoginTabShowsTodaysTopUpGradeAtNothingPaidAndItsButtonOpensTheRechargePage()
+    {
+        run.Passed(40);
+    }
+
+    [Fact]
     public void TheNewServerWolfHuntAndTheFestivalGrowthGoalShowTheRolesProgressAndTheirAwardsAreClaimed()
     {
         run.Passed(3);

@@ -1399,6 +1399,17 @@ namespace NetSocket.Request{
 						par = buff.read_str();
 						equal = buff.read_uint(32);
 					}
+					else if (subtp == 6)
+					{
+						gear_idx = buff.read_uint(12);
+						opregtm = buff.read_uint(12);
+						cnt = buff.read_uint(12);
+					}
+					else if (subtp == 7)
+					{
+						idx = buff.read_uint(4);
+						opregtm = buff.read_uint(12);
+					}
 					else if (subtp == 9)
 						equal = buff.read_uint(32);
 				}

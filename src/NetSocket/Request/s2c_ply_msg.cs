@@ -592,9 +592,9 @@ namespace NetSocket.Request
             }
             else if (tp == 79)
             {
-                // The seven-day goals in readbyte's form: 1 the days (login award, goals, an empty market) and the
-                // overall goals (ugoal, goal), 2 their state, 4 a day's login award taken, 5 a goal's award taken, 9 an
-                // overall goal's stage taken.
+                // The seven-day goals in readbyte's form: 1 the days (top-up grades, login award, goals, gift packs) and
+                // the overall goals (ugoal, goal), 2 their state, 4 a day's login award taken, 5 a goal's award taken, 6 a
+                // pack bought, 7 a top-up grade's award taken, 9 an overall goal's stage taken.
                 ba.write_uint(subtp, 4);
                 if (subtp == 1)
                 {
@@ -606,12 +606,19 @@ namespace NetSocket.Request
                     foreach (msg_loginawd l in loginawd)
                     {
                         ba.write_uint(l.id, 20);
-                        ba.write_bool(false);
-                        ba.write_bool(true);
-                        WriteTm(ba, l.day.tm);
-                        ba.write_uint(l.day.id, 20);
-                        ba.write_bool(true);
-                        ba.write_uint((uint)l.day.awditem.Count, 15);
+                        WriteDayBlock(ba, l.recharge.tm, l.recharge.id, 32, l.recharge.grade.Count);
+                        foreach (msg_loginawd_recharge_grade g in l.recharge.grade)
+                        {
+                            ba.write_uint((uint)g.items.Count, 8);
+                            foreach (msg_seven_Items a in g.items)
+                            {
+                                ba.write_uint(a.idx, 10);
+                                WriteItems(ba, a.item, 8);
+                            }
+                            ba.write_uint(g.yb, 32);
+                            ba.write_uint(g.idx, 10);
+                        }
+                        WriteDayBlock(ba, l.day.tm, l.day.id, 20, l.day.awditem.Count);
                         foreach (msg_seven_Items a in l.day.awditem)
                         {
                             WriteItems(ba, a.item, 8);
@@ -640,11 +647,29 @@ namespace NetSocket.Request
                                 }
                             }
                         }
-                        ba.write_bool(true);
-                        WriteTm(ba, l.day.tm);
-                        ba.write_uint(l.id, 32);
-                        ba.write_bool(true);
-                        ba.write_uint(0, 15);
+                        WriteDayBlock(ba, l.market.tm, l.market.id, 32, l.market.gear.Count);
+                        foreach (msg_loginawd_market_gear g in l.market.gear)
+                        {
+                            ba.write_uint(g.gear_idx, 8);
+                            foreach (uint v in new[] { g.price, g.real_price, g.canbuycnt })
+                                ba.write_uint(v, 32);
+                            ba.write_uint(g.bndyb, 2);
+                            ba.write_bool(true);
+                            ba.write_uint((uint)g.items.Count, 15);
+                            foreach (msg_loginawd_market_items group in g.items)
+                            {
+                                // The items' count and each one's count take 15 and 32 bits here.
+                                ba.write_uint((uint)group.item.Count, 15);
+                                foreach (msg_ugoal_item item in group.item)
+                                {
+                                    ba.write_uint(item.tpid, 32);
+                                    ba.write_uint(item.cnt, 32);
+                                    for (int i = 0; i < 4; i++)
+                                        ba.write_bool(false);
+                                }
+                                ba.write_uint(group.idx, 32);
+                            }
+                        }
                     }
                     WriteGoal(ba, goal);
                 }
@@ -676,8 +701,14 @@ namespace NetSocket.Request
                             ba.write_uint(r.flag, 4);
                         }
                     }
-                    ba.write_bool(false);
-                    ba.write_bool(false);
+                    ba.write_bool(true);
+                    ba.write_uint((uint)seven_loginawd.market.Count, 12);
+                    foreach (msg_seven_market mk in seven_loginawd.market)
+                        WriteDayEntries(ba, mk.clregtm, mk.opregtm, mk.gear.ConvertAll(g => new[] { g.price, g.gear_idx, g.buycnt }), 32, 8, 32);
+                    ba.write_bool(true);
+                    ba.write_uint((uint)seven_loginawd.recharge.Count, 12);
+                    foreach (msg_seven_recharge r in seven_loginawd.recharge)
+                        WriteDayEntries(ba, r.clregtm, r.opregtm, r.grade.ConvertAll(g => new[] { g.flag, g.yb, g.conyb, g.idx }), 4, 32, 32, 8);
                     ba.write_uint(seven_loginawd.opregtm, 32);
                     ba.write_uint(seven_loginawd.clregtm, 32);
                     ba.write_bool(true);
@@ -704,6 +735,13 @@ namespace NetSocket.Request
                 {
                     ba.write_str(ltarid);
                     ba.write_uint(flag, 4);
+                }
+                else if (subtp == 6 || subtp == 7)
+                {
+                    // 6: the pack's idx, its day and the count bought; 7: the grade's idx, its day and its state.
+                    ba.write_uint(subtp == 6 ? gear_idx : idx, subtp == 6 ? 12u : 4u);
+                    ba.write_uint(opregtm, 12);
+                    ba.write_uint(subtp == 6 ? buycnt : flag, subtp == 6 ? 12u : 4u);
                 }
                 else if (subtp == 9)
                 {
@@ -1049,6 +1087,29 @@ namespace NetSocket.Request
             ba.write_bool(true);
             ba.write_uint(tm.opregtm, 32);
             ba.write_uint(tm.clregtm, 32);
+        }
+
+        // A day's block of the seven days (its top-up grades, login award or gift packs): there, its days, its id and its
+        // list's count.
+        static void WriteDayBlock(BitsArray ba, msg_server_tm tm, uint id, uint idBits, int count)
+        {
+            ba.write_bool(true);
+            WriteTm(ba, tm);
+            ba.write_uint(id, idBits);
+            ba.write_bool(true);
+            ba.write_uint((uint)count, 15);
+        }
+
+        // A day's entries of the seven-day state (a pack's count bought, a top-up grade's): its close and open days, its
+        // entries' count, and each entry's fields at their widths.
+        static void WriteDayEntries(BitsArray ba, uint clregtm, uint opregtm, List<uint[]> entries, params uint[] bits)
+        {
+            ba.write_uint(clregtm, 32);
+            ba.write_uint(opregtm, 32);
+            ba.write_uint((uint)entries.Count, 12);
+            foreach (uint[] e in entries)
+                for (int i = 0; i < bits.Length; i++)
+                    ba.write_uint(e[i], bits[i]);
         }
 
         // An overall goal of the seven days: its id and its stages (the count reached, the award's groups of items, the day).
