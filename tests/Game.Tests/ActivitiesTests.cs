@@ -143,6 +143,8 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheNewServerRacesOfDays5To7ShowTheirOwnPagesAndThePowerRaceNamesTheStrongestRole()
     {
         pvp.script.Passed(16);
+        // No race of the week is refused: the tip holds part 8's refusal alone at the script's end.
+        Assert.Contains("labInfo = Not enough bound ingots.\\nThe server refused the request.\n", pvp.script.LabelsAfter("wait 300 ContentTitle_0 = First in the City Race\\n[76EE00]None"));
     }
 
     [Fact]
