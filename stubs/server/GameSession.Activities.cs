@@ -312,7 +312,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// A top-up race of general.cxml ybract (s2c_get_ract_res tp 10's ybract): the server's roles ranked by the ingots
-        /// each has topped up (TopUpTotal; a role of none is not ranked), the first maxrec places, the role's place (0:
+        /// each has topped up (World.ToppedUp; a role of none is not ranked), the first maxrec places, the role's place (0:
         /// none) and total. It is good for a minute (expire_tm) and over once the last day of its tmchk is past.
         /// </summary>
         void OnTopUpRace(uint ractid)
@@ -323,17 +323,11 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
-            List<Role> ranked = _world.RolesOf(_role.sid).Where(r => TopUpTotal(r) > 0).OrderByDescending(TopUpTotal).ThenBy(r => r.name, System.StringComparer.Ordinal).ToList();
+            List<Role> ranked = _world.RolesOf(_role.sid).Where(r => _world.ToppedUp(r) > 0).OrderByDescending(_world.ToppedUp).ThenBy(r => r.name, System.StringComparer.Ordinal).ToList();
             Send(new s2c_get_ract_res { tp = 10, ractid = ractid, ybract = new ybract { expire_tm = World.Now() + 60,
                 act_over = World.Day(World.Now()) > World.Day(_world.opened) + Number(row.GetProperty("tmchk"), "cltm"),
-                _rnkary = ranked.Take((int)Number(row, "maxrec")).Select(r => new rnkary { ybs = TopUpTotal(r), name = r.name, cid = r.cid }).ToList(),
-                self_idx = (uint)(ranked.IndexOf(_role) + 1), self_ybs = (int)TopUpTotal(_role) } });
-        }
-
-        /// <summary>The ingots that a role has topped up: every payment is answered unpaid (stubs/PlatformSdk), so none.</summary>
-        static uint TopUpTotal(Role r)
-        {
-            return 0;
+                _rnkary = ranked.Take((int)Number(row, "maxrec")).Select(r => new rnkary { ybs = _world.ToppedUp(r), name = r.name, cid = r.cid }).ToList(),
+                self_idx = (uint)(ranked.IndexOf(_role) + 1), self_ybs = (int)_world.ToppedUp(_role) } });
         }
 
         /// <summary>
