@@ -182,9 +182,9 @@ namespace ServerStandIn
                 return;
             }
             uint tp = Number(row, "tp");
-            List<Role> ranked = _world.RolesOf(_role.sid).Where(r => RaceValue(r, tp) > 0).OrderByDescending(r => RaceValue(r, tp)).ThenBy(r => r.name, System.StringComparer.Ordinal).ToList();
+            List<Role> ranked = RankedBy(r => RaceValue(r, tp));
             s2c_get_ract_res res = new s2c_get_ract_res { tp = (uint)m.tp, ractid = m.ractid, expire_tm = World.Now() + 60, total_cnt = (uint)ranked.Count,
-                act_over = World.Day(World.Now()) > World.Day(_world.opened) + Number(row.GetProperty("tmchk"), "cltm") };
+                act_over = RaceOver(row) };
             if (m.tp == 2)
             {
                 res.rnkv = RaceValue(_role, tp);
@@ -198,6 +198,18 @@ namespace ServerStandIn
                 res.rnk_pls = new List<pls>();
             }
             Send(res);
+        }
+
+        /// <summary>The server's roles of a value above 0, highest first (then by name).</summary>
+        List<Role> RankedBy(System.Func<Role, uint> value)
+        {
+            return _world.RolesOf(_role.sid).Where(r => value(r) > 0).OrderByDescending(value).ThenBy(r => r.name, System.StringComparer.Ordinal).ToList();
+        }
+
+        /// <summary>A race is over once the last day of its tmchk (cltm, from the server's opening) is past.</summary>
+        bool RaceOver(JsonElement row)
+        {
+            return World.Day(World.Now()) > World.Day(_world.opened) + Number(row.GetProperty("tmchk"), "cltm");
         }
 
         /// <summary>
@@ -323,9 +335,9 @@ namespace ServerStandIn
                 Error(World.ERR_REFUSED);
                 return;
             }
-            List<Role> ranked = _world.RolesOf(_role.sid).Where(r => _world.ToppedUp(r) > 0).OrderByDescending(_world.ToppedUp).ThenBy(r => r.name, System.StringComparer.Ordinal).ToList();
+            List<Role> ranked = RankedBy(_world.ToppedUp);
             Send(new s2c_get_ract_res { tp = 10, ractid = ractid, ybract = new ybract { expire_tm = World.Now() + 60,
-                act_over = World.Day(World.Now()) > World.Day(_world.opened) + Number(row.GetProperty("tmchk"), "cltm"),
+                act_over = RaceOver(row),
                 _rnkary = ranked.Take((int)Number(row, "maxrec")).Select(r => new rnkary { ybs = _world.ToppedUp(r), name = r.name, cid = r.cid }).ToList(),
                 self_idx = (uint)(ranked.IndexOf(_role) + 1), self_ybs = (int)_world.ToppedUp(_role) } });
         }

@@ -408,6 +408,13 @@ namespace ServerStandIn
             return 0;
         }
 
+        /// <summary>A day's entry of seven_target.cxml of that kind (market, recharge) by its idx; undefined when none.</summary>
+        JsonElement SevenEntry(uint day, string kind, uint idx)
+        {
+            return SevenDays().Where(d => Number(d, "day", 0) == day).SelectMany(d => d.GetProperty(kind).EnumerateArray())
+                .FirstOrDefault(e => Number(e, "idx", 0) == idx);
+        }
+
         /// <summary>
         /// Buys cnt of a day's gift pack (seven_target.cxml market, by its idx): on its own day alone, within its
         /// canbuycnt, for its real_price each in ingots (bound ingots where bndyb), its items into the bag. The price
@@ -415,8 +422,7 @@ namespace ServerStandIn
         /// </summary>
         public long BuySevenPack(Role role, uint day, uint idx, uint cnt, List<BagItem> awards, out bool bnd)
         {
-            JsonElement pack = SevenDays().Where(d => Number(d, "day", 0) == day).SelectMany(d => d.GetProperty("market").EnumerateArray())
-                .FirstOrDefault(p => Number(p, "idx", 0) == idx);
+            JsonElement pack = SevenEntry(day, "market", idx);
             bnd = pack.ValueKind == JsonValueKind.Object && Number(pack, "bndyb", 0) != 0;
             Seven(role).packs.TryGetValue((day, idx), out uint bought);
             if (pack.ValueKind != JsonValueKind.Object || day != SevenToday(role) || cnt == 0 || bought + cnt > Number(pack, "canbuycnt", 0))
@@ -440,8 +446,7 @@ namespace ServerStandIn
         /// </summary>
         public bool ClaimSevenRecharge(Role role, uint day, uint idx, List<BagItem> awards)
         {
-            JsonElement grade = SevenDays().Where(d => Number(d, "day", 0) == day).SelectMany(d => d.GetProperty("recharge").EnumerateArray())
-                .FirstOrDefault(g => Number(g, "idx", 0) == idx);
+            JsonElement grade = SevenEntry(day, "recharge", idx);
             if (grade.ValueKind != JsonValueKind.Object || day > SevenToday(role) || ToppedUp(role) < Number(grade, "yb", 0)
                 || !Seven(role).grades.Add((day, idx)))
                 return false;
