@@ -280,6 +280,9 @@ namespace Host
                 go.AddComponent<UIButton>();
             }
             Child(events.BtnPossprite, "button").AddComponent<BoxCollider>();
+            // The rows' claim buttons, which the pages grey (isEnabled) while nothing is to be claimed.
+            foreach (UIButton claim in events.ContentGetBtn)
+                claim.gameObject.AddComponent<BoxCollider>();
             events.isShowKillMonRed = new bool[7];
             events.UI = Child(prefab, "background").AddComponent<UITexture>();
             // The close button; the first rebate page's link to the second tab; the first recharge's gift button (claims

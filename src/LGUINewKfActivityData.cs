@@ -91,6 +91,19 @@ public class LGUINewKfActivityData
     /// </summary>
     public void SendTitleMessage(uint mode, string type, int id, int index = -1, bool ask = true)
     {
+        // The festival's red points' check (Pad_FestivalActive.CheckRedPoint) names its own
+        // activities with index -1 too: they are only asked for, and the new-server screen keeps
+        // the activity that it shows.
+        if (index < 0 && !OnNewServerScreen(mode, type, id))
+        {
+            if (type == "rankact")
+                Act.GetRankInfo(id);
+            else if (type == "awdact")
+                Act.flush_normal_act((uint)id);
+            else if (type == "ybract")
+                Act.GetYbRankInfo(id);
+            return;
+        }
         _curMode = mode;
         _curType = type;
         _curId = id;
@@ -143,6 +156,27 @@ public class LGUINewKfActivityData
                 }
                 break;
         }
+    }
+
+    /// <summary>
+    /// Whether the new-server screen shows the activity: a row of the client general's kfactConf
+    /// (its type, id and mode; the camp war's row asks 17 for camp 2, LeftOrRightBtnClcik) or its
+    /// gift boxes.
+    /// </summary>
+    private bool OnNewServerScreen(uint mode, string type, int id)
+    {
+        if (type == "shoppingact")
+        {
+            return true;
+        }
+        foreach (cfg_client_general_kfactConf c in CfgDatabase.clientGeneralConfig.GetKfActConf())
+        {
+            if (c.type == type && c.mode == mode && (c.id == id || (c.id == 16 && id == 17)))
+            {
+                return true;
+            }
+        }
+        return false;
     }
 
     /// <summary>

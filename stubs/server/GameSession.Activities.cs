@@ -1,5 +1,5 @@
 // Stands in for the game's server: the activities' requests (the Taiji board, c2s_ply_msg tp 48, and its pet outing's dice
-// board, tp 43; the New Server rank activities, c2s_get_ract tp 2 and 3, and its top-up race, tp 10; the city-war tab's clan
+// board, tp 43; the New Server rank activities, c2s_get_ract tp 2 and 3, their awards, tp 5, and its top-up race, tp 10; the city-war tab's clan
 // territory, c2s_clanter tp 1, and its holder's name,
 // c2s_query_clinfo; the city war's bosses, c2s_ply_msg tp 28 subtp 5, whose copy won takes the territory for the role's
 // clan; the camp war's standing and awards, c2s_award tp 25-27; the world-level war's god, c2s_worship_res
@@ -35,6 +35,9 @@ namespace ServerStandIn
                     break;
                 case c2s_get_ract m when m.tp == 2 || m.tp == 3:
                     OnRankAct(m);
+                    break;
+                case c2s_get_ract m when m.tp == 5:
+                    OnRaceAward(m);
                     break;
                 case c2s_award m when m.tp == 25:
                     OnCampWar(m.ltpid);
@@ -189,6 +192,8 @@ namespace ServerStandIn
             {
                 res.rnkv = RaceValue(_role, tp);
                 res.self_idx = (uint)(ranked.IndexOf(_role) + 1);
+                if (_world.RacesTaken(_role).Contains(m.ractid))
+                    res.fget = 1;
                 res.top = ranked.Take((int)Number(row, "maxrec")).Select(r => new top { cid = r.cid, rnkv = RaceValue(r, tp), name = r.name }).ToList();
             }
             else
@@ -198,6 +203,42 @@ namespace ServerStandIn
                 res.rnk_pls = new List<pls>();
             }
             Send(res);
+        }
+
+        /// <summary>
+        /// A race's award (c2s_get_ract tp 5), once the race is over: the tier named by awdid, a finawds tier whose
+        /// rnk_begin..rnk_end holds the role's place or, past them, an encourage_awd row whose rnkv the role's value
+        /// reaches while no tier holds its place. Its items go into the bag, once per role and race, and tp 5 says so
+        /// (fget 1); anything else is refused.
+        /// </summary>
+        void OnRaceAward(c2s_get_ract m)
+        {
+            JsonElement row = _world.Act("rankact", m.ractid);
+            if (row.ValueKind != JsonValueKind.Object || !RaceOver(row))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            uint tp = Number(row, "tp");
+            uint place = (uint)(RankedBy(r => RaceValue(r, tp)).IndexOf(_role) + 1);
+            bool Holds(JsonElement t) => Number(t, "rnk_begin") > 0 && place >= Number(t, "rnk_begin") && place <= Number(t, "rnk_end");
+            JsonElement finawds = row.GetProperty("finawds");
+            int count = finawds.EnumerateObject().Count();
+            JsonElement tier = default;
+            if (finawds.TryGetProperty(m.awdid.ToString(), out JsonElement named) && Holds(named))
+                tier = named;
+            else if (m.awdid > count && !finawds.EnumerateObject().Any(t => Holds(t.Value)) && row.TryGetProperty("encourage_awd", out JsonElement encourage)
+                && m.awdid - count <= encourage.GetArrayLength() && RaceValue(_role, tp) >= Number(encourage[(int)m.awdid - count - 1], "rnkv"))
+                tier = encourage[(int)m.awdid - count - 1];
+            List<BagItem> awards = new List<BagItem>();
+            Dictionary<uint, uint> counts = World.Counts(_role);
+            if (tier.ValueKind != JsonValueKind.Object || !_world.ClaimRaceTier(_role, m.ractid, tier, awards))
+            {
+                Error(World.ERR_REFUSED);
+                return;
+            }
+            Send(BagChange(counts));
+            Send(new s2c_get_ract_res { tp = 5, ractid = m.ractid, fget = 1 });
         }
 
         /// <summary>The server's roles of a value above 0, highest first (then by name).</summary>

@@ -454,6 +454,24 @@ namespace ServerStandIn
             return true;
         }
 
+        /// <summary>The rank races (general.cxml rankact ids) whose award each role took.</summary>
+        readonly Dictionary<uint, HashSet<uint>> _racesTaken = new Dictionary<uint, HashSet<uint>>();
+
+        public HashSet<uint> RacesTaken(Role role)
+        {
+            return OfRole(_racesTaken, role);
+        }
+
+        /// <summary>Takes a race's award tier (its awd's items) into the bag, once per role and race; false when taken.</summary>
+        public bool ClaimRaceTier(Role role, uint ractid, JsonElement tier, List<BagItem> awards)
+        {
+            if (!RacesTaken(role).Add(ractid))
+                return false;
+            foreach (JsonProperty awd in tier.GetProperty("awd").EnumerateObject())
+                Award(role, awd.Value.GetProperty("itm"), awards);
+            return true;
+        }
+
         static JsonElement ChessGame(JsonDocument general, uint id)
         {
             return general.RootElement.GetProperty("chess_game").GetProperty(id.ToString());

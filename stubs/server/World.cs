@@ -199,8 +199,9 @@ namespace ServerStandIn
         public const int ERR_BAG_FULL = -1101;
 
         public readonly Settings settings;
-        /// <summary>When this server opened (seconds since 1970): its first activity time, from which its days count.</summary>
-        public readonly uint opened = Now();
+        /// <summary>When this server opened (seconds since 1970): its first activity time, from which its days count (a test's
+        /// own call may set it days back).</summary>
+        public uint opened = Now();
         public readonly string tablesDir;
         readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
         readonly List<Role> _roles = new List<Role>();

@@ -12,7 +12,7 @@ using Xunit;
 /// what they say.
 /// </summary>
 [Collection("Engine")]
-public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture<ActivitiesTests.PvpRun>
+public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture<ActivitiesTests.PvpRun>, IClassFixture<ActivitiesTests.RacesRun>
 {
     public class Run : ExampleScript
     {
@@ -63,13 +63,51 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
         }
     }
 
+    /// <summary>
+    /// One run of host/examples/ActivitiesRaces.txt against a server stand-in of the test's own, opened three days back,
+    /// which holds the account dora with its role Delta (of camp 1, with a wing and 12 camp war points) and the account
+    /// bert with its role Cara (of camp 1, with 20 camp war points).
+    /// </summary>
+    public class RacesRun : MissionsTests.PreparedRun
+    {
+        public RacesRun() : base("ActivitiesRaces.txt", world =>
+            {
+                world.opened -= 3 * 86400;
+                world.Register("dora", "secret1");
+                world.CreateRole(world.Login("dora", "secret1"), 1, "Delta", 1, 0, 1, out ServerStandIn.Role delta);
+                delta.feathers["wing"].line = 1;
+                world.AddCampPoints(delta, 12);
+                world.Register("bert", "secret1");
+                world.CreateRole(world.Login("bert", "secret1"), 1, "Cara", 1, 0, 1, out ServerStandIn.Role cara);
+                world.AddCampPoints(cara, 20);
+            })
+        {
+        }
+    }
+
     readonly Run run;
     readonly PvpRun pvp;
+    readonly RacesRun races;
 
-    public ActivitiesTests(Run run, PvpRun pvp)
+    public ActivitiesTests(Run run, PvpRun pvp, RacesRun races)
     {
         this.run = run;
         this.pvp = pvp;
+        this.races = races;
+    }
+
+    /// <summary>
+    /// A race that is over gives its tier to the role that placed in it, or its encouragement row to a role of the points
+    /// without a place, once (c2s_get_ract tp 5), and the rows read claimed; a greyed Claim (a running race, a tier not
+    /// held) takes no click: nothing is refused.
+    /// </summary>
+    [Fact]
+    public void AnEndedRacesTierIsClaimedFromItsPageAndAGreyedClaimTakesNoClick()
+    {
+        races.script.Passed(1);
+        races.script.Passed(2);
+        Assert.DoesNotContain("The server refused the request.", races.script.output);
+        Assert.DoesNotContain("at Pad_NewServerActive.NSContentClick", races.script.log);
     }
 
     [Fact]

@@ -65,7 +65,7 @@ namespace NetSocket.Request
 		/// <summary>
 		/// The mirror of readbyte's head: the activity id, the first activity times (when set), the result and the
 		/// sub-protocol type with the rank value of tp 1, a rank activity's state (tp 2: the role's value and place, the
-		/// first places) and ranking (tp 3), the flags of tp 4 and 5, the target activities of tp 6 (each
+		/// first places, its award taken when set) and ranking (tp 3), the flags of tp 4 and 5, the target activities of tp 6 (each
 		/// target's claims left and taken; its monster, kills left and reached), the claimed target of tp 7, a top-up race's
 		/// ybract of tp 10 (its places, the role's place and total) and the boxes bought of tp 16 (no day's limits); the
 		/// lists of the other types are not written.
@@ -102,7 +102,9 @@ namespace NetSocket.Request
 				buff.write_bool(true);
 				WriteRanks(buff, top.ConvertAll(t => new pls { cid = t.cid, rnkv = t.rnkv, name = t.name }), 4);
 				buff.write_bool(false);
-				buff.write_bool(false);
+				buff.write_bool(fget > -9999999);
+				if (fget > -9999999)
+					buff.write_uint((uint)fget, 1);
 			}
 			else if (tp == 3)
 			{
