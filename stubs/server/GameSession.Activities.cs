@@ -224,12 +224,13 @@ namespace ServerStandIn
             bool Holds(JsonElement t) => Number(t, "rnk_begin") > 0 && place >= Number(t, "rnk_begin") && place <= Number(t, "rnk_end");
             JsonElement finawds = row.GetProperty("finawds");
             int count = finawds.EnumerateObject().Count();
+            int encourageIdx = (int)m.awdid - count - 1;
             JsonElement tier = default;
             if (finawds.TryGetProperty(m.awdid.ToString(), out JsonElement named) && Holds(named))
                 tier = named;
-            else if (m.awdid > count && !finawds.EnumerateObject().Any(t => Holds(t.Value)) && row.TryGetProperty("encourage_awd", out JsonElement encourage)
-                && m.awdid - count <= encourage.GetArrayLength() && RaceValue(_role, tp) >= Number(encourage[(int)m.awdid - count - 1], "rnkv"))
-                tier = encourage[(int)m.awdid - count - 1];
+            else if (encourageIdx >= 0 && !finawds.EnumerateObject().Any(t => Holds(t.Value)) && row.TryGetProperty("encourage_awd", out JsonElement encourage)
+                && encourageIdx < encourage.GetArrayLength() && RaceValue(_role, tp) >= Number(encourage[encourageIdx], "rnkv"))
+                tier = encourage[encourageIdx];
             List<BagItem> awards = new List<BagItem>();
             Dictionary<uint, uint> counts = World.Counts(_role);
             if (tier.ValueKind != JsonValueKind.Object || !_world.ClaimRaceTier(_role, m.ractid, tier, awards))

@@ -242,6 +242,13 @@ namespace ServerStandIn
             }
         }
 
+        /// <summary>Each award of an awd table (general.cxml's, by awdid) into the bag, its itm as Award takes them.</summary>
+        void AwardEach(Role role, JsonElement awd, List<BagItem> awards)
+        {
+            foreach (JsonProperty a in awd.EnumerateObject())
+                Award(role, a.Value.GetProperty("itm"), awards);
+        }
+
         /// <summary>
         /// What a role took of its seven-day goals: the days of the login awards, the goals ("tp_equal_par"), the overall
         /// goals' stages (their counts), the gift packs bought (how many, by day and idx) and the top-up grades taken.
@@ -467,8 +474,7 @@ namespace ServerStandIn
         {
             if (!RacesTaken(role).Add(ractid))
                 return false;
-            foreach (JsonProperty awd in tier.GetProperty("awd").EnumerateObject())
-                Award(role, awd.Value.GetProperty("itm"), awards);
+            AwardEach(role, tier.GetProperty("awd"), awards);
             return true;
         }
 
@@ -549,8 +555,7 @@ namespace ServerStandIn
                 {
                     if (Number(t.Value, "tid", 0) != tid || !TargetMade(role, t.Value) || !Targets(role).taken.Add(ractid + "_" + tid))
                         continue;
-                    foreach (JsonProperty awd in t.Value.GetProperty("awd").EnumerateObject())
-                        Award(role, awd.Value.GetProperty("itm"), awards);
+                    AwardEach(role, t.Value.GetProperty("awd"), awards);
                     return true;
                 }
             return false;
