@@ -35,15 +35,9 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     /// bert with its roles Bert (a warrior of level 1, like the role that the script makes, and older) and Cara (of level
     /// 20: the first on the ladder; of nobility rank 2, with a wing and a pet of grade 1); a new role has 30 ingots.
     /// </summary>
-    public class PvpRun : System.IDisposable
+    public class PvpRun : MissionsTests.PreparedRun
     {
-        readonly ServerStandIn.GameServerStandIn server = ServerStandIn.GameServerStandIn.Start(Path.Combine(ConfigTests.RepoRoot(), "stubs", "server"));
-        public readonly ExampleScript script;
-
-        public PvpRun()
-        {
-            ServerStandIn.World world = server.world;
-            lock (world)
+        public PvpRun() : base("ActivitiesPvp.txt", world =>
             {
                 world.Register("bert", "secret1");
                 world.CreateRole(world.Login("bert", "secret1"), 1, "Bert", 1, 0, 0, out _);
@@ -53,13 +47,8 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
                 cara.feathers["wing"].line = 1;
                 world.RaisePet(cara, 1);
                 world.settings.newRole.yb = 30;
-            }
-            script = new ExampleScript("ActivitiesPvp.txt", "--server", server.BaseUrl);
-        }
-
-        public void Dispose()
+            })
         {
-            server.Stop();
         }
     }
 
