@@ -154,7 +154,7 @@ public class AIActDoMisLine : BaseMultiActAI
 	public override void _onSubActFinish()
 	{
 		int now = APP.Instance.timer.getTimer ();
-		if (now - _updateLineTm < 60000)
+		if (now - _updateLineTm >= 60000)
 		{
 			updateLineMiss ();
 			_updateLineTm = APP.Instance.timer.getTimer ();
