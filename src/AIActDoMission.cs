@@ -281,9 +281,10 @@ public class AIActDoMission : BaseMultiActAI
                     // world units, for example x=1200, width=300 covers world x 12 to 15.
                     if (m_currentPet.CacheTrans.position.x >= (mapareaex.x / 100f) && m_currentPet.CacheTrans.position.x <= mapareaex.width / 100f + (mapareaex.x / 100f) && m_currentPet.CacheTrans.position.z >= mapareaex.y / 100f && m_currentPet.CacheTrans.position.z <= mapareaex.height / 100f + mapareaex.y / 100f)
                     {
-                        // After a 2 second collect bar the collect request is sent. WAITFIN then
-                        // waits for server progress.
-                        GUIManager.MainGUIPanel.SetCollectBar(2.0f, () => { collectItem((uint)(collect.areaid)); });
+                        // After a 2 second collect bar the collect request is sent. WAITFIN holds
+                        // during the bar, then the act returns to DOING for the next collect; a bar
+                        // that ends after the act has left WAITFIN (mission complete) sends nothing.
+                        GUIManager.MainGUIPanel.SetCollectBar(2.0f, () => { if (_state != DOMISSION_STATE_WAITFIN) return; collectItem((uint)(collect.areaid)); _state = DOMISSION_STATE_DOING; });
                         _state = DOMISSION_STATE_WAITFIN;
                         inArea = true;
                     }
@@ -294,14 +295,14 @@ public class AIActDoMission : BaseMultiActAI
                     uint tilesizer = MapManager.Instance._mapInfo.param.tile_size;
 
                     // Walks to a random point inside the area. Starting one tile in from the
-                    // corner, it adds 0 to 9 steps of (size - tile + 1) / tile each. For example,
-                    // width 320 and tile 32 gives steps of 9.
+                    // corner, it adds 0 to 9 tenths of (size - tile + 1) / tile tiles. For example,
+                    // width 320 and tile 32 gives at most 8 tiles.
                     Point Pos = MapManager.Instance.getGPosByPPos(mapareaex.x + (int)(tilesizer - 1), mapareaex.y + (int)(tilesizer - 1));
                     int X_per = UnityEngine.Random.Range(0, 10);
                     int Y_per = UnityEngine.Random.Range(0, 10);
 
-                    Pos.x += (int)((X_per * (mapareaex.width - tilesizer + 1)) / tilesizer);
-                    Pos.y += (int)((Y_per * (mapareaex.height - tilesizer + 1)) / tilesizer);
+                    Pos.x += (int)((X_per * (mapareaex.width - tilesizer + 1)) / (tilesizer * 10));
+                    Pos.y += (int)((Y_per * (mapareaex.height - tilesizer + 1)) / (tilesizer * 10));
 
                     Variant par = APP.createGroup(
                         "mpid", collect.mpid,
