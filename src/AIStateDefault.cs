@@ -153,7 +153,7 @@ public class AIStateDefault : AIStateBase
                 // This overwrites the health result, so only the mana stock decides here when both
                 // checks run.
                 autoMoveFlag = itemCount == 0;
-                if (autoMoveFlag && _par.ContainsKey("autoBuyAll") && !_buyingMpItemFlag)
+                if (autoMoveFlag && _par.ContainsKey("autoBuyAll") && !_buyingMpItemFlag && GameDataManager.systemData._defaultData["autoBuyAll"]._bool)
                 {
                     itms = CfgDatabase.clientAiConf.mpRecItms;
 
