@@ -103,7 +103,7 @@ public class APP: MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Removes and returns the top entry. With more than two entries, the root is parked at the
+	/// Removes and returns the top entry. With two or more entries, the root is parked at the
 	/// last index, the gap is walked down to a leaf and the old last value is re-inserted from
 	/// there, so the final Pop takes the former root.
 	/// </summary>
@@ -111,7 +111,7 @@ public class APP: MonoBehaviour
 	{
 		var len = queue.Count - 1;
 		
-		if (len > 1) {
+		if (len > 0) {
 			// child starts at the right child (2 * hole + 2); the left child sits just before it.
 			int hole = 0, child = 2 * hole + 2;
 			
@@ -353,8 +353,8 @@ public class APP: MonoBehaviour
 		
 		if ((data.ContainsKey ("gld") && data ["gld"]._int != 0) || (data.ContainsKey ("gld_cost") && data ["gld_cost"]._int != 0)) {
 			string desc = SystemManager.database.GetLanguagePark ("UI_Class_Utility", prefab + ("gold"));
-			// When both are present, gld is shown and gld_cost is ignored.
-			if (data.ContainsKey ("gld"))
+			// When both are nonzero, gld is shown and gld_cost is ignored.
+			if (data.ContainsKey ("gld") && data ["gld"]._int != 0)
 				pos += global::DebugTrace.Printf (desc, new string[] { cString, cNumber, data ["gld"]._str }) + shDescle;
 			else
 				pos += global::DebugTrace.Printf (desc, new string[] { cString, cNumber, data ["gld_cost"]._str }) + shDescle;
@@ -599,13 +599,15 @@ public class APP: MonoBehaviour
 		return (float)radian;
 	}
 
+	private static readonly System.Random _random = new System.Random ();
+
 	/// <summary>
 	/// Random this instance.
 	/// </summary>
 	public static float Random ()
 	{
-		System.Random ra = new System.Random ();
-		float val = ra.Next (0, 10000) / 1000;
+		System.Random ra = _random;
+		float val = ra.Next (0, 10000) / 1000f;
 		return val;
 	}
 
@@ -616,7 +618,7 @@ public class APP: MonoBehaviour
 	/// <param name="endIndex">End index.</param>
 	public static int Random (int startIndex, int endIndex)
 	{
-		System.Random ra = new System.Random ();
+		System.Random ra = _random;
 		int val = ra.Next (startIndex, endIndex);
 		return val;
 	}
