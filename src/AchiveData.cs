@@ -81,7 +81,7 @@ public class TitleItem : MonoBehaviour
     {
         // Recorded before any yield so OnDisable can unload this atlas even if the load is still
         // pending.
-        CurrentAtlasName = titleAtlasName;
+        CurrentAtlasName = titleAtlasName.ToLower();
         UIAtlas atlas = null;
         if (item.atlas != null)
         {
@@ -145,7 +145,10 @@ public class TitleItem : MonoBehaviour
         {
             // Ids of zero or below clear both sprites; this branch also runs when uiSprite is
             // null.
-            uiSprite.spriteName = string.Empty;
+            if (uiSprite != null)
+            {
+                uiSprite.spriteName = string.Empty;
+            }
             titlename.spriteName = string.Empty;
         }
 
