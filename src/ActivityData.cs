@@ -452,10 +452,11 @@ public class ActivityData
         if (_ybActInfo.ContainsKey(msg.ractid))
         {
             _ybActInfo[msg.ractid].gotawdValue = msg.gotawd;
-            // Here the claim reply is evaluated with the rank-activity rules and config, not the
-            // yb versions.
-            _ybActInfo[msg.ractid].finAwdState = getFinAwdState(_ybActInfo[msg.ractid].ractid, _ybActInfo[msg.ractid].self_idx);
-            _ybActInfo[msg.ractid].encAwdState = getEncourageAwdState(_ybActInfo[msg.ractid].ractid, _ybActInfo[msg.ractid].finAwdState);
+            _ybActInfo[msg.ractid].gotawd = msg.gotawd_bool;
+            // Here the claim reply is evaluated with the yb rules and config, with its claimed
+            // flag.
+            _ybActInfo[msg.ractid].finAwdState = getYbFinAwdState(_ybActInfo[msg.ractid].ractid, _ybActInfo[msg.ractid].self_idx, _ybActInfo[msg.ractid].gotawd);
+            _ybActInfo[msg.ractid].encAwdState = getYbEncourageAwdState(_ybActInfo[msg.ractid], _ybActInfo[msg.ractid].finAwdState);
         }
     }
     //获取达成奖励状态
@@ -524,9 +525,8 @@ public class ActivityData
                 first_mode termData = new first_mode();
                 termData.isFin = true;
                 termData.isCanGet = true;
-                // rnk is the method argument, not the config tier, and the only caller passes
-                // none, so it is 0 here.
-                termData.rnk = rnk;
+                // rnk is the config tier's rnkv.
+                termData.rnk = (uint)item.rnkv;
                 bool attchkinfo = item.attchk.Count > 0;
                 bool myattchk = true;
                 if (attchkinfo)
@@ -551,10 +551,9 @@ public class ActivityData
                 }
                 awdterms.Add(termData);
             }
-            // Unlike the rank version this sorts ascending, and every term's rnk is the single rnk
-            // argument, so all entries share one value and the filter below never clears any of
-            // them.
-            awdterms.Sort((a, b) => a.rnk.CompareTo(b.rnk));
+            // Like the rank version this sorts by rnk descending, so among claimable tiers only
+            // the highest rnk stays claimable.
+            awdterms.Sort((a, b) => b.rnk.CompareTo(a.rnk));
             int temrnk = -1;
             for (int k = 0; k < awdterms.Count; k++)
             {
