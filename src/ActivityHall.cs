@@ -724,10 +724,10 @@ public class ActivityHall : PadBase
     /// </summary>
     public void SetOnlineAct()
     {
-        // The loop builds one fewer child than _actDatas holds, and the last child is created
-        // separately below. The total child count therefore equals _actDatas.Count, and that count
+        // The loop builds one fewer child than curOpenActs holds, and the last child is created
+        // separately below. The total child count therefore equals curOpenActs.Count, and that count
         // is also used as maxIndex for paging.
-        for (int i = 0; i < _actDatas.Count - 1; i++)
+        for (int i = 0; i < curOpenActs.Count - 1; i++)
         {
             GameObject Ac = GameObject.Instantiate(ActPrefab);
             Ac.name = i.ToString();
@@ -736,11 +736,11 @@ public class ActivityHall : PadBase
         }
 
         GameObject Ac1 = GameObject.Instantiate(ActPrefab);
-        Ac1.name = (_actDatas.Count - 1).ToString();
+        Ac1.name = (curOpenActs.Count - 1).ToString();
         Ac1.transform.parent = OnlineList;
         Ac1.transform.localScale = new Vector3(1, 1, 1);
 
-        maxIndex = _actDatas.Count;
+        maxIndex = curOpenActs.Count;
 
         int pet_go_active = CfgDatabase.clientGeneralConfig.GetCommonConfInt("pet_go_active");
         Ac1.GetComponentInChildren<ActivityPrefab>().dropLab.gameObject.SetActive(false);
@@ -2255,7 +2255,8 @@ public class ActivityHall : PadBase
         if (isClerTime)
         {
             cd = (int)data.cd;
-            cd_lock = (bool)data.cd_lock;
+            if (data.cd_lock != null)
+                cd_lock = (bool)data.cd_lock;
             isClerTime = false;
             string cost = DebugTrace.Printf(SystemManager.database.GetLanguagePark("newpanel", "clearCd"), CostYbForClear.ToString());
             UIToolTipManager.Instance.ShowPopTipMessage(cost, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
@@ -2538,9 +2539,10 @@ public class ActivityHall : PadBase
         for (int i = 0; i < logPvps.Count; i++)
         {
             // The log rows are filled in reverse so that the newest entry appears first. Rows are
-            // only ever added, never removed, so a shorter log than the current row count would
-            // index below zero.
-            logPvps[i].SetValue(logArray[logPvps.Count - 1 - i]);
+            // only ever added, never removed, so rows beyond the current log length are hidden.
+            logPvps[i].gameObject.SetActive(i < logArray.Count);
+            if (i < logArray.Count)
+                logPvps[i].SetValue(logArray[logArray.Count - 1 - i]);
         }
         logGrid.repositionNow = true;
     }

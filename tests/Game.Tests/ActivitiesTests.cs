@@ -196,6 +196,10 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheActivityHallListsTodaysActivitiesAndRefusesOneAboveTheRolesLevel()
     {
         run.Passed(1);
+        // The pet outing's card follows the day's three activities, on a card of its own.
+        string online = run.LabelsAfter("wait 300 ToolPopTip/labInfo = Requires level 10");
+        Assert.Contains("OnlineList/2/card/propname = Treasure", online);
+        Assert.Contains("OnlineList/3/card/actTime = Opens at level", online);
     }
 
     /// <summary>The part passed, and the labels listed after the command (by its part's "labels") show no TEXT.</summary>
