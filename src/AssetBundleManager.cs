@@ -339,6 +339,7 @@ public class AssetBundleManager : MonoBehaviour
                     {
                         info.objInst = null;
                         info.SetDone();
+                        www.Dispose();
                         ABQueueWWWList[index] = null;
                         yield break;
                     }
@@ -348,6 +349,7 @@ public class AssetBundleManager : MonoBehaviour
                 {
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     ABQueueWWWList[index] = null;
                     yield break;
                 }
@@ -358,6 +360,7 @@ public class AssetBundleManager : MonoBehaviour
                     UnityEngine.Debug.LogError(www.url + "\n" + www.error);
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     ABQueueWWWList[index] = null;
                     yield break;
                 }
@@ -366,6 +369,7 @@ public class AssetBundleManager : MonoBehaviour
                     Debug.Log("!!!! " + info.abName + " asset is not exist");
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     ABQueueWWWList[index] = null;
                     yield break;
                 }
@@ -393,6 +397,7 @@ public class AssetBundleManager : MonoBehaviour
                     www.assetBundle.Unload(false);
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     ABQueueWWWList[index] = null;
                 }
                 else
@@ -449,6 +454,7 @@ public class AssetBundleManager : MonoBehaviour
                     {
                         info.objInst = null;
                         info.SetDone();
+                        www.Dispose();
                         UIABQueueWWW = null;
                         yield break;
                     }
@@ -458,6 +464,7 @@ public class AssetBundleManager : MonoBehaviour
                 {
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     UIABQueueWWW = null;
                     yield break;
                 }
@@ -466,6 +473,7 @@ public class AssetBundleManager : MonoBehaviour
                     UnityEngine.Debug.LogError(www.url + "\n" + www.error);
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     UIABQueueWWW = null;
                     yield break;
                 }
@@ -474,6 +482,7 @@ public class AssetBundleManager : MonoBehaviour
                     Debug.Log("!!!! " + info.abName + " asset is not exist");
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     UIABQueueWWW = null;
                     yield break;
                 }
@@ -485,6 +494,7 @@ public class AssetBundleManager : MonoBehaviour
                     www.assetBundle.Unload(false);
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     UIABQueueWWW = null;
                 }
                 else
@@ -605,10 +615,12 @@ public class AssetBundleManager : MonoBehaviour
                 WWW www = ABWWWs[name];
                 ABWWWs.Remove(name);
 
-                // An errored or null WWW is dropped from the map without Dispose.
+                // An errored or null WWW is dropped from the map; an errored one is disposed without unloading.
                 if(null == www || !string.IsNullOrEmpty(www.error))
                 {
                     Debug.Log("!!! RemoveAB www null or error -- " + name);
+                    if (null != www)
+                        www.Dispose();
                     return;
                 }
                 if (null != www.assetBundle)
@@ -645,6 +657,14 @@ public class AssetBundleManager : MonoBehaviour
         // Coroutines are stopped first so no loader writes into the maps or clears slots while
         // they are being emptied.
         StopAllCoroutines();
+        for (int i = 0; i < MaxQueues; ++i)
+        {
+            if (null != ABQueueWWWList[i])
+            {
+                ABQueueWWWList[i].Dispose();
+                ABQueueWWWList[i] = null;
+            }
+        }
         foreach (ABInfo p in UIABQueue)
         {
             p.Destroy();
@@ -736,6 +756,8 @@ public class AssetBundleManager : MonoBehaviour
             if (!string.IsNullOrEmpty(tempWWW.error))
             {
                 UnityEngine.Debug.LogError(tempWWW.url + "\n" + tempWWW.error);
+                if (ABWWWs.ContainsKey(name) && ABWWWs[name] == tempWWW)
+                    ABWWWs.Remove(name);
                 yield break;
             }
             // Another caller waiting on the same WWW may already have stored the asset while this
