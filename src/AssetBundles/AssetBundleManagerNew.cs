@@ -239,6 +239,7 @@ namespace AssetBundles
                 PrepareInfo info = m_PrepareProgressInfos.Dequeue();
                 if (info.IsUnlaoded)
                 {
+                    info.abInfo.SetDone();
                     return;
                 }
                 if (info.abInfo.assettype == AssetType.Scene)
@@ -560,7 +561,7 @@ namespace AssetBundles
             }
             else if (_obj != null)
             {
-                info.objInst = (GameObject)Instantiate(_obj);
+                info.objInst = Instantiate(_obj);
             }
             // Nothing between here and the next yield gives up the frame, so a caller polling
             // IsDone finds the object already parented and scaled.
@@ -794,8 +795,12 @@ namespace AssetBundles
             int finishCount = 0;
             string[] dependencies = null;
             if (!m_Dependencies.TryGetValue(assetBundleName, out dependencies))
-                return 1.0f;
+                return m_LoadedAssetBundles.ContainsKey(assetBundleName) ? 1.0f : 0.0f;
             totalCount = dependencies.Length + 1;
+            if (m_LoadedAssetBundles.ContainsKey(assetBundleName))
+            {
+                finishCount++;
+            }
             for (int i = 0; i < dependencies.Length; i++)
             {
                 string dependency = dependencies[i];
@@ -1195,6 +1200,7 @@ namespace AssetBundles
                 LoadedGoInfo info_ = curMapRelDyUnloadAbInfos[i];
                 if (info_.ABLoadInfo == null)
                 {
+                    curMapRelDyUnloadAbInfos.RemoveAt(i);
                     LoadedGoInfo.Release(info_);
                     i--;
                 }
