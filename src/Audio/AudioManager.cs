@@ -320,6 +320,7 @@ namespace Audio
         private float _lastPlayTime;
         private string _lastPlaySoundName = string.Empty;
         private Dictionary<string, PersistAudio> persistAudios = new Dictionary<string, PersistAudio>();
+        private Dictionary<string, Coroutine> persistLoaders = new Dictionary<string, Coroutine>();
 
         public override void AStart()
         {
@@ -450,7 +451,7 @@ namespace Audio
             }
             else
             {
-                AudioManager.StartCoroutine(_PlayPeristSoundWithName(usage, audioName, loop, persist));
+                persistLoaders[usage] = AudioManager.StartCoroutine(_PlayPeristSoundWithName(usage, audioName, loop, persist));
             }
 
         }
@@ -506,8 +507,8 @@ namespace Audio
             }
 
             // Non-persistent sounds load their clip on every call. Persistent ones keep the clip
-            // they already hold and only restart it.
-            if (src.clip == null || persist == false)
+            // they already hold only while the requested name matches it.
+            if (src.clip == null || persist == false || persistAudios[usage].audioName != audioName)
             {
                 if(GameManager.audioManager == null)
                 {
@@ -555,7 +556,9 @@ namespace Audio
                 var audioSrc = persistAudios[usage].audioSrc;
                 if (audioSrc == null)
                     return;
-                AudioManager.StopCoroutine("_PlayPeristSoundWithName");
+                Coroutine loader;
+                if (persistLoaders.TryGetValue(usage, out loader) && loader != null)
+                    AudioManager.StopCoroutine(loader);
                 if (audioSrc.clip != null)
                 {
                     audioSrc.Stop();
@@ -687,7 +690,8 @@ namespace Audio
             set { 
                     // ControlSound(true) pauses the music. ControlSound(false) resumes it and
                     // re-enables the track timer.
-                    aManager_Music.ControlSound(value);
+                    if (!StopAll)
+                        aManager_Music.ControlSound(value);
                     aManager_Music.Stop = value;
             } 
             get {
