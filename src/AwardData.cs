@@ -24,7 +24,10 @@ public class AwardData
             if (_awardInfo == null)
             {
                 _awardInfo = data;
-                hasGetDays = _awardInfo.day_awd.fetched;
+                if (_awardInfo.day_awd != null)
+                {
+                    hasGetDays = _awardInfo.day_awd.fetched;
+                }
                 GUIManager.MainGUIPanel.ShowUIRemind();
             }
             else
@@ -36,6 +39,7 @@ public class AwardData
                 if (data.day_awd != null)
                 {
                     _awardInfo.day_awd = data.day_awd;
+                    hasGetDays = _awardInfo.day_awd.fetched;
                 }
                 if (data.once_awd != null)
                 {
@@ -181,6 +185,7 @@ public class AwardData
                 else if (best.pt < side.pt)
                 {
                     best = side;
+                    unique = true;
                 }
             }
             if (unique && best != null)
@@ -235,7 +240,7 @@ public class AwardData
                 return -1;
             }
         }
-        if (_awardInfo.day_awd.day >= day && _awardInfo.day_awd.fetched.Count > 0)
+        if (_awardInfo.day_awd.day >= day)
         {
             return 0;
         }
