@@ -1615,7 +1615,7 @@ public partial class BagPad : PadBase
                         gbisEquipmentItemsRight[1].SetValue(equip);
                     else if (gbisEquipmentItemsRight[2].bagItem == null)
                         gbisEquipmentItemsRight[2].SetValue(equip);
-                    else if (gbisEquipmentItemsRight[1].bagItem != null)
+                    else if (gbisEquipmentItemsRight[1].bagItem.info.id == equip.info.id)
                     {
                         if (gbisEquipmentItemsRight[1].bagItem.info.id == equip.info.id)
                         {
@@ -1661,7 +1661,7 @@ public partial class BagPad : PadBase
                         gbisEquipmentItemsLeft[2].SetValue(equip);
                     else if (gbisEquipmentItemsLeft[3].bagItem == null)
                         gbisEquipmentItemsLeft[3].SetValue(equip);
-                    else if (gbisEquipmentItemsLeft[2].bagItem != null)
+                    else if (gbisEquipmentItemsLeft[2].bagItem.info.id == equip.info.id)
                     {
                         if (gbisEquipmentItemsLeft[2].bagItem.info.id == equip.info.id)
                         {
@@ -1704,7 +1704,7 @@ public partial class BagPad : PadBase
                         gbisEquipmentItemsRight[3].SetValue(equip);
                     else if (gbisEquipmentItemsRight[4].bagItem == null)
                         gbisEquipmentItemsRight[4].SetValue(equip);
-                    else if (gbisEquipmentItemsRight[3].bagItem != null)
+                    else if (gbisEquipmentItemsRight[3].bagItem.info.id == equip.info.id)
                     {
                         if (gbisEquipmentItemsRight[3].bagItem.info.id == equip.info.id)
                         {
@@ -1989,8 +1989,8 @@ public partial class BagPad : PadBase
             return false;
         }
 
-        // If every sale slot is full the item is not added, but the bag slot is still marked
-        // selected and true is returned.
+        // If every sale slot is full the item is not added and false is returned.
+        bool placed = false;
         for (int i = 0; i < gbisSaleItem.Length; i++)
         {
             if (gbisSaleItem[i].bagItem == null)
@@ -2002,8 +2002,13 @@ public partial class BagPad : PadBase
                 biNew.posType = PositionType.Sale;
                 gbisSaleItem[i].SetValue(biNew);
                 gbisSaleItem[i].ActionOnClick = OnClickCancleSale;
+                placed = true;
                 break;
             }
+        }
+        if (!placed)
+        {
+            return false;
         }
         if (gbisBagItem != null)
         {
@@ -2115,6 +2120,7 @@ public partial class BagPad : PadBase
             for (int i = 0; i < gbisSaleItem.Length; i++)
             {
                 gbisSaleItem[i].SetValue(null);
+                gbisSaleItem[i].ActionOnClick = OnClickCancleSale;
             }
             for (int i = 0; i < gbisBagItem.Length; i++)
             {
@@ -2247,6 +2253,7 @@ public partial class BagPad : PadBase
                 {
                     gbisWareItem[k].SetValue(null);
                     gbisWareItem[k].SetLock(false);
+                    gbisWareItem[k].ActionOnClick = OnClickWareItem;
                     gbisWareItem[k].posType = PositionType.WareHouse;
                 }
             }
@@ -2834,7 +2841,7 @@ public partial class BagPad : PadBase
                             continue;
                         }
 
-                        flag = false;
+                        flag = true;
                         break;
                     }
 
