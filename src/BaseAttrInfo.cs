@@ -266,7 +266,7 @@ public class BaseAttrInfo
 					desc = CfgDatabase.svrSkillConfig.get_bless_data((int)state.id);// 尝试读取祝福表
 				
 				if (desc == null)
-					return;
+					continue;
 				
 				// 原因未知，状态id2对应的状态表id会发生变化,故不能更改状态的id 2013/3/4
 				if(state.id != 201)		
