@@ -1482,8 +1482,6 @@ public class BaseController : MonoBehaviour
 
     public void AddWingOrMaigcWeapon(int avaid)
     {
-        BaseAttrInfo mBaseAttrib = components.attr.mBaseAttrib;
-
         if (components == null ||
             components.equipModelMgr == null)
         {
@@ -1494,8 +1492,6 @@ public class BaseController : MonoBehaviour
 
     public void RemoveWingOrMaigcWeapon(int avaid)
     {
-        BaseAttrInfo mBaseAttrib = components.attr.mBaseAttrib;
-
         if (components == null ||
             components.equipModelMgr == null)
         {
@@ -1799,7 +1795,7 @@ public class BaseController : MonoBehaviour
                 this.name.localPosition = new Vector3(localPos.x, localPos.y + 0.6f, localPos.z);
                 this.UpNameState = true;
             }
-            else if (this.UpNameState)
+            else if (!isUp && this.UpNameState)
             {
                 this.name.localPosition = new Vector3(localPos.x, localPos.y - 0.6f, localPos.z);
                 this.UpNameState = false;
