@@ -259,9 +259,9 @@ public abstract class BaseItemTemplate
             if (classifyType == eBagItemClassifyType.All) return true;
             if (totalTypeDic.ContainsKey(classifyType))
             {
-                // Ordinal-style exact match against the category text; a null Generalities throws
-                // here.
-                if (Generalities.CompareTo(totalTypeDic[classifyType])==0)
+                // Ordinal-style exact match against the category text; a null Generalities never
+                // matches.
+                if (string.Compare(Generalities, totalTypeDic[classifyType])==0)
                 {
                     return true;
                 }
