@@ -61,5 +61,6 @@ public class BlinkWithTexture : MonoBehaviour
     {
         // A disabled character would otherwise still have its queued OpenEye run.
         CancelInvoke("OpenEye");
+        OpenEye();
     }
 }
