@@ -53,14 +53,18 @@ public class BossGraveController : BaseController
                 {
                     yield break;
                 }
+                if (IsRemoved)
+                {
+                    UnityEngine.Object.Destroy(model);
+                    yield break;
+                }
                 CoreModel = model;
             }
             if (CoreModel == null)
             {
                 yield break;
             }
-            // Set only once a model exists, so RemoveGraveFromScene destroys this object only
-            // after a finished spawn.
+            // Set only once a model exists.
             isModelSpawnedOver = true;
             CacheTrans = MainObject.transform;
             CoreModel.transform.parent = transform;
@@ -91,12 +95,9 @@ public class BossGraveController : BaseController
         GUIManager.headsDisplay.RemoveHeadInfo_bossgrave(mHeadInfoIndex);
         // Marks the label as gone so UpdateBossGraveData stops pushing countdown text.
         mHeadInfoIndex = -1;
-        if (isModelSpawnedOver)
-        {
-            if (gameObject != null)
-                UnityEngine.Object.Destroy(gameObject);
-            isModelSpawnedOver = false;
-        }
+        if (gameObject != null)
+            UnityEngine.Object.Destroy(gameObject);
+        isModelSpawnedOver = false;
     }
     /// <summary>
     /// Holds the next Time.time at which the countdown refreshes, so refreshes happen at most once
