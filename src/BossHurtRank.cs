@@ -52,6 +52,7 @@ public class BossHurtRank : MonoBehaviour
     public void CloseBossHurtRank()
     {
         isShow = false;
+        autoRefresh = false;
         Hide.SetActive(false);
         Show.SetActive(false);
         bg.transform.localScale = Vector3.zero;
