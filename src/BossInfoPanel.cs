@@ -35,11 +35,16 @@ public class BossInfoPanel : MonoBehaviour
 		descLabel.text = desc;
 		if(itemIds != null)
 		{
-			// Ids beyond the number of slots are dropped, and unused slots keep whatever they
-			// showed before.
-			for(int i = 0; i < itemIds.Length && i < dropItems.Length; i ++)
+			// Ids beyond the number of slots are dropped, and unused slots are hidden. Without
+			// ids the slots are left as they are.
+			for(int i = 0; i < dropItems.Length; i ++)
 			{
-				dropItems[i].SetValue(itemIds[i]);
+				bool used = i < itemIds.Length;
+				dropItems[i].gameObject.SetActive(used);
+				if(used)
+				{
+					dropItems[i].SetValue(itemIds[i]);
+				}
 			}
 		}
 	}
