@@ -101,7 +101,7 @@ public class BuyTimesPanel : MonoBehaviour
 		if(UIButton.current.name == "buy_by")
 		{
 			int tempMoney=(int)PlayerManager.characterInfo.bndyb;
-			if(tempMoney < allPrice)
+			if(tempMoney < curBYNum*BYeachPrice)
 			{
 				message=SystemManager.database.GetLanguagePark("ui_text","nobndYB");
 			}
@@ -109,6 +109,7 @@ public class BuyTimesPanel : MonoBehaviour
 			if(message != null && message != string.Empty)
 			{
 				UIToolTipManager.Instance.ShowPopTipMessage(message, PopTipMsgType.SYSMSG_TYPE_MIDMSG, 0, false);
+				return;
 			}
 			GameDataManager.playerFunData.getRichman(2,(uint)curBYNum,true);
 		}
@@ -122,6 +123,7 @@ public class BuyTimesPanel : MonoBehaviour
 					GUIManager.PadShop.SetCurrentToggle(ShopType.SystemHot);
 					GUIManager.PadShop.ShowPad(true);//跳转到应产商城界面（系统-特价）
 				},null,true,string.Empty,string.Empty);
+				return;
 			}
 			GameDataManager.playerFunData.getRichman(2,(uint)curYBNum,false);
 		}

@@ -171,7 +171,7 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     {
         pvp.script.Passed(16);
         // No race of the week is refused: the tip holds part 8's refusal alone at the script's end.
-        Assert.Contains("labInfo = Not enough bound ingots.\\nThe server refused the request.\n", pvp.script.LabelsAfter("wait 300 ContentTitle_0 = First in the City Race\\n[76EE00]None"));
+        Assert.Contains("labInfo = Not enough bound ingots.\n", pvp.script.LabelsAfter("wait 300 ContentTitle_0 = First in the City Race\\n[76EE00]None"));
     }
 
     [Fact]
@@ -285,6 +285,8 @@ public class ActivitiesTests : IClassFixture<ActivitiesTests.Run>, IClassFixture
     public void TheBoundIngotPriceOfTheBuyPagesTypedCountIsCheckedAgainstTheRolesBoundIngots()
     {
         pvp.script.Passed(8);
+        // The page's own refusal sends no buy, so the server refuses none.
+        Assert.DoesNotContain("The server refused the request.", pvp.script.LabelsAfter("click UI Root/Camera/Pad_TaijiPan/mcGo/BuyPage/buy_by"));
     }
 
     [Fact]
