@@ -116,7 +116,7 @@ public class CameraController : MonoBehaviour
                         distance = 1;
 
                     }
-                    else           //否则是缩小操作  
+                    else if (isEnlarge(nP1, nP2, oldPosition1, oldPosition2))           //否则是缩小操作  
                     {
                         canScale = true;
                         distance = -1;
@@ -154,7 +154,7 @@ public class CameraController : MonoBehaviour
         var leng1 = Mathf.Sqrt((oP1.x - oP2.x) * (oP1.x - oP2.x) + (oP1.y - oP2.y) * (oP1.y - oP2.y));
         var leng2 = Mathf.Sqrt((nP1.x - nP2.x) * (nP1.x - nP2.x) + (nP1.y - nP2.y) * (nP1.y - nP2.y));
         // Spread must grow by more than 1 pixel to count as zoom-in. Anything else, including no
-        // change, counts as zoom-out.
+        // change, returns false.
         if (leng2 - leng1 > 1)
         {
             return true;
@@ -306,11 +306,17 @@ public class CameraController : MonoBehaviour
 	public void ChangeLockTargetWithTime(Transform newTarget, Vector3 relatePos, Vector3 angle, int fieldview, float lockstayTime, System.Action doneaction)
 	{
 		ChangeLockTarget(newTarget, relatePos, angle, fieldview);
+		if(bossCamTimer != 0)
+		{
+			TimerHeap.DelTimer(bossCamTimer);
+			bossCamTimer = 0;
+		}
 		// The timer id is kept so that UpdateLockOtherTarget can cancel it if the target
 		// disappears. The callback restores the interface and the camera after lockstayTime
 		// seconds.
 		bossCamTimer = TimerHeap.AddTimer((uint)(lockstayTime * 1000), 0, delegate
 		{
+			bossCamTimer = 0;
 			if(UIToolTipManager.Instance != null)
 			{
 				GUIManager.Bossinfo.ShowBossInfo(string.Empty, string.Empty, false);
@@ -384,6 +390,10 @@ public class CameraController : MonoBehaviour
 				WorldManager.Instance.ShowJoyStick(true, true);
 			}
 			ChangeLockSightBackInnoTime();
+            if (GUIManager.Instance != null)
+            {
+                GUIManager.Instance.HideShowHeadName(true);
+            }
 		}
     }
     #endregion
@@ -471,12 +481,11 @@ public class CameraController : MonoBehaviour
 				LockSight = true;
 				theCamera.fieldOfView = InitFieldView;
 				// The state is set to -1 before the callback runs, so a callback that starts a new
-				// view change is not overwritten. CurrentState is still set to Normal afterwards,
-				// though.
+				// view change is not overwritten. CurrentState is likewise set to Normal before it.
 				currentCameraViewState = -1;
+				CurrentState = eCameraState.Normal;
 				if(ViewDoneAction != null)
 					ViewDoneAction();
-				CurrentState = eCameraState.Normal;
 			}
 			else
 			{
@@ -490,7 +499,7 @@ public class CameraController : MonoBehaviour
 	public void UpdateCameraMove()
 	{
 
-		// State 1 moves the rig. State 2 then holds the target pose for another mmoveTime seconds
+		// State 1 moves the rig. State 2 then holds the target pose for another staytime seconds
 		// before the done action runs. State 0 is idle.
 		if(currentCameraMoveState == 1)
 		{
@@ -511,7 +520,7 @@ public class CameraController : MonoBehaviour
 		else if(currentCameraMoveState == 2)
 		{
 			mpasstime += Time.deltaTime;
-			if(mpasstime > mmoveTime)
+			if(mpasstime > staytime)
 			{
 					if(mdoneAction != null)
 						mdoneAction();
@@ -539,6 +548,7 @@ public class CameraController : MonoBehaviour
 		mstartRotate = TheTrans.eulerAngles;
 
 		mmoveTime = totaltime;
+		staytime = stayTime;
 
 		// The speeds are the per-second steps of a straight linear move. A totaltime of zero
 		// divides by zero. The angle speed is a raw difference of Euler values, so a move from 350
