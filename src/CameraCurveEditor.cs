@@ -36,15 +36,17 @@ public class CameraCurveEditor : MonoBehaviour
 
         if (GUILayout.Button("Stopcamera"))
         {
-            CameraController.Instance.StopCameraCurMove();
+            if (CameraController.Instance != null)
+            {
+                CameraController.Instance.StopCameraCurMove();
+            }
         }
         GUILayout.EndHorizontal();
     }
 
     public void StartMoveCameraCurve(CameraCurve curveData)
     {
-        // The call is skipped when there is no CameraController, unlike the Stopcamera button,
-        // which does not check.
+        // The call is skipped when there is no CameraController, as with the Stopcamera button.
         if (CameraController.Instance != null)
         {
             CameraController.Instance.StartMoveCameraCurve(curveData, false);
