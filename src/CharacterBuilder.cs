@@ -553,8 +553,9 @@ public class CharacterBuilder : MonoBehaviour
                 {
                     _dragRotate = model.GetComponent<UIDragRotation>();
                 }
-                // The handler is added again on every call, so repeated selections stack copies of
-                // it on the drag object and each drag rotates by the sum of those copies.
+                // The handler is removed before it is added, so repeated selections keep a single
+                // copy of it on the drag object.
+                UIEventListener.Get(dragobj2).onDrag -= OnDragObject;
                 UIEventListener.Get(dragobj2).onDrag += OnDragObject;
                 GameManager.audioManager.PlayPeristSoundWithName("charcreat", "cj_cj_" + key + LocalizationManager.Instance.GetDatabasePath().ToLower(), false, false);
             }
@@ -574,6 +575,7 @@ public class CharacterBuilder : MonoBehaviour
             {
                 _dragRotate = model.GetComponent<UIDragRotation>();
             }
+            UIEventListener.Get(dragobj).onDrag -= OnDragObject;
             UIEventListener.Get(dragobj).onDrag += OnDragObject;
             GameManager.audioManager.PlayPeristSoundWithName("charcreat", "cj_cj_" + key + LocalizationManager.Instance.GetDatabasePath().ToLower(), false, false);
             if (model != null)
