@@ -358,6 +358,7 @@ public class ChargeBackModel1:MonoBehaviour
         // This repeats the CanGet logic of TransInfo without building the row, so both must change
         // together or the red flag and the button will disagree.
         isEmpty = false;
+        getConditionComplate(info.id, info.type, info.tpval); //获取达成条件
         string descAgain = getAgainDesc(info.id, info.agam, info.attchk); //获取条件描述
         bool isCanGet = GetIsCanGet(info.id, info.tpval); //该档位是否可以领取
         if (isEmpty && descAgain == string.Empty)
@@ -398,9 +399,9 @@ public class ChargeBackModel1:MonoBehaviour
     string getConditionComplate(uint id, uint tp, uint tpval)
     {
         msg_recharge_info info = getCurCanGetAct();
-        // With no unclaimed daily tier left, _id falls back to 1, so every tier with id above 1
-        // shows as not yet reached.
-        uint _id = info != null ? info.id : 1;
+        // With no unclaimed daily tier left, _id falls back to the largest value, so every daily
+        // tier shows as already passed.
+        uint _id = info != null ? info.id : uint.MaxValue;
         string chargeLab = "[00CD00]" + SystemManager.database.GetLanguagePark("UIMBCheck", "recharge") + "[-]";
         string day = SystemManager.database.GetLanguagePark("time", "day");
         string conditionlab = string.Empty;
