@@ -108,10 +108,11 @@ public class ChargeBackModel2 : MonoBehaviour
         {
             for (int i = 0; i < GUIManager.ChargeBackPanel.ShowItems.Count; i++)
             {
-                ConvertDate.Add(GUIManager.ChargeBackPanel.ShowItems[i]);
+                if (getItemCnt(GUIManager.ChargeBackPanel.ShowItems[i]) > 0)
+                    ConvertDate.Add(GUIManager.ChargeBackPanel.ShowItems[i]);
             }
-            // Ascending by cost, so index 0 is the cheapest entry; entries without "cnt" sort
-            // first as 0 and then block the dot.
+            // Ascending by cost, so index 0 is the cheapest positive-cost entry; entries without
+            // "cnt" or with cost 0 are left out above.
             ConvertDate.Sort((small, big) =>
             {
                 return getItemCnt(small).CompareTo(getItemCnt(big));
