@@ -55,10 +55,14 @@ namespace CinemaDirector
                 default:
                     break;
             }
-            // An entry that produces no load info returns before decrementing dycount. The
-            // cutscene therefore starts only if every entry produced a load.
+            // An entry that produces no load info still decrements dycount before returning, so it
+            // does not hold back the cutscene.
             if (loadinfo == null)
             {
+                if (--dycount == 0)
+                {
+                    cutscene.Play();
+                }
                 yield break;
             }
             //等等软加载结束播放
