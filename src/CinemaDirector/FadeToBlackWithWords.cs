@@ -14,14 +14,15 @@ namespace CinemaDirector
         {
 
             // Words needs at least one entry. Only the first entry is looked up in the language
-            // table, and the result overwrites the stored key.
-            words[0] = SystemManager.database.GetLanguagePark("cutscene", words[0]);
-            if (string.IsNullOrEmpty(words[0]))
+            // table, and the result is shown from a copy so the stored key is kept.
+            string[] shown = (string[])words.Clone();
+            shown[0] = SystemManager.database.GetLanguagePark("cutscene", words[0]);
+            if (string.IsNullOrEmpty(shown[0]))
             {
                 Debug.LogError("BlackTalkPad worlds ++" + words[0]);
             }
             GUIManager.BlackTalkPad.
-                Show(words, 20, stayTime,
+                Show(shown, 20, stayTime,
                 null, true);
         }
 
