@@ -54,9 +54,13 @@ namespace CinemaDirector
             }
             else if (Type == goType.findbyName)
             {
-                // GameObject.Find only returns active objects, so enabling an inactive object by
-                // name finds nothing and changes nothing.
+                // GameObject.Find only returns active objects, so inactive scene objects are
+                // looked up by name separately.
                 var Go = GameObject.Find(goname);
+                if (Go == null)
+                {
+                    Go = FindInactiveByName(goname);
+                }
                 if (Go != null)
                 {
                     if (active == ActiveType.enable)
@@ -125,6 +129,18 @@ namespace CinemaDirector
                 }
 
             }
+        }
+
+        private static GameObject FindInactiveByName(string name)
+        {
+            foreach (var obj in Resources.FindObjectsOfTypeAll<GameObject>())
+            {
+                if (obj.name == name && obj.scene.IsValid())
+                {
+                    return obj;
+                }
+            }
+            return null;
         }
 
     }

@@ -66,6 +66,9 @@ namespace UnityEngine
         public Transform transform { get { return m_Transform; } }
         public GameObject gameObject { get { return this; } }
 
+        // A prefab asset and its parts are in no scene; any other object is in the active one.
+        public SceneManagement.Scene scene { get { return m_Transform.root.gameObject.m_IsAsset ? default(SceneManagement.Scene) : SceneManagement.SceneManager.GetActiveScene(); } }
+
         public bool activeSelf { get { return m_ActiveSelf; } }
         public bool activeInHierarchy
         {
