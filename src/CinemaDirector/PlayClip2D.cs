@@ -24,8 +24,8 @@ namespace CinemaDirector
                 source.playOnAwake = false;
                 source.volume = VolumeScale;
                 source.Play();
-                // Destroys this event's own object after the clip's length in seconds.
-                Invoke("DestroySelf", Clip.length);
+                // Destroys the created audio object after the clip's length in seconds.
+                Destroy(go, Clip.length);
             }
             else if (!string.IsNullOrEmpty(AudioClipName))
             {
