@@ -551,7 +551,7 @@ public class ClanGongXian : MonoBehaviour
         day_recordC day_record = GameDataManager.clanData.GetClanDayRecord();
         // Fills the input with the clan daily cap minus today's record without checking the
         // player's own gold or the per-player limit.
-        _gold = (int)(max_gold - day_record.gold);
+        _gold = (int)(max_gold - (day_record != null ? day_record.gold : 0));
         gold.value = _gold.ToString();
     }
 
@@ -655,7 +655,7 @@ public class ClanGongXian : MonoBehaviour
         day_recordC day_record = GameDataManager.clanData.GetClanDayRecord();
         // Mirrors the gold MAX button using the premium currency cap and today's premium currency
         // record.
-        _yb = (int)(max_yb - day_record.yb);
+        _yb = (int)(max_yb - (day_record != null ? day_record.yb : 0));
         yb.value = _yb.ToString();
     }
 
