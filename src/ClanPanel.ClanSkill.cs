@@ -54,6 +54,7 @@ public class ClanSkill : MonoBehaviour
         if (arr == null)
         {
             initSkill();
+            return;
         }
 
         showArr.Clear();
