@@ -268,9 +268,9 @@ public class ClanPanel : PadBase
             }
         }
         // Camp 1 clans go first and all other clans follow. Inside each group the clans are
-        // ordered by lvl, lowest first.
-        a.Sort((clan_listC x, clan_listC y) => { return x.lvl.CompareTo(y.lvl) == -1 ? -1 : x.lvl.CompareTo(y.lvl) == 0 ? x.plycnt.CompareTo(y.plycnt) == -1 ? -1 : x.lvl.CompareTo(y.lvl) : x.lvl.CompareTo(y.lvl); });
-        b.Sort((clan_listC x, clan_listC y) => { return x.lvl.CompareTo(y.lvl) == -1 ? -1 : x.lvl.CompareTo(y.lvl) == 0 ? x.plycnt.CompareTo(y.plycnt) == -1 ? -1 : x.lvl.CompareTo(y.lvl) : x.lvl.CompareTo(y.lvl); });
+        // ordered by lvl, lowest first, and clans of equal lvl by plycnt, fewest first.
+        a.Sort((clan_listC x, clan_listC y) => { return x.lvl.CompareTo(y.lvl) != 0 ? x.lvl.CompareTo(y.lvl) : x.plycnt.CompareTo(y.plycnt); });
+        b.Sort((clan_listC x, clan_listC y) => { return x.lvl.CompareTo(y.lvl) != 0 ? x.lvl.CompareTo(y.lvl) : x.plycnt.CompareTo(y.plycnt); });
         result = a.Concat(b).ToList();
         return result; ;
     }
@@ -389,6 +389,7 @@ public class ClanPanel : PadBase
         }
         // Same-camp clans are gathered here as candidates for automatic applications. At most 5 of
         // them are applied to. For example, 7 candidates give numCount 5 and 2 give numCount 2.
+        myCampClan.Clear();
         for (int i = 0; i < _clanListArr.Count; i++)
         {
             if (_clanListArr[i].camp == PlayerManager.characterInfo.camp)
@@ -776,6 +777,7 @@ public class ClanPanel : PadBase
         ClanZhongDi.SetActive(false);
         if (Index == 0)
         {
+            pageIndex = 0;
             MyClanPage.SetMyClanActivity(true);
             ClanMemberPage.SetActive(true);
         }
@@ -947,7 +949,7 @@ public class ClanPanel : PadBase
         else
         {
             // Otherwise rows are added or destroyed until the count equals the number of clans.
-            // Destroyed rows are taken from the front.
+            // Destroyed rows are taken from the back.
             if (this.CnanLIst.childCount != clans.Count)
             {
                 int count = Mathf.Abs(clans.Count - this.CnanLIst.childCount);
@@ -964,9 +966,9 @@ public class ClanPanel : PadBase
                 }
                 if (this.CnanLIst.childCount > clans.Count)
                 {
-                    for (int i = 0; i < count; i++)
+                    for (int i = count - 1; i >= 0; i--)
                     {
-                        this.CnanLIst.GetChild(i).GetComponent<clanlist>()._Destoryself();
+                        this.CnanLIst.GetChild(clans.Count + i).GetComponent<clanlist>()._Destoryself();
                     }
                 }
             }
@@ -1465,9 +1467,9 @@ public class ClanPanel : PadBase
                     if (this.ApplyPage.transform.Find("list").childCount > logs.Count)
                     {
                         int count = (logs.Count - this.ApplyPage.transform.Find("list").childCount) * -1;
-                        for (int i = 0; i < count; i++)
+                        for (int i = count - 1; i >= 0; i--)
                         {
-                            this.ApplyPage.transform.Find("list").GetChild(i).GetComponent<applyListprefab>()._Destoryself();
+                            this.ApplyPage.transform.Find("list").GetChild(logs.Count + i).GetComponent<applyListprefab>()._Destoryself();
                         }
                     }
                 }
@@ -1600,9 +1602,9 @@ public class ClanPanel : PadBase
             else if (info.childCount > logs.Count)
             {
                 int count = Mathf.Abs(logs.Count - info.childCount);
-                for (int i = 0; i < count; i++)
+                for (int i = count - 1; i >= 0; i--)
                 {
-                    info.GetChild(i).GetComponent<clanLog>()._Destoryself();
+                    info.GetChild(logs.Count + i).GetComponent<clanLog>()._Destoryself();
                 }
 
             }
