@@ -212,7 +212,10 @@ public class ClanTask  : MonoBehaviour
                     addEffect.SetActive(false);
                 }
             }
-            addEffect.SetActive(false);
+            else
+            {
+                addEffect.SetActive(false);
+            }
             taskNum.text = num + " / " + 8;
             hasFinishNum = num;
         }
@@ -335,6 +338,10 @@ public class ClanTask  : MonoBehaviour
     {
         // Task rows are only ever added, never removed. Extra rows from a longer earlier list stay
         // and keep their old data, since only the first Count rows are re-initialised.
+        if (_clanMissInfoArray == null)
+        {
+            return;
+        }
         if (listtask.Count < _clanMissInfoArray.Count)
         {
             for (int i = _clanMissInfoArray.Count - listtask.Count,j=0; j < i; j++)
@@ -390,6 +397,10 @@ public class ClanTask  : MonoBehaviour
             misstid = (uint)curRmis["misid"];
         }
 
+        if (curRmis["appgoal"] == null)
+        {
+            return;
+        }
         int qual = 1;
         // The quality defaults to 1 when the applied goal carries none. qualGrps[qual] must exist
         // for whatever value ends up here.
@@ -681,7 +692,7 @@ public class ClanTask  : MonoBehaviour
         money = CfgDatabase.svrGeneralConfig.get_game_general_data_int("reflush_rmisarry_total");
         UIToolTipManager.Instance.ShowSystemTip(DebugTrace.Printf(SystemManager.database.GetLanguagePark("clanpanel", "clanpanellab48"),new string[]{money.ToString()} ),
             ()=> {
-                if (PlayerManager.characterInfo.yb > money)
+                if (PlayerManager.characterInfo.yb >= money)
                 {
                     NetSocket.Request.c2s_rmis rmis = new NetSocket.Request.c2s_rmis();
                     // Type 15 is the full-set reset request, while type 14 is the paid refresh
