@@ -196,9 +196,9 @@ public class ClanWarGuide : MonoBehaviour
         this.mapside        = mapside;//缓存本地方
 
         var curpro = this._getCurProInfo();
-        // With no boss above 0 health, or an index past 3, all four bosses count as done: progress
+        // With no boss above 0 health, or an index past 4, all four bosses count as done: progress
         // shows 4/4 and the health bar is hidden.
-        if(curpro == null || curpro["idx"]._int > 3)
+        if(curpro == null || curpro["idx"]._int > 4)
         {
             idx = 4;
             if (GUIManager.CopyGuidePanel._curClientConf.finalmap > 0)
@@ -307,15 +307,14 @@ public class ClanWarGuide : MonoBehaviour
         //副本关卡时间
         if (this._cltWarTmtrigs != null)
         {
-            // When the stage deadline has passed, the stage timer and close-door timer are left as
-            // they were last shown.
-            if (curSecs > this._cltWarTmtrigs.tm)
+            // When the stage deadline has passed outside the close-door steps, the stage timer is
+            // left as it was last shown.
+            if (curSecs > this._cltWarTmtrigs.tm && curStepTipIndex != 0 && curStepTipIndex != 4)
             {
                 return;
             }
-            // The subtraction cannot go negative here because the check above returns first when
-            // curSecs is past tm.
-            uint tm = (uint)(this._cltWarTmtrigs.tm - curSecs);
+            // The remaining time is held at 0 once curSecs is past tm.
+            uint tm = curSecs > this._cltWarTmtrigs.tm ? 0 : (uint)(this._cltWarTmtrigs.tm - curSecs);
             string time = UIUtility.get_time(tm, true, true);
             if (time == String.Empty)
             {
