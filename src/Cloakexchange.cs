@@ -164,7 +164,11 @@ public class Cloakexchange : MonoBehaviour
         {
             descText = SystemManager.database.GetLanguagePark("compose", "cloak_convert_text");
             second = CfgDatabase.svrItemConfig.get_item_conf((uint)data["itemid"]);
-            // second is used in the color lookup without a null check, unlike the other modes.
+            // A missing item config returns quietly, as in the other modes.
+            if (second == null)
+            {
+                return;
+            }
             secondName = SystemManager.database.GetLanguagePark("itemname", data["itemid"]._str);
             firstColor = string.Empty;
             secondColor = UIUtility.GetItemColorbyQual(second.GetInt("qual"), false);
