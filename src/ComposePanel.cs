@@ -846,6 +846,12 @@ public class ComposePanel : PadBase
                     buttonCompose.GetComponent<UIButton>().state = UIButtonColor.State.Normal;
                 }
             }
+            else
+            {
+                bool open = currIndex != 7 || (int)PlayerManager.characterInfo.noblv / 5 + 1 >= 3;
+                buttonCompose.GetComponent<BoxCollider>().enabled = open;
+                buttonCompose.GetComponent<UIButton>().state = open ? UIButtonColor.State.Normal : UIButtonColor.State.Disabled;
+            }
             if (string.IsNullOrEmpty(ci.desc))
             {
                 PutOnLabel.SetActive(false);
@@ -1057,7 +1063,7 @@ public class ComposePanel : PadBase
             return;
         }
 
-        // A recipe with no plain-item costs keeps max at -1, so the count becomes -1.
+        // A recipe with no plain-item costs keeps max at -1 here; it is raised to 1 below.
         int max = -1;
         cfg_item_itm_merge_grp ciy = getComposeItemData(currentRecipe);
         if (ciy.cost_itm.Count > 0)
@@ -1085,6 +1091,10 @@ public class ComposePanel : PadBase
             }
         }
 
+        if (max < 1)
+        {
+            max = 1;
+        }
         // The label text is the only store of the batch count.
         int num = Convert.ToInt32(labCompNum.text);
         num++;
@@ -1143,6 +1153,11 @@ public class ComposePanel : PadBase
             {
                 max = 1;
             }
+        }
+        // A recipe with no plain-item costs keeps max at -1 above; it is raised to 1 here.
+        if (max < 1)
+        {
+            max = 1;
         }
         labCompNum.text = max.ToString();
         GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
@@ -1205,7 +1220,7 @@ public class ComposePanel : PadBase
                 {
                     if (bag.Value.info.tpid == tpid)
                     {
-                        if (bag.Value.info.cnt >= cnt + hascnt)
+                        if (bag.Value.info.cnt >= cnt - hascnt)
                         {
                             msg_modcnts modcnt = new msg_modcnts();
                             modcnt.id = bag.Value.info.id;
@@ -1496,8 +1511,8 @@ public class ComposePanel : PadBase
             return;
         }
         bool space = true;
-        // The slot's parent name is its index; it picks both the target slot and the cost_eqp
-        // entry the choices come from.
+        // The slot's parent name is its index; it picks the target slot, and GetNeedItem maps it
+        // to the cost_eqp entry the choices come from.
         selectItemPutInPosIndex = Convert.ToInt32(gbi.transform.parent.name);
         goDialogPanel.SetActive(true);
         if (gbisSelectItems == null)
@@ -1581,20 +1596,34 @@ public class ComposePanel : PadBase
     }
 
     /// <summary>
-    /// Returns every tpid in the first n_match_1 of cost_eqp[index]; index is a slot number used as
-    /// a cost_eqp index, so a slot past the cost_eqp count throws.
+    /// Returns every tpid in the first n_match_1 of the cost_eqp entry behind slot index: fixed
+    /// slots come first, then cnt matched slots per cost_eqp entry with a match list.
     /// </summary>
     private List<uint> GetNeedItem(uint recipe, int index)
     {
         List<uint> tpids = new List<uint>();
         cfg_item_itm_merge_grp cong = getComposeItemData(recipe);
-        if (cong.cost_eqp.Count > 0 && cong.cost_eqp[index].n_match_1.Count > 0)
+        int slot = index;
+        for (int e = 0; e < cong.cost_eqp.Count; e++)
         {
-            List<cfg_item_match_chk> chk1 = cong.cost_eqp[index].n_match_1[0].match_chk;
-            for (int i = 0; i < chk1.Count; i++)
+            slot -= cong.cost_eqp[e].cfgchk.Count;
+        }
+        for (int e = 0; e < cong.cost_eqp.Count; e++)
+        {
+            if (cong.cost_eqp[e].n_match_1.Count == 0)
             {
-                tpids.Add((uint)chk1[i].cfgchk[0].val);
+                continue;
             }
+            if (slot >= 0 && slot < cong.cost_eqp[e].cnt)
+            {
+                List<cfg_item_match_chk> chk1 = cong.cost_eqp[e].n_match_1[0].match_chk;
+                for (int i = 0; i < chk1.Count; i++)
+                {
+                    tpids.Add((uint)chk1[i].cfgchk[0].val);
+                }
+                break;
+            }
+            slot -= cong.cost_eqp[e].cnt;
         }
         return tpids;
     }
@@ -1982,11 +2011,10 @@ public class ComposePanel : PadBase
                 {
                     for (int m = 0; m < cost_devour_eqp.n_match_1.Count; m++)
                     {
-                        // Every n_match_1 entry re-reads the first one, so with several entries
-                        // the first one's tpids are counted that many times.
-                        for (int j = 0; j < cost_devour_eqp.n_match_1[0].match_chk.Count; j++)
+                        // Each n_match_1 entry's tpids are counted once.
+                        for (int j = 0; j < cost_devour_eqp.n_match_1[m].match_chk.Count; j++)
                         {
-                            uint tpid = (uint)cost_devour_eqp.n_match_1[0].match_chk[j].cfgchk[0].val;
+                            uint tpid = (uint)cost_devour_eqp.n_match_1[m].match_chk[j].cfgchk[0].val;
                             if (needCountEqp.ContainsKey(tpid))
                             {
                                 needCountEqp[tpid]++;
