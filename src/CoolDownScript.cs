@@ -30,6 +30,14 @@ public class CoolDownScript : MonoBehaviour
         {
             StartCoroutine(CoolDownSkill(CoolTime));
         }
+        else
+        {
+            if (CoolImage != null)
+            {
+                CoolImage.fillAmount = 0;
+            }
+            Open(false);
+        }
     }
 
     /// <summary>
@@ -67,7 +75,8 @@ public class CoolDownScript : MonoBehaviour
             yield return null;
         }
         isInCd = false;
-        CoolTimeShow.text = null;
+        if (CoolTimeShow != null)
+            CoolTimeShow.text = null;
         CoolImage.fillAmount = 0;
         Open(false);
     }
@@ -109,6 +118,11 @@ public class CoolDownScript : MonoBehaviour
         {
             yield return null;
         }
+        // A cooldown started meanwhile keeps the overlay; it closes it when it ends.
+        if (isInCd)
+        {
+            yield break;
+        }
         CoolImage.fillAmount = 0;
         Open(false);
     }
@@ -117,8 +131,10 @@ public class CoolDownScript : MonoBehaviour
     {
         StopAllCoroutines();
         isInCd = false;
-        CoolTimeShow.text = null;
-        CoolImage.fillAmount = 0;
+        if (CoolTimeShow != null)
+            CoolTimeShow.text = null;
+        if (CoolImage != null)
+            CoolImage.fillAmount = 0;
         Open(false);
     }
 }
