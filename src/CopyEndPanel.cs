@@ -1128,6 +1128,7 @@ public class CopyEndPanel : PadBase
         if (lvlConf == null) return;
         var diff = GameDataManager.levelData.current_diff;
         var conf = lvlConf.diff_lvl[(int)diff];
+        float sliderBase = addSlider.value;
         if (Teambagitems == null)
         {
             Teambagitems = GuiBagItemTools.instance.CreateGuiBagItems(TeamParent.transform, 10, 75);
@@ -1175,6 +1176,7 @@ public class CopyEndPanel : PadBase
             if (conf.win_awd.Count > 0)
             {
                 var config = conf.win_awd;
+                addSlider.value = sliderBase;
                 SetTeamStar(0);
                 exp = config[0].exp;
                 gold = config[0].gld;
