@@ -101,7 +101,7 @@ public class CopyGuidePanel : PadBase
         }
         simplelabs[0].text = SystemManager.database.GetLanguagePark("copyguidepanel", "simplelabs0");
         simplelabs[1].text = SystemManager.database.GetLanguagePark("copyguidepanel", "simplelabs1");
-        simplelabs[2].text = SystemManager.database.GetLanguagePark("copyguidepanel", "simplelabs1");
+        simplelabs[2].text = SystemManager.database.GetLanguagePark("copyguidepanel", "simplelabs2");
     }
     protected override void OnEnable()
     {
