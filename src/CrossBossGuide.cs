@@ -51,6 +51,7 @@ public class CrossBossGuide : MonoBehaviour
 	/// </summary>
 	private int _expF;
 	private string bossid; //coummonid
+	private uint _lastLeftTm;
 
 	#region 挂机购买
 	private bool isAutoBuy;
@@ -175,10 +176,12 @@ public class CrossBossGuide : MonoBehaviour
 			string timeValue =UIUtility.get_time((uint)(GUIManager.CopyGuidePanel._endTm - srvTm), true, true);
 			timeText.text = timeValue;
 			timeText1.text =SystemManager.database.GetLanguagePark("newpanel","endTimer") + timeValue;
-			// Auto-buy fires only when exactly 30 seconds remain. Because this runs every frame,
-			// the same second can match on many frames and send more than one request; a second
-			// skipped between frames sends none.
-			if (isAutoBuy && (uint)(GUIManager.CopyGuidePanel._endTm - srvTm) == 30)
+			// Auto-buy fires once, on the frame where the remaining time drops from above 30
+			// seconds to 30 or below.
+			uint leftTm = (uint)(GUIManager.CopyGuidePanel._endTm - srvTm);
+			bool crossed = _lastLeftTm > 30 && leftTm <= 30;
+			_lastLeftTm = leftTm;
+			if (isAutoBuy && crossed)
 			{
 				cfg_level_lvl lvlConf = CfgDatabase.svrLevelConfig.get_level_data((int)GUIManager.CopyGuidePanel._curLvlData.ltpid);
 				if (lvlConf.add_time.Count == 0)
@@ -459,7 +462,7 @@ public class CrossBossGuide : MonoBehaviour
 		{
 			for (int i = 0; i < data.monsters.Count; i++)
 			{
-				if (data.monsters[i].mid == bossid.ToInt())
+				if (GUIManager.CopyGuidePanel._curClientConf.boss_int_list.Contains((int)data.monsters[i].mid))
 				{
 					_setBossState();
 				}
