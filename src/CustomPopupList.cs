@@ -124,6 +124,7 @@ public static CustomPopupList Create(UIAtlas atlas, string backgroundSpriteName,
 
         if (list.mPanel == null)
         {
+            Destroy(go);
             return null;
         }
     }
@@ -542,9 +543,11 @@ public void Show()
         {
             float et = top;
 
-            for (int i = 0; i < miniBgs.Count; i++)
+            if (onceBackground && mSpriteList.Count > 0) AnimateColor(mSpriteList[0]);
+
+            for (int i = 0; i < miniBgs_2.Count; i++)
             {
-                Animate(miniBgs[i], placeAbove, et);
+                if (i < miniBgs.Count) Animate(miniBgs[i], placeAbove, et);
                 Animate(miniBgs_2[i], placeAbove, et);
             }
         }
