@@ -289,7 +289,7 @@ public class EducationData
                     RemotePlayerInfo remotePlayer4 = RemotePlayerManager.Instance.get_player_by_iid(player4.iid);
                     if (remotePlayer4 != null)
                     {
-                        remotePlayer4.RemoveEduMod(data.id, data.line);
+                        remotePlayer4.SetEduMod(data);
                     }
                     break;
                 }
@@ -310,7 +310,7 @@ public class EducationData
                     RemotePlayerInfo remotePlayer3 = RemotePlayerManager.Instance.get_player_by_iid(player3.iid);
                     if (remotePlayer3 != null)
                     {
-                        remotePlayer3.RemoveEduMod(data.id, data.line);
+                        remotePlayer3.SetEduMod(data);
                     }
                     break;
                 }
@@ -331,7 +331,7 @@ public class EducationData
                     RemotePlayerInfo remotePlayer5 = RemotePlayerManager.Instance.get_player_by_iid(player5.iid);
                     if (remotePlayer5 != null)
                     {
-                        remotePlayer5.RemoveEduMod(data.id, data.line);
+                        remotePlayer5.SetEduMod(data);
                     }
                     break;
                 }
@@ -352,7 +352,7 @@ public class EducationData
                     RemotePlayerInfo remotePlayer5 = RemotePlayerManager.Instance.get_player_by_iid(player5.iid);
                     if (remotePlayer5 != null)
                     {
-                        remotePlayer5.RemoveEduMod(data.id, data.line);
+                        remotePlayer5.SetEduMod(data);
                     }
                     break;
                 }
