@@ -92,9 +92,18 @@ public class EffectManager : PadBase
 			this.ShowPad(true);
 		}
 		this.parent.SetActive(true);
-		// Cancels every pending Invoke on this component, including the level-up star and faction
-		// steps, so a new effect restarts its own timeline cleanly.
-		base.CancelInvoke();
+		// Cancels the pending steps of the previous effect, so a new effect restarts its own
+		// timeline cleanly.
+		base.CancelInvoke("Mission1Effect");
+		base.CancelInvoke("Mission1False");
+		base.CancelInvoke("SuccessEffect");
+		base.CancelInvoke("SuccessFalse");
+		base.CancelInvoke("FailedAnim");
+		base.CancelInvoke("Close");
+		base.CancelInvoke("Star1Effect");
+		base.CancelInvoke("StarEffect1False");
+		base.CancelInvoke("Star2Effect");
+		base.CancelInvoke("StarEffect2False");
 		// Resets position and alpha that FailedAnim tweens away, so a repeat failure starts
 		// visible.
 		this.animationSprite.transform.localPosition = new Vector3(0f, 120f, 0f);
@@ -240,6 +249,12 @@ public class EffectManager : PadBase
 	{
 		this.Success.gameObject.SetActive(false);
 		this.Close();
+		if (this.isTransfer)
+		{
+			this.isTransfer = false;
+			GUIManager.TranferPad.ClosePad();
+			this.ShowNewSkillEffect();
+		}
 	}
 
 	private void Star1Effect()
@@ -363,6 +378,7 @@ public class EffectManager : PadBase
 		{
 			this.ShowPad(true);
 		}
+		this.AnimParent.SetActive(true);
 		this.Anim.ResetToBeginning();
 		this.Anim.Play();
 		// Skill panel opens at 0.5s; the animation parent hides at 1.5s.
