@@ -58,8 +58,8 @@ public class ElfController : FollowCharController
             Destroy(gameObject);
             yield break;
         }
-        // Waits until the master finishes initialising. This never ends if the master stays null.
-        while (components.master == null || !components.master.IsCompInitialed_get)
+        // Waits until the master finishes initialising, or until the elf is destroyed or removed.
+        while (!isDestroy && !IsRemoved && (components.master == null || !components.master.IsCompInitialed_get))
         {
             yield return null;
         }
@@ -74,7 +74,7 @@ public class ElfController : FollowCharController
         {
             AssetBundles.AssetBundleManagerNew manager = GameManager.assetBundleNew;
             AssetBundles.ABLoadInfo loadInfo = manager.CreateModelAB(modelId, false);
-            if (loadInfo == null) yield break;
+            if (loadInfo == null) { Destroy(gameObject); yield break; }
             while (!loadInfo.IsDone)
             {
                 yield return null;
