@@ -81,8 +81,8 @@ public class Experience : MonoBehaviour
     {
         OpenSystemPageData OpenSystemPageData = SystemManager.database.getOpenSystemPageDataById(6, 1);
 
-        // The page data is read only for the tip message's required level.
-        if (PlayerManager.characterInfo.level > 0)
+        // The page data gives the required level for the check and the tip message.
+        if (PlayerManager.characterInfo.level >= OpenSystemPageData.OpenLevel)
         {
             // When the event pad closes, the shop pad opens through this callback.
             PadBase.needCallBack = true;
