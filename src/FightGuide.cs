@@ -225,7 +225,7 @@ public class FightGuide : UnityEngine.MonoBehaviour
             {
                 _isRegProcess = true;
                 //结算tm
-                _startTm = (System.DateTime.Now.Ticks - System.DateTime.Parse("1970-01-01 00:00:00").Ticks) / 10000000;
+                _startTm = NetSocket.Connection.cur_server_tm;
                 onScriptWarProcess();
             }
 
