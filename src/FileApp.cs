@@ -26,9 +26,9 @@ public class FileApp
             CheckDirectory(Path.GetDirectoryName(path));
 
             memoryStream = new MemoryStream(content);
-            // OpenOrCreate does not truncate, so writing fewer bytes than an existing file holds
-            // leaves its old tail in place.
-            fileStream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            // Create truncates an existing file, so writing fewer bytes than it holds
+            // leaves none of its old tail in place.
+            fileStream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
             memoryStream.WriteTo(fileStream);
 
             success = true;
@@ -69,6 +69,10 @@ public class FileApp
     /// <param name="path"></param>
     public static void CheckDirectory(string path)
     {
+        if (string.IsNullOrEmpty(path))
+        {
+            return;
+        }
         DirectoryInfo info = new DirectoryInfo(path);
         if (!info.Exists)
         {

@@ -39,4 +39,20 @@ public class StartTests
             AssetBundleManagerNew.ReleaseAllAssetbundles();
         }
     }
+
+    [Fact]
+    public void AnUpdatedFileWrittenOverALongerOneKeepsNoneOfItsTail()
+    {
+        string path = Path.GetTempFileName();
+        try
+        {
+            FileApp.WriteFileToDisk(path, new byte[] { 1, 2, 3, 4 });
+            FileApp.WriteFileToDisk(path, new byte[] { 5, 6 });
+            Assert.Equal(new byte[] { 5, 6 }, File.ReadAllBytes(path));
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
 }
