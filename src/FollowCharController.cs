@@ -333,9 +333,11 @@ public class FollowCharController : BaseController
     {
         // Only rescans when the cached list is empty, so the pet finishes the current batch before
         // looking again. Nothing is fetched when the bag has no empty grids.
+        List<dropItem> _alldrop = GameDataManager.itemData.get_drop_items();
+        _currLootItem.RemoveAll(d => !_alldrop.Exists(a => a.dpid == d.dpid));
         if(_currLootItem.Count == 0)
         {
-            List<dropItem> _itemdrop = GameDataManager.itemData.get_drop_items();
+            List<dropItem> _itemdrop = _alldrop;
             if (_itemdrop.Count > 0)
             {
                 bool _isemptyBag = (PlayerManager.bagPacks.get_empty_grids() == 0);
@@ -345,7 +347,7 @@ public class FollowCharController : BaseController
                 {
                     dropItem _item = _itemdrop[i];
                     // Only entries with gold are kept; the pet collects gold, not items.
-                    if (_item.gold != null)
+                    if (_item.gold != null && _item.gold.gold > 0u)
                     {
                         _currLootItem.Add(_item);
                     }
@@ -387,9 +389,9 @@ public class FollowCharController : BaseController
         {
             speak();
             _thisSpeakTm = Time.time;
-            // Advances from the previous schedule, not from now, so the interval does not drift;
-            // the first bubble appears after 60 seconds.
-            _nextSpeakTm += _Speaktm;
+            // The next bubble comes _Speaktm after this one, so a schedule behind the game time
+            // does not catch up frame by frame; the first bubble appears after 60 seconds.
+            _nextSpeakTm = Time.time + _Speaktm;
         }
     }
 
