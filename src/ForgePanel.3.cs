@@ -69,6 +69,8 @@ public partial class ForgePanel : PadBase
 
     public void OnClickInlayBagItems2(GuiBagItem gbi)
     {
+        if (gbi.bagItem == null) { return; }
+
         // Only one gem can be selected at a time, because OnClickBtnChange sends every selected
         // gem id.
         for (int i = 0; i < guiBagInlay.Length; ++i)
@@ -524,6 +526,12 @@ public partial class ForgePanel : PadBase
 
     public void OnClickBtnDebus()
     {
+        if (this.inlayItem.bagItem == null)
+        {
+            UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("newpanel", "forge9"),
+                PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
+            return;
+        }
 
         // Removes every set gem. A gem found at list position i is removed through the stone whose
         // idx equals i, which again depends on position and idx agreeing.
