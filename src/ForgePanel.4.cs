@@ -153,7 +153,7 @@ public partial class ForgePanel : PadBase
             labCurAttribute.text = "";
             labNetAttribute.text = "";
             // Overrides cost_cnt: a first enchant always needs exactly one material, and
-            // OnClickBtnAttached does not apply this override when checking the count.
+            // OnClickBtnAttached applies the same override when checking the count.
             needItemNum = 1;
 
             // Gold the player cannot afford is prefixed with the NGUI red colour tag.
@@ -303,6 +303,7 @@ public partial class ForgePanel : PadBase
         {
             goldNum = curLvlAttConfig.gold;
             sucRate = curLvlAttConfig.rate;
+            needItemNum = 1;
         }
 
         else
