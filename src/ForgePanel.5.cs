@@ -674,6 +674,7 @@ public partial class ForgePanel : PadBase
 
     private void OnTransItemClick(GuiBagItem gbi)
     {
+        if (gbi.bagItem == null) return;
         UIToolTipManager.Instance.ShowDialogTip(DebugTrace.Printf(SystemManager.database.GetLanguagePark("forgetrans", "trans_lab6"), new string[] { SystemManager.database.GetLanguagePark("itemname", gbi.bagItem.info.tpid.ToString()) }), () =>
         {
             OnTransItemDClick(gbi);
@@ -713,6 +714,7 @@ public partial class ForgePanel : PadBase
             // Dropping the target returns to the state where only the source is chosen, so the
             // next pick fills slot 1 again.
             curTransIdx = 1;
+            transSelect2 = null;
             transItems[index].SetValue(null);
         }
         SetStarTransSelect();
