@@ -180,12 +180,11 @@ public partial class ForgePanel : PadBase
     }
     GuiBagItem FindTransEqpByID(uint id, GuiBagItem[] items)
     {
-        // Each element's bagItem and info are dereferenced without a check, so every row in the
-        // passed array must hold an item. The first matching id wins, and null means no row has
+        // Rows without an item are skipped. The first matching id wins, and null means no row has
         // it.
         foreach (var gbi in items)
         {
-            if (gbi.bagItem.info.id == id)
+            if (gbi.bagItem != null && gbi.bagItem.info.id == id)
             {
                 return gbi;
             }
@@ -231,7 +230,7 @@ public partial class ForgePanel : PadBase
         else if (currentPage == "BtnStarTrans")
         {
             //星星转移
-            if (bi.GetBaseItemTempValueInt("type") == (int)BaseItemType.Equipment && bi.GetBaseItemTempValueInt("pos") <= (int)PositionType.Sub_C)
+            if (bi.GetBaseItemTempValueInt("type") == (int)BaseItemType.Equipment && bi.GetBaseItemTempValueInt("pos") <= (int)PositionType.Sub_C && bi.GetBaseItemTempValueInt("pos") != (int)PositionType.Module)
             {
                 for (int i = 0; i < gbisBagItem3.Length; i++)
                 {
@@ -408,19 +407,18 @@ public partial class ForgePanel : PadBase
     {
         if (!gameObject.activeInHierarchy)
             return;
-        // Level updates are applied only on the strengthen page. strengItem.bagItem must be set
-        // there, because it is dereferenced without a check.
+        // Level updates are applied only on the strengthen page. strengItem.bagItem is null there
+        // until an item is picked, so it is checked before its id is read.
         if (currentPage != "BtnStars")
             return;
-        // The indexers below throw if the id is missing from the pack named by bagType. The caller
-        // must report an id that is still present.
-        if (strengItem.bagItem.info.id == id)
+        // The panel is refreshed only while the id is still present in the pack named by bagType.
+        if (strengItem.bagItem != null && strengItem.bagItem.info.id == id)
         {
-            if (bagType == "bag")
+            if (bagType == "bag" && PlayerManager.bagPacks.BagItemPackIndexs.ContainsKey(id))
             {
                 SetStrengthenPanelByBageItem(PlayerManager.bagPacks.BagItemPackIndexs[id]);
             }
-            else if (bagType == "eqp")
+            else if (bagType == "eqp" && PlayerManager.bagPacks.EquipmentPackIndexs.ContainsKey(id))
             {
                 SetStrengthenPanelByBageItem(PlayerManager.bagPacks.EquipmentPackIndexs[id]);
             }
