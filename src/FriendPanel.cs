@@ -586,11 +586,12 @@ public class FriendPanel : PadBase
 	}
 
 	/// <summary>
-	/// Puts the first DelectList.Count rows into select mode; DelectList is read once and kept, so
-	/// later list changes do not refresh it.
+	/// Puts the first DelectList.Count rows into select mode; DelectList is read afresh each time
+	/// select mode begins, so it matches the current rows.
 	/// </summary>
 	private void ToSelect()
 	{
+		DelectList = null;
 
 		if(DelectList == null)
 		{
