@@ -61,20 +61,29 @@ public class GUIScriptEnter : PadBase
             return;
         }
         // 檢查難度設定
+        bool diff_known = false;
+        bool diff_found = false;
         foreach(cfg_level_diff_lvl diff_lvl_conf in conf.diff_lvl.ValueList)
         {
-            // Difficulty entries whose lvl is not a known root value are ignored. A known value
-            // equal to the requested difficulty is refused with a "not_match" tip.
+            // Difficulty entries whose lvl is not a known root value are ignored. If some known
+            // value exists and none equals the requested difficulty, entry is refused with a
+            // "not_match" tip; a level whose entries give no lvl at all is not refused.
             if(!cfg_root_base.ContainsValue(diff_lvl_conf.lvl))
             {
                 continue;
             }
+            diff_known = true;
             if(diff_lvl_conf.lvl == diff)
             {
-                string nstr = SystemManager.database.GetLanguagePark("scriptenter", "not_match");
-                UIToolTipManager.Instance.ShowPopTipMessage(nstr, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
-                return;
+                diff_found = true;
+                break;
             }
+        }
+        if(diff_known && !diff_found)
+        {
+            string nstr = SystemManager.database.GetLanguagePark("scriptenter", "not_match");
+            UIToolTipManager.Instance.ShowPopTipMessage(nstr, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+            return;
         }
 
         // 檢查花費特殊貨幣
@@ -101,8 +110,8 @@ public class GUIScriptEnter : PadBase
         // 請求組隊
         if (conf.lmtp == 2)
         {
-            // Shows a dialog whose confirm action is creatTeam when selfHasTeam is true.
-            if ( GameDataManager.teamData.selfHasTeam )
+            // Shows a dialog whose confirm action is creatTeam when selfHasTeam is false.
+            if ( !GameDataManager.teamData.selfHasTeam )
             {
                 string tipkey = SystemManager.database.GetLanguagePark("scriptenter", "teamNeed");
                 
