@@ -25,9 +25,8 @@ public class GameManager : MonoBehaviour
     private ParticleManager _particle;
 
     /// <summary>
-    /// These static fields are rebound by every Awake, including an Awake on a duplicate that is
-    /// about to be destroyed, so they follow the most recently woken GameManager rather than
-    /// _instance.
+    /// These static fields are rebound only by the Awake of the GameManager that becomes
+    /// _instance; a duplicate returns from Awake before rebinding them.
     /// </summary>
     [SerializeField]
     private static ObjectCacheManager _objectCacheMgr;
@@ -212,8 +211,8 @@ public class GameManager : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        // First instance wins and persists across scene loads; later copies destroy themselves,
-        // but the destroy is deferred and the rest of Awake still runs on them.
+        // First instance wins and persists across scene loads; later copies destroy themselves
+        // and skip the rest of Awake.
         if (_instance == null)
         {
             DontDestroyOnLoad(gameObject);
@@ -223,6 +222,7 @@ public class GameManager : MonoBehaviour
         else
         {
             Destroy(gameObject);
+            return;
         }
 
         _audio = GetComponent<Audio.AudioManager>();
@@ -630,7 +630,10 @@ public class GameManager : MonoBehaviour
 
     public void OnDestroy()
     {
-        _instance = null;
+        if (_instance == this)
+        {
+            _instance = null;
+        }
     }
 
     /// <summary>
