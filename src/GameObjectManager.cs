@@ -141,6 +141,7 @@ public class GameObjectManager : MonoBehaviour
                     {
                         info.objInst = null;
                         info.SetDone();
+                        www.Dispose();
                         ABQueueWWWList[index] = null;
                         yield break;
                     }
@@ -153,6 +154,7 @@ public class GameObjectManager : MonoBehaviour
                 {
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     ABQueueWWWList[index] = null;
                 }
                 else if (www.error != null)
@@ -160,6 +162,7 @@ public class GameObjectManager : MonoBehaviour
                     UnityEngine.Debug.LogError(www.url + "\n" + www.error);
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     ABQueueWWWList[index] = null;
                 }
                 else if (www.assetBundle == null)
@@ -167,6 +170,7 @@ public class GameObjectManager : MonoBehaviour
                     UnityEngine.Debug.Log("!!!! " + info.abName + " asset is not exist");
                     info.objInst = null;
                     info.SetDone();
+                    www.Dispose();
                     ABQueueWWWList[index] = null;
                 }
                 else
@@ -180,6 +184,7 @@ public class GameObjectManager : MonoBehaviour
                         www.assetBundle.Unload(false);
                         info.objInst = null;
                         info.SetDone();
+                        www.Dispose();
                         ABQueueWWWList[index] = null;
                     }
                     else
