@@ -202,11 +202,11 @@ public class GetMarry : MonoBehaviour
 
     public void OnClickMarry()
     {
-        // Below level 54 this only shows a tip. It does not return, so the proposal below is still
-        // sent if a friend is selected.
+        // Below level 54 this only shows a tip and returns, so no proposal is sent.
         if (PlayerManager.characterInfo.level < 54)
         {
             UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("marry", "levelneed"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+            return;
         }
         if (selectedFirend != null)
         {
@@ -386,6 +386,7 @@ public class GetMarry : MonoBehaviour
         this.gameObject.SetActive(false);
         // Stops only the proposal countdown. The advert timer keeps running.
         TimerHeap.DelTimer(timeindexl);
+        isdoing = true;
         GUIManager.MarryPanel.ShowPad(false);
     }
 
