@@ -39,6 +39,7 @@ public class GetTreasureGuide : MonoBehaviour
     public GameObject title;
 
     private bool isAutoBuy;
+    private Int64 _autoBuySentTm = -1;
     public UIToggle autoBuy;
 
     void OnEnable()
@@ -173,12 +174,11 @@ public class GetTreasureGuide : MonoBehaviour
 
             if (isAutoBuy)
             {
-                // The auto-buy fires only in the frame where exactly 30 seconds remain; since this
-                // runs every frame, one request per remaining-second tick is possible only if the
-                // second value stays 30 across frames, so several requests can go out within that
-                // second.
-                if ((uint)GUIManager.CopyGuidePanel._endTm - (uint)now == 30)
+                // The auto-buy fires only when exactly 30 seconds remain; the server second of the
+                // last attempt is recorded so that only one request goes out within that second.
+                if ((uint)GUIManager.CopyGuidePanel._endTm - (uint)now == 30 && _autoBuySentTm != now)
                 {
+                    _autoBuySentTm = now;
                     cfg_level_lvl lvlData = CfgDatabase.svrLevelConfig.get_level_data(GUIManager.CopyGuidePanel._curLvlData.ltpid);
                     if (lvlData.add_time.Count <= 0)
                     {
@@ -413,9 +413,9 @@ public class GetTreasureGuide : MonoBehaviour
                 }
             }
         }
-        // The mission line is hidden when every pair matched or none did, i.e. when the count
-        // equals content.Count times miss.Count; an empty content list also ends here.
-        if(nullMissMum == 0 || nullMissMum == (content.Count * miss.Count))
+        // The mission line is hidden when no pair matched, i.e. when the count equals
+        // content.Count times miss.Count; an empty content list also ends here.
+        if(nullMissMum == (content.Count * miss.Count))
         {
             missDesc.gameObject.SetActive(false);
             title.transform.localPosition = new Vector3(-348, 76, 0);
@@ -467,9 +467,9 @@ public class GetTreasureGuide : MonoBehaviour
             // 是否出boss 或者精英怪 
             for (int i = 0; i < data.monsters.Count; i++)
             {
-                // bossid is compared as an integer with each entering monster id; a match
+                // Each entering monster id is looked up in the level's boss list; a match
                 // refreshes the boss labels.
-                if (data.monsters[i].mid == bossid.ToInt())
+                if (GUIManager.CopyGuidePanel._curClientConf.boss_int_list.Contains((int)data.monsters[i].mid))
                 {
                     _setBossState();
                 }
