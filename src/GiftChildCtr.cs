@@ -148,6 +148,7 @@ public class GiftChildCtr : MonoBehaviour
         if (isSigned)
         {
             Mark.SetActive(true);
+            CurrentStatus = -1;
             SetCheckingEffect(false);
             VipObj.SetActive(false);
         }
