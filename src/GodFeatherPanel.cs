@@ -98,15 +98,15 @@ public class GodFeatherPanel : PadBase
 			bool flag2 = i == 0 || (i > 0 && this.serverday[i - 1]);
 			bool flag3 = UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, openSystemPageDataById.OpenLevel, PlayerManager.characterInfo.carrlvl, openSystemPageDataById.OpenCarrlvl) && flag2;
 			this.LeftToggles[i].gameObject.SetActive(flag3);
-			// The flag is cleared on the first pass, so num is always 0 whatever is visible.
-			if (flag)
+			// The flag is cleared on the first visible tab, so num is that tab's index.
+			if (flag && flag3)
 			{
 				num = i;
 				flag = false;
 			}
 		}
-		// With OpenId above 1 the saved tab is reselected; otherwise tab 0 is selected even if
-		// hidden.
+		// With OpenId above 1 the saved tab is reselected; otherwise the first visible tab is
+		// selected.
 		this.LeftToggles[(this.OpenId > 1) ? (this.OpenId - 1) : num].Set(true);
 		this.TogGrid.Reposition();
 	}
@@ -253,7 +253,7 @@ public class GodFeatherPanel : PadBase
 
 	public int OpenId;
 
-	private List<string> TextureNames;
+	private List<string> TextureNames = new List<string>();
 
 	[Header("X适配")]
 	public UIAnchor anchorFit;
