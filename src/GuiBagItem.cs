@@ -141,6 +141,7 @@ public class GuiBagItem : MonoBehaviour {
         name = string.Empty;
         iconName = string.Empty;
         itemNum = 0;
+        itemNeed = 0;
         bagItem = null;
         ActionOnClick = null;
         ActionOnDoubleClick = null;
@@ -963,12 +964,8 @@ public class GuiBagItem : MonoBehaviour {
     //监听鼠标点击
     void OnClickItem(GameObject go)
     {
-        // Once the tooltip manager reports text-tip mode, this flag stays true for this slot,
-        // because it is never cleared here.
-        if (UIToolTipManager.Instance.getisToolTextTip == true)
-        {
-            ToolTextTip = true;
-        }
+        // The flag follows the tooltip manager's text-tip mode on every click.
+        ToolTextTip = UIToolTipManager.Instance.getisToolTextTip;
         // A set callback replaces the default tooltip. The click sound plays in both cases.
         if (ActionOnClick != null)
         {
