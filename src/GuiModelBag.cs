@@ -23,7 +23,9 @@ public class GuiModelBag : MonoBehaviour
     Action guiModelWpnAction;
     Action guiModelWingAction;
     Action guiModelWuxunAction;
+    Action guiModelForgeAction;
     Action guiModelGuardAction;
+    private List<Coroutine> spawnRoutines = new List<Coroutine>();
 
     int currentWingId = 0;
 
@@ -57,14 +59,15 @@ public class GuiModelBag : MonoBehaviour
         if (modelParent != null && modelParent.gameObject.activeSelf && modelParent.childCount != 0)
         {
             SkinnedMeshRenderer[] smrs = modelParent.GetComponentsInChildren<SkinnedMeshRenderer>();
+            int smrKey = 0;
             for (int i = 0; i < smrs.Length; i++)
             {
                 SkinnedMeshRenderer smr = smrs[i];
-                // Colours are keyed by materials.Length * i + j, so the key depends on each
-                // renderer's own material count; renderers with different counts can share keys,
-                // and a restore only matches a save taken on the same renderer layout.
+                // Colours are keyed by a running material index over all renderers, so a restore
+                // only matches a save taken on the same renderer layout.
                 for (int j = 0; j < smr.materials.Length; j++)
                 {
+                    int key = smrKey++;
                     if (isGray)
                     {
                         smr.materials[j].color = GrayColor;
@@ -73,28 +76,30 @@ public class GuiModelBag : MonoBehaviour
                     {
                         // A material with no saved key keeps the grey colour when the model is
                         // restored.
-                        if(OldSmrColor.ContainsKey(smr.materials.Length * i + j))
+                        if(OldSmrColor.ContainsKey(key))
                         {
-                            smr.materials[j].color = OldSmrColor[smr.materials.Length * i + j];
+                            smr.materials[j].color = OldSmrColor[key];
                         }
                         
                     }
                 }
             }
             MeshRenderer[] mrs = modelParent.GetComponentsInChildren<MeshRenderer>();
+            int mrKey = 0;
             for (int i = 0; i < mrs.Length; i++)
             {
                 MeshRenderer m = mrs[i];
                 for (int j = 0; j < m.materials.Length; j++)
                 {
+                    int key = mrKey++;
                     if (isGray)
                     {
                         m.materials[j].color = GrayColor;
                     }
                     else
                     {
-                        if(OldMrColor.ContainsKey(m.materials.Length * i + j)) 
-                            m.materials[j].color = OldMrColor[m.materials.Length * i + j];
+                        if(OldMrColor.ContainsKey(key)) 
+                            m.materials[j].color = OldMrColor[key];
                     }
                 }
             }
@@ -103,17 +108,17 @@ public class GuiModelBag : MonoBehaviour
 
     public void SaveColor()
     {
-        // OldSmrColor is never cleared here or in DestroyOld, so after the model is replaced the
-        // first saved set is still the one restored.
+        // The saved colours are cleared in DestroyOld, so a replaced model saves its own set.
         if (OldSmrColor.Count <= 0 && modelParent != null && modelParent.gameObject.activeSelf)
         {
             SkinnedMeshRenderer[] smrs = modelParent.GetComponentsInChildren<SkinnedMeshRenderer>();
+            int smrKey = 0;
             for (int i = 0; i < smrs.Length; i++)
             {
                 SkinnedMeshRenderer Smr = smrs[i];
                 for(int j = 0; j < Smr.materials.Length; j++)
                 {
-                    OldSmrColor[Smr.materials.Length * i + j] = Smr.materials[j].color;
+                    OldSmrColor[smrKey++] = Smr.materials[j].color;
                 }                
             }
         }
@@ -121,16 +126,18 @@ public class GuiModelBag : MonoBehaviour
         if(OldMrColor.Count <= 0 && modelParent != null && modelParent.gameObject.activeSelf)
         {
             MeshRenderer[] mrs = modelParent.GetComponentsInChildren<MeshRenderer>();
+            int mrKey = 0;
             for (int i = 0; i < mrs.Length; i++)
             {
                 MeshRenderer m = mrs[i];
                 for (int j = 0; j < m.materials.Length; j++)
                 {
+                    int key = mrKey++;
                     // Only materials that expose _Color are saved, so a shader without that
                     // property is never restored from this dictionary.
                     if(m.materials[j].HasProperty("_Color"))
                     {
-                        OldMrColor[m.materials.Length * i + j] = m.materials[j].color;
+                        OldMrColor[key] = m.materials[j].color;
                     }
                 }
             }
@@ -148,13 +155,13 @@ public class GuiModelBag : MonoBehaviour
         // scale.
         if(scale > 0)
         {
-            GameManager.assetBundleNew.StartCoroutine(spawnChar(parent, job, sex, clothid, weaponId, scale, isFashioncloth, isFashionWeapon,
-                doneAction, posZ, playShowWhenSpanwed, playFunnyIdle));
+            spawnRoutines.Add(GameManager.assetBundleNew.StartCoroutine(spawnChar(parent, job, sex, clothid, weaponId, scale, isFashioncloth, isFashionWeapon,
+                doneAction, posZ, playShowWhenSpanwed, playFunnyIdle)));
         }
         else
         {
-            GameManager.assetBundleNew.StartCoroutine(spawnChar(parent, job, sex, clothid, weaponId, 0, isFashioncloth, isFashionWeapon,
-                doneAction, posZ, playShowWhenSpanwed, playFunnyIdle));
+            spawnRoutines.Add(GameManager.assetBundleNew.StartCoroutine(spawnChar(parent, job, sex, clothid, weaponId, 0, isFashioncloth, isFashionWeapon,
+                doneAction, posZ, playShowWhenSpanwed, playFunnyIdle)));
         }
         
     }
@@ -250,12 +257,17 @@ public class GuiModelBag : MonoBehaviour
             }
         }
 
-        // Wuxun and forge effects share guiModelWuxunAction, so only the later queued one of the
-        // two runs.
+        // Queued wuxun and forge effects are replayed separately.
         if (guiModelWuxunAction != null)
         {
             guiModelWuxunAction();
             guiModelWuxunAction = null;
+        }
+
+        if (guiModelForgeAction != null)
+        {
+            guiModelForgeAction();
+            guiModelForgeAction = null;
         }
 
         if (guiModelGuardAction != null)
@@ -298,7 +310,7 @@ public class GuiModelBag : MonoBehaviour
         {
             return;
         }
-        GameManager.assetBundleNew.StartCoroutine(_spawnNguim(parent, modelId, scale, doneaction, rotate, posY,posX, playShowWhenSpawned, playFunnyIdle));
+        spawnRoutines.Add(GameManager.assetBundleNew.StartCoroutine(_spawnNguim(parent, modelId, scale, doneaction, rotate, posY,posX, playShowWhenSpawned, playFunnyIdle)));
     }
 
     IEnumerator _spawnNguim(Transform parent, int modelId, float scale = 0, Action doneaction = null, float rotate = 0
@@ -390,6 +402,8 @@ public class GuiModelBag : MonoBehaviour
         curjob = 0;
         wuxunEffect = null;
         currentWingId = 0;
+        OldSmrColor.Clear();
+        OldMrColor.Clear();
     }
 
     public void ChangeCloth(int clothid)
@@ -562,11 +576,10 @@ public class GuiModelBag : MonoBehaviour
     /// </summary>
     public void AddForgeEffectToModel(int level, int camp)
     {
-        // While loading, this writes to guiModelWuxunAction and so replaces any queued wuxun
-        // effect.
+        // While loading, this is queued in its own action, separate from the wuxun effect.
         if (!characterGene.isDone)
         {
-            guiModelWuxunAction = () => { AddForgeEffectToModel(level, camp); };
+            guiModelForgeAction = () => { AddForgeEffectToModel(level, camp); };
             return;
         }
         if (ForgeEffect != null)
@@ -716,8 +729,9 @@ public class GuiModelBag : MonoBehaviour
 
 
     /// <summary>
-    /// Timers and coroutines stop when the component is disabled, so a pending spawn does not
-    /// finish while hidden.
+    /// Timers and this component's own coroutines stop when it is disabled. A pending spawn runs
+    /// on the asset manager and still finishes while hidden, so the model is there when shown
+    /// again; it is stopped only in OnDestroy.
     /// </summary>
     void OnDisable()
     {
@@ -729,6 +743,17 @@ public class GuiModelBag : MonoBehaviour
     {
         DeleteFunnyIdleIdleTimer();
         StopAllCoroutines();
+        if (GameManager.assetBundleNew != null)
+        {
+            for (int i = 0; i < spawnRoutines.Count; i++)
+            {
+                if (spawnRoutines[i] != null)
+                {
+                    GameManager.assetBundleNew.StopCoroutine(spawnRoutines[i]);
+                }
+            }
+        }
+        spawnRoutines.Clear();
         this.modelObj = null;
         this.animator = null;
         this.wuxunEffect = null;
