@@ -37,12 +37,13 @@ public class GuiSkillTemple : MonoBehaviour
         if (ChildData != null) {
             _childData = ChildData;
         }
-        // Runs only once per tile. The first call only caches the list transform, so the
-        // three-child layout happens only if ChildList was already set.
+        // Runs only once per tile. The first call caches the list transform if needed, then
+        // applies the three-child layout.
         if (_firstSet) {
             if (ChildList == null) {
                 ChildList = GUIManager.SkillPanel.AttChildList;
-            } else if (ChildData.Count == 3) {
+            }
+            if (ChildData != null && ChildData.Count == 3) {
                 ChildList.GetChild(1).gameObject.SetActive(true);
                 ChildList.GetChild(2).gameObject.SetActive(true);
                 ChildList.GetChild(0).localPosition = new Vector3(-563f, 49, 0);
