@@ -257,6 +257,7 @@ public class HeadTexInfo : MonoBehaviour
     {
         SaveName = gameObject.name;
         mSubObj = this.gameObject;
+        isShow = mSubObj.activeSelf;
         // Every Find here calls GetComponent on the result directly, so each named child must
         // exist on the full variant.
         if (gameObject.name == "cloneBody")
@@ -279,8 +280,8 @@ public class HeadTexInfo : MonoBehaviour
             // Speech bubble parts start hidden.
             mLableSpeak.enabled = false;
             mSpriteSpeak.enabled = false;
-            // Because isShow starts false, this call returns immediately on a fresh instance and
-            // does not deactivate anything.
+            // isShow was synced to the object's active state above, so this call deactivates an
+            // active instance.
             Show(false);
         }
         else if (gameObject.name == "cloneBodyName" || gameObject.name == "cloneBodyDeliveryName")
