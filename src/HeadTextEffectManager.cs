@@ -502,7 +502,7 @@ public class HeadTextEffectManager : MonoBehaviour
             //添加合并飘字逻辑,目前已知对于角色的飘字而言如果有多段伤害是重叠在一起的,这里将相应的飘字压制到同一层
             if (usage == HeadWordsUsage.BitMapWords || usage == HeadWordsUsage.ShellReduceDamage || usage == HeadWordsUsage.PlayerDropBlood)
             {
-                if (PlayController.Instance != null && target_id == PlayController.Instance.GUID)
+                if (PlayController.Instance != null && target_id == PlayController.Instance.GUID && !string.IsNullOrEmpty(HeadTextStr))
                 {
                     string keystr = null;
                     if (usage == HeadWordsUsage.BitMapWords)

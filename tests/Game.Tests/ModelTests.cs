@@ -530,4 +530,20 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
         Assert.True(Contains(sent, new c2s_move().writebyte().AsSpan(0, 3).ToArray()), "the game did not tell the server of the move");
         Assert.True(Contains(sent, new c2s_cast_target_skill().writebyte().AsSpan(0, 3).ToArray()), "the game did not strike the target");
     }
+
+    /// <summary>
+    /// The words over the player's own character: a combo hit (the blow's criatk kind 3, which a
+    /// remote player's blow puts on its target) has no word of its own, and it is passed over, where
+    /// the player's other words are merged by their text.
+    /// </summary>
+    [Fact]
+    public void AComboHitOverThePlayersHeadThrowsNothing()
+    {
+        JoinWorld();
+        MapChange(1001, 5001, 4000, 6000);
+        uint self = PlayController.Instance.GUID;
+        Assert.True(HeadTextEffectManager.Instance.HudTextDic.ContainsKey(self));
+        HeadTextEffectManager.Instance.AddHeadTextByTargetID(self, ObjectType.MajorCharacter, 0, 0, false, HeadsDisplay.eNumType.lianji);
+        HeadTextEffectManager.Instance.AddHeadTextByTargetID(self, ObjectType.MajorCharacter, -30, 0, false, HeadsDisplay.eNumType.normal);
+    }
 }
