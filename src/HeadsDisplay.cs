@@ -561,14 +561,14 @@ public class HeadsDisplay : MonoBehaviour
         mHeadInfos[index].mVipLevel.enabled = false;
 
         bool hasSchool = !string.IsNullOrEmpty(school);
-        mHeadInfos[index].SetSchoolPosition(hasForce);
+        mHeadInfos[index].SetSchoolPosition(hasSchool);
         if (hasSchool)
         {
             mHeadInfos[index].HasSchool = true;
             mHeadInfos[index].mSchool = school;
             mHeadInfos[index].mLabelSchool.text = school;
         }
-        mHeadInfos[index].mLabelSchool.enabled = hasForce;
+        mHeadInfos[index].mLabelSchool.enabled = hasSchool;
 
         if (!string.IsNullOrEmpty(wuxun))
         {
@@ -1534,6 +1534,7 @@ public class HeadsDisplay : MonoBehaviour
 
     public void StopHeadSpeak(BaseController bc)
     {
+        if (bc.mHeadInfoIndex == -1) return;
         HeadTexInfo headInfo = GUIManager.headsDisplay.mHeadInfos[bc.mHeadInfoIndex];
 
         if (headInfo.disableTalkTimer != 0)
