@@ -18,7 +18,7 @@ public class InvokeIntervalEfficient : MonoBehaviour
     private bool isInitialized;
     private int count;
     /// <summary>
-    /// Climbs one parent at a time and searches each parent's whole subtree. It stops at the first
+    /// Climbs one parent at a time and checks each parent itself. It stops at the first
     /// match and leaves the field null past the root.
     /// </summary>
     void GetEffectSettingsComponent(Transform tr)
@@ -26,7 +26,7 @@ public class InvokeIntervalEfficient : MonoBehaviour
         Transform parentTrans = tr.parent;
         if (parentTrans != null)
         {
-            effectSettings = parentTrans.GetComponentInChildren<EffectSettings>();
+            effectSettings = parentTrans.GetComponent<EffectSettings>();
             if (effectSettings == null)
             {
                 GetEffectSettingsComponent(parentTrans.transform);
@@ -61,6 +61,10 @@ public class InvokeIntervalEfficient : MonoBehaviour
             es.MoveVector = effectSettings.MoveVector;
             es.LayerMask = effectSettings.LayerMask; 
             es.DeactivateTimeDelay = effectSettings.DeactivateTimeDelay;
+            if (es.DestroyHandler != null)
+            {
+                es.DestroyHandler();
+            }
             EventHandler<CollisionInfo> handler = (n, e) =>
             {
                 effectSettings.OnCollisionHandler(e, es);
@@ -135,6 +139,7 @@ public class InvokeIntervalEfficient : MonoBehaviour
     }
     void OnDisable()
     {
+        CancelInvoke("InvokeInstance");
         Invoke("DisableAllInstances", 0);
     }
     
