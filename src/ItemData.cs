@@ -148,12 +148,12 @@ public class ItemData {
 
         //跨服战不用物品检测
         if (GameDataManager.levelData.IsInBattleSrvLvl()) {
-            if (!item_conf.ContainsKey("state") && !item_conf.ContainsKey("bstate")) {
+            if (item_conf == null || (!item_conf.ContainsKey("state") && !item_conf.ContainsKey("bstate"))) {
                 return 0;
             }
         }
 
-        if (item_conf.ContainsKey("cdtp")) {
+        if (item_conf != null && item_conf.ContainsKey("cdtp")) {
             this.touch_cd((uint)item_conf.GetInt("cdtp"));
         }
 
@@ -168,7 +168,7 @@ public class ItemData {
         }
 
 
-        if (item_conf.ContainsKey("bstate")) {
+        if (item_conf != null && item_conf.ContainsKey("bstate")) {
             //bstate
             use_bless_fun((uint)itemId, item_conf, batch);
             return 1;
@@ -579,6 +579,7 @@ public class ItemData {
 
         } else if (msg.res == -822) {//掉落物不在
             remove_drop_item(msg.id);
+            _drop_items.RemoveAll(d => d.dpid == msg.id);
             //是掉落物为null.属于未出现在地图上的掉落物
             if (PlayController.Instance != null && PlayController.Instance.components != null && PlayController.Instance.components.aiMgr != null) {
                 PlayController.Instance.components.aiMgr.RemovItemDrop(msg.id);
