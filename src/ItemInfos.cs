@@ -127,9 +127,15 @@ public class EquipInfo:ItemInfo
         res.kcnt = kcnt;
         res.brk = brk;
         res.t_lvl = t_lvl;
-        // The clone never copies fpe_exp, lolvl, add_att, gpid, pick, qual or index; they keep
-        // constructor defaults, so fpe_exp and lolvl read -9999999 and the rest read false or
-        // zero.
+        // The clone also copies fpe_exp, lolvl, add_att, gpid, pick, qual and index, so none of
+        // them fall back to constructor defaults.
+        res.fpe_exp = fpe_exp;
+        res.lolvl = lolvl;
+        res.add_att = add_att;
+        res.gpid = gpid;
+        res.pick = pick;
+        res.qual = qual;
+        res.index = index;
         res.flvl_exp = flvl_exp;
         res.aw = aw;
         res.aw_sk = aw_sk;
