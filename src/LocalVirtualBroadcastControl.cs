@@ -288,11 +288,12 @@ public class LoaclBradcastData
         List<string> strList = ShowStrs;
         if (null != strList && strList.Count > 1)
         {
-            // Each pass starts again from strList[0], so only the last replacement survives in
-            // tmp.
+            // Each pass works on the result of the previous one, so every listed name is replaced
+            // in tmp.
+            tmp = strList[0];
             for (int i = 1; i < strList.Count; i++)
             {
-                tmp = strList[0].Replace(strList[i], "%s");
+                tmp = tmp.Replace(strList[i], "%s");
             }
         }
 
@@ -306,19 +307,19 @@ public class LoaclBradcastData
         // 0..10.
         int type = UnityEngine.Random.Range(0, 11);
 
-        // Count - 1 as the exclusive bound means the last name in each list is never picked.
-        index = UnityEngine.Random.Range(0, SystemManager.database.Surname_surname_list.Count - 1);
+        // Count as the exclusive bound lets every name in each list be picked.
+        index = UnityEngine.Random.Range(0, SystemManager.database.Surname_surname_list.Count);
         string xing = SystemManager.database.Surname_surname_list[index];
 
         string name;
         if (type % 2 == 0)
         {
-            index = UnityEngine.Random.Range(0, SystemManager.database.Surname_boyname_List.Count - 1);
+            index = UnityEngine.Random.Range(0, SystemManager.database.Surname_boyname_List.Count);
             name = SystemManager.database.Surname_boyname_List[index];
         }
         else
         {
-            index = UnityEngine.Random.Range(0, SystemManager.database.Surname_girlname_List.Count - 1);
+            index = UnityEngine.Random.Range(0, SystemManager.database.Surname_girlname_List.Count);
             name = SystemManager.database.Surname_girlname_List[index];
         }
         return xing + name;
