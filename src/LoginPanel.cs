@@ -38,6 +38,7 @@ public class LoginPanel : MonoBehaviour
     public GameObject btnParent;
     public GameObject btn_Login;
     private int serverArea = 1;
+    private List<JSONNode> currServerData;
     public GameObject ReturnBtn;
 
 #region 多语言
@@ -233,7 +234,7 @@ public class LoginPanel : MonoBehaviour
         {
             server.SetActive(false);
         }
-        quick_label.text = GetServerByType("lastLogin")["srv_status"].Value;
+        quick_label.text = GetServerByType("lastLogin")["srv_name"].Value;
         PlatformSdkManager.Instance.SDKEventPoint("Game_OnClick_Chose_Server", 0);
     }
 
@@ -477,6 +478,7 @@ public class LoginPanel : MonoBehaviour
         {
             DestroyObject(toggleParent.transform.GetChild(i).gameObject);
         }
+        currServerData = null;
         serverArea = (int)(Math.Ceiling(SystemManager.serverData.Count / 10.0));
         for (i = serverArea; i > 0; i--)
         {
@@ -503,6 +505,7 @@ public class LoginPanel : MonoBehaviour
         {
             DestroyObject(toggleParent.transform.GetChild(i).gameObject);
         }
+        currServerData = serverData;
         serverArea = (int)(Math.Ceiling(serverData.Count / 10.0));
         for (i = serverArea; i > 0; i--)
         {
@@ -596,7 +599,7 @@ public class LoginPanel : MonoBehaviour
         {
             DestroyObject(btnParent.transform.GetChild(i).gameObject);
         }
-        for (i = SystemManager.serverData.Count - 1 - page * 10; i >= 0; i--)
+        for (i = SystemManager.serverData.Count - 1 - page * 10; i >= 0 && i >= SystemManager.serverData.Count - (page + 1) * 10; i--)
         {
             GameObject go = GameObject.Instantiate(btn_tmp.gameObject) as GameObject;
             go.transform.parent = btnParent.transform;
@@ -626,7 +629,7 @@ public class LoginPanel : MonoBehaviour
         {
             DestroyObject(btnParent.transform.GetChild(i).gameObject);
         }
-        for (i = serverData.Count - 1 - page * 10; i >= 0; i--)
+        for (i = serverData.Count - 1 - page * 10; i >= 0 && i >= serverData.Count - (page + 1) * 10; i--)
         {
             GameObject go = GameObject.Instantiate(btn_tmp.gameObject) as GameObject;
             go.transform.parent = btnParent.transform;
@@ -799,7 +802,10 @@ public class LoginPanel : MonoBehaviour
         if (UIToggle.current.value)
         {
             string page = UIToggle.current.name.Replace("Toggle_", string.Empty);
-            ShowServerList(ExtensionMethods.ToInt(page) - 1);
+            if (currServerData != null)
+                ShowServerList(ExtensionMethods.ToInt(page) - 1, currServerData);
+            else
+                ShowServerList(ExtensionMethods.ToInt(page) - 1);
         }
     }
 
@@ -847,6 +853,7 @@ public class LoginPanel : MonoBehaviour
         if (www.error == null)
         {
             JSONNode json = JSONNode.Parse(www.text);
+            www.Dispose();
             if (json != null && json["res"].Value == "1")
             {
                 _username.value = _reg_username.value;
@@ -865,6 +872,8 @@ public class LoginPanel : MonoBehaviour
         else
         {
             mask.gameObject.SetActive(false);
+            ShowTips(www.error);
+            www.Dispose();
         }
     }
 
@@ -982,6 +991,8 @@ public class LoginPanel : MonoBehaviour
                     {
                         w.assetBundle.Unload(false);
                     }
+                    w.Dispose();
+                    w = null;
                     notice.SetActive(false);
                     noticeMask.SetActive(false);
                     yield break;
