@@ -44,6 +44,7 @@ public class LoopDelayCollisonEnter : MonoBehaviour
             transform.GetComponent<Collider>().enabled = false;
         }
        
+        CancelInvoke("LoopCollionEnter");
         leftCount = LoopCount;
         // With FirstDelayTime 0.5, LoopDelayTime 1 and LoopCount 3, hits fire at 0.5, 1.5 and 2.5
         // seconds.
