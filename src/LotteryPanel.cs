@@ -807,6 +807,7 @@ public class LotteryPanel : PadBase
 			GameDataManager.lotteryData.lottery((uint)this._curLolvl,lotid,is_useItem);
 		}else{
 			UIToolTipManager.Instance.ShowPopTipMessage (SystemManager.database.GetLanguagePark("lotterypanel","tips"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+			return;
 		}
 		PlatformSdkManager.Instance.SDKEventPoint("Click_" + name + "_getOneBack");
 		// For a single draw, only the first reward slot is shown, and the others are hidden until
@@ -835,6 +836,7 @@ public class LotteryPanel : PadBase
 			GameDataManager.lotteryData.lottery ((uint)this._curLolvl, lotid, 0);
 		} else {
 			UIToolTipManager.Instance.ShowPopTipMessage (SystemManager.database.GetLanguagePark("lotterypanel","tips"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+			return;
 		}
 		PlatformSdkManager.Instance.SDKEventPoint("Click_" + name + "_getTenBack");
 		foreach(GuiBagItem item in tipItems)
@@ -878,8 +880,8 @@ public class LotteryPanel : PadBase
 		}
 
 		List<cfg_general_lot_cnt> lot_cnt_list = conf.lot_cnt;
-		// The option index must exist in lot_cnt. The list is indexed directly, not range-checked.
-		cfg_general_lot_cnt lot_cnt = lot_cnt_list [lotid];
+		// An option index outside lot_cnt counts as a missing option.
+		cfg_general_lot_cnt lot_cnt = lotid < lot_cnt_list.Count ? lot_cnt_list [lotid] : null;
 
 		if (lot_cnt == null) {
 			return -1;
@@ -1004,11 +1006,10 @@ public class LotteryPanel : PadBase
             {
                 continue;
             }
-            // An entry without lotexpt ends the build early, and _LottyShopData then keeps its
-            // previous contents.
+            // An entry without lotexpt is skipped.
             if (!vdata.ContainsKey("lotexpt"))
             {
-                return;
+                continue;
             }
             vdata["isLotexptConvert"] = new Variant();
             vdata["isLotexptConvert"] = true;
