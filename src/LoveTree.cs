@@ -63,6 +63,8 @@ public class LoveTree : MonoBehaviour
         {
             LuaHelper.UnloadObject(this.textureName[i], false);
         }
+
+        this.textureName.Clear();
     }
 
     public void OnEnable()
@@ -311,7 +313,7 @@ public class LoveTree : MonoBehaviour
     /// </summary>
     private void _setNextTreeAtt(Variant curatt, Variant nextatt)
     {
-        if(curatt==null||nextatt==null)
+        if(nextatt==null)
         {
             return;
         }
@@ -320,7 +322,7 @@ public class LoveTree : MonoBehaviour
         {
             string key = nextatt.StrKeys[i];
             var val = nextatt._arr[i];
-            if (curatt.ContainsKey(key))
+            if (curatt != null && curatt.ContainsKey(key))
             {
                 materialsTotal[key] = nextatt[key]._int32 - curatt[key]._int32;
             }
@@ -685,13 +687,12 @@ public class LoveTree : MonoBehaviour
                 var totalCostPt = nextlvlconf.costpt;
                 var costLvlUpItemCnt = totalCostPt / onepoint;
                 var willCanOpen = false;
-                // Items needed = ceil((totalCostPt - nowtreePt) / onepoint). This is integer
-                // division, so it rounds down before Ceiling runs. The comparison uses ">", so the
-                // bag must hold more than that count, not just enough.
+                // Items needed = ceil((totalCostPt - nowtreePt) / onepoint), and the bag must hold
+                // at least that count.
                 if ((totalCostPt - nowtreePt) > 0)
                 {
-                    willCanOpen = PlayerManager.bagPacks.GetItemCount(costItemID) >
-                                  (int) Math.Ceiling((double) ((totalCostPt - nowtreePt) / onepoint));
+                    willCanOpen = PlayerManager.bagPacks.GetItemCount(costItemID) >=
+                                  (int) Math.Ceiling((double) (totalCostPt - nowtreePt) / onepoint);
                 }
 
                 if (nowtreePt >= totalCostPt || willCanOpen)
