@@ -270,6 +270,11 @@ public class LuaPanelManager : MonoBehaviour
                             Instance.StartCoroutine(Instance.LoadAtlas<UIAtlas>(atlas.name.ToLower(),
                             delegate (UIAtlas obj)
                             {
+                                if (obj == null)
+                                {
+                                    SetCompleted(ref allCompleted);
+                                    return;
+                                }
                                 for (int k = 0; k < allAtlas.Length; k++)
                                 {
                                     UIAtlas allAtlas1 = allAtlas[k];
@@ -300,6 +305,11 @@ public class LuaPanelManager : MonoBehaviour
                             Instance.StartCoroutine(Instance.LoadAtlas<UIFont>(font.name.ToLower(),
                             delegate (UIFont uifont)
                             {
+                                if (uifont == null)
+                                {
+                                    SetCompleted(ref allCompleted);
+                                    return;
+                                }
                                 for (int j = 0; j < allFonts.Length; j++)
                                 {
                                     UIFont allFont1 = allFonts[j];
@@ -703,9 +713,11 @@ public class LuaPanelManager : MonoBehaviour
             }
             if(atlasName.Equals("headwords"))
             {
-                // headwords takes an existing font but leaves done unset; that only holds if the
-                // font is present, otherwise the bundle path below sets it.
+                // headwords takes an existing font when it is present; otherwise the bundle path
+                // below loads it and sets done.
                 atlas = HeadTextEffectManager.Instance.comboHud.bitmapFont;
+                if (atlas != null)
+                    done = true;
             }
 
             if (atlas == null)
@@ -1175,9 +1187,9 @@ public class LuaPanelManager : MonoBehaviour
     public static void InitPanel(string panelName)
     {
         LuaPanelData luaPanelData = null;
-        // This overload lowercases the key for both lookup and insert; the other overloads use the
-        // name as passed, so the same panel can end up cached under two keys.
-        if (Instance.cachedPanel.TryGetValue(panelName.ToLower(), out luaPanelData))
+        // The key is the name as passed, as in the other overloads; only the bundle path is
+        // lowercased.
+        if (Instance.cachedPanel.TryGetValue(panelName, out luaPanelData))
         {
             if(luaPanelData == null)
             {
@@ -1196,7 +1208,7 @@ public class LuaPanelManager : MonoBehaviour
 
             // The entry is added after the coroutine starts; LoadPanel yields at its bundle wait,
             // so a missing UI Root is the only path that returns before the add.
-            Instance.cachedPanel.Add(panelName.ToLower(), luaPanelData);
+            Instance.cachedPanel.Add(panelName, luaPanelData);
         }
     }
 
@@ -1228,7 +1240,7 @@ public class LuaPanelManager : MonoBehaviour
     {
         foreach (var value in cachedAtlasDownloadInfo.Keys)
         {
-            if (value == "abobestd" || value == "fzcy" || value.Equals("headwords") || value.Equals("headwords_atlas"))
+            if (value == "abobestd" || value == "fzcy" || value.Equals("headwords") || value.Equals("headwords_atlas") || value.Equals("adobeheitistd-regular (v5.010)"))
                 continue;
             var temp = GetAtlas(value);
             if (temp != null)
