@@ -50,7 +50,7 @@ public class LuaTransformController : MonoBehaviour
         while (lastDrawCall == null)
         {
             yield return null;
-            for (int i = 0; i < UIDrawCall.activeList.size - 1; i++)
+            for (int i = 0; i < UIDrawCall.activeList.size; i++)
             {
                 if (UIDrawCall.activeList[i].panel.name == RootPanel.name)
                 {
