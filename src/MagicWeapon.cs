@@ -76,7 +76,7 @@ public class MagicWeapon : GodWingBase
         if (showData != null)
         {
             base.SetMyWingPanel(showData);
-            SetTitleLabel(showData.MaxStarts, showData.CurGrade);
+            SetTitleLabel(showData.CurStartsCount, showData.CurGrade);
             SetModel(showData.Avatarid);
             SetMaigcBpt(showData.MagicBpt);
             SetTakeBtn(showData.IsWearing, IsLearn);
