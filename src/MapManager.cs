@@ -472,6 +472,7 @@ public class MapManager : MonoBehaviour
 	[Hotfix]
 	public List<MapNode> _findPath(Point start, Point end, Variant crossPointObj, List<MapNode> cachePath = null)
 	{
+		index = 0;
 		Open_Grids.Clear();
 		Open_Grids_map.Clear();
 		Grids_hex_mark.Clear();
@@ -589,9 +590,7 @@ public class MapManager : MonoBehaviour
 								else
 								{
 									// Search nodes come from the shared pool by a running index
-									// that is reset to 0 only on the path where cachePath is null.
-									// When a caller supplies cachePath, the index keeps growing
-									// and the pool keeps expanding across searches.
+									// that is reset to 0 at the start of every search.
 									MapNode newNode = getNode(index);
 									index++;
 									newNode.x = x;
@@ -757,20 +756,18 @@ public class MapManager : MonoBehaviour
 	public Point _getWalkabelEnd(Point start, Point end)
 	{
 		// This walks from end toward start and returns the first walkable cell. If none is found,
-		// it returns (0,0) rather than null, so the null check after this call in _findPath never
-		// triggers.
+		// it returns null.
 		int dx = start.x - end.x;
 		int dy = start.y - end.y;
 		int distance = Math.Max(Math.Abs(dx), Math.Abs(dy));
-		Point point = new Point(0f, 0f);
+		Point point = null;
 		for (uint step = 0u; step < distance; step++)
 		{
 			int x = (int)((long)end.x + (long)dx * (long)step / (long)distance);
 			int y = (int)((long)end.y + (long)dy * (long)step / (long)distance);
 			if (IsWalkAble(x, y))
 			{
-				point.x = x;
-				point.y = y;
+				point = new Point(x, y);
 				break;
 			}
 		}
@@ -887,6 +884,7 @@ public class MapManager : MonoBehaviour
 		Dictionary<ushort, mapsInfo>.Enumerator enumerator = LoadConfigManager.svrMapConfig.simpleMapConfig.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
+			enumerator.Current.Value.parent = 0u;
 			if (visited.ContainsKey(enumerator.Current.Key))
 			{
 				visited[enumerator.Current.Key] = 0;
@@ -912,9 +910,9 @@ public class MapManager : MonoBehaviour
 		{
 			return;
 		}
-		List<ushort> links = mapConfig.links;
-		// Temporary portals on the current map add the destination as a link. This changes the
-		// shared config list itself, and every later search on this map adds it again.
+		List<ushort> links = new List<ushort>(mapConfig.links);
+		// Temporary portals on the current map add the destination as a link to a copy of the
+		// config list used for this search only.
 		if (start_map_id == currentId)
 		{
 			for (int i = 0; i < _tmpLinks.Count; i++)
@@ -1226,11 +1224,11 @@ public class MapManager : MonoBehaviour
 				int tries = maxCount;
 				while (tries > 0)
 				{
-					// Random.Range with integer bounds excludes the upper one, so offsets are only
-					// -1 or 0. Draws that land on grid itself do not count toward tries.
-					float offsetX = (float)UnityEngine.Random.Range(-1, 1);
+					// Random.Range with integer bounds excludes the upper one, so offsets are -1,
+					// 0 or 1. Draws that land on grid itself do not count toward tries.
+					float offsetX = (float)UnityEngine.Random.Range(-1, 2);
 					int x = (int)((float)grid.x + offsetX);
-					float offsetY = (float)UnityEngine.Random.Range(-1, 1);
+					float offsetY = (float)UnityEngine.Random.Range(-1, 2);
 					int y = (int)((float)grid.y + offsetY);
 					if (x == grid.x && y == grid.y)
 					{
@@ -1406,6 +1404,7 @@ public class MapManager : MonoBehaviour
 	{
 		currentId = data.mapid;
 		_initMapCrossPoint();
+		_crossPointObj = null;
 		if (_mapCrossPoint.ContainsKey((int)currentId))
 		{
 			Dictionary<int, Variant> dictionary = _mapCrossPoint[(int)currentId];

@@ -546,4 +546,26 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
         HeadTextEffectManager.Instance.AddHeadTextByTargetID(self, ObjectType.MajorCharacter, 0, 0, false, HeadsDisplay.eNumType.lianji);
         HeadTextEffectManager.Instance.AddHeadTextByTargetID(self, ObjectType.MajorCharacter, -30, 0, false, HeadsDisplay.eNumType.normal);
     }
+
+    /// <summary>
+    /// A path to a blocked tile next to the player, with no open tile between them, finds no
+    /// route (null), not one to the map's corner (0,0).
+    /// </summary>
+    [Fact]
+    public void APathToABlockedTileBesideThePlayerFindsNoRoute()
+    {
+        JoinWorld();
+        MapChange(1001, 5001, 4000, 6000);
+        List<MapManager.BlockZone> zone = new List<MapManager.BlockZone> { new MapManager.BlockZone { id = 1, left = 41, right = 42, top = 60, bottom = 61 } };
+        MapManager.Instance.addBlockZone(zone);
+        try
+        {
+            Assert.Null(MapManager.Instance.findPath(new Point(40, 60), new Point(41, 60)));
+        }
+        finally
+        {
+            MapManager.Instance.rmvBlockZone(zone);
+        }
+    }
+
 }
