@@ -190,7 +190,7 @@ public class MarryGuide : MonoBehaviour
         bossid = curbossid.ToString();       
         BossName.text = SystemManager.database.GetLanguagePark("monName", bossid); 
         BossBlood.text = BossName.text + SystemManager.database.GetLanguagePark("newpanel", "maxHealth");
-        // Shown as "wave/total", e.g. "3/10". The wave is the zero-based index that flushBossSpawn
+        // Shown as "wave/total", e.g. "3/10". The wave is the one-based position that flushBossSpawn
         // found.
         CurProgress.text = curproces + "/" + MaxCount;
         long curservertm = NetSocket.Connection.cur_server_tm / 1000;
@@ -272,7 +272,7 @@ public class MarryGuide : MonoBehaviour
                 // If the id is not in the list, the previous wave number stays.
                 if (tpmid == data)
                 {
-                    curproces = i;
+                    curproces = i + 1;
                 }
             }
             MaxCount = allmonsters.Count;
