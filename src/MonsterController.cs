@@ -122,7 +122,7 @@ public class MonsterController : MovCharacterController
 
 		if (this.CoreModel == null)
 		{
-			yield return null;
+			yield break;
 		}
 
 		// The monster may have been removed while its model was loading; the late model is
