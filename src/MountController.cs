@@ -48,6 +48,15 @@ public class MountController : BaseController
 		// read the rider's mount state.
 		while(true)
 		{
+			if (isDestroy)
+			{
+				yield break;
+			}
+			if (IsRemoved || components == null || components.master == null || components.master.isRemoved)
+			{
+				GameObject.Destroy(gameObject);
+				yield break;
+			}
 			if (components != null && components.master != null && components.master.IsCompInitialed_get == true)
 			{
 				break;
