@@ -44,8 +44,8 @@ public class MovCharacterController : BaseController {
         if (crossCfg == null) {
             return;
         }
-        // The same cross id twice in a row is dropped until cross_process clears previousCrossId
-        // on completion.
+        // The same cross id twice in a row is dropped until cross_process or StopJump clears
+        // previousCrossId.
         if (previousCrossId == (int)data.cross_id) {
             ///重复跳转
             return;
@@ -89,6 +89,12 @@ public class MovCharacterController : BaseController {
 
     public void StopJump() {
         _crossArr._arr.Clear();
+        previousCrossId = -1;
+        WorldManager.Instance.ShowJoyStick(true, true);
+        GUIManager.MainGUIPanel.SetFsvJoyState(true, true);
+        if (ObType == ObjectType.MajorCharacter) {
+            CameraController.Instance.ChangeCameraViewBack();
+        }
         currentJumpState = JumpingState.None;
         currenJumpAction = null;
         if (readyState == eReadyState.HideMount) {
@@ -538,7 +544,9 @@ public class MovCharacterController : BaseController {
             }
             else {
                 if (curTaitanModelID == taitanmodelid) {
-                    ChangeModelToTaitan();
+                    if (readyState != eReadyState.Taitan) {
+                        ChangeModelToTaitan();
+                    }
                     return;
                 }
                 ChangeModelToNormal();
