@@ -82,7 +82,7 @@ public class MsgProcesser
         Type req_type = icr.GetType();
         if (s_dispathes.TryGetValue(msgType, out Dispatch dispatch))
         {
-            if (dispatch.ArgumentType.IsAssignableFrom(req_type))
+            if (!dispatch.ArgumentType.IsAssignableFrom(req_type))
                 throw new ArgumentException();
 
             dispatch.Delegate.Invoke(this, new object[] {icr});
