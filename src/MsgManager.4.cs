@@ -495,9 +495,9 @@ public partial class MsgManager : MonoBehaviour
 		}
 
 		RemotePlayerManager.Instance.RemotePlayerRelive(respawninfo);
-		// After any respawn, including a remote player's, auto-play resumes if the autoRespawn
+		// After our own respawn, auto-play resumes if the autoRespawn
 		// setting is on.
-		if (GameDataManager.systemData._autoData["autoRespawn"]._bool) {
+		if (msg.iid == PlayerManager.characterInfo.iid && GameDataManager.systemData._autoData["autoRespawn"]._bool) {
 			GUIManager.MainGUIPanel.OnClickAutoGame();
 		}
 	}

@@ -529,6 +529,19 @@ public class ModelTests : IClassFixture<ModelTests.GameWorld>
         byte[] sent = world.Sent();
         Assert.True(Contains(sent, new c2s_move().writebyte().AsSpan(0, 3).ToArray()), "the game did not tell the server of the move");
         Assert.True(Contains(sent, new c2s_cast_target_skill().writebyte().AsSpan(0, 3).ToArray()), "the game did not strike the target");
+
+        // With auto revive on, another player's respawn leaves the auto-battle on.
+        Cross.Variant autoRespawn = GameDataManager.systemData._autoData["autoRespawn"];
+        GameDataManager.systemData._autoData["autoRespawn"] = true;
+        try
+        {
+            Receive(new s2c_player_respawn { iid = 6001, hp = 500, x = 4100, y = 6000 });
+            Assert.True(GUIManager.MainGUIPanel.isAutoFight());
+        }
+        finally
+        {
+            GameDataManager.systemData._autoData["autoRespawn"] = autoRespawn;
+        }
     }
 
     /// <summary>
