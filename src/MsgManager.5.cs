@@ -719,8 +719,8 @@ public partial class MsgManager : MonoBehaviour
             }
 
             // When the first bought item is template 275 and the death tip is waiting, any bag
-            // item matching the "live" feature item triggers a revive. The loop does not stop at
-            // the first match.
+            // item matching the "live" feature item triggers a revive. The loop stops at the first
+            // match.
             if (msg.itms != null && msg.itms.Count > 0 && msg.itms[0] != null && msg.itms[0].tpid == 275 && UIToolTipManager.Instance.ToolDeathTip.bolDeal == true)
             {
 
@@ -730,6 +730,7 @@ public partial class MsgManager : MonoBehaviour
                     {
                         UIToolTipManager.Instance.ToolDeathTip.OnClickBirth();
                         UIToolTipManager.Instance.ToolDeathTip.Show(false);
+                        break;
                     }
                 }
             }
