@@ -48,7 +48,10 @@ public class NPCController : BaseController {
 		ObType = ObjectType.Npc;
 		_instance = this;
 
-		float.TryParse(CfgDatabase.clientGeneralConfig.GetCommonConf("npcplayfunnyIdleTick"), out playfunnytick);
+		float cfgTick;
+		if(float.TryParse(CfgDatabase.clientGeneralConfig.GetCommonConf("npcplayfunnyIdleTick"), out cfgTick)) {
+			playfunnytick = cfgTick;
+		}
 	}
 	
 	/// <summary>
