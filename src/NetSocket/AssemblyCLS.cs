@@ -23,7 +23,7 @@ namespace NetSocket
                 // is given.
                 if (namespacestring != string.Empty)
                 {
-                    if (type.Namespace.ToLower().IndexOf(namespacestring) == -1)
+                    if (type.Namespace == null || type.Namespace.ToLower().IndexOf(namespacestring) == -1)
                         continue;
                 }
                 else
