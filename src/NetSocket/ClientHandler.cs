@@ -158,7 +158,7 @@ namespace NetSocket
         }
 
 
-        public void Connect(string ip, int port)
+        public void Connect(string ip, int port, int type = 0)
         {
             
             if (_csocket == null)
@@ -205,14 +205,19 @@ namespace NetSocket
                 _csocket.OnError = error_Callback;
                 _csocket.OnDisconnect = discountCallback;
 
-                _csocket.Connect(ip, port, 0);
+                _csocket.Connect(ip, port, type);
             }
         }
 
         public void ReCnnect(int type = 1)
         {
             if (needReConnect)
-                _csocket.Connect(_ip, _port, type);
+            {
+                if (_csocket == null)
+                    Connect(_ip, _port, type);
+                else
+                    _csocket.Connect(_ip, _port, type);
+            }
         }
 
         public void discountCallback()

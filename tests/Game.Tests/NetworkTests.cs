@@ -140,7 +140,7 @@ public class NetworkTests : IDisposable
     /// The round trip through the game's objects as the first scene holds them: NetworkManager's
     /// ClientHandle connects as the login path calls it and sends c2s_ask_login (not as a reconnect,
     /// though NetworkManager's retry loop is live); an rpc message that the server writes reaches
-    /// MsgManager's handler on the frame loop.
+    /// MsgManager's handler on the frame loop; a reconnect logs in again.
     /// </summary>
     [Fact]
     public void TheGameLogsInAndAnRpcMessageReachesItsHandler()
@@ -159,17 +159,7 @@ public class NetworkTests : IDisposable
                 Thread.Sleep(50);
             NetworkManager.ClientHandle.Connect("127.0.0.1", ((IPEndPoint)_listener.LocalEndpoint).Port, "token-1", 77u, 3);
             _server = _listener.AcceptSocket();
-            _server.ReceiveTimeout = 5000;
-
-            byte[] buf = new byte[4096];
-            int count = 0;
-            byte[] login = null;
-            while (login == null)
-            {
-                count += _server.Receive(buf, count, buf.Length - count, SocketFlags.None);
-                Connection.SplitFrames(buf, count, (first, body) => login = body);
-            }
-            Variant ask = Package.ins.unpack_type_package(login)[(uint)PKG_TP.login];
+            Variant ask = Login(_server);
             Assert.Equal("token-1", ask["token"]._str);
             Assert.Equal(77u, ask["uid"]._uint);
             Assert.Equal(3, ask["clnt"]._int);
@@ -186,12 +176,37 @@ public class NetworkTests : IDisposable
             }
             Assert.Equal(4242u, GameDataManager.tradeData.tradeCid);
             Assert.Equal("trader", GameDataManager.tradeData.tradeName);
+
+            // A Disconnect that leaves needReConnect set (the kick, the server change): ReCnnect makes a
+            // fresh connection (the old one is gone) and logs in again as a reconnect.
+            NetworkManager.ClientHandle.Disconnect();
+            _server.Close();
+            NetworkManager.ClientHandle.ReCnnect(1);
+            _server = _listener.AcceptSocket();
+            ask = Login(_server);
+            Assert.Equal("token-1", ask["token"]._str);
+            Assert.Equal(1, ask["recon"]._int);
+            Assert.True(NetworkManager.ClientHandle.IsConnected);
         }
         finally
         {
             NetworkManager.ClientHandle.Disconnect(false);
             EngineHost.Reset();
         }
+    }
+
+    private static Variant Login(Socket server)
+    {
+        server.ReceiveTimeout = 5000;
+        byte[] buf = new byte[4096];
+        int count = 0;
+        byte[] login = null;
+        while (login == null)
+        {
+            count += server.Receive(buf, count, buf.Length - count, SocketFlags.None);
+            Connection.SplitFrames(buf, count, (first, body) => login = body);
+        }
+        return Package.ins.unpack_type_package(login)[(uint)PKG_TP.login];
     }
 
     [Fact]
