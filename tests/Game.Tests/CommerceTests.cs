@@ -334,6 +334,27 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     /// <summary>
+    /// The survey's answers as the client sends them (PlayerFunData.GetFeedBackAwardInfo: c2s_ply_msg tp 72, subtp 2)
+    /// and the server reads them: one answer, or none, comes with its count as two do.
+    /// </summary>
+    [Fact]
+    public void ASurveyAnswerOfOneQuestionReachesTheServerAsSent()
+    {
+        foreach (int n in new[] { 0, 1, 2 })
+        {
+            var ques = new System.Collections.Generic.List<msg_ques>();
+            for (uint q = 1; q <= n; q++)
+                ques.Add(new msg_ques { id = q, choice = q + 1 });
+            byte[] frame = new NetSocket.Request.c2s_ply_msg { tp = 72, subtp = 2, id = 1, ques = ques }.writebyte();
+            BitsArray bits = new BitsArray();
+            bits.set_byte_ary(frame[3..]);
+            var got = (NetSocket.Request.c2s_ply_msg)NetSocket.MessageHandler.Handler(bits, frame[2], NetSocket.message_define.C2S_RPC_BASE_ID);
+            Assert.Equal((72u, 2u, 1u), ((uint)got.tp, got.subtp, got.id));
+            Assert.Equal(ques.ConvertAll(a => (a.id, a.choice)), got.ques.ConvertAll(a => (a.id, a.choice)));
+        }
+    }
+
+    /// <summary>
     /// The bargain gifts page fills its rows (Pad_NewServerActive.4.cs InitContent2) from the answer to the world entry's
     /// gift cards request (c2s_get_itmcards), which went unanswered.
     /// </summary>

@@ -973,7 +973,7 @@ namespace NetSocket.Request{
 			                            // id takes 8 bits. The list count is 6 bits (at most 63),
 			                            // and each entry is id 0–63 then choice 0–15.
 			                            tmp_bit_acs.write_uint(id,8); 
-			                            if(ques!=null&&ques.Count>1){
+			                            if(ques!=null){
                                             length=ques.Count;
                                             tmp_bit_acs.write_uint((uint)length,6); 
                                             for(i=0;i<length;++i){
