@@ -4703,6 +4703,10 @@ namespace NetSocket.Request
                         }
                         if (buff.read_bits_available() > 0 && buff.read_bool())
                         {
+                            if (this.ceremony_gift == null)
+                            {
+                                this.ceremony_gift = new msg_vow_ceremony_gift();
+                            }
                             this.ceremony_gift.gift = new List<uint>();
                             i = buff.read_uint(10);
                             y = 0;
