@@ -212,9 +212,8 @@ public class NewActivityData
                                 setHfAwdActCnt(m_rank);
                                 setActAwdActCnt(m_rank, getOpenAct1CliConf());
                                 GameDataManager.lguiNewKfActivityData.OnGetAwdInfo();
-                                // Always asks for top-up rank id 1, whatever ractid the claim was
-                                // for.
-                                GetChargeRankInfo(1);
+                                // Asks for fresh data for the top-up rank the claim was for.
+                                GetChargeRankInfo(msgData.ractid);
                             }
                             else
                             {
@@ -225,9 +224,10 @@ public class NewActivityData
                                     m_rank.ractid = msgData.ractid;
                                     m_rank.tp = 12;
                                     m_rank.type = TYPE_FESTACT;
-                                    // Only the merged-server badges are recomputed for festival
-                                    // and spending replies.
+                                    // Festival replies recompute the merged-server and regular
+                                    // badges. Spending replies recompute only the merged-server ones.
                                     setHfAwdActCnt(m_rank);
+                                    setActAwdActCnt(m_rank, getOpenAct1CliConf());
                                 }
                                 else
                                 {
@@ -1024,8 +1024,8 @@ public class NewActivityData
 
         int count = 0;
         bool getState = false;
-        // leftState is not reset per target, so a target without a tar record keeps the previous
-        // target's value.
+        // leftState is reset per target, so a target without a tar record counts as having stock
+        // left.
         bool leftState = true;
         bool isOver = IsActOver(svrconf.tmchk);
         bool isStart = IsActStart(svrconf.tmchk);
@@ -1039,6 +1039,7 @@ public class NewActivityData
         {
             cfg_general_awdact_target target = svrconf.target.ValueList[j];
             getState = false;
+            leftState = true;
             bool attrSate = false;
             // With fin_get_awd == 1, the server must have flagged the target at the same position.
             // index advances with j, so tar must be in target order.
@@ -1526,7 +1527,7 @@ public class NewActivityData
                     // 活动结束 && 此奖励还未领取
                     if (b_end && !isgot)
                     {
-                        if (ct.attchk.Count > 0 && ct.attchk[0].name == "level")
+                        if (ct.attchk.Count > 0)
                         {
                             if (ct.attchk[0].name == "level")
                             {
@@ -2486,6 +2487,17 @@ public class NewActivityData
         {
 
             if (PlayerManager.characterInfo.level >= check["level"]._uint)
+            {
+                bothright = true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        if (check.ContainsKey("carrlvl"))
+        {
+            if (PlayerManager.characterInfo.carrlvl >= check["carrlvl"]._uint)
             {
                 bothright = true;
             }
