@@ -217,10 +217,14 @@ public class NewStrengthen : MonoBehaviour {
     {
         curLevel.text = equipLv[curIndex] + string.Empty;
         int maxLvl = CfgDatabase.clientGeneralConfig.GetCommonConfInt("forgelvl");
-        // At the configured maximum nextLevel is not updated and keeps its last text.
+        // At the configured maximum nextLevel shows the current level.
         if (equipLv[curIndex] < maxLvl)
         {
             nextLevel.text = string.Empty + (equipLv[curIndex] + 1);
+        }
+        else
+        {
+            nextLevel.text = equipLv[curIndex] + string.Empty;
         }
         if (LocalizationManager.Instance.LanguageType == LanguageType.English)
         {
@@ -371,9 +375,8 @@ public class NewStrengthen : MonoBehaviour {
             for (int j = 0; j < cv["itms"].Count; j++)
             {
                 int count = PlayerManager.bagPacks.GetItemCount((int)cv["itms"][j][0]);
-                // Unlike ShowCurInfo, this uses carrlvl/3 without subtracting 1, so carrlvl 3
-                // already adds 100.
-                int transLvl = PlayerManager.characterInfo.carrlvl / 3 * 100;
+                // Same rule as ShowCurInfo: the cap is counted from carrlvl 1.
+                int transLvl = PlayerManager.characterInfo.carrlvl > 0 ? (PlayerManager.characterInfo.carrlvl - 1) / 3 * 100 : 0;
                 if (count >= (int)cv["itms"][j][1] && PlayerManager.characterInfo.level + transLvl > equipLv[posToIndex[pos]])
                 {
                     if (j == cv["itms"].Count - 1 && PlayerManager.characterInfo.gold >= (long)cv["gold"])
