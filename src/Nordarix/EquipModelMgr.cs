@@ -377,7 +377,7 @@ namespace Nordarix
             }
         }
         /// <summary>
-        /// Writes one colour into every skinned renderer's shared material; config channels are
+        /// Writes one colour into every skinned renderer's own material; config channels are
         /// 0-255, so 255 maps to 1.0 and 128 to about 0.5.
         /// </summary>
         public void ChangeHeadColor(int job, int headColorKind)
@@ -394,9 +394,9 @@ namespace Nordarix
                     // A failing renderer is logged and skipped so the rest still get the colour.
                     try
                     {
-                        // sharedMaterial is the material asset itself, so the change reaches every
-                        // renderer using it, not just this character.
-                        Material material = inst.cacheModelInfo.skinnedMeshRenders[i].sharedMaterial;
+                        // material gives this renderer its own instance, so the change reaches
+                        // only this character.
+                        Material material = inst.cacheModelInfo.skinnedMeshRenders[i].material;
 
                         if (material != null)
                         {
@@ -766,7 +766,10 @@ namespace Nordarix
             }
             string effname = CfgDatabase.clientGeneralConfig.GetStrongWpnEff(carr, level);
             if (string.IsNullOrEmpty(effname))
+            {
+                strongeffectname = null;
                 return;
+            }
 
             // Without a given weapon, the first child of the left-hand bind point is used.
             if (weapon == null && inst != null && inst.components != null && inst.components.equipModelMgr != null && inst.cacheModelInfo.equipBindTransform != null)
