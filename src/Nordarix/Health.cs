@@ -30,7 +30,7 @@ namespace Nordarix
             this.maxHp = 200;
             this.minHp = 0;
             this.currenthp = this.maxHp;
-            this._currHpPercent = 200f;
+            this._currHpPercent = 1f;
             this.nofadeout = false;
             this.enemies = new List<EnemyInfo>();
         }
@@ -163,7 +163,7 @@ namespace Nordarix
         public void ResetHp()
         {
             this.currenthp = this.maxHp;
-            this._currHpPercent = 100f;
+            this._currHpPercent = 1f;
             this.UpdateUI();
         }
 
