@@ -74,9 +74,11 @@ namespace Nordarix
 			if (elfcontroller != null)
 			{
 				elfcontroller.OnLeave();
+				elfcontroller = null;
 			}
-			// With modelId 0 or less the old elf is released but currentElfModelId and the
-			// reference stay as they were.
+			currentElfModelId = 0;
+			// With modelId 0 or less the old elf is released and currentElfModelId and the
+			// reference are cleared.
 			if (modelId > 0)
 			{
 				GameObject gameObject = new GameObject();
@@ -112,7 +114,9 @@ namespace Nordarix
 			if (baobaocontroller != null)
 			{
 				baobaocontroller.OnLeave();
+				baobaocontroller = null;
 			}
+			currentBaobaoModelId = 0;
 			if (bbmodelID > 0)
 			{
 				GameObject gameObject = new GameObject();
