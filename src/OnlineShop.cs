@@ -432,7 +432,7 @@ public class OnlineShop : PadBase
             BndSell_panel.SetActive(false);
             needBnd_panel.SetActive(true);
             limitBnd_panel.SetActive(false);
-            bg.GetComponent<UIDragScrollView>().scrollView = BndSell_panel.GetComponent<UIScrollView>();
+            bg.GetComponent<UIDragScrollView>().scrollView = needBnd_panel.GetComponent<UIScrollView>();
         }
         else if (_CurPanelIndex == 6)
         {
@@ -443,7 +443,7 @@ public class OnlineShop : PadBase
             BndSell_panel.SetActive(false);
             needBnd_panel.SetActive(false);
             limitBnd_panel.SetActive(true);
-            bg.GetComponent<UIDragScrollView>().scrollView = BndSell_panel.GetComponent<UIScrollView>();
+            bg.GetComponent<UIDragScrollView>().scrollView = limitBnd_panel.GetComponent<UIScrollView>();
         }
     }
 
@@ -1322,9 +1322,9 @@ public class OnlineShop : PadBase
         {
             isPointShow = true;
         }
-        // The overall badge is true if the limit-bind counter is positive, or the month-card or
-        // VIP badge object is currently active.
-        return show || GetMonthRed.activeSelf || VipRedsign.activeSelf;
+        // The overall badge is true if the limit-bind counter is positive, the month-card reward
+        // is claimable, or the month-card or VIP badge object is currently active.
+        return show || isPointShow || GetMonthRed.activeSelf || VipRedsign.activeSelf;
     }
 
     /// <summary>
@@ -1771,11 +1771,11 @@ public class OnlineShop : PadBase
         {
             return 0;
         }
-        if (obj1.yb > 0)
+        if (obj1.yb <= 0)
         {
             return 1;
         }
-        else if (obj2.yb > 0)
+        else if (obj2.yb <= 0)
         {
             return -1;
         }
@@ -2468,7 +2468,7 @@ public class OnlineShop : PadBase
     public void GoActive()
     {
         OpenSystemPageData pageData = SystemManager.database.getOpenSystemPageDataById(6, 1);
-        if (PlayerManager.characterInfo.level > 0)
+        if (pageData == null || (int)PlayerManager.characterInfo.level >= pageData.OpenLevel)
         {
             closePanel();
             cachePb = null;
