@@ -174,14 +174,17 @@ public partial class Pad_NewServerActive : PadBase
         }
         else if (CurrentDay == 5)
         {
-            // On this day the rank claim and its refresh are sent whatever the tab is. Tab 3 also
-            // sends a level claim below.
-            GameDataManager.lguiNewKfActivityData._onEvtBack("clkGetRankAwd", "18," + data[index].awdid, 0, null);
-            DelayAction(20, delegate
+            // On this day the rank claim and its refresh are sent on tab 1. Tab 3 sends a level
+            // claim below.
+            if (CurrentDayType == 1)
             {
-                GameDataManager.lguiNewKfActivityData._onEvtBack("reqInfo", "18", 0, null);
-            });
-            if (CurrentDayType == 3)
+                GameDataManager.lguiNewKfActivityData._onEvtBack("clkGetRankAwd", "18," + data[index].awdid, 0, null);
+                DelayAction(20, delegate
+                {
+                    GameDataManager.lguiNewKfActivityData._onEvtBack("reqInfo", "18", 0, null);
+                });
+            }
+            else if (CurrentDayType == 3)
             {
                 GameDataManager.lguiNewKfActivityData._onEvtBack("clkGetLvlAwd", sg_type + "," + (index + 1) + "," + data[index].awdid, 0, null);
                 DelayAction(20, delegate
@@ -637,7 +640,7 @@ public partial class Pad_NewServerActive : PadBase
                     ContentGetBtn[i].gameObject.SetActive(false);
                     ContentGetBtnGo[i].gameObject.SetActive(true);
                     ContentGetBtnGo[i].GetComponent<UIButton>().isEnabled = false;
-                    ContentGetBtnLabel[i].text = SystemManager.database.GetLanguagePark("ui_text", "promptTile_1");
+                    ContentGetBtnGo[i].transform.GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("ui_text", "promptTile_1");
                 }
                 else
                 {
