@@ -683,7 +683,7 @@ public class PadBase : MonoBehaviour
 	public Rect RootRect
 	{
 		// The value is worked out once from widget bounds and cached. An all-zero rect means "not
-		// yet measured", so assigning default(Rect) forces a fresh measure. The setter changes
+		// yet measured", so resetting _rootRect to default(Rect) forces a fresh measure. The setter changes
 		// only the position and keeps the cached size.
 		get
 		{
@@ -754,7 +754,7 @@ public class PadBase : MonoBehaviour
 						key.ShowPad(isShow: false);
 					}
 				}
-				RootRect = default(Rect);
+				_rootRect = default(Rect);
 				return;
 			}
 			foreach (KeyValuePair<PadBase, int> item2 in dictionary)
@@ -781,6 +781,8 @@ public class PadBase : MonoBehaviour
 				{
 					Debug.LogError(" padBase linkFace wrong!!");
 				}
+				num3 = 10;
+				padBase2 = mainGUI;
 				foreach (KeyValuePair<PadBase, int> item3 in dictionary)
 				{
 					PadBase key3 = item3.Key;
