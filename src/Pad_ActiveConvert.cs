@@ -220,9 +220,9 @@ public class Pad_ActiveConvert : PadBase
 					}
 					continue;
 				}
-				// An entry with no shop config stops the scan, so affordable entries after it
-				// never light the dot.
-				return false;
+				// An entry with no shop config is skipped, so affordable entries after it
+				// can still light the dot.
+				continue;
 			}
 		}
 		return false;
