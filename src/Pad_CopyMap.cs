@@ -732,6 +732,7 @@ public class Pad_CopyMap : PadBase
         LuaHelper.UnloadObject("fb_zwkf", false);
 
         LuaHelper.UnloadObject("bg2", false);
+        LuaHelper.UnloadObject("copymap_jzzk", false);
         LuaHelper.UnloadObject("copymap_yz", false);
         LuaHelper.UnloadObject("copymap_jzxz", false);
         if (Cards.Length == 9)
@@ -1787,7 +1788,7 @@ public class Pad_CopyMap : PadBase
             }
 
             string needstr2 = string.Empty;
-            if (conto[0].costyb > 0)
+            if (conto != null && conto.Count > 0 && conto[0].costyb > 0)
             {
                 int needYb = conto[0].costyb;
                 needstr2 = SystemManager.database.GetLanguagePark("team_lvl", "needitem_green");
@@ -3226,7 +3227,7 @@ public class Pad_CopyMap : PadBase
                     ToggleCenterEff(CurrentType, false);
                     ToggleCenterEff(showID < 1 ? 3 : showID - 1, false);
                     ToggleCenterEff(showID, true);
-                    ToggleCenterEff(showID <= 3 ? showID + 1 : 0, false);
+                    ToggleCenterEff(showID < 3 ? showID + 1 : 0, false);
                 }
                 else
                 {
@@ -3254,6 +3255,7 @@ public class Pad_CopyMap : PadBase
         if (isFirst)
         {
             ShowPad(false);
+            return;
 
         }
         if (GUIManager.CloakConvertPanel.IsShow())
@@ -3646,7 +3648,7 @@ public class Pad_CopyMap : PadBase
     /// <summary>
     /// Returns a 4-floor window aligned to even indices around the matching floor. For example,
     /// found at 5 gives begin 4 and floors 4 to 7, and found at 0 gives 0 to 3. Index 17 starts at
-    /// 14 so the window ends on the last floor. end is clamped to len. A prelvlmis that is not
+    /// 14 so the window ends on the last floor. end is clamped to len - 1. A prelvlmis that is not
     /// found returns null.
     /// </summary>
     protected List<cfg_level_lvlmis> _getCurPageInfo(int prelvlmis, List<cfg_level_lvlmis> arr)
@@ -3688,9 +3690,9 @@ public class Pad_CopyMap : PadBase
                 }
             }
             end = begin + 3;
-            if (end > len)
+            if (end > len - 1)
             {
-                end = len;
+                end = len - 1;
             }
             while (begin <= end)
             {
