@@ -894,7 +894,9 @@ public class Pad_CrossServiceHall : PadBase
         // missing.
         if (misAction != null)
         {
-            misAction(data.daily_arena_win_cnt);
+            System.Action<int> pending = misAction;
+            misAction = null;
+            pending(data.daily_arena_win_cnt);
         }
 
         _curRmis = (uint)rmisList[0].id;
@@ -1585,7 +1587,7 @@ public class Pad_CrossServiceHall : PadBase
     {
         if (this.gameObject.activeSelf)
         {
-            if (_bossDataArr.Length > 0)
+            if (_bossDataArr != null && _bossDataArr.Length > 0)
             {
                 SetBoosInfo(_bossDataArr);
             }
