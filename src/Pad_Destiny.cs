@@ -475,7 +475,7 @@ public class Pad_Destiny : PadBase
 
     void ShowAllLog(List<string> low)
     {
-        if (low == null || low.Count == 0)
+        if (low == null)
         {
             return;
         }
