@@ -137,14 +137,13 @@ public class Pad_DestinyExchange : PadBase
                     continue;
                 }
             }
-            // Rows without tmgx_pt end the whole scan, so _LottyShopData keeps its earlier
-            // contents and later matching rows are never added.
+            // Rows without tmgx_pt are skipped; later matching rows are still added.
             if (variant.ContainsKey("tmgx_pt"))
             {
                 variant["isTmgxptConvert"] = new Variant();
                 variant["isTmgxptConvert"] = true;
             }
-            else { return; }
+            else { continue; }
             dictionary[0u].Add(variant);
         }
         _LottyShopData.Clear();
