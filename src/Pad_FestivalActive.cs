@@ -212,6 +212,7 @@ public class Pad_FestivalActive : PadBase
     private List<uint> ContentAwdID = new List<uint>();
     private string A2 = "[75400d]";
     private bool firsetSet = true;
+    private bool firsetSet14 = true;
     private bool firstSet10 = true;
     private List<Itm_compose> Content10CostItems;
     private long curOnclickTime;
@@ -1624,7 +1625,7 @@ public class Pad_FestivalActive : PadBase
                             {
 
                                 int _index = k - TotalCount;
-                                if (Content5_Msg[j].eqp != null && Content5_Msg[j].awd.Count > 0 && k - TotalCount < Content5_Msg[j].eqp.Count)
+                                if (Content5_Msg[j].eqp != null && Content5_Msg[j].eqp.Count > 0 && k - TotalCount < Content5_Msg[j].eqp.Count)
                                 {
                                     if (_index < 0) { continue; }
                                     Content5_Item[j][k].gameObject.SetActive(true);
@@ -1687,7 +1688,7 @@ public class Pad_FestivalActive : PadBase
                             else if (TotalCount == Content5_Msg[j].awd.Count)
                             {
                                 int _index = k - TotalCount;
-                                if (Content5_Msg[j].eqp != null && Content5_Msg[j].awd.Count > 0 && k - TotalCount < Content5_Msg[j].eqp.Count)
+                                if (Content5_Msg[j].eqp != null && Content5_Msg[j].eqp.Count > 0 && k - TotalCount < Content5_Msg[j].eqp.Count)
                                 {
                                     if (_index < 0) { continue; }
                                     Content5_Item[j][k].gameObject.SetActive(true);
@@ -2109,7 +2110,7 @@ public class Pad_FestivalActive : PadBase
                             Content8_itemList.GetChild(i).GetChild(2).GetComponent<UIButton>().enabled = true;
                             Content8_itemList.GetChild(i).GetChild(2).GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("kfact_actname", "rwd_get_rwd");
                             Content8_itemList.GetChild(i).GetChild(2).GetChild(1).gameObject.SetActive(false);
-                            SetRedTable(10, 1);
+                            SetRedTable(11, 1);
                         }
                         else
                         {
@@ -2162,7 +2163,7 @@ public class Pad_FestivalActive : PadBase
                         Content8_itemList.GetChild(index).GetChild(2).GetComponent<UIButton>().enabled = true;
                         Content8_itemList.GetChild(index).GetChild(2).GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("kfact_actname", "rwd_get_rwd");
                         Content8_itemList.GetChild(index).GetChild(2).GetChild(1).gameObject.SetActive(false);
-                        SetRedTable(10, 1);
+                        SetRedTable(11, 1);
                     }
                     else
                     {
@@ -2332,8 +2333,7 @@ public class Pad_FestivalActive : PadBase
 
             if (infos != null && infos.Count > 0)
             {
-                // Row visibility by count is set only once. The flag is shared with InitConten14,
-                // so whichever runs first consumes it.
+                // Row visibility by count is set only once; InitConten14 keeps its own flag.
                 if (firsetSet) //判断需不需要显示几行的item
                 {
                     for (int i = 0; i < Content9_itemList.childCount; i++)
@@ -2363,15 +2363,14 @@ public class Pad_FestivalActive : PadBase
                     if (day > 0)
                     {
                         // dig is the day offset of this entry from the overall start, rounded up.
-                        // A length of exactly 2 days matches neither branch and leaves the label
-                        // empty.
+                        // A length of 2 days or more shows a day range.
                         int dig = (int)(Math.Ceiling((itemOpenTime - curOpenTime) / (24.0 * 3600))) ;
                         if (day < 2)
                         {
                             int dig_1 = (dig);
                             dayContent1 = DebugTrace.Printf(SystemManager.database.GetLanguagePark("double_lvl_conf", "double_day_1"), dig_1.ToString());
                         }
-                        else if (day > 2)
+                        else if (day >= 2)
                         {
                             int dig_1 = (dig);
                             int dig_2 = (dig + day);
@@ -2591,8 +2590,8 @@ public class Pad_FestivalActive : PadBase
                                     
                                     Itm_list.Add(itm_lst.info[j]);
                                     Itm_compose _Itm_compose = new Itm_compose();
-                                    uint recipe = Convert.ToUInt32(Itm_list[j].recipe);
-                                    int tpId = Itm_list[j].itemid;
+                                    uint recipe = Convert.ToUInt32(itm_lst.info[j].recipe);
+                                    int tpId = itm_lst.info[j].itemid;
                                     cfg_item_itm_merge_grp mergeItm = CfgDatabase.svrItemConfig.getComposeItemData(recipe);
                                     // A missing merge recipe ends the whole build with firstSet10
                                     // still true, so the list is tried again on the next call.
@@ -3023,19 +3022,33 @@ public class Pad_FestivalActive : PadBase
 
         if (PlayerManager.bagPacks.GetItemCount(needItem) > 0)
         {
-            SetRedTable(15, PlayerManager.bagPacks.GetItemCount(needItem) <= 0 ? 0 : 1);
+            SetRedTable(14, PlayerManager.bagPacks.GetItemCount(needItem) <= 0 ? 0 : 1);
         }
 
         if (fitset11)
         {
-            // The click handler is bound once, so it keeps the ltpid and diff computed on the
-            // first build.
-            AddClick(Content11_btn, () => { Content11Onclick((uint)ltpid, diff); });
+            // The click handler is bound once and works out the level id and difficulty again on
+            // each press.
+            AddClick(Content11_btn, Content11Enter);
             AddClick(Content11_Addbtn, Content11OnclickAdd);
             fitset11 = false;
         }
         // Asks for this level's drop list; the reply is drawn through SetDropBagItem.
         GameDataManager.playerFunData.GetActData(1, (uint)ltpid);
+    }
+    private void Content11Enter()
+    {
+        int ltpid = Convert.ToInt32(CfgDatabase.clientGeneralConfig.GetCommonConf("startltpid"));
+        int diffLevel = CfgDatabase.clientGeneralConfig.GetCommonConfInt("difflevel");
+        int startLvl = CfgDatabase.clientGeneralConfig.GetCommonConfInt("startlevel");
+        int diff = 0;
+        if (PlayerManager.characterInfo.level > startLvl)
+        {
+            int greaterThan = (int)(PlayerManager.characterInfo.level - startLvl);
+            diff = (int)Math.Ceiling((double)greaterThan / diffLevel);
+            ltpid = ltpid + diff - 1;
+        }
+        Content11Onclick((uint)ltpid, diff);
     }
     public void SetDropBagItem(msg_php_awd awd)
     {
@@ -3298,7 +3311,7 @@ public class Pad_FestivalActive : PadBase
             List<msg_app_act> __msg_Data = GameDataManager.playerFunData.GetaddProbability();
             if (__msg_Data != null && __msg_Data.Count > 0)
             {
-                if (firsetSet) //判断需不需要显示几行的item
+                if (firsetSet14) //判断需不需要显示几行的item
                 {
                     for (int i = 0; i < Content14_itemList.childCount; i++)
                     {
@@ -3311,7 +3324,7 @@ public class Pad_FestivalActive : PadBase
                             Content14_itemList.GetChild(i).gameObject.SetActive(false);
                         }
                     }
-                    firsetSet = false;
+                    firsetSet14 = false;
                     Content14_itemList.GetComponent<UIGrid>().repositionNow = true;
                 }
 
@@ -3333,7 +3346,7 @@ public class Pad_FestivalActive : PadBase
                             int dig_1 = (dig);
                             dayContent1 = DebugTrace.Printf(SystemManager.database.GetLanguagePark("double_lvl_conf", "double_day_1"), dig_1.ToString());
                         }
-                        else if (day > 2)
+                        else if (day >= 2)
                         {
 
                             int dig_1 = (dig);
