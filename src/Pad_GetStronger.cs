@@ -655,7 +655,7 @@ public class Pad_GetStronger : PadBase
                 }
             }
             List<StoneInfo> stnList = item.info.stn;
-            if (stnList == null) return 0;
+            if (stnList == null) stnList = new List<StoneInfo>();
             // Four sockets are checked per item, whether or not stnList has that many entries.
             for (int i = 0; i < 4; i++)
             {
@@ -676,7 +676,8 @@ public class Pad_GetStronger : PadBase
                             stnTpid = CfgDatabase.clientGeneralConfig.getdeEqpStoneTpidByStntpLvl(stoneInfo.GetInt("stntp"), curlvl);
                             if (stnTpid > 0)//当前等级最高的宝石
                             {
-                                confAtt = UIUtility.getAttData(stoneInfo.stone_att[0].ToVariant(), 0);
+                                cfg_item_stone bestStone = CfgDatabase.svrItemConfig.get_item_conf((uint)stnTpid) as cfg_item_stone ?? stoneInfo;
+                                confAtt = UIUtility.getAttData(bestStone.stone_att[0].ToVariant(), 0);
                                 compt = compt + UIUtility.GetAttToCombpt(confAtt, PlayerManager.characterInfo);
                             }
                         }
@@ -1225,7 +1226,7 @@ public class Pad_GetStronger : PadBase
             cfg_var_base confData = CfgDatabase.svrItemConfig.get_item_conf(item.info.tpid);
             if (confData.ContainsKey("pos"))
             {
-                if (confData.GetInt("pos") == 3 || confData.GetInt("pos") == 6)
+                if ((confData.GetInt("pos") == 3 || confData.GetInt("pos") == 6) && item.info.addition_att != null)
                 {
                     whstrengLvl += item.info.addition_att.att_lvl;
                 }
