@@ -527,9 +527,17 @@ public class Pad_GetTreasure : PadBase
 
         CurrentNeutralIndex = index;
         // Must run before the null check, because it refills NeutralMapDownData for the new map.
+        NeutralMapDownData = null;
         LastText.text = _setMultiLvlInfo();
 
-        if (NeutralMapDownData == null) return;
+        if (NeutralMapDownData == null)
+        {
+            for (int i = 0; i < NeatralMapAwards.Length; i++)
+            {
+                NeatralMapAwards[i].gameObject.SetActive(false);
+            }
+            return;
+        }
 
         var d = NeutralMapDownData;
         int itemsLength = NeutralMapDownData.Length;
@@ -911,9 +919,17 @@ public class Pad_GetTreasure : PadBase
 
         // Same ordering as the neutral map: this call refreshes NeutralMapDownData before it is
         // read.
+        NeutralMapDownData = null;
         UpLvLastText.text = _setUpLvLvlInfo();
 
-        if (NeutralMapDownData == null) return;
+        if (NeutralMapDownData == null)
+        {
+            for (int i = 0; i < UpLvMapAwards.Length; i++)
+            {
+                UpLvMapAwards[i].gameObject.SetActive(false);
+            }
+            return;
+        }
 
         var d = NeutralMapDownData;
         int itemsLength = NeutralMapDownData.Length;
@@ -1000,6 +1016,7 @@ public class Pad_GetTreasure : PadBase
         //头固费用
         string retext = string.Empty;
         //场景消耗
+        _curCostTp = 0;
         if (diff.cost_ch.tp > 0)
         {
             UpLvBuyitemBtn.SetActive(true);
@@ -1090,6 +1107,12 @@ public class Pad_GetTreasure : PadBase
                 UpLvBossInfo[i].modepanel.SpawnNuiModel(UpLvBossInfo[i].modepanel.transform, BossModleID, monconfig.scale, 0, null, monconfig.y, 0, false);                
 
                 serverTm = NetSocket.Connection.cur_server_tm / 1000;
+            }
+            else
+            {
+                UpLvBossInfo[i].isBackTime = false;
+                UpLvBossInfo[i].NextTime = 0;
+                UpLvBossInfo[i].Kill.SetActive(false);
             }
         }
         _setSingleLvlAwd(_curLvlData, _curlvl);
