@@ -401,6 +401,10 @@ public class Pad_GiftBag : PadBase {
         bagitems = GuiBagItemTools.instance.CreateGuiBagItems(ItemParent.transform, data.ques_itm.Count, 85f);
       }
       for (int i = 0; i < bagitems.Length; i++) {
+        bagitems[i].gameObject.SetActive(i < data.ques_itm.Count);
+        if (i >= data.ques_itm.Count) {
+          continue;
+        }
         bagitems[i].SetValue((Int32)data.ques_itm[i].id);
         bagitems[i].SetItemNum((int)data.ques_itm[i].cnt);
       }
@@ -1067,7 +1071,7 @@ public class Pad_GiftBag : PadBase {
       if (curpt >= 180) {
         ActiveSlider.width = (int)(630 + (curpt - 180) * (110 / 30.0f));
       }
-      if (curpt >= 160) {
+      else if (curpt >= 160) {
         ActiveSlider.width = (int)(490 + (curpt - 160) * (132 / 30.0f));
       } else if (curpt >= 120) {
         ActiveSlider.width = (int)(350 + (curpt - 120) * ((127 / 3.0f) / 10.0f));
@@ -1094,6 +1098,7 @@ public class Pad_GiftBag : PadBase {
     foreach (GameObject item in TipsRed) {
       if (item.activeSelf) {
         GUIManager.MainGUIPanel.RedBack(true, 4);
+        break;
       } else {
         GUIManager.MainGUIPanel.RedBack(false ,4);
       }
@@ -1483,6 +1488,7 @@ public class Pad_GiftBag : PadBase {
               confPlayerLvl = conf;
               if (confPlayerLvl.max >= currentLvl && confPlayerLvl.min <= currentLvl) {
                 confLvl = conf;
+                break;
               }
             }
           } else if (undoconf.worldlevel.Count > 0) {
@@ -1844,6 +1850,7 @@ public class Pad_GiftBag : PadBase {
         continue;
       }
       if (_oflExpConf.tp == 2) {
+        ItemCost = (UInt32)item_cnt_cost;
       }
     }
     sure = DebugTrace.Printf(sure, new[] { ItemCost.ToString() });
