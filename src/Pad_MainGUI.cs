@@ -660,7 +660,7 @@ public class Pad_MainGUI : PadBase
 	}
 	public void ChanegeAutoffSpriteWhenTidChanege(bool hasteam)
 	{
-		if (this.autoffSprite.gameObject.activeSelf)
+		if (this.autoffSprite.gameObject.activeSelf || this.autoffSprite1.gameObject.activeSelf)
 		{
 			this.autoffSprite.SetActive(hasteam);
 			this.autoffSprite1.SetActive(!hasteam);
@@ -779,7 +779,7 @@ public class Pad_MainGUI : PadBase
 			this.hornList.Add(new Pad_MainGUI.HornStruct
 			{
 				str = str,
-				time = (uint)NetSocket.Connection.cur_server_tm / 1000u
+				time = (uint)(NetSocket.Connection.cur_server_tm / 1000L)
 			});
 		}
 		if (this._initChat.Count == 0)
@@ -1306,6 +1306,8 @@ public class Pad_MainGUI : PadBase
 			gameObject.SetActive(true);
 			this.BranchStoryList.GetComponent<UITable>().repositionNow = true;
 			this.timeMis = gameObject.GetComponent<MissionTipTemplate>();
+			gameObject.transform.SetSiblingIndex(0);
+			this.timeMisLevel = string.Empty;
 		}
 		string a = DebugTrace.Printf(SystemManager.database.GetLanguagePark("timetask", "lab2"), new string[]
 		{
@@ -1388,6 +1390,8 @@ public class Pad_MainGUI : PadBase
 			this.eqpMis.desc.GetComponent<UIButton>().onClick = null;
 			this.eqpMis.desc.GetComponent<RichText>().spacingY = 7;
 			this.eqpMis.awdItem.gameObject.transform.localPosition = new UnityEngine.Vector2(277.5f, 1f);
+			gameObject.transform.SetSiblingIndex(this.hasTimeMis);
+			this.eqpMisLevel = string.Empty;
 		}
 		string a = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lvlawd", "lab1"), new string[]
 		{
@@ -2569,6 +2573,7 @@ public class Pad_MainGUI : PadBase
 		if (PlayerManager.characterInfo.level < 29u)
 		{
 			UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("newpanel", "RiderOpen"), PopTipMsgType.SYSMSG_TYPE_MIDMSG, 0, false);
+			return;
 		}
 		if (PlayController.Instance.readyState == eReadyState.Mount)
 		{
