@@ -888,13 +888,13 @@ public class Pad_Marry : PadBase
         case "btn_lovers_trans":
             if (_istrans)
             {
-				// The next allowed time is written before the check. Every press, including a
-				// rejected one, pushes the next teleport to 60 seconds after now.
+				// The next allowed time is written only when a teleport is accepted, to 60 seconds
+				// after now.
 				int num = PlayerPrefs.GetInt(PlayerManager.characterInfo.cid + "trans");
 				var curtm = (int)(NetSocket.Connection.cur_server_tm / 1000);
-				PlayerPrefs.SetInt(PlayerManager.characterInfo.cid + "trans", curtm+60);
                 if (curtm >= num)
                 {
+                    PlayerPrefs.SetInt(PlayerManager.characterInfo.cid + "trans", curtm+60);
                     transToLovers();
                 }
                 else
@@ -1003,6 +1003,7 @@ public class Pad_Marry : PadBase
 		{
 			_interactArr = new List<Variant>();
 		}
+		_interactArr.Clear();
 		List<Variant> showarr = new List<Variant>();
 		List<msg_marry_dlg_cnts> logInfo = new List<msg_marry_dlg_cnts>();
 		if (_marryInfoData != null)
@@ -1075,9 +1076,8 @@ public class Pad_Marry : PadBase
 
 			showarr.Add(APP.createGroup (new object[]{"desc",cost,"state",flag}));
 
-			// _interactArr is kept across calls and never cleared. Entries are added only while it
-			// holds 3 or fewer, so it stops growing at 4 and later refreshes do not update those
-			// entries.
+			// _interactArr is cleared on every call. Entries are added only while it holds 3 or
+			// fewer, so it stops growing at 4.
 			if (_interactArr.Count <= 3)
 			{
 				obj["costDesc"] = cost;
@@ -1209,10 +1209,9 @@ public class Pad_Marry : PadBase
 		}
 		int curlvl = _marryInfoData.lvl;
 		int nextLvl;
-		// Returns without updating the next-level panel when there is no entry at index curlvl+1.
-		// This is the one-past-next entry, so the panel also stays unchanged when only one higher
-		// level is configured.
-		if (curlvl + 1 >= 0 && curlvl + 1 < marrylvlconf.Count && marrylvlconf[curlvl + 1] != null)
+		// Returns without updating the next-level panel when there is no entry at index curlvl,
+		// which describes the next level.
+		if (curlvl >= 0 && curlvl < marrylvlconf.Count && marrylvlconf[curlvl] != null)
 		{
 			nextLvl = curlvl + 1;
 		}
@@ -1347,8 +1346,8 @@ public class Pad_Marry : PadBase
 			if (curcnt >= needcnt)
 			{
 				cnttxt = DebugTrace.Printf(str, new string[] { curcnt.ToString(), needcnt.ToString()});
-				// Strictly above the requirement: a player exactly at attchk min gets false.
-				bool flag = PlayerManager.characterInfo.level > curconf.attchk[0].min;
+				// At or above the requirement: a player exactly at attchk min gets true.
+				bool flag = PlayerManager.characterInfo.level >= curconf.attchk[0].min;
 				_toMarry.setMarryStone(cnttxt, strlvl, flag);
 				return;
 			}
