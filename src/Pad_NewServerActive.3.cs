@@ -1003,6 +1003,7 @@ private void RegisterRankFun()
             // GetSendActByType is called once per activity token, and in the same order as the
             // tokens appear in allAct.
             var act = GetSendActByType(actAry[j]);
+            actDic.Add(j, act);
 
         }
 
