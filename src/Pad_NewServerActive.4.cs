@@ -54,9 +54,9 @@ public partial class Pad_NewServerActive : PadBase
 
     public void ButtonChange()
     {
-        for (int i = 0; i < SevenDayToggles.Length; i++)
+        for (int i = 0; i < SevenDaySmallToggles.Length; i++)
         {
-            if (SevenDayToggles[i].value)
+            if (SevenDaySmallToggles[i].value)
             {
                 SevenServerSmallTp = Convert.ToUInt32(SevenDaySmallToggles[i].name);
             }
@@ -480,6 +480,13 @@ public partial class Pad_NewServerActive : PadBase
             }
         }
         dataList.Sort((x, y) => x.carrlvl.CompareTo(y.carrlvl));
+        CarrlvlList.Clear();
+        LevelList.Clear();
+        for (var i = 0; i < dataList.Count; i++)
+        {
+            CarrlvlList.Add(dataList[i].carrlvl);
+            LevelList.Add(dataList[i].level);
+        }
         for (var i = 0; i < 15; i++)
         {
             if (i < dataList.Count)
