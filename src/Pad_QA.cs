@@ -336,7 +336,7 @@ public class Pad_QA : PadBase
 			List<Questions> list = new List<Questions> ();
 			Questions[] source;
 			// Every fourth draw comes from the B pool. Other draws pick A or B with even odds.
-			if (index % 4 == 0) {
+			if (index++ % 4 == 0) {
 				source = SystemManager.database.questioinsBs;
 			} else {
 				if (UnityEngine.Random.Range(0,1000) < 500) {
