@@ -49,7 +49,7 @@ public class Pad_SevenTarget : PadBase
     [Header("读表")]
     public UILabel giftbag;
     UIScrollView middleScrollView;
-    List<string> TextureNames;
+    List<string> TextureNames = new List<string>();
     uint dayIndex; //当前索引. 
     uint type;
     float timerAdd;
@@ -382,8 +382,8 @@ public class Pad_SevenTarget : PadBase
     public void RefreshTargetAwd(Dictionary<uint, Dictionary<uint, SevenTargetData>> dayData, msg_seven_loginawd info, uint tp, uint equal, string par)
     {
         bool find = false;
-        // && binds tighter than ||, so type 1 passes even while the panel is hidden.
-        if (IsShow() && type == 2 || type == 1)
+        // Both target tabs refresh only while the panel is shown.
+        if (IsShow() && (type == 2 || type == 1))
         {
             if ((ChildControls != null) && (ChildControls.Length > 0))
             {
@@ -950,12 +950,11 @@ public class Pad_SevenTarget : PadBase
             ShowLoaclPad();
             uint curDay = (uint)GameDataManager.playerFunData.GetCurDayIndex();
             CheckUpToggle(curDay);
-            if (curDay < UpToggles.Length)
+            if (curDay - GetDayAddIndex() < UpToggles.Length)
             {
                 // The offset subtraction turns the absolute day index into a toggle slot; for a
-                // half-month event curDay 9 selects slot 2. The guard above compares the unshifted
-                // day with the toggle count, so a half-month day past the toggle count never gets
-                // a selected tab.
+                // half-month event curDay 9 selects slot 2. The guard above applies the same
+                // offset before comparing with the toggle count.
                 UpToggles[curDay - GetDayAddIndex()].Set(true);
                 UpTogglesValueChange();
             }
@@ -1188,11 +1187,9 @@ public class Pad_SevenTarget : PadBase
                         }
                         else
                         {
-                            // A tab hidden by level hides the whole day's dot and also resets the
-                            // overall result for that day.
-                            isAnyShowTh = false;
-                            isShow = false;
-                            break;
+                            // A tab hidden by level is skipped and does not count toward the
+                            // day's dot.
+                            continue;
                         }
 
                     }
