@@ -377,6 +377,7 @@ public class Pad_Sheild:PadBase
                 if (obj == null)
                 {
                     Debug.LogError("LoadAtlas err name : " + atlasname);
+                    return;
                 }
 
                 sprite.atlas = obj;
@@ -656,9 +657,9 @@ public class Pad_Sheild:PadBase
 
         base.OnEnable();
         OpenSystemPageData opd = SystemManager.database.getOpenSystemPageDataById(18, 1);
-        // The iron tab needs a level strictly above OpenLevel. CheckToggleShow uses >= for the
-        // same entry, so the two checks can disagree at exactly OpenLevel.
-        IronTog.SetActive(opd.OpenLevel < PlayerManager.characterInfo.level);
+        // The iron tab needs a level of at least OpenLevel, the same >= rule that CheckToggleShow
+        // uses.
+        IronTog.SetActive(opd.OpenLevel <= PlayerManager.characterInfo.level);
 
 
         LuaHelper.LoadTexture("bg1", tex =>
@@ -683,6 +684,10 @@ public class Pad_Sheild:PadBase
         {
             LuaHelper.UnloadObject(eff.atlas.name.ToLower());
         }
+        if (IronUiSpriteEff.atlas != null)
+        {
+            LuaHelper.UnloadObject(IronUiSpriteEff.atlas.name.ToLower());
+        }
         GUIManager.MainGUIPanel.UpdateSheildValue();
     }
     #endregion
@@ -697,9 +702,8 @@ public class Pad_Sheild:PadBase
     {
         bool isShow = true;
         DatabaseGeneral dg = CfgDatabase.svrGeneralConfig;
-        var info = PlayerManager.characterInfo.pro_shield;
-        // This reads pro_shield directly no matter which tab is open, but the config key from
-        // GetMyShieldStrID still follows Togid.
+        var info = GetMyShieldInfo();
+        // The shield data and the config key from GetMyShieldStrID both follow Togid.
         if (info == null) return false;
         int line = (int)info.line;
         int line_lvl = (int)info.line_lvl;
