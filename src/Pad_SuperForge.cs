@@ -1054,7 +1054,7 @@ public class Pad_SuperForge : PadBase
 
         for (int i = 0; i < 13; i++)
         {
-            goStrenStars.transform.GetChild(i).GetComponent<UISprite>().spriteName = "星星1";
+            goStrenStars.transform.GetChild(i).GetComponent<UISprite>().spriteName = "星星1空";
         }
 
         goStrenAttChange.SetActive(false);
@@ -1563,7 +1563,7 @@ public class Pad_SuperForge : PadBase
     {
         // The refresh runs only when the changed item is the one shown and the awaken page is
         // open.
-        if (awakenItem.bagItem.info.id == id && currentPage == "BtnAwaken")
+        if (currentPage == "BtnAwaken" && awakenItem.bagItem != null && awakenItem.bagItem.info.id == id)
         {
             SetAwakenPanelByBageItem(awakenItem.bagItem);
         }
@@ -1652,14 +1652,17 @@ public class Pad_SuperForge : PadBase
         // tab switch anyway.
         if (!gameObject.activeInHierarchy)
             return;
-        // A new carried item goes into the first empty cell in list 2. Only type and slot are
-        // checked, not forge level, and cells hidden by InitBagItem can still be filled.
-        if (currentPage == "BtnStrengthen" && bi.GetBaseItemTempValueInt("type") == 1 && bi.GetBaseItemTempValueInt("pos") <= 15)
+        // A new carried item goes into the first empty cell in list 2. Type, slot, tier and forge
+        // level are checked, and the filled cell is shown.
+        if (currentPage == "BtnStrengthen" && bi.GetBaseItemTempValueInt("type") == 1 && bi.GetBaseItemTempValueInt("pos") <= 15
+            && bi.info.flvl >= 13
+            && (bi.GetBaseItemCarrlvl() >= 8 || CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("chuanqiqianghua").Contains(bi.GetBaseItemTempValueInt("pos"))))
         {
             for (int i = 0; i < gbisBagItem2.Length; i++)
             {
                 if (gbisBagItem2[i].bagItem == null)
                 {
+                    gbisBagItem2[i].gameObject.SetActive(true);
                     gbisBagItem2[i].SetValue(bi);
                     gbisBagItem2[i].posType = PositionType.None;
                     gbisBagItem2[i].ActionOnClick = OnClickStrengthenBagItems1;
@@ -1702,8 +1705,8 @@ public class Pad_SuperForge : PadBase
         if (currentPage != "BtnStrengthen")//强化页面
             return;
 
-        // strengItem.bagItem is null until an item is picked, and this line reads its id directly.
-        if (strengItem.bagItem.info.id == id)
+        // strengItem.bagItem is null until an item is picked, so it is checked before its id is read.
+        if (strengItem.bagItem != null && strengItem.bagItem.info.id == id)
         {
             // bagType picks the dictionary to read from: "bag" for carried items and "eqp" for
             // worn items.
@@ -1801,16 +1804,17 @@ public class Pad_SuperForge : PadBase
     }
 
     /// <summary>
-    /// The page shown decides which panel redraws. Any page other than awaken redraws the forge
-    /// panel.
+    /// The page shown decides which panel redraws: the awaken panel on the awaken page, the forge
+    /// panel on any other page, each only when its item is shown.
     /// </summary>
     public void UpdatePanelShow()
     {
         if (currentPage == "BtnAwaken")
         {
-            SetAwakenPanelByBageItem(awakenItem.bagItem);
+            if (awakenItem.bagItem != null)
+                SetAwakenPanelByBageItem(awakenItem.bagItem);
         }
-        else
+        else if (strengItem.bagItem != null)
         {
             SetStrengthenPanelByBageItem(strengItem.bagItem);
         }
