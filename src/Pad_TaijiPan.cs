@@ -265,6 +265,14 @@ public class Pad_TaijiPan : PadBase
 			for (int i = 0; i < ItemTaiji.Length; i++)
 			{
 				ItemTaiji[i].gameObject.SetActive(true);
+				for (int c = ItemTaiji[i].childCount - 1; c >= 0; c--)
+				{
+					GuiBagItem oldItem = ItemTaiji[i].GetChild(c).GetComponent<GuiBagItem>();
+					if (oldItem != null)
+					{
+						UnityEngine.Object.Destroy(oldItem.gameObject);
+					}
+				}
 			}
 			cfg_general_chess_game chessGameConf = CfgDatabase.svrGeneralConfig.GetChessGameConf(CurrentLevel);
 			for (int j = 0; j < chessGameConf.awd.Count; j++)
