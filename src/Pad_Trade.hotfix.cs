@@ -300,6 +300,7 @@ public class Pad_Trade : PadBase
             currentApplyId = item.Key;
             item.Value.transform.FindChild("select").gameObject.SetActive(true);
         }
+        makeSelectShow(currentApplyId);
         playClickMuscic();
     }
    
@@ -1002,13 +1003,13 @@ public class Pad_Trade : PadBase
 			return;
 		}
 
-		// judge guarantees digits only, but a long enough string can still overflow uint and
-		// throw.
-		uint tempGold = uint.Parse(playerGoldInput.value);
+		// judge guarantees digits only; a string too large for uint fails to parse and is
+		// refused.
+		uint tempGold;
+		bool parsed = uint.TryParse(playerGoldInput.value, out tempGold);
 		// This checks the new amount plus the gold already offered against current gold, e.g. 300
-		// offered plus 800 typed exceeds 1000. The sum is unsigned and can wrap for very large
-		// inputs.
-		if (tempGold + goldUint > PlayerManager.characterInfo.gold)
+		// offered plus 800 typed exceeds 1000. Amounts whose unsigned sum would wrap are refused.
+		if (!parsed || tempGold > uint.MaxValue - goldUint || tempGold + goldUint > PlayerManager.characterInfo.gold)
 		{
 			UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("lan_panel", "trade7"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
 			playerGoldInput.value = "0";
@@ -1029,22 +1030,23 @@ public class Pad_Trade : PadBase
 		}
 
 		// Values above the player's gold revert to the last accepted input rather than to zero.
-		if (uint.Parse(playerGoldInput.value) > PlayerManager.characterInfo.gold)
+		uint inputGold;
+		if (!uint.TryParse(playerGoldInput.value, out inputGold) || inputGold > PlayerManager.characterInfo.gold)
 		{
 			playerGoldInput.value = lastPlayerInputGold.ToString();
 			return;
 		}
-		lastPlayerInputGold = uint.Parse(playerGoldInput.value);
+		lastPlayerInputGold = inputGold;
 	}
 	public void inputTradeGold()
 	{
-		if (!judge(myGoldPut.value ))
+		uint tempGold;
+		if (!judge(myGoldPut.value ) || !uint.TryParse(myGoldPut.value, out tempGold))
 		{
 			UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("lan_panel", "trade6"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
 			myGoldPut.value = "0";
 			return;
 		}
-        uint tempGold = uint.Parse(myGoldPut.value);
         GameDataManager.tradeData.trade_add_itm(tempGold);
 
 	}
