@@ -880,7 +880,7 @@ public class Pad_Transfer : PadBase
 			_misDatas.Add(" " + datasOut);
 			datasOut = string.Empty;
 		}
-		// Finds the class's skill book for the required stage, takes the last book read if none
+		// Finds the class's skill book for the required stage, takes the last book with a config if none
 		// matches, and compares its level with the book's top level (level count - 1). At the top
 		// level the shortcut submits the mission; below it, it opens the skill panel.
 		if (accepts.ContainsKey("skill_book_chk"))
@@ -894,10 +894,11 @@ public class Pad_Transfer : PadBase
                     for (int i = 0; i < skillBook.Count; i++)
                     {
                         int _book_id = skillBook[i];
-                        sc = CfgDatabase.svrSkillConfig.get_book_conf(_book_id);
-                        _curBookId = _book_id;
-                        if (sc == null)
+                        cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf(_book_id);
+                        if (bookConf == null)
                             continue;
+                        sc = bookConf;
+                        _curBookId = _book_id;
                         var carrlvl = sc.carr_lvl;
                         var carrlvl2 = accepts.skill_book_chk[0].carrlvl;
                         if (carrlvl == carrlvl2)
@@ -919,7 +920,7 @@ public class Pad_Transfer : PadBase
                     curlv = books[(uint)lastback].bk_lvl;
                 }
 
-                // sc is the config of the last book looked up. If no book list is found, this
+                // sc is the config of the last book found with a config. If no book list is found, this
                 // stays an empty new instance.
                 int maxlv = sc.bk_lvl.Count - 1;
                  if (curlv >= maxlv)
@@ -1076,11 +1077,12 @@ public class Pad_Transfer : PadBase
 		    cfg_skill_skill_book sc = new cfg_skill_skill_book();
             foreach (var i in skillbook)
             {
-                 subId = i;
-                sc = CfgDatabase.svrSkillConfig.get_book_conf(subId);
-                if (sc == null)
+                cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf(i);
+                if (bookConf == null)
                     continue;
-                else if (sc.carr_lvl == accepts.skill_book_chk[0].carrlvl)
+                subId = i;
+                sc = bookConf;
+                if (sc.carr_lvl == accepts.skill_book_chk[0].carrlvl)
                 {
                     break;
                 }
@@ -1124,8 +1126,9 @@ public class Pad_Transfer : PadBase
 					}
 				}
 				details = SystemManager.database.GetLanguagePark("transfer", "pkinfo");
-				if (curGoalCnt != goalCnt1)
+				if (cnt < vip)
 				{
+					complete = false;
 					details = details + "[e64c2e]" + cnt + "/" + vip + "[-]";
 				}
 				else
