@@ -510,8 +510,8 @@ public class Pad_Tutorial : PadBase {
         tempLabel = label;
         tempWords = words;
         isRuning = false;
-        StopCoroutine(WordTyping());
-        StartCoroutine(WordTyping());
+        StopCoroutine("WordTyping");
+        StartCoroutine("WordTyping");
     }
 
     IEnumerator WordTyping()
@@ -746,6 +746,9 @@ public class Pad_Tutorial : PadBase {
             return;
         }
         isRun = true;
+        CancelInvoke("NewIconFly");
+        if (SelectObj != null)
+            DestroyImmediate(SelectObj);
 
         // The step's queued action runs before the index moves on, so it reads the same GuildData
         // it was built from.
