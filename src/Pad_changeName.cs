@@ -55,7 +55,8 @@ public class Pad_changeName : PadBase
             if (_type == 0)
             {
                 LbTitleName.text = SystemManager.database.GetLanguagePark("newpanel", "inputName");
-                // Non-VIP players see no cost line, and LbNeedProp keeps its earlier text.
+                // Non-VIP players see no cost line.
+                LbNeedProp.text = string.Empty;
                 if (PlayerManager.characterInfo.isVip)
                 {
                     cfg_general_rename_cost t_config = CfgDatabase.svrGeneralConfig.Get_rename_cost();
