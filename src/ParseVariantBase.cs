@@ -187,7 +187,7 @@ public class ParseVariantBase
                     return VarType.vt_string_str_array;
                 }
                 // Datetime is tried last, so "10:20:30" reaches it, while "1-2" was already taken
-                // as an int.
+                // as a number list.
                 if(IsDatetime(sVal))
                 {
                     return VarType.vt_string_datetime; 
@@ -949,9 +949,9 @@ public class ParseVariantBase
         for (int i = 0; i < n; ++i)
         {
             char ch = value[i];
-            // Signs are allowed anywhere, so "1-2" and "+" pass as numbers even though
-            // Convert.ToInt32 would not parse them.
-            if ((ch < '0' || ch > '9') && (ch != '-' && ch != '+'))
+            // A sign is allowed only as the first character of a longer value, matching what
+            // Convert.ToInt32 can parse.
+            if ((ch < '0' || ch > '9') && !(i == 0 && n > 1 && (ch == '-' || ch == '+')))
             {
                 return false;
             }
