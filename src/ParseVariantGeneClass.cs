@@ -109,7 +109,7 @@ public class ParseVariantGeneClass : ParseVariantBase
                     continue;
 
                 string subTypeStr = GetVarTypeStr(vs[i], subname, vName);
-                VarType subType = GetVarType(vs[i], vName, parentName);
+                VarType subType = GetVarType(vs[i], subname, vName);
 
                 MemberListToDictInfo md = GetMemberListToDictInfo(vName, subname);
                 if (subType == VarType.vt_int_table || subType == VarType.vt_int_dict || md != null)
@@ -497,10 +497,10 @@ public class ParseVariantGeneClass : ParseVariantBase
                     string name = GetClassMemberOldName(type.Key, oldName);
                     if(infos[0] == "int")
                     {
-                        // Int members of var classes get -22222 as their initializer. This is
-                        // appended after any default set above, which yields two initializers when
-                        // one already exists.
-                        info += string.Format(" = {0}", -22222);
+                        // Int members of var classes get -22222 as their initializer unless a
+                        // default was already set above.
+                        if (!hasDefaultVal)
+                            info += string.Format(" = {0}", -22222);
                         getIntStr += string.Format("\t\t\tcase \"{0}\": return {1};\r\n", 
                         name, 
                         oldName);
@@ -693,7 +693,7 @@ public class ParseVariantGeneClass : ParseVariantBase
 
                     prefix = cfgPrefix;
                 }
-                else if (info.IndexOf("cfg_ss_dict") > 0 || info.IndexOf("cfg_si_dict ") > 0)
+                else if (info.IndexOf("cfg_ss_dict") > 0 || info.IndexOf("cfg_si_dict") > 0)
                 {
                     dictList.Add(subCname);
                 }
