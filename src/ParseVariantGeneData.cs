@@ -82,7 +82,7 @@ public class ParseVariantGeneData : ParseVariantBase
 					{
 						if (value is float)
 						{
-							value = (int)((float)value * 100);
+							value = Mathf.RoundToInt((float)value * 100);
 						}
 					}
 					else
