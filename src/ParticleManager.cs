@@ -59,6 +59,11 @@ public class ParticleManager : MonoBehaviour
                         dd.isDyCached = dyCacheParticle;
                     }
                 }
+                if (parent == null)
+                {
+                    if (dd) DestroyParticle(obj); else UnityEngine.Object.Destroy(obj);
+                    yield break;
+                }
                 obj.transform.parent = parent;
                 obj.transform.localPosition = Vector3.zero;
                 obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
@@ -104,6 +109,12 @@ public class ParticleManager : MonoBehaviour
                 if (dd)
                 {
                     dd.PlayEffectWithLevel(level);
+                }
+
+                if (parent == null)
+                {
+                    UnityEngine.Object.Destroy(obj);
+                    yield break;
                 }
 
                 StateParticle sp = new StateParticle();
@@ -200,6 +211,11 @@ public class ParticleManager : MonoBehaviour
                 {
                     dd.PlayEffectWithLevel(level);
                 }
+                if (parent == null)
+                {
+                    UnityEngine.Object.Destroy(obj);
+                    yield break;
+                }
                 obj.transform.parent = parent;
                 obj.transform.localPosition = Vector3.zero;
                 obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
@@ -240,9 +256,9 @@ public class ParticleManager : MonoBehaviour
             resName = string.Format("{0}_low", resName);
         }
 
-        // With dynamic caching on, the first spawn is overwritten by the dynamic-cache spawn. If
-        // that returns null, the plain cache is tried again.
-        GameObject particle = GameManager.objectCacheMgr.SpawnByName(CacheType.ResName_Particle, resName);
+        // With dynamic caching on, the dynamic cache is tried first. If that returns null, the
+        // plain cache is tried.
+        GameObject particle = null;
         if (dyCacheParticle)
         {
             particle = GameManager.objectCacheMgr.SpawnByName(CacheType.ResName_Particle, resName, true);
@@ -253,10 +269,11 @@ public class ParticleManager : MonoBehaviour
         }
 
         // The bind point is checked only after a spawn from cache has already happened. On this
-        // exit that spawned object is neither placed nor despawned.
+        // exit that spawned object is returned through DestroyParticle.
         if (particleBindPoint == null)
         {
             Debug.LogError("there is no particleBindPoint");
+            DestroyParticle(particle);
             yield break;
         }
 
@@ -394,10 +411,12 @@ public class ParticleManager : MonoBehaviour
             particle.transform.localPosition = Vector3.zero;
         }
 
-        // With a null source the effect is placed, but it is never rotated, offset or activated.
-        // If it was deactivated above, it stays hidden.
+        // With a null source the effect is placed and activated, but it is never rotated or offset.
         if (srcInst == null)
+        {
+            particle.SetActive(true);
             yield break;
+        }
 
         particle.transform.rotation = srcInst.transform.rotation;
         // The offset is added to localPosition. When isWorld is set the effect is not parented, so
@@ -450,10 +469,13 @@ public class ParticleManager : MonoBehaviour
             yield break;
         }
 
-        // The parent is checked only after spawning, so a null parent here leaves a spawned object
-        // unplaced.
+        // The parent is checked only after spawning, so a null parent here returns the spawned
+        // object through DestroyParticle.
         if (parent == null)
+        {
+            DestroyParticle(particle);
             yield break;
+        }
         EffectControl dd = particle.GetComponent<EffectControl>();
         if (src != null)
         {
