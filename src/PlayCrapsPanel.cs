@@ -504,7 +504,25 @@ public class PlayCrapsPanel : MonoBehaviour
         _movePath = movePath;
 
         Variant frist = _movePath[0];
-        _movePath.Remove(0);
+        _movePath.RemoveAt(0);
+        MoveTo(frist["s"]._int, frist["e"]._int, _playNextMove);
+    }
+
+    private void _playNextMove()
+    {
+        if (_movePath == null || _movePath.Count <= 0)
+        {
+            Action fin = _finfun;
+            _finfun = null;
+            if (fin != null)
+            {
+                fin();
+            }
+            return;
+        }
+        Variant next = _movePath[0];
+        _movePath.RemoveAt(0);
+        MoveTo(next["s"]._int, next["e"]._int, _playNextMove);
     }
 
     public void MovetoStep(int curstep, int tarstep, Action onfin)
@@ -761,9 +779,9 @@ public class PlayCrapsPanel : MonoBehaviour
             _richmanConfData = CfgDatabase.svrGeneralConfig.Get_richman();
         }
 
-        string nextoutTm = UIUtility.get_time(throw_tm, false, false);
+        string nextoutTm = UIUtility.get_time((uint)time, false, false);
         // More than 1800 s left shows in red, otherwise in green.
-        if (throw_tm > 1800)
+        if (time > 1800)
         {
             color = "[ff3838]";
         }
