@@ -179,9 +179,9 @@ public class PlayerEnterData {
             else {
                 if (gen_cfg != null) {
                     if (PlayerManager.characterInfo.vip > 0) {
-                        // With no saved share state, a VIP gets the full sum only when both config
-                        // counts are positive; otherwise 0.
-                        if (gen_cfg.buycnt > 0 && gen_cfg.vipbuycnt > 0) {
+                        // With no saved share state, a VIP gets the full sum when either config
+                        // count is positive; otherwise 0.
+                        if (gen_cfg.buycnt > 0 || gen_cfg.vipbuycnt > 0) {
                             var["buy_cnt"] = (gen_cfg.buycnt + gen_cfg.vipbuycnt);
                         }
                         else {
