@@ -858,7 +858,7 @@ public class PlayerFunData
         // Day index is 1-based and counts whole 24-hour spans since start_time. start_time is in
         // seconds and cur_server_tm in milliseconds, so start_time is scaled by 1000 first.
         // Example: started 30 hours ago gives 108000000 / 86400000 = 1, plus 1 = day 2.
-        dayIndex = (uint)((curtm - (long)(data.start_time * 1000)) / 86400000) + 1;
+        dayIndex = (uint)((curtm - (long)data.start_time * 1000) / 86400000) + 1;
         // Past day 7 the weekly plan counts as finished, so the invested flag is cleared and no
         // reward flag is computed.
         if (dayIndex > 7)
@@ -868,9 +868,9 @@ public class PlayerFunData
         }
 
         bool hasGet = false;
-        // retget must be non-null here. Subtype 8 clears the list but does not replace it, and
+        // retget can be null before any day is claimed. Subtype 8 clears the list but does not replace it, and
         // subtype 9 creates it when it is missing.
-        for (int j = 0; j < data.retget.Count; j++)
+        for (int j = 0; data.retget != null && j < data.retget.Count; j++)
         {
             if (data.retget[j] == dayIndex)
             {
@@ -2054,7 +2054,7 @@ public class PlayerFunData
             else
             {
                 nobility_break_lvl = 0;
-                if (nobility_break.Count == 0)
+                if (nobility_break != null && nobility_break.Count == 0)
                 {
                     for (int i = 0; i < 5; i++)
                     {

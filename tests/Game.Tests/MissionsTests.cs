@@ -797,6 +797,20 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
     }
 
     /// <summary>
+    /// The week investment's state (s2c_ply_msg tp 13, subtype 10) of a plan bought 30 hours ago (its start in the
+    /// server's seconds) with no day claimed yet: the plan counts as bought, and its day 2's return is there to claim.
+    /// </summary>
+    [Fact]
+    public void AWeekInvestmentBoughtADayAgoWithNoDayClaimedHasTodaysReturnToClaim()
+    {
+        PlayerFunData fun = GameDataManager.playerFunData;
+        uint started = (uint)(NetSocket.Connection.cur_server_tm / 1000 - 30 * 3600);
+        Receive(new s2c_ply_msg { tp = 13, subtp = 10, start_time = started });
+        Assert.True(fun.WeekHadInvest);
+        Assert.True(fun.isWeektouzi_hasawd);
+    }
+
+    /// <summary>
     /// A sweep's entries left (s2c_ply_msg tp 38) are the level's share of entries when its difficulty costs one (the
     /// solo boss's copy, 110: share 2), which the boss hall reads; not a share named by the level's id.
     /// </summary>
