@@ -825,7 +825,7 @@ public class PlayerShopPanel : PadBase
                 go.transform.GetChild(6).gameObject.SetActive(false);
                 go.transform.GetChild(7).gameObject.SetActive(false);
                 go.transform.GetChild(8).gameObject.SetActive(false);
-                if (i == maxi)
+                if (i == maxi - 1)
                 {
                     go.transform.GetChild(9).gameObject.SetActive(true);//市场放货位说明显示
                 }
@@ -1412,11 +1412,11 @@ public class PlayerShopPanel : PadBase
         {
             if (limit_price >= _cfg_item_info.GetInt("limit_price"))
             {
-                limit_max_price = ((up_range + 100) / 100) * limit_price;
+                limit_max_price = (up_range + 100) * limit_price / 100;
             }
             else
             {
-                limit_max_price = ((up_range + 100) / 100) * _cfg_item_info.GetInt("limit_price");
+                limit_max_price = (up_range + 100) * _cfg_item_info.GetInt("limit_price") / 100;
             }
         }
         else
