@@ -115,12 +115,14 @@ public class SystemClass: MonoBehaviour
 	void OnDestroy()
 	{
 		Debug.Log("systemclass destroy");
-		// Clears m_database through the static setter before s_instance is released.
-		database = null;
-		if (null == s_instance)
+		// A copy that destroyed itself in Awake leaves the kept instance and its database as they
+		// are.
+		if (s_instance != this)
 		{
 			return;
 		}
+		// Clears m_database through the static setter before s_instance is released.
+		database = null;
         s_instance = null;
         LuaHelper.RemoveAllCachedListenMessage();
 	}
