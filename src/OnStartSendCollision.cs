@@ -9,7 +9,7 @@ public class OnStartSendCollision : MonoBehaviour
         Transform parentTrans = tr.parent;
         if (parentTrans != null)
         {
-            effectSettings = parentTrans.GetComponentInChildren<EffectSettings>();
+            effectSettings = parentTrans.GetComponent<EffectSettings>();
             if (effectSettings == null)
             {
                 GetEffectSettingsComponent(parentTrans.transform);
