@@ -12,7 +12,7 @@ public class SetStartPosByTarget : MonoBehaviour
         Transform parentTrans = tr.parent;
         if (parentTrans != null)
         {
-            effectSettings = parentTrans.GetComponentInChildren<EffectSettings>();
+            effectSettings = parentTrans.GetComponent<EffectSettings>();
             if (effectSettings == null)
             {
                 GetEffectSettingsComponent(parentTrans.transform);
