@@ -441,9 +441,9 @@ public class TreasureGuide : MonoBehaviour
             // coordinates.
             Point temppos = MapManager.Instance.getGPosByPPos((int)area.x + (int)h, (int)area.y + (int)h);
             System.Random r1 = new System.Random();
-            float tempx = r1.Next(0, 10000) / 1000;
+            float tempx = r1.Next(0, 10000) / 10000f;
             System.Random r2 = new System.Random();
-            float tempy = r1.Next(0, 10000) / 1000;
+            float tempy = r1.Next(0, 10000) / 10000f;
             temppos.x += (int)((area.width - h + 1) * tempx / h);
             temppos.y += (int)((area.height - h + 1) * tempy / h);
 
