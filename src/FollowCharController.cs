@@ -333,11 +333,10 @@ public class FollowCharController : BaseController
     {
         // Only rescans when the cached list is empty, so the pet finishes the current batch before
         // looking again. Nothing is fetched when the bag has no empty grids.
-        List<dropItem> _alldrop = GameDataManager.itemData.get_drop_items();
-        _currLootItem.RemoveAll(d => !_alldrop.Exists(a => a.dpid == d.dpid));
+        List<dropItem> _itemdrop = GameDataManager.itemData.get_drop_items();
+        _currLootItem.RemoveAll(d => !_itemdrop.Exists(a => a.dpid == d.dpid));
         if(_currLootItem.Count == 0)
         {
-            List<dropItem> _itemdrop = _alldrop;
             if (_itemdrop.Count > 0)
             {
                 bool _isemptyBag = (PlayerManager.bagPacks.get_empty_grids() == 0);

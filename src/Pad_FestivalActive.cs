@@ -2998,27 +2998,15 @@ public class Pad_FestivalActive : PadBase
         LoadTextrue(Content11_Texture, "lvlup");
         LoadTextrue(Content11_TextureBig, "lvldown");
         int needItem = 0, ltpid = 0;
-        int diffLevel = 10, diff = 0;
-        int startLvl = 0, greaterThan = 0;
+        int diff = 0;
         needItem = Convert.ToInt32(CfgDatabase.clientGeneralConfig.GetCommonConf("need_itemid"));
-        ltpid = Convert.ToInt32(CfgDatabase.clientGeneralConfig.GetCommonConf("startltpid"));
-        diffLevel = CfgDatabase.clientGeneralConfig.GetCommonConfInt("difflevel");
-        startLvl = CfgDatabase.clientGeneralConfig.GetCommonConfInt("startlevel");
         Content11_btn.GetComponentInChildren<UILabel>().text = SystemManager.database.GetLanguagePark("festivalactive", "festivalactivelab42"); // "进入";
         int itemId = PlayerManager.bagPacks.GetItemCount(needItem);
         string itemColor = itemId <= 0 ? "[ff0000]" : "[00ff00]";
         Content11_costLabel.text = "[000000]" + SystemManager.database.GetLanguagePark("active", "ticket") + "[-][u]" + itemColor
             + SystemManager.database.GetLanguagePark("itemname", needItem.ToString()) + "[/u]" + itemId + "/1";
         SetTimeByAppOpenAndIndex(14, Content11_TimeLabel);
-        // The level id moves up one step per difflevel levels above startlevel. Example:
-        // startlevel 60, difflevel 10 and level 75 give ceil(15/10) = 2, so startltpid + 1. At or
-        // below startlevel, diff stays 0 and entering is refused in Content11Onclick.
-        if (PlayerManager.characterInfo.level > startLvl)
-        {
-            greaterThan = (int)(PlayerManager.characterInfo.level - startLvl);
-            diff = (int)Math.Ceiling((double)greaterThan / diffLevel); ;
-            ltpid = ltpid + diff - 1;
-        }
+        Content11Level(out ltpid, out diff);
 
         if (PlayerManager.bagPacks.GetItemCount(needItem) > 0)
         {
@@ -3038,17 +3026,27 @@ public class Pad_FestivalActive : PadBase
     }
     private void Content11Enter()
     {
-        int ltpid = Convert.ToInt32(CfgDatabase.clientGeneralConfig.GetCommonConf("startltpid"));
+        int ltpid, diff;
+        Content11Level(out ltpid, out diff);
+        Content11Onclick((uint)ltpid, diff);
+    }
+    /// <summary>
+    /// The level id moves up one step per difflevel levels above startlevel. Example:
+    /// startlevel 60, difflevel 10 and level 75 give ceil(15/10) = 2, so startltpid + 1. At or
+    /// below startlevel, diff stays 0 and entering is refused in Content11Onclick.
+    /// </summary>
+    private void Content11Level(out int ltpid, out int diff)
+    {
+        ltpid = Convert.ToInt32(CfgDatabase.clientGeneralConfig.GetCommonConf("startltpid"));
         int diffLevel = CfgDatabase.clientGeneralConfig.GetCommonConfInt("difflevel");
         int startLvl = CfgDatabase.clientGeneralConfig.GetCommonConfInt("startlevel");
-        int diff = 0;
+        diff = 0;
         if (PlayerManager.characterInfo.level > startLvl)
         {
             int greaterThan = (int)(PlayerManager.characterInfo.level - startLvl);
             diff = (int)Math.Ceiling((double)greaterThan / diffLevel);
             ltpid = ltpid + diff - 1;
         }
-        Content11Onclick((uint)ltpid, diff);
     }
     public void SetDropBagItem(msg_php_awd awd)
     {

@@ -503,9 +503,7 @@ public class PlayCrapsPanel : MonoBehaviour
         _finfun = finFun;
         _movePath = movePath;
 
-        Variant frist = _movePath[0];
-        _movePath.RemoveAt(0);
-        MoveTo(frist["s"]._int, frist["e"]._int, _playNextMove);
+        _playNextMove();
     }
 
     private void _playNextMove()

@@ -181,16 +181,7 @@ namespace UnityEngine
         public static void UnloadAsset(Object assetToUnload) { }
 
         // Every live object of the type, inactive ones and assets too.
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object
-        {
-            List<T> found = new List<T>();
-            foreach (Object o in Object.LiveObjects())
-            {
-                T t = o as T;
-                if (t != null && !o.m_Destroyed) found.Add(t);
-            }
-            return found.ToArray();
-        }
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.LiveOfType<T>(false); }
 
         // Nothing to unload: placeholders are dropped by the garbage collector.
         public static AsyncOperation UnloadUnusedAssets()

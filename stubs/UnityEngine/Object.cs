@@ -181,13 +181,16 @@ namespace UnityEngine
                 if (type.IsInstanceOfType(o) && IsFindable(o)) found.Add(o);
             return found.ToArray();
         }
-        public static T[] FindObjectsOfType<T>() where T : Object
+        public static T[] FindObjectsOfType<T>() where T : Object { return LiveOfType<T>(true); }
+
+        // The live objects of a type: those that a find sees (findableOnly), or all that are not destroyed.
+        internal static T[] LiveOfType<T>(bool findableOnly) where T : Object
         {
             List<T> found = new List<T>();
             foreach (Object o in LiveObjects())
             {
                 T t = o as T;
-                if (t != null && IsFindable(o)) found.Add(t);
+                if (t != null && (findableOnly ? IsFindable(o) : !o.m_Destroyed)) found.Add(t);
             }
             return found.ToArray();
         }
