@@ -23,6 +23,16 @@ public class PlayerSkillEditor: MonoBehaviour
     {
         
     }
+    private static int ParseInt(string text, int current)
+    {
+        int value;
+        return int.TryParse(text, out value) ? value : current;
+    }
+    private static float ParseFloat(string text, float current)
+    {
+        float value;
+        return float.TryParse(text, out value) ? value : current;
+    }
     //设置技能释放参数列表
     void DrawGUIArea1()
     {
@@ -34,12 +44,11 @@ public class PlayerSkillEditor: MonoBehaviour
         GUILayout.Label("请输入想要释放的技能id");
         GUILayout.EndHorizontal();
         GUILayout.BeginHorizontal();
-        // int.Parse throws FormatException on empty or non-numeric text, so these fields must
-        // always hold a whole number.
-        skillid = int.Parse(GUILayout.TextField(skillid.ToString(), GUILayout.Width(100)));
+        // Empty or non-numeric text leaves the previous whole number in place.
+        skillid = ParseInt(GUILayout.TextField(skillid.ToString(), GUILayout.Width(100)), skillid);
         // Picks which loaded shake entry DrawCameraGUI edits. A negative or out-of-range index
         // draws nothing.
-        curShakeIndex = int.Parse(GUILayout.TextField(curShakeIndex.ToString(), GUILayout.Width(100)));
+        curShakeIndex = ParseInt(GUILayout.TextField(curShakeIndex.ToString(), GUILayout.Width(100)), curShakeIndex);
         GUILayout.EndHorizontal();
         GUILayout.BeginHorizontal();
         if (GUILayout.Button("编辑技能相机效果", GUILayout.Width(150)))
@@ -123,7 +132,7 @@ public class PlayerSkillEditor: MonoBehaviour
         GUILayout.Label("Decay: " + temp.Decay.ToString("0.00%"));
         temp.Decay = GUILayout.HorizontalSlider(temp.Decay, 0, 1f);
 
-        temp.ShakeDelay = int.Parse(GUILayout.TextField(temp.ShakeDelay.ToString(), GUILayout.Width(100)));
+        temp.ShakeDelay = ParseInt(GUILayout.TextField(temp.ShakeDelay.ToString(), GUILayout.Width(100)), temp.ShakeDelay);
 
         GUILayout.Space(5);
 
@@ -132,11 +141,11 @@ public class PlayerSkillEditor: MonoBehaviour
         {
             GUILayout.BeginVertical();
             GUILayout.Label("camera view id " + cameraviewInfo.CameraMoveID,GUILayout.Width(100));
-            cameraviewInfo.TargetView = int.Parse(GUILayout.TextField(cameraviewInfo.TargetView.ToString(), GUILayout.Width(100)));
-            cameraviewInfo.ToSpeed = float.Parse(GUILayout.TextField(cameraviewInfo.ToSpeed.ToString(), GUILayout.Width(100)));
-            cameraviewInfo.BackSpeed = float.Parse(GUILayout.TextField(cameraviewInfo.BackSpeed.ToString(), GUILayout.Width(100)));
-            cameraviewInfo.ArriveStay = float.Parse(GUILayout.TextField(cameraviewInfo.ArriveStay.ToString(), GUILayout.Width(100)));
-            cameraviewInfo.StartDelay = int.Parse(GUILayout.TextField(cameraviewInfo.StartDelay.ToString(), GUILayout.Width(100)));
+            cameraviewInfo.TargetView = ParseInt(GUILayout.TextField(cameraviewInfo.TargetView.ToString(), GUILayout.Width(100)), cameraviewInfo.TargetView);
+            cameraviewInfo.ToSpeed = ParseFloat(GUILayout.TextField(cameraviewInfo.ToSpeed.ToString(), GUILayout.Width(100)), cameraviewInfo.ToSpeed);
+            cameraviewInfo.BackSpeed = ParseFloat(GUILayout.TextField(cameraviewInfo.BackSpeed.ToString(), GUILayout.Width(100)), cameraviewInfo.BackSpeed);
+            cameraviewInfo.ArriveStay = ParseFloat(GUILayout.TextField(cameraviewInfo.ArriveStay.ToString(), GUILayout.Width(100)), cameraviewInfo.ArriveStay);
+            cameraviewInfo.StartDelay = ParseInt(GUILayout.TextField(cameraviewInfo.StartDelay.ToString(), GUILayout.Width(100)), cameraviewInfo.StartDelay);
             GUILayout.EndVertical();
         }
        
