@@ -329,7 +329,7 @@ public class PlayerSkillUseController : MonoBehaviour
             if (string.IsNullOrEmpty(iconname))
             {
                 Debug.LogError("GetSkillIconName  = " + skill.skillId + iconname);
-                return;
+                continue;
             }
 
             if (GUIManager.Instance != null)
@@ -841,7 +841,7 @@ public class PlayerSkillUseController : MonoBehaviour
             {
                 if (angrybutton.skillGo.activeSelf)
                 {
-                    angrybutton.skillGo.SetActive(true);
+                    angrybutton.skillGo.SetActive(false);
                 }
             }
 
@@ -1615,7 +1615,7 @@ public class PlayerSkillUseController : MonoBehaviour
             }
             else
             {                
-                skillbutton4.locklable.text = string.Empty;
+                skillbutton5.locklable.text = string.Empty;
             }
         }
         if (skId == skillbutton4.skillId)
@@ -1712,6 +1712,11 @@ public class PlayerSkillUseController : MonoBehaviour
     #region 销毁界面的时候去除相应事件的监听
     void OnDestroy()
     {
+        if (_timerHandle != null && APP.Instance != null)
+        {
+            APP.Instance.timer.clearTimer(_timerHandle);
+            _timerHandle = null;
+        }
 
         skillbutton0.skillbtn.OnBtnPressed.RemoveListener(OnButton0Pressed);
 
