@@ -476,13 +476,13 @@ public class PreloadObjectManager : MonoBehaviour
                 UnityEngine.Object obj = download.assetBundle.LoadAsset<UnityEngine.Object>("database" + LocalizationManager.Instance.GetDatabasePath().ToLower());
 
                 //obj为myprefab是预设对象
-                DataObj = GameObject.Instantiate(obj) as GameObject;
+                DataObj = obj != null ? GameObject.Instantiate(obj) as GameObject : null;
                 if (DataObj == null)
                 {
                     // If the named asset is not a GameObject, the bundle's main asset is tried as
                     // a fallback.
                     obj = download.assetBundle.mainAsset;
-                    DataObj = GameObject.Instantiate(obj) as GameObject;
+                    DataObj = obj != null ? GameObject.Instantiate(obj) as GameObject : null;
                 }
                 if (DataObj != null)
                 {
@@ -583,10 +583,10 @@ public class PreloadObjectManager : MonoBehaviour
             {
                 yield return null;
             }
-            // If a variant collection fails to load, the coroutine stops without setting
-            // ShaderWarmUpOver, so Update never reports completion.
+            // If a variant collection fails to load, it is skipped and warm-up goes on with the
+            // rest, so ShaderWarmUpOver is still set.
             if(request.objInst == null)
-                yield break;
+                continue;
             ShaderVariantCollection shotVariantShostVarint = request.objInst as ShaderVariantCollection;
             if (!shotVariantShostVarint.isWarmedUp) shotVariantShostVarint.WarmUp();
         }
