@@ -85,12 +85,12 @@ public class PushMesManager : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// The query values are appended as they are, without URL escaping.
+    /// The query values are URL-escaped before they are appended.
     /// </summary>
     public IEnumerator _SendReport(string accName, int type, string str)
     {
         string url = "http://" + ReporIp + "/server_web/client.php";
-        url += "?ID=" + accName + "&type=" + type + "&str=" + str;
+        url += "?ID=" + Uri.EscapeDataString(accName ?? string.Empty) + "&type=" + type + "&str=" + Uri.EscapeDataString(str ?? string.Empty);
 
         LoggerHelper.Info("UpdateManager-->_SendReport()==>url:" + url);
 
@@ -143,11 +143,6 @@ public class PushMesManager : UnityEngine.MonoBehaviour
 
                 byte[] bytes = System.Text.Encoding.UTF8.GetBytes(www.text);
 
-                // The fetched text goes back to UTF-8 bytes because the row parser takes bytes.
-                arr_pushMesInfor = GetPlatformInfor(bytes);
-
-
-
                 if (www != null)
                 {
                     if (www.assetBundle != null)
@@ -158,6 +153,9 @@ public class PushMesManager : UnityEngine.MonoBehaviour
                     www.Dispose();
                     www = null;
                 }
+
+                // The fetched text goes back to UTF-8 bytes because the row parser takes bytes.
+                arr_pushMesInfor = GetPlatformInfor(bytes);
 
                 // Clears any reminders with these ids left from an earlier session, since the app
                 // is in the foreground now.
