@@ -49,7 +49,7 @@ public class PvpGuide : MonoBehaviour {
 		if(GUIManager.MainGUIPanel != null)
 			GUIManager.MainGUIPanel.SetFsvJoyState(isActivate,true);
 
-		if(GUIManager.Instance !=null){
+		if(WorldManager.Instance !=null){
 			WorldManager.Instance.ShowJoyStick(isActivate,true);
 		}
 	}
@@ -109,6 +109,12 @@ public class PvpGuide : MonoBehaviour {
 			}
 		else
 		{
+			if(InPvpReadyTime)
+			{
+				InPvpReadyTime = false;
+				if(isNeedStart)
+					ChangePlayMoveState(true);
+			}
 			time32 = string.Empty;
 			setTimeText(time32);
 		}
