@@ -100,9 +100,8 @@ public class RankChildCtr : MonoBehaviour
         this.name.text = name_;
         this.camp.SetActive(camp_ == 1);
         this.camp1.SetActive(camp_ != 1);
-        // Ranks 0 to 2 get a gold class label, while medals cover ranks 1 to 3, so rank 3 has a
-        // medal but plain text.
-        if (rankIndex < 3)
+        // Ranks of 3 or below get a gold class label, matching the rows that show a medal.
+        if (rankIndex <= 3)
         {
             job.text = "[f2da00]" + carr_ + "[-]";
         }
