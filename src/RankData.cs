@@ -94,15 +94,15 @@ public class RankData
 	}
 
 	/// <summary>
-	/// end_idx stays 0. needLoadAgain therefore only checks presence and expiry, and when it
-	/// reports no reload the loop below runs for a negative count cast from uint, so no rows are
-	/// added for begin_idx of 0.
+	/// end_idx is begin_idx plus rnk_cnt. needLoadAgain checks presence, cached count and expiry,
+	/// and when it reports no reload the cached rows from begin_idx up to end_idx are sent to the
+	/// panel.
 	/// </summary>
 	public void get_rank_info_by_cross_war(c2s_get_rank_info data)
 	{
 		uint rnk_tp = data.rnk_tp;
 		uint begin_idx = data.begin_idx;
-		uint end_idx = 0u;
+		uint end_idx = begin_idx + data.rnk_cnt;
 		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
 		c2s_get_rank_info.rnk_tp = rnk_tp;
 		c2s_get_rank_info.begin_idx = begin_idx;
