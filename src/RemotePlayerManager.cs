@@ -598,8 +598,13 @@ public class RemotePlayerManager : MonoBehaviour {
         if (RemotePlayerControllers.ContainsKey(iid))
         {
             RemotePlayerControllers[iid].OnLeave();
-            // Recipients_ply and RemotePlayerEnterInfos keep their entries for this player; only
-            // the iid-keyed tables are cleared.
+            // The cid-keyed entries for this player are cleared along with the iid-keyed tables.
+            RemotePlayerInfo leftInfo;
+            if (RemotePlayerInfos.TryGetValue(iid, out leftInfo))
+            {
+                PlayerManager.Instance.Recipients_ply.Remove(leftInfo.cid);
+                RemotePlayerEnterInfos.Remove(leftInfo.cid);
+            }
             RemotePlayerInfos.Remove(iid);
             RemotePlayerControllers.Remove(iid);
             PlayerManager.Instance.Recipients.Remove(iid);
@@ -726,11 +731,14 @@ public class RemotePlayerManager : MonoBehaviour {
                 }
                 else
                 {
-                    // An expired entry is only evicted here; act is not called and no query is
-                    // sent on this call.
+                    // An expired entry is evicted and a fresh query is sent for it.
                     if (tm > _bsPlayerInfoCache[cid].tm)
                     {
                         _bsPlayerInfoCache.Remove(cid);
+                        if (!bs_backActlist.ContainsKey(cid))
+                            bs_backActlist.Add(cid, act);
+                        else bs_backActlist[cid] = act;
+                        query_ply_info(cid, tp, bslvl, needdb);
                     }
                     else
                     {
@@ -780,6 +788,10 @@ public class RemotePlayerManager : MonoBehaviour {
                     if (tm > _playInfoCache[cid].tm)
                     {
                         _playInfoCache.Remove(cid);
+                        if (!backActlist.ContainsKey(cid))
+                            backActlist.Add(cid, act);
+                        else backActlist[cid] = act;
+                        query_ply_info(cid, tp, bslvl, needdb);
                     }
                     else
                     {
