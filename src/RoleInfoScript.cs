@@ -95,7 +95,7 @@ public class RoleInfoScript : PadBase
         // the first UIDragRotation found under modelParent.
         if (this._dragRotate == null)
         {
-            this._dragRotate = this.modelParent.GetComponentsInChildren<UIDragRotation>(true)[0];
+            this._dragRotate = this.modelParent.GetComponentInChildren<UIDragRotation>(true);
         }
         if (this._dragRotate != null)
         {
@@ -214,13 +214,13 @@ public class RoleInfoScript : PadBase
         if (this.gbisEquipmentItemsRight == null)
         {
             this.gbisEquipmentItemsRight = this.CreateGuiBagItems(this.tfEquipmentRight, 5, 80f);
-            this.tfEquipmentLeft.GetComponent<UIGrid>().enabled = true;
+            this.tfEquipmentRight.GetComponent<UIGrid>().enabled = true;
         }
         if (this.gbisEquipmentItemsBottom == null)
         {
             // The bottom row uses a wider 99 spacing than the 80 used for the side rows.
             this.gbisEquipmentItemsBottom = this.CreateGuiBagItems(this.tfEquipmentBottom, 5, 99f);
-            this.tfEquipmentLeft.GetComponent<UIGrid>().enabled = true;
+            this.tfEquipmentBottom.GetComponent<UIGrid>().enabled = true;
         }
     }
 
