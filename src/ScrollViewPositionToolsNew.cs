@@ -31,9 +31,9 @@ public class ScrollViewPositionToolsNew : MonoBehaviour {
         {
             CurrentX = thisTrs.position.x;
             // Scale falls linearly with distance from CurrentXCenter: at the centre it is 2 * 0.4
-            // = 0.8 with the defaults, and it reaches zero and then goes negative once the
-            // distance passes MaxBound.
-            this.thisTrs.localScale = Vec3 * (MaxBound - Mathf.Abs(CurrentX - CurrentXCenter)) * ScaleRate;
+            // = 0.8 with the defaults, and it reaches zero once the distance reaches MaxBound
+            // and stays at zero beyond it.
+            this.thisTrs.localScale = Vec3 * Mathf.Max(0f, MaxBound - Mathf.Abs(CurrentX - CurrentXCenter)) * ScaleRate;
             if (mask!=null)
             {
                 var scale = this.thisTrs.localScale;
