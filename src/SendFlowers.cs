@@ -177,7 +177,7 @@ public class SendFlowers : MonoBehaviour
             var itemconf = CfgDatabase.svrItemConfig.get_item_conf((UInt32)curTpid);
             if (itemconf.ContainsKey("yb"))
             {
-                number = (int)PlayerManager.characterInfo.yb / itemconf.GetInt("yb");
+                number = Math.Max(1, (int)PlayerManager.characterInfo.yb / itemconf.GetInt("yb"));
                 Number.text = number.ToString();
                 Yb.text = SystemManager.database.GetLanguagePark("newpanel", "need") + (number * price);
             }
