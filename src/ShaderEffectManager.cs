@@ -166,6 +166,12 @@ public class ShaderEffectManager : MonoBehaviour {
 			}
 		}
 		
+		if(changeMaterial == null)
+		{
+			Debug.LogError("changeMaterial   is  null  !!!!");
+			return;
+		}
+		
 		if(changeMaterial.Materials[eEffectShaderType.GlowEffect] == null)
 		{
 			// Glow uses the hit shader, ListShader[0], with its own colours. The edge starts
@@ -231,6 +237,11 @@ public class ShaderEffectManager : MonoBehaviour {
 				if(changeMaterial == null)
 					changeMaterial = renders.gameObject.AddComponent<ChangeMaterial>();
 			}
+		}
+		if(changeMaterial == null)
+		{
+			Debug.LogError("changeMaterial   is  null  !!!!");
+			return;
 		}
 		if(changeMaterial.Materials[eEffectShaderType.DieEffect] == null)
 		{
