@@ -94,9 +94,12 @@ public class SheildData
                 // No next line either: _curData keeps its previous value and no stats are redrawn.
                 return;
             }
-            // This curData is local and the method returns before storing it, so the activate cost
-            // is never copied into _curData.
+            // The activate cost is stored in _curData and the button state is pushed before
+            // returning.
             curData = APP.createGroup("info", info, "cost", CreateCostData(newLine.line_cost[0].itm[0]));
+            _curData = curData;
+            _nxtData = nxtData;
+            setShieldPanelInfo();
             return;
         }
         else
@@ -144,7 +147,7 @@ public class SheildData
             }
 
         }
-        // Stored only here, after every branch has set cost; setNeedItm and NextAttNum read these
+        // Stored here for an opened line, after every branch has set cost; setNeedItm and NextAttNum read these
         // fields.
         _curData = curData;
         _nxtData = nxtData;
@@ -439,7 +442,7 @@ public class SheildData
                 AttInfolist.Add(APP.createGroup("desc", (mcfg.max - (int)lvldata["max"]).ToString()));
 
             if (cfg_root_base.ContainsValue(mcfg.respawn))
-                AttInfolist.Add(APP.createGroup("desc", (mcfg.max - (int)lvldata["respawn"]).ToString()));
+                AttInfolist.Add(APP.createGroup("desc", (mcfg.respawn - (int)lvldata["respawn"]).ToString()));
 
             if (cfg_root_base.ContainsValue(mcfg.subdmg))
                 AttInfolist.Add(APP.createGroup("desc", ((mcfg.subdmg - (int)lvldata["subdmg"]) / 10).ToString()));
