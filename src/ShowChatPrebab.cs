@@ -423,12 +423,12 @@ public class ShowChatPrebab : MonoBehaviour
         if (txt.Contains("yy="))//如果发的是语音信息 就不走富文本了
         {
             string[] texts = txt.split("yy=");
-            if (texts.Length>1)
+            if (texts.Length>2)
             {
                 selTxt.gameObject.SetActive(false);
                 selYy.gameObject.SetActive(true);
-                // Indexes 2, so voice text must split into at least three parts; the Length>1
-                // check alone does not ensure that.
+                // Indexes 2, so voice text must split into at least three parts; the Length>2
+                // check ensures that.
                 yyselfpath = texts[2];
                 // The middle part is a length in milliseconds shown as whole seconds: "4500" gives
                 // 4, so the bubble is 100+4*2 = 108 wide.
@@ -540,7 +540,7 @@ public class ShowChatPrebab : MonoBehaviour
         if (txt.Contains("yy="))
         {
             string[] texts = txt.split("yy=");
-            if (texts.Length > 1)
+            if (texts.Length > 2)
             {
                 otherTxt.gameObject.SetActive(false);
                 otherYy.gameObject.SetActive(true);
