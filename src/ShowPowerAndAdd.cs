@@ -26,11 +26,11 @@ public class ShowPowerAndAdd : MonoBehaviour {
             string addText = "g" + AddString[i];
             PowerAddLabel.text += addText;
         }
-        if (isRunning == false) {
-            if (GUIManager.MainGUIPanel.IsShow())
-                StartCoroutine("NumberAnimating");
-            else
-                gameObject.SetActive(false);
+        if (GUIManager.MainGUIPanel.IsShow()) {
+            StopCoroutine("NumberAnimating");
+            StartCoroutine("NumberAnimating");
+        } else if (isRunning == false) {
+            gameObject.SetActive(false);
         }
     }
 
