@@ -263,12 +263,12 @@ public class SingleBossGuide : MonoBehaviour
             this.starTms = new int[3];
         }
         cfg_level_lvl level = CfgDatabase.svrLevelConfig.get_level_data(GUIManager.CopyGuidePanel._curLvlData.ltpid);
-        if (level.diff_lvl != null && level.diff_lvl.Count > 0 && level.diff_lvl.ValueList[0].score_awd_tm != null && level.diff_lvl.ValueList[0].score_awd_tm.Count >= 3)
+        int index = level.slvl_diff == 1 ? 0 : 1;
+        if (level.diff_lvl != null && level.diff_lvl.Count > index && level.diff_lvl.ValueList[index].score_awd_tm != null && level.diff_lvl.ValueList[index].score_awd_tm.Count >= 3)
         {
             // slvl_diff 1 reads the first difficulty entry and any other value reads the second.
-            // The guard above only checks the first entry's count, so the second must also hold at
-            // least two score_awd_tm items.
-            int index = level.slvl_diff == 1 ? 0 : 1;
+            // The guard above checks that the selected entry exists and holds at least three
+            // score_awd_tm items.
             this.starTms[0] = level.diff_lvl.ValueList[index].score_awd_tm[0].tm;
             this.starTms[1] = level.diff_lvl.ValueList[index].score_awd_tm[1].tm;
             this.starTms[2] = level.diff_lvl.ValueList[index].score_awd_tm[2].tm;
@@ -401,6 +401,7 @@ public class SingleBossGuide : MonoBehaviour
     public void _setModeD(bool isActivity = false)
     {
         GUIManager.CopyGuidePanel.SingleBoss.SetActive(true);
+        this.starTms = null;
         this._setBossDrop();
         OnPlayerIn(); //界面打开效果
         if (isActivity)
