@@ -268,8 +268,10 @@ public class SkillCdController : MonoBehaviour
             }
 
             this.isIncd[index] = false;
-            // Assumes CoolTimeShow is set, unlike the null check inside the loop.
-            this.skills[index].CoolTimeShow.text = null;
+            if (this.skills[index].CoolTimeShow != null)
+            {
+                this.skills[index].CoolTimeShow.text = null;
+            }
             this.skills[index].CoolImage.fillAmount = 0;
 
             if (skills[index].uieffect != null)
