@@ -52,8 +52,8 @@ public class SkillChangeController : MonoBehaviour
     }
 
     /// <summary>
-    /// One invalid icon name stops the loop, and the panel is not opened, but buttons already
-    /// filled stay in place.
+    /// One invalid icon name stops the loop, and the panel is not opened; buttons already
+    /// filled are hidden and freed again.
     /// </summary>
     public void OpenChangeSKill(List<skillsInfo> skils, OnclickChangeSkill onclick)
     {
@@ -64,6 +64,7 @@ public class SkillChangeController : MonoBehaviour
             if (string.IsNullOrEmpty(iconName))
             {
                 Debug.LogError("GetSkillIconName  = " + (int)skils[i].skid+iconName);
+                OnClose();
                 return;
             }
 
