@@ -79,6 +79,7 @@ public class SkillData
         _book_skill_list.Clear();
         _eqp_add_list.Clear();
         _stone_add_list.Clear();
+        cloakSkillList = null;
         //获取技能数据
         NetSocket.Request.c2s_get_skill_info k2 = new NetSocket.Request.c2s_get_skill_info();
         NetworkManager.ClientHandle.Send(k2);
@@ -163,6 +164,7 @@ public class SkillData
 		// The list is rebuilt from scratch each time, so skills removed from _skill_list drop out
 		// of it.
 		_all_skill_list = new Dictionary<uint, skillsInfo> ();
+		cloakSkillList = null;
         Dictionary<uint, baseSkillInfo> eqpAndstone_add_skil_data = get_eqpAndstone_add_skill_data();
 
         foreach (KeyValuePair<uint, skillsInfo> item in _skill_list)
@@ -259,8 +261,8 @@ public class SkillData
             if (PlayerManager.Instance != null)
             {
                 PlayerManager.Instance.RemoveSkill(key);
+                PlayerManager.Instance.refreshSkillList(_all_skill_list, _book_list);
             }
-            PlayerManager.Instance.refreshSkillList(_all_skill_list, _book_list);
             return;
         }
 
@@ -286,8 +288,11 @@ public class SkillData
         RefreshAllSkillList();
         //更新当前的技能点
         PlayerManager.Instance.addNewSkill(msgData);
-		GUIManager.SkillPanel.addNewSkill (msgData);
-        GUIManager.SkillPanel._skillprefabpanel.RefreshPanel(msgData.skid, msgData.sklvl);
+		if (GUIManager.SkillPanel != null)
+		{
+			GUIManager.SkillPanel.addNewSkill (msgData);
+			GUIManager.SkillPanel._skillprefabpanel.RefreshPanel(msgData.skid, msgData.sklvl);
+		}
 	}
     public void decCost(NetSocket.Request.s2c_skexp_up_res msgData)
     {
@@ -309,8 +314,7 @@ public class SkillData
         }
     }
     /// <summary>
-    /// This is built once on first use and never rebuilt, so skills learned later are not included
-    /// until the object is recreated.
+    /// This is built on first use and rebuilt after the skill list is refreshed or cleaned.
     /// </summary>
     List<skillsInfo> cloakSkillList;
     public List<skillsInfo> GetCloakSkillInfo()
