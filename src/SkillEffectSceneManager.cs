@@ -75,7 +75,7 @@ public class SkillEffectSceneManager : MonoBehaviour
             yield return null;
         }
         UnloadScene(mapInfo.fileName);
-        if (PlayerControllerSimple.Instance.CacheTrans != null)
+        if (PlayerControllerSimple.Instance != null && PlayerControllerSimple.Instance.CacheTrans != null)
         {
             // Snaps the spawn point to the terrain height. This only works once the map's terrain
             // exists.
