@@ -301,8 +301,7 @@ public class SkillMgr
 
 	/// <summary>
 	/// Casts at once with no target, range or cooldown check; the character is dismounted, stopped
-	/// and set to attack state first. AnimState is used after its null check, so it must not be
-	/// null here.
+	/// and set to attack state first. Animation calls are skipped when AnimState is null.
 	/// </summary>
 	public void UseSpecificSkill(int skillid)
     {
@@ -314,11 +313,14 @@ public class SkillMgr
         if (this.inst.AnimState != null)
         {
             this.inst.AnimState.RemoveIdleStateTimer();
+            this.inst.AnimState.SetMoveSpeed(0f);
         }
-        // Runs even when AnimState was null in the check above.
-        this.inst.AnimState.SetMoveSpeed(0f);
+        // The stop and cast below run even when AnimState is null.
         this.inst.components.locomotor.Stop();
-        this.inst.AnimState.SetAction(4);
+        if (this.inst.AnimState != null)
+        {
+            this.inst.AnimState.SetAction(4);
+        }
         this.inst.ObState = ObjectState.Attack;
         SkillTemplate skill = SystemManager.database.GetSkill(skillid);
         this.SendTargetSkill(skill, 0u, null, 0f, 0f, 0);
