@@ -131,6 +131,7 @@ public class SlowPlay :MonoBehaviour {
 		public void ResetReady()
 		{
 			m_isReady = true;
+			SlowPlay.instance.m_update -= update;
 		}
 	}
 
