@@ -109,6 +109,7 @@ public class StrongerTemple : MonoBehaviour
 
         if (data.ContainsKey("linkDesc"))
         {
+            linkS.gameObject.SetActive(true);
             linkS.text = (string)data["linkDesc"];
         }
         else
