@@ -168,6 +168,8 @@ public class SystemData
 
             //符合条件的物品拾取
             var item = CfgDatabase.svrItemConfig.get_item_conf(dpitm.itm.id);
+            if (item == null)
+                return false;
 
             // Type 2 is stones, type 16 is drugs and type 32 is materials; the first matching rule
             // returns true.
