@@ -637,7 +637,7 @@ public class SystemManager : MonoBehaviour
             // AutoGame use them.
             while (GUIManager.MainGUIPanel == null || GUIManager.MainGUIPanel.playerskillusec == null)
             {
-                Mogo.Util.LoggerHelper.Info("!!!!!!!!!!!!!!!!!!!!!!!!! wait maingui and PlayerSkillUseController " + GUIManager.MainGUIPanel + ", " + GUIManager.MainGUIPanel.playerskillusec);
+                Mogo.Util.LoggerHelper.Info("!!!!!!!!!!!!!!!!!!!!!!!!! wait maingui and PlayerSkillUseController " + GUIManager.MainGUIPanel + ", " + (GUIManager.MainGUIPanel != null ? GUIManager.MainGUIPanel.playerskillusec : null));
                 yield return null;
             }
 
@@ -1054,6 +1054,8 @@ public class SystemManager : MonoBehaviour
             // Stops an in-progress map change so it cannot run against the objects destroyed
             // below.
             StopCoroutine("_DoEnterGame");
+            IsChangingMap = false;
+            waitChangeMap.Clear();
             SwitchLogin();
             yield return new WaitForSeconds(1f);
             UpdateCharInfo();
@@ -1291,6 +1293,7 @@ public class SystemManager : MonoBehaviour
                     {
                         CharacterBuilder.instance.SetTips(database.GetLanguagePark("systemprompt", "2"));
                     }
+                    www.Dispose();
                     yield break;
                 }
                 else if (texttt == "-23")
@@ -1303,6 +1306,7 @@ public class SystemManager : MonoBehaviour
                     {
                         CharacterBuilder.instance.SetTips(database.GetLanguagePark("systemprompt", "3"));
                     }
+                    www.Dispose();
                     yield break;
                 }
                 else if (texttt == "-24")
@@ -1316,6 +1320,7 @@ public class SystemManager : MonoBehaviour
                         CharacterBuilder.instance.SetTips(database.GetLanguagePark("systemprompt", "41"));
                     }
                     Mogo.Util.LoggerHelper.Info("text ==  - 24");
+                    www.Dispose();
                     yield break;
                 }
 
@@ -1330,6 +1335,7 @@ public class SystemManager : MonoBehaviour
                         CharacterBuilder.instance.SetTips(database.GetLanguagePark("systemprompt", "42"));
                     }
                     Mogo.Util.LoggerHelper.Info("text ==  - 25");
+                    www.Dispose();
                     yield break;
                 }
                 else if (texttt.Equals("-1") || texttt.Equals("-2") || texttt.Equals("-3") || texttt.Equals("-4") ||
@@ -1345,6 +1351,7 @@ public class SystemManager : MonoBehaviour
                         CharacterBuilder.instance.SetTips(database.GetLanguagePark("systemprompt", "2"));
                     }
                     Mogo.Util.LoggerHelper.Info("text == " + texttt);
+                    www.Dispose();
                     yield break;
                 }
                 else
@@ -1372,6 +1379,7 @@ public class SystemManager : MonoBehaviour
 
             DebugTrace.Log("LoginWWW:" + www.error);
             PlatformSdkManager.Instance.SDKEventPoint("Game_Login_WWWerror");
+            www.Dispose();
             yield break;
         }
 
@@ -1493,6 +1501,7 @@ public class SystemManager : MonoBehaviour
                         {
                             LoginPanel.Instance.ShowTips(database.GetLanguagePark("systemprompt", "5"));
                         }
+                        www.Dispose();
                         yield break;
                     }
                 }
@@ -1509,6 +1518,7 @@ public class SystemManager : MonoBehaviour
             {
                 www.assetBundle.Unload(false);
             }
+            www.Dispose();
             www = null;
             if (autologin)
             {
@@ -1590,6 +1600,7 @@ public class SystemManager : MonoBehaviour
                     {
                         LoginPanel.Instance.ShowTips(database.GetLanguagePark("systemprompt", "5"));
                     }
+                    www.Dispose();
                     yield break;
                 }
             }
@@ -1601,6 +1612,7 @@ public class SystemManager : MonoBehaviour
                 }
             }
         }
+        www.Dispose();
     }
 
     /// <summary>
@@ -1645,10 +1657,12 @@ public class SystemManager : MonoBehaviour
 
     private void Update()
     {
+#if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.X))
         {
             StartCoroutine(OnClickChangeRole("UpdateStep"));
         }
+#endif
     }
 
     /// <summary>
