@@ -277,7 +277,7 @@ public class TeamScript : PadBase
 		else
 		{
 			levelState = tmp;
-			targetSwitch.value = SystemManager.database.GetLanguagePark("zuduifuben", "zuduifuben_" + CopyTpid);
+			targetSwitch.value = CopyTpid == 0 ? SystemManager.database.GetLanguagePark("teampanel", "teampanellab1") : SystemManager.database.GetLanguagePark("zuduifuben", "zuduifuben_" + CopyTpid);
 		}		
 	}
 
@@ -387,9 +387,9 @@ public class TeamScript : PadBase
 			List<int> ltpid = CfgDatabase.clientGeneralConfig.GetSinglelvlInfos(1)[1].ltpid;
 			if (ltpid.Contains(svrLevelLvl1.tpid))
 			{
-				// && binds before ||, so a carrlvl-gated tier moves to the second tier even when a
-				// match was found.
-				if (!isundefind && diffLvl.attchk[0].name == "level" && PlayerManager.characterInfo.level > diffLvl.attchk[0].min || diffLvl.attchk[0].name == "carrlvl" && PlayerManager.characterInfo.carrlvl > diffLvl.attchk[0].min)
+				// The second tier is used only when no match was found and the player is above the
+				// first tier's minimum.
+				if (!isundefind && (diffLvl.attchk[0].name == "level" && PlayerManager.characterInfo.level > diffLvl.attchk[0].min || diffLvl.attchk[0].name == "carrlvl" && PlayerManager.characterInfo.carrlvl > diffLvl.attchk[0].min))
 				{
 					actoltpid = checks.ChkToObj(CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[1]).diff_lvl.ValueList[0].attchk[0]);
 					min = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[1]).diff_lvl.ValueList[0].attchk[0].min;
