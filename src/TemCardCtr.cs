@@ -60,11 +60,11 @@ public class TemCardCtr : MonoBehaviour
         if (data.ContainsKey("itm_id") && (int)data["itm_id"] > 0)
         {
             cfg_var_base itemconfig = CfgDatabase.svrItemConfig.get_item_conf((uint)data["itm_id"]);
-            // An item id with no config entry stops the setup here, leaving the card only partly
-            // filled.
+            // An item id with no config entry shows no item text.
             if (itemconfig == null)
-                return;
-            _award3_title.text = SystemManager.database.GetLanguagePark("itemname", (string)data["itm_id"]) + " * " + (string)data["itm_cnt"];
+                _award3_title.text = string.Empty;
+            else
+                _award3_title.text = SystemManager.database.GetLanguagePark("itemname", (string)data["itm_id"]) + " * " + (string)data["itm_cnt"];
         }
         else
             _award3_title.text = string.Empty;
@@ -153,6 +153,9 @@ public class TemCardCtr : MonoBehaviour
             }
             
         }
+        // The state test is passed as the locked flag, which shows Tips in addition to what
+        // isFinish 2 does.
+        InitCard(awardStars, "", levelStr, awardRexp, awardGold, condition, initStat, (string)data["state"] == "lock");
         if (data.ContainsKey("select") && data["select"])
         {
             
@@ -163,9 +166,6 @@ public class TemCardCtr : MonoBehaviour
                 GUIManager.pad_CopyMap.MoveScrollView(index);
             RefreshData();
         }
-        // The state test is passed as the locked flag, which shows Tips in addition to what
-        // isFinish 2 does.
-        InitCard(awardStars, "", levelStr, awardRexp, awardGold, condition, initStat, (string)data["state"] == "lock");
         itemSprite.gameObject.SetActive(true);
         _award1_title.SetActive(true);
         _award2_title.SetActive(true);
