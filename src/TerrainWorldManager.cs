@@ -340,9 +340,11 @@ public class TerrainWorldManager : MonoBehaviour
             yield break;
         }
         int getCount = 0;
+        List<int> missing = new List<int>();
         for (int i = 0; i < poss.Count; i++)
         {
             GameObject arrow = GameManager.objectCacheMgr.SpawnByName(CacheType.ResName_Particle, deliveryName);
+            if (arrow == null) missing.Add(i);
             if (arrow != null)
             {
                 getCount++;
@@ -374,9 +376,8 @@ public class TerrainWorldManager : MonoBehaviour
             }
         }
 
-        // Positions that got no pooled object are filled by instantiating from the bundle, but
-        // this loop starts again at index 0, so it reuses the first positions and map ids instead
-        // of the ones that failed.
+        // Positions that got no pooled object are filled by instantiating from the bundle, using
+        // the positions and map ids of the ones that failed.
         if (getCount < poss.Count)
         {
             int createCount = poss.Count - getCount;
@@ -392,8 +393,9 @@ public class TerrainWorldManager : MonoBehaviour
                 UnityEngine.Debug.LogError(" delivery particle not exist ");
                 yield break;
             }
-            for (int i = 0; i < createCount; i++)
+            for (int k = 0; k < createCount; k++)
             {
+                int i = missing[k];
                 GameObject go = UnityEngine.Object.Instantiate(info.objInst) as GameObject;
                 go.transform.position = RaycastPos(new Vector3(poss[i].x, 20, poss[i].y)) + new Vector3(0, 0.2f, 0);
                 if (delGtMapids != null)
