@@ -202,7 +202,7 @@ public class TimerManager
 
         if (useFrame)
         {
-            handle.exeTime = getTimer() + delay * 0.03f;
+            handle.exeTime = getTimer() + delay * 30f;
         }
         else
         {
@@ -235,9 +235,11 @@ public class TimerManager
     {
         if (_handlers != null)
         {
-            foreach (var data in _handlers)
+            foreach (var data in new List<KeyValuePair<object, TimerHandler>>(_handlers))
             {
-                TimerHandler handle = data.Value;
+                TimerHandler handle;
+                if (!_handlers.TryGetValue(data.Key, out handle))
+                    continue;
 
                 if (handle.repeat)
                 {
@@ -246,7 +248,7 @@ public class TimerManager
                         if (getTimer() >= handle.exeTime)
                         {
                             handle.method.Invoke();
-                            handle.exeTime = getTimer() + handle.delay * 0.03f;
+                            handle.exeTime = getTimer() + handle.delay * 30f;
                         }
                     }
                     else
@@ -267,14 +269,13 @@ public class TimerManager
                         // Zeroing exeTime first marks the one-shot as fired, so the exeTime > 0
                         // check stops it firing again before it is removed.
                         handle.exeTime = 0;
+                        _handlers.Remove(data.Key);
                         handle.method.Invoke();
-                        delllst.Add(data.Key);
                     }
                 }
             }
 
-            // Deferred removals run after the loop, because removing from the dictionary during
-            // foreach would throw.
+            // Removals requested through clearTimer run after the loop.
             for (var i = 0; i < delllst.Count; i++)
             {
                 if (delllst[i] != null && _handlers.ContainsKey(delllst[i]))
