@@ -146,8 +146,8 @@ public class ToHeart : MonoBehaviour
     public void SetGradeHearts(int level, bool lvlup)
     {
         // Up to level 10 the level itself is the number of lit hearts. Above that the remainder
-        // after cursweetlvl is used, so an exact multiple lights no hearts.
-        int n = (level <= 10 ? level : level % cursweetlvl);
+        // after cursweetlvl is used, and an exact multiple lights all 10 hearts.
+        int n = (level <= 10 ? level : (level % cursweetlvl == 0 ? 10 : level % cursweetlvl));
         for (int i = 0; i < starParent.childCount; i++)
         {
             if (i < n)
