@@ -15,7 +15,7 @@ public class ToLVL : MonoBehaviour
     public UILabel[] infoLab;
 
 	/// <summary>
-	/// Starts true, and showMissionCnt sets it to false once any attempts remain.
+	/// Starts true, and showMissionCnt sets it to false once any attempts remain and back to true when none remain.
 	/// </summary>
 	private bool showhongdian;
 	public ToLVL()
@@ -98,8 +98,8 @@ public class ToLVL : MonoBehaviour
         else
         {
             cntstr = DebugTrace.Printf(SystemManager.database.GetLanguagePark("scriptenter", "leftcnt"), data["ramcnt"]._str);
-			// After the dot has been shown once, a later zero count no longer hides it for the
-			// life of this component.
+			// A zero count hides the dot again, even after it has been shown.
+			showhongdian = true;
 			if(showhongdian)
 			{
 				hongdian.SetActive(false);
