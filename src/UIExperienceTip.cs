@@ -300,16 +300,15 @@ public class UIExperienceTip : PadBase
 				BtnEXperience.SetActive (true);
 				BuyTigerPage.SetActive (false);
 				BtnBuy.SetActive (false);
-				// The two-slot layout needs exactly two buy tpids. tpids from showRideID is
-				// indexed at 0 and 1 as well, so that list also needs two entries, or an empty
-				// list is returned when unset.
+				// The two-slot layout needs exactly two buy tpids. tpids from showRideID gives the
+				// two models; a slot without its entry (an empty list when unset) shows none.
 				if (_ride != null && _ride.buyitem != null && _ride.buyitem.Length == 2) {
 					
 					cfg_var_base sc =  CfgDatabase.svrItemConfig.get_item_conf((uint)_ride.buyitem[0]);
 					// The button's GameObject name carries the tpid that buyitem later parses, so
 					// it must stay a plain unsigned number.
 					Buybtn1.name = _ride.buyitem[0].ToString();
-					int m = CfgDatabase.clientGeneralConfig.GetRideObj(tpids[0]);
+					int m = tpids.Count > 0 ? CfgDatabase.clientGeneralConfig.GetRideObj(tpids[0]) : 0;
 					if (m != 0) {
 						BuyRideModel.SpawnNuiModel(BuyRideModel.transform, 
 						                           m,
@@ -323,7 +322,7 @@ public class UIExperienceTip : PadBase
 					// Only slot 2 gets a price label; slot 1 shows no price.
 					setPrice2(sc.GetInt("yb"));
 					Buybtn2.name = _ride.buyitem[1].ToString();
-					int m2 = CfgDatabase.clientGeneralConfig.GetRideObj(tpids[1]);
+					int m2 = tpids.Count > 1 ? CfgDatabase.clientGeneralConfig.GetRideObj(tpids[1]) : 0;
 					if (m2 != 0) {
 						BuyRideMode2.SpawnNuiModel(BuyRideMode2.transform,
 						                           m2,
