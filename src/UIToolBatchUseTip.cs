@@ -237,6 +237,8 @@ public class UIToolBatchUseTip : MonoBehaviour
 
                 uint timerid = 0;
                 int curmum = 0;
+                uint batchId = id;
+                int batchTpid = (int)PlayerManager.bagPacks.BagItemPackIndexs[id].info.tpid;
                 if (!item.ContainsKey("itempkg"))//不是礼包
                 {
                     GameDataManager.itemData._realUseItem((int)id, (int)PlayerManager.bagPacks.BagItemPackIndexs[id].info.tpid, -9999999, usenum);
@@ -255,7 +257,7 @@ public class UIToolBatchUseTip : MonoBehaviour
                         }
                         else
                         {
-                            GameDataManager.itemData._realUseItem((int)id, (int)PlayerManager.bagPacks.BagItemPackIndexs[id].info.tpid, -9999999, -9999999);
+                            GameDataManager.itemData._realUseItem((int)batchId, batchTpid, -9999999, -9999999);
 
                             curmum++;
                         }
