@@ -163,7 +163,7 @@ public class UIToolBuffTip : MonoBehaviour
         if ((BuffStr != null) && BuffStr.gameObject.activeInHierarchy && !string.IsNullOrEmpty(_timestr))
         {
             string durationText = SystemManager.database.GetLanguagePark("UITileBuff", "duration");
-            string durationTime = UIUtility.get_time((uint)(_endtime - (NetSocket.Connection.cur_server_tm / 1000)), true, true);
+            string durationTime = UIUtility.get_time((uint)Math.Max(0.0, _endtime - (NetSocket.Connection.cur_server_tm / 1000)), true, true);
             string color = durationText + "[9cb3ff]" + durationTime + "\n";
             BuffStr.text = _timestr + color;
         }
