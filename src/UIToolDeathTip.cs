@@ -88,6 +88,7 @@ public class UIToolDeathTip : MonoBehaviour {
 
     void OnDisable()
     {
+        CancelInvoke("AutoBrith");
         UIUtility.unLoadTexeures(textureNameList);
     }
     /// <summary>
@@ -137,8 +138,8 @@ public class UIToolDeathTip : MonoBehaviour {
             vipLabTex.text = DebugTrace.Printf(vipTemp, "0/5");
             vipNum = 0;
         }
-        // Every reply schedules another AutoBrith call 10 seconds later, so repeated replies queue
-        // repeated attempts.
+        // Every reply schedules an AutoBrith call 10 seconds later, replacing any pending one.
+        CancelInvoke("AutoBrith");
         Invoke("AutoBrith", 10);
     }
 
