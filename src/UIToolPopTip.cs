@@ -85,9 +85,9 @@ public class UIToolPopTip : MonoBehaviour
                     if (i == strList.Count - 1){
                         // The last line has no trailing newline, so the label has no empty bottom
                         // row.
-                        cachestr = string.Format(cachestr + "{0}", strList[i].str);
+                        cachestr = cachestr + strList[i].str;
                     } else {
-                        cachestr = string.Format(cachestr + "{0}\n", strList[i].str);
+                        cachestr = cachestr + strList[i].str + "\n";
                     }
                 }
             }
