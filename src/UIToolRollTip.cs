@@ -24,10 +24,11 @@ public class UIToolRollTip : MonoBehaviour
 
         if (times > 1)
         {
-            for (int i = 0; i < times; i++)
+            string single = msg;
+            for (int i = 1; i < times; i++)
             {
-                // The text doubles on every pass, so times = 3 yields eight copies, not three.
-                msg = msg + "   " + msg;
+                // Each pass appends one more copy of the text, so times = 3 yields three copies.
+                msg = msg + "   " + single;
             }
         }
 
