@@ -146,6 +146,7 @@ public class UIToolTipBase : MonoBehaviour
         {
             UIEventListener.Get(ButtonDecompose).onClick        += OnClickBtnDecompose;
         }
+        _flagArr[0] = FLAG_LUCK;
 
         initlab();
 	}
@@ -285,7 +286,6 @@ public class UIToolTipBase : MonoBehaviour
     {
         if (GUIManager.PlayerShopPanel.IsShow())
         {
-            SetPlayerShop();
             if (ButtonSale != null)
             {
                 ButtonSale.SetActive(false);
@@ -334,6 +334,11 @@ public class UIToolTipBase : MonoBehaviour
             {
                 ButtonForge.SetActive(false);
             }
+            if (ButtonDecompose != null)
+            {
+                ButtonDecompose.SetActive(false);
+            }
+            SetPlayerShop();
         }
         else
         {
@@ -1261,7 +1266,7 @@ public class UIToolTipBase : MonoBehaviour
                         // produces exactly these names. When a sprite is placed, the text shifts
                         // right from -148 to -118 to make room, and the sprite sits 10 below the
                         // text line.
-                        if(data[i]["data"]["icon"]._str == "未开启1"
+                        if(data[i]["data"]["icon"]._str == "未开启"
                             || data[i]["data"]["icon"]._str == "未镶嵌"
                             || data[i]["data"]["icon"]._str.Contains("宝石"))
                         {
@@ -1922,8 +1927,7 @@ public class UIToolTipBase : MonoBehaviour
         }
         string _color = CfgDatabase.clientGeneralConfig.GetColorByType("eqp_desc");
         // For equipment, a description that resolves to the "desc_<tpid>" key text is skipped. In
-        // the fallback, the leading backslash-n pair keeps the text non-empty, so only the key
-        // comparison can drop it.
+        // the fallback, the lookup is checked before the leading backslash-n pair is added.
         if (itemConf.GetInt("tp") == 3)
         {
             string descID = "desc_" + bi.info.tpid;
@@ -1946,10 +1950,10 @@ public class UIToolTipBase : MonoBehaviour
             }
             else
             {
-                string tmp = "\\n" + SystemManager.database.GetLanguagePark("itemname", "desc_" + bi.info.tpid);
+                string tmp = SystemManager.database.GetLanguagePark("itemname", "desc_" + bi.info.tpid);
                 if (tmp != string.Empty && tmp != descID)
                 {
-                    sundry["desc"] = tmp;
+                    sundry["desc"] = "\\n" + tmp;
                 }
             }
         }
@@ -3231,8 +3235,8 @@ public class UIToolTipBase : MonoBehaviour
                     valueTop2 = getForgeMaxStr(itemData, confData, "matk_mul", forgeConfig["matk_mul"], 0, isexatt, true); ;
                     valueTop2 = CfgDatabase.clientGeneralConfig.TransToSuperText(valueTop2);
                 }
-                // This row uses only the label; valueTop and valueTop2 computed above are not
-                // added to it.
+                // This row shows valueTop after the label.
+                valueTop1 += ": " + valueTop;
                 normalAttrList.Insert(0, APP.createGroup("tp", 9
                                                                 , "data", APP.createGroup("txt", valueTop1, "line", 0, "icon", 2)));
             }
@@ -3271,8 +3275,8 @@ public class UIToolTipBase : MonoBehaviour
             // 如果是武器特殊处理
             if (confData.ContainsKey("takepos"))
             {
-                // Slot 6 weapons label the range by hand type. Without takepos, valueTop1 keeps
-                // the text from the previous block.
+                // Slot 6 weapons label the range by hand type. Without takepos, the general
+                // attack label is used.
                 if (confData.pos == 6)
                 {
                     valueTop1 = SystemManager.database.GetLanguagePark("tool_tip", "handtype_" + confData.takepos);
@@ -3282,6 +3286,10 @@ public class UIToolTipBase : MonoBehaviour
                     valueTop1 = SystemManager.database.GetLanguagePark("tool_tip", "tool_tip_24");
                 }
                 valueTop1 += ": " + valueTop;
+            }
+            else
+            {
+                valueTop1 = SystemManager.database.GetLanguagePark("tool_tip", "tool_tip_24") + ": " + valueTop;
             }
             if (isForge)
             {
@@ -3460,7 +3468,7 @@ public class UIToolTipBase : MonoBehaviour
                         typeName = SystemManager.database.GetLanguagePark("tool_tip", "pet_lvl_text");
                         cfg_client_general_pet_breeder conf = CfgDatabase.clientGeneralConfig.GetPetBreederConf((uint)itemAttchks[i]["min"]);
                         cfg_client_general_pet_breeder curConf = CfgDatabase.clientGeneralConfig.GetPetBreederConf(pcInfo.pet_breeder_lvl);
-                        typeName = DebugTrace.Printf(typeName, conf.grade.ToString());
+                        typeName = DebugTrace.Printf(typeName, conf != null ? conf.grade.ToString() : itemAttchks[i]["min"]._str);
                         // An unknown current breeder level shows as unmet, and an unknown required
                         // level shows as met.
                         if (curConf == null)
