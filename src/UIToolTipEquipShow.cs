@@ -37,9 +37,9 @@ public class UIToolTipEquipShow : MonoBehaviour
             float num = 1f;
             int @int = configData.GetInt("modelid");
             string itemColorbyQual = UIUtility.GetItemColorbyQual(configData.GetInt("qual"), false);
-            // The slot is looked up from the model id, not from tpid. Slots 3, 6, 10 and 11 get
+            // The slot is looked up from tpid. Slots 3, 6, 10 and 11 get
             // their own pose; any other slot keeps the defaults above.
-            int eqpPosByTpid = CfgDatabase.svrItemConfig.getEqpPosByTpid((uint)@int);
+            int eqpPosByTpid = CfgDatabase.svrItemConfig.getEqpPosByTpid(tpid);
             if (eqpPosByTpid == 3)
             {
                 vector2 = new Vector3(0f, -139f, -500f);
