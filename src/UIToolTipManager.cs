@@ -201,7 +201,7 @@ public class UIToolTipManager : PadBase
     [HotFix]
     public void GetTodayActivityData()
     {
-        DateTime now = APP.Instance.timer.ConvertIntDateTime(NetSocket.Connection.cur_server_tm / 1000f);
+        DateTime now = APP.Instance.timer.ConvertIntDateTime(NetSocket.Connection.cur_server_tm / 1000);
         int wkTodayIndex = 0;
         if (now.DayOfWeek == DayOfWeek.Monday)
         {
@@ -242,8 +242,8 @@ public class UIToolTipManager : PadBase
             _actDatas = GUIManager.ActivityHallPanel._actDatas;
         }
 
-        // Cross-server entries are added on every call, but AddTip3Process ignores an index it
-        // already holds. So the entry from the first call is kept for a slot, even on a later day.
+        // Cross-server entries are added on every call, and AddTip3Process replaces an index it
+        // already holds. So a slot always keeps the entry from the latest call.
         addToProcessTip3(GetCrossActTime(GUIManager.crossServiceHall._curArenaConf));
     }
 
@@ -745,7 +745,7 @@ public class UIToolTipManager : PadBase
     private void UpdateActivityProcess()
     {
         _num = 0;
-        // Integer division here, while GetTodayActivityData divides by 1000f. Both turn server
+        // Integer division here, as in GetTodayActivityData. Both turn server
         // milliseconds into seconds before conversion.
         DateTime now = APP.Instance.timer.ConvertIntDateTime(NetSocket.Connection.cur_server_tm / 1000);
         // invTime is server seconds minus the local time offset, so it compares with values from
@@ -947,6 +947,10 @@ public class UIToolTipManager : PadBase
         if (!cacheTime2.ContainsKey(info.index))
         {
             cacheTime2.Add(info.index, info);
+        }
+        else
+        {
+            cacheTime2[info.index] = info;
         }
     }
 
