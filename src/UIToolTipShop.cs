@@ -146,9 +146,12 @@ public class UIToolTipShop : MonoBehaviour
 
             tempMax = CfgDatabase.svrGeneralConfig.get_game_general_data_uint("max_repo_space"); 
             
-            // Unlike the other space types this has no guard, so a _repo_maxi above the cap wraps
-            // round to a huge uint.
-            _buyitemMax = tempMax - GameDataManager.itemData._repo_maxi;
+            // As with the other space types, _buyitemMax keeps its earlier value when slots are
+            // already at or above the cap.
+            if (tempMax > GameDataManager.itemData._repo_maxi)
+            {
+                _buyitemMax = tempMax - GameDataManager.itemData._repo_maxi;
+            }
 			_buyitemName = SystemManager.database.GetLanguagePark("LGUIItemImpl", "getGrid");
 		}else if(_buyitemData.buyType == "pShopSpace")
 		{
@@ -171,6 +174,7 @@ public class UIToolTipShop : MonoBehaviour
             {
                 _buyitemNum = _buyitemMax;
             }
+            count = _buyitemNum;
 			_buyitemName = SystemManager.database.GetLanguagePark("LGUIItemImpl", "getPShopGrid");
 		}else if (_buyitemData.buyType == "items")
 		{
@@ -242,12 +246,24 @@ public class UIToolTipShop : MonoBehaviour
 			_buyitemPrice = _buyitemData.realPrice > 0?_buyitemData.realPrice : getItemPrice();
 			
 			// 根据当前携带货币更新数量
-			if(_buyitemData.mktp == 1)
+			if(_buyitemPrice == 0)
+			{
+				_buyitemMax = 1u;
+			}else if(_buyitemData.mktp == 1)
 			{
 				_buyitemMax = (uint)(PlayerManager.characterInfo.yb / _buyitemPrice);
 			}else if (_buyitemData.mktp == 7)
 			{
 				_buyitemMax = (uint)(PlayerManager.characterInfo.bndyb / _buyitemPrice);
+			}else if (_buyitemData.mktp == 3)
+			{
+				_buyitemMax = (uint)(PlayerManager.characterInfo.hexp / _buyitemPrice);
+			}else if (_buyitemData.mktp == 8)
+			{
+				_buyitemMax = (uint)(PlayerManager.characterInfo.shoppt / _buyitemPrice);
+			}else if (_buyitemData.mktp == 9)
+			{
+				_buyitemMax = (uint)(PlayerManager.characterInfo.lotexpt / _buyitemPrice);
 			}
 
 			uint flag = (uint)GameDataManager.playerFunData.GetItemLeftCanBuyCnt(_buyitemData, (int)_buyitemData.mktp);
