@@ -155,15 +155,17 @@ public class UIToolWareHouse : MonoBehaviour {
 
         for (int i = 0; i < items.Count; ++i) {
             EquipInfo info = items[i];
-            // Items are matched by id. A match replaces the entry and returns from the whole
-            // method, so later items in the batch are skipped and the grid is not refreshed.
+            // Items are matched by id. A match replaces the entry; otherwise the item is added.
+            bool found = false;
             for (int j = 0; j < _showTempWarehouseItems.Count; ++j) {
                 if (info.id == _showTempWarehouseItems[j].id) {
                     _showTempWarehouseItems[j] = info;
-                    return;
+                    found = true;
+                    break;
                 }
             }
-            _showTempWarehouseItems.Add(info);
+            if (!found)
+                _showTempWarehouseItems.Add(info);
         }
         SetTileList();
     }
@@ -215,17 +217,19 @@ public class UIToolWareHouse : MonoBehaviour {
         for (int j = 0; j < _showTempWarehouseItems.Count; ++j) {
             if (_showTempWarehouseItems[j].id == item_id) {
                 info = _showTempWarehouseItems[j];
+                _showTempWarehouseItems[j] = item;
             }
         }
 
         if (info == null) return;
 
-        // This only reassigns the local variable; the stored list entry is not replaced.
+        // The stored list entry has been replaced above.
         info = item;
 
-        // Refreshes lock state and handlers only, not the cell contents.
+        // Refreshes lock state and handlers, then the cell contents.
         if (shouldSetTempWarehouseInfo()) {
             setTempWarehouseInfo();
+            setTempWarehouseTileList();
         }
     }
 
