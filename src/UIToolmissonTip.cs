@@ -67,7 +67,7 @@ public class UIToolmissonTip : MonoBehaviour {
         Desc.alignment = NGUIText.Alignment.Center;
         // The countdown is set only when none is running, so a repeat call does not restart the
         // timer.
-        if (CountTime == -1)
+        if (CountTime <= 0 || !gameObject.activeSelf)
         {
             CountTime = time;
         }
