@@ -63,6 +63,8 @@ public class UpdateStep_GetIp : UpdateStep_Base
                 {
                     www.assetBundle.Unload(false);
                 }
+                www.Dispose();
+                www = null;
                 UpdateStep_Base.StepInfor.Mono.StartCoroutine(this.GetServerAssetIp(true));
             }
             else
@@ -153,6 +155,9 @@ public class UpdateStep_GetIp : UpdateStep_Base
                     }
                     GameData.CheckUserName = new string[0];
                     GameData.CheckServerIP = string.Empty;
+                    www.Dispose();
+                    www = null;
+                    UpdateStep_Base.StepInfor.Mono.StartCoroutine(this.CheckStreamingAssetsGameConfig());
                 }
                 else
                 {
@@ -226,6 +231,8 @@ public class UpdateStep_GetIp : UpdateStep_Base
             GameData.CheckUserName = new string[0];
             GameData.CheckServerIP = string.Empty;
             LoggerHelper.Error("-->GetServerAssetIp()==>www.error:" + www.error, true);
+            www.Dispose();
+            www = null;
             if (Event_SetAssetIp != null)
             {
                 Event_SetAssetIp(assetIp);
@@ -247,6 +254,8 @@ public class UpdateStep_GetIp : UpdateStep_Base
                 GameData.CheckUserName = new string[0];
                 GameData.CheckServerIP = string.Empty;
                 LoggerHelper.Error("-->GetServerAssetIp()1111====>tempText:" + tempText, true);
+                www.Dispose();
+                www = null;
                 UpdateStep_Base.Event_SkipToStep(UpdateStep_Base.Step.CheckVersionNumber);
             }
             else
