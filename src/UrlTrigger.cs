@@ -261,6 +261,12 @@ public class UrlTrigger : MonoBehaviour
                                         string[] openui_names = item.name.Split('_');
                                         if (openui_names[0] == strs[1])
                                         {
+                                            if (PlayerManager.characterInfo.level < item.lvl)
+                                            {
+                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
+                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                continue;
+                                            }
                                             // While the mail panel is open, the cached pad is
                                             // cleared and a callback is registered. That callback
                                             // reopens mail when the target pad closes. This same
