@@ -438,9 +438,9 @@ public class WuxunBroken : MonoBehaviour
             int hasPt = (int)PlayerManager.characterInfo.nobpt;
             int hasItem = PlayerManager.bagPacks.GetItemCount(nextData.break_cost_item);
             int needItemCnt = nextData.break_cost_item_cnt;
-            int maxLvl = nextData.nob_break_max_lvl;
-            // The level check compares against nob_break_max_lvl, which is never assigned here and
-            // so stays 0. The displayed requirement below uses nextData.level instead.
+            int maxLvl = nextData.level;
+            // The level check compares against nextData.level, the same requirement that is
+            // displayed below.
             result = hasPt >= needPt && hasItem >= needItemCnt && PlayerManager.characterInfo.level >= maxLvl;
             SetGradept(needPt, needItem, hasPt, hasItem, needItemCnt, nextData.level);
         }
