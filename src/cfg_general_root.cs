@@ -425,6 +425,7 @@ public class cfg_general_root : cfg_root_base
 		}
 		this.wing.line_ex.OnAfterDeserialize();
 		this.room.OnAfterDeserialize();
+		this.yb_change_item.OnAfterDeserialize();
 		foreach (var _cur_nobility_break in this.nobility_break.ValueList) {
 			foreach (var _cur_cost in _cur_nobility_break.cost) {
 				_cur_cost.itm.OnAfterDeserialize();
@@ -446,6 +447,7 @@ public class cfg_general_root : cfg_root_base
 			}
 		}
 		this.ybract.OnAfterDeserialize();
+		this.yb_give_yb.OnAfterDeserialize();
 		// mcard_dawd, w_hexp_rnk_awd, weekinvest.dayret and w_hexp_rnk_awd_ex are plain lists, so
 		// only their award items are prepared, with no call on the list itself.
 		foreach (var _cur_mcard_dawd in this.mcard_dawd) {
