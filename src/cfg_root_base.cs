@@ -233,7 +233,7 @@ public class cfg_root_base
 		}
 		else if (obj is uint)
 		{
-			return (int)obj == NullValue;
+			return unchecked((int)(uint)obj) == NullValue;
 		}
 		else if (obj is string)
 		{
