@@ -114,9 +114,6 @@ public class clanMemberinfo : MonoBehaviour {
         if (userdata.lastlogoff > 0)
         {
             time = SetTime((long)userdata.lastlogoff);
-            // Prefixes the colour tag to whatever name text is already there, since the name is
-            // set later in SetInfo.
-            _setGrayText();
             ack_time.color = new Color(255 / 255f, 56 / 255f, 56 / 255f);
         }
         else
@@ -159,6 +156,11 @@ public class clanMemberinfo : MonoBehaviour {
 
         _setclanjob(job);
         _setMenmbername(data.name);
+        // Prefixes the colour tag to the name just set.
+        if (userdata.lastlogoff > 0)
+        {
+            _setGrayText();
+        }
 
         // Your own row has no action button and no collider, so it cannot be clicked; a row that
         // the list reuses for another member (the order changes with the ranks) has them again.
