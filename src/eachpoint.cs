@@ -130,6 +130,7 @@ public class eachpoint : MonoBehaviour
                     // rotation.
                     case 6://up green
                         this.setIcon("箭头2");
+                        icon.transform.localRotation = Quaternion.identity;
                         // The step-count image appears only when "cnt" is present.
                         if (_confData.ContainsKey("cnt"))
                         {
@@ -138,6 +139,7 @@ public class eachpoint : MonoBehaviour
                         break;
                     case 7://up red
                         this.setIcon("箭头2");
+                        icon.transform.localRotation = Quaternion.identity;
                         if (_confData.ContainsKey("cnt"))
                         {
                             this.setIcon2(_confData["cnt"]._str);
