@@ -42,8 +42,8 @@ public class exit_control : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey is true every frame while held, so Show runs again each frame until release.
-        if (Input.GetKey(KeyCode.Escape) && (toolbox != null ))
+        // GetKeyDown is true only on the frame the key goes down, so Show runs once per press.
+        if (Input.GetKeyDown(KeyCode.Escape) && (toolbox != null ))
         {
             toolbox.Show(SystemManager.database.GetLanguagePark("exitcontrol", "exitcontrollab1"),
                 SystemManager.database.GetLanguagePark("exitcontrol", "exitcontrollab2"),
