@@ -49,6 +49,10 @@ public class forgTempPanel : MonoBehaviour
 	public void AddModeToPanel(int level)
 	{
 		this.efflvlLab.text = SystemManager.database.GetLanguagePark("wxshow", level + string.Empty);
+		if (PlayerManager.characterInfo == null)
+		{
+			return;
+		}
 		// The model is respawned only when clothing, weapon or the cloth/weapon flags change; a
 		// change to the wing flag alone does not trigger it.
 		if (this.oldclothing != PlayerManager.characterInfo.clothing || this.oldweapon_right_ != PlayerManager.characterInfo.weapon_right_ || this.oldisEduWeapon != PlayerManager.characterInfo.isEduWeapon || this.oldisEduCloth != PlayerManager.characterInfo.isEduCloth)
@@ -60,11 +64,6 @@ public class forgTempPanel : MonoBehaviour
 		this.oldisEduWeapon = PlayerManager.characterInfo.isEduWeapon;
 		this.oldidEduWing = PlayerManager.characterInfo.isEduWing;
 		this.oldisEduCloth = PlayerManager.characterInfo.isEduCloth;
-		// This null check comes after characterInfo has already been read above.
-		if (PlayerManager.characterInfo == null)
-		{
-			return;
-		}
 		this.modelParent.AddForgeEffectToModel(level, (int)PlayerManager.characterInfo.camp);
 		if (this.modelParent.transform.childCount == 0)
 		{
