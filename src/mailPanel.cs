@@ -648,8 +648,8 @@ public class mailPanel : PadBase
 
             uint r_tm = 10 - j_tm;
             // When more than 10 days have elapsed, the unsigned subtraction wraps and this clamp
-            // shows 10.
-            if (r_tm > 10) r_tm = 10;
+            // shows 0; a mail stamped after the clock's second wraps the elapsed time and shows 10.
+            if (r_tm > 10) r_tm = data_tm < tm.tm ? 10u : 0u;
             Huifuday = r_tm + SystemManager.database.GetLanguagePark("newpanel", "day");
         }
         return Huifuday;
