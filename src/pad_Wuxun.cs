@@ -209,7 +209,7 @@ public class pad_Wuxun : PadBase
         {
             // Looked up lazily because the rotation component is created with the spawned model,
             // after Awake.
-            _dragRotate = modelParent.GetComponentsInChildren<UIDragRotation>(true)[0];
+            _dragRotate = modelParent.GetComponentInChildren<UIDragRotation>(true);
         }
         if (_dragRotate != null)
         {
@@ -238,6 +238,8 @@ public class pad_Wuxun : PadBase
         togs[0].Set(false);
         togs[1].Set(false);
         Taitan.gameObject.SetActive(true);
+        TaitanBroken.SetActive(false);
+        CurrentIndex = 0;
         isfirstChange = true;
         LuaHelper.UnloadObject("bg1", false);
 
@@ -991,13 +993,16 @@ public class pad_Wuxun : PadBase
                 AttList.transform.GetChild(i).GetChild(2).GetComponent<UILabel>().text = string.Empty;
             }
         }
-        // Surplus rows are hidden but never re-shown here. If a later rank has more stats, rows
-        // hidden earlier stay hidden.
+        // Surplus rows are hidden and needed rows are shown again.
         for (int i = 0; i < AttList.transform.childCount; i++)
         {
             if (i > data.atts.Count - 1)
             {
                 AttList.transform.GetChild(i).gameObject.SetActive(false);
+            }
+            else
+            {
+                AttList.transform.GetChild(i).gameObject.SetActive(true);
             }
 
         }
@@ -1020,6 +1025,10 @@ public class pad_Wuxun : PadBase
             if (i + 1 > BgCount)
             {
                 BgList.transform.GetChild(i).gameObject.SetActive(false);
+            }
+            else
+            {
+                BgList.transform.GetChild(i).gameObject.SetActive(true);
             }
         }
     }
