@@ -25,6 +25,7 @@ public class pad_fcm:PadBase
 			{
 				warning.ToString()
 			});
+			UIToolTipManager.Instance.ShowPopTipMessage(text5, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
 		}
 		else
 		{
@@ -52,6 +53,7 @@ public class pad_fcm:PadBase
 		case 2:
 		{
 			string text = SystemManager.database.GetLanguagePark("fcm", "validate_success");
+			UIToolTipManager.Instance.ShowPopTipMessage(text, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
 			break;
 		}
 		}
@@ -93,6 +95,7 @@ public class pad_fcm:PadBase
 		if (data["r"].AsInt != 1)
 		{
 			string text = SystemManager.database.GetLanguagePark("fcm", "validate_fail");
+			UIToolTipManager.Instance.ShowPopTipMessage(text, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
 			return;
 		}
 	}
