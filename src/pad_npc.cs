@@ -146,6 +146,10 @@ public class pad_npc : PadBase
 	{
 		if( _btn_state == 1)
 		{
+			if( _has_comfirm_mis)
+			{
+				return;
+			}
 			if( GameDataManager.missionData.is_attchk_commit_mis(_curMisId))
 			{
 				_has_comfirm_mis = true;
@@ -534,15 +538,17 @@ public class pad_npc : PadBase
             UIEventListener.Get(this.btn_next).onClick = null;
         }
 
-        if (endAction != null)
+        Action action = endAction;
+        // Cleared before the call so the callback cannot fire again from a later OnEnd or skip,
+        // and a line chained from it keeps its own end action and skip handler.
+        endAction = null;
+        UIEventListener.Get(this.bg).onClick = OnClickBg;
+
+        if (action != null)
         {
-            endAction();
+            action();
         }
         
-        // Cleared after the call so the callback cannot fire again from a later OnEnd or skip.
-        endAction = null;
-
-        UIEventListener.Get(this.bg).onClick = OnClickBg;
 	}
 
     void Update()
