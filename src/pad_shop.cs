@@ -448,7 +448,7 @@ public class pad_shop
 	}
 
 	/// <summary>
-	/// When either item has yb above zero the comparison ends before the prices are compared.
+	/// Items with no yb sort after priced items; priced items are ordered by yb, highest first.
 	/// </summary>
 	private int sortsellByPrice(ShopItmsInfo obj1, ShopItmsInfo obj2)
 	{
@@ -458,11 +458,11 @@ public class pad_shop
 		{
 			return 0;
 		}
-		if (obj1.yb > 0)
+		if (obj1.yb <= 0)
 		{
 			return 1;
 		}
-		if (obj2.yb > 0)
+		if (obj2.yb <= 0)
 		{
 			return -1;
 		}
