@@ -345,10 +345,10 @@ public class pad_system : PadBase
         {
             music.value = GameDataManager.systemData._systemData["music"]._bool;
             sound.value = GameDataManager.systemData._systemData["sound"]._bool;
-            // The stored volume is scaled by 100 here, but OnClickSlider stores the raw slider
-            // value without scaling.
-            musicValue.value = GameDataManager.systemData._systemData["musicValue"]._float * 100;
-            soundValue.value = GameDataManager.systemData._systemData["soundValue"]._float * 100;
+            // The stored volume is the raw slider value, as OnClickSlider stores it without
+            // scaling.
+            musicValue.value = GameDataManager.systemData._systemData["musicValue"]._float;
+            soundValue.value = GameDataManager.systemData._systemData["soundValue"]._float;
         }
         // With no saved level, level 2 is the default.
         if (GameDataManager.systemData.get_cache_data("ShowLevel").IsNullOrEmpty())
@@ -369,9 +369,9 @@ public class pad_system : PadBase
         }
         if (GameDataManager.systemData.get_cache_data("ShowPlayerNum").IsNullOrEmpty())
         {
-            // With no saved count, the slider is set to 25f. The saved branch divides by 50, so a
+            // With no saved count, the slider is set to 0.5f. The saved branch divides by 50, so a
             // saved count of 25 becomes 0.5, matching the *100/2 in OnClickSlider.
-            showPlayerNum.value = 25f;
+            showPlayerNum.value = 0.5f;
         }
         else
         {
@@ -1022,7 +1022,7 @@ public class pad_system : PadBase
         }
         SystemTitle[6] = RightOptionParent.GetChild(0).GetChild(1).GetComponent<UILabel>();
 
-        SystemLabs = new UILabel[14];
+        Array.Resize(ref SystemLabs, 18);
         SystemLabs[0] = SystemLabParent.GetChild(0).GetChild(0).GetChild(1).GetComponent<UILabel>();
         SystemLabs[1] = SystemLabParent.GetChild(1).GetChild(0).GetChild(1).GetComponent<UILabel>();
         SystemLabs[2] = SystemLabParent.GetChild(2).GetChild(0).GetChild(1).GetComponent<UILabel>();
