@@ -75,16 +75,16 @@ public class playerLoginItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Calls SetSelect(true) on every login item and then false on this one, so this item's mSlect
-    /// object is the only one hidden.
+    /// Calls SetSelect(false) on every login item and then true on this one, so this item's mSlect
+    /// object is the only one shown.
     /// </summary>
     public void OnClickItem()
     {
         for (int t = 0; t < GUIManager.NewServerActive.loginItems.Length; t++)
         {
-            GUIManager.NewServerActive.loginItems[t].SetSelect(true);
+            GUIManager.NewServerActive.loginItems[t].SetSelect(false);
         }
-        SetSelect(false);
+        SetSelect(true);
 
         GUIManager.NewServerActive.SetRinghtData(this);
     }
