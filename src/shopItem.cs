@@ -130,6 +130,7 @@ public class shopItem : MonoBehaviour
         if (effect != null)
         {
             // Badge codes 1 to 4 each pick a sprite and text; any other value hides the badge.
+            effect.gameObject.SetActive(true);
             if (eff == 1)
             {
                 effect.spriteName = "热销";
@@ -210,6 +211,10 @@ public class shopItem : MonoBehaviour
         if (_tempShop.tpid == 44652)
         {
             _tempShop.buyCallback = cancelHuicun;
+        }
+        else
+        {
+            _tempShop.buyCallback = null;
         }
         UIToolTipManager.Instance.ShowShopSecondPad(true, _tempShop);
         RemoveRedPoint();
