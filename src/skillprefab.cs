@@ -59,8 +59,8 @@ public class skillprefab : MonoBehaviour
 			if (skill.lv != null)
 				info.skilllevellimit = (uint)(skill.lv.Count - 1);
 			info.curskilllevel = DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), new string[] { data.sklvl.ToString() });
-			// This reads skill.lv without a null check, unlike the line above.
-			if (skill.lv.Count >= data.sklvl + 1)
+			// This reads skill.lv with a null check, like the line above.
+			if (skill.lv != null && skill.lv.ContainsKey((int)data.sklvl + 1))
 			{
 				info.nextskilllevel = DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), new string[] { (data.sklvl + 1).ToString() });
 			}
@@ -231,6 +231,7 @@ public class skillprefab : MonoBehaviour
 			Mlus.SetActive(false);
 			// Passing a new iterator does not stop the running coroutine; a hold is ended by
 			// isRuning turning false.
+			isRuning = false;
 			GUIManager.Instance.StopCoroutine(SendLevelUpMessage());
 			IsGrey(isGray);
 			Effect.gameObject.SetActive(false);
