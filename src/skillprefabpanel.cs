@@ -307,7 +307,7 @@ public class skillprefabpanel : MonoBehaviour
 			infom.curskilllevel = DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text","fatallvl") , sklvl.ToString());
 			// The next-level text is set only when the config has an entry for level sklvl+1;
 			// otherwise it stays empty.
-			if(data.lv.Count >= sklvl+1)
+			if(data.lv.ContainsKey((int)sklvl+1))
 				infom.nextskilllevel = DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text","fatallvl") , (sklvl+1).ToString());//下一级等级
 			infom.curskilldcr = info.curSkillTips;			//当前技能说明
 			infom.nextskilldcr = info.nextSkillTips;		//下一等级技能说明
@@ -346,11 +346,11 @@ public class skillprefabpanel : MonoBehaviour
 	
 	public void Refreshqexp()
 	{
-		if( this.gameObject.activeSelf )
+		if( this.gameObject.activeSelf && CurSkillinfo != null )
 		{
-			// Passing 1 redraws the player's current energy experience. It turns red and lowers
-			// _check only when that experience is 0, and the button is not re-evaluated.
-			_setNeedQEXP(1);
+			// Rebuilds the panel for the shown skill, so the required energy experience, _check and
+			// the button are evaluated again.
+			RefreshPanel(CurSkillinfo.skid, CurSkillinfo.sklvl);
 		}
 	}
 }
