@@ -44,8 +44,8 @@ public class sliderControl : MonoBehaviour
             {
                 thumb.spriteName = "锁定";
                 // At 0.2 per second the thumb travels the full slider in about 5 seconds. The step
-                // uses the fixed timestep, not frame time.
-                Slider.value -= spacetime * Time.fixedDeltaTime;
+                // uses frame time.
+                Slider.value -= spacetime * Time.deltaTime;
                 // Reaching 0 stops the animation, locks the slider and switches the label to the
                 // lock text and colors.
                 if (Slider.value <= 0)
@@ -63,7 +63,7 @@ public class sliderControl : MonoBehaviour
             if (isplay)
             {
                 thumb.spriteName = "滑动";
-                Slider.value += spacetime * Time.fixedDeltaTime;
+                Slider.value += spacetime * Time.deltaTime;
                 // Reaching 1 unlocks the slider and restores the slide label and colors.
                 if (Slider.value >= 1)
                 {
