@@ -80,13 +80,13 @@ public class teamprefab : MonoBehaviour
         {
             return;
         }
-        // The tooltip item is built once and reused; its tpid is fixed and does not follow
+        // The tooltip item is built once and reused until BaoBao_id changes; its tpid follows
         // BaoBao_id.
-        if (BB == null)
+        if (BB == null || eqbb.tpid != BaoBao_id)
         {
             BB = BagItem.Create(BagItemType.Equement);
             eqbb = new EquipInfo();
-            eqbb.tpid = 44651;
+            eqbb.tpid = (uint)BaoBao_id;
             BB.Init(eqbb);
         }
         UIToolTipManager.Instance.ShowPad(true, BB, false);
@@ -394,11 +394,10 @@ public class teamprefab : MonoBehaviour
                     PandaAni.SetFloat(Const.ParamHash_Speed, speed);
                 }
                 AroundParent.Rotate(new Vector3(0, -AroundParent.position.y,0),1.8f);
-                // The check only passes while the yaw is between 0 and 0.02, since eulerAngles
-                // reports values in 0–360.
-                if ((AroundParent.rotation.eulerAngles).y < 0.02)
+                // The yaw is mapped to -180–180 first, since eulerAngles reports values in 0–360.
+                if (Mathf.DeltaAngle(0f, AroundParent.rotation.eulerAngles.y) < 0.02f)
                 {
-                    if (AroundParent.rotation.eulerAngles.y > -0.02)
+                    if (Mathf.DeltaAngle(0f, AroundParent.rotation.eulerAngles.y) > -0.02f)
                     {
                         speed = 0;
                         _playAni = true;
