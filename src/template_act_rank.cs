@@ -278,6 +278,16 @@ public class template_act_rank : MonoBehaviour
             yield break;
         }
 
+        // A newer call has taken over this plaque; release what this load brought in and stop.
+        if (CurrentLoadTitleName != titleAtlasName)
+        {
+            if (atlas != null)
+            {
+                LuaHelper.UnloadObject(titleAtlasName.ToLower(), false);
+            }
+            yield break;
+        }
+
         // If loading failed, atlas is null here and the plaque stays blank; the error was already
         // logged in the callback.
         item.atlas = atlas;
