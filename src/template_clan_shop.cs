@@ -54,8 +54,8 @@ public class template_clan_shop : MonoBehaviour
 		this.attrName.text = itemColorbyQual + SystemManager.database.GetLanguagePark("itemname", cfg_var_base.GetInt("id").ToString());
 		this.btn_up.enabled = true;
 		self_clan_infoC selfInfo = GameDataManager.clanData.GetSelfInfo();
-		// Cost turns green when the player's clana covers clang, otherwise red.
-		if ((long)((ulong)selfInfo.clana) >= data["clang"]._int)
+		// Cost turns green when the player's clang balance covers clang, otherwise red.
+		if ((long)((ulong)selfInfo.clang) >= data["clang"]._int)
 		{
 			this.cost.text = "[00ff00]" + (string)data["clang"];
 		}
@@ -106,8 +106,7 @@ public class template_clan_shop : MonoBehaviour
 		{
 			num = (uint)this._shopData["item_id"];
 		}
-		// Affordability here is checked against clang, while the row colour in InitData uses
-		// clana.
+		// Affordability here is checked against clang, as is the row colour in InitData.
 		if (GameDataManager.clanData.GetSelfInfo().clang >= (uint)this._shopData["clang"])
 		{
 			PlayerManager.bagPacks.BuyItemNormal(0u, num, 1u, 4u, -1);
