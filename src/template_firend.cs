@@ -46,13 +46,12 @@ public class template_firend : MonoBehaviour
         {
             GameDataManager.buddyData.add_buddy(buddy.fcid, (uint)FriendType.Friend);
             List<msg_buddy> addFriendList = GameDataManager.buddyData.getaddFriendList();
-            // Removing while indexing forward skips the element that shifts into slot i, so two
-            // adjacent entries with the same fcid would leave one behind.
-            for (int i = 0; i < addFriendList.Count; i++)
+            // Indexing backward so removals never shift an unchecked entry into slot i.
+            for (int i = addFriendList.Count - 1; i >= 0; i--)
             {
                 if (addFriendList[i].fcid == buddy.fcid)
                 {
-                    addFriendList.Remove(addFriendList[i]);
+                    addFriendList.RemoveAt(i);
                 }
             }
         }
