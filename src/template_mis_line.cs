@@ -40,7 +40,9 @@ public class template_mis_line : MonoBehaviour {
 			}else{
 				GUIManager.TaskPanel.ClearAward();
 			}
-			UpdateMis ();
+			if (misData != null) {
+				UpdateMis ();
+			}
 		}
 		GameManager.audioManager.PlayPeristSoundWithName ("jm_ty_1", "jm_ty_1");
 	}
