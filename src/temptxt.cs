@@ -16,6 +16,7 @@ public class temptxt : MonoBehaviour
 	{
 		// While the end time is nonzero, further sends are dropped until _setSendClanBtn sees it
 		// expire and clears it.
+		_setSendClanBtn();
 		if (string.IsNullOrEmpty(str) || _limitSendClanMsgEndTm != 0L)
 		{
 			return;
