@@ -130,6 +130,11 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
         // Before it was learned, its button struck nothing down.
         string part = setUp.script.output.Substring(setUp.script.output.IndexOf("> # 1."));
         Assert.DoesNotContain("itemtext", part.Substring(0, part.IndexOf("> click UI Root/Camera/Pad_MainGUI/IconAllBtn_1")));
+        // Level 1 is the skill's last row (skils.cxml 302): its panel shows no next level, once learned (the panel's
+        // refresh) and opened again from the list (the list's row).
+        string learned = part.Substring(part.IndexOf("> wait 300 _skillprefabpanel/CurSkillLevel = Lv.1"));
+        Assert.DoesNotContain("NextSkillLevel", learned.Substring(0, learned.IndexOf("> click UI Root/Camera/Pad_Skills/tfLeftList")));
+        Assert.DoesNotContain("NextSkillLevel", learned.Substring(0, learned.IndexOf("> click UI Root/Camera/Pad_Skills/closebtn")));
         // The 1000 gold a new role has and the 1000 of the trial mission (mis.cxml 50), less the 500 of the learning (and
         // part 13's 100 of a raise and 200 of the manual).
         lock (setUp.server.world)
