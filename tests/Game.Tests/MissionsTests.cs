@@ -455,13 +455,16 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
 
     /// <summary>
     /// The experience dungeon's entry item is bought from its card and taken by its entry; its simple page counts the copy's
-    /// kills as they are told (0 / 2, then 1 / 2); its guide's experience buys open their buy tips; no end screen, but the
+    /// kills as they are told (0 / 2, then 1 / 2); its rolling notice shows its text twice, as asked, not four times; its
+    /// guide's experience buys open their buy tips; no end screen, but the
     /// experience total (the copy's kills and win), gone once closed.
     /// </summary>
     [Fact]
     public void AnExperienceDungeonsEntryItemIsBoughtItsKillsCountedItsGoodsOfferedAndItsTotalClosed()
     {
         run.Passed(27);
+        string notice = "An experience dungeon: its goods below bring more experience.";
+        Assert.Contains("ToolRollTip/labInfo = " + notice + "   " + notice + "\n", run.output);
         Assert.DoesNotContain("fbExpInfo/", run.LabelsAfter("Pad_MainGUI/fbExpInfo/btn_close"));
     }
 
