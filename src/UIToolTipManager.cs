@@ -308,7 +308,7 @@ public class UIToolTipManager : PadBase
             }
             // The buy callback is stored in the bag pack so the purchase result can reach the
             // caller.
-            if (o.buyCallback != null) PlayerManager.bagPacks._buy_callback = o.buyCallback;
+            PlayerManager.bagPacks._buy_callback = o.buyCallback;
             return;
         }
     }
