@@ -41,6 +41,32 @@ public class StartTests
     }
 
     [Fact]
+    public void AStartWithAnEmptyLocalGameConfigStillReachesTheLoginScreen()
+    {
+        HostOptions options = new HostOptions();
+        options.FramePace = 1f / 200f;
+        options.PersistentPath = Path.Combine(Path.GetTempPath(), "game-host-" + System.Guid.NewGuid().ToString("N"));
+        // The game config left empty in the persistent folder (UpdateStep_GetIp reads it before the one shipped).
+        Directory.CreateDirectory(options.PersistentPath + AssetBundleManagerNew.AssetBundleDir);
+        File.WriteAllText(options.PersistentPath + AssetBundleManagerNew.AssetBundleDir + "GameConfig.json", "");
+        GameHost host = GameHost.Start(options);
+        try
+        {
+            string result = host.Execute("wait 900 App v1");
+            Assert.False(result.StartsWith("wait"), result);
+        }
+        finally
+        {
+            for (int i = 0; i < 60; i++)
+                host.RunFrame();
+            NetworkManager.ClientHandle.Disconnect(false);
+            host.Dispose();
+            AssetBundleManagerNew.ReleaseAllAssetbundles();
+            Directory.Delete(options.PersistentPath, true);
+        }
+    }
+
+    [Fact]
     public void AnUpdatedFileWrittenOverALongerOneKeepsNoneOfItsTail()
     {
         string path = Path.GetTempFileName();
