@@ -61,8 +61,7 @@ public class SystemData
     public void InitSystemSet(bool force = false)
     {
         InitData();
-        // Stored volumes are scaled by 100 before they reach the audio manager, so a stored 0.5
-        // becomes 50.
+        // Stored volumes are the raw 0..1 slider values, as the audio manager takes them.
         _SoundControl(_systemData["music"]._bool, _systemData["sound"]._bool, _systemData["musicValue"]._float, _systemData["soundValue"]._float, -1);
         ShowSetting();
 
@@ -207,8 +206,8 @@ public class SystemData
         else
             GameManager.audioManager.BlSoundStop = true;
 
-        GameManager.audioManager.MusicVolume = musicV * 100;
-        GameManager.audioManager.SoundVolume = soundV * 100;
+        GameManager.audioManager.MusicVolume = musicV;
+        GameManager.audioManager.SoundVolume = soundV;
     }
     /// <summary>
     /// 显示设置项
