@@ -62,6 +62,8 @@ public class StartTests
             NetworkManager.ClientHandle.Disconnect(false);
             host.Dispose();
             AssetBundleManagerNew.ReleaseAllAssetbundles();
+            // The announcement shows once a process (a static flag); the start's script expects it.
+            LoginPanel.AnouncementShowed = false;
             Directory.Delete(options.PersistentPath, true);
         }
     }
