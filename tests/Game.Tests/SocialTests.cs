@@ -280,7 +280,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     }
 
     /// <summary>
-    /// The other's voice line plays as it comes and on its bubble's click, the own one on its click alone.
+    /// The other's voice line plays as it comes and on its bubble's click, the own one on its click alone; a line with
+    /// the voice marker once sets up its bubble on both sides without an exception.
     /// </summary>
     [Fact]
     public void AVoiceLinesBubbleShowsItsSecondsAndPlaysItsClipOnItsClick()
@@ -288,6 +289,8 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         run.Passed(14);
         Assert.Equal(2, run.a.log.Split("ben-1.amr is not played").Length - 1);
         Assert.Equal(1, run.b.log.Split("ben-1.amr is not played").Length - 1);
+        Assert.DoesNotContain("at ShowChatPrebab.", run.a.log);
+        Assert.DoesNotContain("at ShowChatPrebab.", run.b.log);
     }
 
     [Fact]
