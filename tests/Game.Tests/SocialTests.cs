@@ -98,7 +98,7 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
             cora.camp = 2;
             world.AddBuddy(clara, cora.cid, 1, out _);
             for (uint i = 1; i <= 1000; i++)
-                world.Mails(clara).Add(new Mail { id = i, tm = clara.crtm, conf = new Settings.MailConf { title = "Letter " + i, msg = "Dear Clara" } });
+                world.Mails(clara).Add(new Mail { id = i, tm = i == 1 ? clara.crtm - 12 * 24 * 60 * 60 : clara.crtm, conf = new Settings.MailConf { title = "Letter " + i, msg = "Dear Clara" } });
         })
         {
         }
@@ -945,6 +945,18 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     {
         clans.a.Passed(34);
         Assert.DoesNotContain("could not be taken", clans.a.LabelsAfter("click UI Root/Camera/Pad_mail/left/btn_onekey"));
+    }
+
+    /// <summary>
+    /// The first letter, twelve days old, has no days left; the others, new, ten.
+    /// </summary>
+    [Fact]
+    public void AMailOverTenDaysOldShowsNoDaysLeft()
+    {
+        clans.a.Passed(34);
+        string labels = clans.a.LabelsAfter("click UI Root/Camera/Pad_mail/left/btn_onekey");
+        Assert.Contains("dayText = 0", labels);
+        Assert.Contains("dayText = 10", labels);
     }
 
     [Fact]
