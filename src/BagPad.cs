@@ -323,7 +323,7 @@ public partial class BagPad : PadBase
         {
             // The drag target is found once and cached; it is looked up including inactive
             // children.
-            _dragRotate = modelParent.GetComponentsInChildren<UIDragRotation>(true)[0];
+            _dragRotate = modelParent.GetComponentInChildren<UIDragRotation>(true);
         }
         if (_dragRotate != null)
         {
