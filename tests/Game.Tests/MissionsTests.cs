@@ -163,13 +163,15 @@ public class MissionsTests : IClassFixture<MissionsTests.Run>, IClassFixture<Mis
 
     /// <summary>
     /// The mission line is taken from the track and handed in; the NPC's dialog lists its missions' layout alone (Type2),
-    /// none of the story talk's (Type1: its name, text, caption and award cells).
+    /// none of the story talk's (Type1: its name, text, caption and award cells). Its Hand in tapped twice hands it in
+    /// once: no refusal of a second hand-in shows.
     /// </summary>
     [Fact]
     public void TheMissionLineIsTakenFromTheTrackAndHandedInForItsAwards()
     {
         run.Passed(1);
         Assert.DoesNotMatch("Pad_Npc/(_|itemCont/)", run.LabelsAfter("Pad_Npc/Type2/_desc2 = The Village Elder has been waiting"));
+        Assert.DoesNotContain("The server refused the request.", run.LabelsAfter("wait 300 Lable_Exp = 50%"));
     }
 
     [Fact]
