@@ -350,6 +350,12 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
     }
 
     [Fact]
+    public void TheNobilityScreenClosedOnItsLimitBreakTabOpensAgainOnItsRankPageAlone()
+    {
+        PassedAndClosed(setUp.breakScript, 15, "/WuxunBroken/", "/Taitan/");
+    }
+
+    [Fact]
     public void TheCloakExchangesTabsShowItsWardrobeSuitsAndPointsShop()
     {
         PassedAndClosed(setUp.breakScript, 9, "/ClassicParent/");
