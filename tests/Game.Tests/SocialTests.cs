@@ -931,10 +931,16 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.a.Passed(33);
     }
 
+    /// <summary>
+    /// Of the letters listed, the first, twelve days old, has no days left; the others, new, ten.
+    /// </summary>
     [Fact]
     public void TheNewMailTipOfTheWorldsEntryOpensTheFirstPageOfAThousandMailsListedTakenAndDeleted()
     {
         clans.a.Passed(34);
+        string labels = clans.a.LabelsAfter("click UI Root/Camera/Pad_mail/left/btn_onekey");
+        Assert.Contains("dayText = 0", labels);
+        Assert.Contains("dayText = 10", labels);
     }
 
     /// <summary>
@@ -945,18 +951,6 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
     {
         clans.a.Passed(34);
         Assert.DoesNotContain("could not be taken", clans.a.LabelsAfter("click UI Root/Camera/Pad_mail/left/btn_onekey"));
-    }
-
-    /// <summary>
-    /// The first letter, twelve days old, has no days left; the others, new, ten.
-    /// </summary>
-    [Fact]
-    public void AMailOverTenDaysOldShowsNoDaysLeft()
-    {
-        clans.a.Passed(34);
-        string labels = clans.a.LabelsAfter("click UI Root/Camera/Pad_mail/left/btn_onekey");
-        Assert.Contains("dayText = 0", labels);
-        Assert.Contains("dayText = 10", labels);
     }
 
     [Fact]

@@ -15,10 +15,7 @@ public class StartTests
     [Fact]
     public void TheExampleScriptRunsTheStartsJobsAgainstTheServerStandIn()
     {
-        HostOptions options = new HostOptions();
-        options.FramePace = 1f / 200f;
-        GameHost host = GameHost.Start(options);
-        try
+        Started(new HostOptions(), host =>
         {
             foreach (string line in File.ReadLines(Path.Combine(host.RepoRoot, "host", "examples", "start.txt")))
             {
@@ -27,6 +24,19 @@ public class StartTests
                 Assert.False(Regex.IsMatch(result, "^(click|type|frames|wait|unknown command)\\b"), line + " -> " + result);
             }
             Assert.True(host.HasQuit);
+        });
+    }
+
+    /// <summary>
+    /// The host started at a pace of 200 frames a second runs the play, then is closed.
+    /// </summary>
+    static void Started(HostOptions options, System.Action<GameHost> play)
+    {
+        options.FramePace = 1f / 200f;
+        GameHost host = GameHost.Start(options);
+        try
+        {
+            play(host);
         }
         finally
         {
@@ -44,24 +54,20 @@ public class StartTests
     public void AStartWithAnEmptyLocalGameConfigStillReachesTheLoginScreen()
     {
         HostOptions options = new HostOptions();
-        options.FramePace = 1f / 200f;
         options.PersistentPath = Path.Combine(Path.GetTempPath(), "game-host-" + System.Guid.NewGuid().ToString("N"));
         // The game config left empty in the persistent folder (UpdateStep_GetIp reads it before the one shipped).
         Directory.CreateDirectory(options.PersistentPath + AssetBundleManagerNew.AssetBundleDir);
         File.WriteAllText(options.PersistentPath + AssetBundleManagerNew.AssetBundleDir + "GameConfig.json", "");
-        GameHost host = GameHost.Start(options);
         try
         {
-            string result = host.Execute("wait 900 App v1");
-            Assert.False(result.StartsWith("wait"), result);
+            Started(options, host =>
+            {
+                string result = host.Execute("wait 900 App v1");
+                Assert.False(result.StartsWith("wait"), result);
+            });
         }
         finally
         {
-            for (int i = 0; i < 60; i++)
-                host.RunFrame();
-            NetworkManager.ClientHandle.Disconnect(false);
-            host.Dispose();
-            AssetBundleManagerNew.ReleaseAllAssetbundles();
             // The announcement shows once a process (a static flag); the start's script expects it.
             LoginPanel.AnouncementShowed = false;
             Directory.Delete(options.PersistentPath, true);
