@@ -1617,10 +1617,7 @@ public partial class BagPad : PadBase
                         gbisEquipmentItemsRight[2].SetValue(equip);
                     else if (gbisEquipmentItemsRight[1].bagItem.info.id == equip.info.id)
                     {
-                        if (gbisEquipmentItemsRight[1].bagItem.info.id == equip.info.id)
-                        {
-                            gbisEquipmentItemsRight[1].SetValue(equip);
-                        }
+                        gbisEquipmentItemsRight[1].SetValue(equip);
                     }
                     else if (gbisEquipmentItemsRight[2].bagItem != null)
                     {
@@ -1663,10 +1660,7 @@ public partial class BagPad : PadBase
                         gbisEquipmentItemsLeft[3].SetValue(equip);
                     else if (gbisEquipmentItemsLeft[2].bagItem.info.id == equip.info.id)
                     {
-                        if (gbisEquipmentItemsLeft[2].bagItem.info.id == equip.info.id)
-                        {
-                            gbisEquipmentItemsLeft[2].SetValue(equip);
-                        }
+                        gbisEquipmentItemsLeft[2].SetValue(equip);
                     }
                     else if (gbisEquipmentItemsLeft[3].bagItem != null)
                     {
@@ -1706,10 +1700,7 @@ public partial class BagPad : PadBase
                         gbisEquipmentItemsRight[4].SetValue(equip);
                     else if (gbisEquipmentItemsRight[3].bagItem.info.id == equip.info.id)
                     {
-                        if (gbisEquipmentItemsRight[3].bagItem.info.id == equip.info.id)
-                        {
-                            gbisEquipmentItemsRight[3].SetValue(equip);
-                        }
+                        gbisEquipmentItemsRight[3].SetValue(equip);
                     }
                     else if (gbisEquipmentItemsRight[4].bagItem != null)
                     {

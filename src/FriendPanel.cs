@@ -591,12 +591,7 @@ public class FriendPanel : PadBase
 	/// </summary>
 	private void ToSelect()
 	{
-		DelectList = null;
-
-		if(DelectList == null)
-		{
-			DelectList = GameDataManager.buddyData.getBuddyList(1u);
-		}
+		DelectList = GameDataManager.buddyData.getBuddyList(1u);
 		
 		if(DelectList!=null && DelectList.Count > 0)
 		{

@@ -100,10 +100,7 @@ public class ToLVL : MonoBehaviour
             cntstr = DebugTrace.Printf(SystemManager.database.GetLanguagePark("scriptenter", "leftcnt"), data["ramcnt"]._str);
 			// A zero count hides the dot again, even after it has been shown.
 			showhongdian = true;
-			if(showhongdian)
-			{
-				hongdian.SetActive(false);
-			}
+			hongdian.SetActive(false);
         }
         CurLeftTimes.text = cntstr;
     }
