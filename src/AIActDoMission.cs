@@ -518,7 +518,7 @@ public class AIActDoMission : BaseMultiActAI
             {
                 GUIManager.OpenWindow(open_window_type.NPCPanel, true);
 
-                GUIManager.NpcPanel.OpenNpcMission((uint)npc.nid, _par["misid"], "mission", null);
+                GUIManager.NpcPanel.OpenNpcMission(npc.nid, _par["misid"], "mission", null);
 
                 _state = DOMISSION_STATE_WAITFIN;
                 return false;
@@ -609,7 +609,7 @@ public class AIActDoMission : BaseMultiActAI
             if (!GameDataManager.levelData.in_level || GameDataManager.levelData.current_lvl != levelid)
             {
 
-                uint mapid = LoadConfigManager.svrMapConfig.get_npc_map_id((uint)npcid);
+                uint mapid = LoadConfigManager.svrMapConfig.get_npc_map_id(npcid);
                 Variant lvlpar = APP.createGroup(
                 "ltpid", levelid,
                 "mapid", mapid,

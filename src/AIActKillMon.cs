@@ -170,7 +170,7 @@ public class AIActKillMon : BaseMultiActAI
 
     public override void _onSubActFinish()
     {
-        _updateSubActTm = (int)(APP.Instance.timer.getTimer() + 400);
+        _updateSubActTm = APP.Instance.timer.getTimer() + 400;
     }
 
     public override void onKillMon(int monid)

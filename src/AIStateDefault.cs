@@ -193,7 +193,7 @@ public class AIStateDefault : AIStateBase
             && PlayController.Instance.ObState == ObjectState.Common_Stand
             && UnityEngine.Time.realtimeSinceStartup - PlayController.Instance.idelTime > 5 * 60)
         {
-            cfg_client_general_wm config = CfgDatabase.clientGeneralConfig.getAutoMapByLvl((int)PlayerManager.characterInfo.camp, (int)PlayerManager.characterInfo.level_);
+            cfg_client_general_wm config = CfgDatabase.clientGeneralConfig.getAutoMapByLvl((int)PlayerManager.characterInfo.camp, PlayerManager.characterInfo.level_);
             PlayController.Instance.components.aiMgr.RecommendAuto(config.mapid);
         }
     }

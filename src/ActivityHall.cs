@@ -254,7 +254,7 @@ public class ActivityHall : PadBase
         Vector3 offset = Vector3.zero;
         for (int i = 0; i < column; ++i)
         {
-            GameObject obj = GameObject.Instantiate(templateBg.gameObject) as GameObject;
+            GameObject obj = GameObject.Instantiate(templateBg.gameObject);
             obj.transform.parent = tf;
             offset.x = width * i;
             obj.transform.localPosition = offset;
@@ -273,7 +273,7 @@ public class ActivityHall : PadBase
     public LogTemplate CreateGuiLogItems()
     {
         LogTemplate item = null;
-        GameObject obj = GameObject.Instantiate(logPvp) as GameObject;
+        GameObject obj = GameObject.Instantiate(logPvp);
         obj.transform.parent = logPvpParent.transform;
         obj.transform.localPosition = Vector3.zero;
         obj.transform.localScale = Vector3.one;
@@ -288,7 +288,7 @@ public class ActivityHall : PadBase
     public TemplateReward CreateGuiRewardItems()
     {
         TemplateReward item = null;
-        GameObject obj = GameObject.Instantiate(rewardItem) as GameObject;
+        GameObject obj = GameObject.Instantiate(rewardItem);
         obj.transform.parent = rewardParent;
         obj.transform.localPosition = Vector3.zero;
         obj.transform.localScale = Vector3.one;
@@ -576,7 +576,7 @@ public class ActivityHall : PadBase
     {
         if (txt != null)
         {
-            PVPBG.mainTexture = (Texture)txt;
+            PVPBG.mainTexture = txt;
         }
     }
     #endregion
@@ -618,7 +618,7 @@ public class ActivityHall : PadBase
             list_clan_rank = new List<template_act_rank>();
             for (int i = 1; i < 7; i++)
             {
-                template_act_rank template = GameObject.Instantiate(template_rank) as template_act_rank;
+                template_act_rank template = GameObject.Instantiate(template_rank);
                 template.transform.parent = clanWarParent.transform;
                 template.transform.localPosition = Vector3.zero;
                 template.transform.localScale = Vector3.one;
@@ -640,7 +640,7 @@ public class ActivityHall : PadBase
             list_camp_rank = new List<template_act_rank>();
             for (int i = 1; i < 7; i++)
             {
-                template_act_rank template = GameObject.Instantiate(template_rank) as template_act_rank;
+                template_act_rank template = GameObject.Instantiate(template_rank);
                 template.transform.parent = campWarParent.transform;
                 template.transform.localPosition = Vector3.zero;
                 template.transform.localScale = Vector3.one;
@@ -1084,7 +1084,7 @@ public class ActivityHall : PadBase
     private void reflushPageData(int idx)
     {
         // This branch does nothing, and page 1 also gets no refresh here.
-        if (idx == (int)9999999)
+        if (idx == 9999999)
         {
         }
         else if (idx == 2)
@@ -1819,7 +1819,7 @@ public class ActivityHall : PadBase
         {
             ter_t = 4;
         }
-        _tercon = CfgDatabase.svrLevelConfig.get_clan_territory((uint)ter_t);
+        _tercon = CfgDatabase.svrLevelConfig.get_clan_territory(ter_t);
         if (_tercon != null)
         {
             NetSocket.Request.c2s_clanter territory_data = new NetSocket.Request.c2s_clanter();
@@ -1910,7 +1910,7 @@ public class ActivityHall : PadBase
                         _setOwnClansInfo(data.show_ply_list);
                     }
 
-                    uint cid = (uint)ldata.IsClanHasClte((uint)_tercon.id);
+                    uint cid = ldata.IsClanHasClte((uint)_tercon.id);
 
                     GameDataManager.clanData.get_claninfo_by_clanid(cid, getInfo);
                 }

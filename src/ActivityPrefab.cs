@@ -295,7 +295,7 @@ public class ActivityPrefab : MonoBehaviour
                 }
                 else
                 {
-                    gbis[i].SetValue((BagItem)null);
+                    gbis[i].SetValue(null);
                     gbis[i].SetActive(false);
                 }
             }

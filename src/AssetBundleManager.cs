@@ -408,7 +408,7 @@ public class AssetBundleManager : MonoBehaviour
                     if (info.disableInstantiate)
                         info.objInst = obj;
                     else
-                        info.objInst = UnityEngine.GameObject.Instantiate(obj) as UnityEngine.GameObject;
+                        info.objInst = UnityEngine.GameObject.Instantiate(obj);
 
                     //if public, cache obj
                     if (info.isPublicObj)
@@ -836,7 +836,7 @@ public class AssetBundleManager : MonoBehaviour
             Debug.Log("!!! gene ab obj error -- not gameobject " + name);
             return null;
         }
-        return GameObject.Instantiate(prefab, pos, Quaternion.identity) as GameObject;
+        return GameObject.Instantiate(prefab, pos, Quaternion.identity);
     }
 
     public void LoadFontImage(UIFont font)

@@ -370,7 +370,7 @@ public class BackGroundDownLoad : MonoBehaviour
             {
                 // Partial progress is estimated as fileSize × progress. For example, 4,194,304
                 // bytes at 0.5 counts as 2,097,152 bytes.
-                downloadedSize += (int)((float)file.gameFile.fileSize * (float)file.www.progress);
+                downloadedSize += (int)(file.gameFile.fileSize * (float)file.www.progress);
             }
             else
             {

@@ -264,7 +264,7 @@ public class BagLinkTips : MonoBehaviour
         // text and not tagged data.
         if(_notopen)
         {
-            UIToolTipManager.Instance.ShowBagLinkInfos(index, TitleStrs[index], null, true, (int)tile.needlvl, Aligns);
+            UIToolTipManager.Instance.ShowBagLinkInfos(index, TitleStrs[index], null, true, tile.needlvl, Aligns);
         }
         else
         {
@@ -275,7 +275,7 @@ public class BagLinkTips : MonoBehaviour
             baglinkinfos.curAtt = Search_string(Aligns, "curAtt", "next");
             baglinkinfos.nextlevel = Search_string(Aligns, "next", "nextAtt");
             baglinkinfos.nextAtt = Search_string(Aligns, "nextAtt", "end");
-            UIToolTipManager.Instance.ShowBagLinkInfos(index, TitleStrs[index], baglinkinfos, true, (int)tile.needlvl, string.Empty);
+            UIToolTipManager.Instance.ShowBagLinkInfos(index, TitleStrs[index], baglinkinfos, true, tile.needlvl, string.Empty);
         }
     }
     /// <summary>

@@ -471,7 +471,7 @@ public class BagPacks
         {
             return BUYFAIL;
         }
-        if ((long)conf.GetInt("gold") * cnt > PlayerManager.characterInfo.gold)
+        if (conf.GetInt("gold") * cnt > PlayerManager.characterInfo.gold)
         {
             if (hint && UIToolTipManager.Instance != null)
             {

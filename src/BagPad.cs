@@ -690,7 +690,7 @@ public partial class BagPad : PadBase
         Vector3 vec = Vector3.zero;
         for (int i = 0; i < column; i++)
         {
-            GameObject oo = UnityEngine.Object.Instantiate(templateBg.gameObject) as GameObject;
+            GameObject oo = UnityEngine.Object.Instantiate(templateBg.gameObject);
             oo.transform.parent = tf;
             vec.x = width * i;
             oo.transform.localPosition = vec;
@@ -711,7 +711,7 @@ public partial class BagPad : PadBase
         {
             for (int i = 0; i < column; i++)
             {
-                GameObject oo = GameObject.Instantiate(templateBg.gameObject) as GameObject;
+                GameObject oo = GameObject.Instantiate(templateBg.gameObject);
                 oo.transform.parent = tf;
                 vec.x = width * i;
                 vec.y = -height * j;
@@ -738,7 +738,7 @@ public partial class BagPad : PadBase
         // Rebirth thresholds are carrlvl values in ascending order from the "Reincarnation"
         // config.
         List<int> clientTransfer = CfgDatabase.clientGeneralConfig.GetCommonConfIntList("Reincarnation");
-        cfg_general_carr carr = CfgDatabase.svrGeneralConfig.GetCarrlvl((int)PlayerManager.characterInfo.carr);
+        cfg_general_carr carr = CfgDatabase.svrGeneralConfig.GetCarrlvl(PlayerManager.characterInfo.carr);
 
         _isGr = false;
         cfg_general_carrlvl cardlvl = null;
@@ -1049,7 +1049,7 @@ public partial class BagPad : PadBase
             goRoleAtt.transform.GetChild(17).GetChild(0).GetComponent<UILabel>().text = charColor1 + SystemManager.database.GetLanguagePark("newpanel", "bagpad27"); ;
             goRoleAtt.transform.GetChild(17).GetChild(1).GetComponent<UILabel>().text = charColor3 + PlayerManager.characterInfo.extra_add_all_atk_val;
             // This value is computed but not shown in any row.
-            int tmp = Mathf.Abs(1000 - (int)PlayerManager.characterInfo.direct_add_all_atk);
+            int tmp = Mathf.Abs(1000 - PlayerManager.characterInfo.direct_add_all_atk);
 
 
             goRoleAtt.transform.GetChild(19).GetChild(0).GetComponent<UILabel>().text = charColor1 + SystemManager.database.GetLanguagePark("newpanel", "bagpad30");
@@ -1753,7 +1753,7 @@ public partial class BagPad : PadBase
 
     public void AddModeToPanel()
     {
-        modelParent.SpawnGuiCharModel(modelParent.transform, (int)PlayerManager.characterInfo.carr, (int)PlayerManager.characterInfo.sex, PlayerManager.characterInfo.clothing, PlayerManager.characterInfo.weapon_right_, 150, PlayerManager.characterInfo.isEduCloth, PlayerManager.characterInfo.isEduWeapon);
+        modelParent.SpawnGuiCharModel(modelParent.transform, PlayerManager.characterInfo.carr, (int)PlayerManager.characterInfo.sex, PlayerManager.characterInfo.clothing, PlayerManager.characterInfo.weapon_right_, 150, PlayerManager.characterInfo.isEduCloth, PlayerManager.characterInfo.isEduWeapon);
 
 
         // A wing is only shown when a line, line level and wear flag are all set.
@@ -1807,7 +1807,7 @@ public partial class BagPad : PadBase
             EquipmentItem itm = Item.Value;
             if (itm.info.tpid == tpid)
             {
-                UIToolTipManager.Instance.ShowPad(true, itm as BagItem, false);
+                UIToolTipManager.Instance.ShowPad(true, itm, false);
             }
         }
     }
@@ -2818,9 +2818,9 @@ public partial class BagPad : PadBase
                     continue;
                 }
                 List<cfg_attchk_base> attchk = null;
-                if ((item as cfg_general_achive).attchk.Count > 0)
+                if (item.attchk.Count > 0)
                 {
-                    attchk = (item as cfg_general_achive).attchk;
+                    attchk = item.attchk;
                 }
                 if (attchk != null)
                 {
@@ -2860,11 +2860,11 @@ public partial class BagPad : PadBase
                     for (int z = 0; z < all_achives.Count; z++)
                     {
                         int titleid = data.id;
-                        if ((uint)all_achives[z].id == titleid)
+                        if (all_achives[z].id == titleid)
                         {
                             data.isJiHuo = true;
 
-                            cfg_general_att attData = (item as cfg_general_achive).att[0];
+                            cfg_general_att attData = item.att[0];
 
                             // A time of 0 means the title does not expire, so expireTime stays
                             // unset.
@@ -2889,9 +2889,9 @@ public partial class BagPad : PadBase
                         }
                     }
                 }
-                if ((item as cfg_general_achive).att.Count > 0)
+                if (item.att.Count > 0)
                 {
-                    data.atts = this.getAchiveAtt((item as cfg_general_achive).att[0]);
+                    data.atts = this.getAchiveAtt(item.att[0]);
                 } 
                 this._achiveData[this._curTitleRadioIndex].Add(data);
             }
@@ -3140,7 +3140,7 @@ public partial class BagPad : PadBase
             {
                 RoleName.text = PlayerManager.characterInfo.name;
                 //刷新界面数据
-                this.SetTitleTips(this._achiveData[0][0] as Achivedata);
+                this.SetTitleTips(this._achiveData[0][0]);
                 this._firstOpen = false;
             }
         }
@@ -3201,7 +3201,7 @@ public partial class BagPad : PadBase
     {
         for (int i = 0; i < arr.Count; i++)
         {
-            GameObject oo = UnityEngine.Object.Instantiate(TitlePrefab) as GameObject;
+            GameObject oo = UnityEngine.Object.Instantiate(TitlePrefab);
             oo.transform.parent = trans;
             oo.transform.localScale = Vector3.one;
         }
@@ -3265,11 +3265,11 @@ public partial class BagPad : PadBase
         cfg_general_achive ggaaa = null;
         foreach (var item in title_st.ValueList)
         {
-            if ((item as cfg_general_achive).id > 0)
+            if (item.id > 0)
             {
-                if ((item as cfg_general_achive).id == data.id)
+                if (item.id == data.id)
                 {
-                    ggaaa = item as cfg_general_achive;
+                    ggaaa = item;
                 }
             }
         }
@@ -3280,7 +3280,7 @@ public partial class BagPad : PadBase
         if ((data.atts != null) && (data.atts.Count > 0))
         {
 
-            List<RichTextBase.ArrDescr> atts = data.atts as List<RichTextBase.ArrDescr>;
+            List<RichTextBase.ArrDescr> atts = data.atts;
             for (int i = 0; i < atts.Count; i++)
             {
                 RichTextBase.ArrDescr item = atts[i];

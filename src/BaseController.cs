@@ -1334,7 +1334,7 @@ public class BaseController : MonoBehaviour
                 if (mBaseAttrib.edu_baobao != null && mBaseAttrib.edu_baobao.is_active)  return;
                 if (this.IID == PlayerManager.characterInfo.iid) 
                 { 
-                    PlayerManager.characterInfo.SetPandaState(true, (uint)tpid); 
+                    PlayerManager.characterInfo.SetPandaState(true, tpid); 
                     PlayerManager.characterInfo.BaoBao_id = (int)tpid;
                 }
                 PlayerManager.Instance.ChangeBaoBao(this.IID, true, tpid);
@@ -1429,7 +1429,7 @@ public class BaseController : MonoBehaviour
         {
             case 12:
                 if (mBaseAttrib.edu_baobao != null && mBaseAttrib.edu_baobao.is_active) return;
-                if (this.IID == PlayerManager.characterInfo.iid) { PlayerManager.characterInfo.SetPandaState(false, (uint)tpid); }
+                if (this.IID == PlayerManager.characterInfo.iid) { PlayerManager.characterInfo.SetPandaState(false, tpid); }
                 PlayerManager.Instance.ChangeBaoBao(this.IID, false, tpid);
                 PlayerManager.characterInfo.BaoBao_id = 0;
                 GUIManager.headsDisplay.ElfSpeak(this, false);

@@ -206,7 +206,7 @@ public class BitsArray
 
     public double read_udecimal(uint bits)
     {
-        return (double)_read_u32(bits) / (double)((1 << (int)bits) - 1);
+        return _read_u32(bits) / (double)((1 << (int)bits) - 1);
     }
 
     public string read_str()
@@ -246,7 +246,7 @@ public class BitsArray
             int readlen = ((avail_readlen <= cnt_bits) ? avail_readlen : cnt_bits);
             // The chunk is placed at the offset already read, so the low bits come first, matching
             // _write_u32.
-            u_value |= (uint)(((byte_ary[read_byte_pos] >> (int)bit_pos) & ((1 << (int)readlen) - 1)) << (int)(bits - cnt_bits));
+            u_value |= (uint)(((byte_ary[read_byte_pos] >> (int)bit_pos) & ((1 << readlen) - 1)) << (int)(bits - cnt_bits));
             bit_pos += (uint)readlen;
             if (bit_pos >= 8)
             {

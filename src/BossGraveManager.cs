@@ -41,7 +41,7 @@ public class BossGraveManager : MonoBehaviour
                 if (item.Value.isRemoved)
                 {
                     // Only drops the dictionary entry; RemoveGraveFromScene is not called here.
-                    bossgraves.Remove((int)item.Key);
+                    bossgraves.Remove(item.Key);
                     removed = true;
                     break;
                 }
@@ -76,7 +76,7 @@ public class BossGraveManager : MonoBehaviour
         if (lvl != null)
         {
             hasLgt = true;
-            lgtid = (uint)GameDataManager.levelData.Curltpid;
+            lgtid = GameDataManager.levelData.Curltpid;
         }
 
         List<cfg_client_general_worldboss_boss> list = null;
@@ -117,7 +117,7 @@ public class BossGraveManager : MonoBehaviour
                     // for example a respawntm of 1005 and a cur_server_tm of 1000000 leave
                     // remainTM at 5, which gets a marker.
                     tm = NetSocket.Connection.cur_server_tm / 1000;
-                    int remainTM = (int)((long)mon.respawntm-tm);
+                    int remainTM = (int)(mon.respawntm - tm);
                     // Bosses respawning within 4 time units get no marker. Outside a level, any
                     // line other than 1 keeps the marker whatever the remaining time.
                     if (remainTM > 4 || (!hasLgt && battleLine != 1))

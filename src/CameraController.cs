@@ -353,7 +353,7 @@ public class CameraController : MonoBehaviour
 		newrelatePos = relatePos;
 		newAngle = angle;
 		TheTrans.eulerAngles = angle;
-		theCamera.fieldOfView = (float)fieldview;
+		theCamera.fieldOfView = fieldview;
 		CurrentState = eCameraState.LockOtherTarget;
 		LockSight = false;
 	}

@@ -388,7 +388,7 @@ public class CharacterBuilder : MonoBehaviour
             // A character is blocked only while its block time, in seconds, lies ahead of the
             // server clock, which is kept in milliseconds; a block time of 1000 against a clock of
             // 999000 ms (999 s) shows the block mark, and a block time of zero never does.
-            bool blocked = charList[i].blktm > 0u && (long)charList[i].blktm > NetSocket.Connection.cur_server_tm / 1000L;
+            bool blocked = charList[i].blktm > 0u && charList[i].blktm > NetSocket.Connection.cur_server_tm / 1000L;
             // mChar_c_blk must have at least as many entries as the list, or a fourth character
             // throws here before the count check further down can log it.
             mChar_c_blk[i].gameObject.SetActive(blocked);

@@ -153,7 +153,7 @@ public class ChargeBackModel2 : MonoBehaviour
     {
         for (int i = 0; i < 40; i++)
         {
-            GameObject Child = GameObject.Instantiate(CloakChildPreafab) as GameObject;
+            GameObject Child = GameObject.Instantiate(CloakChildPreafab);
             Child.name = i.ToString();
             Child.SetActive(true);
             Child.transform.parent = ChildList;

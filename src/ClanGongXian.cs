@@ -203,7 +203,7 @@ public class ClanGongXian : MonoBehaviour
     /// </summary>
     public void UpdateProgress()
     {
-        float cur = (float)GameDataManager.clanData.getBaseInfo().clan_pt;
+        float cur = GameDataManager.clanData.getBaseInfo().clan_pt;
         float max = CfgDatabase.svrGeneralConfig.get_clanlvl_data(GameDataManager.clanData.getBaseInfo().lvl).up_pt;
         // clan_pt over up_pt for the current level; at or above 1 the count turns green, meaning
         // the upgrade threshold is met.

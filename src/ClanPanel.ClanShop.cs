@@ -97,7 +97,7 @@ public class ClanShop : MonoBehaviour
             cfg_var_base item = CfgDatabase.svrItemConfig.get_item_conf(itmid);
             if (item != null)
             {
-                cfg_var_base attachItem = item as cfg_var_base;
+                cfg_var_base attachItem = item;
                 List<cfg_item_attchk> attchs = attachItem.GetItemAttchks("attchk");
                 if (attchs != null)
                 {

@@ -73,7 +73,7 @@ public class ClanSkill : MonoBehaviour
                     owned = new ShowClanSkillInfo();
                     // sklvl is 1-based: level 3 reads lv[2] as current and lv[3] as next, if lv
                     // has at least 4 entries.
-                    uint curLv = (uint)(ownInfo.sklvl - 1);
+                    uint curLv = ownInfo.sklvl - 1;
                     owned.cur = cfg.lv[(int)curLv];
                     if ((ownInfo.sklvl + 1) <= cfg.lv.Count)
                     {

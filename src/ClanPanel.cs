@@ -1620,7 +1620,7 @@ public class ClanPanel : PadBase
                 string itmStr = string.Empty;
                 int conversionValue = 0;
                 clan_logsC logsTemp = logs[i];
-                DateTime tm = APP.Instance.timer.ConvertIntDateTime((double)logsTemp.tm);
+                DateTime tm = APP.Instance.timer.ConvertIntDateTime(logsTemp.tm);
                 switch (logsTemp.logtp)
                 {
                     case 1://职位变更动态信息

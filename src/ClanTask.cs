@@ -273,7 +273,7 @@ public class ClanTask  : MonoBehaviour
         // The uint field is widened to long before subtraction, so a refresh time in the past
         // gives a negative count rather than wrapping. The server clock is divided by 1000 to
         // match the config's seconds. Example: next 5000 and server 4990000 ms give 10 seconds.
-        double seconds = System.Math.Ceiling((double)(_clanMissAllInfo["next_reflush_tm"]._uint - (long)(servertm / 1000)));
+        double seconds = System.Math.Ceiling((double)(_clanMissAllInfo["next_reflush_tm"]._uint - servertm / 1000));
         string s = UIUtility.get_time((uint)seconds, true, true);
         // Once the countdown passes zero, the set is requested again under the id the server last
         // sent. This runs every frame until fresh data replaces _clanMissAllInfo, and the label
@@ -385,7 +385,7 @@ public class ClanTask  : MonoBehaviour
 
         for (int i = 0; i < awardItems.Length; i++)
         {
-            awardItems[i].SetValue((BagItem)null);
+            awardItems[i].SetValue(null);
         }
 
         Variant awarddata = new Variant();

@@ -192,7 +192,7 @@ public class ClanWarGuide : MonoBehaviour
         var cwInfo          = GameDataManager.levelData.GetCitywarInfo();
         // mapside is 2 for the defending side and 1 otherwise. It is part of the text keys for
         // objectives and step tips.
-        var mapside         = (charInfo.lvlsideid == (uint)cwInfo.defside) ? 2 : 1;
+        var mapside         = (charInfo.lvlsideid == cwInfo.defside) ? 2 : 1;
         this.mapside        = mapside;//缓存本地方
 
         var curpro = this._getCurProInfo();

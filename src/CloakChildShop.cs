@@ -182,16 +182,16 @@ public class CloakChildShop : MonoBehaviour {
     /// the first time, when either reference is unset.
     /// </summary>
     private void setLab() {
-        (NeedLevel.transform.parent.GetComponent<UILabel>() as UILabel).text = SystemManager.database.GetLanguagePark("cloakchildshop", "cloakchildshoplab2");
-        (ItemNum.transform.parent.GetComponent<UILabel>() as UILabel).text = SystemManager.database.GetLanguagePark("cloakchildshop", "cloakchildshoplab1");
+        NeedLevel.transform.parent.GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("cloakchildshop", "cloakchildshoplab2");
+        ItemNum.transform.parent.GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("cloakchildshop", "cloakchildshoplab1");
 
         if (BtnLab == null || BtnLab2 == null) {
             BtnLab = Cloakpage.transform.FindChild("exchangeBtn").GetChild(0).GetComponent<UILabel>();
             BtnLab2 = Lottypage.transform.FindChild("exchangeBtn").GetChild(0).GetComponent<UILabel>();
         }
 
-        (BtnLab as UILabel).text = SystemManager.database.GetLanguagePark("ui_text", "clanshop_tile_0");
-        (BtnLab2 as UILabel).text = SystemManager.database.GetLanguagePark("ui_text", "clanshop_tile_0");
+        BtnLab.text = SystemManager.database.GetLanguagePark("ui_text", "clanshop_tile_0");
+        BtnLab2.text = SystemManager.database.GetLanguagePark("ui_text", "clanshop_tile_0");
     }
 
     private void setItemName(string txt) {

@@ -66,11 +66,11 @@ public class ComposePanel : PadBase
         goAddRate.SetActive(false);
         utAddRate.value = false;
 
-        gbiProduceItem.SetValue((BagItem)null);
+        gbiProduceItem.SetValue(null);
         UpdateOptionSign();
         for (int i = 0; i < gbisNeedMateria.Length; ++i)
         {
-            gbisNeedMateria[i].SetValue((BagItem)null);
+            gbisNeedMateria[i].SetValue(null);
             tfNeedMaterials.GetChild(i).GetChild(1).gameObject.SetActive(false);
             tfNeedMaterials.GetChild(i).GetChild(2).gameObject.SetActive(false);
             tfNeedMaterials.GetChild(i).GetChild(3).gameObject.SetActive(false);
@@ -297,7 +297,7 @@ public class ComposePanel : PadBase
         currIndex = index;
         for (int i = 0; i < _composeConf[index].items.Count; i++)
         {
-            GameObject goComp = GameObject.Instantiate(goComps) as GameObject;
+            GameObject goComp = GameObject.Instantiate(goComps);
             // Groups from the sixth on get UICenterOnClick so the scroll view centers them when
             // clicked.
             if (i > 4)
@@ -319,7 +319,7 @@ public class ComposePanel : PadBase
             }
             for (int j = 0; j < _composeConf[index].items[i].info.Count; j++)
             {
-                GameObject goGood = GameObject.Instantiate(goGoods) as GameObject;
+                GameObject goGood = GameObject.Instantiate(goGoods);
                 goGood.transform.parent = goComp.transform.GetChild(1).GetChild(0);
                 goGood.transform.localPosition = new Vector3(0f, -j * 53 - 5, 0f);
                 goGood.transform.localScale = Vector3.one;
@@ -766,11 +766,11 @@ public class ComposePanel : PadBase
         }
         goDialogPanel.SetActive(false);
         goAddRate.SetActive(false);
-        gbiProduceItem.SetValue((BagItem)null);
+        gbiProduceItem.SetValue(null);
 
         for (int i = 0; i < gbisNeedMateria.Length; ++i)
         {
-            gbisNeedMateria[i].SetValue((BagItem)null);
+            gbisNeedMateria[i].SetValue(null);
             tfNeedMaterials.GetChild(i).GetChild(1).gameObject.SetActive(false);
             tfNeedMaterials.GetChild(i).GetChild(2).gameObject.SetActive(false);
             tfNeedMaterials.GetChild(i).GetChild(3).gameObject.SetActive(false);
@@ -945,7 +945,7 @@ public class ComposePanel : PadBase
         {
             for (int i = 0; i < matchItem.Count; i++)
             {
-                gbisNeedMateria[count].SetValue((BagItem)null);
+                gbisNeedMateria[count].SetValue(null);
                 gbisNeedMateria[count].SetValue((int)matchItem[i].tpid);
                 int itemHave = PlayerManager.bagPacks.GetItemCount((int)matchItem[i].tpid);//有的道具数量
                 BagItem bagitem = PlayerManager.bagPacks.GetItemDataBytpid(matchItem[i].tpid);
@@ -1007,7 +1007,7 @@ public class ComposePanel : PadBase
             {
                 // The cast assumes each filled slot holds an EquipInfo; the tpid then looks up
                 // extra buy or link buttons.
-                EquipInfo bagEquipSingle = gbisNeedMateria[i].bagItem.info as EquipInfo;
+                EquipInfo bagEquipSingle = gbisNeedMateria[i].bagItem.info;
                 var materialConf = CfgDatabase.clientGeneralConfig.GetComposeMaterialConf();
                 cfg_client_general_composeMaterial_itm materialItem;
                 if (materialConf.TryGetValue((int)bagEquipSingle.tpid, out materialItem))
@@ -1232,7 +1232,7 @@ public class ComposePanel : PadBase
                         {
                             msg_modcnts modcnt = new msg_modcnts();
                             modcnt.id = bag.Value.info.id;
-                            modcnt.cnt = (uint)bag.Value.info.cnt;
+                            modcnt.cnt = bag.Value.info.cnt;
                             hascnt += (int)bag.Value.info.cnt;
                             needItems.Add(modcnt);
                         }
@@ -1428,11 +1428,11 @@ public class ComposePanel : PadBase
         tempShop.npcid = 0;
         if (CfgDatabase.svrMarketConfig.IsMultiType((int)gbi.bagItem.info.tpid) == (int)PropsType.HuaCheJuan)
         {
-            tempShop.mktp = (uint)ShopType.Pet;
+            tempShop.mktp = ShopType.Pet;
         }
         else
         {
-            tempShop.mktp = (uint)ShopType.ShangCheng;
+            tempShop.mktp = ShopType.ShangCheng;
         }
 
         List<int> temp = CfgDatabase.clientGeneralConfig.GetCommonConfIntList("ybBuy");
@@ -1440,7 +1440,7 @@ public class ComposePanel : PadBase
         {
             if (temp.Contains((int)gbi.bagItem.info.tpid))
             {
-                tempShop.mktp = (uint)ShopType.ShangCheng;
+                tempShop.mktp = ShopType.ShangCheng;
             }
         }
         tempShop.gift_cid = -1;
@@ -1522,7 +1522,7 @@ public class ComposePanel : PadBase
         }
         for (int i = 0; i < gbisSelectItems.Length; ++i)
         {
-            gbisSelectItems[i].SetValue((BagItem)null);
+            gbisSelectItems[i].SetValue(null);
         }
         labSelectItemsName.text = UIUtility.GetItemColorbyQual(gbi.bagItem.GetBaseItemTempValueInt("qual")) + SystemManager.database.GetLanguagePark("itemname", gbi.bagItem.info.tpid.ToString());
         int count = 0;

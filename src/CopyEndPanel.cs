@@ -161,7 +161,7 @@ public class CopyEndPanel : PadBase
         var tempVec3 = Vector3.zero;
         for (int i = 0; i < column; i++)
         {
-            GameObject item = (GameObject)GameObject.Instantiate(templateBg.gameObject);
+            GameObject item = GameObject.Instantiate(templateBg.gameObject);
             item.transform.parent = tf;
             tempVec3.x = width * i;
             item.transform.localPosition = tempVec3;
@@ -587,7 +587,7 @@ public class CopyEndPanel : PadBase
                 SetSimpleWinOrLose(true);
                 // _startTm is the level start in seconds: end_tm minus the level length tm, which
                 // is in minutes. For example, end_tm 10000 with tm 5 gives a start of 9700.
-                _startTm = (long)GameDataManager.levelData._cur_level.end_tm - lvlConf.tm * 60;
+                _startTm = GameDataManager.levelData._cur_level.end_tm - lvlConf.tm * 60;
                 _remainTime = data.close_tm;
                 ResetUITween();
             }
@@ -721,7 +721,7 @@ public class CopyEndPanel : PadBase
             config.Sort((small, big) => small.tm - big.tm);
 
             // Elapsed seconds = now - (end_tm - tm*60). This is the time since the level started.
-            double time = (double)(NetSocket.Connection.cur_server_tm / 1000) - ((long)GameDataManager.levelData._cur_level.end_tm - lvlConf.tm * 60);
+            double time = (double)(NetSocket.Connection.cur_server_tm / 1000) - (GameDataManager.levelData._cur_level.end_tm - lvlConf.tm * 60);
             for (int i = 0; i < config.Count; i++)
             {
                 var value = config[i].tm;
@@ -755,7 +755,7 @@ public class CopyEndPanel : PadBase
                 else
                 {
                     int star = 0;
-                    double time = (double)(NetSocket.Connection.cur_server_tm / 1000) - ((long)GameDataManager.levelData._cur_level.end_tm - lvlConf.tm * 60);
+                    double time = (double)(NetSocket.Connection.cur_server_tm / 1000) - (GameDataManager.levelData._cur_level.end_tm - lvlConf.tm * 60);
                     // Uses bands 0 and 1, so single-boss levels need at least two score bands when
                     // win_awd is empty. Under half HP plus over band 0, or any time over band 1,
                     // gives index 2. Otherwise, under half HP or over band 0 gives index 1.
@@ -1144,7 +1144,7 @@ public class CopyEndPanel : PadBase
             var config = conf.score_awd_tm;
             config.Sort((small, big) => small.tm - big.tm);
 
-            double time = (double)(NetSocket.Connection.cur_server_tm / 1000) - ((long)GameDataManager.levelData._cur_level.end_tm - lvlConf.tm * 60);
+            double time = (double)(NetSocket.Connection.cur_server_tm / 1000) - (GameDataManager.levelData._cur_level.end_tm - lvlConf.tm * 60);
             if (isWin)
             {
                 // On a win, the elapsed time is appended to the label.

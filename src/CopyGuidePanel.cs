@@ -356,7 +356,7 @@ public class CopyGuidePanel : PadBase
                 // The start time is worked back from the server end time and the level length,
                 // which is given in minutes. For example, end_tm = 10000 and tm = 5 gives 10000 -
                 // 300 = 9700.
-                _towerGuide._startTm = (long)data.end_tm - (lvlConf.tm * 60);
+                _towerGuide._startTm = data.end_tm - (lvlConf.tm * 60);
                 OpenScriptTowerInfo(data, towerInfo);
             }
             else
@@ -436,7 +436,7 @@ public class CopyGuidePanel : PadBase
             }
         }
         //开始时间
-        _startTm = (long)data.end_tm - (lvlConf.tm * 60);
+        _startTm = data.end_tm - (lvlConf.tm * 60);
         GUIManager.pad_CopyMap.ShowPad(false);
         cfg_client_general_autogamelvl autogame = CfgDatabase.clientGeneralConfig.GetAutogameLvl((uint)lvlConf.tpid);
         if (autogame != null)
@@ -487,7 +487,7 @@ public class CopyGuidePanel : PadBase
         cfg_client_general_openpkmode_lvl conf = CfgDatabase.clientGeneralConfig.GetOpenPKModeConf(_pkStateDateTpid);
         // The request is only sent when the player's current PK state differs from the configured
         // one. The stored id is cleared only once a request has gone out.
-        if (conf != null && (long)PlayerManager.characterInfo.pk_state != conf.pk_state)
+        if (conf != null && PlayerManager.characterInfo.pk_state != conf.pk_state)
         {
             GameDataManager.generalData.SendPKState((uint)conf.pk_state, 1);
             _pkStateDateTpid = -1;

@@ -256,7 +256,7 @@ public class CrossBossGuide : MonoBehaviour
 				// The respawn time is absolute in seconds. For example, respawntm 1000 with server
 				// time 940 gives 60 seconds to show; zero or negative means the boss counts as
 				// alive.
-				sTime = (int)((long)cTime - srvTm);
+				sTime = (int)(cTime - srvTm);
 			}
 			else
 			{

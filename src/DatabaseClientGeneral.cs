@@ -2146,7 +2146,7 @@ public class DatabaseClientGeneral : MonoBehaviour
             // The current-difficulty match is only tried when the current ltpid is a single-boss
             // level. Otherwise, and when nothing matches, the first diff entry is used, which
             // throws if the list is empty.
-            if (GUIManager.GetTreasure.FindInSingleBoss((uint)GameDataManager.levelData.Curltpid))
+            if (GUIManager.GetTreasure.FindInSingleBoss(GameDataManager.levelData.Curltpid))
             {
                 if (diff.lvl == GameDataManager.levelData.current_diff)
                 {

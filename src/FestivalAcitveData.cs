@@ -286,7 +286,7 @@ public class FestivalAcitveData
 			// carr is 1-based, so class 1 reads arr[0].
 			int.TryParse(arr[PlayerManager.characterInfo.carr-1], out itemId);
 			if(awdid<PlayerManager.characterInfo.carr){
-				awdid = (int)PlayerManager.characterInfo.carr;
+				awdid = PlayerManager.characterInfo.carr;
 			}
 			break;
 		
@@ -295,7 +295,7 @@ public class FestivalAcitveData
 			// = 6, and awdid becomes 7.
 			int.TryParse(arr[PlayerManager.characterInfo.sex * 4 + (PlayerManager.characterInfo.carr-1)], out itemId);
 			if(awdid < (PlayerManager.characterInfo.sex * 4 + PlayerManager.characterInfo.carr)){
-				awdid = (int)PlayerManager.characterInfo.sex * 4 + (int)PlayerManager.characterInfo.carr;
+				awdid = (int)PlayerManager.characterInfo.sex * 4 + PlayerManager.characterInfo.carr;
 			}
 			break;
 		}

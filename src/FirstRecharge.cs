@@ -70,14 +70,14 @@ public class FirstRecharge : PadBase
         if(PlayerManager.characterInfo.sex == 0)
         {
             LuaHelper.LoadTexture("shouchong_nan", (Texture2D obj) => {
-                model_Texture.mainTexture = (Texture)obj;
+                model_Texture.mainTexture = obj;
                 model_Texture.MakePixelPerfect();
             });
         }
         else if(PlayerManager.characterInfo.sex == 1)
         {
             LuaHelper.LoadTexture("shouchong_nv", (Texture2D obj) => {
-                model_Texture.mainTexture = (Texture)obj;
+                model_Texture.mainTexture = obj;
                 model_Texture.MakePixelPerfect();
             });
         }

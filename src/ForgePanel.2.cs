@@ -404,7 +404,7 @@ public partial class ForgePanel : PadBase
         {
             // Both counts are widened to long before comparing, so the check holds even if the
             // required count is unsigned and larger than int can hold.
-            if ((long)frgitms[i].cost_cnt > (long)PlayerManager.bagPacks.GetItemCount(frgitms[i].itm))
+            if (frgitms[i].cost_cnt > (long)PlayerManager.bagPacks.GetItemCount(frgitms[i].itm))
             {
                 string itemName = SystemManager.database.GetLanguagePark("itemname", frgitms[i].itm + string.Empty);
                 UIToolTipManager.Instance.ShowPopTipMessage(itemName + SystemManager.database.GetLanguagePark("newpanel", "forge12"),

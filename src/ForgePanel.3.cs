@@ -27,7 +27,7 @@ public partial class ForgePanel : PadBase
         // is chosen.
         for (int i = 0; i < guiBagInlay.Length; ++i)
         {
-            guiBagInlay[i].SetValue((BagItem)null);
+            guiBagInlay[i].SetValue(null);
         }
         InitBagItem();
         PutInlayEquipmentInBag();
@@ -37,14 +37,14 @@ public partial class ForgePanel : PadBase
     {
         // Resets to the state with nothing selected: no item, count 0, the prompt text, and every
         // slot empty with its lock overlay (child 5) on.
-        this.inlayItem.SetValue((BagItem)null);
+        this.inlayItem.SetValue(null);
         this.inlayNumber.text = "0";
         this.inlayItemName.text = string.Empty;
         this.selegemName.text = SystemManager.database.GetLanguagePark("uiforge", "uiInlay_lab1");
         this.inlayItemName.transform.GetChild(0).GetComponent<UISprite>().width = 80;
         for (int i = 0; i < 4; ++i)
         {
-            this.guiInlayStone[i].SetValue((BagItem)null);
+            this.guiInlayStone[i].SetValue(null);
             this.tfStones.GetChild(i).GetChild(1).GetComponent<UILabel>().text = string.Empty;
             this.tfStones.GetChild(i).GetChild(4).gameObject.SetActive(false);
             this.tfStones.GetChild(i).GetChild(5).gameObject.SetActive(true);
@@ -188,7 +188,7 @@ public partial class ForgePanel : PadBase
                     this.guiInlayStone[stone[i].idx].SetBackground("物品框");
                     if (stone[i].id <= 0)
                     {
-                        this.guiInlayStone[stone[i].idx].SetValue((BagItem)null);
+                        this.guiInlayStone[stone[i].idx].SetValue(null);
                         this.tfStones.GetChild(i).GetChild(1).GetComponent<UILabel>().text = string.Empty;
                         this.tfStones.GetChild(i).GetChild(2).gameObject.SetActive(true);
                         this.tfStones.GetChild(i).GetChild(5).gameObject.SetActive(false);
@@ -215,7 +215,7 @@ public partial class ForgePanel : PadBase
                 }
                 else
                 {
-                    this.guiInlayStone[stone[i].idx].SetValue((BagItem)null);
+                    this.guiInlayStone[stone[i].idx].SetValue(null);
                     this.guiInlayStone[stone[i].idx].SetBackground("未开启");
                     this.tfStones.GetChild(i).GetChild(1).GetComponent<UILabel>().text = string.Empty;
                     this.tfStones.GetChild(i).GetChild(5).gameObject.SetActive(true);
@@ -264,7 +264,7 @@ public partial class ForgePanel : PadBase
                     selegemName.text = SystemManager.database.GetLanguagePark("uiforge", "uiInlay_lab1");
                 }
             }
-            this.guiBagInlay[j].SetValue((BagItem)null);
+            this.guiBagInlay[j].SetValue(null);
         }
 
         List<BagItem> mm = new List<BagItem>();
@@ -365,7 +365,7 @@ public partial class ForgePanel : PadBase
                 if (i > 29) continue;
                 this.gbisBagItem1[i].gameObject.SetActive(true);
 
-                this.gbisBagItem1[i].SetValue((BagItem)item);
+                this.gbisBagItem1[i].SetValue(item);
                 this.gbisBagItem1[i].ActionOnClick = OnClickInlayBagItems1;
 
                 gbisBagItem1[i].transform.GetChild(9).GetComponent<UILabel>().text = UIUtility.GetItemColorbyQual((int)this.gbisBagItem1[i].bagItem.info.qual) + SystemManager.database.GetLanguagePark("itemname", gbisBagItem1[i].bagItem.info.tpid.ToString()) + "[-]";
@@ -387,7 +387,7 @@ public partial class ForgePanel : PadBase
                 {
                     if (i > 29) continue;
                     this.gbisBagItem3[i].gameObject.SetActive(true);
-                    this.gbisBagItem3[i].SetValue((BagItem)item);
+                    this.gbisBagItem3[i].SetValue(item);
                     this.gbisBagItem3[i].ActionOnClick = OnClickInlayBagItems1;
 
 
@@ -499,7 +499,7 @@ public partial class ForgePanel : PadBase
         var stone = this.inlayItem.bagItem.info.stn;
         for (int i = 0; i < stone.Count; ++i)
         {
-            if ((long)stone[i].idx == index)
+            if (stone[i].idx == index)
             {
                 if ((bool)stone[i].is_active)
                 {
@@ -547,7 +547,7 @@ public partial class ForgePanel : PadBase
             {
                 for (int j = 0; j < this.inlayItem.bagItem.info.stn.Count; ++j)
                 {
-                    if ((long)this.inlayItem.bagItem.info.stn[j].idx == i)
+                    if (inlayItem.bagItem.info.stn[j].idx == i)
                     {
                         remove_stone(this.inlayItem.bagItem.info.id, this.inlayItem.bagItem.info.stn[j].id);
                     }
@@ -612,7 +612,7 @@ public partial class ForgePanel : PadBase
                 {
                     for (int j = 0; j < this.inlayItem.bagItem.info.stn.Count; ++j)
                     {
-                        if ((long)this.inlayItem.bagItem.info.stn[j].idx == i)
+                        if (inlayItem.bagItem.info.stn[j].idx == i)
                         {
                             remove_stone(this.inlayItem.bagItem.info.id, this.inlayItem.bagItem.info.stn[j].id);
                         }
@@ -767,7 +767,7 @@ public partial class ForgePanel : PadBase
 
     public void SetAttachedPanelDefault()
     {
-        this.AttItem.SetValue((BagItem)null);
+        this.AttItem.SetValue(null);
         this.AttItemName.text = string.Empty;
         this.AttItemName.transform.GetChild(0).GetComponent<UISprite>().width = 80;//背景框
         this.labLevelFrom.text = "0";

@@ -408,7 +408,7 @@ public partial class ForgePanel : PadBase
         {
             // Empties every material slot before an item is chosen, so no costs from an earlier
             // selection stay on screen.
-            tfPetNeed.GetChild(i).GetComponentInChildren<GuiBagItem>().SetValue((BagItem)null);
+            tfPetNeed.GetChild(i).GetComponentInChildren<GuiBagItem>().SetValue(null);
         }
         PutPetInBag();
     }

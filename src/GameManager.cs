@@ -853,7 +853,7 @@ public class GameManager : MonoBehaviour
         // Format: entries separated by ":", each "min,startDownload,max". Example:
         // "1,1,18:18,19,25" gives rr1 (versionAdd 0) and rr18 (versionAdd 1). versionAdd is the
         // entry's raw position, so a skipped malformed entry still uses up an index.
-        string[] infoList = ((String)info).split(":");
+        string[] infoList = info.split(":");
         if (infoList.Length == 0)
         {
             return;

@@ -197,7 +197,7 @@ public class GameObjectManager : MonoBehaviour
                         }
                         else
                         {
-                            info.objInst = UnityEngine.Object.Instantiate(abObj) as UnityEngine.Object;
+                            info.objInst = UnityEngine.Object.Instantiate(abObj);
                         }
                         if (info.isPublicObj)
                         {

@@ -58,7 +58,7 @@ public class GeneralData
                         cfg_client_general_camp campDiff = camp;
                         for (int j = 0; j < campDiff.diff.Count; j++)
                         {
-                            if ((long)cur_mapId == campDiff.diff[j].mapid)
+                            if (cur_mapId == campDiff.diff[j].mapid)
                             {
                                 currLvlConf = campDiff.diff[j];
                                 break;

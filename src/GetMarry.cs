@@ -193,7 +193,7 @@ public class GetMarry : MonoBehaviour
 
     void _setPrefab()
     {
-        GameObject obj = GameObject.Instantiate(temp_friend_info) as GameObject;
+        GameObject obj = GameObject.Instantiate(temp_friend_info);
         obj.transform.parent = popupList;
         obj.transform.localScale = Vector3.one;
         obj.SetActive(true);

@@ -191,7 +191,7 @@ public class GetTreasureGuide : MonoBehaviour
                         request.tp = (int)ply_msg_type.PLY_MSG_LEVELING_BUY_TIME;
                         request.subtp = (UInt32)ply_msg_subtype.LEVELING_BUY_TIME_BEGIN;
                         request.add_time_id = (UInt32)_curAddConf.id;
-                        request.buy_cnt = (UInt32)1;
+                        request.buy_cnt = 1;
 						NetworkManager.ClientHandle.Send(request);
                     }
                 }
@@ -269,7 +269,7 @@ public class GetTreasureGuide : MonoBehaviour
             {
                 if (i == 3)
                 {
-                    if (GUIManager.GetTreasure._pageIdx != (uint)4)
+                    if (GUIManager.GetTreasure._pageIdx != 4)
                                 BossBlood[i].text = SystemManager.database.GetLanguagePark("newpanel", "petOpen");
 					else
                                 BossBlood[i].text = string.Empty;
@@ -517,7 +517,7 @@ public class GetTreasureGuide : MonoBehaviour
                         request.tp = (int)ply_msg_type.PLY_MSG_LEVELING_BUY_TIME;
                         request.subtp = (UInt32)ply_msg_subtype.LEVELING_BUY_TIME_BEGIN;
                         request.add_time_id = (UInt32)_curAddConf.id;
-                        request.buy_cnt = (UInt32)1;
+                        request.buy_cnt = 1;
 						NetworkManager.ClientHandle.Send(request);
                    }
                }, null, true, string.Empty, string.Empty);

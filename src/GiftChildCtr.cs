@@ -52,13 +52,13 @@ public class GiftChildCtr : MonoBehaviour
         {
             if (awd.itm.data.Count > 0)
             {
-                LoginItem.SetValue((int)awd.itm.data[0].id);
-                LoginItem.SetItemNum((int)awd.itm.data[0].cnt, 0);
+                LoginItem.SetValue(awd.itm.data[0].id);
+                LoginItem.SetItemNum(awd.itm.data[0].cnt, 0);
             }
             VipObj.SetActive(false);
             if (awd.vip_mu > 0)
             {
-                vipRate = (int)awd.vip_mu;
+                vipRate = awd.vip_mu;
                 // The double badge appears only for a multiplier above 1; a multiplier of exactly
                 // 1 is stored but shows nothing.
                 if (vipRate > 1)

@@ -386,7 +386,7 @@ public class GodFeatherShowData
                     var tpData = items[i].itm.data[j];
                     if (tpData.id == Const.GOLD_TPID)
                     {
-                        Gold = (int)tpData.cnt;
+                        Gold = tpData.cnt;
                     }
                     else
                     {

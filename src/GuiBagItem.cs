@@ -743,7 +743,7 @@ public class GuiBagItem : MonoBehaviour {
             {
                 // The label is cloned from LabelCount so it takes the same font and style, and is
                 // then restyled.
-                uilabelAddSoulLvl = GameObject.Instantiate(transform.Find("LabelCount").GetComponent<UILabel>()) as UILabel;
+                uilabelAddSoulLvl = GameObject.Instantiate(transform.Find("LabelCount").GetComponent<UILabel>());
                 uilabelAddSoulLvl.gameObject.layer = 23;
                 uilabelAddSoulLvl.transform.parent = this.transform;
                 uilabelAddSoulLvl.name = "soulLvl";
@@ -823,7 +823,7 @@ public class GuiBagItem : MonoBehaviour {
 			// duplicate labels.
 			if (this.transform.Find("flvl") == null)
 			{
-                uilabelStrengthLvl = GameObject.Instantiate(transform.Find("LabelCount").GetComponent<UILabel>()) as UILabel;
+                uilabelStrengthLvl = GameObject.Instantiate(transform.Find("LabelCount").GetComponent<UILabel>());
                 uilabelStrengthLvl.gameObject.layer = 23;
                 uilabelStrengthLvl.transform.parent = this.transform;
                 uilabelStrengthLvl.name = "flvl";

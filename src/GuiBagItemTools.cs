@@ -64,7 +64,7 @@ public class GuiBagItemTools : MonoBehaviour
 
 	private GuiBagItem CreateCell(Transform tf, Vector3 pos)
 	{
-		GameObject go = Object.Instantiate(templateBg.gameObject) as GameObject;
+		GameObject go = Object.Instantiate(templateBg.gameObject);
 		go.transform.parent = tf;
 		go.transform.localPosition = pos;
 		go.transform.localScale = Vector3.one;

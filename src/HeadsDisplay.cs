@@ -122,7 +122,7 @@ public class HeadsDisplay : MonoBehaviour
 
         for (int i = 0; i < mHeadInfos.Length; i++)
         {
-            GameObject go = GameObject.Instantiate(cloneBody) as GameObject;
+            GameObject go = GameObject.Instantiate(cloneBody);
 
             mHeadInfos[i] = go.GetComponent<HeadTexInfo>();
 
@@ -137,7 +137,7 @@ public class HeadsDisplay : MonoBehaviour
         m_list = new List<int>();
         for (int i = 0; i < m_itemInfo.Length; i++)
         {
-            GameObject go = GameObject.Instantiate(cloneBodyName) as GameObject;
+            GameObject go = GameObject.Instantiate(cloneBodyName);
             m_itemInfo[i] = go.GetComponent<HeadTexInfo>();
 
             // Copying the root's layer keeps these labels visible to the same UI camera as the
@@ -152,7 +152,7 @@ public class HeadsDisplay : MonoBehaviour
         m_deliveryList = new List<int>();
         for (int i = 0; i < m_deliveryheadinfo.Length; i++)
         {
-            GameObject go = GameObject.Instantiate(cloneBodyDelyvery) as GameObject;
+            GameObject go = GameObject.Instantiate(cloneBodyDelyvery);
             m_deliveryheadinfo[i] = go.GetComponent<HeadTexInfo>();
 
             go.layer = mRootObj.layer;
@@ -165,7 +165,7 @@ public class HeadsDisplay : MonoBehaviour
         m_bossgraveyList = new List<int>();
         for (int i = 0; i < m_bossgraveheadinfo.Length; i++)
         {
-            GameObject go = GameObject.Instantiate(cloneBodyGrave) as GameObject;
+            GameObject go = GameObject.Instantiate(cloneBodyGrave);
             m_bossgraveheadinfo[i] = go.GetComponent<HeadTexInfo>();
 
             go.layer = mRootObj.layer;
@@ -506,7 +506,7 @@ public class HeadsDisplay : MonoBehaviour
         {
             // The cast to string selects the string-force overload rather than calling this one
             // again.
-            return AddHeadInfo(owner, ownerType, name, (string)null);
+            return AddHeadInfo(owner, ownerType, name, null);
         }
     }
 
@@ -913,7 +913,7 @@ public class HeadsDisplay : MonoBehaviour
                     go.transform.localPosition = Vector3.zero;
                     go.transform.localScale = Vector3.one;
                     UISprite um = go.AddComponent<UISprite>();
-                    go.name = "head" + (int)i;
+                    go.name = "head" + i;
                 }
 
                 UISprite sp = headinfo.mTitleIcons[i].transform.GetChild(0).GetComponent<UISprite>();
@@ -1033,7 +1033,7 @@ public class HeadsDisplay : MonoBehaviour
         string color = "[ffffff]";
         DataBase db = SystemManager.database;
 
-        switch ((ObjectType)owner.ObType)
+        switch (owner.ObType)
         {
             case ObjectType.Monster:
             case ObjectType.Boss:
@@ -1414,7 +1414,7 @@ public class HeadsDisplay : MonoBehaviour
         // hidden. ElfSpeak shows it when there is text.
         if (EffSpeak == null)
         {
-            _petObj = GameObject.Instantiate(cloneEffName) as GameObject;
+            _petObj = GameObject.Instantiate(cloneEffName);
 
             _petObj.transform.parent = mRootObj.transform;
             _petObj.transform.localPosition = Vector3.zero;

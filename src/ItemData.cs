@@ -320,7 +320,7 @@ public class ItemData {
     public void InitDropItems(List<dropItem> dpitms) {
         _drop_items.Clear();
         for (int i = 0; i < dpitms.Count; i++) {
-            dropItem item = dpitms[i] as dropItem;
+            dropItem item = dpitms[i];
             add_drop_item(item);
         }
     }
@@ -430,7 +430,7 @@ public class ItemData {
         float cross_dis = 99999;
         if (_drop_items.Count > 0) {
             for (int i = 0; i < _drop_items.Count; ++i) {
-                dropItem item = _drop_items[i] as dropItem;
+                dropItem item = _drop_items[i];
                 if (FControl._currLootItem.Contains(item)) {
                     continue;
                 }
@@ -465,7 +465,7 @@ public class ItemData {
         float cross_dis = 99999;
         if (_drop_items.Count > 0) {
             for (int i = 0; i < _drop_items.Count; ++i) {
-                dropItem item = _drop_items[i] as dropItem;
+                dropItem item = _drop_items[i];
                 if (PlayController.Instance.components.aiMgr._currLootItem.Contains(item)) {
                     continue;
                 }
@@ -557,8 +557,8 @@ public class ItemData {
 
     public dropItem get_drop_item_by_dpid(uint dpid) {
         for (int i = 0; i < _drop_items.Count; i++) {
-            if (dpid == (_drop_items[i] as dropItem).dpid) {
-                return _drop_items[i] as dropItem;
+            if (dpid == _drop_items[i].dpid) {
+                return _drop_items[i];
             }
         }
         return null;
@@ -586,7 +586,7 @@ public class ItemData {
             }
         } else if (msg.res == -824) { //拾取 大于等于背包空余数量的物品
             for (int i = 0; i < _drop_items.Count; i++) {
-                dropItem item = _drop_items[i] as dropItem;
+                dropItem item = _drop_items[i];
                 if (item.dpid == msg.id) {
                     change_pick_flag(item, NOT_PICK);
                     break;
@@ -606,8 +606,8 @@ public class ItemData {
 
     public void remove_drop_item(uint dpid) {
         for (int i = 0; i < _drop_items.Count; i++) {
-            if ((_drop_items[i] as dropItem).dpid == dpid) {
-                onRmvDropItem(_drop_items[i] as dropItem);
+            if (_drop_items[i].dpid == dpid) {
+                onRmvDropItem(_drop_items[i]);
                 break;
             }
         }
@@ -770,7 +770,7 @@ public class ItemData {
     }
 
     public void repo_add_items(BagItem item) {
-        _repo_items.itm.Add((ItemInfo)item.info);
+        _repo_items.itm.Add(item.info);
         GUIManager.BagPanel.repo_set_items(_repo_items);
     }
 

@@ -109,7 +109,7 @@ public class ItemOrigion : MonoBehaviour {
     }
     void _resetData()
     { 
-        ShowItem.SetValue((BagItem)null);
+        ShowItem.SetValue(null);
         if (List != null)
         {
             for (int i = 0; i < List.childCount; i++)

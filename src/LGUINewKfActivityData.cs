@@ -379,7 +379,7 @@ public class LGUINewKfActivityData
         msg.tp = TP_BUY_SHOP_ITEM;
         msg.ractid = actid;
         msg.tid = (uint)tpid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)msg);
+        NetworkManager.ClientHandle.Send(msg);
     }
 
     #endregion

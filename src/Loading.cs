@@ -42,7 +42,7 @@ public class Loading : MonoBehaviour
             // Scales the background to NGUI virtual units so it fills the screen at any
             // resolution. For example, activeHeight 720 on a 1080-high screen gives a scale of
             // 0.667, so a 1920x1080 screen yields a 1280x720 texture.
-            float scale = (float)uiroot.activeHeight / (float)Screen.height;
+            float scale = uiroot.activeHeight / (float)Screen.height;
             LoadTexture.height = Mathf.CeilToInt(Screen.height * scale);
             LoadTexture.width = Mathf.CeilToInt(Screen.width * scale);
         }

@@ -85,7 +85,7 @@ public class LogTemplate : MonoBehaviour
         long now = NetSocket.Connection.cur_server_tm / 1000L;
         // A log time ahead of the server clock gives a negative count and falls into the
         // under-a-minute text.
-        int minutes = (int)(now - (long)time) / 60;
+        int minutes = (int)(now - time) / 60;
         int hours = minutes / 60;
         int days = hours / 24;
         // Months are taken as 30 days and years as 365, so 400 days shows as 1 year, 45 days as 1

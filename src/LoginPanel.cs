@@ -304,7 +304,7 @@ public class LoginPanel : MonoBehaviour
                     }
                     else
                     {
-                        StartCoroutine(SystemManager.instance.DoEnter(((JSONNode)SystemManager.GetServerData(SystemManager.sid))["url"]));
+                        StartCoroutine(SystemManager.instance.DoEnter(SystemManager.GetServerData(SystemManager.sid)["url"]));
                     }
                 }
             }
@@ -465,7 +465,7 @@ public class LoginPanel : MonoBehaviour
             }
             else
             {
-                StartCoroutine(SystemManager.instance.DoEnter(((JSONNode)SystemManager.GetServerData(SystemManager.sid))["url"]));
+                StartCoroutine(SystemManager.instance.DoEnter(SystemManager.GetServerData(SystemManager.sid)["url"]));
             }
         }
     }
@@ -482,7 +482,7 @@ public class LoginPanel : MonoBehaviour
         serverArea = (int)(Math.Ceiling(SystemManager.serverData.Count / 10.0));
         for (i = serverArea; i > 0; i--)
         {
-            GameObject go = GameObject.Instantiate(toggle_tmp.gameObject) as GameObject;
+            GameObject go = GameObject.Instantiate(toggle_tmp.gameObject);
             NGUITools.SetActive(go, true);
             go.name = "Toggle_" + i;
             go.transform.parent = toggleParent.transform;
@@ -509,7 +509,7 @@ public class LoginPanel : MonoBehaviour
         serverArea = (int)(Math.Ceiling(serverData.Count / 10.0));
         for (i = serverArea; i > 0; i--)
         {
-            GameObject go = GameObject.Instantiate(toggle_tmp.gameObject) as GameObject;
+            GameObject go = GameObject.Instantiate(toggle_tmp.gameObject);
             NGUITools.SetActive(go, true);
             go.name = "Toggle_" + i;
             go.transform.parent = toggleParent.transform;
@@ -545,7 +545,7 @@ public class LoginPanel : MonoBehaviour
         int index = 0;
         for (i = 0; i < SystemManager.currSvrList.Count; i++)
         {
-            JSONNode node = (JSONNode)SystemManager.currSvrList[i];
+            JSONNode node = SystemManager.currSvrList[i];
             if (node["sid"].AsInt > maxSid)
             {
                 maxSid = node["sid"].AsInt;
@@ -553,7 +553,7 @@ public class LoginPanel : MonoBehaviour
             }
         }
         PlayerPrefs.SetInt("lastLogin", maxSid);
-        return (JSONNode)SystemManager.currSvrList[index];
+        return SystemManager.currSvrList[index];
     }
 
     //点击了默认登录
@@ -573,7 +573,7 @@ public class LoginPanel : MonoBehaviour
                 }
                 else
                 {
-                    StartCoroutine(SystemManager.instance.DoEnter(((JSONNode)SystemManager.GetServerData(SystemManager.sid))["url"]));
+                    StartCoroutine(SystemManager.instance.DoEnter(SystemManager.GetServerData(SystemManager.sid)["url"]));
                 }
             }
         }
@@ -601,7 +601,7 @@ public class LoginPanel : MonoBehaviour
         }
         for (i = SystemManager.serverData.Count - 1 - page * 10; i >= 0 && i >= SystemManager.serverData.Count - (page + 1) * 10; i--)
         {
-            GameObject go = GameObject.Instantiate(btn_tmp.gameObject) as GameObject;
+            GameObject go = GameObject.Instantiate(btn_tmp.gameObject);
             go.transform.parent = btnParent.transform;
             NGUITools.SetActive(go, true);
             if (SystemManager.serverData[i]["combine_sid"].AsInt > 0)
@@ -631,7 +631,7 @@ public class LoginPanel : MonoBehaviour
         }
         for (i = serverData.Count - 1 - page * 10; i >= 0 && i >= serverData.Count - (page + 1) * 10; i--)
         {
-            GameObject go = GameObject.Instantiate(btn_tmp.gameObject) as GameObject;
+            GameObject go = GameObject.Instantiate(btn_tmp.gameObject);
             go.transform.parent = btnParent.transform;
             NGUITools.SetActive(go, true);
             if (serverData[i]["combine_sid"].AsInt > 0)
@@ -696,7 +696,7 @@ public class LoginPanel : MonoBehaviour
         int index = 0;
         for (int i = 0; i < SystemManager.currSvrList.Count; i++)
         {
-            JSONNode node = (JSONNode)SystemManager.currSvrList[i];
+            JSONNode node = SystemManager.currSvrList[i];
             if (node["sid"].AsInt > maxSid)
             {
                 maxSid = node["sid"].AsInt;
@@ -713,7 +713,7 @@ public class LoginPanel : MonoBehaviour
         int index = 0;
         for (int i = 0; i < SystemManager.currSvrList.Count; i++)
         {
-            JSONNode node = (JSONNode)SystemManager.currSvrList[i];
+            JSONNode node = SystemManager.currSvrList[i];
             if (node["sid"].AsInt > maxSid)
             {
                 maxSid = node["sid"].AsInt;
@@ -735,7 +735,7 @@ public class LoginPanel : MonoBehaviour
                 {
                     PlatformSdkManager.Instance.SDKEventPoint("Game_OnClick_TuiJian_Login", 0);
                     cacheServer = Time.realtimeSinceStartup;
-                    StartCoroutine(SystemManager.instance.DoEnter(((JSONNode)SystemManager.GetServerData(SystemManager.sid))["url"]));
+                    StartCoroutine(SystemManager.instance.DoEnter(SystemManager.GetServerData(SystemManager.sid)["url"]));
                 }
             }
         }

@@ -331,7 +331,7 @@ public class LotteryPanel : PadBase
 
             string itemColor = "ffffff"; //默认白色
 
-            itemColor = UIUtility.GetItemColorbyQual((int)curItemQual, false);
+            itemColor = UIUtility.GetItemColorbyQual(curItemQual, false);
 
             string roleNameInfo = role_name;
             string itemColorAndName = itemColor + itemName;
@@ -907,7 +907,7 @@ public class LotteryPanel : PadBase
 	}
 
 	public void onOpenLotteryBack(){
-		uint myYb = (uint)PlayerManager.characterInfo.yb;
+		uint myYb = PlayerManager.characterInfo.yb;
 		// Keeps the draw currency label in step with the character's current balance whenever the
 		// open-draw response arrives.
 		this.setCurYb(myYb);
@@ -1051,7 +1051,7 @@ public class LotteryPanel : PadBase
             {
                 for (int i = 0; i < _curDatas.Count; i++)
                 {
-                    GameObject obj = GameObject.Instantiate(ChildPrefab) as GameObject;
+                    GameObject obj = GameObject.Instantiate(ChildPrefab);
                     obj.transform.parent = LottyView.transform;
                     obj.transform.localPosition = Vector3.zero;
                     obj.transform.localScale = Vector3.one;

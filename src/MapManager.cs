@@ -200,10 +200,10 @@ public class MapManager : MonoBehaviour
 		}
 		int stepX = ((p2.x > p1.x) ? 1 : ((p2.x < p1.x) ? (-1) : 0));
 		// When both points are equal, the divisor is zero and slope becomes NaN or infinity.
-		float slope = (float)(p2.y - p1.y) / (float)Math.Abs(p2.x - p1.x);
+		float slope = (p2.y - p1.y) / (float)Math.Abs(p2.x - p1.x);
 		List<Point> list = new List<Point>();
-		float curX = (float)p1.x + (float)stepX;
-		float curY = (float)p1.y + slope;
+		float curX = p1.x + (float)stepX;
+		float curY = p1.y + slope;
 		if (steep)
 		{
 			list.Add(new Point(p1.y, p1.x));
@@ -237,7 +237,7 @@ public class MapManager : MonoBehaviour
 				list.Add(new Point(p2.x, p2.y - 1));
 			}
 		}
-		while (curX != (float)p2.x)
+		while (curX != p2.x)
 		{
 			int floorY = (int)Math.Floor(curY);
 			int ceilY = (int)Math.Ceiling(curY);
@@ -275,7 +275,7 @@ public class MapManager : MonoBehaviour
 					list.Add(new Point((int)curX, ceilY - 1));
 				}
 			}
-			curX += (float)stepX;
+			curX += stepX;
 			curY += slope;
 		}
 		if (steep)
@@ -763,8 +763,8 @@ public class MapManager : MonoBehaviour
 		Point point = null;
 		for (uint step = 0u; step < distance; step++)
 		{
-			int x = (int)((long)end.x + (long)dx * (long)step / (long)distance);
-			int y = (int)((long)end.y + (long)dy * (long)step / (long)distance);
+			int x = (int)(end.x + dx * step / distance);
+			int y = (int)(end.y + dy * step / distance);
 			if (IsWalkAble(x, y))
 			{
 				point = new Point(x, y);
@@ -1121,9 +1121,9 @@ public class MapManager : MonoBehaviour
 			}
 			if (!alreadyAdded)
 			{
-				Vector2 position = new Vector2((float)_tmpLinks[i].data.x, (float)_tmpLinks[i].data.y);
+				Vector2 position = new Vector2(_tmpLinks[i].data.x, _tmpLinks[i].data.y);
 				positions.Add(position);
-				gotoIds.Add((int)_tmpLinks[i].data.goto_pos);
+				gotoIds.Add(_tmpLinks[i].data.goto_pos);
 				_addLinkData.Add(_tmpLinks[i]);
 			}
 		}
@@ -1226,10 +1226,10 @@ public class MapManager : MonoBehaviour
 				{
 					// Random.Range with integer bounds excludes the upper one, so offsets are -1,
 					// 0 or 1. Draws that land on grid itself do not count toward tries.
-					float offsetX = (float)UnityEngine.Random.Range(-1, 2);
-					int x = (int)((float)grid.x + offsetX);
-					float offsetY = (float)UnityEngine.Random.Range(-1, 2);
-					int y = (int)((float)grid.y + offsetY);
+					float offsetX = UnityEngine.Random.Range(-1, 2);
+					int x = (int)(grid.x + offsetX);
+					float offsetY = UnityEngine.Random.Range(-1, 2);
+					int y = (int)(grid.y + offsetY);
 					if (x == grid.x && y == grid.y)
 					{
 						continue;
@@ -1328,7 +1328,7 @@ public class MapManager : MonoBehaviour
 				while (enumerator.MoveNext())
 				{
 					Variant value = enumerator.Current.Value;
-					list.Add(new Vector2((float)value["st_x"]._int, (float)value["st_y"]._int));
+					list.Add(new Vector2(value["st_x"]._int, value["st_y"]._int));
 				}
 			}
 		}

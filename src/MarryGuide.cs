@@ -212,7 +212,7 @@ public class MarryGuide : MonoBehaviour
                     {
                         // Health as a whole percent, e.g. 3500 of 7000 hp gives 50. The cast
                         // truncates, so 99.9 shows as 99.
-                        lifeP = (((float)t.Current.Value.components.health.currenthp) / ((float)t.Current.Value.components.health.maxHp)) * 100;
+                        lifeP = (t.Current.Value.components.health.currenthp / ((float)t.Current.Value.components.health.maxHp)) * 100;
                         BossBlood.text = BossName.text + DebugTrace.Printf(SystemManager.database.GetLanguagePark("newpanel", "curHealth"), ((int)lifeP).ToString());
                     }
                 }

@@ -101,7 +101,7 @@ public class MarryLogPage : MonoBehaviour
             __Hitfix0_setPreafab.Invoke( this);
             return ;
         }
-        GameObject temp = Instantiate(Temp) as GameObject;
+        GameObject temp = Instantiate(Temp);
         temp.transform.parent = ParentList;
         // Scale is reset after parenting so the row keeps the template's size under the list.
         temp.transform.localScale = Vector3.one;

@@ -130,7 +130,7 @@ public class MiniMap : MonoBehaviour
             {
                 LinkInfo li = MapManager.Instance._mapInfo.Link[i];
 
-                UISprite icon = Instantiate(LinkIcon) as UISprite;
+                UISprite icon = Instantiate(LinkIcon);
 
                 icon.transform.parent = map.transform;
                 icon.transform.localScale = Vector3.one * 0.5f;
@@ -154,7 +154,7 @@ public class MiniMap : MonoBehaviour
 
                 if (type == ObjectType.MajorCharacter)
                 {
-                    icon = Instantiate(PlayIcon) as UISprite;
+                    icon = Instantiate(PlayIcon);
                 }
                 else if (type == ObjectType.Monster)
 				{
@@ -165,7 +165,7 @@ public class MiniMap : MonoBehaviour
                         GUIManager.MapPanel.UpdateMonsterPos(id, pos);
                     }
                    
-                    icon = Instantiate(MonsterIcon) as UISprite;
+                    icon = Instantiate(MonsterIcon);
 				}
                 else if (type == ObjectType.RemoteCharacter)
                 {
@@ -173,12 +173,12 @@ public class MiniMap : MonoBehaviour
                     {
                         GUIManager.MapPanel.UpdateRemoterPos(id, pos);
                     }
-                    icon = Instantiate(RemoteIcon) as UISprite;
+                    icon = Instantiate(RemoteIcon);
                 }
                 else if (type == ObjectType.Npc)
-                    icon = Instantiate(NpcIcon) as UISprite;
+                    icon = Instantiate(NpcIcon);
                 else if (type == ObjectType.Boss)
-                    icon = Instantiate(bossIcon) as UISprite;
+                    icon = Instantiate(bossIcon);
  
                 // Types without a branch get no icon and are never tracked.
                 if (icon != null)
@@ -211,15 +211,15 @@ public class MiniMap : MonoBehaviour
 
     public void UpdateNpcState(Map_npcInfo npc, int type)
     {
-        if (mList.ContainsKey((int)npc.nid))
+        if (mList.ContainsKey(npc.nid))
         {
             // Type 1 is main quest, 3 is side quest, and any other value sets the default sprite.
             if (type == 1)//主线
-                mList[(int)npc.nid].spriteName = "感叹号";
+                mList[npc.nid].spriteName = "感叹号";
             else if (type == 3)//支线
-                mList[(int)npc.nid].spriteName = "问号";
+                mList[npc.nid].spriteName = "问号";
             else//移除，改图
-                mList[(int)npc.nid].spriteName = "副盟主";
+                mList[npc.nid].spriteName = "副盟主";
         }
 
     }

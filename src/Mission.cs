@@ -2913,8 +2913,8 @@ public class Mission
         string ncm = string.Empty;
         uint maxid = MapManager.Instance._mapInfo.param.id;
         int lefMons = CfgDatabase.svrLevelConfig.GetMonCntLeft((int)maxid);
-        cfg_level_diff_lvl_map levelolimap = CfgDatabase.svrLevelConfig.GetLevelMapById(lvlconf["tpid"], (uint)1, maxid);
-        cfg_level_dir_enter_km nextMap = CfgDatabase.svrLevelConfig.GetLevelNextMapById(lvlconf["tpid"], (uint)1, maxid);
+        cfg_level_diff_lvl_map levelolimap = CfgDatabase.svrLevelConfig.GetLevelMapById(lvlconf["tpid"], 1, maxid);
+        cfg_level_dir_enter_km nextMap = CfgDatabase.svrLevelConfig.GetLevelNextMapById(lvlconf["tpid"], 1, maxid);
         long curTm = NetSocket.Connection.cur_server_tm;
         cfg_client_general_npcLevel npclvlCfg = CfgDatabase.clientGeneralConfig.GetNpcLevelConf((uint)lvlconf["tpid"]);
         //第一个特殊提示内容

@@ -227,7 +227,7 @@ public class MonsterController : MovCharacterController
 			}
 			else//正常怪物头顶显示
 			{
-				mHeadInfoIndex = GUIManager.headsDisplay.AddHeadInfo(CoreModel, (int)ObType, HeadName, (string)null);
+				mHeadInfoIndex = GUIManager.headsDisplay.AddHeadInfo(CoreModel, (int)ObType, HeadName, null);
 			}
 			GUIManager.headsDisplay.UpdateHeadDisplay(this, false, mid);
 		}
@@ -401,7 +401,7 @@ public class MonsterController : MovCharacterController
 			}
 			if (components.attr != null)
 			{
-				components.attr.mBaseAttrib._speed = (float)mr.speed;
+				components.attr.mBaseAttrib._speed = mr.speed;
 			}
 		}
         RefreshShiedShow();

@@ -258,7 +258,7 @@ public class MonsterManager : MonoBehaviour
         }
         child.components.locomotor._curMovePath = MapManager.Instance.findPath(
             new Point(child.CacheTrans.position.x, child.CacheTrans.position.z),
-            new Point((float)msg.x / 100f, (float)msg.y / 100f),
+            new Point(msg.x / 100f, msg.y / 100f),
             child.components.locomotor._curMovePath);
         if (child.components.locomotor._curMovePath == null || child.components.locomotor._curMovePath.Count <= 1)
         {

@@ -58,7 +58,7 @@ public class MsgProcesser
 
             // A second handler with the same Type makes Add throw, which fails the static
             // constructor.
-            s_dispathes.Add((uint) attr.Type, new Dispatch
+            s_dispathes.Add(attr.Type, new Dispatch
             {
                 ArgumentType = paramInfos[0].ParameterType,
                 Delegate = method

@@ -359,12 +359,12 @@ public partial class MsgManager : MonoBehaviour
         // negative amount into a huge deduction.
         if (msg.yb_cost > 0)
         {
-            PlayerManager.characterInfo.sub_yb((uint)msg.yb_cost, true);
+            PlayerManager.characterInfo.sub_yb(msg.yb_cost, true);
         }
 
         if (msg.gld_cost > 0)
         {
-            PlayerManager.characterInfo.sub_gold((uint)msg.gld_cost);
+            PlayerManager.characterInfo.sub_gold(msg.gld_cost);
         }
 
         GameDataManager.olAwardData.on_get_ol_tm_res(msg);  
@@ -656,7 +656,7 @@ public partial class MsgManager : MonoBehaviour
             if (PlayController.Instance != null)//修改玩家帮派名
             {
                 PlayerManager.characterInfo.clanname = msg.clanName;
-                GUIManager.headsDisplay.UpdateSchool(PlayController.Instance, GameDataManager.clanData.GetClanHeadName(msg.clanName,clanc), (uint)msg.clanid, false);
+                GUIManager.headsDisplay.UpdateSchool(PlayController.Instance, GameDataManager.clanData.GetClanHeadName(msg.clanName,clanc), msg.clanid, false);
             }
 
             GUIManager.ChangeNamePanel.closeChangeName();
@@ -727,12 +727,12 @@ public partial class MsgManager : MonoBehaviour
         cur_add_item_ids.Add(msg.itmid);
         if (msg.gld_cost > 0)
         {
-            PlayerManager.characterInfo.sub_gold((uint)msg.gld_cost);
+            PlayerManager.characterInfo.sub_gold(msg.gld_cost);
         }
 
         if (msg.yb_cost > 0)
         {
-            PlayerManager.characterInfo.sub_yb((uint)msg.yb_cost, true);
+            PlayerManager.characterInfo.sub_yb(msg.yb_cost, true);
         }
 
         if (msg.auctp == (int)(AuctionType.PURCHASE))//是拍卖
@@ -803,11 +803,11 @@ public partial class MsgManager : MonoBehaviour
         //成功购买后减去元宝
         if (msg.gld_cost > 0)
         {
-            PlayerManager.characterInfo.sub_gold((uint)msg.gld_cost);
+            PlayerManager.characterInfo.sub_gold(msg.gld_cost);
         }
         if (msg.yb_cost > 0)
         {
-            PlayerManager.characterInfo.sub_yb((uint)msg.yb_cost, false);
+            PlayerManager.characterInfo.sub_yb(msg.yb_cost, false);
         }
     }
 

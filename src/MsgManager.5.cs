@@ -173,7 +173,7 @@ public partial class MsgManager : MonoBehaviour
         // Server coordinates are in 1/32 units and the server's y is the ground plane, so it
         // becomes Unity z and the height argument becomes Unity y. For example (64, 96, 10) gives
         // (2, 0.3125, 3).
-        return new Vector3((float)x, (float)z, (float)y) / 32;
+        return new Vector3(x, z, y) / 32;
     }
 
     private void WhenRpcDescRec(s2c_ret_rpc_desc msg)

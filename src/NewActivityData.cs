@@ -909,7 +909,7 @@ public class NewActivityData
                 }
                 else
                 {
-                    awddata = GetAwdActInfo((uint)m_cliconfId, msgData.awdacts);
+                    awddata = GetAwdActInfo(m_cliconfId, msgData.awdacts);
                     can_get_cnt = getAwdActCanGetCnt(awddata, m_cliconf.type, m_cliconf.mode);
                 }
                 _cntHfCanGet[i] = can_get_cnt;
@@ -975,7 +975,7 @@ public class NewActivityData
                             {
                                 if (m_cliconf.type == TYPE_FESTACT && msgData.tp == 12)
                                 {
-                                    if (isCanGetFestIvalAwd((uint)m_cliconfId))
+                                    if (isCanGetFestIvalAwd(m_cliconfId))
                                     {
                                         _cntHfCanGet[i] = 1;
                                     }
@@ -1160,7 +1160,7 @@ public class NewActivityData
                 }
                 else
                 {
-                    awddata = GetAwdActInfo((uint)m_cliconfId, msgData.awdacts);
+                    awddata = GetAwdActInfo(m_cliconfId, msgData.awdacts);
                     can_get_cnt = getAwdActCanGetCnt(awddata, m_cliconf.type, m_cliconf.mode);
                 }
                 _cntAct1CanGet[i] = can_get_cnt;
@@ -1226,7 +1226,7 @@ public class NewActivityData
                             {
                                 if (m_cliconf.type == TYPE_FESTACT && msgData.tp == 12)
                                 {
-                                    if (isCanGetFestIvalAwd((uint)m_cliconfId))
+                                    if (isCanGetFestIvalAwd(m_cliconfId))
                                     {
                                         _cntAct1CanGet[i] = 1;
                                     }
@@ -1922,7 +1922,7 @@ public class NewActivityData
         for (int i = 0; i < cliconfarr.Count; i++)
         {
             var m_cliconf = cliconfarr[i];
-            DBActConf svrconf = CfgDatabase.svrGeneralConfig.GetActConfByTypeId(m_cliconf.type, (int)m_cliconf.id);
+            DBActConf svrconf = CfgDatabase.svrGeneralConfig.GetActConfByTypeId(m_cliconf.type, m_cliconf.id);
             if (!IsNeedGetInfo(m_cliconf.type, svrconf))
             {
                 continue;
@@ -2523,7 +2523,7 @@ public class NewActivityData
         }
         if (check.ContainsKey("combpt"))
         {
-            if (PlayerManager.characterInfo.combpt >= (long)check["combpt"]._uint)
+            if (PlayerManager.characterInfo.combpt >= check["combpt"]._uint)
             {
                 bothright = true;
             }
@@ -2795,7 +2795,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 0;
         _get.ractid = 0;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     // 查询自身排序
@@ -2804,7 +2804,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 1;
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     //填写排行活动ID信息
@@ -2818,7 +2818,7 @@ public class NewActivityData
             ractid++;
         }
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
         // Every rank-info request is followed by a list request for positions 0 to 15.
         get_rank_list(ractid, 0, 15);
     }
@@ -2831,7 +2831,7 @@ public class NewActivityData
         _get.ractid = ractid;
         _get.begin_idx = begin_idx;
         _get.end_idx = end_idx;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     // 获取排行榜延时奖励
@@ -2840,7 +2840,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 4;
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     // 获取前5名最终奖励
@@ -2850,7 +2850,7 @@ public class NewActivityData
         _get.tp = 5;
         _get.ractid = ractid;
         _get.awdid = awdid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     // 请求普通累计活动
@@ -2859,7 +2859,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 6;
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     // 请求累计活动的奖励
@@ -2876,7 +2876,7 @@ public class NewActivityData
         _get.tid = _curCanGetInfo.tid;
         _get.awdid = _curCanGetInfo.awdid;
 
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
     // 请求累计活动的奖励
     public void get_normal_act_awds(uint ractid,uint tid,uint awdid = 0)
@@ -2886,7 +2886,7 @@ public class NewActivityData
         _get.ractid = ractid;
         _get.tid = tid;
         _get.awdid = awdid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     // 请求公会活动协议
@@ -2895,7 +2895,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 8;
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     // 请求公会活动奖励领取
@@ -2904,7 +2904,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 9;
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     //请求充值累计排行活动信息
@@ -2913,7 +2913,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 10;
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
 
@@ -2924,7 +2924,7 @@ public class NewActivityData
         _get.tp = 11;
         _get.ractid = ractid;
         _get.awdid = awdid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     // 领取节日领取记录 cs
@@ -2934,7 +2934,7 @@ public class NewActivityData
         _get.tp = 13;
         _get.ractid = ractid;
         _get.tid = tid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     /// <summary>
@@ -2946,7 +2946,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 12;
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     // 请求领取宠物资质活动奖励 cs
@@ -2956,7 +2956,7 @@ public class NewActivityData
         _get.tp = 15;
         _get.ractid = ractid;
         _get.awdid = awdid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     /// <summary>
@@ -2968,7 +2968,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 14;
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
 
     /// <summary>
@@ -2980,7 +2980,7 @@ public class NewActivityData
         c2s_get_ract _get = new c2s_get_ract();
         _get.tp = 16;
         _get.ractid = ractid;
-        NetworkManager.ClientHandle.Send((Iclient_requst)_get);
+        NetworkManager.ClientHandle.Send(_get);
     }
     #endregion
 }

@@ -189,7 +189,7 @@ public class   NewSingleGuide : MonoBehaviour
                 }
                 else
                 {
-                    lifeP = (((float)t1.Current.Value.components.health.currenthp) / ((float)t1.Current.Value.components.health.maxHp)) * 100;
+                    lifeP = (t1.Current.Value.components.health.currenthp / ((float)t1.Current.Value.components.health.maxHp)) * 100;
                     BossBlood.text = "[dff6ff]" + BossName.text + "[-]" + DebugTrace.Printf(SystemManager.database.GetLanguagePark("newpanel", "curHealth"), "[2c7400]" + ((int)lifeP).ToString() + "[-]");
                 }
             }

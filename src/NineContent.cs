@@ -193,7 +193,7 @@ public class NineContent : MonoBehaviour
             // Assumes ItemList has a child for each reward entry.
             for (int i = 0; i < data.Count; i++)
             {
-                ItemList.GetChild(i).GetComponent<GuiBagItem>().SetValue((int)data[i]["tpid"]._int32);
+                ItemList.GetChild(i).GetComponent<GuiBagItem>().SetValue(data[i]["tpid"]._int32);
             }
         }
     }

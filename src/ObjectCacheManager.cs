@@ -111,7 +111,7 @@ public class ObjectCacheManager : MonoBehaviour
         {
             for (int i = 0; i < orbs.Count; ++i)
             {
-                int tmpModelid = (int)CfgDatabase.clientGeneralConfig.GetCommonConfInt(orbs[i]);
+                int tmpModelid = CfgDatabase.clientGeneralConfig.GetCommonConfInt(orbs[i]);
                 if (tmpModelid != 0)
                 {
                     CacheModel(tmpModelid, num);
@@ -125,7 +125,7 @@ public class ObjectCacheManager : MonoBehaviour
     }
     private void CacheBossGrave(int num)
     {
-        int modelid = (int)CfgDatabase.clientGeneralConfig.GetCommonConfInt("bossgravemodelid");
+        int modelid = CfgDatabase.clientGeneralConfig.GetCommonConfInt("bossgravemodelid");
         if (modelid != 0)
         {
             CacheModel(modelid, num);
@@ -468,7 +468,7 @@ public class ObjectCacheManager : MonoBehaviour
         {
             try
             {
-                instance = GameObject.Instantiate(obj) as GameObject;
+                instance = GameObject.Instantiate(obj);
                 // An implicit Unity bool conversion is used here, so destroyed objects count as
                 // false.
                 if ((bool)instance)
@@ -555,7 +555,7 @@ public class ObjectCacheManager : MonoBehaviour
         {
             try
             {
-                instance = GameObject.Instantiate(obj) as GameObject;
+                instance = GameObject.Instantiate(obj);
                 if (instance != null)
                 {
                     instance.transform.parent = cacheMgrTrans;

@@ -208,7 +208,7 @@ public class OffLineBackCtr : MonoBehaviour {
         {
             // Position is set before parenting, so the world zero position is kept; the grid
             // repositions the items afterwards.
-            GameObject tempItem = (GameObject)Instantiate(_guibagitem);
+            GameObject tempItem = Instantiate(_guibagitem);
             tempItem.transform.localPosition = Vector3.zero;
             tempItem.transform.parent = ItemList;
             tempItem.transform.localScale = Vector3.one;

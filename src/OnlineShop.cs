@@ -496,7 +496,7 @@ public class OnlineShop : PadBase
     /// <returns></returns>
     private shopItem CreatShopItems(Transform list)
     {
-        GameObject _itemObj = GameObject.Instantiate(ItemPrefab) as GameObject;
+        GameObject _itemObj = GameObject.Instantiate(ItemPrefab);
         _itemObj.transform.parent = list;
         _itemObj.transform.localScale = Vector3.one;
         _itemObj.SetActive(true);
@@ -895,7 +895,7 @@ public class OnlineShop : PadBase
             }
             // A tab is shown only when both the level and the carrlvl requirements of system 15,
             // page i+1, are met. A missing page config leaves that toggle as it was.
-            TogglesObj[i].SetActive(UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, pageData.OpenLevel, (int)PlayerManager.characterInfo.carrlvl, pageData.OpenCarrlvl));
+            TogglesObj[i].SetActive(UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, pageData.OpenLevel, PlayerManager.characterInfo.carrlvl, pageData.OpenCarrlvl));
         }
         // Re-enabling the grid makes it lay out again now that the tab visibility has changed.
         ToggleGrid.enabled = true;
@@ -2193,7 +2193,7 @@ public class OnlineShop : PadBase
     {
         int camp = (int)PlayerManager.characterInfo.camp;
         int sex = (int)PlayerManager.characterInfo.sex;
-        int carr = (int)PlayerManager.characterInfo.carr;
+        int carr = PlayerManager.characterInfo.carr;
 
         List<int> wardIdList = CfgDatabase.clientGeneralConfig.GetClientVipAwd(camp, sex, carr);
         if (wardIdList == null)
@@ -2326,7 +2326,7 @@ public class OnlineShop : PadBase
         Ybprefabs = new List<Ybprefab>();
         for (int i = 0; i < number; i++)
         {
-            GameObject go = GameObject.Instantiate(YBPrefab) as GameObject;
+            GameObject go = GameObject.Instantiate(YBPrefab);
             go.transform.parent = PrefabList;
             go.transform.localPosition = Vector3.zero;
             go.transform.localScale = Vector3.one;

@@ -132,7 +132,7 @@ public class PadBase : MonoBehaviour
 
 	protected virtual void OnEnable()
 	{
-		if (((UnityEngine.Object)base.gameObject).name == "Pad_MainGUI")
+		if (gameObject.name == "Pad_MainGUI")
 		{
 			try
 			{
@@ -140,12 +140,12 @@ public class PadBase : MonoBehaviour
 				// block below never runs for it. Other panels close the open ones in
 				// CheckAtlasAndFonts instead.
 				SystemManager.instance.StartCoroutine(CheckAtlas());
-                if (Array.IndexOf(noHidePanel, ((UnityEngine.Object)base.gameObject).name) == -1 && ((UnityEngine.Object)base.gameObject).name != "Pad_Npc")
+                if (Array.IndexOf(noHidePanel, gameObject.name) == -1 && gameObject.name != "Pad_Npc")
 				{
 					for (int i = 0; i < activePadBaseList.Count; i++)
 					{
 						
-                        if (Array.IndexOf(persistPanel, ((UnityEngine.Object)activePadBaseList[i].gameObject).name) == -1)
+                        if (Array.IndexOf(persistPanel, activePadBaseList[i].gameObject.name) == -1)
 						{
                             activePadBaseList[i].ShowPad(false);
 						}
@@ -174,17 +174,17 @@ public class PadBase : MonoBehaviour
 	/// </summary>
 	protected virtual void CheckAtlasAndFonts(Action act = null)
 	{
-		if (((UnityEngine.Object)base.gameObject).name == "Pad_MainGUI")
+		if (gameObject.name == "Pad_MainGUI")
 		{
 			return;
 		}
 		try
 		{
-            if (Array.IndexOf(noHidePanel, ((UnityEngine.Object)base.gameObject).name) == -1 && ((UnityEngine.Object)base.gameObject).name != "Pad_Npc")
+            if (Array.IndexOf(noHidePanel, gameObject.name) == -1 && gameObject.name != "Pad_Npc")
             {
                 for (int i = 0; i < activePadBaseList.Count; i++)
                 {
-                    if (Array.IndexOf(persistPanel, ((UnityEngine.Object)activePadBaseList[i].gameObject).name) == -1)
+                    if (Array.IndexOf(persistPanel, activePadBaseList[i].gameObject.name) == -1)
                     {
                         activePadBaseList[i].ShowPad(false);
                     }
@@ -226,14 +226,14 @@ public class PadBase : MonoBehaviour
 		{
 			if (allAtlas[i] != null && ((allAtlas[i].spriteMaterial != null && allAtlas[i].spriteMaterial.mainTexture != null) || allAtlas[i].replacement != null))
 			{
-				LuaPanelManager.Instance.SetLoadedAtlasAndFontToCache(((UnityEngine.Object)allAtlas[i]).name.ToLower(), allAtlas[i], true);
+				LuaPanelManager.Instance.SetLoadedAtlasAndFontToCache(allAtlas[i].name.ToLower(), allAtlas[i], true);
 			}
 		}
 		for (int j = 0; j < allFonts.Length; j++)
 		{
 			if (allFonts[j] != null && (allFonts[j].dynamicFont != null || (allFonts[j].bmFont != null && allFonts[j].material != null && allFonts[j].material.mainTexture != null)))
 			{
-				LuaPanelManager.Instance.SetLoadedAtlasAndFontToCache(((UnityEngine.Object)allFonts[j]).name.ToLower(), allFonts[j], true);
+				LuaPanelManager.Instance.SetLoadedAtlasAndFontToCache(allFonts[j].name.ToLower(), allFonts[j], true);
 			}
 		}
 	}
@@ -255,7 +255,7 @@ public class PadBase : MonoBehaviour
 				{
 					if (allAtlas[i] != null)
 					{
-						LuaPanelManager.AtlasDownloadInfo atlas = LuaPanelManager.Instance.GetAtlas(((UnityEngine.Object)allAtlas[i]).name.ToLower());
+						LuaPanelManager.AtlasDownloadInfo atlas = LuaPanelManager.Instance.GetAtlas(allAtlas[i].name.ToLower());
 						// Only atlases marked IsUnLoad are released. Each is unloaded without
 						// destroying loaded objects and flagged so it can destroy itself later.
 						if (atlas != null && atlas.IsUnLoad)
@@ -269,14 +269,14 @@ public class PadBase : MonoBehaviour
 				{
 					if (allFonts[j] != null)
 					{
-						LuaPanelManager.AtlasDownloadInfo atlas2 = LuaPanelManager.Instance.GetAtlas(((UnityEngine.Object)allFonts[j]).name.ToLower());
+						LuaPanelManager.AtlasDownloadInfo atlas2 = LuaPanelManager.Instance.GetAtlas(allFonts[j].name.ToLower());
 						if (atlas2 != null && atlas2.IsUnLoad)
 						{
 							// A reference count of 1 or less here is logged as an error, but the
 							// unload still goes ahead.
 							if (atlas2.referenceCount <= 1)
 							{
-								Debug.LogError(((UnityEngine.Object)allFonts[j]).name.ToLower() + "  ===ref is null");
+								Debug.LogError(allFonts[j].name.ToLower() + "  ===ref is null");
 							}
 							atlas2.Unload(false);
 							atlas2.CanDestroySelf = true;
@@ -294,17 +294,17 @@ public class PadBase : MonoBehaviour
 		{
 			GUIManager.MainGUIPanel.CheckSelfRedPoint();
 		}
-		if (showTitleObjName.Contains(((UnityEngine.Object)base.gameObject).name))
+		if (showTitleObjName.Contains(gameObject.name))
 		{
 			GUIManager.Instance.titleShow.ShowTitle(isShow: false);
 		}
 		// This is a queued hand-off. When a panel other than Pad_SceneName closes while cachePb is
 		// set, cachePb is shown and the pending callback runs once. If cachePb is this same panel,
 		// the pending state is just dropped.
-		if ((UnityEngine.Object)cachePb != (UnityEngine.Object)null && ((UnityEngine.Object)base.gameObject).name != "Pad_SceneName")
+		if (cachePb != null && gameObject.name != "Pad_SceneName")
 		{
 			ShowPad(isShow: false);
-			if ((UnityEngine.Object)cachePb != (UnityEngine.Object)this)
+			if (cachePb != this)
 			{
 				cachePb.ShowPad(isShow: true);
 				cachePb = null;
@@ -324,11 +324,11 @@ public class PadBase : MonoBehaviour
 
 	private bool NeedCheckSelfRedPoint()
 	{
-		if (((UnityEngine.Object)base.gameObject).name.Equals("Pad_CutScene") || ((UnityEngine.Object)base.gameObject).name.Equals("Pad_mail") || ((UnityEngine.Object)base.gameObject).name.Equals("Pad_System"))
+		if (gameObject.name.Equals("Pad_CutScene") || gameObject.name.Equals("Pad_mail") || gameObject.name.Equals("Pad_System"))
 		{
 			return false;
 		}
-		if ((UnityEngine.Object)MapManager.Instance == (UnityEngine.Object)null)
+		if (MapManager.Instance == null)
 		{
 			return false;
 		}
@@ -473,7 +473,7 @@ public class PadBase : MonoBehaviour
 		int num = 10;
 		for (int num2 = ListPads.Count - 1; num2 >= 0; num2--)
 		{
-			if ((UnityEngine.Object)ListPads[num2] == (UnityEngine.Object)null)
+			if (ListPads[num2] == null)
 			{
 				ListPads.Remove(ListPads[num2]);
 				continue;
@@ -493,10 +493,10 @@ public class PadBase : MonoBehaviour
 	/// </summary>
 	private static int AdjustDepth(GameObject go, int adjustment)
 	{
-		if ((UnityEngine.Object)go != (UnityEngine.Object)null)
+		if (go != null)
 		{
 			UIPanel component = go.GetComponent<UIPanel>();
-			if ((UnityEngine.Object)component != (UnityEngine.Object)null)
+			if (component != null)
 			{
 				int depth = component.depth;
 				UIPanel[] componentsInChildren = go.GetComponentsInChildren<UIPanel>(includeInactive: true);
@@ -650,7 +650,7 @@ public class PadBase : MonoBehaviour
 	public void PlayUiTweener<T>(GameObject go, Action<T> actionSetFromTo) where T : UITweener
 	{
 		T val = go.GetComponent<T>();
-		if ((UnityEngine.Object)val == (UnityEngine.Object)null)
+		if (val == null)
 		{
 			val = go.AddComponent<T>();
 		}
@@ -749,7 +749,7 @@ public class PadBase : MonoBehaviour
 				foreach (KeyValuePair<PadBase, int> item in dictionary)
 				{
 					PadBase key = item.Key;
-					if ((UnityEngine.Object)key != (UnityEngine.Object)this && key.gameObject.activeSelf)
+					if (key != this && key.gameObject.activeSelf)
 					{
 						key.ShowPad(isShow: false);
 					}
@@ -761,7 +761,7 @@ public class PadBase : MonoBehaviour
 			{
 				PadBase key2 = item2.Key;
 				int value2 = item2.Value;
-				if ((UnityEngine.Object)key2 != (UnityEngine.Object)this && (value2 == allFace[this] || value2 == 0) && value2 != 2 && key2.gameObject.activeSelf)
+				if (key2 != this && (value2 == allFace[this] || value2 == 0) && value2 != 2 && key2.gameObject.activeSelf)
 				{
 					key2.ShowPad(isShow: false);
 				}
@@ -775,7 +775,7 @@ public class PadBase : MonoBehaviour
 			// While the total width is wider than the screen, the lowest-depth pad is dropped and
 			// hidden if its depth is below 10. The count of 300 is only a guard against looping
 			// forever.
-			for (num4 = 0; num > (float)Screen.width && num4 < 300; num4++)
+			for (num4 = 0; num > Screen.width && num4 < 300; num4++)
 			{
 				if (num4 > 300)
 				{
@@ -828,7 +828,7 @@ public class PadBase : MonoBehaviour
 				}
 			}
 			PadBase orderForm = orderForm2;
-			if (!Array.Exists(list.ToArray(), (PadBase formbase) => ((object)formbase).GetType() == ((object)orderForm).GetType()) && orderForm2 != mainGUI)
+			if (!Array.Exists(list.ToArray(), (PadBase formbase) => formbase.GetType() == orderForm.GetType()) && orderForm2 != mainGUI)
 			{
 				list.Add(orderForm2);
 			}
@@ -872,13 +872,13 @@ public class PadBase : MonoBehaviour
 	public virtual void ShowPad(bool isShow)
 	{
 		
-		if (!isShow && Array.IndexOf(noSoundPanel, ((UnityEngine.Object)base.gameObject).name) == -1)
+		if (!isShow && Array.IndexOf(noSoundPanel, gameObject.name) == -1)
 		{
 			GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 		}
 		if (isShow)
 		{
-			if (((UnityEngine.Object)base.gameObject).name == "Pad_MainGUI" || ((UnityEngine.Object)base.gameObject).name == "Pad_Bag" || ((UnityEngine.Object)base.gameObject).name == "Pad_mail")
+			if (gameObject.name == "Pad_MainGUI" || gameObject.name == "Pad_Bag" || gameObject.name == "Pad_mail")
 			{
 				CheckAtlasAndFonts();
 				if (base.gameObject.activeSelf != isShow)
@@ -890,10 +890,10 @@ public class PadBase : MonoBehaviour
 			{
 				CheckAtlasAndFonts(delegate
 				{
-					if (((Component)this).gameObject.activeSelf != isShow)
+					if (this.gameObject.activeSelf != isShow)
 					{
-						((Component)this).gameObject.SetActive(isShow);
-						if (isShow && showTitleObjName.Contains(((UnityEngine.Object)((Component)this).gameObject).name))
+                        this.gameObject.SetActive(isShow);
+						if (isShow && showTitleObjName.Contains(gameObject.name))
 						{
 							GUIManager.Instance.titleShow.ShowTitle(isShow: true);
 						}
@@ -904,7 +904,7 @@ public class PadBase : MonoBehaviour
 		if (base.gameObject.activeSelf != isShow && !isShow)
 		{
             base.gameObject.SetActive(isShow);
-			if (showTitleObjName.Contains(((UnityEngine.Object)base.gameObject).name))
+			if (showTitleObjName.Contains(gameObject.name))
 			{
 				GUIManager.Instance.titleShow.ShowTitle(isShow);
 			}
@@ -912,7 +912,7 @@ public class PadBase : MonoBehaviour
 		if (isShow)
 		{
 			PlatformSdkManager.Instance.SDKEventPoint("Click_" + base.name + "_ShowPad", 1);
-			if (((UnityEngine.Object)base.gameObject).name != "Pad_MainGUI" && ((UnityEngine.Object)base.gameObject).name != "Pad_CutScene" && ((UnityEngine.Object)base.gameObject).name != "Pad_SceneName" && (UnityEngine.Object)WorldManager.Instance != (UnityEngine.Object)null)
+			if (gameObject.name != "Pad_MainGUI" && gameObject.name != "Pad_CutScene" && gameObject.name != "Pad_SceneName" && WorldManager.Instance != null)
 			{
 				WorldManager.Instance.ShowJoyStick(false, true);
 			}
@@ -921,32 +921,32 @@ public class PadBase : MonoBehaviour
 			{
 				// Children not on layer 23 or 24 are moved to layer 23 so the UI camera renders
 				// them.
-				if (((Component)obj).gameObject.layer != 23 && ((Component)obj).gameObject.layer != 24)
+				if (obj.gameObject.layer != 23 && obj.gameObject.layer != 24)
 				{
-					((Component)obj).gameObject.layer = 23;
+                    obj.gameObject.layer = 23;
 				}
 			}
 		}
-		else if (((UnityEngine.Object)base.gameObject).name != "Pad_MainGUI" && ((UnityEngine.Object)base.gameObject).name != "Pad_CutScene" && ((UnityEngine.Object)base.gameObject).name != "Pad_SceneName")
+		else if (gameObject.name != "Pad_MainGUI" && gameObject.name != "Pad_CutScene" && gameObject.name != "Pad_SceneName")
 		{
 			
 			// The joystick comes back when no panel is tracked, or when the panel closing is the
 			// tracked one.
 			if (activePadBaseListClone == null || activePadBaseListClone.Count == 0)
 			{
-				if ((UnityEngine.Object)WorldManager.Instance != (UnityEngine.Object)null)
+				if (WorldManager.Instance != null)
 				{
 					WorldManager.Instance.ShowJoyStick(true, true);
 				}
 			}
-			else if (activePadBaseListClone.Contains(this) && (UnityEngine.Object)WorldManager.Instance != (UnityEngine.Object)null)
+			else if (activePadBaseListClone.Contains(this) && WorldManager.Instance != null)
 			{
 				WorldManager.Instance.ShowJoyStick(true, true);
 			}
 		}
 		// When needCallBack is set, the next ShowPad call, whether showing or hiding, records this
 		// panel as cachePb. OnDisable then reopens it.
-		if (needCallBack && (UnityEngine.Object)cachePb == (UnityEngine.Object)null)
+		if (needCallBack && cachePb == null)
 		{
 			cachePb = this;
 			needCallBack = false;
@@ -983,11 +983,11 @@ public class PadBase : MonoBehaviour
 	{
 		if (SystemInfo.deviceModel.Contains("iPhone10"))
 		{
-			if ((UnityEngine.Object)anchorFit != (UnityEngine.Object)null)
+			if (anchorFit != null)
 			{
 				anchorFit.relativeOffset = new Vector2(0.03f, 0f);
 			}
-			if ((UnityEngine.Object)widgetFit != (UnityEngine.Object)null)
+			if (widgetFit != null)
 			{
 				widgetFit.leftAnchor.absolute = 70;
 			}

@@ -257,7 +257,7 @@ public class Pad_ChargeBack : PadBase
         List<cfg_client_general_info> cfgs = CfgDatabase.clientGeneralConfig.GetActConvertInfo();
         RoleInfo info = PlayerManager.characterInfo;
         int sex = (int)info.sex;
-        int carr = (int)info.carr;
+        int carr = info.carr;
         int camp = (int)info.camp;
         int carrlvl = info.carrlvl;
 

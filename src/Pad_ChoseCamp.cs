@@ -110,7 +110,7 @@ public class Pad_ChoseCamp : PadBase
         uint needEdu = 0;
         GameDataManager.playerFunData.SetSelfCamp(1,needEdu);
 
-        GUIManager.effectManager.ShowCampEffect((int) 1);
+        GUIManager.effectManager.ShowCampEffect(1);
         GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1");
     }
 
@@ -119,7 +119,7 @@ public class Pad_ChoseCamp : PadBase
         uint needEdu = 0;
         GameDataManager.playerFunData.SetSelfCamp(2,needEdu);
 
-        GUIManager.effectManager.ShowCampEffect((int) 2);
+        GUIManager.effectManager.ShowCampEffect(2);
         GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1");
     }
 

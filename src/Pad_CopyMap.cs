@@ -233,17 +233,17 @@ public class Pad_CopyMap : PadBase
             lab_labels[0].text = SystemManager.database.GetLanguagePark("exam", "examination3"); //副本说明
         }
 
-        (Nine.transform.GetChild(0) as Transform).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("onlineshoppanel", "onlineshoppanellab21");
-        (Nine.transform.GetChild(1).GetChild(0) as Transform).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("onlineshoppanel", "onlineshoppanellab21");
+        Nine.transform.GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("onlineshoppanel", "onlineshoppanellab21");
+        Nine.transform.GetChild(1).GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("onlineshoppanel", "onlineshoppanellab21");
 
-        (Person.transform.GetChild(0) as Transform).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("LGUINpcDialogImpl", "singleLevel");
-        (Person.transform.GetChild(1).GetChild(0) as Transform).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("LGUINpcDialogImpl", "singleLevel");
+        Person.transform.GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("LGUINpcDialogImpl", "singleLevel");
+        Person.transform.GetChild(1).GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("LGUINpcDialogImpl", "singleLevel");
 
 
-        (teamToggle.transform.GetChild(0) as Transform).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("lackprompt", "zudui");
-        (teamToggle.transform.GetChild(1).GetChild(0) as Transform).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("lackprompt", "zudui");
+        teamToggle.transform.GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("lackprompt", "zudui");
+        teamToggle.transform.GetChild(1).GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("lackprompt", "zudui");
 
-        (Destiny.transform.GetChild(0) as Transform).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("tianmingpanel", "tianminglab12");
+        Destiny.transform.GetChild(0).GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("tianmingpanel", "tianminglab12");
         ChallengeBtnLabel.text = SystemManager.database.GetLanguagePark("copmappanel", "copmappanellab2");
 
 
@@ -2286,7 +2286,7 @@ public class Pad_CopyMap : PadBase
         bool isspass = false;
         for (int wi = ltpids.Count - 1; wi >= 0; wi--)
         {
-            int qtpid = (int)ltpids[wi];
+            int qtpid = ltpids[wi];
             lv = CfgDatabase.svrLevelConfig.get_level_data((uint)qtpid);
             if (lv != null)
             {
@@ -3019,7 +3019,7 @@ public class Pad_CopyMap : PadBase
             }
             while (CurrentCardList.Count < count)
             {
-                GameObject NewCard = Instantiate(TempCard) as GameObject;
+                GameObject NewCard = Instantiate(TempCard);
                 NewCard.transform.parent = ContentGrid.transform;
                 NewCard.transform.localScale = Vector3.one;
                 TemCardCtr tMNamm = NewCard.GetComponent<TemCardCtr>();
@@ -3469,7 +3469,7 @@ public class Pad_CopyMap : PadBase
         if (data.reset_cnt >= 0)
         {
 
-            _reset_cnt = (int)data.reset_cnt;
+            _reset_cnt = data.reset_cnt;
 
             string freecnt = UIUtility.GetHtmlText("multiLvlInfo", "freecnt");
             _NineContent.SetResetCnt(DebugTrace.Printf(freecnt, data.reset_cnt.ToString()));
@@ -3486,7 +3486,7 @@ public class Pad_CopyMap : PadBase
         }
         if (data.can_buy_reset_cnt >= 0)
         {
-            _can_buy_reset_cnt = (int)(data.can_buy_reset_cnt);
+            _can_buy_reset_cnt = data.can_buy_reset_cnt;
         }
         _NineContent.SetChapter(_curChapter);
         _setCurTowerInfo(prelvlmis, _curChapter);
@@ -3635,7 +3635,7 @@ public class Pad_CopyMap : PadBase
         cfg_client_general_lvlmis gconf = CfgDatabase.clientGeneralConfig.GetTowerLvlMis(lvlmisData.tpid);
         uint lvlName = CfgDatabase.svrLevelConfig.GetLevelMisFloor(lvlmisData);
         rslt["bossName"] = SystemManager.database.GetLanguagePark("monName", lvlmisData.lvlmis_boss.ToString());
-        rslt["diff_lvl"] = (int)lvlmisData.lvlmis_diff;
+        rslt["diff_lvl"] = lvlmisData.lvlmis_diff;
         rslt["gen_conf"] = cfg_root_base.ObjToVariant(gconf, string.Empty, false);
         rslt["index"] = lvlName;
         rslt["tpid"] = lvlmisData.tpid;
@@ -3886,7 +3886,7 @@ public class Pad_CopyMap : PadBase
         List<Variant> data = getSweepChaInfos();
         nineSweepPanel.SetData(data);
         NetSocket.Request.s2c_get_lvlmis_res _lvlData = GameDataManager.levelData.get_lvlmis_data();
-        nineSweepPanel.SetUIinfo((int)_lvlData.reset_cnt, (int)_lvlData.can_buy_reset_cnt);
+        nineSweepPanel.SetUIinfo(_lvlData.reset_cnt, _lvlData.can_buy_reset_cnt);
     }
 
     /// <summary>
@@ -3943,7 +3943,7 @@ public class Pad_CopyMap : PadBase
         NetSocket.Request.s2c_get_lvlmis_res _lvlmisData = GameDataManager.levelData.get_lvlmis_data();
         if (_lvlmisData.reset_cnt == 0)
         {
-            uint ownYSCount = (uint)PlayerManager.characterInfo.yb;
+            uint ownYSCount = PlayerManager.characterInfo.yb;
             // The price tier is indexed by purchases already made (cap minus remaining).
             int restime = CfgDatabase.svrGeneralConfig.Get_buyLvlmis_reset_maxcnt() - _can_buy_reset_cnt;
             string str;

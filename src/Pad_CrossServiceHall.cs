@@ -961,7 +961,7 @@ public class Pad_CrossServiceHall : PadBase
         else if (goalConf.ContainsKey("daily_arena_win_cnt"))
         {
             info["tar"] = DebugTrace.Printf(SystemManager.database.GetLanguagePark("arena", "daily_arena_win_cnt"),
-                new string[] { ((int)goalConf.GetInt("daily_arena_win_cnt")).ToString(),
+                new string[] { goalConf.GetInt("daily_arena_win_cnt").ToString(),
                     (data.daily_arena_win_cnt >= 0 ? data.daily_arena_win_cnt.ToString() : "0") + "/" + goalConf.GetInt("daily_arena_win_cnt") });
             info["istarfin"] = (data.daily_arena_win_cnt >= goalConf.GetInt("daily_arena_win_cnt"));
         }
@@ -973,7 +973,7 @@ public class Pad_CrossServiceHall : PadBase
             info["awd"] = DebugTrace.Printf(SystemManager.database.GetLanguagePark("arena", "daily_arena_awd"),
                 new string[] { award.GetInt("hexp").ToString() });
         }
-        info["mispro"] = curRmisInfo["fincnt"]._str + "/" + (int)rmisList[0].dalycnt;
+        info["mispro"] = curRmisInfo["fincnt"]._str + "/" + rmisList[0].dalycnt;
         SetDailyMis(info);
     }
 
@@ -1730,14 +1730,14 @@ public class Pad_CrossServiceHall : PadBase
     {
         if (id == "singleBtn")
         {
-            return (uint)0;
+            return 0;
         }
 
         else if (id == "kuafBossbtn")
         {
-            return (uint)1;
+            return 1;
         }
-        return (uint)0;
+        return 0;
     }
 
     private string _getRadioXmlId(uint idx)

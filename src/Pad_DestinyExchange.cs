@@ -59,7 +59,7 @@ public class Pad_DestinyExchange : PadBase
     {
         if (txt != null)
         {
-            MainBg.mainTexture = (Texture)txt;
+            MainBg.mainTexture = txt;
         }
     }
 

@@ -265,7 +265,7 @@ public class Pad_FestivalActive : PadBase
                 else if (i == 1)
                 {
                     //七日签到
-                    GameDataManager.lguiNewKfActivityData.SendTitleMessage(101, "awdact", (int)41, -1);
+                    GameDataManager.lguiNewKfActivityData.SendTitleMessage(101, "awdact", 41, -1);
                 }
                 else if (i == 2)
                 {
@@ -832,7 +832,7 @@ public class Pad_FestivalActive : PadBase
         else if (index == 1)
         {
             //七日签到
-            GameDataManager.lguiNewKfActivityData.SendTitleMessage(101, "awdact", (int)41, CurrentFesIndex);
+            GameDataManager.lguiNewKfActivityData.SendTitleMessage(101, "awdact", 41, CurrentFesIndex);
         }
         else if (index == 2)
         {
@@ -941,7 +941,7 @@ public class Pad_FestivalActive : PadBase
         else if (CurrentFesIndex == 1)
         {
             //七日签到
-            GameDataManager.lguiNewKfActivityData.SendTitleMessage(101, "awdact", (int)41, CurrentFesIndex);
+            GameDataManager.lguiNewKfActivityData.SendTitleMessage(101, "awdact", 41, CurrentFesIndex);
         }
         else if (CurrentFesIndex == 2)
         {
@@ -2675,7 +2675,7 @@ public class Pad_FestivalActive : PadBase
                 }
                 else
                 {
-                    Content10_RecipeItem[i].SetValue((BagItem)null);
+                    Content10_RecipeItem[i].SetValue(null);
                     Content10objs[i].SetActive(false);
                 }
 
@@ -3697,7 +3697,7 @@ public class Pad_FestivalActive : PadBase
             // Copies are named "1" to Count and reset to unit scale under the new parent.
             for (int i = 0; i < Count; i++)
             {
-                GameObject go = GameObject.Instantiate(prefab) as GameObject;
+                GameObject go = GameObject.Instantiate(prefab);
                 go.SetActive(true);
                 go.transform.parent = parent;
                 go.transform.localScale = Vector3.one;

@@ -516,7 +516,7 @@ public class Pad_GetStronger : PadBase
             return false;
         }
         // Unsigned subtraction. Only equal values give zero.
-        uint value = (uint)lvlData.maxcostyb - (uint)GameDataManager.playerFunData.uplvlInvestAll;
+        uint value = (uint)lvlData.maxcostyb - GameDataManager.playerFunData.uplvlInvestAll;
         if(value == 0){
             return true;
         }

@@ -1518,7 +1518,7 @@ public class Pad_GetTreasure : PadBase
 
                 // Seconds until respawn; a positive value means the boss is dead and its countdown
                 // must tick.
-                var respawntm = (int)(data["respawntm"]._int - Convert.ToInt32(serverTm));
+                var respawntm = data["respawntm"]._int - Convert.ToInt32(serverTm);
                 if (respawntm > 0)
                 {
                     _needPro = true;
@@ -1565,7 +1565,7 @@ public class Pad_GetTreasure : PadBase
                     {
                         return;
                     }
-                    string mapstr = mapStr as string;
+                    string mapstr = mapStr;
                     var descText = SystemManager.database.GetLanguagePark("script_act", "desc2");
                     descText = DebugTrace.Printf(descText, new string[] { bconfig.level.ToString(), mapstr });
                     var mapText = SystemManager.database.GetLanguagePark("script_act", "1line");
@@ -1644,7 +1644,7 @@ public class Pad_GetTreasure : PadBase
 
                 // A value of 0 or below means the boss is alive and shows the "live" text.
                 // Otherwise it shows the formatted countdown and joins _leftData.
-                var respawntm = (int)(vo["respawntm"]._int - Convert.ToInt32(serverTm));
+                var respawntm = vo["respawntm"]._int - Convert.ToInt32(serverTm);
                 if (respawntm <= 0)
                 {
                     vo["left"] = _live;
@@ -1782,7 +1782,7 @@ public class Pad_GetTreasure : PadBase
             }
         }));
 
-        cfg_client_general_boss_pos bpos = CfgDatabase.clientGeneralConfig.GetWordBossPos((uint)data["mid"]._uint);
+        cfg_client_general_boss_pos bpos = CfgDatabase.clientGeneralConfig.GetWordBossPos(data["mid"]._uint);
         int angelX = 0, angelY = 0, angelZ = 0, angelR = 0;
         float scaleX = 0, scaleY = 0, scaleZ = 0;
 
@@ -2046,7 +2046,7 @@ public class Pad_GetTreasure : PadBase
         SelectCardGo.transform.localPosition = new Vector3(0, _sinisIndex * (-98), 0);
         SelectCardGo.transform.GetComponent<UILabel>().text = SystemManager.database.GetLanguagePark("sinister", _sinisIndex + string.Empty);
 
-        SinisterDataLtpid = CfgDatabase.clientGeneralConfig.GetSinisterZoneLtpid((int)SinisterId, (int)PlayerManager.characterInfo.camp); //获得LTPID
+        SinisterDataLtpid = CfgDatabase.clientGeneralConfig.GetSinisterZoneLtpid(SinisterId, (int)PlayerManager.characterInfo.camp); //获得LTPID
         // A camp with no ltpid for this zone leaves the lower panel as it was.
         if (SinisterDataLtpid == 0)
         {
@@ -2186,9 +2186,9 @@ public class Pad_GetTreasure : PadBase
             int j;
             for (j = 0; j < _SingleBossdata.Count; j++)
             {
-                if ((long)_SingleBossdata[j].mid == cgs.bossid)
+                if (_SingleBossdata[j].mid == cgs.bossid)
                 {
-                    _cd = (int)_SingleBossdata[j].respawntm;
+                    _cd = _SingleBossdata[j].respawntm;
                 }
             }
             // When the first check is on carrlvl, no level requirement is shown.
@@ -2566,9 +2566,9 @@ public class Pad_GetTreasure : PadBase
             int j;
             for (j = 0; j < _SingleBossdata.Count; j++)
             {
-                if ((long)_SingleBossdata[j].mid == cgs.bossid)
+                if (_SingleBossdata[j].mid == cgs.bossid)
                 {
-                    _cd = (int)_SingleBossdata[j].respawntm;
+                    _cd = _SingleBossdata[j].respawntm;
                 }
             }
             // As for single bosses, a carrlvl first check means no level requirement; the second

@@ -283,12 +283,12 @@ public class Pad_GiftBag : PadBase {
   private void SetLoginTextrureLoad(Boolean isShow) {
 
     if (isShow) {
-      this.OpenWelfarePanel((uint)1);
+      this.OpenWelfarePanel(1);
     }
   }
 
   private void RequierActive() {
-    OpenWelfarePanel((uint)2);
+    OpenWelfarePanel(2);
     if (!isAssign) {
       isAssign = true;
       int i = 0;
@@ -311,7 +311,7 @@ public class Pad_GiftBag : PadBase {
   }
 
   private void RequierLogin() {
-    OpenWelfarePanel((uint)1);
+    OpenWelfarePanel(1);
     LoginItemScroll.SetDragAmount(0, needPos, false);
   }
 
@@ -587,7 +587,7 @@ public class Pad_GiftBag : PadBase {
               if (level < limitLvl) {
                 canFetch = false;
               }
-            } else if (card.functp == 3 && (Int64)(fetchedTm + this._day_item_card_tm) < NetSocket.Connection.cur_server_tm / 1000) {
+            } else if (card.functp == 3 && fetchedTm + this._day_item_card_tm < NetSocket.Connection.cur_server_tm / 1000) {
               canFetch = true;
             }
             if (canFetch) {
@@ -1739,17 +1739,17 @@ public class Pad_GiftBag : PadBase {
 
     string needitem1str = SystemManager.database.GetLanguagePark("offline", "message_0");
     string needbuyitem1str = SystemManager.database.GetLanguagePark("offline", "message_1");
-    item_cnt_cost = (int)msg.item_cnt_cost;
-    item_cnt_other_cost = (int)msg.item_cnt_other_cost;
+    item_cnt_cost = msg.item_cnt_cost;
+    item_cnt_other_cost = msg.item_cnt_other_cost;
 
     getExpLabel1.text = SystemManager.database.GetLanguagePark("lan_panel", "qa7") + "："
                        + (oldExpTotal < 100000 ? oldExpTotal.ToString() : oldExpTotal / 10000 + SystemManager.database.GetLanguagePark("lan_panel", "compose12"));
 
     needitem1cnt = msg.item_cnt_cost <= PlayerManager.bagPacks.GetItemCount(tpid2) ? item_cnt_cost
-                                                  : (int)msg.item_cnt_cost - PlayerManager.bagPacks.GetItemCount(tpid2);
+                                                  : msg.item_cnt_cost - PlayerManager.bagPacks.GetItemCount(tpid2);
 
     needitem2cnt = msg.item_cnt_other_cost <= PlayerManager.bagPacks.GetItemCount(tpid3) ? item_cnt_other_cost
-                 : (int)msg.item_cnt_other_cost - PlayerManager.bagPacks.GetItemCount(tpid3);
+                 : msg.item_cnt_other_cost - PlayerManager.bagPacks.GetItemCount(tpid3);
 
     if (msg.item_cnt_cost > PlayerManager.bagPacks.GetItemCount(tpid2)) {
       needbuyitem1 = true;

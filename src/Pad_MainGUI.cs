@@ -324,7 +324,7 @@ public class Pad_MainGUI : PadBase
 		}
 		this.InitGameObject();
 		int openLevel = CfgDatabase.svrGeneralConfig.GetOffLineOpenLevel();
-		if ((long)((ulong)PlayerManager.characterInfo.level) >= (long)openLevel)
+		if ((long)((ulong)PlayerManager.characterInfo.level) >= openLevel)
 		{
 			this.SetSystemSettingRed(true);
 		}
@@ -443,7 +443,7 @@ public class Pad_MainGUI : PadBase
 				}
 				// The warning shows for drop bosses at level 100 or below when the player is at
 				// least 10 levels above.
-				if (MonsterManager.Instance != null && MonsterManager.Instance.IsDropDownBoss(mid) && monLvl <= 100 && (long)((ulong)PlayerManager.characterInfo.level - (ulong)((long)monLvl)) >= 10L)
+				if (MonsterManager.Instance != null && MonsterManager.Instance.IsDropDownBoss(mid) && monLvl <= 100 && (long)(PlayerManager.characterInfo.level - (ulong)((long)monLvl)) >= 10L)
 				{
 					string languagePark = SystemManager.database.GetLanguagePark("target", "boss_drop_waring");
 					if (!string.IsNullOrEmpty(languagePark))
@@ -517,7 +517,7 @@ public class Pad_MainGUI : PadBase
 	}
 	public void UpdateRemotoValue(int hp, int max_hp)
 	{
-		this.otherPlayerSprite.fillAmount = (float)hp / (float)max_hp;
+		this.otherPlayerSprite.fillAmount = hp / (float)max_hp;
 		this.otherPlayerHp.text = hp + "/" + max_hp;
 	}
 	public void UpdateMp()
@@ -526,7 +526,7 @@ public class Pad_MainGUI : PadBase
 	}
 	public void UpdateSheildValue()
 	{
-		this.sheildSlider.value = (float)global::PlayerManager.characterInfo.shield * 1f / (float)global::PlayerManager.characterInfo.max_shield;
+		this.sheildSlider.value = PlayerManager.characterInfo.shield * 1f / PlayerManager.characterInfo.max_shield;
 	}
 	public void UpdateRoleInfo()
 	{
@@ -546,7 +546,7 @@ public class Pad_MainGUI : PadBase
 		this.ExpCurrentWidth = this.Sprite_Exp.width;
 		// Goal width is the experience ratio scaled to the 1136-pixel full bar. For example, exp
 		// 250 of 1000 gives a width of 284.
-		this.ExpGoalWidth = (int)((float)global::PlayerManager.characterInfo.exp * this.maxExpWidth / global::PlayerManager.characterInfo.max_exp_);
+		this.ExpGoalWidth = (int)(PlayerManager.characterInfo.exp * this.maxExpWidth / global::PlayerManager.characterInfo.max_exp_);
 		// Any running fill animation is cancelled first, so two timers never grow the bar at once.
 		if (this.exptimer != 0u)
 		{
@@ -576,15 +576,15 @@ public class Pad_MainGUI : PadBase
 	{
 		// The percentage is floored and clamped to the range 0 to 100 from the bar width, not
 		// taken from the raw experience values.
-		if (Mathf.Floor((float)this.Sprite_Exp.width * 100f / this.maxExpWidth) < 0f)
+		if (Mathf.Floor(Sprite_Exp.width * 100f / this.maxExpWidth) < 0f)
 		{
 			return 0f;
 		}
-		if (Mathf.Floor((float)this.Sprite_Exp.width * 100f / this.maxExpWidth) > 100f)
+		if (Mathf.Floor(Sprite_Exp.width * 100f / this.maxExpWidth) > 100f)
 		{
 			return 100f;
 		}
-		return Mathf.Floor((float)this.Sprite_Exp.width * 100f / this.maxExpWidth);
+		return Mathf.Floor(Sprite_Exp.width * 100f / this.maxExpWidth);
 	}
 	public void ExpAnimation()
 	{
@@ -592,7 +592,7 @@ public class Pad_MainGUI : PadBase
 		{
 			// Each tick adds about 1% of the gap measured from the starting width, rounded up. For
 			// example, a gap of 284 grows by 3 per tick until the bar reaches or passes the goal.
-			this.Sprite_Exp.width += (int)Mathf.Ceil((float)(this.ExpGoalWidth - this.ExpCurrentWidth) / 100f);
+			this.Sprite_Exp.width += (int)Mathf.Ceil((this.ExpGoalWidth - this.ExpCurrentWidth) / 100f);
 			this.Lable_Exp.text = this.getExp() + "%";
 			if (this.Sprite_Exp.width >= this.ExpGoalWidth)
 			{
@@ -703,7 +703,7 @@ public class Pad_MainGUI : PadBase
 	{
 		// Type-6 messages that carry spec type 25 for the configured skill boss are dropped
 		// entirely.
-		if (msg.tp == 6u && msg.spec != null && msg.spec.tp == 25u && (long)((ulong)msg.spec.par) == (long)CfgDatabase.clientGeneralConfig.GetCommonConfInt("skillboss"))
+		if (msg.tp == 6u && msg.spec != null && msg.spec.tp == 25u && (long)((ulong)msg.spec.par) == CfgDatabase.clientGeneralConfig.GetCommonConfInt("skillboss"))
 		{
 			return;
 		}
@@ -1179,11 +1179,11 @@ public class Pad_MainGUI : PadBase
 							{
 								if (num5 < list.Count - 2)
 								{
-									num = (float)num5;
+									num = num5;
 								}
 								else
 								{
-									num = (float)list.Count - 2.4f;
+									num = list.Count - 2.4f;
 								}
 							}
 							if (num4 < 2)
@@ -1221,7 +1221,7 @@ public class Pad_MainGUI : PadBase
 		// entry 1, the result is 1 / 2.6, about 0.38. With exactly 2.4 entries the divisor would
 		// be zero, but counts are whole numbers, so it never is. With 0, 1 or 2 entries the
 		// divisor is negative. num then stays 0 and the drag amount is 0 or -0.
-		this.BranchStoryList.GetComponent<UIScrollView>().SetDragAmount(0f, num / ((float)list.Count - 2.4f), false);
+		this.BranchStoryList.GetComponent<UIScrollView>().SetDragAmount(0f, num / (list.Count - 2.4f), false);
 	}
 	public void OnClickMain()
 	{
@@ -1612,7 +1612,7 @@ public class Pad_MainGUI : PadBase
 		if (this.labaBol)
 		{
 			this.labaTime += UnityEngine.Time.deltaTime;
-			if (this.labaTime >= (float)this.labaStopTime)
+			if (this.labaTime >= labaStopTime)
 			{
 				this.labaTime = 0f;
 				this.labaBol = false;
@@ -1936,7 +1936,7 @@ public class Pad_MainGUI : PadBase
 		long num3 = NetSocket.Connection.cur_server_tm / 1000L - GameDataManager.activityData.firstracttmt;
 		// The day index counts from 1. Any part of a day since firstracttmt rounds up, so 1 second
 		// in is day 1.
-		uint num4 = (uint)Math.Ceiling((double)num3 / 86400.0);
+		uint num4 = (uint)Math.Ceiling(num3 / 86400.0);
 		if (awardInfo != null && awardInfo.day_awd.day > 0u)
 		{
 			int num6 = 0;
@@ -1945,7 +1945,7 @@ public class Pad_MainGUI : PadBase
 			{
 				// num6 counts the configured days still in the future. days.Count - num6 is how
 				// many reward days have been reached.
-				if ((long)num4 < (long)this.days[k])
+				if (num4 < this.days[k])
 				{
 					num6++;
 				}
@@ -2443,7 +2443,7 @@ public class Pad_MainGUI : PadBase
 				this.isChuanSong = false;
 				// Server coordinates are scaled by 0.01 before pathing. For example, 12345 becomes
 				// 123.
-				AImgr.goto_map(msg.map_id, (uint)((double)msg.x * 0.01), (uint)((double)msg.y * 0.01), true, null);
+				AImgr.goto_map(msg.map_id, (uint)(msg.x * 0.01), (uint)(msg.y * 0.01), true, null);
 			}
 			else
 			{
@@ -3072,7 +3072,7 @@ public class Pad_MainGUI : PadBase
 	{
 		// The boss bar hides only for the guid it shows, so a hide for another boss is ignored. -1
 		// marks the bar as empty.
-		if (!isShow && (long)this.mguid == (long)((ulong)guid))
+		if (!isShow && mguid == (long)((ulong)guid))
 		{
 			this.BossHpContent.SetActive(false);
 			this.mguid = -1;
@@ -3097,18 +3097,18 @@ public class Pad_MainGUI : PadBase
 	}
 	public void UpdateBossHp(int hp, int hpMax)
 	{
-		this.BossHpSpite.fillAmount = (float)hp * 1f / (float)hpMax;
+		this.BossHpSpite.fillAmount = hp * 1f / hpMax;
 		string str = hp.ToString();
 		// Values above 10000 are shown in units of 10000, floored. For example, 123456 shows as 12
 		// followed by the unit text.
 		if (hp > 10000)
 		{
-			str = Math.Floor((double)((float)hp / 10000f)) + SystemManager.database.GetLanguagePark("team_lvl", "teamlvl_profit");
+			str = Math.Floor((double)(hp / 10000f)) + SystemManager.database.GetLanguagePark("team_lvl", "teamlvl_profit");
 		}
 		string str2 = hpMax.ToString();
 		if (hpMax > 10000)
 		{
-			str2 = Math.Floor((double)((float)hpMax / 10000f)) + SystemManager.database.GetLanguagePark("team_lvl", "teamlvl_profit");
+			str2 = Math.Floor((double)(hpMax / 10000f)) + SystemManager.database.GetLanguagePark("team_lvl", "teamlvl_profit");
 		}
 		this.BossHpNum.text = str + "/" + str2;
 	}

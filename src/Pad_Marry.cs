@@ -483,7 +483,7 @@ public class Pad_Marry : PadBase
 	{
 		// Unix seconds, stored per character id, until which proposing stays blocked. A missing
 		// key reads as 0, so a first-time player can propose at once.
-		int state = (int)PlayerPrefs.GetInt(PlayerManager.characterInfo.cid + "sendMarryTm");
+		int state = PlayerPrefs.GetInt(PlayerManager.characterInfo.cid + "sendMarryTm");
 		if ((int)(NetSocket.Connection.cur_server_tm / 1000) >= state)
 		{
 			if (PlayerManager.characterInfo.marryid > 0)
@@ -703,7 +703,7 @@ public class Pad_Marry : PadBase
 
 	public void Showinfo(uint cid, s2c_query_ply_info_res data)
 	{
-		_marryid = (int)data.marryid;
+		_marryid = data.marryid;
 	}
 
 	public void CloseDivorceForce()
@@ -745,7 +745,7 @@ public class Pad_Marry : PadBase
 	public void refleshRadio(int radio)
 	{
 		_curRadio = radio;
-		switch((int)radio)
+		switch(radio)
 		{
 		case 0:
 			UIinit();
@@ -1273,7 +1273,7 @@ public class Pad_Marry : PadBase
 				descstr = descstr.Substring(0, descstr.Length - 1);
 				numstr = numstr + "%";
 			}
-			maparr.pushBack(APP.createGroup(new object[]{"desc", descstr, "tmpNum", numstr, "index", (int)index }));
+			maparr.pushBack(APP.createGroup(new object[]{"desc", descstr, "tmpNum", numstr, "index", index }));
 		}
 		maparr._arr.Sort((a, b) => { return a["index"]._int.CompareTo(b["index"]._int); });
 		return maparr;
@@ -1302,7 +1302,7 @@ public class Pad_Marry : PadBase
 				}
 			}
 			int num = (int)CfgDatabase.clientGeneralConfig.ChangeThousandToHundred(tpstr.ToString() ,atts[tpstr]._int);
-			maparr.pushBack(APP.createGroup(new object[]{"desc", num, "index", (int)index}));
+			maparr.pushBack(APP.createGroup(new object[]{"desc", num, "index", index }));
 		}
 		maparr._arr.Sort((a, b) => { return a["index"]._int.CompareTo(b["index"]._int); });
 		return maparr;
@@ -1618,7 +1618,7 @@ public class Pad_Marry : PadBase
 		// Grade number, starting at 1. With perneed 10: swlvl 23 gives 23/10+1 = 3. swlvl 20 also
 		// gives 3 here and is brought back to 2 by the decrement below, because it is the tenth
 		// sub-level of grade 2.
-		int curgrande = obj.swlvl > 10 ? ((int)obj.swlvl / perneed) + 1 : 1;
+		int curgrande = obj.swlvl > 10 ? (obj.swlvl / perneed) + 1 : 1;
 		if (cursubnum > 0 && cursubnum % 10 == 0)
 		{
 			// swlvl 10 is excluded because the "> 10" test above already left it at grade 1, so
@@ -1629,7 +1629,7 @@ public class Pad_Marry : PadBase
 			}
 		}
 
-		int curlevel = (int)obj.swlvl;
+		int curlevel = obj.swlvl;
 		var taname = "";
 
 		// Bonus percent is looked up by the lower of the two partners' sweet levels.
@@ -1674,7 +1674,7 @@ public class Pad_Marry : PadBase
 		// than 0 or present in the config.
 		if (sweetlvlconf.ContainsKey(curlevel + 1))
 		{
-			nextlvl = (int)curlevel + 1;
+			nextlvl = curlevel + 1;
 		}
 		else
 		{

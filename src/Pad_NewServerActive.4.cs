@@ -564,7 +564,7 @@ public partial class Pad_NewServerActive : PadBase
                 ChargeBackContent5_ItemTitle[i].text = SystemManager.database.GetLanguagePark("kfact_actname", "ybract_5") + "\n   " + A2 + arr[i].num;
                 ChargeBackContent5_Item[i].SetValue((int)arr[i].awd[0].id);
                 ChargeBackContent5_ItemGetBtn[i].isEnabled = arr[i].st == 1;
-                ChargeBackContent5_ItemGetBtnLabel[i].text = (int)arr[i].st != -1 ? SystemManager.database.GetLanguagePark("kfact_actname", "rwd_get_rwd") : SystemManager.database.GetLanguagePark("awd_sub", "login_award_1");
+                ChargeBackContent5_ItemGetBtnLabel[i].text = arr[i].st != -1 ? SystemManager.database.GetLanguagePark("kfact_actname", "rwd_get_rwd") : SystemManager.database.GetLanguagePark("awd_sub", "login_award_1");
             }
             else
             {

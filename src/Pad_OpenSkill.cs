@@ -90,7 +90,7 @@ public class Pad_OpenSkill : PadBase
         }
 
         uint qcarr = (uint)self.carr;
-        uint qcamp = (uint)self.camp;
+        uint qcamp = self.camp;
 
         cfg_client_general_camp cfg = CfgDatabase.clientGeneralConfig.GetTransferItem(qcarr, qcamp);
 

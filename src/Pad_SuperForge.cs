@@ -300,7 +300,7 @@ public class Pad_SuperForge : PadBase
         {
             for (int j = 0; j < column; j++)
             {
-                GameObject bagItem = GameObject.Instantiate(templateBg.gameObject) as GameObject;
+                GameObject bagItem = GameObject.Instantiate(templateBg.gameObject);
                 bagItem.transform.parent = tf;
                 pos.x = width * j;
                 pos.y = -height * i;
@@ -1252,7 +1252,7 @@ public class Pad_SuperForge : PadBase
         awakenName.text = UIUtility.GetItemColorbyQual((int)bi.info.qual, false) + SystemManager.database.GetLanguagePark("itemname", bi.info.tpid.ToString());
         awakenNameBg.width = awakenName.width;
 
-        SetAwakenText(bi.info.tpid, (int)bi.info.aw, bi);
+        SetAwakenText(bi.info.tpid, bi.info.aw, bi);
 
     }
 
@@ -1319,7 +1319,7 @@ public class Pad_SuperForge : PadBase
         cfg_item_nor_att_mul nextlvlspatt = confDict[tempLevel + 1].nor_att_mul[0];
         cfg_item_fh_att_mul nextlvlspattFh = confDict[tempLevel + 1].fh_att_mul[0];
         List<cfg_item_add_att_mul_att> nextAddAtt = confDict[tempLevel + 1].add_att_mul[0].att;
-        int needFuHunPoint = confDict[(int)tempLevel + 1].cost[0].fhpt;
+        int needFuHunPoint = confDict[tempLevel + 1].cost[0].fhpt;
         List<int> currValue = new List<int>();
         List<int> nextValue = new List<int>();
         List<string> tpstrList = new List<string>();

@@ -545,7 +545,7 @@ public class Pad_Trade : PadBase
     {
 		if (msg.gold > 0)
         {
-            goldUint += (uint)msg.gold;
+            goldUint += msg.gold;
             myGoldPut.value = goldUint.ToString();
 			CloseInputGoldPanel();
         }
@@ -717,7 +717,7 @@ public class Pad_Trade : PadBase
     {
         if (msg.gold >0)
         {
-            oppoGoldUint += (uint)msg.gold;
+            oppoGoldUint += msg.gold;
             goldNum.text = oppoGoldUint.ToString();
         }
         for (int i = 0; i < msg.add.Count; i++)

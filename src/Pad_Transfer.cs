@@ -596,7 +596,7 @@ public class Pad_Transfer : PadBase
                 if (!ShownBtn.ContainsKey((int)(_curStep + 1) * xx + index))
                 {
                     string btnDesc = urls[1];
-                    GameObject btnTrans = Object.Instantiate(TaskBtn) as GameObject;
+                    GameObject btnTrans = Object.Instantiate(TaskBtn);
                     ShownBtn.Add((int)(_curStep + 1) * xx + index, btnTrans);
                     btnTrans.transform.parent = TaskBtnParent[_curStep].transform;
                     btnTrans.transform.localScale = new Vector2(0.8f, 0.8f);
@@ -965,7 +965,7 @@ public class Pad_Transfer : PadBase
 			{
 				if (missions ["data"].ContainsKey("fintm"))
 				{
-					long nowTm = (long)(NetSocket.Connection.cur_server_tm) / 1000;
+					long nowTm = NetSocket.Connection.cur_server_tm / 1000;
 					if ((long)missions ["data"]["fintm"] > nowTm)
 					{
 						datasOut += "[ff3434]" + t_timeLeft + TimerManager.get_time_ydms((uint)((long)missions ["data"]["fintm"] - nowTm),false) + "[-]";

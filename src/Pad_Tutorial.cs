@@ -448,7 +448,7 @@ public class Pad_Tutorial : PadBase {
 
         // The target is copied onto this pad so it draws above the dimmed background; clicks on
         // the copy are forwarded to the original's listener, or switch on its toggle.
-        SelectObj = Instantiate(TargetTrs.gameObject) as GameObject;
+        SelectObj = Instantiate(TargetTrs.gameObject);
         UIButton button = TargetTrs.gameObject.GetComponent<UIButton>();
         if (button != null)
         {

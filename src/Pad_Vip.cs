@@ -127,7 +127,7 @@ public class Pad_Vip : PadBase
         {
             // Each clone is placed by its local x offset only; the scale is reset to one after
             // reparenting so the parent's scale does not carry over.
-            GameObject itemObj = UnityEngine.Object.Instantiate(templateBg.gameObject) as GameObject;
+            GameObject itemObj = UnityEngine.Object.Instantiate(templateBg.gameObject);
             itemObj.transform.parent = tf;
             pos.x = width * i;
             itemObj.transform.localPosition = pos;

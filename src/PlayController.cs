@@ -588,8 +588,8 @@ public class PlayController : MovCharacterController
                         if (jump != null)
                         {
                             //转换为unity坐标系
-                            Vector3 destPos = new Vector3((float)jump.to_x / 100f, Instance.GetReadyBc().CacheTrans.position.y, (float)jump.to_y / 100f);
-                            waitTime = (float)jump.tm / 1000f;
+                            Vector3 destPos = new Vector3(jump.to_x / 100f, Instance.GetReadyBc().CacheTrans.position.y, jump.to_y / 100f);
+                            waitTime = jump.tm / 1000f;
                             Instance.AnimState.StartShiftAttack(destPos, waitTime, () =>
                             {
                                 if (target != null && target.MainObject != null)
@@ -609,7 +609,7 @@ public class PlayController : MovCharacterController
             components.locomotor.Stop();
             // The server correction replaces x and z in hundredths of a unit, keeps the current
             // height, and ignores face.
-            GetReadyBc().CacheTrans.position = new Vector3((float)to_x / 100f, GetReadyBc().CacheTrans.position.y, (float)to_y / 100f);
+            GetReadyBc().CacheTrans.position = new Vector3(to_x / 100f, GetReadyBc().CacheTrans.position.y, to_y / 100f);
         }
     }
 

@@ -89,7 +89,7 @@ public class PlayCrapsPanel : MonoBehaviour
         {
             // Tiles are added to posGo in index order; ChangeLine takes indexes 0..15 as the first
             // half of the board.
-            GameObject _token = Instantiate(_eachpoint) as GameObject;
+            GameObject _token = Instantiate(_eachpoint);
             _token.transform.parent = BoxList;
             _token.SetActive(true);
             _token.transform.localScale = Vector3.one;
@@ -226,8 +226,8 @@ public class PlayCrapsPanel : MonoBehaviour
         _setCurGateSpName(cur_gate, cur_step);
 		// Progress counts only fully cleared gates; the current gate counts once the role stands
 		// on its end tile.
-		float tarval = isEndStep(cur_step) ? (float)cur_gate / (float)getMaxCur_gate() : 
-                         (float)(cur_gate-1) / (float)getMaxCur_gate(); 
+		float tarval = isEndStep(cur_step) ? cur_gate / (float)getMaxCur_gate() :
+                         (cur_gate - 1) / (float)getMaxCur_gate(); 
         CurStep.value = tarval;
     }
 
@@ -1002,8 +1002,8 @@ public class PlayCrapsPanel : MonoBehaviour
         _setCurGateSpName(curgate, cur_step);
         // Progress counts whole gates cleared: at gate 2 of 4 the bar is 0.25, or 0.5 once the end
         // tile is reached.
-        float tarval = isEndStep(cur_step) ? (float)curgate / (float)getMaxCur_gate() : 
-            (float)(curgate-1) / (float)getMaxCur_gate(); 
+        float tarval = isEndStep(cur_step) ? curgate / (float)getMaxCur_gate() :
+            (curgate - 1) / (float)getMaxCur_gate(); 
         CurStep.value = tarval;
     }
     #endregion

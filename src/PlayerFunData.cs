@@ -1887,7 +1887,7 @@ public class PlayerFunData
         long time = NetSocket.Connection.cur_server_tm / 1000;
         // Only the first entry is checked. The window includes starttm and excludes endtm, both in
         // seconds.
-        if (_app_cloakEvo_data != null && _app_cloakEvo_data.Count > 0 && (long)_app_cloakEvo_data[0].starttm <= time && time < (long)_app_cloakEvo_data[0].endtm)
+        if (_app_cloakEvo_data != null && _app_cloakEvo_data.Count > 0 && _app_cloakEvo_data[0].starttm <= time && time < _app_cloakEvo_data[0].endtm)
             return true;
         return false;
     }
@@ -2166,7 +2166,7 @@ public class PlayerFunData
             Debug.LogError("FestivalActive ShopAct  Count Error");
         }
         GUIManager.FestivalPanel.InitContent7(items);
-        GUIManager.FestivalPanel.SetFestivalOverTime(ActiveData.ACT_SHOP, (int)((long)Shop_acts.tmchk.te - curtm));
+        GUIManager.FestivalPanel.SetFestivalOverTime(ActiveData.ACT_SHOP, (int)(Shop_acts.tmchk.te - curtm));
     }
     /// <summary>
     /// 获取神工打造指定0 神工 1 商城中的打折物品
@@ -2224,7 +2224,7 @@ public class PlayerFunData
         long curtm = GameDataManager.lguiNewKfActivityData.getServerTime();
         if (btnState != null && GUIManager.FestivalPanel.IsShow())
         {
-            GUIManager.FestivalPanel.SetFestivalOverTime(ActiveData.ACT_NORMAL_LoginActivitys, (int)((long)end_time - curtm));
+            GUIManager.FestivalPanel.SetFestivalOverTime(ActiveData.ACT_NORMAL_LoginActivitys, (int)(end_time - curtm));
             GUIManager.FestivalPanel.InitFestivalContent(btnState, null, null, 0, null, null, landing_act);
         }
     }
@@ -2330,7 +2330,7 @@ public class PlayerFunData
         long curtm = NetSocket.Connection.cur_server_tm / 1000;
         bool actStart = true;            //是否开启
         if (startTime != 0)
-            return actStart && ((long)startTime < curtm);
+            return actStart && (startTime < curtm);
         else
             return false;
     }
@@ -2413,7 +2413,7 @@ public class PlayerFunData
             }
             if (itm.camp > -9999999)
             {
-                if ((long)info.camp != itm.camp) error--;
+                if (info.camp != itm.camp) error--;
             }
             if (itm.carr > -9999999)
             {

@@ -830,11 +830,11 @@ public class PlayerManager : MonoBehaviour
                 }
                 if (chk.equal != cfg_root_base.NullValue)
                 {
-                    if ((long)v != chk.equal) return false;
+                    if (v != chk.equal) return false;
                     continue;
                 }
-                if (chk.min != cfg_root_base.NullValue && (long)v < chk.min) return false;
-                if (chk.max != cfg_root_base.NullValue && (long)v > chk.max) return false;
+                if (chk.min != cfg_root_base.NullValue && v < chk.min) return false;
+                if (chk.max != cfg_root_base.NullValue && v > chk.max) return false;
             }
             return true;
         }

@@ -523,7 +523,7 @@ public class PlayerShopPanel : PadBase
         //设置摆摊项目
         for (int i = 0; i < listMarket.Count; i++)
         {
-            GameObject go = Instantiate(goType) as GameObject;
+            GameObject go = Instantiate(goType);
             go.transform.parent = tfTypeListFather;
             go.transform.localPosition = new Vector3(0, -i * 43 - 20, 0);
             go.transform.localScale = Vector3.one;
@@ -536,7 +536,7 @@ public class PlayerShopPanel : PadBase
                 cfg_client_general_items listClass = listMarket[i].items[j];
 
 
-                GameObject goLi = Instantiate(goItem) as GameObject;
+                GameObject goLi = Instantiate(goItem);
                 goLi.transform.parent = go.transform.GetChild(1).GetChild(0);
                 goLi.transform.localPosition = new Vector3(0, -j * 36, 0);
                 goLi.transform.localScale = Vector3.one;
@@ -578,7 +578,7 @@ public class PlayerShopPanel : PadBase
     {
         for (int i = 0; i < column; i++)
         {
-            GameObject go = Instantiate(goSale) as GameObject;
+            GameObject go = Instantiate(goSale);
             go.transform.parent = tfSaleListFather;
             go.transform.localPosition = new Vector3(0, -i * 75, 0);
             go.transform.localScale = Vector3.one;
@@ -617,7 +617,7 @@ public class PlayerShopPanel : PadBase
                 tfSaleListFather.GetChild(i).GetChild(1).GetComponent<UILabel>().text = SetItemNameByQual(SystemManager.database.GetLanguagePark("itemname", itms[i].itm.tpid.ToString()), itms[i].itm.tpid);
                 // The unit price is the total yb divided by the count, using integer division. For
                 // example, 100 for 3 items shows 33. A count of 0 would throw.
-                tfSaleListFather.GetChild(i).GetChild(2).GetComponent<UILabel>().text = (itms[i].yb / (long)bagItems.info.cnt).ToString();
+                tfSaleListFather.GetChild(i).GetChild(2).GetComponent<UILabel>().text = (itms[i].yb / bagItems.info.cnt).ToString();
                 tfSaleListFather.GetChild(i).GetChild(3).GetComponent<UILabel>().text = itms[i].yb.ToString();
                 tfSaleListFather.GetChild(i).GetChild(2).transform.GetChild(0).GetComponent<UISprite>().enabled = true;
                 tfSaleListFather.GetChild(i).GetChild(3).transform.GetChild(0).GetComponent<UISprite>().enabled = true;
@@ -813,7 +813,7 @@ public class PlayerShopPanel : PadBase
             maxi = max;
             for (int i = 0; i < maxi; i++)
             {
-                GameObject go = Instantiate(goMyGoods) as GameObject;
+                GameObject go = Instantiate(goMyGoods);
                 go.transform.parent = tfMyGoodsListFather;
                 go.transform.localPosition = new Vector3(0, -i * 79 - 36, 0);
                 go.transform.localScale = Vector3.one;
@@ -1737,7 +1737,7 @@ public class PlayerShopPanel : PadBase
         {
             //数量不止1个 先移除一部分再买(251特定)
             needSaleItemId = guiSaleItem.bagItem.info.id;
-            GameDataManager.itemData.split_item(guiSaleItem.bagItem.info.id, (uint)((long)guiSaleItem.bagItem.info.cnt - intSaleNumber));
+            GameDataManager.itemData.split_item(guiSaleItem.bagItem.info.id, (uint)(guiSaleItem.bagItem.info.cnt - intSaleNumber));
         }
         UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("lan_panel", "plshop5") + guiSaleItem.bagItem.itemName, PopTipMsgType.SYSMSG_TYPE_CENTER3, 0, false);
     }
@@ -1786,7 +1786,7 @@ public class PlayerShopPanel : PadBase
     {
         // Gold is sold in lots of 1,000,000. For example, 3,500,000 gold gives 3 lots, and
         // anything under one lot shows a tip instead.
-        uint coin = (uint)(PlayerManager.characterInfo.gold / 1000000);
+        uint coin = PlayerManager.characterInfo.gold / 1000000;
         if (coin == 0)
         {
             UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("stallPrompt", "not_stall_gold"), PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
@@ -1856,7 +1856,7 @@ public class PlayerShopPanel : PadBase
             {
                 if (i >= tfLogListFather.childCount)
                 {
-                    GameObject go = Instantiate(goLog) as GameObject;
+                    GameObject go = Instantiate(goLog);
                     go.transform.parent = tfLogListFather;
                     go.transform.localPosition = new Vector3(0, -i * 65 - 33, 0);
                     go.transform.localScale = Vector3.one;

@@ -227,11 +227,11 @@ public class PlayerSkills : PadBase
         this.CloakBtnName.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab13");
         this.cloakName.text = SystemManager.database.GetLanguagePark("skillPanel", "lab1");
         this.titleName.text = SystemManager.database.GetLanguagePark("tool_tip", "tool_tip_21");
-        if ((UnityEngine.Object)this.PopWindowlab0 != (UnityEngine.Object)null)
+        if (PopWindowlab0 != null)
             this.PopWindowlab0.text = SystemManager.database.GetLanguagePark("tooltippanel", "getpath");
-        if ((UnityEngine.Object)this.PopWindowlab1 != (UnityEngine.Object)null)
+        if (PopWindowlab1 != null)
             this.PopWindowlab1.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab-1");
-        if ((UnityEngine.Object)this.PopWindowlab2 != (UnityEngine.Object)null)
+        if (PopWindowlab2 != null)
             this.PopWindowlab2.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab-2");
         UILabel uiLabel1 = this.leftLabel[0];
         string languagePark = SystemManager.database.GetLanguagePark("skill", "qigong_skill");
@@ -261,25 +261,25 @@ public class PlayerSkills : PadBase
   private void Update()
   {
     // Hides the explosion effect once its animation has finished playing.
-    if (!((UnityEngine.Component) this.bomEffect).gameObject.activeSelf || this.bomEffect.isPlaying)
+    if (!bomEffect.gameObject.activeSelf || this.bomEffect.isPlaying)
       return;
-    ((UnityEngine.Component) this.bomEffect).gameObject.SetActive(false);
+        bomEffect.gameObject.SetActive(false);
   }
 
   private void _setBGTexeutre(Texture2D txt)
   {
-    if (!((UnityEngine.Object) txt != (UnityEngine.Object) null))
+    if (!(txt != null))
       return;
-    this.bg.mainTexture = (Texture) txt;
+    this.bg.mainTexture = txt;
   }
 
   public void SetQIskILL(Dictionary<int, List<skillsInfo>> QI)
   {
     if (this.FirstOpen)
     {
-      if ((UnityEngine.Object)this.QiSkillPageCarrName != (UnityEngine.Object) null)
-        this.QiSkillPageCarrName.text = SystemManager.database.GetLanguagePark("carr", "carr_" + (object) PlayerManager.characterInfo.carr);
-      if ((UnityEngine.Object)this.QiSkillQexp != (UnityEngine.Object) null)
+      if (QiSkillPageCarrName != null)
+        this.QiSkillPageCarrName.text = SystemManager.database.GetLanguagePark("carr", "carr_" + PlayerManager.characterInfo.carr);
+      if (QiSkillQexp != null)
         this.QiSkillQexp.text = PlayerManager.characterInfo.qexp.ToString();
       this.RefreshQiDate(QI);
     }
@@ -528,7 +528,7 @@ public class PlayerSkills : PadBase
                 this.attSkill[index].SetSelectFrame(false);
                 // The match also requires the tip panel. Without it, no frame is selected and
                 // CurrBook stays unchanged.
-                if (this._resetAttkBookListarr[index].bkid == books.bkid && (UnityEngine.Object) this.ShowATTTipPanel != (UnityEngine.Object) null)
+                if (this._resetAttkBookListarr[index].bkid == books.bkid && ShowATTTipPanel != null)
         {
           this.curTogTitleID = index;
           this.CurrBook = this._resetAttkBookListarr[index];
@@ -567,7 +567,7 @@ public class PlayerSkills : PadBase
                 this.assisSkill[index].SetSelectFrame(false);
                 if (this._resetAssisBookListArr[index].bkid == books.bkid)
         {
-          if ((UnityEngine.Object) this.ShowASSTipPanel != (UnityEngine.Object) null)
+          if (ShowASSTipPanel != null)
           {
             this.curTogTitleID = index;
             this.CurrBook = this._resetAssisBookListArr[index];
@@ -591,20 +591,20 @@ public class PlayerSkills : PadBase
       case 1:
         this.AssRise1.SetActive(false);
         this.AssRise2.SetActive(false);
-        ((Component) this.AssChildList.GetChild(1)).gameObject.SetActive(false);
-        ((Component) this.AssChildList.GetChild(2)).gameObject.SetActive(false);
+                this.AssChildList.GetChild(1).gameObject.SetActive(false);
+                this.AssChildList.GetChild(2).gameObject.SetActive(false);
         break;
       case 2:
         this.AssRise1.SetActive(true);
         this.AssRise2.SetActive(false);
-        ((Component) this.AssChildList.GetChild(1)).gameObject.SetActive(true);
-        ((Component) this.AssChildList.GetChild(2)).gameObject.SetActive(false);
+                this.AssChildList.GetChild(1).gameObject.SetActive(true);
+                this.AssChildList.GetChild(2).gameObject.SetActive(false);
         break;
       case 3:
         this.AssRise1.SetActive(true);
         this.AssRise2.SetActive(true);
-        ((Component) this.AssChildList.GetChild(1)).gameObject.SetActive(true);
-        ((Component) this.AssChildList.GetChild(2)).gameObject.SetActive(true);
+                this.AssChildList.GetChild(1).gameObject.SetActive(true);
+                this.AssChildList.GetChild(2).gameObject.SetActive(true);
         break;
     }
   }
@@ -633,7 +633,7 @@ public class PlayerSkills : PadBase
                 SetQIskILL(_qiGongSkillData);
                 this.closAllTog();
                 this.rightList.SetActive(true);
-                ((Component)this.tfLeftList).gameObject.SetActive(true);
+                tfLeftList.gameObject.SetActive(true);
                 refreshSkillData();
                 this.FirstOpen = false;
             }
@@ -643,7 +643,7 @@ public class PlayerSkills : PadBase
                 this.closAllTog();
                 RefreshQiDate(_qiGongSkillData);
                 this.rightList.SetActive(true);
-                ((Component)this.tfLeftList).gameObject.SetActive(true);
+                tfLeftList.gameObject.SetActive(true);
                 ResetList();
             }
         }
@@ -652,7 +652,7 @@ public class PlayerSkills : PadBase
             this.closAllTog();
             RefreshQiDate(_qiGongSkillData);
             this.rightList.SetActive(true);
-            ((Component)this.tfLeftList).gameObject.SetActive(true);
+            tfLeftList.gameObject.SetActive(true);
             ResetList();
         }
   }
@@ -664,7 +664,7 @@ public class PlayerSkills : PadBase
         {
             this.closAllTog();
             this.rightList2.SetActive(true);
-            ((Component)this.tfLeftList2).gameObject.SetActive(true);
+            tfLeftList2.gameObject.SetActive(true);
             refreshSkillData();
             // Opens on the last learned attack book. _AttIDIndex is set in RefreshAttData, which
             // refreshSkillData reaches through SetATTSKillData.
@@ -676,7 +676,7 @@ public class PlayerSkills : PadBase
         {
             this.closAllTog();
             this.rightList2.SetActive(true);
-            ((Component)this.tfLeftList2).gameObject.SetActive(true);
+            tfLeftList2.gameObject.SetActive(true);
             this.refreshSkillData();
             if (this._resetAttkBookListarr.Count > 0)
                 this.changebookTxt(_resetAttkBookListarr[this._AttIDIndex], this.getAllrNeedShowBookSkill(_resetAttkBookListarr)[(int)this._resetAttkBookListarr[this._AttIDIndex].bkid], false);
@@ -696,7 +696,7 @@ public class PlayerSkills : PadBase
         if (this.firstopentog3)
         {
             this.closAllTog();
-            ((Component)this.tfLeftList3).gameObject.SetActive(true);
+            tfLeftList3.gameObject.SetActive(true);
             this.rightList3.SetActive(true);
             this.refreshSkillData();
             if (this._resetAssisBookListArr.Count > 0)
@@ -707,7 +707,7 @@ public class PlayerSkills : PadBase
         {
             this.closAllTog();
             this.ResetList();
-            ((Component)this.tfLeftList3).gameObject.SetActive(true);
+            tfLeftList3.gameObject.SetActive(true);
             this.rightList3.SetActive(true);
             this.refreshSkillData();
             if (this._resetAssisBookListArr.Count > 0)
@@ -727,7 +727,7 @@ public class PlayerSkills : PadBase
             this.initCloakSkillData();
             this.SetCloakSkill(_cloakSkillList);
             this.closAllTog();
-            ((Component)this.tfLeftList4).gameObject.SetActive(true);
+            tfLeftList4.gameObject.SetActive(true);
             this.rightList4.SetActive(true);
             this.refreshSkillData();
             this.firstopentog4 = false;
@@ -736,7 +736,7 @@ public class PlayerSkills : PadBase
         {
             this.closAllTog();
             this.ResetList();
-            ((Component)this.tfLeftList4).gameObject.SetActive(true);
+            tfLeftList4.gameObject.SetActive(true);
             this.rightList4.SetActive(true);
             this.refreshSkillData();
         }
@@ -749,13 +749,13 @@ public class PlayerSkills : PadBase
 
   public void closAllTog()
   {
-        ((Component)this.tfLeftList).gameObject.SetActive(false);
-        ((Component)this.tfLeftList2).gameObject.SetActive(false);
+        tfLeftList.gameObject.SetActive(false);
+        tfLeftList2.gameObject.SetActive(false);
         this.rightList.gameObject.SetActive(false);
         this.rightList2.SetActive(false);
-        ((Component)this.tfLeftList3).gameObject.SetActive(false);
+        tfLeftList3.gameObject.SetActive(false);
         this.rightList3.SetActive(false);
-        ((Component)this.tfLeftList4).gameObject.SetActive(false);
+        tfLeftList4.gameObject.SetActive(false);
         this.rightList4.SetActive(false);
     }
 
@@ -846,7 +846,7 @@ public class PlayerSkills : PadBase
 
     public void setBar(float x)
   {
-    UIScrollView component = ((Component) this.QIscrollview).GetComponent<UIScrollView>();
+    UIScrollView component = QIscrollview.GetComponent<UIScrollView>();
     component.SetDragAmount(x, 0.0f, false);
   }
 
@@ -862,12 +862,12 @@ public class PlayerSkills : PadBase
     {
       // Below the technique page's open level, the pad opens on the attack tab instead. Both
       // branches do the same thing on first and later opens.
-      if ((long) PlayerManager.characterInfo.level >= (long) systemPageDataById.OpenLevel)
+      if (PlayerManager.characterInfo.level >= systemPageDataById.OpenLevel)
         this.showTog1(0);
       else
         this.showTog2();
     }
-    else if ((long) PlayerManager.characterInfo.level >= (long) systemPageDataById.OpenLevel)
+    else if (PlayerManager.characterInfo.level >= systemPageDataById.OpenLevel)
       this.showTog1(0);
     else
       this.showTog2();
@@ -881,7 +881,7 @@ public class PlayerSkills : PadBase
     OpenSystemPageData systemPageDataById1 = SystemManager.database.getOpenSystemPageDataById(1, 1);
     if (!UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, systemPageDataById1.OpenLevel, PlayerManager.characterInfo.carrlvl, systemPageDataById1.OpenCarrlvl))
     {
-      ((Component) this.LeftTog1).gameObject.SetActive(false);
+            LeftTog1.gameObject.SetActive(false);
       this.LeftTog1.Set(false);
       this.LeftTog3.Set(false);
       this.LeftTog2.Set(true);
@@ -889,7 +889,7 @@ public class PlayerSkills : PadBase
     }
     else
     {
-      ((Component) this.LeftTog1).gameObject.SetActive(true);
+            LeftTog1.gameObject.SetActive(true);
       this.LeftTog2.Set(false);
       this.LeftTog2.value = false;
       this.LeftTog3.Set(false);
@@ -900,7 +900,7 @@ public class PlayerSkills : PadBase
     OpenSystemPageData systemPageDataById3 = SystemManager.database.getOpenSystemPageDataById(1, 2);
     if (!UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, systemPageDataById3.OpenLevel, PlayerManager.characterInfo.carrlvl, systemPageDataById3.OpenCarrlvl))
     {
-      ((Component) this.LeftTog1).gameObject.SetActive(false);
+            LeftTog1.gameObject.SetActive(false);
       this.LeftTog1.Set(false);
       this.LeftTog3.Set(false);
       this.LeftTog2.Set(true);
@@ -908,7 +908,7 @@ public class PlayerSkills : PadBase
     }
     else
     {
-      ((Component) this.LeftTog1).gameObject.SetActive(true);
+            LeftTog1.gameObject.SetActive(true);
       this.LeftTog2.Set(false);
       this.LeftTog2.value = false;
       this.LeftTog3.Set(false);
@@ -919,10 +919,10 @@ public class PlayerSkills : PadBase
     // here.
     OpenSystemPageData systemPageDataById4 = SystemManager.database.getOpenSystemPageDataById(1, 3);
     if (!UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, systemPageDataById4.OpenLevel, PlayerManager.characterInfo.carrlvl, systemPageDataById4.OpenCarrlvl))
-      ((Component) this.LeftTog3).gameObject.SetActive(false);
+            LeftTog3.gameObject.SetActive(false);
     else
-      ((Component) this.LeftTog3).gameObject.SetActive(true);
-    ((Behaviour) this.LeftToggles).enabled = true;
+            LeftTog3.gameObject.SetActive(true);
+        LeftToggles.enabled = true;
   }
 
   public void checkrepairitem()
@@ -931,14 +931,14 @@ public class PlayerSkills : PadBase
     this.item = PlayerManager.bagPacks.GetItemDataBytpid((uint) num);
     if (this.item != null && this.item.info.cnt > 0U)
     {
-      ((Component) this.unRepair).gameObject.SetActive(false);
-      ((Component) this.Repair).gameObject.SetActive(true);
+            unRepair.gameObject.SetActive(false);
+            Repair.gameObject.SetActive(true);
       this.RepairItem.text = SystemManager.database.GetLanguagePark("uiskill", "ownxidian");
     }
     else
     {
-      ((Component) this.unRepair).gameObject.SetActive(true);
-      ((Component) this.Repair).gameObject.SetActive(false);
+            unRepair.gameObject.SetActive(true);
+            Repair.gameObject.SetActive(false);
       this.RepairItem.text = SystemManager.database.GetLanguagePark("uiskill", "nonexidian");
     }
   }
@@ -981,7 +981,7 @@ public class PlayerSkills : PadBase
     this.item = PlayerManager.bagPacks.GetItemDataBytpid((uint) itpidInt);
     if (this.item == null || this.item.info.cnt <= 0U)
       return;
-    UIToolTipManager.Instance.ShowDialogTip(SystemManager.database.GetLanguagePark("newpanel", "skill5") + str + SystemManager.database.GetLanguagePark("itemname", itpidInt.ToString()) + "[-]*1", new System.Action(this.Doclear), (System.Action) null, true);
+    UIToolTipManager.Instance.ShowDialogTip(SystemManager.database.GetLanguagePark("newpanel", "skill5") + str + SystemManager.database.GetLanguagePark("itemname", itpidInt.ToString()) + "[-]*1", new System.Action(this.Doclear), null, true);
   }
 
   private void Doclear()
@@ -1014,15 +1014,15 @@ public class PlayerSkills : PadBase
         if (skillConf == null)
         {
         }
-        else if ((long) skillConf.skill_type == (long) Const.SKILL_TYPE_BREATH)
+        else if (skillConf.skill_type == Const.SKILL_TYPE_BREATH)
         {
             this._skillArr.Add(skillList[key]);
         }
-        else if ((long) skillConf.skill_type == (long) Const.SKILL_TYPE_CHEATS)
+        else if (skillConf.skill_type == Const.SKILL_TYPE_CHEATS)
           this._attkSkillArr.Add(skillList[key]);
-        else if ((long) skillConf.skill_type == (long) Const.SKILL_TYPE_CHEATS_OTHER)
+        else if (skillConf.skill_type == Const.SKILL_TYPE_CHEATS_OTHER)
           this._assisSkillArr.Add(skillList[key]);
-        else if ((long) skillConf.skill_type == (long) Const.SKILL_TYPE_CLOAK)
+        else if (skillConf.skill_type == Const.SKILL_TYPE_CLOAK)
           this._cloakSkillArr.Add(skillList[key]);
       }
     }
@@ -1132,7 +1132,7 @@ public class PlayerSkills : PadBase
         while (index1 < this.curCarrLVL.Length)
         {
             // Each group is sorted by skid so slots stay in the same order across refreshes.
-            this._qiGongSkillData[index1].Sort((Comparison<skillsInfo>)((small, big) => small.skid.CompareTo(big.skid)));
+            this._qiGongSkillData[index1].Sort((small, big) => small.skid.CompareTo(big.skid));
             ++index1;
         }
     }
@@ -1249,7 +1249,7 @@ public class PlayerSkills : PadBase
       }
     }
     // Assist books are ordered by required class level. Attack books keep the camp list order.
-    this._resetAssisBookListArr.Sort((Comparison<skillbooks>) ((small, big) => small.carr_lvl.CompareTo(big.carr_lvl)));
+    this._resetAssisBookListArr.Sort((small, big) => small.carr_lvl.CompareTo(big.carr_lvl));
   }
 
   protected void _resetAttkSkill()
@@ -1338,7 +1338,7 @@ public class PlayerSkills : PadBase
     // New skills are sorted by type. Each type switches the tab id, so the refresh that follows
     // draws that type's tab.
     skillsInfo data = this.changeMsgDataForSkillsInfo(msgData);
-    if (this._skillArr != null && (long) skillConf.skill_type == (long) Const.SKILL_TYPE_BREATH)
+    if (this._skillArr != null && skillConf.skill_type == Const.SKILL_TYPE_BREATH)
     {
       this._skillArr.Add(data);
       this._changeSkillListArr(data);
@@ -1346,7 +1346,7 @@ public class PlayerSkills : PadBase
       // of calling refreshSkillData directly.
       this.curTogID = 1;
     }
-    else if (this._attkSkillArr != null && (long) skillConf.skill_type == (long) Const.SKILL_TYPE_CHEATS)
+    else if (this._attkSkillArr != null && skillConf.skill_type == Const.SKILL_TYPE_CHEATS)
     {
       this._attkSkillArr.Add(data);
       this.curTogID = 2;
@@ -1354,7 +1354,7 @@ public class PlayerSkills : PadBase
       this.isAddNewSkill = true;
       this.refreshSkillData();
     }
-    else if (this._assisSkillArr != null && (long) skillConf.skill_type == (long) Const.SKILL_TYPE_CHEATS_OTHER)
+    else if (this._assisSkillArr != null && skillConf.skill_type == Const.SKILL_TYPE_CHEATS_OTHER)
     {
       this._assisSkillArr.Add(data);
       this.curTogID = 3;
@@ -1364,7 +1364,7 @@ public class PlayerSkills : PadBase
     }
     else
     {
-      if (this._cloakSkillArr == null || (long) skillConf.skill_type != (long) Const.SKILL_TYPE_CLOAK)
+      if (this._cloakSkillArr == null || skillConf.skill_type != Const.SKILL_TYPE_CLOAK)
         return;
       this._cloakSkillArr.Add(data);
       this.curTogID = 4;
@@ -1372,7 +1372,7 @@ public class PlayerSkills : PadBase
       this.refreshSkillData();
       // Learning a cloak skill also updates the cloak strengthening panel's image lock when that
       // panel exists.
-      if ((UnityEngine.Object) skillPiFengStr._instance != (UnityEngine.Object) null)
+      if (skillPiFengStr._instance != null)
         skillPiFengStr._instance.LockImgSystem(true);
     }
   }
@@ -1435,13 +1435,13 @@ public class PlayerSkills : PadBase
     // A missing book config returns null. Callers that index the result or loop over it need a
     // non-null list.
     if (cfgSkillSkillBook == null)
-      return (List<skillsInfo>) null;
+      return null;
     if (cfgSkillSkillBook.bk_lvl != null)
     {
       // The book's current level row must exist in bk_lvl. Its bk_skill list says which skill
       // slots the current level has opened.
       cfg_skill_bk_lvl cfgSkillBkSkill1 = cfgSkillSkillBook.bk_lvl[(int) bkdata.bk_lvl];
-      List<cfg_skill_bk_skill> bkSkill = (List<cfg_skill_bk_skill>) null;
+      List<cfg_skill_bk_skill> bkSkill = null;
       if (cfgSkillBkSkill1 != null && cfgSkillBkSkill1.bk_skill != null)
         bkSkill = cfgSkillBkSkill1.bk_skill;
       // Every slot listed for the book gets an entry. Slots with no row at the current book level
@@ -1486,7 +1486,7 @@ public class PlayerSkills : PadBase
       }
       return skillsInfoList;
     }
-    return (List<skillsInfo>) null;
+    return null;
   }
 
   protected bool isBookSkillCanLearn(skillbooks bkdata, skillsInfo skillData)
@@ -1501,7 +1501,7 @@ public class PlayerSkills : PadBase
     uint num = skillData.sklvl + 1U;
     for (int index = 0; index < bkSkill.Count; ++index)
     {
-      if ((long) bkSkill[index].skid == (long) skillData.skid)
+      if (bkSkill[index].skid == skillData.skid)
       {
         skillData.maxlvl = (uint) bkSkill[index].sklvl;
         break;
@@ -1538,7 +1538,7 @@ public class PlayerSkills : PadBase
             while (index < cfgSkillBkLvl.bk_skill.Count)
             {
               cfg_skill_bk_skill cfgSkillBkSkill = cfgSkillBkLvl.bk_skill[index];
-              if ((long) cfgSkillBkSkill.skid == (long) skillData.skid && (long) cfgSkillBkSkill.sklvl == (long) skillData.sklvl)
+              if (cfgSkillBkSkill.skid == skillData.skid && cfgSkillBkSkill.sklvl == skillData.sklvl)
                 return cfgSkillBkLvl.lvl;
               ++index;
             }
@@ -1583,7 +1583,7 @@ public class PlayerSkills : PadBase
                     for (int index2 = 0; index2 < multiNeedItmList.Count; ++index2)
                     {
                         PlayerSkills.multiNeedItm multiNeedItm = multiNeedItmList[index2];
-                        if ((long)multiNeedItm.upitm == (long)costItem.tpid)
+                        if (multiNeedItm.upitm == costItem.tpid)
                         {
                             multiNeedItm.upitmcnt += (uint)costItem.cnt;
                             flag = true;
@@ -1615,12 +1615,12 @@ public class PlayerSkills : PadBase
         {
           KeyValuePair<int, cfg_skill_bk_lvl> current = enumerator.Current;
           cfg_skill_bk_lvl cfgSkillBkLvl = current.Value;
-          if ((long) bookLvl == (long) cfgSkillBkLvl.lvl)
+          if (bookLvl == cfgSkillBkLvl.lvl)
             return cfgSkillBkLvl;
         }
       }
     }
-    return (cfg_skill_bk_lvl) null;
+    return null;
   }
 
   /// <summary>
@@ -1636,9 +1636,9 @@ public class PlayerSkills : PadBase
       return flag;
     }
     // plv and up_level are both minimum player levels, and either one can block the upgrade.
-    if ((long) PlayerManager.characterInfo.level < (long) objSkillUpRequire.plv || (long) PlayerManager.characterInfo.level < (long) objSkillUpRequire.up_level)
+    if (PlayerManager.characterInfo.level < (long) objSkillUpRequire.plv || PlayerManager.characterInfo.level < (long) objSkillUpRequire.up_level)
       flag = false;
-    if (PlayerManager.characterInfo.skexp < (long) objSkillUpRequire.up_skexp)
+    if (PlayerManager.characterInfo.skexp < objSkillUpRequire.up_skexp)
       flag = false;
     if (PlayerManager.characterInfo.gold < (long) objSkillUpRequire.gld_cost)
       flag = false;
@@ -1654,9 +1654,9 @@ public class PlayerSkills : PadBase
         }
       }
     }
-    if (PlayerManager.characterInfo.qexp < (long) objSkillUpRequire.qexp)
+    if (PlayerManager.characterInfo.qexp < objSkillUpRequire.qexp)
       flag = false;
-    if ((long) PlayerManager.characterInfo.carrlvl < (long) objSkillUpRequire.needCarrlvl)
+    if (PlayerManager.characterInfo.carrlvl < objSkillUpRequire.needCarrlvl)
       flag = false;
     return flag;
   }
@@ -1686,7 +1686,7 @@ public class PlayerSkills : PadBase
       flag = false;
       return flag;
     }
-    if ((long) PlayerManager.characterInfo.level < (long) objSkillUpRequire.plv || (long) PlayerManager.characterInfo.level < (long) objSkillUpRequire.up_level)
+    if (PlayerManager.characterInfo.level < (long) objSkillUpRequire.plv || PlayerManager.characterInfo.level < (long) objSkillUpRequire.up_level)
     {
       // format is replaced by each formatted message in turn, so each later message is built from
       // the one before it, not from the base template.
@@ -1694,7 +1694,7 @@ public class PlayerSkills : PadBase
       stringList.Add(format);
       flag = false;
     }
-    if (PlayerManager.characterInfo.skexp < (long) objSkillUpRequire.up_skexp)
+    if (PlayerManager.characterInfo.skexp < objSkillUpRequire.up_skexp)
     {
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerSkilExp"));
       stringList.Add(format);
@@ -1727,10 +1727,10 @@ public class PlayerSkills : PadBase
     else
     {
       this._showEff = false;
-      ((Component) this.playTween).gameObject.SetActive(false);
-      ((Component) this.bomEffect).gameObject.SetActive(false);
+            playTween.gameObject.SetActive(false);
+            bomEffect.gameObject.SetActive(false);
     }
-    if (PlayerManager.characterInfo.qexp < (long) objSkillUpRequire.qexp)
+    if (PlayerManager.characterInfo.qexp < objSkillUpRequire.qexp)
     {
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerQexp"));
       stringList.Add(format);
@@ -1759,7 +1759,7 @@ public class PlayerSkills : PadBase
     if (num != 0)
       this.showSysMsg(arrFailedMsg, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
     else
-      GameDataManager.skillData.SendSkillUpMsg(skillData.skid, (byte) 0);
+      GameDataManager.skillData.SendSkillUpMsg(skillData.skid, 0);
   }
 
   protected void upLvlBook(skillbooks bookData)
@@ -1771,7 +1771,7 @@ public class PlayerSkills : PadBase
         PlayerSkills.MultiNeed bookUpData = this.getBookUpData(bookConf, bookData.bk_lvl);
         // Type code 2 marks a book upgrade. Technique skills use code 0 in upLvlQiGong.
         if (this.isCanUpSkillLvl(bookUpData, out arrFailedMsg, -1, 0U))
-            GameDataManager.skillData.SendSkillUpMsg(bookData.bkid, (byte)2);
+            GameDataManager.skillData.SendSkillUpMsg(bookData.bkid, 2);
         else
         {
             this.showSysMsg(arrFailedMsg);
@@ -1783,18 +1783,18 @@ public class PlayerSkills : PadBase
 
     private void ShowTipEff()
   {
-    ((Component) this.playTween).gameObject.SetActive(true);
-    if (!((Component) this.playTween).gameObject.activeSelf)
+        playTween.gameObject.SetActive(true);
+    if (!playTween.gameObject.activeSelf)
       return;
-        foreach (TweenPosition componentsInChild in ((Component)playTween).GetComponentsInChildren<TweenPosition>())
+        foreach (TweenPosition componentsInChild in playTween.GetComponentsInChildren<TweenPosition>())
             componentsInChild.ResetToBeginning();
         playTween.Play(true);
   }
 
   public void PlayBomEff()
   {
-    ((Component) this.playTween).gameObject.SetActive(false);
-    ((Component) this.bomEffect).gameObject.SetActive(true);
+        playTween.gameObject.SetActive(false);
+        bomEffect.gameObject.SetActive(true);
     this.bomEffect.ResetToBeginning();
   }
 
@@ -1806,7 +1806,7 @@ public class PlayerSkills : PadBase
 
   public PlayerSkills.MultiNeed getSkillUpData(cfg_skill_skill objSkillConf, uint uintLvl)
   {
-    PlayerSkills.MultiNeed multiNeed = (PlayerSkills.MultiNeed) null;
+    PlayerSkills.MultiNeed multiNeed = null;
     // Costs come from the current level's row, except the player level requirement, which comes
     // from the next level's row. Both rows must exist, so a null result means the skill has no
     // next level.
@@ -1849,7 +1849,7 @@ public class PlayerSkills : PadBase
             {
                 cfgSkillLv = skillLv[uintLvl];
                 uint lv = (uint)cfgSkillLv.lv;
-                if ((long)lv == (long)uintLvl)
+                if (lv == uintLvl)
                     return cfgSkillLv;
             }
             List<cfg_skill_lv> valueList = skillLv.ValueList;
@@ -1865,7 +1865,7 @@ public class PlayerSkills : PadBase
 
   public PlayerSkills.MultiNeed getBookUpData(cfg_skill_skill_book bookConf, uint bookLvl)
   {
-    PlayerSkills.MultiNeed multiNeed = (PlayerSkills.MultiNeed) null;
+    PlayerSkills.MultiNeed multiNeed = null;
     cfg_skill_bk_lvl bookConfForLvl1 = this.getBookConfForLvl(bookConf, bookLvl);
     cfg_skill_bk_lvl bookConfForLvl2 = this.getBookConfForLvl(bookConf, bookLvl + 1U);
     // A null result means the book has no next level. The item requirement is set only when that
@@ -2059,7 +2059,7 @@ public class PlayerSkills : PadBase
     }
     // The cost fields above are filled in even when no page is given, but only a page receives
     // them.
-    if (!((UnityEngine.Object) page != (UnityEngine.Object) null))
+    if (!(page != null))
       return;
     TipDatas skillTipsData = this.getSkillTipsData(data, this.getCurNeedShowBookSkill());
     showBookTip.curskilllevel = skillTipsData.curSkillName;
@@ -2099,7 +2099,7 @@ public class PlayerSkills : PadBase
     if (this.curTogID == 2)
     {
       if (this._resetAttkBookListarr.Count == 0)
-        return (List<skillsInfo>) null;
+        return null;
       // curTogTitleID must be a valid index in the current tab's list. It is set when a book is
       // selected.
       showArr = this.getBookSkillForBkid(this._resetAttkBookListarr[this.curTogTitleID]);
@@ -2134,12 +2134,12 @@ public class PlayerSkills : PadBase
   {
     cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf((int) data.bkid);
     if (cfgSkillSkillBook == null)
-      return (TipDatas) null;
+      return null;
     TipDatas tipDatas = new TipDatas();
     // The next skill shown is the last skill slot in the next book level's row.
     int lvl = (int) data.bk_lvl + 1;
     List<cfg_skill_bk_skill> bkSkillForBkLvl = this.getBookSkillForBkLvl(cfgSkillSkillBook, lvl);
-    cfg_skill_bk_skill cfgSkillBkSkill = (cfg_skill_bk_skill) null;
+    cfg_skill_bk_skill cfgSkillBkSkill = null;
     if (bkSkillForBkLvl != null && bkSkillForBkLvl.Count > 0)
       cfgSkillBkSkill = bkSkillForBkLvl[bkSkillForBkLvl.Count - 1];
     for (int index = 0; index < arr.Count; ++index)
@@ -2182,7 +2182,7 @@ public class PlayerSkills : PadBase
         }
       }
     }
-    return (List<cfg_skill_bk_skill>) null;
+    return null;
   }
 
   protected List<PlayerSkills.cur_process> getCurProcessBarValue(List<skillsInfo> showArr)
@@ -2197,7 +2197,7 @@ public class PlayerSkills : PadBase
       skillsInfo skill = showArr[index];
       // Only skills with idx 0 and, in a list of more than two, idx 1 produce a bar entry. idx 1
       // is dropped from a two-entry list, and idx 2 is always dropped.
-      if (showArr.Count == 2 && (int) skill.idx == 1)
+      if (showArr.Count == 2 && skill.idx == 1)
       {
       }
       else
@@ -2207,7 +2207,7 @@ public class PlayerSkills : PadBase
                     continue;
                 }
                 PlayerSkills.cur_process curProcess = new PlayerSkills.cur_process();
-                curProcess.idx = (int)skill.idx;
+                curProcess.idx = skill.idx;
                 curProcess.max = 100U;
                 curProcess.cur = this.getProcessNum(skill);
                 curProcessList.Add(curProcess);
@@ -2228,7 +2228,7 @@ public class PlayerSkills : PadBase
     for (int index = 0; index < bkSkill.Count; ++index)
     {
       cfg_skill_bk_skill cfgSkillBkSkill = bkSkill[index];
-      if (cfgSkillBkSkill.skid == (long) skill.skid)
+      if (cfgSkillBkSkill.skid == skill.skid)
       {
         // The bar fill is a percentage of the skill's maximum level, rounded up. For example,
         // level 1 of a maximum of 3 gives ceil(33.3) = 34.
@@ -2277,7 +2277,7 @@ public class PlayerSkills : PadBase
     cfg_client_general_lvlupbk lvlupBookdata = CfgDatabase.clientGeneralConfig.GetLvlupBookdata(carr, camp, lvl);
     // Acts only when the config lists a book for this player level above the level the player
     // already has.
-    if (lvlupBookdata == null || (long) lvlupBookdata.bk_lvl <= (long) GameDataManager.skillData.get_book_lvl((uint) lvlupBookdata.bkid))
+    if (lvlupBookdata == null || lvlupBookdata.bk_lvl <= GameDataManager.skillData.get_book_lvl((uint)lvlupBookdata.bkid))
       return;
     cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf(lvlupBookdata.bkid);
     // The cost is taken for raising from bk_lvl - 1 to bk_lvl, which assumes the book is exactly
@@ -2287,7 +2287,7 @@ public class PlayerSkills : PadBase
     // shows them.
     if (!this.isCanUpSkillLvl(bookUpData, out this.arrFailedMsg, -1, 0U))
       return;
-    GameDataManager.skillData.SendSkillUpMsg((uint) lvlupBookdata.bkid, (byte) 2);
+    GameDataManager.skillData.SendSkillUpMsg((uint) lvlupBookdata.bkid, 2);
   }
 
   public override bool CheckRedPoint()
@@ -2305,7 +2305,7 @@ public class PlayerSkills : PadBase
   public bool _canLearnQiSkills()
   {
     OpenSystemPageData systemPageDataById = SystemManager.database.getOpenSystemPageDataById(1, 2);
-    if (PlayerManager.characterInfo.qexp > 0 && (long) PlayerManager.characterInfo.level >= (long) systemPageDataById.OpenLevel)
+    if (PlayerManager.characterInfo.qexp > 0 && PlayerManager.characterInfo.level >= systemPageDataById.OpenLevel)
     {
       List<string> arrFailedMsg = new List<string>();
       using (Dictionary<int, List<skillsInfo>>.Enumerator enumerator1 = this._qiGongSkillData.GetEnumerator())
@@ -2329,7 +2329,7 @@ public class PlayerSkills : PadBase
               bool flag = this.isCanUpSkillLvl(skillUpData, out arrFailedMsg, maxlvl, skillsInfoList[index].sklvl);
               if (flag)
               {
-                if ((UnityEngine.Object) this.QiPoint != (UnityEngine.Object) null)
+                if (QiPoint != null)
                   this.QiPoint.SetActive(true);
                 return flag;
               }
@@ -2337,14 +2337,14 @@ public class PlayerSkills : PadBase
           }
           else
           {
-            if ((UnityEngine.Object) this.QiPoint != (UnityEngine.Object) null)
+            if (QiPoint != null)
               this.QiPoint.SetActive(false);
             return false;
           }
         }
       }
     }
-    if ((UnityEngine.Object) this.QiPoint != (UnityEngine.Object) null)
+    if (QiPoint != null)
       this.QiPoint.SetActive(false);
     return false;
   }
@@ -2398,7 +2398,7 @@ public class PlayerSkills : PadBase
     private void Creatcloak_Skills(Transform tf)
   {
     GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.CloakSkillPrefab);
-    ((UnityEngine.Object) gameObject).name = 99.ToString("D10");
+        gameObject.name = 99.ToString("D10");
     gameObject.transform.parent = tf;
     gameObject.transform.localScale = Vector3.one;
     this.cloakSkill.Add(gameObject.GetComponent<skillCloakprefab>());
@@ -2408,8 +2408,8 @@ public class PlayerSkills : PadBase
     {
         if (this.firstopentog4)
         {
-            ((Component)this.tips).gameObject.SetActive(true);
-            ((Component)this.tips).gameObject.SetActive(false);
+            tips.gameObject.SetActive(true);
+            tips.gameObject.SetActive(false);
             cfg_general_education_dict educationConf = CfgDatabase.svrGeneralConfig.GetAllEducationConf();
             for (int index1 = 0; index1 < educationConf.ValueList.Count; ++index1)
             {
@@ -2451,7 +2451,7 @@ public class PlayerSkills : PadBase
     else
     {
       this.CloakSkillName.text = SystemManager.database.GetLanguagePark("account", "text_3");
-      this.CloakBagItem.SetValue((BagItem) null);
+      this.CloakBagItem.SetValue(null);
       this.CloakBagItem.SetBgActive(false);
     }
   }
@@ -2480,8 +2480,8 @@ public class PlayerSkills : PadBase
             {
                 this.cloakSkill[index1].SetData((uint)education.skid);
                 this.cloakSkill[index1]._setMlus(false);
-                ((Component)this.cloakSkill[index1]).transform.parent = this.tfLeftList4;
-                ((Component)this.cloakSkill[index1]).transform.localScale = Vector3.one;
+                this.cloakSkill[index1].transform.parent = this.tfLeftList4;
+                this.cloakSkill[index1].transform.localScale = Vector3.one;
             }
         }
         // Learned cloak skills overwrite their placeholder widget, matched by id. The widget is
@@ -2495,9 +2495,9 @@ public class PlayerSkills : PadBase
                 {
                     this.cloakSkill[index2].SetData(cloak[index1]);
                     this.cloakSkill[index2]._setMlus(true);
-                    ((UnityEngine.Object)((Component)this.cloakSkill[index2]).gameObject).name = index2.ToString("D10");
-                    ((Component)this.cloakSkill[index2]).transform.parent = this.tfLeftList4;
-                    ((Component)this.cloakSkill[index2]).transform.localScale = Vector3.one;
+                    cloakSkill[index2].gameObject.name = index2.ToString("D10");
+                    this.cloakSkill[index2].transform.parent = this.tfLeftList4;
+                    this.cloakSkill[index2].transform.localScale = Vector3.one;
                     break;
                 }
             }

@@ -162,7 +162,7 @@ public class PointGuide : MonoBehaviour {
 						float pro = 0f; 
 						// Health as a percentage, truncated to an int below, e.g. 350 of 1000 hp
 						// shows 35.
-						pro = ((float)mc.Value.components.health.currenthp / (float)mc.Value.components.health.maxHp) * 100;
+						pro = (mc.Value.components.health.currenthp / (float)mc.Value.components.health.maxHp) * 100;
 						
 						BossBlood.text = BossName.text + DebugTrace.Printf(SystemManager.database.GetLanguagePark("newpanel","curHealth"),((int)pro).ToString());
 					}

@@ -193,10 +193,10 @@ public class PracticeGuide :  MonoBehaviour {
 		TempShop shop = new TempShop();
 		shop.buyType = "shop";
 		shop.tpid =itemtpid;
-		shop.mktp =(uint)1;
+		shop.mktp = 1;
 		shop.npcid =0;
 		shop.gift_cid = -1;
-		shop.cnt =(uint)1;
+		shop.cnt = 1;
 		shop.buydata =null;
 		UIToolTipManager.Instance.ShowShopSecondPad(true,shop);
 	}

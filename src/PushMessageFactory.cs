@@ -13,11 +13,11 @@ public class PushMessageFactory
 
         if (type.Equals("Android"))
         {
-            pushMessage = new PushMessage_Android() as IPushMessage;
+            pushMessage = new PushMessage_Android();
         }
         else if (type.Equals("IOS"))
         {
-            pushMessage = new PushMessage_IOS() as IPushMessage;
+            pushMessage = new PushMessage_IOS();
         }
         pushMessage.InitState();
         return pushMessage;

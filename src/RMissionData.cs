@@ -115,7 +115,7 @@ public class RMissionData
 
     public void RefreshQualRmis(uint rmis, uint id, uint maxQual, bool useYb)
     {
-        Send(TP_REFRESH_QUAL, rmis, id, (uint)maxQual);
+        Send(TP_REFRESH_QUAL, rmis, id, maxQual);
     }
 
     public cfg_mission_rmis GetRmisDesc(int rmis)

@@ -33,7 +33,7 @@ public class RankData
 	/// </summary>
 	public void setRankData(s2c_get_rank_info_res msgData)
 	{
-		bool flag = msgData.infos.Count == 1 && (long)msgData.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
+		bool flag = msgData.infos.Count == 1 && msgData.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
 		if (flag)
 		{
 			GUIManager.PadRank.refreshRank(msgData);
@@ -158,7 +158,7 @@ public class RankData
 	public void refreshOleraneInfo(s2c_olarena_ladder tempMsgData)
 	{
 		s2c_get_rank_info_res s2c_get_rank_info_res = new s2c_get_rank_info_res();
-		s2c_get_rank_info_res.rnk_tp = (uint)tempMsgData.tp;
+		s2c_get_rank_info_res.rnk_tp = tempMsgData.tp;
 		s2c_get_rank_info_res.begin_idx = tempMsgData.begin_idx;
 		s2c_get_rank_info_res.infos = new List<msg_rank_info>();
 		for (int i = 0; i < tempMsgData.ldr.Count; i++)
@@ -179,7 +179,7 @@ public class RankData
 			msg_rank_info.carrlvl = tempMsgData.ldr[i].carrlv;
 			s2c_get_rank_info_res.infos.Add(msg_rank_info);
 		}
-		bool flag = s2c_get_rank_info_res.infos.Count == 1 && (long)s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
+		bool flag = s2c_get_rank_info_res.infos.Count == 1 && s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
 		if (flag)
 		{
 			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
@@ -336,7 +336,7 @@ public class RankData
 			msg_rank_info.carrlvl = (int)tempMsgData.w_hexp_rnks[i].carr;
 			s2c_get_rank_info_res.infos.Add(msg_rank_info);
 		}
-		bool flag3 = s2c_get_rank_info_res.infos.Count == 1 && (long)s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
+		bool flag3 = s2c_get_rank_info_res.infos.Count == 1 && s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
 		if (flag3)
 		{
 			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);

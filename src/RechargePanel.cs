@@ -64,7 +64,7 @@ public class RechargePanel : PadBase
         Vector3 pos = Vector3.zero;
         for (int i = 0; i < column; i++)
         {
-            GameObject go = GameObject.Instantiate(templateBg.gameObject) as GameObject;
+            GameObject go = GameObject.Instantiate(templateBg.gameObject);
             go.transform.parent = tf;
             // Slots are laid out in one row from the parent's origin, for example column 3 with
             // width 85 sits at x = 255.

@@ -124,7 +124,7 @@ public class RemotePlayerController : MovCharacterController
             mHeadInfoIndex = GUIManager.headsDisplay.AddHeadInfo(goEffBind, (int)ObType, info.name, info.camp,info.vip != 0, -1, (int)info.vip, GameDataManager.clanData.GetClanHeadName(info.clanname, (int)info.clanc), null, null, info.clanid);
             // Every nobBeakLvl step adds five to noblv for the displayed rank. For example, noblv
             // 3 with nobBeakLvl 2 gives 13. UpdateRemotePlayerNob passes only noblv.
-            PlayerManager.Instance.SetnNobName(this, (int)((long)info.noblv + info.nobBeakLvl * 5), (int)info.camp, info.nobshow);
+            PlayerManager.Instance.SetnNobName(this, (int)(info.noblv + info.nobBeakLvl * 5), (int)info.camp, info.nobshow);
             UpdateAllianceType(info, true);
             GUIManager.headsDisplay.CheckSwapForceName(this, info.lvlsideid);
             if (info.achs != null)

@@ -315,7 +315,7 @@ public class RemotePlayerManager : MonoBehaviour {
                 {
                     // Joystick moves go straight to the target point; other moves are replayed
                     // from the message path.
-                    RemotePlayerControllers[msg.iid].components.locomotor.MoveTo(new Vector3((float)msg.to_x / 100f, 20f, (float)msg.to_y / 100f), false, null, true);
+                    RemotePlayerControllers[msg.iid].components.locomotor.MoveTo(new Vector3(msg.to_x / 100f, 20f, msg.to_y / 100f), false, null, true);
                 }
                 else
                 {
@@ -328,8 +328,8 @@ public class RemotePlayerManager : MonoBehaviour {
             {
                 // Move targets arrive in hundredths of a map unit; for example to_x 12345 becomes
                 // 123.45 and then truncates to cell 123.
-                uint target_x = (uint)((float)msg.to_x / 100f);
-                uint target_y = (uint)((float)msg.to_y / 100f);
+                uint target_x = (uint)(msg.to_x / 100f);
+                uint target_y = (uint)(msg.to_y / 100f);
                 if (PlayController.Instance.components.mount.HasMunt())
                 {
                     PlayController.Instance.CheckAndShowMount();
@@ -357,7 +357,7 @@ public class RemotePlayerManager : MonoBehaviour {
             }
             child.components.locomotor._curMovePath = MapManager.Instance.findPath(
                 new Point(child.CacheTrans.position.x, child.CacheTrans.position.z),
-                new Point((float)msg.x / 100f, (float)msg.y / 100f),
+                new Point(msg.x / 100f, msg.y / 100f),
                 child.components.locomotor._curMovePath);
             // A path of one point or none means the player is already at the stop point, so it
             // just stops, along with the follower.
@@ -374,7 +374,7 @@ public class RemotePlayerManager : MonoBehaviour {
             // How late the stop message is, in milliseconds of server time; whole seconds of lag
             // become a speed-up so the replayed path catches up. For example, 2500 ms late gives a
             // speedup of 2.
-            long msmpl = NetSocket.Connection.cur_server_ms_tm - (Int64)msg.tm;
+            long msmpl = NetSocket.Connection.cur_server_ms_tm - msg.tm;
             long speedup = msmpl / 1000;
             child.components.locomotor.moveOnPath(child.components.locomotor._curMovePath, (int)speedup, -1);
             if (followId > 0 && followId == msg.iid)
@@ -419,7 +419,7 @@ public class RemotePlayerManager : MonoBehaviour {
         play.name = "RemotePlayer_" + info.iid;
         play.transform.parent = remotePlayerParent.transform;
         RemotePlayerController remotePlayer = play.AddComponent<RemotePlayerController>();
-        if (RemotePlayerControllers.ContainsKey((uint)info.iid))
+        if (RemotePlayerControllers.ContainsKey(info.iid))
             RemotePlayerControllers[info.iid] = remotePlayer;
         else
             RemotePlayerControllers.Add(info.iid, remotePlayer);
@@ -429,12 +429,12 @@ public class RemotePlayerManager : MonoBehaviour {
         if (PlayerManager.Instance.Recipients.ContainsKey(info.iid))
             PlayerManager.Instance.Recipients[info.iid] = remotePlayer;
         else
-            PlayerManager.Instance.Recipients.Add((uint)info.iid, remotePlayer);
+            PlayerManager.Instance.Recipients.Add(info.iid, remotePlayer);
 
         if (PlayerManager.Instance.Recipients_ply.ContainsKey(info.cid))
             PlayerManager.Instance.Recipients_ply[info.cid] = remotePlayer;
         else
-            PlayerManager.Instance.Recipients_ply.Add((uint)info.cid, remotePlayer);
+            PlayerManager.Instance.Recipients_ply.Add(info.cid, remotePlayer);
 
         remotePlayer.Spawn(info);
     }

@@ -186,7 +186,7 @@ public class RoleInfoScript : PadBase
         {
             GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.templateBg.gameObject);
             gameObject.transform.parent = tf;
-            position.x = width * (float)i;
+            position.x = width * i;
             gameObject.transform.localPosition = position;
             gameObject.transform.localScale = Vector3.one;
             gameObject.transform.GetComponent<GuiBagItem>().Maincreat();
@@ -788,7 +788,7 @@ public class RoleInfoScript : PadBase
         this.goAttributePanel.transform.GetChild(1).GetChild(1).GetComponent<UILabel>().text = this.plyInfo.hp + "/" + this.plyInfo.max_hp;
         // The HP bar is hp divided by max_hp, as a value from 0 to 1. For example, 300/1200 gives
         // 0.25.
-        this.goAttributePanel.transform.GetChild(1).GetChild(2).GetComponent<UISlider>().value = (float)this.plyInfo.hp / (float)this.plyInfo.max_hp;
+        this.goAttributePanel.transform.GetChild(1).GetChild(2).GetComponent<UISlider>().value = plyInfo.hp / (float)this.plyInfo.max_hp;
         this.goRoleAtt.transform.GetChild(0).GetChild(0).GetComponent<UILabel>().text = string.Concat(new object[]
         {
             this.charColor1,
@@ -982,7 +982,7 @@ public class RoleInfoScript : PadBase
         this.goRoleAtt.transform.GetChild(13).GetChild(1).GetComponent<UILabel>().text = string.Concat(new object[]
         {
             this.charColor3,
-            (float)(this.plyInfo.matk_mul - 1000u) / 10f,
+            (this.plyInfo.matk_mul - 1000u) / 10f,
             "%[-]"
         });
         this.goRoleAtt.transform.GetChild(14).GetChild(0).GetComponent<UILabel>().text = string.Concat(new object[]
@@ -994,7 +994,7 @@ public class RoleInfoScript : PadBase
         this.goRoleAtt.transform.GetChild(14).GetChild(1).GetComponent<UILabel>().text = string.Concat(new object[]
         {
             this.charColor3,
-            (float)(this.plyInfo.def_mul - 1000u) / 10f,
+            (this.plyInfo.def_mul - 1000u) / 10f,
             "%[-]"
         });
         this.goRoleAtt.transform.GetChild(15).GetChild(0).GetComponent<UILabel>().text = string.Concat(new object[]
@@ -1094,7 +1094,7 @@ public class RoleInfoScript : PadBase
         this.goRoleAtt.transform.GetChild(22).GetChild(1).GetComponent<UILabel>().text = string.Concat(new object[]
         {
             this.charColor3,
-            (float)this.plyInfo.exper_add / 10f,
+            plyInfo.exper_add / 10f,
             "%[-]"
         });
         this.goRoleAtt.transform.GetChild(23).GetChild(0).GetComponent<UILabel>().text = string.Concat(new object[]
@@ -1106,7 +1106,7 @@ public class RoleInfoScript : PadBase
         this.goRoleAtt.transform.GetChild(23).GetChild(1).GetComponent<UILabel>().text = string.Concat(new object[]
         {
             this.charColor3,
-            (float)this.plyInfo.mexper_add / 10f,
+            plyInfo.mexper_add / 10f,
             "%[-]"
         });
     }

@@ -69,9 +69,9 @@ public class SheildData
         int line = (int)pro_shield1.line;  //线id
         int line_lvl = (int)pro_shield1.line_lvl; //线等级
         Variant info = new Variant();
-        info["line"] = (uint)pro_shield1.line;
-        info["line_lvl"] = (uint)pro_shield1.line_lvl;
-        info["pt"] = (uint)pro_shield1.pt;
+        info["line"] = pro_shield1.line;
+        info["line_lvl"] = pro_shield1.line_lvl;
+        info["pt"] = pro_shield1.pt;
         cfg_general_line mline = null;
         cfg_general_line newLine = null;
         Variant curData = null;
@@ -268,7 +268,7 @@ public class SheildData
                 else
                 {
                     AttInfolist.Add(APP.createGroup("desc", roleInfo.shield));
-                    AttInfolist.Add(APP.createGroup("desc", (uint)roleInfo.max_shield));
+                    AttInfolist.Add(APP.createGroup("desc", roleInfo.max_shield));
                 }
                 if (cfg_root_base.ContainsValue(mcfg.subdmg))
                 {
@@ -330,7 +330,7 @@ public class SheildData
                     {
                         cfg_att_base.TypeValue itmdata = mcfg.att[0].datas[i];
                         string attname = itmdata.tpStr; //名字
-                        int attval = (int)mcfg.att[0].datas[i].val;  //属性
+                        int attval = mcfg.att[0].datas[i].val;  //属性
 
                         string strname = SystemManager.database.GetLanguagePark("wuxun_att_name", attname);
                         attlablelist.Add(strname);

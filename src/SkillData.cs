@@ -48,7 +48,7 @@ public class SkillData
 		if(_book_list.Count>0&&_book_list.ContainsKey(bookid)&&_book_list [bookid]!=null)
 			return _book_list [bookid].bk_lvl;
 		else
-			return (uint)0;
+			return 0;
 	}
     public Dictionary<uint, skillsInfo> get_book_skill_list()
 	{

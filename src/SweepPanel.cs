@@ -53,7 +53,7 @@ public class SweepPanel:MonoBehaviour
         for (int i = 0; i < number; i++)
         {
             
-            GameObject gm = GameObject.Instantiate(sweepChild) as GameObject; 
+            GameObject gm = GameObject.Instantiate(sweepChild); 
             gm.transform.parent = ChilidList;
             gm.transform.localScale = Vector3.one;
             gm.transform.localPosition = Vector3.zero;

@@ -84,7 +84,7 @@ public class SystemClass: MonoBehaviour
 		if(null != m_database)
 		{
 			Debug.LogWarning("Use Local DataBase Prefab");
-			m_database = Instantiate(m_database) as DataBase;
+			m_database = Instantiate(m_database);
 			m_database.transform.parent = transform;
 		}
 		

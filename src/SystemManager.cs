@@ -662,9 +662,9 @@ public class SystemManager : MonoBehaviour
                 // must stay the same length.
                 for (int i = 0; i < MapManager.Instance._mapInfo.Link.Count; i++)
                 {
-                    Vector2 linkPoint = new Vector2((float)MapManager.Instance._mapInfo.Link[i].x, (float)MapManager.Instance._mapInfo.Link[i].y);
+                    Vector2 linkPoint = new Vector2(MapManager.Instance._mapInfo.Link[i].x, MapManager.Instance._mapInfo.Link[i].y);
                     linkPoints.Add(linkPoint);
-                    linkTargets.Add((int)MapManager.Instance._mapInfo.Link[i].goto_pos);
+                    linkTargets.Add(MapManager.Instance._mapInfo.Link[i].goto_pos);
                 }
                 if (linkPoints.Count > 0)
                 {
@@ -1624,7 +1624,7 @@ public class SystemManager : MonoBehaviour
     {
         for (int i = 0; i < mCharList.Count; i++)
         {
-            if (mCharList[i].cid == (long)PlayerManager.characterInfo.cid)
+            if (mCharList[i].cid == PlayerManager.characterInfo.cid)
             {
                 mCharList[i].camp = PlayerManager.characterInfo.camp;
                 mCharList[i].carr = (ushort)PlayerManager.characterInfo.carr;

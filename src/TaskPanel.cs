@@ -280,7 +280,7 @@ public class TaskPanel : PadBase
 		for (int i = 0; i < awards.award.Count; i++)
 		{
 			cfg_mission_award a = awards.award[i];
-			if ((a.sex <= 0 || a.sex == (int)PlayerManager.characterInfo.sex) && (a.carrid <= 0 || a.carrid == (int)PlayerManager.characterInfo.carr))
+			if ((a.sex <= 0 || a.sex == (int)PlayerManager.characterInfo.sex) && (a.carrid <= 0 || a.carrid == PlayerManager.characterInfo.carr))
 			{
 				return a;
 			}

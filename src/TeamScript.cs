@@ -958,7 +958,7 @@ public class TeamScript : PadBase
     #region 组队界面
     teamTeamItem CreatTeamItem()
     {
-        GameObject obj = Instantiate(teamTeamItem) as GameObject;
+        GameObject obj = Instantiate(teamTeamItem);
         obj.transform.parent = teamTeamLis;
         obj.transform.localScale = Vector3.one;
 

@@ -68,11 +68,11 @@ public class TemplateReward : MonoBehaviour
                 {
                     // Shows the total value: 3 items with nobpt 50 display as 150; with neither
                     // nobpt nor exp the amount is left unset.
-                    prop[i].SetItemNum((int)itm.cnt * modatt.nobpt, 0);
+                    prop[i].SetItemNum(itm.cnt * modatt.nobpt, 0);
                 }
                 else if (modatt.exp.Count > 0)
                 {
-                    prop[i].SetItemNum((int)itm.cnt * modatt.exp[0].expmin, 0);
+                    prop[i].SetItemNum(itm.cnt * modatt.exp[0].expmin, 0);
                 }
             }
         }

@@ -104,7 +104,7 @@ public class TerrainWorldManager : MonoBehaviour
         {
             // The prefab's world position is reused as its local position under the camera, so the
             // offset it was authored with stays relative to the camera.
-            GameObject obj = GameObject.Instantiate(rainEffGo) as GameObject;
+            GameObject obj = GameObject.Instantiate(rainEffGo);
             if (obj != null)
             {
                 obj.transform.SetParent(CameraController.Instance.transform);

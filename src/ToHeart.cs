@@ -285,7 +285,7 @@ public class ToHeart : MonoBehaviour
 
     public void SetSlider(int cur, int max)
     {
-        Slider.value = (float)cur / (float)max; ;
+        Slider.value = cur / (float)max; ;
     }
 
     public void HideNextLevel()

@@ -126,7 +126,7 @@ public class ToMarry : MonoBehaviour
 
             // Rings whose id is not above the equipped ring's tpid are hidden, so ids in the
             // MarryRing list must rise with ring tier.
-            if ((long)GameDataManager.marryData.marryeqp[0].tpid >= id)
+            if (GameDataManager.marryData.marryeqp[0].tpid >= id)
             {
                 ChangeRingList.GetChild(i).gameObject.SetActive(false);
                 ChangeRingList.GetChild(i + 2).gameObject.SetActive(false);

@@ -439,7 +439,7 @@ public class TreasureGuide : MonoBehaviour
             UInt32 h = MapManager.Instance._mapInfo.param.tile_size;
             // The target starts one tile in from the area corner before converting to grid
             // coordinates.
-            Point temppos = MapManager.Instance.getGPosByPPos((int)area.x + (int)h, (int)area.y + (int)h);
+            Point temppos = MapManager.Instance.getGPosByPPos(area.x + (int)h, area.y + (int)h);
             System.Random r1 = new System.Random();
             float tempx = r1.Next(0, 10000) / 10000f;
             System.Random r2 = new System.Random();

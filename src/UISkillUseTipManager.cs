@@ -55,7 +55,7 @@ public class UISKillUseTipManager : MonoBehaviour
         {
             st = new SkillTip();
             st.statename = statename;
-            st.tipgo = GameObject.Instantiate(skillusetipGameobjectPrefab) as GameObject;
+            st.tipgo = GameObject.Instantiate(skillusetipGameobjectPrefab);
             st.tipgo.transform.SetParent(this.transform);
             st.tipgo.transform.localScale = Vector3.one;
             st.tipgo.transform.localPosition = Vector3.zero;

@@ -17,7 +17,7 @@ public class UIToolApplyPanel : MonoBehaviour
 
     private applyItem CreatApplyItem()
     {
-        GameObject o = Instantiate(listItem) as GameObject;
+        GameObject o = Instantiate(listItem);
         o.transform.parent = listPos;
         o.transform.localScale = Vector3.one;
         return o.GetComponent<applyItem>();

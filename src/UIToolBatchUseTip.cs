@@ -165,7 +165,7 @@ public class UIToolBatchUseTip : MonoBehaviour
                 {
                     // Normal items go in one call with the whole amount; only gift packs are
                     // opened one at a time.
-                    GameDataManager.itemData._realUseItem((int)_id, (int)tpid, -9999999, usenum);
+                    GameDataManager.itemData._realUseItem((int)_id, tpid, -9999999, usenum);
                 }
                 else
                 {
@@ -181,7 +181,7 @@ public class UIToolBatchUseTip : MonoBehaviour
                         }
                         else
                         {
-                            GameDataManager.itemData._realUseItem((int)_id, (int)tpid, -9999999, -9999999);
+                            GameDataManager.itemData._realUseItem((int)_id, tpid, -9999999, -9999999);
                             curmum++;
                         }
                     });
@@ -191,14 +191,14 @@ public class UIToolBatchUseTip : MonoBehaviour
             {
                 if (!item.ContainsKey("itempkg"))//不是礼包
                 {
-                    GameDataManager.itemData._realUseItem((int)_id, (int)tpid, -9999999, usenum);
+                    GameDataManager.itemData._realUseItem((int)_id, tpid, -9999999, usenum);
                 }
                 else
                 {
                     //无cd情况下礼包直接for全开
                     for (int i = 0; i < usenum; i++)
                     {
-                        GameDataManager.itemData._realUseItem((int)_id, (int)tpid, -9999999, -9999999);
+                        GameDataManager.itemData._realUseItem((int)_id, tpid, -9999999, -9999999);
                     }
                 }
             }

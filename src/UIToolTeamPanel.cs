@@ -29,7 +29,7 @@ public class UIToolTeamPanel : MonoBehaviour
 
     private teamItem CreatTeamItem()
     {
-        GameObject temp = GameObject.Instantiate(listItem) as GameObject;
+        GameObject temp = GameObject.Instantiate(listItem);
 
         temp.transform.parent = listPos;
         temp.transform.localScale = Vector3.one;

@@ -1073,7 +1073,7 @@ public class UIToolTipBase : MonoBehaviour
 	public void OnClickTranToTeampware(GameObject button)
     {
         UIToolTipManager.Instance.SetToolTipsHide();
-        GameDataManager.itemData.trans_repo_itm(currentBagItem.info.id, (uint)GUIManager.BagPanel._wareHouseNpcId, 0);
+        GameDataManager.itemData.trans_repo_itm(currentBagItem.info.id, GUIManager.BagPanel._wareHouseNpcId, 0);
         GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1");
     }
 
@@ -1223,7 +1223,7 @@ public class UIToolTipBase : MonoBehaviour
                 {
                     txtpos -= 30;
                     uiLabExplanDescribe.height = 110 - txtpos;
-                    GameObject gameObject = GameObject.Instantiate(pfLine) as GameObject;
+                    GameObject gameObject = GameObject.Instantiate(pfLine);
                     gameObject.SetActive(true);
 
                     gameObject.transform.parent = pfParent.transform;
@@ -1237,7 +1237,7 @@ public class UIToolTipBase : MonoBehaviour
                 {
                     txtpos -= 10;
                     uiLabExplanDescribe.height = 110 - txtpos;
-                    GameObject gameObject = GameObject.Instantiate(pfCenter) as GameObject;
+                    GameObject gameObject = GameObject.Instantiate(pfCenter);
                     gameObject.SetActive(true);
 
                     gameObject.transform.parent = pfParent.transform;
@@ -1253,7 +1253,7 @@ public class UIToolTipBase : MonoBehaviour
                     // rows puts them at 74 and 48, and the label height becomes 62.
                     txtpos -= 26;
                     uiLabExplanDescribe.height = 110 - txtpos;
-                    GameObject gameObject = GameObject.Instantiate(pfLeft) as GameObject;
+                    GameObject gameObject = GameObject.Instantiate(pfLeft);
                     gameObject.SetActive(true);
 
                     gameObject.transform.parent = pfParent.transform;
@@ -1270,7 +1270,7 @@ public class UIToolTipBase : MonoBehaviour
                             || data[i]["data"]["icon"]._str == "未镶嵌"
                             || data[i]["data"]["icon"]._str.Contains("宝石"))
                         {
-                            GameObject hole = GameObject.Instantiate(pfHole) as GameObject;
+                            GameObject hole = GameObject.Instantiate(pfHole);
                             hole.SetActive(true);
                             hole.transform.parent = pfParent.transform;
                             hole.transform.localScale = Vector3.one;
@@ -1284,7 +1284,7 @@ public class UIToolTipBase : MonoBehaviour
                 // it belongs to. It does not advance txtpos.
                 if (data[i]["data"].ContainsKey("sptxt"))
                 {
-                    GameObject gameObject =  GameObject.Instantiate(pfRight) as GameObject;
+                    GameObject gameObject =  GameObject.Instantiate(pfRight);
                     gameObject.SetActive(true);
 
                     gameObject.transform.parent = pfParent.transform;
@@ -1306,7 +1306,7 @@ public class UIToolTipBase : MonoBehaviour
     {
         txtpos -= 26;
         uiLabExplanDescribe.height = 110 - txtpos;
-        GameObject gameObject = GameObject.Instantiate(pfLeft) as GameObject;
+        GameObject gameObject = GameObject.Instantiate(pfLeft);
         gameObject.SetActive(true);
 
         gameObject.transform.parent = pfParent.transform;
@@ -1578,11 +1578,11 @@ public class UIToolTipBase : MonoBehaviour
         }
 		if (conf.ContainsKey("exatt"))
         {
-			temp.exatt 		                                        = (int)conf.GetInt("exatt");
+			temp.exatt 		                                        = conf.GetInt("exatt");
         }
 		if (conf.ContainsKey("ex_att_grp"))
         {
-			temp.ex_att_grp 		                                = (int)conf.GetInt("ex_att_grp");
+			temp.ex_att_grp 		                                = conf.GetInt("ex_att_grp");
         }
 		if (conf.ContainsKey("flag"))
         {
@@ -2927,7 +2927,7 @@ public class UIToolTipBase : MonoBehaviour
                     {
                         // The fk <= flag check and the mask test both have to pass. With fk 1, any
                         // odd flag matches.
-                        if (((long)bi.info.flag & fk) == fk)
+                        if ((bi.info.flag & fk) == fk)
                         {
                             // 幸运
                             if (FLAG_LUCK == fk)
@@ -3155,7 +3155,7 @@ public class UIToolTipBase : MonoBehaviour
                 {
                     continue;
                 }
-                if ((int)_normalAttrAdd[_normalAttrAdd.StrKeys[i]] == 0 || arr.Contains((string)_normalAttrAdd.StrKeys[i]))
+                if ((int)_normalAttrAdd[_normalAttrAdd.StrKeys[i]] == 0 || arr.Contains(_normalAttrAdd.StrKeys[i]))
                 {
                     continue;
                 }

@@ -86,7 +86,7 @@ public class UIToolTipEquipShow : MonoBehaviour
                 // Defaults to the player's class and sex; an item's own "job" or "sex" keys
                 // override them. PlayerManager.characterInfo is read without a null check here,
                 // unlike the slot 6 branch.
-                int i = (int)PlayerManager.characterInfo.carr;
+                int i = PlayerManager.characterInfo.carr;
                 uint j = PlayerManager.characterInfo.sex;
                 if (configData.ContainsKey("job"))
                 {

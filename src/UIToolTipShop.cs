@@ -202,10 +202,10 @@ public class UIToolTipShop : MonoBehaviour
 						{
 							// Divides by price, so a zero price from getItemPrice throws here,
 							// e.g. yb 250 at price 30 gives a max of 8.
-							_buyitemMax = (uint)(PlayerManager.characterInfo.yb / _buyitemPrice);
+							_buyitemMax = PlayerManager.characterInfo.yb / _buyitemPrice;
 						}else if (_buyitemData.mktp == 7)
 						{
-							_buyitemMax = (uint)(PlayerManager.characterInfo.bndyb / _buyitemPrice);
+							_buyitemMax = PlayerManager.characterInfo.bndyb / _buyitemPrice;
 						}
 						if(_buyitemMax  > itemConf.GetInt("mul"))
 						{
@@ -227,7 +227,7 @@ public class UIToolTipShop : MonoBehaviour
             }
             else if (_buyitemData.usegold)
             {
-                _buyitemMax = (uint)(PlayerManager.characterInfo.gold / _buyitemPrice);
+                _buyitemMax = PlayerManager.characterInfo.gold / _buyitemPrice;
                 if (itemConf != null && _buyitemMax > itemConf.GetInt("mul"))
                 {
                     _buyitemMax = (uint)itemConf.GetInt("mul");
@@ -251,10 +251,10 @@ public class UIToolTipShop : MonoBehaviour
 				_buyitemMax = 1u;
 			}else if(_buyitemData.mktp == 1)
 			{
-				_buyitemMax = (uint)(PlayerManager.characterInfo.yb / _buyitemPrice);
+				_buyitemMax = PlayerManager.characterInfo.yb / _buyitemPrice;
 			}else if (_buyitemData.mktp == 7)
 			{
-				_buyitemMax = (uint)(PlayerManager.characterInfo.bndyb / _buyitemPrice);
+				_buyitemMax = PlayerManager.characterInfo.bndyb / _buyitemPrice;
 			}else if (_buyitemData.mktp == 3)
 			{
 				_buyitemMax = (uint)(PlayerManager.characterInfo.hexp / _buyitemPrice);
@@ -307,7 +307,7 @@ public class UIToolTipShop : MonoBehaviour
                 cfg_market_bndsell temp = CfgDatabase.svrMarketConfig.get_market_bnd_by_tpid((int)_buyitemData.tpid);
                 if (temp != null)
                 {
-                    price = (uint)(int)temp.bndyb;
+                    price = (uint)temp.bndyb;
                 }
 			}else
 			{
@@ -324,7 +324,7 @@ public class UIToolTipShop : MonoBehaviour
                 cfg_market_hsell temp = CfgDatabase.svrMarketConfig.get_market_hexp_by_tpid((int)_buyitemData.tpid);
                 if (temp != null)
                 {
-                    price = (uint)(int)temp.honer;
+                    price = (uint)temp.honer;
                 }
 			}else
 			{
@@ -638,6 +638,6 @@ public class UIToolTipShop : MonoBehaviour
 				money_num = itemConf.GetInt("yb");
 				break;
 		}	
-		return (int)money_num;
+		return money_num;
 	}
 }

@@ -284,7 +284,7 @@ public partial class UIUtility
 		{
 			return false;
 		}
-		if (item.carr != notSent && item.carr != (int)role.carr)
+		if (item.carr != notSent && item.carr != role.carr)
 		{
 			return false;
 		}
@@ -300,7 +300,7 @@ public partial class UIUtility
 		{
 			return false;
 		}
-		return (and & (1u << ((int)role.carr - 1))) != 0;
+		return (and & (1u << (role.carr - 1))) != 0;
 	}
 
 	/// <summary>
@@ -309,7 +309,7 @@ public partial class UIUtility
 	/// </summary>
 	public static bool CheckCarrNew(Variant subs, RoleInfo role)
 	{
-		if (subs.ContainsKey("carr") && subs["carr"]._int != 0 && subs["carr"]._int != (int)role.carr)
+		if (subs.ContainsKey("carr") && subs["carr"]._int != 0 && subs["carr"]._int != role.carr)
 		{
 			return false;
 		}
@@ -317,7 +317,7 @@ public partial class UIUtility
 		{
 			return false;
 		}
-		if (subs.ContainsKey("carrlvl") && (int)role.carrlvl < subs["carrlvl"]._int)
+		if (subs.ContainsKey("carrlvl") && role.carrlvl < subs["carrlvl"]._int)
 		{
 			return false;
 		}

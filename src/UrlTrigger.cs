@@ -938,7 +938,7 @@ public class UrlTrigger : MonoBehaviour
                                 OpenSystemPageData superForgeData = SystemManager.database.getOpenSystemPageDataById(13, 1);
                                 if (superForgeData != null)
                                 {
-                                    if (UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, superForgeData.OpenLevel, (int)PlayerManager.characterInfo.carrlvl, superForgeData.OpenCarrlvl))
+                                    if (UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, superForgeData.OpenLevel, PlayerManager.characterInfo.carrlvl, superForgeData.OpenCarrlvl))
                                     {
                                         GUIManager.SuperForgePad.ShowPad(true);
                                     }
@@ -948,7 +948,7 @@ public class UrlTrigger : MonoBehaviour
                                 OpenSystemPageData wingData = SystemManager.database.getOpenSystemPageDataById(16, 1);
                                 if (wingData != null)
                                 {
-                                    if (UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, wingData.OpenLevel, (int)PlayerManager.characterInfo.carrlvl, wingData.OpenCarrlvl))
+                                    if (UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, wingData.OpenLevel, PlayerManager.characterInfo.carrlvl, wingData.OpenCarrlvl))
                                     {
                                         GUIManager.GodFeatherPad.ShowPad(true);
                                     }
@@ -958,7 +958,7 @@ public class UrlTrigger : MonoBehaviour
                                 OpenSystemPageData magicData = SystemManager.database.getOpenSystemPageDataById(16, 2);
                                 if (magicData != null)
                                 {
-                                    if (UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, magicData.OpenLevel, (int)PlayerManager.characterInfo.carrlvl, magicData.OpenCarrlvl))
+                                    if (UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, magicData.OpenLevel, PlayerManager.characterInfo.carrlvl, magicData.OpenCarrlvl))
                                     {
                                         // OpenId selects the sub tab of the shared GodFeather pad
                                         // and must be set before ShowPad.
@@ -971,7 +971,7 @@ public class UrlTrigger : MonoBehaviour
                                 OpenSystemPageData guardData = SystemManager.database.getOpenSystemPageDataById(16, 3);
                                 if (guardData != null)
                                 {
-                                    if (UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, guardData.OpenLevel, (int)PlayerManager.characterInfo.carrlvl, guardData.OpenCarrlvl))
+                                    if (UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, guardData.OpenLevel, PlayerManager.characterInfo.carrlvl, guardData.OpenCarrlvl))
                                     {
                                         GUIManager.GodFeatherPad.OpenId = 2;
                                         GUIManager.GodFeatherPad.ShowPad(true);

@@ -328,7 +328,7 @@ public class WuxunBroken : MonoBehaviour
                     if (isAllMax)
                         ball.needShowAttValue = ball.att_all_val;
                     else
-                    ball.needShowAttValue = ball.att_all_val- ((int)ball.exp_max / ball.exp_add * ball.eachAttValue) + (int)(ball.exp  / ball.exp_add) * ball.eachAttValue;
+                    ball.needShowAttValue = ball.att_all_val- (ball.exp_max / ball.exp_add * ball.eachAttValue) + (int)(ball.exp  / ball.exp_add) * ball.eachAttValue;
                 }
                 if(temp.attchk.Count>0)
                 {

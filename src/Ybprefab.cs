@@ -145,7 +145,7 @@ public class Ybprefab : MonoBehaviour
             {
                 // A pack counts as sold out when its item1 matches a limit entry whose remaining
                 // count is zero; the click then shows a tip and sends no order.
-                if ((long)GUIManager.PadShop.yb_change_items[i].tpid == _Rechargeinfo.item1
+                if (GUIManager.PadShop.yb_change_items[i].tpid == _Rechargeinfo.item1
                     && GUIManager.PadShop.yb_change_items[i].cnt == 0)
                 {
                     string content = SystemManager.database.GetLanguagePark("uishop", "uishop_cant_buy_anymore");

@@ -36,7 +36,7 @@ public class _ARCFourSecurity
         {
             byte re = 0;
             par.Read(b, ref re);
-            key.Add((uint)re);
+            key.Add(re);
         }
 
 
@@ -52,11 +52,11 @@ public class _ARCFourSecurity
         _index2 = 0;
 
         byte[] res = new byte[5];
-        res[0] = (byte)0x10;
-        res[1] = (byte)0;
-        res[2] = (byte)0;
-        res[3] = (byte)0;
-        res[4] = (byte)0;
+        res[0] = 0x10;
+        res[1] = 0;
+        res[2] = 0;
+        res[3] = 0;
+        res[4] = 0;
         Update(ref res, 0);
     }
     public void Update(ref byte[] data, uint seed)

@@ -51,7 +51,7 @@ public class cfg_tmchk {
 		{
 			// When a script patch is installed, it alone builds the copy and none of the field
 			// copying below runs.
-			return (cfg_tmchk)__Hitfix0_clone(this);
+			return __Hitfix0_clone(this);
 		}
 		cfg_tmchk tmp = new cfg_tmchk();
 		tmp.wte = this.wte;
@@ -77,7 +77,7 @@ public class cfg_tmchk {
 	{
 		if (__Hitfix0_ContainsKey != null)
 		{
-			return (bool)__Hitfix0_ContainsKey(this, key);
+			return __Hitfix0_ContainsKey(this, key);
 		}
 		if (key == "wte")
 		{
@@ -133,7 +133,7 @@ public class cfg_tmchk {
 	{
 		if (__Hitfix0_empty != null)
 		{
-			return (bool)__Hitfix0_empty(this);
+			return __Hitfix0_empty(this);
 		}
 		return (!this.non_empty());
 	}
@@ -142,7 +142,7 @@ public class cfg_tmchk {
 	{
 		if (__Hitfix0_non_empty != null)
 		{
-			return (bool)__Hitfix0_non_empty(this);
+			return __Hitfix0_non_empty(this);
 		}
 		// A record counts as non-empty when any one of its eleven fields is set. Adding a field
 		// means adding it to ContainsKey and to this chain.
@@ -192,7 +192,7 @@ public class cfg_attchk_base {
 	{
 		if (__Hitfix0_ContainsKey != null)
 		{
-			return (bool)__Hitfix0_ContainsKey(this, key);
+			return __Hitfix0_ContainsKey(this, key);
 		}
 		if (key == "name")
 		{
@@ -237,7 +237,7 @@ public class cfg_attchk_base {
 	{
 		if (__Hitfix0_GetInt != null)
 		{
-			return (int)__Hitfix0_GetInt(this, key);
+			return __Hitfix0_GetInt(this, key);
 		}
 		// An unset field returns 0, never the -22222 marker, so callers cannot tell an unset field
 		// from one set to 0 through this method alone.
@@ -286,7 +286,7 @@ public class cfg_attchk_base {
 	{
 		if (__Hitfix0_empty != null)
 		{
-			return (bool)__Hitfix0_empty(this);
+			return __Hitfix0_empty(this);
 		}
 		return (!this.non_empty());
 	}
@@ -295,7 +295,7 @@ public class cfg_attchk_base {
 	{
 		if (__Hitfix0_non_empty != null)
 		{
-			return (bool)__Hitfix0_non_empty(this);
+			return __Hitfix0_non_empty(this);
 		}
 		return (this.ContainsKey("name") || this.ContainsKey("equal") || this.ContainsKey("min") || this.ContainsKey("max") || this.ContainsKey("and") || this.ContainsKey("have") || this.ContainsKey("chkok") || this.ContainsKey("levelequal") || this.ContainsKey("carrlvlequal"));
 	}
@@ -343,7 +343,7 @@ public class cfg_attchk_base_ex : cfg_attchk_base {
 	{
 		if (__Hitfix0_ContainsKey != null)
 		{
-			return (bool)__Hitfix0_ContainsKey(this, key);
+			return __Hitfix0_ContainsKey(this, key);
 		}
 		if (key == "optm")
 		{
@@ -356,7 +356,7 @@ public class cfg_attchk_base_ex : cfg_attchk_base {
 	{
 		if (__Hitfix0_GetInt != null)
 		{
-			return (int)__Hitfix0_GetInt(this, key);
+			return __Hitfix0_GetInt(this, key);
 		}
 		// This check goes through the virtual ContainsKey, so when base.GetInt runs it repeats the
 		// same check for the base keys.
@@ -377,7 +377,7 @@ public class cfg_attchk_base_ex : cfg_attchk_base {
 	{
 		if (__Hitfix0_empty != null)
 		{
-			return (bool)__Hitfix0_empty(this);
+			return __Hitfix0_empty(this);
 		}
 		return (!this.non_empty());
 	}
@@ -386,7 +386,7 @@ public class cfg_attchk_base_ex : cfg_attchk_base {
 	{
 		if (__Hitfix0_non_empty != null)
 		{
-			return (bool)__Hitfix0_non_empty(this);
+			return __Hitfix0_non_empty(this);
 		}
 		return this.ContainsKey("optm") || base.non_empty();
 	}
@@ -431,7 +431,7 @@ public class cfg_item_attchk : cfg_attchk_base {
 	{
 		if (__Hitfix0_ContainsKey != null)
 		{
-			return (bool)__Hitfix0_ContainsKey(this, key);
+			return __Hitfix0_ContainsKey(this, key);
 		}
 		if (key == "fun")
 		{
@@ -448,7 +448,7 @@ public class cfg_item_attchk : cfg_attchk_base {
 	{
 		if (__Hitfix0_GetInt != null)
 		{
-			return (int)__Hitfix0_GetInt(this, key);
+			return __Hitfix0_GetInt(this, key);
 		}
 		if (!this.ContainsKey(key))
 		{
@@ -466,7 +466,7 @@ public class cfg_item_attchk : cfg_attchk_base {
 	{
 		if (__Hitfix0_empty != null)
 		{
-			return (bool)__Hitfix0_empty(this);
+			return __Hitfix0_empty(this);
 		}
 		return (!this.non_empty());
 	}
@@ -475,7 +475,7 @@ public class cfg_item_attchk : cfg_attchk_base {
 	{
 		if (__Hitfix0_non_empty != null)
 		{
-			return (bool)__Hitfix0_non_empty(this);
+			return __Hitfix0_non_empty(this);
 		}
 		return this.ContainsKey("fun") || this.ContainsKey("val") || base.non_empty();
 	}
@@ -515,7 +515,7 @@ public class cfg_empty_var : cfg_var_base {
 	{
 		if (__Hitfix0_GetInt != null)
 		{
-			return (int)__Hitfix0_GetInt(this, key);
+			return __Hitfix0_GetInt(this, key);
 		}
 		return 0;
 	}
@@ -524,7 +524,7 @@ public class cfg_empty_var : cfg_var_base {
 	{
 		if (__Hitfix0_GetStr != null)
 		{
-			return (string)__Hitfix0_GetStr(this, key);
+			return __Hitfix0_GetStr(this, key);
 		}
 		return string.Empty;
 	}
@@ -533,7 +533,7 @@ public class cfg_empty_var : cfg_var_base {
 	{
 		if (__Hitfix0_GetIntList != null)
 		{
-			return (List<int>)__Hitfix0_GetIntList(this, key);
+			return __Hitfix0_GetIntList(this, key);
 		}
 		// Callers get null here rather than an empty list, so they must check for null before
 		// iterating.
@@ -544,7 +544,7 @@ public class cfg_empty_var : cfg_var_base {
 	{
 		if (__Hitfix0_ContainsKey != null)
 		{
-			return (bool)__Hitfix0_ContainsKey(this, key);
+			return __Hitfix0_ContainsKey(this, key);
 		}
 		return false;
 	}
@@ -553,7 +553,7 @@ public class cfg_empty_var : cfg_var_base {
 	{
 		if (__Hitfix0_GetObj != null)
 		{
-			return (object)__Hitfix0_GetObj(this, key);
+			return __Hitfix0_GetObj(this, key);
 		}
 		return null;
 	}
@@ -562,7 +562,7 @@ public class cfg_empty_var : cfg_var_base {
 	{
 		if (__Hitfix0_GetAllMemberNames != null)
 		{
-			return (List<string>)__Hitfix0_GetAllMemberNames(this);
+			return __Hitfix0_GetAllMemberNames(this);
 		}
 		// A new list is built on each call, so a caller that changes it does not affect later
 		// calls.
@@ -574,7 +574,7 @@ public class cfg_empty_var : cfg_var_base {
 	{
 		if (__Hitfix0_GetAllMemberObjs != null)
 		{
-			return (List<object>)__Hitfix0_GetAllMemberObjs(this);
+			return __Hitfix0_GetAllMemberObjs(this);
 		}
 		List<object> tmp = new List<object>();
 		return tmp;
@@ -584,7 +584,7 @@ public class cfg_empty_var : cfg_var_base {
 	{
 		if (__Hitfix0_GetAtt != null)
 		{
-			return (cfg_att_base)__Hitfix0_GetAtt(this, key);
+			return __Hitfix0_GetAtt(this, key);
 		}
 		return null;
 	}
@@ -593,7 +593,7 @@ public class cfg_empty_var : cfg_var_base {
 	{
 		if (__Hitfix0_GetItemAttchks != null)
 		{
-			return (List<cfg_item_attchk>)__Hitfix0_GetItemAttchks(this, key);
+			return __Hitfix0_GetItemAttchks(this, key);
 		}
 		return null;
 	}

@@ -209,7 +209,7 @@ public class cfg_item_equip : cfg_var_base
 		}
 		// This line is reached for keys that are set but hold no integer, such as "desc" or
 		// "attchk".
-		return (int)0;
+		return 0;
 	}
 
 	/// <summary>
@@ -227,7 +227,7 @@ public class cfg_item_equip : cfg_var_base
 		case "name": return this.name;
 		case "desc": return this.desc;
 		}
-		return (string)String.Empty;
+		return string.Empty;
 	}
 
 	public override List<int> GetIntList(string key)

@@ -38,7 +38,7 @@ public class chaptersRewards : MonoBehaviour
     }
     private void backChaptersShow()
     {
-        GameObject obj = (GameObject)GameObject.Instantiate(backchaptersShow);             
+        GameObject obj = GameObject.Instantiate(backchaptersShow);             
         obj.transform.parent = chaptersapp.transform;       
         obj.transform.localPosition = new Vector3(466, -65, 0);
         obj.transform.localScale = new Vector3(5, 5, 5);

@@ -113,7 +113,7 @@ public class clanMemberinfo : MonoBehaviour {
         // is shown offline with a grey name and red time.
         if (userdata.lastlogoff > 0)
         {
-            time = SetTime((long)userdata.lastlogoff);
+            time = SetTime(userdata.lastlogoff);
             ack_time.color = new Color(255 / 255f, 56 / 255f, 56 / 255f);
         }
         else

@@ -93,7 +93,7 @@ public class mailPanel : PadBase
         {
             // Each slot is a copy of templateBg placed along x only. For example, slot 3 sits at x
             // = 360.
-            GameObject go = GameObject.Instantiate(templateBg.gameObject) as GameObject;
+            GameObject go = GameObject.Instantiate(templateBg.gameObject);
             go.transform.parent = tf;
             pos.x = width * i;
             go.transform.localPosition = pos;
@@ -637,14 +637,14 @@ public class mailPanel : PadBase
         if (tm.title == "维护补偿")
         {
             data_tm = (uint)(NetSocket.Connection.cur_server_tm / 1000);// 现在时间
-            j_tm = (uint)(tm.fintm - data_tm) / (uint)(24 * 60 * 60);
+            j_tm = (uint)(tm.fintm - data_tm) / (24 * 60 * 60);
 
             Huifuday = j_tm + SystemManager.database.GetLanguagePark("newpanel", "day");
         }
         else
         {
             data_tm = (uint)(NetSocket.Connection.cur_server_tm / 1000);// 现在时间
-            j_tm = (uint)(data_tm - tm.tm) / (uint)(24 * 60 * 60);
+            j_tm = (data_tm - tm.tm) / (24 * 60 * 60);
 
             uint r_tm = 10 - j_tm;
             // When more than 10 days have elapsed, the unsigned subtraction wraps and this clamp
@@ -673,7 +673,7 @@ public class mailPanel : PadBase
             NGUITools.SetActive(right, true);
             NGUITools.SetActive(left, true);
         }
-        template_mail mail = GameObject.Instantiate(tmail) as template_mail;
+        template_mail mail = GameObject.Instantiate(tmail);
         mail.transform.parent = mailParant.transform;
         mail.transform.localScale = Vector3.one;
         NGUITools.SetActive(mail.gameObject, true);

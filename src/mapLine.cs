@@ -32,7 +32,7 @@ public class mapLine : MonoBehaviour
     protected void _goToMapBack(Variant data)
     {
         // Nothing happens when data is null or the row's map is the one already loaded.
-        if (data != null && data["mapid"]._int != (long)MapManager.Instance.currentId)
+        if (data != null && data["mapid"]._int != MapManager.Instance.currentId)
         {               
             // Travel is refused inside an instanced level; only the tip is shown and the AI keeps
             // running.

@@ -95,7 +95,7 @@ public class mapPanel : PadBase
         this.awardItems = null;
         NGUITools.DestroyChildren(this.itemCont.transform);
         // awardItems was just set to null, so this always rebuilds the 20 slots, spaced 85 apart.
-        if (this.awardItems == null || (int)this.awardItems.Length == 0)
+        if (this.awardItems == null || awardItems.Length == 0)
         {
             this.awardItems = this.CreateGuiBagItems(this.itemCont.transform, 20, 85f);
         }
@@ -107,9 +107,9 @@ public class mapPanel : PadBase
         Vector3 vector3 = Vector3.zero;
         for (int i = 0; i < column; i++)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(this.templateBg.gameObject) as GameObject;
+            GameObject gameObject = UnityEngine.Object.Instantiate(this.templateBg.gameObject);
             gameObject.transform.parent = tf;
-            vector3.x = width * (float)i;
+            vector3.x = width * i;
             gameObject.transform.localPosition = vector3;
             gameObject.transform.localScale = Vector3.one;
             gameObject.transform.GetComponent<GuiBagItem>().Maincreat();
@@ -151,7 +151,7 @@ public class mapPanel : PadBase
     {
         if (this._lineData == null)
         {
-            return (uint)0;
+            return 0;
         }
         // This returns 0 until the first line reply arrives.
         return this._lineData.nor_line;
@@ -169,7 +169,7 @@ public class mapPanel : PadBase
             this._lineData = msg;
             // nor_line is compared as a long, so a count of zero builds no rows but still marks
             // the list as initialised.
-            for (int i = 0; (long)i < msg.nor_line; i++)
+            for (int i = 0; i < msg.nor_line; i++)
             {
                 template_choseline templateChoseline = UnityEngine.Object.Instantiate(this.template_chose);
                 templateChoseline.transform.parent = this.ChoselineParent.transform;
@@ -184,7 +184,7 @@ public class mapPanel : PadBase
             return;
         }
         template_choseline[] componentsInChildren = this.ChoselineParent.GetComponentsInChildren<template_choseline>();
-        for (int j = 0; j < (int)componentsInChildren.Length; j++)
+        for (int j = 0; j < componentsInChildren.Length; j++)
         {
             componentsInChildren[j].busy = msg.line_busy[j];
             componentsInChildren[j].UpdateState();
@@ -347,7 +347,7 @@ public class mapPanel : PadBase
         // The lookup uses the previous _selectId, so that map's small texture is released before
         // _selectId is replaced. It is not released if MiniMap still shows that map.
         MapInfoConfig mapInfo = SystemManager.database.GetMapInfo((int)this._selectId);
-        if ((mapInfo == null ? false : (long)MiniMap.instance.getMapid() != mapInfo.id))
+        if ((mapInfo == null ? false : MiniMap.instance.getMapid() != mapInfo.id))
         {
             LuaHelper.UnloadObject(mapInfo.fileName + "_s", false);
         }
@@ -428,7 +428,7 @@ public class mapPanel : PadBase
             UISprite monsterIcon1 = UnityEngine.Object.Instantiate<UISprite>(MiniMap.instance.MonsterIcon);
             monsterIcon1.transform.parent = this.minimapPanel.transform;
             monsterIcon1.transform.localScale = Vector3.one * 0.5f;
-            monsterIcon1.transform.localPosition = new Vector3((float)monsterIcon.x, (float)monsterIcon.y, 0f) * this.Scale;
+            monsterIcon1.transform.localPosition = new Vector3(monsterIcon.x, monsterIcon.y, 0f) * this.Scale;
         }
     }
 
@@ -440,7 +440,7 @@ public class mapPanel : PadBase
             UISprite linkIcon = UnityEngine.Object.Instantiate<UISprite>(MiniMap.instance.LinkIcon);
             linkIcon.transform.parent = this.minimapPanel.transform;
             linkIcon.transform.localScale = Vector3.one * 0.5f;
-            linkIcon.transform.localPosition = new Vector3((float)linkInfo.x, (float)linkInfo.y, 0f) * this.Scale;
+            linkIcon.transform.localPosition = new Vector3(linkInfo.x, linkInfo.y, 0f) * this.Scale;
         }
     }
 
@@ -541,11 +541,11 @@ public class mapPanel : PadBase
         cfg_client_general_map worldmapDropItem = CfgDatabase.clientGeneralConfig.getWorldmapDropItem((int)this._selectId);
         // The id check guards against a config that returns a row for a different map. Slots
         // beyond the drop count are hidden.
-        if (worldmapDropItem != null && worldmapDropItem.id == (long)this._selectId)
+        if (worldmapDropItem != null && worldmapDropItem.id == _selectId)
         {
             // awardItems must already exist, either from the scene or from creatckbag, otherwise
             // this throws.
-            for (int i = 0; i < (int)this.awardItems.Length; i++)
+            for (int i = 0; i < awardItems.Length; i++)
             {
                 if (i >= worldmapDropItem.item.Count)
                 {
@@ -655,7 +655,7 @@ public class mapPanel : PadBase
 
     private void InitTrusteeshipContent()
     {
-        for (int i = 0; i < (int)this.WorldTrusteeshipChild.Length; i++)
+        for (int i = 0; i < WorldTrusteeshipChild.Length; i++)
         {
             this.WorldTrusteeshipChild[i].gameObject.SetActive(false);
         }

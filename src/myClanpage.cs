@@ -385,7 +385,7 @@ public class myClanpage : MonoBehaviour
 		clan_plysC clan_plysC = this._get_member_by_cid(this.pcid);
 		if (clan_plysC != null && clan_plysC.lastlogoff > 0u)
 		{
-			num = (long)((double)NetSocket.Connection.cur_server_tm * 0.001) - (long)((ulong)clan_plysC.lastlogoff);
+			num = (long)(NetSocket.Connection.cur_server_tm * 0.001) - (long)((ulong)clan_plysC.lastlogoff);
 		}
 		if (num <= 259200L)
 		{

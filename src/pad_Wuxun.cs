@@ -1561,7 +1561,7 @@ public class pad_Wuxun : PadBase
             }
             else if (i % sublvl == 0)
             {
-                TaitanModels.Add((int)(i / sublvl), data[i]);//1，2，3……
+                TaitanModels.Add(i / sublvl, data[i]);//1，2，3……
                 TaitanDatas.Add(i, data[i]);
             }
             else

@@ -120,7 +120,7 @@ public class pad_npc : PadBase
         Vector3 pos = Vector3.zero;
         for (int i = 0; i < column; ++i)
         {
-            GameObject go = GameObject.Instantiate(templateBg.gameObject) as GameObject;
+            GameObject go = GameObject.Instantiate(templateBg.gameObject);
             go.transform.parent = tf;
 
             pos.x = width * i;
@@ -324,7 +324,7 @@ public class pad_npc : PadBase
             _npcName.text = PlayerManager.characterInfo.name;
             // The player's model id comes from career and sex: carr 2 and sex 1 give 9000 + 4 + 1
             // - 1 = 9004. Any npcid passed in is overwritten here.
-            npcid = 9000 + 2 * (int)PlayerManager.characterInfo.carr + (int)PlayerManager.characterInfo.sex - 1;
+            npcid = 9000 + 2 * PlayerManager.characterInfo.carr + (int)PlayerManager.characterInfo.sex - 1;
 
         }
         else
@@ -685,7 +685,7 @@ public class pad_npc : PadBase
             lentryArray = npc_conf.lentry;
         }
         
-        uint id = (uint)0;//副本关卡ID，由具体传送点传入
+        uint id = 0;//副本关卡ID，由具体传送点传入
 
         for (int i = 0; i < lentryArray.Count; ++i)
         {

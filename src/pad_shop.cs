@@ -402,7 +402,7 @@ public class pad_shop
 			}
 			for (int j = 0; j < commonConfIntListForce.Count; j++)
 			{
-				if ((long)num == (long)commonConfIntListForce[j])
+				if (num == commonConfIntListForce[j])
 				{
 					flag = false;
 					break;
@@ -507,7 +507,7 @@ public class pad_shop
 			{
 				for (int j = 0; j < commonConfIntListForce.Count; j++)
 				{
-					if ((long)id == (long)commonConfIntListForce[j])
+					if (id == commonConfIntListForce[j])
 					{
 						list.Add(items[i]);
 						break;
@@ -518,7 +518,7 @@ public class pad_shop
 			bool flag = false;
 			for (int k = 0; k < commonConfIntListForce.Count; k++)
 			{
-				if ((long)id == (long)commonConfIntListForce[k])
+				if (id == commonConfIntListForce[k])
 				{
 					flag = true;
 					break;
@@ -559,7 +559,7 @@ public class pad_shop
 			{
 				for (int j = 0; j < commonConfIntListForce.Count; j++)
 				{
-					if ((long)id == (long)commonConfIntListForce[j])
+					if (id == commonConfIntListForce[j])
 					{
 						list.Add(items[i]);
 						break;
@@ -570,7 +570,7 @@ public class pad_shop
 			bool flag = false;
 			for (int k = 0; k < commonConfIntListForce.Count; k++)
 			{
-				if ((long)id == (long)commonConfIntListForce[k])
+				if (id == commonConfIntListForce[k])
 				{
 					flag = true;
 					break;
@@ -600,7 +600,7 @@ public class pad_shop
 				// Server time is in milliseconds and sl_stm is in seconds. With sl_stm 1000 and
 				// sl_estm 60, the item shows only strictly between 1000 and 1060.
 				long num = NetSocket.Connection.cur_server_tm / 1000;
-				if ((long)shopItmsInfo.sl_stm < num && (long)(shopItmsInfo.sl_stm + shopItmsInfo.sl_estm) > num)
+				if (shopItmsInfo.sl_stm < num && shopItmsInfo.sl_stm + shopItmsInfo.sl_estm > num)
 				{
 					list.Add(shopItmsInfo);
 				}

@@ -260,7 +260,7 @@ public class pad_system : PadBase
           
             for (int i = 0; i < msg.nor_line; i++)
             {
-                var t = GameObject.Instantiate(template_chose) as template_choseline;
+                var t = GameObject.Instantiate(template_chose);
                 t.transform.parent = ChoselineParent.transform;
                 t.transform.localScale = Vector3.one;
                 t.index = i;
@@ -903,11 +903,11 @@ public class pad_system : PadBase
             list.Add((uint)((!OffLinePickToggles[0].value) ? 0 : 3));
             list.Add((uint)((!OffLinePickToggles[1].value) ? 0 : 4));
             list.Add((uint)((!OffLinePickToggles[2].value) ? 0 : 5));
-            list.Add((uint)0);
+            list.Add(0);
             list.Add((uint)((!OffLinePickToggles[3].value) ? 0 : 2));
             list.Add((uint)((!OffLinePickToggles[4].value) ? 0 : 32));
             list.Add((uint)((!OffLinePickToggles[5].value) ? 0 : 16));
-            list.Add((uint)0);
+            list.Add(0);
             GameDataManager.playerFunData.set_offline_robot_pick_qual(list);
         }
         else if (ChangeType == 3)
@@ -961,14 +961,14 @@ public class pad_system : PadBase
         List<uint> list = new List<uint>();
         // These are first-time defaults in the same eight-slot layout as SendOptionChanged(2):
         // slots 2, 4 and 5 are on and the rest are off.
-        list.Add((uint)0);
-        list.Add((uint)0);
-        list.Add((uint)5);
-        list.Add((uint)0);
-        list.Add((uint)2);
-        list.Add((uint)32);
-        list.Add((uint)0);
-        list.Add((uint)0);
+        list.Add(0);
+        list.Add(0);
+        list.Add(5);
+        list.Add(0);
+        list.Add(2);
+        list.Add(32);
+        list.Add(0);
+        list.Add(0);
         GameDataManager.playerFunData.set_offline_robot_pick_qual(list);
         GameDataManager.playerFunData.set_offline_robot_respawn(false);
         GameDataManager.playerFunData.set_offline_robot_sale(true);

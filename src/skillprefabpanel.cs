@@ -315,12 +315,12 @@ public class skillprefabpanel : MonoBehaviour
 			// A null or non-positive requirement becomes 0, which never fails the player-level or
 			// energy-experience check.
 			if(need!=null && need.plv>0)
-				infom.needlevel = (uint)need.plv;//需求玩家等级
+				infom.needlevel = need.plv;//需求玩家等级
 			else
 				infom.needlevel = 0;
 
 			if(need!=null && need.qexp>0)
-				infom.exepoint = (uint)need.qexp;		//需求气功经验
+				infom.exepoint = need.qexp;		//需求气功经验
 			else
 				infom.exepoint = 0;
 

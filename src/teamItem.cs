@@ -188,7 +188,7 @@ public class teamItem : MonoBehaviour{
                     cfg_level_lvl ll = CfgDatabase.svrLevelConfig.get_level_data(tpid);
                     // The minimum comes from the first check of the first difficulty entry, and
                     // the same entry gives the level used for the count lookup.
-                    int minlv = (int)ll.diff_lvl.ValueList[0].attchk[0].min;
+                    int minlv = ll.diff_lvl.ValueList[0].attchk[0].min;
                     cfg_client_general_level glua = CfgDatabase.clientGeneralConfig.GetAutoToLevel(tpid);
                     uint level = (uint)ll.diff_lvl.ValueList[0].lv;
                     Cross.Variant cntInfo = GameDataManager.playerEnterData.GetLevelCntInfo(tpid, (int)level);

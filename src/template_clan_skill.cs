@@ -115,7 +115,7 @@ public class template_clan_skill : MonoBehaviour
 
 		// Runs after the bonus text is set and overwrites it with the red requirement message when
 		// the guild level is below nxt.clan_lvl.
-		if ((long)GameDataManager.clanData.getBaseInfo().lvl < _skillData.nxt.clan_lvl)
+		if (GameDataManager.clanData.getBaseInfo().lvl < _skillData.nxt.clan_lvl)
 		{
 			state.text = "[ff3838]" + DebugTrace.Printf(SystemManager.database.GetLanguagePark("clanpanel", "clanpanellab57"), new string[] { _skillData.nxt.clan_lvl.ToString() });
 			ExtensionMethods.SetGray(btn_back, true);

@@ -24,7 +24,7 @@ public class template_main_chat : MonoBehaviour {
     }
 
     public void UpdateMsg(s2c_chat_msg msg) {
-        if ((object)cacheMsg == (object)msg) return;
+        if (cacheMsg == msg) return;
 
         if (msg.tp == (uint)MSG_CHAT_TYPE.CHAT_TYPE_SYSTEM && msg.spec == null) {
             _type.spriteName = "系统";

@@ -63,7 +63,7 @@ public class template_mis : MonoBehaviour {
 
 				} else {
 
-					GameObject gameobjTemp = (GameObject)GameObject.Instantiate (template_line);
+					GameObject gameobjTemp = GameObject.Instantiate(template_line);
 					gameobjTemp.transform.parent = lineParent.transform;
 					gameobjTemp.transform.localScale = Vector3.one;
 					

@@ -472,16 +472,16 @@ namespace Cross
         public static implicit operator Variant(short val) { return new Variant() { _val = val }; }
         public static implicit operator Variant(ushort val) { return new Variant() { _val = val }; }
         public static implicit operator Variant(byte val) { return new Variant() { _val = val }; }
-        public static implicit operator Variant(Point val) { return (object)val == null ? null : new Variant() { _val = val }; }
+        public static implicit operator Variant(Point val) { return val == null ? null : new Variant() { _val = val }; }
 
-        public static implicit operator int(Variant v) { return (object)v == null ? 0 : v._int; }
-        public static implicit operator uint(Variant v) { return (object)v == null ? 0 : v._uint; }
-        public static implicit operator long(Variant v) { return (object)v == null ? 0 : v._int64; }
-        public static implicit operator ushort(Variant v) { return (object)v == null ? (ushort)0 : (ushort)v._int64; }
-        public static implicit operator float(Variant v) { return (object)v == null ? 0 : v._float; }
-        public static implicit operator bool(Variant v) { return (object)v != null && v._bool; }
-        public static implicit operator string(Variant v) { return (object)v == null ? null : v._str; }
-        public static implicit operator Point(Variant v) { return (object)v == null ? null : v._point; }
-        public static implicit operator List<Variant>(Variant v) { return (object)v == null ? null : v._dct; }
+        public static implicit operator int(Variant v) { return v == null ? 0 : v._int; }
+        public static implicit operator uint(Variant v) { return v == null ? 0 : v._uint; }
+        public static implicit operator long(Variant v) { return v == null ? 0 : v._int64; }
+        public static implicit operator ushort(Variant v) { return v == null ? (ushort)0 : (ushort)v._int64; }
+        public static implicit operator float(Variant v) { return v == null ? 0 : v._float; }
+        public static implicit operator bool(Variant v) { return v != null && v._bool; }
+        public static implicit operator string(Variant v) { return v == null ? null : v._str; }
+        public static implicit operator Point(Variant v) { return v == null ? null : v._point; }
+        public static implicit operator List<Variant>(Variant v) { return v == null ? null : v._dct; }
     }
 }

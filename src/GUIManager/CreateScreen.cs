@@ -43,7 +43,7 @@ public partial class GUIManager
 		}
 		bool active = prefab.activeSelf;
 		prefab.SetActive(active && screenScripts[name].GetMethod("ShowPad", new[] { typeof(bool) }) == null);
-		GameObject go = (GameObject)Instantiate(prefab);
+		GameObject go = Instantiate(prefab);
 		prefab.SetActive(active);
 		go.name = name;
 		Vector3 scale = go.transform.localScale;

@@ -136,7 +136,7 @@ namespace NetSocket
                 this.Send(msg);
 
 
-                if ((UnityEngine.Object)CharacterBuilder.instance != (UnityEngine.Object)null && this.reChose)
+                if (CharacterBuilder.instance != null && this.reChose)
                 {
                     SystemManager.instance.isLogin = false;
                     this.reChose = false;

@@ -50,10 +50,10 @@ namespace NetSocket
 
                 // Two classes with the same PortalId would make the ID ambiguous, so startup stops
                 // instead.
-                if (s_portals.ContainsKey((uint)portal.PortalId))
+                if (s_portals.ContainsKey(portal.PortalId))
                     throw new Exception("attr.PortalId is exist ");
 
-                s_portals.Add((uint)portal.PortalId, type);
+                s_portals.Add(portal.PortalId, type);
             }
         }
      

@@ -37,7 +37,7 @@ namespace NetSocket
 			else
 			{
 			UInt32 stnids_count = 0;
-			buff.write_uint((UInt32)(stnids_count),3);
+			buff.write_uint(stnids_count, 3);
 			}
 			// The two counts are written separately, and the lists pair up by position, with stone
 			// id 0 meaning none.
@@ -56,7 +56,7 @@ namespace NetSocket
 			else
 			{
 			UInt32 stn_idxs_count = 0;
-			buff.write_uint((UInt32)(stn_idxs_count),3);
+			buff.write_uint(stn_idxs_count, 3);
 			}
 			MemoryStream b_stream = new System.IO.MemoryStream();
 			byte[] one_byte = new byte[1];

@@ -177,7 +177,7 @@ namespace Nordarix
             // The percent is taken before the minHp and zero clamps, so a value below the floor
             // gives a low or negative fraction while currenthp is raised. Example: maxHp 200, val
             // -20 gives -0.1, yet currenthp becomes 0.
-            this._currHpPercent = ((float) this.currenthp) / ((float) this.maxHp);
+            this._currHpPercent = currenthp / ((float) this.maxHp);
             // minHp acts as a floor only when it is positive; the default 0 leaves just the zero
             // clamp below.
             if ((this.minHp > 0) && (this.currenthp < this.minHp))

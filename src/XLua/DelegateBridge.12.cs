@@ -750,7 +750,7 @@ namespace XLua
                     luaEnv.ThrowExceptionFromError(errFunc - 1);
                 // The target type is object, so the result is converted without a type
                 // restriction.
-                object __gen_ret = (object)translator.GetObject(L, errFunc + 1, typeof(object));
+                object __gen_ret = translator.GetObject(L, errFunc + 1, typeof(object));
                 LuaAPI.lua_settop(L, errFunc - 1);
                 return __gen_ret;
             }
@@ -779,7 +779,7 @@ namespace XLua
                 int __gen_error = LuaAPI.lua_pcall(L, 1, 1, errFunc);
                 if(__gen_error != 0)
                     luaEnv.ThrowExceptionFromError(errFunc - 1);
-                object __gen_ret = (object)translator.GetObject(L, errFunc + 1, typeof(object));
+                object __gen_ret = translator.GetObject(L, errFunc + 1, typeof(object));
                 LuaAPI.lua_settop(L, errFunc - 1);
                 return __gen_ret;
             }
@@ -811,7 +811,7 @@ namespace XLua
                 int __gen_error = LuaAPI.lua_pcall(L, 3, 1, errFunc);
                 if(__gen_error != 0)
                     luaEnv.ThrowExceptionFromError(errFunc - 1);
-                object __gen_ret = (object)translator.GetObject(L, errFunc + 1, typeof(object));
+                object __gen_ret = translator.GetObject(L, errFunc + 1, typeof(object));
                 LuaAPI.lua_settop(L, errFunc - 1);
                 return __gen_ret;
             }

@@ -538,7 +538,7 @@ namespace XLua
     int __gen_error = LuaAPI.lua_pcall(L, 2, 1, errFunc);
     if (__gen_error != 0)
         luaEnv.ThrowExceptionFromError(errFunc - 1);
-    System.Object __gen_ret = (System.Object)translator.GetObject(L, errFunc + 1, typeof(System.Object));
+    System.Object __gen_ret = translator.GetObject(L, errFunc + 1, typeof(System.Object));
     LuaAPI.lua_settop(L, errFunc - 1);
     return __gen_ret;
             

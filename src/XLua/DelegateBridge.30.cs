@@ -453,7 +453,7 @@ namespace XLua
                 }
                 // The integer result is narrowed to int, so a script value outside the int range
                 // does not survive the cast intact.
-                int __gen_ret = ((int)(LuaDLL.Lua.xlua_tointeger(L, (errFunc + 1))));
+                int __gen_ret = LuaDLL.Lua.xlua_tointeger(L, (errFunc + 1));
                 LuaDLL.Lua.lua_settop(L, (errFunc - 1));
                 return __gen_ret;
             }

@@ -48,7 +48,7 @@ namespace XLua
                         // together. It returns the stack to the height it had on entry, and
                         // without it every call would leave values behind.
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (Cross.Variant)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -162,7 +162,7 @@ namespace XLua
                         // so the caller cannot tell "no answer" apart from "false".
                         var __gen_ret = LuaAPI.lua_toboolean(L, errFunc + 1);
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (bool)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -200,7 +200,7 @@ namespace XLua
                         // result is converted to its text form.
                         var __gen_ret = LuaAPI.lua_tostring(L, errFunc + 1);
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (string)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -236,7 +236,7 @@ namespace XLua
                         // translator. A nil result yields null, which the caller receives as is.
                         var __gen_ret = (cfg_item_lvl)translator.GetObject(L, errFunc + 1, typeof(cfg_item_lvl));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (cfg_item_lvl)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -270,7 +270,7 @@ namespace XLua
                     
                         var __gen_ret = (cfg_item_lvl)translator.GetObject(L, errFunc + 1, typeof(cfg_item_lvl));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (cfg_item_lvl)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -301,7 +301,7 @@ namespace XLua
                     
                         var __gen_ret = (UIAtlas)translator.GetObject(L, errFunc + 1, typeof(UIAtlas));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (UIAtlas)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -332,7 +332,7 @@ namespace XLua
                         // converted into a new List<ArrDescr> by the translator.
                         var __gen_ret = (System.Collections.Generic.List<ArrDescr>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.List<ArrDescr>));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (System.Collections.Generic.List<ArrDescr>)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -367,7 +367,7 @@ namespace XLua
                     
                         var __gen_ret = (AchiveTips)translator.GetObject(L, errFunc + 1, typeof(AchiveTips));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (AchiveTips)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -432,7 +432,7 @@ namespace XLua
                     
                         var __gen_ret = (System.Collections.Generic.List<clan_listC>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.List<clan_listC>));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (System.Collections.Generic.List<clan_listC>)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -495,7 +495,7 @@ namespace XLua
                     
                         var __gen_ret = LuaAPI.lua_tostring(L, errFunc + 1);
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (string)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -528,7 +528,7 @@ namespace XLua
                     
                         var __gen_ret = (clan_plysC)translator.GetObject(L, errFunc + 1, typeof(clan_plysC));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (clan_plysC)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -565,7 +565,7 @@ namespace XLua
                         // passed in.
                         var __gen_ret = LuaAPI.lua_toint64(L, errFunc + 1);
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (long)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -598,7 +598,7 @@ namespace XLua
                         // integer.
                         var __gen_ret = LuaAPI.xlua_tointeger(L, errFunc + 1);
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (int)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -636,7 +636,7 @@ namespace XLua
                     
                         var __gen_ret = (start_end_tm)translator.GetObject(L, errFunc + 1, typeof(start_end_tm));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (start_end_tm)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -666,7 +666,7 @@ namespace XLua
                     
                         var __gen_ret = (team_teammate)translator.GetObject(L, errFunc + 1, typeof(team_teammate));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (team_teammate)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -697,7 +697,7 @@ namespace XLua
                     
                         var __gen_ret = (cfg_client_general_diff)translator.GetObject(L, errFunc + 1, typeof(cfg_client_general_diff));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (cfg_client_general_diff)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -725,7 +725,7 @@ namespace XLua
                     
                         var __gen_ret = (System.Collections.Generic.List<cfg_client_general_drop_itm>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.List<cfg_client_general_drop_itm>));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (System.Collections.Generic.List<cfg_client_general_drop_itm>)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -822,7 +822,7 @@ namespace XLua
                     
                         var __gen_ret = (msg_wing_info)translator.GetObject(L, errFunc + 1, typeof(msg_wing_info));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (msg_wing_info)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -891,7 +891,7 @@ namespace XLua
                         // returns 0, therefore reads here as false and true respectively.
                         var __gen_ret = LuaAPI.lua_toboolean(L, errFunc + 1);
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (bool)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -923,7 +923,7 @@ namespace XLua
                     
                         var __gen_ret = LuaAPI.lua_toboolean(L, errFunc + 1);
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (bool)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -953,7 +953,7 @@ namespace XLua
                     
                         var __gen_ret = (System.Collections.Generic.List<WingAttchk>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.List<WingAttchk>));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (System.Collections.Generic.List<WingAttchk>)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }
@@ -985,7 +985,7 @@ namespace XLua
                         // keys and values must convert to uint and int.
                         var __gen_ret = (System.Collections.Generic.Dictionary<uint, int>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.Dictionary<uint, int>));
                         LuaAPI.lua_settop(L, errFunc - 1);
-                        return (System.Collections.Generic.Dictionary<uint, int>)__gen_ret;
+                        return __gen_ret;
                     
                     
                 }

@@ -435,7 +435,7 @@ namespace XLua
                 ObjectTranslator translator = luaEnv.translator;
                 LuaAPI.lua_getref(L, luaReference);
                 translator.PushAny(L, target);
-                translator.Push(L, (object)type);
+                translator.Push(L, type);
                 translator.PushAny(L, effectChangeOver);
 
                 int error = LuaAPI.lua_pcall(L, 3, 0, errFunc);
@@ -480,7 +480,7 @@ namespace XLua
                 ObjectTranslator translator = luaEnv.translator;
                 LuaAPI.lua_getref(L, luaReference);
                 translator.PushAny(L, self);
-                translator.Push(L, (object)type);
+                translator.Push(L, type);
 
                 int error = LuaAPI.lua_pcall(L, 2, 0, errFunc);
                 if (error != 0)

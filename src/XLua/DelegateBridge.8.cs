@@ -552,7 +552,7 @@ namespace XLua
         
                 // The result is read as an unsigned value to match the return type. Like the float
                 // case, this reads the raw stack value instead of going through GetObject.
-                __gen_ret = (uint)LuaAPI.xlua_touint(L, __gen_error + 1);
+                __gen_ret = LuaAPI.xlua_touint(L, __gen_error + 1);
                 LuaAPI.lua_settop(L, __gen_error - 1);
                 return __gen_ret;
           }

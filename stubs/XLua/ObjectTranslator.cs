@@ -512,7 +512,7 @@ return helpers
             if (type.IsArray)
             {
                 Type element = type.GetElementType();
-                Array array = Array.CreateInstance(element, (int)s.RawLen(index));
+                Array array = Array.CreateInstance(element, s.RawLen(index));
                 for (int i = 0; i < array.Length; i++)
                 {
                     s.RawGetInteger(index, i + 1);

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_arena
     /// </summary>
-    [MessagePortalAttribute((ushort)60235)]
+    [MessagePortalAttribute(60235)]
     public class c2s_arena : Protocol_base
     {
         public c2s_arena()

@@ -30,11 +30,11 @@ namespace NetSocket.Request
           
 
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)3);
+            byte[] tt = BitConverter.GetBytes(3);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);   
             
             return ms.OutByte();
@@ -78,11 +78,11 @@ namespace NetSocket.Request
             
             
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)4);
+            byte[] tt = BitConverter.GetBytes(4);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);   
             
             return ms.OutByte();
@@ -147,11 +147,11 @@ namespace NetSocket.Request
             bits.write_uint(sid, 12);            
 
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)3);
+            byte[] tt = BitConverter.GetBytes(3);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);
 
             return ms.OutByte();
@@ -188,11 +188,11 @@ namespace NetSocket.Request
             
 
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)6);
+            byte[] tt = BitConverter.GetBytes(6);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);
 
             return ms.OutByte();
@@ -222,11 +222,11 @@ namespace NetSocket.Request
             BitsArray bits = new BitsArray();
 
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)8);
+            byte[] tt = BitConverter.GetBytes(8);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);
 
             return ms.OutByte();

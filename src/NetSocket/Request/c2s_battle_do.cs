@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_battle_do
     /// </summary>
-    [MessagePortalAttribute((ushort)60230)]
+    [MessagePortalAttribute(60230)]
     public class c2s_battle_do : Protocol_base
     {
         public c2s_battle_do()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_battle_info
     /// </summary>
-    [MessagePortalAttribute((ushort)60231)]
+    [MessagePortalAttribute(60231)]
     public class c2s_battle_info : Protocol_base
     {
         public c2s_battle_info()

@@ -8,7 +8,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_bsserver_msg
     /// </summary>
-    [MessagePortalAttribute((ushort)60229)]
+    [MessagePortalAttribute(60229)]
     public class c2s_bsserver_msg : Protocol_base
     {
         public c2s_bsserver_msg()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_carrchief
     /// </summary>
-    [MessagePortalAttribute((ushort)60234)]
+    [MessagePortalAttribute(60234)]
     public class c2s_carrchief : Protocol_base
     {
         public c2s_carrchief()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_check_in_lvl
     /// </summary>
-    [MessagePortalAttribute((ushort)60240)]
+    [MessagePortalAttribute(60240)]
     public class c2s_check_in_lvl : Protocol_base
     {
         public c2s_check_in_lvl()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_clan_msg
     /// </summary>
-    [MessagePortalAttribute((ushort)60227)]
+    [MessagePortalAttribute(60227)]
     public class c2s_clan_msg : Protocol_base
     {
         public c2s_clan_msg()

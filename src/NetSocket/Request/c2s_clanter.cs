@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_clanter
     /// </summary>
-    [MessagePortalAttribute((ushort)60232)]
+    [MessagePortalAttribute(60232)]
     public class c2s_clanter : Protocol_base
     {
         public c2s_clanter()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_create_lvl
     /// </summary>
-    [MessagePortalAttribute((ushort)60241)]
+    [MessagePortalAttribute(60241)]
     public class c2s_create_lvl : Protocol_base
     {
         public c2s_create_lvl()

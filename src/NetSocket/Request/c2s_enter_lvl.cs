@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_enter_lvl
     /// </summary>
-    [MessagePortalAttribute((ushort)60242)]
+    [MessagePortalAttribute(60242)]
     public class c2s_enter_lvl : Protocol_base
     {
         public c2s_enter_lvl()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_get_associate_lvls
     /// </summary>
-    [MessagePortalAttribute((ushort)60243)]
+    [MessagePortalAttribute(60243)]
     public class c2s_get_associate_lvls : Protocol_base
     {
         public c2s_get_associate_lvls()

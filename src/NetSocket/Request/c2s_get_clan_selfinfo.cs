@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_get_clan_selfinfo
     /// </summary>
-    [MessagePortalAttribute((ushort)60224)]
+    [MessagePortalAttribute(60224)]
     public class c2s_get_clan_selfinfo : Protocol_base
     {
         public c2s_get_clan_selfinfo()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_get_clanpls
     /// </summary>
-    [MessagePortalAttribute((ushort)60225)]
+    [MessagePortalAttribute(60225)]
     public class c2s_get_clanpls : Protocol_base
     {
         public c2s_get_clanpls()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_get_clans_list
     /// </summary>
-    [MessagePortalAttribute((ushort)60222)]
+    [MessagePortalAttribute(60222)]
     public class c2s_get_clans_list : Protocol_base
     {
         public c2s_get_clans_list()

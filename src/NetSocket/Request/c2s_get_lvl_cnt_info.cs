@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_get_lvl_cnt_info
     /// </summary>
-    [MessagePortalAttribute((ushort)60244)]
+    [MessagePortalAttribute(60244)]
     public class c2s_get_lvl_cnt_info : Protocol_base
     {
         public c2s_get_lvl_cnt_info()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_get_lvl_pvpinfo_board
     /// </summary>
-    [MessagePortalAttribute((ushort)60239)]
+    [MessagePortalAttribute(60239)]
     public class c2s_get_lvl_pvpinfo_board : Protocol_base
     {
         public c2s_get_lvl_pvpinfo_board()

@@ -19,11 +19,11 @@ namespace NetSocket.Request
             // No arguments; the frame holds only command byte 117.
             BitsArray bits = new BitsArray();            
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)117);
+            byte[] tt = BitConverter.GetBytes(117);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);            
             return ms.OutByte();
         }
@@ -65,11 +65,11 @@ namespace NetSocket.Request
                 }            
             }
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)118);
+            byte[] tt = BitConverter.GetBytes(118);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);            
             return ms.OutByte();
         }
@@ -103,11 +103,11 @@ namespace NetSocket.Request
                 }
             }            
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)114);
+            byte[] tt = BitConverter.GetBytes(114);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);            
             return ms.OutByte();
         }

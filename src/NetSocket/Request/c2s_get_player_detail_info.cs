@@ -25,12 +25,12 @@ namespace NetSocket.Request
             // cid must fit in 24 bits (below 16777216) or it will not arrive intact.
             bits.write_uint(cid, 24);
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)52);
+            byte[] tt = BitConverter.GetBytes(52);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
             // The length is the body plus 2 and is cast to ushort, so it stays small.
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);
             return ms.OutByte();
         }

@@ -235,7 +235,7 @@ namespace NetSocket.Request
             }
             else {
                 // An unknown command sends nothing; callers get null instead of bytes.
-                DebugTrace.add((uint)2, "this [" + cmd + "] gm command is not exist");
+                DebugTrace.add(2, "this [" + cmd + "] gm command is not exist");
                 return null;
             }
             dict.Add("par", par);            

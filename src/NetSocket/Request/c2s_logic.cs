@@ -9,7 +9,7 @@ namespace NetSocket.Request
 	/// Requests a level prize. The byte after the header is the low byte of the message type: 60245
 	/// - 60000 = 245.
 	/// </summary>
-	[MessagePortalAttribute((ushort)60245)]
+	[MessagePortalAttribute(60245)]
 	public class c2s_get_lvl_prize : Protocol_base
 	{
 		public const ushort t_msg_type = 60245;
@@ -88,7 +88,7 @@ namespace NetSocket.Request
 	/// Leave-level request. The payload is empty, so the packet is the header plus the command byte
 	/// 246.
 	/// </summary>
-	[MessagePortalAttribute((ushort)60246)]
+	[MessagePortalAttribute(60246)]
 	public class c2s_leave_lvl : Protocol_base
 	{
 		public const ushort t_msg_type = 60246;
@@ -135,7 +135,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Close-level request. Like leave-level, it is only the header plus the command byte 247.
 	/// </summary>
-	[MessagePortalAttribute((ushort)60247)]
+	[MessagePortalAttribute(60247)]
 	public class c2s_close_lvl : Protocol_base
 	{
 		public const ushort t_msg_type = 60247;
@@ -183,7 +183,7 @@ namespace NetSocket.Request
 	/// Looks up a character by name. func is 7 bits (0 to 127), followed by the online flag and the
 	/// string.
 	/// </summary>
-	[MessagePortalAttribute((ushort)60251)]
+	[MessagePortalAttribute(60251)]
 	public class c2s_get_user_cid : Protocol_base
 	{
 		public const ushort t_msg_type = 60251;
@@ -243,7 +243,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Player info query. cid is 24 bits (up to 16777215) and is always sent.
 	/// </summary>
-	[MessagePortalAttribute((ushort)60253)]
+	[MessagePortalAttribute(60253)]
 	public class c2s_query_ply_info : Protocol_base
 	{
 		public const ushort t_msg_type = 60253;
@@ -277,7 +277,7 @@ namespace NetSocket.Request
 			if (tp > 0)
 			{
 				ba.write_bool(true);
-				ba.write_uint((uint)tp, 7);
+				ba.write_uint(tp, 7);
 			}
 			else
 			{
@@ -346,7 +346,7 @@ namespace NetSocket.Request
 	/// Rank query. begin_idx is 10 bits (0 to 1023) and rnk_cnt is 7 bits (0 to 127). Larger values
 	/// are silently truncated.
 	/// </summary>
-	[MessagePortalAttribute((ushort)60254)]
+	[MessagePortalAttribute(60254)]
 	public class c2s_get_rank_info : Protocol_base
 	{
 		public const ushort t_msg_type = 60254;

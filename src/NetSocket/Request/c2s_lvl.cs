@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_lvl
     /// </summary>
-    [MessagePortalAttribute((ushort)60233)]
+    [MessagePortalAttribute(60233)]
     public class c2s_lvl : Protocol_base
     {
         public c2s_lvl()

@@ -9,7 +9,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_create_team ‘创建队伍’ (消息Id = 60120)
 	///</summary>
-	[MessagePortalAttribute((ushort)60120)]
+	[MessagePortalAttribute(60120)]
 	public class c2s_create_team : Protocol_base
 	{
 		public const ushort t_msg_type = 60120;
@@ -234,7 +234,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_join_team_req ‘申请加入队伍’ (消息Id = 60121)
 	///</summary>
-	[MessagePortalAttribute((ushort)60121)]
+	[MessagePortalAttribute(60121)]
 	public class c2s_join_team_req : Protocol_base
 	{
 		public const ushort t_msg_type = 60121;
@@ -300,7 +300,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_cancel_join_team_req ‘取消申请加入队伍’ (消息Id = 60122)
 	///</summary>
-	[MessagePortalAttribute((ushort)60122)]
+	[MessagePortalAttribute(60122)]
 	public class c2s_cancel_join_team_req : Protocol_base
 	{
 		public const ushort t_msg_type = 60122;
@@ -333,7 +333,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_cofirm_join_team_req ‘确认申请加入队伍’ (消息Id = 60123)
 	///</summary>
-	[MessagePortalAttribute((ushort)60123)]
+	[MessagePortalAttribute(60123)]
 	public class c2s_cofirm_join_team_req : Protocol_base
 	{
 		public const ushort t_msg_type = 60123;
@@ -370,7 +370,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_leave_team ‘离开队伍’ (消息Id = 60124)
 	///</summary>
-	[MessagePortalAttribute((ushort)60124)]
+	[MessagePortalAttribute(60124)]
 	public class c2s_leave_team : Protocol_base
 	{
 		public const ushort t_msg_type = 60124;
@@ -403,7 +403,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_invite_join_team ‘邀请加入队伍’ (消息Id = 60125)
 	///</summary>
-	[MessagePortalAttribute((ushort)60125)]
+	[MessagePortalAttribute(60125)]
 	public class c2s_invite_join_team : Protocol_base
 	{
 		public const ushort t_msg_type = 60125;
@@ -461,7 +461,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_cancel_invite_join_team ‘取消邀请加入队伍’ (消息Id = 60126)
 	///</summary>
-	[MessagePortalAttribute((ushort)60126)]
+	[MessagePortalAttribute(60126)]
 	public class c2s_cancel_invite_join_team : Protocol_base
 	{
 		public const ushort t_msg_type = 60126;
@@ -494,7 +494,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_cofirm_invite_join_team ‘确认邀请加入队伍’ (消息Id = 60127)
 	///</summary>
-	[MessagePortalAttribute((ushort)60127)]
+	[MessagePortalAttribute(60127)]
 	public class c2s_cofirm_invite_join_team : Protocol_base
 	{
 		public const ushort t_msg_type = 60127;
@@ -531,7 +531,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_publish_team ‘发布队伍信息到聊天频道’ (消息Id = 60128)
 	///</summary>
-	[MessagePortalAttribute((ushort)60128)]
+	[MessagePortalAttribute(60128)]
 	public class c2s_publish_team : Protocol_base
 	{
 		public const ushort t_msg_type = 60128;
@@ -589,7 +589,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_kick_team_member ‘踢出队员’ (消息Id = 60129)
 	///</summary>
-	[MessagePortalAttribute((ushort)60129)]
+	[MessagePortalAttribute(60129)]
 	public class c2s_kick_team_member : Protocol_base
 	{
 		public const ushort t_msg_type = 60129;
@@ -623,7 +623,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_change_team_leader ‘转移队长’ (消息Id = 60130)
 	///</summary>
-	[MessagePortalAttribute((ushort)60130)]
+	[MessagePortalAttribute(60130)]
 	public class c2s_change_team_leader : Protocol_base
 	{
 		public const ushort t_msg_type = 60130;
@@ -657,7 +657,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_get_pubed_team ‘获取发布的队伍列表’ (消息Id = 60131)
 	///</summary>
-	[MessagePortalAttribute((ushort)60131)]
+	[MessagePortalAttribute(60131)]
 	public class c2s_get_pubed_team : Protocol_base
 	{
 		public const ushort t_msg_type = 60131;
@@ -721,7 +721,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_dismiss_team ‘解散队伍’ (消息Id = 60132)
 	///</summary>
-	[MessagePortalAttribute((ushort)60132)]
+	[MessagePortalAttribute(60132)]
 	public class c2s_dismiss_team : Protocol_base
 	{
 		public const ushort t_msg_type = 60132;
@@ -752,7 +752,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_team_roll_dpitm ‘滚装备之前投放的（确认/放弃）参与装备掷骰子’ (消息Id = 60133)
 	///</summary>
-	[MessagePortalAttribute((ushort)60133)]
+	[MessagePortalAttribute(60133)]
 	public class c2s_team_roll_dpitm : Protocol_base
 	{
 		public const ushort t_msg_type = 60133;
@@ -788,7 +788,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_get_member_info ‘（获取/刷新）队员信息’ (消息Id = 60134)
 	///</summary>
-	[MessagePortalAttribute((ushort)60134)]
+	[MessagePortalAttribute(60134)]
 	public class c2s_get_member_info : Protocol_base
 	{
 		public const ushort t_msg_type = 60134;
@@ -827,7 +827,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_room_operate ‘房间操作’ (消息Id = 60135)
 	///</summary>
-	[MessagePortalAttribute((ushort)60135)]
+	[MessagePortalAttribute(60135)]
 	public class c2s_room_operate : Protocol_base
 	{
 		public const ushort t_msg_type = 60135;
@@ -956,7 +956,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_trade_req ‘发起交易’ (消息Id = 60140)
 	///</summary>
-	[MessagePortalAttribute((ushort)60140)]
+	[MessagePortalAttribute(60140)]
 	public class c2s_trade_req : Protocol_base
 	{
 		public const ushort t_msg_type = 60140;
@@ -990,7 +990,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_trade_req_confirm ‘交易邀请的回应’ (消息Id = 60142)
 	///</summary>
-	[MessagePortalAttribute((ushort)60142)]
+	[MessagePortalAttribute(60142)]
 	public class c2s_trade_req_confirm : Protocol_base
 	{
 		public const ushort t_msg_type = 60142;
@@ -1027,7 +1027,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_cancel_trade ‘取消交易’ (消息Id = 60143)
 	///</summary>
-	[MessagePortalAttribute((ushort)60143)]
+	[MessagePortalAttribute(60143)]
 	public class c2s_cancel_trade : Protocol_base
 	{
 		public const ushort t_msg_type = 60143;
@@ -1058,7 +1058,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_trade_add_itm ‘新增交易物品’ (消息Id = 60144)
 	///</summary>
-	[MessagePortalAttribute((ushort)60144)]
+	[MessagePortalAttribute(60144)]
 	public class c2s_trade_add_itm : Protocol_base
 	{
 		public const ushort t_msg_type = 60144;
@@ -1127,7 +1127,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_trade_lock ‘交易锁定’ (消息Id = 60145)
 	///</summary>
-	[MessagePortalAttribute((ushort)60145)]
+	[MessagePortalAttribute(60145)]
 	public class c2s_trade_lock : Protocol_base
 	{
 		public const ushort t_msg_type = 60145;
@@ -1158,7 +1158,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_trade_done ‘交易完成’ (消息Id = 60147)
 	///</summary>
-	[MessagePortalAttribute((ushort)60147)]
+	[MessagePortalAttribute(60147)]
 	public class c2s_trade_done : Protocol_base
 	{
 		public const ushort t_msg_type = 60147;
@@ -1189,7 +1189,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_trade_rmv_itm ‘移除交易物品’ (消息Id = 60148)
 	///</summary>
-	[MessagePortalAttribute((ushort)60148)]
+	[MessagePortalAttribute(60148)]
 	public class c2s_trade_rmv_itm : Protocol_base
 	{
 		public const ushort t_msg_type = 60148;
@@ -1242,7 +1242,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_commit_conf ‘提交系统设置’ (消息Id = 60150)
 	///</summary>
-	[MessagePortalAttribute((ushort)60150)]
+	[MessagePortalAttribute(60150)]
 	public class c2s_commit_conf : Protocol_base
 	{
 		public const ushort t_msg_type = 60150;
@@ -1295,7 +1295,7 @@ namespace NetSocket.Request
 	///<summary>
 	///	c2s_get_conf ‘获取系统设置’ (消息Id = 60151)
 	///</summary>
-	[MessagePortalAttribute((ushort)60151)]
+	[MessagePortalAttribute(60151)]
 	public class c2s_get_conf : Protocol_base
 	{
 		public const ushort t_msg_type = 60151;

@@ -40,11 +40,11 @@ namespace NetSocket.Request
 
             MemoryStream os = new MemoryStream();
             // Only the first byte of the int is written: command 9 under message 60009.
-            byte[] tt = BitConverter.GetBytes((int)9);
+            byte[] tt = BitConverter.GetBytes(9);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);   
             
             return ms.OutByte();

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_query_clan_id
     /// </summary>
-    [MessagePortalAttribute((ushort)60223)]
+    [MessagePortalAttribute(60223)]
     public class c2s_query_clan_id : Protocol_base
     {
         public c2s_query_clan_id()

@@ -7,7 +7,7 @@ namespace NetSocket.Request
     /// <summary>
     /// RPC function clan_statemachine.c2s_query_clinfo
     /// </summary>
-    [MessagePortalAttribute((ushort)60226)]
+    [MessagePortalAttribute(60226)]
     public class c2s_query_clinfo : Protocol_base
     {
         public c2s_query_clinfo()

@@ -29,15 +29,15 @@ namespace NetSocket.Request
                 }
             }
             else {
-                DebugTrace.add((uint)2, "c2s tp err cmd[" + 2 + "]");
+                DebugTrace.add(2, "c2s tp err cmd[" + 2 + "]");
             }
 
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)2);
+            byte[] tt = BitConverter.GetBytes(2);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);
 
             return ms.OutByte();

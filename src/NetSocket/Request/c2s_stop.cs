@@ -32,11 +32,11 @@ namespace NetSocket.Request
             bits.write_uint(face, 3);
 
             MemoryStream os = new MemoryStream();
-            byte[] tt = BitConverter.GetBytes((int)10);
+            byte[] tt = BitConverter.GetBytes(10);
             os.Write(tt, 0, 1);
             os.Write(bits.byte_ary, 0, (int)bits.get_byte_size());
             tt = os.ToArray();
-            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + (uint)2), 0));
+            ms.WriteBytes((ushort)make_rpc_pkg_header(((uint)tt.Length + 2), 0));
             ms.WriteBytes(tt);   
             
             return ms.OutByte();

@@ -6,7 +6,7 @@ namespace NetSocket.Request
 	/// Message type 50160, the same value as t_msg_type below; the portal id and the constant have
 	/// to stay equal.
 	/// </summary>
-	[MessagePortal((ushort)50160)]
+	[MessagePortal(50160)]
 	public class s2c_chat_msg : Protocol_base
 	{
 		public const ushort t_msg_type = 50160;
@@ -201,7 +201,7 @@ namespace NetSocket.Request
 			}
 			ba.write_str(msg);
 			ba.write_bool(false);
-			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), ba);
+			return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
@@ -209,7 +209,7 @@ namespace NetSocket.Request
 			base.readbyte(buff);
 			uint count=0;
 			uint j=0;
-			tp = (uint)buff.read_uint(4);
+			tp = buff.read_uint(4);
 			// Each optional block is guarded by a presence bit, and it is read only while more
 			// than one bit remains. If the stream ends early, the remaining fields keep their
 			// defaults instead of throwing.
@@ -217,18 +217,18 @@ namespace NetSocket.Request
 			{
 				// The sender block is read in a fixed order: cid 24 bits, line 4, sex 2, camp 2,
 				// carr 4. Changing any width or the order shifts every field after it.
-				cid = (uint)buff.read_uint(24);
-				line = (uint)buff.read_uint(4);
-				sex = (uint)buff.read_uint(2);
-				camp = (uint)buff.read_uint(2);
-				carr = (uint)buff.read_uint(4);
+				cid = buff.read_uint(24);
+				line = buff.read_uint(4);
+				sex = buff.read_uint(2);
+				camp = buff.read_uint(2);
+				carr = buff.read_uint(4);
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					vip = (uint)buff.read_uint(4);
+					vip = buff.read_uint(4);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					pvip = (uint)buff.read_uint(5);
+					pvip = buff.read_uint(5);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
@@ -236,7 +236,7 @@ namespace NetSocket.Request
 					// With a 3-bit count it holds at most 7 entries.
 					if(buff.read_bits_available() >= 3)
 					{
-						count = (uint)buff.read_uint(3);
+						count = buff.read_uint(3);
 						pvipinfo = new List<pvipinfoC>();
 						for(j=0;j<count;j++)
 						{
@@ -247,19 +247,19 @@ namespace NetSocket.Request
 							outpvipinfo.pf = buff.read_str();
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
-								outpvipinfo.pvip = (uint)buff.read_uint(5);
+								outpvipinfo.pvip = buff.read_uint(5);
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
-								outpvipinfo.ypvip = (uint)buff.read_uint(5);
+								outpvipinfo.ypvip = buff.read_uint(5);
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
-								outpvipinfo.platvip = (uint)buff.read_uint(5);
+								outpvipinfo.platvip = buff.read_uint(5);
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
-								outpvipinfo.platyvip = (uint)buff.read_uint(5);
+								outpvipinfo.platyvip = buff.read_uint(5);
 							}
 							pvipinfo.Add(outpvipinfo);
 						}
@@ -268,7 +268,7 @@ namespace NetSocket.Request
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
 					// guid_gm takes only 2 bits, so its range is 0 to 3.
-					guid_gm = (uint)buff.read_uint(2);
+					guid_gm = buff.read_uint(2);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
@@ -276,12 +276,12 @@ namespace NetSocket.Request
 					{
 						// An 8-bit count allows up to 255 achievements, each a 10-bit id from 0 to
 						// 1023.
-						count = (uint)buff.read_uint(8);
+						count = buff.read_uint(8);
 						achives = new List<uint>();
 						for(j=0;j<count;j++)
 						{
 							uint outachives;
-							outachives = (uint)buff.read_uint(10);
+							outachives = buff.read_uint(10);
 							achives.Add(outachives);
 						}
 					}
@@ -294,22 +294,22 @@ namespace NetSocket.Request
 			{
 				// These three fields always arrive together under one presence bit, taking 12 + 12
 				// + 8 = 32 bits.
-				tid = (uint)buff.read_uint(12);
-				ltpid = (uint)buff.read_uint(12);
-				ldiff = (uint)buff.read_uint(8);
+				tid = buff.read_uint(12);
+				ltpid = buff.read_uint(12);
+				ldiff = buff.read_uint(8);
 			}
 			if(buff.read_bits_available() > 1 && buff.read_bool())
 			{
 				mons = new monsC();
-				mons.did = (uint)buff.read_uint(16);
-				mons.bcast = (uint)buff.read_uint(2);
+				mons.did = buff.read_uint(16);
+				mons.bcast = buff.read_uint(2);
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					mons.iid = (uint)buff.read_uint(12);
+					mons.iid = buff.read_uint(12);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					mons.mpid = (uint)buff.read_uint(16);
+					mons.mpid = buff.read_uint(16);
 				}
 			}
 			if(buff.read_bits_available() > 1 && buff.read_bool())
@@ -317,10 +317,10 @@ namespace NetSocket.Request
 				spec = new specC();
 				// spec.tp is always read when spec is present. Every field after it has its own
 				// presence bit, so an absent field stays at its default.
-				spec.tp = (uint)buff.read_uint(8);
+				spec.tp = buff.read_uint(8);
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.cid = (uint)buff.read_uint(24);
+					spec.cid = buff.read_uint(24);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
@@ -328,23 +328,23 @@ namespace NetSocket.Request
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.sex = (uint)buff.read_uint(2);
+					spec.sex = buff.read_uint(2);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.camp = (uint)buff.read_uint(2);
+					spec.camp = buff.read_uint(2);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.carr = (uint)buff.read_uint(4);
+					spec.carr = buff.read_uint(4);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.carrlvl = (uint)buff.read_uint(5);
+					spec.carrlvl = buff.read_uint(5);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.clanid = (uint)buff.read_uint(24);
+					spec.clanid = buff.read_uint(24);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
@@ -354,52 +354,52 @@ namespace NetSocket.Request
 				{
 					// par is the only spec integer that is 32 bits wide; par1 to par3 are 24 bits,
 					// so their maximum is 16777215.
-					spec.par = (uint)buff.read_uint(32);
+					spec.par = buff.read_uint(32);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.par1 = (uint)buff.read_uint(24);
+					spec.par1 = buff.read_uint(24);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.par2 = (uint)buff.read_uint(24);
+					spec.par2 = buff.read_uint(24);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.par3 = (uint)buff.read_uint(24);
+					spec.par3 = buff.read_uint(24);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.ltpid = (uint)buff.read_uint(12);
+					spec.ltpid = buff.read_uint(12);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.ckp = (uint)buff.read_uint(11);
+					spec.ckp = buff.read_uint(11);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.kmtp = (uint)buff.read_uint(16);
+					spec.kmtp = buff.read_uint(16);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
 					// mpid and line share a single presence bit and always arrive as a pair.
-					spec.mpid = (uint)buff.read_uint(12);
-					spec.line = (uint)buff.read_uint(4);
+					spec.mpid = buff.read_uint(12);
+					spec.line = buff.read_uint(4);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
 					spec.itm = new OtherItemInfo();
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.id = (uint)buff.read_uint(16);
+						spec.itm.id = buff.read_uint(16);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.tpid = (uint)buff.read_uint(16);
+						spec.itm.tpid = buff.read_uint(16);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.flvl = (uint)buff.read_uint(5);
+						spec.itm.flvl = buff.read_uint(5);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
@@ -409,19 +409,19 @@ namespace NetSocket.Request
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.fpt = (uint)buff.read_uint(30);
+						spec.itm.fpt = buff.read_uint(30);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.fp = (uint)buff.read_uint(22);
+						spec.itm.fp = buff.read_uint(22);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.flag = (uint)buff.read_uint(24);
+						spec.itm.flag = buff.read_uint(24);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.cnt = (uint)buff.read_uint(10);
+						spec.itm.cnt = buff.read_uint(10);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
@@ -429,11 +429,11 @@ namespace NetSocket.Request
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.make_att = (uint)buff.read_uint(10);
+						spec.itm.make_att = buff.read_uint(10);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.exatt_ex = (uint)buff.read_uint(22);
+						spec.itm.exatt_ex = buff.read_uint(22);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
@@ -443,12 +443,12 @@ namespace NetSocket.Request
 					{
 						spec.itm.addition_att = new AdditionAttInfo();
 						// att_id and att_lvl are read back to back under a single presence bit.
-						spec.itm.addition_att.att_id = (uint)buff.read_uint(32);
-						spec.itm.addition_att.att_lvl = (uint)buff.read_uint(32);
+						spec.itm.addition_att.att_id = buff.read_uint(32);
+						spec.itm.addition_att.att_lvl = buff.read_uint(32);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
-						spec.itm.fh = (uint)buff.read_uint(5);
+						spec.itm.fh = buff.read_uint(5);
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
@@ -469,11 +469,11 @@ namespace NetSocket.Request
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.skilid = (uint)buff.read_uint(16);
+					spec.skilid = buff.read_uint(16);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.meriid = (uint)buff.read_uint(16);
+					spec.meriid = buff.read_uint(16);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
@@ -485,18 +485,18 @@ namespace NetSocket.Request
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.tarcamp = (uint)buff.read_uint(2);
+					spec.tarcamp = buff.read_uint(2);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
 					if(buff.read_bits_available() >= 8)
 					{
-						count = (uint)buff.read_uint(8);
+						count = buff.read_uint(8);
 						spec.achives = new List<uint>();
 						for(j=0;j<count;j++)
 						{
 							uint outspec_achives;
-							outspec_achives = (uint)buff.read_uint(10);
+							outspec_achives = buff.read_uint(10);
 							spec.achives.Add(outspec_achives);
 						}
 					}
@@ -505,33 +505,33 @@ namespace NetSocket.Request
 				{
 					// The two red packet blocks both write red_paper_key. When both are present,
 					// the key from the second block is the one kept.
-					spec.red_paper_total_yb = (uint)buff.read_uint(20);
-					spec.red_paper_key = (uint)buff.read_uint(20);
-					spec.red_paper_cnt = (uint)buff.read_uint(20);
+					spec.red_paper_total_yb = buff.read_uint(20);
+					spec.red_paper_key = buff.read_uint(20);
+					spec.red_paper_cnt = buff.read_uint(20);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
-					spec.red_paper_fetch_yb = (uint)buff.read_uint(20);
-					spec.red_paper_key = (uint)buff.read_uint(20);
-					spec.snd_ply_cid = (uint)buff.read_uint(20);
-					spec.index = (uint)buff.read_uint(20);
+					spec.red_paper_fetch_yb = buff.read_uint(20);
+					spec.red_paper_key = buff.read_uint(20);
+					spec.snd_ply_cid = buff.read_uint(20);
+					spec.index = buff.read_uint(20);
 				}
 			}
 			if(buff.read_bits_available() > 1 && buff.read_bool())
 			{
-				sub_tp = (uint)buff.read_uint(4);
+				sub_tp = buff.read_uint(4);
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
 					auc_broad = new auc_broadC();
 					// Every auction field is read without its own presence bit, so the layout is
 					// fixed at 32+16+1+16+16+5+24 = 110 bits.
-					auc_broad.itm_id = (uint)buff.read_uint(32);
-					auc_broad.itm_tpid = (uint)buff.read_uint(16);
+					auc_broad.itm_id = buff.read_uint(32);
+					auc_broad.itm_tpid = buff.read_uint(16);
 					auc_broad.itm_bnd = buff.read_bool();
-					auc_broad.itm_cnt = (uint)buff.read_uint(16);
-					auc_broad.itm_price = (uint)buff.read_uint(16);
-					auc_broad.flvl = (uint)buff.read_uint(5);
-					auc_broad.cid = (uint)buff.read_uint(24);
+					auc_broad.itm_cnt = buff.read_uint(16);
+					auc_broad.itm_price = buff.read_uint(16);
+					auc_broad.flvl = buff.read_uint(5);
+					auc_broad.cid = buff.read_uint(24);
 				}
 				if(buff.read_bits_available() > 1 && buff.read_bool())
 				{
@@ -540,14 +540,14 @@ namespace NetSocket.Request
 						// The list is created before its count is read. It is left empty when the
 						// count is zero.
 						itm_broad = new List<itm_broadC>();
-						count = (uint)buff.read_uint(8);
+						count = buff.read_uint(8);
 						for(j=0;j<count;j++)
 						{
 							itm_broadC outitm_broad;
 							outitm_broad = new itm_broadC();
-							outitm_broad.itm_id = (uint)buff.read_uint(32);
-							outitm_broad.itm_tpid = (uint)buff.read_uint(16);
-							outitm_broad.flvl = (uint)buff.read_uint(5);
+							outitm_broad.itm_id = buff.read_uint(32);
+							outitm_broad.itm_tpid = buff.read_uint(16);
+							outitm_broad.flvl = buff.read_uint(5);
 							itm_broad.Add(outitm_broad);
 						}
 					}
@@ -565,7 +565,7 @@ namespace NetSocket.Request
 			return this;
 		}
 	}
-	[MessagePortal((ushort)50161)]
+	[MessagePortal(50161)]
 	public class s2c_chat_msg_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50161;
@@ -583,7 +583,7 @@ namespace NetSocket.Request
 			base.writebyte();
 			BitsArray ba = new BitsArray();
 			ba.write_int(res, 16);
-			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), ba);
+			return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, ba);
 		}
 
 		public override Iclient_requst readbyte(BitsArray buff)
@@ -591,7 +591,7 @@ namespace NetSocket.Request
 			base.readbyte(buff);
 			// res is read as a signed 16-bit value: 0 means sent, and positive values are error
 			// codes.
-			res = (int)buff.read_int(16);
+			res = buff.read_int(16);
 			return this;
 		}
 	}

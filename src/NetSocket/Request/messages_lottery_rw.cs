@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NetSocket.Request
 {
-	[MessagePortal((ushort)50162)]
+	[MessagePortal(50162)]
 	public class s2c_add_self_lottery_log : Protocol_base
 	{
 		public const ushort t_msg_type = 50162;
@@ -81,15 +81,15 @@ namespace NetSocket.Request
 				if(buff.read_bits_available() >= 8)
 				{
 					logs = new List<msg_lotterylogs>();
-					count = (uint)buff.read_uint(8);
+					count = buff.read_uint(8);
 					for(j=0;j<count;j++)
 					{
 						msg_lotterylogs outlogs;
 						outlogs = new msg_lotterylogs();
-						outlogs.id = (uint)buff.read_uint(32);
-						outlogs.tpid = (uint)buff.read_uint(16);
-						outlogs.lolvl = (uint)buff.read_uint(8);
-						outlogs.cnt = (uint)buff.read_uint(10);
+						outlogs.id = buff.read_uint(32);
+						outlogs.tpid = buff.read_uint(16);
+						outlogs.lolvl = buff.read_uint(8);
+						outlogs.cnt = buff.read_uint(10);
 						if(buff.read_bits_available() > 1 && buff.read_bool())
 						{
 							// exatt, make_att and par are each optional per entry. Entries that
@@ -117,13 +117,13 @@ namespace NetSocket.Request
 				if(buff.read_bits_available() >= 8)
 				{
 					tmp_awd = new List<msg_lottery_tmp_awd>();
-					count = (uint)buff.read_uint(8);
+					count = buff.read_uint(8);
 					for(j=0;j<count;j++)
 					{
 						msg_lottery_tmp_awd outtmp_awd;
 						outtmp_awd = new msg_lottery_tmp_awd();
-						outtmp_awd.id = (uint)buff.read_uint(32);
-						outtmp_awd.cnt = (uint)buff.read_uint(10);
+						outtmp_awd.id = buff.read_uint(32);
+						outtmp_awd.cnt = buff.read_uint(10);
 						if(buff.read_bits_available() > 1 && buff.read_bool())
 						{
 							outtmp_awd.bnd = (int)buff.read_uint(2);
@@ -149,25 +149,25 @@ namespace NetSocket.Request
 				if(buff.read_bits_available() >= 8)
 				{
 					all_tmp_awd = new List<msg_lottery_all_tmp_awd>();
-					count = (uint)buff.read_uint(8);
+					count = buff.read_uint(8);
 					for(j=0;j<count;j++)
 					{
 						msg_lottery_all_tmp_awd outall_tmp_awd;
 						outall_tmp_awd = new msg_lottery_all_tmp_awd();
-						outall_tmp_awd.lolvl = (uint)buff.read_uint(8);
+						outall_tmp_awd.lolvl = buff.read_uint(8);
 						// The inner reward list has no presence bit. It is read only when 8 bits
 						// remain for its count, and is otherwise left null.
 						if(buff.read_bits_available() >= 8)
 						{
 							outall_tmp_awd.tmp_awd = new List<msg_lottery_tmp_awd>();
 							uint countout_tmp_awd;
-							countout_tmp_awd = (uint)buff.read_uint(8);
+							countout_tmp_awd = buff.read_uint(8);
 							for(uint out_tmp_awdi=0;out_tmp_awdi<countout_tmp_awd;out_tmp_awdi++)
 							{
 								msg_lottery_tmp_awd outall_tmp_awdout_tmp_awd;
 								outall_tmp_awdout_tmp_awd = new msg_lottery_tmp_awd();
-								outall_tmp_awdout_tmp_awd.id = (uint)buff.read_uint(32);
-								outall_tmp_awdout_tmp_awd.cnt = (uint)buff.read_uint(10);
+								outall_tmp_awdout_tmp_awd.id = buff.read_uint(32);
+								outall_tmp_awdout_tmp_awd.cnt = buff.read_uint(10);
 								if(buff.read_bits_available() > 1 && buff.read_bool())
 								{
 									outall_tmp_awdout_tmp_awd.bnd = (int)buff.read_uint(2);
@@ -187,7 +187,7 @@ namespace NetSocket.Request
 			return this;
 		}
 	}
-	[MessagePortal((ushort)50163)]
+	[MessagePortal(50163)]
 	public class s2c_other_lottery_log : Protocol_base
 	{
 		public const ushort t_msg_type = 50163;
@@ -226,25 +226,25 @@ namespace NetSocket.Request
 			base.readbyte(buff);
 			uint count=0;
 			uint j=0;
-			lolvl = (uint)buff.read_uint(8);
-			curid = (uint)buff.read_uint(32);
+			lolvl = buff.read_uint(8);
+			curid = buff.read_uint(32);
 			// This check needs strictly more than 8 bits, so a buffer holding exactly an 8-bit
 			// zero count leaves logs null rather than empty.
 			if(buff.read_bits_available() > 8)
 			{
 				logs = new List<msg_lotterylogs>();
-				count = (uint)buff.read_uint(8);
+				count = buff.read_uint(8);
 				for(j=0;j<count;j++)
 				{
 					msg_lotterylogs outlogs;
 					outlogs = new msg_lotterylogs();
-					outlogs.id = (uint)buff.read_uint(32);
-					outlogs.tpid = (uint)buff.read_uint(16);
-					outlogs.lolvl = (uint)buff.read_uint(8);
+					outlogs.id = buff.read_uint(32);
+					outlogs.tpid = buff.read_uint(16);
+					outlogs.lolvl = buff.read_uint(8);
 					// Here make_att comes before cnt and is required, unlike the self log, where
 					// it is optional and comes after cnt.
 					outlogs.make_att = (int)buff.read_uint(22);
-					outlogs.cnt = (uint)buff.read_uint(10);
+					outlogs.cnt = buff.read_uint(10);
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
 						outlogs.exatt = (int)buff.read_uint(22);

@@ -2,7 +2,7 @@ namespace NetSocket.Request {
 	using global::System;
 	using System.Collections.Generic;
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50014)]
+	[global::NetSocket.MessagePortalAttribute(50014)]
 	public class s2c_cast_ground_skill : Protocol_base {
 		public const ushort t_msg_type = 50014;
 		public UInt32 start_tm;
@@ -92,7 +92,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50015)]
+	[global::NetSocket.MessagePortalAttribute(50015)]
 	public class s2c_cast_self_skill : Protocol_base {
 		public const ushort t_msg_type = 50015;
 		public UInt32 start_tm;
@@ -124,7 +124,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50016)]
+	[global::NetSocket.MessagePortalAttribute(50016)]
 	public class s2c_equip_change : Protocol_base {
 		public const ushort t_msg_type = 50016;
 		public UInt32 iid;
@@ -190,7 +190,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50018)]
+	[global::NetSocket.MessagePortalAttribute(50018)]
 	public class s2c_single_damage : Protocol_base {
 		public const ushort t_msg_type = 50018;
 		public UInt32 hited;
@@ -220,7 +220,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50019)]
+	[global::NetSocket.MessagePortalAttribute(50019)]
 	public class s2c_bstate_change : Protocol_base {
 		public const ushort t_msg_type = 50019;
 		public msg_state_par mod;
@@ -283,7 +283,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50020)]
+	[global::NetSocket.MessagePortalAttribute(50020)]
 	public class s2c_monster_spawn : Protocol_base {
 		public const ushort t_msg_type = 50020;
 		public UInt32 mid;
@@ -390,7 +390,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50021)]
+	[global::NetSocket.MessagePortalAttribute(50021)]
 	public class s2c_player_respawn : Protocol_base {
 		public const ushort t_msg_type = 50021;
 		public UInt32 iid;
@@ -450,7 +450,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50022)]
+	[global::NetSocket.MessagePortalAttribute(50022)]
 	public class s2c_single_skill_res : Protocol_base {
 		public const ushort t_msg_type = 50022;
 		public UInt32 sid;
@@ -501,7 +501,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50023)]
+	[global::NetSocket.MessagePortalAttribute(50023)]
 	public class s2c_item_card_res : Protocol_base {
 		public const ushort t_msg_type = 50023;
 		public msg_cards card_fetch;
@@ -739,7 +739,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50024)]
+	[global::NetSocket.MessagePortalAttribute(50024)]
 	public class s2c_add_state : Protocol_base {
 		public const ushort t_msg_type = 50024;
 		public UInt32 iid;
@@ -788,7 +788,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50025)]
+	[global::NetSocket.MessagePortalAttribute(50025)]
 	public class s2c_die : Protocol_base {
 		public const ushort t_msg_type = 50025;
 		public UInt32 iid;
@@ -816,7 +816,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50026)]
+	[global::NetSocket.MessagePortalAttribute(50026)]
 	public class s2c_attchange : Protocol_base {
 		public const ushort t_msg_type = 50026;
 		public UInt32 iid;
@@ -919,7 +919,8 @@ namespace NetSocket.Request {
 							// equals 3; for any other hited value the next bit already belongs to
 							// the frm_iid presence flag of the outer message, so this condition
 							// must stay in step with the sender.
-							if (hpchange.hited == (UInt32)3){
+							if (hpchange.hited == 3)
+                            {
 								// This 5-bit count is read without checking the remaining bits,
 								// unlike the other list counts, so it allows at most 31 entries of
 								// 5 bits each.
@@ -1037,7 +1038,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50027)]
+	[global::NetSocket.MessagePortalAttribute(50027)]
 	public class s2c_cast_skill_res : Protocol_base {
 		public const ushort t_msg_type = 50027;
 		public Int32 res = -9999999 ;
@@ -1128,7 +1129,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50028)]
+	[global::NetSocket.MessagePortalAttribute(50028)]
 	public class s2c_casting_skill_res : Protocol_base {
 		public const ushort t_msg_type = 50028;
 		public UInt32 iid;
@@ -1171,7 +1172,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50029)]
+	[global::NetSocket.MessagePortalAttribute(50029)]
 	public class s2c_cancel_casting_res : Protocol_base {
 		public const ushort t_msg_type = 50029;
 		public UInt32 iid;
@@ -1192,7 +1193,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50030)]
+	[global::NetSocket.MessagePortalAttribute(50030)]
 	public class s2c_sprite_invisible : Protocol_base {
 		public const ushort t_msg_type = 50030;
 		public UInt32 iid;
@@ -1216,7 +1217,7 @@ namespace NetSocket.Request {
 		}
 	}
 
-	[global::NetSocket.MessagePortalAttribute((ushort)50031)]
+	[global::NetSocket.MessagePortalAttribute(50031)]
 	public class s2c_rmv_state : Protocol_base {
 		public const ushort t_msg_type = 50031;
 		public UInt32 iid;

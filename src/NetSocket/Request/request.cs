@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 
 namespace NetSocket.Request{
-			[MessagePortal((ushort)60152)]
+			[MessagePortal(60152)]
 			public class c2s_get_mail_list:Protocol_base
 			{
 				public const ushort t_msg_type = 60152;
@@ -89,7 +89,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60153)]
+			[MessagePortal(60153)]
 			public class c2s_get_mail:Protocol_base
 			{
 				public const ushort t_msg_type = 60153;
@@ -136,7 +136,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60154)]
+			[MessagePortal(60154)]
 			public class c2s_get_mail_item:Protocol_base
 			{
 				public const ushort t_msg_type = 60154;
@@ -181,7 +181,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60155)]
+			[MessagePortal(60155)]
 			public class c2s_send_mail:Protocol_base
 			{
 				public const ushort t_msg_type = 60155;
@@ -218,7 +218,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60156)]
+			[MessagePortal(60156)]
 			public class c2s_lock_mail:Protocol_base
 			{
 				public const ushort t_msg_type = 60156;
@@ -250,7 +250,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60158)]
+			[MessagePortal(60158)]
 			public class c2s_del_mail:Protocol_base
 			{
 				public const ushort t_msg_type = 60158;
@@ -281,7 +281,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60160)]
+			[MessagePortal(60160)]
 			public class c2s_chat_msg:Protocol_base
 			{
 				public const ushort t_msg_type = 60160;
@@ -435,7 +435,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60162)]
+			[MessagePortal(60162)]
 			public class c2s_lottery:Protocol_base
 			{
 				public const ushort t_msg_type = 60162;
@@ -559,7 +559,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60163)]
+			[MessagePortal(60163)]
 			public class c2s_get_lottery_log:Protocol_base
 			{
 				public const ushort t_msg_type = 60163;
@@ -605,7 +605,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60164)]
+			[MessagePortal(60164)]
 			public class c2s_lotpt:Protocol_base
 			{
 				public const ushort t_msg_type = 60164;
@@ -651,7 +651,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60166)]
+			[MessagePortal(60166)]
 			public class c2s_worship_res:Protocol_base
 			{
 				public const ushort t_msg_type = 60166;
@@ -693,7 +693,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60167)]
+			[MessagePortal(60167)]
 			public class c2s_marry:Protocol_base
 			{
 				public const ushort t_msg_type = 60167;
@@ -873,7 +873,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60170)]
+			[MessagePortal(60170)]
 			public class c2s_add_buddy:Protocol_base
 			{
 				public const ushort t_msg_type = 60170;
@@ -907,7 +907,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60171)]
+			[MessagePortal(60171)]
 			public class c2s_rmv_buddy:Protocol_base
 			{
 				public const ushort t_msg_type = 60171;
@@ -941,7 +941,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60172)]
+			[MessagePortal(60172)]
 			public class c2s_get_buddy:Protocol_base
 			{
 				public const ushort t_msg_type = 60172;
@@ -972,7 +972,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60174)]
+			[MessagePortal(60174)]
 			public class c2s_get_buddy_ol:Protocol_base
 			{
 				public const ushort t_msg_type = 60174;
@@ -1011,7 +1011,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60175)]
+			[MessagePortal(60175)]
 			public class c2s_fetch_cong_exp:Protocol_base
 			{
 				public const ushort t_msg_type = 60175;
@@ -1041,7 +1041,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60176)]
+			[MessagePortal(60176)]
 			public class c2s_cong_lvl_up:Protocol_base
 			{
 				public const ushort t_msg_type = 60176;
@@ -1069,7 +1069,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60177)]
+			[MessagePortal(60177)]
 			public class c2s_olarena_ladder:Protocol_base
 			{
 				public const ushort t_msg_type = 60177;
@@ -1189,7 +1189,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60178)]
+			[MessagePortal(60178)]
 			public class c2s_pet_ladder:Protocol_base
 			{
 				public const ushort t_msg_type = 60178;
@@ -1217,7 +1217,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60180)]
+			[MessagePortal(60180)]
 			public class c2s_rmv_pet:Protocol_base
 			{
 				public const ushort t_msg_type = 60180;
@@ -1245,7 +1245,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60181)]
+			[MessagePortal(60181)]
 			public class c2s_set_curpet:Protocol_base
 			{
 				public const ushort t_msg_type = 60181;
@@ -1273,7 +1273,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60182)]
+			[MessagePortal(60182)]
 			public class c2s_set_petname:Protocol_base
 			{
 				public const ushort t_msg_type = 60182;
@@ -1301,7 +1301,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60183)]
+			[MessagePortal(60183)]
 			public class c2s_get_pets:Protocol_base
 			{
 				public const ushort t_msg_type = 60183;
@@ -1329,7 +1329,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60184)]
+			[MessagePortal(60184)]
 			public class c2s_trans_pet_exp:Protocol_base
 			{
 				public const ushort t_msg_type = 60184;
@@ -1357,7 +1357,7 @@ namespace NetSocket.Request{
 					return this;
 				}
 			}
-			[MessagePortal((ushort)60185)]
+			[MessagePortal(60185)]
 			public class c2s_pet_call:Protocol_base
 			{
 				public const ushort t_msg_type = 60185;

@@ -454,7 +454,7 @@ namespace NetSocket.Request
             if (this.tmgx_pt != 0)
                 buff.write_uint(this.tmgx_pt, 32);
 
-            return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
+            return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, buff);
         }
         
         public override Iclient_requst readbyte(BitsArray buff)
@@ -480,8 +480,8 @@ namespace NetSocket.Request
                 for (i = 0; i < cnt; i++)
                 {
                     itmidx itmp = new itmidx();
-                    itmp.itemid = (int)buff.read_int(32);
-                    itmp.itemidx = (int)buff.read_int(10);
+                    itmp.itemid = buff.read_int(32);
+                    itmp.itemidx = buff.read_int(10);
                     this.pkgitmidx.Add(itmp);
                 }
             }
@@ -493,8 +493,8 @@ namespace NetSocket.Request
                 for (i = 0; i < cnt; i++)
                 {
                     itmidx itmp = new itmidx();
-                    itmp.itemid = (int)buff.read_int(32);
-                    itmp.itemidx = (int)buff.read_int(10);
+                    itmp.itemid = buff.read_int(32);
+                    itmp.itemidx = buff.read_int(10);
                     this.repoitmidx.Add(itmp);
                 }
             }
@@ -506,21 +506,21 @@ namespace NetSocket.Request
                 for (i = 0; i < cnt; i++)
                 {
                     itmidx itmp = new itmidx();
-                    itmp.itemid = (int)buff.read_int(32);
-                    itmp.itemidx = (int)buff.read_int(10);
+                    itmp.itemid = buff.read_int(32);
+                    itmp.itemidx = buff.read_int(10);
                     this.temprepoitmidx.Add(itmp);
                 }
             }
 
 
             if(buff.read_bits_available() > 1 && buff.read_bool())
-                gold = (int)buff.read_int(32);
+                gold = buff.read_int(32);
 
             if (buff.read_bits_available() > 1 && buff.read_bool())
-                yb = (int)buff.read_int(32);
+                yb = buff.read_int(32);
 
             if (buff.read_bits_available() > 1 && buff.read_bool())
-                ybpt = (int)buff.read_int(32);
+                ybpt = buff.read_int(32);
 
             // This is a 1-bit value cast to int, so once present it is 0 or 1, and the sentinel
             // shows the flag was absent.
@@ -528,16 +528,16 @@ namespace NetSocket.Request
                 ybcharge = (int)buff.read_uint(1);
 
             if (buff.read_bits_available() > 1 && buff.read_bool())
-                bndyb = (int)buff.read_int(32);
+                bndyb = buff.read_int(32);
 
             if (buff.read_bits_available() > 1 && buff.read_bool())
-                petpt = (uint)buff.read_uint(32);
+                petpt = buff.read_uint(32);
 
             if (buff.read_bits_available() > 1 && buff.read_bool())
-                fhpt = (int)buff.read_int(32);
+                fhpt = buff.read_int(32);
 
             if (buff.read_bits_available() > 1 && buff.read_bool())
-                clang = (int)buff.read_int(16);
+                clang = buff.read_int(16);
 
             // The type field is only 2 bits wide, so its values run from 0 to 3.
             if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -662,8 +662,8 @@ namespace NetSocket.Request
                         for (j = 0; j < k; j++)
                         {
                             Btatt btatt = new Btatt();
-                            btatt.id = (int)buff.read_int(7);
-                            btatt.lvl = (int)buff.read_int(10);
+                            btatt.id = buff.read_int(7);
+                            btatt.lvl = buff.read_int(10);
                             itmp.btatt.Add(btatt);
                         }
                     }
@@ -677,9 +677,9 @@ namespace NetSocket.Request
                         for (j = 0; j < k; j++)
                         {
                             Btatt btatt = new Btatt();
-                            btatt.idx = (int)buff.read_int(3);
-                            btatt.id = (int)buff.read_int(7);
-                            btatt.lvl = (int)buff.read_int(10);
+                            btatt.idx = buff.read_int(3);
+                            btatt.id = buff.read_int(7);
+                            btatt.lvl = buff.read_int(10);
                             itmp.tmpbtatt.Add(btatt);
                         }
                     }

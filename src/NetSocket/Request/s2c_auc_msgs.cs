@@ -19,7 +19,7 @@ namespace NetSocket.Request
 		public uint tm;
 	}
 
-	[MessagePortalAttribute((ushort)50200)]
+	[MessagePortalAttribute(50200)]
 	public class s2c_add_auc_itm_res : auc_itm
 	{
 		public const ushort t_msg_type = 50200;
@@ -51,7 +51,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50201)]
+	[MessagePortalAttribute(50201)]
 	public class s2c_rmv_auc_itm_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50201;
@@ -81,7 +81,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50202)]
+	[MessagePortalAttribute(50202)]
 	public class s2c_buy_auc_itm_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50202;
@@ -121,7 +121,7 @@ namespace NetSocket.Request
 	/// A shop's list: auctp 0 with a cid is that player's shop, with its income (yb) and size
 	/// (maxi).
 	/// </summary>
-	[MessagePortalAttribute((ushort)50203)]
+	[MessagePortalAttribute(50203)]
 	public class s2c_get_ply_auc_list_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50203;
@@ -171,7 +171,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50204)]
+	[MessagePortalAttribute(50204)]
 	public class s2c_fetch_auc_money_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50204;

@@ -9,7 +9,7 @@ namespace NetSocket.Request
 	/// Server reply to a delete-character request. It is decoded from a keyed Variant, not from a
 	/// bit stream.
 	/// </summary>
-	[MessagePortalAttribute((ushort)10004)]
+	[MessagePortalAttribute(10004)]
 	public class s2c_ret_del_cha_res : Protocol_base
 	{
 		public const ushort t_msg_type = 10004;
@@ -34,7 +34,7 @@ namespace NetSocket.Request
 			Dictionary<string, object> dict = new Dictionary<string, object>();
 			dict.Add("res", res);
 			dict.Add("cid", cid);
-			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_TYPE_BASE_ID), dict);
+			byte[] bytes = Package.ins.pack_type_package(t_msg_type - message_define.S2C_TYPE_BASE_ID, dict);
 			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0));
 			ms.WriteBytes(bytes);
 			return ms.OutByte();
@@ -65,7 +65,7 @@ namespace NetSocket.Request
 	/// Server reply to a create-character request. The new character arrives under the key "cha",
 	/// while the field that holds it is named chas.
 	/// </summary>
-	[MessagePortalAttribute((ushort)10005)]
+	[MessagePortalAttribute(10005)]
     public class s2c_ret_create_cha_res : Protocol_base
     {
         public const ushort t_msg_type = 10005;
@@ -93,7 +93,7 @@ namespace NetSocket.Request
 			{
 				dict.Add("cha", write_cha(chas));
 			}
-			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_TYPE_BASE_ID), dict);
+			byte[] bytes = Package.ins.pack_type_package(t_msg_type - message_define.S2C_TYPE_BASE_ID, dict);
 			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0));
 			ms.WriteBytes(bytes);
 			return ms.OutByte();
@@ -151,7 +151,7 @@ namespace NetSocket.Request
 	/// Login reply. It carries the result code, the server time, the safe string, the gm flag and
 	/// the account's character list.
 	/// </summary>
-	[MessagePortalAttribute((ushort)10002)]
+	[MessagePortalAttribute(10002)]
 	public class s2c_ret_login : Protocol_base
 	{
 		public const ushort t_msg_type = 10002;
@@ -221,7 +221,7 @@ namespace NetSocket.Request
 				vars.Add(cha);
 			}
 			dict.Add("chas", vars);
-			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_TYPE_BASE_ID), dict);
+			byte[] bytes = Package.ins.pack_type_package(t_msg_type - message_define.S2C_TYPE_BASE_ID, dict);
 			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0));
 			ms.WriteBytes(bytes);
 			return ms.OutByte();
@@ -339,7 +339,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A world-count reply that carries no fields; only its arrival matters.
 	/// </summary>
-	[MessagePortalAttribute((ushort)10006)]
+	[MessagePortalAttribute(10006)]
 	public class s2c_ret_world_count : Protocol_base
 	{
 		public const ushort t_msg_type = 10006;
@@ -357,7 +357,7 @@ namespace NetSocket.Request
 			base.writebyte();
 
 			Dictionary<string, object> dict = new Dictionary<string, object>();
-			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_TYPE_BASE_ID), dict);
+			byte[] bytes = Package.ins.pack_type_package(t_msg_type - message_define.S2C_TYPE_BASE_ID, dict);
 			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0));
 			ms.WriteBytes(bytes);
 			return ms.OutByte();
@@ -376,7 +376,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A GM command reply that carries no fields beyond the base.
 	/// </summary>
-	[MessagePortalAttribute((ushort)10050)]
+	[MessagePortalAttribute(10050)]
 	public class s2c_ret_gm_cmd_res : Protocol_base
 	{
 		public const ushort t_msg_type = 10050;
@@ -408,7 +408,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Camp info reply. cp1 and cp2 default to 0 when their key is absent.
 	/// </summary>
-	[MessagePortalAttribute((ushort)10008)]
+	[MessagePortalAttribute(10008)]
 	public class s2c_ret_camp_info : Protocol_base
 	{
 		public const ushort t_msg_type = 10008;
@@ -453,7 +453,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// RPC description reply. s2c and c2s are never filled here and stay empty.
 	/// </summary>
-	[MessagePortalAttribute((ushort)30001)]
+	[MessagePortalAttribute(30001)]
 	public class s2c_ret_rpc_desc : Protocol_base
 	{
 		public const ushort t_msg_type = 30001;
@@ -488,7 +488,7 @@ namespace NetSocket.Request
 	/// Version reply. Every version key is read without ContainsKey, so all sixteen must be present
 	/// in the server Variant.
 	/// </summary>
-	[MessagePortalAttribute((ushort)30002)]
+	[MessagePortalAttribute(30002)]
 	public class s2c_ret_ver : Protocol_base
 	{
 		public const ushort t_msg_type = 30002;
@@ -524,7 +524,7 @@ namespace NetSocket.Request
 			dict.Add("lvlver", rvi.lvlver);
 			dict.Add("mktver", rvi.mktver);
 			dict.Add("genver", rvi.genver);
-			byte[] bytes = Package.ins.pack_type_package((uint)(t_msg_type - message_define.S2C_FULL_TYPE_BASE_ID), dict);
+			byte[] bytes = Package.ins.pack_type_package(t_msg_type - message_define.S2C_FULL_TYPE_BASE_ID, dict);
 			// A full type package: the type header with the 0x40 bit set as well, kind 0xC0.
 			ms.WriteBytes(Protocol_base.make_type_pkg_header((uint)(bytes.Length + 4), 0) | 0x40);
 			ms.WriteBytes(bytes);
@@ -575,7 +575,7 @@ namespace NetSocket.Request
     /// Bit-packed notice. Each field is preceded by a presence bit; -9999999 marks a field that was
     /// not sent.
     /// </summary>
-    [MessagePortalAttribute((ushort)50001)]
+    [MessagePortalAttribute(50001)]
     public class s2c_fcm_notify : Protocol_base
     {
         public const ushort t_msg_type = 50001;
@@ -622,7 +622,7 @@ namespace NetSocket.Request
     /// PK state change. Three optional groups are read in fixed order: state, defend, then
     /// be_defend.
     /// </summary>
-    [MessagePortalAttribute((ushort)50002)]
+    [MessagePortalAttribute(50002)]
     public class s2c_pk_state_change : Protocol_base
     {
         public const ushort t_msg_type = 50002;
@@ -681,7 +681,7 @@ namespace NetSocket.Request
     /// PK value update. There are no presence bits, so the fields are read unconditionally in this
     /// order: iid (12 bits), pk_v (10 bits), rednm (3 bits). That is 25 bits in total.
     /// </summary>
-    [MessagePortalAttribute((ushort)50003)]
+    [MessagePortalAttribute(50003)]
     public class s2c_pk_v_change : Protocol_base
     {
         public const ushort t_msg_type = 50003;
@@ -716,7 +716,7 @@ namespace NetSocket.Request
         
     }
 
-    [MessagePortalAttribute((ushort)50004)]
+    [MessagePortalAttribute(50004)]
     public class s2c_line_change : Protocol_base
     {
         public const ushort t_msg_type = 50004;
@@ -762,7 +762,7 @@ namespace NetSocket.Request
     /// The achievement id is 10 bits and always present. The 32-bit tm is optional and stays 0 when
     /// absent.
     /// </summary>
-    [MessagePortalAttribute((ushort)50005)]
+    [MessagePortalAttribute(50005)]
     public class s2c_gain_achive : Protocol_base
     {
         public const ushort t_msg_type = 50005;
@@ -803,7 +803,7 @@ namespace NetSocket.Request
     /// order, then two mode-switched sections. Skipping or reordering any read shifts every later
     /// field.
     /// </summary>
-    [MessagePortalAttribute((ushort)50006)]
+    [MessagePortalAttribute(50006)]
     public class s2c_add_npcs : Protocol_base
     {
         public const ushort t_msg_type = 50006;
@@ -1066,7 +1066,7 @@ namespace NetSocket.Request
     /// Trigger effect. id is 7 bits (0 to 127). The optional x and y are 8 bits each and stay 0
     /// when absent.
     /// </summary>
-    [MessagePortalAttribute((ushort)50007)]
+    [MessagePortalAttribute(50007)]
     public class s2c_trig_eff : Protocol_base
     {
         public const ushort t_msg_type = 50007;
@@ -1108,7 +1108,7 @@ namespace NetSocket.Request
     /// Position correction for an object. Coordinates here are 14 bits (0 to 16383), wider than the
     /// 10-bit map-object coordinates.
     /// </summary>
-    [MessagePortalAttribute((ushort)50008)]
+    [MessagePortalAttribute(50008)]
     public class s2c_pos_correct : Protocol_base
     {
         public const ushort t_msg_type = 50008;
@@ -1166,7 +1166,7 @@ namespace NetSocket.Request
     /// Move broadcast: 32-bit start time, 12-bit iid, then from and to as 14-bit pairs. That is 100
     /// bits before the optional rocker flag.
     /// </summary>
-    [MessagePortalAttribute((ushort)50009)]
+    [MessagePortalAttribute(50009)]
     public class s2c_move : Protocol_base
     {
         public const ushort t_msg_type = 50009;
@@ -1234,7 +1234,7 @@ namespace NetSocket.Request
     /// <summary>
     /// Stop broadcast. face is 3 bits, so 0 to 7.
     /// </summary>
-    [MessagePortalAttribute((ushort)50010)]
+    [MessagePortalAttribute(50010)]
     public class s2c_stop : Protocol_base
     {
         public const ushort t_msg_type = 50010;
@@ -1286,7 +1286,7 @@ namespace NetSocket.Request
         }
     }
 
-    [MessagePortalAttribute((ushort)50011)]
+    [MessagePortalAttribute(50011)]
     public class s2c_stop_atk : Protocol_base
     {
         public const ushort t_msg_type = 50011;
@@ -1322,7 +1322,7 @@ namespace NetSocket.Request
     /// <summary>
     /// Attack start: 32-bit time, then attacker and target iids of 12 bits each.
     /// </summary>
-    [MessagePortalAttribute((ushort)50012)]
+    [MessagePortalAttribute(50012)]
     public class s2c_attack : Protocol_base
     {
         public const ushort t_msg_type = 50012;
@@ -1369,7 +1369,7 @@ namespace NetSocket.Request
     /// Targeted skill cast. The fixed header is 68 bits: time 32, frm_iid 12, to_iid 12, sid 12. It
     /// is followed by eight optional groups that must be read in exactly this order.
     /// </summary>
-    [MessagePortalAttribute((ushort)50013)]
+    [MessagePortalAttribute(50013)]
     public class s2c_cast_target_skill : Protocol_base
     {
         public const ushort t_msg_type = 50013;

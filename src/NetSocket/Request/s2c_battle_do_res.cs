@@ -2,7 +2,7 @@ using UnityEngine;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50230)]
+	[MessagePortalAttribute(50230)]
 	public class s2c_battle_do_res: Protocol_base{
 		public const ushort t_msg_type = 50230;
 

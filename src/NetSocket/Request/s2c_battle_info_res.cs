@@ -2,7 +2,7 @@ using UnityEngine;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50231)]
+	[MessagePortalAttribute(50231)]
 	public class s2c_battle_info_res: Protocol_base{
 		public const ushort t_msg_type = 50231;
 

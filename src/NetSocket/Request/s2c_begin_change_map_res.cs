@@ -1,7 +1,7 @@
 using Cross;
 namespace NetSocket.Request
 {
-    [MessagePortalAttribute((ushort)50057)]
+    [MessagePortalAttribute(50057)]
     public class s2c_begin_change_map_res:Protocol_base
     {
         public const ushort t_msg_type=50057;
@@ -21,7 +21,7 @@ namespace NetSocket.Request
 
             BitsArray buff = new BitsArray();
             buff.write_int(res, 16);
-            return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
+            return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, buff);
         }
 
         public override Iclient_requst readbyte(BitsArray buff)

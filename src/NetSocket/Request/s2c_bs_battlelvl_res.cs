@@ -2,7 +2,7 @@ using UnityEngine;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50228)]
+	[MessagePortalAttribute(50228)]
 	public class s2c_bs_battlelvl_res: check_lvl{
 		public const ushort t_msg_type = 50228;
 		public uint tp;

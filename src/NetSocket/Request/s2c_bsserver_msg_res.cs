@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50229)]
+	[MessagePortalAttribute(50229)]
 	public class s2c_bsserver_msg_res: Protocol_base{
 		public const ushort t_msg_type = 50229;
 		public uint tp;

@@ -1,7 +1,7 @@
 using Cross;
 namespace NetSocket.Request
 {
-    [MessagePortalAttribute((ushort)50064)]
+    [MessagePortalAttribute(50064)]
     public class s2c_buy_sold_item_res:Protocol_base
     {
         public const ushort t_msg_type=50064;

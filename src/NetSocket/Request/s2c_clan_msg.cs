@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50226)]
+	[MessagePortalAttribute(50226)]
 	public class s2c_clan_msg: Protocol_base{
 		public const ushort t_msg_type = 50226;
 		public uint tp;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NetSocket.Request
 {
-	[MessagePortalAttribute((ushort)50210)]
+	[MessagePortalAttribute(50210)]
 	public class s2c_create_clan_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50210;
@@ -26,7 +26,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50211)]
+	[MessagePortalAttribute(50211)]
 	public class s2c_join_clan_req : Protocol_base
 	{
 		public const ushort t_msg_type = 50211;
@@ -50,7 +50,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50212)]
+	[MessagePortalAttribute(50212)]
 	public class s2c_join_clan : Protocol_base
 	{
 		public const ushort t_msg_type = 50212;
@@ -74,7 +74,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50213)]
+	[MessagePortalAttribute(50213)]
 	public class s2c_pl_join_clan : Protocol_base
 	{
 		public const ushort t_msg_type = 50213;
@@ -104,7 +104,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Donation reply: what was given and what it earned.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50214)]
+	[MessagePortalAttribute(50214)]
 	public class s2c_clan_donate_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50214;
@@ -166,7 +166,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A clan change; a rename sends the new name.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50215)]
+	[MessagePortalAttribute(50215)]
 	public class s2c_clan_info_change : Protocol_base
 	{
 		public const ushort t_msg_type = 50215;
@@ -199,7 +199,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50216)]
+	[MessagePortalAttribute(50216)]
 	public class s2c_change_ply_clanc : Protocol_base
 	{
 		public const ushort t_msg_type = 50216;
@@ -223,7 +223,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50218)]
+	[MessagePortalAttribute(50218)]
 	public class s2c_clan_dismiss : Protocol_base
 	{
 		public const ushort t_msg_type = 50218;
@@ -250,7 +250,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A member left the clan (cid: the player itself, too).
 	/// </summary>
-	[MessagePortalAttribute((ushort)50209)]
+	[MessagePortalAttribute(50209)]
 	public class s2c_pl_leave_clan : Protocol_base
 	{
 		public const ushort t_msg_type = 50209;
@@ -277,7 +277,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50232)]
+	[MessagePortalAttribute(50232)]
 	public class s2c_clanter_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50232;

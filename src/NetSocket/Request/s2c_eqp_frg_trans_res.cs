@@ -1,7 +1,7 @@
 using Cross;
 namespace NetSocket.Request
 {
-    [MessagePortalAttribute((ushort)50059)]
+    [MessagePortalAttribute(50059)]
     public class s2c_eqp_frg_trans_res:Protocol_base
     {
         public const ushort t_msg_type=50059;

@@ -21,7 +21,7 @@ namespace NetSocket.Request
 
             BitsArray buff = new BitsArray();
             buff.write_int(res, 16);
-            return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
+            return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, buff);
         }
 
         public override Iclient_requst readbyte(BitsArray buff)
@@ -30,7 +30,7 @@ namespace NetSocket.Request
 
             // The whole payload is this one 16-bit code, read with read_int; nothing else follows
             // it.
-            res = buff.read_int((uint)16);
+            res = buff.read_int(16);
 
             return this;
         }

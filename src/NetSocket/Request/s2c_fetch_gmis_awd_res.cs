@@ -30,7 +30,7 @@ public class s2c_fetch_gmis_awd_res : Protocol_base
 			// res is a signed 16-bit result. The optional ids follow only when res equals 1. For
 			// any other value gmisid and vip stay 0.
 			res = buff.read_int(16);
-			if((int)(res) == 1)
+			if(res == 1)
 			{
 				// Both ids are 8 bits, and 0 is also what a missing id reads as.
 				if(buff.read_bits_available() > 1 && buff.read_bool() )

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50219)]
+	[MessagePortalAttribute(50219)]
 	public class s2c_get_clan_info_res: Protocol_base{
 		public const ushort t_msg_type = 50219;
 		public uint tp;

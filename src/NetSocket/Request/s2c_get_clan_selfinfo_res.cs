@@ -2,7 +2,7 @@ using UnityEngine;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50222)]
+	[MessagePortalAttribute(50222)]
 	public class s2c_get_clan_selfinfo_res: Protocol_base{
 		public const ushort t_msg_type = 50222;
 		public uint clana;

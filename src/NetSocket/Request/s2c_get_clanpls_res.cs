@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50223)]
+	[MessagePortalAttribute(50223)]
 	public class s2c_get_clanpls_res: Protocol_base{
 		public const ushort t_msg_type = 50223;
 		public uint begin_idx;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50220)]
+	[MessagePortalAttribute(50220)]
 	public class s2c_get_clans_list_res: Protocol_base{
 		public const ushort t_msg_type = 50220;
 		public uint begin_idx;

@@ -46,7 +46,7 @@ public class s2c_get_gmis_res : Protocol_base
 			tp = buff.read_int(3);
 			// tp 1 carries the full state: finished ids, VIP ids and the kill progress for each
 			// entry.
-			if((int)(tp) == 1)
+			if(tp == 1)
 			{
 				if(buff.read_bits_available() >= 8)
 				{
@@ -97,7 +97,7 @@ public class s2c_get_gmis_res : Protocol_base
 					}
 				}
 			}
-			else if((int)(tp) == 2)
+			else if(tp == 2)
 			{
 				gid = buff.read_uint(6);
 				if(buff.read_bits_available() >= 4)

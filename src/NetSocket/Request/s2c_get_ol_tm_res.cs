@@ -133,8 +133,8 @@ public class s2c_get_ol_tm_res : Protocol_base
 				for(i = 0; i < count; i++)
 				{
 					msg_modcnts tmpmsg_modcnts = new msg_modcnts();
-					tmpmsg_modcnts.id = (uint)buff.read_uint(32);
-					tmpmsg_modcnts.cnt = (uint)buff.read_uint(16);
+					tmpmsg_modcnts.id = buff.read_uint(32);
+					tmpmsg_modcnts.cnt = buff.read_uint(16);
 					this.awd.Add(tmpmsg_modcnts);
 				}
 			}

@@ -171,7 +171,7 @@ namespace NetSocket.Request
 				}
 				buff.write_bool(false);
 			}
-			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
+			return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, buff);
 		}
 		// A ranking's roles as readbyte reads them (tp 2's top, tp 3's lists): its count of bits bits, each cid, value, name.
 		static void WriteRanks(BitsArray buff, List<pls> ranks, uint bits)

@@ -74,88 +74,88 @@ namespace NetSocket.Request
             uint i = 0;
             uint size = 0;
             // rnk_tp and begin_idx are 8 bits each, so 0 to 255; expire_tm is a full 32 bits.
-            rnk_tp = (uint)buff.read_uint((uint)8);
-            begin_idx = (uint)buff.read_uint((uint)8);
-            expire_tm = (uint)buff.read_uint((uint)32);
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { sub_tp = (int)buff.read_uint((uint)12); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { max_cnt = (int)buff.read_uint((uint)10); }
+            rnk_tp = buff.read_uint(8);
+            begin_idx = buff.read_uint(8);
+            expire_tm = buff.read_uint(32);
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { sub_tp = (int)buff.read_uint(12); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { max_cnt = (int)buff.read_uint(10); }
             // The entry count has no presence flag. With fewer than ten bits left, infos stays
             // null. Ten bits allow up to 1023 entries.
             if (buff.read_bits_available() >= 10)
             {
-                size = (uint)buff.read_uint((uint)10);
+                size = buff.read_uint(10);
                 infos = new List<msg_rank_info>();
                 for (i = 0; i < size; ++i)
                 {
                     msg_rank_info tmp1 = new msg_rank_info();
-                    tmp1.rnkv = (uint)buff.read_uint((uint)32);
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.svrid = (int)buff.read_uint((uint)16); }
+                    tmp1.rnkv = buff.read_uint(32);
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.svrid = (int)buff.read_uint(16); }
                     if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.svrnm = buff.read_str(); }
                     if (buff.read_bits_available() > 1 && buff.read_bool())
                     {
-                        tmp1.cid = (int)buff.read_uint((uint)24);
-                        tmp1.carr = (int)buff.read_uint((uint)4);
-                        tmp1.carrlvl = (int)buff.read_uint((uint)5);
+                        tmp1.cid = (int)buff.read_uint(24);
+                        tmp1.carr = (int)buff.read_uint(4);
+                        tmp1.carrlvl = (int)buff.read_uint(5);
                         tmp1.name = buff.read_str();
-                        tmp1.sex = (int)buff.read_uint((uint)1);
-                        tmp1.vip = (int)buff.read_uint((uint)4);
-                        tmp1.camp = (int)buff.read_uint((uint)2);
+                        tmp1.sex = (int)buff.read_uint(1);
+                        tmp1.vip = (int)buff.read_uint(4);
+                        tmp1.camp = (int)buff.read_uint(2);
                     }
                     if (buff.read_bits_available() > 1 && buff.read_bool())
                     {
                         // Couple section: cid, level and career for the man, then for the woman,
                         // with both names read after them. Career levels here are 3 bits, 0 to 7,
                         // against 5 bits in the player section.
-                        tmp1.man = (int)buff.read_uint((uint)24);
-                        tmp1.mlvl = (int)buff.read_uint((uint)10);
-                        tmp1.mcarr = (int)buff.read_uint((uint)4);
-                        tmp1.mcarrlvl = (int)buff.read_uint((uint)3);
-                        tmp1.woman = (int)buff.read_uint((uint)24);
-                        tmp1.wlvl = (int)buff.read_uint((uint)10);
-                        tmp1.wcarr = (int)buff.read_uint((uint)4);
-                        tmp1.wcarrlvl = (int)buff.read_uint((uint)3);
+                        tmp1.man = (int)buff.read_uint(24);
+                        tmp1.mlvl = (int)buff.read_uint(10);
+                        tmp1.mcarr = (int)buff.read_uint(4);
+                        tmp1.mcarrlvl = (int)buff.read_uint(3);
+                        tmp1.woman = (int)buff.read_uint(24);
+                        tmp1.wlvl = (int)buff.read_uint(10);
+                        tmp1.wcarr = (int)buff.read_uint(4);
+                        tmp1.wcarrlvl = (int)buff.read_uint(3);
                         tmp1.mnm = buff.read_str();
                         tmp1.wnm = buff.read_str();
                     }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.lvl = (int)buff.read_uint((uint)10); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.resetlvl = (int)buff.read_uint((uint)4); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.lvl = (int)buff.read_uint(10); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.resetlvl = (int)buff.read_uint(4); }
                     if (buff.read_bits_available() > 1 && buff.read_bool())
                     {
-                        tmp1.ltpid = (int)buff.read_uint((uint)12);
-                        tmp1.besttm = (int)buff.read_uint((uint)20);
+                        tmp1.ltpid = (int)buff.read_uint(12);
+                        tmp1.besttm = (int)buff.read_uint(20);
                     }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.tm = (int)buff.read_uint((uint)20); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.clanid = (int)buff.read_uint((uint)20); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.tm = (int)buff.read_uint(20); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.clanid = (int)buff.read_uint(20); }
                     if (buff.read_bits_available() > 1 && buff.read_bool())
                     {
-                        tmp1.whid = (int)buff.read_uint((uint)16);
-                        tmp1.whtp = (int)buff.read_uint((uint)16);
-                        tmp1.whlv = (int)buff.read_uint((uint)4);
-                        tmp1.wexp = (int)buff.read_uint((uint)24);
+                        tmp1.whid = (int)buff.read_uint(16);
+                        tmp1.whtp = (int)buff.read_uint(16);
+                        tmp1.whlv = (int)buff.read_uint(4);
+                        tmp1.wexp = (int)buff.read_uint(24);
                     }
                     if (buff.read_bits_available() > 1 && buff.read_bool())
                     {
                         // Pet section: attper is 7 bits, 0 to 127, and pname is read last.
-                        tmp1.pid = (int)buff.read_uint((uint)16);
-                        tmp1.plvl = (int)buff.read_uint((uint)10);
-                        tmp1.qual = (int)buff.read_uint((uint)4);
-                        tmp1.rari = (int)buff.read_uint((uint)4);
-                        tmp1.attper = (int)buff.read_uint((uint)7);
+                        tmp1.pid = (int)buff.read_uint(16);
+                        tmp1.plvl = (int)buff.read_uint(10);
+                        tmp1.qual = (int)buff.read_uint(4);
+                        tmp1.rari = (int)buff.read_uint(4);
+                        tmp1.attper = (int)buff.read_uint(7);
                         tmp1.pname = buff.read_str();
                     }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.tpid = (int)buff.read_uint((uint)16); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.tpid = (int)buff.read_uint(16); }
                     // itmid and ipar are 32-bit values cast to int. In an unchecked context,
                     // values from 2147483648 up come out negative.
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.itmid = (int)buff.read_uint((uint)32); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.itmid = (int)buff.read_uint(32); }
                     if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.par = buff.read_str(); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.ipar = (int)buff.read_uint((uint)32); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp1.ipar = (int)buff.read_uint(32); }
                     infos.Add(tmp1);
                 }
             }
             // self_idx is 8 bits like begin_idx. It stays -9999999 when its flag is absent or the
             // stream has run out.
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { self_idx = (int)buff.read_uint((uint)8); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { arenaid = (int)buff.read_uint((uint)12); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { self_idx = (int)buff.read_uint(8); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { arenaid = (int)buff.read_uint(12); }
 
             return this;
         }

@@ -5,7 +5,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Buy reply. res 1 is success; each price that was paid is sent, the others stay -9999999.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50062)]
+	[MessagePortalAttribute(50062)]
 	public class s2c_buy_item_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50062;
@@ -109,7 +109,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Item list: sold 0 is the bag, 2 the warehouse and 3 the temporary store.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50065)]
+	[MessagePortalAttribute(50065)]
 	public class s2c_get_items_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50065;
@@ -148,7 +148,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Split reply: frm is the stack split from, to the new stack.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50066)]
+	[MessagePortalAttribute(50066)]
 	public class s2c_split_item_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50066;
@@ -202,7 +202,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Combine reply: to is the stack combined into, frm the source with what is left of it.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50067)]
+	[MessagePortalAttribute(50067)]
 	public class s2c_combine_item_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50067;
@@ -253,7 +253,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50068)]
+	[MessagePortalAttribute(50068)]
 	public class s2c_use_uitem_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50068;
@@ -283,7 +283,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// The answer to c2s_change_eqp: rmv lists the worn ids taken off (to the bag), add the piece put on.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50069)]
+	[MessagePortalAttribute(50069)]
 	public class s2c_change_eqp_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50069;
@@ -317,7 +317,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Another player's equipment: rmv lists the ids taken off, add the piece put on.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50070)]
+	[MessagePortalAttribute(50070)]
 	public class s2c_other_eqp_change : Protocol_base
 	{
 		public const ushort t_msg_type = 50070;
@@ -348,7 +348,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50071)]
+	[MessagePortalAttribute(50071)]
 	public class s2c_delete_item_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50071;
@@ -378,7 +378,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50072)]
+	[MessagePortalAttribute(50072)]
 	public class s2c_eqp_forge_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50072;
@@ -439,7 +439,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50103)]
+	[MessagePortalAttribute(50103)]
 	public class s2c_itm_merge_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50103;

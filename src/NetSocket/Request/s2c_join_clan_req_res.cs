@@ -2,7 +2,7 @@ using UnityEngine;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50225)]
+	[MessagePortalAttribute(50225)]
 	public class s2c_join_clan_req_res: Protocol_base{
 		public const ushort t_msg_type = 50225;
 		/// <summary>

@@ -9,7 +9,7 @@ namespace NetSocket.Request
 	/// This port number and t_msg_type must stay equal, because the constructor stamps msg_type_
 	/// from the constant.
 	/// </summary>
-	[MessagePortal((ushort)50050)]
+	[MessagePortal(50050)]
 	public class s2c_join_world_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50050;
@@ -690,7 +690,7 @@ namespace NetSocket.Request
 				buff.write_uint(month_card.day, 8);
 				optInt(month_card.can_fatch, 4);
 			}
-			return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
+			return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, buff);
 		}
 
 		/// <summary>

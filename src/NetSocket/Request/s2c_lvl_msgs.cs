@@ -3,7 +3,7 @@ using Cross;
 
 namespace NetSocket.Request
 {
-	[MessagePortalAttribute((ushort)50233)]
+	[MessagePortalAttribute(50233)]
 	public class s2c_lvl_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50233;
@@ -30,7 +30,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// The cross-server arena: fights, wins, losses, points today and yesterday, yesterday's award.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50235)]
+	[MessagePortalAttribute(50235)]
 	public class s2c_arena : Protocol_base
 	{
 		public const ushort t_msg_type = 50235;
@@ -72,7 +72,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50237)]
+	[MessagePortalAttribute(50237)]
 	public class s2c_mod_lvl_selfpvpinfo : Protocol_base
 	{
 		public const ushort t_msg_type = 50237;
@@ -96,7 +96,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50238)]
+	[MessagePortalAttribute(50238)]
 	public class s2c_lvl_side_info : Protocol_base
 	{
 		public const ushort t_msg_type = 50238;
@@ -120,7 +120,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50239)]
+	[MessagePortalAttribute(50239)]
 	public class s2c_lvl_pvpinfo_board_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50239;
@@ -161,7 +161,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A match found: the level and the opponent.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50240)]
+	[MessagePortalAttribute(50240)]
 	public class s2c_check_in_lvl_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50240;
@@ -197,7 +197,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// The copy made: its instance, which the player then enters.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50241)]
+	[MessagePortalAttribute(50241)]
 	public class s2c_create_lvl_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50241;
@@ -228,7 +228,7 @@ namespace NetSocket.Request
 	/// The level entered (its template and instance llid), its end and join times, and the kills
 	/// left.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50242)]
+	[MessagePortalAttribute(50242)]
 	public class s2c_enter_lvl_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50242;
@@ -321,7 +321,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// The copies open to the player (c2s_get_associate_lvls' answer): each one's instance, template, difficulty and end.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50243)]
+	[MessagePortalAttribute(50243)]
 	public class s2c_get_associate_lvls_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50243;
@@ -361,7 +361,7 @@ namespace NetSocket.Request
 	/// The player's records in levels (c2s_get_lvl_cnt_info's answer): each level's template and
 	/// the best time of each difficulty cleared.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50244)]
+	[MessagePortalAttribute(50244)]
 	public class s2c_get_lvl_info_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50244;
@@ -405,7 +405,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50245)]
+	[MessagePortalAttribute(50245)]
 	public class s2c_lvl_get_prize_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50245;
@@ -429,7 +429,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50246)]
+	[MessagePortalAttribute(50246)]
 	public class s2c_leave_lvl : Protocol_base
 	{
 		public const ushort t_msg_type = 50246;
@@ -453,7 +453,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50247)]
+	[MessagePortalAttribute(50247)]
 	public class s2c_close_lvl_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50247;
@@ -480,7 +480,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50248)]
+	[MessagePortalAttribute(50248)]
 	public class s2c_lvl_err_msg : Protocol_base
 	{
 		public const ushort t_msg_type = 50248;
@@ -516,7 +516,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A level's end: whether it was won and when it closes.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50249)]
+	[MessagePortalAttribute(50249)]
 	public class s2c_lvl_fin : Protocol_base
 	{
 		public const ushort t_msg_type = 50249;
@@ -546,7 +546,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50250)]
+	[MessagePortalAttribute(50250)]
 	public class s2c_lvl_km : Protocol_base
 	{
 		public const ushort t_msg_type = 50250;
@@ -574,7 +574,7 @@ namespace NetSocket.Request
 	/// The online arena, by tp: 2 the ladder, 3 the logs, 4 one's own place, 6 the award, 7 the
 	/// players to challenge, 8 the challenge count.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50177)]
+	[MessagePortalAttribute(50177)]
 	public class s2c_olarena_ladder : Protocol_base
 	{
 		public const ushort t_msg_type = 50177;

@@ -1,7 +1,7 @@
 using Cross;
 namespace NetSocket.Request
 {
-    [MessagePortalAttribute((ushort)50060)]
+    [MessagePortalAttribute(50060)]
     public class s2c_lvl_up:Protocol_base
     {
         public const ushort t_msg_type=50060;

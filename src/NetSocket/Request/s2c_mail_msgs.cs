@@ -6,7 +6,7 @@ namespace NetSocket.Request
 	/// Mail list: the player's mails (glbmail 0) or the global ones (glbmail 1); with the global ones,
 	/// those whose attachment the player took (glbmaillist, which MsgManager keeps as such).
 	/// </summary>
-	[MessagePortalAttribute((ushort)50152)]
+	[MessagePortalAttribute(50152)]
 	public class s2c_get_mail_list : Protocol_base
 	{
 		public const ushort t_msg_type = 50152;
@@ -64,7 +64,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// One mail, with its attachment in itm.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50153)]
+	[MessagePortalAttribute(50153)]
 	public class s2c_get_mail : Protocol_base
 	{
 		public const ushort t_msg_type = 50153;
@@ -127,7 +127,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50154)]
+	[MessagePortalAttribute(50154)]
 	public class s2c_get_mail_item_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50154;
@@ -171,7 +171,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50155)]
+	[MessagePortalAttribute(50155)]
 	public class s2c_send_mail_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50155;
@@ -198,7 +198,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50156)]
+	[MessagePortalAttribute(50156)]
 	public class s2c_lock_mail_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50156;
@@ -225,7 +225,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A new mail: mail is a player's mail, glbmail a global one.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50157)]
+	[MessagePortalAttribute(50157)]
 	public class s2c_got_new_mail : Protocol_base
 	{
 		public const ushort t_msg_type = 50157;
@@ -261,7 +261,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50158)]
+	[MessagePortalAttribute(50158)]
 	public class s2c_del_mail_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50158;

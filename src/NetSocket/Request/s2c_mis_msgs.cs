@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NetSocket.Request
 {
-	[MessagePortalAttribute((ushort)50108)]
+	[MessagePortalAttribute(50108)]
 	public class s2c_rmis_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50108;
@@ -68,7 +68,7 @@ namespace NetSocket.Request
 	/// Daily missions: the accepted and finished ids, the progress, and the one asked about with
 	/// its count.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50109)]
+	[MessagePortalAttribute(50109)]
 	public class s2c_dmis_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50109;
@@ -140,7 +140,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50110)]
+	[MessagePortalAttribute(50110)]
 	public class s2c_accept_mis_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50110;
@@ -173,7 +173,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50111)]
+	[MessagePortalAttribute(50111)]
 	public class s2c_comit_mis_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50111;
@@ -206,7 +206,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A taken mission's progress changed (a monster of its goal killed): its record as it is now.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50112)]
+	[MessagePortalAttribute(50112)]
 	public class s2c_mis_data_modify : Protocol_base
 	{
 		public const ushort t_msg_type = 50112;
@@ -236,7 +236,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50114)]
+	[MessagePortalAttribute(50114)]
 	public class s2c_get_mis_line_state_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50114;
@@ -274,7 +274,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50116)]
+	[MessagePortalAttribute(50116)]
 	public class s2c_lvlmis_changed : Protocol_base
 	{
 		public const ushort t_msg_type = 50116;
@@ -301,7 +301,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// The tower: the chapter and floor reached, whether it is entered, and the resets left.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50117)]
+	[MessagePortalAttribute(50117)]
 	public class s2c_get_lvlmis_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50117;
@@ -363,7 +363,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50106)]
+	[MessagePortalAttribute(50106)]
 	public class s2c_achieve_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50106;
@@ -391,7 +391,7 @@ namespace NetSocket.Request
 	/// Awards, by tp: 1 daily and sign-in awards, 3 the cross-server week ranks, 4 awded, 5 id, 16
 	/// sign-in, 21/22 the win streak, 25 the camp points, 28 the arena's yesterday award.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50100)]
+	[MessagePortalAttribute(50100)]
 	public class s2c_award_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50100;

@@ -1,7 +1,7 @@
 using Cross;
 namespace NetSocket.Request
 {
-    [MessagePortalAttribute((ushort)50061)]
+    [MessagePortalAttribute(50061)]
     public class s2c_mod_exp:Protocol_base
     {
         public const ushort t_msg_type=50061;

@@ -6,7 +6,7 @@ namespace NetSocket.Request
     /// Monster entries in view; the 50055 id must match msg_type_ set in the constructor and
     /// t_msg_type.
     /// </summary>
-    [MessagePortalAttribute((ushort)50055)]
+    [MessagePortalAttribute(50055)]
     public class s2c_monster_enter_zone:Protocol_base
     {
         public const ushort t_msg_type=50055;
@@ -69,7 +69,7 @@ namespace NetSocket.Request
                     pp.y = buff.read_uint(15);
                     // Speed travels as a 10-bit whole number (0 to 1023) and is only widened to
                     // float here.
-                    pp._speed = (float)buff.read_uint(10);
+                    pp._speed = buff.read_uint(10);
 
                     pp.face = buff.read_uint(3);
                     pp.invisible = buff.read_uint(2);

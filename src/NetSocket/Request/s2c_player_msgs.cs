@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NetSocket.Request
 {
-	[MessagePortalAttribute((ushort)50051)]
+	[MessagePortalAttribute(50051)]
 	public class s2c_player_show_info : Protocol_base
 	{
 		public const ushort t_msg_type = 50051;
@@ -40,7 +40,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50052)]
+	[MessagePortalAttribute(50052)]
 	public class s2c_player_detail_info : Protocol_base
 	{
 		public const ushort t_msg_type = 50052;
@@ -77,7 +77,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50053)]
+	[MessagePortalAttribute(50053)]
 	public class s2c_player_enter_zone : Protocol_base
 	{
 		public const ushort t_msg_type = 50053;

@@ -2,7 +2,7 @@ using UnityEngine;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50221)]
+	[MessagePortalAttribute(50221)]
 	public class s2c_query_clan_id_res: Protocol_base{
 		public const ushort t_msg_type = 50221;
 		public uint id;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Cross;
 
 namespace NetSocket.Request {
-	[MessagePortalAttribute((ushort)50224)]
+	[MessagePortalAttribute(50224)]
 	public class s2c_query_clinfo_res: Protocol_base{
 		public const ushort t_msg_type = 50224;
 		public uint id;

@@ -241,34 +241,34 @@ namespace NetSocket.Request
             name = buff.read_str();
             // Fixed fields have no presence flag. Their widths cap the values: cid at 16777215,
             // level at 1023, sex at 0 or 1, camp at 0 to 3.
-            cid = buff.read_uint((uint)24);
-            level = buff.read_uint((uint)10);
-            carr = buff.read_uint((uint)4);
-            carrlvl = buff.read_uint((uint)5);
-            sex = buff.read_uint((uint)1);
-            camp = buff.read_uint((uint)2);
-            combpt = buff.read_uint((uint)24);
+            cid = buff.read_uint(24);
+            level = buff.read_uint(10);
+            carr = buff.read_uint(4);
+            carrlvl = buff.read_uint(5);
+            sex = buff.read_uint(1);
+            camp = buff.read_uint(2);
+            combpt = buff.read_uint(24);
             // Optional-field pattern: more than one bit must remain, enough for the presence flag
             // plus data. If fewer bits remain or the flag is clear, the field keeps its
             // initializer. A stream that ends early therefore leaves every later optional field at
             // its default.
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { marryid = (int)buff.read_uint((uint)16); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { mate_cid = (int)buff.read_uint((uint)24); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { marry_lv = (int)buff.read_uint((uint)8); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { sweetlevel = (int)buff.read_uint((uint)10); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { marryid = (int)buff.read_uint(16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { mate_cid = (int)buff.read_uint(24); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { marry_lv = (int)buff.read_uint(8); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { sweetlevel = (int)buff.read_uint(10); }
             //n
             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 6)
             {
                 // Reached only when the flag was set and six bits remained after it. Otherwise the
                 // flag is spent and the list stays null. The count allows at most 63 entries of 32
                 // bits each.
-                uint size2 = (uint)buff.read_uint((uint)6);
+                uint size2 = buff.read_uint(6);
                 shield_skill = new List<msg_shield_skill>();
                 for (uint i2 = 0; i2 < size2; ++i2)
                 {
                     msg_shield_skill tmp3 = new msg_shield_skill();
-                    tmp3.skid = (uint)buff.read_uint((uint)16);
-                    tmp3.sklvl = (uint)buff.read_uint((uint)16);
+                    tmp3.skid = buff.read_uint(16);
+                    tmp3.sklvl = buff.read_uint(16);
                     shield_skill.Add(tmp3);
                 }
             }
@@ -276,13 +276,13 @@ namespace NetSocket.Request
             // sklvl per entry.
             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 6)
             {
-                uint size2 = (uint)buff.read_uint((uint)6);
+                uint size2 = buff.read_uint(6);
                 marry_tree_skill = new List<msg_shield_skill>();
                 for (uint i2 = 0; i2 < size2; ++i2)
                 {
                     msg_shield_skill tmp3 = new msg_shield_skill();
-                    tmp3.skid = (uint)buff.read_uint((uint)16);
-                    tmp3.sklvl = (uint)buff.read_uint((uint)16);
+                    tmp3.skid = buff.read_uint(16);
+                    tmp3.sklvl = buff.read_uint(16);
                     marry_tree_skill.Add(tmp3);
                 }
             }
@@ -290,80 +290,80 @@ namespace NetSocket.Request
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 pro_shield = new msg_pro_shield();
-                pro_shield.line = (uint)buff.read_uint((uint)7);
-                pro_shield.line_lvl = (uint)buff.read_uint((uint)7);
+                pro_shield.line = buff.read_uint(7);
+                pro_shield.line_lvl = buff.read_uint(7);
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 iron_shield = new msg_pro_shield();
-                iron_shield.line = (uint)buff.read_uint((uint)7);
-                iron_shield.line_lvl = (uint)buff.read_uint((uint)7);
+                iron_shield.line = buff.read_uint(7);
+                iron_shield.line_lvl = buff.read_uint(7);
             }
             // These four VIP levels are 5 bits each, 0 to 31.
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { pvip = (uint)buff.read_uint((uint)5); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { ypvip = (uint)buff.read_uint((uint)5); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { platvip = (uint)buff.read_uint((uint)5); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { platyvip = (uint)buff.read_uint((uint)5); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { pvip = buff.read_uint(5); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { ypvip = buff.read_uint(5); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { platvip = buff.read_uint(5); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { platyvip = buff.read_uint(5); }
             //n
             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 4)
             {
                 // A 4-bit count allows at most 15 platform entries. Each entry starts with an
                 // unconditional string, then its own four optional 5-bit VIP levels.
-                uint size2 = (uint)buff.read_uint((uint)4);
+                uint size2 = buff.read_uint(4);
                 pvipinfo = new List<msg_pvipinfo>();
                 for (uint i2 = 0; i2 < size2; ++i2)
                 {
                     msg_pvipinfo tmp3 = new msg_pvipinfo();
                     tmp3.pf = buff.read_str();
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.pvip = (uint)buff.read_uint((uint)5); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.ypvip = (uint)buff.read_uint((uint)5); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.platvip = (uint)buff.read_uint((uint)5); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.platyvip = (uint)buff.read_uint((uint)5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.pvip = buff.read_uint(5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.ypvip = buff.read_uint(5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.platvip = buff.read_uint(5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.platyvip = buff.read_uint(5); }
                     pvipinfo.Add(tmp3);
                 }
             }
             // Read unconditionally between optional fields, so the stream must still hold 8 bits
             // here.
-            noblv = (uint)buff.read_uint((uint)8);
+            noblv = buff.read_uint(8);
             if (buff.read_bits_available() > 1 && buff.read_bool()) { nobshow = buff.read_bool(); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { svrid = (uint)buff.read_uint((uint)16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { svrid = buff.read_uint(16); }
             if (buff.read_bits_available() > 1 && buff.read_bool()) { svrnm = buff.read_str(); }
             // One flag covers this whole block of nine fields. map_id ranges 0 to 4095, and x and
             // y are 15 bits each, 0 to 32767.
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 online = buff.read_bool();
-                map_id = (uint)buff.read_uint((uint)12);
+                map_id = buff.read_uint(12);
                 // pk_v is the only value in this block read with read_int.
-                pk_v = buff.read_int((uint)10);
-                rednm = (uint)buff.read_uint((uint)3);
-                km = (uint)buff.read_uint((uint)24);
-                kp = (uint)buff.read_uint((uint)24);
-                x = (uint)buff.read_uint((uint)15);
-                y = (uint)buff.read_uint((uint)15);
+                pk_v = buff.read_int(10);
+                rednm = buff.read_uint(3);
+                km = buff.read_uint(24);
+                kp = buff.read_uint(24);
+                x = buff.read_uint(15);
+                y = buff.read_uint(15);
                 is_end = buff.read_bool();
             }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { resetlvl = (uint)buff.read_uint((uint)4); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { clanid = (uint)buff.read_uint((uint)20); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { teamid = (uint)buff.read_uint((uint)12); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { resetlvl = buff.read_uint(4); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { clanid = buff.read_uint(20); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { teamid = buff.read_uint(12); }
             //n
             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 5)
             {
                 // A 5-bit count allows at most 31 equipment entries.
-                uint size2 = (uint)buff.read_uint((uint)5);
+                uint size2 = buff.read_uint(5);
                 equip = new List<EquipInfo>();
                 for (uint i2 = 0; i2 < size2; ++i2)
                 {
                     EquipInfo tmp3 = new EquipInfo();
                     // These eight equipment fields carry no presence flag and are always read in
                     // this order.
-                    tmp3.id = (uint)buff.read_uint((uint)32);
-                    tmp3.tpid = (uint)buff.read_uint((uint)16);
-                    tmp3.flvl = (uint)buff.read_uint((uint)5);
-                    tmp3.fpt = (uint)buff.read_uint((uint)30);
-                    tmp3.fp = (uint)buff.read_uint((uint)22);
-                    tmp3.exatt = (int)buff.read_uint((uint)22);
-                    tmp3.flag = (uint)buff.read_uint((uint)24);
+                    tmp3.id = buff.read_uint(32);
+                    tmp3.tpid = buff.read_uint(16);
+                    tmp3.flvl = buff.read_uint(5);
+                    tmp3.fpt = buff.read_uint(30);
+                    tmp3.fp = buff.read_uint(22);
+                    tmp3.exatt = (int)buff.read_uint(22);
+                    tmp3.flag = buff.read_uint(24);
                     tmp3.bnd = buff.read_bool();
                     //n
                     if (buff.read_bits_available() > 3)
@@ -371,27 +371,27 @@ namespace NetSocket.Request
                         // The stone count has no presence flag. It is read only when more than
                         // three bits remain; otherwise stn is not assigned here. There are at most
                         // 7 stones.
-                        uint size4 = (uint)buff.read_uint((uint)3);
+                        uint size4 = buff.read_uint(3);
                         tmp3.stn = new List<StoneInfo>();
                         for (uint i4 = 0; i4 < size4; ++i4)
                         {
                             StoneInfo tmp5 = new StoneInfo();
-                            tmp5.id = (uint)buff.read_uint((uint)32);
-                            tmp5.tpid = (uint)buff.read_uint((uint)16);
+                            tmp5.id = buff.read_uint(32);
+                            tmp5.tpid = buff.read_uint(16);
                             tmp5.bnd = buff.read_bool();
-                            tmp5.idx = (uint)buff.read_uint((uint)3);
+                            tmp5.idx = buff.read_uint(3);
                             tmp5.is_active = (Variant)buff.read_bool();
                             tmp3.stn.Add(tmp5);
                         }
                     }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.dura = (uint)buff.read_uint((uint)16); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.expire = (uint)buff.read_uint((uint)32); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.veriex_cnt = (uint)buff.read_uint((uint)3); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.dura = buff.read_uint(16); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.expire = buff.read_uint(32); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.veriex_cnt = buff.read_uint(3); }
                     // bcnt, kcnt and brk share one flag.
                     if (buff.read_bits_available() > 1 && buff.read_bool())
                     {
-                        tmp3.bcnt = (uint)buff.read_uint((uint)24);
-                        tmp3.kcnt = (uint)buff.read_uint((uint)24);
+                        tmp3.bcnt = buff.read_uint(24);
+                        tmp3.kcnt = buff.read_uint(24);
                         tmp3.brk = buff.read_bool();
                     }
                     if (buff.read_bits_available() > 1 && buff.read_bool())
@@ -399,37 +399,37 @@ namespace NetSocket.Request
                         // Created only when its flag is set; both of its fields are full 32-bit
                         // values.
                         AdditionAttInfo tmp4 = new AdditionAttInfo();
-                        tmp4.att_id = (uint)buff.read_uint((uint)32);
-                        tmp4.att_lvl = (uint)buff.read_uint((uint)32);
+                        tmp4.att_id = buff.read_uint(32);
+                        tmp4.att_lvl = buff.read_uint(32);
 						tmp3.addition_att = tmp4;
                     }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.fh = (uint)buff.read_uint((uint)5); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.aw = (int)buff.read_uint((uint)10); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.aw_sk = (int)buff.read_uint((uint)12); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.aw_sk_lvl = (int)buff.read_uint((uint)10); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.grdlvl = (int)buff.read_uint((uint)5); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.fpe_lvl = (int)buff.read_uint((uint)5); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.suit_lvl = (int)buff.read_uint((uint)5); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.gs_lvl = (int)buff.read_uint((uint)16); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.fh = buff.read_uint(5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.aw = (int)buff.read_uint(10); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.aw_sk = (int)buff.read_uint(12); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.aw_sk_lvl = (int)buff.read_uint(10); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.grdlvl = (int)buff.read_uint(5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.fpe_lvl = (int)buff.read_uint(5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.suit_lvl = (int)buff.read_uint(5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.gs_lvl = (int)buff.read_uint(16); }
                     // A 32-bit value cast to int. In an unchecked context, a value of 2147483648
                     // or more comes out negative.
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.gs_exp = (int)buff.read_uint((uint)32); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.gs_achive = (int)buff.read_uint((uint)5); }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.gs_lock = (int)buff.read_uint((uint)5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.gs_exp = (int)buff.read_uint(32); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.gs_achive = (int)buff.read_uint(5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.gs_lock = (int)buff.read_uint(5); }
                     // btatt
                     if (buff.read_bits_available() > 1 && buff.read_bool())
                     {
                         // The list is created before the 3-bit count is read, so a set flag always
                         // yields a list, possibly empty, with at most 7 entries.
                         tmp3.btatt = new List<Btatt>();
-                        uint size3 = (uint)buff.read_uint((uint)3);
+                        uint size3 = buff.read_uint(3);
                         for (uint i3 = 0; i3 < size3; ++i3)
                         {
                             Btatt pk = new Btatt();
                             // id and lvl are read with read_int, unlike the unsigned reads around
                             // them.
-                            pk.id = (int)buff.read_int((uint)7);
-                            pk.lvl = (int)buff.read_int((uint)10);
+                            pk.id = buff.read_int(7);
+                            pk.lvl = buff.read_int(10);
                             tmp3.btatt.Add(pk);
                         }
                     }
@@ -437,24 +437,24 @@ namespace NetSocket.Request
                     if (buff.read_bits_available() > 1 && buff.read_bool())
                     {
                         tmp3.tmpbtatt = new List<Btatt>();
-                        uint size3 = (uint)buff.read_uint((uint)3);
+                        uint size3 = buff.read_uint(3);
                         for (uint i3 = 0; i3 < size3; ++i3)
                         {
                             Btatt pk = new Btatt();
                             // tmpbtatt entries carry a 3-bit idx before id and lvl, so each takes
                             // 20 bits against 17 for a btatt entry.
-                            pk.idx = (int)buff.read_int((uint)3);
-                            pk.id = (int)buff.read_int((uint)7);
-                            pk.lvl = (int)buff.read_int((uint)10);
+                            pk.idx = buff.read_int(3);
+                            pk.id = buff.read_int(7);
+                            pk.lvl = buff.read_int(10);
                             tmp3.tmpbtatt.Add(pk);
                         }
                     }
-                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.t_lvl = (uint)buff.read_uint((uint)5); }
+                    if (buff.read_bits_available() > 1 && buff.read_bool()) { tmp3.t_lvl = buff.read_uint(5); }
                     // avatar_id and avatar_expire share one flag.
                     if (buff.read_bits_available() > 1 && buff.read_bool())
                     {
-                        tmp3.avatar_id = (uint)buff.read_uint((uint)32);
-                        tmp3.avatar_expire = (uint)buff.read_uint((uint)32);
+                        tmp3.avatar_id = buff.read_uint(32);
+                        tmp3.avatar_expire = buff.read_uint(32);
                     }
                     equip.Add(tmp3);
                 }
@@ -464,41 +464,41 @@ namespace NetSocket.Request
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 edu_equip = new msg_edu_equip();
-                edu_equip.id = (uint)buff.read_uint((uint)12);
-                edu_equip.line = (uint)buff.read_uint((uint)12);
-                edu_equip.line_lvl = (uint)buff.read_uint((uint)12);
+                edu_equip.id = buff.read_uint(12);
+                edu_equip.line = buff.read_uint(12);
+                edu_equip.line_lvl = buff.read_uint(12);
                 edu_equip.is_active = buff.read_bool();
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 edu_weapon = new msg_edu_weapon();
-                edu_weapon.id = (uint)buff.read_uint((uint)12);
-                edu_weapon.line = (uint)buff.read_uint((uint)12);
-                edu_weapon.line_lvl = (uint)buff.read_uint((uint)12);
+                edu_weapon.id = buff.read_uint(12);
+                edu_weapon.line = buff.read_uint(12);
+                edu_weapon.line_lvl = buff.read_uint(12);
                 edu_weapon.is_active = buff.read_bool();
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 edu_pet = new msg_edu_pet();
-                edu_pet.id = (uint)buff.read_uint((uint)12);
-                edu_pet.line = (uint)buff.read_uint((uint)12);
-                edu_pet.line_lvl = (uint)buff.read_uint((uint)12);
+                edu_pet.id = buff.read_uint(12);
+                edu_pet.line = buff.read_uint(12);
+                edu_pet.line_lvl = buff.read_uint(12);
                 edu_pet.is_active = buff.read_bool();
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 edu_baobao = new msg_edu_baobao();
-                edu_baobao.id = (uint)buff.read_uint((uint)12);
-                edu_baobao.line = (uint)buff.read_uint((uint)12);
-                edu_baobao.line_lvl = (uint)buff.read_uint((uint)12);
+                edu_baobao.id = buff.read_uint(12);
+                edu_baobao.line = buff.read_uint(12);
+                edu_baobao.line_lvl = buff.read_uint(12);
                 edu_baobao.is_active = buff.read_bool();
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 edu_wing = new msg_edu_wing();
-                edu_wing.id = (uint)buff.read_uint((uint)12);
-                edu_wing.line = (uint)buff.read_uint((uint)12);
-                edu_wing.line_lvl = (uint)buff.read_uint((uint)12);
+                edu_wing.id = buff.read_uint(12);
+                edu_wing.line = buff.read_uint(12);
+                edu_wing.line_lvl = buff.read_uint(12);
                 edu_wing.is_active = buff.read_bool();
             }
             //n
@@ -506,138 +506,138 @@ namespace NetSocket.Request
             {
                 // An 8-bit count allows at most 255 entries of 68 bits each: three 12-bit values
                 // plus a 32-bit expire.
-                uint size2 = (uint)buff.read_uint((uint)8);
+                uint size2 = buff.read_uint(8);
                 education = new List<education>();
                 for (uint i2 = 0; i2 < size2; ++i2)
                 {
                     // Qualified because, inside this class, the simple name education refers to
                     // the list field.
                     global::education tmp3 = new global::education();
-                    tmp3.id = (uint)buff.read_uint((uint)12);
-                    tmp3.line = (uint)buff.read_uint((uint)12);
-                    tmp3.line_lvl = (uint)buff.read_uint((uint)12);
-                    tmp3.expire = (uint)buff.read_uint((uint)32);
+                    tmp3.id = buff.read_uint(12);
+                    tmp3.line = buff.read_uint(12);
+                    tmp3.line_lvl = buff.read_uint(12);
+                    tmp3.expire = buff.read_uint(32);
                     education.Add(tmp3);
                 }
             }
             // Eight 24-bit totals. The last four start at -9999999. A decoded 24-bit value is at
             // most 16777215, so for these the sentinel can only mean absent.
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_flvl_total_lvl = (uint)buff.read_uint((uint)24); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_stone_total_lvl = (uint)buff.read_uint((uint)24); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_talent_total_lvl = (uint)buff.read_uint((uint)24); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_fh_total_lvl = (uint)buff.read_uint((uint)24); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_grdlvl_total_lvl = (int)buff.read_uint((uint)24); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_suit_total_lvl = (int)buff.read_uint((uint)24); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_aw_total_lvl_id = (int)buff.read_uint((uint)24); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_fpe_total_lvl_id = (int)buff.read_uint((uint)24); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { hp = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { max_hp = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { str = (uint)buff.read_uint((uint)16); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { agi = (uint)buff.read_uint((uint)16); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { con = (uint)buff.read_uint((uint)16); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { inte = (uint)buff.read_uint((uint)16); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk = (uint)buff.read_uint((uint)32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_flvl_total_lvl = buff.read_uint(24); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_stone_total_lvl = buff.read_uint(24); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_talent_total_lvl = buff.read_uint(24); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_fh_total_lvl = buff.read_uint(24); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_grdlvl_total_lvl = (int)buff.read_uint(24); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_suit_total_lvl = (int)buff.read_uint(24); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_aw_total_lvl_id = (int)buff.read_uint(24); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { eqp_fpe_total_lvl_id = (int)buff.read_uint(24); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { hp = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { max_hp = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { str = buff.read_uint(16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { agi = buff.read_uint(16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { con = buff.read_uint(16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { inte = buff.read_uint(16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk = buff.read_uint(32); }
             // Each of these pairs shares one flag: atk_min with atk_max, def with def_add, mdef
             // with mdef_add, matk with matk_add.
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
-                atk_min = (uint)buff.read_uint((uint)32);
-                atk_max = (uint)buff.read_uint((uint)32);
+                atk_min = buff.read_uint(32);
+                atk_max = buff.read_uint(32);
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
-                def = (uint)buff.read_uint((uint)32);
-                def_add = (uint)buff.read_uint((uint)32);
+                def = buff.read_uint(32);
+                def_add = buff.read_uint(32);
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
-                mdef = (uint)buff.read_uint((uint)32);
-                mdef_add = (uint)buff.read_uint((uint)32);
+                mdef = buff.read_uint(32);
+                mdef_add = buff.read_uint(32);
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
-                matk = (uint)buff.read_uint((uint)32);
-                matk_add = (uint)buff.read_uint((uint)32);
+                matk = buff.read_uint(32);
+                matk_add = buff.read_uint(32);
             }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_rate = (uint)buff.read_uint((uint)16); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { miss_rate = (uint)buff.read_uint((uint)16); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { exatk = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { mexatk = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { matk_rate = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { matk_rate_add = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { mmiss_rate = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { mmiss_rate_add = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_mul = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { def_mul = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { mdef_mul = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { hp_mul = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { extra_add_all_atk_val = (uint)buff.read_uint((uint)32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_rate = buff.read_uint(16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { miss_rate = buff.read_uint(16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { exatk = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { mexatk = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { matk_rate = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { matk_rate_add = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { mmiss_rate = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { mmiss_rate_add = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_mul = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { def_mul = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { mdef_mul = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { hp_mul = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { extra_add_all_atk_val = buff.read_uint(32); }
             // Unlike its neighbours, this 32-bit value is cast to int. In an unchecked context,
             // 4294967295 decodes as -1.
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { extra_sub_all_atk_val = (int)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { direct_add_all_atk = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { direct_sub_all_atk_bak = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { direct_sub_def = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { direct_sub_atker_atk = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { exper_add = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { exdmg = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { mexper_add = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_add = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { matk_mul = (uint)buff.read_uint((uint)32); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { mp = (uint)buff.read_uint((uint)32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { extra_sub_all_atk_val = (int)buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { direct_add_all_atk = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { direct_sub_all_atk_bak = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { direct_sub_def = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { direct_sub_atker_atk = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { exper_add = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { exdmg = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { mexper_add = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_add = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { matk_mul = buff.read_uint(32); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { mp = buff.read_uint(32); }
             //n
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 // A 4-bit count allows at most 15 entries of 32 bits each: 8 plus 20 plus 4.
-                uint size2 = (uint)buff.read_uint((uint)4);
+                uint size2 = buff.read_uint(4);
                 nob_break = new List<msg_nob_break>();
                 for (uint i2 = 0; i2 < size2; ++i2)
                 {
                     msg_nob_break tmp3 = new msg_nob_break();
-                    tmp3.lvl = (uint)buff.read_uint((uint)8);
-                    tmp3.exp = (uint)buff.read_uint((uint)20);
-                    tmp3.nobtp = (uint)buff.read_uint((uint)4);
+                    tmp3.lvl = buff.read_uint(8);
+                    tmp3.exp = buff.read_uint(20);
+                    tmp3.nobtp = buff.read_uint(4);
                     nob_break.Add(tmp3);
                 }
             }
             // These two follow nob_break on the wire and are 16 bits each, unlike the 32-bit stats
             // above.
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_min_mul = (uint)buff.read_uint((uint)16); }
-            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_max_mul = (uint)buff.read_uint((uint)16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_min_mul = buff.read_uint(16); }
+            if (buff.read_bits_available() > 1 && buff.read_bool()) { atk_max_mul = buff.read_uint(16); }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 // wing_info and magic_info each take 168 bits after the flag: five 32-bit values
                 // and two 4-bit ones.
                 wing_info = new msg_wing_info();
-                wing_info.exp = (uint)buff.read_uint((uint)32);
-                wing_info.line = (uint)buff.read_uint((uint)32);
-                wing_info.line_lvl = (uint)buff.read_uint((uint)32);
-                wing_info.wear_id = (uint)buff.read_uint((uint)32);
-                wing_info.wear_flag = (uint)buff.read_uint((uint)4);
-                wing_info.auto = (uint)buff.read_uint((uint)4);
-                wing_info.lucky = (uint)buff.read_uint((uint)32);
+                wing_info.exp = buff.read_uint(32);
+                wing_info.line = buff.read_uint(32);
+                wing_info.line_lvl = buff.read_uint(32);
+                wing_info.wear_id = buff.read_uint(32);
+                wing_info.wear_flag = buff.read_uint(4);
+                wing_info.auto = buff.read_uint(4);
+                wing_info.lucky = buff.read_uint(32);
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 magic_info = new msg_wing_info();
-                magic_info.exp = (uint)buff.read_uint((uint)32);
-                magic_info.line = (uint)buff.read_uint((uint)32);
-                magic_info.line_lvl = (uint)buff.read_uint((uint)32);
-                magic_info.wear_id = (uint)buff.read_uint((uint)32);
-                magic_info.wear_flag = (uint)buff.read_uint((uint)4);
-                magic_info.auto = (uint)buff.read_uint((uint)4);
-                magic_info.lucky = (uint)buff.read_uint((uint)32);
+                magic_info.exp = buff.read_uint(32);
+                magic_info.line = buff.read_uint(32);
+                magic_info.line_lvl = buff.read_uint(32);
+                magic_info.wear_id = buff.read_uint(32);
+                magic_info.wear_flag = buff.read_uint(4);
+                magic_info.auto = buff.read_uint(4);
+                magic_info.lucky = buff.read_uint(32);
             }
             if (buff.read_bits_available() > 1 && buff.read_bool())
             {
                 // guard_info carries no wear_id or wear_flag on the wire, so it takes 132 bits,
                 // and those two fields are not set here.
                 guard_info = new msg_wing_info();
-                guard_info.exp = (uint)buff.read_uint((uint)32);
-                guard_info.line = (uint)buff.read_uint((uint)32);
-                guard_info.line_lvl = (uint)buff.read_uint((uint)32);
-                guard_info.auto = (uint)buff.read_uint((uint)4);
-                guard_info.lucky = (uint)buff.read_uint((uint)32);
+                guard_info.exp = buff.read_uint(32);
+                guard_info.line = buff.read_uint(32);
+                guard_info.line_lvl = buff.read_uint(32);
+                guard_info.auto = buff.read_uint(4);
+                guard_info.lucky = buff.read_uint(32);
             }
 
             return this;

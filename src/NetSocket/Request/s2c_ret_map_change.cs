@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Cross;
 namespace NetSocket.Request
 {
-    [MessagePortalAttribute((ushort)50058)]
+    [MessagePortalAttribute(50058)]
     public class s2c_ret_map_change:Protocol_base
     {
         public const ushort t_msg_type=50058;
@@ -95,7 +95,7 @@ namespace NetSocket.Request
                 }
             }
 
-            return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
+            return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, buff);
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using Cross;
 namespace NetSocket.Request
 {
-    [MessagePortalAttribute((ushort)50063)]
+    [MessagePortalAttribute(50063)]
     public class s2c_sell_item_res:Protocol_base
     {
         public const ushort t_msg_type=50063;
@@ -25,7 +25,7 @@ namespace NetSocket.Request
                 buff.write_uint(id, 32);
                 buff.write_uint(earn, 24);
             }
-            return msg_bits.pack_rpc((uint)(t_msg_type - message_define.S2C_RPC_BASE_ID), buff);
+            return msg_bits.pack_rpc(t_msg_type - message_define.S2C_RPC_BASE_ID, buff);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NetSocket.Request
 {
-	[MessagePortalAttribute((ushort)50085)]
+	[MessagePortalAttribute(50085)]
 	public class s2c_get_skill_info_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50085;
@@ -85,7 +85,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A skill learnt; delete_skid, when above 0, is the skill that it replaces.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50086)]
+	[MessagePortalAttribute(50086)]
 	public class s2c_skill_learn : Protocol_base
 	{
 		public const ushort t_msg_type = 50086;
@@ -133,7 +133,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Skill level-up: tp 1 is a skill book learnt.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50087)]
+	[MessagePortalAttribute(50087)]
 	public class s2c_skillup_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50087;
@@ -176,7 +176,7 @@ namespace NetSocket.Request
 	/// Skill experience reply: res 1, 2 and 3 are the three kinds of level-up, each with what it
 	/// cost; a clan skill's (res 2) with its new level.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50090)]
+	[MessagePortalAttribute(50090)]
 	public class s2c_skexp_up_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50090;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NetSocket.Request
 {
-	[MessagePortalAttribute((ushort)50096)]
+	[MessagePortalAttribute(50096)]
 	public class s2c_camp_msg : Protocol_base
 	{
 		public const ushort t_msg_type = 50096;
@@ -46,7 +46,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Buddy added: type 1 a friend, 3 an enemy.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50170)]
+	[MessagePortalAttribute(50170)]
 	public class s2c_add_buddy_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50170;
@@ -82,7 +82,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50171)]
+	[MessagePortalAttribute(50171)]
 	public class s2c_rmv_buddy_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50171;
@@ -118,7 +118,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// The players of a buddy list (type 1 friends, 2 enemies, 3 the black list; 0 those recommended).
 	/// </summary>
-	[MessagePortalAttribute((ushort)50172)]
+	[MessagePortalAttribute(50172)]
 	public class s2c_get_buddy_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50172;
@@ -155,7 +155,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Another player made the player its friend.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50173)]
+	[MessagePortalAttribute(50173)]
 	public class s2c_become_buddy : Protocol_base
 	{
 		public const ushort t_msg_type = 50173;
@@ -185,7 +185,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Who of a buddy list is online.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50174)]
+	[MessagePortalAttribute(50174)]
 	public class s2c_get_buddy_ol_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50174;
@@ -223,7 +223,7 @@ namespace NetSocket.Request
 	/// The marriage: its level and points, the mate, the sweet level and points of both, and the
 	/// logs.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50167)]
+	[MessagePortalAttribute(50167)]
 	public class s2c_marry_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50167;
@@ -344,7 +344,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50251)]
+	[MessagePortalAttribute(50251)]
 	public class s2c_get_user_cid_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50251;
@@ -377,7 +377,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50151)]
+	[MessagePortalAttribute(50151)]
 	public class s2c_get_conf_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50151;
@@ -415,7 +415,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50094)]
+	[MessagePortalAttribute(50094)]
 	public class s2c_get_dbmkt_itm_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50094;

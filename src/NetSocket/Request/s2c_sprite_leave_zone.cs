@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Cross;
 namespace NetSocket.Request
 {
-    [MessagePortalAttribute((ushort)50056)]
+    [MessagePortalAttribute(50056)]
     public class s2c_sprite_leave_zone:Protocol_base
     {
         public const ushort t_msg_type=50056;

@@ -6,7 +6,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// Team settings; each one that changed is sent.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50119)]
+	[MessagePortalAttribute(50119)]
 	public class s2c_team_setting : Protocol_base
 	{
 		public const ushort t_msg_type = 50119;
@@ -52,7 +52,7 @@ namespace NetSocket.Request
 	/// Team replies by tp: 1 created, 3/4 asking a team, 5/6 the players near the centre, 7/8,
 	/// 10/11 team teleport, 12 the leader lacks the skill.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50120)]
+	[MessagePortalAttribute(50120)]
 	public class s2c_create_team_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50120;
@@ -100,7 +100,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A player asks to join the team (to its leader).
 	/// </summary>
-	[MessagePortalAttribute((ushort)50121)]
+	[MessagePortalAttribute(50121)]
 	public class s2c_join_team_req : Protocol_base
 	{
 		public const ushort t_msg_type = 50121;
@@ -127,7 +127,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50122)]
+	[MessagePortalAttribute(50122)]
 	public class s2c_cancel_join_team_req : Protocol_base
 	{
 		public const ushort t_msg_type = 50122;
@@ -157,7 +157,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// The team joined: its id, leader and settings, the members and the requests to join.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50123)]
+	[MessagePortalAttribute(50123)]
 	public class s2c_join_team_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50123;
@@ -227,7 +227,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A member (cid) left the team.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50124)]
+	[MessagePortalAttribute(50124)]
 	public class s2c_leave_team : Protocol_base
 	{
 		public const ushort t_msg_type = 50124;
@@ -254,7 +254,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50125)]
+	[MessagePortalAttribute(50125)]
 	public class s2c_invite_join_team : Protocol_base
 	{
 		public const ushort t_msg_type = 50125;
@@ -287,7 +287,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50126)]
+	[MessagePortalAttribute(50126)]
 	public class s2c_cancel_invite_join_team : Protocol_base
 	{
 		public const ushort t_msg_type = 50126;
@@ -311,7 +311,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50127)]
+	[MessagePortalAttribute(50127)]
 	public class s2c_refuse_invite_join_team : Protocol_base
 	{
 		public const ushort t_msg_type = 50127;
@@ -341,7 +341,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50128)]
+	[MessagePortalAttribute(50128)]
 	public class s2c_publish_team_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50128;
@@ -365,7 +365,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50129)]
+	[MessagePortalAttribute(50129)]
 	public class s2c_refuse_join_team_req : Protocol_base
 	{
 		public const ushort t_msg_type = 50129;
@@ -398,7 +398,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50130)]
+	[MessagePortalAttribute(50130)]
 	public class s2c_change_team_leader : Protocol_base
 	{
 		public const ushort t_msg_type = 50130;
@@ -425,7 +425,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50131)]
+	[MessagePortalAttribute(50131)]
 	public class s2c_get_pubed_team_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50131;
@@ -466,7 +466,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A player joined the team.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50132)]
+	[MessagePortalAttribute(50132)]
 	public class s2c_player_join_team : Protocol_base
 	{
 		public const ushort t_msg_type = 50132;
@@ -493,7 +493,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50133)]
+	[MessagePortalAttribute(50133)]
 	public class s2c_team_roll_dpitm : Protocol_base
 	{
 		public const ushort t_msg_type = 50133;
@@ -517,7 +517,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50134)]
+	[MessagePortalAttribute(50134)]
 	public class s2c_team_change : Protocol_base
 	{
 		public const ushort t_msg_type = 50134;
@@ -541,7 +541,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50135)]
+	[MessagePortalAttribute(50135)]
 	public class s2c_room_operate_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50135;
@@ -565,7 +565,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50136)]
+	[MessagePortalAttribute(50136)]
 	public class s2c_member_online_change : Protocol_base
 	{
 		public const ushort t_msg_type = 50136;
@@ -595,7 +595,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50137)]
+	[MessagePortalAttribute(50137)]
 	public class s2c_member_att_change : Protocol_base
 	{
 		public const ushort t_msg_type = 50137;
@@ -631,7 +631,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50138)]
+	[MessagePortalAttribute(50138)]
 	public class s2c_team_pick_dpitm : Protocol_base
 	{
 		public const ushort t_msg_type = 50138;
@@ -655,7 +655,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50139)]
+	[MessagePortalAttribute(50139)]
 	public class s2c_drop_team_dpitm : Protocol_base
 	{
 		public const ushort t_msg_type = 50139;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NetSocket.Request
 {
-	[MessagePortalAttribute((ushort)50140)]
+	[MessagePortalAttribute(50140)]
 	public class s2c_trade_req : Protocol_base
 	{
 		public const ushort t_msg_type = 50140;
@@ -35,7 +35,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50141)]
+	[MessagePortalAttribute(50141)]
 	public class s2c_trade_err_msg : Protocol_base
 	{
 		public const ushort t_msg_type = 50141;
@@ -62,7 +62,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50142)]
+	[MessagePortalAttribute(50142)]
 	public class s2c_trade_req_confirm_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50142;
@@ -92,7 +92,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50143)]
+	[MessagePortalAttribute(50143)]
 	public class s2c_cancel_trade_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50143;
@@ -116,7 +116,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50144)]
+	[MessagePortalAttribute(50144)]
 	public class s2c_trade_add_itm : Protocol_base
 	{
 		public const ushort t_msg_type = 50144;
@@ -160,7 +160,7 @@ namespace NetSocket.Request
 	/// <summary>
 	/// A side of the trade (cid) locked what it puts in.
 	/// </summary>
-	[MessagePortalAttribute((ushort)50145)]
+	[MessagePortalAttribute(50145)]
 	public class s2c_trade_lock_state : Protocol_base
 	{
 		public const ushort t_msg_type = 50145;
@@ -187,7 +187,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50146)]
+	[MessagePortalAttribute(50146)]
 	public class s2c_trade_req_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50146;
@@ -214,7 +214,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50147)]
+	[MessagePortalAttribute(50147)]
 	public class s2c_trade_done : Protocol_base
 	{
 		public const ushort t_msg_type = 50147;
@@ -238,7 +238,7 @@ namespace NetSocket.Request
 		}
 	}
 
-	[MessagePortalAttribute((ushort)50148)]
+	[MessagePortalAttribute(50148)]
 	public class s2c_trade_rmv_itm : Protocol_base
 	{
 		public const ushort t_msg_type = 50148;

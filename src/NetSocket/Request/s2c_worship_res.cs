@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NetSocket.Request
 {
-	[MessagePortal((ushort)50166)]
+	[MessagePortal(50166)]
 	public class s2c_worship_res : Protocol_base
 	{
 		public const ushort t_msg_type = 50166;
@@ -76,7 +76,7 @@ namespace NetSocket.Request
 			uint j=0;
 			if(buff.read_bits_available() >= 4)
 			{
-				tp = (uint)buff.read_uint(4);
+				tp = buff.read_uint(4);
 				// tp chooses the payload: 1 counts and god, 2 logs, 3 wsid, 4 detailed god
 				// equipment, 5 experience. Any other value reads nothing after tp.
 				if(tp == 1)
@@ -84,35 +84,35 @@ namespace NetSocket.Request
 					if(buff.read_bits_available() >= 4)
 					{
 						wscnt = new List<msg_worship_wscnt>();
-						count = (uint)buff.read_uint(4);
+						count = buff.read_uint(4);
 						for(j=0;j<count;j++)
 						{
 							msg_worship_wscnt outwscnt;
 							outwscnt = new msg_worship_wscnt();
-							outwscnt.id = (uint)buff.read_uint(5);
-							outwscnt.cnt = (uint)buff.read_uint(5);
+							outwscnt.id = buff.read_uint(5);
+							outwscnt.cnt = buff.read_uint(5);
 							wscnt.Add(outwscnt);
 						}
 					}
 					if(buff.read_bits_available() > 1 && buff.read_bool())
 					{
 						god = new msg_worship_god();
-						god.cid = (uint)buff.read_uint(32);
-						god.carr = (uint)buff.read_uint(4);
+						god.cid = buff.read_uint(32);
+						god.carr = buff.read_uint(4);
 						// sex is a single bit here, unlike the 2-bit sex field in chat messages.
-						god.sex = (uint)buff.read_uint(1);
+						god.sex = buff.read_uint(1);
 						if(buff.read_bits_available() >= 5)
 						{
 							god.eqp = new List<msg_eqp>();
 							// The 5-bit count allows up to 31 equipment entries. Each is 16 + 5 +
 							// 1 = 22 bits.
-							count = (uint)buff.read_uint(5);
+							count = buff.read_uint(5);
 							for(j=0;j<count;j++)
 							{
 								msg_eqp outgod_eqp;
 								outgod_eqp = new msg_eqp();
-								outgod_eqp.tpid = (uint)buff.read_uint(16);
-								outgod_eqp.flvl = (uint)buff.read_uint(5);
+								outgod_eqp.tpid = buff.read_uint(16);
+								outgod_eqp.flvl = buff.read_uint(5);
 								outgod_eqp.exatt = buff.read_bool();
 								god.eqp.Add(outgod_eqp);
 							}
@@ -135,15 +135,15 @@ namespace NetSocket.Request
 					if(buff.read_bits_available() >= 5)
 					{
 						logs = new List<msg_worship_logs>();
-						count = (uint)buff.read_uint(5);
+						count = buff.read_uint(5);
 						for(j=0;j<count;j++)
 						{
 							msg_worship_logs outlogs;
 							outlogs = new msg_worship_logs();
-							outlogs.cid = (uint)buff.read_uint(32);
-							outlogs.tm = (uint)buff.read_uint(32);
+							outlogs.cid = buff.read_uint(32);
+							outlogs.tm = buff.read_uint(32);
 							// wsid is 4 bits here, from 0 to 15, matching the tp == 3 field.
-							outlogs.wsid = (uint)buff.read_uint(4);
+							outlogs.wsid = buff.read_uint(4);
 							outlogs.nm = buff.read_str();
 							logs.Add(outlogs);
 						}
@@ -151,39 +151,39 @@ namespace NetSocket.Request
 				}
 				if(tp == 3)
 				{
-					wsid = (uint)buff.read_uint(4);
+					wsid = buff.read_uint(4);
 				}
 				if(tp == 4)
 				{
 					god = new msg_worship_god();
-					god.cid = (uint)buff.read_uint(32);
+					god.cid = buff.read_uint(32);
 					// In tp 4 the name comes right after cid and goes into name, whereas tp 1
 					// fills nm at the end.
 					god.name = buff.read_str();
-					god.sex = (uint)buff.read_uint(1);
+					god.sex = buff.read_uint(1);
 					god.camp = (int)buff.read_uint(2);
-					god.carr = (uint)buff.read_uint(4);
+					god.carr = buff.read_uint(4);
 					god.carrlvl = (int)buff.read_uint(5);
 					if(buff.read_bits_available() >= 5)
 					{
 						god.Eqps = new List<EquipInfo>();
-						count = (uint)buff.read_uint(5);
+						count = buff.read_uint(5);
 						for(j=0;j<count;j++)
 						{
 							EquipInfo outgod_Eqps;
 							outgod_Eqps = new EquipInfo();
-							outgod_Eqps.tpid = (uint)buff.read_uint(16);
-							outgod_Eqps.flvl = (uint)buff.read_uint(5);
+							outgod_Eqps.tpid = buff.read_uint(16);
+							outgod_Eqps.flvl = buff.read_uint(5);
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
 								outgod_Eqps.flvl_exp = (int)buff.read_uint(32);
 							}
 							// fpt, fp, exatt, flag and bnd have no presence bits, so they are
 							// always read, for 30+22+22+24+1 = 99 bits.
-							outgod_Eqps.fpt = (uint)buff.read_uint(30);
-							outgod_Eqps.fp = (uint)buff.read_uint(22);
+							outgod_Eqps.fpt = buff.read_uint(30);
+							outgod_Eqps.fp = buff.read_uint(22);
 							outgod_Eqps.exatt = (int)buff.read_uint(22);
-							outgod_Eqps.flag = (uint)buff.read_uint(24);
+							outgod_Eqps.flag = buff.read_uint(24);
 							outgod_Eqps.bnd = buff.read_bool();
 							if(buff.read_bits_available() >= 3)
 							{
@@ -191,49 +191,49 @@ namespace NetSocket.Request
 								uint countout_Eqps;
 								// The 3-bit count allows up to 7 stones. Each stone is 32+16+1+3+1
 								// = 53 bits.
-								countout_Eqps = (uint)buff.read_uint(3);
+								countout_Eqps = buff.read_uint(3);
 								for(uint out_Epsi=0;out_Epsi<countout_Eqps;out_Epsi++)
 								{
 									StoneInfo outgod_Epsout_Eqps;
 									outgod_Epsout_Eqps = new StoneInfo();
-									outgod_Epsout_Eqps.id = (uint)buff.read_uint(32);
-									outgod_Epsout_Eqps.tpid = (uint)buff.read_uint(16);
+									outgod_Epsout_Eqps.id = buff.read_uint(32);
+									outgod_Epsout_Eqps.tpid = buff.read_uint(16);
 									outgod_Epsout_Eqps.bnd = buff.read_bool();
-									outgod_Epsout_Eqps.idx = (uint)buff.read_uint(3);
+									outgod_Epsout_Eqps.idx = buff.read_uint(3);
 									outgod_Epsout_Eqps.is_active = (Cross.Variant)buff.read_bool();
 									outgod_Eqps.stn.Add(outgod_Epsout_Eqps);
 								}
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
-								outgod_Eqps.dura = (uint)buff.read_uint(16);
+								outgod_Eqps.dura = buff.read_uint(16);
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
-								outgod_Eqps.expire = (uint)buff.read_uint(32);
+								outgod_Eqps.expire = buff.read_uint(32);
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
-								outgod_Eqps.veriex_cnt = (uint)buff.read_uint(3);
+								outgod_Eqps.veriex_cnt = buff.read_uint(3);
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
 								outgod_Eqps.wh = new Wh();
 								// bcnt, kcnt and brk are read into the equipment itself, while wh
 								// is only allocated here.
-								outgod_Eqps.bcnt = (uint)buff.read_uint(24);
-								outgod_Eqps.kcnt = (uint)buff.read_uint(24);
+								outgod_Eqps.bcnt = buff.read_uint(24);
+								outgod_Eqps.kcnt = buff.read_uint(24);
 								outgod_Eqps.brk = buff.read_bool();
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
 								outgod_Eqps.addition_att = new AdditionAttInfo();
-								outgod_Eqps.addition_att.att_id = (uint)buff.read_uint(32);
-								outgod_Eqps.addition_att.att_lvl = (uint)buff.read_uint(32);
+								outgod_Eqps.addition_att.att_id = buff.read_uint(32);
+								outgod_Eqps.addition_att.att_lvl = buff.read_uint(32);
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
-								outgod_Eqps.fh = (uint)buff.read_uint(5);
+								outgod_Eqps.fh = buff.read_uint(5);
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
@@ -267,15 +267,15 @@ namespace NetSocket.Request
 							{
 								outgod_Eqps.btatt = new List<Btatt>();
 								uint countbtatt;
-								countbtatt = (uint)buff.read_uint(3);
+								countbtatt = buff.read_uint(3);
 								for(uint btatti=0;btatti<countbtatt;btatti++)
 								{
 									Btatt outgod_Epsbtatt;
 									outgod_Epsbtatt = new Btatt();
 									// The attributes are read with read_int, so the 7-bit id and
 									// the 10-bit level are signed values.
-									outgod_Epsbtatt.id = (int)buff.read_int(7);
-									outgod_Epsbtatt.lvl = (int)buff.read_int(10);
+									outgod_Epsbtatt.id = buff.read_int(7);
+									outgod_Epsbtatt.lvl = buff.read_int(10);
 									outgod_Eqps.btatt.Add(outgod_Epsbtatt);
 								}
 							}
@@ -283,29 +283,29 @@ namespace NetSocket.Request
 							{
 								outgod_Eqps.tmpbtatt = new List<Btatt>();
 								uint counttmpbtatt;
-								counttmpbtatt = (uint)buff.read_uint(3);
+								counttmpbtatt = buff.read_uint(3);
 								for(uint tmpbtatti=0;tmpbtatti<counttmpbtatt;tmpbtatti++)
 								{
 									Btatt outgod_Epstmpbtatt;
 									outgod_Epstmpbtatt = new Btatt();
 									// Temporary attributes carry an extra 3-bit idx before id and
 									// lvl, so they take 20 bits each against 17 for btatt.
-									outgod_Epstmpbtatt.idx = (int)buff.read_int(3);
-									outgod_Epstmpbtatt.id = (int)buff.read_int(7);
-									outgod_Epstmpbtatt.lvl = (int)buff.read_int(10);
+									outgod_Epstmpbtatt.idx = buff.read_int(3);
+									outgod_Epstmpbtatt.id = buff.read_int(7);
+									outgod_Epstmpbtatt.lvl = buff.read_int(10);
 									outgod_Eqps.tmpbtatt.Add(outgod_Epstmpbtatt);
 								}
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
-								outgod_Eqps.t_lvl = (uint)buff.read_uint(5);
+								outgod_Eqps.t_lvl = buff.read_uint(5);
 							}
 							if(buff.read_bits_available() > 1 && buff.read_bool())
 							{
 								// avatar_id and avatar_expire always arrive together as two 32-bit
 								// values.
-								outgod_Eqps.avatar_id = (uint)buff.read_uint(32);
-								outgod_Eqps.avatar_expire = (uint)buff.read_uint(32);
+								outgod_Eqps.avatar_id = buff.read_uint(32);
+								outgod_Eqps.avatar_expire = buff.read_uint(32);
 							}
 							god.Eqps.Add(outgod_Eqps);
 						}
@@ -314,8 +314,8 @@ namespace NetSocket.Request
 				if(tp == 5)
 				{
 					// totalexp and addexp are read back to back as full 32-bit values.
-					totalexp = (uint)buff.read_uint(32);
-					addexp = (uint)buff.read_uint(32);
+					totalexp = buff.read_uint(32);
+					addexp = buff.read_uint(32);
 				}
 			}
 			return this;
