@@ -8,11 +8,11 @@ public class ABInfo
     /// When an xLua hotfix delegate is set it replaces the method body below it, except in the
     /// constructor, which still resets abName afterwards.
     /// </summary>
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public ABInfo() {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor.Invoke(this);
+            _c__Hotfix0_ctor.Invoke(this);
         }
 
         abName = string.Empty; 
@@ -24,52 +24,52 @@ public class ABInfo
     public bool isPublicObj;
     private bool destroy;
 
-    private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_get_IsDone;
+    private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_get_IsDone;
     public bool IsDone
     {
         get {
-            if (__Hitfix0_get_IsDone != null)
+            if (__Hotfix0_get_IsDone != null)
             {
-                return __Hitfix0_get_IsDone.Invoke(this);
+                return __Hotfix0_get_IsDone.Invoke(this);
             }
 
             return done; 
         }
     }
 
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_SetDone;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_SetDone;
     public void SetDone()
     {
-        if (__Hitfix0_SetDone != null)
+        if (__Hotfix0_SetDone != null)
         {
-            __Hitfix0_SetDone.Invoke(this);
+            __Hotfix0_SetDone.Invoke(this);
             return ;
         }
 
         done = true;
     }
 
-    private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_IsDestroy;
+    private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_IsDestroy;
     public bool IsDestroy()
     {
-        if (__Hitfix0_IsDestroy != null)
+        if (__Hotfix0_IsDestroy != null)
         {
-            return __Hitfix0_IsDestroy.Invoke(this);
+            return __Hotfix0_IsDestroy.Invoke(this);
         }
 
         return destroy;
     }
 
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Destroy;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Destroy;
     /// <summary>
     /// Destroy only marks the record. A public object keeps its instance reference; only non-public
     /// records drop objInst.
     /// </summary>
     public void Destroy()
     {
-        if (__Hitfix0_Destroy != null)
+        if (__Hotfix0_Destroy != null)
         {
-            __Hitfix0_Destroy.Invoke(this);
+            __Hotfix0_Destroy.Invoke(this);
             return ;
         }
 

@@ -50,9 +50,9 @@ public class CloakConvert : PadBase
     List<Variant> _scoreTileArr;
     public CloakConvert()
     {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor(this);
+            _c__Hotfix0_ctor(this);
         }
     }
 
@@ -62,9 +62,9 @@ public class CloakConvert : PadBase
     bool _firstSet = true;
     protected override void OnEnable()
     {
-        if (__Hitfix0_OnEnable != null)
+        if (__Hotfix0_OnEnable != null)
         {
-            __Hitfix0_OnEnable(this);
+            __Hotfix0_OnEnable(this);
             return;
         }
         base.OnEnable();
@@ -97,9 +97,9 @@ public class CloakConvert : PadBase
     //第一次设置Prefab
     void SetHexpShopPrefab()
     {
-        if (__Hitfix0_SetHexpShopPrefab != null)
+        if (__Hotfix0_SetHexpShopPrefab != null)
         {
-            __Hitfix0_SetHexpShopPrefab(this);
+            __Hotfix0_SetHexpShopPrefab(this);
             return;
         }
         if (_hexp_Shop == null)
@@ -116,9 +116,9 @@ public class CloakConvert : PadBase
 
     shopItem CreatShopItems(Transform list)
     {
-        if (__Hitfix0_CreatShopItems != null)
+        if (__Hotfix0_CreatShopItems != null)
         {
-            return __Hitfix0_CreatShopItems(this, list);
+            return __Hotfix0_CreatShopItems(this, list);
         }
         // The new object is parented under the list at unit scale so it keeps the prefab's size
         // inside the grid.
@@ -131,9 +131,9 @@ public class CloakConvert : PadBase
 
     public override void ShowPad(bool isShow, int index = 0)
     {
-        if (__Hitfix0_ShowPad != null)
+        if (__Hotfix0_ShowPad != null)
         {
-            __Hitfix0_ShowPad(this, isShow, index);
+            __Hotfix0_ShowPad(this, isShow, index);
             return;
         }
         base.ShowPad(isShow);
@@ -149,9 +149,9 @@ public class CloakConvert : PadBase
     //右侧切换类型（傲来衣柜、福缘衣柜、拟人化）
     public void ChangeTog()
     {
-        if (__Hitfix0_ChangeTog != null)
+        if (__Hotfix0_ChangeTog != null)
         {
-            __Hitfix0_ChangeTog(this);
+            __Hotfix0_ChangeTog(this);
             return;
         }
         // Only group 73 toggles are handled, and only when they switch on, so the toggle turning
@@ -202,9 +202,9 @@ public class CloakConvert : PadBase
 
     public void LeftChangeTog()
     {
-        if (__Hitfix0_LeftChangeTog != null)
+        if (__Hotfix0_LeftChangeTog != null)
         {
-            __Hitfix0_LeftChangeTog(this);
+            __Hotfix0_LeftChangeTog(this);
             return;
         }
         // Group 60 is the left-hand set of toggles. Only "cloakbtn" changes the view here; every
@@ -227,9 +227,9 @@ public class CloakConvert : PadBase
 
     protected override void OnDisable()
     {
-        if (__Hitfix0_OnDisable != null)
+        if (__Hotfix0_OnDisable != null)
         {
-            __Hitfix0_OnDisable(this);
+            __Hotfix0_OnDisable(this);
             return;
         }
         base.OnDisable();
@@ -240,9 +240,9 @@ public class CloakConvert : PadBase
 
     public void ShowHexpShop()
     {
-        if (__Hitfix0_ShowHexpShop != null)
+        if (__Hotfix0_ShowHexpShop != null)
         {
-            __Hitfix0_ShowHexpShop(this);
+            __Hotfix0_ShowHexpShop(this);
             return;
         }
         if (hexpShopitems == null)
@@ -263,9 +263,9 @@ public class CloakConvert : PadBase
     //初始化中控商城数据
     void initHexpShop()
     {
-        if (__Hitfix0_initHexpShop != null)
+        if (__Hotfix0_initHexpShop != null)
         {
-            __Hitfix0_initHexpShop(this);
+            __Hotfix0_initHexpShop(this);
             return;
         }
         Variant items = cfg_root_base.ObjToVariant(CfgDatabase.svrMarketConfig.get_hexpShop_items());
@@ -301,9 +301,9 @@ public class CloakConvert : PadBase
 
     int sortsellByIdx(ShopItmsInfo obj1, ShopItmsInfo obj2)
     {
-        if (__Hitfix0_sortsellByIdx != null)
+        if (__Hotfix0_sortsellByIdx != null)
         {
-            return __Hitfix0_sortsellByIdx(this, obj1, obj2);
+            return __Hotfix0_sortsellByIdx(this, obj1, obj2);
         }
         uint key1 = 0;
         uint key2 = 0;
@@ -336,9 +336,9 @@ public class CloakConvert : PadBase
 
     void hexp_shop_add(Variant hexpObj)
     {
-        if (__Hitfix0_hexp_shop_add != null)
+        if (__Hotfix0_hexp_shop_add != null)
         {
-            __Hitfix0_hexp_shop_add(this, hexpObj);
+            __Hotfix0_hexp_shop_add(this, hexpObj);
             return;
         }
         ShopItmsInfo tmpData = new ShopItmsInfo();
@@ -420,9 +420,9 @@ public class CloakConvert : PadBase
     //重置每个View的位置和父元素的位置，不添加view拖动功能的话调节bug不方便
     public void ResetView()
     {
-        if (__Hitfix0_ResetView != null)
+        if (__Hotfix0_ResetView != null)
         {
-            __Hitfix0_ResetView(this);
+            __Hotfix0_ResetView(this);
             return;
         }
         // Fixed positions put each view back to its starting offset. The points-shop view sits 21
@@ -435,9 +435,9 @@ public class CloakConvert : PadBase
 
     public void Close()
     {
-        if (__Hitfix0_Close != null)
+        if (__Hotfix0_Close != null)
         {
-            __Hitfix0_Close(this);
+            __Hotfix0_Close(this);
             return;
         }
         ShowPad(false);
@@ -446,9 +446,9 @@ public class CloakConvert : PadBase
     //由开启按钮传入想要显示的Radio,index: 0表示左侧radio,1表示右侧radio
     public void openCloakConvert(int index = 0)
     {
-        if (__Hitfix0_openCloakConvert != null)
+        if (__Hotfix0_openCloakConvert != null)
         {
-            __Hitfix0_openCloakConvert(this, index);
+            __Hotfix0_openCloakConvert(this, index);
             return;
         }
         // Index 0 is the left radio and 1 is the right, as passed in by the opening button.
@@ -460,9 +460,9 @@ public class CloakConvert : PadBase
     //开启面板接口
     void onOpen(Variant data = null)
     {
-        if (__Hitfix0_onOpen != null)
+        if (__Hotfix0_onOpen != null)
         {
-            __Hitfix0_onOpen(this, data);
+            __Hotfix0_onOpen(this, data);
             return;
         }
         // _shopData is null only before the first build. OnEnable already calls initShopData, so
@@ -478,9 +478,9 @@ public class CloakConvert : PadBase
 
     public void RefreshPanel()
     {
-        if (__Hitfix0_RefreshPanel != null)
+        if (__Hotfix0_RefreshPanel != null)
         {
-            __Hitfix0_RefreshPanel(this);
+            __Hotfix0_RefreshPanel(this);
             return;
         }
         setSelectRadio(_curRadio);
@@ -490,9 +490,9 @@ public class CloakConvert : PadBase
     //初始化数据分页
     void initShopData()
     {
-        if (__Hitfix0_initShopData != null)
+        if (__Hotfix0_initShopData != null)
         {
-            __Hitfix0_initShopData(this);
+            __Hotfix0_initShopData(this);
             return;
         }
         // Keys 0 to 2 stand for config pages 1 to 3. Entries whose page is anything else are
@@ -638,9 +638,9 @@ public class CloakConvert : PadBase
 
     void initNeedItemTpid()
     {
-        if (__Hitfix0_initNeedItemTpid != null)
+        if (__Hotfix0_initNeedItemTpid != null)
         {
-            __Hitfix0_initNeedItemTpid(this);
+            __Hotfix0_initNeedItemTpid(this);
             return;
         }
     }
@@ -648,9 +648,9 @@ public class CloakConvert : PadBase
     //右侧（设置左侧选项）
     void setSelectRadio(int idx)
     {
-        if (__Hitfix0_setSelectRadio != null)
+        if (__Hotfix0_setSelectRadio != null)
         {
-            __Hitfix0_setSelectRadio(this, idx);
+            __Hotfix0_setSelectRadio(this, idx);
             return;
         }
         _curRadio = idx;
@@ -660,9 +660,9 @@ public class CloakConvert : PadBase
     //选择左侧
     void setShowPage(int page)
     {
-        if (__Hitfix0_setShowPage != null)
+        if (__Hotfix0_setShowPage != null)
         {
-            __Hitfix0_setShowPage(this, page);
+            __Hotfix0_setShowPage(this, page);
             return;
         }
         _curPage = page;
@@ -689,9 +689,9 @@ public class CloakConvert : PadBase
     //前后端保持一致
     void SetShopShowList(List<Variant> items, int page = 0)
     {   //填充衣柜数据
-        if (__Hitfix0_SetShopShowList != null)
+        if (__Hotfix0_SetShopShowList != null)
         {
-            __Hitfix0_SetShopShowList(this, items, page);
+            __Hotfix0_SetShopShowList(this, items, page);
             return;
         }
         if ((items == null) || (items.Count == 0))
@@ -712,9 +712,9 @@ public class CloakConvert : PadBase
     //上来先创建三个菜单，预制体上挂载了不同的数组
     void CreatPrefab(Dictionary<uint, List<Variant>> data)
     {
-        if (__Hitfix0_CreatPrefab != null)
+        if (__Hotfix0_CreatPrefab != null)
         {
-            __Hitfix0_CreatPrefab(this, data);
+            __Hotfix0_CreatPrefab(this, data);
             return;
         }
         foreach (var item in data)
@@ -746,9 +746,9 @@ public class CloakConvert : PadBase
 
     Transform GetParentTrans(uint key)
     {
-        if (__Hitfix0_GetParentTrans != null)
+        if (__Hotfix0_GetParentTrans != null)
         {
-            return __Hitfix0_GetParentTrans(this, key);
+            return __Hotfix0_GetParentTrans(this, key);
         }
         if (key == 0)
         {
@@ -763,9 +763,9 @@ public class CloakConvert : PadBase
 
     List<CloakChildShop> GetlistClass(uint key)
     {
-        if (__Hitfix0_GetlistClass != null)
+        if (__Hotfix0_GetlistClass != null)
         {
-            return __Hitfix0_GetlistClass(this, key);
+            return __Hotfix0_GetlistClass(this, key);
         }
         if (key == 0)
         {
@@ -780,9 +780,9 @@ public class CloakConvert : PadBase
     //公用方法，过滤传进来的sdk拷贝的函数
     Variant getCarrItem(Variant items)
     {
-        if (__Hitfix0_getCarrItem != null)
+        if (__Hotfix0_getCarrItem != null)
         {
-            return __Hitfix0_getCarrItem(this, items);
+            return __Hotfix0_getCarrItem(this, items);
         }
         Variant tmpArr = new Variant();
         if (items.isIntkeyDct)
@@ -880,9 +880,9 @@ public class CloakConvert : PadBase
     //过滤飞升之后的道具
     Variant filterRetlvl(Variant arr)
     {
-        if (__Hitfix0_filterRetlvl != null)
+        if (__Hotfix0_filterRetlvl != null)
         {
-            return __Hitfix0_filterRetlvl(this, arr);
+            return __Hotfix0_filterRetlvl(this, arr);
         }
         int lvl = (int)PlayerManager.characterInfo.resetlvl;
         List<cfg_client_general_shopFilter> protoData = CfgDatabase.clientGeneralConfig.GetItemsByResetlvl(lvl);
@@ -931,9 +931,9 @@ public class CloakConvert : PadBase
 
     Variant _check_tm(Variant arr)
     {
-        if (__Hitfix0__check_tm != null)
+        if (__Hotfix0__check_tm != null)
         {
-            return __Hitfix0__check_tm(this, arr);
+            return __Hotfix0__check_tm(this, arr);
         }
         Variant returnData = new Variant();
         long curTm = NetSocket.Connection.cur_server_tm;
@@ -963,9 +963,9 @@ public class CloakConvert : PadBase
 
     Variant checkNotShowInShopItem(Variant items)
     {
-        if (__Hitfix0_checkNotShowInShopItem != null)
+        if (__Hotfix0_checkNotShowInShopItem != null)
         {
-            return __Hitfix0_checkNotShowInShopItem(this, items);
+            return __Hotfix0_checkNotShowInShopItem(this, items);
         }
         Variant arr = new Variant();
         // The lookup uses the same tpid-then-item_id rule as the earlier filters, so an entry with
@@ -999,61 +999,61 @@ public class CloakConvert : PadBase
         return arr;
     }
 
-    static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnEnable;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnEnable;
 
-    static XLua.__Gen_Hotfix_Delegate604 __Hitfix0_ShowPad;
+    static XLua.__Gen_Hotfix_Delegate604 __Hotfix0_ShowPad;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnDisable;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnDisable;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_ChangeTog;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_ChangeTog;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_LeftChangeTog;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_LeftChangeTog;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_ShowHexpShop;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_ShowHexpShop;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_SetHexpShopPrefab;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_SetHexpShopPrefab;
 
-    static XLua.__Gen_Hotfix_Delegate1267 __Hitfix0_CreatShopItems;
+    static XLua.__Gen_Hotfix_Delegate1267 __Hotfix0_CreatShopItems;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_initHexpShop;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_initHexpShop;
 
-    static XLua.__Gen_Hotfix_Delegate163 __Hitfix0_sortsellByIdx;
+    static XLua.__Gen_Hotfix_Delegate163 __Hotfix0_sortsellByIdx;
 
-    static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_hexp_shop_add;
+    static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_hexp_shop_add;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_ResetView;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_ResetView;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Close;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Close;
 
-    static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_openCloakConvert;
+    static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_openCloakConvert;
 
-    static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_onOpen;
+    static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_onOpen;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_RefreshPanel;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_RefreshPanel;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_initShopData;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_initShopData;
 
-    static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_initNeedItemTpid;
+    static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_initNeedItemTpid;
 
-    static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_setSelectRadio;
+    static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_setSelectRadio;
 
-    static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_setShowPage;
+    static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_setShowPage;
 
-    static XLua.__Gen_Hotfix_Delegate503 __Hitfix0_SetShopShowList;
+    static XLua.__Gen_Hotfix_Delegate503 __Hotfix0_SetShopShowList;
 
-    static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_CreatPrefab;
+    static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_CreatPrefab;
 
-    static XLua.__Gen_Hotfix_Delegate1283 __Hitfix0_GetParentTrans;
+    static XLua.__Gen_Hotfix_Delegate1283 __Hotfix0_GetParentTrans;
 
-    static XLua.__Gen_Hotfix_Delegate1284 __Hitfix0_GetlistClass;
+    static XLua.__Gen_Hotfix_Delegate1284 __Hotfix0_GetlistClass;
 
-    static XLua.__Gen_Hotfix_Delegate10 __Hitfix0_getCarrItem;
+    static XLua.__Gen_Hotfix_Delegate10 __Hotfix0_getCarrItem;
 
-    static XLua.__Gen_Hotfix_Delegate10 __Hitfix0_filterRetlvl;
+    static XLua.__Gen_Hotfix_Delegate10 __Hotfix0_filterRetlvl;
 
-    static XLua.__Gen_Hotfix_Delegate10 __Hitfix0__check_tm;
+    static XLua.__Gen_Hotfix_Delegate10 __Hotfix0__check_tm;
 
-    static XLua.__Gen_Hotfix_Delegate10 __Hitfix0_checkNotShowInShopItem;
+    static XLua.__Gen_Hotfix_Delegate10 __Hotfix0_checkNotShowInShopItem;
 }

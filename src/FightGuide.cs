@@ -28,8 +28,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public FightGuide()
     {
-        if (_c__Hitfix0_ctor != null)
-            _c__Hitfix0_ctor(this);
+        if (_c__Hotfix0_ctor != null)
+            _c__Hotfix0_ctor(this);
         before = 2;
         _infos = new List<msg_pvipinfo_board>();
         _space_get_tm = 30000;
@@ -37,9 +37,9 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     private void Awake()
     {
-        if (__Hitfix0_Awake != null)
+        if (__Hotfix0_Awake != null)
         {
-            __Hitfix0_Awake(this);
+            __Hotfix0_Awake(this);
             return;
         }
         for (int i = 0; i < alllabs.Length; i++)
@@ -50,8 +50,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public bool CanGetInfo()
     {
-        if (__Hitfix0_CanGetInfo != null)
-            return __Hitfix0_CanGetInfo(this);
+        if (__Hotfix0_CanGetInfo != null)
+            return __Hotfix0_CanGetInfo(this);
         // -339 is the hidden x position and 24 is the shown one, and Update snaps the container to
         // these exact values. Exact float equality works only because of that snap, so a container
         // stopped mid-slide counts as shown.
@@ -59,8 +59,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
     }
     public void OnClickLeftFadeOut()
     {
-        if (__Hitfix0_OnClickLeftFadeOut != null)
-            __Hitfix0_OnClickLeftFadeOut(this);
+        if (__Hotfix0_OnClickLeftFadeOut != null)
+            __Hotfix0_OnClickLeftFadeOut(this);
         else
         {
             if (this.LeftContainer1.transform.localPosition.x == -339)
@@ -72,8 +72,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public void OnClickLeftFadeIn()
     {
-        if (__Hitfix0_OnClickLeftFadeIn != null)
-            __Hitfix0_OnClickLeftFadeIn(this);
+        if (__Hotfix0_OnClickLeftFadeIn != null)
+            __Hotfix0_OnClickLeftFadeIn(this);
         else
         {
             if (this.LeftContainer1.transform.localPosition.x == 24)
@@ -85,8 +85,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public void OnClickLeftFade()
     {
-        if (__Hitfix0_OnClickLeftFade != null)
-            __Hitfix0_OnClickLeftFade(this);
+        if (__Hotfix0_OnClickLeftFade != null)
+            __Hotfix0_OnClickLeftFade(this);
         else
         {
             // This toggles from the last finished state. The called methods ignore the request
@@ -104,8 +104,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public void OnPlayerIn()
     {
-        if (__Hitfix0_OnPlayerIn != null)
-            __Hitfix0_OnPlayerIn(this);
+        if (__Hotfix0_OnPlayerIn != null)
+            __Hotfix0_OnPlayerIn(this);
         else
         {
             // After entering, the panel slides in at 4 seconds and out again at 8 seconds. Both
@@ -118,8 +118,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     private void Update()
     {
-        if (__Hitfix0_Update != null)
-            __Hitfix0_Update(this);
+        if (__Hotfix0_Update != null)
+            __Hotfix0_Update(this);
         else
         {
             if (this.gameObject.activeInHierarchy)
@@ -160,8 +160,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
    
     public void onCloseScriptWarInfo()
     {
-        if (__Hitfix0_onCloseScriptWarInfo != null)
-            __Hitfix0_onCloseScriptWarInfo(this);
+        if (__Hotfix0_onCloseScriptWarInfo != null)
+            __Hotfix0_onCloseScriptWarInfo(this);
         else
         {
             // Clearing the flag lets the next openCallback reset _startTm. The process call that
@@ -176,8 +176,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public void OnOpenCampWarInfo()
     {
-        if (__Hitfix0_OnOpenCampWarInfo != null)
-            __Hitfix0_OnOpenCampWarInfo(this);
+        if (__Hotfix0_OnOpenCampWarInfo != null)
+            __Hotfix0_OnOpenCampWarInfo(this);
         else
         {
             if (gameObject.activeInHierarchy)
@@ -215,8 +215,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     void openCallback()
     {
-        if (__Hitfix0_openCallback != null)
-            __Hitfix0_openCallback(this);
+        if (__Hotfix0_openCallback != null)
+            __Hotfix0_openCallback(this);
         else
         {
             // The start time is reset only on the first open after a close. Reopening while
@@ -237,8 +237,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     void onGetPlayerInfoRes(uint cid, NetSocket.Request.s2c_query_ply_info_res data)
     {
-        if (__Hitfix0_onGetPlayerInfoRes != null)
-            __Hitfix0_onGetPlayerInfoRes(this, cid, data);
+        if (__Hotfix0_onGetPlayerInfoRes != null)
+            __Hotfix0_onGetPlayerInfoRes(this, cid, data);
         else
         {
             // Replies arrive one per player in any order, so rows fill in arrival order instead of
@@ -270,8 +270,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public  void UpdateWarPtRank(s2c_lvl_pvpinfo_board_res info)
     {
-        if (__Hitfix0_UpdateWarPtRank != null)
-            __Hitfix0_UpdateWarPtRank(this, info);
+        if (__Hotfix0_UpdateWarPtRank != null)
+            __Hotfix0_UpdateWarPtRank(this, info);
         else
         {
             if (gameObject.activeInHierarchy)
@@ -295,8 +295,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public  void onScriptWarProcess()
     {
-        if (__Hitfix0_onScriptWarProcess != null)
-            __Hitfix0_onScriptWarProcess(this);
+        if (__Hotfix0_onScriptWarProcess != null)
+            __Hotfix0_onScriptWarProcess(this);
         else
         {
             //时间检测
@@ -328,8 +328,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     protected void _setSelfRank()
     {
-        if (__Hitfix0__setSelfRank != null)
-            __Hitfix0__setSelfRank(this);
+        if (__Hotfix0__setSelfRank != null)
+            __Hotfix0__setSelfRank(this);
         else
         {
             int _rank = GameDataManager.levelData.Get_self_campPt_rankIdx();
@@ -349,8 +349,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     protected void _setSelfPt()
     {
-        if (__Hitfix0__setSelfPt != null)
-            __Hitfix0__setSelfPt(this);
+        if (__Hotfix0__setSelfPt != null)
+            __Hotfix0__setSelfPt(this);
         else
         {
             int pt = GameDataManager.levelData.GetSelfPt();
@@ -360,8 +360,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public  void UpdateSelfPt()
     {
-        if (__Hitfix0_UpdateSelfPt != null)
-            __Hitfix0_UpdateSelfPt(this);
+        if (__Hotfix0_UpdateSelfPt != null)
+            __Hotfix0_UpdateSelfPt(this);
         else
         {
             if (gameObject.activeInHierarchy)
@@ -373,8 +373,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public  void OpenCampPt()
     {
-        if (__Hitfix0_OpenCampPt != null)
-            __Hitfix0_OpenCampPt(this);
+        if (__Hotfix0_OpenCampPt != null)
+            __Hotfix0_OpenCampPt(this);
         else
         {
             _setCampPt();
@@ -383,8 +383,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     protected void _setCampPt()
     {
-        if (__Hitfix0__setCampPt != null)
-            __Hitfix0__setCampPt(this);
+        if (__Hotfix0__setCampPt != null)
+            __Hotfix0__setCampPt(this);
         else
         {
             s2c_enter_lvl_res lvl_info = GameDataManager.levelData.get_curr_lvl_info();
@@ -413,8 +413,8 @@ public class FightGuide : UnityEngine.MonoBehaviour
     //更新积分
     public  void UpdateCampPt()
     {
-        if (__Hitfix0_UpdateCampPt != null)
-            __Hitfix0_UpdateCampPt(this);
+        if (__Hotfix0_UpdateCampPt != null)
+            __Hotfix0_UpdateCampPt(this);
         else
         {
             // An inactive panel skips the update, so OpenCampPt must refresh the scores when the
@@ -428,14 +428,14 @@ public class FightGuide : UnityEngine.MonoBehaviour
 
     public  void CloseCampPt()
     {
-        if (__Hitfix0_CloseCampPt != null)
-            __Hitfix0_CloseCampPt(this);
+        if (__Hotfix0_CloseCampPt != null)
+            __Hotfix0_CloseCampPt(this);
     }
 
     public void OnClickExit()
     {
-        if (__Hitfix0_OnClickExit != null)
-            __Hitfix0_OnClickExit(this);
+        if (__Hotfix0_OnClickExit != null)
+            __Hotfix0_OnClickExit(this);
         else
         {
             GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1");
@@ -446,29 +446,29 @@ public class FightGuide : UnityEngine.MonoBehaviour
     }
 
     #region Hotfix
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Awake;
-    private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_CanGetInfo;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnClickLeftFadeOut;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnClickLeftFadeIn;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnClickLeftFade;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnPlayerIn;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Update;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_onCloseScriptWarInfo;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnOpenCampWarInfo;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_openCallback;
-    private static XLua.__Gen_Hotfix_Delegate15 __Hitfix0_onGetPlayerInfoRes;
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_UpdateWarPtRank;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_onScriptWarProcess;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0__setSelfRank;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0__setSelfPt;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_UpdateSelfPt;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OpenCampPt;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0__setCampPt;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_UpdateCampPt;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_CloseCampPt;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnClickExit;
-    private static XLua.__Gen_Hotfix_Delegate81 __Hitfix0_OnConfirmExit;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Awake;
+    private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_CanGetInfo;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnClickLeftFadeOut;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnClickLeftFadeIn;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnClickLeftFade;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnPlayerIn;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Update;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_onCloseScriptWarInfo;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnOpenCampWarInfo;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_openCallback;
+    private static XLua.__Gen_Hotfix_Delegate15 __Hotfix0_onGetPlayerInfoRes;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_UpdateWarPtRank;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_onScriptWarProcess;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0__setSelfRank;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0__setSelfPt;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_UpdateSelfPt;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OpenCampPt;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0__setCampPt;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_UpdateCampPt;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_CloseCampPt;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnClickExit;
+    private static XLua.__Gen_Hotfix_Delegate81 __Hotfix0_OnConfirmExit;
 
     /// <summary>
     /// This is static because it is passed as the dialog's confirm callback, and it runs only after
@@ -476,9 +476,9 @@ public class FightGuide : UnityEngine.MonoBehaviour
     /// </summary>
     private static void OnConfirmExit()
     {
-        if (FightGuide.__Hitfix0_OnConfirmExit != null)
+        if (FightGuide.__Hotfix0_OnConfirmExit != null)
         {
-            FightGuide.__Hitfix0_OnConfirmExit();
+            FightGuide.__Hotfix0_OnConfirmExit();
         }
         else
         {

@@ -17,8 +17,8 @@ public class cfg_item_modatt
     public int w_hexpt;
     public int magicbpt;
     public int chess_cnt;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// Every new instance starts with all five lists empty, never null, so callers can iterate them
 	/// without a null check. When the class is unpatched, the int fields stay at zero.
@@ -26,8 +26,8 @@ public class cfg_item_modatt
 	public cfg_item_modatt() {
 		// The patch runs first and receives the object before any field is set here. At that point
 		// the list fields are still null.
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// The lists are created only after the patch delegate has run, so any list the patch
 		// assigns to these fields is replaced here by a new empty one. Scalar fields the patch
@@ -46,11 +46,11 @@ public class cfg_item_exp
 {
     public int expmin;
     public int expmax;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_exp() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -60,11 +60,11 @@ public class cfg_item_exp
 public class cfg_item_itempkg
 {
     public int dpid;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_itempkg() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -73,11 +73,11 @@ public class cfg_item_itempkg
 [System.Serializable]
 public class cfg_item_prepo
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_prepo() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -89,11 +89,11 @@ public class cfg_item_state
     public int tar_state;
     public int state_par;
     public int state_tm;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_state() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -105,11 +105,11 @@ public class cfg_item_buyvip
     public int tm;
     public int bcast;
     public int lvl;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_buyvip() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -120,11 +120,11 @@ public class cfg_item_skexp
 {
     public int min;
     public int max;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_skexp() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -138,11 +138,11 @@ public class cfg_item_systemyb
     public int hexp;
     public int w_hexpt;
     public int skexp;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_systemyb() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -153,11 +153,11 @@ public class cfg_item_fhpt
 {
     public int min;
     public int max;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_fhpt() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -168,11 +168,11 @@ public class cfg_item_achive
 {
     public int tm;
     public int id;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_achive() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -182,15 +182,15 @@ public class cfg_item_achive
 public class cfg_item_pkgs
 {
     public string name;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// Unlike the list-holding records, this one guarantees a non-null name, so string operations
 	/// on it cannot throw on a new instance.
 	/// </summary>
 	public cfg_item_pkgs() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// This assignment runs after the patch, so a name the patch sets is overwritten with
 		// string.Empty. A new record therefore always has a non-null, empty name.
@@ -204,11 +204,11 @@ public class cfg_item_mod_pkg_spc
 {
     public int maxi_add;
     public int pkg_tp;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_mod_pkg_spc() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -218,11 +218,11 @@ public class cfg_item_mod_pkg_spc
 public class cfg_item_grade_recover
 {
     public List<cfg_item_grade_lvl> grade_lvl;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_grade_recover() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// This runs after the patch, so grade_lvl always starts as a new empty list, even if the
 		// patch assigned one.
@@ -241,15 +241,15 @@ public class cfg_item_grade_lvl
     public List<cfg_item_frgitm> frgitm;
     public int rate;
     public List<cfg_item_rate_yb> rate_yb;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// The int fields keep zero unless the patch or a loader sets them. A zero in lvl, gold,
 	/// faillvl or rate is therefore indistinguishable from a value that was never configured.
 	/// </summary>
 	public cfg_item_grade_lvl() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// These assignments run after the patch delegate, so all three lists are always empty
 		// after construction, whatever the patch put there.
@@ -265,11 +265,11 @@ public class cfg_item_itm
 {
     public int id;
     public int cnt;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_itm() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -280,11 +280,11 @@ public class cfg_item_eqp_grade_grp
 {
     public List<cfg_item_grade_lvl> grade_lvl;
     public int id;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_eqp_grade_grp() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// This replaces any list the patch delegate set, so a new group always has an empty
 		// grade_lvl and id 0.
@@ -298,11 +298,11 @@ public class cfg_item_frgitm
 {
     public int itm;
     public int cost_cnt;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_frgitm() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -314,11 +314,11 @@ public class cfg_item_rate_yb
     public int cost_yb;
     public int rate;
     public int id;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_rate_yb() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -327,15 +327,15 @@ public class cfg_item_rate_yb
 [System.Serializable]
 public class cfg_item_forge_att_lvl_dict : SerializableDictionary<string,cfg_item_forge_att_lvl>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// Only the patch hook runs here. Keys are strings, so lookups are case- and
 	/// whitespace-sensitive under the default comparer of the base dictionary.
 	/// </summary>
 	public cfg_item_forge_att_lvl_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -346,11 +346,11 @@ public class cfg_item_forge_att_lvl
 {
     public string name;
     public cfg_item_att_lvl_dict att_lvl;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_forge_att_lvl() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// name and att_lvl are both reset after the patch delegate runs. The nested dictionary is
 		// a fresh empty instance per record and is never shared between records.
@@ -363,15 +363,15 @@ public class cfg_item_forge_att_lvl
 [System.Serializable]
 public class cfg_item_att_lvl_dict : SerializableDictionary<int,cfg_item_att_lvl>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// Keys are ints. The base dictionary type decides what happens on a duplicate or missing key,
 	/// not this constructor.
 	/// </summary>
 	public cfg_item_att_lvl_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -387,11 +387,11 @@ public class cfg_item_att_lvl
     public int cost_cnt;
     public int rate;
     public int bcast;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_att_lvl() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -400,11 +400,11 @@ public class cfg_item_att_lvl
 [System.Serializable]
 public class cfg_item_flag_ex_grp_dict : SerializableDictionary<int,cfg_item_flag_ex_grp>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_flag_ex_grp_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -419,15 +419,15 @@ public class cfg_item_flag_ex_grp
     public int id;
     public int maxlvl;
     public List<cfg_item_add_attcnt> add_attcnt;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// All three lists are created after the patch hook, so every group starts empty. minlvl and
 	/// maxlvl both default to zero.
 	/// </summary>
 	public cfg_item_flag_ex_grp() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// The order of assignment is irrelevant to callers, but all three lists must exist before
 		// any loader appends entries. The same holds for the identical group type further down.
@@ -443,11 +443,11 @@ public class cfg_item_crt_attcnt
 {
     public int cnt;
     public int rate;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_crt_attcnt() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -459,11 +459,11 @@ public class cfg_item_add_att
     public int id;
     public int rate;
     public List<cfg_item_att> att;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_add_att() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// att is created after the patch runs, so it is always an empty, non-null list on a new
 		// entry.
@@ -477,11 +477,11 @@ public class cfg_item_add_attcnt
 {
     public int cnt;
     public int rate;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_add_attcnt() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -490,11 +490,11 @@ public class cfg_item_add_attcnt
 [System.Serializable]
 public class cfg_item_eqp_addition_att_grp_dict : SerializableDictionary<int,cfg_item_eqp_addition_att_grp>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_eqp_addition_att_grp_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -506,11 +506,11 @@ public class cfg_item_eqp_addition_att_grp
     public int id;
     public int att_cnt;
     public cfg_item_group_dict group;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_eqp_addition_att_grp() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// group is replaced after the patch runs. att_cnt starts at zero and nothing here relates
 		// it to the number of entries in group.
@@ -522,11 +522,11 @@ public class cfg_item_eqp_addition_att_grp
 [System.Serializable]
 public class cfg_item_group_dict : SerializableDictionary<int,cfg_item_group>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_group_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -539,11 +539,11 @@ public class cfg_item_group
     public string name;
     public int id;
     public int val;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_group() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// The name is reset to empty after the patch runs, so it is never null. rate, id and val
 		// start at zero.
@@ -555,11 +555,11 @@ public class cfg_item_group
 [System.Serializable]
 public class cfg_item_fh_recover_dict : SerializableDictionary<int,cfg_item_fh_recover>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_fh_recover_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -570,11 +570,11 @@ public class cfg_item_fh_recover
 {
     public int fhpt_recover;
     public int lvl;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_fh_recover() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -583,11 +583,11 @@ public class cfg_item_fh_recover
 [System.Serializable]
 public class cfg_item_awaken_dict : SerializableDictionary<int,cfg_item_awaken>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_awaken_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -598,11 +598,11 @@ public class cfg_item_awaken
 {
     public int id;
     public cfg_item_lvl_dict lvl;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_awaken() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// Each awakening record owns its own empty level dictionary, created after the patch hook
 		// and so replacing anything the patch set.
@@ -614,11 +614,11 @@ public class cfg_item_awaken
 [System.Serializable]
 public class cfg_item_lvl_dict : SerializableDictionary<int,cfg_item_lvl>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_lvl_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -639,15 +639,15 @@ public class cfg_item_lvl
     public List<cfg_item_lvl_att> att;
     public int max;
     public int id;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// Eight lists are allocated per level record, all after the patch delegate. A record built
 	/// with nothing loaded has every list empty and lvl, min, max and id at zero.
 	/// </summary>
 	public cfg_item_lvl() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// Because these eight assignments follow the patch call, a patched constructor cannot
 		// pre-fill any of these lists. It can only set the int fields.
@@ -669,11 +669,11 @@ public class cfg_item_cfgchk
     public string name;
     public string fun;
     public int val;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_cfgchk() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// Both strings are reset after the patch hook. A new check entry has empty name and fun,
 		// never null, and val is zero.
@@ -687,11 +687,11 @@ public class cfg_item_cfgchk
 public class cfg_item_fh_att_mul
 {
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_fh_att_mul() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -701,11 +701,11 @@ public class cfg_item_fh_att_mul
 public class cfg_item_grade_att_mul
 {
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_grade_att_mul() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -716,11 +716,11 @@ public class cfg_item_add_att_mul
 {
     public int per;
     public List<cfg_item_add_att_mul_att> att;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_add_att_mul() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// att is created after the patch runs, so a new entry always has an empty list. per stays
 		// zero until it is set.
@@ -734,11 +734,11 @@ public class cfg_item_add_att_mul_att
 {
     public string name;
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_add_att_mul_att() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// The name is reset after the patch runs, so it is always non-null. The same order holds
 		// in every name-plus-per record below.
@@ -752,11 +752,11 @@ public class cfg_item_matk_mul
 {
     public string name;
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_matk_mul() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		name = string.Empty;
 	}
@@ -768,11 +768,11 @@ public class cfg_item_atk_in_add
 {
     public string name;
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_atk_in_add() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		name = string.Empty;
 	}
@@ -783,11 +783,11 @@ public class cfg_item_atk_in_add
 public class cfg_item_nor_att_mul
 {
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_nor_att_mul() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -798,11 +798,11 @@ public class cfg_item_cost
 {
     public List<cfg_item_itm> itm;
     public int fhpt;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_cost() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// itm is replaced after the patch call, so the cost list starts empty. fhpt starts at
 		// zero.
@@ -816,11 +816,11 @@ public class cfg_item_mdef_in_add
 {
     public string name;
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_mdef_in_add() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		name = string.Empty;
 	}
@@ -832,11 +832,11 @@ public class cfg_item_mdef_mul
 {
     public string name;
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_mdef_mul() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		name = string.Empty;
 	}
@@ -848,11 +848,11 @@ public class cfg_item_matk_in_add
 {
     public string name;
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_matk_in_add() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		name = string.Empty;
 	}
@@ -864,11 +864,11 @@ public class cfg_item_hp_in_add
 {
     public string name;
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_hp_in_add() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		name = string.Empty;
 	}
@@ -880,11 +880,11 @@ public class cfg_item_hp_mul
 {
     public string name;
     public int per;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_hp_mul() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		name = string.Empty;
 	}
@@ -896,11 +896,11 @@ public class cfg_item_eqp_grade_total_lvl
 {
     public List<cfg_item_lvl> lvl;
     public List<cfg_item_attchk> attchk;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_eqp_grade_total_lvl() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// Both lists are created after the patch hook, so each new total-level record has empty
 		// lvl and attchk lists. The same applies to the three other total-level records below.
@@ -913,15 +913,15 @@ public class cfg_item_eqp_grade_total_lvl
 [System.Serializable]
 public class cfg_item_lvl_att : cfg_att_base
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// Only the patch hook runs here. Any field setup comes from the cfg_att_base base constructor,
 	/// which runs before this body and so before the patch delegate.
 	/// </summary>
 	public cfg_item_lvl_att() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -930,11 +930,11 @@ public class cfg_item_lvl_att : cfg_att_base
 [System.Serializable]
 public class cfg_item_add_att_dict : SerializableDictionary<int,cfg_item_add_att>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_add_att_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -950,11 +950,11 @@ public class cfg_item_att
     /// </summary>
     public int base_;
     public int add;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_att() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// name is reset after the patch runs, so it is always non-null. base_ and add start at
 		// zero.
@@ -966,11 +966,11 @@ public class cfg_item_att
 [System.Serializable]
 public class cfg_item_add_att_lvl_dict : SerializableDictionary<int,cfg_item_add_att_lvl>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_add_att_lvl_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -983,15 +983,15 @@ public class cfg_item_add_att_lvl
     public int succ;
     public int lvl;
     public int fcost_lvl;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// All four ints default to zero, so a level with no configured values reads as lvl 0 with succ
 	/// 0.
 	/// </summary>
 	public cfg_item_add_att_lvl() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -1000,11 +1000,11 @@ public class cfg_item_add_att_lvl
 [System.Serializable]
 public class cfg_item_transfer_att_grp_dict : SerializableDictionary<int,cfg_item_transfer_att_grp>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_transfer_att_grp_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -1015,11 +1015,11 @@ public class cfg_item_transfer_att_grp
 {
     public List<cfg_item_transfer_att> transfer_att;
     public int id;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_transfer_att_grp() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// transfer_att is replaced after the patch call, so a new group always has an empty list.
 		transfer_att = new List<cfg_item_transfer_att>();
@@ -1037,11 +1037,11 @@ public class cfg_item_transfer_att
     public int bcast;
     public int idx;
     public int cost_yb;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_transfer_att() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// Both lists are created after the patch hook. cost_gold, cost_yb, rate, bcast and idx all
 		// start at zero, so an unloaded entry costs nothing.
@@ -1054,15 +1054,15 @@ public class cfg_item_transfer_att
 [System.Serializable]
 public class cfg_item_transfer_att_att : cfg_att_base
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// The cfg_att_base constructor runs before this body, so the patch delegate sees base-class
 	/// state already set up.
 	/// </summary>
 	public cfg_item_transfer_att_att() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -1073,11 +1073,11 @@ public class cfg_item_cost_itm
 {
     public int itmid;
     public int cnt;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_cost_itm() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -1088,11 +1088,11 @@ public class cfg_item_eqp_flvl_total_lvl
 {
     public List<cfg_item_lvl> lvl;
     public List<cfg_item_attchk> attchk;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_eqp_flvl_total_lvl() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		lvl = new List<cfg_item_lvl>();
 		attchk = new List<cfg_item_attchk>();
@@ -1103,11 +1103,11 @@ public class cfg_item_eqp_flvl_total_lvl
 [System.Serializable]
 public class cfg_item_add_att_grp_dict : SerializableDictionary<int,cfg_item_add_att_grp>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_add_att_grp_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -1122,15 +1122,15 @@ public class cfg_item_add_att_grp
     public int id;
     public int maxlvl;
     public List<cfg_item_add_attcnt> add_attcnt;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// This has the same layout and initialisation order as cfg_item_flag_ex_grp: all three lists
 	/// are created after the patch, and the level bounds start at zero.
 	/// </summary>
 	public cfg_item_add_att_grp() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		crt_attcnt = new List<cfg_item_crt_attcnt>();
 		add_att = new List<cfg_item_add_att>();
@@ -1144,11 +1144,11 @@ public class cfg_item_eqp_fh_total_lvl
 {
     public List<cfg_item_lvl> lvl;
     public List<cfg_item_attchk> attchk;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_eqp_fh_total_lvl() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		lvl = new List<cfg_item_lvl>();
 		attchk = new List<cfg_item_attchk>();
@@ -1159,11 +1159,11 @@ public class cfg_item_eqp_fh_total_lvl
 [System.Serializable]
 public class cfg_item_hole_grp_dict : SerializableDictionary<int,cfg_item_hole_grp>
 {
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_hole_grp_dict() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -1174,11 +1174,11 @@ public class cfg_item_hole_grp
 {
     public int id;
     public List<cfg_item_hole> hole;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_hole_grp() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// hole is created after the patch runs, so a new group always has an empty, non-null list.
 		hole = new List<cfg_item_hole>();
@@ -1191,14 +1191,14 @@ public class cfg_item_hole
 {
     public int rate;
     public int idx;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	/// <summary>
 	/// rate and idx start at zero. Nothing here checks idx against the size of any list.
 	/// </summary>
 	public cfg_item_hole() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 	}
 /* hotfix注入代码结束 */
@@ -1209,11 +1209,11 @@ public class cfg_item_eqp_stone_total_lvl
 {
     public List<cfg_item_lvl> lvl;
     public List<cfg_item_attchk> attchk;
-	/* hotfix注入__Hitfix0_ctor代码开始 */
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	/* hotfix注入__Hotfix0_ctor代码开始 */
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_eqp_stone_total_lvl() {
-		if(_c__Hitfix0_ctor != null){
-			_c__Hitfix0_ctor(this);
+		if(_c__Hotfix0_ctor != null){
+			_c__Hotfix0_ctor(this);
 		}
 		// Both lists are recreated after the patch hook, so they always start empty on a new
 		// instance.

@@ -15,27 +15,27 @@ public class MarryLogPage : MonoBehaviour
     /// When a script sets this delegate, it replaces the constructor body; the same pattern on each
     /// method below hands the whole call to the script and skips the C# code.
     /// </summary>
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    public MarryLogPage() : base()
    {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor( this);
+            _c__Hotfix0_ctor( this);
             return;
         }
    }
  
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetLog;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetLog;
     /// <summary>
     /// 设置日志
     /// </summary>
     public void SetLog(List<msg_marry_dlglog> obj)
     {
 
-        if (__Hitfix0_SetLog != null)
+        if (__Hotfix0_SetLog != null)
         {
-            __Hitfix0_SetLog.Invoke( this, obj);
+            __Hotfix0_SetLog.Invoke( this, obj);
             return ;
         }
 
@@ -89,16 +89,16 @@ public class MarryLogPage : MonoBehaviour
         // The grid is enabled only after all rows are filled.
         ParentList.GetComponent<UIGrid>().enabled = true;
     }
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_setPreafab;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_setPreafab;
     /// <summary>
     /// 创建预设
     /// </summary>
     private void setPreafab()
     {
 
-        if (__Hitfix0_setPreafab != null)
+        if (__Hotfix0_setPreafab != null)
         {
-            __Hitfix0_setPreafab.Invoke( this);
+            __Hotfix0_setPreafab.Invoke( this);
             return ;
         }
         GameObject temp = Instantiate(Temp);
@@ -106,26 +106,26 @@ public class MarryLogPage : MonoBehaviour
         // Scale is reset after parenting so the row keeps the template's size under the list.
         temp.transform.localScale = Vector3.one;
     }
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OpenLog;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OpenLog;
 
     public void OpenLog()
     {
 
-        if (__Hitfix0_OpenLog != null)
+        if (__Hotfix0_OpenLog != null)
         {
-            __Hitfix0_OpenLog.Invoke( this);
+            __Hotfix0_OpenLog.Invoke( this);
             return ;
         }
         gameObject.SetActive(true);
     }
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Close;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Close;
 
     public void Close()
     {
 
-        if (__Hitfix0_Close != null)
+        if (__Hotfix0_Close != null)
         {
-            __Hitfix0_Close.Invoke( this);
+            __Hotfix0_Close.Invoke( this);
             return ;
         }
         gameObject.SetActive(false);

@@ -8,23 +8,23 @@ public class MarryRingitem : MonoBehaviour
     public UILabel itemName;
     private int itemid = 0;
     private int mktp = 0;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetRing;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnClickBuy;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetRing;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnClickBuy;
 
     public MarryRingitem() : base()
    {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor( this);
+            _c__Hotfix0_ctor( this);
             return;
         }
    }
     public void SetRing(cfg_general_needitm info)
     {
-        if (MarryRingitem.__Hitfix0_SetRing != null)
+        if (MarryRingitem.__Hotfix0_SetRing != null)
         {
-            MarryRingitem.__Hitfix0_SetRing.Invoke(this, info);
+            MarryRingitem.__Hotfix0_SetRing.Invoke(this, info);
         }
         else
         {
@@ -59,9 +59,9 @@ public class MarryRingitem : MonoBehaviour
     public void OnClickBuy()
     {
         //购买
-        if (MarryRingitem.__Hitfix0_OnClickBuy != null)
+        if (MarryRingitem.__Hotfix0_OnClickBuy != null)
         {
-          MarryRingitem.__Hitfix0_OnClickBuy.Invoke(this);
+          MarryRingitem.__Hotfix0_OnClickBuy.Invoke(this);
         }
         else
         {

@@ -10,9 +10,9 @@ using UnityEngine;
 			// When the hotfix delegate is set, it receives this manager and the message and
 			// replaces all of the default handling below. Every handler in this class follows the
 			// same rule.
-			if (null != this.__Hitfix0_WhenGetPlyAucListRes)
+			if (null != this.__Hotfix0_WhenGetPlyAucListRes)
 			{
-				this.__Hitfix0_WhenGetPlyAucListRes(this, msg);
+				this.__Hotfix0_WhenGetPlyAucListRes(this, msg);
 			}
 			else
 			{
@@ -56,8 +56,8 @@ using UnityEngine;
 
         private void WhenFetchAucMoneyRes(NetSocket.Request.s2c_fetch_auc_money_res msg)
         {
-            if (null != this.__Hitfix0_WhenFetchAucMoneyRes)
-                this.__Hitfix0_WhenFetchAucMoneyRes(this, msg);
+            if (null != this.__Hotfix0_WhenFetchAucMoneyRes)
+                this.__Hotfix0_WhenFetchAucMoneyRes(this, msg);
             else
             {
                 // Zero, and any value at or below -9999999, adds nothing. The same rule applies to
@@ -74,9 +74,9 @@ using UnityEngine;
 
 		private void When_Combine_item_res(s2c_combine_item_res msg)
 		{
-			if (null != this.__Hitfix0_When_Combine_item_res)
+			if (null != this.__Hotfix0_When_Combine_item_res)
 			{
-				this.__Hitfix0_When_Combine_item_res(this, msg);
+				this.__Hotfix0_When_Combine_item_res(this, msg);
 			}
 			else
 			{
@@ -106,9 +106,9 @@ using UnityEngine;
 
 		private void WhenerrMsg(s2c_err_msg msg)
 		{
-			if (null != this.__Hitfix0_WhenerrMsg)
+			if (null != this.__Hotfix0_WhenerrMsg)
 			{
-				this.__Hitfix0_WhenerrMsg(this, msg);
+				this.__Hotfix0_WhenerrMsg(this, msg);
 			}
 			else
 			{
@@ -154,9 +154,9 @@ using UnityEngine;
 
 		private void Whenmisatamodify(s2c_mis_data_modify msg)
 		{
-			if (null != this.__Hitfix0_Whenmisatamodify)
+			if (null != this.__Hotfix0_Whenmisatamodify)
 			{
-				this.__Hitfix0_Whenmisatamodify(this, msg);
+				this.__Hotfix0_Whenmisatamodify(this, msg);
 			}
 			else
 			{
@@ -166,9 +166,9 @@ using UnityEngine;
 
 		private void WhenGetDbmktItmRes(s2c_get_dbmkt_itm_res msg)
 		{
-			if (null != this.__Hitfix0_WhenGetDbmktItmRes)
+			if (null != this.__Hotfix0_WhenGetDbmktItmRes)
 			{
-				this.__Hitfix0_WhenGetDbmktItmRes(this, msg);
+				this.__Hotfix0_WhenGetDbmktItmRes(this, msg);
 			}
 			else
 			{
@@ -178,9 +178,9 @@ using UnityEngine;
 
 		private void WhenComitRes(s2c_comit_mis_res msg)
 		{
-			if (null != this.__Hitfix0_WhenComitRes)
+			if (null != this.__Hotfix0_WhenComitRes)
 			{
-				this.__Hitfix0_WhenComitRes(this, msg);
+				this.__Hotfix0_WhenComitRes(this, msg);
 			}
 			else
 			{
@@ -203,9 +203,9 @@ using UnityEngine;
 
 		private void WhenAcceptRes(s2c_accept_mis_res msg)
 		{
-			if (null != this.__Hitfix0_WhenAcceptRes)
+			if (null != this.__Hotfix0_WhenAcceptRes)
 			{
-				this.__Hitfix0_WhenAcceptRes(this, msg);
+				this.__Hotfix0_WhenAcceptRes(this, msg);
 			}
 			else
 			{
@@ -241,9 +241,9 @@ using UnityEngine;
 
 		private void WhenMapchangeRes(s2c_begin_change_map_res msg)
 		{
-			if (null != this.__Hitfix0_WhenMapchangeRes)
+			if (null != this.__Hotfix0_WhenMapchangeRes)
 			{
-				this.__Hitfix0_WhenMapchangeRes(this, msg);
+				this.__Hotfix0_WhenMapchangeRes(this, msg);
 			}
 			else
 			{
@@ -271,9 +271,9 @@ using UnityEngine;
 
 		void WhenBstateChange(s2c_bstate_change msg)
 		{
-			if (null != this.__Hitfix0_WhenBstateChange)
+			if (null != this.__Hotfix0_WhenBstateChange)
 			{
-				this.__Hitfix0_WhenBstateChange(this, msg);
+				this.__Hotfix0_WhenBstateChange(this, msg);
 			}
 			else
 			{
@@ -283,9 +283,9 @@ using UnityEngine;
 
 		private void WhenAddCharStates(s2c_add_state msg)
 		{
-			if (null != this.__Hitfix0_WhenAddCharStates)
+			if (null != this.__Hotfix0_WhenAddCharStates)
 			{
-				this.__Hitfix0_WhenAddCharStates(this, msg);
+				this.__Hotfix0_WhenAddCharStates(this, msg);
 			}
 			else
 			{
@@ -295,9 +295,9 @@ using UnityEngine;
 
 		private void WhenRemoveCharState(s2c_rmv_state msg)
 		{
-			if (null != this.__Hitfix0_WhenRemoveCharState)
+			if (null != this.__Hotfix0_WhenRemoveCharState)
 			{
-				this.__Hitfix0_WhenRemoveCharState(this, msg);
+				this.__Hotfix0_WhenRemoveCharState(this, msg);
 			}
 			else
 			{
@@ -307,9 +307,9 @@ using UnityEngine;
 
 		private void WhenAddNpc(s2c_add_npcs msg)
 		{
-			if (null != this.__Hitfix0_WhenAddNpc)
+			if (null != this.__Hotfix0_WhenAddNpc)
 			{
-				this.__Hitfix0_WhenAddNpc(this, msg);
+				this.__Hotfix0_WhenAddNpc(this, msg);
 			}
 			else
 			{
@@ -318,9 +318,9 @@ using UnityEngine;
 		}
 		private void WhenDmisRes(s2c_dmis_res msg)
 		{
-			if (null != this.__Hitfix0_WhenDmisRes)
+			if (null != this.__Hotfix0_WhenDmisRes)
 			{
-				this.__Hitfix0_WhenDmisRes(this, msg);
+				this.__Hotfix0_WhenDmisRes(this, msg);
 			}
 			else
 			{
@@ -331,9 +331,9 @@ using UnityEngine;
 
 		public void WhenItmMergeRes(s2c_itm_merge_res msg)
 		{
-			if (null != this.__Hitfix0_WhenItmMergeRes)
+			if (null != this.__Hotfix0_WhenItmMergeRes)
 			{
-				this.__Hitfix0_WhenItmMergeRes(this, msg);
+				this.__Hotfix0_WhenItmMergeRes(this, msg);
 			}
 			else
 			{
@@ -358,9 +358,9 @@ using UnityEngine;
 		}
 		private void WhenActRes(s2c_get_ract_res msg)
 		{
-			if (null != this.__Hitfix0_WhenActRes)
+			if (null != this.__Hotfix0_WhenActRes)
 			{
-				this.__Hitfix0_WhenActRes(this, msg);
+				this.__Hotfix0_WhenActRes(this, msg);
 			}
 			else
 			{
@@ -376,9 +376,9 @@ using UnityEngine;
 
 		private void WhenMissionLineStateRes(s2c_get_mis_line_state_res msg)
 		{
-			if (null != this.__Hitfix0_WhenMissionLineStateRes)
+			if (null != this.__Hotfix0_WhenMissionLineStateRes)
 			{
-				this.__Hitfix0_WhenMissionLineStateRes(this, msg);
+				this.__Hotfix0_WhenMissionLineStateRes(this, msg);
 			}
 			else
 			{
@@ -388,9 +388,9 @@ using UnityEngine;
 
 		private void WhenRecTeamSetting(s2c_team_setting msg)
 		{
-			if (null != this.__Hitfix0_WhenRecTeamSetting)
+			if (null != this.__Hotfix0_WhenRecTeamSetting)
 			{
-				this.__Hitfix0_WhenRecTeamSetting(this, msg);
+				this.__Hotfix0_WhenRecTeamSetting(this, msg);
 			}
 			else
 			{
@@ -413,9 +413,9 @@ using UnityEngine;
 
 		private void WhenRecCreateTeamRes(s2c_create_team_res msg)
 		{
-			if (null != this.__Hitfix0_WhenRecCreateTeamRes)
+			if (null != this.__Hotfix0_WhenRecCreateTeamRes)
 			{
-				this.__Hitfix0_WhenRecCreateTeamRes(this, msg);
+				this.__Hotfix0_WhenRecCreateTeamRes(this, msg);
 			}
 			else
 			{
@@ -470,27 +470,27 @@ using UnityEngine;
 
 		private void WhenRecJoinTeamReq(s2c_join_team_req msg)
 		{
-			if (null != this.__Hitfix0_WhenRecJoinTeamReq)
+			if (null != this.__Hotfix0_WhenRecJoinTeamReq)
 			{
-				this.__Hitfix0_WhenRecJoinTeamReq(this, msg);
+				this.__Hotfix0_WhenRecJoinTeamReq(this, msg);
 			}
 			else { GameDataManager.teamData.add_req(msg); }
 		}
 
 		private void WhenRecCancelJoinTeamReq(s2c_cancel_join_team_req msg)
 		{
-			if (null != this.__Hitfix0_WhenRecCancelJoinTeamReq)
+			if (null != this.__Hotfix0_WhenRecCancelJoinTeamReq)
 			{
-				this.__Hitfix0_WhenRecCancelJoinTeamReq(this, msg);
+				this.__Hotfix0_WhenRecCancelJoinTeamReq(this, msg);
 			}
 			else { GameDataManager.teamData.remove_req(msg.cid); }
 		}
 
 		private void WhenRecRefuseJoinTeamReq(s2c_refuse_join_team_req msg)
 		{
-			if (null != this.__Hitfix0_WhenRecRefuseJoinTeamReq)
+			if (null != this.__Hotfix0_WhenRecRefuseJoinTeamReq)
 			{
-				this.__Hitfix0_WhenRecRefuseJoinTeamReq(this, msg);
+				this.__Hotfix0_WhenRecRefuseJoinTeamReq(this, msg);
 			}
 			else
 			{
@@ -508,36 +508,36 @@ using UnityEngine;
 
 		private void WhenRecLeaveTeam(s2c_leave_team msg)
 		{
-			if (null != this.__Hitfix0_WhenRecLeaveTeam)
+			if (null != this.__Hotfix0_WhenRecLeaveTeam)
 			{
-				this.__Hitfix0_WhenRecLeaveTeam(this, msg);
+				this.__Hotfix0_WhenRecLeaveTeam(this, msg);
 			}
 			else { GameDataManager.teamData.remove_teammate(msg); }
 		}
 
 		private void WhenRecInviteJoinTeam(s2c_invite_join_team msg)
 		{
-			if (null != this.__Hitfix0_WhenRecInviteJoinTeam)
+			if (null != this.__Hotfix0_WhenRecInviteJoinTeam)
 			{
-				this.__Hitfix0_WhenRecInviteJoinTeam(this, msg);
+				this.__Hotfix0_WhenRecInviteJoinTeam(this, msg);
 			}
 			else { GameDataManager.teamData.OnInviteAddTeam(msg); }
 		}
 
 		private void WhenRecCancelInviteJoinTeam(s2c_cancel_invite_join_team msg)
 		{
-			if (null != this.__Hitfix0_WhenRecCancelInviteJoinTeam)
+			if (null != this.__Hotfix0_WhenRecCancelInviteJoinTeam)
 			{
-				this.__Hitfix0_WhenRecCancelInviteJoinTeam(this, msg);
+				this.__Hotfix0_WhenRecCancelInviteJoinTeam(this, msg);
 			}
 			else { }
 		}
 
 		private void WhenRecRefuseInviteJoinTeam(s2c_refuse_invite_join_team msg)
 		{
-			if (null != this.__Hitfix0_WhenRecRefuseInviteJoinTeam)
+			if (null != this.__Hotfix0_WhenRecRefuseInviteJoinTeam)
 			{
-				this.__Hitfix0_WhenRecRefuseInviteJoinTeam(this, msg);
+				this.__Hotfix0_WhenRecRefuseInviteJoinTeam(this, msg);
 			}
 			else
 			{
@@ -549,27 +549,27 @@ using UnityEngine;
 
 		private void WhenRecPublishTeamRes(s2c_publish_team_res msg)
 		{
-			if (null != this.__Hitfix0_WhenRecPublishTeamRes)
+			if (null != this.__Hotfix0_WhenRecPublishTeamRes)
 			{
-				this.__Hitfix0_WhenRecPublishTeamRes(this, msg);
+				this.__Hotfix0_WhenRecPublishTeamRes(this, msg);
 			}
 			else { GameDataManager.teamData.publish_team_res(msg); }
 		}
 
 		private void WhenRecDropTeamDpitm(s2c_drop_team_dpitm msg)
 		{
-			if (null != this.__Hitfix0_WhenRecDropTeamDpitm)
+			if (null != this.__Hotfix0_WhenRecDropTeamDpitm)
 			{
-				this.__Hitfix0_WhenRecDropTeamDpitm(this, msg);
+				this.__Hotfix0_WhenRecDropTeamDpitm(this, msg);
 			}
 			else { }
 		}
 
 		private void WhenRecChangeTeamLeader(s2c_change_team_leader msg)
 		{
-			if (null != this.__Hitfix0_WhenRecChangeTeamLeader)
+			if (null != this.__Hotfix0_WhenRecChangeTeamLeader)
 			{
-				this.__Hitfix0_WhenRecChangeTeamLeader(this, msg);
+				this.__Hotfix0_WhenRecChangeTeamLeader(this, msg);
 			}
 			else
 			{
@@ -582,27 +582,27 @@ using UnityEngine;
 
 		private void WhenRecGetPubedTeamRes(s2c_get_pubed_team_res msg)
 		{
-			if (null != this.__Hitfix0_WhenRecGetPubedTeamRes)
+			if (null != this.__Hotfix0_WhenRecGetPubedTeamRes)
 			{
-				this.__Hitfix0_WhenRecGetPubedTeamRes(this, msg);
+				this.__Hotfix0_WhenRecGetPubedTeamRes(this, msg);
 			}
 			else { GameDataManager.teamData.pulished_team_res(msg); }
 		}
 
 		private void WhenRecTeamRollDpitm(s2c_team_roll_dpitm msg)
 		{
-			if (null != this.__Hitfix0_WhenRecTeamRollDpitm)
+			if (null != this.__Hotfix0_WhenRecTeamRollDpitm)
 			{
-				this.__Hitfix0_WhenRecTeamRollDpitm(this, msg);
+				this.__Hotfix0_WhenRecTeamRollDpitm(this, msg);
 			}
 			else { }
 		}
 
 		private void WhenRecJoinTeamRes(s2c_join_team_res msg)
 		{
-			if (null != this.__Hitfix0_WhenRecJoinTeamRes)
+			if (null != this.__Hotfix0_WhenRecJoinTeamRes)
 			{
-				this.__Hitfix0_WhenRecJoinTeamRes(this, msg);
+				this.__Hotfix0_WhenRecJoinTeamRes(this, msg);
 			}
 			else
 			{
@@ -628,45 +628,45 @@ using UnityEngine;
 
 		private void WhenRecPlayerJoinTeam(s2c_player_join_team msg)
 		{
-			if (null != this.__Hitfix0_WhenRecPlayerJoinTeam)
+			if (null != this.__Hotfix0_WhenRecPlayerJoinTeam)
 			{
-				this.__Hitfix0_WhenRecPlayerJoinTeam(this, msg);
+				this.__Hotfix0_WhenRecPlayerJoinTeam(this, msg);
 			}
 			else { GameDataManager.teamData.add_teammate(msg); }
 		}
 
 		private void WhenRecRoomOperateRes(s2c_room_operate_res msg)
 		{
-			if (null != this.__Hitfix0_WhenRecRoomOperateRes)
+			if (null != this.__Hotfix0_WhenRecRoomOperateRes)
 			{
-				this.__Hitfix0_WhenRecRoomOperateRes(this, msg);
+				this.__Hotfix0_WhenRecRoomOperateRes(this, msg);
 			}
 			else { GameDataManager.teamData.OnRoomOperateRes(msg); }
 		}
 
 		private void WhenRecTeamChange(s2c_team_change msg)
 		{
-			if (null != this.__Hitfix0_WhenRecTeamChange)
+			if (null != this.__Hotfix0_WhenRecTeamChange)
 			{
-				this.__Hitfix0_WhenRecTeamChange(this, msg);
+				this.__Hotfix0_WhenRecTeamChange(this, msg);
 			}
 			else { GameDataManager.teamData.OnTeamChange(msg); }
 		}
 
 		private void WhenRecMemberOnlineChange(s2c_member_online_change msg)
 		{
-			if (null != this.__Hitfix0_WhenRecMemberOnlineChange)
+			if (null != this.__Hotfix0_WhenRecMemberOnlineChange)
 			{
-				this.__Hitfix0_WhenRecMemberOnlineChange(this, msg);
+				this.__Hotfix0_WhenRecMemberOnlineChange(this, msg);
 			}
 			else { GameDataManager.teamData.modify_teammate_data(msg.cid, true, msg.online); }
 		}
 
 		private void WhenRecMemberAttChange(s2c_member_att_change msg)
 		{
-			if (null != this.__Hitfix0_WhenRecMemberAttChange)
+			if (null != this.__Hotfix0_WhenRecMemberAttChange)
 			{
-				this.__Hitfix0_WhenRecMemberAttChange(this, msg);
+				this.__Hotfix0_WhenRecMemberAttChange(this, msg);
 			}
 			else
 			{
@@ -678,18 +678,18 @@ using UnityEngine;
 
 		private void WhenRecTeamPickDpitm(s2c_team_pick_dpitm msg)
 		{
-			if (null != this.__Hitfix0_WhenRecTeamPickDpitm)
+			if (null != this.__Hotfix0_WhenRecTeamPickDpitm)
 			{
-				this.__Hitfix0_WhenRecTeamPickDpitm(this, msg);
+				this.__Hotfix0_WhenRecTeamPickDpitm(this, msg);
 			}
 			else { }
 		}
 
 		private void WhenLvlSideInfo(s2c_lvl_side_info msg)
 		{
-			if (null != this.__Hitfix0_WhenLvlSideInfo)
+			if (null != this.__Hotfix0_WhenLvlSideInfo)
 			{
-				this.__Hitfix0_WhenLvlSideInfo(this, msg);
+				this.__Hotfix0_WhenLvlSideInfo(this, msg);
 			}
 			else { GameDataManager.levelData.on_lvl_side_info(msg); }
 		}
@@ -718,9 +718,9 @@ using UnityEngine;
 		/// </summary>
 		private void WhenRecPlyMsg(s2c_ply_msg msg)
 		{
-			if (null != this.__Hitfix0_WhenRecPlyMsg)
+			if (null != this.__Hotfix0_WhenRecPlyMsg)
 			{
-				this.__Hitfix0_WhenRecPlyMsg(this, msg);
+				this.__Hotfix0_WhenRecPlyMsg(this, msg);
 			}
 			else
 			{

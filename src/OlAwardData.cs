@@ -14,31 +14,31 @@ public class OlAwardData {
 
 
 
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_GetUndoExp;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_GetUndoExp;
 
-    private static XLua.__Gen_Hotfix_Delegate30 __Hitfix0_GetUndoExpAwd;
+    private static XLua.__Gen_Hotfix_Delegate30 __Hotfix0_GetUndoExpAwd;
 
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_set_undo_data;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_set_undo_data;
 
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_mode_undo_data;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_mode_undo_data;
 
-    private static XLua.__Gen_Hotfix_Delegate1036 __Hitfix0_get_undo_data;
+    private static XLua.__Gen_Hotfix_Delegate1036 __Hotfix0_get_undo_data;
 
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_GetOlAward;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_GetOlAward;
 
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_GetChaOLTm;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_GetChaOLTm;
 
-    private static XLua.__Gen_Hotfix_Delegate35 __Hitfix0_GetChaOflTmAwd;
+    private static XLua.__Gen_Hotfix_Delegate35 __Hotfix0_GetChaOflTmAwd;
 
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_setOlAwardInfo;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_setOlAwardInfo;
 
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_on_get_ol_tm_res;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_on_get_ol_tm_res;
 
     public OlAwardData() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor(this);
         }
 
         // Set after the patch call, so these replace anything the patch assigned; both fields are
@@ -48,8 +48,8 @@ public class OlAwardData {
     }
 
     public void GetUndoExp() {
-        if (__Hitfix0_GetUndoExp != null) {
-            __Hitfix0_GetUndoExp(this);
+        if (__Hotfix0_GetUndoExp != null) {
+            __Hotfix0_GetUndoExp(this);
 
             return;
         }
@@ -67,8 +67,8 @@ public class OlAwardData {
     /// value wraps to a large number.
     /// </summary>
     public void GetUndoExpAwd(int cost_tp, int exp_tp = 0) {
-        if (__Hitfix0_GetUndoExpAwd != null) {
-            __Hitfix0_GetUndoExpAwd(this, cost_tp, exp_tp);
+        if (__Hotfix0_GetUndoExpAwd != null) {
+            __Hotfix0_GetUndoExpAwd(this, cost_tp, exp_tp);
             return;
         }
 
@@ -83,8 +83,8 @@ public class OlAwardData {
     /// A reply with a null list is ignored, leaving the previous data and the panel unchanged.
     /// </summary>
     public void set_undo_data(NetSocket.Request.s2c_ply_msg data) {
-        if (__Hitfix0_set_undo_data != null) {
-            __Hitfix0_set_undo_data(this, data);
+        if (__Hotfix0_set_undo_data != null) {
+            __Hotfix0_set_undo_data(this, data);
 
             return;
         }
@@ -100,8 +100,8 @@ public class OlAwardData {
     /// removes one entry, 3 or 4 clears them all, and any other value only refreshes the panel.
     /// </summary>
     public void mode_undo_data(NetSocket.Request.s2c_ply_msg value) {
-        if (__Hitfix0_mode_undo_data != null) {
-            __Hitfix0_mode_undo_data(this, value);
+        if (__Hotfix0_mode_undo_data != null) {
+            __Hotfix0_mode_undo_data(this, value);
 
             return;
         }
@@ -134,8 +134,8 @@ public class OlAwardData {
     /// Only the first element of undo_data_ is used. Returns null when the list is null or empty.
     /// </summary>
     public msg_data_lst get_undo_data() {
-        if (__Hitfix0_get_undo_data != null) {
-            return __Hitfix0_get_undo_data(this);
+        if (__Hotfix0_get_undo_data != null) {
+            return __Hotfix0_get_undo_data(this);
         }
 
         if (PlayerManager.characterInfo.undo_data_ != null && PlayerManager.characterInfo.undo_data_.Count > 0) {
@@ -146,8 +146,8 @@ public class OlAwardData {
     }
 
     public void GetOlAward() {
-        if (__Hitfix0_GetOlAward != null) {
-            __Hitfix0_GetOlAward(this);
+        if (__Hotfix0_GetOlAward != null) {
+            __Hotfix0_GetOlAward(this);
 
             return;
         }
@@ -157,8 +157,8 @@ public class OlAwardData {
     }
 
     public void GetChaOLTm() {
-        if (__Hitfix0_GetChaOLTm != null) {
-            __Hitfix0_GetChaOLTm(this);
+        if (__Hotfix0_GetChaOLTm != null) {
+            __Hotfix0_GetChaOLTm(this);
 
             return;
         }
@@ -171,8 +171,8 @@ public class OlAwardData {
     }
 
     public void GetChaOflTmAwd(uint tp) {
-        if (__Hitfix0_GetChaOflTmAwd != null) {
-            __Hitfix0_GetChaOflTmAwd(this, tp);
+        if (__Hotfix0_GetChaOflTmAwd != null) {
+            __Hotfix0_GetChaOflTmAwd(this, tp);
 
             return;
         }
@@ -190,8 +190,8 @@ public class OlAwardData {
     }
 
     public void setOlAwardInfo(NetSocket.Request.s2c_get_olawd_res msgData) {
-        if (__Hitfix0_setOlAwardInfo != null) {
-            __Hitfix0_setOlAwardInfo(this, msgData);
+        if (__Hotfix0_setOlAwardInfo != null) {
+            __Hotfix0_setOlAwardInfo(this, msgData);
 
             return;
         }
@@ -206,8 +206,8 @@ public class OlAwardData {
     }
 
     public void on_get_ol_tm_res(NetSocket.Request.s2c_get_ol_tm_res msgData) {
-        if (__Hitfix0_on_get_ol_tm_res != null) {
-            __Hitfix0_on_get_ol_tm_res(this, msgData);
+        if (__Hotfix0_on_get_ol_tm_res != null) {
+            __Hotfix0_on_get_ol_tm_res(this, msgData);
 
             return;
         }
@@ -258,10 +258,10 @@ public class olAwardInfoC {
 
 
 
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public olAwardInfoC() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor(this);
         }
 
         res = -9999999;

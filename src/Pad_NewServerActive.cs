@@ -433,233 +433,233 @@ public partial class Pad_NewServerActive : PadBase
 	/// field. While a slot is null the C# body runs. Once a Lua function is assigned, calls go to
 	/// that function instead.
 	/// </summary>
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	/// <summary>
 	/// The suffix after the prefix must keep matching the method name for the Lua patch to find it.
 	/// Renaming a method or one of these fields breaks existing patches without any compile error.
 	/// </summary>
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Awake;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Awake;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_InitLablesInfo;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_InitLablesInfo;
 
 	/// <summary>
 	/// The number in each delegate type encodes the method's signature shape, so methods with
 	/// identical parameters share a type. Changing a method's parameters means its slot needs the
 	/// matching delegate type.
 	/// </summary>
-	private static XLua.__Gen_Hotfix_Delegate30 __Hitfix0_SetSevenDayTips;
+	private static XLua.__Gen_Hotfix_Delegate30 __Hotfix0_SetSevenDayTips;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnEnable;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnEnable;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_FirstTitleClick;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_FirstTitleClick;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetFrameSpritePos;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetFrameSpritePos;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_CheckSevenDayCurrent;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_CheckSevenDayCurrent;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_SevenDayClick;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_SevenDayClick;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_LeftOrRightBtnClcik;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_LeftOrRightBtnClcik;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_GotoPosMethod;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_GotoPosMethod;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_NSContentClick;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_NSContentClick;
 
-	private static XLua.__Gen_Hotfix_Delegate503 __Hitfix0_InitDay;
+	private static XLua.__Gen_Hotfix_Delegate503 __Hotfix0_InitDay;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDayContent;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDayContent;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDayContent1;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDayContent1;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDayContent2;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDayContent2;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay1_1;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay1_1;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay1_2;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay1_2;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay2_1;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay2_1;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay2_2;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay2_2;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay3_1;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay3_1;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay3_2;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay3_2;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay4_1;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay4_1;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay4_2;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay4_2;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay5_1;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay5_1;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay5_2;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay5_2;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay6_1;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay6_1;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay7_1;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay7_1;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDay7_2;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDay7_2;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDayWing;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDayWing;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDayNob;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDayNob;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDayMagicWeapon;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDayMagicWeapon;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitDayPet;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitDayPet;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_RegisterRankFun;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_RegisterRankFun;
 
-	private static XLua.__Gen_Hotfix_Delegate1323 __Hitfix0_GetSendActByType;
+	private static XLua.__Gen_Hotfix_Delegate1323 __Hotfix0_GetSendActByType;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_SevenLeftToggleValueChange;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_SevenLeftToggleValueChange;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_ButtonChange;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_ButtonChange;
 
-	private static XLua.__Gen_Hotfix_Delegate1324 __Hitfix0_SetSevenDayAct;
+	private static XLua.__Gen_Hotfix_Delegate1324 __Hotfix0_SetSevenDayAct;
 
-	private static XLua.__Gen_Hotfix_Delegate480 __Hitfix0_SetData;
+	private static XLua.__Gen_Hotfix_Delegate480 __Hotfix0_SetData;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_TransfromData;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_TransfromData;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_setIndex;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_setIndex;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_ChargeBackClick2;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_ChargeBackClick2;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_ChargeBackClick;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_ChargeBackClick;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_Content1Click;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_Content1Click;
 
-	private static XLua.__Gen_Hotfix_Delegate503 __Hitfix0_InitContent1;
+	private static XLua.__Gen_Hotfix_Delegate503 __Hotfix0_InitContent1;
 
-	private static XLua.__Gen_Hotfix_Delegate558 __Hitfix0_SetRedGift;
+	private static XLua.__Gen_Hotfix_Delegate558 __Hotfix0_SetRedGift;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_BuyContent1Click;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_BuyContent1Click;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitContent2;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitContent2;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_Content2GetBtnClick;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_Content2GetBtnClick;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitContent3;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitContent3;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Content3GetClick;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Content3GetClick;
 
-	private static XLua.__Gen_Hotfix_Delegate29 __Hitfix0_SetEffectFalse;
+	private static XLua.__Gen_Hotfix_Delegate29 __Hotfix0_SetEffectFalse;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_InitContent4;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_InitContent4;
 
-	private static XLua.__Gen_Hotfix_Delegate18 __Hitfix0_InitContent4Msg1;
+	private static XLua.__Gen_Hotfix_Delegate18 __Hotfix0_InitContent4Msg1;
 
-	private static XLua.__Gen_Hotfix_Delegate29 __Hitfix0_InitContent4Msg2;
+	private static XLua.__Gen_Hotfix_Delegate29 __Hotfix0_InitContent4Msg2;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitContent4Msg3;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitContent4Msg3;
 
-	private static XLua.__Gen_Hotfix_Delegate1325 __Hitfix0_GetLevelInvestment;
+	private static XLua.__Gen_Hotfix_Delegate1325 __Hotfix0_GetLevelInvestment;
 
-	private static XLua.__Gen_Hotfix_Delegate55 __Hitfix0_InitContent4Msg4;
+	private static XLua.__Gen_Hotfix_Delegate55 __Hotfix0_InitContent4Msg4;
 
-	private static XLua.__Gen_Hotfix_Delegate29 __Hitfix0_QuickUpgrade;
+	private static XLua.__Gen_Hotfix_Delegate29 __Hotfix0_QuickUpgrade;
 
-	private static XLua.__Gen_Hotfix_Delegate29 __Hitfix0_GiveBtnClcik;
+	private static XLua.__Gen_Hotfix_Delegate29 __Hotfix0_GiveBtnClcik;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_GiveBtnClcikIndex;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_GiveBtnClcikIndex;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_Content4GetClick;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_Content4GetClick;
 
-	private static XLua.__Gen_Hotfix_Delegate142 __Hitfix0_Split;
+	private static XLua.__Gen_Hotfix_Delegate142 __Hotfix0_Split;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_InitContent5;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_InitContent5;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_Content5GetClick;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_Content5GetClick;
 
-	private static XLua.__Gen_Hotfix_Delegate393 __Hitfix0_GetWeekInvestment;
+	private static XLua.__Gen_Hotfix_Delegate393 __Hotfix0_GetWeekInvestment;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_InitContent6;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_InitContent6;
 
-	private static XLua.__Gen_Hotfix_Delegate30 __Hitfix0_InitContent6Msg;
+	private static XLua.__Gen_Hotfix_Delegate30 __Hotfix0_InitContent6Msg;
 
-	private static XLua.__Gen_Hotfix_Delegate29 __Hitfix0_InitContent6Msg1;
+	private static XLua.__Gen_Hotfix_Delegate29 __Hotfix0_InitContent6Msg1;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_InitContent6Msg2;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_InitContent6Msg2;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Content6Give;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Content6Give;
 
-	private static XLua.__Gen_Hotfix_Delegate26 __Hitfix0_Content6GetClick;
+	private static XLua.__Gen_Hotfix_Delegate26 __Hotfix0_Content6GetClick;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_SetRedTips;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_SetRedTips;
 
-	private static XLua.__Gen_Hotfix_Delegate30 __Hitfix0_SetChargeTips;
+	private static XLua.__Gen_Hotfix_Delegate30 __Hotfix0_SetChargeTips;
 
-	private static XLua.__Gen_Hotfix_Delegate567 __Hitfix0_GetChargeTips;
+	private static XLua.__Gen_Hotfix_Delegate567 __Hotfix0_GetChargeTips;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_ResoveMessage;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_ResoveMessage;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_RefreshActiveTime;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_RefreshActiveTime;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_CheckToggleShow;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_CheckToggleShow;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnDisable;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnDisable;
 
-	private static XLua.__Gen_Hotfix_Delegate506 __Hitfix0_SetCurrentType;
+	private static XLua.__Gen_Hotfix_Delegate506 __Hotfix0_SetCurrentType;
 
-	private static XLua.__Gen_Hotfix_Delegate604 __Hitfix0_ShowPad;
+	private static XLua.__Gen_Hotfix_Delegate604 __Hotfix0_ShowPad;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Closed;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Closed;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_GotoCharge;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_GotoCharge;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_GotoBShop;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_GotoBShop;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OpenGetAwdSucess;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OpenGetAwdSucess;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_GotoTaiji;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_GotoTaiji;
 
-	private static XLua.__Gen_Hotfix_Delegate1303 __Hitfix0_getFirstChargeAwdItems;
+	private static XLua.__Gen_Hotfix_Delegate1303 __Hotfix0_getFirstChargeAwdItems;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Start;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Start;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_opFstCharge;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_opFstCharge;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetItems;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetItems;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnClickGetGift;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnClickGetGift;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_AddClick;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_AddClick;
 
-	private static XLua.__Gen_Hotfix_Delegate18 __Hitfix0_LoadTextrue;
+	private static XLua.__Gen_Hotfix_Delegate18 __Hotfix0_LoadTextrue;
 
-	private static XLua.__Gen_Hotfix_Delegate29 __Hitfix0_setLoginGift;
+	private static XLua.__Gen_Hotfix_Delegate29 __Hotfix0_setLoginGift;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_getLoginGift;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_getLoginGift;
 
-	private static XLua.__Gen_Hotfix_Delegate71 __Hitfix0_transToHeadword;
+	private static XLua.__Gen_Hotfix_Delegate71 __Hotfix0_transToHeadword;
 
-	private static XLua.__Gen_Hotfix_Delegate18 __Hitfix0__LoadTextrue;
+	private static XLua.__Gen_Hotfix_Delegate18 __Hotfix0__LoadTextrue;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_loginItemChang;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_loginItemChang;
 
 	/// <summary>
-	/// Hitfix1 rather than Hitfix0 means a second ShowPad overload with a different signature
+	/// Hotfix1 rather than Hotfix0 means a second ShowPad overload with a different signature
 	/// (Delegate29 here versus Delegate604). Each overload has its own slot, so patching one does
 	/// not patch the other.
 	/// </summary>
-	private static XLua.__Gen_Hotfix_Delegate29 __Hitfix1_ShowPad;
+	private static XLua.__Gen_Hotfix_Delegate29 __Hotfix1_ShowPad;
 
-	private static XLua.__Gen_Hotfix_Delegate662 __Hitfix0_DragModel;
+	private static XLua.__Gen_Hotfix_Delegate662 __Hotfix0_DragModel;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_initDate;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_initDate;
 
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetRinghtData;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetRinghtData;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_RefurbishData;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_RefurbishData;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_SetNowDay;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_SetNowDay;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_OnClosePanle;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_OnClosePanle;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_getLoginGifts;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_getLoginGifts;
 
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_RefreshKillMonRed;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_RefreshKillMonRed;
 
-	private static XLua.__Gen_Hotfix_Delegate1326 __Hitfix0_AddDays;
+	private static XLua.__Gen_Hotfix_Delegate1326 __Hotfix0_AddDays;
 }

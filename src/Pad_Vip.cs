@@ -27,29 +27,29 @@ public class Pad_Vip : PadBase
     /// Each static delegate is checked at the top of its matching method; when one is set, it runs
     /// in place of the C# body, which is then skipped.
     /// </summary>
-    private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_Awake = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_setCharacterName = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_creatckbag = null;
-    private static __Gen_Hotfix_Delegate656 __Hitfix0_CreateGuiBagItems = null;
-    private static __Gen_Hotfix_Delegate29 __Hitfix0_ShowPad = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_UpdateAll = null;
-    private static __Gen_Hotfix_Delegate3 __Hitfix0_refreshVipUI = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_UpdateVip = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_SetAward = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_SetDay = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_OnClickClose = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_OnClickBuy = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_ContineBuyVip = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0__buyVipCB = null;
-    private static __Gen_Hotfix_Delegate0 __Hitfix0_OnClickCharge = null;
+    private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_Awake = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_setCharacterName = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_creatckbag = null;
+    private static __Gen_Hotfix_Delegate656 __Hotfix0_CreateGuiBagItems = null;
+    private static __Gen_Hotfix_Delegate29 __Hotfix0_ShowPad = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_UpdateAll = null;
+    private static __Gen_Hotfix_Delegate3 __Hotfix0_refreshVipUI = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_UpdateVip = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_SetAward = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_SetDay = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_OnClickClose = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_OnClickBuy = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_ContineBuyVip = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0__buyVipCB = null;
+    private static __Gen_Hotfix_Delegate0 __Hotfix0_OnClickCharge = null;
     #endregion
 
     public Pad_Vip()
     {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor(this);
+            _c__Hotfix0_ctor(this);
 
                 return;
         }
@@ -57,9 +57,9 @@ public class Pad_Vip : PadBase
     void Awake()
     {
 
-        if (__Hitfix0_Awake != null)
+        if (__Hotfix0_Awake != null)
         {
-            __Hitfix0_Awake(this);
+            __Hotfix0_Awake(this);
 
                 return;
         }
@@ -74,9 +74,9 @@ public class Pad_Vip : PadBase
     public void setCharacterName()
     {
 
-        if (__Hitfix0_setCharacterName != null)
+        if (__Hotfix0_setCharacterName != null)
         {
-            __Hitfix0_setCharacterName(this);
+            __Hotfix0_setCharacterName(this);
 
                 return;
         }
@@ -88,9 +88,9 @@ public class Pad_Vip : PadBase
     public void creatckbag()
     {
 
-        if (__Hitfix0_creatckbag != null)
+        if (__Hotfix0_creatckbag != null)
         {
-            __Hitfix0_creatckbag(this);
+            __Hotfix0_creatckbag(this);
 
                 return;
         }
@@ -116,9 +116,9 @@ public class Pad_Vip : PadBase
     public GuiBagItem[] CreateGuiBagItems(Transform tf, int column, float width)
     {
 
-        if (__Hitfix0_CreateGuiBagItems != null)
+        if (__Hotfix0_CreateGuiBagItems != null)
         {
-            return __Hitfix0_CreateGuiBagItems(this, tf, column, width);
+            return __Hotfix0_CreateGuiBagItems(this, tf, column, width);
         }
         GuiBagItem[] item = new GuiBagItem[column];
         Vector3 pos = Vector3.zero;
@@ -149,9 +149,9 @@ public class Pad_Vip : PadBase
     public override void ShowPad(bool isShow)
     {
 
-        if (__Hitfix0_ShowPad != null)
+        if (__Hotfix0_ShowPad != null)
         {
-            __Hitfix0_ShowPad(this, isShow);
+            __Hotfix0_ShowPad(this, isShow);
 
                 return;
         }
@@ -167,9 +167,9 @@ public class Pad_Vip : PadBase
     public void UpdateAll()
     {
 
-        if (__Hitfix0_UpdateAll != null)
+        if (__Hotfix0_UpdateAll != null)
         {
-            __Hitfix0_UpdateAll(this);
+            __Hotfix0_UpdateAll(this);
 
                 return;
         }
@@ -186,9 +186,9 @@ public class Pad_Vip : PadBase
     public void refreshVipUI(vip_info vipdata)
     {
 
-        if (__Hitfix0_refreshVipUI != null)
+        if (__Hotfix0_refreshVipUI != null)
         {
-            __Hitfix0_refreshVipUI(this, vipdata);
+            __Hotfix0_refreshVipUI(this, vipdata);
 
                 return;
         }
@@ -244,9 +244,9 @@ public class Pad_Vip : PadBase
     public void UpdateVip()
     {
 
-        if (__Hitfix0_UpdateVip != null)
+        if (__Hotfix0_UpdateVip != null)
         {
-            __Hitfix0_UpdateVip(this);
+            __Hotfix0_UpdateVip(this);
 
                 return;
         }
@@ -289,9 +289,9 @@ public class Pad_Vip : PadBase
     public void SetAward()
     {
 
-        if (__Hitfix0_SetAward != null)
+        if (__Hotfix0_SetAward != null)
         {
-            __Hitfix0_SetAward(this);
+            __Hotfix0_SetAward(this);
 
                 return;
         }
@@ -320,9 +320,9 @@ public class Pad_Vip : PadBase
     public void SetDay()
     {
 
-        if (__Hitfix0_SetDay != null)
+        if (__Hotfix0_SetDay != null)
         {
-            __Hitfix0_SetDay(this);
+            __Hotfix0_SetDay(this);
 
                 return;
         }
@@ -334,9 +334,9 @@ public class Pad_Vip : PadBase
     public void OnClickClose()
     {
 
-        if (__Hitfix0_OnClickClose != null)
+        if (__Hotfix0_OnClickClose != null)
         {
-            __Hitfix0_OnClickClose(this);
+            __Hotfix0_OnClickClose(this);
 
                 return;
         }
@@ -348,9 +348,9 @@ public class Pad_Vip : PadBase
     public void OnClickBuy()
     {
 
-        if (__Hitfix0_OnClickBuy != null)
+        if (__Hotfix0_OnClickBuy != null)
         {
-            __Hitfix0_OnClickBuy(this);
+            __Hotfix0_OnClickBuy(this);
 
                 return;
         }
@@ -379,9 +379,9 @@ public class Pad_Vip : PadBase
     public void ContineBuyVip()
     {
 
-        if (__Hitfix0_ContineBuyVip != null)
+        if (__Hotfix0_ContineBuyVip != null)
         {
-            __Hitfix0_ContineBuyVip(this);
+            __Hotfix0_ContineBuyVip(this);
 
                 return;
         }
@@ -396,9 +396,9 @@ public class Pad_Vip : PadBase
     private void _buyVipCB()
     {
 
-        if (__Hitfix0__buyVipCB != null)
+        if (__Hotfix0__buyVipCB != null)
         {
-            __Hitfix0__buyVipCB(this);
+            __Hotfix0__buyVipCB(this);
 
                 return;
         }
@@ -419,9 +419,9 @@ public class Pad_Vip : PadBase
     public void OnClickCharge()
     {
 
-        if (__Hitfix0_OnClickCharge != null)
+        if (__Hotfix0_OnClickCharge != null)
         {
-            __Hitfix0_OnClickCharge(this);
+            __Hotfix0_OnClickCharge(this);
 
                 return;
         }

@@ -3,19 +3,19 @@ using XLua;
 using Cross;
 
 public class PlayerEnterData {
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
-    private static XLua.__Gen_Hotfix_Delegate274 __Hitfix0_get_lvl_cnt_str;
+    private static XLua.__Gen_Hotfix_Delegate274 __Hotfix0_get_lvl_cnt_str;
 
-    private static XLua.__Gen_Hotfix_Delegate10 __Hitfix0_GetDiff;
+    private static XLua.__Gen_Hotfix_Delegate10 __Hotfix0_GetDiff;
 
-    private static XLua.__Gen_Hotfix_Delegate1037 __Hitfix0_GetLevelTallCntInfo;
+    private static XLua.__Gen_Hotfix_Delegate1037 __Hotfix0_GetLevelTallCntInfo;
 
-    private static XLua.__Gen_Hotfix_Delegate512 __Hitfix0_GetLevelCntInfo;
+    private static XLua.__Gen_Hotfix_Delegate512 __Hotfix0_GetLevelCntInfo;
 
     public PlayerEnterData() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor(this);
         }
     }
 
@@ -23,8 +23,8 @@ public class PlayerEnterData {
     /// Returns free_cnt as the residue count and buy_cnt as the purchasable count from level data.
     /// </summary>
     public Cross.Variant get_lvl_cnt_str(uint ltpid) {
-        if (__Hitfix0_get_lvl_cnt_str != null) {
-            return __Hitfix0_get_lvl_cnt_str(this, ltpid);
+        if (__Hotfix0_get_lvl_cnt_str != null) {
+            return __Hotfix0_get_lvl_cnt_str(this, ltpid);
         }
 
         int free_cnt = GameDataManager.levelData.get_lvl_residue_cnt(ltpid);
@@ -38,8 +38,8 @@ public class PlayerEnterData {
     /// are none.
     /// </summary>
     public Cross.Variant GetDiff(cfg_level_lvl data) {
-        if (__Hitfix0_GetDiff != null) {
-            return __Hitfix0_GetDiff(this, data);
+        if (__Hotfix0_GetDiff != null) {
+            return __Hotfix0_GetDiff(this, data);
         }
 
         int max = 0;
@@ -68,8 +68,8 @@ public class PlayerEnterData {
     /// indexes diff_lvl directly, so it must be a valid key.
     /// </summary>
     public int GetLevelTallCntInfo(uint ltpid, int diff = 1) {
-        if (__Hitfix0_GetLevelTallCntInfo != null) {
-            return __Hitfix0_GetLevelTallCntInfo(this, ltpid, diff);
+        if (__Hotfix0_GetLevelTallCntInfo != null) {
+            return __Hotfix0_GetLevelTallCntInfo(this, ltpid, diff);
         }
 
         cfg_level_lvl data = CfgDatabase.svrLevelConfig.get_level_data(ltpid);
@@ -123,8 +123,8 @@ public class PlayerEnterData {
 
     //获取关卡次数信息 以及次数上限
     public Cross.Variant GetLevelCntInfo(uint ltpid, int diff = 1) {
-        if (__Hitfix0_GetLevelCntInfo != null) {
-            return __Hitfix0_GetLevelCntInfo(this, ltpid, diff);
+        if (__Hotfix0_GetLevelCntInfo != null) {
+            return __Hotfix0_GetLevelCntInfo(this, ltpid, diff);
         }
 
         cfg_level_lvl data = CfgDatabase.svrLevelConfig.get_level_data(ltpid);

@@ -10,11 +10,11 @@ public class SkinBonesRecord : MonoBehaviour {
 
     public List<string> BoneNames;
     public SkinBonesRecord () {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor(this);
             return;
         }
         this.BoneNames = new List<string>();
     }
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor = null;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor = null;
 }

@@ -4,13 +4,13 @@
 public class ainfo
 {
    public uint pt;
-   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    public ainfo()
    {
-       if (_c__Hitfix0_ctor != null)
+       if (_c__Hotfix0_ctor != null)
        {
-           _c__Hitfix0_ctor.Invoke(this);
+           _c__Hotfix0_ctor.Invoke(this);
        }
    }
 }

@@ -13,16 +13,16 @@ public class cards_data
    /// btn_state defaults to 0, not INT_MIN.
    /// </summary>
    public int btn_state;
-   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    /// <summary>
    /// Runs before the initializers of msg_cards' own fields.
    /// </summary>
    public cards_data()
    {
-       if (_c__Hitfix0_ctor != null)
+       if (_c__Hotfix0_ctor != null)
        {
-           _c__Hitfix0_ctor.Invoke(this);
+           _c__Hotfix0_ctor.Invoke(this);
        }
    }
 }

@@ -21,14 +21,14 @@ public class cfg_tmchk {
 	public int cb_optm;
 	public int cb_cltm;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_tmchk()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
 			// The patch runs before the field defaults below, so any fields it sets are
 			// overwritten with -22222, empty date-times and an empty list.
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		// -22222 marks a field with no value. ContainsKey asks cfg_root_base.IsNullValue about
 		// these fields, so every int field starts out reported as unset.
@@ -44,14 +44,14 @@ public class cfg_tmchk {
 		this.cb_optm = -22222;
 		this.cb_cltm = -22222;
 	}
-	private static XLua.__Gen_Hotfix_Delegate508 __Hitfix0_clone;
+	private static XLua.__Gen_Hotfix_Delegate508 __Hotfix0_clone;
 	public cfg_tmchk clone()
 	{
-		if (__Hitfix0_clone != null)
+		if (__Hotfix0_clone != null)
 		{
 			// When a script patch is installed, it alone builds the copy and none of the field
 			// copying below runs.
-			return __Hitfix0_clone(this);
+			return __Hotfix0_clone(this);
 		}
 		cfg_tmchk tmp = new cfg_tmchk();
 		tmp.wte = this.wte;
@@ -72,12 +72,12 @@ public class cfg_tmchk {
 		tmp.cb_cltm = this.cb_cltm;
 		return tmp;
 	}
-	private static XLua.__Gen_Hotfix_Delegate24 __Hitfix0_ContainsKey;
+	private static XLua.__Gen_Hotfix_Delegate24 __Hotfix0_ContainsKey;
 	public virtual bool ContainsKey(string key)
 	{
-		if (__Hitfix0_ContainsKey != null)
+		if (__Hotfix0_ContainsKey != null)
 		{
-			return __Hitfix0_ContainsKey(this, key);
+			return __Hotfix0_ContainsKey(this, key);
 		}
 		if (key == "wte")
 		{
@@ -128,21 +128,21 @@ public class cfg_tmchk {
 		// Unknown keys, including misspelt ones, report false rather than throwing.
 		return false;
 	}
-	private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_empty;
+	private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_empty;
 	public bool empty()
 	{
-		if (__Hitfix0_empty != null)
+		if (__Hotfix0_empty != null)
 		{
-			return __Hitfix0_empty(this);
+			return __Hotfix0_empty(this);
 		}
 		return (!this.non_empty());
 	}
-	private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_non_empty;
+	private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_non_empty;
 	public bool non_empty()
 	{
-		if (__Hitfix0_non_empty != null)
+		if (__Hotfix0_non_empty != null)
 		{
-			return __Hitfix0_non_empty(this);
+			return __Hotfix0_non_empty(this);
 		}
 		// A record counts as non-empty when any one of its eleven fields is set. Adding a field
 		// means adding it to ContainsKey and to this chain.
@@ -168,12 +168,12 @@ public class cfg_attchk_base {
 	public int levelequal;
 	public int carrlvlequal;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_attchk_base()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		// name starts as the empty string, and its set or unset state is decided by
 		// cfg_root_base.IsNullValue like the int fields.
@@ -187,12 +187,12 @@ public class cfg_attchk_base {
 		this.levelequal = -22222;
 		this.carrlvlequal = -22222;
 	}
-	private static XLua.__Gen_Hotfix_Delegate24 __Hitfix0_ContainsKey;
+	private static XLua.__Gen_Hotfix_Delegate24 __Hotfix0_ContainsKey;
 	public virtual bool ContainsKey(string key)
 	{
-		if (__Hitfix0_ContainsKey != null)
+		if (__Hotfix0_ContainsKey != null)
 		{
-			return __Hitfix0_ContainsKey(this, key);
+			return __Hotfix0_ContainsKey(this, key);
 		}
 		if (key == "name")
 		{
@@ -232,12 +232,12 @@ public class cfg_attchk_base {
 		}
 		return false;
 	}
-	private static XLua.__Gen_Hotfix_Delegate142 __Hitfix0_GetInt;
+	private static XLua.__Gen_Hotfix_Delegate142 __Hotfix0_GetInt;
 	public virtual int GetInt(string key)
 	{
-		if (__Hitfix0_GetInt != null)
+		if (__Hotfix0_GetInt != null)
 		{
-			return __Hitfix0_GetInt(this, key);
+			return __Hotfix0_GetInt(this, key);
 		}
 		// An unset field returns 0, never the -22222 marker, so callers cannot tell an unset field
 		// from one set to 0 through this method alone.
@@ -281,34 +281,34 @@ public class cfg_attchk_base {
 		// set.
 		return 0;
 	}
-	private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_empty;
+	private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_empty;
 	public virtual bool empty()
 	{
-		if (__Hitfix0_empty != null)
+		if (__Hotfix0_empty != null)
 		{
-			return __Hitfix0_empty(this);
+			return __Hotfix0_empty(this);
 		}
 		return (!this.non_empty());
 	}
-	private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_non_empty;
+	private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_non_empty;
 	public virtual bool non_empty()
 	{
-		if (__Hitfix0_non_empty != null)
+		if (__Hotfix0_non_empty != null)
 		{
-			return __Hitfix0_non_empty(this);
+			return __Hotfix0_non_empty(this);
 		}
 		return (this.ContainsKey("name") || this.ContainsKey("equal") || this.ContainsKey("min") || this.ContainsKey("max") || this.ContainsKey("and") || this.ContainsKey("have") || this.ContainsKey("chkok") || this.ContainsKey("levelequal") || this.ContainsKey("carrlvlequal"));
 	}
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetData;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetData;
 	/// <summary>
 	/// data must not be null, because its fields are read with no check. Every field is
 	/// overwritten, including unset ones, so unset markers carry across.
 	/// </summary>
 	public virtual void SetData(cfg_attchk_base data)
 	{
-		if (__Hitfix0_SetData != null)
+		if (__Hotfix0_SetData != null)
 		{
-			__Hitfix0_SetData(this, data);
+			__Hotfix0_SetData(this, data);
 			return;
 		}
 		this.name = data.name;
@@ -329,21 +329,21 @@ public class cfg_attchk_base_ex : cfg_attchk_base {
 
 	public int optm;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_attchk_base_ex()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		this.optm = -22222;
 	}
-	private static XLua.__Gen_Hotfix_Delegate24 __Hitfix0_ContainsKey;
+	private static XLua.__Gen_Hotfix_Delegate24 __Hotfix0_ContainsKey;
 	public override bool ContainsKey(string key)
 	{
-		if (__Hitfix0_ContainsKey != null)
+		if (__Hotfix0_ContainsKey != null)
 		{
-			return __Hitfix0_ContainsKey(this, key);
+			return __Hotfix0_ContainsKey(this, key);
 		}
 		if (key == "optm")
 		{
@@ -351,12 +351,12 @@ public class cfg_attchk_base_ex : cfg_attchk_base {
 		}
 		return base.ContainsKey(key);
 	}
-	private static XLua.__Gen_Hotfix_Delegate142 __Hitfix0_GetInt;
+	private static XLua.__Gen_Hotfix_Delegate142 __Hotfix0_GetInt;
 	public override int GetInt(string key)
 	{
-		if (__Hitfix0_GetInt != null)
+		if (__Hotfix0_GetInt != null)
 		{
-			return __Hitfix0_GetInt(this, key);
+			return __Hotfix0_GetInt(this, key);
 		}
 		// This check goes through the virtual ContainsKey, so when base.GetInt runs it repeats the
 		// same check for the base keys.
@@ -372,30 +372,30 @@ public class cfg_attchk_base_ex : cfg_attchk_base {
 		// handle.
 		return base.GetInt(key);
 	}
-	private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_empty;
+	private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_empty;
 	public override bool empty()
 	{
-		if (__Hitfix0_empty != null)
+		if (__Hotfix0_empty != null)
 		{
-			return __Hitfix0_empty(this);
+			return __Hotfix0_empty(this);
 		}
 		return (!this.non_empty());
 	}
-	private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_non_empty;
+	private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_non_empty;
 	public override bool non_empty()
 	{
-		if (__Hitfix0_non_empty != null)
+		if (__Hotfix0_non_empty != null)
 		{
-			return __Hitfix0_non_empty(this);
+			return __Hotfix0_non_empty(this);
 		}
 		return this.ContainsKey("optm") || base.non_empty();
 	}
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetData;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetData;
 	public override void SetData(cfg_attchk_base data)
 	{
-		if (__Hitfix0_SetData != null)
+		if (__Hotfix0_SetData != null)
 		{
-			__Hitfix0_SetData(this, data);
+			__Hotfix0_SetData(this, data);
 			return;
 		}
 		// optm is taken only when data is also a cfg_attchk_base_ex. For other types this record
@@ -416,22 +416,22 @@ public class cfg_item_attchk : cfg_attchk_base {
 	public string fun;
 	public int val;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_item_attchk()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		this.fun = string.Empty;
 		this.val = -22222;
 	}
-	private static XLua.__Gen_Hotfix_Delegate24 __Hitfix0_ContainsKey;
+	private static XLua.__Gen_Hotfix_Delegate24 __Hotfix0_ContainsKey;
 	public override bool ContainsKey(string key)
 	{
-		if (__Hitfix0_ContainsKey != null)
+		if (__Hotfix0_ContainsKey != null)
 		{
-			return __Hitfix0_ContainsKey(this, key);
+			return __Hotfix0_ContainsKey(this, key);
 		}
 		if (key == "fun")
 		{
@@ -443,12 +443,12 @@ public class cfg_item_attchk : cfg_attchk_base {
 		}
 		return base.ContainsKey(key);
 	}
-	private static XLua.__Gen_Hotfix_Delegate142 __Hitfix0_GetInt;
+	private static XLua.__Gen_Hotfix_Delegate142 __Hotfix0_GetInt;
 	public override int GetInt(string key)
 	{
-		if (__Hitfix0_GetInt != null)
+		if (__Hotfix0_GetInt != null)
 		{
-			return __Hitfix0_GetInt(this, key);
+			return __Hotfix0_GetInt(this, key);
 		}
 		if (!this.ContainsKey(key))
 		{
@@ -461,30 +461,30 @@ public class cfg_item_attchk : cfg_attchk_base {
 		}
 		return base.GetInt(key);
 	}
-	private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_empty;
+	private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_empty;
 	public override bool empty()
 	{
-		if (__Hitfix0_empty != null)
+		if (__Hotfix0_empty != null)
 		{
-			return __Hitfix0_empty(this);
+			return __Hotfix0_empty(this);
 		}
 		return (!this.non_empty());
 	}
-	private static XLua.__Gen_Hotfix_Delegate25 __Hitfix0_non_empty;
+	private static XLua.__Gen_Hotfix_Delegate25 __Hotfix0_non_empty;
 	public override bool non_empty()
 	{
-		if (__Hitfix0_non_empty != null)
+		if (__Hotfix0_non_empty != null)
 		{
-			return __Hitfix0_non_empty(this);
+			return __Hotfix0_non_empty(this);
 		}
 		return this.ContainsKey("fun") || this.ContainsKey("val") || base.non_empty();
 	}
-	private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetData;
+	private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetData;
 	public override void SetData(cfg_attchk_base data)
 	{
-		if (__Hitfix0_SetData != null)
+		if (__Hotfix0_SetData != null)
 		{
-			__Hitfix0_SetData(this, data);
+			__Hotfix0_SetData(this, data);
 			return;
 		}
 		// fun and val are copied only when data is a cfg_item_attchk. Otherwise they keep their
@@ -502,98 +502,98 @@ public class cfg_item_attchk : cfg_attchk_base {
 
 public class cfg_empty_var : cfg_var_base {
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_empty_var()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 	}
-	private static XLua.__Gen_Hotfix_Delegate142 __Hitfix0_GetInt;
+	private static XLua.__Gen_Hotfix_Delegate142 __Hotfix0_GetInt;
 	public override int GetInt(string key)
 	{
-		if (__Hitfix0_GetInt != null)
+		if (__Hotfix0_GetInt != null)
 		{
-			return __Hitfix0_GetInt(this, key);
+			return __Hotfix0_GetInt(this, key);
 		}
 		return 0;
 	}
-	private static XLua.__Gen_Hotfix_Delegate71 __Hitfix0_GetStr;
+	private static XLua.__Gen_Hotfix_Delegate71 __Hotfix0_GetStr;
 	public override string GetStr(string key)
 	{
-		if (__Hitfix0_GetStr != null)
+		if (__Hotfix0_GetStr != null)
 		{
-			return __Hitfix0_GetStr(this, key);
+			return __Hotfix0_GetStr(this, key);
 		}
 		return string.Empty;
 	}
-	private static XLua.__Gen_Hotfix_Delegate164 __Hitfix0_GetIntList;
+	private static XLua.__Gen_Hotfix_Delegate164 __Hotfix0_GetIntList;
 	public override List<int> GetIntList(string key)
 	{
-		if (__Hitfix0_GetIntList != null)
+		if (__Hotfix0_GetIntList != null)
 		{
-			return __Hitfix0_GetIntList(this, key);
+			return __Hotfix0_GetIntList(this, key);
 		}
 		// Callers get null here rather than an empty list, so they must check for null before
 		// iterating.
 		return null;
 	}
-	private static XLua.__Gen_Hotfix_Delegate24 __Hitfix0_ContainsKey;
+	private static XLua.__Gen_Hotfix_Delegate24 __Hotfix0_ContainsKey;
 	public override bool ContainsKey(string key)
 	{
-		if (__Hitfix0_ContainsKey != null)
+		if (__Hotfix0_ContainsKey != null)
 		{
-			return __Hitfix0_ContainsKey(this, key);
+			return __Hotfix0_ContainsKey(this, key);
 		}
 		return false;
 	}
-	private static XLua.__Gen_Hotfix_Delegate476 __Hitfix0_GetObj;
+	private static XLua.__Gen_Hotfix_Delegate476 __Hotfix0_GetObj;
 	public override object GetObj(string key)
 	{
-		if (__Hitfix0_GetObj != null)
+		if (__Hotfix0_GetObj != null)
 		{
-			return __Hitfix0_GetObj(this, key);
+			return __Hotfix0_GetObj(this, key);
 		}
 		return null;
 	}
-	private static XLua.__Gen_Hotfix_Delegate498 __Hitfix0_GetAllMemberNames;
+	private static XLua.__Gen_Hotfix_Delegate498 __Hotfix0_GetAllMemberNames;
 	public override List<string> GetAllMemberNames()
 	{
-		if (__Hitfix0_GetAllMemberNames != null)
+		if (__Hotfix0_GetAllMemberNames != null)
 		{
-			return __Hitfix0_GetAllMemberNames(this);
+			return __Hotfix0_GetAllMemberNames(this);
 		}
 		// A new list is built on each call, so a caller that changes it does not affect later
 		// calls.
 		List<string> tmp = new List<string>();
 		return tmp;
 	}
-	private static XLua.__Gen_Hotfix_Delegate499 __Hitfix0_GetAllMemberObjs;
+	private static XLua.__Gen_Hotfix_Delegate499 __Hotfix0_GetAllMemberObjs;
 	public override List<object> GetAllMemberObjs()
 	{
-		if (__Hitfix0_GetAllMemberObjs != null)
+		if (__Hotfix0_GetAllMemberObjs != null)
 		{
-			return __Hitfix0_GetAllMemberObjs(this);
+			return __Hotfix0_GetAllMemberObjs(this);
 		}
 		List<object> tmp = new List<object>();
 		return tmp;
 	}
-	private static XLua.__Gen_Hotfix_Delegate500 __Hitfix0_GetAtt;
+	private static XLua.__Gen_Hotfix_Delegate500 __Hotfix0_GetAtt;
 	public override cfg_att_base GetAtt(string key)
 	{
-		if (__Hitfix0_GetAtt != null)
+		if (__Hotfix0_GetAtt != null)
 		{
-			return __Hitfix0_GetAtt(this, key);
+			return __Hotfix0_GetAtt(this, key);
 		}
 		return null;
 	}
-	private static XLua.__Gen_Hotfix_Delegate501 __Hitfix0_GetItemAttchks;
+	private static XLua.__Gen_Hotfix_Delegate501 __Hotfix0_GetItemAttchks;
 	public override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
-		if (__Hitfix0_GetItemAttchks != null)
+		if (__Hotfix0_GetItemAttchks != null)
 		{
-			return __Hitfix0_GetItemAttchks(this, key);
+			return __Hotfix0_GetItemAttchks(this, key);
 		}
 		return null;
 	}
@@ -602,12 +602,12 @@ public class cfg_empty_var : cfg_var_base {
 [Serializable]
 public class cfg_ss_dict : SerializableDictionary<string, string> {
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_ss_dict()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 	}
 }
@@ -618,12 +618,12 @@ public class cfg_ss_value {
 
 	public string val;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_ss_value()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		this.val = string.Empty;
 	}
@@ -633,12 +633,12 @@ public class cfg_ss_value {
 [Serializable]
 public class cfg_si_dict : SerializableDictionary<string, int> {
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_si_dict()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 	}
 }
@@ -650,12 +650,12 @@ public class cfg_si_value {
 	public string key;
 	public int val;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_si_value()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		// val is not assigned and keeps the int default of 0, unlike the -22222 marker used by the
 		// check records.
@@ -669,12 +669,12 @@ public class cfg_public_root : cfg_root_base {
 
 	public cfg_string_hash_mgr sh;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 	public cfg_public_root()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		// Each root gets its own cfg_string_hash_mgr at construction.
 		this.sh = new cfg_string_hash_mgr();

@@ -3,10 +3,10 @@ using XLua;
 
 [System.Serializable]
 public class cfg_general_auc_dict : SerializableDictionary<int, cfg_general_auc> {
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_auc_dict() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }
@@ -21,10 +21,10 @@ public class cfg_general_auc {
     public int max_space;
     public int tex;
     public int stall_cnt;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_auc() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }

@@ -3,10 +3,10 @@ using XLua;
 
 [System.Serializable]
 public class cfg_general_awdact_dict : SerializableDictionary<int, cfg_general_awdact> {
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_awdact_dict() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }
@@ -18,10 +18,10 @@ public class cfg_general_awdact {
     public System.Collections.Generic.List<cfg_general_confchk> confchk;
     public int reset;
     public int fin_get_awd;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_awdact() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
         // These three run after the hotfix, so target, tmchk and confchk are never null and start
         // empty.
@@ -32,10 +32,10 @@ public class cfg_general_awdact {
 }
 [System.Serializable]
 public class cfg_general_awdact_target_dict : SerializableDictionary<int, cfg_general_awdact_target> {
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_awdact_target_dict() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }
@@ -51,10 +51,10 @@ public class cfg_general_awdact_target {
     public System.Collections.Generic.List<cfg_general_pet_breeder_chk> pet_breeder_chk;
     public System.Collections.Generic.List<cfg_general_slvl_chk> slvl_chk;
     public System.Collections.Generic.List<cfg_general_noblv_chk> noblv_chk;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_awdact_target() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
         // The seven collections below are always assigned after the hotfix, leaving all of them
         // empty.
@@ -72,10 +72,10 @@ public class cfg_general_killmon {
     public int monid;
     public int cnt;
     public System.Collections.Generic.List<int> monid2;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_killmon() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
         // Always an empty list after construction, even if no monid2 data exists.
         monid2 = new System.Collections.Generic.List<int>();
@@ -84,10 +84,10 @@ public class cfg_general_killmon {
 [System.Serializable]
 public class cfg_general_mergechk {
     public int val;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_mergechk() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }

@@ -3,10 +3,10 @@ using XLua;
 
 [System.Serializable]
 public class cfg_general_festact_dict : SerializableDictionary<int, cfg_general_festact> {
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_festact_dict() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }
@@ -15,10 +15,10 @@ public class cfg_general_festact {
     public cfg_general_target_dict target;
     public int id;
     public cfg_tmchk tmchk;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_festact() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
         // Runs after the hotfix, replacing any target or tmchk it set.
         target = new cfg_general_target_dict();
@@ -27,10 +27,10 @@ public class cfg_general_festact {
 }
 [System.Serializable]
 public class cfg_general_target_dict : SerializableDictionary<int, cfg_general_target> {
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_target_dict() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }
@@ -41,10 +41,10 @@ public class cfg_general_target {
     public int tid;
     public System.Collections.Generic.List<cfg_general_cost> cost;
     public int relyid;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_target() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
         // Both lists start empty after every construction.
         this.awd = new System.Collections.Generic.List<cfg_general_awd>();

@@ -3,10 +3,10 @@ using XLua;
 
 [System.Serializable]
 public class cfg_general_map_need_lvl_dict : SerializableDictionary<int, cfg_general_map_need_lvl> {
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_map_need_lvl_dict() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }
@@ -16,10 +16,10 @@ public class cfg_general_map_need_lvl {
     public int lvl;
     public int camp;
     public int carrlvl;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_map_need_lvl() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }

@@ -15,10 +15,10 @@ public class cfg_general_pet {
     public int actp_add;
     public int actp_add_tm;
     public int exp_add_tm;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_pet() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }

@@ -121,10 +121,10 @@ public class cfg_general_root : cfg_root_base
 	/// These hot-patch hooks are static, so one installed hook applies to every cfg_general_root
 	/// instance, not only to the one being loaded.
 	/// </summary>
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_DeserializeAll;
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_DeserializeAllDict;
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_DeserializeAllPublic;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_DeserializeAll;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_DeserializeAllDict;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_DeserializeAllPublic;
 	
 	/// <summary>
 	/// Builds every table empty so a root that loads no data still has non-null collections, and
@@ -134,7 +134,7 @@ public class cfg_general_root : cfg_root_base
 		// The hot-patch runs before any field is assigned and does not return early, so it sees
 		// every table as null, and anything it assigns here is overwritten by the lines that
 		// follow.
-		if (_c__Hitfix0_ctor != null) { _c__Hitfix0_ctor(this); }
+		if (_c__Hotfix0_ctor != null) { _c__Hotfix0_ctor(this); }
 		this.rankact = new cfg_general_rankact_dict();
 		this.public_itm = new List<cfg_general_itm_clist>();
 		this.mapex = new cfg_general_mapex_dict();
@@ -253,7 +253,7 @@ public class cfg_general_root : cfg_root_base
 	public void DeserializeAll() {
 		// An installed hot-patch replaces both passes entirely; neither pass runs unless the hook
 		// calls them itself.
-		if (__Hitfix0_DeserializeAll != null) { __Hitfix0_DeserializeAll(this);  return; }
+		if (__Hotfix0_DeserializeAll != null) { __Hotfix0_DeserializeAll(this);  return; }
 		this.DeserializeAllDict();
 		this.DeserializeAllPublic();
 	}
@@ -267,7 +267,7 @@ public class cfg_general_root : cfg_root_base
 	public void DeserializeAllDict() {
 		// A hot-patch here replaces the whole pass, so any table it leaves out stays unprepared
 		// for the public pass.
-		if (__Hitfix0_DeserializeAllDict != null) { __Hitfix0_DeserializeAllDict(this);  return; }
+		if (__Hotfix0_DeserializeAllDict != null) { __Hotfix0_DeserializeAllDict(this);  return; }
 		foreach (var _cur_rankact in this.rankact.ValueList) {
 			// encourage_awd is walked directly and gets no OnAfterDeserialize of its own; only the
 			// awd table inside each entry is prepared.
@@ -675,7 +675,7 @@ public class cfg_general_root : cfg_root_base
 	public void DeserializeAllPublic() {
 		// A hot-patch here replaces all reference resolution; the dictionary pass has already run
 		// by this point when reached through DeserializeAll.
-		if (__Hitfix0_DeserializeAllPublic != null) { __Hitfix0_DeserializeAllPublic(this);  return; }
+		if (__Hotfix0_DeserializeAllPublic != null) { __Hotfix0_DeserializeAllPublic(this);  return; }
 		foreach (var _cur_rankact in this.rankact.ValueList) {
 			foreach (var _cur_encourage_awd in _cur_rankact.encourage_awd) {
 				foreach (var _cur_awd in _cur_encourage_awd.awd.ValueList) {

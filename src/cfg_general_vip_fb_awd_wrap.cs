@@ -8,12 +8,12 @@ using XLua;
 public class cfg_general_vip_fb_awd {
     public System.Collections.Generic.List<cfg_general_itm> itm;
     public int vip;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_vip_fb_awd() {
         // An installed Lua hotfix runs first, so any itm it assigns is replaced by the new empty
         // list below.
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
         // Creating itm here means readers can iterate it without a null check even when no data is
         // loaded.
@@ -22,10 +22,10 @@ public class cfg_general_vip_fb_awd {
 }
 [System.Serializable]
 public class cfg_general_arena_grade_awd_dict : SerializableDictionary<int, cfg_general_arena_grade_awd> {
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_arena_grade_awd_dict() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }
@@ -38,10 +38,10 @@ public class cfg_general_arena_grade_awd {
     public int ptmin;
     public int hexp;
     public System.Collections.Generic.List<cfg_general_itm> itm;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cfg_general_arena_grade_awd() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor.Invoke(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor.Invoke(this);
         }
         // Runs after the hotfix call, so itm is never null once construction finishes.
         this.itm = new System.Collections.Generic.List<cfg_general_itm>();

@@ -5,13 +5,13 @@ using UnityEngine;
 public class cfg_item_best_itm{
   
   public int id;
-  private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+  private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
   /// <summary>
   /// The id field starts at zero unless data assigns it.
   /// </summary>
   public cfg_item_best_itm() {
-    if (_c__Hitfix0_ctor != null) {
-      _c__Hitfix0_ctor(this);
+    if (_c__Hotfix0_ctor != null) {
+      _c__Hotfix0_ctor(this);
     }
   }
 }

@@ -12,12 +12,12 @@ public class cfg_item_cost_eqp{
   public int keep_att;
   public List<cfg_item_attchk> attchk; 
   public List<cfg_item_cfgchk> cfgchk;
-  private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+  private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
   public cfg_item_cost_eqp() {
     // The hook runs before defaults, so values it sets on these reference fields are overwritten
     // by the assignments below.
-    if (_c__Hitfix0_ctor != null) {
-      _c__Hitfix0_ctor(this);
+    if (_c__Hotfix0_ctor != null) {
+      _c__Hotfix0_ctor(this);
     }
     // All lists and desc start non-null and empty.
     this.keep_att_grp = new List<cfg_item_keep_att_grp>();

@@ -6,10 +6,10 @@ public class cfg_item_grade_att : cfg_att_base{
   /// <summary>
   /// When set, the hook runs on every new instance before use.
   /// </summary>
-  private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+  private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
   public cfg_item_grade_att() {
-    if (_c__Hitfix0_ctor != null) {
-      _c__Hitfix0_ctor(this);
+    if (_c__Hotfix0_ctor != null) {
+      _c__Hotfix0_ctor(this);
     }
   }
 }

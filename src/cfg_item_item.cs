@@ -65,9 +65,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public cfg_item_item()
 	{
-		if (cfg_item_item._c__Hitfix0_ctor != null)
+		if (cfg_item_item._c__Hotfix0_ctor != null)
 		{
-			cfg_item_item._c__Hitfix0_ctor(this);
+			cfg_item_item._c__Hotfix0_ctor(this);
 		}
 		// Every int field starts at -22222 and every string at string.Empty. Whether a field
 		// counts as set is decided by cfg_root_base.ContainsValue in ContainsKey, so a new field
@@ -135,9 +135,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public override int GetInt(string key)
 	{
-		if (cfg_item_item.__Hitfix0_GetInt != null)
+		if (cfg_item_item.__Hotfix0_GetInt != null)
 		{
-			return cfg_item_item.__Hitfix0_GetInt(this, key);
+			return cfg_item_item.__Hotfix0_GetInt(this, key);
 		}
 		// Each lookup calls ContainsKey first, and ContainsKey does its own dictionary lookup. One
 		// read therefore costs two hash lookups.
@@ -311,9 +311,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public override string GetStr(string key)
 	{
-		if (cfg_item_item.__Hitfix0_GetStr != null)
+		if (cfg_item_item.__Hotfix0_GetStr != null)
 		{
-			return cfg_item_item.__Hitfix0_GetStr(this, key);
+			return cfg_item_item.__Hotfix0_GetStr(this, key);
 		}
 		if (!this.ContainsKey(key))
 		{
@@ -355,9 +355,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public override List<int> GetIntList(string key)
 	{
-		if (cfg_item_item.__Hitfix0_GetIntList != null)
+		if (cfg_item_item.__Hotfix0_GetIntList != null)
 		{
-			return cfg_item_item.__Hitfix0_GetIntList(this, key);
+			return cfg_item_item.__Hotfix0_GetIntList(this, key);
 		}
 		if (!this.ContainsKey(key))
 		{
@@ -386,9 +386,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public override bool ContainsKey(string key)
 	{
-		if (cfg_item_item.__Hitfix0_ContainsKey != null)
+		if (cfg_item_item.__Hotfix0_ContainsKey != null)
 		{
-			return cfg_item_item.__Hitfix0_ContainsKey(this, key);
+			return cfg_item_item.__Hotfix0_ContainsKey(this, key);
 		}
 		if (key != null)
 		{
@@ -578,9 +578,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public override object GetObj(string key)
 	{
-		if (cfg_item_item.__Hitfix0_GetObj != null)
+		if (cfg_item_item.__Hotfix0_GetObj != null)
 		{
-			return cfg_item_item.__Hitfix0_GetObj(this, key);
+			return cfg_item_item.__Hotfix0_GetObj(this, key);
 		}
 		if (!this.ContainsKey(key))
 		{
@@ -771,9 +771,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public override List<string> GetAllMemberNames()
 	{
-		if (cfg_item_item.__Hitfix0_GetAllMemberNames != null)
+		if (cfg_item_item.__Hotfix0_GetAllMemberNames != null)
 		{
-			return cfg_item_item.__Hitfix0_GetAllMemberNames(this);
+			return cfg_item_item.__Hotfix0_GetAllMemberNames(this);
 		}
 		// Each call builds a new list, so callers may change it freely.
 		List<string> list = new List<string>();
@@ -997,9 +997,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public override List<object> GetAllMemberObjs()
 	{
-		if (cfg_item_item.__Hitfix0_GetAllMemberObjs != null)
+		if (cfg_item_item.__Hotfix0_GetAllMemberObjs != null)
 		{
-			return cfg_item_item.__Hitfix0_GetAllMemberObjs(this);
+			return cfg_item_item.__Hotfix0_GetAllMemberObjs(this);
 		}
 		List<object> list = new List<object>();
 		if (this.ContainsKey("type"))
@@ -1221,9 +1221,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public override cfg_att_base GetAtt(string key)
 	{
-		if (cfg_item_item.__Hitfix0_GetAtt != null)
+		if (cfg_item_item.__Hotfix0_GetAtt != null)
 		{
-			return cfg_item_item.__Hitfix0_GetAtt(this, key);
+			return cfg_item_item.__Hotfix0_GetAtt(this, key);
 		}
 		return null;
 	}
@@ -1233,9 +1233,9 @@ public class cfg_item_item : cfg_var_base
 	/// </summary>
 	public override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
-		if (cfg_item_item.__Hitfix0_GetItemAttchks != null)
+		if (cfg_item_item.__Hotfix0_GetItemAttchks != null)
 		{
-			return cfg_item_item.__Hitfix0_GetItemAttchks(this, key);
+			return cfg_item_item.__Hotfix0_GetItemAttchks(this, key);
 		}
 		if (key != null)
 		{
@@ -1267,14 +1267,14 @@ public class cfg_item_item : cfg_var_base
 	/// These are xLua hotfix slots. When one is non-null, its delegate replaces the matching method
 	/// body, including the fallback values described above.
 	/// </summary>
-	private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
-	private static __Gen_Hotfix_Delegate142 __Hitfix0_GetInt;
-	private static __Gen_Hotfix_Delegate71 __Hitfix0_GetStr;
-	private static __Gen_Hotfix_Delegate164 __Hitfix0_GetIntList;
-	private static __Gen_Hotfix_Delegate24 __Hitfix0_ContainsKey;
-	private static __Gen_Hotfix_Delegate476 __Hitfix0_GetObj;
-	private static __Gen_Hotfix_Delegate498 __Hitfix0_GetAllMemberNames;
-	private static __Gen_Hotfix_Delegate499 __Hitfix0_GetAllMemberObjs;
-	private static __Gen_Hotfix_Delegate500 __Hitfix0_GetAtt;
-	private static __Gen_Hotfix_Delegate501 __Hitfix0_GetItemAttchks;
+	private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
+	private static __Gen_Hotfix_Delegate142 __Hotfix0_GetInt;
+	private static __Gen_Hotfix_Delegate71 __Hotfix0_GetStr;
+	private static __Gen_Hotfix_Delegate164 __Hotfix0_GetIntList;
+	private static __Gen_Hotfix_Delegate24 __Hotfix0_ContainsKey;
+	private static __Gen_Hotfix_Delegate476 __Hotfix0_GetObj;
+	private static __Gen_Hotfix_Delegate498 __Hotfix0_GetAllMemberNames;
+	private static __Gen_Hotfix_Delegate499 __Hotfix0_GetAllMemberObjs;
+	private static __Gen_Hotfix_Delegate500 __Hotfix0_GetAtt;
+	private static __Gen_Hotfix_Delegate501 __Hotfix0_GetItemAttchks;
 }

@@ -20,12 +20,12 @@ public class cfg_item_itm_merge_grp{
   public int succ_subrate;
   public int rate_tp;
   public int combsvr; 
-  private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+  private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
   public cfg_item_itm_merge_grp() {
     // The hook runs before defaults, so name and every list are null inside it, and any values it
     // assigns to them are overwritten by the assignments below.
-    if (_c__Hitfix0_ctor != null) {
-      _c__Hitfix0_ctor(this);
+    if (_c__Hotfix0_ctor != null) {
+      _c__Hotfix0_ctor(this);
     }
     // Every reference field gets a non-null default so readers can iterate without null checks.
     this.name = string.Empty;

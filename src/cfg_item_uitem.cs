@@ -71,25 +71,25 @@ public class cfg_item_uitem:cfg_var_base
     /// Each static delegate is a script patch slot. When one is set, the matching method hands its
     /// whole work to the patch, and none of the C# body below runs.
     /// </summary>
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
-    private static XLua.__Gen_Hotfix_Delegate142 __Hitfix0_GetInt;
-    private static XLua.__Gen_Hotfix_Delegate71 __Hitfix0_GetStr;
-    private static XLua.__Gen_Hotfix_Delegate164 __Hitfix0_GetIntList;
-    private static XLua.__Gen_Hotfix_Delegate24 __Hitfix0_ContainsKey;
-    private static XLua.__Gen_Hotfix_Delegate476 __Hitfix0_GetObj;
-    private static XLua.__Gen_Hotfix_Delegate498 __Hitfix0_GetAllMemberNames;
-    private static XLua.__Gen_Hotfix_Delegate499 __Hitfix0_GetAllMemberObjs;
-    private static XLua.__Gen_Hotfix_Delegate500 __Hitfix0_GetAtt;
-    private static XLua.__Gen_Hotfix_Delegate501 __Hitfix0_GetItemAttchks;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate142 __Hotfix0_GetInt;
+    private static XLua.__Gen_Hotfix_Delegate71 __Hotfix0_GetStr;
+    private static XLua.__Gen_Hotfix_Delegate164 __Hotfix0_GetIntList;
+    private static XLua.__Gen_Hotfix_Delegate24 __Hotfix0_ContainsKey;
+    private static XLua.__Gen_Hotfix_Delegate476 __Hotfix0_GetObj;
+    private static XLua.__Gen_Hotfix_Delegate498 __Hotfix0_GetAllMemberNames;
+    private static XLua.__Gen_Hotfix_Delegate499 __Hotfix0_GetAllMemberObjs;
+    private static XLua.__Gen_Hotfix_Delegate500 __Hotfix0_GetAtt;
+    private static XLua.__Gen_Hotfix_Delegate501 __Hotfix0_GetItemAttchks;
 
     public cfg_item_uitem()
     {
 		// A patch on the constructor runs before any default is assigned, so the assignments below
 		// overwrite any field the patch sets. A patch that needs to change a default has to do its
 		// work somewhere else.
-		if(_c__Hitfix0_ctor!=null)
+		if(_c__Hotfix0_ctor!=null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
         // -22222 is the starting value of every int field; it is what a field holds when the row
         // never set it. Whether a field counts as present is decided by ContainsValue in
@@ -170,9 +170,9 @@ public class cfg_item_uitem:cfg_var_base
     /// </summary>
     public override int GetInt(string key)
     {
-		if(__Hitfix0_GetInt!=null)
+		if(__Hotfix0_GetInt!=null)
 		{
-			return __Hitfix0_GetInt(this,key);
+			return __Hotfix0_GetInt(this,key);
 		}
         // This check comes before the switch, so a field still at its default is reported as 0 and
         // not as its raw starting value.
@@ -277,9 +277,9 @@ public class cfg_item_uitem:cfg_var_base
     /// </summary>
     public override string GetStr(string key)
     {
-		if(__Hitfix0_GetStr!=null)
+		if(__Hotfix0_GetStr!=null)
 		{
-			return __Hitfix0_GetStr(this,key);
+			return __Hotfix0_GetStr(this,key);
 		}
         if (!ContainsKey(key)) return string.Empty;
         switch (key)
@@ -303,9 +303,9 @@ public class cfg_item_uitem:cfg_var_base
     /// </summary>
     public override List<int> GetIntList(string key)
     {
-		if(__Hitfix0_GetIntList!=null)
+		if(__Hotfix0_GetIntList!=null)
 		{
-			return __Hitfix0_GetIntList(this,key);
+			return __Hotfix0_GetIntList(this,key);
 		}
         if (!ContainsKey(key)) return default(List<int>);
         switch (key)
@@ -324,9 +324,9 @@ public class cfg_item_uitem:cfg_var_base
     /// </summary>
     public override bool ContainsKey(string key)
     {
-		if(__Hitfix0_ContainsKey!=null)
+		if(__Hotfix0_ContainsKey!=null)
 		{
-			return __Hitfix0_ContainsKey(this,key);
+			return __Hotfix0_ContainsKey(this,key);
 		}
         // When a field is added to the class, it needs a case here and in each lookup below. A
         // field missing from this switch is always reported absent and is left out of
@@ -511,9 +511,9 @@ public class cfg_item_uitem:cfg_var_base
     /// </summary>
     public override object GetObj(string key)
     {
-		if(__Hitfix0_GetObj!=null)
+		if(__Hotfix0_GetObj!=null)
 		{
-			return __Hitfix0_GetObj(this,key);
+			return __Hotfix0_GetObj(this,key);
 		}
         if (!ContainsKey(key)) return default(object);
         switch (key)
@@ -641,9 +641,9 @@ public class cfg_item_uitem:cfg_var_base
 	/// </summary>
 	public override List<string> GetAllMemberNames()
 	{
-		if(__Hitfix0_GetAllMemberNames!=null)
+		if(__Hotfix0_GetAllMemberNames!=null)
 		{
-			return __Hitfix0_GetAllMemberNames(this);
+			return __Hotfix0_GetAllMemberNames(this);
 		}
 		// A new list is built on each call, so callers may modify it freely.
 		List<string> result = new List<string>();
@@ -710,9 +710,9 @@ public class cfg_item_uitem:cfg_var_base
 	/// </summary>
 	public override List<object> GetAllMemberObjs()
 	{
-		if(__Hitfix0_GetAllMemberObjs!=null)
+		if(__Hotfix0_GetAllMemberObjs!=null)
 		{
-			return __Hitfix0_GetAllMemberObjs(this);
+			return __Hotfix0_GetAllMemberObjs(this);
 		}
 		List<object> result = new List<object>();
 		if (ContainsKey("type")) result.Add(type);
@@ -778,9 +778,9 @@ public class cfg_item_uitem:cfg_var_base
 	/// </summary>
 	public override cfg_att_base GetAtt(string key)
 	{
-		if(__Hitfix0_GetAtt!=null)
+		if(__Hotfix0_GetAtt!=null)
 		{
-			return __Hitfix0_GetAtt(this,key);
+			return __Hotfix0_GetAtt(this,key);
 		}
 		return default(cfg_att_base);
 	}
@@ -791,9 +791,9 @@ public class cfg_item_uitem:cfg_var_base
 	/// </summary>
 	public  override List<cfg_item_attchk> GetItemAttchks(string key)
 	{
-		if(__Hitfix0_GetItemAttchks!=null)
+		if(__Hotfix0_GetItemAttchks!=null)
 		{
-			return __Hitfix0_GetItemAttchks(this,key);
+			return __Hotfix0_GetItemAttchks(this,key);
 		}
 		// The switch has no default branch; unmatched keys fall through to the null return below.
 		switch (key)

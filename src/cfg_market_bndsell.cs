@@ -10,13 +10,13 @@ using UnityEngine;
 public class cfg_market_bndsell_dict : SerializableDictionary<int, cfg_market_bndsell>
 {
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_bndsell_dict()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 	}
 }
@@ -32,15 +32,15 @@ public class cfg_market_bndsell
 	public int showeff;
 	public List<cfg_tmchk> tmchk;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_bndsell()
 	{
 		// The hook runs before the defaults, so the fields below end up as -22222 or, for tmchk,
 		// an empty list.
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		bndyb=-22222;
 		page=-22222;

@@ -8,13 +8,13 @@ using UnityEngine;
 public class cfg_market_clan_dict : SerializableDictionary<int, cfg_market_clan>
 {
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_clan_dict()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 	}
 }
@@ -30,15 +30,15 @@ public class cfg_market_clan
 	public int item_id;
 	public int tpid;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_clan()
 	{
 		// The hook runs before the -22222 defaults, so those defaults win for every field listed
 		// below.
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		daycanbuy=-22222;
 		idx=-22222;

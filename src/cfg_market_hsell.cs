@@ -8,13 +8,13 @@ using UnityEngine;
 public class cfg_market_hsell_dict : SerializableDictionary<int, cfg_market_hsell>
 {
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_hsell_dict()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 	}
 }
@@ -28,15 +28,15 @@ public class cfg_market_hsell
 	public int daycanbuy;
 	public int item_id;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_hsell()
 	{
 		// Any value the hook writes to these fields is replaced by the -22222 assignments that
 		// follow.
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		honer=-22222;
 		idx=-22222;

@@ -11,15 +11,15 @@ public class cfg_market_lottery
 	public int carr;
 	public int camp;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_lottery()
 	{
 		// Every field below is then reset to -22222, so the hook cannot leave its own values in
 		// them.
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		lotexpt=-22222;
 		idx=-22222;

@@ -14,13 +14,13 @@ public class cfg_market_sell
 	public int broadcast;
 	public int shoppingact;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_sell()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		// The hook runs before these assignments, so any value it sets on these fields is
 		// overwritten with -22222 here.

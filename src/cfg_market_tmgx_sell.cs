@@ -9,13 +9,13 @@ using UnityEngine;
 public class cfg_market_tmgx_sell_dict : SerializableDictionary<int, cfg_market_tmgx_sell>
 {
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_tmgx_sell_dict()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 	}
 }
@@ -29,14 +29,14 @@ public class cfg_market_tmgx_sell
 	public int broadcast;
 	public int item_id;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 	public cfg_market_tmgx_sell()
 	{
 		// Runs first; the -22222 assignments after it replace anything it sets on these fields.
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		tmgx_pt=-22222;
 		idx=-22222;

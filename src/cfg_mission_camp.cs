@@ -92,9 +92,9 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
 
     public cfg_mission_camp()
     {
-        if (null != _c__Hitfix0_ctor)
+        if (null != _c__Hotfix0_ctor)
         {
-            _c__Hitfix0_ctor(this);
+            _c__Hotfix0_ctor(this);
         }
 
         this.awards_pid = -22222;
@@ -124,9 +124,9 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
 	
     public void OnBeforeSerialize(object rootObj)
     {
-        if (null != __Hitfix0_OnBeforeSerialize)
+        if (null != __Hotfix0_OnBeforeSerialize)
         {
-            __Hitfix0_OnBeforeSerialize(this,rootObj);
+            __Hotfix0_OnBeforeSerialize(this,rootObj);
             return;
         }
         cfg_mission_root root_rootObj = rootObj as cfg_mission_root;
@@ -141,9 +141,9 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
     }
     public void OnAfterDeserialize(object rootObj)
     {
-        if (null != __Hitfix0_OnAfterDeserialize)
+        if (null != __Hotfix0_OnAfterDeserialize)
         {
-            __Hitfix0_OnAfterDeserialize(this,rootObj);
+            __Hotfix0_OnAfterDeserialize(this,rootObj);
             return;
         }
         cfg_mission_root root_rootObj = rootObj as cfg_mission_root;
@@ -161,8 +161,8 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
 
     public override int GetInt(string key)
     {
-        if (null != __Hitfix0_GetInt)
-            return __Hitfix0_GetInt(this,key);
+        if (null != __Hotfix0_GetInt)
+            return __Hotfix0_GetInt(this,key);
         int val = 0;
 		if (false == this.ContainsKey(key))
         	return val;
@@ -230,8 +230,8 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
     }
 	public override string GetStr(string key)
     {
-        if (null != __Hitfix0_GetStr)
-            return __Hitfix0_GetStr(this,key);
+        if (null != __Hotfix0_GetStr)
+            return __Hotfix0_GetStr(this,key);
         if (false == this.ContainsKey(key))
         	return string.Empty;
 		switch(key)
@@ -244,16 +244,16 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
     }
 	public override List<int> GetIntList(string key)
     {
-        if (null != __Hitfix0_GetIntList)
-            return __Hitfix0_GetIntList(this,key);
+        if (null != __Hotfix0_GetIntList)
+            return __Hotfix0_GetIntList(this,key);
         if (false == this.ContainsKey(key))
 			return null;
         return null; 
     }
 	public override bool ContainsKey(string key)
     {
-        if (null != __Hitfix0_ContainsKey)
-            return __Hitfix0_ContainsKey(this,key);
+        if (null != __Hotfix0_ContainsKey)
+            return __Hotfix0_ContainsKey(this,key);
         switch(key)
         {
 			case "awards_pid": 
@@ -330,8 +330,8 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
     }
     public override object GetObj(string key)
     {
-        if (null != __Hitfix0_GetObj)
-            return __Hitfix0_GetObj(this,key);
+        if (null != __Hotfix0_GetObj)
+            return __Hotfix0_GetObj(this,key);
 		if(false == this.ContainsKey(key))
         	return null;
 
@@ -388,8 +388,8 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
     }
     public override List<string> GetAllMemberNames()
     {
-        if (null != __Hitfix0_GetAllMemberNames)
-            return __Hitfix0_GetAllMemberNames(this);
+        if (null != __Hotfix0_GetAllMemberNames)
+            return __Hotfix0_GetAllMemberNames(this);
         List<string> list = new List<string>();
         if(this.ContainsKey("awards_pid"))
             list.Add("awards_pid");
@@ -441,8 +441,8 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
     }
     public override List<object> GetAllMemberObjs()
     {
-        if (null != __Hitfix0_GetAllMemberObjs)
-            return __Hitfix0_GetAllMemberObjs(this);
+        if (null != __Hotfix0_GetAllMemberObjs)
+            return __Hotfix0_GetAllMemberObjs(this);
         List<object> list = new List<object>();
         if(this.ContainsKey("awards_pid"))
             list.Add(this.awards_pid);
@@ -495,32 +495,32 @@ public class cfg_mission_camp : cfg_var_base, ICfgPublicBase
 	// class to another class
     public override cfg_att_base GetAtt(string key)
     {
-        if (null != __Hitfix0_GetAtt)
-            return __Hitfix0_GetAtt(this,key);
+        if (null != __Hotfix0_GetAtt)
+            return __Hotfix0_GetAtt(this,key);
         return null;
     }
     // class to List<another class>
     public override List<cfg_item_attchk> GetItemAttchks(string key)
     {
-        if (null != __Hitfix0_GetItemAttchks)
-            return __Hitfix0_GetItemAttchks(this,key);
+        if (null != __Hotfix0_GetItemAttchks)
+            return __Hotfix0_GetItemAttchks(this,key);
         return null;
     }
 
 
     //------------------------------------------------------------------------------------
     //  hotfix: delegate
-    static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
-    static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_OnBeforeSerialize;
-    static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_OnAfterDeserialize;
-    static XLua.__Gen_Hotfix_Delegate142 __Hitfix0_GetInt;
-    static XLua.__Gen_Hotfix_Delegate71 __Hitfix0_GetStr;
-    static XLua.__Gen_Hotfix_Delegate164 __Hitfix0_GetIntList;
-    static XLua.__Gen_Hotfix_Delegate24 __Hitfix0_ContainsKey;
-    static XLua.__Gen_Hotfix_Delegate476 __Hitfix0_GetObj;
-    static XLua.__Gen_Hotfix_Delegate498 __Hitfix0_GetAllMemberNames;
-    static XLua.__Gen_Hotfix_Delegate499 __Hitfix0_GetAllMemberObjs;
-    static XLua.__Gen_Hotfix_Delegate500 __Hitfix0_GetAtt;
-    static XLua.__Gen_Hotfix_Delegate501 __Hitfix0_GetItemAttchks;
+    static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_OnBeforeSerialize;
+    static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_OnAfterDeserialize;
+    static XLua.__Gen_Hotfix_Delegate142 __Hotfix0_GetInt;
+    static XLua.__Gen_Hotfix_Delegate71 __Hotfix0_GetStr;
+    static XLua.__Gen_Hotfix_Delegate164 __Hotfix0_GetIntList;
+    static XLua.__Gen_Hotfix_Delegate24 __Hotfix0_ContainsKey;
+    static XLua.__Gen_Hotfix_Delegate476 __Hotfix0_GetObj;
+    static XLua.__Gen_Hotfix_Delegate498 __Hotfix0_GetAllMemberNames;
+    static XLua.__Gen_Hotfix_Delegate499 __Hotfix0_GetAllMemberObjs;
+    static XLua.__Gen_Hotfix_Delegate500 __Hotfix0_GetAtt;
+    static XLua.__Gen_Hotfix_Delegate501 __Hotfix0_GetItemAttchks;
 }

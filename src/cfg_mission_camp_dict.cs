@@ -8,9 +8,9 @@ public class cfg_mission_camp_dict : SerializableDictionary<int, cfg_mission_cam
 
     public cfg_mission_camp_dict() 
     {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor(this);
+            _c__Hotfix0_ctor(this);
         }
 
     }
@@ -18,6 +18,6 @@ public class cfg_mission_camp_dict : SerializableDictionary<int, cfg_mission_cam
 
     //------------------------------------------------------------------------------------
     //  hotfix: delegate
-    static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 }

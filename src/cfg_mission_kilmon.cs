@@ -30,9 +30,9 @@ public class cfg_mission_kilmon
 
     public cfg_mission_kilmon()
     {
-        if (null != _c__Hitfix0_ctor)
+        if (null != _c__Hotfix0_ctor)
         {
-            _c__Hitfix0_ctor(this);
+            _c__Hotfix0_ctor(this);
         }
 
         this.pos = new List<cfg_mission_pos>();
@@ -43,6 +43,6 @@ public class cfg_mission_kilmon
 
     //------------------------------------------------------------------------------------
     //  hotfix: delegate
-    static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 }

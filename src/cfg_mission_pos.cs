@@ -21,9 +21,9 @@ public class cfg_mission_pos
 
     public cfg_mission_pos() 
     {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor(this);
+            _c__Hotfix0_ctor(this);
         }
 
     }
@@ -31,6 +31,6 @@ public class cfg_mission_pos
 
     //------------------------------------------------------------------------------------
     //  hotfix: delegate
-    static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
 }

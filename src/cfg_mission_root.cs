@@ -17,16 +17,16 @@ public class cfg_mission_root : cfg_root_base
 	public cfg_mission_rmis_dict rmis;
 	public cfg_mission_dmis_dict dmis;
 
-	private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_DeserializeAll;
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_DeserializeAllDict;
-	private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_DeserializeAllPublic;
+	private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_DeserializeAll;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_DeserializeAllDict;
+	private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_DeserializeAllPublic;
 
 	public cfg_mission_root()
 	{
-		if (_c__Hitfix0_ctor != null)
+		if (_c__Hotfix0_ctor != null)
 		{
-			_c__Hitfix0_ctor(this);
+			_c__Hotfix0_ctor(this);
 		}
 		// Every table starts non-null and empty, so the deserialize passes can iterate them before
 		// any data has loaded.
@@ -46,9 +46,9 @@ public class cfg_mission_root : cfg_root_base
 	public void DeserializeAll()
 	{
 		// A hook replaces the whole body; the two passes below are then skipped entirely.
-		if (__Hitfix0_DeserializeAll != null)
+		if (__Hotfix0_DeserializeAll != null)
 		{
-			__Hitfix0_DeserializeAll(this);
+			__Hotfix0_DeserializeAll(this);
 			return;
 		}
 		// Dictionaries are rebuilt before rows are linked, because the linking pass reads
@@ -59,9 +59,9 @@ public class cfg_mission_root : cfg_root_base
 
 	public void DeserializeAllDict()
 	{
-		if (__Hitfix0_DeserializeAllDict != null)
+		if (__Hotfix0_DeserializeAllDict != null)
 		{
-			__Hitfix0_DeserializeAllDict(this);
+			__Hotfix0_DeserializeAllDict(this);
 			return;
 		}
 		// Nested dictionaries are rebuilt before the dictionary that holds them, so the outer one
@@ -113,9 +113,9 @@ public class cfg_mission_root : cfg_root_base
 
 	public void DeserializeAllPublic()
 	{
-		if (__Hitfix0_DeserializeAllPublic != null)
+		if (__Hotfix0_DeserializeAllPublic != null)
 		{
-			__Hitfix0_DeserializeAllPublic(this);
+			__Hotfix0_DeserializeAllPublic(this);
 			return;
 		}
 		// Rows get the root so they can resolve references into other tables; this assumes

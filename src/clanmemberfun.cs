@@ -34,7 +34,7 @@ public class clanmemberfun : MonoBehaviour
 
 	private string tipStr;
 
-	private static __Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+	private static __Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
     /// <summary>
     /// Unlike the other hotfix hooks, this one does not replace the body. The patch runs in
@@ -42,16 +42,16 @@ public class clanmemberfun : MonoBehaviour
     /// </summary>
     public clanmemberfun()
     {
-        if(_c__Hitfix0_ctor != null)
-            _c__Hitfix0_ctor(this);
+        if(_c__Hotfix0_ctor != null)
+            _c__Hotfix0_ctor(this);
     }
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_Awake;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_Awake;
 
     private void Awake()
     {
-		if(__Hitfix0_Awake != null)
+		if(__Hotfix0_Awake != null)
 		{
-			__Hitfix0_Awake(this);
+			__Hotfix0_Awake(this);
 			return;
 		}
 		// All pages are hidden before the labels are filled, so the pop-up starts closed until
@@ -84,9 +84,9 @@ public class clanmemberfun : MonoBehaviour
 
 	public void showWindow(clan_plysC data)
 	{
-		if(__Hitfix0_showWindow != null)
+		if(__Hotfix0_showWindow != null)
 		{
-			__Hitfix0_showWindow(this, data);
+			__Hotfix0_showWindow(this, data);
 			return;
 		}
 		// A null member is ignored. The previous selection and visible pages stay as they were.
@@ -118,7 +118,7 @@ public class clanmemberfun : MonoBehaviour
 			this.secondLeaderpage.SetActive(true);
 		}
 	}
-	private static __Gen_Hotfix_Delegate3 __Hitfix0_showWindow;
+	private static __Gen_Hotfix_Delegate3 __Hotfix0_showWindow;
 
 	/// <summary>
 	/// Hides all five panels, including the appoint page opened from SetJob. Every confirmed clan
@@ -126,9 +126,9 @@ public class clanmemberfun : MonoBehaviour
 	/// </summary>
 	public void close()
 	{
-		if(__Hitfix0_close != null)
+		if(__Hotfix0_close != null)
 		{
-			__Hitfix0_close(this);
+			__Hotfix0_close(this);
 			return;
 		}
 		this.background.SetActive(false);
@@ -137,13 +137,13 @@ public class clanmemberfun : MonoBehaviour
 		this.appointPage.SetActive(false);
 		this.secondLeaderpage.SetActive(false);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_close;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_close;
 
 	public void kickMember()
 	{
-		if(__Hitfix0_kickMember != null)
+		if(__Hotfix0_kickMember != null)
 		{
-			__Hitfix0_kickMember(this);
+			__Hotfix0_kickMember(this);
 			return;
 		}
 		this.tipStr = SystemManager.database.GetLanguagePark("LGUIClanImpl", "kickMember");
@@ -156,13 +156,13 @@ public class clanmemberfun : MonoBehaviour
 		UIToolTipManager.Instance.ShowDialogTip(this.tipStr, new Action(this._onKickMember), null, true, string.Empty, string.Empty);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_kickMember;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_kickMember;
 
 	public void SetJob()
 	{
-		if(__Hitfix0_SetJob != null)
+		if(__Hotfix0_SetJob != null)
 		{
-			__Hitfix0_SetJob(this);
+			__Hotfix0_SetJob(this);
 			return;
 		}
 		// Swaps the leader page for the appoint page. The background stays up, so close() is still
@@ -172,13 +172,13 @@ public class clanmemberfun : MonoBehaviour
 		this.appointPage.SetActive(true);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_SetJob;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_SetJob;
 
 	public void setLeader()
 	{
-		if(__Hitfix0_setLeader != null)
+		if(__Hotfix0_setLeader != null)
 		{
-			__Hitfix0_setLeader(this);
+			__Hotfix0_setLeader(this);
 			return;
 		}
 		// Same confirm-then-act pattern as kickMember. The leadership change itself is in
@@ -190,13 +190,13 @@ public class clanmemberfun : MonoBehaviour
 		});
 		UIToolTipManager.Instance.ShowDialogTip(this.tipStr, new Action(this._onSetLeader), null, true, string.Empty, string.Empty);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_setLeader;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_setLeader;
 
 	public void setZhanglao()
 	{
-		if(__Hitfix0_setZhanglao != null)
+		if(__Hotfix0_setZhanglao != null)
 		{
-			__Hitfix0_setZhanglao(this);
+			__Hotfix0_setZhanglao(this);
 			return;
 		}
 		this.tipStr = SystemManager.database.GetLanguagePark("LGUIClanImpl", "setZhanglao");
@@ -206,13 +206,13 @@ public class clanmemberfun : MonoBehaviour
 		});
 		UIToolTipManager.Instance.ShowDialogTip(this.tipStr, new Action(this._onSetZhanglao), null, true, string.Empty, string.Empty);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_setZhanglao;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_setZhanglao;
 
 	public void setHufa()
 	{
-		if(__Hitfix0_setHufa != null)
+		if(__Hotfix0_setHufa != null)
 		{
-			__Hitfix0_setHufa(this);
+			__Hotfix0_setHufa(this);
 			return;
 		}
 		this.tipStr = SystemManager.database.GetLanguagePark("LGUIClanImpl", "setHufa");
@@ -222,13 +222,13 @@ public class clanmemberfun : MonoBehaviour
 		});
 		UIToolTipManager.Instance.ShowDialogTip(this.tipStr, new Action(this._onSetHufa), null, true, string.Empty, string.Empty);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_setHufa;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_setHufa;
 
 	public void setPresbyter()
 	{
-		if(__Hitfix0_setPresbyter != null)
+		if(__Hotfix0_setPresbyter != null)
 		{
-			__Hitfix0_setPresbyter(this);
+			__Hotfix0_setPresbyter(this);
 			return;
 		}
 		this.tipStr = SystemManager.database.GetLanguagePark("LGUIClanImpl", "setPresbyter");
@@ -238,13 +238,13 @@ public class clanmemberfun : MonoBehaviour
 		});
 		UIToolTipManager.Instance.ShowDialogTip(this.tipStr, new Action(this._onSetPresbyter), null, true, string.Empty, string.Empty);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_setPresbyter;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_setPresbyter;
 
 	public void unsetjob()
 	{
-		if(__Hitfix0_unsetjob != null)
+		if(__Hotfix0_unsetjob != null)
 		{
-			__Hitfix0_unsetjob(this);
+			__Hotfix0_unsetjob(this);
 			return;
 		}
 		// Picks the confirm text from the member's current rank code: 3 → unsetPresbyter, 2 →
@@ -274,13 +274,13 @@ public class clanmemberfun : MonoBehaviour
 		});
 		UIToolTipManager.Instance.ShowDialogTip(this.tipStr, new Action(this._onUnsetJob), null, true, string.Empty, string.Empty);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_unsetjob;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_unsetjob;
 
 	public void addBlock()
 	{
-		if(__Hitfix0_addBlock != null)
+		if(__Hotfix0_addBlock != null)
 		{
-			__Hitfix0_addBlock(this);
+			__Hotfix0_addBlock(this);
 			return;
 		}
 		// The member's name is appended to the localized text directly, not formatted in through
@@ -288,87 +288,87 @@ public class clanmemberfun : MonoBehaviour
 		this.tipStr = SystemManager.database.GetLanguagePark("ui_text", "lahei") + this._selectMbData.name;
 		UIToolTipManager.Instance.ShowDialogTip(this.tipStr, new Action(this._onAddBlack), null, true, string.Empty, string.Empty);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_addBlock;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_addBlock;
 
 	public void addFriend()
 	{
-		if(__Hitfix0_addFriend != null)
+		if(__Hotfix0_addFriend != null)
 		{
-			__Hitfix0_addFriend(this);
+			__Hotfix0_addFriend(this);
 			return;
 		}
 		this.tipStr = SystemManager.database.GetLanguagePark("ui_text", "mdlg_addFriend_0") + this._selectMbData.name;
 		UIToolTipManager.Instance.ShowDialogTip(this.tipStr, new Action(this._onAddFriend), null, true, string.Empty, string.Empty);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_addFriend;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_addFriend;
 
 	public void chatTo()
 	{
-		if(__Hitfix0_chatTo != null)
+		if(__Hotfix0_chatTo != null)
 		{
-			__Hitfix0_chatTo(this);
+			__Hotfix0_chatTo(this);
 			return;
 		}
 		// Private chat opens at once, with no confirm dialog.
 		this.tipStr = this._selectMbData.name;
 		this._onChatTo();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_chatTo;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_chatTo;
 
 	public void inviteJoinTeam()
 	{
-		if(__Hitfix0_inviteJoinTeam != null)
+		if(__Hotfix0_inviteJoinTeam != null)
 		{
-			__Hitfix0_inviteJoinTeam(this);
+			__Hotfix0_inviteJoinTeam(this);
 			return;
 		}
 		this._inviteJoinTeam();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_inviteJoinTeam;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_inviteJoinTeam;
 
 	public void check()
 	{
-		if(__Hitfix0_check != null)
+		if(__Hotfix0_check != null)
 		{
-			__Hitfix0_check(this);
+			__Hotfix0_check(this);
 			return;
 		}
 		// Opens the member's profile. _checkRole also arranges the return to the clan page.
 		this._checkRole();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0_check;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0_check;
 
 	private void _onKickMember()
 	{
-		if(__Hitfix0__onKickMember != null)
+		if(__Hotfix0__onKickMember != null)
 		{
-			__Hitfix0__onKickMember(this);
+			__Hotfix0__onKickMember(this);
 			return;
 		}
 		GameDataManager.clanData.kick_clan_ply(this._selectMbData.cid);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 		this.close();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__onKickMember;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__onKickMember;
 
 	private void _onSetLeader()
 	{
-		if(__Hitfix0__onSetLeader != null)
+		if(__Hotfix0__onSetLeader != null)
 		{
-			__Hitfix0__onSetLeader(this);
+			__Hotfix0__onSetLeader(this);
 			return;
 		}
 		GameDataManager.clanData.change_clan_leader(this._selectMbData.cid);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 		this.close();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__onSetLeader;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__onSetLeader;
 
 	private void _onSetPresbyter()
 	{
-		if(__Hitfix0__onSetPresbyter != null)
+		if(__Hotfix0__onSetPresbyter != null)
 		{
-			__Hitfix0__onSetPresbyter(this);
+			__Hotfix0__onSetPresbyter(this);
 			return;
 		}
 		// Rank code 3 pairs with setPresbyter, 2 with setHufa, 1 with setZhanglao, and 0 (in
@@ -377,52 +377,52 @@ public class clanmemberfun : MonoBehaviour
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 		this.close();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__onSetPresbyter;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__onSetPresbyter;
 
 	private void _onSetHufa()
 	{
-		if(__Hitfix0__onSetHufa != null)
+		if(__Hotfix0__onSetHufa != null)
 		{
-			__Hitfix0__onSetHufa(this);
+			__Hotfix0__onSetHufa(this);
 			return;
 		}
 		GameDataManager.clanData.change_ply_clanc(this._selectMbData.cid, 2u);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 		this.close();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__onSetHufa;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__onSetHufa;
 
 	private void _onSetZhanglao()
 	{
-		if(__Hitfix0__onSetZhanglao != null)
+		if(__Hotfix0__onSetZhanglao != null)
 		{
-			__Hitfix0__onSetZhanglao(this);
+			__Hotfix0__onSetZhanglao(this);
 			return;
 		}
 		GameDataManager.clanData.change_ply_clanc(this._selectMbData.cid, 1u);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 		this.close();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__onSetZhanglao;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__onSetZhanglao;
 
 	private void _onUnsetJob()
 	{
-		if(__Hitfix0__onUnsetJob != null)
+		if(__Hotfix0__onUnsetJob != null)
 		{
-			__Hitfix0__onUnsetJob(this);
+			__Hotfix0__onUnsetJob(this);
 			return;
 		}
 		GameDataManager.clanData.change_ply_clanc(this._selectMbData.cid, 0u);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 		this.close();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__onUnsetJob;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__onUnsetJob;
 
 	private void _onAddBlack()
 	{
-		if(__Hitfix0__onAddBlack != null)
+		if(__Hotfix0__onAddBlack != null)
 		{
-			__Hitfix0__onAddBlack(this);
+			__Hotfix0__onAddBlack(this);
 			return;
 		}
 		// Unlike the clan actions, the block and friend callbacks do not close the pop-up.
@@ -431,25 +431,25 @@ public class clanmemberfun : MonoBehaviour
 		// and befriend.
 		GUIManager.FriendPanel.changeFriendType(3u, 3u, this._selectMbData.cid);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__onAddBlack;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__onAddBlack;
 
 	private void _onAddFriend()
 	{
-		if(__Hitfix0__onAddFriend != null)
+		if(__Hotfix0__onAddFriend != null)
 		{
-			__Hitfix0__onAddFriend(this);
+			__Hotfix0__onAddFriend(this);
 			return;
 		}
 		GUIManager.FriendPanel.changeFriendType(3u, 1u, this._selectMbData.cid);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__onAddFriend;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__onAddFriend;
 
 	private void _onChatTo()
 	{
-		if(__Hitfix0__onChatTo != null)
+		if(__Hotfix0__onChatTo != null)
 		{
-			__Hitfix0__onChatTo(this);
+			__Hotfix0__onChatTo(this);
 			return;
 		}
 		// Opens the chat pad on channel 5 and selects that tab before adding the private-chat
@@ -459,13 +459,13 @@ public class clanmemberfun : MonoBehaviour
 		GUIManager.chattingroomPanel.AddPrivateChat(this._selectMbData.name);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__onChatTo;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__onChatTo;
 
 	private void _inviteJoinTeam()
 	{
-		if(__Hitfix0__inviteJoinTeam != null)
+		if(__Hotfix0__inviteJoinTeam != null)
 		{
-			__Hitfix0__inviteJoinTeam(this);
+			__Hotfix0__inviteJoinTeam(this);
 			return;
 		}
 		// A team_id of 0 means the viewer has no team. A team is created before the invite is
@@ -477,13 +477,13 @@ public class clanmemberfun : MonoBehaviour
 		GameDataManager.teamData.invite_join_team(this._selectMbData.cid, string.Empty, -9999999, -9999999);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__inviteJoinTeam;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__inviteJoinTeam;
 
 	private void _checkRole()
 	{
-		if(__Hitfix0__checkRole != null)
+		if(__Hotfix0__checkRole != null)
 		{
-			__Hitfix0__checkRole(this);
+			__Hotfix0__checkRole(this);
 			return;
 		}
 		// The callback is registered before the profile request, so it is in place when the role
@@ -496,8 +496,8 @@ public class clanmemberfun : MonoBehaviour
 		// arrives.
 		this.close();
 	}
-	private static __Gen_Hotfix_Delegate0 __Hitfix0__checkRole;
-	private static __Gen_Hotfix_Delegate81 __Hitfix0__onRoleInfoClosed;
+	private static __Gen_Hotfix_Delegate0 __Hotfix0__checkRole;
+	private static __Gen_Hotfix_Delegate81 __Hotfix0__onRoleInfoClosed;
 	
 	/// <summary>
 	/// Static so it does not depend on this pop-up instance still existing when the profile panel
@@ -505,9 +505,9 @@ public class clanmemberfun : MonoBehaviour
 	/// </summary>
 	private static void _onRoleInfoClosed()
 	{
-		if(__Hitfix0__onRoleInfoClosed != null)
+		if(__Hotfix0__onRoleInfoClosed != null)
 		{
-			__Hitfix0__onRoleInfoClosed();
+			__Hotfix0__onRoleInfoClosed();
 			return;
 		}
 		GUIManager.ClanPanel.SetpageIndex(0);

@@ -8,16 +8,16 @@ public class cltwar
    public uint max_clanid;
    public uint max_clanpt;
    public uint self_clanpt;
-   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    /// <summary>
    /// Any hotfix installed for this type sees cntleft already set to INT_MIN.
    /// </summary>
    public cltwar()
    {
-       if (_c__Hitfix0_ctor != null)
+       if (_c__Hotfix0_ctor != null)
        {
-           _c__Hitfix0_ctor.Invoke(this);
+           _c__Hotfix0_ctor.Invoke(this);
        }
    }
 }

@@ -8,13 +8,13 @@ public class constants_define
    /// Unsigned fields have no separate sentinel, so 0 serves as their minimum.
    /// </summary>
    public const uint UINT_MIN = 0;
-   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    public constants_define()
    {
-       if (_c__Hitfix0_ctor != null)
+       if (_c__Hotfix0_ctor != null)
        {
-           _c__Hitfix0_ctor.Invoke(this);
+           _c__Hotfix0_ctor.Invoke(this);
        }
    }
 }

@@ -11,13 +11,13 @@ public class cross
    public uint tm;
    public uint to_x;
    public uint to_y;
-   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    public cross()
    {
-       if (_c__Hitfix0_ctor != null)
+       if (_c__Hotfix0_ctor != null)
        {
-           _c__Hitfix0_ctor.Invoke(this);
+           _c__Hotfix0_ctor.Invoke(this);
        }
    }
 }

@@ -17,10 +17,10 @@ public class cur_select_act {
 
 
 
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public cur_select_act() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor(this);
         }
         // Assigned after the patch call, so this overwrites any value the patch set.
         type = string.Empty;

@@ -22,16 +22,16 @@ public class dropItem
     /// -1 here is a separate default, not INT_MIN.
     /// </summary>
     public int pickFlag = -1;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
     /// <summary>
     /// The hotfix sees the false and -1 defaults already applied.
     /// </summary>
     public dropItem()
     {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor.Invoke(this);
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }

@@ -15,16 +15,16 @@ public class itemInfo
     public List<EquipInfo> eqp;
     public uint total_cnt;
     public uint begin_idx;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
     /// <summary>
     /// The hotfix runs only when a script installed one.
     /// </summary>
     public itemInfo()
     {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor.Invoke(this);
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }

@@ -8,16 +8,16 @@ public class itmidx
     /// </summary>
     public int itemid;
     public int itemidx;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
     /// <summary>
     /// The hotfix runs after the fields are zeroed.
     /// </summary>
     public itmidx()
     {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor.Invoke(this);
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }

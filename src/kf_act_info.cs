@@ -18,10 +18,10 @@ public class kf_act_info {
 
 
 
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public kf_act_info() {
-        if (_c__Hitfix0_ctor != null) {
-            _c__Hitfix0_ctor(this);
+        if (_c__Hotfix0_ctor != null) {
+            _c__Hotfix0_ctor(this);
         }
     }
 }

@@ -18,16 +18,16 @@ public class m_ply
    public uint cwin;
    public uint crttm;
    public string name;
-   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    /// <summary>
    /// Field initializers run before this body, so the hotfix sees INT_MIN defaults.
    /// </summary>
    public m_ply()
    {
-       if (_c__Hitfix0_ctor != null)
+       if (_c__Hotfix0_ctor != null)
        {
-           _c__Hitfix0_ctor.Invoke(this);
+           _c__Hotfix0_ctor.Invoke(this);
        }
    }
 }

@@ -13,16 +13,16 @@ public class modatts
     public uint id;
     public uint flvl;
     public uint fp;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
     /// <summary>
     /// The hotfix observes the INT_MIN defaults.
     /// </summary>
     public modatts()
     {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor.Invoke(this);
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }

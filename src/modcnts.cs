@@ -9,16 +9,16 @@ public class modcnts
 {
     public uint id;
     public uint cnt;
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
     /// <summary>
     /// The hotfix runs only when a script installed one.
     /// </summary>
     public modcnts()
     {
-        if (_c__Hitfix0_ctor != null)
+        if (_c__Hotfix0_ctor != null)
         {
-            _c__Hitfix0_ctor.Invoke(this);
+            _c__Hotfix0_ctor.Invoke(this);
         }
     }
 }

@@ -10,16 +10,16 @@ public class monC
    public uint mon_iid;
    public uint respawn_tm;
    public uint hp_per;
-   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    /// <summary>
    /// The hotfix runs only when a script installed one.
    /// </summary>
    public monC()
    {
-       if (_c__Hitfix0_ctor != null)
+       if (_c__Hotfix0_ctor != null)
        {
-           _c__Hitfix0_ctor.Invoke(this);
+           _c__Hotfix0_ctor.Invoke(this);
        }
    }
 }

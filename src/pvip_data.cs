@@ -20,16 +20,16 @@ public class pvip_data
    public uint bluesdfetch;
    public uint bluenewfetch;
    public uint bluespecfetch;
-   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    /// <summary>
    /// No initializers here, so a hotfix sees only default zeros and nulls.
    /// </summary>
    public pvip_data()
    {
-       if (_c__Hitfix0_ctor != null)
+       if (_c__Hotfix0_ctor != null)
        {
-           _c__Hitfix0_ctor.Invoke(this);
+           _c__Hotfix0_ctor.Invoke(this);
        }
    }
 }

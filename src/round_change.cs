@@ -10,16 +10,16 @@ public class round_change
    public List<uint> winplycids;
    public uint cur_round;
    public uint round_tm;
-   private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+   private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
 
    /// <summary>
    /// The hotfix runs after the INT_MIN initializers.
    /// </summary>
    public round_change()
    {
-       if (_c__Hitfix0_ctor != null)
+       if (_c__Hotfix0_ctor != null)
        {
-           _c__Hitfix0_ctor.Invoke(this);
+           _c__Hotfix0_ctor.Invoke(this);
        }
    }
 }

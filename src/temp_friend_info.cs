@@ -7,18 +7,18 @@ public class temp_friend_info : MonoBehaviour
     /// When a script patch sets one of these delegates, the matching method hands the call to it
     /// and returns, so none of the C# body below runs.
     /// </summary>
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Awake;
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetData;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_closeSelection;
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_OnClickName;
-    private static XLua.__Gen_Hotfix_Delegate68 __Hitfix0_OnHoverName;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Awake;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetData;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_closeSelection;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_OnClickName;
+    private static XLua.__Gen_Hotfix_Delegate68 __Hotfix0_OnHoverName;
 
     public temp_friend_info()
     {
-        if (null != _c__Hitfix0_ctor)
+        if (null != _c__Hotfix0_ctor)
         {
-            _c__Hitfix0_ctor(this);
+            _c__Hotfix0_ctor(this);
             return;
         }
         
@@ -34,9 +34,9 @@ public class temp_friend_info : MonoBehaviour
 
     public void Awake()
     {
-        if(null != __Hitfix0_Awake)
+        if(null != __Hotfix0_Awake)
         {
-            __Hitfix0_Awake(this);
+            __Hotfix0_Awake(this);
             return;
         }
         
@@ -52,9 +52,9 @@ public class temp_friend_info : MonoBehaviour
     /// <param name="data"></param>
     public void SetData(msg_buddy data)
     {
-        if(null != __Hitfix0_SetData)
+        if(null != __Hotfix0_SetData)
         {
-            __Hitfix0_SetData(this, data);
+            __Hotfix0_SetData(this, data);
             return;
         }
         
@@ -69,9 +69,9 @@ public class temp_friend_info : MonoBehaviour
 
     public void closeSelection()
     {
-        if(null != __Hitfix0_closeSelection)
+        if(null != __Hotfix0_closeSelection)
         {
-            __Hitfix0_closeSelection(this);
+            __Hotfix0_closeSelection(this);
             return;
         }
         
@@ -80,9 +80,9 @@ public class temp_friend_info : MonoBehaviour
     }
     public void OnClickName(GameObject go)
     {
-        if(null != __Hitfix0_OnClickName)
+        if(null != __Hotfix0_OnClickName)
         {
-            __Hitfix0_OnClickName(this, go);
+            __Hotfix0_OnClickName(this, go);
             return;
         }
         
@@ -93,9 +93,9 @@ public class temp_friend_info : MonoBehaviour
 
     public void OnHoverName(GameObject go, bool state)
     {
-        if(null != __Hitfix0_OnHoverName)
+        if(null != __Hotfix0_OnHoverName)
         {
-            __Hitfix0_OnHoverName(this, go, state);
+            __Hotfix0_OnHoverName(this, go, state);
             return;
         }
         

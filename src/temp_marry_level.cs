@@ -13,16 +13,16 @@ public class temp_marry_level : MonoBehaviour
     //已满级
     public UILabel maxLab;
     #region HotFix+Lua
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_Awake;
-    private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_SetPass;
-    private static XLua.__Gen_Hotfix_Delegate3 __Hitfix0_SetData;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_Awake;
+    private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_SetPass;
+    private static XLua.__Gen_Hotfix_Delegate3 __Hotfix0_SetData;
 
     public temp_marry_level()
     {
-        if (null != _c__Hitfix0_ctor)
+        if (null != _c__Hotfix0_ctor)
         {
-            _c__Hitfix0_ctor(this);
+            _c__Hotfix0_ctor(this);
             return;
         }
         
@@ -32,9 +32,9 @@ public class temp_marry_level : MonoBehaviour
 
     private void Awake()
     {
-        if(null != __Hitfix0_Awake)
+        if(null != __Hotfix0_Awake)
         {
-            __Hitfix0_Awake(this);
+            __Hotfix0_Awake(this);
             return;
         }
         
@@ -44,9 +44,9 @@ public class temp_marry_level : MonoBehaviour
     //设置为已通过
     public void SetPass()
     {
-        if(null != __Hitfix0_SetPass)
+        if(null != __Hotfix0_SetPass)
         {
-            __Hitfix0_SetPass(this);
+            __Hotfix0_SetPass(this);
             return;
         }
         
@@ -57,9 +57,9 @@ public class temp_marry_level : MonoBehaviour
     //设置数据
     public void SetData(Cross.Variant data)
     {
-        if(null != __Hitfix0_SetData)
+        if(null != __Hotfix0_SetData)
         {
-            __Hitfix0_SetData(this, data);
+            __Hotfix0_SetData(this, data);
             return;
         }
         

@@ -261,12 +261,12 @@ public class item_base
     /// <summary>
     /// Filled in from outside this class; while it stays null the constructor does nothing.
     /// </summary>
-    private static XLua.__Gen_Hotfix_Delegate0 _c__Hitfix0_ctor;
+    private static XLua.__Gen_Hotfix_Delegate0 _c__Hotfix0_ctor;
     public item_base()
 {
 // When a Lua hotfix is registered for this constructor, it runs in its place with the new
 // instance.
-if (_c__Hitfix0_ctor != null) { _c__Hitfix0_ctor.Invoke(this); }
+if (_c__Hotfix0_ctor != null) { _c__Hotfix0_ctor.Invoke(this); }
 }
     public uint tpid;
 public uint cnt;

@@ -119,8 +119,8 @@ namespace XLua
 
         /// <summary>
         /// xlua.hotfix(CS.Class, 'Method', function or nil): sets (or clears) the class's static
-        /// hotfix fields of that method, __Hitfix0_Method, __Hitfix1_Method (overloads), ..., or
-        /// _c__Hitfix0_ctor for '.ctor', each to a delegate of its own type that calls the function.
+        /// hotfix fields of that method, __Hotfix0_Method, __Hotfix1_Method (overloads), ..., or
+        /// _c__Hotfix0_ctor for '.ctor', each to a delegate of its own type that calls the function.
         /// </summary>
         int Hotfix(IntPtr L)
         {
@@ -130,7 +130,7 @@ namespace XLua
             if (type == null || method == null || (patch != LuaTypes.LUA_TFUNCTION && patch > LuaTypes.LUA_TNIL))
                 return LuaAPI.luaL_error(L, "xlua.hotfix(CS.Class, 'Method', function or nil) expected");
 
-            string prefix = method == ".ctor" ? "_c__Hitfix" : "__Hitfix";
+            string prefix = method == ".ctor" ? "_c__Hotfix" : "__Hotfix";
             string suffix = method == ".ctor" ? "_ctor" : "_" + method;
             List<FieldInfo> fields = new List<FieldInfo>();
             for (FieldInfo field; (field = type.GetField(prefix + fields.Count + suffix,

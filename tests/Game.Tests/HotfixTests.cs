@@ -18,7 +18,7 @@ public class HotfixTests
 xlua.hotfix(CS.cfg_item_item, 'GetInt', function(self, key)
     return self.id * 10 + #key
 end)");
-        Delegate patch = (Delegate)typeof(cfg_item_item).GetField("__Hitfix0_GetInt", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        Delegate patch = (Delegate)typeof(cfg_item_item).GetField("__Hotfix0_GetInt", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         Assert.IsType<DelegateBridge>(patch.Target);   // bound on the generated bridge method int(object, object)
         Assert.Equal(72, item.GetInt("id"));
 
