@@ -277,7 +277,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
 
     /// <summary>
     /// The Boar King's killing blow, shown a moment after the kill has flagged it dead, reaches its health: its bar and
-    /// its damage ranking go from the main screen (issue 63 item 1).
+    /// its damage ranking go from the main screen.
     /// </summary>
     [Fact]
     public void TheBossBarAndItsRankingGoWithTheKilledBoss()
@@ -289,7 +289,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
-    /// A potion's state shows in the main screen's buff row while it lasts (issue 67 item 1): its icon's tip names it with
+    /// A potion's state shows in the main screen's buff row while it lasts: its icon's tip names it with
     /// its seconds left (of its 30), also after the role enters the world again; the row's button, hiding it and showing
     /// it refreshed, takes the tip away.
     /// </summary>
@@ -302,7 +302,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
-    /// A potion's state ends after a new entry into the world with no fight (issue 70 item 1): its end reaches the new
+    /// A potion's state ends after a new entry into the world with no fight: its end reaches the new
     /// entry's client, not the closed connection's, and the buff row's count goes to 0.
     /// </summary>
     [Fact]
@@ -312,7 +312,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
     }
 
     /// <summary>
-    /// A line on the world channel shows in the main screen's chat box, which hides with its lines 30 s on (issue 76).
+    /// A line on the world channel shows in the main screen's chat box, which hides with its lines 30 s on.
     /// </summary>
     [Fact]
     public void TheChatBoxsLineGoesWithTheBoxThirtySecondsOn()
