@@ -55,7 +55,7 @@ namespace Host
             RegisterCommerce();
             RegisterMissions();
             RegisterActivities();
-            RegisterFixes();
+            RegisterChargeBack();
         }
 
         /// <summary>Each area's prefabs, in its own file (Scenes.AREA.cs).</summary>
@@ -67,7 +67,7 @@ namespace Host
         partial void RegisterCommerce();
         partial void RegisterMissions();
         partial void RegisterActivities();
-        partial void RegisterFixes();
+        partial void RegisterChargeBack();
 
         /// <summary>
         /// The head display's prefab: the panel of its root, its templates (hidden, each bound by the editor's

@@ -5,7 +5,7 @@ namespace Host
 {
     public partial class Scenes
     {
-        partial void RegisterFixes()
+        partial void RegisterChargeBack()
         {
             EngineHost.RegisterPrefab("Pad_ChargeBack", ChargeBackScreen);
         }

@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>
 /// The forge's enchant rules (its script part, Equipment.txt part 7, is checked in EquipmentTests).
 /// </summary>
-public class FixesTests
+public class EnchantTests
 {
     [Fact]
     public void AnEnchantTakesItsMaterialsAndGoldAndAnEnchantComesOffOnlyForARemover()
