@@ -183,14 +183,14 @@ public class BaseController : MonoBehaviour
 
     public void InitialCoreModel()
     {
-        Animator animtor = CoreModel.GetComponent<Animator>();
+        Animator animator = CoreModel.GetComponent<Animator>();
 
-        if (animtor != null)
+        if (animator != null)
         {
             AnimState = CoreModel.GetComponent<AnimStateHelper>();
             if (AnimState == null) AnimState = CoreModel.AddComponent<AnimStateHelper>();
 
-            AnimState.SetController(this, animtor);
+            AnimState.SetController(this, animator);
             animevents = CoreModel.GetComponent<AnimEventsController>();
             if (animevents == null)
                 animevents = CoreModel.AddComponent<AnimEventsController>();

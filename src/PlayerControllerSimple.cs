@@ -214,11 +214,11 @@ public class PlayerControllerSimple : BaseController
         MainObject.tag = "Player";
         APP.SetChildTag(MainObject.transform, "Player");
 
-        Rigidbody rigibody = this.MainObject.AddComponent<Rigidbody>();
+        Rigidbody rigidBody = this.MainObject.AddComponent<Rigidbody>();
         // The body is fully frozen and has no gravity, so position is set only by code and the
         // terrain raycasts, never by physics.
-        rigibody.constraints = RigidbodyConstraints.FreezeAll;
-        rigibody.useGravity = false;
+        rigidBody.constraints = RigidbodyConstraints.FreezeAll;
+        rigidBody.useGravity = false;
         Transform NGUI = _trans.FindChild("NGUI");
         if (NGUI != null)
         {
