@@ -134,7 +134,7 @@ public class SkillChangeController : MonoBehaviour
         free.info.Initial(skillid, spriteName, statename, onclick);
     }
 
-    void OnDistroy()
+    void OnDestroy()
     {
 
     }

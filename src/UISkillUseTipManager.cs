@@ -95,7 +95,7 @@ public class UISKillUseTipManager : MonoBehaviour
         }
     }
 
-	void OnDistroy()
+	void OnDestroy()
 	{
     }
 }
