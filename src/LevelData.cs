@@ -652,7 +652,7 @@ public class LevelData
     }
 
     /// <summary>
-    /// The office award's claim: no line of the first commit names its c2s_clanter tp (only tp 1, the territory's
+    /// The office award's claim: no line of the game names its c2s_clanter tp (only tp 1, the territory's
     /// holders, is named), so nothing is asked.
     /// </summary>
     public void get_clter_office_awd(uint tp)
@@ -660,7 +660,7 @@ public class LevelData
     }
 
     /// <summary>
-    /// The territories asked at each world entry: no line of the first commit names the c2s_clanter tp, so nothing is
+    /// The territories asked at each world entry: no line of the game names the c2s_clanter tp, so nothing is
     /// asked (the hall's city-war tab asks its territory, tp 1).
     /// </summary>
     public void GetTerritory()

@@ -1,5 +1,5 @@
 // Stand-in for the generated xLua wrappers that src/CSObjectWrap/XLua_Gen_Initer_Register__.cs
-// registers and the first commit lacks (only ForgePanelWrap is there). Each registers nothing, so
+// registers and src lacks (only ForgePanelWrap is there). Each registers nothing, so
 // that Lua reaches these types through the ObjectTranslator's reflection, as xLua does for a type
 // without a wrapper.
 using System;

@@ -705,7 +705,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// The state of a holder's office award as the hall's city-war tab reads it (0: due): the stand-in gives none, as
-        /// no line of the first commit names the c2s_clanter tp that claims it.
+        /// no line of the game names the c2s_clanter tp that claims it.
         /// </summary>
         const uint OFFICE_AWARD_NOT_DUE = 1;
 
