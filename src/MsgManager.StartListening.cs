@@ -4,7 +4,7 @@ using NetSocket.Request;
 public partial class MsgManager : MonoBehaviour
 {
     /// <summary>
-    /// Hotfix slots of the handlers in MsgManager.3.cs: a Lua patch sets one to take over its
+    /// Hotfix slots of the handlers in MsgManager.MissionAndTeamMessages.cs: a Lua patch sets one to take over its
     /// handler, with the manager and the message.
     /// </summary>
     private XLua.__Gen_Hotfix_Delegate3 __Hotfix0_WhenAcceptRes;
