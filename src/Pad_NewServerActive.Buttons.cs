@@ -1,5 +1,5 @@
 /// <summary>
-/// The buttons that Awake wires up (Pad_NewServerActive.2.cs), under the names it gives them: each
+/// The buttons that Awake wires up (Pad_NewServerActive.TitlesAndSevenDays.cs), under the names it gives them: each
 /// goes to the handler of its content that the other pieces of the screen hold.
 /// </summary>
 public partial class Pad_NewServerActive

@@ -355,14 +355,14 @@ public class CommerceTests : IClassFixture<CommerceTests.Run>
     }
 
     /// <summary>
-    /// The bargain gifts page fills its rows (Pad_NewServerActive.4.cs InitContent2) from the answer to the world entry's
+    /// The bargain gifts page fills its rows (Pad_NewServerActive.ChargeBackContents.cs InitContent2) from the answer to the world entry's
     /// gift cards request (c2s_get_itmcards), which went unanswered.
     /// </summary>
     [Fact]
     public void TheNewServerScreensBargainGiftsPageShowsTheServersGiftsAndTheFundPageStillShows()
     {
         run.Passed(18);
-        Assert.DoesNotContain("Pad_NewServerActive.4.cs", ((ExampleScript)run).log);
+        Assert.DoesNotContain("Pad_NewServerActive.ChargeBackContents.cs", ((ExampleScript)run).log);
         Assert.DoesNotContain("rpc 60023 not answered", ((ExampleScript)run).log);
     }
 
