@@ -67,22 +67,22 @@ public partial class Pad_NewServerActive : PadBase
     {
         if (RankDic != null)
         {
-            var findflag = false;
-            foreach(var pair1 in RankDic)
+            var found = false;
+            foreach(var dayEntry in RankDic)
             {
-                var key1 = pair1.Key;
-                var dict = pair1.Value;
-                foreach(var pair2 in dict)
+                var day = dayEntry.Key;
+                var dayActs = dayEntry.Value;
+                foreach(var actEntry in dayActs)
                 {
-                    var key2 = pair2.Key;
-                    var newServerAct = pair2.Value;
+                    var actIndex = actEntry.Key;
+                    var newServerAct = actEntry.Value;
                     if(newServerAct.Id == id && newServerAct.Mode == mode && newServerAct.GetTypeStr() == type)
                     {
-                        findflag = true;
+                        found = true;
                         break;
                     }
                 }
-                if (findflag)
+                if (found)
                     break;
             }
         }
@@ -112,8 +112,8 @@ public partial class Pad_NewServerActive : PadBase
         for (int i = 0; i < ChargeBackLeftButton.Length; i++) { if (i == index) { ChargeBackLeftButton[i].spriteName = "侧标一级选中"; ChargeBackLeftButtonFrame.parent = ChargeBackLeftButton[i].transform; ChargeBackLeftButtonFrame.localPosition = new Vector3(0, 3, 0); ChargeBackContent[i].SetActive(true); } else { ChargeBackLeftButton[i].spriteName = "侧标一级非选中"; ChargeBackContent[i].SetActive(false); } }
         if (index == (int)NewSingleActType.LoginGet)//登录有礼
         {
-            int temp = GameDataManager.lguiNewKfActivityData.GetGiftBoxStatus(1);
-            Content1Click(temp);
+            int giftBoxStatus = GameDataManager.lguiNewKfActivityData.GetGiftBoxStatus(1);
+            Content1Click(giftBoxStatus);
         }
         else if (index == (int)NewSingleActType.BugGift)//超值礼包
         {
@@ -250,8 +250,8 @@ public partial class Pad_NewServerActive : PadBase
 
         ChargeBackContent1_Btn4red.SetActive(status4 == 1 && ChargeBackContent1_Btnreds[3]);
 
-        var tempRed = status1 == 1 || status2 == 1 || status3 == 1 || status4 == 1;
-        ChargeBackLeftButtonRed[1].SetActive(tempRed);
+        var anyGiftReady = status1 == 1 || status2 == 1 || status3 == 1 || status4 == 1;
+        ChargeBackLeftButtonRed[1].SetActive(anyGiftReady);
     }
 
     void BuyContent1Click()
@@ -393,7 +393,7 @@ public partial class Pad_NewServerActive : PadBase
         {
             ChargeBackContent4_PopWindow_Item[i].SetActive(false);
         }
-        int forNum = 3;
+        int slot = 3;
         int length = numarr.Count;
         if (length == 4)
         {
@@ -414,10 +414,10 @@ public partial class Pad_NewServerActive : PadBase
 
         while (length > 0)
         {
-            ChargeBackContent4_PopWindow_Item[forNum].SetActive(true);
-            ChargeBackContent4_PopWindow_Label[forNum].text = "" + numarr[length - 1];
+            ChargeBackContent4_PopWindow_Item[slot].SetActive(true);
+            ChargeBackContent4_PopWindow_Label[slot].text = "" + numarr[length - 1];
             length--;
-            forNum--;
+            slot--;
         }
     }
 
@@ -536,14 +536,14 @@ public partial class Pad_NewServerActive : PadBase
 
         if (mc.Count > 0)
         {
-            string num = string.Empty;
+            string digits = string.Empty;
 
             for (int i = 0; i < mc.Count; i++)
             {
-                num += mc[i].Value;
+                digits += mc[i].Value;
             }
 
-            return int.Parse(num);
+            return int.Parse(digits);
         }
 
         return 0;
