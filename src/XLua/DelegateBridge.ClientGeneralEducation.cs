@@ -14,7 +14,7 @@ namespace XLua
         public System.Collections.Generic.List<cfg_client_general_item> SystemCollectionsGenericList_1cfg_client_general_item(object self)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -41,7 +41,7 @@ namespace XLua
         public cfg_client_general_combptAllSkill cfg_client_general_combptAllSkill(object self, int lvl)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -69,7 +69,7 @@ namespace XLua
         public cfg_client_general_tar cfg_client_general_tar(object self, uint monid, int campid)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -99,7 +99,7 @@ namespace XLua
         public System.Collections.Generic.List<cfg_client_general_worldDrop> SystemCollectionsGenericList_1cfg_client_general_worldDrop(object self, int camp)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -127,7 +127,7 @@ namespace XLua
         public Int32 SystemInt32(object self, int mid)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -155,7 +155,7 @@ namespace XLua
         public System.Collections.Generic.List<cfg_client_general_ChainSystem_item> SystemCollectionsGenericList_1cfg_client_general_ChainSystem_item(object self)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -182,7 +182,7 @@ namespace XLua
         public System.Collections.Generic.List<cfg_client_general_ChainLevelToColor_item> SystemCollectionsGenericList_1cfg_client_general_ChainLevelToColor_item(object self)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -209,7 +209,7 @@ namespace XLua
         public cfg_client_general_composeMaterial_itm_dict cfg_client_general_composeMaterial_itm_dict(object self)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -236,7 +236,7 @@ namespace XLua
         public System.Collections.Generic.List<cfg_client_general_chapter> SystemCollectionsGenericList_1cfg_client_general_chapter(object self)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -263,7 +263,7 @@ namespace XLua
         public cfg_client_general_education_dict cfg_client_general_education_dict(object self)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -290,7 +290,7 @@ namespace XLua
         public cfg_client_general_education cfg_client_general_education(object self, int id)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -318,7 +318,7 @@ namespace XLua
         public cfg_client_general_line cfg_client_general_line(object self, uint id, uint line)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -348,7 +348,7 @@ namespace XLua
         public System.String SystemString(object self, uint id, uint line)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -378,7 +378,7 @@ namespace XLua
         public System.String SystemString(object self, object edu, uint line)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -407,7 +407,7 @@ namespace XLua
         public cfg_client_general_edu_color cfg_client_general_edu_color(object self, int tp, int sub_tp)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -437,7 +437,7 @@ namespace XLua
         public UInt32 SystemUInt32(object self, uint id)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -465,7 +465,7 @@ namespace XLua
         public System.Collections.Generic.List<cfg_client_general_fashion> SystemCollectionsGenericList_1cfg_client_general_fashion(object self)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -492,7 +492,7 @@ namespace XLua
         public Boolean SystemBoolean(object self, int achid)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -520,7 +520,7 @@ namespace XLua
         public System.Object SystemObject(object self, uint id)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -548,7 +548,7 @@ namespace XLua
         public cfg_client_general_camp cfg_client_general_camp(object self, uint carr, uint campid)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -578,7 +578,7 @@ namespace XLua
         public cfg_client_general_reminditm cfg_client_general_reminditm(object self, uint tpid)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -606,7 +606,7 @@ namespace XLua
         public cfg_client_general_diff_lvl cfg_client_general_diff_lvl(object self, uint ltpid, uint diff)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -636,7 +636,7 @@ namespace XLua
         public cfg_client_general_mis cfg_client_general_mis(object self, int misid)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -664,7 +664,7 @@ namespace XLua
         public System.Collections.Generic.List<Int32> SystemCollectionsGenericList_1SystemInt32(object self, int camp, int sex, int carr)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -696,7 +696,7 @@ namespace XLua
         public cfg_client_general_win_awd_diff cfg_client_general_win_awd_diff(object self, int ltpid, int diff)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -726,7 +726,7 @@ namespace XLua
         public System.Collections.Generic.List<cfg_client_general_skillbuff> SystemCollectionsGenericList_1cfg_client_general_skillbuff(object self)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -753,7 +753,7 @@ namespace XLua
         public cfg_client_general_npcfun cfg_client_general_npcfun(object self, uint npcid)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
@@ -781,7 +781,7 @@ namespace XLua
         public cfg_client_general_miss cfg_client_general_miss(object self, int misid)
         {
             
-    #if THREAD_SAFT || HOTFIX_ENABLE
+    #if THREAD_SAFE || HOTFIX_ENABLE
             lock(luaEnv.luaEnvLock)
     #endif
             {
