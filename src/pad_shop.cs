@@ -44,28 +44,28 @@ public class pad_shop
 	{
 		// Hot goods go through the class, time-window and hidden-list filters, in that order,
 		// before being added.
-		Cross.Variant variant = cfg_root_base.ObjToVariant(CfgDatabase.svrMarketConfig.get_hot_items());
-		Cross.Variant var = new Cross.Variant();
-		variant = getCarrItem(variant);
-		variant = _check_tm(variant);
-		variant = checkNotShowInShopItem(variant);
-		for (int i = 0; i < variant.Count; i++)
+		Cross.Variant hotItems = cfg_root_base.ObjToVariant(CfgDatabase.svrMarketConfig.get_hot_items());
+		Cross.Variant hotItem = new Cross.Variant();
+		hotItems = getCarrItem(hotItems);
+		hotItems = _check_tm(hotItems);
+		hotItems = checkNotShowInShopItem(hotItems);
+		for (int i = 0; i < hotItems.Count; i++)
 		{
-			var = variant[i];
+			hotItem = hotItems[i];
 			// Entries flagged showPage 1 are added as they stand; the rest are replaced by their
 			// market sell entry and dropped unless both the item config and the sell entry exist.
-			if (var != null && var.ContainsKey("showPage") && var["showPage"]._int == 1)
+			if (hotItem != null && hotItem.ContainsKey("showPage") && hotItem["showPage"]._int == 1)
 			{
-				hot_sell_add(var);
+				hot_sell_add(hotItem);
 				continue;
 			}
-			cfg_var_base cfg_var_base2 = is_conf_ok(var);
+			cfg_var_base itemConf = is_conf_ok(hotItem);
 			// This reads item_id without a key check, so every entry reaching here is expected to
 			// carry item_id.
-			cfg_market_sell cfg_market_sell2 = CfgDatabase.svrMarketConfig.get_market_sellitem_by_tpid(var["item_id"]._int);
-			if (cfg_var_base2 != null && cfg_market_sell2 != null)
+			cfg_market_sell marketSell = CfgDatabase.svrMarketConfig.get_market_sellitem_by_tpid(hotItem["item_id"]._int);
+			if (itemConf != null && marketSell != null)
 			{
-				hot_sell_add(cfg_root_base.ObjToVariant(cfg_market_sell2));
+				hot_sell_add(cfg_root_base.ObjToVariant(marketSell));
 			}
 		}
 	}
@@ -125,20 +125,20 @@ public class pad_shop
 	/// </summary>
 	private void initBndSell()
 	{
-		Cross.Variant variant = cfg_root_base.ObjToVariant(CfgDatabase.svrMarketConfig.get_bndsell_items());
-		if (variant != null)
+		Cross.Variant bndsellItems = cfg_root_base.ObjToVariant(CfgDatabase.svrMarketConfig.get_bndsell_items());
+		if (bndsellItems != null)
 		{
-			Cross.Variant var = new Cross.Variant();
-			variant = getCarrItem(variant);
-			variant = filterRetlvl(variant);
-			variant = _check_tm(variant);
-			variant = checkNotShowInShopItem(variant);
-			for (int i = 0; i < variant.Count; i++)
+			Cross.Variant bndsellItem = new Cross.Variant();
+			bndsellItems = getCarrItem(bndsellItems);
+			bndsellItems = filterRetlvl(bndsellItems);
+			bndsellItems = _check_tm(bndsellItems);
+			bndsellItems = checkNotShowInShopItem(bndsellItems);
+			for (int i = 0; i < bndsellItems.Count; i++)
 			{
-				var = variant[i];
-				if (var != null)
+				bndsellItem = bndsellItems[i];
+				if (bndsellItem != null)
 				{
-					sell_bdyb_add(var);
+					sell_bdyb_add(bndsellItem);
 				}
 			}
 		}
@@ -202,43 +202,43 @@ public class pad_shop
 	{
 		int resetlvl = (int)PlayerManager.characterInfo.resetlvl;
 		List<cfg_client_general_shopFilter> itemsByResetlvl = CfgDatabase.clientGeneralConfig.GetItemsByResetlvl(resetlvl);
-		Cross.Variant variant = new Cross.Variant();
+		Cross.Variant result = new Cross.Variant();
 		if (itemsByResetlvl.Count > 0)
 		{
 			for (int i = 0; i < arr.Count; i++)
 			{
-				Cross.Variant variant2 = arr[i];
+				Cross.Variant good = arr[i];
 				// An entry with neither tpid nor item_id is checked as id 0.
-				int num = 0;
-				if (variant2.ContainsKey("tpid"))
+				int itemId = 0;
+				if (good.ContainsKey("tpid"))
 				{
-					num = variant2["tpid"]._int;
+					itemId = good["tpid"]._int;
 				}
-				else if (variant2.ContainsKey("item_id"))
+				else if (good.ContainsKey("item_id"))
 				{
-					num = variant2["item_id"]._int;
+					itemId = good["item_id"]._int;
 				}
-				bool flag = false;
+				bool listed = false;
 				for (int j = 0; j < itemsByResetlvl.Count; j++)
 				{
 					List<int> items = itemsByResetlvl[j].items;
-					flag = items.Contains(num);
-					if (flag)
+					listed = items.Contains(itemId);
+					if (listed)
 					{
 						break;
 					}
 				}
-				if (!flag)
+				if (!listed)
 				{
-					variant.pushBack(variant2);
+					result.pushBack(good);
 				}
 			}
 		}
 		else
 		{
-			variant = arr;
+			result = arr;
 		}
-		return variant;
+		return result;
 	}
 
 	/// <summary>
@@ -251,12 +251,12 @@ public class pad_shop
 			return null;
 		}
 		int tpid = sellobj["item_id"]._int;
-		cfg_var_base cfg_var_base2 = CfgDatabase.svrItemConfig.get_item_conf((uint)tpid);
-		if (cfg_var_base2 == null || sellobj.ContainsKey("show") && sellobj["show"]._int == 0)
+		cfg_var_base itemConf = CfgDatabase.svrItemConfig.get_item_conf((uint)tpid);
+		if (itemConf == null || sellobj.ContainsKey("show") && sellobj["show"]._int == 0)
 		{
 			return null;
 		}
-		return cfg_var_base2;
+		return itemConf;
 	}
 
 	/// <summary>
@@ -274,7 +274,7 @@ public class pad_shop
 				while (enumerator.MoveNext())
 				{
 					Cross.Variant current = enumerator.Current;
-					bool flag = true;
+					bool attOk = true;
 					uint id = 0u;
 					if (current.ContainsKey("tpid"))
 					{
@@ -295,14 +295,13 @@ public class pad_shop
 						}
 						if (list == null && itm.ContainsKey("attchk"))
 						{
-							Cross.Variant val = cfg_root_base.ObjToVariant(itm.GetObj("attchk"));
-							list = val._arr;
+							list = cfg_root_base.ObjToVariant(itm.GetObj("attchk"))._arr;
 						}
 						if (list != null && !CfgDatabase.svrItemConfig.CheckItmAttNew(PlayerManager.characterInfo, list))
 						{
-							flag = false;
+							attOk = false;
 						}
-						if (flag)
+						if (attOk)
 						{
 							result.pushBack(current);
 						}
@@ -315,37 +314,36 @@ public class pad_shop
 		{
 			for (int i = 0; i < items.Count; i++)
 			{
-				bool flag2 = true;
-				uint id2 = 0u;
+				bool attOk = true;
+				uint id = 0u;
 				if (items[i].ContainsKey("tpid"))
 				{
-					id2 = items[i]["tpid"]._uint;
+					id = items[i]["tpid"]._uint;
 				}
 				else if (items[i].ContainsKey("item_id"))
 				{
-					id2 = items[i]["item_id"]._uint;
+					id = items[i]["item_id"]._uint;
 				}
-				cfg_var_base cfg_var_base2 = CfgDatabase.svrItemConfig.get_item_conf(id2);
-				if (cfg_var_base2 == null)
+				cfg_var_base cfg = CfgDatabase.svrItemConfig.get_item_conf(id);
+				if (cfg == null)
 				{
 					continue;
 				}
-				cfg_var_base itm2 = cfg_var_base2;
-				List<Cross.Variant> list2 = null;
+				cfg_var_base itm = cfg;
+				List<Cross.Variant> list = null;
 				if (items[i].ContainsKey("attchk") && items[i]["attchk"] != null)
 				{
-					list2 = items[i]["attchk"]._arr;
+					list = items[i]["attchk"]._arr;
 				}
-				if (list2 == null && itm2.ContainsKey("attchk"))
+				if (list == null && itm.ContainsKey("attchk"))
 				{
-					Cross.Variant val2 = cfg_root_base.ObjToVariant(itm2.GetObj("attchk"));
-					list2 = val2._arr;
+					list = cfg_root_base.ObjToVariant(itm.GetObj("attchk"))._arr;
 				}
-				if (list2 != null && !CfgDatabase.svrItemConfig.CheckItmAttNew(PlayerManager.characterInfo, list2))
+				if (list != null && !CfgDatabase.svrItemConfig.CheckItmAttNew(PlayerManager.characterInfo, list))
 				{
-					flag2 = false;
+					attOk = false;
 				}
-				if (flag2)
+				if (attOk)
 				{
 					result.pushBack(items[i]);
 				}
@@ -356,7 +354,7 @@ public class pad_shop
 
 	private Cross.Variant _check_tm(Cross.Variant arr)
 	{
-		Cross.Variant variant = new Cross.Variant();
+		Cross.Variant result = new Cross.Variant();
 		// The server time and both activity times are read once, so every entry is judged against
 		// the same instant.
 		long cur_server_tm = NetSocket.Connection.cur_server_tm;
@@ -364,56 +362,56 @@ public class pad_shop
 		long combracttm = GameDataManager.activityData.combracttm;
 		for (int i = 0; i < arr.Count; i++)
 		{
-			Cross.Variant variant2 = arr[i];
+			Cross.Variant good = arr[i];
 			// A null tmchk that is still present as a key drops the entry; only entries with no
 			// tmchk key pass without a check.
-			if (variant2["tmchk"] != null)
+			if (good["tmchk"] != null)
 			{
-				Cross.Variant val = APP.Instance.TransTmchks(variant2["tmchk"]);
-				if (ConfigUtility.check_tm(cur_server_tm, val, firstracttmt, combracttm))
+				Cross.Variant tmchks = APP.Instance.TransTmchks(good["tmchk"]);
+				if (ConfigUtility.check_tm(cur_server_tm, tmchks, firstracttmt, combracttm))
 				{
-					variant.pushBack(variant2);
+					result.pushBack(good);
 				}
 			}
-			else if (!variant2.ContainsKey("tmchk"))
+			else if (!good.ContainsKey("tmchk"))
 			{
-				variant.pushBack(variant2);
+				result.pushBack(good);
 			}
 		}
-		return variant;
+		return result;
 	}
 
 	private Cross.Variant checkNotShowInShopItem(Cross.Variant items)
 	{
-		Cross.Variant variant = new Cross.Variant();
+		Cross.Variant result = new Cross.Variant();
 		// Ids in the not_show_in_shop list are removed; tpid is preferred over item_id.
-		List<int> commonConfIntListForce = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("not_show_in_shop");
+		List<int> hiddenIds = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("not_show_in_shop");
 		for (int i = 0; i < items.Count; i++)
 		{
-			bool flag = true;
-			uint num = 0u;
+			bool show = true;
+			uint id = 0u;
 			if (items[i].ContainsKey("tpid"))
 			{
-				num = items[i]["tpid"]._uint;
+				id = items[i]["tpid"]._uint;
 			}
 			else if (items[i].ContainsKey("item_id"))
 			{
-				num = items[i]["item_id"]._uint;
+				id = items[i]["item_id"]._uint;
 			}
-			for (int j = 0; j < commonConfIntListForce.Count; j++)
+			for (int j = 0; j < hiddenIds.Count; j++)
 			{
-				if (num == commonConfIntListForce[j])
+				if (id == hiddenIds[j])
 				{
-					flag = false;
+					show = false;
 					break;
 				}
 			}
-			if (flag)
+			if (show)
 			{
-				variant.pushBack(items[i]);
+				result.pushBack(items[i]);
 			}
 		}
-		return variant;
+		return result;
 	}
 
 	public void set_dbmkt_items(NetSocket.Request.s2c_get_dbmkt_itm_res data)
@@ -422,11 +420,10 @@ public class pad_shop
 		set_discnt(1);
 		if (data.ybmkt != null)
 		{
-			uint num = data.ybmkt.discnt;
+			uint discnt = data.ybmkt.discnt;
 			// The server discount is a percentage, scaled by 0.01 and truncated: 80 gives 0 and
 			// 150 gives 1. A zero value gives 1.
-			int num2 = (num <= 0) ? 1 : (int)(num * 0.01);
-			set_discnt(num2);
+			set_discnt((discnt <= 0) ? 1 : (int)(discnt * 0.01));
 		}
 		// Class filter first, then window ordering, then the two buy lists, and the price sort
 		// last, so the sort sees only the goods that will be shown.
@@ -452,8 +449,8 @@ public class pad_shop
 	/// </summary>
 	private int sortsellByPrice(ShopItmsInfo obj1, ShopItmsInfo obj2)
 	{
-		uint num = 0u;
-		uint num2 = 0u;
+		uint yb1 = 0u;
+		uint yb2 = 0u;
 		if (obj1.yb <= 0 && obj2.yb <= 0)
 		{
 			return 0;
@@ -466,13 +463,13 @@ public class pad_shop
 		{
 			return -1;
 		}
-		num = obj1.yb;
-		num2 = obj2.yb;
-		if (num < num2)
+		yb1 = obj1.yb;
+		yb2 = obj2.yb;
+		if (yb1 < yb2)
 		{
 			return 1;
 		}
-		if (num == num2)
+		if (yb1 == yb2)
 		{
 			return 0;
 		}
@@ -497,17 +494,17 @@ public class pad_shop
 			{
 				id = items[i].item_id;
 			}
-			cfg_var_base cfg_var_base2 = CfgDatabase.svrItemConfig.get_item_conf(id);
-			if (cfg_var_base2 == null)
+			cfg_var_base itemConf = CfgDatabase.svrItemConfig.get_item_conf(id);
+			if (itemConf == null)
 			{
 				continue;
 			}
-			List<int> commonConfIntListForce = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("hfdbmktbuy");
+			List<int> hfIds = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("hfdbmktbuy");
 			if (isHF)
 			{
-				for (int j = 0; j < commonConfIntListForce.Count; j++)
+				for (int j = 0; j < hfIds.Count; j++)
 				{
-					if (id == commonConfIntListForce[j])
+					if (id == hfIds[j])
 					{
 						list.Add(items[i]);
 						break;
@@ -515,16 +512,16 @@ public class pad_shop
 				}
 				continue;
 			}
-			bool flag = false;
-			for (int k = 0; k < commonConfIntListForce.Count; k++)
+			bool listed = false;
+			for (int k = 0; k < hfIds.Count; k++)
 			{
-				if (id == commonConfIntListForce[k])
+				if (id == hfIds[k])
 				{
-					flag = true;
+					listed = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!listed)
 			{
 				list.Add(items[i]);
 			}
@@ -549,17 +546,17 @@ public class pad_shop
 			{
 				id = items[i].item_id;
 			}
-			cfg_var_base cfg_var_base2 = CfgDatabase.svrItemConfig.get_item_conf(id);
-			if (cfg_var_base2 == null)
+			cfg_var_base itemConf = CfgDatabase.svrItemConfig.get_item_conf(id);
+			if (itemConf == null)
 			{
 				continue;
 			}
-			List<int> commonConfIntListForce = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("bfdbmktbuy");
+			List<int> bfIds = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("bfdbmktbuy");
 			if (isBF)
 			{
-				for (int j = 0; j < commonConfIntListForce.Count; j++)
+				for (int j = 0; j < bfIds.Count; j++)
 				{
-					if (id == commonConfIntListForce[j])
+					if (id == bfIds[j])
 					{
 						list.Add(items[i]);
 						break;
@@ -567,16 +564,16 @@ public class pad_shop
 				}
 				continue;
 			}
-			bool flag = false;
-			for (int k = 0; k < commonConfIntListForce.Count; k++)
+			bool listed = false;
+			for (int k = 0; k < bfIds.Count; k++)
 			{
-				if (id == commonConfIntListForce[k])
+				if (id == bfIds[k])
 				{
-					flag = true;
+					listed = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!listed)
 			{
 				list.Add(items[i]);
 			}
@@ -590,8 +587,8 @@ public class pad_shop
 	/// </summary>
 	private List<ShopItmsInfo> _get_show_arr(List<ShopItmsInfo> hotarr)
 	{
-		List<ShopItmsInfo> list = new List<ShopItmsInfo>();
-		List<ShopItmsInfo> list2 = new List<ShopItmsInfo>();
+		List<ShopItmsInfo> shown = new List<ShopItmsInfo>();
+		List<ShopItmsInfo> untimed = new List<ShopItmsInfo>();
 		for (int i = 0; i < hotarr.Count; i++)
 		{
 			ShopItmsInfo shopItmsInfo = hotarr[i];
@@ -599,23 +596,23 @@ public class pad_shop
 			{
 				// Server time is in milliseconds and sl_stm is in seconds. With sl_stm 1000 and
 				// sl_estm 60, the item shows only strictly between 1000 and 1060.
-				long num = NetSocket.Connection.cur_server_tm / 1000;
-				if (shopItmsInfo.sl_stm < num && shopItmsInfo.sl_stm + shopItmsInfo.sl_estm > num)
+				long nowSec = NetSocket.Connection.cur_server_tm / 1000;
+				if (shopItmsInfo.sl_stm < nowSec && shopItmsInfo.sl_stm + shopItmsInfo.sl_estm > nowSec)
 				{
-					list.Add(shopItmsInfo);
+					shown.Add(shopItmsInfo);
 				}
 			}
 			else
 			{
-				list2.Add(shopItmsInfo);
+				untimed.Add(shopItmsInfo);
 			}
 		}
-		_sort_arr(list);
-		for (int j = 0; j < list2.Count; j++)
+		_sort_arr(shown);
+		for (int j = 0; j < untimed.Count; j++)
 		{
-			list.Add(list2[j]);
+			shown.Add(untimed[j]);
 		}
-		return list;
+		return shown;
 	}
 
 	/// <summary>
@@ -667,10 +664,10 @@ public class pad_shop
 	/// </summary>
 	private List<ShopItmsInfo> getCarrItem(List<ShopItmsInfo> items)
 	{
-		List<ShopItmsInfo> list = new List<ShopItmsInfo>();
+		List<ShopItmsInfo> result = new List<ShopItmsInfo>();
 		for (int i = 0; i < items.Count; i++)
 		{
-			bool flag = true;
+			bool attOk = true;
 			uint id = 0u;
 			if (items[i].tpid > 0)
 			{
@@ -683,19 +680,17 @@ public class pad_shop
 			cfg_var_base cfg = CfgDatabase.svrItemConfig.get_item_conf(id);
 			if (cfg != null)
 			{
-				cfg_var_base itm = cfg;
-				Cross.Variant val = cfg_root_base.ObjToVariant(itm.GetObj("attchk"));
-				List<Cross.Variant> arr = val._arr;
+				List<Cross.Variant> arr = cfg_root_base.ObjToVariant(cfg.GetObj("attchk"))._arr;
 				if (arr != null && !CfgDatabase.svrItemConfig.CheckItmAttNew(PlayerManager.characterInfo, arr))
 				{
-					flag = false;
+					attOk = false;
 				}
-				if (flag)
+				if (attOk)
 				{
-					list.Add(items[i]);
+					result.Add(items[i]);
 				}
 			}
 		}
-		return list;
+		return result;
 	}
 }
