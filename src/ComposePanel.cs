@@ -291,8 +291,7 @@ public class ComposePanel : PadBase
         //destroy and create all items
         for (int i = 0; i < tfListFather.childCount; i++)
         {
-            GameObject obj = tfListFather.GetChild(i).gameObject;
-            GameObject.Destroy(obj);
+            GameObject.Destroy(tfListFather.GetChild(i).gameObject);
         }
         currIndex = index;
         for (int i = 0; i < _composeConf[index].items.Count; i++)
@@ -398,18 +397,18 @@ public class ComposePanel : PadBase
                     if (index == 2) // 衣服特殊处理.
                     {
                         PutOnLabel.SetActive(true);
-                        bool flag0 = false;
+                        bool slotFilled = false;
                         //像根据背包里的衣服调整能约合成的件数,需要判断当前背包里的衣服pos为8的是什么等级的
                         Dictionary<uint, EquipmentItem>.Enumerator etor0 = PlayerManager.bagPacks.EquipmentPackIndexs.GetEnumerator();
                         while (etor0.MoveNext())
                         {
                             if (etor0.Current.Value.GetBaseItemTempValueInt("pos") == 8)
                             {
-                                flag0 = true;
+                                slotFilled = true;
                             }
                         }
                         etor0.Dispose();
-                        if (!flag0)
+                        if (!slotFilled)
                         {
                             if (j > 0)
                             {
@@ -461,20 +460,20 @@ public class ComposePanel : PadBase
                     {
                         // 内甲
                         PutOnLabel.SetActive(true);
-                        bool flag = false;
+                        bool slotFilled = false;
                         Dictionary<uint, EquipmentItem>.Enumerator etor = PlayerManager.bagPacks.EquipmentPackIndexs.GetEnumerator();
                         while (etor.MoveNext())
                         {
                             if (etor.Current.Value.GetBaseItemTempValueInt("pos") == 4)
                             {
-                                flag = true;
+                                slotFilled = true;
                             }
                         }
                         etor.Dispose();
                         // Without an item in pos 4, recipes past the first are hidden unless they
                         // have a red dot; unlike the armor tab, having a red dot here skips the
                         // hiding and goes on to the tpid check.
-                        if (!flag && !_composeConf[index].items[i].info[j].showSign)
+                        if (!slotFilled && !_composeConf[index].items[i].info[j].showSign)
                         {
                             if (j > 0)
                             {
@@ -610,18 +609,18 @@ public class ComposePanel : PadBase
                     {
                         // 裤鞋
                         PutOnLabel.SetActive(true);
-                        bool flag = false;
+                        bool slotFilled = false;
                         Dictionary<uint, EquipmentItem>.Enumerator etor = PlayerManager.bagPacks.EquipmentPackIndexs.GetEnumerator();
                         while (etor.MoveNext())
                         {
                             if (etor.Current.Value.GetBaseItemTempValueInt("pos") == 14)
                             {
-                                flag = true;
+                                slotFilled = true;
                             }
                         }
                         etor.Dispose();
                         // Without an item in pos 14 the first two recipes stay and the rest hide.
-                        if (!flag)
+                        if (!slotFilled)
                         {
                             if (j > 1)
                             {
@@ -918,17 +917,17 @@ public class ComposePanel : PadBase
             for (int i = 0; i < appointitems.Count; i++)
             {
                 gbisNeedMateria[count].SetValue((int)appointitems[i].tpid);
-                bool flag = false;
+                bool found = false;
                 foreach (KeyValuePair<uint, EquipmentItem> eqp in PlayerManager.bagPacks.EquipmentPackIndexs)
                 {
                     if (eqp.Value.info.tpid == appointitems[i].tpid)
                     {
                         gbisNeedMateria[count].SetValue(eqp.Value);
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
-                if (flag)
+                if (found)
                 {
                     // A fixed piece shows 1/cnt if any equipped copy exists, otherwise 0/cnt.
                     gbisNeedMateria[count].ShowSpecialNum("1" + "/" + appointitems[i].cnt);
@@ -1096,25 +1095,25 @@ public class ComposePanel : PadBase
             max = 1;
         }
         // The label text is the only store of the batch count.
-        int num = Convert.ToInt32(labCompNum.text);
-        num++;
-        if (num > max)
+        int count = Convert.ToInt32(labCompNum.text);
+        count++;
+        if (count > max)
         {
             labCompNum.text = max.ToString();
         }
         else
         {
-            labCompNum.text = num.ToString();
+            labCompNum.text = count.ToString();
         }
         GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
     }
     public void OnClickReduce()
     {
-        int num = Convert.ToInt32(labCompNum.text);
-        num--;
-        if (num >= 1)
+        int count = Convert.ToInt32(labCompNum.text);
+        count--;
+        if (count >= 1)
         {
-            labCompNum.text = num.ToString();
+            labCompNum.text = count.ToString();
         }
         else
         {
@@ -1836,24 +1835,24 @@ public class ComposePanel : PadBase
                 {
                     uint recipe = _composeConf[i].items[j].info[k].recipe;
                     cfg_item_itm_merge_grp cyg = getComposeItemData(recipe);
-                    bool flag = CheckCanComp(cyg);
+                    bool canComp = CheckCanComp(cyg);
                     if (i == 2)
                     {
                         // For the armor tabs a recipe past the cap from the equipped piece gets no
                         // red dot; with no piece in that slot the cap is 2.
                         if (CheckOpen("zhanjia", 8) < k)
                         {
-                            flag = false;
+                            canComp = false;
                         }
                     }
                     else if (i == 3)
                     {
                         if (CheckOpen("neijia", 4) < k)
                         {
-                            flag = false;
+                            canComp = false;
                         }
                     }
-                    if (flag)
+                    if (canComp)
                     {
                         int level = 0;
                         int carrlvl = 0;
@@ -1869,12 +1868,12 @@ public class ComposePanel : PadBase
                             }
                             if (!UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, level, PlayerManager.characterInfo.carrlvl, carrlvl))
                             {
-                                flag = false;
+                                canComp = false;
                             }
                         }
                     }
-                    _composeConf[i].items[j].info[k].showSign = flag;
-                    if (flag)
+                    _composeConf[i].items[j].info[k].showSign = canComp;
+                    if (canComp)
                     {
                         _composeConf[i].showSign = true;
                         _composeConf[i].items[j].showSign = true;
@@ -1889,18 +1888,18 @@ public class ComposePanel : PadBase
     //type:zhanjia neijia
     private int CheckOpen(string type, int pos)
     {
-        bool flag = false;
+        bool slotFilled = false;
         Dictionary<uint, EquipmentItem>.Enumerator etor = PlayerManager.bagPacks.EquipmentPackIndexs.GetEnumerator();
         while (etor.MoveNext())
         {
             KeyValuePair<uint, EquipmentItem> info = etor.Current;
             if (info.Value.GetBaseItemTempValueInt("pos") == pos)
             {
-                flag = true;
+                slotFilled = true;
             }
         }
         etor.Dispose();
-        if (!flag)
+        if (!slotFilled)
         {
             return 2;
         }
@@ -1944,12 +1943,12 @@ public class ComposePanel : PadBase
                 {
                     RecipePos rp = ItemAndRecipe[tpid][i];
                     cfg_item_itm_merge_grp cyg = getComposeItemData(rp.recipe);
-                    bool flag = CheckCanComp(cyg);
-                    if (flag && !_composeConf[rp.faIndex1].items[rp.faIndex2].info[rp.faIndex3].showSign)
+                    bool canComp = CheckCanComp(cyg);
+                    if (canComp && !_composeConf[rp.faIndex1].items[rp.faIndex2].info[rp.faIndex3].showSign)
                     {
                         toRefresh = true;
                     }
-                    _composeConf[rp.faIndex1].items[rp.faIndex2].info[rp.faIndex3].showSign = flag;
+                    _composeConf[rp.faIndex1].items[rp.faIndex2].info[rp.faIndex3].showSign = canComp;
                 }
             }
             InitAllSign();
@@ -2003,7 +2002,7 @@ public class ComposePanel : PadBase
         if (compitem != null && compitem.cost_eqp.Count > 0)
         {
             Dictionary<uint, int> needCountEqp = new Dictionary<uint, int>();
-            bool flag = false;
+            bool enough = false;
             for (int i = 0; i < compitem.cost_eqp.Count; i++)
             {
                 cfg_item_cost_eqp cost_devour_eqp = compitem.cost_eqp[i];
@@ -2030,7 +2029,7 @@ public class ComposePanel : PadBase
                 {
                     for (int j = 0; j < cost_devour_eqp.cfgchk.Count; j++)
                     {
-                        flag = false;
+                        enough = false;
                         int count = cost_devour_eqp.cnt;
                         int tpid = cost_devour_eqp.cfgchk[j].val;
                         foreach (KeyValuePair<uint, EquipmentItem> eqp in PlayerManager.bagPacks.EquipmentPackIndexs)
@@ -2039,18 +2038,18 @@ public class ComposePanel : PadBase
                             // needed; otherwise the bag count must reach cnt.
                             if (eqp.Value.info.tpid == tpid && count == 1)
                             {
-                                flag = true;
+                                enough = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!enough)
                         {
                             if (PlayerManager.bagPacks.GetItemCount(tpid) >= count)
                             {
-                                flag = true;
+                                enough = true;
                             }
                         }
-                        if (!flag)
+                        if (!enough)
                         {
                             return false;
                         }
@@ -2094,8 +2093,8 @@ public class ComposePanel : PadBase
             {
                 notempty += needCountEqp[tpid];
             }
-            flag = notempty > 0 ? false : true;
-            if (!flag)
+            enough = notempty > 0 ? false : true;
+            if (!enough)
             {
                 return false;
             }
@@ -2287,8 +2286,7 @@ public class ComposePanel : PadBase
         {
             return false;
         }
-        bool flag = UIUtility.GetOpenFlagByName("制造");
-        if (!flag)
+        if (!UIUtility.GetOpenFlagByName("制造"))
         {
             return false;
         }
