@@ -122,11 +122,11 @@ public class CloakConvert : PadBase
         }
         // The new object is parented under the list at unit scale so it keeps the prefab's size
         // inside the grid.
-        GameObject tmp = Instantiate(ItemPrefab);
-        tmp.transform.parent = list;
-        tmp.transform.localScale = Vector3.one;
-        tmp.SetActive(true);
-        return tmp.GetComponent<shopItem>();
+        GameObject itemGo = Instantiate(ItemPrefab);
+        itemGo.transform.parent = list;
+        itemGo.transform.localScale = Vector3.one;
+        itemGo.SetActive(true);
+        return itemGo.GetComponent<shopItem>();
     }
 
     public override void ShowPad(bool isShow, int index = 0)
@@ -513,35 +513,35 @@ public class CloakConvert : PadBase
         List<education> educationData = GameDataManager.educationData.GetEduData(); //一阶学识数据
         for (int i = 0; i < vars.Count; i++)//填充数据
         {
-            Variant variant = vars[i];
+            Variant itemData = vars[i];
             bool filter = false;
-            uint item = 0u;
-            if (variant.ContainsKey("tpid"))
+            uint itemTpid = 0u;
+            if (itemData.ContainsKey("tpid"))
             {
-                item = variant["tpid"]._uint;
+                itemTpid = itemData["tpid"]._uint;
             }
-            else if (variant.ContainsKey("itemid"))
+            else if (itemData.ContainsKey("itemid"))
             {
-                item = variant["itemid"]._uint;
+                itemTpid = itemData["itemid"]._uint;
             }
 
             // The sex and class filters apply only when the entry has that key; entries without it
             // are shown to every character.
-            if (variant.ContainsKey("sex") && (sex != variant["sex"]._int))
+            if (itemData.ContainsKey("sex") && (sex != itemData["sex"]._int))
             {
                 continue;
             }
-            if (variant.ContainsKey("carr") && (carr != variant["carr"]._int))
+            if (itemData.ContainsKey("carr") && (carr != itemData["carr"]._int))
             {
                 continue;
             }
 
             // The flags below are written straight into the shared config Variant, so they stay on
             // it after this call.
-            if (variant.ContainsKey("chater") && variant.ContainsKey("lvlmis"))
+            if (itemData.ContainsKey("chater") && itemData.ContainsKey("lvlmis"))
             {
-                variant["lvlmisComplete"] = new Variant();
-                variant["lvlmisComplete"] = false; //默认未通关
+                itemData["lvlmisComplete"] = new Variant();
+                itemData["lvlmisComplete"] = false; //默认未通关
                 var data = GameDataManager.levelData.get_lvlmis_data();
                 int chapter = (int)data.chapter;//当前通关章节
                 // A chapter value of 0 counts as chapter 1. An entry with chater 1 is therefore
@@ -550,20 +550,20 @@ public class CloakConvert : PadBase
                 {
                     chapter = 1;//新手
                 }
-                if (chapter >= variant["chater"]._int)
+                if (chapter >= itemData["chater"]._int)
                 {
-                    variant["lvlmisComplete"] = true; //已通关
+                    itemData["lvlmisComplete"] = true; //已通关
                 }
-                variant["isCloakConvert"] = true;//显示可满足浏览的章节名提示
+                itemData["isCloakConvert"] = true;//显示可满足浏览的章节名提示
             }
-            if (variant.ContainsKey("lotexp"))
+            if (itemData.ContainsKey("lotexp"))
             {
-                variant["isLotexptConvert"] = new Variant();//该道具是福缘兑换的商品，显示需满足浏览的武学层级
-                variant["isLotexptConvert"] = true;
+                itemData["isLotexptConvert"] = new Variant();//该道具是福缘兑换的商品，显示需满足浏览的武学层级
+                itemData["isLotexptConvert"] = true;
             }
             // Entries whose item is not in the item config are skipped entirely, whatever their
             // page.
-            var itmInfo = CfgDatabase.svrItemConfig.get_item_conf(item);
+            var itmInfo = CfgDatabase.svrItemConfig.get_item_conf(itemTpid);
             if (itmInfo != null)
             {
                 bool isTransform = false; //一阶学识待转化的道具
@@ -576,7 +576,7 @@ public class CloakConvert : PadBase
                         // An item counts as a first-tier education item if it matches the first
                         // cost item of level 0 on education line 1 of any learned entry. Such
                         // items are moved to the end of their page.
-                        if (item == protoData.edu_line[1].line_lvl[0].cost_item[0].tpid)
+                        if (itemTpid == protoData.edu_line[1].line_lvl[0].cost_item[0].tpid)
                         {
                             isTransform = true;
                             break;
@@ -586,37 +586,37 @@ public class CloakConvert : PadBase
 
                 if (filter == false)
                 {
-                    if (variant["page"]._int == 1) //一页
+                    if (itemData["page"]._int == 1) //一页
                     {
                         if (isTransform == true)
                         {
-                            transData[0].Add(variant);
+                            transData[0].Add(itemData);
                         }
                         else
                         {
-                            classicData[0].Add(variant);
+                            classicData[0].Add(itemData);
                         }
                     }
-                    else if (variant["page"]._int == 2)//二页
+                    else if (itemData["page"]._int == 2)//二页
                     {
                         if (isTransform == true)
                         {
-                            transData[1].Add(variant);
+                            transData[1].Add(itemData);
                         }
                         else
                         {
-                            classicData[1].Add(variant);
+                            classicData[1].Add(itemData);
                         }
                     }
-                    else if (variant["page"]._int == 3)//三页
+                    else if (itemData["page"]._int == 3)//三页
                     {
                         if (isTransform == true)
                         {
-                            transData[2].Add(variant);
+                            transData[2].Add(itemData);
                         }
                         else
                         {
-                            classicData[2].Add(variant);
+                            classicData[2].Add(itemData);
                         }
                     }
                 }
@@ -717,10 +717,10 @@ public class CloakConvert : PadBase
             __Hotfix0_CreatPrefab(this, data);
             return;
         }
-        foreach (var item in data)
+        foreach (var page in data)
         {
-            uint key = item.Key;//页面
-            List<Variant> tempData = item.Value;//数据
+            uint key = page.Key;//页面
+            List<Variant> tempData = page.Value;//数据
             if (key == 2) //屏蔽拟人化
             {
                 // Only pages 0 and 1 get child objects, because key 2 stops the loop and
@@ -732,12 +732,12 @@ public class CloakConvert : PadBase
             {
                 for (int i = 0; i < tempData.Count; i++)
                 {
-                    GameObject tmp = Instantiate(ChildPrefab);
-                    tmp.transform.parent = GetParentTrans(key);
-                    tmp.transform.localPosition = Vector3.zero;
-                    tmp.transform.localScale = Vector3.one;
-                    tmp.SetActive(true);
-                    var childClass = tmp.transform.GetComponent<CloakChildShop>();
+                    GameObject childGo = Instantiate(ChildPrefab);
+                    childGo.transform.parent = GetParentTrans(key);
+                    childGo.transform.localPosition = Vector3.zero;
+                    childGo.transform.localScale = Vector3.one;
+                    childGo.SetActive(true);
+                    var childClass = childGo.transform.GetComponent<CloakChildShop>();
                     GetlistClass(key).Add(childClass);
                 }
             }
@@ -947,8 +947,8 @@ public class CloakConvert : PadBase
             // dropped.
             if (itemData["tmchk"] != null)
             {
-                Variant tmp = APP.Instance.TransTmchks(itemData["tmchk"]);
-                if (ConfigUtility.check_tm(curTm, tmp, firstracttmt, combracttm))
+                Variant tmchks = APP.Instance.TransTmchks(itemData["tmchk"]);
+                if (ConfigUtility.check_tm(curTm, tmchks, firstracttmt, combracttm))
                 {
                     returnData.pushBack(itemData);
                 }
