@@ -613,17 +613,17 @@ public class pad_Wuxun : PadBase
     }
     /// <summary>
     /// Turns a stat dictionary into display rows ordered by the att_sort config list. Keys missing
-    /// from that list get list.Count+1, so they sort after every listed key.
+    /// from that list get attSort.Count+1, so they sort after every listed key.
     /// </summary>
     public List<ArrDescr> getAtt(Dictionary<string, int> atts)
     {
-        var list = CfgDatabase.clientGeneralConfig.GetCommonConfStrListForce("att_sort");
+        var attSort = CfgDatabase.clientGeneralConfig.GetCommonConfStrListForce("att_sort");
 
         List<ArrDescr> result = new List<ArrDescr>();
         int index = 0;
         string str;
         string str2;
-        int temp = 0;
+        int atkInAdd = 0;
         foreach (KeyValuePair<string, int> v in atts)
         {
             string key = v.Key;
@@ -641,17 +641,17 @@ public class pad_Wuxun : PadBase
                 // atk_max and atk_min collapse into a single row placed at atk_in_add's sort slot.
                 // Only the converted minimum plus atk_in_add is shown; the maximum goes into str
                 // and is not displayed.
-                index = list.IndexOf("atk_in_add");
+                index = attSort.IndexOf("atk_in_add");
                 if (atts.ContainsKey("atk_in_add"))
                 {
-                    temp = atts["atk_in_add"];
+                    atkInAdd = atts["atk_in_add"];
                 }
                 var atk_max = CfgDatabase.clientGeneralConfig.ChangeThousandToHundred("atk_max", atts["atk_max"]);
                 // The lookup key passed here is "atk_mix", while the stat key is atk_min.
                 var atk_mix = CfgDatabase.clientGeneralConfig.ChangeThousandToHundred("atk_mix", atts["atk_min"]);
 
-                str = (((int)atk_max) + temp).ToString();
-                str2 = (((int)atk_mix) + temp).ToString();
+                str = (((int)atk_max) + atkInAdd).ToString();
+                str2 = (((int)atk_mix) + atkInAdd).ToString();
 
                 str2 = str2;
 
@@ -673,10 +673,10 @@ public class pad_Wuxun : PadBase
             }
             else
             {
-                index = list.IndexOf(key);
+                index = attSort.IndexOf(key);
                 if (index == -1)
                 {
-                    index = list.Count + 1;
+                    index = attSort.Count + 1;
                 }
 
                 str = CfgDatabase.clientGeneralConfig.ChangeThousandToHundred(key, atts[key]).ToString();
@@ -707,7 +707,7 @@ public class pad_Wuxun : PadBase
     /// </summary>
     public List<ArrDescr> getNextAtt(Dictionary<string, int> atts, Dictionary<string, int> nextatts)
     {
-        var list = CfgDatabase.clientGeneralConfig.GetCommonConfStrListForce("att_sort");
+        var attSort = CfgDatabase.clientGeneralConfig.GetCommonConfStrListForce("att_sort");
 
         List<ArrDescr> result = new List<ArrDescr>();
         Dictionary<string, int> _tnAtts = new Dictionary<string, int>();
@@ -721,7 +721,7 @@ public class pad_Wuxun : PadBase
                 _tnAtts.Add(v.Key, v.Value - atts[v.Key]);
             }
         }
-        int temp = 0;
+        int atkInAdd = 0;
         foreach (KeyValuePair<string, int> v in _tnAtts)
         {
             string key = v.Key;
@@ -737,16 +737,16 @@ public class pad_Wuxun : PadBase
             }
             else if ("atk_max" == key)
             {
-                index = list.IndexOf("atk_in_add");
+                index = attSort.IndexOf("atk_in_add");
                 if (_tnAtts.ContainsKey("atk_in_add"))
                 {
-                    temp = _tnAtts["atk_in_add"];
+                    atkInAdd = _tnAtts["atk_in_add"];
                 }
                 var atk_max = CfgDatabase.clientGeneralConfig.ChangeThousandToHundred("atk_max", _tnAtts["atk_max"]);
                 var atk_mix = CfgDatabase.clientGeneralConfig.ChangeThousandToHundred("atk_mix", _tnAtts["atk_min"]);
 
-                str = (((int)atk_max) + temp).ToString();
-                str2 = (((int)atk_mix) + temp).ToString();
+                str = (((int)atk_max) + atkInAdd).ToString();
+                str2 = (((int)atk_mix) + atkInAdd).ToString();
 
                 str2 = str2;
 
@@ -766,10 +766,10 @@ public class pad_Wuxun : PadBase
             }
             else
             {
-                index = list.IndexOf(key);
+                index = attSort.IndexOf(key);
                 if (index == -1)
                 {
-                    index = list.Count + 1;
+                    index = attSort.Count + 1;
                 }
                 str = CfgDatabase.clientGeneralConfig.ChangeThousandToHundred(key, _tnAtts[key]).ToString();
                 str2 = SystemManager.database.GetLanguagePark("wuxun_att_name", key);
