@@ -841,7 +841,7 @@ namespace NetSocket.Request
         {
             base.readbyte(buff);
             uint val = 0;
-            uint num = 0;
+            uint count = 0;
             uint i = 0;
 
             // Each list section starts with a presence bit and a 4-bit count, so a section holds
@@ -849,9 +849,9 @@ namespace NetSocket.Request
             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 4)
             {
                 val = buff.read_uint(4);
-                num = val;
+                count = val;
                 npcs = new List<NpcsInfo>();
-                for (i = 0; i < num; ++i)
+                for (i = 0; i < count; ++i)
                 {
                     NpcsInfo npc = new NpcsInfo();
 
@@ -880,11 +880,11 @@ namespace NetSocket.Request
             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 4)
             {
                 val = buff.read_uint(4);
-                num = val;
+                count = val;
 
                 links = new List<LinkInfo>();
 
-                for (i = 0; i < num; ++i)
+                for (i = 0; i < count; ++i)
                 {
                     LinkInfo link = new LinkInfo();
 
@@ -916,9 +916,9 @@ namespace NetSocket.Request
             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 4)
             {
                 val = buff.read_uint(4);
-                num = val;
+                count = val;
                 this.tmtrigs = new List<tmtrigs>();
-                for (i = 0; i < num; ++i)
+                for (i = 0; i < count; ++i)
                 {
                     tmtrigs tt = new tmtrigs();
                     // Each time trigger takes 48 bits: showid 16 and tm 32.
@@ -934,9 +934,9 @@ namespace NetSocket.Request
             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 4)
             {
                 val = buff.read_uint(4);
-                num = val;
+                count = val;
                 this.kmtrigs = new List<kmtrigs>();
-                for (i = 0; i < num; ++i)
+                for (i = 0; i < count; ++i)
                 {
                     kmtrigs km = new kmtrigs();
                     // Each kill-count trigger takes 56 bits: showid 16, mid 16, cnt 12, kmcnt 12.
@@ -971,11 +971,11 @@ namespace NetSocket.Request
                 if (mapstat == 1 && buff.read_bits_available() >= 8)
                 {
                     val = buff.read_uint(8);
-                    num = val;
+                    count = val;
 
                     mapstatadd = new List<mapstatadd>();
 
-                    for (i = 0; i < num; ++i)
+                    for (i = 0; i < count; ++i)
                     {
                         mapstatadd mapevtadd = new mapstatadd();
                         val = buff.read_uint(16);
@@ -993,11 +993,11 @@ namespace NetSocket.Request
                 else if (mapstat == 2 && buff.read_bits_available() >= 8)
                 {
                     val = buff.read_uint(8);
-                    num = val;
+                    count = val;
 
                     mapstatrmv = new List<mapstatrmv>();
 
-                    for (i = 0; i < num; ++i)
+                    for (i = 0; i < count; ++i)
                     {
                         mapstatrmv mapevtrmv = new mapstatrmv();
                         val = buff.read_uint(16);
@@ -1018,11 +1018,11 @@ namespace NetSocket.Request
                 if (blockzone == 1 && buff.read_bits_available() >= 8)
                 {
                     val = buff.read_uint(8);
-                    num = val;
+                    count = val;
 
                     bzadd = new List<MapManager.BlockZone>();
 
-                    for (i = 0; i < num; ++i)
+                    for (i = 0; i < count; ++i)
                     {
                         MapManager.BlockZone mbz = new MapManager.BlockZone();
                         val = buff.read_uint(8);
@@ -1042,11 +1042,11 @@ namespace NetSocket.Request
                 else if (blockzone == 2 && buff.read_bits_available() >= 8)
                 {
                     val = buff.read_uint(8);
-                    num = val;
+                    count = val;
 
                     bzrmv = new List<MapManager.BlockZone>();
 
-                    for (i = 0; i < num; ++i)
+                    for (i = 0; i < count; ++i)
                     {
                         MapManager.BlockZone mbz = new MapManager.BlockZone();
                         val = buff.read_uint(8);
