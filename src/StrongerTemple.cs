@@ -50,8 +50,8 @@ public class StrongerTemple : MonoBehaviour
         clearObj();
 
         string coumtStr = string.Empty;
-        string str1 = string.Empty;
-        string str2 = string.Empty;
+        string infoText = string.Empty;
+        string linkText = string.Empty;
         TempleChild = 0;
         // If the panel is open, the icon is reset and the tween is replayed forward before any
         // content is filled in.
@@ -77,18 +77,18 @@ public class StrongerTemple : MonoBehaviour
 
             if (data.ContainsKey("infoDesc"))
             {
-                str1 = data["infoDesc"];
+                infoText = data["infoDesc"];
             }
 
             // A link text is used only when a non-null "fun" entry comes with it.
             if (data.ContainsKey("fun") && data["fun"] != null && data.ContainsKey("infolinkDesc") && data["infolinkDesc"] != null)
             {
-                str2 = (string)data["infolinkDesc"];
+                linkText = (string)data["infolinkDesc"];
             }
             // A row is added only when at least one of its two texts is non-empty.
-            if (str1 != string.Empty || str2 != string.Empty)
+            if (infoText != string.Empty || linkText != string.Empty)
             {
-                addTemple(str1, str2);
+                addTemple(infoText, linkText);
             }
         }
 
@@ -97,14 +97,12 @@ public class StrongerTemple : MonoBehaviour
 
         if (data.ContainsKey("urgentNeed"))
         {
-            Variant arr = data["urgentNeed"];
-            createInfoTile(arr);
+            createInfoTile(data["urgentNeed"]);
         }
 
         if (data.ContainsKey("recomArr"))
         {
-            Variant arr = data["recomArr"];
-            createInfoTile(arr);
+            createInfoTile(data["recomArr"]);
         }
 
         if (data.ContainsKey("linkDesc"))
@@ -127,48 +125,48 @@ public class StrongerTemple : MonoBehaviour
     {
         for (int i = 0; i < data.Count; i++)
         {
-            string str1 = string.Empty;
-            string str2 = string.Empty;
+            string infoText = string.Empty;
+            string linkText = string.Empty;
             if (data[i].ContainsKey("infoDesc"))
             {
-                str1 = data[i]["infoDesc"];
+                infoText = data[i]["infoDesc"];
             }
             else if (data[i].Count > 0 && data[i][0].ContainsKey("infoDesc"))
             {
-                str1 = data[i][0]["infoDesc"];
+                infoText = data[i][0]["infoDesc"];
             }
 
 
             if (data[i].ContainsKey("fun") && data[i]["fun"] != null && data[i].ContainsKey("infolinkDesc") && data[i]["infolinkDesc"] != null)
             {
-                str2 = (string)data[i]["infolinkDesc"];
+                linkText = (string)data[i]["infolinkDesc"];
             }
             else if (data[i].Count > 0 && data[i][0].ContainsKey("fun") && data[i][0]["fun"] != null && data[i][0].ContainsKey("infolinkDesc") && data[i][0]["infolinkDesc"] != null)
             {
-                str2 = (string)data[i]._arr[0]["infolinkDesc"];
+                linkText = (string)data[i]._arr[0]["infolinkDesc"];
             }
 
-            if (str1 != string.Empty || str2 != string.Empty)
+            if (infoText != string.Empty || linkText != string.Empty)
             {
-                addTemple(str1, str2);
+                addTemple(infoText, linkText);
             }
         }
     }
 
-    private void addTemple(string str1, string str2)
+    private void addTemple(string infoText, string linkText)
     {
-        GameObject obj = NGUITools.AddChild(tweenObj, temple);
+        GameObject row = NGUITools.AddChild(tweenObj, temple);
         // Rows are spaced 50 units apart starting at y = -6, so the third row (TempleChild 2) sits
         // at -106. The template's x is kept.
-        obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, -50 * TempleChild - 6, 0);
-        obj.SetActive(true);
-        obj.transform.FindChild("Label1").GetComponent<UILabel>().text = str1;
+        row.transform.localPosition = new Vector3(row.transform.localPosition.x, -50 * TempleChild - 6, 0);
+        row.SetActive(true);
+        row.transform.FindChild("Label1").GetComponent<UILabel>().text = infoText;
         // The collider is resized after the text changes so the clickable area matches the new
         // label.
-        NGUITools.UpdateWidgetCollider(obj.transform.FindChild("Label1").gameObject);
-        obj.transform.FindChild("Label2").GetComponent<UILabel>().text = str2;
-        NGUITools.UpdateWidgetCollider(obj.transform.FindChild("Label2").gameObject);
-        templeList.Add(obj);
+        NGUITools.UpdateWidgetCollider(row.transform.FindChild("Label1").gameObject);
+        row.transform.FindChild("Label2").GetComponent<UILabel>().text = linkText;
+        NGUITools.UpdateWidgetCollider(row.transform.FindChild("Label2").gameObject);
+        templeList.Add(row);
         TempleChild++;
     }
 
