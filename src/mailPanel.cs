@@ -206,12 +206,12 @@ public class mailPanel : PadBase
         int redNum = 0;
 
         //邮件红点
-        var list = GameDataManager.mailData._mail_list;
-        for (int i = 0; i < list.Count; i++)
+        var mailList = GameDataManager.mailData._mail_list;
+        for (int i = 0; i < mailList.Count; i++)
         {
             // Bit 0 of flag marks a mail as read. One unread mail in a list is enough, so the loop
             // stops at the first one.
-            if ((list[i].flag & 1) != 1)
+            if ((mailList[i].flag & 1) != 1)
             {
                 redNum++;
                 break;
@@ -394,11 +394,11 @@ public class mailPanel : PadBase
             // character's carr, it selects the messenger config.
             var id = maildata.title.Replace("/option", string.Empty).ToUint();
            
-            Variant variant = CfgDatabase.clientGeneralConfig.GetMessengerConf((int)id, (uint)PlayerManager.characterInfo.carr);
-            if (variant != null)
+            Variant messengerConf = CfgDatabase.clientGeneralConfig.GetMessengerConf((int)id, (uint)PlayerManager.characterInfo.carr);
+            if (messengerConf != null)
             {
-                maildata.title = SystemManager.database.GetLanguagePark("ui_text", variant["title"]._str);
-                maildata.frmnm = SystemManager.database.GetLanguagePark("ui_text", variant["frmnm"]._str);
+                maildata.title = SystemManager.database.GetLanguagePark("ui_text", messengerConf["title"]._str);
+                maildata.frmnm = SystemManager.database.GetLanguagePark("ui_text", messengerConf["frmnm"]._str);
                 var msgsplit = maildata.msg.split("_");
                 // A message such as "name_3" uses the two-argument "msg" template when the part
                 // after the underscore is above zero. Otherwise the one-argument "msg1" template
@@ -407,18 +407,18 @@ public class mailPanel : PadBase
                 {
                     if (msgsplit[1].ToUint() > 0) //英雄比拼 + 数量的 邮件处理
                     {
-                        var langue = SystemManager.database.GetLanguagePark("ui_text", variant["msg"]._str);
+                        var langue = SystemManager.database.GetLanguagePark("ui_text", messengerConf["msg"]._str);
                         maildata.msg = DebugTrace.Printf(langue, msgsplit[0], msgsplit[1]);
                     }
                     else
                     {
-                        var langue = SystemManager.database.GetLanguagePark("ui_text", variant["msg1"]._str);
+                        var langue = SystemManager.database.GetLanguagePark("ui_text", messengerConf["msg1"]._str);
                         maildata.msg = DebugTrace.Printf(langue, msgsplit[0]);
                     }
                 }
                 else
                 {
-                    maildata.msg = SystemManager.database.GetLanguagePark("ui_text", variant["msg"]._str);
+                    maildata.msg = SystemManager.database.GetLanguagePark("ui_text", messengerConf["msg"]._str);
                 }
             }
             return maildata;
@@ -437,16 +437,16 @@ public class mailPanel : PadBase
         // 商城邮件
         else if (maildata.title.Contains("/sellitm"))
         {
-            var str = maildata.title.Split(':');
+            var titleParts = maildata.title.Split(':');
             // For example, "/sellitm 123 4:yb,50" gives the item key "123" and the yb amount "50".
             // If there is no "yb" part, yb stays empty.
-            var item = str[0].Replace("/sellitm ", string.Empty).Split(' ')[0];
+            var itemKey = titleParts[0].Replace("/sellitm ", string.Empty).Split(' ')[0];
             string yb = string.Empty;
-            if (str.Length > 1 && str[1].Contains("yb") && str[1].Split(',').Length > 1)
+            if (titleParts.Length > 1 && titleParts[1].Contains("yb") && titleParts[1].Split(',').Length > 1)
             {
-                yb = str[1].Split(',')[1];
+                yb = titleParts[1].Split(',')[1];
             }
-            var item_name = SystemManager.database.GetLanguagePark("itemname", item);
+            var item_name = SystemManager.database.GetLanguagePark("itemname", itemKey);
             var yb1 = DebugTrace.Printf(SystemManager.database.GetLanguagePark("mail", "t_shopSell_yb"), yb);
             var mail_msg = DebugTrace.Printf(SystemManager.database.GetLanguagePark("mail", "t_shopSell_sucess"), item_name) +
                     yb1 + SystemManager.database.GetLanguagePark("mail", "t_shopSell_get");
@@ -476,9 +476,9 @@ public class mailPanel : PadBase
         //离婚的处理方式
         else if (maildata.title.Contains("divorce_"))
         {
-            string temp = maildata.title.Replace("divorce_", string.Empty);
+            string idText = maildata.title.Replace("divorce_", string.Empty);
             // Convert.ToInt32 throws if the text after "divorce_" is not an integer.
-            int tempId = System.Convert.ToInt32(temp);
+            int tempId = System.Convert.ToInt32(idText);
             maildata.title = SystemManager.database.GetLanguagePark("ui_text", "messenger_title25");
             maildata.msg = DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "messenger_marry" + tempId), maildata.frmnm);
             return maildata;
@@ -486,9 +486,9 @@ public class mailPanel : PadBase
         //领取alipay邮件
         else if (maildata.title.Contains("getybitem_"))
         {
-            string temp = maildata.title.Replace("getybitem_", string.Empty);
+            string idText = maildata.title.Replace("getybitem_", string.Empty);
             // Convert.ToInt32 throws if the text after "getybitem_" is not an integer.
-            int tempId = System.Convert.ToInt32(temp);
+            int tempId = System.Convert.ToInt32(idText);
             maildata.title = SystemManager.database.GetLanguagePark("ui_text", "messenger_title26");
             maildata.msg = SystemManager.database.GetLanguagePark("ui_text", "messenger_msg_" + tempId);
             return maildata;
@@ -503,8 +503,8 @@ public class mailPanel : PadBase
         else if (maildata.title.Contains("killmonawd_"))
         {
             // The check matches "killmonawd_", but only "/killmonawd_" is removed here.
-            string temp = maildata.title.Replace("/killmonawd_", string.Empty);
-             string mapName = SystemManager.database.GetLanguagePark("monName", temp);
+            string monKey = maildata.title.Replace("/killmonawd_", string.Empty);
+             string mapName = SystemManager.database.GetLanguagePark("monName", monKey);
             var title = maildata.title = "[823801]" + SystemManager.database.GetLanguagePark("bossrank", "killmonawd");
             var msg = DebugTrace.Printf(SystemManager.database.GetLanguagePark("bossrank", "killmonawd_1"),mapName);
             maildata.title = title;
@@ -731,10 +731,10 @@ public class mailPanel : PadBase
         if (maildata.title.Contains("/option"))
         {
             var id = maildata.title.Replace("/option", string.Empty).ToUint();
-            Variant variant = CfgDatabase.clientGeneralConfig.GetMessengerConf((int)id, (uint)PlayerManager.characterInfo.carr);
-            if (variant != null)
+            Variant messengerConf = CfgDatabase.clientGeneralConfig.GetMessengerConf((int)id, (uint)PlayerManager.characterInfo.carr);
+            if (messengerConf != null)
             {
-                title = SystemManager.database.GetLanguagePark("ui_text", variant["title"]._str);
+                title = SystemManager.database.GetLanguagePark("ui_text", messengerConf["title"]._str);
             }
         }
         else if (maildata.title.Contains("/ladder_rank_awd/"))
