@@ -35,23 +35,22 @@ public class template_clan_shop : MonoBehaviour
 			return;
 		}
 		this._shopData = data;
-		uint num = 0u;
+		uint tpid = 0u;
 		if (data.ContainsKey("tpid"))
 		{
-			num = (uint)data["tpid"];
+			tpid = (uint)data["tpid"];
 		}
 		else if (data.ContainsKey("item_id"))
 		{
-			num = (uint)data["item_id"];
+			tpid = (uint)data["item_id"];
 		}
-		cfg_var_base item_conf = CfgDatabase.svrItemConfig.get_item_conf(num);
+		cfg_var_base item_conf = CfgDatabase.svrItemConfig.get_item_conf(tpid);
 		if (item_conf == null)
 		{
 			return;
 		}
-		cfg_var_base cfg_var_base = item_conf;
-		string itemColorbyQual = UIUtility.GetItemColorbyQual(cfg_var_base.GetInt("qual"), false);
-		this.attrName.text = itemColorbyQual + SystemManager.database.GetLanguagePark("itemname", cfg_var_base.GetInt("id").ToString());
+		string itemColorbyQual = UIUtility.GetItemColorbyQual(item_conf.GetInt("qual"), false);
+		this.attrName.text = itemColorbyQual + SystemManager.database.GetLanguagePark("itemname", item_conf.GetInt("id").ToString());
 		this.btn_up.enabled = true;
 		self_clan_infoC selfInfo = GameDataManager.clanData.GetSelfInfo();
 		// Cost turns green when the player's clang balance covers clang, otherwise red.
@@ -63,53 +62,53 @@ public class template_clan_shop : MonoBehaviour
 		{
 			this.cost.text = "[ff0000]" + (string)data["clang"];
 		}
-		int num2 = 0;
+		int leftCnt = 0;
 		// "left_cnt" is preferred to "daycanbuy" for the remaining count; a count of 0 or less
 		// disables buying.
 		if (data.ContainsKey("left_cnt"))
 		{
 			this.state.text = SystemManager.database.GetLanguagePark("clanpanel", "clanpanellab56") + (string)data["left_cnt"];
-			num2 = (int)data["left_cnt"];
+			leftCnt = (int)data["left_cnt"];
 		}
 		else
 		{
 			this.state.text = SystemManager.database.GetLanguagePark("clanpanel", "clanpanellab56") + (string)data["daycanbuy"];
-			num2 = (int)data["daycanbuy"];
+			leftCnt = (int)data["daycanbuy"];
 		}
 		clan_base_info clanBaseInfo = GameDataManager.clanData.GetClanBaseInfo();
 		// A guild level below clanlvl replaces the count text with the level requirement and
 		// disables buying.
-		bool flag = clanBaseInfo.lvl < data["clanlvl"]._int;
-		if (flag)
+		bool clanLvlTooLow = clanBaseInfo.lvl < data["clanlvl"]._int;
+		if (clanLvlTooLow)
 		{
 			this.state.text = "[ff3838]" + DebugTrace.Printf(SystemManager.database.GetLanguagePark("clanpanel", "clanpanellab57"), new string[]
 			{
 				data["clanlvl"]._int.ToString()
 			});
 		}
-		this.btn_up.enabled = (!flag && num2 > 0);
+		this.btn_up.enabled = (!clanLvlTooLow && leftCnt > 0);
 		// Toggling the button object off and on makes NGUI refresh its look after the collider
 		// state changed.
 		this.btn_up.gameObject.SetActive(false);
 		this.btn_up.gameObject.SetActive(true);
-		this.awardItem.SetValue((int)num);
+		this.awardItem.SetValue((int)tpid);
 	}
 
 	public void OnClickbtn()
 	{
-		uint num = 0u;
+		uint tpid = 0u;
 		if (this._shopData.ContainsKey("tpid"))
 		{
-			num = (uint)this._shopData["tpid"];
+			tpid = (uint)this._shopData["tpid"];
 		}
 		else if (this._shopData.ContainsKey("item_id"))
 		{
-			num = (uint)this._shopData["item_id"];
+			tpid = (uint)this._shopData["item_id"];
 		}
 		// Affordability here is checked against clang, as is the row colour in InitData.
 		if (GameDataManager.clanData.GetSelfInfo().clang >= (uint)this._shopData["clang"])
 		{
-			PlayerManager.bagPacks.BuyItemNormal(0u, num, 1u, 4u, -1);
+			PlayerManager.bagPacks.BuyItemNormal(0u, tpid, 1u, 4u, -1);
 			GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 		}
 		else
