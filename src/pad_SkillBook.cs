@@ -79,16 +79,16 @@ public class pad_SkillBook : PadBase
 
 	public void RefreshCount()
 	{
-		uint num = 0u;
+		uint fragmentCnt = 0u;
 		foreach (KeyValuePair<uint, BagItem> bagItemPackIndex in PlayerManager.bagPacks.BagItemPackIndexs)
 		{
 			// Fragments are items with tpid 900; counts are summed over every bag stack.
 			if (bagItemPackIndex.Value.info.tpid == 900)
 			{
-				num += bagItemPackIndex.Value.info.cnt;
+				fragmentCnt += bagItemPackIndex.Value.info.cnt;
 			}
 		}
-		fragmentCount.text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("skillbook", "fragment_ount"), num.ToString());
+		fragmentCount.text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("skillbook", "fragment_ount"), fragmentCnt.ToString());
 	}
 
 	private void SetChildData()
@@ -109,9 +109,7 @@ public class pad_SkillBook : PadBase
 
 	public void OpenTips()
 	{
-		string text = string.Empty;
-		text = SystemManager.database.GetLanguagePark("skillbook", "tips");
-		UIToolTipManager.Instance.ShowHelpTip(text);
+		UIToolTipManager.Instance.ShowHelpTip(SystemManager.database.GetLanguagePark("skillbook", "tips"));
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 	}
 
@@ -121,8 +119,8 @@ public class pad_SkillBook : PadBase
 	/// </summary>
 	public void OnClickComp(cfg_item_itm_merge_grp compitem)
 	{
-		List<uint> list = new List<uint>();
-		List<msg_modcnts> list2 = new List<msg_modcnts>();
+		List<uint> costEqps = new List<uint>();
+		List<msg_modcnts> costItms = new List<msg_modcnts>();
 		if (compitem.cost_itm.Count > 0)
 		{
 			for (int i = 0; i < compitem.cost_itm.Count; i++)
@@ -135,30 +133,30 @@ public class pad_SkillBook : PadBase
 					// Any shortfall aborts before a request is sent.
 					return;
 				}
-				int num = 0;
+				int taken = 0;
 				foreach (KeyValuePair<uint, BagItem> bagItemPackIndex in PlayerManager.bagPacks.BagItemPackIndexs)
 				{
 					if (bagItemPackIndex.Value.info.tpid == itmid)
 					{
-						if (bagItemPackIndex.Value.info.cnt >= cnt - num)
+						if (bagItemPackIndex.Value.info.cnt >= cnt - taken)
 						{
-							msg_modcnts item = default(msg_modcnts);
-							item.id = bagItemPackIndex.Value.info.id;
-							item.cnt = (uint)(cnt - num);
-							list2.Add(item);
+							msg_modcnts lastPart = default(msg_modcnts);
+							lastPart.id = bagItemPackIndex.Value.info.id;
+							lastPart.cnt = (uint)(cnt - taken);
+							costItms.Add(lastPart);
 							break;
 						}
-						msg_modcnts item2 = default(msg_modcnts);
-						item2.id = bagItemPackIndex.Value.info.id;
-						item2.cnt = bagItemPackIndex.Value.info.cnt;
-						num += (int)bagItemPackIndex.Value.info.cnt;
-						list2.Add(item2);
+						msg_modcnts wholeStack = default(msg_modcnts);
+						wholeStack.id = bagItemPackIndex.Value.info.id;
+						wholeStack.cnt = bagItemPackIndex.Value.info.cnt;
+						taken += (int)bagItemPackIndex.Value.info.cnt;
+						costItms.Add(wholeStack);
 					}
 				}
 			}
 		}
 		// Equipment costs are always sent as an empty list.
-		itm_merge((uint)compitem.id, list, list2, null);
+		itm_merge((uint)compitem.id, costEqps, costItms, null);
 		GameManager.audioManager.PlayAndCacheSoundWithName("jm_zzqh_1");
 	}
 
@@ -169,12 +167,12 @@ public class pad_SkillBook : PadBase
 	public void OnItemMergeRes(NetSocket.Request.s2c_itm_merge_res msg)
 	{
 		RefreshCount();
-		string text = string.Empty;
+		string chatText = string.Empty;
 		string format = SystemManager.database.GetLanguagePark("skillbook", "exchange");
-		string arg = "[u][url=openui_checkTip_" + PlayerManager.characterInfo.name + "_" + PlayerManager.characterInfo.cid + "][1585dc]" + PlayerManager.characterInfo.name + "[-][/url][/u]";
-		string arg2 = UIUtility.GetItemColorbyQual(currItem.conf.GetInt("qual")) + UIUtility.CreatShowItemTIP((uint)currItem.info.itemid, string.Empty);
-		text = DebugTrace.Printf(format, arg, arg2);
-		GameDataManager.chatData.chat_msg(6u, text, 0u, false, 0u, null);
+		string playerLink = "[u][url=openui_checkTip_" + PlayerManager.characterInfo.name + "_" + PlayerManager.characterInfo.cid + "][1585dc]" + PlayerManager.characterInfo.name + "[-][/url][/u]";
+		string bookLink = UIUtility.GetItemColorbyQual(currItem.conf.GetInt("qual")) + UIUtility.CreatShowItemTIP((uint)currItem.info.itemid, string.Empty);
+		chatText = DebugTrace.Printf(format, playerLink, bookLink);
+		GameDataManager.chatData.chat_msg(6u, chatText, 0u, false, 0u, null);
 	}
 
 	public void itm_merge(uint id, List<uint> cost_eqps, List<msg_modcnts> cost_itms, List<msg_modcnts> rate_itms = null, int rate_yb_id = 0)
