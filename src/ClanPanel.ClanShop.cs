@@ -77,11 +77,11 @@ public class ClanShop : MonoBehaviour
     /// </summary>
     List<Variant> getCarrItem(cfg_market_clan_dict items)
     {
-        List<Variant> tmp = new List<Variant>();
+        List<Variant> result = new List<Variant>();
         foreach (KeyValuePair<int, cfg_market_clan> kv in items)
         {
             cfg_market_clan itm = kv.Value;
-            bool flag = true;
+            bool carrOk = true;
 
             // tpid wins over item_id; if both are zero, lookup uses id 0.
             uint itmid = 0;
@@ -97,26 +97,25 @@ public class ClanShop : MonoBehaviour
             cfg_var_base item = CfgDatabase.svrItemConfig.get_item_conf(itmid);
             if (item != null)
             {
-                cfg_var_base attachItem = item;
-                List<cfg_item_attchk> attchs = attachItem.GetItemAttchks("attchk");
+                List<cfg_item_attchk> attchs = item.GetItemAttchks("attchk");
                 if (attchs != null)
                 {
                     for (int j = 0; j < attchs.Count; j++)
                     {
                         if (attchs[j].name == "carr" && !UIUtility.CheckCarr((uint)attchs[j].and, PlayerManager.characterInfo))
                         {
-                            flag = false;
+                            carrOk = false;
                         }
                     }
                 }
             }
 
-            if (flag)
+            if (carrOk)
             {
-                tmp.Add(cfg_root_base.ObjToVariant(itm, string.Empty, false));
+                result.Add(cfg_root_base.ObjToVariant(itm, string.Empty, false));
             }
         }
-        return tmp;
+        return result;
     }
 
     void _refreshClanItms()
@@ -159,27 +158,26 @@ public class ClanShop : MonoBehaviour
             int start = _clanShopItems.Count - showlist.Count;
             for (int i = 0; i < start; i++)
             {
-                template_clan_shop obj = Instantiate(template);
+                template_clan_shop shopRow = Instantiate(template);
                 // Layer 23 is applied to the copy and all its children so it renders with this
                 // panel's UI camera.
-                NGUITools.SetChildLayer(obj.transform, 23);
-                NGUITools.SetLayer(obj.gameObject, 23);
-                obj.transform.parent = shopParent.transform;
-                obj.transform.localPosition = Vector3.zero;
+                NGUITools.SetChildLayer(shopRow.transform, 23);
+                NGUITools.SetLayer(shopRow.gameObject, 23);
+                shopRow.transform.parent = shopParent.transform;
+                shopRow.transform.localPosition = Vector3.zero;
 
-                obj.transform.localScale = Vector3.one;
-                NGUITools.SetActive(obj.gameObject, true);
-                showlist.Add(obj);
+                shopRow.transform.localScale = Vector3.one;
+                NGUITools.SetActive(shopRow.gameObject, true);
+                showlist.Add(shopRow);
             }
             shopParent.GetComponent<UITable>().repositionNow = true;
         }
         for (int j = 0; j < _clanShopItems.Count; j++)
         {
-            Variant item = _clanShopItems[j];
             // Row names are the list index, which keeps the UITable order the same as the sorted
             // item order.
             showlist[j].gameObject.name = j.ToString();
-            showlist[j].InitData(item);
+            showlist[j].InitData(_clanShopItems[j]);
         }
     }
 
