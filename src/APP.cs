@@ -285,11 +285,11 @@ public class APP: MonoBehaviour
 	public string GetAwardItemsText (Variant data, Variant show)
 	{
 		///是否需要展示
-		bool flag;
+		bool showExp;
 		if (show.ContainsKey ("flag")) {
-			flag = show ["flag"]._bool;
+			showExp = show ["flag"]._bool;
 		} else {
-			flag = false;
+			showExp = false;
 		}
 		///是否短显示
 		bool shortFormat;
@@ -329,7 +329,7 @@ public class APP: MonoBehaviour
 			shDescle = show ["changeline"]._str;
 		}
 		if (data.ContainsKey ("exp") && data ["exp"]._uint != 0) {
-			if (flag) {
+			if (showExp) {
 				string desc = SystemManager.database.GetLanguagePark ("UI_Class_Utility", prefab + "exp");
 				if (shortFormat) {
 					// Short form in units of ten thousand, for example 12345 becomes "1.2w".
