@@ -124,11 +124,11 @@ public class CharbuilderManager : MonoBehaviour
         freedomStartGos.Clear();
     }
 
-    private void ShowFreedomStarGos(bool flag = true)
+    private void ShowFreedomStarGos(bool show = true)
     {
         for (int i = 0; i < freedomStartGos.Count; i++)
         {
-            freedomStartGos[i].SetActive(flag);
+            freedomStartGos[i].SetActive(show);
         }
     }
 
