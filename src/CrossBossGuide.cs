@@ -500,8 +500,8 @@ public class CrossBossGuide : MonoBehaviour
 			// in yb in between is taken into account.
 			if (PlayerManager.characterInfo.yb < _curAddConf.costyb)
 			{
-				string str2 = SystemManager.database.GetLanguagePark("firstcharge", "notenoughmoney");
-				UIToolTipManager.Instance.ShowDialogTip(str2, () =>
+				string noMoneyMsg = SystemManager.database.GetLanguagePark("firstcharge", "notenoughmoney");
+				UIToolTipManager.Instance.ShowDialogTip(noMoneyMsg, () =>
 				{
 					GUIManager.PadShop.SetCurrentToggle(2);
 					GUIManager.PadShop.ShowPad(true);
