@@ -381,7 +381,7 @@ public class GetTreasureGuide : MonoBehaviour
             {
                 if (content[i]["tp"]._int == miss[j])
                 {
-                    string str = content[i]["str"]._str;
+                    string missionStr = content[i]["str"]._str;
                     string old_str = SystemManager.database.GetLanguagePark("treasureMission", GUIManager.CopyGuidePanel._curLvlData.ltpid + "_" + miss[j]).Replace("[/url]",string.Empty);
 
                     string new_str = SystemManager.database.GetLanguagePark("treasureMission", GUIManager.CopyGuidePanel._curLvlData.ltpid + "_" + miss[j] + "_cur");
@@ -389,19 +389,19 @@ public class GetTreasureGuide : MonoBehaviour
                     // The mission text is rewritten by replacing the configured phrase with its
                     // "_cur" variant; failing that, everything from the talk-to-NPC title onward
                     // is replaced with the completion text.
-                    if (str.IndexOf(old_str) > -1)
+                    if (missionStr.IndexOf(old_str) > -1)
                     {
-                        string desc = str.Replace(old_str, new_str);
+                        string desc = missionStr.Replace(old_str, new_str);
                         missDesc.gameObject.SetActive(true);
                         missDesc.text = desc;
                         missDesc.ResizeCollider();
                         
                     }
-                    else if (str.IndexOf(SystemManager.database.GetLanguagePark("mission_manager", "talk_npc_title")) > -1)
+                    else if (missionStr.IndexOf(SystemManager.database.GetLanguagePark("mission_manager", "talk_npc_title")) > -1)
                     {
-                        int findId = str.IndexOf(SystemManager.database.GetLanguagePark("mission_manager", "talk_npc_title"));
-                        string ErasePart = str.Substring(findId);
-                        string desc = str.Replace(ErasePart, SystemManager.database.GetLanguagePark("newpanel", "completeMis"));
+                        int findId = missionStr.IndexOf(SystemManager.database.GetLanguagePark("mission_manager", "talk_npc_title"));
+                        string ErasePart = missionStr.Substring(findId);
+                        string desc = missionStr.Replace(ErasePart, SystemManager.database.GetLanguagePark("newpanel", "completeMis"));
                         missDesc.gameObject.SetActive(true);
                         missDesc.text = desc;
                         missDesc.ResizeCollider();
