@@ -296,12 +296,12 @@ public class GodWingBase : MonoBehaviour
             foreach (KeyValuePair<uint, int> kv in costItems)
             {
                 var itemid = kv.Key;
-                var num = kv.Value;
+                var needNum = kv.Value;
                 var tempGuiBagItem = CostItemParent.GetChild(itemIndex++).GetComponent<GuiBagItem>();
                 tempGuiBagItem.SetValue((int)itemid);
                 var curNum = PlayerManager.bagPacks.GetItemCount((int)itemid);
-                var colorCode = UIUtility.GetDoneColor(curNum, num);
-                tempGuiBagItem.ShowSpecialNum(colorCode + curNum + "/" + num + "[-]");
+                var colorCode = UIUtility.GetDoneColor(curNum, needNum);
+                tempGuiBagItem.ShowSpecialNum(colorCode + curNum + "/" + needNum + "[-]");
             }
         }   
        
@@ -422,9 +422,9 @@ public class GodWingBase : MonoBehaviour
     {
         InsteadOfYb.SetActive(isshow);
     }
-    public void SetInsteadYbTog(bool flag)
+    public void SetInsteadYbTog(bool isOn)
     {
-        InsteadOfYbTog.Set(flag);
+        InsteadOfYbTog.Set(isOn);
     }
     /// <summary>
     /// Entry point after a wear change; it stores the worn id and always treats the wing as
@@ -558,7 +558,7 @@ public class GodWingBase : MonoBehaviour
     {
         var enoughNun = 0;
         // An empty cost dictionary counts as enough, since 0 == 0.
-        var num = CostItems.Count;
+        var costKinds = CostItems.Count;
         foreach (KeyValuePair<uint, int> kv in CostItems)
         {
             var itemid = kv.Key;
@@ -569,7 +569,7 @@ public class GodWingBase : MonoBehaviour
             }
 
         }
-        return (enoughNun == num);
+        return (enoughNun == costKinds);
     }
 
     protected bool GetGoldCanUp(int gold)
