@@ -261,8 +261,7 @@ public class Pad_GetStronger : PadBase
             // Random.Range with int arguments excludes the upper bound, so the flicker shows 0 to
             // 98. Single digits are padded, so 7 shows as "07".
             _showcompt = UnityEngine.Random.Range(0, 99);
-            string str = _showcompt >= 10 ? _showcompt.ToString() : "0" + _showcompt.ToString();
-            checkScore.text = str;
+            checkScore.text = _showcompt >= 10 ? _showcompt.ToString() : "0" + _showcompt.ToString();
         }
         
         if((now - _roundeffTm) >= ROUNDEFFTM)
@@ -745,8 +744,8 @@ public class Pad_GetStronger : PadBase
                 {
                     if (coptAdd.ContainsKey(key))
                     {
-                        int num = (int)coptAdd[key] - (int)tpAtt[key];
-                        coptAdd[key] = num <= 0 ? 0 : num;
+                        int attDiff = (int)coptAdd[key] - (int)tpAtt[key];
+                        coptAdd[key] = attDiff <= 0 ? 0 : attDiff;
                     }
                 }
             }
@@ -824,8 +823,8 @@ public class Pad_GetStronger : PadBase
                 Variant kata = data[i];
                 if (kata.ContainsKey("badtpid"))
                 {
-                    List<EquipmentItem> list = isHasEqpByTpid((int)kata["badtpid"]);//有badtpid
-                    if (list != null && list.Count > 0)
+                    List<EquipmentItem> badEqList = isHasEqpByTpid((int)kata["badtpid"]);//有badtpid
+                    if (badEqList != null && badEqList.Count > 0)
                     {
                         bestindex = i;//判断是那个值，直接赋值，
                         break;
@@ -1367,19 +1366,19 @@ public class Pad_GetStronger : PadBase
 
                 case "cloak":
                     _maxPt += BESTPT;
-                    int num = GameDataManager.educationData.getCombpt();
+                    int combpt = GameDataManager.educationData.getCombpt();
                     Variant qua = analyType["qual"];
 
                     analyObj["infolinkDesc"] = _iStr;
                     analyObj["type"] = analyType["type"];
-                    if (num < (int)qua[0]["minNum"]){
+                    if (combpt < (int)qua[0]["minNum"]){
                         _oStr = SystemManager.database.GetLanguagePark("combatAnaly", (string)analyType["type"] + "_0");
                         _oStr = DebugTrace.Printf(_oStr,new string[]{(string)qua[0]["maxNum"]});
                         analyObj["infoDesc"] = _oStr;
                         analy.Add(APP.createGroup(new object[] { "state", 0, "data", analyObj, "type", "cloak" }));//加代n码
                         _myppt += BADPT;
                     }
-                    else if (num >= (int)qua[0]["minNum"] && num < (int)qua[0]["maxNum"])
+                    else if (combpt >= (int)qua[0]["minNum"] && combpt < (int)qua[0]["maxNum"])
                     {
                         _oStr = SystemManager.database.GetLanguagePark("combatAnaly", (string)analyType["type"] + "_1");
                         _oStr = DebugTrace.Printf(_oStr, new string[] { (string)qua[0]["maxNum"] });
@@ -1890,8 +1889,8 @@ public class Pad_GetStronger : PadBase
                         Variant attPst = attAdd[i];
                         if (attPst.ContainsKey("badtpid"))
                         {
-                            List<EquipmentItem> list = isHasEqpByTpid((int)attPst["badtpid"]);//有badtpid
-                            if (list != null && list.Count > 0)
+                            List<EquipmentItem> badEqList = isHasEqpByTpid((int)attPst["badtpid"]);//有badtpid
+                            if (badEqList != null && badEqList.Count > 0)
                             {
                                 attArrIndex = i;//判断是那个值，直接赋值，
                                 break;
