@@ -649,15 +649,15 @@ public class Pad_Tutorial : PadBase {
     /// </summary>
     private object GetParamByString(string param)
     {
-        int num;
-        if (int.TryParse(param, out num))
+        int intValue;
+        if (int.TryParse(param, out intValue))
         {
-            if (num == -2000)
+            if (intValue == -2000)
                 return false;
-            else if (num == -1000)
+            else if (intValue == -1000)
                 return true;
             else
-                return num;
+                return intValue;
         }
 
         return param;
