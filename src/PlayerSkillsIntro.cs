@@ -395,14 +395,14 @@ public class PlayerSkillsIntro : MonoBehaviour {
 
     private void _setneedSkexp(uint skexp) {
         if (this.needSkexp != null) {
-            string text = string.Empty;
+            string colorTag = string.Empty;
             // Shows "have/need", prefixed red when the player has less; e.g. 120/300 in red.
             if ((long)((ulong)skexp) > PlayerManager.characterInfo.skexp) {
-                text = "[f90808]";
+                colorTag = "[f90808]";
             }
             this.needSkexp.text = string.Concat(new string[]
             {
-                text,
+                colorTag,
                 PlayerManager.characterInfo.skexp.ToString(),
                 "/",
                 skexp.ToString()
@@ -412,31 +412,31 @@ public class PlayerSkillsIntro : MonoBehaviour {
 
     private void _setneedLevel(uint level) {
         if (this.needLevel != null) {
-            string text = string.Empty;
+            string colorTag = string.Empty;
             // Only the required level is shown, red when the player is below it.
             if (level > PlayerManager.characterInfo.level) {
-                text = "[f90808]";
+                colorTag = "[f90808]";
             }
-            this.needLevel.text = text + level.ToString();
+            this.needLevel.text = colorTag + level.ToString();
         }
     }
 
     private void _setneedgold(uint gold) {
         if (this.needgold != null) {
-            string text = string.Empty;
+            string colorTag = string.Empty;
             if ((long)((ulong)gold) > PlayerManager.characterInfo.gold) {
-                text = "[f90808]";
+                colorTag = "[f90808]";
             }
             // Amounts over 10000 are shown in units of 10000 with the "compose12" suffix; e.g.
             // 35000 becomes 3 plus the suffix, with the remainder dropped by integer division.
-            string text2 = (PlayerManager.characterInfo.gold <= 10000L) ? (text + PlayerManager.characterInfo.gold) : (string.Concat(new object[]
+            string haveText = (PlayerManager.characterInfo.gold <= 10000L) ? (colorTag + PlayerManager.characterInfo.gold) : (string.Concat(new object[]
             {
-                text,
+                colorTag,
                 PlayerManager.characterInfo.gold / 10000L,
                 SystemManager.database.GetLanguagePark("lan_panel", "compose12")
             }));
-            string text3 = (gold <= 10000u) ? gold.ToString() : (gold / 10000u + SystemManager.database.GetLanguagePark("lan_panel", "compose12"));
-            this.needgold.text = text2 + "/" + text3;
+            string needText = (gold <= 10000u) ? gold.ToString() : (gold / 10000u + SystemManager.database.GetLanguagePark("lan_panel", "compose12"));
+            this.needgold.text = haveText + "/" + needText;
         }
     }
 
