@@ -43,9 +43,9 @@ public class SystemData
         // "match" are skipped. A repeated id makes Dictionary.Add throw.
         if (exp_pet_match != null && exp_pet_match._arr[0].ContainsKey("item")) {
             for (int i = 0; i < exp_pet_match._arr[0]["item"]._arr.Count; i++) {
-                Variant temp = exp_pet_match._arr[0]["item"]._arr[i];
-                if (temp.ContainsKey("id") && temp.ContainsKey("match")) {
-                    _exp_pet_matchData.Add(temp["id"]._uint, temp["match"]._uint);
+                Variant matchEntry = exp_pet_match._arr[0]["item"]._arr[i];
+                if (matchEntry.ContainsKey("id") && matchEntry.ContainsKey("match")) {
+                    _exp_pet_matchData.Add(matchEntry["id"]._uint, matchEntry["match"]._uint);
                 }
             }
         }
@@ -370,36 +370,36 @@ public class SystemData
     {
         // Starts true, so a missing key counts as hidden and is ignored. The result is true only
         // when every hiding option that exists is on.
-        bool flag = true;
+        bool hideAll = true;
         if(_systemData.ContainsKey("hideOther"))
         {
-            flag = flag && _systemData["hideOther"]._bool;
+            hideAll = hideAll && _systemData["hideOther"]._bool;
         }
         if (_systemData.ContainsKey("hideOtherCamp"))
         {
-            flag = flag && _systemData["hideOtherCamp"]._bool;
+            hideAll = hideAll && _systemData["hideOtherCamp"]._bool;
         }
         if (_systemData.ContainsKey("hideOtherClan"))
         {
-            flag = flag && _systemData["hideOtherClan"]._bool;
+            hideAll = hideAll && _systemData["hideOtherClan"]._bool;
         }
         if (_systemData.ContainsKey("hideMonst"))
         {
-            flag = flag && _systemData["hideMonst"]._bool;
+            hideAll = hideAll && _systemData["hideMonst"]._bool;
         }
         if (_systemData.ContainsKey("hideRidePet"))
         {
-            flag = flag && _systemData["hideRidePet"]._bool;
+            hideAll = hideAll && _systemData["hideRidePet"]._bool;
         }
         if (_systemData.ContainsKey("hideTitle"))
         {
-            flag = flag && _systemData["hideTitle"]._bool;
+            hideAll = hideAll && _systemData["hideTitle"]._bool;
         }
         if (_systemData.ContainsKey("hideDamage"))
         {
-            flag = flag && _systemData["hideDamage"]._bool;
+            hideAll = hideAll && _systemData["hideDamage"]._bool;
         }
-        return flag;
+        return hideAll;
     }
 
     private List<int> cachestrarr;
