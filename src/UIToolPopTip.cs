@@ -47,10 +47,10 @@ public class UIToolPopTip : MonoBehaviour
         
         // Holds at most three entries; the oldest is dropped so the newest always shows.
         if (strList.Count == 3) strList.RemoveAt(0);
-        msgStruct tmp = new msgStruct();
-        tmp.str = msg;
-        tmp.time = Time.realtimeSinceStartup;
-        strList.Add(tmp);
+        msgStruct entry = new msgStruct();
+        entry.str = msg;
+        entry.time = Time.realtimeSinceStartup;
+        strList.Add(entry);
         isRun = true;
     }
 
@@ -178,12 +178,12 @@ public class UIToolPopTip : MonoBehaviour
     {
         // Capped at three because Icon and expAdd are indexed by list position.
         if (MoneyInfoList.Count >= 3) MoneyInfoList.RemoveAt(0);
-        moneyInfoData tmp = new moneyInfoData();
-        tmp.info = msg;
-        tmp.type = type;
-        tmp.time = Time.realtimeSinceStartup;
-        tmp.isMon = isMon;
-        MoneyInfoList.Add(tmp);
+        moneyInfoData entry = new moneyInfoData();
+        entry.info = msg;
+        entry.type = type;
+        entry.time = Time.realtimeSinceStartup;
+        entry.isMon = isMon;
+        MoneyInfoList.Add(entry);
         isRun = true;
     }
 
@@ -244,23 +244,23 @@ public class UIToolPopTip : MonoBehaviour
     /// </summary>
     string exp_add_sprite()
     {
-        string str = string.Empty;
-        int num = 0;
+        string stateExp = string.Empty;
+        int totalPct = 0;
         for (int i = 0; i < PlayerManager.characterInfo._selfStates.Count; i++)
         {
-            str = SystemManager.database.GetLanguagePark("add_exp", statesKey(1, PlayerManager.characterInfo._selfStates[i]));
-            if(str != string.Empty)
+            stateExp = SystemManager.database.GetLanguagePark("add_exp", statesKey(1, PlayerManager.characterInfo._selfStates[i]));
+            if(stateExp != string.Empty)
             {
                 // Assumes the table holds an integer; int.Parse throws on any other text.
-                num += int.Parse(str);
+                totalPct += int.Parse(stateExp);
             }
         }
         for (int i = 0; i < PlayerManager.characterInfo._blessStates.Count; i++)
         {
-            str = SystemManager.database.GetLanguagePark("add_exp", statesKey(2, PlayerManager.characterInfo._blessStates[i]));
-            if (str != string.Empty)
+            stateExp = SystemManager.database.GetLanguagePark("add_exp", statesKey(2, PlayerManager.characterInfo._blessStates[i]));
+            if (stateExp != string.Empty)
             {
-                num += int.Parse(str);
+                totalPct += int.Parse(stateExp);
             }
         }
         if (GameDataManager.teamData.team_id != 0)
@@ -268,24 +268,24 @@ public class UIToolPopTip : MonoBehaviour
             // Team bonus by member count: 2 gives 3, 3 gives 6, 4 gives 9, 5 or more gives 12.
             if (GameDataManager.teamData.TeamPlayNum() > 4)
             {
-                num += 12;
+                totalPct += 12;
             }
             else if(GameDataManager.teamData.TeamPlayNum() > 3)
             {
-                num += 9;
+                totalPct += 9;
             }
             else if (GameDataManager.teamData.TeamPlayNum() > 2)
             {
-                num += 6;
+                totalPct += 6;
             }
             else if (GameDataManager.teamData.TeamPlayNum() > 1)
             {
-                num += 3;
+                totalPct += 3;
             }
         }
-        if (num > 0)
+        if (totalPct > 0)
         {
-            return "+" + num + "%";
+            return "+" + totalPct + "%";
         }else{
             return string.Empty;
         }
