@@ -86,15 +86,15 @@ public class UIToolTeamTip : MonoBehaviour
 	{
 		if (data.Count >= childParent.childCount)
 		{
-			int num = data.Count - childParent.childCount;
-			for (int i = 0; i < num; i++)
+			int missing = data.Count - childParent.childCount;
+			for (int i = 0; i < missing; i++)
 			{
 				CreatPrefab();
 			}
 		} else
 		{
-			int num = childParent.childCount - data.Count;
-			for(int i = 0; i < num; i++)
+			int surplus = childParent.childCount - data.Count;
+			for(int i = 0; i < surplus; i++)
 			{
 				childParent.GetChild(childParent.childCount - 1 - i).gameObject.SetActive(false);
 			}
