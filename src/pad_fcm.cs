@@ -9,10 +9,10 @@ public class pad_fcm:PadBase
 
 	public void onFcmWaring(int warning)
 	{
-		string text = SystemManager.database.GetLanguagePark("main", "t_warning");
-		string text2 = SystemManager.database.GetLanguagePark("main", "t_overHours");
-		string text3 = SystemManager.database.GetLanguagePark("main", "t_tiredTime");
-		string text4 = SystemManager.database.GetLanguagePark("main", "t_lowEfficiencyTime");
+		string warningTitle = SystemManager.database.GetLanguagePark("main", "t_warning");
+		string overHoursFormat = SystemManager.database.GetLanguagePark("main", "t_overHours");
+		string tiredNotice = SystemManager.database.GetLanguagePark("main", "t_tiredTime");
+		string lowEfficiencyNotice = SystemManager.database.GetLanguagePark("main", "t_lowEfficiencyTime");
 		if (!this._isWaringPrompt)
 		{
 			this._isWaringPrompt = true;
@@ -21,23 +21,23 @@ public class pad_fcm:PadBase
 		// message box, and any other value shows nothing.
 		if (warning >= 1 && warning <= 3)
 		{
-			string text5 = DebugTrace.Printf(text2, new string[]
+			string overHoursNotice = DebugTrace.Printf(overHoursFormat, new string[]
 			{
 				warning.ToString()
 			});
-			UIToolTipManager.Instance.ShowPopTipMessage(text5, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
+			UIToolTipManager.Instance.ShowPopTipMessage(overHoursNotice, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
 		}
 		else
 		{
 			if (warning == 4)
 			{
-				UIToolTipManager.Instance.ShowPopTipMessage(text3, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
+				UIToolTipManager.Instance.ShowPopTipMessage(tiredNotice, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
 			}
 			else
 			{
 				if (warning == 5)
 				{
-					UIToolTipManager.Instance.ShowPopTipMessage(text4, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
+					UIToolTipManager.Instance.ShowPopTipMessage(lowEfficiencyNotice, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
 				}
 			}
 		}
@@ -52,8 +52,8 @@ public class pad_fcm:PadBase
 		case 1:
 		case 2:
 		{
-			string text = SystemManager.database.GetLanguagePark("fcm", "validate_success");
-			UIToolTipManager.Instance.ShowPopTipMessage(text, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
+			string successNotice = SystemManager.database.GetLanguagePark("fcm", "validate_success");
+			UIToolTipManager.Instance.ShowPopTipMessage(successNotice, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
 			break;
 		}
 		}
@@ -61,32 +61,30 @@ public class pad_fcm:PadBase
 
 	private void confirmReg(string name, string pid)
 	{
-		string text = name;
-		string text2 = pid;
 		// An empty or null name returns silently with no notice, so the panel gives no feedback
 		// for a blank name.
-		if (text.IsNullOrEmpty())
+		if (name.IsNullOrEmpty())
 		{
 			return;
 		}
 		// Names longer than Const.CARDNAME_LENGTH_5 are rejected before the ID is checked, so a
 		// player fixing both sees the name notice first.
-		if (text.Length > Const.CARDNAME_LENGTH_5)
+		if (name.Length > Const.CARDNAME_LENGTH_5)
 		{
-			string text3 = SystemManager.database.GetLanguagePark("fcm", "validate_name_fail");
-			UIToolTipManager.Instance.ShowPopTipMessage(text3, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
+			string failNotice = SystemManager.database.GetLanguagePark("fcm", "validate_name_fail");
+			UIToolTipManager.Instance.ShowPopTipMessage(failNotice, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
 			return;
 		}
 		// Only the two ID lengths pass; any other length, including an empty ID, stops here with a
 		// notice.
-		if (text2.Length != Const.CARDID_LENGTH_15 && text2.Length != Const.CARDID_LENGTH_18)
+		if (pid.Length != Const.CARDID_LENGTH_15 && pid.Length != Const.CARDID_LENGTH_18)
 		{
-			string text3 = SystemManager.database.GetLanguagePark("fcm", "validate_cardid_fail");
-			UIToolTipManager.Instance.ShowPopTipMessage(text3, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
+			string failNotice = SystemManager.database.GetLanguagePark("fcm", "validate_cardid_fail");
+			UIToolTipManager.Instance.ShowPopTipMessage(failNotice, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
 			return;
 		}
 		uint cid = PlayerManager.characterInfo.cid;
-		APP.Instance.RegFcm(text2, text, cid, new Action<JSONNode>(this.on_url_req_handler));
+		APP.Instance.RegFcm(pid, name, cid, new Action<JSONNode>(this.on_url_req_handler));
 	}
 
 	private void on_url_req_handler(JSONNode data)
@@ -94,8 +92,8 @@ public class pad_fcm:PadBase
 		// Any reply whose "r" is not 1 counts as a failed validation.
 		if (data["r"].AsInt != 1)
 		{
-			string text = SystemManager.database.GetLanguagePark("fcm", "validate_fail");
-			UIToolTipManager.Instance.ShowPopTipMessage(text, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
+			string failNotice = SystemManager.database.GetLanguagePark("fcm", "validate_fail");
+			UIToolTipManager.Instance.ShowPopTipMessage(failNotice, PopTipMsgType.SYSMSG_TYPE_RB1, 0, false);
 			return;
 		}
 	}
