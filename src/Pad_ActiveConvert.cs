@@ -78,18 +78,18 @@ public class Pad_ActiveConvert : PadBase
 	}
 	private void setShowPage()
 	{
-		List<Variant> list = _shopData;
+		List<Variant> shopData = _shopData;
 		// Rows are instantiated only on the first call; later calls reuse them, so itemList must
 		// be at least as long as the data passed to SetShopShowList.
 		if (_firstSet)
 		{
 			itemList = new List<CloakChildShop>();
-			CreatPrefab(list);
+			CreatPrefab(shopData);
 			_firstSet = false;
 		}
-		if (list != null)
+		if (shopData != null)
 		{
-			SetShopShowList(list);
+			SetShopShowList(shopData);
 		}
 		itemParent.gameObject.GetComponent<UIGrid>().enabled = true;
 	}
@@ -106,8 +106,8 @@ public class Pad_ActiveConvert : PadBase
 	}
 	private void initShopData()
 	{
-		List<Variant> list = new List<Variant>();
-		List<Variant> list2 = new List<Variant>();
+		List<Variant> otherItems = new List<Variant>();
+		List<Variant> trainingItems = new List<Variant>();
 		RoleInfo characterInfo = PlayerManager.characterInfo;
 		int sex = (int)characterInfo.sex;
 		int carr = characterInfo.carr;
@@ -116,16 +116,16 @@ public class Pad_ActiveConvert : PadBase
 		for (int i = 0; i < activeConvertInfo.Count; i++)
 		{
 			Variant variant = activeConvertInfo[i];
-			bool flag = false;
-			uint num = 0u;
+			bool skipped = false;
+			uint itemId = 0u;
 			// tpid wins over itemid when both are present; with neither, the id stays 0.
 			if (variant.ContainsKey("tpid"))
 			{
-				num = variant["tpid"]._uint;
+				itemId = variant["tpid"]._uint;
 			}
 			else if (variant.ContainsKey("itemid"))
 			{
-				num = variant["itemid"]._uint;
+				itemId = variant["itemid"]._uint;
 			}
 			// An entry without a sex or carr key applies to every sex or class.
 			if (variant.ContainsKey("sex") && sex != variant["sex"]._int)
@@ -139,10 +139,10 @@ public class Pad_ActiveConvert : PadBase
 			// This mutates the shared config entry, so the flag persists for later readers of the
 			// same list.
 			variant["isActiveConvert"] = true;
-			cfg_var_base item_conf = CfgDatabase.svrItemConfig.get_item_conf(num);
+			cfg_var_base item_conf = CfgDatabase.svrItemConfig.get_item_conf(itemId);
 			if (item_conf != null)
 			{
-				bool flag2 = false;
+				bool isTrainingCost = false;
 				if (eduData != null)
 				{
 					for (int k = 0; k < eduData.Count; k++)
@@ -151,44 +151,43 @@ public class Pad_ActiveConvert : PadBase
 						cfg_general_education educationConfById = CfgDatabase.svrGeneralConfig.GetEducationConfById(education.id);
 						// Matches only the first level cost item of the second training line; an
 						// item matching there sorts to the end.
-						if (num == educationConfById.edu_line[1].line_lvl[0].cost_item[0].tpid)
+						if (itemId == educationConfById.edu_line[1].line_lvl[0].cost_item[0].tpid)
 						{
-							flag2 = true;
+							isTrainingCost = true;
 							break;
 						}
 					}
 				}
-				if (!flag)
+				if (!skipped)
 				{
-					if (flag2)
+					if (isTrainingCost)
 					{
-						list2.Add(variant);
+						trainingItems.Add(variant);
 					}
 					else
 					{
-						list.Add(variant);
+						otherItems.Add(variant);
 					}
 				}
 			}
 		}
 		// Each group is sorted by id on its own, then joined, so training-path items always follow
 		// the others; e.g. ids 5 and 2 normal plus 1 training give 2, 5, 1.
-		list.Sort((Variant small, Variant big) => small["id"]._int.CompareTo(big["id"]._int));
-		list2.Sort((Variant small, Variant big) => small["id"]._int.CompareTo(big["id"]._int));
-		list = list.Concat(list2).ToList();
-		_shopData = list;
+		otherItems.Sort((Variant small, Variant big) => small["id"]._int.CompareTo(big["id"]._int));
+		trainingItems.Sort((Variant small, Variant big) => small["id"]._int.CompareTo(big["id"]._int));
+		otherItems = otherItems.Concat(trainingItems).ToList();
+		_shopData = otherItems;
 	}
 	private void CreatPrefab(List<Variant> data)
 	{
 		for (int i = 0; i < data.Count; i++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(ItemPrefab);
-			gameObject.transform.parent = itemParent;
-			gameObject.transform.localPosition = Vector3.zero;
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.SetActive(true);
-			CloakChildShop component = gameObject.transform.GetComponent<CloakChildShop>();
-			itemList.Add(component);
+			GameObject row = UnityEngine.Object.Instantiate(ItemPrefab);
+			row.transform.parent = itemParent;
+			row.transform.localPosition = Vector3.zero;
+			row.transform.localScale = Vector3.one;
+			row.SetActive(true);
+			itemList.Add(row.transform.GetComponent<CloakChildShop>());
 		}
 	}
 	/// <summary>
@@ -229,35 +228,35 @@ public class Pad_ActiveConvert : PadBase
 	}
 	private Variant checkNotShowInShopItem(Variant items)
 	{
-		Variant variant = new Variant();
+		Variant shown = new Variant();
 		// Drops items whose id appears in the not_show_in_shop list; this method reads item_id
 		// rather than itemid.
-		List<int> commonConfIntListForce = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("not_show_in_shop");
+		List<int> hiddenIds = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("not_show_in_shop");
 		for (int i = 0; i < items.Count; i++)
 		{
-			bool flag = true;
-			uint num = 0u;
+			bool isShown = true;
+			uint itemId = 0u;
 			if (items[i].ContainsKey("tpid"))
 			{
-				num = items[i]["tpid"]._uint;
+				itemId = items[i]["tpid"]._uint;
 			}
 			else if (items[i].ContainsKey("item_id"))
 			{
-				num = items[i]["item_id"]._uint;
+				itemId = items[i]["item_id"]._uint;
 			}
-			for (int j = 0; j < commonConfIntListForce.Count; j++)
+			for (int j = 0; j < hiddenIds.Count; j++)
 			{
-				if (commonConfIntListForce[j] == num)
+				if (hiddenIds[j] == itemId)
 				{
-					flag = false;
+					isShown = false;
 					break;
 				}
 			}
-			if (flag)
+			if (isShown)
 			{
-				variant.pushBack(items[i]);
+				shown.pushBack(items[i]);
 			}
 		}
-		return variant;
+		return shown;
 	}
 }
