@@ -32,52 +32,52 @@ public class UIToolTipEquipShow : MonoBehaviour
         cfg_var_base configData = CfgDatabase.svrItemConfig.get_item_conf(tpid);
         if (configData != null && configData.ContainsKey("modelid"))
         {
-            Vector3 vector = new Vector3(90f, 0f, 0f);
-            Vector3 vector2 = new Vector3(0f, -36f, -150f);
-            float num = 1f;
-            int @int = configData.GetInt("modelid");
+            Vector3 angles = new Vector3(90f, 0f, 0f);
+            Vector3 position = new Vector3(0f, -36f, -150f);
+            float scale = 1f;
+            int modelId = configData.GetInt("modelid");
             string itemColorbyQual = UIUtility.GetItemColorbyQual(configData.GetInt("qual"), false);
             // The slot is looked up from tpid. Slots 3, 6, 10 and 11 get
             // their own pose; any other slot keeps the defaults above.
             int eqpPosByTpid = CfgDatabase.svrItemConfig.getEqpPosByTpid(tpid);
-            if (eqpPosByTpid == 3)
+            if (eqpPosByTpid == (int)Nordarix.Protobuf.EQUIP_POSITION.EQU_POS_COAT)
             {
-                vector2 = new Vector3(0f, -139f, -500f);
-                vector = Vector3.zero;
-                num = 1f;
+                position = new Vector3(0f, -139f, -500f);
+                angles = Vector3.zero;
+                scale = 1f;
             }
-            else if (eqpPosByTpid == 6)
+            else if (eqpPosByTpid == (int)Nordarix.Protobuf.EQUIP_POSITION.EQU_POS_WPNR)
             {
-                vector2 = new Vector3(0f, 3f, -500f);
+                position = new Vector3(0f, 3f, -500f);
                 if (PlayerManager.characterInfo != null)
                 {
                     if (PlayerManager.characterInfo.carr == 1 || PlayerManager.characterInfo.carr == 2)
                     {
-                        vector2 = new Vector3(0f, 3f, -500f);
+                        position = new Vector3(0f, 3f, -500f);
                     }
                     if (PlayerManager.characterInfo.carr == 3)
                     {
-                        vector2 = new Vector3(0f, 3f, -500f);
+                        position = new Vector3(0f, 3f, -500f);
                     }
                 }
-                vector = new Vector3(90f, 0f, 0f);
-                num = 0.8f;
+                angles = new Vector3(90f, 0f, 0f);
+                scale = 0.8f;
             }
             else if (eqpPosByTpid == 10)
             {
-                vector2 = new Vector3(1.6f, -68f, -407f);
-                vector = new Vector3(0f, 52f, 0f);
-                num = 0.8f;
+                position = new Vector3(1.6f, -68f, -407f);
+                angles = new Vector3(0f, 52f, 0f);
+                scale = 0.8f;
             }
             else if (eqpPosByTpid == 11)
             {
-                vector2 = new Vector3(0f, 100f, -407f);
-                vector = new Vector3(0f, 90f, 90f);
-                num = 0.8f;
+                position = new Vector3(0f, 100f, -407f);
+                angles = new Vector3(0f, 90f, 90f);
+                scale = 0.8f;
             }
-            this.modelParent.transform.localEulerAngles = vector;
-            this.modelParent.transform.localPosition = vector2;
-            this.modelParent.transform.localScale = Vector3.one * num;
+            this.modelParent.transform.localEulerAngles = angles;
+            this.modelParent.transform.localPosition = position;
+            this.modelParent.transform.localScale = Vector3.one * scale;
             // Prefixes the quality colour and removes the "tool43" text from the localized name.
             this.itemName.text = itemColorbyQual + SystemManager.database.GetLanguagePark("itemname", tpid.ToString()).Replace(SystemManager.database.GetLanguagePark("newpanel", "tool43"), string.Empty);
             NGUITools.SetActive(base.gameObject, true);
@@ -86,23 +86,23 @@ public class UIToolTipEquipShow : MonoBehaviour
                 // Defaults to the player's class and sex; an item's own "job" or "sex" keys
                 // override them. PlayerManager.characterInfo is read without a null check here,
                 // unlike the slot 6 branch.
-                int i = PlayerManager.characterInfo.carr;
-                uint j = PlayerManager.characterInfo.sex;
+                int carr = PlayerManager.characterInfo.carr;
+                uint sex = PlayerManager.characterInfo.sex;
                 if (configData.ContainsKey("job"))
                 {
-                    i = configData.GetInt("job");
+                    carr = configData.GetInt("job");
                 }
                 if (configData.ContainsKey("sex"))
                 {
-                    j = (uint)configData.GetInt("sex");
+                    sex = (uint)configData.GetInt("sex");
                 }
                 // Passes the model id (not tpid) and setDrag as the callback; drag rotation is
                 // only wired once the spawned model exists, so dragging before then does nothing.
-                this.modelParent.SpawnGuiCharModel(this.modelParent.transform, i, (int)j, @int, 0, 150f, false, false, new Action(this.setDrag), 150, false, false);
+                this.modelParent.SpawnGuiCharModel(this.modelParent.transform, carr, (int)sex, modelId, 0, 150f, false, false, new Action(this.setDrag), 150, false, false);
             }
             else
             {
-                this.modelParent.SpawnNuiModel(this.modelParent.transform, @int, 150f, 0f, new Action(this.setDrag), 0f, 0f, false, false);
+                this.modelParent.SpawnNuiModel(this.modelParent.transform, modelId, 150f, 0f, new Action(this.setDrag), 0f, 0f, false, false);
             }
         }
     }
