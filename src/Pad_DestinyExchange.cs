@@ -94,19 +94,19 @@ public class Pad_DestinyExchange : PadBase
     /// </summary>
     private void initLottyData()
     {
-        Dictionary<uint, List<Variant>> dictionary = new Dictionary<uint, List<Variant>>();
-        dictionary.Add(0u, new List<Variant>());
-        dictionary.Add(1u, new List<Variant>());
+        Dictionary<uint, List<Variant>> lottyData = new Dictionary<uint, List<Variant>>();
+        lottyData.Add(0u, new List<Variant>());
+        lottyData.Add(1u, new List<Variant>());
 
         RoleInfo characterInfo = PlayerManager.characterInfo;
         int sex = (int)characterInfo.sex;
         int carr = characterInfo.carr;
         int camp = (int)characterInfo.camp;
         cfg_market_tmgx_sell_dict items = CfgDatabase.svrMarketConfig.get_tmgx_sell_items();
-        var list = items.ValueList;
-        for (int i = 0; i < list.Count; i++)
+        var sellItems = items.ValueList;
+        for (int i = 0; i < sellItems.Count; i++)
         {
-            Variant variant = cfg_root_base.ObjToVariant(list[i], string.Empty, false);
+            Variant variant = cfg_root_base.ObjToVariant(sellItems[i], string.Empty, false);
             uint key = 0u;
             if (variant.ContainsKey("tpid"))
             {
@@ -144,10 +144,10 @@ public class Pad_DestinyExchange : PadBase
                 variant["isTmgxptConvert"] = true;
             }
             else { continue; }
-            dictionary[0u].Add(variant);
+            lottyData[0u].Add(variant);
         }
         _LottyShopData.Clear();
-        _LottyShopData = dictionary;
+        _LottyShopData = lottyData;
     }
     /// <summary>
     /// Rows are created only on the first show; later shows reuse them, so config or role changes
@@ -182,12 +182,11 @@ public class Pad_DestinyExchange : PadBase
                 {
                     for (int i = 0; i < value.Count; i++)
                     {
-                        GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ChildPrefab);
-                        gameObject.transform.parent = LottyView.transform;
-                        gameObject.transform.localPosition = Vector3.zero;
-                        gameObject.transform.localScale = Vector3.one;
-                        CloakChildShop component = gameObject.transform.GetComponent<CloakChildShop>();
-                        Lotty.Add(component);
+                        GameObject row = UnityEngine.Object.Instantiate<GameObject>(ChildPrefab);
+                        row.transform.parent = LottyView.transform;
+                        row.transform.localPosition = Vector3.zero;
+                        row.transform.localScale = Vector3.one;
+                        Lotty.Add(row.transform.GetComponent<CloakChildShop>());
                     }
                 }
             }
