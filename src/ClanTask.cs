@@ -129,7 +129,7 @@ public class ClanTask  : MonoBehaviour
             bool isComplete = false;
             bool isCommit = false;
             cfg_var_base cfgMis = null;
-            int num = 0;
+            int finishedCount = 0;
 
             bool isFirst = true;
             // Entries with no player rmis info or no mission config are skipped, so the list can
@@ -153,7 +153,7 @@ public class ClanTask  : MonoBehaviour
                 misID = (int)playerRmisInfo["misid"];
                 isCommit = element.ContainsKey("finmis") && element["finmis"]._int > 0;
                 if (isCommit)
-                    num++;
+                    finishedCount++;
 
                 // A nonzero acpmis means the task was accepted, and its id replaces the player's
                 // misid as the mission shown.
@@ -201,11 +201,11 @@ public class ClanTask  : MonoBehaviour
             // the previous count here.
             if (addTipNum < 1)
             {
-                if (hasFinishNum == 7 && num == 8)
+                if (hasFinishNum == 7 && finishedCount == 8)
                 {
                     addTipNum++;
                     ShowTipsOverTaskBuy();
-                    addEffect.SetActive(num == 8);
+                    addEffect.SetActive(finishedCount == 8);
                 }
                 else
                 {
@@ -216,8 +216,8 @@ public class ClanTask  : MonoBehaviour
             {
                 addEffect.SetActive(false);
             }
-            taskNum.text = num + " / " + 8;
-            hasFinishNum = num;
+            taskNum.text = finishedCount + " / " + 8;
+            hasFinishNum = finishedCount;
         }
         UpdateTask();
     }
@@ -246,15 +246,15 @@ public class ClanTask  : MonoBehaviour
             }
 
             bool isCommit = false;
-            int num = 0;
+            int finishedCount = 0;
             for (int i = 0; i < _clanMissAllInfo["rmisarry"].Count; ++i)
             {
                 Variant element = _clanMissAllInfo["rmisarry"]._arr[i];
                 isCommit = element.ContainsKey("finmis") && element["finmis"]._int > 0;
                 if (isCommit)
-                    num++;
+                    finishedCount++;
             }
-            hasFinishNum = num;
+            hasFinishNum = finishedCount;
            
         }
     }
@@ -484,7 +484,7 @@ public class ClanTask  : MonoBehaviour
 
     public void onClickRefersh()
     {
-        int num = 0;
+        int acceptedCount = 0;
 
         // Counts the rows reporting hasAcc. When all eight qualify, a paid refresh is refused with
         // a message.
@@ -492,11 +492,11 @@ public class ClanTask  : MonoBehaviour
         {
             if (listtask[i].hasAcc())
             {
-                num++;
+                acceptedCount++;
             }
         }
 
-        if (num >= 8)
+        if (acceptedCount >= 8)
         {
             UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("clanpanel","clanpanellab47"), PopTipMsgType.SYSMSG_TYPE_MIDMSG, 0, false);
             return;
