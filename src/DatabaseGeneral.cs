@@ -68,10 +68,10 @@ public class DatabaseGeneral:MonoBehaviour{
 	//游戏常规配置 获得字符串常量
 	public string get_game_general_data(string name)
 	{
-		string str;
-		if (data.game.TryGetValue(name, out str))
+		string value;
+		if (data.game.TryGetValue(name, out value))
 		{
-			return str;
+			return value;
 		}
 		return string.Empty;
 	}
@@ -81,9 +81,9 @@ public class DatabaseGeneral:MonoBehaviour{
 	{
 		// Missing keys give string.Empty, which fails to parse, so the result is 0. Text that is
 		// not an integer also gives 0.
-		string str = get_game_general_data(name);
+		string raw = get_game_general_data(name);
 		int val = 0;
-		Int32.TryParse(str, out val);
+		Int32.TryParse(raw, out val);
 		return val;
 	}
 
@@ -97,9 +97,9 @@ public class DatabaseGeneral:MonoBehaviour{
 	//游戏常规配置 获得float常量
 	public float get_game_general_data_float(string name)
 	{
-		string str = get_game_general_data(name);
+		string raw = get_game_general_data(name);
 		float val = 0.0f;
-		float.TryParse(str, out val);
+		float.TryParse(raw, out val);
 		return val;
 	}
 
@@ -787,7 +787,7 @@ public class DatabaseGeneral:MonoBehaviour{
 		if (info.Count> 0 && info[0].ltpid.Count > 0)
 		{
 			List<int> ltpid_arr = info[0].ltpid;
-			bool flag = false;
+			bool in_plan = false;
 			// Only the first sell plan row is considered, and only when its id and type match the
 			// arguments.
 			if (info[0].id == id && info[0].type == tp)
@@ -795,11 +795,11 @@ public class DatabaseGeneral:MonoBehaviour{
 				for (int j = 0; j < ltpid_arr.Count; j++)
 				{
 					if (ltpid == ltpid_arr[j])
-						flag = true;
+						in_plan = true;
 				}
 			}
 
-			if (flag)
+			if (in_plan)
 			{
 				List<cfg_general_plan> plan_arr = info[0].plan;
 				for (int i = 0; i < plan_arr.Count; i++)
