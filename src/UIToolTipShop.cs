@@ -214,10 +214,10 @@ public class UIToolTipShop : MonoBehaviour
 
 						// uint.MaxValue means "no limit", so the cap applies only when a real
 						// limit is returned.
-						uint flag = (uint)GameDataManager.playerFunData.GetItemLeftCanBuyCnt(_buyitemData, (int)_buyitemData.mktp);
-						if( flag != uint.MaxValue && _buyitemMax >= flag)
+						uint leftCanBuy = (uint)GameDataManager.playerFunData.GetItemLeftCanBuyCnt(_buyitemData, (int)_buyitemData.mktp);
+						if( leftCanBuy != uint.MaxValue && _buyitemMax >= leftCanBuy)
 						{
-							_buyitemMax = flag;
+							_buyitemMax = leftCanBuy;
 						}
 
 						// Keeps at least 1 so the quantity field never drops to 0 when funds are
@@ -266,10 +266,10 @@ public class UIToolTipShop : MonoBehaviour
 				_buyitemMax = (uint)(PlayerManager.characterInfo.lotexpt / _buyitemPrice);
 			}
 
-			uint flag = (uint)GameDataManager.playerFunData.GetItemLeftCanBuyCnt(_buyitemData, (int)_buyitemData.mktp);
-			if(flag != uint.MaxValue && _buyitemMax >= flag)
+			uint leftCanBuy = (uint)GameDataManager.playerFunData.GetItemLeftCanBuyCnt(_buyitemData, (int)_buyitemData.mktp);
+			if(leftCanBuy != uint.MaxValue && _buyitemMax >= leftCanBuy)
 			{
-				_buyitemMax = flag;
+				_buyitemMax = leftCanBuy;
 			}
 
 			if(_buyitemMax <= 0) _buyitemMax = 1u;
