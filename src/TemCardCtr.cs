@@ -92,7 +92,7 @@ public class TemCardCtr : MonoBehaviour
         #region 检查战队等级
         if (data.ContainsKey("needlvl2"))
         {
-            string str = SystemManager.database.GetLanguagePark("register_award", "t_LvlLimit");
+            string limitText = SystemManager.database.GetLanguagePark("register_award", "t_LvlLimit");
 
             // needlvl2 is either "carrlvl_lvl" or a plain "lvl". For example, "2_60" becomes
             // transfer stage 2 at level 60, and "60" becomes level 60 only.
@@ -110,14 +110,14 @@ public class TemCardCtr : MonoBehaviour
             }
 
 
-            string str2 = strArry.Length > 1 ? SystemManager.database.GetLanguagePark("transfer", "transfar_" + carrlvl) + lvl : lvl.ToString();
+            string requiredLevel = strArry.Length > 1 ? SystemManager.database.GetLanguagePark("transfer", "transfar_" + carrlvl) + lvl : lvl.ToString();
 
-            str = DebugTrace.Printf(str, new string[] { str2 });
+            limitText = DebugTrace.Printf(limitText, new string[] { requiredLevel });
             string colorStr = string.Empty;
             // An empty colour prefix means the requirement is met, and the red prefix marks it as
             // not met.
             colorStr = (UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level,  lvl, PlayerManager.characterInfo.carrlvl, carrlvl)) ? "" : "[d61414]";
-            GUIManager.pad_CopyMap.ShowSingleLvlLimit(colorStr + str, colorStr);
+            GUIManager.pad_CopyMap.ShowSingleLvlLimit(colorStr + limitText, colorStr);
         }
         #endregion
         // initStat: 1 is open, 0 is passed and 2 is locked. A state outside these three keeps 1,
