@@ -86,12 +86,12 @@ namespace Nordarix
 
         public List<uint> GetEnemyCIDList()
         {
-            List<uint> list = new List<uint>();
+            List<uint> cids = new List<uint>();
             foreach (EnemyInfo info in this.enemies)
             {
-                list.Add(info.entCID);
+                cids.Add(info.entCID);
             }
-            return list;
+            return cids;
         }
 
         /// <summary>
@@ -290,13 +290,13 @@ namespace Nordarix
                     {
                         for (int j = 0; j < hpchange.criatk.Count; j++)
                         {
-                            int num7 = (int) hpchange.criatk[j];
-                            HeadsDisplay.eNumType type2 = this.GetHudKind(num7);
-                            if ((num7 == 10) || (num7 == 13))
+                            int type = (int) hpchange.criatk[j];
+                            HeadsDisplay.eNumType hudKind = this.GetHudKind(type);
+                            if ((type == 10) || (type == 13))
                             {
                                 if (controller != null)
                                 {
-                                    HeadTextEffectManager.Instance.AddHeadTextByTargetID(controller.GUID, controller.ObType, 0, 0, false, type2);
+                                    HeadTextEffectManager.Instance.AddHeadTextByTargetID(controller.GUID, controller.ObType, 0, 0, false, hudKind);
                                 }
                             }
                         }
