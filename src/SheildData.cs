@@ -359,18 +359,18 @@ public class SheildData
     {
         string buf = string.Empty;
         // Requires _curData["cost"]; every path that stores _curData sets it.
-        int num = PlayerManager.bagPacks.GetItemCount((int)_curData["cost"]["id"]);
+        int haveCnt = PlayerManager.bagPacks.GetItemCount((int)_curData["cost"]["id"]);
         NeedCostTpid = _curData["cost"]["id"]._uint;
         string tmp = SystemManager.database.GetLanguagePark("itemurl", (string)_curData["cost"]["id"]);
         string color = string.Empty;
         // Red when the bag holds fewer than needed, green otherwise.
-        if (num < (int)_curData["cost"]["cnt"])
+        if (haveCnt < (int)_curData["cost"]["cnt"])
         {
             color = "[ba491d]";
         }
         else
             color = "[2a8c0c]";
-        buf = color + tmp + "(" + num + "/" + (string)_curData["cost"]["cnt"] + ")";
+        buf = color + tmp + "(" + haveCnt + "/" + (string)_curData["cost"]["cnt"] + ")";
 
         GUIManager.padSheild.setNeedItm(buf);
     }
@@ -381,8 +381,8 @@ public class SheildData
         if (_curData == null) OnShieldRes();
         if (_curData == null) return false;
         Variant itmdata = _curData["cost"];
-        int num = PlayerManager.bagPacks.GetItemCount((int)itmdata["id"]);
-        if (num >= (int)itmdata["cnt"]) return true;
+        int haveCnt = PlayerManager.bagPacks.GetItemCount((int)itmdata["id"]);
+        if (haveCnt >= (int)itmdata["cnt"]) return true;
         return false;
     }
 
