@@ -260,8 +260,8 @@ public class LoveTree : MonoBehaviour
         {
             var itemqual = CfgDatabase.svrItemConfig.get_item_conf((uint) tpid).GetInt("qual");
             string itemColor = UIUtility.GetItemColorbyQual(itemqual, false);
-            string num = (cnt <= 0) ? "0" : cnt.ToString();
-            TreeCostItem.text = UIUtility.CreatShowItemTIP((uint) tpid, string.Empty) + itemColor +"*"+ num +"[-]";
+            string cntText = (cnt <= 0) ? "0" : cnt.ToString();
+            TreeCostItem.text = UIUtility.CreatShowItemTIP((uint) tpid, string.Empty) + itemColor +"*"+ cntText +"[-]";
             var curHasCnt = PlayerManager.bagPacks.GetItemCount(tpid);
             HasCostLab.text = SystemManager.database.GetLanguagePark("compose", "marry_tree_1") + "[5bff2f]" + curHasCnt;
         }
