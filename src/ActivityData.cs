@@ -669,10 +669,10 @@ public class ActivityData
                 long te = data1.end_tm / 1000;
 
                 DateTime time_tb = APP.Instance.timer.ConvertIntDateTime(tb);
-                string str0 = UIUtility.strGetFormatTime(time_tb);
+                string startText = UIUtility.strGetFormatTime(time_tb);
                 DateTime time_te = APP.Instance.timer.ConvertIntDateTime(te);
-                string str1 = UIUtility.strGetFormatTime(time_te);
-                time_str.act_tm = DebugTrace.Printf(globalFormatStr, new string[] { str0, str1 });
+                string endText = UIUtility.strGetFormatTime(time_te);
+                time_str.act_tm = DebugTrace.Printf(globalFormatStr, new string[] { startText, endText });
             }
         }
         return time_str;
@@ -725,10 +725,10 @@ public class ActivityData
                 long te = data1.end_tm / 1000;
 
                 DateTime time_tb = APP.Instance.timer.ConvertIntDateTime(tb);
-                string str0 = UIUtility.strGetFormatTime(time_tb);
+                string startText = UIUtility.strGetFormatTime(time_tb);
                 DateTime time_te = APP.Instance.timer.ConvertIntDateTime(te);
-                string str1 = UIUtility.strGetFormatTime(time_te);
-                time_str.act_tm = DebugTrace.Printf(globalFormatStr, new string[] { str0, str1 });
+                string endText = UIUtility.strGetFormatTime(time_te);
+                time_str.act_tm = DebugTrace.Printf(globalFormatStr, new string[] { startText, endText });
             }
         }
         return time_str;
