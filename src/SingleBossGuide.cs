@@ -310,8 +310,8 @@ public class SingleBossGuide : MonoBehaviour
     {
         if (bagitems.Count < data.Count)
         {
-            int num = data.Count - bagitems.Count;
-            for (int i = 0; i < num; i++)
+            int missing = data.Count - bagitems.Count;
+            for (int i = 0; i < missing; i++)
             {
                 GuiBagItem bag = GuiBagItemTools.instance.CreateGuiBagItem(ItemParent.transform);
                 bagitems.Add(bag);
@@ -319,8 +319,7 @@ public class SingleBossGuide : MonoBehaviour
         }
         else if (bagitems.Count > data.Count)
         {
-            int a = data.Count;
-            for (int i = a; i < bagitems.Count; i++)
+            for (int i = data.Count; i < bagitems.Count; i++)
             {
                 bagitems[i].SetActive(false);
             }
@@ -341,8 +340,8 @@ public class SingleBossGuide : MonoBehaviour
     {
         if (bagitems.Count < data.Count)
         {
-            int num = data.Count - bagitems.Count;
-            for (int i = 0; i < num; i++)
+            int missing = data.Count - bagitems.Count;
+            for (int i = 0; i < missing; i++)
             {
                 GuiBagItem bag = GuiBagItemTools.instance.CreateGuiBagItem(ItemParent.transform);
                 bagitems.Add(bag);
@@ -644,9 +643,7 @@ public class TowerGuide : MonoBehaviour
 
     private string _setchapter(int chapter)
     {
-        string text = string.Empty;
-        text = SystemManager.database.GetLanguagePark("cloak", "need_town_lvl_" + chapter);
-        return text;
+        return SystemManager.database.GetLanguagePark("cloak", "need_town_lvl_" + chapter);
     }
 
     private void _setCurData(TowerInfo data)
