@@ -337,13 +337,13 @@ public class ClanWarGuide : MonoBehaviour
                     closeDoorTimer.gameObject.SetActive(true);
                 }
 
-                string str = UIUtility.get_time(tm, false, true);
-                if (str == String.Empty)
+                string timeText = UIUtility.get_time(tm, false, true);
+                if (timeText == String.Empty)
                 {
-                    str = "0";
+                    timeText = "0";
                 }
 
-                closeDoorTimer.text = str;
+                closeDoorTimer.text = timeText;
             }
         }
     }
@@ -381,8 +381,8 @@ public class ClanWarGuide : MonoBehaviour
                 delayDisableTip = 0;
             }
             // Key example: two kills on the defending side gives "2_2".
-            var str = UIUtility.tansformTxt("clanwarStepTips", curStepTipIndex.ToString() + "_" + mapside.ToString());//拿本地方信息
-            if (!string.IsNullOrEmpty(str))
+            var tipText = UIUtility.tansformTxt("clanwarStepTips", curStepTipIndex.ToString() + "_" + mapside.ToString());//拿本地方信息
+            if (!string.IsNullOrEmpty(tipText))
             {
                 if (!stepTipLable.gameObject.activeSelf)
                 {
@@ -397,7 +397,7 @@ public class ClanWarGuide : MonoBehaviour
                     }
                 }
 
-                stepTipLable.text = str;
+                stepTipLable.text = tipText;
             }
 
         }
@@ -432,17 +432,17 @@ public class ClanWarGuide : MonoBehaviour
     public void GoToDoor()//跳转下一关
     {
         uint key = GUIManager.CopyGuidePanel._getCurMap();
-        string str = this.tragetLabel.text;
+        string target = this.tragetLabel.text;
         // Takes the text between "[url=" and the next "]" in the objective label, and passes it to
         // the link handler.
-        if (str.IndexOf("[url=") > -1)
+        if (target.IndexOf("[url=") > -1)
         {
-            int index = str.IndexOf("[url=") + 5;
-            int end = str.IndexOf("]", index);
+            int index = target.IndexOf("[url=") + 5;
+            int end = target.IndexOf("]", index);
             if (end > index)
             {
-                string str00 = str.Substring(index, end - index);
-                UrlTrigger.Linkfun(str00);
+                string link = target.Substring(index, end - index);
+                UrlTrigger.Linkfun(link);
             }
         }
     }
