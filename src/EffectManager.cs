@@ -167,10 +167,10 @@ public class EffectManager : PadBase
 					}
 				};
 			}
-			int num;
-			if (dpr.TryGetValue(effectName, out num))
+			int effectIndex;
+			if (dpr.TryGetValue(effectName, out effectIndex))
 			{
-				switch (num)
+				switch (effectIndex)
 				{
 				case 0:
 					return "renwuwancheng";
@@ -353,8 +353,7 @@ public class EffectManager : PadBase
 		// Burst starts at zero scale and grows to full in 0.1s while the camp sprite fades out
 		// over 0.2s.
 		this.BombObj.transform.localScale = Vector3.zero;
-		UISprite component = this.BombObj.GetComponent<UISprite>();
-		component.alpha = 0.4f;
+		this.BombObj.GetComponent<UISprite>().alpha = 0.4f;
 		TweenAlpha.Begin(this.UseObj, 0.2f, 0f);
 		TweenScale.Begin(this.BombObj, 0.1f, Vector3.one);
 		TweenAlpha.Begin(this.BombObj, 0.1f, 1f);
