@@ -888,12 +888,12 @@ public class PlayerFunData
         bool hasGet = false;
         for (int i = 0; i < bdndArr.Count; i++)
         {
-            msg_noretbndyb obj = bdndArr[i];
+            msg_noretbndyb tier = bdndArr[i];
             // A tier counts as claimable when its bndyb is still non-zero and the player's level
             // has reached that tier's level.
-            if (obj.bndyb != 0)
+            if (tier.bndyb != 0)
             {
-                if (obj.level <= PlayerManager.characterInfo.level)
+                if (tier.level <= PlayerManager.characterInfo.level)
                 {
                     hasGet = true;
                 }
@@ -2833,12 +2833,12 @@ public class PlayerFunData
             {
                 for (int i = 0; i < AllTargetDatas.LoginDataRes.loginawd.day.Count; i++)
                 {
-                    msg_seven_day_res obj = AllTargetDatas.LoginDataRes.loginawd.day[i];
+                    msg_seven_day_res day = AllTargetDatas.LoginDataRes.loginawd.day[i];
                     // A one-day entry has equal open and close days. Here opregtm in the reply
                     // carries the day index used as the allDayData key.
-                    if (obj.opregtm == obj.clregtm && obj.clregtm == msg.opregtm)
+                    if (day.opregtm == day.clregtm && day.clregtm == msg.opregtm)
                     {
-                        obj.flag = msg.flag;
+                        day.flag = msg.flag;
                         GUIManager.Pad_SevenTarget.RefreshDayLoginAwd(msg.opregtm, AllTargetDatas.LoginData.allDayData[msg.opregtm][0], AllTargetDatas.LoginDataRes.loginawd);
                         break;
                     }
@@ -2859,13 +2859,13 @@ public class PlayerFunData
             {
                 for (int i = 0; i < AllTargetDatas.LoginDataRes.loginawd.target.Count; i++)
                 {
-                    msg_seven_target obj = AllTargetDatas.LoginDataRes.loginawd.target[i];
-                    for (int j = 0; j < obj.res.Count; j++)
+                    msg_seven_target target = AllTargetDatas.LoginDataRes.loginawd.target[i];
+                    for (int j = 0; j < target.res.Count; j++)
                     {
-                        if (obj.res[j].tp == tp && obj.res[j].equal == equal && obj.res[j].par.split("_")[0] == par)
+                        if (target.res[j].tp == tp && target.res[j].equal == equal && target.res[j].par.split("_")[0] == par)
                         {
 
-                            obj.res[j].flag = flag;
+                            target.res[j].flag = flag;
                             GUIManager.Pad_SevenTarget.RefreshTargetAwd(AllTargetDatas.LoginData.allDayData, AllTargetDatas.LoginDataRes.loginawd, tp, equal, par);
                             return;
                         }
@@ -2879,15 +2879,15 @@ public class PlayerFunData
             {
                 for (int i = 0; i < AllTargetDatas.LoginDataRes.loginawd.market.Count; i++)
                 {
-                    msg_seven_market obj = AllTargetDatas.LoginDataRes.loginawd.market[i];
-                    if (obj.opregtm == msg.opregtm)
+                    msg_seven_market market = AllTargetDatas.LoginDataRes.loginawd.market[i];
+                    if (market.opregtm == msg.opregtm)
                     {
-                        for (int j = 0; j < obj.gear.Count; j++)
+                        for (int j = 0; j < market.gear.Count; j++)
                         {
-                            if (obj.gear[j].gear_idx == msg.gear_idx)
+                            if (market.gear[j].gear_idx == msg.gear_idx)
                             {
 
-                                obj.gear[j].buycnt = msg.buycnt;
+                                market.gear[j].buycnt = msg.buycnt;
                                 GUIManager.Pad_SevenTarget.RefreshMarkLoginAwd(msg.opregtm, AllTargetDatas.LoginData.allDayData[msg.opregtm][3], AllTargetDatas.LoginDataRes.loginawd, msg.gear_idx);
                                 return;
                             }
@@ -2902,14 +2902,14 @@ public class PlayerFunData
             {
                 for (int i = 0; i < AllTargetDatas.LoginDataRes.loginawd.recharge.Count; i++)
                 {
-                    msg_seven_recharge obj = AllTargetDatas.LoginDataRes.loginawd.recharge[i];
-                    if (obj.opregtm == obj.clregtm && obj.clregtm == msg.opregtm)
+                    msg_seven_recharge recharge = AllTargetDatas.LoginDataRes.loginawd.recharge[i];
+                    if (recharge.opregtm == recharge.clregtm && recharge.clregtm == msg.opregtm)
                     {
-                        for (int j = 0; j < obj.grade.Count; j++)
+                        for (int j = 0; j < recharge.grade.Count; j++)
                         {
-                            if (obj.grade[j].idx == msg.idx)
+                            if (recharge.grade[j].idx == msg.idx)
                             {
-                                obj.grade[j].flag = msg.flag;
+                                recharge.grade[j].flag = msg.flag;
                                 GUIManager.Pad_SevenTarget.RefreshRechargeLoginAwd(msg.opregtm, AllTargetDatas.LoginData.allDayData[msg.opregtm][0], AllTargetDatas.LoginDataRes.loginawd, (int)msg.idx);
                                 return;
                             }
@@ -2928,8 +2928,8 @@ public class PlayerFunData
                 // the first match.
                 for (int j = 0; j < msg.send.Count; j++)
                 {
-                    msg_seven_monInfo objs = msg.send[j];
-                    string ltarid = objs.ltarid;
+                    msg_seven_monInfo monInfo = msg.send[j];
+                    string ltarid = monInfo.ltarid;
                     string[] strs = ltarid.split("_");
                     uint tp = Convert.ToUInt32(strs[0]);
                     uint equal = Convert.ToUInt32(strs[1]);
@@ -2937,13 +2937,13 @@ public class PlayerFunData
 
                     for (int i = 0; i < AllTargetDatas.LoginDataRes.loginawd.target.Count; i++)
                     {
-                        msg_seven_target obj = AllTargetDatas.LoginDataRes.loginawd.target[i];
-                        for (int z = 0; z < obj.res.Count; z++)
+                        msg_seven_target target = AllTargetDatas.LoginDataRes.loginawd.target[i];
+                        for (int z = 0; z < target.res.Count; z++)
                         {
-                            msg_seven_target_res tobj = obj.res[z];
-                            if (tobj.tp == tp && tobj.equal == equal && tobj.par.split("_")[0] == par)
+                            msg_seven_target_res targetRes = target.res[z];
+                            if (targetRes.tp == tp && targetRes.equal == equal && targetRes.par.split("_")[0] == par)
                             {
-                                tobj.con = objs.con;
+                                targetRes.con = monInfo.con;
 
                                 GUIManager.Pad_SevenTarget.RefreshTargetAwd(AllTargetDatas.LoginData.allDayData, AllTargetDatas.LoginDataRes.loginawd, tp, equal, par);
                             }
@@ -2961,10 +2961,10 @@ public class PlayerFunData
                 // main goal matches.
                 for (int i = 0; i < AllTargetDatas.LoginDataRes.loginawd_goal.goal.Count; i++)
                 {
-                    msg_seven_goal_res obj = AllTargetDatas.LoginDataRes.loginawd_goal.goal[i];
-                    if (obj.equal == msg.equal)
+                    msg_seven_goal_res goal = AllTargetDatas.LoginDataRes.loginawd_goal.goal[i];
+                    if (goal.equal == msg.equal)
                     {
-                        obj.flag = msg.flag;
+                        goal.flag = msg.flag;
                         GUIManager.Pad_SevenTarget.RefreshGoals();
                         hasM = true;
                         break;
@@ -2975,10 +2975,10 @@ public class PlayerFunData
 
                 for (int i = 0; i < AllTargetDatas.LoginDataRes.loginawd_goal.ugoal.Count; i++)
                 {
-                    msg_seven_goal_res obj = AllTargetDatas.LoginDataRes.loginawd_goal.ugoal[i];
-                    if (obj.equal == msg.equal)
+                    msg_seven_goal_res goal = AllTargetDatas.LoginDataRes.loginawd_goal.ugoal[i];
+                    if (goal.equal == msg.equal)
                     {
-                        obj.flag = msg.flag;
+                        goal.flag = msg.flag;
                         GUIManager.Pad_SevenTarget.RefreshGoals();
                         break;
                     }
@@ -3150,8 +3150,8 @@ public class PlayerFunData
         bool canSet = false;
         for (int i = 0; i < AllTargetDatas.LoginDataRes.loginawd.day.Count; i++)
         {
-            msg_seven_day_res obj = AllTargetDatas.LoginDataRes.loginawd.day[i];
-            if (obj.clregtm >= curDayIndex && curDayIndex >= obj.opregtm && obj.flag == 0)
+            msg_seven_day_res day = AllTargetDatas.LoginDataRes.loginawd.day[i];
+            if (day.clregtm >= curDayIndex && curDayIndex >= day.opregtm && day.flag == 0)
             {
                 canSet = true;
             }
