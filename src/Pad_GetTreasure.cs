@@ -1379,7 +1379,7 @@ public class Pad_GetTreasure : PadBase
     /// <returns></returns>
     protected string _setLevelNeed(int ltpid)
     {
-        string text = string.Empty;
+        string needText = string.Empty;
         cfg_general_level_share gdata = CfgDatabase.svrGeneralConfig.GetLevelShare((uint)ltpid);
         msg_lvlshare msgshare = GameDataManager.levelData.GetLvlShareByTp((uint)ltpid);
 
@@ -1388,7 +1388,7 @@ public class Pad_GetTreasure : PadBase
         {
             // A count of zero or less is shown in red.
             var have = msgshare.cntleft > 0 ? msgshare.cntleft.ToString() : "[ff0000]" + msgshare.cntleft.ToString();
-            text += DebugTrace.Printf(strcomm, new string[] {have});
+            needText += DebugTrace.Printf(strcomm, new string[] {have});
             // The effect and red dot show while entries remain; the page 4 zone never shows the
             // effect.
             Effect.SetActive(msgshare.cntleft != 0);
@@ -1408,7 +1408,7 @@ public class Pad_GetTreasure : PadBase
             // Without live share data, the configured daily repeat count is shown as the remaining
             // count.
             string r = gdata.dailyrep > 0 ? gdata.dailyrep.ToString() : "[ff0000]" + gdata.dailyrep.ToString();
-            text += DebugTrace.Printf(strcomm, new string[] { r });
+            needText += DebugTrace.Printf(strcomm, new string[] { r });
             Effect.SetActive(true);
             if (_pageIdx == 1)
             {
@@ -1420,7 +1420,7 @@ public class Pad_GetTreasure : PadBase
             }
             checkRed = true;
         }
-        return text;
+        return needText;
     }
 
     private string _setCondition(int tpid, int cnt)
@@ -1438,8 +1438,7 @@ public class Pad_GetTreasure : PadBase
 
     private void _setSingleLvlAwd(cfg_level_lvl data, int lv)
     {
-        Variant list = GameDataManager.levelData.GetItems(data.tpid, lv);
-        NeutralMapDownData = list;
+        NeutralMapDownData = GameDataManager.levelData.GetItems(data.tpid, lv);
     }
 
     //重置页面数据
@@ -1462,23 +1461,23 @@ public class Pad_GetTreasure : PadBase
 
     protected List<boss_spawn> getWorldBossArr(List<boss_spawn> bossArr)
     {
-        var list = new List<boss_spawn>();
+        var worldBosses = new List<boss_spawn>();
         for (int i = 0; i < bossArr.Count; i++)
         {
             boss_spawn waitCheck = bossArr[i];
-            int flag = isWorldBoss(waitCheck);
-            if (flag == -1)
+            int mapIndex = isWorldBoss(waitCheck);
+            if (mapIndex == -1)
             {
                 continue;
             }
             // The world map index is kept in idx so the sort can use it.
-            waitCheck.idx = (uint)flag;
-            list.Add(waitCheck);
+            waitCheck.idx = (uint)mapIndex;
+            worldBosses.Add(waitCheck);
         }
         // Bosses are ordered by the index of their map in the world map list; bosses whose map is
         // not in that list were skipped with -1.
-        list.Sort((small, big) => small.idx.CompareTo(big.idx));
-        return list;
+        worldBosses.Sort((small, big) => small.idx.CompareTo(big.idx));
+        return worldBosses;
     }
 
     protected int isWorldBoss(boss_spawn mon)
@@ -1661,7 +1660,7 @@ public class Pad_GetTreasure : PadBase
                 vo["select"] = false;
                 temp.Add(vo);
             }
-            bool flag = true;
+            bool searching = true;
             if (temp.Count > 0)
             {
                 int composeTpid = getComposeItemId();
@@ -1672,7 +1671,7 @@ public class Pad_GetTreasure : PadBase
                     for (int i = 0; i < temp.Count; i++)
                     {
                         // Stops at the first match, so at most one row is selected.
-                        if (!flag)
+                        if (!searching)
                         {
                             break;
                         }
@@ -1683,7 +1682,7 @@ public class Pad_GetTreasure : PadBase
                             if (it.GetInt("tpid") == composeTpid)
                             {
                                 temp[i]["select"] = true;
-                                flag = false;
+                                searching = false;
                                 break;
                             }
                         }
@@ -1948,19 +1947,19 @@ public class Pad_GetTreasure : PadBase
     public void clkVipBuy()
     {
 
-        String text = string.Empty;
+        String notice = string.Empty;
         var cntInfo = GameDataManager.playerEnterData.GetLevelCntInfo((uint)_curLvlData.tpid, 1);
         // Extra entries can only be bought once free entries are used up and purchases remain.
         if (cntInfo["free_cnt"]._int32 > 0)
         {
-            text = SystemManager.database.GetLanguagePark("scriptenter", "nobuy");
-            UIToolTipManager.Instance.ShowPopTipMessage(text, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+            notice = SystemManager.database.GetLanguagePark("scriptenter", "nobuy");
+            UIToolTipManager.Instance.ShowPopTipMessage(notice, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
             return;
         }
         if (cntInfo["buy_cnt"]._int32 <= 0)
         {
-            text = SystemManager.database.GetLanguagePark("scriptenter", "nobuycnt");
-            UIToolTipManager.Instance.ShowPopTipMessage(text, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+            notice = SystemManager.database.GetLanguagePark("scriptenter", "nobuycnt");
+            UIToolTipManager.Instance.ShowPopTipMessage(notice, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
             return;
         }
 
@@ -2071,22 +2070,21 @@ public class Pad_GetTreasure : PadBase
     {
         LastText.text = _setMultiLvlInfo();
 
-        Variant list = GameDataManager.levelData.GetItems(SinisterDataLtpid, 1);
+        Variant awards = GameDataManager.levelData.GetItems(SinisterDataLtpid, 1);
 
-        if (list == null)
+        if (awards == null)
         {
             return;
         }
 
-        var d = list;
-        int itemsLength = list.Length;
+        int itemsLength = awards.Length;
 
         for (int i = 0; i < NeatralMapAwards.Length; i++)
         {
             if (i < itemsLength)
             {
                 NeatralMapAwards[i].gameObject.SetActive(true);
-                NeatralMapAwards[i].SetValue(list._arr[i]["id"]._int);
+                NeatralMapAwards[i].SetValue(awards._arr[i]["id"]._int);
             }
             else
             {
