@@ -2336,14 +2336,14 @@ public class Pad_CopyMap : PadBase
     /// </summary>
     public void EnterCopyMap()
     {
-        Variant variant = getLvlCntInfo((uint)_lvlData.tpid);
+        Variant cntInfo = getLvlCntInfo((uint)_lvlData.tpid);
         if (TorP == 0)
         {
             PadBase.cachePb = null;
             PadBase.callback = null;            
-            if (variant.ContainsKey("free_cnt") && variant["free_cnt"]._int <= 0)
+            if (cntInfo.ContainsKey("free_cnt") && cntInfo["free_cnt"]._int <= 0)
             {
-                if (variant.ContainsKey("buy_cnt") && variant["buy_cnt"]._int > 0)
+                if (cntInfo.ContainsKey("buy_cnt") && cntInfo["buy_cnt"]._int > 0)
                 {
                     clkVipBuy();
                 }
@@ -2720,27 +2720,27 @@ public class Pad_CopyMap : PadBase
     /// </summary>
     public void clkVipBuy()
     {
-        string str = string.Empty;
+        string notice = string.Empty;
         Variant lvlCnt = getLvlCntInfo((uint)_lvlData.tpid);
         if (lvlCnt["free_cnt"]._int > 0)
         {
-            str = SystemManager.database.GetLanguagePark("scriptenter", "nobuy");
-            UIToolTipManager.Instance.ShowPopTipMessage(str, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+            notice = SystemManager.database.GetLanguagePark("scriptenter", "nobuy");
+            UIToolTipManager.Instance.ShowPopTipMessage(notice, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
         }
         else
             if (lvlCnt["buy_cnt"]._int <= 0)
             {
                 if (PlayerManager.characterInfo.vip > 0u)
                 {
-                    str = SystemManager.database.GetLanguagePark("scriptenter", "nobuycnt");
-                    UIToolTipManager.Instance.ShowPopTipMessage(str, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+                    notice = SystemManager.database.GetLanguagePark("scriptenter", "nobuycnt");
+                    UIToolTipManager.Instance.ShowPopTipMessage(notice, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
                 }
                 else
                 {
                     // 弹提示
-                    str = SystemManager.database.GetLanguagePark("scriptenter", "notbecomeVip");
+                    notice = SystemManager.database.GetLanguagePark("scriptenter", "notbecomeVip");
                     string sureBtn = SystemManager.database.GetLanguagePark("addpoint", "know_becomevip");
-                    UIToolTipManager.Instance.ShowDialogTip(str, GUIManager.MainGUIPanel.OnClickVip, null, true, sureBtn);
+                    UIToolTipManager.Instance.ShowDialogTip(notice, GUIManager.MainGUIPanel.OnClickVip, null, true, sureBtn);
                 }
             }
             else
@@ -2856,8 +2856,8 @@ public class Pad_CopyMap : PadBase
     /// </summary>
     public void TextureClick(GameObject obj)
     {
-        int tempText = Convert.ToInt32(obj.name);
-        if (tempText == CurrentType)
+        int clickedType = Convert.ToInt32(obj.name);
+        if (clickedType == CurrentType)
         {
             if (!UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, needLevel[CurrentType], PlayerManager.characterInfo.carrlvl, needCarrlvl[CurrentType]))
             {
@@ -2877,18 +2877,18 @@ public class Pad_CopyMap : PadBase
             // passes optm.
             if (openServer.optm != 0 && openServer.optm >= SystemManager.database.GetServerDays())
             {
-                string str;
+                string needText;
                 if (needLevel[CurrentType] == 0)
                 {
-                    str = SystemManager.database.GetLanguagePark("transfer", "transfar_" + needCarrlvl[CurrentType]) + SystemManager.database.GetLanguagePark("newpanel", "bagpad38");
+                    needText = SystemManager.database.GetLanguagePark("transfer", "transfar_" + needCarrlvl[CurrentType]) + SystemManager.database.GetLanguagePark("newpanel", "bagpad38");
                 }
                 else
                 {
-                    str = SystemManager.database.GetLanguagePark("singlelvl", "levelstr");
-                    str = DebugTrace.Printf(str, needLevel[CurrentType].ToString());
+                    needText = SystemManager.database.GetLanguagePark("singlelvl", "levelstr");
+                    needText = DebugTrace.Printf(needText, needLevel[CurrentType].ToString());
                 }
-                string str2 = DebugTrace.Printf(SystemManager.database.GetLanguagePark("singlelvl", "optmstr"), (openServer.optm + 1) + "");
-                UIToolTipManager.Instance.ShowPopTipMessage(str2 + str, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+                string openText = DebugTrace.Printf(SystemManager.database.GetLanguagePark("singlelvl", "optmstr"), (openServer.optm + 1) + "");
+                UIToolTipManager.Instance.ShowPopTipMessage(openText + needText, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
                 return;
             }
             isFirst = false;
@@ -2903,14 +2903,14 @@ public class Pad_CopyMap : PadBase
             // is cleared. In team layout only the new card is highlighted.
             if (Cards[1].cPanel.transform.parent == CopyScrollObj.transform)
             {
-                ToggleCenterEff(tempText, true);
+                ToggleCenterEff(clickedType, true);
                 ToggleCenterEff(CurrentType, false);
-                CurrentType = tempText;
+                CurrentType = clickedType;
             }
             else
             {
-                ToggleCenterEff(tempText, true);
-                CurrentType = tempText;
+                ToggleCenterEff(clickedType, true);
+                CurrentType = clickedType;
             }
         }
 
@@ -3902,19 +3902,19 @@ public class Pad_CopyMap : PadBase
         {
             return null;
         }
-        int num = 8;
+        int chapterIndex = 8;
         Variant item = new Variant();
         int maxLen = cfg_chapter.Count - 1;
         List<Variant> rslts = new List<Variant>();
-        for (; num >= 0; num--)
+        for (; chapterIndex >= 0; chapterIndex--)
         {
-            item = cfg_root_base.ObjToVariant(cfg_chapter[num], string.Empty, false);
+            item = cfg_root_base.ObjToVariant(cfg_chapter[chapterIndex], string.Empty, false);
             List<cfg_level_lvlmis> curchapter = CfgDatabase.svrLevelConfig.get_levelmis_byChapter(item["id"]._uint);
             item["cur"] = false;
             item["pass"] = false;
             item["floor"] = curchapter.Count + 1;
             item["maxfloor"] = curchapter.Count;
-            item["cahpter"] = num + 1;
+            item["cahpter"] = chapterIndex + 1;
             item["curCha"] = _curChapter;
             item["maxcnt"] = _reset_cnt + _can_buy_reset_cnt;
             if (item["id"]._int32 == _curChapter)
@@ -3946,11 +3946,11 @@ public class Pad_CopyMap : PadBase
             uint ownYSCount = PlayerManager.characterInfo.yb;
             // The price tier is indexed by purchases already made (cap minus remaining).
             int restime = CfgDatabase.svrGeneralConfig.Get_buyLvlmis_reset_maxcnt() - _can_buy_reset_cnt;
-            string str;
+            string notice;
             if (_can_buy_reset_cnt <= 0)
             {
-                str = SystemManager.database.GetLanguagePark("lan_panel", "copymap19");
-                UIToolTipManager.Instance.ShowDialogTip(str, null, null, true);
+                notice = SystemManager.database.GetLanguagePark("lan_panel", "copymap19");
+                UIToolTipManager.Instance.ShowDialogTip(notice, null, null, true);
                 return;
             }
             if (restime < 0)
@@ -4164,9 +4164,9 @@ public class Pad_CopyMap : PadBase
     void TeamDataRefresh()
     {
         string TeamStr = SystemManager.database.GetLanguagePark("teampCopy", "teamLab");
-        int num = GameDataManager.teamData.TeamPlayNum();
+        int memberCount = GameDataManager.teamData.TeamPlayNum();
         string cnt = string.Empty;
-        if (num >= 3)
+        if (memberCount >= 3)
         {
             cnt = "00FF00";
         }
@@ -4174,7 +4174,7 @@ public class Pad_CopyMap : PadBase
         {
             cnt = "FF0000";
         }
-        teamLab.text = DebugTrace.Printf(TeamStr, cnt, num.ToString());
+        teamLab.text = DebugTrace.Printf(TeamStr, cnt, memberCount.ToString());
     }
 
     /// <summary>
