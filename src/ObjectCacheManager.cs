@@ -439,10 +439,10 @@ public class ObjectCacheManager : MonoBehaviour
             yield break;
         }
         
-        GameObject obj = null;
+        GameObject loaded = null;
         try
         {
-            obj = loadInfo.objInst as GameObject;
+            loaded = loadInfo.objInst as GameObject;
         }
         catch (Exception ex)
         {
@@ -450,14 +450,14 @@ public class ObjectCacheManager : MonoBehaviour
             Debug.LogError(errmsg);
         }
 
-        if (obj == null)
+        if (loaded == null)
         {
             cachingObjNum -= num;
             yield break;
         }
         if (cacheMgrTrans != null)
         {
-            obj.transform.parent = cacheMgrTrans;
+            loaded.transform.parent = cacheMgrTrans;
         }
 
         GameObject instance = null;
@@ -468,7 +468,7 @@ public class ObjectCacheManager : MonoBehaviour
         {
             try
             {
-                instance = GameObject.Instantiate(obj);
+                instance = GameObject.Instantiate(loaded);
                 // An implicit Unity bool conversion is used here, so destroyed objects count as
                 // false.
                 if ((bool)instance)
@@ -491,7 +491,7 @@ public class ObjectCacheManager : MonoBehaviour
             }
         }
 
-        instance = obj;
+        instance = loaded;
 
         if ((bool)instance)
         {
@@ -515,7 +515,7 @@ public class ObjectCacheManager : MonoBehaviour
 		// Unlike particles, models reserve their pending count here inside the coroutine. Particle
 		// callers add num themselves before starting the coroutine.
 		cachingObjNum += num;
-        GameObject obj = null;
+        GameObject loaded = null;
         
         var isdespawn = true;
        
@@ -537,17 +537,17 @@ public class ObjectCacheManager : MonoBehaviour
             yield break;
         }
 
-        obj = loadInfo.objInst as GameObject;
+        loaded = loadInfo.objInst as GameObject;
         loadInfo = null;
 
-        if (obj == null)
+        if (loaded == null)
         {
             cachingObjNum -= num;
             yield break;
         }
         if (cacheMgrTrans != null)
         {
-            obj.transform.parent = cacheMgrTrans;
+            loaded.transform.parent = cacheMgrTrans;
         }
 
         GameObject instance = null;
@@ -555,7 +555,7 @@ public class ObjectCacheManager : MonoBehaviour
         {
             try
             {
-                instance = GameObject.Instantiate(obj);
+                instance = GameObject.Instantiate(loaded);
                 if (instance != null)
                 {
                     instance.transform.parent = cacheMgrTrans;
@@ -569,7 +569,7 @@ public class ObjectCacheManager : MonoBehaviour
 			}
         }
 
-        instance = obj;
+        instance = loaded;
 
         if ((bool)instance)
         {
@@ -1182,8 +1182,7 @@ public class ObjectCacheManager : MonoBehaviour
                         return cache.obj;
                     }
 
-                    GameObject obj = GameObject.Instantiate(cache.obj);
-                    return obj;
+                    return GameObject.Instantiate(cache.obj);
                 }
             }
         }
