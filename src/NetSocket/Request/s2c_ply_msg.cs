@@ -1354,18 +1354,18 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_noretbndyb nretyb2 = new msg_noretbndyb();
+                                        msg_noretbndyb nretyb = new msg_noretbndyb();
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            nretyb2.id = buff.read_uint(6);
+                                            nretyb.id = buff.read_uint(6);
                                         }
-                                        nretyb2.level = buff.read_uint(16);
+                                        nretyb.level = buff.read_uint(16);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            nretyb2.carrlvl = buff.read_uint(5);
+                                            nretyb.carrlvl = buff.read_uint(5);
                                         }
-                                        nretyb2.bndyb = buff.read_uint(32);
-                                        this.noretbndyb.Add(nretyb2);
+                                        nretyb.bndyb = buff.read_uint(32);
+                                        this.noretbndyb.Add(nretyb);
                                         y++;
                                     }
                                 }
@@ -1534,11 +1534,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        BaseItemInfo baseItemInfo2 = new BaseItemInfo();
-                                        baseItemInfo2.id = buff.read_uint(32);
-                                        baseItemInfo2.tpid = buff.read_uint(16);
-                                        baseItemInfo2.bnd = buff.read_bool();
-                                        this.offline_robot_ncitems.Add(baseItemInfo2);
+                                        BaseItemInfo ncItem = new BaseItemInfo();
+                                        ncItem.id = buff.read_uint(32);
+                                        ncItem.tpid = buff.read_uint(16);
+                                        ncItem.bnd = buff.read_bool();
+                                        this.offline_robot_ncitems.Add(ncItem);
                                         y++;
                                     }
                                 }
@@ -1549,11 +1549,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        BaseItemInfo baseItemInfo3 = new BaseItemInfo();
-                                        baseItemInfo3.id = buff.read_uint(32);
-                                        baseItemInfo3.tpid = buff.read_uint(16);
-                                        baseItemInfo3.bnd = buff.read_bool();
-                                        this.offline_robot_eqpitems.Add(baseItemInfo3);
+                                        BaseItemInfo eqpItem = new BaseItemInfo();
+                                        eqpItem.id = buff.read_uint(32);
+                                        eqpItem.tpid = buff.read_uint(16);
+                                        eqpItem.bnd = buff.read_bool();
+                                        this.offline_robot_eqpitems.Add(eqpItem);
                                         y++;
                                     }
                                 }
@@ -1890,11 +1890,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        monC monC2 = new monC();
-                                        monC2.mon_id = buff.read_uint(16);
-                                        monC2.mon_iid = buff.read_uint(16);
-                                        monC2.hp_per = buff.read_uint(32);
-                                        this.mons.Add(monC2);
+                                        monC mon = new monC();
+                                        mon.mon_id = buff.read_uint(16);
+                                        mon.mon_iid = buff.read_uint(16);
+                                        mon.hp_per = buff.read_uint(32);
+                                        this.mons.Add(mon);
                                         y++;
                                     }
                                 }
@@ -1948,10 +1948,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        sell sell2 = new sell();
-                                        sell2.tpid = buff.read_uint(16);
-                                        sell2.left_cnt = buff.read_uint(10);
-                                        this.sell[sell2.tpid] = sell2;
+                                        sell sellItem = new sell();
+                                        sellItem.tpid = buff.read_uint(16);
+                                        sellItem.left_cnt = buff.read_uint(10);
+                                        this.sell[sellItem.tpid] = sellItem;
                                         y++;
                                     }
                                 }
@@ -1962,10 +1962,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        sell sell3 = new sell();
-                                        sell3.tpid = buff.read_uint(16);
-                                        sell3.left_cnt = buff.read_uint(10);
-                                        this.clan[sell3.tpid] = sell3;
+                                        sell clanItem = new sell();
+                                        clanItem.tpid = buff.read_uint(16);
+                                        clanItem.left_cnt = buff.read_uint(10);
+                                        this.clan[clanItem.tpid] = clanItem;
                                         y++;
                                     }
                                 }
@@ -1976,10 +1976,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        sell sell4 = new sell();
-                                        sell4.tpid = buff.read_uint(16);
-                                        sell4.left_cnt = buff.read_uint(10);
-                                        this.hsell[sell4.tpid] = sell4;
+                                        sell hsellItem = new sell();
+                                        hsellItem.tpid = buff.read_uint(16);
+                                        hsellItem.left_cnt = buff.read_uint(10);
+                                        this.hsell[hsellItem.tpid] = hsellItem;
                                         y++;
                                     }
                                 }
@@ -2093,10 +2093,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        trade_to_cnt_data trade_to_cnt_data2 = new trade_to_cnt_data();
-                                        trade_to_cnt_data2.tpid = buff.read_uint(16);
-                                        trade_to_cnt_data2.can_trade_cnt = buff.read_uint(10);
-                                        this.other_trade_to_self_cnt_data.Add(trade_to_cnt_data2);
+                                        trade_to_cnt_data otherToSelf = new trade_to_cnt_data();
+                                        otherToSelf.tpid = buff.read_uint(16);
+                                        otherToSelf.can_trade_cnt = buff.read_uint(10);
+                                        this.other_trade_to_self_cnt_data.Add(otherToSelf);
                                         y++;
                                     }
                                 }
@@ -2406,10 +2406,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        trade_to_cnt_data trade_to_cnt_data2 = new trade_to_cnt_data();
-                                        trade_to_cnt_data2.tpid = buff.read_uint(16);
-                                        trade_to_cnt_data2.can_trade_cnt = buff.read_uint(10);
-                                        this.other_trade_to_self_cnt_data.Add(trade_to_cnt_data2);
+                                        trade_to_cnt_data otherToSelf = new trade_to_cnt_data();
+                                        otherToSelf.tpid = buff.read_uint(16);
+                                        otherToSelf.can_trade_cnt = buff.read_uint(10);
+                                        this.other_trade_to_self_cnt_data.Add(otherToSelf);
                                         y++;
                                     }
                                 }
@@ -2495,10 +2495,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_itm msg_itm2 = new msg_itm();
-                                        msg_itm2.id = buff.read_uint(16);
-                                        msg_itm2.cnt = buff.read_uint(12);
-                                        this.itms.Add(msg_itm2);
+                                        msg_itm itm = new msg_itm();
+                                        itm.id = buff.read_uint(16);
+                                        itm.cnt = buff.read_uint(12);
+                                        this.itms.Add(itm);
                                         y++;
                                     }
                                 }
@@ -2509,9 +2509,9 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_eqp msg_eqp2 = new msg_eqp();
-                                        msg_eqp2.id = buff.read_uint(16);
-                                        this.eqp.Add(msg_eqp2);
+                                        msg_eqp eqp = new msg_eqp();
+                                        eqp.id = buff.read_uint(16);
+                                        this.eqp.Add(eqp);
                                         y++;
                                     }
                                 }
@@ -2541,10 +2541,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_itm msg_itm3 = new msg_itm();
-                                        msg_itm3.id = buff.read_uint(16);
-                                        msg_itm3.cnt = buff.read_uint(12);
-                                        this.itms.Add(msg_itm3);
+                                        msg_itm itm = new msg_itm();
+                                        itm.id = buff.read_uint(16);
+                                        itm.cnt = buff.read_uint(12);
+                                        this.itms.Add(itm);
                                         y++;
                                     }
                                 }
@@ -2668,10 +2668,10 @@ namespace NetSocket.Request
                                             z = 0;
                                             while (z < x)
                                             {
-                                                BaseItemInfo baseItemInfo4 = new BaseItemInfo();
-                                                baseItemInfo4.id = buff.read_uint(16);
-                                                baseItemInfo4.cnt = buff.read_uint(12);
-                                                msg_richmanlog.itm.Add(baseItemInfo4);
+                                                BaseItemInfo logItm = new BaseItemInfo();
+                                                logItm.id = buff.read_uint(16);
+                                                logItm.cnt = buff.read_uint(12);
+                                                msg_richmanlog.itm.Add(logItm);
                                                 z++;
                                             }
                                         }
@@ -2735,52 +2735,52 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_richmanlog msg_richmanlog2 = new msg_richmanlog();
+                                        msg_richmanlog log = new msg_richmanlog();
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_richmanlog2.gld = (int)buff.read_uint(24);
+                                            log.gld = (int)buff.read_uint(24);
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_richmanlog2.yb = (int)buff.read_uint(24);
+                                            log.yb = (int)buff.read_uint(24);
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_richmanlog2.crossawd = (int)buff.read_uint(3);
+                                            log.crossawd = (int)buff.read_uint(3);
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_richmanlog2.bndyb = (int)buff.read_uint(24);
+                                            log.bndyb = (int)buff.read_uint(24);
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 5)
                                         {
                                             x = buff.read_uint(5);
-                                            msg_richmanlog2.itm = new List<BaseItemInfo>();
+                                            log.itm = new List<BaseItemInfo>();
                                             z = 0;
                                             while (z < x)
                                             {
-                                                BaseItemInfo baseItemInfo5 = new BaseItemInfo();
-                                                baseItemInfo5.id = buff.read_uint(16);
-                                                baseItemInfo5.cnt = buff.read_uint(12);
-                                                msg_richmanlog2.itm.Add(baseItemInfo5);
+                                                BaseItemInfo logItm = new BaseItemInfo();
+                                                logItm.id = buff.read_uint(16);
+                                                logItm.cnt = buff.read_uint(12);
+                                                log.itm.Add(logItm);
                                                 z++;
                                             }
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 5)
                                         {
                                             x = buff.read_uint(5);
-                                            msg_richmanlog2.eqp = new List<EquipInfo>();
+                                            log.eqp = new List<EquipInfo>();
                                             z = 0;
                                             while (z < x)
                                             {
-                                                EquipInfo equipInfo2 = new EquipInfo();
-                                                equipInfo2.id = buff.read_uint(16);
-                                                equipInfo2.flvl = buff.read_uint(5);
-                                                msg_richmanlog2.eqp.Add(equipInfo2);
+                                                EquipInfo logEqp = new EquipInfo();
+                                                logEqp.id = buff.read_uint(16);
+                                                logEqp.flvl = buff.read_uint(5);
+                                                log.eqp.Add(logEqp);
                                                 z++;
                                             }
                                         }
-                                        this.richmanlog.Add(msg_richmanlog2);
+                                        this.richmanlog.Add(log);
                                         y++;
                                     }
                                 }
@@ -2975,14 +2975,14 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_answer_list msg_answer_list2 = new msg_answer_list();
-                                        msg_answer_list2.id = buff.read_uint(32);
-                                        msg_answer_list2.flag = buff.read_uint(3);
+                                        msg_answer_list secAnswer = new msg_answer_list();
+                                        secAnswer.id = buff.read_uint(32);
+                                        secAnswer.flag = buff.read_uint(3);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_answer_list2.exp = (int)buff.read_uint(32);
+                                            secAnswer.exp = (int)buff.read_uint(32);
                                         }
-                                        this.sec_answer_list.Add(msg_answer_list2);
+                                        this.sec_answer_list.Add(secAnswer);
                                         y++;
                                     }
                                 }
@@ -3096,11 +3096,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_nob_break item2 = new msg_nob_break();
-                                        item2.lvl = buff.read_uint(8);
-                                        item2.exp = buff.read_uint(20);
-                                        item2.nobtp = buff.read_uint(4);
-                                        this.nob_break.Add(item2);
+                                        msg_nob_break nobBreak = new msg_nob_break();
+                                        nobBreak.lvl = buff.read_uint(8);
+                                        nobBreak.exp = buff.read_uint(20);
+                                        nobBreak.nobtp = buff.read_uint(4);
+                                        this.nob_break.Add(nobBreak);
                                         y++;
                                     }
                                 }
@@ -3161,14 +3161,14 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_itm msg_itm4 = new msg_itm();
-                                        msg_itm4.id = buff.read_uint(16);
-                                        msg_itm4.cnt = buff.read_uint(12);
+                                        msg_itm quesItm = new msg_itm();
+                                        quesItm.id = buff.read_uint(16);
+                                        quesItm.cnt = buff.read_uint(12);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_itm4.bnd = (int)buff.read_uint(2);
+                                            quesItm.bnd = (int)buff.read_uint(2);
                                         }
-                                        this.ques_itm.Add(msg_itm4);
+                                        this.ques_itm.Add(quesItm);
                                         y++;
                                     }
                                 }
@@ -3188,26 +3188,26 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_ques msg_ques2 = new msg_ques();
-                                        msg_ques2.id = buff.read_uint(6);
-                                        msg_ques2.title = buff.read_str();
-                                        msg_ques2.multi = buff.read_uint(2);
+                                        msg_ques ques = new msg_ques();
+                                        ques.id = buff.read_uint(6);
+                                        ques.title = buff.read_str();
+                                        ques.multi = buff.read_uint(2);
                                         if (buff.read_bits_available() >= 3)
                                         {
-                                            msg_ques2.answer = new List<msg_ques_answer>();
+                                            ques.answer = new List<msg_ques_answer>();
                                             x = buff.read_uint(3);
                                             z = 0;
                                             while (z < x)
                                             {
-                                                msg_ques_answer msg_ques_answer2 = new msg_ques_answer();
-                                                msg_ques_answer2.id = buff.read_uint(3);
-                                                msg_ques_answer2.option = buff.read_str();
-                                                msg_ques_answer2.per = buff.read_uint(10);
-                                                msg_ques2.answer.Add(msg_ques_answer2);
+                                                msg_ques_answer answer = new msg_ques_answer();
+                                                answer.id = buff.read_uint(3);
+                                                answer.option = buff.read_str();
+                                                answer.per = buff.read_uint(10);
+                                                ques.answer.Add(answer);
                                                 z++;
                                             }
                                         }
-                                        this.ques.Add(msg_ques2);
+                                        this.ques.Add(ques);
                                         y++;
                                     }
                                 }
@@ -3268,15 +3268,15 @@ namespace NetSocket.Request
                             y = 0;
                             while (y < i)
                             {
-                                msg_ply_fun_list msg_ply_fun_list2 = new msg_ply_fun_list();
-                                msg_ply_fun_list2.cid = buff.read_uint(32);
-                                msg_ply_fun_list2.name = buff.read_str();
-                                msg_ply_fun_list2.dmg = buff.read_uint(32);
+                                msg_ply_fun_list fun = new msg_ply_fun_list();
+                                fun.cid = buff.read_uint(32);
+                                fun.name = buff.read_str();
+                                fun.dmg = buff.read_uint(32);
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    msg_ply_fun_list2.carr = (int)buff.read_uint(4);
+                                    fun.carr = (int)buff.read_uint(4);
                                 }
-                                this.list.Add(msg_ply_fun_list2);
+                                this.list.Add(fun);
                                 y++;
                             }
                         }
@@ -3328,11 +3328,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_app_act msg_app_act2 = new msg_app_act();
-                                        msg_app_act2.id = buff.read_uint(8);
-                                        msg_app_act2.starttm = buff.read_uint(32);
-                                        msg_app_act2.endtm = buff.read_uint(32);
-                                        this.hf_act_data.Add(msg_app_act2);
+                                        msg_app_act hfAct = new msg_app_act();
+                                        hfAct.id = buff.read_uint(8);
+                                        hfAct.starttm = buff.read_uint(32);
+                                        hfAct.endtm = buff.read_uint(32);
+                                        this.hf_act_data.Add(hfAct);
                                         y++;
                                     }
                                 }
@@ -3346,11 +3346,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_app_act msg_app_act3 = new msg_app_act();
-                                        msg_app_act3.id = buff.read_uint(8);
-                                        msg_app_act3.starttm = buff.read_uint(32);
-                                        msg_app_act3.endtm = buff.read_uint(32);
-                                        this.doubleexp.Add(msg_app_act3);
+                                        msg_app_act doubleExp = new msg_app_act();
+                                        doubleExp.id = buff.read_uint(8);
+                                        doubleExp.starttm = buff.read_uint(32);
+                                        doubleExp.endtm = buff.read_uint(32);
+                                        this.doubleexp.Add(doubleExp);
                                         y++;
                                     }
                                 }
@@ -3364,11 +3364,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_app_act msg_app_act4 = new msg_app_act();
-                                        msg_app_act4.id = buff.read_uint(8);
-                                        msg_app_act4.starttm = buff.read_uint(32);
-                                        msg_app_act4.endtm = buff.read_uint(32);
-                                        this.dropitm.Add(msg_app_act4);
+                                        msg_app_act dropItm = new msg_app_act();
+                                        dropItm.id = buff.read_uint(8);
+                                        dropItm.starttm = buff.read_uint(32);
+                                        dropItm.endtm = buff.read_uint(32);
+                                        this.dropitm.Add(dropItm);
                                         y++;
                                     }
                                 }
@@ -3382,11 +3382,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_app_act msg_app_act5 = new msg_app_act();
-                                        msg_app_act5.id = buff.read_uint(8);
-                                        msg_app_act5.starttm = buff.read_uint(32);
-                                        msg_app_act5.endtm = buff.read_uint(32);
-                                        this.add_probability.Add(msg_app_act5);
+                                        msg_app_act addProbability = new msg_app_act();
+                                        addProbability.id = buff.read_uint(8);
+                                        addProbability.starttm = buff.read_uint(32);
+                                        addProbability.endtm = buff.read_uint(32);
+                                        this.add_probability.Add(addProbability);
                                         y++;
                                     }
                                 }
@@ -3400,11 +3400,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_app_act msg_app_act6 = new msg_app_act();
-                                        msg_app_act6.id = buff.read_uint(8);
-                                        msg_app_act6.starttm = buff.read_uint(32);
-                                        msg_app_act6.endtm = buff.read_uint(32);
-                                        this.app_chargeback_data.Add(msg_app_act6);
+                                        msg_app_act chargeback = new msg_app_act();
+                                        chargeback.id = buff.read_uint(8);
+                                        chargeback.starttm = buff.read_uint(32);
+                                        chargeback.endtm = buff.read_uint(32);
+                                        this.app_chargeback_data.Add(chargeback);
                                         y++;
                                     }
                                 }
@@ -3418,11 +3418,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_app_act msg_app_act7 = new msg_app_act();
-                                        msg_app_act7.id = buff.read_uint(8);
-                                        msg_app_act7.starttm = buff.read_uint(32);
-                                        msg_app_act7.endtm = buff.read_uint(32);
-                                        this.app_cloak_evo.Add(msg_app_act7);
+                                        msg_app_act cloakEvo = new msg_app_act();
+                                        cloakEvo.id = buff.read_uint(8);
+                                        cloakEvo.starttm = buff.read_uint(32);
+                                        cloakEvo.endtm = buff.read_uint(32);
+                                        this.app_cloak_evo.Add(cloakEvo);
                                         y++;
                                     }
                                 }
@@ -3436,11 +3436,11 @@ namespace NetSocket.Request
                                 y = 0;
                                 while (y < i)
                                 {
-                                    msg_app_act msg_app_act8 = new msg_app_act();
-                                    msg_app_act8.id = buff.read_uint(8);
-                                    msg_app_act8.starttm = buff.read_uint(32);
-                                    msg_app_act8.endtm = buff.read_uint(32);
-                                    this.app_special.Add(msg_app_act8);
+                                    msg_app_act special = new msg_app_act();
+                                    special.id = buff.read_uint(8);
+                                    special.starttm = buff.read_uint(32);
+                                    special.endtm = buff.read_uint(32);
+                                    this.app_special.Add(special);
                                     y++;
                                 }
                             }
@@ -3587,26 +3587,26 @@ namespace NetSocket.Request
                                                                 msg_seven_Items.item = new List<msg_ugoal_item>();
                                                                 for (int itemIdx = 0; itemIdx < leniteml2; itemIdx++)
                                                                 {
-                                                                    msg_ugoal_item msg_ugoal_item2 = new msg_ugoal_item();
-                                                                    msg_ugoal_item2.tpid = buff.read_uint(32);
-                                                                    msg_ugoal_item2.cnt = buff.read_uint(10);
+                                                                    msg_ugoal_item awdItem = new msg_ugoal_item();
+                                                                    awdItem.tpid = buff.read_uint(32);
+                                                                    awdItem.cnt = buff.read_uint(10);
                                                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                     {
-                                                                        msg_ugoal_item2.bnd = (int)buff.read_uint(4);
+                                                                        awdItem.bnd = (int)buff.read_uint(4);
                                                                     }
                                                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                     {
-                                                                        msg_ugoal_item2.sex = (int)buff.read_uint(4);
+                                                                        awdItem.sex = (int)buff.read_uint(4);
                                                                     }
                                                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                     {
-                                                                        msg_ugoal_item2.camp = (int)buff.read_uint(4);
+                                                                        awdItem.camp = (int)buff.read_uint(4);
                                                                     }
                                                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                     {
-                                                                        msg_ugoal_item2.carr = (int)buff.read_uint(4);
+                                                                        awdItem.carr = (int)buff.read_uint(4);
                                                                     }
-                                                                    msg_seven_Items.item.Add(msg_ugoal_item2);
+                                                                    msg_seven_Items.item.Add(awdItem);
                                                                 }
                                                             }
                                                             msg_loginawd_recharge_grade.items.Add(msg_seven_Items);
@@ -3636,40 +3636,40 @@ namespace NetSocket.Request
                                                 uint lenawditem = buff.read_uint(15);
                                                 for (int awdIdx = 0; awdIdx < lenawditem; awdIdx++)
                                                 {
-                                                    msg_seven_Items msg_seven_Items2 = new msg_seven_Items();
+                                                    msg_seven_Items dayAwd = new msg_seven_Items();
                                                     if (buff.read_bits_available() >= 8)
                                                     {
                                                         uint lenitems3 = buff.read_uint(8);
-                                                        msg_seven_Items2.item = new List<msg_ugoal_item>();
+                                                        dayAwd.item = new List<msg_ugoal_item>();
                                                         for (int itemIdx = 0; itemIdx < lenitems3; itemIdx++)
                                                         {
-                                                            msg_ugoal_item msg_ugoal_item3 = new msg_ugoal_item();
-                                                            msg_ugoal_item3.tpid = buff.read_uint(32);
-                                                            msg_ugoal_item3.cnt = buff.read_uint(10);
+                                                            msg_ugoal_item awdItem = new msg_ugoal_item();
+                                                            awdItem.tpid = buff.read_uint(32);
+                                                            awdItem.cnt = buff.read_uint(10);
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                             {
-                                                                msg_ugoal_item3.bnd = (int)buff.read_uint(4);
+                                                                awdItem.bnd = (int)buff.read_uint(4);
                                                             }
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                             {
-                                                                msg_ugoal_item3.sex = (int)buff.read_uint(4);
+                                                                awdItem.sex = (int)buff.read_uint(4);
                                                             }
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                             {
-                                                                msg_ugoal_item3.camp = (int)buff.read_uint(4);
+                                                                awdItem.camp = (int)buff.read_uint(4);
                                                             }
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                             {
-                                                                msg_ugoal_item3.carr = (int)buff.read_uint(4);
+                                                                awdItem.carr = (int)buff.read_uint(4);
                                                             }
-                                                            msg_seven_Items2.item.Add(msg_ugoal_item3);
+                                                            dayAwd.item.Add(awdItem);
                                                         }
                                                         // Here idx follows the item list and sits inside the
                                                         // same length guard. In the recharge grades, idx
                                                         // comes before the items.
-                                                        msg_seven_Items2.idx = buff.read_uint(10);
+                                                        dayAwd.idx = buff.read_uint(10);
                                                     }
-                                                    msg_loginawd.day.awditem.Add(msg_seven_Items2);
+                                                    msg_loginawd.day.awditem.Add(dayAwd);
                                                 }
                                             }
                                         }
@@ -3716,40 +3716,40 @@ namespace NetSocket.Request
                                                                 msg_loginawd_target_tar.awd = new List<msg_seven_Items>();
                                                                 for (int awdIdx = 0; awdIdx < lenawd; awdIdx++)
                                                                 {
-                                                                    msg_seven_Items msg_seven_Items3 = new msg_seven_Items();
+                                                                    msg_seven_Items tarAwd = new msg_seven_Items();
                                                                     // The item list is created before its guard, so
                                                                     // every reward entry has a non-null item list. The
                                                                     // 32-bit idx follows the items, inside the guard.
-                                                                    msg_seven_Items3.item = new List<msg_ugoal_item>();
+                                                                    tarAwd.item = new List<msg_ugoal_item>();
                                                                     if (buff.read_bits_available() >= 32)
                                                                     {
                                                                         uint lenitems4 = buff.read_uint(32);
                                                                         for (int itemIdx = 0; itemIdx < lenitems4; itemIdx++)
                                                                         {
-                                                                            msg_ugoal_item msg_ugoal_item4 = new msg_ugoal_item();
-                                                                            msg_ugoal_item4.tpid = buff.read_uint(32);
-                                                                            msg_ugoal_item4.cnt = buff.read_uint(10);
+                                                                            msg_ugoal_item awdItem = new msg_ugoal_item();
+                                                                            awdItem.tpid = buff.read_uint(32);
+                                                                            awdItem.cnt = buff.read_uint(10);
                                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                             {
-                                                                                msg_ugoal_item4.bnd = (int)buff.read_uint(4);
+                                                                                awdItem.bnd = (int)buff.read_uint(4);
                                                                             }
                                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                             {
-                                                                                msg_ugoal_item4.sex = (int)buff.read_uint(4);
+                                                                                awdItem.sex = (int)buff.read_uint(4);
                                                                             }
                                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                             {
-                                                                                msg_ugoal_item4.camp = (int)buff.read_uint(4);
+                                                                                awdItem.camp = (int)buff.read_uint(4);
                                                                             }
                                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                             {
-                                                                                msg_ugoal_item4.carr = (int)buff.read_uint(4);
+                                                                                awdItem.carr = (int)buff.read_uint(4);
                                                                             }
-                                                                            msg_seven_Items3.item.Add(msg_ugoal_item4);
+                                                                            tarAwd.item.Add(awdItem);
                                                                         }
-                                                                        msg_seven_Items3.idx = buff.read_uint(32);
+                                                                        tarAwd.idx = buff.read_uint(32);
                                                                     }
-                                                                    msg_loginawd_target_tar.awd.Add(msg_seven_Items3);
+                                                                    msg_loginawd_target_tar.awd.Add(tarAwd);
                                                                 }
                                                             }
                                                             msg_loginawd_target.tar.Add(msg_loginawd_target_tar);
@@ -3804,28 +3804,28 @@ namespace NetSocket.Request
                                                                         uint leniteml3 = buff.read_uint(15);
                                                                         for (int itemIdx = 0; itemIdx < leniteml3; itemIdx++)
                                                                         {
-                                                                            msg_ugoal_item msg_ugoal_item5 = new msg_ugoal_item();
-                                                                            msg_ugoal_item5.tpid = buff.read_uint(32);
+                                                                            msg_ugoal_item awdItem = new msg_ugoal_item();
+                                                                            awdItem.tpid = buff.read_uint(32);
                                                                             // In this reader cnt takes 32 bits, not the 10 that
                                                                             // the other item readers in this sub-type use.
-                                                                            msg_ugoal_item5.cnt = buff.read_uint(32);
+                                                                            awdItem.cnt = buff.read_uint(32);
                                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                             {
-                                                                                msg_ugoal_item5.bnd = (int)buff.read_uint(4);
+                                                                                awdItem.bnd = (int)buff.read_uint(4);
                                                                             }
                                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                             {
-                                                                                msg_ugoal_item5.sex = (int)buff.read_uint(4);
+                                                                                awdItem.sex = (int)buff.read_uint(4);
                                                                             }
                                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                             {
-                                                                                msg_ugoal_item5.camp = (int)buff.read_uint(4);
+                                                                                awdItem.camp = (int)buff.read_uint(4);
                                                                             }
                                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                             {
-                                                                                msg_ugoal_item5.carr = (int)buff.read_uint(4);
+                                                                                awdItem.carr = (int)buff.read_uint(4);
                                                                             }
-                                                                            msg_loginawd_market_items.item.Add(msg_ugoal_item5);
+                                                                            msg_loginawd_market_items.item.Add(awdItem);
                                                                         }
                                                                     }
                                                                     // idx is read after the inner item list whether or
@@ -3856,52 +3856,52 @@ namespace NetSocket.Request
                                         i = buff.read_uint(15);
                                         for (int awdIdx = 0; awdIdx < i; awdIdx++)
                                         {
-                                            msg_ugoal_awd msg_ugoal_awd2 = new msg_ugoal_awd();
-                                            msg_ugoal_awd2.equal = buff.read_uint(10);
+                                            msg_ugoal_awd awd = new msg_ugoal_awd();
+                                            awd.equal = buff.read_uint(10);
                                             if (buff.read_bits_available() >= 8)
                                             {
-                                                msg_ugoal_awd2.items = new List<msg_ugoal_awd_items>();
+                                                awd.items = new List<msg_ugoal_awd_items>();
                                                 uint lenitems6 = buff.read_uint(8);
                                                 for (int itemsIdx = 0; itemsIdx < lenitems6; itemsIdx++)
                                                 {
-                                                    msg_ugoal_awd_items msg_ugoal_awd_items2 = new msg_ugoal_awd_items();
-                                                    msg_ugoal_awd_items2.idx = buff.read_uint(8);
+                                                    msg_ugoal_awd_items awdItems = new msg_ugoal_awd_items();
+                                                    awdItems.idx = buff.read_uint(8);
                                                     if (buff.read_bits_available() >= 8)
                                                     {
-                                                        msg_ugoal_awd_items2.item = new List<msg_ugoal_item>();
+                                                        awdItems.item = new List<msg_ugoal_item>();
                                                         uint leniteml4 = buff.read_uint(8);
                                                         for (int itemIdx = 0; itemIdx < leniteml4; itemIdx++)
                                                         {
-                                                            msg_ugoal_item msg_ugoal_item6 = new msg_ugoal_item();
-                                                            msg_ugoal_item6.tpid = buff.read_uint(32);
-                                                            msg_ugoal_item6.cnt = buff.read_uint(10);
+                                                            msg_ugoal_item awdItem = new msg_ugoal_item();
+                                                            awdItem.tpid = buff.read_uint(32);
+                                                            awdItem.cnt = buff.read_uint(10);
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                             {
-                                                                msg_ugoal_item6.bnd = (int)buff.read_uint(4);
+                                                                awdItem.bnd = (int)buff.read_uint(4);
                                                             }
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                             {
-                                                                msg_ugoal_item6.sex = (int)buff.read_uint(4);
+                                                                awdItem.sex = (int)buff.read_uint(4);
                                                             }
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                             {
-                                                                msg_ugoal_item6.camp = (int)buff.read_uint(4);
+                                                                awdItem.camp = (int)buff.read_uint(4);
                                                             }
                                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                                             {
-                                                                msg_ugoal_item6.carr = (int)buff.read_uint(4);
+                                                                awdItem.carr = (int)buff.read_uint(4);
                                                             }
-                                                            msg_ugoal_awd_items2.item.Add(msg_ugoal_item6);
+                                                            awdItems.item.Add(awdItem);
                                                         }
                                                     }
-                                                    msg_ugoal_awd2.items.Add(msg_ugoal_awd_items2);
+                                                    awd.items.Add(awdItems);
                                                 }
                                             }
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                msg_ugoal_awd2.day = buff.read_uint(8);
+                                                awd.day = buff.read_uint(8);
                                             }
-                                            this.goal.awds.Add(msg_ugoal_awd2);
+                                            this.goal.awds.Add(awd);
                                         }
                                     }
                                 }
@@ -4067,14 +4067,14 @@ namespace NetSocket.Request
                                             i = buff.read_uint(12);
                                             for (int ugoalIdx = 0; ugoalIdx < i; ugoalIdx++)
                                             {
-                                                msg_seven_goal_res msg_seven_goal_res2 = new msg_seven_goal_res();
-                                                msg_seven_goal_res2.flag = buff.read_uint(4);
-                                                msg_seven_goal_res2.equal = buff.read_uint(32);
+                                                msg_seven_goal_res ugoal = new msg_seven_goal_res();
+                                                ugoal.flag = buff.read_uint(4);
+                                                ugoal.equal = buff.read_uint(32);
                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                 {
-                                                    msg_seven_goal_res2.day = buff.read_uint(8);
+                                                    ugoal.day = buff.read_uint(8);
                                                 }
-                                                this.seven_loginawd_goal.ugoal.Add(msg_seven_goal_res2);
+                                                this.seven_loginawd_goal.ugoal.Add(ugoal);
                                             }
                                         }
                                     }
@@ -4190,13 +4190,13 @@ namespace NetSocket.Request
                                             x = 0;
                                             while (x < eqpCnt)
                                             {
-                                                ItemInfo itemInfo2 = new ItemInfo();
-                                                itemInfo2.bnd = (buff.read_uint(2) == 1);
-                                                itemInfo2.tpid = buff.read_uint(32);
+                                                ItemInfo eqpInfo = new ItemInfo();
+                                                eqpInfo.bnd = (buff.read_uint(2) == 1);
+                                                eqpInfo.tpid = buff.read_uint(32);
                                                 // eqp entries carry flvl (5 bits, 0–31) in place of
                                                 // cnt.
-                                                itemInfo2.flvl = buff.read_uint(5);
-                                                msg_recharge_info.awd.eqp.Add(itemInfo2);
+                                                eqpInfo.flvl = buff.read_uint(5);
+                                                msg_recharge_info.awd.eqp.Add(eqpInfo);
                                                 x++;
                                             }
                                         }
@@ -4232,13 +4232,13 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_recharge_info msg_recharge_info2 = new msg_recharge_info();
-                                        msg_recharge_info2.id = buff.read_uint(32);
-                                        msg_recharge_info2.yb = buff.read_uint(32);
-                                        msg_recharge_info2.begin = buff.read_uint(32);
-                                        msg_recharge_info2.end = buff.read_uint(32);
-                                        msg_recharge_info2.flag = buff.read_uint(6);
-                                        this.recharge_infos.Add(msg_recharge_info2);
+                                        msg_recharge_info rechargeInfo = new msg_recharge_info();
+                                        rechargeInfo.id = buff.read_uint(32);
+                                        rechargeInfo.yb = buff.read_uint(32);
+                                        rechargeInfo.begin = buff.read_uint(32);
+                                        rechargeInfo.end = buff.read_uint(32);
+                                        rechargeInfo.flag = buff.read_uint(6);
+                                        this.recharge_infos.Add(rechargeInfo);
                                         y++;
                                     }
                                 }
@@ -4307,10 +4307,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_php_itm msg_php_itm2 = new msg_php_itm();
-                                        msg_php_itm2.bnd = buff.read_uint(2);
-                                        msg_php_itm2.id = buff.read_uint(32);
-                                        this.php_awd.eqp.Add(msg_php_itm2);
+                                        msg_php_itm eqpItm = new msg_php_itm();
+                                        eqpItm.bnd = buff.read_uint(2);
+                                        eqpItm.id = buff.read_uint(32);
+                                        this.php_awd.eqp.Add(eqpItm);
                                         y++;
                                     }
                                 }
@@ -4342,33 +4342,33 @@ namespace NetSocket.Request
                                             z = 0;
                                             while (z < x)
                                             {
-                                                msg_php_itm msg_php_itm3 = new msg_php_itm();
+                                                msg_php_itm arrItm = new msg_php_itm();
                                                 // A shop item is bnd (2), id (32), cnt (12),
                                                 // real_prices (32), prices (32), buycnt (12) and
                                                 // broadcast (2), 124 bits. Then come optional sex,
                                                 // camp and carr, and finally isbndyb (4 bits), which
                                                 // is always read.
-                                                msg_php_itm3.bnd = buff.read_uint(2);
-                                                msg_php_itm3.id = buff.read_uint(32);
-                                                msg_php_itm3.cnt = buff.read_uint(12);
-                                                msg_php_itm3.real_prices = buff.read_uint(32);
-                                                msg_php_itm3.prices = buff.read_uint(32);
-                                                msg_php_itm3.buycnt = buff.read_uint(12);
-                                                msg_php_itm3.broadcast = buff.read_uint(2);
+                                                arrItm.bnd = buff.read_uint(2);
+                                                arrItm.id = buff.read_uint(32);
+                                                arrItm.cnt = buff.read_uint(12);
+                                                arrItm.real_prices = buff.read_uint(32);
+                                                arrItm.prices = buff.read_uint(32);
+                                                arrItm.buycnt = buff.read_uint(12);
+                                                arrItm.broadcast = buff.read_uint(2);
                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                 {
-                                                    msg_php_itm3.sex = (int)buff.read_uint(4);
+                                                    arrItm.sex = (int)buff.read_uint(4);
                                                 }
                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                 {
-                                                    msg_php_itm3.camp = (int)buff.read_uint(4);
+                                                    arrItm.camp = (int)buff.read_uint(4);
                                                 }
                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                 {
-                                                    msg_php_itm3.carr = (int)buff.read_uint(4);
+                                                    arrItm.carr = (int)buff.read_uint(4);
                                                 }
-                                                msg_php_itm3.isbndyb = buff.read_uint(4);
-                                                msg_php_itm_arr.arr.Add(msg_php_itm3);
+                                                arrItm.isbndyb = buff.read_uint(4);
+                                                msg_php_itm_arr.arr.Add(arrItm);
                                                 z++;
                                             }
                                         }
@@ -4451,21 +4451,21 @@ namespace NetSocket.Request
                                                         // gives up to 15 conditions.
                                                         for (uint tlen = buff.read_uint(4), t = 0u; t < tlen; t += 1u)
                                                         {
-                                                            msg_php_attchk msg_php_attchk2 = new msg_php_attchk();
-                                                            msg_php_attchk2.name = buff.read_str();
+                                                            msg_php_attchk attchk = new msg_php_attchk();
+                                                            attchk.name = buff.read_str();
                                                             if (buff.read_bits_available() > 0 && buff.read_bool())
                                                             {
-                                                                msg_php_attchk2.min = (int)buff.read_uint(32);
+                                                                attchk.min = (int)buff.read_uint(32);
                                                             }
                                                             if (buff.read_bits_available() > 0 && buff.read_bool())
                                                             {
-                                                                msg_php_attchk2.max = (int)buff.read_uint(32);
+                                                                attchk.max = (int)buff.read_uint(32);
                                                             }
                                                             if (buff.read_bits_available() > 0 && buff.read_bool())
                                                             {
-                                                                msg_php_attchk2.equal = (int)buff.read_uint(32);
+                                                                attchk.equal = (int)buff.read_uint(32);
                                                             }
-                                                            msg_php_awdact_awd.attchk.Add(msg_php_attchk2);
+                                                            msg_php_awdact_awd.attchk.Add(attchk);
                                                         }
                                                     }
                                                     if (buff.read_bits_available() >= 8)
@@ -4476,11 +4476,11 @@ namespace NetSocket.Request
                                                         // items.
                                                         for (uint ilen = buff.read_uint(8), u = 0u; u < ilen; u += 1u)
                                                         {
-                                                            msg_php_itm msg_php_itm4 = new msg_php_itm();
-                                                            msg_php_itm4.id = buff.read_uint(32);
-                                                            msg_php_itm4.cnt = buff.read_uint(10);
-                                                            msg_php_itm4.bnd = buff.read_uint(2);
-                                                            msg_php_awdact_awd.itm.Add(msg_php_itm4);
+                                                            msg_php_itm awdItm = new msg_php_itm();
+                                                            awdItm.id = buff.read_uint(32);
+                                                            awdItm.cnt = buff.read_uint(10);
+                                                            awdItm.bnd = buff.read_uint(2);
+                                                            msg_php_awdact_awd.itm.Add(awdItm);
                                                         }
                                                     }
                                                     msg_php_target.awd.Add(msg_php_awdact_awd);
