@@ -3575,17 +3575,17 @@ namespace NetSocket.Request
                                                     if (buff.read_bits_available() >= 8)
                                                     {
                                                         msg_loginawd_recharge_grade.items = new List<msg_seven_Items>();
-                                                        uint lenitems2 = buff.read_uint(8);
-                                                        for (int itemsIdx = 0; itemsIdx < lenitems2; itemsIdx++)
+                                                        uint lenitems = buff.read_uint(8);
+                                                        for (int itemsIdx = 0; itemsIdx < lenitems; itemsIdx++)
                                                         {
                                                             msg_seven_Items msg_seven_Items = new msg_seven_Items();
                                                             // idx is 10 bits here and comes before the items.
                                                             msg_seven_Items.idx = buff.read_uint(10);
                                                             if (buff.read_bits_available() >= 8)
                                                             {
-                                                                uint leniteml2 = buff.read_uint(8);
+                                                                uint leniteml = buff.read_uint(8);
                                                                 msg_seven_Items.item = new List<msg_ugoal_item>();
-                                                                for (int itemIdx = 0; itemIdx < leniteml2; itemIdx++)
+                                                                for (int itemIdx = 0; itemIdx < leniteml; itemIdx++)
                                                                 {
                                                                     msg_ugoal_item awdItem = new msg_ugoal_item();
                                                                     awdItem.tpid = buff.read_uint(32);
@@ -3639,9 +3639,9 @@ namespace NetSocket.Request
                                                     msg_seven_Items dayAwd = new msg_seven_Items();
                                                     if (buff.read_bits_available() >= 8)
                                                     {
-                                                        uint lenitems3 = buff.read_uint(8);
+                                                        uint lenitems = buff.read_uint(8);
                                                         dayAwd.item = new List<msg_ugoal_item>();
-                                                        for (int itemIdx = 0; itemIdx < lenitems3; itemIdx++)
+                                                        for (int itemIdx = 0; itemIdx < lenitems; itemIdx++)
                                                         {
                                                             msg_ugoal_item awdItem = new msg_ugoal_item();
                                                             awdItem.tpid = buff.read_uint(32);
@@ -3723,8 +3723,8 @@ namespace NetSocket.Request
                                                                     tarAwd.item = new List<msg_ugoal_item>();
                                                                     if (buff.read_bits_available() >= 32)
                                                                     {
-                                                                        uint lenitems4 = buff.read_uint(32);
-                                                                        for (int itemIdx = 0; itemIdx < lenitems4; itemIdx++)
+                                                                        uint lenitems = buff.read_uint(32);
+                                                                        for (int itemIdx = 0; itemIdx < lenitems; itemIdx++)
                                                                         {
                                                                             msg_ugoal_item awdItem = new msg_ugoal_item();
                                                                             awdItem.tpid = buff.read_uint(32);
@@ -3794,15 +3794,15 @@ namespace NetSocket.Request
                                                             msg_loginawd_market_gear.items = new List<msg_loginawd_market_items>();
                                                             if (buff.read_bits_available() >= 15)
                                                             {
-                                                                uint lenitems5 = buff.read_uint(15);
-                                                                for (int itemsIdx = 0; itemsIdx < lenitems5; itemsIdx++)
+                                                                uint lenitems = buff.read_uint(15);
+                                                                for (int itemsIdx = 0; itemsIdx < lenitems; itemsIdx++)
                                                                 {
                                                                     msg_loginawd_market_items msg_loginawd_market_items = new msg_loginawd_market_items();
                                                                     if (buff.read_bits_available() >= 15)
                                                                     {
                                                                         msg_loginawd_market_items.item = new List<msg_ugoal_item>();
-                                                                        uint leniteml3 = buff.read_uint(15);
-                                                                        for (int itemIdx = 0; itemIdx < leniteml3; itemIdx++)
+                                                                        uint leniteml = buff.read_uint(15);
+                                                                        for (int itemIdx = 0; itemIdx < leniteml; itemIdx++)
                                                                         {
                                                                             msg_ugoal_item awdItem = new msg_ugoal_item();
                                                                             awdItem.tpid = buff.read_uint(32);
@@ -3861,16 +3861,16 @@ namespace NetSocket.Request
                                             if (buff.read_bits_available() >= 8)
                                             {
                                                 awd.items = new List<msg_ugoal_awd_items>();
-                                                uint lenitems6 = buff.read_uint(8);
-                                                for (int itemsIdx = 0; itemsIdx < lenitems6; itemsIdx++)
+                                                uint lenitems = buff.read_uint(8);
+                                                for (int itemsIdx = 0; itemsIdx < lenitems; itemsIdx++)
                                                 {
                                                     msg_ugoal_awd_items awdItems = new msg_ugoal_awd_items();
                                                     awdItems.idx = buff.read_uint(8);
                                                     if (buff.read_bits_available() >= 8)
                                                     {
                                                         awdItems.item = new List<msg_ugoal_item>();
-                                                        uint leniteml4 = buff.read_uint(8);
-                                                        for (int itemIdx = 0; itemIdx < leniteml4; itemIdx++)
+                                                        uint leniteml = buff.read_uint(8);
+                                                        for (int itemIdx = 0; itemIdx < leniteml; itemIdx++)
                                                         {
                                                             msg_ugoal_item awdItem = new msg_ugoal_item();
                                                             awdItem.tpid = buff.read_uint(32);
@@ -3984,9 +3984,9 @@ namespace NetSocket.Request
                                                 msg_seven_market.opregtm = buff.read_uint(32);
                                                 if (buff.read_bits_available() >= 12)
                                                 {
-                                                    uint lengear2 = buff.read_uint(12);
+                                                    uint lengear = buff.read_uint(12);
                                                     msg_seven_market.gear = new List<msg_seven_market_items>();
-                                                    for (int gearIdx = 0; gearIdx < lengear2; gearIdx++)
+                                                    for (int gearIdx = 0; gearIdx < lengear; gearIdx++)
                                                     {
                                                         msg_seven_market_items msg_seven_market_items = new msg_seven_market_items();
                                                         // A gear entry is price (32), gear_idx (8) and
@@ -4012,9 +4012,9 @@ namespace NetSocket.Request
                                             msg_seven_recharge.opregtm = buff.read_uint(32);
                                             if (buff.read_bits_available() >= 12)
                                             {
-                                                uint lengrade2 = buff.read_uint(12);
+                                                uint lengrade = buff.read_uint(12);
                                                 msg_seven_recharge.grade = new List<msg_seven_recharge_grade>();
-                                                for (int gradeIdx = 0; gradeIdx < lengrade2; gradeIdx++)
+                                                for (int gradeIdx = 0; gradeIdx < lengrade; gradeIdx++)
                                                 {
                                                     msg_seven_recharge_grade msg_seven_recharge_grade = new msg_seven_recharge_grade();
                                                     // A grade entry is flag (4), yb (32), conyb (32) and
