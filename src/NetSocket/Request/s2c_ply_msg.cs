@@ -1294,18 +1294,18 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_retbndyb msg_retbndyb = new msg_retbndyb();
+                                        msg_retbndyb retyb = new msg_retbndyb();
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_retbndyb.id = buff.read_uint(16);
+                                            retyb.id = buff.read_uint(16);
                                         }
-                                        msg_retbndyb.level = buff.read_uint(16);
+                                        retyb.level = buff.read_uint(16);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_retbndyb.carrlvl = buff.read_uint(5);
+                                            retyb.carrlvl = buff.read_uint(5);
                                         }
-                                        msg_retbndyb.bndyb = buff.read_uint(32);
-                                        this.retbndyb.Add(msg_retbndyb);
+                                        retyb.bndyb = buff.read_uint(32);
+                                        this.retbndyb.Add(retyb);
                                         y++;
                                     }
                                 }
@@ -1802,10 +1802,10 @@ namespace NetSocket.Request
                                     // An 8-bit count fits either way.
                                     for (int j = 0; j < i; j++)
                                     {
-                                        msg_edu_evo msg_edu_evo = new msg_edu_evo();
-                                        msg_edu_evo.id = buff.read_uint(12);
-                                        msg_edu_evo.losecnt = buff.read_uint(8);
-                                        this.edu_evo.Add(msg_edu_evo);
+                                        msg_edu_evo evo = new msg_edu_evo();
+                                        evo.id = buff.read_uint(12);
+                                        evo.losecnt = buff.read_uint(8);
+                                        this.edu_evo.Add(evo);
                                     }
                                 }
                             }
@@ -1852,11 +1852,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        monC monC = new monC();
-                                        monC.mon_id = buff.read_uint(16);
-                                        monC.mon_iid = buff.read_uint(16);
-                                        monC.respawn_tm = buff.read_uint(32);
-                                        this.mons.Add(monC);
+                                        monC mon = new monC();
+                                        mon.mon_id = buff.read_uint(16);
+                                        mon.mon_iid = buff.read_uint(16);
+                                        mon.respawn_tm = buff.read_uint(32);
+                                        this.mons.Add(mon);
                                         y++;
                                     }
                                 }
@@ -1934,10 +1934,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        sell sell = new sell();
-                                        sell.tpid = buff.read_uint(16);
-                                        sell.left_cnt = buff.read_uint(10);
-                                        this.bndsell[sell.tpid] = sell;
+                                        sell bndItem = new sell();
+                                        bndItem.tpid = buff.read_uint(16);
+                                        bndItem.left_cnt = buff.read_uint(10);
+                                        this.bndsell[bndItem.tpid] = bndItem;
                                         y++;
                                     }
                                 }
@@ -2078,10 +2078,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        trade_to_cnt_data trade_to_cnt_data = new trade_to_cnt_data();
-                                        trade_to_cnt_data.tpid = buff.read_uint(16);
-                                        trade_to_cnt_data.can_trade_cnt = buff.read_uint(10);
-                                        this.self_trade_to_other_cnt_data.Add(trade_to_cnt_data);
+                                        trade_to_cnt_data selfToOther = new trade_to_cnt_data();
+                                        selfToOther.tpid = buff.read_uint(16);
+                                        selfToOther.can_trade_cnt = buff.read_uint(10);
+                                        this.self_trade_to_other_cnt_data.Add(selfToOther);
                                         y++;
                                     }
                                 }
@@ -2130,15 +2130,15 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_lvlshare msg_lvlshare = new msg_lvlshare();
-                                        msg_lvlshare.tp = buff.read_uint(4);
-                                        msg_lvlshare.cntleft = buff.read_uint(8);
-                                        msg_lvlshare.buycnt = buff.read_uint(8);
+                                        msg_lvlshare share = new msg_lvlshare();
+                                        share.tp = buff.read_uint(4);
+                                        share.cntleft = buff.read_uint(8);
+                                        share.buycnt = buff.read_uint(8);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_lvlshare.costbuycnt = (int)buff.read_uint(8);
+                                            share.costbuycnt = (int)buff.read_uint(8);
                                         }
-                                        this.lvlshare.Add(msg_lvlshare);
+                                        this.lvlshare.Add(share);
                                         y++;
                                     }
                                 }
@@ -2260,10 +2260,10 @@ namespace NetSocket.Request
                                     while (y < i)
                                     {
                                         // Item entries are a 16-bit id and a 12-bit cnt (0–4095).
-                                        msg_itm msg_itm = new msg_itm();
-                                        msg_itm.id = buff.read_uint(16);
-                                        msg_itm.cnt = buff.read_uint(12);
-                                        this.itms.Add(msg_itm);
+                                        msg_itm itmInfo = new msg_itm();
+                                        itmInfo.id = buff.read_uint(16);
+                                        itmInfo.cnt = buff.read_uint(12);
+                                        this.itms.Add(itmInfo);
                                         y++;
                                     }
                                 }
@@ -2275,9 +2275,9 @@ namespace NetSocket.Request
                                     while (y < i)
                                     {
                                         // Equipment entries carry only a 16-bit id.
-                                        msg_eqp msg_eqp = new msg_eqp();
-                                        msg_eqp.id = buff.read_uint(16);
-                                        this.eqp.Add(msg_eqp);
+                                        msg_eqp eqp = new msg_eqp();
+                                        eqp.id = buff.read_uint(16);
+                                        this.eqp.Add(eqp);
                                         y++;
                                     }
                                 }
@@ -2308,10 +2308,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_pet_breeder_awd msg_pet_breeder_awd = new msg_pet_breeder_awd();
-                                        msg_pet_breeder_awd.level = buff.read_uint(6);
-                                        msg_pet_breeder_awd.awd = buff.read_uint(2);
-                                        this.pet_breeder_awd.Add(msg_pet_breeder_awd);
+                                        msg_pet_breeder_awd breederAwd = new msg_pet_breeder_awd();
+                                        breederAwd.level = buff.read_uint(6);
+                                        breederAwd.awd = buff.read_uint(2);
+                                        this.pet_breeder_awd.Add(breederAwd);
                                         y++;
                                     }
                                 }
@@ -2372,11 +2372,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_k_boss msg_k_boss = new msg_k_boss();
-                                        msg_k_boss.monid = buff.read_uint(16);
-                                        msg_k_boss.cid = buff.read_uint(24);
-                                        msg_k_boss.name = buff.read_str();
-                                        this.k_boss[msg_k_boss.monid] = msg_k_boss;
+                                        msg_k_boss boss = new msg_k_boss();
+                                        boss.monid = buff.read_uint(16);
+                                        boss.cid = buff.read_uint(24);
+                                        boss.name = buff.read_str();
+                                        this.k_boss[boss.monid] = boss;
                                         y++;
                                     }
                                 }
@@ -2392,10 +2392,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        trade_to_cnt_data trade_to_cnt_data = new trade_to_cnt_data();
-                                        trade_to_cnt_data.tpid = buff.read_uint(16);
-                                        trade_to_cnt_data.can_trade_cnt = buff.read_uint(10);
-                                        this.self_trade_to_other_cnt_data.Add(trade_to_cnt_data);
+                                        trade_to_cnt_data selfToOther = new trade_to_cnt_data();
+                                        selfToOther.tpid = buff.read_uint(16);
+                                        selfToOther.can_trade_cnt = buff.read_uint(10);
+                                        this.self_trade_to_other_cnt_data.Add(selfToOther);
                                         y++;
                                     }
                                 }
@@ -2495,10 +2495,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_itm itm = new msg_itm();
-                                        itm.id = buff.read_uint(16);
-                                        itm.cnt = buff.read_uint(12);
-                                        this.itms.Add(itm);
+                                        msg_itm itmInfo = new msg_itm();
+                                        itmInfo.id = buff.read_uint(16);
+                                        itmInfo.cnt = buff.read_uint(12);
+                                        this.itms.Add(itmInfo);
                                         y++;
                                     }
                                 }
@@ -2541,10 +2541,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_itm itm = new msg_itm();
-                                        itm.id = buff.read_uint(16);
-                                        itm.cnt = buff.read_uint(12);
-                                        this.itms.Add(itm);
+                                        msg_itm itmInfo = new msg_itm();
+                                        itmInfo.id = buff.read_uint(16);
+                                        itmInfo.cnt = buff.read_uint(12);
+                                        this.itms.Add(itmInfo);
                                         y++;
                                     }
                                 }
@@ -2578,26 +2578,26 @@ namespace NetSocket.Request
                             y = 0;
                             while (y < i)
                             {
-                                msg_data_lst msg_data_lst = new msg_data_lst();
-                                msg_data_lst.day = buff.read_str();
+                                msg_data_lst dataItem = new msg_data_lst();
+                                dataItem.day = buff.read_str();
                                 // This length guard is checked for each day on its own. A day
                                 // whose inner count does not fit is still added, with can_get_lst
                                 // null, and the days before it keep their lists.
                                 if (buff.read_bits_available() >= 5)
                                 {
-                                    msg_data_lst.can_get_lst = new List<msg_can_get_lst>();
+                                    dataItem.can_get_lst = new List<msg_can_get_lst>();
                                     x = buff.read_uint(5);
                                     z = 0;
                                     while (z < x)
                                     {
-                                        msg_can_get_lst msg_can_get_lst = new msg_can_get_lst();
-                                        msg_can_get_lst.tp = buff.read_uint(10);
-                                        msg_can_get_lst.cnt = buff.read_uint(3);
-                                        msg_data_lst.can_get_lst.Add(msg_can_get_lst);
+                                        msg_can_get_lst canGet = new msg_can_get_lst();
+                                        canGet.tp = buff.read_uint(10);
+                                        canGet.cnt = buff.read_uint(3);
+                                        dataItem.can_get_lst.Add(canGet);
                                         z++;
                                     }
                                 }
-                                this.data_lst.Add(msg_data_lst);
+                                this.data_lst.Add(dataItem);
                                 y++;
                             }
                         }
@@ -2641,22 +2641,22 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_richmanlog msg_richmanlog = new msg_richmanlog();
+                                        msg_richmanlog log = new msg_richmanlog();
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_richmanlog.gld = (int)buff.read_uint(24);
+                                            log.gld = (int)buff.read_uint(24);
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_richmanlog.crossawd = (int)buff.read_uint(3);
+                                            log.crossawd = (int)buff.read_uint(3);
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_richmanlog.yb = (int)buff.read_uint(24);
+                                            log.yb = (int)buff.read_uint(24);
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_richmanlog.bndyb = (int)buff.read_uint(24);
+                                            log.bndyb = (int)buff.read_uint(24);
                                         }
                                         // The item list needs its flag and 5 bits, so up to 31
                                         // items of 16 + 12 bits. Only id and cnt of each
@@ -2664,14 +2664,14 @@ namespace NetSocket.Request
                                         if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 5)
                                         {
                                             x = buff.read_uint(5);
-                                            msg_richmanlog.itm = new List<BaseItemInfo>();
+                                            log.itm = new List<BaseItemInfo>();
                                             z = 0;
                                             while (z < x)
                                             {
                                                 BaseItemInfo logItm = new BaseItemInfo();
                                                 logItm.id = buff.read_uint(16);
                                                 logItm.cnt = buff.read_uint(12);
-                                                msg_richmanlog.itm.Add(logItm);
+                                                log.itm.Add(logItm);
                                                 z++;
                                             }
                                         }
@@ -2680,18 +2680,18 @@ namespace NetSocket.Request
                                         if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 5)
                                         {
                                             x = buff.read_uint(5);
-                                            msg_richmanlog.eqp = new List<EquipInfo>();
+                                            log.eqp = new List<EquipInfo>();
                                             z = 0;
                                             while (z < x)
                                             {
                                                 EquipInfo equipInfo = new EquipInfo();
                                                 equipInfo.id = buff.read_uint(16);
                                                 equipInfo.flvl = buff.read_uint(5);
-                                                msg_richmanlog.eqp.Add(equipInfo);
+                                                log.eqp.Add(equipInfo);
                                                 z++;
                                             }
                                         }
-                                        this.richmanlog.Add(msg_richmanlog);
+                                        this.richmanlog.Add(log);
                                         y++;
                                     }
                                 }
@@ -2837,15 +2837,15 @@ namespace NetSocket.Request
                             z = 0;
                             while (z < x)
                             {
-                                msg_ply_fun_list msg_ply_fun_list = new msg_ply_fun_list();
-                                msg_ply_fun_list.cid = buff.read_uint(32);
-                                msg_ply_fun_list.name = buff.read_str();
-                                msg_ply_fun_list.dmg = buff.read_uint(32);
+                                msg_ply_fun_list fun = new msg_ply_fun_list();
+                                fun.cid = buff.read_uint(32);
+                                fun.name = buff.read_str();
+                                fun.dmg = buff.read_uint(32);
                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                 {
-                                    msg_ply_fun_list.carr = (int)buff.read_uint(4);
+                                    fun.carr = (int)buff.read_uint(4);
                                 }
-                                this.ply_fun_list.Add(msg_ply_fun_list);
+                                this.ply_fun_list.Add(fun);
                                 z++;
                             }
                         }
@@ -2957,14 +2957,14 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_answer_list msg_answer_list = new msg_answer_list();
-                                        msg_answer_list.id = buff.read_uint(32);
-                                        msg_answer_list.flag = buff.read_uint(3);
+                                        msg_answer_list answer = new msg_answer_list();
+                                        answer.id = buff.read_uint(32);
+                                        answer.flag = buff.read_uint(3);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_answer_list.exp = (int)buff.read_uint(32);
+                                            answer.exp = (int)buff.read_uint(32);
                                         }
-                                        this.answer_list.Add(msg_answer_list);
+                                        this.answer_list.Add(answer);
                                         y++;
                                     }
                                 }
@@ -3041,11 +3041,11 @@ namespace NetSocket.Request
                                 y = 0;
                                 while (y < i)
                                 {
-                                    msg_level_info msg_level_info = new msg_level_info();
-                                    msg_level_info.ltpid = buff.read_uint(32);
-                                    msg_level_info.optm = buff.read_uint(32);
-                                    msg_level_info.endtm = buff.read_uint(32);
-                                    this.level_info.Add(msg_level_info);
+                                    msg_level_info levelInfo = new msg_level_info();
+                                    levelInfo.ltpid = buff.read_uint(32);
+                                    levelInfo.optm = buff.read_uint(32);
+                                    levelInfo.endtm = buff.read_uint(32);
+                                    this.level_info.Add(levelInfo);
                                     y++;
                                 }
                             }
@@ -3127,28 +3127,28 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_ques msg_ques = new msg_ques();
-                                        msg_ques.id = buff.read_uint(6);
-                                        msg_ques.title = buff.read_str();
-                                        msg_ques.multi = buff.read_uint(2);
+                                        msg_ques ques = new msg_ques();
+                                        ques.id = buff.read_uint(6);
+                                        ques.title = buff.read_str();
+                                        ques.multi = buff.read_uint(2);
                                         if (buff.read_bits_available() >= 3)
                                         {
-                                            msg_ques.answer = new List<msg_ques_answer>();
+                                            ques.answer = new List<msg_ques_answer>();
                                             x = buff.read_uint(3);
                                             z = 0;
                                             while (z < x)
                                             {
-                                                msg_ques_answer msg_ques_answer = new msg_ques_answer();
+                                                msg_ques_answer answer = new msg_ques_answer();
                                                 // An answer is a 3-bit id, an option string and a
                                                 // 10-bit per (0–1023).
-                                                msg_ques_answer.id = buff.read_uint(3);
-                                                msg_ques_answer.option = buff.read_str();
-                                                msg_ques_answer.per = buff.read_uint(10);
-                                                msg_ques.answer.Add(msg_ques_answer);
+                                                answer.id = buff.read_uint(3);
+                                                answer.option = buff.read_str();
+                                                answer.per = buff.read_uint(10);
+                                                ques.answer.Add(answer);
                                                 z++;
                                             }
                                         }
-                                        this.ques.Add(msg_ques);
+                                        this.ques.Add(ques);
                                         y++;
                                     }
                                 }
@@ -3239,10 +3239,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_selfboss msg_selfboss = new msg_selfboss();
-                                        msg_selfboss.mid = buff.read_uint(16);
-                                        msg_selfboss.cd = buff.read_uint(32);
-                                        this.selfboss.Add(msg_selfboss);
+                                        msg_selfboss boss = new msg_selfboss();
+                                        boss.mid = buff.read_uint(16);
+                                        boss.cd = buff.read_uint(32);
+                                        this.selfboss.Add(boss);
                                         y++;
                                     }
                                 }
@@ -3310,11 +3310,11 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_app_act msg_app_act = new msg_app_act();
-                                        msg_app_act.id = buff.read_uint(8);
-                                        msg_app_act.starttm = buff.read_uint(32);
-                                        msg_app_act.endtm = buff.read_uint(32);
-                                        this.app_act_data.Add(msg_app_act);
+                                        msg_app_act appAct = new msg_app_act();
+                                        appAct.id = buff.read_uint(8);
+                                        appAct.starttm = buff.read_uint(32);
+                                        appAct.endtm = buff.read_uint(32);
+                                        this.app_act_data.Add(appAct);
                                         y++;
                                     }
                                 }
@@ -3477,60 +3477,60 @@ namespace NetSocket.Request
                                             i = buff.read_uint(15);
                                             for (int j = 0; j < i; j++)
                                             {
-                                                msg_ugoal_awd msg_ugoal_awd = new msg_ugoal_awd();
-                                                msg_ugoal_awd.equal = buff.read_uint(10);
+                                                msg_ugoal_awd ugoalAwd = new msg_ugoal_awd();
+                                                ugoalAwd.equal = buff.read_uint(10);
                                                 if (buff.read_bits_available() >= 8)
                                                 {
                                                     uint lenitems = buff.read_uint(8);
-                                                    msg_ugoal_awd.items = new List<msg_ugoal_awd_items>();
+                                                    ugoalAwd.items = new List<msg_ugoal_awd_items>();
                                                     for (int k = 0; k < lenitems; k++)
                                                     {
-                                                        msg_ugoal_awd_items msg_ugoal_awd_items = new msg_ugoal_awd_items();
+                                                        msg_ugoal_awd_items awdItems = new msg_ugoal_awd_items();
                                                         // idx is 8 bits, followed by an inner list of up to
                                                         // 255 items.
-                                                        msg_ugoal_awd_items.idx = buff.read_uint(8);
+                                                        awdItems.idx = buff.read_uint(8);
                                                         if (buff.read_bits_available() >= 8)
                                                         {
                                                             uint leniteml = buff.read_uint(8);
-                                                            msg_ugoal_awd_items.item = new List<msg_ugoal_item>();
+                                                            awdItems.item = new List<msg_ugoal_item>();
                                                             for (int l = 0; l < leniteml; l++)
                                                             {
-                                                                msg_ugoal_item msg_ugoal_item = new msg_ugoal_item();
+                                                                msg_ugoal_item awdItem = new msg_ugoal_item();
                                                                 // An item is tpid (32) and cnt (10), then bnd, sex,
                                                                 // camp and carr, each 4 bits behind its own flag.
                                                                 // That is 46 bits with no optional parts and 62 with
                                                                 // all of them.
-                                                                msg_ugoal_item.tpid = buff.read_uint(32);
-                                                                msg_ugoal_item.cnt = buff.read_uint(10);
+                                                                awdItem.tpid = buff.read_uint(32);
+                                                                awdItem.cnt = buff.read_uint(10);
                                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                 {
-                                                                    msg_ugoal_item.bnd = (int)buff.read_uint(4);
+                                                                    awdItem.bnd = (int)buff.read_uint(4);
                                                                 }
                                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                 {
-                                                                    msg_ugoal_item.sex = (int)buff.read_uint(4);
+                                                                    awdItem.sex = (int)buff.read_uint(4);
                                                                 }
                                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                 {
-                                                                    msg_ugoal_item.camp = (int)buff.read_uint(4);
+                                                                    awdItem.camp = (int)buff.read_uint(4);
                                                                 }
                                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                                 {
-                                                                    msg_ugoal_item.carr = (int)buff.read_uint(4);
+                                                                    awdItem.carr = (int)buff.read_uint(4);
                                                                 }
-                                                                msg_ugoal_awd_items.item.Add(msg_ugoal_item);
+                                                                awdItems.item.Add(awdItem);
                                                             }
                                                         }
                                                         // Added whether or not its inner list fit, so idx is
                                                         // always kept.
-                                                        msg_ugoal_awd.items.Add(msg_ugoal_awd_items);
+                                                        ugoalAwd.items.Add(awdItems);
                                                     }
                                                 }
                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                 {
-                                                    msg_ugoal_awd.day = buff.read_uint(8);
+                                                    ugoalAwd.day = buff.read_uint(8);
                                                 }
-                                                this.ugoal.awds.Add(msg_ugoal_awd);
+                                                this.ugoal.awds.Add(ugoalAwd);
                                             }
                                         }
                                     }
@@ -3546,45 +3546,45 @@ namespace NetSocket.Request
                                     this.loginawd = new List<msg_loginawd>();
                                     for (int m = 0; m < i; m++)
                                     {
-                                        msg_loginawd msg_loginawd = new msg_loginawd();
-                                        msg_loginawd.id = buff.read_uint(20);
+                                        msg_loginawd login = new msg_loginawd();
+                                        login.id = buff.read_uint(20);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
                                             // recharge: an optional tm (opregtm then clregtm, 32
                                             // bits each), a 32-bit id that is always read, and an
                                             // optional grade list with a 15-bit count.
-                                            msg_loginawd.recharge = new msg_loginawd_recharge();
+                                            login.recharge = new msg_loginawd_recharge();
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                msg_loginawd.recharge.tm = new msg_server_tm();
-                                                msg_loginawd.recharge.tm.opregtm = buff.read_uint(32);
-                                                msg_loginawd.recharge.tm.clregtm = buff.read_uint(32);
+                                                login.recharge.tm = new msg_server_tm();
+                                                login.recharge.tm.opregtm = buff.read_uint(32);
+                                                login.recharge.tm.clregtm = buff.read_uint(32);
                                             }
-                                            msg_loginawd.recharge.id = buff.read_uint(32);
+                                            login.recharge.id = buff.read_uint(32);
                                             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 15)
                                             {
                                                 uint lengrade = buff.read_uint(15);
-                                                msg_loginawd.recharge.grade = new List<msg_loginawd_recharge_grade>();
+                                                login.recharge.grade = new List<msg_loginawd_recharge_grade>();
                                                 for (int n = 0; n < lengrade; n++)
                                                 {
-                                                    msg_loginawd_recharge_grade msg_loginawd_recharge_grade = new msg_loginawd_recharge_grade();
+                                                    msg_loginawd_recharge_grade grade = new msg_loginawd_recharge_grade();
                                                     // A grade's yb and idx are read only inside the
                                                     // item-count guard, after the items. A grade whose
                                                     // count does not fit is still added, with items null
                                                     // and yb and idx at their defaults.
                                                     if (buff.read_bits_available() >= 8)
                                                     {
-                                                        msg_loginawd_recharge_grade.items = new List<msg_seven_Items>();
+                                                        grade.items = new List<msg_seven_Items>();
                                                         uint lenitems = buff.read_uint(8);
                                                         for (int itemsIdx = 0; itemsIdx < lenitems; itemsIdx++)
                                                         {
-                                                            msg_seven_Items msg_seven_Items = new msg_seven_Items();
+                                                            msg_seven_Items gradeAwd = new msg_seven_Items();
                                                             // idx is 10 bits here and comes before the items.
-                                                            msg_seven_Items.idx = buff.read_uint(10);
+                                                            gradeAwd.idx = buff.read_uint(10);
                                                             if (buff.read_bits_available() >= 8)
                                                             {
                                                                 uint leniteml = buff.read_uint(8);
-                                                                msg_seven_Items.item = new List<msg_ugoal_item>();
+                                                                gradeAwd.item = new List<msg_ugoal_item>();
                                                                 for (int itemIdx = 0; itemIdx < leniteml; itemIdx++)
                                                                 {
                                                                     msg_ugoal_item awdItem = new msg_ugoal_item();
@@ -3606,14 +3606,14 @@ namespace NetSocket.Request
                                                                     {
                                                                         awdItem.carr = (int)buff.read_uint(4);
                                                                     }
-                                                                    msg_seven_Items.item.Add(awdItem);
+                                                                    gradeAwd.item.Add(awdItem);
                                                                 }
                                                             }
-                                                            msg_loginawd_recharge_grade.items.Add(msg_seven_Items);
+                                                            grade.items.Add(gradeAwd);
                                                         }
-                                                        msg_loginawd_recharge_grade.yb = buff.read_uint(32);
-                                                        msg_loginawd_recharge_grade.idx = buff.read_uint(10);
-                                                        msg_loginawd.recharge.grade.Add(msg_loginawd_recharge_grade);
+                                                        grade.yb = buff.read_uint(32);
+                                                        grade.idx = buff.read_uint(10);
+                                                        login.recharge.grade.Add(grade);
                                                     }
                                                 }
                                             }
@@ -3622,17 +3622,17 @@ namespace NetSocket.Request
                                         {
                                             // day: an optional tm, a 20-bit id, and an optional
                                             // awditem list with a 15-bit count.
-                                            msg_loginawd.day = new msg_loginawd_day();
+                                            login.day = new msg_loginawd_day();
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                msg_loginawd.day.tm = new msg_server_tm();
-                                                msg_loginawd.day.tm.opregtm = buff.read_uint(32);
-                                                msg_loginawd.day.tm.clregtm = buff.read_uint(32);
+                                                login.day.tm = new msg_server_tm();
+                                                login.day.tm.opregtm = buff.read_uint(32);
+                                                login.day.tm.clregtm = buff.read_uint(32);
                                             }
-                                            msg_loginawd.day.id = buff.read_uint(20);
+                                            login.day.id = buff.read_uint(20);
                                             if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 15)
                                             {
-                                                msg_loginawd.day.awditem = new List<msg_seven_Items>();
+                                                login.day.awditem = new List<msg_seven_Items>();
                                                 uint lenawditem = buff.read_uint(15);
                                                 for (int awdIdx = 0; awdIdx < lenawditem; awdIdx++)
                                                 {
@@ -3669,7 +3669,7 @@ namespace NetSocket.Request
                                                         // comes before the items.
                                                         dayAwd.idx = buff.read_uint(10);
                                                     }
-                                                    msg_loginawd.day.awditem.Add(dayAwd);
+                                                    login.day.awditem.Add(dayAwd);
                                                 }
                                             }
                                         }
@@ -3677,35 +3677,35 @@ namespace NetSocket.Request
                                         {
                                             // The target list is created when its flag is set,
                                             // before the 15-bit count is checked.
-                                            msg_loginawd.target = new List<msg_loginawd_target>();
+                                            login.target = new List<msg_loginawd_target>();
                                             if (buff.read_bits_available() >= 15)
                                             {
                                                 uint lentarget = buff.read_uint(15);
                                                 for (int targetIdx = 0; targetIdx < lentarget; targetIdx++)
                                                 {
-                                                    msg_loginawd_target msg_loginawd_target = new msg_loginawd_target();
+                                                    msg_loginawd_target target = new msg_loginawd_target();
                                                     if (buff.read_bits_available() > 1 && buff.read_bool())
                                                     {
-                                                        msg_loginawd_target.tm = new msg_server_tm();
-                                                        msg_loginawd_target.tm.opregtm = buff.read_uint(32);
-                                                        msg_loginawd_target.tm.clregtm = buff.read_uint(32);
+                                                        target.tm = new msg_server_tm();
+                                                        target.tm.opregtm = buff.read_uint(32);
+                                                        target.tm.clregtm = buff.read_uint(32);
                                                     }
-                                                    msg_loginawd_target.id = buff.read_uint(32);
+                                                    target.id = buff.read_uint(32);
                                                     if (buff.read_bits_available() > 1 && buff.read_bool() && buff.read_bits_available() >= 15)
                                                     {
-                                                        msg_loginawd_target.tar = new List<msg_loginawd_target_tar>();
+                                                        target.tar = new List<msg_loginawd_target_tar>();
                                                         uint lentar = buff.read_uint(15);
                                                         for (int tarIdx = 0; tarIdx < lentar; tarIdx++)
                                                         {
-                                                            msg_loginawd_target_tar msg_loginawd_target_tar = new msg_loginawd_target_tar();
+                                                            msg_loginawd_target_tar tarEntry = new msg_loginawd_target_tar();
                                                             // A tar entry is tp (32), three strings (par, par1,
                                                             // fun), equal (32), then a reward list with a 32-bit
                                                             // count.
-                                                            msg_loginawd_target_tar.tp = buff.read_uint(32);
-                                                            msg_loginawd_target_tar.par = buff.read_str();
-                                                            msg_loginawd_target_tar.par1 = buff.read_str();
-                                                            msg_loginawd_target_tar.fun = buff.read_str();
-                                                            msg_loginawd_target_tar.equal = buff.read_uint(32);
+                                                            tarEntry.tp = buff.read_uint(32);
+                                                            tarEntry.par = buff.read_str();
+                                                            tarEntry.par1 = buff.read_str();
+                                                            tarEntry.fun = buff.read_str();
+                                                            tarEntry.equal = buff.read_uint(32);
                                                             if (buff.read_bits_available() >= 32)
                                                             {
                                                                 // This count is 32 bits. The int index is compared
@@ -3713,7 +3713,7 @@ namespace NetSocket.Request
                                                                 // bound holds over the full range of 0 to
                                                                 // 4294967295.
                                                                 uint lenawd = buff.read_uint(32);
-                                                                msg_loginawd_target_tar.awd = new List<msg_seven_Items>();
+                                                                tarEntry.awd = new List<msg_seven_Items>();
                                                                 for (int awdIdx = 0; awdIdx < lenawd; awdIdx++)
                                                                 {
                                                                     msg_seven_Items tarAwd = new msg_seven_Items();
@@ -3749,13 +3749,13 @@ namespace NetSocket.Request
                                                                         }
                                                                         tarAwd.idx = buff.read_uint(32);
                                                                     }
-                                                                    msg_loginawd_target_tar.awd.Add(tarAwd);
+                                                                    tarEntry.awd.Add(tarAwd);
                                                                 }
                                                             }
-                                                            msg_loginawd_target.tar.Add(msg_loginawd_target_tar);
+                                                            target.tar.Add(tarEntry);
                                                         }
                                                     }
-                                                    msg_loginawd.target.Add(msg_loginawd_target);
+                                                    login.target.Add(target);
                                                 }
                                             }
                                         }
@@ -3764,43 +3764,43 @@ namespace NetSocket.Request
                                             // market: an optional tm, a 32-bit id, and an optional
                                             // gear list created before its 15-bit count is
                                             // checked.
-                                            msg_loginawd.market = new msg_loginawd_market();
+                                            login.market = new msg_loginawd_market();
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                msg_loginawd.market.tm = new msg_server_tm();
-                                                msg_loginawd.market.tm.opregtm = buff.read_uint(32);
-                                                msg_loginawd.market.tm.clregtm = buff.read_uint(32);
+                                                login.market.tm = new msg_server_tm();
+                                                login.market.tm.opregtm = buff.read_uint(32);
+                                                login.market.tm.clregtm = buff.read_uint(32);
                                             }
-                                            msg_loginawd.market.id = buff.read_uint(32);
+                                            login.market.id = buff.read_uint(32);
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                msg_loginawd.market.gear = new List<msg_loginawd_market_gear>();
+                                                login.market.gear = new List<msg_loginawd_market_gear>();
                                                 if (buff.read_bits_available() >= 15)
                                                 {
                                                     uint lengear = buff.read_uint(15);
                                                     for (int gearIdx = 0; gearIdx < lengear; gearIdx++)
                                                     {
-                                                        msg_loginawd_market_gear msg_loginawd_market_gear = new msg_loginawd_market_gear();
+                                                        msg_loginawd_market_gear gear = new msg_loginawd_market_gear();
                                                         // A gear entry is gear_idx (8), price, real_price
                                                         // and canbuycnt (32 each), and bndyb (2): 106 bits,
                                                         // then optional items.
-                                                        msg_loginawd_market_gear.gear_idx = buff.read_uint(8);
-                                                        msg_loginawd_market_gear.price = buff.read_uint(32);
-                                                        msg_loginawd_market_gear.real_price = buff.read_uint(32);
-                                                        msg_loginawd_market_gear.canbuycnt = buff.read_uint(32);
-                                                        msg_loginawd_market_gear.bndyb = buff.read_uint(2);
+                                                        gear.gear_idx = buff.read_uint(8);
+                                                        gear.price = buff.read_uint(32);
+                                                        gear.real_price = buff.read_uint(32);
+                                                        gear.canbuycnt = buff.read_uint(32);
+                                                        gear.bndyb = buff.read_uint(2);
                                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                                         {
-                                                            msg_loginawd_market_gear.items = new List<msg_loginawd_market_items>();
+                                                            gear.items = new List<msg_loginawd_market_items>();
                                                             if (buff.read_bits_available() >= 15)
                                                             {
                                                                 uint lenitems = buff.read_uint(15);
                                                                 for (int itemsIdx = 0; itemsIdx < lenitems; itemsIdx++)
                                                                 {
-                                                                    msg_loginawd_market_items msg_loginawd_market_items = new msg_loginawd_market_items();
+                                                                    msg_loginawd_market_items gearItems = new msg_loginawd_market_items();
                                                                     if (buff.read_bits_available() >= 15)
                                                                     {
-                                                                        msg_loginawd_market_items.item = new List<msg_ugoal_item>();
+                                                                        gearItems.item = new List<msg_ugoal_item>();
                                                                         uint leniteml = buff.read_uint(15);
                                                                         for (int itemIdx = 0; itemIdx < leniteml; itemIdx++)
                                                                         {
@@ -3825,22 +3825,22 @@ namespace NetSocket.Request
                                                                             {
                                                                                 awdItem.carr = (int)buff.read_uint(4);
                                                                             }
-                                                                            msg_loginawd_market_items.item.Add(awdItem);
+                                                                            gearItems.item.Add(awdItem);
                                                                         }
                                                                     }
                                                                     // idx is read after the inner item list whether or
                                                                     // not the list's 15-bit count fit.
-                                                                    msg_loginawd_market_items.idx = buff.read_uint(32);
-                                                                    msg_loginawd_market_gear.items.Add(msg_loginawd_market_items);
+                                                                    gearItems.idx = buff.read_uint(32);
+                                                                    gear.items.Add(gearItems);
                                                                 }
                                                             }
                                                         }
-                                                        msg_loginawd.market.gear.Add(msg_loginawd_market_gear);
+                                                        login.market.gear.Add(gear);
                                                     }
                                                 }
                                             }
                                         }
-                                        this.loginawd.Add(msg_loginawd);
+                                        this.loginawd.Add(login);
                                     }
                                 }
                                 // goal has the same shape as ugoal. Here awds needs both its flag
@@ -3856,11 +3856,11 @@ namespace NetSocket.Request
                                         i = buff.read_uint(15);
                                         for (int awdIdx = 0; awdIdx < i; awdIdx++)
                                         {
-                                            msg_ugoal_awd awd = new msg_ugoal_awd();
-                                            awd.equal = buff.read_uint(10);
+                                            msg_ugoal_awd ugoalAwd = new msg_ugoal_awd();
+                                            ugoalAwd.equal = buff.read_uint(10);
                                             if (buff.read_bits_available() >= 8)
                                             {
-                                                awd.items = new List<msg_ugoal_awd_items>();
+                                                ugoalAwd.items = new List<msg_ugoal_awd_items>();
                                                 uint lenitems = buff.read_uint(8);
                                                 for (int itemsIdx = 0; itemsIdx < lenitems; itemsIdx++)
                                                 {
@@ -3894,14 +3894,14 @@ namespace NetSocket.Request
                                                             awdItems.item.Add(awdItem);
                                                         }
                                                     }
-                                                    awd.items.Add(awdItems);
+                                                    ugoalAwd.items.Add(awdItems);
                                                 }
                                             }
                                             if (buff.read_bits_available() > 1 && buff.read_bool())
                                             {
-                                                awd.day = buff.read_uint(8);
+                                                ugoalAwd.day = buff.read_uint(8);
                                             }
-                                            this.goal.awds.Add(awd);
+                                            this.goal.awds.Add(ugoalAwd);
                                         }
                                     }
                                 }
@@ -3925,13 +3925,13 @@ namespace NetSocket.Request
                                             i = buff.read_uint(12);
                                             for (int dayIdx = 0; dayIdx < i; dayIdx++)
                                             {
-                                                msg_seven_day_res msg_seven_day_res = new msg_seven_day_res();
+                                                msg_seven_day_res day = new msg_seven_day_res();
                                                 // clregtm comes first, then opregtm, then a 4-bit
                                                 // flag: 68 bits per day.
-                                                msg_seven_day_res.clregtm = buff.read_uint(32);
-                                                msg_seven_day_res.opregtm = buff.read_uint(32);
-                                                msg_seven_day_res.flag = buff.read_uint(4);
-                                                this.seven_loginawd.day.Add(msg_seven_day_res);
+                                                day.clregtm = buff.read_uint(32);
+                                                day.opregtm = buff.read_uint(32);
+                                                day.flag = buff.read_uint(4);
+                                                this.seven_loginawd.day.Add(day);
                                             }
                                         }
                                     }
@@ -3943,31 +3943,31 @@ namespace NetSocket.Request
                                             i = buff.read_uint(12);
                                             for (int targetIdx = 0; targetIdx < i; targetIdx++)
                                             {
-                                                msg_seven_target msg_seven_target = new msg_seven_target();
+                                                msg_seven_target target = new msg_seven_target();
                                                 // tm is always created and read here, clregtm first,
                                                 // with no flag.
-                                                msg_seven_target.tm = new msg_server_tm();
-                                                msg_seven_target.tm.clregtm = buff.read_uint(32);
-                                                msg_seven_target.tm.opregtm = buff.read_uint(32);
-                                                msg_seven_target.id = buff.read_uint(32);
+                                                target.tm = new msg_server_tm();
+                                                target.tm.clregtm = buff.read_uint(32);
+                                                target.tm.opregtm = buff.read_uint(32);
+                                                target.id = buff.read_uint(32);
                                                 if (buff.read_bits_available() >= 12)
                                                 {
                                                     uint lenres = buff.read_uint(12);
-                                                    msg_seven_target.res = new List<msg_seven_target_res>();
+                                                    target.res = new List<msg_seven_target_res>();
                                                     for (int resIdx = 0; resIdx < lenres; resIdx++)
                                                     {
-                                                        msg_seven_target_res msg_seven_target_res = new msg_seven_target_res();
+                                                        msg_seven_target_res targetRes = new msg_seven_target_res();
                                                         // A res entry is con, tp and equal (32 bits each),
                                                         // the par string, and a 4-bit flag.
-                                                        msg_seven_target_res.con = buff.read_uint(32);
-                                                        msg_seven_target_res.tp = buff.read_uint(32);
-                                                        msg_seven_target_res.equal = buff.read_uint(32);
-                                                        msg_seven_target_res.par = buff.read_str();
-                                                        msg_seven_target_res.flag = buff.read_uint(4);
-                                                        msg_seven_target.res.Add(msg_seven_target_res);
+                                                        targetRes.con = buff.read_uint(32);
+                                                        targetRes.tp = buff.read_uint(32);
+                                                        targetRes.equal = buff.read_uint(32);
+                                                        targetRes.par = buff.read_str();
+                                                        targetRes.flag = buff.read_uint(4);
+                                                        target.res.Add(targetRes);
                                                     }
                                                 }
-                                                this.seven_loginawd.target.Add(msg_seven_target);
+                                                this.seven_loginawd.target.Add(target);
                                             }
                                         }
                                     }
@@ -3979,25 +3979,25 @@ namespace NetSocket.Request
                                             i = buff.read_uint(12);
                                             for (int marketIdx = 0; marketIdx < i; marketIdx++)
                                             {
-                                                msg_seven_market msg_seven_market = new msg_seven_market();
-                                                msg_seven_market.clregtm = buff.read_uint(32);
-                                                msg_seven_market.opregtm = buff.read_uint(32);
+                                                msg_seven_market market = new msg_seven_market();
+                                                market.clregtm = buff.read_uint(32);
+                                                market.opregtm = buff.read_uint(32);
                                                 if (buff.read_bits_available() >= 12)
                                                 {
                                                     uint lengear = buff.read_uint(12);
-                                                    msg_seven_market.gear = new List<msg_seven_market_items>();
+                                                    market.gear = new List<msg_seven_market_items>();
                                                     for (int gearIdx = 0; gearIdx < lengear; gearIdx++)
                                                     {
-                                                        msg_seven_market_items msg_seven_market_items = new msg_seven_market_items();
+                                                        msg_seven_market_items gear = new msg_seven_market_items();
                                                         // A gear entry is price (32), gear_idx (8) and
                                                         // buycnt (32): 72 bits.
-                                                        msg_seven_market_items.price = buff.read_uint(32);
-                                                        msg_seven_market_items.gear_idx = buff.read_uint(8);
-                                                        msg_seven_market_items.buycnt = buff.read_uint(32);
-                                                        msg_seven_market.gear.Add(msg_seven_market_items);
+                                                        gear.price = buff.read_uint(32);
+                                                        gear.gear_idx = buff.read_uint(8);
+                                                        gear.buycnt = buff.read_uint(32);
+                                                        market.gear.Add(gear);
                                                     }
                                                 }
-                                                this.seven_loginawd.market.Add(msg_seven_market);
+                                                this.seven_loginawd.market.Add(market);
                                             }
                                         }
                                     }
@@ -4007,26 +4007,26 @@ namespace NetSocket.Request
                                         this.seven_loginawd.recharge = new List<msg_seven_recharge>();
                                         for (int rechargeIdx = 0; rechargeIdx < i; rechargeIdx++)
                                         {
-                                            msg_seven_recharge msg_seven_recharge = new msg_seven_recharge();
-                                            msg_seven_recharge.clregtm = buff.read_uint(32);
-                                            msg_seven_recharge.opregtm = buff.read_uint(32);
+                                            msg_seven_recharge recharge = new msg_seven_recharge();
+                                            recharge.clregtm = buff.read_uint(32);
+                                            recharge.opregtm = buff.read_uint(32);
                                             if (buff.read_bits_available() >= 12)
                                             {
                                                 uint lengrade = buff.read_uint(12);
-                                                msg_seven_recharge.grade = new List<msg_seven_recharge_grade>();
+                                                recharge.grade = new List<msg_seven_recharge_grade>();
                                                 for (int gradeIdx = 0; gradeIdx < lengrade; gradeIdx++)
                                                 {
-                                                    msg_seven_recharge_grade msg_seven_recharge_grade = new msg_seven_recharge_grade();
+                                                    msg_seven_recharge_grade grade = new msg_seven_recharge_grade();
                                                     // A grade entry is flag (4), yb (32), conyb (32) and
                                                     // idx (8): 76 bits.
-                                                    msg_seven_recharge_grade.flag = buff.read_uint(4);
-                                                    msg_seven_recharge_grade.yb = buff.read_uint(32);
-                                                    msg_seven_recharge_grade.conyb = buff.read_uint(32);
-                                                    msg_seven_recharge_grade.idx = buff.read_uint(8);
-                                                    msg_seven_recharge.grade.Add(msg_seven_recharge_grade);
+                                                    grade.flag = buff.read_uint(4);
+                                                    grade.yb = buff.read_uint(32);
+                                                    grade.conyb = buff.read_uint(32);
+                                                    grade.idx = buff.read_uint(8);
+                                                    recharge.grade.Add(grade);
                                                 }
                                             }
-                                            this.seven_loginawd.recharge.Add(msg_seven_recharge);
+                                            this.seven_loginawd.recharge.Add(recharge);
                                         }
                                     }
                                     // Read after all four lists, opregtm first, whenever the outer
@@ -4048,14 +4048,14 @@ namespace NetSocket.Request
                                             i = buff.read_uint(12);
                                             for (int goalIdx = 0; goalIdx < i; goalIdx++)
                                             {
-                                                msg_seven_goal_res msg_seven_goal_res = new msg_seven_goal_res();
-                                                msg_seven_goal_res.flag = buff.read_uint(4);
-                                                msg_seven_goal_res.equal = buff.read_uint(32);
+                                                msg_seven_goal_res goalRes = new msg_seven_goal_res();
+                                                goalRes.flag = buff.read_uint(4);
+                                                goalRes.equal = buff.read_uint(32);
                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                 {
-                                                    msg_seven_goal_res.day = buff.read_uint(8);
+                                                    goalRes.day = buff.read_uint(8);
                                                 }
-                                                this.seven_loginawd_goal.goal.Add(msg_seven_goal_res);
+                                                this.seven_loginawd_goal.goal.Add(goalRes);
                                             }
                                         }
                                     }
@@ -4067,14 +4067,14 @@ namespace NetSocket.Request
                                             i = buff.read_uint(12);
                                             for (int ugoalIdx = 0; ugoalIdx < i; ugoalIdx++)
                                             {
-                                                msg_seven_goal_res ugoal = new msg_seven_goal_res();
-                                                ugoal.flag = buff.read_uint(4);
-                                                ugoal.equal = buff.read_uint(32);
+                                                msg_seven_goal_res ugoalRes = new msg_seven_goal_res();
+                                                ugoalRes.flag = buff.read_uint(4);
+                                                ugoalRes.equal = buff.read_uint(32);
                                                 if (buff.read_bits_available() > 1 && buff.read_bool())
                                                 {
-                                                    ugoal.day = buff.read_uint(8);
+                                                    ugoalRes.day = buff.read_uint(8);
                                                 }
-                                                this.seven_loginawd_goal.ugoal.Add(ugoal);
+                                                this.seven_loginawd_goal.ugoal.Add(ugoalRes);
                                             }
                                         }
                                     }
@@ -4120,10 +4120,10 @@ namespace NetSocket.Request
                                     this.send = new List<msg_seven_monInfo>();
                                     for (int monIdx = 0; monIdx < i; monIdx++)
                                     {
-                                        msg_seven_monInfo msg_seven_monInfo = new msg_seven_monInfo();
-                                        msg_seven_monInfo.ltarid = buff.read_str();
-                                        msg_seven_monInfo.con = buff.read_uint(32);
-                                        this.send.Add(msg_seven_monInfo);
+                                        msg_seven_monInfo monInfo = new msg_seven_monInfo();
+                                        monInfo.ltarid = buff.read_str();
+                                        monInfo.con = buff.read_uint(32);
+                                        this.send.Add(monInfo);
                                     }
                                 }
                             }
@@ -4154,20 +4154,20 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_recharge_info msg_recharge_info = new msg_recharge_info();
-                                        msg_recharge_info.id = buff.read_uint(12);
-                                        msg_recharge_info.type = buff.read_uint(12);
-                                        msg_recharge_info.tpval = buff.read_uint(12);
-                                        msg_recharge_info.attchk = new msg_recharge_info_attack();
-                                        msg_recharge_info.attchk.type = buff.read_uint(12);
-                                        msg_recharge_info.attchk.min = buff.read_uint(32);
-                                        msg_recharge_info.attchk.max = buff.read_uint(32);
-                                        msg_recharge_info.awd = new msg_recharge_info_awd();
-                                        msg_recharge_info.awd.gold = buff.read_uint(32);
-                                        msg_recharge_info.awd.bndyb = buff.read_uint(32);
+                                        msg_recharge_info rechargeInfo = new msg_recharge_info();
+                                        rechargeInfo.id = buff.read_uint(12);
+                                        rechargeInfo.type = buff.read_uint(12);
+                                        rechargeInfo.tpval = buff.read_uint(12);
+                                        rechargeInfo.attchk = new msg_recharge_info_attack();
+                                        rechargeInfo.attchk.type = buff.read_uint(12);
+                                        rechargeInfo.attchk.min = buff.read_uint(32);
+                                        rechargeInfo.attchk.max = buff.read_uint(32);
+                                        rechargeInfo.awd = new msg_recharge_info_awd();
+                                        rechargeInfo.awd.gold = buff.read_uint(32);
+                                        rechargeInfo.awd.bndyb = buff.read_uint(32);
                                         if (buff.read_bits_available() >= 12)
                                         {
-                                            msg_recharge_info.awd.item = new List<ItemInfo>();
+                                            rechargeInfo.awd.item = new List<ItemInfo>();
                                             uint itemCnt = buff.read_uint(12);
                                             x = 0;
                                             while (x < itemCnt)
@@ -4179,13 +4179,13 @@ namespace NetSocket.Request
                                                 itemInfo.tpid = buff.read_uint(32);
                                                 // cnt is 8 bits, 0–255.
                                                 itemInfo.cnt = buff.read_uint(8);
-                                                msg_recharge_info.awd.item.Add(itemInfo);
+                                                rechargeInfo.awd.item.Add(itemInfo);
                                                 x++;
                                             }
                                         }
                                         if (buff.read_bits_available() >= 12)
                                         {
-                                            msg_recharge_info.awd.eqp = new List<ItemInfo>();
+                                            rechargeInfo.awd.eqp = new List<ItemInfo>();
                                             uint eqpCnt = buff.read_uint(12);
                                             x = 0;
                                             while (x < eqpCnt)
@@ -4196,16 +4196,16 @@ namespace NetSocket.Request
                                                 // eqp entries carry flvl (5 bits, 0–31) in place of
                                                 // cnt.
                                                 eqpInfo.flvl = buff.read_uint(5);
-                                                msg_recharge_info.awd.eqp.Add(eqpInfo);
+                                                rechargeInfo.awd.eqp.Add(eqpInfo);
                                                 x++;
                                             }
                                         }
                                         // agam (2), begin (32) and end (32) are read whether or
                                         // not the two lists fit.
-                                        msg_recharge_info.agam = buff.read_uint(2);
-                                        msg_recharge_info.begin = buff.read_uint(32);
-                                        msg_recharge_info.end = buff.read_uint(32);
-                                        this.recharge_info.Add(msg_recharge_info);
+                                        rechargeInfo.agam = buff.read_uint(2);
+                                        rechargeInfo.begin = buff.read_uint(32);
+                                        rechargeInfo.end = buff.read_uint(32);
+                                        this.recharge_info.Add(rechargeInfo);
                                         y++;
                                     }
                                 }
@@ -4249,10 +4249,10 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_recharge_continuity msg_recharge_continuity = new msg_recharge_continuity();
-                                        msg_recharge_continuity.id = buff.read_uint(32);
-                                        msg_recharge_continuity.flag = buff.read_uint(6);
-                                        this.recharge_continuity.Add(msg_recharge_continuity);
+                                        msg_recharge_continuity continuity = new msg_recharge_continuity();
+                                        continuity.id = buff.read_uint(32);
+                                        continuity.flag = buff.read_uint(6);
+                                        this.recharge_continuity.Add(continuity);
                                         y++;
                                     }
                                 }
@@ -4283,19 +4283,19 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_php_itm msg_php_itm = new msg_php_itm();
-                                        msg_php_itm.bnd = buff.read_uint(2);
-                                        msg_php_itm.id = buff.read_uint(32);
-                                        msg_php_itm.cnt = buff.read_uint(8);
+                                        msg_php_itm phpItm = new msg_php_itm();
+                                        phpItm.bnd = buff.read_uint(2);
+                                        phpItm.id = buff.read_uint(32);
+                                        phpItm.cnt = buff.read_uint(8);
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_php_itm.show = (int)buff.read_uint(2);
+                                            phpItm.show = (int)buff.read_uint(2);
                                         }
                                         if (buff.read_bits_available() > 1 && buff.read_bool())
                                         {
-                                            msg_php_itm.idx = buff.read_uint(2);
+                                            phpItm.idx = buff.read_uint(2);
                                         }
-                                        this.php_awd.itm.Add(msg_php_itm);
+                                        this.php_awd.itm.Add(phpItm);
                                         y++;
                                     }
                                 }
@@ -4330,14 +4330,14 @@ namespace NetSocket.Request
                                     y = 0;
                                     while (y < i)
                                     {
-                                        msg_php_itm_arr msg_php_itm_arr = new msg_php_itm_arr();
+                                        msg_php_itm_arr itmArr = new msg_php_itm_arr();
                                         // aid (12) and idx (12), then an inner item list with a
                                         // 12-bit count (up to 4095).
-                                        msg_php_itm_arr.aid = buff.read_uint(12);
-                                        msg_php_itm_arr.idx = buff.read_uint(12);
+                                        itmArr.aid = buff.read_uint(12);
+                                        itmArr.idx = buff.read_uint(12);
                                         if (buff.read_bits_available() >= 12)
                                         {
-                                            msg_php_itm_arr.arr = new List<msg_php_itm>();
+                                            itmArr.arr = new List<msg_php_itm>();
                                             x = buff.read_uint(12);
                                             z = 0;
                                             while (z < x)
@@ -4368,11 +4368,11 @@ namespace NetSocket.Request
                                                     arrItm.carr = (int)buff.read_uint(4);
                                                 }
                                                 arrItm.isbndyb = buff.read_uint(4);
-                                                msg_php_itm_arr.arr.Add(arrItm);
+                                                itmArr.arr.Add(arrItm);
                                                 z++;
                                             }
                                         }
-                                        this.shopping_act.itm.Add(msg_php_itm_arr);
+                                        this.shopping_act.itm.Add(itmArr);
                                         y++;
                                     }
                                     this.shopping_act.tmchk = new msg_php_tmchk();
@@ -4388,64 +4388,64 @@ namespace NetSocket.Request
                                 this.landing_act = new List<msg_php_landing_act>();
                                 for (uint curarr = 0u; curarr < arrcnt; curarr += 1u)
                                 {
-                                    msg_php_landing_act msg_php_landing_act = new msg_php_landing_act();
-                                    msg_php_landing_act.id = buff.read_uint(32);
-                                    msg_php_landing_act.tmchk = new msg_php_tmchk();
-                                    msg_php_landing_act.tmchk.tb = buff.read_uint(32);
-                                    msg_php_landing_act.tmchk.te = buff.read_uint(32);
+                                    msg_php_landing_act landingAct = new msg_php_landing_act();
+                                    landingAct.id = buff.read_uint(32);
+                                    landingAct.tmchk = new msg_php_tmchk();
+                                    landingAct.tmchk.tb = buff.read_uint(32);
+                                    landingAct.tmchk.te = buff.read_uint(32);
                                     if (buff.read_bits_available() >= 12)
                                     {
-                                        msg_php_landing_act.target = new List<msg_php_target>();
+                                        landingAct.target = new List<msg_php_target>();
                                         i = buff.read_uint(12);
                                         y = 0;
                                         while (y < i)
                                         {
-                                            msg_php_target msg_php_target = new msg_php_target();
+                                            msg_php_target target = new msg_php_target();
                                             // tid (8) and maxply (20, 0–1048575), then a condition
                                             // list with a 4-bit count (up to 15) and a reward list
                                             // with a 12-bit count.
-                                            msg_php_target.tid = buff.read_uint(8);
-                                            msg_php_target.maxply = buff.read_uint(20);
+                                            target.tid = buff.read_uint(8);
+                                            target.maxply = buff.read_uint(20);
                                             if (buff.read_bits_available() >= 4)
                                             {
-                                                msg_php_target.attchk = new List<msg_php_attchk>();
+                                                target.attchk = new List<msg_php_attchk>();
                                                 x = buff.read_uint(4);
                                                 z = 0;
                                                 while (z < x)
                                                 {
-                                                    msg_php_attchk msg_php_attchk = new msg_php_attchk();
+                                                    msg_php_attchk attchk = new msg_php_attchk();
                                                     // name comes first, then min, max and equal, each 32
                                                     // bits behind its own flag. These guards ask for
                                                     // only one remaining bit, not more than one.
-                                                    msg_php_attchk.name = buff.read_str();
+                                                    attchk.name = buff.read_str();
                                                     if (buff.read_bits_available() > 0 && buff.read_bool())
                                                     {
-                                                        msg_php_attchk.min = (int)buff.read_uint(32);
+                                                        attchk.min = (int)buff.read_uint(32);
                                                     }
                                                     if (buff.read_bits_available() > 0 && buff.read_bool())
                                                     {
-                                                        msg_php_attchk.max = (int)buff.read_uint(32);
+                                                        attchk.max = (int)buff.read_uint(32);
                                                     }
                                                     if (buff.read_bits_available() > 0 && buff.read_bool())
                                                     {
-                                                        msg_php_attchk.equal = (int)buff.read_uint(32);
+                                                        attchk.equal = (int)buff.read_uint(32);
                                                     }
-                                                    msg_php_target.attchk.Add(msg_php_attchk);
+                                                    target.attchk.Add(attchk);
                                                     z++;
                                                 }
                                             }
                                             if (buff.read_bits_available() >= 12)
                                             {
-                                                msg_php_target.awd = new List<msg_php_awdact_awd>();
+                                                target.awd = new List<msg_php_awdact_awd>();
                                                 x = buff.read_uint(12);
                                                 z = 0;
                                                 while (z < x)
                                                 {
-                                                    msg_php_awdact_awd msg_php_awdact_awd = new msg_php_awdact_awd();
-                                                    msg_php_awdact_awd.awdid = buff.read_uint(32);
+                                                    msg_php_awdact_awd actAwd = new msg_php_awdact_awd();
+                                                    actAwd.awdid = buff.read_uint(32);
                                                     if (buff.read_bits_available() >= 4)
                                                     {
-                                                        msg_php_awdact_awd.attchk = new List<msg_php_attchk>();
+                                                        actAwd.attchk = new List<msg_php_attchk>();
                                                         // tlen is read once, in the initializer, so the loop
                                                         // runs a fixed number of times. The 4-bit count
                                                         // gives up to 15 conditions.
@@ -4465,12 +4465,12 @@ namespace NetSocket.Request
                                                             {
                                                                 attchk.equal = (int)buff.read_uint(32);
                                                             }
-                                                            msg_php_awdact_awd.attchk.Add(attchk);
+                                                            actAwd.attchk.Add(attchk);
                                                         }
                                                     }
                                                     if (buff.read_bits_available() >= 8)
                                                     {
-                                                        msg_php_awdact_awd.itm = new List<msg_php_itm>();
+                                                        actAwd.itm = new List<msg_php_itm>();
                                                         // A reward item is id (32), cnt (10) and bnd (2), 44
                                                         // bits. bnd comes last here but first in the php_awd
                                                         // items.
@@ -4480,18 +4480,18 @@ namespace NetSocket.Request
                                                             awdItm.id = buff.read_uint(32);
                                                             awdItm.cnt = buff.read_uint(10);
                                                             awdItm.bnd = buff.read_uint(2);
-                                                            msg_php_awdact_awd.itm.Add(awdItm);
+                                                            actAwd.itm.Add(awdItm);
                                                         }
                                                     }
-                                                    msg_php_target.awd.Add(msg_php_awdact_awd);
+                                                    target.awd.Add(actAwd);
                                                     z++;
                                                 }
                                             }
-                                            msg_php_landing_act.target.Add(msg_php_target);
+                                            landingAct.target.Add(target);
                                             y++;
                                         }
                                     }
-                                    this.landing_act.Add(msg_php_landing_act);
+                                    this.landing_act.Add(landingAct);
                                 }
                             }
                         }
