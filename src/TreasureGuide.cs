@@ -114,8 +114,8 @@ public class TreasureGuide : MonoBehaviour
                 // 40 units per frame: from -339, nine steps reach 21 and the tenth reaches 61, so
                 // it snaps to 24 after 10 frames.
                 LeftContainer1.transform.localPosition += new Vector3(40, 0, 0);
-                Vector3 temp = LeftContainer1.transform.localPosition;
-                if (temp.x >= 24f)
+                Vector3 pos = LeftContainer1.transform.localPosition;
+                if (pos.x >= 24f)
                 {
                     leftState = 0;
                     before = 1;
@@ -159,7 +159,7 @@ public class TreasureGuide : MonoBehaviour
 
 
         GUIManager.CopyGuidePanel.Treasure.SetActive(true);
-        Variant temp =GameDataManager.levelData.GetLvlCollectCnt(GUIManager.CopyGuidePanel._curLvlData.ltpid);
+        Variant collectInfo =GameDataManager.levelData.GetLvlCollectCnt(GUIManager.CopyGuidePanel._curLvlData.ltpid);
         cfg_level_lvl cfg=CfgDatabase.svrLevelConfig.get_level_data(GUIManager.CopyGuidePanel._curLvlData.ltpid);
         // A cap of 0 in config falls back to the current count, so the label reads like "3/3".
         if (cfg.collect_cnt>0)
@@ -168,11 +168,11 @@ public class TreasureGuide : MonoBehaviour
         }
         else
         {
-            this._MaxCollect = temp["collect_cnt"]._int;
+            this._MaxCollect = collectInfo["collect_cnt"]._int;
         }
         this.title.text =  SystemManager.database.GetLanguagePark("activity_view_xml","a_"+cfg.tpid );
-        this.countLabel.text = ""+temp["collect_cnt"]._int+"/"+ this._MaxCollect;
-        this.count = temp["collect_cnt"]._int;
+        this.countLabel.text = ""+collectInfo["collect_cnt"]._int+"/"+ this._MaxCollect;
+        this.count = collectInfo["collect_cnt"]._int;
 
         c2s_ply_msg temp2 = new c2s_ply_msg();
         temp2.tp = 28;
@@ -330,12 +330,12 @@ public class TreasureGuide : MonoBehaviour
             }
         }
 
-        NetSocket.Request.c2s_ply_msg temp = new NetSocket.Request.c2s_ply_msg();
-        temp.tp = 28;
-        temp.subtp = 2;
-        temp.self_level_iid = GUIManager.CopyGuidePanel._curLvlData.llid;
+        NetSocket.Request.c2s_ply_msg msg = new NetSocket.Request.c2s_ply_msg();
+        msg.tp = 28;
+        msg.subtp = 2;
+        msg.self_level_iid = GUIManager.CopyGuidePanel._curLvlData.llid;
 
-        NetworkManager.ClientHandle.Send(temp);
+        NetworkManager.ClientHandle.Send(msg);
        
        
     }
@@ -392,7 +392,7 @@ public class TreasureGuide : MonoBehaviour
             Debug.Log("_collect_mons_arr为空");
             return;
         }
-        Variant temp =null;
+        Variant collectMon =null;
 
         cfg_general_mapex cfg =CfgDatabase.svrGeneralConfig.getMapex(GUIManager.CopyGuidePanel._getCurMap());
 
@@ -402,7 +402,7 @@ public class TreasureGuide : MonoBehaviour
         {
             if (_collect_mons_arr._arr[i]["mid"]._int == mid)
             {
-                temp = _collect_mons_arr._arr[i];
+                collectMon = _collect_mons_arr._arr[i];
 
                 break;
             }
@@ -458,9 +458,9 @@ public class TreasureGuide : MonoBehaviour
     GameObject gobj ;
     private void collectItem(UInt32 areaid)
     {
-        c2s_collect_itm temp = new c2s_collect_itm();
-        temp.to_iid= MonsterManager.Instance.GetMonsterByMid(areaid).IID;
-        NetworkManager.ClientHandle.Send(temp);
+        c2s_collect_itm msg = new c2s_collect_itm();
+        msg.to_iid= MonsterManager.Instance.GetMonsterByMid(areaid).IID;
+        NetworkManager.ClientHandle.Send(msg);
     }
 
 
