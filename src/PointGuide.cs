@@ -176,10 +176,10 @@ public class PointGuide : MonoBehaviour {
 	}
 	void _setBossDrop()
 	{
-		List<cfg_client_general_drop_itm> lis = GUIManager.CopyGuidePanel._getDropItem();
-		if(lis !=null && lis.Count > 0)
+		List<cfg_client_general_drop_itm> drops = GUIManager.CopyGuidePanel._getDropItem();
+		if(drops !=null && drops.Count > 0)
 			
-		{	GuiBagItemTools.SetBagItem(bagitems,lis);}
+		{	GuiBagItemTools.SetBagItem(bagitems,drops);}
 	}
 	void SetAward()
 	{
