@@ -1125,13 +1125,13 @@ public class DatabaseGeneral:MonoBehaviour{
 					Cross.Variant items = new Cross.Variant();
 					for (int i = 0; i < lvl_cfg.cost.itm.data.Count; i++)
 					{
-						Cross.Variant item2 = new Cross.Variant();
+						Cross.Variant costItem = new Cross.Variant();
 						cfg_general_itm itmObj = lvl_cfg.cost.itm.data[i];
 
-						item2.pushBack(itmObj.id);
-						item2.pushBack(itmObj.cnt);
+						costItem.pushBack(itmObj.id);
+						costItem.pushBack(itmObj.cnt);
 
-						items.pushBack(item2);
+						items.pushBack(costItem);
 					}
 
 					if (lvl_cfg.attchk != null && lvl_cfg.attchk.Count > 0 && lvl_cfg.attchk[0].name == "carrlvl")
@@ -1204,13 +1204,13 @@ public class DatabaseGeneral:MonoBehaviour{
 							Cross.Variant items = new Cross.Variant();
 							for (int j = 0; j < lvl_cfg.cost.itm.data.Count; j++)
 							{
-								Cross.Variant item2 = new Cross.Variant();
+								Cross.Variant costItem = new Cross.Variant();
 								cfg_general_itm itmObj = lvl_cfg.cost.itm.data[j];
 
-								item2.pushBack(itmObj.id);
-								item2.pushBack(itmObj.cnt);
+								costItem.pushBack(itmObj.id);
+								costItem.pushBack(itmObj.cnt);
 
-								items.pushBack(item2);
+								items.pushBack(costItem);
 							}
 
 							// Partial band: only levels min..lvl count. Example: a previous band
