@@ -169,10 +169,10 @@ public class SheildData
 
     private void setShieldPanelInfo()
     {
-        // Button state is pushed first; tmp stays empty unless both "data" and "info" are present
+        // Button state is pushed first; shieldInfo stays empty unless both "data" and "info" are present
         // and the level config exists.
         GUIManager.padSheild.SetShieldBtnState(_upgradeBtnType);
-        Variant tmp = new Variant();
+        Variant shieldInfo = new Variant();
         if (_curData.ContainsKey("data"))
         {
             Variant data = _curData["data"];
@@ -180,14 +180,14 @@ public class SheildData
             cfg_general_lvl cfg_lvl = CfgDatabase.svrGeneralConfig.get_pro_shield_line_lvl((int)data["line"], (int)data["line_lvl"], strID);
             if (cfg_lvl != null && _curData.ContainsKey("info"))
             {
-                tmp["line"] = _curData["info"]["line"];
-                tmp["line_lvl"] = _curData["info"]["line_lvl"];
-                tmp["pt"] = _curData["info"]["pt"];
-                tmp["need_pt"] = _curData["data"]["need_pt"];
+                shieldInfo["line"] = _curData["info"]["line"];
+                shieldInfo["line_lvl"] = _curData["info"]["line_lvl"];
+                shieldInfo["pt"] = _curData["info"]["pt"];
+                shieldInfo["need_pt"] = _curData["data"]["need_pt"];
             }
         }
         setNeedItm();
-        GUIManager.padSheild.SetShieldInfo(tmp);
+        GUIManager.padSheild.SetShieldInfo(shieldInfo);
     }
 
     /// <summary>
@@ -244,9 +244,9 @@ public class SheildData
             {
                 AttInfolist.Add(APP.createGroup("desc", 0));
 
-                string tmp = SystemManager.database.GetLanguagePark("shield", "subdmg");
-                tmp = DebugTrace.Printf(tmp, "0");
-                AttInfolist.Add(APP.createGroup("desc", tmp));
+                string desc = SystemManager.database.GetLanguagePark("shield", "subdmg");
+                desc = DebugTrace.Printf(desc, "0");
+                AttInfolist.Add(APP.createGroup("desc", desc));
             }
             else
             {
@@ -280,9 +280,9 @@ public class SheildData
                         subdmg = 0;
                     //subdmg                
                     string mm = (subdmg / 10).ToString(); //策划要求
-                    string tmp = SystemManager.database.GetLanguagePark("shield", "subdmg");
-                    tmp = DebugTrace.Printf(tmp, mm);
-                    AttInfolist.Add(APP.createGroup("desc", tmp));
+                    string desc = SystemManager.database.GetLanguagePark("shield", "subdmg");
+                    desc = DebugTrace.Printf(desc, mm);
+                    AttInfolist.Add(APP.createGroup("desc", desc));
                 }
 
                 if (cfg_root_base.ContainsValue(mcfg.add_per))
@@ -297,8 +297,8 @@ public class SheildData
                     if (bshow == false)
                         add_per = 0;
                     //add_per                
-                    string tmp = DebugTrace.Printf(SystemManager.database.GetLanguagePark("shield", "shield_recovery_add"), add_per.ToString());
-                    AttInfolist.Add(APP.createGroup("desc", tmp));
+                    string desc = DebugTrace.Printf(SystemManager.database.GetLanguagePark("shield", "shield_recovery_add"), add_per.ToString());
+                    AttInfolist.Add(APP.createGroup("desc", desc));
                 }
             }
         }                       //护盾
@@ -361,7 +361,7 @@ public class SheildData
         // Requires _curData["cost"]; every path that stores _curData sets it.
         int haveCnt = PlayerManager.bagPacks.GetItemCount((int)_curData["cost"]["id"]);
         NeedCostTpid = _curData["cost"]["id"]._uint;
-        string tmp = SystemManager.database.GetLanguagePark("itemurl", (string)_curData["cost"]["id"]);
+        string itemLink = SystemManager.database.GetLanguagePark("itemurl", (string)_curData["cost"]["id"]);
         string color = string.Empty;
         // Red when the bag holds fewer than needed, green otherwise.
         if (haveCnt < (int)_curData["cost"]["cnt"])
@@ -370,7 +370,7 @@ public class SheildData
         }
         else
             color = "[2a8c0c]";
-        buf = color + tmp + "(" + haveCnt + "/" + (string)_curData["cost"]["cnt"] + ")";
+        buf = color + itemLink + "(" + haveCnt + "/" + (string)_curData["cost"]["cnt"] + ")";
 
         GUIManager.padSheild.setNeedItm(buf);
     }
