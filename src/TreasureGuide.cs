@@ -174,12 +174,12 @@ public class TreasureGuide : MonoBehaviour
         this.countLabel.text = ""+collectInfo["collect_cnt"]._int+"/"+ this._MaxCollect;
         this.count = collectInfo["collect_cnt"]._int;
 
-        c2s_ply_msg temp2 = new c2s_ply_msg();
-        temp2.tp = 28;
-        temp2.subtp = 2;
-        temp2.self_level_iid = GUIManager.CopyGuidePanel._curLvlData.llid;
+        c2s_ply_msg msg = new c2s_ply_msg();
+        msg.tp = 28;
+        msg.subtp = 2;
+        msg.self_level_iid = GUIManager.CopyGuidePanel._curLvlData.llid;
 
-        NetworkManager.ClientHandle.Send(temp2);
+        NetworkManager.ClientHandle.Send(msg);
 
         flag = true;
         OnPlayerIn();
