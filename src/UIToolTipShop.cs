@@ -304,10 +304,10 @@ public class UIToolTipShop : MonoBehaviour
 		{
 			if(_buyitemData.buydata == null)
 			{
-                cfg_market_bndsell temp = CfgDatabase.svrMarketConfig.get_market_bnd_by_tpid((int)_buyitemData.tpid);
-                if (temp != null)
+                cfg_market_bndsell bndSell = CfgDatabase.svrMarketConfig.get_market_bnd_by_tpid((int)_buyitemData.tpid);
+                if (bndSell != null)
                 {
-                    price = (uint)temp.bndyb;
+                    price = (uint)bndSell.bndyb;
                 }
 			}else
 			{
@@ -321,10 +321,10 @@ public class UIToolTipShop : MonoBehaviour
 		{
 			if(_buyitemData.buydata == null)
 			{
-                cfg_market_hsell temp = CfgDatabase.svrMarketConfig.get_market_hexp_by_tpid((int)_buyitemData.tpid);
-                if (temp != null)
+                cfg_market_hsell hSell = CfgDatabase.svrMarketConfig.get_market_hexp_by_tpid((int)_buyitemData.tpid);
+                if (hSell != null)
                 {
-                    price = (uint)temp.honer;
+                    price = (uint)hSell.honer;
                 }
 			}else
 			{
@@ -550,16 +550,16 @@ public class UIToolTipShop : MonoBehaviour
             UIToolTipManager.Instance.ShowDialogTip(SystemManager.database.GetLanguagePark("newpanel", "tool45"), () =>
             {
                 // Prompt opens a new type-1 shop pop-up for item 151.
-                TempShop temp = new TempShop();
-                temp.buyType = "shop";
-                temp.npcid = 0;
-                temp.usegold = false;
-                temp.gift_cid = -1;
-                temp.cnt = 1;
-                temp.buydata = null;
-                temp.tpid = 151;
-                temp.mktp = 1;
-                UIToolTipManager.Instance.ShowShopSecondPad(true, temp);
+                TempShop shop = new TempShop();
+                shop.buyType = "shop";
+                shop.npcid = 0;
+                shop.usegold = false;
+                shop.gift_cid = -1;
+                shop.cnt = 1;
+                shop.buydata = null;
+                shop.tpid = 151;
+                shop.mktp = 1;
+                UIToolTipManager.Instance.ShowShopSecondPad(true, shop);
             });
             return;
         }
