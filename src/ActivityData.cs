@@ -660,13 +660,13 @@ public class ActivityData
                 long tmstap = Connection.cur_server_tm;
                 // This overload passes the server time as is, while the cfg_tmchk overload divides
                 // it by 1000 first.
-                start_end_tm data1 = ConfigUtility.get_tmchk_time(tmstap, tmchk);
-                time_str.act_startm = data1.start_tm;
-                time_str.act_endtm = data1.end_tm;
+                start_end_tm startEnd = ConfigUtility.get_tmchk_time(tmstap, tmchk);
+                time_str.act_startm = startEnd.start_tm;
+                time_str.act_endtm = startEnd.end_tm;
 
                 string globalFormatStr = SystemManager.database.GetLanguagePark("kfact_actname", "time_format");
-                long tb = data1.start_tm / 1000;
-                long te = data1.end_tm / 1000;
+                long tb = startEnd.start_tm / 1000;
+                long te = startEnd.end_tm / 1000;
 
                 DateTime time_tb = APP.Instance.timer.ConvertIntDateTime(tb);
                 string startText = UIUtility.strGetFormatTime(time_tb);
@@ -716,13 +716,13 @@ public class ActivityData
             else if (tmchk.ContainsKey("tb"))
             {
                 Int64 tmstap = Connection.cur_server_tm;
-                start_end_tm data1 = ConfigUtility.get_tmchk_time(tmstap / 1000, tmchk);
-                time_str.act_startm = data1.start_tm;
-                time_str.act_endtm = data1.end_tm;
+                start_end_tm startEnd = ConfigUtility.get_tmchk_time(tmstap / 1000, tmchk);
+                time_str.act_startm = startEnd.start_tm;
+                time_str.act_endtm = startEnd.end_tm;
 
                 string globalFormatStr = SystemManager.database.GetLanguagePark("kfact_actname", "time_format");
-                long tb = data1.start_tm / 1000;
-                long te = data1.end_tm / 1000;
+                long tb = startEnd.start_tm / 1000;
+                long te = startEnd.end_tm / 1000;
 
                 DateTime time_tb = APP.Instance.timer.ConvertIntDateTime(tb);
                 string startText = UIUtility.strGetFormatTime(time_tb);
