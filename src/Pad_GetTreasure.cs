@@ -1052,15 +1052,15 @@ public class Pad_GetTreasure : PadBase
             uint lvl = (uint)multiConf.diff[j].lvl;
 
             bossMid = (uint)multiConf.diff[j].mapid;
-            List<cfg_client_general_worldboss_boss> temp = CfgDatabase.clientGeneralConfig.getWorldBossConfByLtpid(bossMid, (uint)mapId, (uint)_curlvl
+            List<cfg_client_general_worldboss_boss> bosses = CfgDatabase.clientGeneralConfig.getWorldBossConfByLtpid(bossMid, (uint)mapId, (uint)_curlvl
                 , PlayerManager.characterInfo);
 
-            for (int k = 0; k < temp.Count; k++)
+            for (int k = 0; k < bosses.Count; k++)
             {
                 // The same boss may appear under several difficulties; it is listed once.
-                if (!monsterArr.Contains(temp[k]))
+                if (!monsterArr.Contains(bosses[k]))
                 {
-                    monsterArr.Add(temp[k]);
+                    monsterArr.Add(bosses[k]);
                 }
             }
         }
@@ -1225,14 +1225,14 @@ public class Pad_GetTreasure : PadBase
             uint lvl = (uint)multiConfig.diff[j].lvl;
 
             bossMid = (uint)multiConfig.diff[j].mapid;
-            List<cfg_client_general_worldboss_boss> temp = CfgDatabase.clientGeneralConfig.getWorldBossConfByLtpid(bossMid, (uint)mapId, (uint)_curlvl
+            List<cfg_client_general_worldboss_boss> bosses = CfgDatabase.clientGeneralConfig.getWorldBossConfByLtpid(bossMid, (uint)mapId, (uint)_curlvl
                 , PlayerManager.characterInfo);
 
-            for (int k = 0; k < temp.Count; k++)
+            for (int k = 0; k < bosses.Count; k++)
             {
-                if (!monsterArr.Contains(temp[k]))
+                if (!monsterArr.Contains(bosses[k]))
                 {
-                    monsterArr.Add(temp[k]);
+                    monsterArr.Add(bosses[k]);
                 }
             }
         }
@@ -1432,8 +1432,7 @@ public class Pad_GetTreasure : PadBase
         {
             contxt = "[00ff00]";
         }
-        string re = condiText + contxt + SystemManager.database.GetLanguagePark("itemname", tpid.ToString()) + "*" + cnt;
-        return re;
+        return condiText + contxt + SystemManager.database.GetLanguagePark("itemname", tpid.ToString()) + "*" + cnt;
     }
 
     private void _setSingleLvlAwd(cfg_level_lvl data, int lv)
@@ -1482,14 +1481,13 @@ public class Pad_GetTreasure : PadBase
 
     protected int isWorldBoss(boss_spawn mon)
     {
-        cfg_client_general_worldboss_boss temp = CfgDatabase.clientGeneralConfig.getWorldBossConfById((int)mon.mid, PlayerManager.characterInfo);
-        if (temp == null)
+        cfg_client_general_worldboss_boss bossConf = CfgDatabase.clientGeneralConfig.getWorldBossConfById((int)mon.mid, PlayerManager.characterInfo);
+        if (bossConf == null)
         {
             return -1;
         }
 
-        int i = isWorldMap((uint)temp.mapid);
-        return i;
+        return isWorldMap((uint)bossConf.mapid);
     }
 
     protected int isWorldMap(uint mapid)
@@ -1635,7 +1633,7 @@ public class Pad_GetTreasure : PadBase
 
         if (arr != null && arr.Count > 0)
         {
-            List<Variant> temp = new List<Variant>();
+            List<Variant> bossRows = new List<Variant>();
             for (int i = 0; i < arr.Count; i++)
             {
                 Variant vo = arr[i];
@@ -1658,30 +1656,30 @@ public class Pad_GetTreasure : PadBase
                 // A row is dimmed when the boss is dead or its level is above the player's.
                 vo["dark"] = (respawntm > 0 || vo["lvl"]._uint > curLv);
                 vo["select"] = false;
-                temp.Add(vo);
+                bossRows.Add(vo);
             }
             bool searching = true;
-            if (temp.Count > 0)
+            if (bossRows.Count > 0)
             {
                 int composeTpid = getComposeItemId();
                 // When a compose item is set, the first boss whose drop list contains it is
                 // pre-selected. Otherwise the first boss is pre-selected.
                 if (composeTpid > 0)
                 {
-                    for (int i = 0; i < temp.Count; i++)
+                    for (int i = 0; i < bossRows.Count; i++)
                     {
                         // Stops at the first match, so at most one row is selected.
                         if (!searching)
                         {
                             break;
                         }
-                        List<cfg_client_general_worldbossDrop_boss_item> lt = CfgDatabase.clientGeneralConfig.getBossDesc2(temp[i]["mid"]._int, PlayerManager.characterInfo);
+                        List<cfg_client_general_worldbossDrop_boss_item> lt = CfgDatabase.clientGeneralConfig.getBossDesc2(bossRows[i]["mid"]._int, PlayerManager.characterInfo);
                         for (int j = 0; j < lt.Count; j++)
                         {
                             cfg_client_general_worldbossDrop_boss_item it = lt[j];
                             if (it.GetInt("tpid") == composeTpid)
                             {
-                                temp[i]["select"] = true;
+                                bossRows[i]["select"] = true;
                                 searching = false;
                                 break;
                             }
@@ -1690,22 +1688,22 @@ public class Pad_GetTreasure : PadBase
                 }
                 else
                 {
-                    temp[0]["select"] = true;
+                    bossRows[0]["select"] = true;
                 }
             }
 
             for (int i = 0; i < WorldBossChilds.Count; i++)
             {
-                if (i < temp.Count)
+                if (i < bossRows.Count)
                 {
-                    WorldBossChilds[i].InitBossChild(temp[i], i);
+                    WorldBossChilds[i].InitBossChild(bossRows[i], i);
                 }
                 else
                 {
                     WorldBossChilds[i].gameObject.SetActive(false);
                 }
                 // Records how many bosses were filled into the list.
-                bossLength = temp.Count;
+                bossLength = bossRows.Count;
             }
         }
     }
@@ -1980,17 +1978,17 @@ public class Pad_GetTreasure : PadBase
     {
         if (itemId > 0)
         {
-            TempShop temp = new TempShop();
-            temp.buyType = "shop";
-            temp.tpid = (uint)itemId;
-            temp.npcid = 0;
-            temp.mktp = 7;
-            temp.gift_cid = -1;
-            temp.cnt = (uint)itemCnt;
-            temp.buydata = null;
+            TempShop shop = new TempShop();
+            shop.buyType = "shop";
+            shop.tpid = (uint)itemId;
+            shop.npcid = 0;
+            shop.mktp = 7;
+            shop.gift_cid = -1;
+            shop.cnt = (uint)itemCnt;
+            shop.buydata = null;
             // After purchase, both item requirement labels are recolored from the new bag count.
-            temp.buyCallback = () => { SetItemColor(); };
-            UIToolTipManager.Instance.ShowShopSecondPad(true, temp);
+            shop.buyCallback = () => { SetItemColor(); };
+            UIToolTipManager.Instance.ShowShopSecondPad(true, shop);
         }
     }
 
