@@ -1863,18 +1863,17 @@ public class Pad_CopyMap : PadBase
     /// </summary>
     private void _setSingleLvlAwd(int data, uint lv)
     {
-        Variant tmpData = GameDataManager.levelData.GetItems(data, (int)lv);
-        if (tmpData != null)
+        Variant awards = GameDataManager.levelData.GetItems(data, (int)lv);
+        if (awards != null)
         {
             AwardItemPanel.SetActive(true);
-            Variant arr = tmpData;
             for (int i = 0; i < awardItems.Length; i++)
             {
-                if (i < arr.Count)
+                if (i < awards.Count)
                 {
                     awardItems[i].gameObject.SetActive(true);
-                    awardItems[i].SetValue((int)arr[i]["id"]);
-                    awardItems[i].SetItemNum((int)arr[i]["cnt"], 0);
+                    awardItems[i].SetValue((int)awards[i]["id"]);
+                    awardItems[i].SetItemNum((int)awards[i]["cnt"], 0);
                 }
                 else
                 {
@@ -2756,21 +2755,21 @@ public class Pad_CopyMap : PadBase
     /// </summary>
     public void onClickBuyItem()
     {
-        TempShop temp = new TempShop();
-        temp.buyType = "shop";
-        temp.tpid = (uint)ItemTpid;
-        temp.npcid = 0;
-        temp.mktp = 7;
-        temp.buydata = null;
-        temp.gift_cid = -1;
-        temp.cnt = 1;
-        temp.usegold = true;
-        temp.buyCallback = () =>
+        TempShop shop = new TempShop();
+        shop.buyType = "shop";
+        shop.tpid = (uint)ItemTpid;
+        shop.npcid = 0;
+        shop.mktp = 7;
+        shop.buydata = null;
+        shop.gift_cid = -1;
+        shop.cnt = 1;
+        shop.usegold = true;
+        shop.buyCallback = () =>
         {
             RefreshSingleLvlInfo();
 
         };
-        UIToolTipManager.Instance.ShowShopSecondPad(true, temp);
+        UIToolTipManager.Instance.ShowShopSecondPad(true, shop);
         GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1");
     }
 
@@ -3201,7 +3200,7 @@ public class Pad_CopyMap : PadBase
         
         int showID = 0;
         refreshOffset *= -1;
-        UnityEngine.Vector4 tmp = CopyScrollObj.transform.parent.GetComponent<UIPanel>().baseClipRegion;
+        UnityEngine.Vector4 clipRegion = CopyScrollObj.transform.parent.GetComponent<UIPanel>().baseClipRegion;
         DelayAction(1, () =>
         {
             if (TorP == 0)
@@ -3241,7 +3240,7 @@ public class Pad_CopyMap : PadBase
                 ToggleCenterEff(0, true);
             }
             CopyScrollObj.transform.parent.GetComponent<UIPanel>().clipOffset = new Vector2(CopyScrollObj.transform.parent.GetComponent<UIPanel>().clipOffset.x, refreshOffset);
-            CopyScrollObj.transform.parent.GetComponent<UIPanel>().baseClipRegion = new UnityEngine.Vector4(93 + refreshOffset, refreshOffset, tmp.z, tmp.w);
+            CopyScrollObj.transform.parent.GetComponent<UIPanel>().baseClipRegion = new UnityEngine.Vector4(93 + refreshOffset, refreshOffset, clipRegion.z, clipRegion.w);
         });
         CopyScrollObj.GetComponent<UIWrapContent>().SortBasedOnScrollMovement();
     }
