@@ -45,8 +45,8 @@ public class Attack : MonoBehaviour
 				return;
 			}
 			// Random.Range with ints excludes 6, giving indexes 0 to 5.
-			int num = OwnedSkills[Random.Range(0, 6)];
-			SkillTemplate skill = SystemManager.database.GetSkill(num);
+			int skillId = OwnedSkills[Random.Range(0, 6)];
+			SkillTemplate skill = SystemManager.database.GetSkill(skillId);
 			bc.components.skillmgr.AttackTarget(null, skill, null);
 		}
 	}
