@@ -873,8 +873,8 @@ public class pad_system : PadBase
     /// </summary>
     void SetOptionBtnStatus()
     {
-        int num = CfgDatabase.svrGeneralConfig.GetOffLineOpenLevel();
-        if (PlayerManager.characterInfo.level >= num)
+        int openLevel = CfgDatabase.svrGeneralConfig.GetOffLineOpenLevel();
+        if (PlayerManager.characterInfo.level >= openLevel)
         {
             SetOptionBtn.isEnabled = true;
         }
