@@ -260,8 +260,8 @@ public static class ExtensionMethods
         // Each decimal digit is mapped on its own, not read as a number: 105 gives 一零五.
         for (var i = 0; i < s.ToString().Length; i++)
         {
-            int num = s.ToString()[i] - '0';
-            reStr += original[num];
+            int digit = s.ToString()[i] - '0';
+            reStr += original[digit];
         }
         return reStr;
     }
