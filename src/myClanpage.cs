@@ -77,9 +77,9 @@ public class myClanpage : MonoBehaviour
 		this.uilab16.text = SystemManager.database.GetLanguagePark("ui_text", "mdlg_leaguechat_1");
 	}
 
-	public void SetMyClanActivity(bool flag)
+	public void SetMyClanActivity(bool active)
 	{
-		base.transform.gameObject.SetActive(flag);
+		base.transform.gameObject.SetActive(active);
 	}
 
 	/// <summary>
@@ -374,20 +374,20 @@ public class myClanpage : MonoBehaviour
 	/// <summary>
 	/// Impeachment needs the leader offline for more than 259200 seconds (3 days). Server time is
 	/// in ms, hence the 0.001 to compare with lastlogoff in seconds. An unknown leader or
-	/// lastlogoff 0 leaves num at 0, so the request is refused.
+	/// lastlogoff 0 leaves offlineSeconds at 0, so the request is refused.
 	/// </summary>
 	public void _fireClanLeader()
 	{
-		cfg_var_base marketSellItemByProp = UIUtility.GetMarketSellItemByProp("cclanl");
-		long num = 0L;
+		cfg_var_base impeachItem = UIUtility.GetMarketSellItemByProp("cclanl");
+		long offlineSeconds = 0L;
 		// Refreshes pcid with the leader's id before the lookup.
 		GUIManager.ClanPanel.getleaderpcid();
-		clan_plysC clan_plysC = this._get_member_by_cid(this.pcid);
-		if (clan_plysC != null && clan_plysC.lastlogoff > 0u)
+		clan_plysC leader = this._get_member_by_cid(this.pcid);
+		if (leader != null && leader.lastlogoff > 0u)
 		{
-			num = (long)(NetSocket.Connection.cur_server_tm * 0.001) - (long)((ulong)clan_plysC.lastlogoff);
+			offlineSeconds = (long)(NetSocket.Connection.cur_server_tm * 0.001) - (long)((ulong)leader.lastlogoff);
 		}
-		if (num <= 259200L)
+		if (offlineSeconds <= 259200L)
 		{
 			string contents = SystemManager.database.GetLanguagePark("clientError", Const.NO_FIRE_CLAN_LEADER.ToString());
 			UIToolTipManager.Instance.ShowPopTipMessage(contents, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
@@ -395,7 +395,7 @@ public class myClanpage : MonoBehaviour
 		}
 		// Without an impeach item in the bag the shop dialog opens; its buy callback re-enters
 		// _fireLeaderImpl.
-		if (marketSellItemByProp != null && 1 > PlayerManager.bagPacks.GetItemCount(marketSellItemByProp.GetInt("id")))
+		if (impeachItem != null && 1 > PlayerManager.bagPacks.GetItemCount(impeachItem.GetInt("id")))
 		{
 			this._buyFireLeaderItem();
 			return;
@@ -423,16 +423,16 @@ public class myClanpage : MonoBehaviour
 
 	public void _buyFireLeaderItem()
 	{
-		cfg_var_base marketSellItemByProp = UIUtility.GetMarketSellItemByProp("cclanl");
-		if (marketSellItemByProp != null)
+		cfg_var_base impeachItem = UIUtility.GetMarketSellItemByProp("cclanl");
+		if (impeachItem != null)
 		{
-			int @int = marketSellItemByProp.GetInt("id");
+			int itemId = impeachItem.GetInt("id");
 			// One unit from the regular shop (mktp 1); the callback continues the impeachment
 			// after buying.
 			TempShop buyInfo = new TempShop
 			{
 				buyType = "shop",
-				tpid = (uint)@int,
+				tpid = (uint)itemId,
 				npcid = 0u,
 				mktp = 1u,
 				buydata = null,
@@ -448,11 +448,11 @@ public class myClanpage : MonoBehaviour
 	{
 		if (this.selfClanMbListArr() != null)
 		{
-			foreach (clan_plysC clan_plysC in this.selfClanMbListArr())
+			foreach (clan_plysC member in this.selfClanMbListArr())
 			{
-				if (clan_plysC.cid == cid)
+				if (member.cid == cid)
 				{
-					return clan_plysC;
+					return member;
 				}
 			}
 		}
