@@ -301,13 +301,13 @@ public class NewStrengthen : MonoBehaviour {
         }
         int shownLvl = equipLv[curIndex] + 1;
         var attchk = info["attchk"];
-        // From 200 up, each hundred levels is shown as a reset tier. For example 257 gives num =
+        // From 200 up, each hundred levels is shown as a reset tier. For example 257 gives resetTier =
         // (257-101)/100 = 1 and a displayed level of 157.
         if (shownLvl >= 200) {
-            int num = (shownLvl - 100 - 1) / 100;
-            int shownFatalLvl = shownLvl - num * 100;
+            int resetTier = (shownLvl - 100 - 1) / 100;
+            int shownFatalLvl = shownLvl - resetTier * 100;
             lvlLimit.text = blockColor + SystemManager.database.GetLanguagePark("ui_text","multilevel_title1") + 
-                SystemManager.database.GetLanguagePark("resetlevel", "lvl_" + num) + " " +
+                SystemManager.database.GetLanguagePark("resetlevel", "lvl_" + resetTier) + " " +
                 DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), shownFatalLvl.ToString());
         } else if ((int)attchk != 0) {
             lvlLimit.text = blockColor + SystemManager.database.GetLanguagePark("ui_text","multilevel_title1") + 
@@ -397,9 +397,9 @@ public class NewStrengthen : MonoBehaviour {
 
         //after checked, set red point
         GUIManager.ForgePanel.newStrengthenRed.SetActive(false);
-        foreach (var obj in this.arrows)
+        foreach (var arrow in this.arrows)
         {
-            if (obj.activeSelf)
+            if (arrow.activeSelf)
             {
                 GUIManager.ForgePanel.newStrengthenRed.SetActive(true);
                 return true;
