@@ -981,18 +981,18 @@ public class DatabaseClientGeneral : MonoBehaviour
         return m1;
     }
 
-    public List<cfg_client_general_lvl> GetSinglelvlInfos(int num = 0)
+    public List<cfg_client_general_lvl> GetSinglelvlInfos(int torpType = 0)
     {
-        if (num == 0)
+        if (torpType == 0)
         {
             return data.single_level.lvl;
         }
         return data.zudui_level.lvl;
     }
 
-    public List<int> GetSinglelvlInfoLtpids(int num, int lvl_index)
+    public List<int> GetSinglelvlInfoLtpids(int torpType, int lvl_index)
     {
-        List<cfg_client_general_lvl> list = GetSinglelvlInfos(num);
+        List<cfg_client_general_lvl> list = GetSinglelvlInfos(torpType);
         if (lvl_index < 0 || lvl_index >= list.Count)
         {
             return null;
