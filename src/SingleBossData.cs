@@ -12,9 +12,8 @@ public class SingleBossData
 	/// </summary>
 	public List<singleBoss_spawn> SingleBossdata()
 	{
-		bool flag = _singleBossdata == null;
 		List<singleBoss_spawn> result;
-		if (flag)
+		if (_singleBossdata == null)
 		{
 			_singleBossdata = new List<singleBoss_spawn>();
 			GetAllBossInfo();
@@ -35,10 +34,10 @@ public class SingleBossData
 	{
 		for (int i = 0; i < data.Count; i++)
 		{
-			singleBoss_spawn singleBoss_spawn = new singleBoss_spawn();
-			singleBoss_spawn.mid = data[i].mid;
-			singleBoss_spawn.respawntm = (int)data[i].cd;
-			_singleBossdata.Add(singleBoss_spawn);
+			singleBoss_spawn spawn = new singleBoss_spawn();
+			spawn.mid = data[i].mid;
+			spawn.respawntm = (int)data[i].cd;
+			_singleBossdata.Add(spawn);
 		}
 		GUIManager.GetTreasure.RefurbishSingleBossData();
 		GUIManager.GetTreasure.RefreshSingleData();
@@ -50,29 +49,26 @@ public class SingleBossData
 	/// </summary>
 	public void bossdata_bymid(msg_selfboss data)
 	{
-		bool flag = false;
-		bool flag2 = _singleBossdata != null;
-		if (flag2)
+		bool found = false;
+		if (_singleBossdata != null)
 		{
 			for (int i = 0; i < _singleBossdata.Count; i++)
 			{
-				bool flag3 = data.mid == _singleBossdata[i].mid;
-				if (flag3)
+				if (data.mid == _singleBossdata[i].mid)
 				{
-					flag = true;
-					singleBoss_spawn singleBoss_spawn = new singleBoss_spawn();
-					singleBoss_spawn.mid = data.mid;
-					singleBoss_spawn.respawntm = (int)data.cd;
-					_singleBossdata[i] = singleBoss_spawn;
+					found = true;
+					singleBoss_spawn spawn = new singleBoss_spawn();
+					spawn.mid = data.mid;
+					spawn.respawntm = (int)data.cd;
+					_singleBossdata[i] = spawn;
 				}
 			}
-			bool flag4 = !flag;
-			if (flag4)
+			if (!found)
 			{
-				singleBoss_spawn singleBoss_spawn = new singleBoss_spawn();
-				singleBoss_spawn.mid = data.mid;
-				singleBoss_spawn.respawntm = (int)data.cd;
-				_singleBossdata.Add(singleBoss_spawn);
+				singleBoss_spawn spawn = new singleBoss_spawn();
+				spawn.mid = data.mid;
+				spawn.respawntm = (int)data.cd;
+				_singleBossdata.Add(spawn);
 			}
 		}
 		GUIManager.GetTreasure.RefurbishSingleBossData();
@@ -89,13 +85,11 @@ public class SingleBossData
 	/// </summary>
 	public singleBoss_spawn GetBossData(uint mid)
 	{
-		bool flag = _singleBossdata != null;
-		if (flag)
+		if (_singleBossdata != null)
 		{
 			foreach (singleBoss_spawn current in _singleBossdata)
 			{
-				bool flag2 = mid == current.mid;
-				if (flag2)
+				if (mid == current.mid)
 				{
 					return current;
 				}
@@ -106,10 +100,10 @@ public class SingleBossData
 
 	public void GetAllBossInfo()
 	{
-		c2s_ply_msg c2s_ply_msg = new c2s_ply_msg();
+		c2s_ply_msg msg = new c2s_ply_msg();
 		// The player message tp 76 with subtp 1 requests the full personal boss list.
-		c2s_ply_msg.tp = 76;
-		c2s_ply_msg.subtp = 1u;
-		NetworkManager.ClientHandle.Send(c2s_ply_msg);
+		msg.tp = 76;
+		msg.subtp = 1u;
+		NetworkManager.ClientHandle.Send(msg);
 	}
 }
