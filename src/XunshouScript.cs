@@ -162,9 +162,9 @@ public class XunshouScript : PadBase
         // The background is loaded on every enable and released in OnDisable, so the two calls
         // must stay paired on the same key.
         LuaHelper.LoadTexture("bg1",
-            (obj) =>
+            (texture) =>
             {
-                MainBg.mainTexture = obj;
+                MainBg.mainTexture = texture;
             }
             );
     }
@@ -551,14 +551,14 @@ public class XunshouScript : PadBase
 
 
 
-    void _setStar(uint num)
+    void _setStar(uint litStars)
     {
-        for (int i = 0; i < num; ++i)
+        for (int i = 0; i < litStars; ++i)
         {
             StarList.GetChild(i).GetComponent<UISprite>().spriteName = "星星";
         }
 
-        for (int i = (int)num; i < StarList.childCount; ++i)
+        for (int i = (int)litStars; i < StarList.childCount; ++i)
         {
             StarList.GetChild(i).GetComponent<UISprite>().spriteName = "星星-灰化";
         }
@@ -566,10 +566,10 @@ public class XunshouScript : PadBase
         // The effect plays only when the count changes while the panel stays open. starNum is -1
         // after ShowPad(false), so the first fill after opening lights the stars without the
         // effect. A count of 0 has no star to sit on.
-        if (starNum != -1 && starNum != num && num > 0)
+        if (starNum != -1 && starNum != litStars && litStars > 0)
         {
             StarEffectTrs.gameObject.SetActive(true);
-            StarEffectTrs.parent = StarList.GetChild((int)num - 1);
+            StarEffectTrs.parent = StarList.GetChild((int)litStars - 1);
             StarEffectTrs.localPosition = Vector3.zero;
             StarEffect.ResetToBeginning();
             StarEffect.Play();
@@ -579,7 +579,7 @@ public class XunshouScript : PadBase
             Invoke("SetStarEffectFalse", 1.0f);
         }
         // Remember the count so the next call can tell whether it changed.
-        starNum = (int)num;
+        starNum = (int)litStars;
     }
 
     void SetStarEffectFalse()
