@@ -2025,18 +2025,18 @@ public class NewActivityData
         }
 
         shoppingact _temp = null;
-        bool flag = false;
+        bool found = false;
         for (int i=0;i< _shopInfo.shoppingact.Count;i++)
         {
             _temp = _shopInfo.shoppingact[i];
             if(_temp.tpid == tpid)
             {
-                flag = true;
+                found = true;
                 break;
             }
         }
-        // If no entry has the tpid, _temp holds the last entry, so flag alone decides the result.
-        if(flag && _temp != null)
+        // If no entry has the tpid, _temp holds the last entry, so found alone decides the result.
+        if(found && _temp != null)
         {
             return (int)_temp.buycnt;
         }
@@ -2063,20 +2063,20 @@ public class NewActivityData
             return 1;
         }
 
-        bool flag = false;
+        bool found = false;
         shoppingact _temp = null;
         for (int i = 0; i < _shopInfo.shoppingact.Count; i++)
         {
             _temp = _shopInfo.shoppingact[i];
             if (_temp.tpid == tpid)
             {
-                flag = true;
+                found = true;
                 break;
             }
         }
 
         bool canBuy = false;
-        if (flag && _temp != null)
+        if (found && _temp != null)
         {
             // True once the bought count reaches the configured buycnt limit. It drives state -1,
             // not "buyable".
