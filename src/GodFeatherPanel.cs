@@ -88,26 +88,26 @@ public class GodFeatherPanel : PadBase
 	/// </summary>
 	private void CheckTogShow()
 	{
-		int num = 0;
-		bool flag = true;
+		int firstVisible = 0;
+		bool searching = true;
 		for (int i = 0; i < this.LeftToggles.Length; i++)
 		{
-			OpenSystemPageData openSystemPageDataById = SystemManager.database.getOpenSystemPageDataById(16, 1 + i);
+			OpenSystemPageData pageData = SystemManager.database.getOpenSystemPageDataById(16, 1 + i);
 			// Tab i depends on serverday[i-1], so serverday needs at least LeftToggles.Length - 1
 			// entries; it holds two.
-			bool flag2 = i == 0 || (i > 0 && this.serverday[i - 1]);
-			bool flag3 = UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, openSystemPageDataById.OpenLevel, PlayerManager.characterInfo.carrlvl, openSystemPageDataById.OpenCarrlvl) && flag2;
-			this.LeftToggles[i].gameObject.SetActive(flag3);
-			// The flag is cleared on the first visible tab, so num is that tab's index.
-			if (flag && flag3)
+			bool dayOpen = i == 0 || (i > 0 && this.serverday[i - 1]);
+			bool visible = UIUtility.LevelAndCarrlvlEnough2((int)PlayerManager.characterInfo.level, pageData.OpenLevel, PlayerManager.characterInfo.carrlvl, pageData.OpenCarrlvl) && dayOpen;
+			this.LeftToggles[i].gameObject.SetActive(visible);
+			// searching is cleared on the first visible tab, so firstVisible is that tab's index.
+			if (searching && visible)
 			{
-				num = i;
-				flag = false;
+				firstVisible = i;
+				searching = false;
 			}
 		}
 		// With OpenId above 1 the saved tab is reselected; otherwise the first visible tab is
 		// selected.
-		this.LeftToggles[(this.OpenId > 1) ? (this.OpenId - 1) : num].Set(true);
+		this.LeftToggles[(this.OpenId > 1) ? (this.OpenId - 1) : firstVisible].Set(true);
 		this.TogGrid.Reposition();
 	}
 	public void LeftToggleChange()
@@ -217,13 +217,13 @@ public class GodFeatherPanel : PadBase
 	{
 		// Wings always count as open; the other two use the server-day flags that also gate their
 		// tabs.
-		bool flag = this.GodWing.CheckRedPoint(1, true);
-		bool flag2 = this.MagicWeapon.CheckRedPoint(2, this.serverday[0]);
-		bool flag3 = this.Guard.CheckRedPoint(3, this.serverday[1]);
-		this.Reds[0].SetActive(flag);
-		this.Reds[1].SetActive(flag2);
-		this.Reds[2].SetActive(flag3);
-		return flag || flag2 || flag3;
+		bool wingRed = this.GodWing.CheckRedPoint(1, true);
+		bool weaponRed = this.MagicWeapon.CheckRedPoint(2, this.serverday[0]);
+		bool guardRed = this.Guard.CheckRedPoint(3, this.serverday[1]);
+		this.Reds[0].SetActive(wingRed);
+		this.Reds[1].SetActive(weaponRed);
+		this.Reds[2].SetActive(guardRed);
+		return wingRed || weaponRed || guardRed;
 	}
 	/// <summary>
 	/// Index 0 gates magic weapons and index 1 guardians; other indexes are out of range.
