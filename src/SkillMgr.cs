@@ -369,14 +369,14 @@ public class SkillMgr
 		{
 			return 0;
 		}
-		float num = 0f;
+		float distance = 0f;
 		if (target != null)
 		{
 			Vector3 position = this.inst.MainObject.transform.position;
 			// Distance is measured on the XZ plane, so height differences are ignored.
-			num = Math.Abs(Vector2.Distance(new Vector2(position.x, this.inst.MainObject.transform.position.z), new Vector2(target.MainObject.transform.position.x, target.MainObject.transform.position.z)));
+			distance = Math.Abs(Vector2.Distance(new Vector2(position.x, this.inst.MainObject.transform.position.z), new Vector2(target.MainObject.transform.position.x, target.MainObject.transform.position.z)));
 		}
-		if (num > sk._attackRange + 0.5f || !this.preSkillTemplate.IsComboSkill || this.preSkillTemplate.LoseComboTime < Time.realtimeSinceStartup)
+		if (distance > sk._attackRange + 0.5f || !this.preSkillTemplate.IsComboSkill || this.preSkillTemplate.LoseComboTime < Time.realtimeSinceStartup)
 		{
 			if (this.preSkillTemplate.sk != null && this.preSkillTemplate.sk.skillID == sk.skillID && this.preSkillTemplate.LoseComboTime > Time.realtimeSinceStartup)
 			{
@@ -495,16 +495,16 @@ public class SkillMgr
             baseController = this._target;
         }
 
-		int num = 0;
+		int skillId = 0;
 		if (sk.endActionId > 0)
 		{
-			num = this.GetNormalAttackId(sk, baseController);
+			skillId = this.GetNormalAttackId(sk, baseController);
 		}
 		else
 		{
-			num = sk.skillID;
+			skillId = sk.skillID;
 		}
-		if (num == 0)
+		if (skillId == 0)
 		{
 			return;
 		}
@@ -513,7 +513,7 @@ public class SkillMgr
             return;
         }
 
-		SkillTemplate skill = SystemManager.database.GetSkill(num);
+		SkillTemplate skill = SystemManager.database.GetSkill(skillId);
 		uint iid = 0u;
 		// rangeType 0 casts at once at the target or with none; a positive DartDis first sends a
 		// dash move along the facing.
@@ -559,12 +559,12 @@ public class SkillMgr
 		}
 		else
 		{
-			Vector3 position4 = baseController.GetReadyBc().CacheTrans.position;
-			Vector3 position5 = this.inst.GetReadyBc().CacheTrans.position;
-			float num2 = Math.Abs(Vector2.Distance(new Vector2(position5.x, position5.z), new Vector2(position4.x, position4.z)));
+			Vector3 targetPos = baseController.GetReadyBc().CacheTrans.position;
+			Vector3 selfPos = this.inst.GetReadyBc().CacheTrans.position;
+			float distance = Math.Abs(Vector2.Distance(new Vector2(selfPos.x, selfPos.z), new Vector2(targetPos.x, targetPos.z)));
 			// In range means XZ distance below effectRadius plus 0.5; for radius 3, up to 3.5
 			// units still casts.
-			if (num2 < skill.effectRadius + 0.5f)
+			if (distance < skill.effectRadius + 0.5f)
 			{
 				this.inst.components.locomotor.Stop();
 				if (skill.DartDis > 0f && this.inst.AnimState.CheckCanAnimatorMove(baseController))
@@ -578,7 +578,7 @@ public class SkillMgr
 				}
 				else if (skill.rangeType == 2)
 				{
-					this.SendTargetSkill(skill, baseController.IID, baseController.GetReadyBc().CacheTrans.transform, position4.x, position4.z, 0);
+					this.SendTargetSkill(skill, baseController.IID, baseController.GetReadyBc().CacheTrans.transform, targetPos.x, targetPos.z, 0);
 				}
 			}
 			else if (this.inst.ObState != ObjectState.Run)
@@ -603,8 +603,7 @@ public class SkillMgr
 	/// </summary>
 	protected uint _getDistancePower(int p1x, int p1y, int p2x, int p2y)
 	{
-		uint num = (uint)((p1x - p2x) * (p1x - p2x) + (p1y - p2y) * (p1y - p2y));
-		return num * 1024U;
+		return (uint)((p1x - p2x) * (p1x - p2x) + (p1y - p2y) * (p1y - p2y)) * 1024U;
 	}
 
 	/// <summary>
@@ -813,13 +812,13 @@ public class SkillMgr
         // first qualifying controller in that order is chosen, not the closest.
         List<uint> list = new List<uint>(dictionary.Keys);
         
-        float num = sk._attackRange;
+        float searchRange = sk._attackRange;
 
         // While the main character is shift-attacking, combo skills search within effectRadius
         // instead of _attackRange.
         if (sk.endActionId > 0 && PlayerManager.Instance.MajorShiftAttack())
         {
-            num = sk.effectRadius;
+            searchRange = sk.effectRadius;
         }
 
         for (int i = 0; i < dictionary.Count; i++)
@@ -884,7 +883,7 @@ public class SkillMgr
                 Vector3 position1 = this.inst.MainObject.transform.position;
                 distance =Math.Abs(Vector2.Distance(new Vector2(position1.x, this.inst.MainObject.transform.position.z), new Vector2(controller.MainObject.transform.position.x, controller.MainObject.transform.position.z)));
             }
-            if (distance < num)
+            if (distance < searchRange)
             {
                 result = controller;
                 break;
