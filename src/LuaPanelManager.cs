@@ -157,19 +157,19 @@ public class LuaPanelManager : MonoBehaviour
         /// </summary>
         public void CollectAtlasInChildren(Transform tf)
         {
-            UISprite component = tf.GetComponent<UISprite>();
-            if (component != null)
+            UISprite sprite = tf.GetComponent<UISprite>();
+            if (sprite != null)
             {
-                if (component.atlas != null && !allAtlas.Contains(component.atlas))
-                    allAtlas.Add(component.atlas);
+                if (sprite.atlas != null && !allAtlas.Contains(sprite.atlas))
+                    allAtlas.Add(sprite.atlas);
             }
             else
             {
-                UILabel component2 = tf.GetComponent<UILabel>();
-                if (component2 != null)
+                UILabel label = tf.GetComponent<UILabel>();
+                if (label != null)
                 {
-                    if (!allFonts.Contains(component2.bitmapFont))
-                        allFonts.Add(component2.bitmapFont);
+                    if (!allFonts.Contains(label.bitmapFont))
+                        allFonts.Add(label.bitmapFont);
                 }
             }
             if (tf.childCount > 0)
@@ -268,23 +268,23 @@ public class LuaPanelManager : MonoBehaviour
                             // Names are lowercased for the cache key. The callback matches the
                             // loaded object back to the panel's entry by its unlowercased name.
                             Instance.StartCoroutine(Instance.LoadAtlas<UIAtlas>(atlas.name.ToLower(),
-                            delegate (UIAtlas obj)
+                            delegate (UIAtlas loadedAtlas)
                             {
-                                if (obj == null)
+                                if (loadedAtlas == null)
                                 {
                                     SetCompleted(ref allCompleted);
                                     return;
                                 }
                                 for (int k = 0; k < allAtlas.Length; k++)
                                 {
-                                    UIAtlas allAtlas1 = allAtlas[k];
-                                    if (obj != null && allAtlas1 != null)
-                                        if (obj.name == allAtlas1.name)
+                                    UIAtlas panelAtlas = allAtlas[k];
+                                    if (loadedAtlas != null && panelAtlas != null)
+                                        if (loadedAtlas.name == panelAtlas.name)
                                         {
                                             // Point the panel's atlas at the loaded one through
                                             // replacement, so sprites that reference the
                                             // placeholder draw with the loaded material.
-                                            allAtlas1.replacement = obj;
+                                            panelAtlas.replacement = loadedAtlas;
                                             SetCompleted(ref allCompleted);
                                             break;
                                         }
@@ -334,9 +334,9 @@ public class LuaPanelManager : MonoBehaviour
                         else if (popfont.poplist.trueTypeFont == null)
                         {
                             Instance.StartCoroutine(Instance.LoadDynamicFont(popfont.dynamicfontName.ToLower(),
-                        delegate (Font obj)
+                        delegate (Font loadedFont)
                         {
-                            popfont.poplist.trueTypeFont = obj;
+                            popfont.poplist.trueTypeFont = loadedFont;
                             SetCompleted(ref allCompleted);
                         }));
                         }
