@@ -106,10 +106,10 @@ public class ChargeBackModel1:MonoBehaviour
             ChildsModel = ChildList.GetComponentsInChildren<DailyChargeAwdModel>(true);
             for (int i = 0; i < ChildList.childCount; i++)
             {
-                GameObject obj = ChildList.GetChild(i).gameObject;
+                GameObject row = ChildList.GetChild(i).gameObject;
                 // Rows are renamed to their child index, so each row's name matches its position
                 // in the list.
-                obj.name = i.ToString();
+                row.name = i.ToString();
             }
             EventDelegate.Add(TitleUpBtn.onClick, OnClickTitleUpBtn);
             TitleUpBtnLab.text = SystemManager.database.GetLanguagePark("active", "charge_return16");
