@@ -248,11 +248,11 @@ public class Pad_Marry : PadBase
 		}
 	}
 
-	void setlogInfo(List<msg_marry_dlglog> obj)
+	void setlogInfo(List<msg_marry_dlglog> logs)
 	{
-		for (int i =0;i<obj.Count;i++)
+		for (int i =0;i<logs.Count;i++)
 		{
-			Debug.LogError(obj.Count);
+			Debug.LogError(logs.Count);
 		}
 	}
 
@@ -510,13 +510,13 @@ public class Pad_Marry : PadBase
 		{
 			for (int i = 0; i < vminseek.needitm.Count ; i++)
 			{
-				var obj = vminseek.needitm[i];
+				var needItem = vminseek.needitm[i];
 				
-				int num = 0;
-				num = PlayerManager.bagPacks.GetItemCount(obj.id);
-				if (num > 0)
+				int itemCount = 0;
+				itemCount = PlayerManager.bagPacks.GetItemCount(needItem.id);
+				if (itemCount > 0)
 				{
-					return obj.id;
+					return needItem.id;
 				}
 			}
 		}
@@ -890,9 +890,9 @@ public class Pad_Marry : PadBase
             {
 				// The next allowed time is written only when a teleport is accepted, to 60 seconds
 				// after now.
-				int num = PlayerPrefs.GetInt(PlayerManager.characterInfo.cid + "trans");
+				int nextTransTime = PlayerPrefs.GetInt(PlayerManager.characterInfo.cid + "trans");
 				var curtm = (int)(NetSocket.Connection.cur_server_tm / 1000);
-                if (curtm >= num)
+                if (curtm >= nextTransTime)
                 {
                     PlayerPrefs.SetInt(PlayerManager.characterInfo.cid + "trans", curtm+60);
                     transToLovers();
@@ -1017,10 +1017,10 @@ public class Pad_Marry : PadBase
 			{
 				continue;
 			}
-            Variant obj = new Variant();
+            Variant interact = new Variant();
 			int useCnt = 0;
             int alignMaxCnt = cfgData.dalycnt;
-			obj["id"] = cfgData.id;
+			interact["id"] = cfgData.id;
             for (int t = 0; t < logInfo.Count; t++ )
 			{
 				msg_marry_dlg_cnts vinfo = logInfo[t];
@@ -1032,7 +1032,7 @@ public class Pad_Marry : PadBase
 			} 
 			// True once today's uses reach the daily cap. The panel uses it to show the
 			// interaction as exhausted.
-			bool flag = useCnt >= alignMaxCnt;
+			bool reachedCap = useCnt >= alignMaxCnt;
 			string txt = string.Empty;
             int count = 0;
 			
@@ -1074,17 +1074,17 @@ public class Pad_Marry : PadBase
 			}
 			var cost = DebugTrace.Printf(txt, new string[] { count.ToString() });
 
-			showarr.Add(APP.createGroup (new object[]{"desc",cost,"state",flag}));
+			showarr.Add(APP.createGroup (new object[]{"desc",cost,"state",reachedCap}));
 
 			// _interactArr is cleared on every call. Entries are added only while it holds 3 or
 			// fewer, so it stops growing at 4.
 			if (_interactArr.Count <= 3)
 			{
-				obj["costDesc"] = cost;
+				interact["costDesc"] = cost;
                 txt = SystemManager.database.GetLanguagePark("ui_text", "Interact_showtips" + "_" + cfgData.id);
 				cost = DebugTrace.Printf(txt, new string[] { "" + cfgData.addpt, "" + count, "" + cfgData.dalycnt });
-				obj["tips"] = cost;
-				_interactArr.Add(obj);
+				interact["tips"] = cost;
+				_interactArr.Add(interact);
 			}
         }
 		_toMarry.SetInteractInfo(showarr, _interactArr);
@@ -1301,8 +1301,8 @@ public class Pad_Marry : PadBase
 					index = sortdata.Count+1;
 				}
 			}
-			int num = (int)CfgDatabase.clientGeneralConfig.ChangeThousandToHundred(tpstr.ToString() ,atts[tpstr]._int);
-			maparr.pushBack(APP.createGroup(new object[]{"desc", num, "index", index }));
+			int attValue = (int)CfgDatabase.clientGeneralConfig.ChangeThousandToHundred(tpstr.ToString() ,atts[tpstr]._int);
+			maparr.pushBack(APP.createGroup(new object[]{"desc", attValue, "index", index }));
 		}
 		maparr._arr.Sort((a, b) => { return a["index"]._int.CompareTo(b["index"]._int); });
 		return maparr;
@@ -1347,8 +1347,8 @@ public class Pad_Marry : PadBase
 			{
 				cnttxt = DebugTrace.Printf(str, new string[] { curcnt.ToString(), needcnt.ToString()});
 				// At or above the requirement: a player exactly at attchk min gets true.
-				bool flag = PlayerManager.characterInfo.level >= curconf.attchk[0].min;
-				_toMarry.setMarryStone(cnttxt, strlvl, flag);
+				bool levelEnough = PlayerManager.characterInfo.level >= curconf.attchk[0].min;
+				_toMarry.setMarryStone(cnttxt, strlvl, levelEnough);
 				return;
 			}
 			else
@@ -1599,9 +1599,9 @@ public class Pad_Marry : PadBase
 	{
 	}
 
-	public void ReflushSweetlvl(s2c_marry_res obj,bool lvlup = false)
+	public void ReflushSweetlvl(s2c_marry_res sweet,bool lvlup = false)
     {
-		if (obj == null || !GUIManager.MarryPanel.IsShow())
+		if (sweet == null || !GUIManager.MarryPanel.IsShow())
 		{
 			return;
 		}
@@ -1610,30 +1610,30 @@ public class Pad_Marry : PadBase
 		// Sub-level inside the current grade. A remainder of 0 shows as 10, so the last sub-level
 		// of a grade reads 10, not 0. With perneed 10: swlvl 23 gives 3, swlvl 20 gives 10, and
 		// swlvl 0 is forced to 0 below.
-		int cursubnum = (obj.swlvl % perneed) != 0 ? (obj.swlvl % perneed) : 10;
-		if(obj.swlvl == 0)
+		int cursubnum = (sweet.swlvl % perneed) != 0 ? (sweet.swlvl % perneed) : 10;
+		if(sweet.swlvl == 0)
 		{
 			cursubnum = 0;
 		}
 		// Grade number, starting at 1. With perneed 10: swlvl 23 gives 23/10+1 = 3. swlvl 20 also
 		// gives 3 here and is brought back to 2 by the decrement below, because it is the tenth
 		// sub-level of grade 2.
-		int curgrande = obj.swlvl > 10 ? (obj.swlvl / perneed) + 1 : 1;
+		int curgrande = sweet.swlvl > 10 ? (sweet.swlvl / perneed) + 1 : 1;
 		if (cursubnum > 0 && cursubnum % 10 == 0)
 		{
 			// swlvl 10 is excluded because the "> 10" test above already left it at grade 1, so
 			// decrementing would give 0.
-			if (obj.swlvl != 10)
+			if (sweet.swlvl != 10)
 			{
 				curgrande--;
 			}
 		}
 
-		int curlevel = obj.swlvl;
+		int curlevel = sweet.swlvl;
 		var taname = "";
 
 		// Bonus percent is looked up by the lower of the two partners' sweet levels.
-		int lvl = obj.swlvl >= obj.mateswlvl ? (int)obj.mateswlvl : obj.swlvl;
+		int lvl = sweet.swlvl >= sweet.mateswlvl ? (int)sweet.mateswlvl : sweet.swlvl;
 
 		uint exval = 0;
 		if (sweet_total_lvl.ContainsKey(lvl))
@@ -1663,7 +1663,7 @@ public class Pad_Marry : PadBase
 		_toHeart.SetGradeHearts(cursubnum, lvlup);
 		// Partner's grade, 0 while the partner has no sweet level. With perneed 10: mateswlvl 20
 		// gives 19/10+1 = 2, and 21 gives 3.
-		int temlvl = obj.mateswlvl > 0 ? ((int)obj.mateswlvl - 1) / perneed + 1 : 0;
+		int temlvl = sweet.mateswlvl > 0 ? ((int)sweet.mateswlvl - 1) / perneed + 1 : 0;
 		_toHeart.SetMyGrade(SystemManager.database.GetLanguagePark("ui_text", "myatt") + DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "gradeprt"), new string[] { curgrande.ToString() }));
 		_toHeart.SetTAGrade(SystemManager.database.GetLanguagePark("ui_text", "taratt") + DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "gradeprt"),new string[]{ temlvl.ToString() }));
 		_toHeart.SetCurGrade(curgrande);
@@ -1685,11 +1685,11 @@ public class Pad_Marry : PadBase
 		_toHeart.SetNextLevelStr(nextlvl);
 		if (sweetlvlconf.ContainsKey(nextlvl))
 		{
-			_toHeart.SetSweetPt(obj.swpt, sweetlvlconf[nextlvl].pt);
+			_toHeart.SetSweetPt(sweet.swpt, sweetlvlconf[nextlvl].pt);
 		}
 		else
 		{
-			_toHeart.SetSweetPt(obj.swpt, 0);
+			_toHeart.SetSweetPt(sweet.swpt, 0);
 		}
 		
 		uint upLv = 0;
@@ -1718,11 +1718,11 @@ public class Pad_Marry : PadBase
 		}
 		if (upLv > 0)
 		{
-			int num = CfgDatabase.clientGeneralConfig.GetCommonConfInt("curlvl");
+			int perGrade = CfgDatabase.clientGeneralConfig.GetCommonConfInt("curlvl");
 			// Splits the required couple level into a grade and a sub-level for the text lookups.
-			// With num 10: upLv 23 gives 3 and 3, and upLv 20 gives 2 and 10.
-			int lvl3 = ((int)upLv - 1) / num + 1;
-			int lvl4 = ((int)upLv - 1) % num + 1;
+			// With perGrade 10: upLv 23 gives 3 and 3, and upLv 20 gives 2 and 10.
+			int lvl3 = ((int)upLv - 1) / perGrade + 1;
+			int lvl4 = ((int)upLv - 1) % perGrade + 1;
 			
 			uint curlvlinfo;
 			if (_marryInfoData == null)
@@ -1759,15 +1759,14 @@ public class Pad_Marry : PadBase
 		attinfo.Add("extra_add_all_atk_val", 0);
 		attinfo.Add("extra_sub_all_atk_val", 0);
 
-		if (obj.swlvl > 0)
+		if (sweet.swlvl > 0)
 		{
-			Variant nowatt = sweetlvlconf[obj.swlvl].att[0].ToVariant();
+			Variant nowatt = sweetlvlconf[sweet.swlvl].att[0].ToVariant();
 			var attdata = UIUtility.getAttData(nowatt);
 			combat = UIUtility.GetAttToCombpt(attdata);
 			foreach (var e in attdata)
 			{
 				var tpstr = e.Key;
-				var num = e.Value;
 				if (attinfo.ContainsKey(tpstr))
 				{
 					attinfo[tpstr] = (int)CfgDatabase.clientGeneralConfig.ChangeThousandToHundred(tpstr, nowatt[tpstr]._int);
@@ -1780,14 +1779,13 @@ public class Pad_Marry : PadBase
 		var attinfo2 = new Dictionary<string, int>(attinfo);
 		if (nextlvl > 0)
 		{
-			// obj.swlvl + 1 equals nextlvl here, because nextlvl > 0 only when curlevel + 1 exists
+			// sweet.swlvl + 1 equals nextlvl here, because nextlvl > 0 only when curlevel + 1 exists
 			// in sweetlvlconf.
-			Variant nextatt = sweetlvlconf[obj.swlvl + 1].att[0].ToVariant();
+			Variant nextatt = sweetlvlconf[sweet.swlvl + 1].att[0].ToVariant();
 			Dictionary<string, int> attdata = UIUtility.getAttData(nextatt);
 			foreach (var e in attdata)
 			{
 				var tpstr = e.Key;
-				var num = e.Value;
 				if (attinfo2.ContainsKey(tpstr))
 				{
 					attinfo2[tpstr] = (int)CfgDatabase.clientGeneralConfig.ChangeThousandToHundred(tpstr, nextatt[tpstr]._int) - attinfo2[tpstr];
@@ -1807,7 +1805,7 @@ public class Pad_Marry : PadBase
 			attinfo2.Add("extra_sub_all_atk_val", 0);
 		}
 
-		_toHeart.SetAttsinfo(attinfo, obj.swpt, combat, attinfo2);
+		_toHeart.SetAttsinfo(attinfo, sweet.swpt, combat, attinfo2);
     }
 
 	public void OpenSendFlower()
@@ -1862,8 +1860,8 @@ public class Pad_Marry : PadBase
 			uint itm = (uint)CfgDatabase.clientGeneralConfig.GetCommonConfInt("flowerhotitem");
 			if (itm > 0)
 			{
-				var num = PlayerManager.bagPacks.GetItemCount((int)itm);
-				if (num > 0)
+				var itemCount = PlayerManager.bagPacks.GetItemCount((int)itm);
+				if (itemCount > 0)
 				{
 					itmTpids.Add(itm);
 				}
