@@ -2201,13 +2201,13 @@ public class UIToolTipBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns num newlines, for example 2 gives "\n\n". It is used to push a row down so it starts
+    /// Returns count newlines, for example 2 gives "\n\n". It is used to push a row down so it starts
     /// level with lines already placed in the right column.
     /// </summary>
-    private string _getNCount(int num)
+    private string _getNCount(int count)
     {
         string result = string.Empty;
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < count; i++)
         {
             result += "\n";
         }
