@@ -470,17 +470,17 @@ public class PadBase : MonoBehaviour
 		FocusPad = pad;
 		ListPads.Remove(pad);
 		ListPads.Add(pad);
-		int num = 10;
-		for (int num2 = ListPads.Count - 1; num2 >= 0; num2--)
+		int depth = 10;
+		for (int i = ListPads.Count - 1; i >= 0; i--)
 		{
-			if (ListPads[num2] == null)
+			if (ListPads[i] == null)
 			{
-				ListPads.Remove(ListPads[num2]);
+				ListPads.Remove(ListPads[i]);
 				continue;
 			}
-			if (!ListPads[num2].IsFixationDepth())
+			if (!ListPads[i].IsFixationDepth())
 			{
-				ListPads[num2].Depth = num--;
+				ListPads[i].Depth = depth--;
 			}
 		}
 	}
@@ -495,23 +495,23 @@ public class PadBase : MonoBehaviour
 	{
 		if (go != null)
 		{
-			UIPanel component = go.GetComponent<UIPanel>();
-			if (component != null)
+			UIPanel rootPanel = go.GetComponent<UIPanel>();
+			if (rootPanel != null)
 			{
-				int depth = component.depth;
-				UIPanel[] componentsInChildren = go.GetComponentsInChildren<UIPanel>(includeInactive: true);
-				foreach (UIPanel obj in componentsInChildren)
+				int depth = rootPanel.depth;
+				UIPanel[] panels = go.GetComponentsInChildren<UIPanel>(includeInactive: true);
+				foreach (UIPanel panel in panels)
 				{
-					obj.depth = obj.depth - depth + adjustment;
+					panel.depth = panel.depth - depth + adjustment;
 				}
 				return 1;
 			}
-			UIWidget[] componentsInChildren2 = go.GetComponentsInChildren<UIWidget>(includeInactive: true);
+			UIWidget[] widgets = go.GetComponentsInChildren<UIWidget>(includeInactive: true);
 			int i = 0;
-			for (int num = componentsInChildren2.Length; i < num; i++)
+			for (int count = widgets.Length; i < count; i++)
 			{
-				UIWidget uIWidget = componentsInChildren2[i];
-				uIWidget.depth += adjustment;
+				UIWidget widget = widgets[i];
+				widget.depth += adjustment;
 			}
 			return 2;
 		}
@@ -739,12 +739,10 @@ public class PadBase : MonoBehaviour
 				}
 			}
 		}
-		float num = 0f;
-		int num2;
+		float totalWidth = 0f;
 		if (base.gameObject.activeSelf)
 		{
-			num2 = allFace[this];
-			if (num2 == 0)
+			if (allFace[this] == 0)
 			{
 				foreach (KeyValuePair<PadBase, int> item in dictionary)
 				{
@@ -766,99 +764,97 @@ public class PadBase : MonoBehaviour
 					key2.ShowPad(isShow: false);
 				}
 			}
-			int num3 = 10;
-			PadBase padBase2 = mainGUI;
-			num = (from formInstance in dictionary
+			int lowestDepth = 10;
+			PadBase lowestPad = mainGUI;
+			totalWidth = (from formInstance in dictionary
 				where formInstance.Key.gameObject.activeSelf
 				select formInstance.Key.RootRect.width).Sum();
-			int num4;
+			int passes;
 			// While the total width is wider than the screen, the lowest-depth pad is dropped and
 			// hidden if its depth is below 10. The count of 300 is only a guard against looping
 			// forever.
-			for (num4 = 0; num > Screen.width && num4 < 300; num4++)
+			for (passes = 0; totalWidth > Screen.width && passes < 300; passes++)
 			{
-				if (num4 > 300)
+				if (passes > 300)
 				{
 					Debug.LogError(" padBase linkFace wrong!!");
 				}
-				num3 = 10;
-				padBase2 = mainGUI;
+				lowestDepth = 10;
+				lowestPad = mainGUI;
 				foreach (KeyValuePair<PadBase, int> item3 in dictionary)
 				{
 					PadBase key3 = item3.Key;
-					int value3 = item3.Value;
-					if (key3.Depth <= num3)
+					if (key3.Depth <= lowestDepth)
 					{
-						padBase2 = key3;
-						num3 = key3.Depth;
+						lowestPad = key3;
+						lowestDepth = key3.Depth;
 					}
 				}
-				dictionary.Remove(padBase2);
-				if (padBase2.gameObject.activeSelf && num3 < 10)
+				dictionary.Remove(lowestPad);
+				if (lowestPad.gameObject.activeSelf && lowestDepth < 10)
 				{
-					padBase2.ShowPad(isShow: false);
+					lowestPad.ShowPad(isShow: false);
 				}
-				num -= padBase2.RootRect.width;
+				totalWidth -= lowestPad.RootRect.width;
 			}
 		}
 		else
 		{
-			num = (from formInstance in dictionary
+			totalWidth = (from formInstance in dictionary
 				where formInstance.Key.gameObject.activeSelf
 				select formInstance.Key.RootRect.width).Sum();
 		}
-		List<PadBase> list = new List<PadBase>();
-		Dictionary<PadBase, int> dictionary2 = dictionary.ToDictionary((KeyValuePair<PadBase, int> dic) => dic.Key, (KeyValuePair<PadBase, int> dic) => dic.Value);
-		float num5 = 0f;
-		int num6 = 0;
+		List<PadBase> rowPads = new List<PadBase>();
+		Dictionary<PadBase, int> remaining = dictionary.ToDictionary((KeyValuePair<PadBase, int> dic) => dic.Key, (KeyValuePair<PadBase, int> dic) => dic.Value);
+		float maxHeight = 0f;
+		int picks = 0;
 		// Pads are ordered by ascending group value, at most ten of them. Only one pad of each
 		// runtime type is kept.
-		while (dictionary2.Count > 0 && num6 < 10)
+		while (remaining.Count > 0 && picks < 10)
 		{
 			PadBase orderForm2 = mainGUI;
-			int num7 = 99;
-			foreach (KeyValuePair<PadBase, int> item4 in dictionary2)
+			int lowestGroup = 99;
+			foreach (KeyValuePair<PadBase, int> item4 in remaining)
 			{
 				PadBase key4 = item4.Key;
 				int value5 = item4.Value;
-				if (key4.gameObject.activeSelf && value5 < num7)
+				if (key4.gameObject.activeSelf && value5 < lowestGroup)
 				{
-					num7 = value5;
+					lowestGroup = value5;
 					orderForm2 = key4;
 				}
 			}
 			PadBase orderForm = orderForm2;
-			if (!Array.Exists(list.ToArray(), (PadBase formbase) => formbase.GetType() == orderForm.GetType()) && orderForm2 != mainGUI)
+			if (!Array.Exists(rowPads.ToArray(), (PadBase formbase) => formbase.GetType() == orderForm.GetType()) && orderForm2 != mainGUI)
 			{
-				list.Add(orderForm2);
+				rowPads.Add(orderForm2);
 			}
-			if (dictionary2.ContainsKey(orderForm2))
+			if (remaining.ContainsKey(orderForm2))
 			{
-				dictionary2.Remove(orderForm2);
+				remaining.Remove(orderForm2);
 			}
-			num6++;
+			picks++;
 		}
 		foreach (KeyValuePair<PadBase, int> item5 in dictionary)
 		{
 			PadBase key5 = item5.Key;
-			int value6 = item5.Value;
-			if (key5.gameObject.activeSelf && key5.RootRect.height > num5)
+			if (key5.gameObject.activeSelf && key5.RootRect.height > maxHeight)
 			{
-				num5 = key5.RootRect.height;
+				maxHeight = key5.RootRect.height;
 			}
 		}
 		Rect rect = default(Rect);
 		// The row is centered. It starts at minus half the total width, and each pad's center is
 		// its left edge plus half its width. For example, two pads 400 and 600 wide give a total
 		// of 1000. They start at -500, so their centers are -300 and 200.
-		rect.x = (0f - num) / 2f;
-		rect.y = num5 / 2f;
-		for (int k = 0; k < list.Count; k++)
+		rect.x = (0f - totalWidth) / 2f;
+		rect.y = maxHeight / 2f;
+		for (int k = 0; k < rowPads.Count; k++)
 		{
-			PadBase padBase3 = list[k];
+			PadBase padBase3 = rowPads[k];
 			if (padBase3.gameObject.activeSelf)
 			{
-				padBase3.RootRect = new Rect(rect.x + padBase3.RootRect.width / 2f, num5 / 2f - padBase3.RootRect.height / 2f, padBase3.RootRect.width, padBase3.RootRect.height);
+				padBase3.RootRect = new Rect(rect.x + padBase3.RootRect.width / 2f, maxHeight / 2f - padBase3.RootRect.height / 2f, padBase3.RootRect.width, padBase3.RootRect.height);
 				rect.x += padBase3.RootRect.width;
 			}
 		}
@@ -916,14 +912,14 @@ public class PadBase : MonoBehaviour
 			{
 				WorldManager.Instance.ShowJoyStick(false, true);
 			}
-			Transform[] componentsInChildren = GetComponentsInChildren<Transform>();
-			foreach (Transform obj in componentsInChildren)
+			Transform[] children = GetComponentsInChildren<Transform>();
+			foreach (Transform child in children)
 			{
 				// Children not on layer 23 or 24 are moved to layer 23 so the UI camera renders
 				// them.
-				if (obj.gameObject.layer != 23 && obj.gameObject.layer != 24)
+				if (child.gameObject.layer != 23 && child.gameObject.layer != 24)
 				{
-                    obj.gameObject.layer = 23;
+                    child.gameObject.layer = 23;
 				}
 			}
 		}
