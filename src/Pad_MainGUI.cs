@@ -477,16 +477,16 @@ public class Pad_MainGUI : PadBase
 			});
 			this.Sprite_HeadIcon.MakePixelPerfect();
 		}
-		string text = string.Empty;
+		string transferName = string.Empty;
 		if (PlayerManager.characterInfo.carrlvl > 0)
 		{
-			text = "(" + SystemManager.database.GetLanguagePark("transfer", "transfar_" + PlayerManager.characterInfo.carrlvl) + ")";
+			transferName = "(" + SystemManager.database.GetLanguagePark("transfer", "transfar_" + PlayerManager.characterInfo.carrlvl) + ")";
 		}
 		this.Lable_Name.text = string.Concat(new object[]
 		{
 			PlayerManager.characterInfo.level,
 			SystemManager.database.GetLanguagePark("newpanel", "level1"),
-			text,
+			transferName,
 			" ",
 			SystemManager.database.GetLanguagePark("camp", string.Empty + PlayerManager.characterInfo.camp)
 		});
@@ -496,21 +496,21 @@ public class Pad_MainGUI : PadBase
 	}
 	public void UpdateRoleValue()
 	{
-		float num = global::PlayerManager.characterInfo.hp;
-		if (num > global::PlayerManager.characterInfo.max_hp)
+		float hp = global::PlayerManager.characterInfo.hp;
+		if (hp > global::PlayerManager.characterInfo.max_hp)
 		{
-			num = global::PlayerManager.characterInfo.max_hp;
+			hp = global::PlayerManager.characterInfo.max_hp;
 		}
-		num = ((num >= 0f) ? num : 0f);
+		hp = ((hp >= 0f) ? hp : 0f);
 		this.Lable_HpShow.text = string.Concat(new object[]
 		{
-			num,
+			hp,
 			"/",
 			PlayerManager.characterInfo.max_hp
 		});
 		// HP is clamped to the range 0 to max_hp before display, so the bar fill never leaves 0 to
 		// 1.
-		this.HpSlider.value = num / global::PlayerManager.characterInfo.max_hp;
+		this.HpSlider.value = hp / global::PlayerManager.characterInfo.max_hp;
 		this.MpSlider.value = global::PlayerManager.characterInfo.mp * 1f / global::PlayerManager.characterInfo.max_mp;
 		this.UpdateRoleInfo();
 		this.UpdateSheildValue();
@@ -729,16 +729,16 @@ public class Pad_MainGUI : PadBase
 		if (msg.tp == 2u)
 		{
 			string str = string.Empty;
-			string text = string.Empty;
+			string sender = string.Empty;
 			if (msg.cid > 0u)
 			{
 				if (msg.cid == global::PlayerManager.characterInfo.cid)
 				{
-					text = "[u] " + SystemManager.database.GetLanguagePark("chat", "text_me") + "[/u]";
+					sender = "[u] " + SystemManager.database.GetLanguagePark("chat", "text_me") + "[/u]";
 				}
 				else
 				{
-					text = string.Concat(new object[]
+					sender = string.Concat(new object[]
 					{
 						"[u][url=openui_checkTip_",
 						msg.nm,
@@ -750,28 +750,27 @@ public class Pad_MainGUI : PadBase
 					});
 				}
 			}
-			string text2 = string.Empty;
+			string content = string.Empty;
 			if (msg.msg.Contains("yy="))
 			{
-				string[] array = msg.msg.split(new string[]
+				string[] parts = msg.msg.split(new string[]
 				{
 					"yy="
 				});
 				// A voice message carries its length after "yy=" in milliseconds and is shown in
 				// seconds. For example, "yy=4500" displays as 4".
-				text2 = "@ef99 " + array[1].ToInt() / 1000 + "\"";
+				content = "@ef99 " + parts[1].ToInt() / 1000 + "\"";
 			}
 			else
 			{
-				text2 = msg.msg;
+				content = msg.msg;
 			}
-			string text3 = str;
 			str = string.Concat(new string[]
 			{
-				text3,
-				text,
+				str,
+				sender,
 				"：",
-				text2,
+				content,
 				"                                  "
 			});
 			// The time is stored in whole seconds from server time in milliseconds. Only
@@ -855,16 +854,16 @@ public class Pad_MainGUI : PadBase
 			this.chatred.SetActive(false);
 		}
 	}
-	public void OpenCollectAPP(AIActCollectPickItem pickItem, bool flag, UnityEngine.Vector3 trs)
+	public void OpenCollectAPP(AIActCollectPickItem pickItem, bool show, UnityEngine.Vector3 trs)
 	{
-		if (flag && this.canShowCollect)
+		if (show && this.canShowCollect)
 		{
 			this._pickItem = pickItem;
-			UnityEngine.Vector3 position = PlayerManager.Instance.cameraCurrent.WorldToScreenPoint(trs);
-			UnityEngine.Vector3 position2 = UICamera.currentCamera.ScreenToWorldPoint(position);
-			position2.z = this.CollectIcon.transform.localPosition.z;
-			position2.y = position2.y + 0.2f;
-			this.CollectIcon.transform.position = position2;
+			UnityEngine.Vector3 screenPos = PlayerManager.Instance.cameraCurrent.WorldToScreenPoint(trs);
+			UnityEngine.Vector3 iconPos = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
+			iconPos.z = this.CollectIcon.transform.localPosition.z;
+			iconPos.y = iconPos.y + 0.2f;
+			this.CollectIcon.transform.position = iconPos;
 			this.CollectIcon.SetActive(true);
 		}
 		else
@@ -951,16 +950,16 @@ public class Pad_MainGUI : PadBase
 		this.exMisType14 = true;
 		this.exMisType4 = true;
 		this.exMisType7 = true;
-		float num = 0f;
-		List<Cross.Variant> list = new List<Cross.Variant>();
-		List<Cross.Variant> list2 = new List<Cross.Variant>();
-		List<Cross.Variant> list3 = new List<Cross.Variant>();
-		List<Cross.Variant> list4 = new List<Cross.Variant>();
-		List<Cross.Variant> list5 = new List<Cross.Variant>();
-		List<Cross.Variant> list6 = new List<Cross.Variant>();
-		List<Cross.Variant> list7 = new List<Cross.Variant>();
-		List<Cross.Variant> list8 = new List<Cross.Variant>();
-		Cross.Variant variant = new Cross.Variant();
+		float scrollIndex = 0f;
+		List<Cross.Variant> branchEntries = new List<Cross.Variant>();
+		List<Cross.Variant> exMis12And13 = new List<Cross.Variant>();
+		List<Cross.Variant> exMis9 = new List<Cross.Variant>();
+		List<Cross.Variant> exMis10 = new List<Cross.Variant>();
+		List<Cross.Variant> exMis11 = new List<Cross.Variant>();
+		List<Cross.Variant> exMis14 = new List<Cross.Variant>();
+		List<Cross.Variant> type4Mis = new List<Cross.Variant>();
+		List<Cross.Variant> clanTaskLines = new List<Cross.Variant>();
+		Cross.Variant mainEntry = new Cross.Variant();
 		if (this._taskList != null && this._missionTemplate != null)
 		{
 			for (int i = 0; i < content.Count; i++)
@@ -972,7 +971,7 @@ public class Pad_MainGUI : PadBase
 					{
 						if (content[i]["type"]._int32 == 2)
 						{
-							variant = content[i];
+							mainEntry = content[i];
 						}
 						else if (content[i]["type"]._int32 == 6)
 						{
@@ -982,7 +981,7 @@ public class Pad_MainGUI : PadBase
 								// refresh. The flags reset at the top of this method.
 								if (this.exMisType9)
 								{
-									list3.Add(content[i]);
+									exMis9.Add(content[i]);
 									this.exMisType9 = false;
 								}
 							}
@@ -990,7 +989,7 @@ public class Pad_MainGUI : PadBase
 							{
 								if (this.exMisType10)
 								{
-									list4.Add(content[i]);
+									exMis10.Add(content[i]);
 									this.exMisType10 = false;
 								}
 							}
@@ -998,40 +997,40 @@ public class Pad_MainGUI : PadBase
 							{
 								if (this.exMisType11)
 								{
-									list5.Add(content[i]);
+									exMis11.Add(content[i]);
 									this.exMisType11 = false;
 								}
 							}
 							else if (content[i].ContainsKey("ExmistypeTemp") && ((int)content[i]["ExmistypeTemp"] == 12 || (int)content[i]["ExmistypeTemp"] == 13))
 							{
-								list2.Add(content[i]);
+								exMis12And13.Add(content[i]);
 							}
 							else if (content[i].ContainsKey("ExmistypeTemp") && content[i]["ExmistypeTemp"]._int == 14)
 							{
-								list6.Add(content[i]);
+								exMis14.Add(content[i]);
 								this.exMisType14 = false;
 							}
 						}
 						else if (content[i]["type"]._int32 == 7 && this.IconAllBtn[15].activeSelf)
 						{
-							list.Add(content[i]);
+							branchEntries.Add(content[i]);
 							this.exMisType7 = false;
 						}
 						else if (content[i]["type"]._int32 == 4)
 						{
-							list7.Add(content[i]);
+							type4Mis.Add(content[i]);
 							this.exMisType4 = false;
 						}
 					}
 				}
 			}
-			if (variant != null && variant.ContainsKey("str"))
+			if (mainEntry != null && mainEntry.ContainsKey("str"))
 			{
-				missionTemplate component = this._taskList.transform.GetChild(0).GetComponent<missionTemplate>();
-				component.gameObject.SetActive(true);
+				missionTemplate mainTemplate = this._taskList.transform.GetChild(0).GetComponent<missionTemplate>();
+				mainTemplate.gameObject.SetActive(true);
 				// The highlight effect plays only when the main-line text changes from a non-empty
 				// previous value.
-				if (component.desc.text != string.Empty && component.desc.text != variant["str"]._str.Trim())
+				if (mainTemplate.desc.text != string.Empty && mainTemplate.desc.text != mainEntry["str"]._str.Trim())
 				{
 					this.mainLine.transform.localPosition = new UnityEngine.Vector3(-109f, -24f, 0f);
 					GUIManager.MainGUIPanel.SetMissionEffectTrue();
@@ -1040,24 +1039,24 @@ public class Pad_MainGUI : PadBase
 						GUIManager.MainGUIPanel.SetMissionEffFalse();
 					}, true);
 				}
-				component.desc.text = variant["str"]._str.Trim();
-				this.tempUrl = variant["str"]._str.Trim();
-				component.desc.ResizeCollider();
+				mainTemplate.desc.text = mainEntry["str"]._str.Trim();
+				this.tempUrl = mainEntry["str"]._str.Trim();
+				mainTemplate.desc.ResizeCollider();
 				// With no current mission id, it is seeded from the accepted prerequisite of the
 				// main-line entry, per camp when the config splits by camp.
 				if (PlayerManager.characterInfo.cur_mission_id == 0)
 				{
-					Dictionary<int, cfg_mission_mission> dictionary = CfgDatabase.svrMissionConfig.get_mis_by_line(1u);
-					if (dictionary != null && dictionary.Count > 0 && dictionary.ContainsKey(variant["tp"]._int))
+					Dictionary<int, cfg_mission_mission> mainLineMissions = CfgDatabase.svrMissionConfig.get_mis_by_line(1u);
+					if (mainLineMissions != null && mainLineMissions.Count > 0 && mainLineMissions.ContainsKey(mainEntry["tp"]._int))
 					{
-						cfg_mission_mission cfg_mission_mission = dictionary[variant["tp"]._int];
-						if (cfg_mission_mission.ContainsKey("camp"))
+						cfg_mission_mission mainMission = mainLineMissions[mainEntry["tp"]._int];
+						if (mainMission.ContainsKey("camp"))
 						{
-							PlayerManager.characterInfo.cur_mission_id = cfg_mission_mission.camp[(int)PlayerManager.characterInfo.camp].accept.premis;
+							PlayerManager.characterInfo.cur_mission_id = mainMission.camp[(int)PlayerManager.characterInfo.camp].accept.premis;
 						}
 						else
 						{
-							PlayerManager.characterInfo.cur_mission_id = cfg_mission_mission.accept.premis;
+							PlayerManager.characterInfo.cur_mission_id = mainMission.accept.premis;
 						}
 						this.ResetTimeMis(false);
 						GUIManager.MainGUIPanel.CheckLevelOrMission();
@@ -1065,9 +1064,9 @@ public class Pad_MainGUI : PadBase
 					}
 				}
 			}
-			// list.Count >= 0 is always true. The clan daily-task line depends only on there being
+			// branchEntries.Count >= 0 is always true. The clan daily-task line depends only on there being
 			// no type-4 mission and a level of at least 49.
-			if (list.Count >= 0 && this.exMisType4 && PlayerManager.characterInfo.level >= 49u)
+			if (branchEntries.Count >= 0 && this.exMisType4 && PlayerManager.characterInfo.level >= 49u)
 			{
 				GUIManager.ClanPanel._clanTask.GetClanTask();
 				// The entry appears only while fewer than 8 of the clan tasks are done. The count
@@ -1091,102 +1090,102 @@ public class Pad_MainGUI : PadBase
 							"/8)[/url]"
 						});
 					}
-					Cross.Variant variant2 = new Cross.Variant();
-					variant2.setToDct();
-					variant2["str"] = str;
-					list8.Add(variant2);
+					Cross.Variant clanTaskLine = new Cross.Variant();
+					clanTaskLine.setToDct();
+					clanTaskLine["str"] = str;
+					clanTaskLines.Add(clanTaskLine);
 				}
 			}
-			if (list6.Count > 0)
+			if (exMis14.Count > 0)
 			{
-				for (int j = 0; j < list6.Count; j++)
+				for (int j = 0; j < exMis14.Count; j++)
 				{
-					list.Add(list6[j]);
+					branchEntries.Add(exMis14[j]);
 				}
 			}
 			// The type 12/13 extra missions are listed only when no type 14, 7 or 4 mission and no
 			// clan-task line is shown.
-			if (list2.Count > 0 && this.exMisType14 && this.exMisType7 && this.exMisType4 && list8.Count <= 0)
+			if (exMis12And13.Count > 0 && this.exMisType14 && this.exMisType7 && this.exMisType4 && clanTaskLines.Count <= 0)
 			{
-				for (int k = 0; k < list2.Count; k++)
+				for (int k = 0; k < exMis12And13.Count; k++)
 				{
-					list.Add(list2[k]);
+					branchEntries.Add(exMis12And13[k]);
 				}
 			}
-			if (list7.Count > 0)
+			if (type4Mis.Count > 0)
 			{
-				for (int l = 0; l < list7.Count; l++)
+				for (int l = 0; l < type4Mis.Count; l++)
 				{
-					list.Add(list7[l]);
+					branchEntries.Add(type4Mis[l]);
 				}
 			}
-			if (list8.Count > 0)
+			if (clanTaskLines.Count > 0)
 			{
-				for (int m = 0; m < list8.Count; m++)
+				for (int m = 0; m < clanTaskLines.Count; m++)
 				{
-					list.Add(list8[m]);
+					branchEntries.Add(clanTaskLines[m]);
 				}
 			}
-			if (list3.Count > 0)
+			if (exMis9.Count > 0)
 			{
-				for (int n = 0; n < list3.Count; n++)
+				for (int n = 0; n < exMis9.Count; n++)
 				{
-					list.Add(list3[n]);
+					branchEntries.Add(exMis9[n]);
 				}
 			}
-			if (list4.Count > 0)
+			if (exMis10.Count > 0)
 			{
-				for (int num2 = 0; num2 < list4.Count; num2++)
+				for (int i = 0; i < exMis10.Count; i++)
 				{
-					list.Add(list4[num2]);
+					branchEntries.Add(exMis10[i]);
 				}
 			}
-			if (list5.Count > 0)
+			if (exMis11.Count > 0)
 			{
-				for (int num3 = 0; num3 < list5.Count; num3++)
+				for (int i = 0; i < exMis11.Count; i++)
 				{
-					list.Add(list5[num3]);
+					branchEntries.Add(exMis11[i]);
 				}
 			}
-			if (list.Count > 0)
+			if (branchEntries.Count > 0)
 			{
 				// The pool grows to hold every branch entry plus the time-limited and level-reward
 				// tips, which sit at the front of BranchStoryList; entries are addressed from
 				// index hasTimeMis + hasEqpMis onward.
-				while (list.Count + this.hasTimeMis + this.hasEqpMis > this.BranchStoryList.childCount)
+				while (branchEntries.Count + this.hasTimeMis + this.hasEqpMis > this.BranchStoryList.childCount)
 				{
-					UnityEngine.GameObject gameObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this._missionTemplate);
-					gameObject.transform.gameObject.layer = 23;
-					gameObject.name = "mission";
-					gameObject.transform.parent = this.BranchStoryList.transform;
-					gameObject.transform.localScale = UnityEngine.Vector3.one;
+					UnityEngine.GameObject missionRow = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this._missionTemplate);
+					missionRow.transform.gameObject.layer = 23;
+					missionRow.name = "mission";
+					missionRow.transform.parent = this.BranchStoryList.transform;
+					missionRow.transform.localScale = UnityEngine.Vector3.one;
 				}
-				int num4 = 0;
-				for (int num5 = 0; num5 < list.Count; num5++)
+				int changedCount = 0;
+				for (int i = 0; i < branchEntries.Count; i++)
 				{
-					Cross.Variant variant3 = list[num5];
-					if (variant3.ContainsKey("str"))
+					Cross.Variant entry = branchEntries[i];
+					if (entry.ContainsKey("str"))
 					{
 						// Child index is offset by the tip slots, so with both tips present the
 						// first branch entry lands in child 2. Changing hasTimeMis or hasEqpMis
 						// without rebuilding shifts every entry.
-						missionTemplate component2 = this.BranchStoryList.GetChild(num5 + this.hasTimeMis + this.hasEqpMis).GetComponent<missionTemplate>();
-						component2.gameObject.SetActive(true);
-						if (component2.desc.text != string.Empty && component2.desc.text != variant3["str"]._str.Trim())
+						missionTemplate branchTemplate = this.BranchStoryList.GetChild(i + this.hasTimeMis + this.hasEqpMis).GetComponent<missionTemplate>();
+						branchTemplate.gameObject.SetActive(true);
+						if (branchTemplate.desc.text != string.Empty && branchTemplate.desc.text != entry["str"]._str.Trim())
 						{
-							num4++;
-							if (list.Count >= 3)
+							changedCount++;
+							if (branchEntries.Count >= 3)
 							{
-								if (num5 < list.Count - 2)
+								if (i < branchEntries.Count - 2)
 								{
-									num = num5;
+									scrollIndex = i;
 								}
 								else
 								{
-									num = list.Count - 2.4f;
+									scrollIndex = branchEntries.Count - 2.4f;
 								}
 							}
-							if (num4 < 2)
+							if (changedCount < 2)
 							{
 								GUIManager.MainGUIPanel.SetMissionEffectTrue();
 								APP.Instance.timer.doOnce(3000, delegate
@@ -1196,44 +1195,43 @@ public class Pad_MainGUI : PadBase
 							}
 							else
 							{
-								num = 0f;
+								scrollIndex = 0f;
 							}
 						}
-						component2.desc.text = variant3["str"]._str.Trim();
-						component2.desc.ResizeCollider();
+						branchTemplate.desc.text = entry["str"]._str.Trim();
+						branchTemplate.desc.ResizeCollider();
 					}
 				}
-				for (int num6 = list.Count + this.hasTimeMis + this.hasEqpMis; num6 < this.BranchStoryList.childCount; num6++)
+				for (int childIndex = branchEntries.Count + this.hasTimeMis + this.hasEqpMis; childIndex < this.BranchStoryList.childCount; childIndex++)
 				{
-					this.BranchStoryList.GetChild(num6).gameObject.SetActive(false);
+					this.BranchStoryList.GetChild(childIndex).gameObject.SetActive(false);
 				}
 			}
 			else
 			{
-				for (int num7 = this.hasTimeMis + this.hasEqpMis; num7 < this.BranchStoryList.childCount; num7++)
+				for (int childIndex = this.hasTimeMis + this.hasEqpMis; childIndex < this.BranchStoryList.childCount; childIndex++)
 				{
-					this.BranchStoryList.GetChild(num7).gameObject.SetActive(false);
+					this.BranchStoryList.GetChild(childIndex).gameObject.SetActive(false);
 				}
 			}
 		}
 		this.BranchStoryList.GetComponent<UITable>().repositionNow = true;
-		// The scroll fraction is num divided by (count - 2.4). With 5 entries and a change at
+		// The scroll fraction is scrollIndex divided by (count - 2.4). With 5 entries and a change at
 		// entry 1, the result is 1 / 2.6, about 0.38. With exactly 2.4 entries the divisor would
 		// be zero, but counts are whole numbers, so it never is. With 0, 1 or 2 entries the
-		// divisor is negative. num then stays 0 and the drag amount is 0 or -0.
-		this.BranchStoryList.GetComponent<UIScrollView>().SetDragAmount(0f, num / (list.Count - 2.4f), false);
+		// divisor is negative. scrollIndex then stays 0 and the drag amount is 0 or -0.
+		this.BranchStoryList.GetComponent<UIScrollView>().SetDragAmount(0f, scrollIndex / (branchEntries.Count - 2.4f), false);
 	}
 	public void OnClickMain()
 	{
 		if (this.tempUrl.IndexOf("[url=") > -1)
 		{
 			// The link target is the text between "[url=" and the next "]".
-			int num = this.tempUrl.IndexOf("[url=") + 5;
-			int num2 = this.tempUrl.IndexOf("]", num);
-			if (num2 > num)
+			int start = this.tempUrl.IndexOf("[url=") + 5;
+			int end = this.tempUrl.IndexOf("]", start);
+			if (end > start)
 			{
-				string text = this.tempUrl.Substring(num, num2 - num);
-				UrlTrigger.Linkfun(text);
+				UrlTrigger.Linkfun(this.tempUrl.Substring(start, end - start));
 			}
 			this.ShowArrow(false);
 		}
@@ -1422,7 +1420,7 @@ public class Pad_MainGUI : PadBase
 		this.BranchStoryList.GetComponent<UITable>().repositionNow = true;
 		this.BranchStoryList.GetComponent<UIScrollView>().ResetPosition();
 	}
-	public void OnPress(UnityEngine.GameObject button, bool flag)
+	public void OnPress(UnityEngine.GameObject button, bool isPressed)
 	{
 		if (button.transform.parent.name == "mainmission")
 		{
@@ -1504,34 +1502,34 @@ public class Pad_MainGUI : PadBase
 	}
 	public void ChangePk(int state)
 	{
-		string text = string.Empty;
-		string text2 = string.Empty;
+		string color = string.Empty;
+		string modeName = string.Empty;
 		if (state == 0)
 		{
-			text = "[5BFF2FFF]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "peace");
+			color = "[5BFF2FFF]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "peace");
 		}
 		else if (state == 1)
 		{
-			text = "[FF4141FF]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "All");
+			color = "[FF4141FF]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "All");
 		}
 		else if (state == 2)
 		{
-			text = "[FFE200FF]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "Team");
+			color = "[FFE200FF]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "Team");
 		}
 		else if (state == 3)
 		{
-			text = "[3BCEFFFF]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "Clan");
+			color = "[3BCEFFFF]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "Clan");
 		}
 		else if (state == 4)
 		{
-			text = "[CA5E23FF]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "influence");
+			color = "[CA5E23FF]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "influence");
 		}
-		this.pkstate.text = text + text2;
+		this.pkstate.text = color + modeName;
 		this.refreshPk((int)global::PlayerManager.characterInfo.pk_state);
 	}
 	public void OnChangePkState()
@@ -1592,10 +1590,10 @@ public class Pad_MainGUI : PadBase
 				"测试",
 				"物品"
 			});
-			List<string> list = new List<string>();
-			list.Add(str);
-			list.Add("测试");
-			LocalVirtualBroadcastControl.instance.AddBroadCast((uint)UnityEngine.Random.Range(1, 999), list, (int)(NetSocket.Connection.cur_server_tm / 1000L));
+			List<string> broadcastArgs = new List<string>();
+			broadcastArgs.Add(str);
+			broadcastArgs.Add("测试");
+			LocalVirtualBroadcastControl.instance.AddBroadCast((uint)UnityEngine.Random.Range(1, 999), broadcastArgs, (int)(NetSocket.Connection.cur_server_tm / 1000L));
 		}
 		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.N) && UnityEngine.Input.GetKey(UnityEngine.KeyCode.RightAlt))
 		{
@@ -1605,8 +1603,7 @@ public class Pad_MainGUI : PadBase
 		{
 			this.labaBol = true;
 			this.hornBox.SetActive(true);
-			string text = this.hornList[0].str;
-			this.hornLabel.SetText(text);
+			this.hornLabel.SetText(this.hornList[0].str);
 			this.hornList.RemoveAt(0);
 		}
 		if (this.labaBol)
@@ -1675,18 +1672,18 @@ public class Pad_MainGUI : PadBase
 	}
 	public void SetMoveFinished(UnityEngine.GameObject go, bool isUp)
 	{
-		SpringPanel component = go.GetComponent<SpringPanel>();
-		if (component == null)
+		SpringPanel spring = go.GetComponent<SpringPanel>();
+		if (spring == null)
 		{
 			return;
 		}
 		if (isUp)
 		{
-			component.onFinished = new SpringPanel.OnFinished(this.AllIconMoveDownOver);
+			spring.onFinished = new SpringPanel.OnFinished(this.AllIconMoveDownOver);
 		}
 		else
 		{
-			component.onFinished = delegate
+			spring.onFinished = delegate
 			{
 			};
 		}
@@ -1826,46 +1823,46 @@ public class Pad_MainGUI : PadBase
 	}
 	private void SetHeadRed()
 	{
-		bool flag = false;
+		bool anyRed = false;
 		// The head dot shows if any unlocked feature button has a pending dot. Buttons that are
 		// hidden do not count.
 		if (this.IconAllBtn[1].activeSelf)
 		{
-			flag |= this.skillRed;
+			anyRed |= this.skillRed;
 		}
-		if (!flag && this.IconAllBtn[2].activeSelf)
+		if (!anyRed && this.IconAllBtn[2].activeSelf)
 		{
-			flag |= this.CloakRed;
+			anyRed |= this.CloakRed;
 		}
-		if (!flag && this.IconAllBtn[3].activeSelf)
+		if (!anyRed && this.IconAllBtn[3].activeSelf)
 		{
-			flag |= this.NewStrengthenRed;
+			anyRed |= this.NewStrengthenRed;
 		}
-		if (!flag && this.IconAllBtn[4].activeSelf)
+		if (!anyRed && this.IconAllBtn[4].activeSelf)
 		{
-			flag |= this.ComposeRed;
+			anyRed |= this.ComposeRed;
 		}
-		if (!flag && this.IconAllBtn[5].activeSelf)
+		if (!anyRed && this.IconAllBtn[5].activeSelf)
 		{
-			flag |= this.WuxunRed;
+			anyRed |= this.WuxunRed;
 		}
-		if (!flag && this.IconAllBtn[6].activeSelf)
+		if (!anyRed && this.IconAllBtn[6].activeSelf)
 		{
-			flag |= this.XunshouRed;
+			anyRed |= this.XunshouRed;
 		}
-		if (!flag && this.IconAllBtn[9].activeSelf)
+		if (!anyRed && this.IconAllBtn[9].activeSelf)
 		{
-			flag |= this.ClanRed;
+			anyRed |= this.ClanRed;
 		}
-		if (!flag && this.IconAllBtn[12].activeSelf)
+		if (!anyRed && this.IconAllBtn[12].activeSelf)
 		{
-			flag |= this.SheildRed;
+			anyRed |= this.SheildRed;
 		}
-		if (!flag && this.IconAllBtn[19].activeSelf)
+		if (!anyRed && this.IconAllBtn[19].activeSelf)
 		{
-			flag |= this.GodFeatherRed;
+			anyRed |= this.GodFeatherRed;
 		}
-		this.HeadRed.SetActive(flag);
+		this.HeadRed.SetActive(anyRed);
 	}
 	private void askClanRed()
 	{
@@ -1878,9 +1875,9 @@ public class Pad_MainGUI : PadBase
 	private void askNineTowerAndCopyMap()
 	{
 		this.RedBack(false, 6);
-		bool flag = GUIManager.pad_CopyMap.CheckRedPoint(1);
-		bool flag2 = GUIManager.pad_CopyMap.CheckRedPoint(0);
-		if (flag2 || flag || GUIManager.pad_CopyMap.SetTowerRed())
+		bool teamRed = GUIManager.pad_CopyMap.CheckRedPoint(1);
+		bool singleRed = GUIManager.pad_CopyMap.CheckRedPoint(0);
+		if (singleRed || teamRed || GUIManager.pad_CopyMap.SetTowerRed())
 		{
 			this.RedBack(true, 6);
 		}
@@ -1907,79 +1904,79 @@ public class Pad_MainGUI : PadBase
 	public void ShowUIRemind()
 	{
 		Dictionary<int, int> cntKfCanGets = GameDataManager.newActivityData.cntKfCanGets;
-		int num = 0;
+		int sevenDayCount = 0;
 		for (int i = 0; i < cntKfCanGets.Count; i++)
 		{
 			GUIManager.NewServerActive.SetSevenDayTips(i, cntKfCanGets[i]);
-			num += cntKfCanGets[i];
+			sevenDayCount += cntKfCanGets[i];
 		}
-		int num2 = 0;
+		int chargeBackCount = 0;
 		for (int j = 0; j < GameDataManager.lguiNewKfActivityData.ChargeBackRedTips.Length; j++)
 		{
 			if (j == 0)
 			{
 				if (!GUIManager.NewServerActive.GetChargeTips(j, GameDataManager.lguiNewKfActivityData.ChargeBackRedTips[j]))
 				{
-					num2++;
+					chargeBackCount++;
 				}
 			}
 			else
 			{
 				GUIManager.NewServerActive.SetChargeTips(j, GameDataManager.lguiNewKfActivityData.ChargeBackRedTips[j]);
-				num2 += GameDataManager.lguiNewKfActivityData.ChargeBackRedTips[j];
+				chargeBackCount += GameDataManager.lguiNewKfActivityData.ChargeBackRedTips[j];
 			}
 		}
 		GUIManager.NewServerActive.RefreshKillMonRed();
 		GUIManager.NewServerActive.SetRedTips();
-		bool flag = false;
+		bool fkRed = false;
 		NetSocket.Request.s2c_award_res awardInfo = GameDataManager.awardData._awardInfo;
-		long num3 = NetSocket.Connection.cur_server_tm / 1000L - GameDataManager.activityData.firstracttmt;
+		long secondsSinceStart = NetSocket.Connection.cur_server_tm / 1000L - GameDataManager.activityData.firstracttmt;
 		// The day index counts from 1. Any part of a day since firstracttmt rounds up, so 1 second
 		// in is day 1.
-		uint num4 = (uint)Math.Ceiling(num3 / 86400.0);
+		uint day = (uint)Math.Ceiling(secondsSinceStart / 86400.0);
 		if (awardInfo != null && awardInfo.day_awd.day > 0u)
 		{
-			int num6 = 0;
+			int futureDays = 0;
 			List<uint> getHasAwdDays = GameDataManager.awardData.GetHasAwdDays;
 			for (int k = 0; k < this.days.Count; k++)
 			{
-				// num6 counts the configured days still in the future. days.Count - num6 is how
+				// futureDays counts the configured days still in the future. days.Count - futureDays is how
 				// many reward days have been reached.
-				if (num4 < this.days[k])
+				if (day < this.days[k])
 				{
-					num6++;
+					futureDays++;
 				}
 			}
-			if (getHasAwdDays.Contains(num4))
+			if (getHasAwdDays.Contains(day))
 			{
-				flag = false;
+				fkRed = false;
 				GUIManager.NewServerActive.FKRed.SetActive(false);
 			}
-			else if (this.days.Count - num6 > getHasAwdDays.Count && num6 > 0)
+			else if (this.days.Count - futureDays > getHasAwdDays.Count && futureDays > 0)
 			{
-				flag = true;
+				fkRed = true;
 				GUIManager.NewServerActive.FKRed.SetActive(true);
 			}
 			else
 			{
-				flag = false;
+				fkRed = false;
 				GUIManager.NewServerActive.FKRed.SetActive(false);
 			}
 		}
-		int num7 = 0;
-		if (num > 0)
+		int redCount = 0;
+		if (sevenDayCount > 0)
 		{
-			num7++;
+			redCount++;
 		}
-		if (num2 > 0)
+		if (chargeBackCount > 0)
 		{
-			num7++;
+			redCount++;
 		}
-		if (flag || GUIManager.NewServerActive.ChargeBackRed.activeSelf || GUIManager.NewServerActive.OpenServerRed.activeSelf)
+		if (fkRed || GUIManager.NewServerActive.ChargeBackRed.activeSelf || GUIManager.NewServerActive.OpenServerRed.activeSelf)
 		{
-			num7++;
+			redCount++;
 		}
-		this.RedBack(num7 > 0, 9);
+		this.RedBack(redCount > 0, 9);
 	}
 	public void setFirstClickClan()
 	{
@@ -2474,11 +2471,11 @@ public class Pad_MainGUI : PadBase
 	}
 	public void OnClickArrbtnQingli()
 	{
-		string text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("newpanel", "kickPlayer"), new string[]
+		string kickTip = DebugTrace.Printf(SystemManager.database.GetLanguagePark("newpanel", "kickPlayer"), new string[]
 		{
 			this.CurrentInfo.data.name
 		});
-		UIToolTipManager.Instance.ShowDialogTip(text, new Action(this._kickyes), null, true, string.Empty, string.Empty);
+		UIToolTipManager.Instance.ShowDialogTip(kickTip, new Action(this._kickyes), null, true, string.Empty, string.Empty);
 	}
 	private void _kickyes()
 	{
@@ -2490,7 +2487,7 @@ public class Pad_MainGUI : PadBase
 	public void OnClickArrbtnFasong()
 	{
 		MapInfoConfig mapInfo = SystemManager.database.GetMapInfo((int)global::PlayerManager.characterInfo.map_id);
-		string text = string.Concat(new object[]
+		string locationMsg = string.Concat(new object[]
 		{
 			"[00ff00][url=gotomap_",
 			global::PlayerManager.characterInfo.map_id,
@@ -2507,7 +2504,7 @@ public class Pad_MainGUI : PadBase
 			")>[/u][-]",
 			SystemManager.database.GetLanguagePark("newpanel", "iAmHere")
 		});
-		GameDataManager.chatData.chat_msg(3u, text, 0u, false, 0u, null);
+		GameDataManager.chatData.chat_msg(3u, locationMsg, 0u, false, 0u, null);
 		this.arrBtnGo.SetActive(false);
 	}
 	public void OnClickArrbtnLikai()
@@ -2528,27 +2525,27 @@ public class Pad_MainGUI : PadBase
 	{
 		if (TempList != null && TempList.Count > 0)
 		{
-			bool flag = false;
+			bool afterLeader = false;
 			for (int i = 0; i < TempList.Count; i++)
 			{
-				team_teammate team_teammate = TempList[i];
+				team_teammate mate = TempList[i];
 				// A team sort key puts the leader at 0. Members before the leader get i+1, and
 				// those after get i, keeping their relative order.
-				if (team_teammate.idx > 0)
+				if (mate.idx > 0)
 				{
-					team_teammate.idx = 0;
+					mate.idx = 0;
 				}
-				if (GameDataManager.teamData.team_leader == team_teammate.cid)
+				if (GameDataManager.teamData.team_leader == mate.cid)
 				{
-					flag = true;
+					afterLeader = true;
 				}
-				else if (flag)
+				else if (afterLeader)
 				{
-					team_teammate.idx = i;
+					mate.idx = i;
 				}
 				else
 				{
-					team_teammate.idx = i + 1;
+					mate.idx = i + 1;
 				}
 			}
 		}
@@ -2783,32 +2780,32 @@ public class Pad_MainGUI : PadBase
 	}
 	public void refreshPk(int state)
 	{
-		string text = "[FFFFFFF]";
-		string text2 = string.Empty;
+		string color = "[FFFFFFF]";
+		string modeName = string.Empty;
 		switch (state)
 		{
 		case 0:
-			text = "[ffffff]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "peace");
+			color = "[ffffff]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "peace");
 			break;
 		case 1:
-			text = "[FF4141FF]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "All");
+			color = "[FF4141FF]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "All");
 			break;
 		case 2:
-			text = "[FFE200FF]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "Team");
+			color = "[FFE200FF]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "Team");
 			break;
 		case 3:
-			text = "[3BCEFFFF]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "Clan");
+			color = "[3BCEFFFF]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "Clan");
 			break;
 		case 4:
-			text = "[CA5E23FF]";
-			text2 = SystemManager.database.GetLanguagePark("newpanel", "influence");
+			color = "[CA5E23FF]";
+			modeName = SystemManager.database.GetLanguagePark("newpanel", "influence");
 			break;
 		}
-		this.pkstateclone.text = text + text2;
+		this.pkstateclone.text = color + modeName;
 	}
 	private void HeadIconClick(UnityEngine.GameObject go)
 	{
@@ -2878,61 +2875,61 @@ public class Pad_MainGUI : PadBase
 	}
 	public void FistIconClick(UnityEngine.GameObject go)
 	{
-		int num = Convert.ToInt32(go.GetComponent<UIEventListener>().parameter);
-		if (num == 1)
+		int iconIndex = Convert.ToInt32(go.GetComponent<UIEventListener>().parameter);
+		if (iconIndex == 1)
 		{
 			GUIManager.GetTreasure.ShowPad(true);
 		}
-		else if (num == 2)
+		else if (iconIndex == 2)
 		{
 			GUIManager.PadGiftBad.ShowPad(true);
 		}
-		else if (num == 3)
+		else if (iconIndex == 3)
 		{
 			GUIManager.ActivityHallPanel.ShowPad(true, 1);
 		}
-		else if (num == 4)
+		else if (iconIndex == 4)
 		{
 			GUIManager.pad_CopyMap.ShowPad(true);
 		}
-		else if (num == 5)
+		else if (iconIndex == 5)
 		{
 			GUIManager.PlayerShopPanel.ShowPad(true);
 		}
-		else if (num == 6)
+		else if (iconIndex == 6)
 		{
 			GUIManager.FestivalPanel.ShowPad(true);
 		}
-		else if (num == 7)
+		else if (iconIndex == 7)
 		{
 			GUIManager.NewServerActive.SetCurrentType(2, 1, 0);
 			GUIManager.NewServerActive.ShowPad(true);
 		}
-		else if (num == 8)
+		else if (iconIndex == 8)
 		{
 			GUIManager.FirstRechargePanel.ShowPad(true);
 		}
-		else if (num == 9)
+		else if (iconIndex == 9)
 		{
 			GUIManager.PadShop.ShowPad(true);
 		}
-		else if (num == 10)
+		else if (iconIndex == 10)
 		{
 			GUIManager.LotteryPanel.ShowPad(true);
 		}
-		else if (num == 12)
+		else if (iconIndex == 12)
 		{
 			this.OpenWebView();
 		}
-		else if (num == 13)
+		else if (iconIndex == 13)
 		{
 			GUIManager.ChargeBackPanel.ShowPad(true);
 		}
-		else if (num == 14)
+		else if (iconIndex == 14)
 		{
 			GUIManager.CbActPanel.ShowPad(true);
 		}
-		else if (num == 15)
+		else if (iconIndex == 15)
 		{
 			GUIManager.Pad_SevenTarget.ShowPad(true);
 		}
@@ -2949,98 +2946,98 @@ public class Pad_MainGUI : PadBase
 	}
 	public void IconAllClick(UnityEngine.GameObject go)
 	{
-		int num = Convert.ToInt32(go.GetComponent<UIEventListener>().parameter);
-		if (num == 1)
+		int iconIndex = Convert.ToInt32(go.GetComponent<UIEventListener>().parameter);
+		if (iconIndex == 1)
 		{
 			GUIManager.BagPanel.ShowPad(true, 0);
 		}
-		else if (num == 2)
+		else if (iconIndex == 2)
 		{
 			GUIManager.SkillPanel.ShowPad(true);
 		}
-		else if (num == 3)
+		else if (iconIndex == 3)
 		{
 			GUIManager.PadCloak.ShowPad(true);
 		}
-		else if (num == 4)
+		else if (iconIndex == 4)
 		{
 			GUIManager.ForgePanel.ShowPad(true, 0);
 		}
-		else if (num == 5)
+		else if (iconIndex == 5)
 		{
 			GUIManager.ComposePanel.ShowPad(true);
 		}
-		else if (num == 6)
+		else if (iconIndex == 6)
 		{
 			GUIManager.WuxunPanel.ShowPad(true);
 		}
-		else if (num == 7)
+		else if (iconIndex == 7)
 		{
 			GUIManager.padXunshou.ShowPad(true);
 		}
-		else if (num == 8)
+		else if (iconIndex == 8)
 		{
 			GUIManager.MarryPanel.ShowPad(true, 1);
 		}
 		else
 		{
-			if (num == 9)
+			if (iconIndex == 9)
 			{
 				return;
 			}
-			if (num == 10)
+			if (iconIndex == 10)
 			{
 				GUIManager.ClanPanel.ShowPad(true);
 			}
-			else if (num == 11)
+			else if (iconIndex == 11)
 			{
 				GUIManager.FriendPanel.ShowPad(true);
 			}
-			else if (num == 12)
+			else if (iconIndex == 12)
 			{
 				GUIManager.PadRank.ShowPad(true);
 			}
-			else if (num == 13)
+			else if (iconIndex == 13)
 			{
 				GUIManager.padSheild.ShowPad(true);
 			}
-			else if (num == 14)
+			else if (iconIndex == 14)
 			{
 				GUIManager.CloakConvertPanel.ShowPad(true, 0);
 			}
-			else if (num == 15)
+			else if (iconIndex == 15)
 			{
 				GUIManager.SystemPanel.ShowPad(true);
 			}
-			else if (num == 16)
+			else if (iconIndex == 16)
 			{
 				GUIManager.TranferPad.ShowPad(true);
 			}
-			else if (num == 17)
+			else if (iconIndex == 17)
 			{
 				GUIManager.BagPanel.ShowPad(true, 5);
 			}
-			else if (num == 18)
+			else if (iconIndex == 18)
 			{
 				GUIManager.MailPanel.ShowPad(true);
 			}
-			else if (num == 19)
+			else if (iconIndex == 19)
 			{
 				GUIManager.SuperForgePad.ShowPad(true, 0);
 			}
-			else if (num == 20)
+			else if (iconIndex == 20)
 			{
 				GUIManager.GodFeatherPad.ShowPad(true);
 			}
-			else if (num == 21)
+			else if (iconIndex == 21)
 			{
 				GUIManager.crossServiceHall.ShowPad(true);
 			}
-			else if (num == 22)
+			else if (iconIndex == 22)
 			{
 				UrlTrigger.Linkfun(SystemManager.database.GetLanguagePark("btn_url", "facebook"));
 			}
-			else if (num == 23)
+			else if (iconIndex == 23)
 			{
 				UrlTrigger.Linkfun(SystemManager.database.GetLanguagePark("btn_url", "active"));
 			}
@@ -3158,27 +3155,27 @@ public class Pad_MainGUI : PadBase
 	{
 		this.ShowAdTips(false, string.Empty, string.Empty, string.Empty, string.Empty);
 		this.isShowAdTips = false;
-		long num = GameDataManager.lguiNewKfActivityData.getServerTime();
+		long serverTime = GameDataManager.lguiNewKfActivityData.getServerTime();
 		int cur_mission_id = PlayerManager.characterInfo.cur_mission_id;
 		uint level = PlayerManager.characterInfo.level;
 		int carrlvl = PlayerManager.characterInfo.carrlvl;
-		int num2 = SystemManager.database.OpenSystemDatas.Length;
-		for (int i = 0; i < num2; i++)
+		int openCount = SystemManager.database.OpenSystemDatas.Length;
+		for (int i = 0; i < openCount; i++)
 		{
 			OpenSystemData openSystemData = SystemManager.database.OpenSystemDatas[i];
-			bool flag = UIUtility.LevelAndCarrlvlEnough2((int)level, openSystemData.OpenLevel, carrlvl, openSystemData.OpenCarrlvl);
-			bool flag2 = false;
+			bool levelOk = UIUtility.LevelAndCarrlvlEnough2((int)level, openSystemData.OpenLevel, carrlvl, openSystemData.OpenCarrlvl);
+			bool missionOk = false;
 			if (openSystemData.OpenTaskID == 0 || cur_mission_id >= openSystemData.OpenTaskID)
 			{
-				flag2 = true;
+				missionOk = true;
 			}
 			// A feature opens only when level/rank, mission progress and server day all pass. A
 			// zero requirement means that check passes.
-			bool flag3 = openSystemData.ServerDay == 0 || SystemManager.database.GetServerDays() >= openSystemData.ServerDay;
-			bool flag4 = flag && flag2 && flag3;
+			bool serverDayOk = openSystemData.ServerDay == 0 || SystemManager.database.GetServerDays() >= openSystemData.ServerDay;
+			bool isOpen = levelOk && missionOk && serverDayOk;
 			if (openSystemData.OpenName == "选择阵营")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3192,11 +3189,11 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "传奇强化")
 			{
-				this.IconAllBtn[18].SetActive(flag4);
+				this.IconAllBtn[18].SetActive(isOpen);
 			}
 			else if (openSystemData.OpenName == "体验疾跑1")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3206,7 +3203,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "技能")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[1].SetActive(true);
 				}
@@ -3221,7 +3218,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "福利大厅")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[1].SetActive(true);
 				}
@@ -3236,7 +3233,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "披风系统")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[2].SetActive(true);
 				}
@@ -3251,7 +3248,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "小熊猫")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3261,7 +3258,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "坐骑体验")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3271,7 +3268,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "气功")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3281,7 +3278,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "锻造系统")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[3].SetActive(true);
 				}
@@ -3296,7 +3293,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "开启1转职")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[15].SetActive(true);
 				}
@@ -3311,7 +3308,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "新服活动")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[6].SetActive(true);
 				}
@@ -3326,7 +3323,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "返利")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[6].SetActive(true);
 				}
@@ -3341,7 +3338,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "副本大厅")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[3].SetActive(true);
 				}
@@ -3356,7 +3353,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "门派")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[9].SetActive(true);
 				}
@@ -3371,7 +3368,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "打宝地图")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[0].SetActive(true);
 				}
@@ -3390,7 +3387,7 @@ public class Pad_MainGUI : PadBase
 				{
 					GUIManager.MainGUIPanel.playerskilluse.InitialAngrySKill();
 				}
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[5].SetActive(true);
 				}
@@ -3405,7 +3402,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "日常任务")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3415,7 +3412,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "制造")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[4].SetActive(true);
 				}
@@ -3430,7 +3427,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "兑换系统")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[13].SetActive(true);
 				}
@@ -3445,7 +3442,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "二转职")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3455,7 +3452,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "活动大厅")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[2].SetActive(true);
 				}
@@ -3470,7 +3467,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "市场")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[4].SetActive(true);
 				}
@@ -3485,7 +3482,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "战甲")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[3].SetActive(true);
 				}
@@ -3496,7 +3493,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "排行榜")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[11].SetActive(true);
 				}
@@ -3511,7 +3508,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "内甲")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[3].SetActive(true);
 				}
@@ -3522,7 +3519,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "江湖宝藏")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[9].SetActive(true);
 				}
@@ -3537,7 +3534,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "驯兽师")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[6].SetActive(true);
 				}
@@ -3552,7 +3549,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "暗器系统")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.FirstIcons[3].SetActive(true);
 				}
@@ -3563,7 +3560,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "金钟罩")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[12].SetActive(true);
 				}
@@ -3578,7 +3575,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "首充")
 			{
-				if (flag4 && !GameDataManager.cardData.IsFirstChargeGet())
+				if (isOpen && !GameDataManager.cardData.IsFirstChargeGet())
 				{
 					this.FirstIcons[7].SetActive(true);
 				}
@@ -3602,7 +3599,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "邮件")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[10].SetActive(true);
 				}
@@ -3613,7 +3610,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "侠侣")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[7].SetActive(true);
 				}
@@ -3624,7 +3621,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "提真")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3634,7 +3631,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "坐骑")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3644,7 +3641,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "赋属")
 			{
-				if (!flag4)
+				if (!isOpen)
 				{
 					if (level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 					{
@@ -3654,11 +3651,11 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "神羽")
 			{
-				this.IconAllBtn[19].SetActive(flag4);
+				this.IconAllBtn[19].SetActive(isOpen);
 			}
 			else if (openSystemData.OpenName == "七日目标")
 			{
-				if (flag4 && this.sevenTargetFlag)
+				if (isOpen && this.sevenTargetFlag)
 				{
 					this.sevenCheckCnt++;
 					GameDataManager.playerFunData.GetSevenTargetData(1u, 0u, 0u, 0u, 0u, 1u);
@@ -3672,31 +3669,31 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "法宝")
 			{
-				GUIManager.GodFeatherPad.SetServerDay(0, flag4);
-				if (!flag4 && level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
+				GUIManager.GodFeatherPad.SetServerDay(0, isOpen);
+				if (!isOpen && level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 				{
 					this.ShowAdTips(true, "法宝", openSystemData.AdContent, openSystemData.LockCondition, openSystemData.Introduce);
 				}
 			}
 			else if (openSystemData.OpenName == "守护")
 			{
-				GUIManager.GodFeatherPad.SetServerDay(1, flag4);
-				if (!flag4 && level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
+				GUIManager.GodFeatherPad.SetServerDay(1, isOpen);
+				if (!isOpen && level >= openSystemData.AdLevel && openSystemData.AdLevel != 0u)
 				{
 					this.ShowAdTips(true, "守护", openSystemData.AdContent, openSystemData.LockCondition, openSystemData.Introduce);
 				}
 			}
 			else if (openSystemData.OpenName == "跨服")
 			{
-				this.IconAllBtn[20].SetActive(flag4);
+				this.IconAllBtn[20].SetActive(isOpen);
 			}
 			else if (openSystemData.OpenName == "暗器合成")
 			{
-				GUIManager.ComposePanel.SetServerDay(0, flag3);
+				GUIManager.ComposePanel.SetServerDay(0, serverDayOk);
 			}
 			else if (openSystemData.OpenName == "facebook")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[21].SetActive(true);
 				}
@@ -3707,7 +3704,7 @@ public class Pad_MainGUI : PadBase
 			}
 			else if (openSystemData.OpenName == "运营活动")
 			{
-				if (flag4)
+				if (isOpen)
 				{
 					this.IconAllBtn[22].SetActive(true);
 				}
@@ -3736,13 +3733,13 @@ public class Pad_MainGUI : PadBase
 	public void SetActChargeIcon()
 	{
 		List<msg_app_act> chargeback = GameDataManager.playerFunData.GetChargeback();
-		long num = NetSocket.Connection.cur_server_tm / 1000L;
+		long now = NetSocket.Connection.cur_server_tm / 1000L;
 		bool active = false;
 		if (chargeback != null)
 		{
 			for (int i = 0; i < chargeback.Count; i++)
 			{
-				if (num >= (long)((ulong)chargeback[i].starttm) && num <= (long)((ulong)chargeback[i].endtm))
+				if (now >= (long)((ulong)chargeback[i].starttm) && now <= (long)((ulong)chargeback[i].endtm))
 				{
 					active = true;
 					break;
@@ -3753,9 +3750,9 @@ public class Pad_MainGUI : PadBase
 	}
 	public void SetFesIconStatus()
 	{
-		int num = GUIManager.FestivalPanel.FesOpenStatus.Length;
+		int count = GUIManager.FestivalPanel.FesOpenStatus.Length;
 		bool active = false;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < count; i++)
 		{
 			if (GUIManager.FestivalPanel.FesOpenStatus[i] == 1)
 			{
@@ -3767,9 +3764,9 @@ public class Pad_MainGUI : PadBase
 	}
 	public void SetCbIconStatus()
 	{
-		int num = GUIManager.CbActPanel.FesOpenStatus.Length;
+		int count = GUIManager.CbActPanel.FesOpenStatus.Length;
 		bool active = false;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < count; i++)
 		{
 			if (GUIManager.CbActPanel.FesOpenStatus[i] == 1)
 			{
@@ -3802,14 +3799,14 @@ public class Pad_MainGUI : PadBase
 			this.AdSprite.MakePixelPerfect();
 			// The ad text is split on "&": the first part is the level line, the second the
 			// content, which is empty when absent.
-			string[] array = tips.split(new string[]
+			string[] tipParts = tips.split(new string[]
 			{
 				"&"
 			});
-			this.AdLevelLabel.text = array[0];
-			if (array.Length >= 2)
+			this.AdLevelLabel.text = tipParts[0];
+			if (tipParts.Length >= 2)
 			{
-				this.AdContentLabel.text = array[1];
+				this.AdContentLabel.text = tipParts[1];
 			}
 			else
 			{
@@ -3821,9 +3818,9 @@ public class Pad_MainGUI : PadBase
 	}
 	public void TransferIconRule()
 	{
-		int num = PlayerManager.characterInfo.carrlvl;
+		int carrlvl = PlayerManager.characterInfo.carrlvl;
 		uint level = PlayerManager.characterInfo.level;
-		switch (num)
+		switch (carrlvl)
 		{
 		case 0:
 			if (level >= 50u)
@@ -3866,11 +3863,11 @@ public class Pad_MainGUI : PadBase
 		default:
 			// Transmigrated ranks hide the transfer button. The others unlock it at level 100, 150
 			// or 250 and open the transfer window on specific missions.
-			if (this.Transmigrationcarrlvlss.Contains(num))
+			if (this.Transmigrationcarrlvlss.Contains(carrlvl))
 			{
 				this.IconAllBtn[15].SetActive(false);
 			}
-			else if (num == 4)
+			else if (carrlvl == 4)
 			{
 				if (level >= 100u)
 				{
@@ -3885,7 +3882,7 @@ public class Pad_MainGUI : PadBase
 					GUIManager.TranferPad.ShowPad(true);
 				}
 			}
-			else if (num == 5)
+			else if (carrlvl == 5)
 			{
 				if (level >= 150u)
 				{
@@ -3900,7 +3897,7 @@ public class Pad_MainGUI : PadBase
 					GUIManager.TranferPad.ShowPad(true);
 				}
 			}
-			else if (num == 7)
+			else if (carrlvl == 7)
 			{
 				if (level >= 100u)
 				{
@@ -3915,7 +3912,7 @@ public class Pad_MainGUI : PadBase
 					GUIManager.TranferPad.ShowPad(true);
 				}
 			}
-			else if (num == 8)
+			else if (carrlvl == 8)
 			{
 				if (level >= 150u)
 				{
@@ -3930,7 +3927,7 @@ public class Pad_MainGUI : PadBase
 					GUIManager.TranferPad.ShowPad(true);
 				}
 			}
-			else if (num == 10)
+			else if (carrlvl == 10)
 			{
 				if (level >= 100u)
 				{
@@ -3945,7 +3942,7 @@ public class Pad_MainGUI : PadBase
 					GUIManager.TranferPad.ShowPad(true);
 				}
 			}
-			else if (num == 11)
+			else if (carrlvl == 11)
 			{
 				if (level >= 150u)
 				{
@@ -3956,7 +3953,7 @@ public class Pad_MainGUI : PadBase
 					this.IconAllBtn[15].SetActive(false);
 				}
 			}
-			else if (num == 12)
+			else if (carrlvl == 12)
 			{
 				if (level >= 250u)
 				{
@@ -3967,7 +3964,7 @@ public class Pad_MainGUI : PadBase
 					this.IconAllBtn[15].SetActive(false);
 				}
 			}
-			else if (num == 14)
+			else if (carrlvl == 14)
 			{
 				if (level >= 250u)
 				{
@@ -3978,7 +3975,7 @@ public class Pad_MainGUI : PadBase
 					this.IconAllBtn[15].SetActive(false);
 				}
 			}
-			else if (num == 16)
+			else if (carrlvl == 16)
 			{
 				if (level >= 250u)
 				{
@@ -3998,10 +3995,10 @@ public class Pad_MainGUI : PadBase
 	}
 	public void TransmigrationIconRule()
 	{
-		int num = PlayerManager.characterInfo.carrlvl;
+		int carrlvl = PlayerManager.characterInfo.carrlvl;
 		uint level = PlayerManager.characterInfo.level;
 		// Ranks 3, 6 and 9 unlock transmigration at level 200, ranks 13, 15 and 17 at level 300.
-		if (this.Transmigrationcarrlvls.Contains(num))
+		if (this.Transmigrationcarrlvls.Contains(carrlvl))
 		{
 			if (level >= 200u)
 			{
@@ -4012,7 +4009,7 @@ public class Pad_MainGUI : PadBase
 				this.IconAllBtn[16].SetActive(false);
 			}
 		}
-		else if (num == 13 || num == 15 || num == 17)
+		else if (carrlvl == 13 || carrlvl == 15 || carrlvl == 17)
 		{
 			if (level >= 300u)
 			{
