@@ -609,11 +609,11 @@ public class Pad_MainGUI : PadBase
 		// Awake.
 		for (int i = 0; i < 20; i++)
 		{
-			template_main_buff template_main_buff = UnityEngine.Object.Instantiate<template_main_buff>(this.template_buff);
-			template_main_buff.transform.parent = this.buffParent;
-			template_main_buff.transform.localPosition = UnityEngine.Vector3.zero;
-			template_main_buff.transform.localScale = UnityEngine.Vector3.one;
-			this.buffs.Add(template_main_buff);
+			template_main_buff buff = UnityEngine.Object.Instantiate<template_main_buff>(this.template_buff);
+			buff.transform.parent = this.buffParent;
+			buff.transform.localPosition = UnityEngine.Vector3.zero;
+			buff.transform.localScale = UnityEngine.Vector3.one;
+			this.buffs.Add(buff);
 		}
 	}
 	public void OnClickAutoGame()
@@ -787,14 +787,14 @@ public class Pad_MainGUI : PadBase
 			// camera that draws this panel.
 			for (int i = 0; i < 10; i++)
 			{
-				template_main_chat template_main_chat = UnityEngine.Object.Instantiate<template_main_chat>(this.template_chat);
-				template_main_chat.transform.parent = this._talkTable.transform;
-				template_main_chat.transform.localPosition = UnityEngine.Vector3.zero;
-				template_main_chat.transform.localScale = UnityEngine.Vector3.one;
-				NGUITools.SetLayer(template_main_chat.gameObject, 23);
-				NGUITools.SetChildLayer(template_main_chat.transform, 23);
-				NGUITools.SetActive(template_main_chat.gameObject, false);
-				this._initChat.Add(template_main_chat);
+				template_main_chat chatItem = UnityEngine.Object.Instantiate<template_main_chat>(this.template_chat);
+				chatItem.transform.parent = this._talkTable.transform;
+				chatItem.transform.localPosition = UnityEngine.Vector3.zero;
+				chatItem.transform.localScale = UnityEngine.Vector3.one;
+				NGUITools.SetLayer(chatItem.gameObject, 23);
+				NGUITools.SetChildLayer(chatItem.transform, 23);
+				NGUITools.SetActive(chatItem.gameObject, false);
+				this._initChat.Add(chatItem);
 			}
 		}
 		this._mainChat.Add(msg);
@@ -1452,24 +1452,24 @@ public class Pad_MainGUI : PadBase
 	{
 		for (int i = 0; i < this.buffs.Count; i++)
 		{
-			template_main_buff template_main_buff = this.buffs[i];
+			template_main_buff buff = this.buffs[i];
 			// Self states fill the first slots and bless states follow. Only the 20 pooled widgets
 			// from AddBuffTemplate exist, so states beyond 20 are counted but not shown.
 			if (i < PlayerManager.characterInfo._selfStates.Count + PlayerManager.characterInfo._blessStates.Count)
 			{
-				template_main_buff.gameObject.SetActive(true);
+				buff.gameObject.SetActive(true);
 				if (i < PlayerManager.characterInfo._selfStates.Count)
 				{
-					template_main_buff.UpdateBuff(1, PlayerManager.characterInfo._selfStates[i]);
+					buff.UpdateBuff(1, PlayerManager.characterInfo._selfStates[i]);
 				}
 				else
 				{
-					template_main_buff.UpdateBuff(2, PlayerManager.characterInfo._blessStates[i - PlayerManager.characterInfo._selfStates.Count]);
+					buff.UpdateBuff(2, PlayerManager.characterInfo._blessStates[i - PlayerManager.characterInfo._selfStates.Count]);
 				}
 			}
 			else
 			{
-				template_main_buff.gameObject.SetActive(false);
+				buff.gameObject.SetActive(false);
 			}
 		}
 		this.buffCount.text = "X" + (PlayerManager.characterInfo._selfStates.Count + PlayerManager.characterInfo._blessStates.Count);
