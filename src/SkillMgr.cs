@@ -733,32 +733,32 @@ public class SkillMgr
 		{
 		case 0:
 		{
-			c2s_cast_self_skill c2s_cast_self_skill = new c2s_cast_self_skill();
-			c2s_cast_self_skill.start_tm = (uint)Connection.cur_server_ms_tm;
-			c2s_cast_self_skill.sid = (uint)sk.skillID;
-			c2s_cast_self_skill.to_iid = targetid;
-			NetworkManager.ClientHandle.Send(c2s_cast_self_skill);
+			c2s_cast_self_skill msg = new c2s_cast_self_skill();
+			msg.start_tm = (uint)Connection.cur_server_ms_tm;
+			msg.sid = (uint)sk.skillID;
+			msg.to_iid = targetid;
+			NetworkManager.ClientHandle.Send(msg);
 			break;
 		}
 		case 1:
 		{
-			c2s_cast_target_skill c2s_cast_target_skill = new c2s_cast_target_skill();
-			c2s_cast_target_skill.sid = (uint)sk.skillID;
-			c2s_cast_target_skill.start_tm = (uint)Connection.cur_server_ms_tm;
-			c2s_cast_target_skill.to_iid = targetid;
+			c2s_cast_target_skill msg = new c2s_cast_target_skill();
+			msg.sid = (uint)sk.skillID;
+			msg.start_tm = (uint)Connection.cur_server_ms_tm;
+			msg.to_iid = targetid;
 			if (target == null)
 			{
 				// With no target transform the aim point is 2 units ahead of the caster, written
 				// as 200 in hundredths.
-				c2s_cast_target_skill.x = (uint)(this.inst.MainObject.transform.position.x * 100f + this.inst.MainObject.transform.forward.x * 200f);
-				c2s_cast_target_skill.y = (uint)(this.inst.MainObject.transform.position.z * 100f + this.inst.MainObject.transform.forward.z * 200f);
+				msg.x = (uint)(this.inst.MainObject.transform.position.x * 100f + this.inst.MainObject.transform.forward.x * 200f);
+				msg.y = (uint)(this.inst.MainObject.transform.position.z * 100f + this.inst.MainObject.transform.forward.z * 200f);
 			}
 			else
 			{
-				c2s_cast_target_skill.x = (uint)(target.position.x * 100f);
-				c2s_cast_target_skill.y = (uint)(target.position.z * 100f);
+				msg.x = (uint)(target.position.x * 100f);
+				msg.y = (uint)(target.position.z * 100f);
 			}
-			NetworkManager.ClientHandle.Send(c2s_cast_target_skill);
+			NetworkManager.ClientHandle.Send(msg);
 			// Only target casts play locally at send time; self and ground casts send without
 			// calling AttackTarget here.
 			if (RemotePlayerManager.Instance.RemotePlayerControllers.ContainsKey(targetid))
@@ -777,14 +777,14 @@ public class SkillMgr
 		}
 		case 2:
 		{
-			c2s_cast_ground_skill c2s_cast_ground_skill = new c2s_cast_ground_skill();
-			c2s_cast_ground_skill.start_tm = (uint)Connection.cur_server_ms_tm;
-			c2s_cast_ground_skill.sid = (uint)sk.skillID;
-			c2s_cast_ground_skill.to_iid = targetid;
-			c2s_cast_ground_skill.x = (uint)(x * 100f);
-			c2s_cast_ground_skill.y = (uint)(y * 100f);
-			c2s_cast_ground_skill.angle = angle;
-			NetworkManager.ClientHandle.Send(c2s_cast_ground_skill);
+			c2s_cast_ground_skill msg = new c2s_cast_ground_skill();
+			msg.start_tm = (uint)Connection.cur_server_ms_tm;
+			msg.sid = (uint)sk.skillID;
+			msg.to_iid = targetid;
+			msg.x = (uint)(x * 100f);
+			msg.y = (uint)(y * 100f);
+			msg.angle = angle;
+			NetworkManager.ClientHandle.Send(msg);
 			break;
 		}
 		default:
