@@ -138,21 +138,21 @@ public class GodFeatherPanel : PadBase
 	}
 	public void OnClickBtnRemark()
 	{
-		string text = string.Empty;
+		string tip = string.Empty;
 		// Before any tab change currentPage is empty, so the tip text stays empty.
 		if (this.currentPage == "GodFeather")
 		{
-			text = SystemManager.database.GetLanguagePark("chibang", "tips");
+			tip = SystemManager.database.GetLanguagePark("chibang", "tips");
 		}
 		else if (this.currentPage == "MagicWeapon")
 		{
-			text = SystemManager.database.GetLanguagePark("fabao", "tips");
+			tip = SystemManager.database.GetLanguagePark("fabao", "tips");
 		}
 		else if (this.currentPage == "Guard")
 		{
-			text = SystemManager.database.GetLanguagePark("shouhu", "tips");
+			tip = SystemManager.database.GetLanguagePark("shouhu", "tips");
 		}
-		UIToolTipManager.Instance.ShowHelpTip(text);
+		UIToolTipManager.Instance.ShowHelpTip(tip);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 	}
 	private void SetPanelShow(int togid)
