@@ -163,37 +163,37 @@ public class myClanpage : MonoBehaviour
 	/// </summary>
 	public void setHonour(List<clan_plysC> data)
 	{
-		string text = string.Empty;
+		string jobText = string.Empty;
 		for (int i = 0; i < this.honourlist.transform.childCount; i++)
 		{
 			this.honourlist.transform.GetChild(i).gameObject.SetActive(false);
 		}
 		// A rank outside the four known ones keeps the previous officer's job text and sprite,
-		// because text is not reset per row.
+		// because jobText is not reset per row.
 		for (int j = 0; j < data.Count; j++)
 		{
 			if (data[j].clanc == ClanData.PRESBYTER)
 			{
-				text = UIUtility.GetHtmlText("UITileClanLog", "Presbyter");
+				jobText = UIUtility.GetHtmlText("UITileClanLog", "Presbyter");
 				this.honourlist.transform.GetChild(j).Find("picture").GetComponent<UISprite>().spriteName = "副门主";
 			}
 			else if (data[j].clanc == ClanData.LEADER)
 			{
-				text = UIUtility.GetHtmlText("UITileClanLog", "Leader");
+				jobText = UIUtility.GetHtmlText("UITileClanLog", "Leader");
 				this.honourlist.transform.GetChild(j).Find("picture").GetComponent<UISprite>().spriteName = "门主";
 			}
 			else if (data[j].clanc == ClanData.HUFA)
 			{
-				text = UIUtility.GetHtmlText("UITileClanLog", "Hufa");
+				jobText = UIUtility.GetHtmlText("UITileClanLog", "Hufa");
 				this.honourlist.transform.GetChild(j).Find("picture").GetComponent<UISprite>().spriteName = "护法";
 			}
 			else if (data[j].clanc == ClanData.ZHANGLAO)
 			{
-				text = UIUtility.GetHtmlText("UITileClanLog", "Zhanglao");
+				jobText = UIUtility.GetHtmlText("UITileClanLog", "Zhanglao");
 				this.honourlist.transform.GetChild(j).Find("picture").GetComponent<UISprite>().spriteName = "长老";
 			}
 			this.honourlist.transform.GetChild(j).gameObject.SetActive(true);
-			this.honourlist.transform.GetChild(j).Find("job").GetComponent<UILabel>().text = text;
+			this.honourlist.transform.GetChild(j).Find("job").GetComponent<UILabel>().text = jobText;
 			// The local player's own row shows the local name, like the leader label, so it stays
 			// current after a rename.
 			if (data[j].cid == PlayerManager.characterInfo.cid)
@@ -253,8 +253,8 @@ public class myClanpage : MonoBehaviour
 			UIToolTipManager.Instance.ShowPopTipMessage(contents, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
 			return;
 		}
-		string contents2 = SystemManager.database.GetLanguagePark("LGUIClanImpl", "dismissClan");
-		UIToolTipManager.Instance.ShowDialogTip(contents2, new Action(this._dismisClan), new Action(UIToolTipManager.Instance.SetToolTipsHide), true, string.Empty, string.Empty);
+		string confirmTip = SystemManager.database.GetLanguagePark("LGUIClanImpl", "dismissClan");
+		UIToolTipManager.Instance.ShowDialogTip(confirmTip, new Action(this._dismisClan), new Action(UIToolTipManager.Instance.SetToolTipsHide), true, string.Empty, string.Empty);
 		GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
 	}
 
@@ -280,8 +280,8 @@ public class myClanpage : MonoBehaviour
 			UIToolTipManager.Instance.ShowPopTipMessage(contents, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
 			return;
 		}
-		string contents2 = SystemManager.database.GetLanguagePark("LGUIClanImpl", "leave_clan");
-		UIToolTipManager.Instance.ShowDialogTip(contents2, new Action(this._leaveClan), new Action(UIToolTipManager.Instance.SetToolTipsHide), true, string.Empty, string.Empty);
+		string confirmTip = SystemManager.database.GetLanguagePark("LGUIClanImpl", "leave_clan");
+		UIToolTipManager.Instance.ShowDialogTip(confirmTip, new Action(this._leaveClan), new Action(UIToolTipManager.Instance.SetToolTipsHide), true, string.Empty, string.Empty);
 	}
 
 	private void _leaveClan()
@@ -308,16 +308,16 @@ public class myClanpage : MonoBehaviour
 	/// </summary>
 	public void SetMemberNum(uint max, uint mumber)
 	{
-		string text = string.Empty;
+		string color = string.Empty;
 		if (mumber < max)
 		{
-			text = "[ff2728]";
+			color = "[ff2728]";
 		}
 		else if (mumber == max)
 		{
-			text = string.Empty;
+			color = string.Empty;
 		}
-		this.Member.text = text + mumber.ToString() + "[-]/" + max.ToString();
+		this.Member.text = color + mumber.ToString() + "[-]/" + max.ToString();
 	}
 
 	public void OpenLeagueNotice()
@@ -347,8 +347,8 @@ public class myClanpage : MonoBehaviour
 		{
 			return;
 		}
-		string text = str.Trim();
-		if (UIUtility.mbcs_length(text) > Const.MAX_BOARD_CHARS)
+		string notice = str.Trim();
+		if (UIUtility.mbcs_length(notice) > Const.MAX_BOARD_CHARS)
 		{
 			string contents = SystemManager.database.GetLanguagePark("clientError", Const.MESG_TOO_LOOG.ToString());
 			UIToolTipManager.Instance.ShowPopTipMessage(contents, PopTipMsgType.SYSMSG_TYPE_MSGBOX, 0, false);
@@ -356,7 +356,7 @@ public class myClanpage : MonoBehaviour
 		}
 		// Field code 2 in change_clan_info carries the notice; the editor closes only after a
 		// send.
-		GameDataManager.clanData.change_clan_info(2u, text);
+		GameDataManager.clanData.change_clan_info(2u, notice);
 		this.WritePage.SetActive(false);
 	}
 
