@@ -2508,10 +2508,10 @@ public class DatabaseClientGeneral : MonoBehaviour
                             // A "c" value that has an entry in the ltrans "c" group is replaced by
                             // that entry and gets a "0x" prefix. Any other value is written as
                             // given.
-                            string value16 = getLangtransRepText("c", fmtArr[1]._str);
-                            if (value16 != null)
+                            string colorValue = getLangtransRepText("c", fmtArr[1]._str);
+                            if (colorValue != null)
                             {
-                                rettext += "color=\"0x" + value16;
+                                rettext += "color=\"0x" + colorValue;
                             }
                             else
                             {
