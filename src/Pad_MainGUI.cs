@@ -3102,12 +3102,12 @@ public class Pad_MainGUI : PadBase
 		{
 			str = Math.Floor((double)(hp / 10000f)) + SystemManager.database.GetLanguagePark("team_lvl", "teamlvl_profit");
 		}
-		string str2 = hpMax.ToString();
+		string hpMaxText = hpMax.ToString();
 		if (hpMax > 10000)
 		{
-			str2 = Math.Floor((double)(hpMax / 10000f)) + SystemManager.database.GetLanguagePark("team_lvl", "teamlvl_profit");
+			hpMaxText = Math.Floor((double)(hpMax / 10000f)) + SystemManager.database.GetLanguagePark("team_lvl", "teamlvl_profit");
 		}
-		this.BossHpNum.text = str + "/" + str2;
+		this.BossHpNum.text = str + "/" + hpMaxText;
 	}
 	public void ShowTask(bool isIn)
 	{
