@@ -755,13 +755,13 @@ public class PadBase : MonoBehaviour
 				_rootRect = default(Rect);
 				return;
 			}
-			foreach (KeyValuePair<PadBase, int> item2 in dictionary)
+			foreach (KeyValuePair<PadBase, int> item in dictionary)
 			{
-				PadBase key2 = item2.Key;
-				int value2 = item2.Value;
-				if (key2 != this && (value2 == allFace[this] || value2 == 0) && value2 != 2 && key2.gameObject.activeSelf)
+				PadBase key = item.Key;
+				int value = item.Value;
+				if (key != this && (value == allFace[this] || value == 0) && value != 2 && key.gameObject.activeSelf)
 				{
-					key2.ShowPad(isShow: false);
+					key.ShowPad(isShow: false);
 				}
 			}
 			int lowestDepth = 10;
@@ -781,13 +781,13 @@ public class PadBase : MonoBehaviour
 				}
 				lowestDepth = 10;
 				lowestPad = mainGUI;
-				foreach (KeyValuePair<PadBase, int> item3 in dictionary)
+				foreach (KeyValuePair<PadBase, int> item in dictionary)
 				{
-					PadBase key3 = item3.Key;
-					if (key3.Depth <= lowestDepth)
+					PadBase key = item.Key;
+					if (key.Depth <= lowestDepth)
 					{
-						lowestPad = key3;
-						lowestDepth = key3.Depth;
+						lowestPad = key;
+						lowestDepth = key.Depth;
 					}
 				}
 				dictionary.Remove(lowestPad);
@@ -812,35 +812,35 @@ public class PadBase : MonoBehaviour
 		// runtime type is kept.
 		while (remaining.Count > 0 && picks < 10)
 		{
-			PadBase orderForm2 = mainGUI;
+			PadBase candidate = mainGUI;
 			int lowestGroup = 99;
-			foreach (KeyValuePair<PadBase, int> item4 in remaining)
+			foreach (KeyValuePair<PadBase, int> item in remaining)
 			{
-				PadBase key4 = item4.Key;
-				int value5 = item4.Value;
-				if (key4.gameObject.activeSelf && value5 < lowestGroup)
+				PadBase key = item.Key;
+				int value = item.Value;
+				if (key.gameObject.activeSelf && value < lowestGroup)
 				{
-					lowestGroup = value5;
-					orderForm2 = key4;
+					lowestGroup = value;
+					candidate = key;
 				}
 			}
-			PadBase orderForm = orderForm2;
-			if (!Array.Exists(rowPads.ToArray(), (PadBase formbase) => formbase.GetType() == orderForm.GetType()) && orderForm2 != mainGUI)
+			PadBase orderForm = candidate;
+			if (!Array.Exists(rowPads.ToArray(), (PadBase formbase) => formbase.GetType() == orderForm.GetType()) && candidate != mainGUI)
 			{
-				rowPads.Add(orderForm2);
+				rowPads.Add(candidate);
 			}
-			if (remaining.ContainsKey(orderForm2))
+			if (remaining.ContainsKey(candidate))
 			{
-				remaining.Remove(orderForm2);
+				remaining.Remove(candidate);
 			}
 			picks++;
 		}
-		foreach (KeyValuePair<PadBase, int> item5 in dictionary)
+		foreach (KeyValuePair<PadBase, int> item in dictionary)
 		{
-			PadBase key5 = item5.Key;
-			if (key5.gameObject.activeSelf && key5.RootRect.height > maxHeight)
+			PadBase key = item.Key;
+			if (key.gameObject.activeSelf && key.RootRect.height > maxHeight)
 			{
-				maxHeight = key5.RootRect.height;
+				maxHeight = key.RootRect.height;
 			}
 		}
 		Rect rect = default(Rect);
@@ -851,11 +851,11 @@ public class PadBase : MonoBehaviour
 		rect.y = maxHeight / 2f;
 		for (int k = 0; k < rowPads.Count; k++)
 		{
-			PadBase padBase3 = rowPads[k];
-			if (padBase3.gameObject.activeSelf)
+			PadBase pad = rowPads[k];
+			if (pad.gameObject.activeSelf)
 			{
-				padBase3.RootRect = new Rect(rect.x + padBase3.RootRect.width / 2f, maxHeight / 2f - padBase3.RootRect.height / 2f, padBase3.RootRect.width, padBase3.RootRect.height);
-				rect.x += padBase3.RootRect.width;
+				pad.RootRect = new Rect(rect.x + pad.RootRect.width / 2f, maxHeight / 2f - pad.RootRect.height / 2f, pad.RootRect.width, pad.RootRect.height);
+				rect.x += pad.RootRect.width;
 			}
 		}
 	}
