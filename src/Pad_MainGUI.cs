@@ -833,11 +833,11 @@ public class Pad_MainGUI : PadBase
 			// reused for the newest message and moved to the front of both the list and the
 			// sibling order.
 			int index = this._initChat.Count;
-			template_main_chat template_main_chat2 = this._initChat[index - 1];
-			template_main_chat2.UpdateMsg(this._mainChat[this._mainChat.Count - 1]);
-			template_main_chat2.ChangeSiblingToFirst();
+			template_main_chat oldest = this._initChat[index - 1];
+			oldest.UpdateMsg(this._mainChat[this._mainChat.Count - 1]);
+			oldest.ChangeSiblingToFirst();
 			this._initChat.RemoveAt(index - 1);
-			this._initChat.Insert(0, template_main_chat2);
+			this._initChat.Insert(0, oldest);
 		}
 		this._talkTable.repositionNow = true;
 		APP.Instance.timer.doOnce(30000, new Action(this.closetalkicon), true);
@@ -2720,17 +2720,17 @@ public class Pad_MainGUI : PadBase
 		// The parameter is the index plus 1, so FirstIcons[0] maps to case 1 in FistIconClick.
 		for (int i = 0; i < this.FirstIcons.Length; i++)
 		{
-			UIEventListener uIEventListener = UIEventListener.Get(this.FirstIcons[i].gameObject);
-			uIEventListener.onClick = new UIEventListener.VoidDelegate(this.FistIconClick);
-			uIEventListener.parameter = i + 1;
+			UIEventListener listener = UIEventListener.Get(this.FirstIcons[i].gameObject);
+			listener.onClick = new UIEventListener.VoidDelegate(this.FistIconClick);
+			listener.parameter = i + 1;
 		}
 		// All feature buttons start hidden except 10, 14 and 17. The parameter is the index plus
 		// 1, which IconAllClick decodes.
 		for (int j = 0; j < this.IconAllBtn.Length; j++)
 		{
-			UIEventListener uIEventListener2 = UIEventListener.Get(this.IconAllBtn[j].gameObject);
-			uIEventListener2.onClick = new UIEventListener.VoidDelegate(this.IconAllClick);
-			uIEventListener2.parameter = j + 1;
+			UIEventListener listener = UIEventListener.Get(this.IconAllBtn[j].gameObject);
+			listener.onClick = new UIEventListener.VoidDelegate(this.IconAllClick);
+			listener.parameter = j + 1;
 			this.IconAllBtn[j].gameObject.SetActive(false);
 		}
 		this.IconAllBtn[10].SetActive(true);
