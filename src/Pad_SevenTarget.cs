@@ -218,12 +218,12 @@ public class Pad_SevenTarget : PadBase
                 foreach (var item in value)
                 {
                     uint key = item.Key;
-                    SevenTargetData value1 = item.Value;
+                    SevenTargetData targetData = item.Value;
 
                     if (key == type)
                     {
-                        GetTimer(value1.OpenTime, value1.CloseTime);
-                        SetChildControls(value1, loginRes.loginawd, day);
+                        GetTimer(targetData.OpenTime, targetData.CloseTime);
+                        SetChildControls(targetData, loginRes.loginawd, day);
                         // Resets the list to the top after switching content.
                         middleScrollView.SetDragAmount(0, 0, false);
                         break;
@@ -390,8 +390,8 @@ public class Pad_SevenTarget : PadBase
                 foreach (var x in dayData)
                 {
                     uint day = x.Key;
-                    var temp2 = x.Value;
-                    foreach (var y in temp2)
+                    var dayTargets = x.Value;
+                    foreach (var y in dayTargets)
                     {
                         uint typeIndex = y.Key;
                         SevenTargetData value = y.Value;
@@ -1261,15 +1261,15 @@ public class Pad_SevenTarget : PadBase
             foreach (var item1 in value)
             {
                 uint keyIndex = item1.Key;
-                SevenTargetData value1 = item1.Value;
+                SevenTargetData targetData = item1.Value;
                 bool isAnyShowTh = false;
-                if (value1.TargetsList != null)
+                if (targetData.TargetsList != null)
                 {
-                    for (int i = 0; i < value1.TargetsList.Count; i++)
+                    for (int i = 0; i < targetData.TargetsList.Count; i++)
                     {
                         // The first target that yields a dot stops the scan, so one claimable
                         // entry marks the whole tab.
-                        isAnyShowTh = TargetDataTransform(value1.TargetsList[i], loginawds, day).CanGet;
+                        isAnyShowTh = TargetDataTransform(targetData.TargetsList[i], loginawds, day).CanGet;
                         if (keyIndex == 3)
                         {
                             if (isAnyShowTh && togSHowFlag[3])
