@@ -2453,8 +2453,7 @@ public class Pad_MainGUI : PadBase
 		Cross.Variant entermaplvl = CfgDatabase.svrGeneralConfig.get_entermaplvl(mapid);
 		if (entermaplvl.ContainsKey("camp"))
 		{
-			uint result = entermaplvl["camp"]._uint;
-			return result;
+			return entermaplvl["camp"]._uint;
 		}
 		return 0u;
 	}
