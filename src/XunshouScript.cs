@@ -472,7 +472,7 @@ public class XunshouScript : PadBase
                     //下级属性加成
                     if (i < att.Count - 1)
                     {
-                        var data2 = new Nobdata();
+                        var nextData = new Nobdata();
                         cfg_general_pet_breeder temp = att[i + 1];
 
                         Dictionary<string, int> dic = new Dictionary<string, int>();
@@ -480,9 +480,9 @@ public class XunshouScript : PadBase
                         {
                             dic = temp.att[0].GetDict();
                         }
-                        data2.atts = GUIManager.WuxunPanel.getAtt(dic);
-                        data2.Combpt = UIUtility.GetAttToCombpt(dic, null);
-                        _petNextAttrData.Add(data2);
+                        nextData.atts = GUIManager.WuxunPanel.getAtt(dic);
+                        nextData.Combpt = UIUtility.GetAttToCombpt(dic, null);
+                        _petNextAttrData.Add(nextData);
                     }
                 }
 
