@@ -549,10 +549,9 @@ public class Pad_Destiny : PadBase
             string color = "ffffff";
             color = UIUtility.GetItemColorbyQual(ItemGrade, false);
 
-            string str1 = Name;
-            string str2 = color + ItemName;
+            string itemText = color + ItemName;
             temp = "[e5d273]" + temp;
-            string str = str1 + temp + "\n" + str2;
+            string str = Name + temp + "\n" + itemText;
 
             if (isShow)
             {
