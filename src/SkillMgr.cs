@@ -521,8 +521,8 @@ public class SkillMgr
 		{
 			if (skill.DartDis > 0f)
 			{
-				Vector3 position = this.inst.GetReadyBc().CacheTrans.position + this.inst.MainObject.transform.forward * skill.DartDis;
-				PlayController.Instance.SendMoveMsg(position, true, true,true);
+				Vector3 dashPos = this.inst.GetReadyBc().CacheTrans.position + this.inst.MainObject.transform.forward * skill.DartDis;
+				PlayController.Instance.SendMoveMsg(dashPos, true, true,true);
 			}
 			if (baseController == null)
 			{
@@ -540,8 +540,8 @@ public class SkillMgr
 			// ahead of the caster; other range types send nothing.
 			if (skill.DartDis > 0f)
 			{
-				Vector3 position2 = this.inst.GetReadyBc().CacheTrans.position + this.inst.GetReadyBc().CacheTrans.forward * skill.DartDis;
-				PlayController.Instance.SendMoveMsg(position2, true, true, true);
+				Vector3 dashPos = this.inst.GetReadyBc().CacheTrans.position + this.inst.GetReadyBc().CacheTrans.forward * skill.DartDis;
+				PlayController.Instance.SendMoveMsg(dashPos, true, true, true);
 			}
 			if (skill.skillUseTarget == 4)
 			{
@@ -553,8 +553,8 @@ public class SkillMgr
 			}
 			else if (skill.rangeType == 2)
 			{
-				Vector3 position3 = this.inst.CacheTrans.position + this.inst.CacheTrans.forward * 2f;
-				this.SendTargetSkill(skill, 0u, null, position3.x, position3.z, 0);
+				Vector3 aimPos = this.inst.CacheTrans.position + this.inst.CacheTrans.forward * 2f;
+				this.SendTargetSkill(skill, 0u, null, aimPos.x, aimPos.z, 0);
 			}
 		}
 		else
@@ -569,8 +569,8 @@ public class SkillMgr
 				this.inst.components.locomotor.Stop();
 				if (skill.DartDis > 0f && this.inst.AnimState.CheckCanAnimatorMove(baseController))
 				{
-					Vector3 position6 = this.inst.GetReadyBc().CacheTrans.position + (baseController.GetReadyBc().CacheTrans.position - this.inst.GetReadyBc().CacheTrans.position).normalized * skill.DartDis;
-					PlayController.Instance.SendMoveMsg(position6, true, true, true);
+					Vector3 dashPos = this.inst.GetReadyBc().CacheTrans.position + (baseController.GetReadyBc().CacheTrans.position - this.inst.GetReadyBc().CacheTrans.position).normalized * skill.DartDis;
+					PlayController.Instance.SendMoveMsg(dashPos, true, true, true);
 				}
 				if (skill.rangeType == 1)
 				{
@@ -584,15 +584,15 @@ public class SkillMgr
 			else if (this.inst.ObState != ObjectState.Run)
 			{
 				this.inst.components.locomotor.StopWithoutDone();
-				Vector3 position7 = baseController.GetReadyBc().CacheTrans.position;
+				Vector3 destination = baseController.GetReadyBc().CacheTrans.position;
 				if (this.inst.ObType == ObjectType.MajorCharacter)
 				{
 					// The main character stops effectRadius/2 short of the target on the line
 					// toward itself, e.g. 1.5 units for radius 3, inside the in-range band.
-					position7 = this.GetBetweenPoint(baseController.GetReadyBc().CacheTrans.position, this.inst.GetReadyBc().CacheTrans.position, skill.effectRadius / 2f);
+					destination = this.GetBetweenPoint(baseController.GetReadyBc().CacheTrans.position, this.inst.GetReadyBc().CacheTrans.position, skill.effectRadius / 2f);
 				}
-				List<MapNode> data2 = MapManager.Instance.findPath(new Point(this.inst.GetReadyBc().CacheTrans.position.x, this.inst.GetReadyBc().CacheTrans.position.z), new Point(position7.x, position7.z), null);
-				this.inst.components.locomotor.moveToPoint(data2, null);
+				List<MapNode> path = MapManager.Instance.findPath(new Point(this.inst.GetReadyBc().CacheTrans.position.x, this.inst.GetReadyBc().CacheTrans.position.z), new Point(destination.x, destination.z), null);
+				this.inst.components.locomotor.moveToPoint(path, null);
 			}
 		}
 	}
