@@ -1296,15 +1296,15 @@ public class Pad_MainGUI : PadBase
 		this.hasTimeMis = 1;
 		if (this.timeMis == null)
 		{
-			UnityEngine.GameObject gameObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this._missionTipTemplate);
-			gameObject.transform.gameObject.layer = 23;
-			gameObject.transform.parent = this.BranchStoryList.transform;
-			gameObject.transform.localPosition = UnityEngine.Vector3.one;
-			gameObject.transform.localScale = UnityEngine.Vector3.one;
-			gameObject.SetActive(true);
+			UnityEngine.GameObject tipObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this._missionTipTemplate);
+			tipObject.transform.gameObject.layer = 23;
+			tipObject.transform.parent = this.BranchStoryList.transform;
+			tipObject.transform.localPosition = UnityEngine.Vector3.one;
+			tipObject.transform.localScale = UnityEngine.Vector3.one;
+			tipObject.SetActive(true);
 			this.BranchStoryList.GetComponent<UITable>().repositionNow = true;
-			this.timeMis = gameObject.GetComponent<MissionTipTemplate>();
-			gameObject.transform.SetSiblingIndex(0);
+			this.timeMis = tipObject.GetComponent<MissionTipTemplate>();
+			tipObject.transform.SetSiblingIndex(0);
 			this.timeMisLevel = string.Empty;
 		}
 		string a = DebugTrace.Printf(SystemManager.database.GetLanguagePark("timetask", "lab2"), new string[]
@@ -1377,18 +1377,18 @@ public class Pad_MainGUI : PadBase
 		this.hasEqpMis = 1;
 		if (this.eqpMis == null)
 		{
-			UnityEngine.GameObject gameObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this._missionTipTemplate);
-			gameObject.transform.gameObject.layer = 23;
-			gameObject.transform.parent = this.BranchStoryList.transform;
-			gameObject.transform.localPosition = UnityEngine.Vector3.one;
-			gameObject.transform.localScale = UnityEngine.Vector3.one;
-			gameObject.SetActive(true);
+			UnityEngine.GameObject tipObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this._missionTipTemplate);
+			tipObject.transform.gameObject.layer = 23;
+			tipObject.transform.parent = this.BranchStoryList.transform;
+			tipObject.transform.localPosition = UnityEngine.Vector3.one;
+			tipObject.transform.localScale = UnityEngine.Vector3.one;
+			tipObject.SetActive(true);
 			this.BranchStoryList.GetComponent<UITable>().repositionNow = true;
-			this.eqpMis = gameObject.GetComponent<MissionTipTemplate>();
+			this.eqpMis = tipObject.GetComponent<MissionTipTemplate>();
 			this.eqpMis.desc.GetComponent<UIButton>().onClick = null;
 			this.eqpMis.desc.GetComponent<RichText>().spacingY = 7;
 			this.eqpMis.awdItem.gameObject.transform.localPosition = new UnityEngine.Vector2(277.5f, 1f);
-			gameObject.transform.SetSiblingIndex(this.hasTimeMis);
+			tipObject.transform.SetSiblingIndex(this.hasTimeMis);
 			this.eqpMisLevel = string.Empty;
 		}
 		string a = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lvlawd", "lab1"), new string[]
