@@ -665,18 +665,18 @@ public class PadBase : MonoBehaviour
 	/// </summary>
 	public GameObject AddUiTweener<T>(GameObject prefab, Action<T> actionSetFromTo) where T : UITweener
 	{
-		GameObject gameObject = new GameObject($"{typeof(T)}");
-		gameObject.layer = 23;
+		GameObject wrapper = new GameObject($"{typeof(T)}");
+		wrapper.layer = 23;
 		prefab.layer = 23;
-		prefab.transform.parent = gameObject.transform;
-		gameObject.transform.parent = NGUITools.FindCameraForLayer(23).transform;
+		prefab.transform.parent = wrapper.transform;
+		wrapper.transform.parent = NGUITools.FindCameraForLayer(23).transform;
 		prefab.transform.localPosition = Vector3.zero;
 		prefab.transform.localScale = Vector3.one;
-		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.transform.localScale = Vector3.one;
-		T component = gameObject.AddComponent<T>();
-		actionSetFromTo(component);
-		return gameObject;
+		wrapper.transform.localPosition = Vector3.zero;
+		wrapper.transform.localScale = Vector3.one;
+		T tweener = wrapper.AddComponent<T>();
+		actionSetFromTo(tweener);
+		return wrapper;
 	}
 
 	[DoNotToLua]
