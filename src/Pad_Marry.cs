@@ -1192,9 +1192,9 @@ public class Pad_Marry : PadBase
 			score += UIUtility.GetAttToCombpt(eqpdata);
 		}
 		var nowdata = getAtt(marrylvlconf[curlvl - 1].att[0]);
-		Variant obj = APP.createGroup(new object[] { "nowlvl", nowdata, "nowpt", _marryInfoData.pt, "nowneedpt", marrylvlconf[nextLvl].pt, "score", score });
+		Variant curInfo = APP.createGroup(new object[] { "nowlvl", nowdata, "nowpt", _marryInfoData.pt, "nowneedpt", marrylvlconf[nextLvl].pt, "score", score });
 
-		_toMarry.setcurPropertyInfo(obj);
+		_toMarry.setcurPropertyInfo(curInfo);
 		nextFintingScore();
 
 	}
@@ -1236,8 +1236,8 @@ public class Pad_Marry : PadBase
 			}
 		}
 		var nextdata = getNextAtt(nextatt);
-		Variant obj = APP.createGroup(new object[] { "nowlvl", nextatt, "nextlvl", nextdata, "score", score });
-		_toMarry.setnextPropertyInfo(obj);
+		Variant nextInfo = APP.createGroup(new object[] { "nowlvl", nextatt, "nextlvl", nextdata, "score", score });
+		_toMarry.setnextPropertyInfo(nextInfo);
 	}
 
 	public Variant getAtt(cfg_att_base atts, int percent = 100, bool toint = false)
