@@ -186,18 +186,18 @@ public static class ExtensionMethods
         return string.Compare(a.name, b.name);
     }
 
-    public static Rect GetControlRect(this UIWidget widGet)
+    public static Rect GetControlRect(this UIWidget widget)
     {
         Rect rect = new Rect(0, 0, 0, 0);
-        if (widGet == null)
+        if (widget == null)
         {
             return rect;
         }
         // x and y are the transform's world position; width and height are the widget's own size.
-        rect.x = widGet.transform.position.x;
-        rect.y = widGet.transform.position.y;
-        rect.width = widGet.width;
-        rect.height = widGet.height;
+        rect.x = widget.transform.position.x;
+        rect.y = widget.transform.position.y;
+        rect.width = widget.width;
+        rect.height = widget.height;
         return rect;
     }
 
