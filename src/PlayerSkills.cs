@@ -234,25 +234,21 @@ public class PlayerSkills : PadBase
         if (PopWindowlab2 != null)
             this.PopWindowlab2.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab-2");
         UILabel uiLabel1 = this.leftLabel[0];
-        string languagePark = SystemManager.database.GetLanguagePark("skill", "qigong_skill");
-        this.leftLabel[1].text = languagePark;
-        string str1 = languagePark;
-        uiLabel1.text = str1;
+        string qigongTitle = SystemManager.database.GetLanguagePark("skill", "qigong_skill");
+        this.leftLabel[1].text = qigongTitle;
+        uiLabel1.text = qigongTitle;
         UILabel uiLabel2 = this.leftLabel[2];
-        string str2 = SystemManager.database.GetLanguagePark("skill", "attk_skill");
-        this.leftLabel[3].text = str2;
-        string str3 = str2;
-        uiLabel2.text = str3;
+        string attackTitle = SystemManager.database.GetLanguagePark("skill", "attk_skill");
+        this.leftLabel[3].text = attackTitle;
+        uiLabel2.text = attackTitle;
         UILabel uiLabel3 = this.leftLabel[4];
-        string str4 = SystemManager.database.GetLanguagePark("skill", "assistant_skill");
-        this.leftLabel[5].text = str4;
-        string str5 = str4;
-        uiLabel3.text = str5;
+        string assistTitle = SystemManager.database.GetLanguagePark("skill", "assistant_skill");
+        this.leftLabel[5].text = assistTitle;
+        uiLabel3.text = assistTitle;
         UILabel uiLabel4 = this.leftLabel[6];
-        string str6 = SystemManager.database.GetLanguagePark("skill", "cloak_skill");
-        this.leftLabel[7].text = str6;
-        string str7 = str6;
-        uiLabel4.text = str7;
+        string cloakTitle = SystemManager.database.GetLanguagePark("skill", "cloak_skill");
+        this.leftLabel[7].text = cloakTitle;
+        uiLabel4.text = cloakTitle;
         this.btnName.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab3");
 
         AdjustForIpx(anchorFit);
@@ -303,7 +299,7 @@ public class PlayerSkills : PadBase
 
     public int GetEqpAddLevel()
     {
-        int num = 0;
+        int addLevel = 0;
         // Adds the technique level bonus from equipped items whose first add_skil_lvl entry has
         // skid 601 or above.
         using (Dictionary<uint, EquipmentItem>.Enumerator enumerator = PlayerManager.bagPacks.EquipmentPackIndexs.GetEnumerator())
@@ -317,35 +313,35 @@ public class PlayerSkills : PadBase
                     // Only the first entry of each item's list counts. The skid > 0 check is
                     // always covered by skid >= 601.
                     if (addSkilLvl[0].skid > 0 && addSkilLvl[0].skid >= 601)
-                        num += addSkilLvl[0].lvl;
+                        addLevel += addSkilLvl[0].lvl;
                 }
             }
         }
-        return num;
+        return addLevel;
     }
 
     private QiskillPrefab CreatQiPrefab()
   {
-    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.QISkillPrefab);
-    gameObject.transform.parent = this.tfLeftList;
-    gameObject.transform.localScale = Vector3.one;
-    return gameObject.GetComponent<QiskillPrefab>();
+    GameObject qiSkillObject = UnityEngine.Object.Instantiate<GameObject>(this.QISkillPrefab);
+    qiSkillObject.transform.parent = this.tfLeftList;
+    qiSkillObject.transform.localScale = Vector3.one;
+    return qiSkillObject.GetComponent<QiskillPrefab>();
   }
 
   private GuiSkillTemple Creatattack_Skills()
   {
-    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.AttSkillPrefab);
-    gameObject.transform.parent = this.tfLeftList2;
-    gameObject.transform.localScale = Vector3.one;
-    return gameObject.GetComponent<GuiSkillTemple>();
+    GameObject attackSkillObject = UnityEngine.Object.Instantiate<GameObject>(this.AttSkillPrefab);
+    attackSkillObject.transform.parent = this.tfLeftList2;
+    attackSkillObject.transform.localScale = Vector3.one;
+    return attackSkillObject.GetComponent<GuiSkillTemple>();
   }
 
   private GuiSkillTemple Creatassis_Skills()
   {
-    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.AttSkillPrefab);
-    gameObject.transform.parent = this.tfLeftList3;
-    gameObject.transform.localScale = Vector3.one;
-    return gameObject.GetComponent<GuiSkillTemple>();
+    GameObject assistSkillObject = UnityEngine.Object.Instantiate<GameObject>(this.AttSkillPrefab);
+    assistSkillObject.transform.parent = this.tfLeftList3;
+    assistSkillObject.transform.localScale = Vector3.one;
+    return assistSkillObject.GetComponent<GuiSkillTemple>();
   }
 
   public void ShowRule()
@@ -846,8 +842,7 @@ public class PlayerSkills : PadBase
 
     public void setBar(float x)
   {
-    UIScrollView component = QIscrollview.GetComponent<UIScrollView>();
-    component.SetDragAmount(x, 0.0f, false);
+    QIscrollview.GetComponent<UIScrollView>().SetDragAmount(x, 0.0f, false);
   }
 
   public override void ShowPad(bool isShow)
@@ -927,8 +922,8 @@ public class PlayerSkills : PadBase
 
   public void checkrepairitem()
   {
-    int num = CfgDatabase.clientGeneralConfig.GetCommonConfInt("clear_qexp_need_itemid");
-    this.item = PlayerManager.bagPacks.GetItemDataBytpid((uint) num);
+    int itemTpid = CfgDatabase.clientGeneralConfig.GetCommonConfInt("clear_qexp_need_itemid");
+    this.item = PlayerManager.bagPacks.GetItemDataBytpid((uint) itemTpid);
     if (this.item != null && this.item.info.cnt > 0U)
     {
             unRepair.gameObject.SetActive(false);
@@ -977,11 +972,11 @@ public class PlayerSkills : PadBase
     cfg_var_base itemConf = CfgDatabase.svrItemConfig.get_item_conf((uint) itpidInt);
     if (itemConf == null)
       return;
-    string str = UIUtility.GetItemColorbyQual(itemConf.GetInt("qual"));
+    string qualColor = UIUtility.GetItemColorbyQual(itemConf.GetInt("qual"));
     this.item = PlayerManager.bagPacks.GetItemDataBytpid((uint) itpidInt);
     if (this.item == null || this.item.info.cnt <= 0U)
       return;
-    UIToolTipManager.Instance.ShowDialogTip(SystemManager.database.GetLanguagePark("newpanel", "skill5") + str + SystemManager.database.GetLanguagePark("itemname", itpidInt.ToString()) + "[-]*1", new System.Action(this.Doclear), null, true);
+    UIToolTipManager.Instance.ShowDialogTip(SystemManager.database.GetLanguagePark("newpanel", "skill5") + qualColor + SystemManager.database.GetLanguagePark("itemname", itpidInt.ToString()) + "[-]*1", new System.Action(this.Doclear), null, true);
   }
 
   private void Doclear()
@@ -993,8 +988,8 @@ public class PlayerSkills : PadBase
 
   private void useClearQexp()
   {
-    int num = CfgDatabase.clientGeneralConfig.GetCommonConfInt("clear_qexp_need_itemid");
-    PlayerManager.bagPacks.UseItem((uint) num, -9999999, -9999999);
+    int itemTpid = CfgDatabase.clientGeneralConfig.GetCommonConfInt("clear_qexp_need_itemid");
+    PlayerManager.bagPacks.UseItem((uint) itemTpid, -9999999, -9999999);
   }
 
   public void refreshSkillList(Dictionary<uint, skillsInfo> skillList)
@@ -1100,16 +1095,16 @@ public class PlayerSkills : PadBase
             cfg_skill_skill skillConf = CfgDatabase.svrSkillConfig.get_skill_conf((int)skillArr[index2].skid);
             if (skillConf != null)
             {
-                int num = 0;
+                int groupIndex = 0;
                 for (int index3 = 0; index3 < this.curCarrLVL.Length; ++index3)
                 {
                     if (skillConf.carr_lvl == curCarrLVL[index3])
                     {
-                        num = index3;
+                        groupIndex = index3;
                         break;
                     }
                 }
-                List<skillsInfo> skillsInfoList = this._qiGongSkillData[num];
+                List<skillsInfo> skillsInfoList = this._qiGongSkillData[groupIndex];
                 index1 = 0;
                 // A learned skill replaces the template entry with the same skid. A learned skill
                 // not found in its group is not added.
@@ -1151,34 +1146,34 @@ public class PlayerSkills : PadBase
       // unlearned.
       skillbooks.islearn = true;
     }
-    bool flag = false;
+    bool owned = false;
     // With no camp book list, the displayed attack list stays empty.
     if (bookListCampId == null)
       return;
     for (int index1 = 0; index1 < bookListCampId.Count; ++index1)
     {
-      int num = bookListCampId[index1];
+      int bookId = bookListCampId[index1];
       // Books in the need_hide_bkid list are never shown.
-      if (!generalConfIntListForce.Contains(num))
+      if (!generalConfIntListForce.Contains(bookId))
       {
-        flag = false;
+        owned = false;
         for (int index2 = 0; index2 < this._atkBookArr.Count; ++index2)
         {
           skillbooks skillbooks = this._atkBookArr[index2];
-          if (System.Convert.ToUInt32(num) == skillbooks.bkid)
+          if (System.Convert.ToUInt32(bookId) == skillbooks.bkid)
           {
-            flag = true;
+            owned = true;
             this._resetAttkBookListarr.Add(skillbooks);
             break;
           }
         }
         // A book the player lacks still gets a placeholder at level 0 with islearn false, so it
         // shows in the list as locked.
-        if (!flag)
+        if (!owned)
         {
-          cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf(System.Convert.ToInt32(num));
+          cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf(System.Convert.ToInt32(bookId));
           skillbooks skillbooks = new skillbooks();
-          skillbooks.bkid = System.Convert.ToUInt32(num);
+          skillbooks.bkid = System.Convert.ToUInt32(bookId);
           skillbooks.bk_lvl = 0U;
           skillbooks.islearn = false;
           if (cfgSkillSkillBook != null)
@@ -1201,43 +1196,43 @@ public class PlayerSkills : PadBase
       skillbooks skillbooks = this._assisBookArr[index];
       skillbooks.islearn = true;
     }
-    bool flag = false;
+    bool owned = false;
     if (bookListCampId != null)
     {
       using (List<int>.Enumerator enumerator1 = bookListCampId.GetEnumerator())
       {
         while (enumerator1.MoveNext())
         {
-          int current = enumerator1.Current;
+          int campBookId = enumerator1.Current;
           // A null hide list shows no assist books, unlike the attack path, which reads the list
           // with GetCommonConfIntListForce.
           if (generalConfIntList != null)
           {
-            if (!generalConfIntList.Contains(current))
+            if (!generalConfIntList.Contains(campBookId))
             {
-              flag = false;
+              owned = false;
               using (List<skillbooks>.Enumerator enumerator2 = this._assisBookArr.GetEnumerator())
               {
                 while (enumerator2.MoveNext())
                 {
-                  skillbooks current1 = enumerator2.Current;
-                  if (System.Convert.ToUInt32(current) == current1.bkid)
+                  skillbooks bookData = enumerator2.Current;
+                  if (System.Convert.ToUInt32(campBookId) == bookData.bkid)
                   {
-                    flag = true;
-                    this._resetAssisBookListArr.Add(current1);
+                    owned = true;
+                    this._resetAssisBookListArr.Add(bookData);
                     break;
                   }
                 }
               }
-              if (!flag)
+              if (!owned)
               {
-                cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf(System.Convert.ToInt32(current));
+                cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf(System.Convert.ToInt32(campBookId));
                 // A missing book config stops the whole build. Any remaining camp books are
                 // skipped, and the sort at the end does not run.
                 if (cfgSkillSkillBook == null)
                   return;
                 skillbooks skillbooks = new skillbooks();
-                skillbooks.bkid = System.Convert.ToUInt32(current);
+                skillbooks.bkid = System.Convert.ToUInt32(campBookId);
                 skillbooks.bk_lvl = 0U;
                 skillbooks.islearn = false;
                 skillbooks.carr_lvl = (uint) cfgSkillSkillBook.carr_lvl;
@@ -1453,7 +1448,7 @@ public class PlayerSkills : PadBase
           skillsInfo data = new skillsInfo();
           data.skid = (uint) bookSkillForIndex[index1].skid;
           data.idx = bookSkillForIndex[index1].idx;
-          bool flag = false;
+          bool found = false;
           if (bkSkill != null)
           {
             for (int index2 = 0; index2 < bkSkill.Count; ++index2)
@@ -1461,7 +1456,7 @@ public class PlayerSkills : PadBase
               cfg_skill_bk_skill cfgSkillBkSkill2 = bkSkill[index2];
               if (cfgSkillBkSkill2.idx == data.idx)
               {
-                flag = true;
+                found = true;
                 data.idx = cfgSkillBkSkill2.idx;
                 data.sklvl = (uint) cfgSkillBkSkill2.sklvl;
                 data.bkid = bkdata.bkid;
@@ -1473,7 +1468,7 @@ public class PlayerSkills : PadBase
               }
             }
           }
-          if (!flag)
+          if (!found)
           {
             data.islearn = false;
             data.sklvl = 0U;
@@ -1498,7 +1493,7 @@ public class PlayerSkills : PadBase
     // is indexed by Count - 1, so the level keys are expected to run from 0 with no gaps.
     List<cfg_skill_bk_skill> bkSkill = cfgSkillSkillBook.bk_lvl[cfgSkillSkillBook.bk_lvl.Count - 1].bk_skill;
     uint sklvl = skillData.sklvl;
-    uint num = skillData.sklvl + 1U;
+    uint nextLvl = skillData.sklvl + 1U;
     for (int index = 0; index < bkSkill.Count; ++index)
     {
       if (bkSkill[index].skid == skillData.skid)
@@ -1512,7 +1507,7 @@ public class PlayerSkills : PadBase
       return false;
     baseSkillInfo skillData1 = new baseSkillInfo();
     skillData1.skid = skillData.skid;
-    skillData1.sklvl = num;
+    skillData1.sklvl = nextLvl;
     // Finds the book level that unlocks the next skill level, then totals the cost of every book
     // level needed to reach it.
     int nextSkilllvlBooklvl = this.getNextSKilllvlBooklvl(skillData1, cfgSkillSkillBook);
@@ -1530,8 +1525,7 @@ public class PlayerSkills : PadBase
       {
         while (enumerator1.MoveNext())
         {
-          KeyValuePair<int, cfg_skill_bk_lvl> current1 = enumerator1.Current;
-          cfg_skill_bk_lvl cfgSkillBkLvl = current1.Value;
+          cfg_skill_bk_lvl cfgSkillBkLvl = enumerator1.Current.Value;
           if (cfgSkillBkLvl.bk_skill != null)
           {
             int index = 0;
@@ -1577,7 +1571,7 @@ public class PlayerSkills : PadBase
                 if (bookConfForLvl2.cost_item.Count > 0)
                 {
                     cfg_skill_cost_item costItem = bookConfForLvl2.cost_item[0];
-                    bool flag = false;
+                    bool merged = false;
                     // Item costs with the same tpid are merged by adding their counts. Only the
                     // first cost item of each level is counted.
                     for (int index2 = 0; index2 < multiNeedItmList.Count; ++index2)
@@ -1586,12 +1580,12 @@ public class PlayerSkills : PadBase
                         if (multiNeedItm.upitm == costItem.tpid)
                         {
                             multiNeedItm.upitmcnt += (uint)costItem.cnt;
-                            flag = true;
+                            merged = true;
                         }
                     }
                     // A cost item adds a new entry only when no earlier level has already listed
                     // the same item.
-                    if (!flag)
+                    if (!merged)
                     {
                         PlayerSkills.multiNeedItm multiNeedItm = new PlayerSkills.multiNeedItm();
                         multiNeedItm.upitm = (uint)costItem.tpid;
@@ -1629,19 +1623,19 @@ public class PlayerSkills : PadBase
   /// </summary>
   protected bool isCanUpSkillLvl(PlayerSkills.MultiNeed objSkillUpRequire, int maxlvl = -1, uint CurSkillLvl = 0)
   {
-    bool flag = true;
+    bool canUp = true;
     if (objSkillUpRequire == null)
     {
-      flag = false;
-      return flag;
+      canUp = false;
+      return canUp;
     }
     // plv and up_level are both minimum player levels, and either one can block the upgrade.
     if (PlayerManager.characterInfo.level < (long) objSkillUpRequire.plv || PlayerManager.characterInfo.level < (long) objSkillUpRequire.up_level)
-      flag = false;
+      canUp = false;
     if (PlayerManager.characterInfo.skexp < objSkillUpRequire.up_skexp)
-      flag = false;
+      canUp = false;
     if (PlayerManager.characterInfo.gold < (long) objSkillUpRequire.gld_cost)
-      flag = false;
+      canUp = false;
     if (objSkillUpRequire.needItm != null && objSkillUpRequire.needItm.Count > 0)
     {
       for (int index = 0; index < objSkillUpRequire.needItm.Count; ++index)
@@ -1649,21 +1643,21 @@ public class PlayerSkills : PadBase
         PlayerSkills.multiNeedItm multiNeedItm = objSkillUpRequire.needItm[index];
         if (PlayerManager.bagPacks.GetItemCount((int) multiNeedItm.upitm) < (int) multiNeedItm.upitmcnt)
         {
-          flag = false;
+          canUp = false;
           break;
         }
       }
     }
     if (PlayerManager.characterInfo.qexp < objSkillUpRequire.qexp)
-      flag = false;
+      canUp = false;
     if (PlayerManager.characterInfo.carrlvl < objSkillUpRequire.needCarrlvl)
-      flag = false;
-    return flag;
+      canUp = false;
+    return canUp;
   }
 
   protected bool isCanUpSkillLvl(PlayerSkills.MultiNeed objSkillUpRequire, out List<string> arrFailedMsg, int maxlvl = -1, uint CurSkillLvl = 0)
   {
-    bool flag = true;
+    bool canUp = true;
     string format = SystemManager.database.GetLanguagePark("skillPanel", "unableToUpgrade");
     List<string> stringList = new List<string>();
     // A maxlvl of -1 skips the level cap check. Otherwise a current level at or above the cap ends
@@ -1673,8 +1667,8 @@ public class PlayerSkills : PadBase
       format = SystemManager.database.GetLanguagePark("skillPanel", "noNextLvl");
       stringList.Add(format);
       arrFailedMsg = stringList;
-      flag = false;
-      return flag;
+      canUp = false;
+      return canUp;
     }
     // A null requirement means the next level has no config. It is reported as no next level
     // rather than as a missing resource.
@@ -1683,8 +1677,8 @@ public class PlayerSkills : PadBase
       format = SystemManager.database.GetLanguagePark("skillPanel", "noNextLvl");
       stringList.Add(format);
       arrFailedMsg = stringList;
-      flag = false;
-      return flag;
+      canUp = false;
+      return canUp;
     }
     if (PlayerManager.characterInfo.level < (long) objSkillUpRequire.plv || PlayerManager.characterInfo.level < (long) objSkillUpRequire.up_level)
     {
@@ -1692,19 +1686,19 @@ public class PlayerSkills : PadBase
       // the one before it, not from the base template.
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerLvl"));
       stringList.Add(format);
-      flag = false;
+      canUp = false;
     }
     if (PlayerManager.characterInfo.skexp < objSkillUpRequire.up_skexp)
     {
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerSkilExp"));
       stringList.Add(format);
-      flag = false;
+      canUp = false;
     }
     if (PlayerManager.characterInfo.gold < (long) objSkillUpRequire.gld_cost)
     {
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerGold"));
       stringList.Add(format);
-      flag = false;
+      canUp = false;
     }
     // _showEff records whether a missing upgrade item caused the failure. upLvlBook reads it
     // afterwards to decide whether to play the hint tween.
@@ -1718,7 +1712,7 @@ public class PlayerSkills : PadBase
         {
           format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerItem"));
           stringList.Add(format);
-          flag = false;
+          canUp = false;
           this._showEff = true;
           break;
         }
@@ -1734,12 +1728,12 @@ public class PlayerSkills : PadBase
     {
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerQexp"));
       stringList.Add(format);
-      flag = false;
+      canUp = false;
     }
     // The failure list can be empty while the result is still true. Callers show msg[0] only after
     // a false result, which always has an entry.
     arrFailedMsg = stringList;
-    return flag;
+    return canUp;
   }
 
   public void upLvlQiGong(baseSkillInfo skillData)
@@ -1754,9 +1748,9 @@ public class PlayerSkills : PadBase
     // The technique level cap is the configured cap plus the bonus from equipped items counted in
     // OnEnable.
     int maxlvl = CfgDatabase.svrSkillConfig.get_qexp_max_qigong_lvl((int) skid) + this.limitAddNum;
-    // num is 1 when the upgrade is blocked and 0 when the upgrade request is sent.
-    int num = !this.isCanUpSkillLvl(skillUpData, out arrFailedMsg, maxlvl, skillData.sklvl) ? 1 : 0;
-    if (num != 0)
+    // blocked is 1 when the upgrade is blocked and 0 when the upgrade request is sent.
+    int blocked = !this.isCanUpSkillLvl(skillUpData, out arrFailedMsg, maxlvl, skillData.sklvl) ? 1 : 0;
+    if (blocked != 0)
       this.showSysMsg(arrFailedMsg, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
     else
       GameDataManager.skillData.SendSkillUpMsg(skillData.skid, 0);
@@ -1952,17 +1946,17 @@ public class PlayerSkills : PadBase
         cfg_skill_skill skillConf = CfgDatabase.svrSkillConfig.get_skill_conf((int)data.skid);
         if (skillConf != null)
         {
-            int num = 0;
+            int groupIndex = 0;
             for (int index = 0; index < curCarrLVL.Length; ++index)
             {
                 if (skillConf.carr_lvl == curCarrLVL[index])
                 {
-                    num = index;
+                    groupIndex = index;
                     break;
                 }
             }
             // A skill whose class level matches no curCarrLVL entry is filed under group 0.
-            List<skillsInfo> skillsInfoList = this._qiGongSkillData[num];
+            List<skillsInfo> skillsInfoList = this._qiGongSkillData[groupIndex];
             for (int index = 0; index < skillsInfoList.Count; ++index)
             {
                 if (skillsInfoList[index].skid == data.skid)
@@ -2050,10 +2044,10 @@ public class PlayerSkills : PadBase
         // Only the first required item is shown. A zero count turns its name red.
         uint upitm = bookUpData.needItm[0].upitm;
         int itemCount = PlayerManager.bagPacks.GetItemCount((int) upitm);
-        string str = string.Empty;
+        string colorPrefix = string.Empty;
         if (itemCount == 0)
-          str = "[ff0000]";
-        showBookTip.needitem = str + SystemManager.database.GetLanguagePark("itemname", upitm.ToString());
+          colorPrefix = "[ff0000]";
+        showBookTip.needitem = colorPrefix + SystemManager.database.GetLanguagePark("itemname", upitm.ToString());
         showBookTip.needitemTpid = upitm;
       }
     }
@@ -2116,15 +2110,15 @@ public class PlayerSkills : PadBase
 
   public TipDatas getQiSkillTipData(skillsInfo data)
   {
-    string str2 = SystemManager.database.GetLanguagePark("skill", "skill_lvl_name");
+    string lvlNameFormat = SystemManager.database.GetLanguagePark("skill", "skill_lvl_name");
     TipDatas tipDatas = new TipDatas();
-    string str3 = SystemManager.database.GetLanguagePark("skillName", data.skid.ToString());
+    string skillName = SystemManager.database.GetLanguagePark("skillName", data.skid.ToString());
     if (data.islearn)
     {
-      tipDatas.curSkillName = DebugTrace.Printf(str2, str3, data.sklvl.ToString());
+      tipDatas.curSkillName = DebugTrace.Printf(lvlNameFormat, skillName, data.sklvl.ToString());
       tipDatas.curSkillTips = UIUtility.GetContentSkill(data, (int) data.sklvl);
     }
-    tipDatas.nextSkillName = DebugTrace.Printf(str2, str3, (data.sklvl + 1U).ToString());
+    tipDatas.nextSkillName = DebugTrace.Printf(lvlNameFormat, skillName, (data.sklvl + 1U).ToString());
     tipDatas.nextSkillTips = UIUtility.GetContentSkill(data, (int)data.sklvl + 1);
     tipDatas.nextIdx = data.idx;
     return tipDatas;
@@ -2148,17 +2142,17 @@ public class PlayerSkills : PadBase
       // When several skills are learned, the current skill shown is the last one in the list.
       if (skillsInfo.islearn)
       {
-        string str2 = SystemManager.database.GetLanguagePark("skillName", skillsInfo.skid.ToString());
+        string skillName = SystemManager.database.GetLanguagePark("skillName", skillsInfo.skid.ToString());
         // Here fatallvl is appended as plain text. The next level line below uses it as a format
         // string.
-        tipDatas.curSkillName = str2 + skillsInfo.sklvl.ToString() + SystemManager.database.GetLanguagePark("ui_text", "fatallvl");
+        tipDatas.curSkillName = skillName + skillsInfo.sklvl.ToString() + SystemManager.database.GetLanguagePark("ui_text", "fatallvl");
         tipDatas.curSkillTips = UIUtility.GetContentSkill(skillsInfo, (int) skillsInfo.sklvl);
         tipDatas.curIdx = skillsInfo.idx;
       }
       if (cfgSkillBkSkill != null)
       {
-        string str2 = SystemManager.database.GetLanguagePark("skillName", cfgSkillBkSkill.skid.ToString());
-        tipDatas.nextSkillName = str2 + DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), cfgSkillBkSkill.sklvl.ToString());
+        string skillName = SystemManager.database.GetLanguagePark("skillName", cfgSkillBkSkill.skid.ToString());
+        tipDatas.nextSkillName = skillName + DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), cfgSkillBkSkill.sklvl.ToString());
         tipDatas.nextSkillTips = UIUtility.GetContentSkill(this.changeVariantForSkillsInfo(cfgSkillBkSkill), cfgSkillBkSkill.sklvl);
         tipDatas.nextIdx = cfgSkillBkSkill.idx;
       }
@@ -2232,9 +2226,8 @@ public class PlayerSkills : PadBase
       {
         // The bar fill is a percentage of the skill's maximum level, rounded up. For example,
         // level 1 of a maximum of 3 gives ceil(33.3) = 34.
-        double num1 = 100f * ((float) skill.sklvl / cfgSkillBkSkill.sklvl);
-        double num2 = System.Math.Ceiling(num1);
-        return (int) num2;
+        double percent = 100f * ((float) skill.sklvl / cfgSkillBkSkill.sklvl);
+        return (int) System.Math.Ceiling(percent);
       }
     }
     return 0;
@@ -2252,7 +2245,7 @@ public class PlayerSkills : PadBase
 
   protected uint getLevelTxt(Cross.Variant objSkillConf)
   {
-    uint num2 = 0;
+    uint levelCount = 0;
     Cross.Variant variant = objSkillConf["bk_lvl"];
     if (variant != null)
     {
@@ -2262,12 +2255,12 @@ public class PlayerSkills : PadBase
         {
           Cross.Variant current = enumerator.Current;
           if (current != null)
-            ++num2;
+            ++levelCount;
         }
       }
     }
     // Counts non-null book levels minus one. With no levels this wraps to uint.MaxValue.
-    return num2 - 1U;
+    return levelCount - 1U;
   }
 
   public void OnSelfLvlup(uint lvl)
@@ -2312,9 +2305,9 @@ public class PlayerSkills : PadBase
       {
         while (enumerator1.MoveNext())
         {
-          KeyValuePair<int, List<skillsInfo>> current1 = enumerator1.Current;
-          int key = current1.Key;
-          List<skillsInfo> skillsInfoList = current1.Value;
+          KeyValuePair<int, List<skillsInfo>> qiGroup = enumerator1.Current;
+          int key = qiGroup.Key;
+          List<skillsInfo> skillsInfoList = qiGroup.Value;
           // Groups are checked in dictionary order. The first group whose key is above carrlvl
           // ends the check with no red dot. The key is the group index, not the class level in
           // curCarrLVL.
@@ -2326,12 +2319,12 @@ public class PlayerSkills : PadBase
               // The cost is read through GUIManager.SkillPanel, not this instance.
               PlayerSkills.MultiNeed skillUpData = GUIManager.SkillPanel.getSkillUpData(skillConf, skillsInfoList[index].sklvl);
               int maxlvl = CfgDatabase.svrSkillConfig.get_qexp_max_qigong_lvl((int) skillsInfoList[index].skid) + this.limitAddNum;
-              bool flag = this.isCanUpSkillLvl(skillUpData, out arrFailedMsg, maxlvl, skillsInfoList[index].sklvl);
-              if (flag)
+              bool canUp = this.isCanUpSkillLvl(skillUpData, out arrFailedMsg, maxlvl, skillsInfoList[index].sklvl);
+              if (canUp)
               {
                 if (QiPoint != null)
                   this.QiPoint.SetActive(true);
-                return flag;
+                return canUp;
               }
             }
           }
@@ -2360,11 +2353,11 @@ public class PlayerSkills : PadBase
             {
                 cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf((int)this._assisBookArr[index].bkid);
                 PlayerSkills.MultiNeed bookUpData = this.getBookUpData(bookConf, this._assisBookArr[index].bk_lvl);
-                bool flag = this.isCanUpSkillLvl(bookUpData, out arrFailedMsg, -1, 0U);
-                if (flag)
+                bool canUp = this.isCanUpSkillLvl(bookUpData, out arrFailedMsg, -1, 0U);
+                if (canUp)
                 {
                     this.AuxPoint.SetActive(true);
-                    return flag;
+                    return canUp;
                 }
             }
         }
@@ -2384,11 +2377,11 @@ public class PlayerSkills : PadBase
       PlayerSkills.MultiNeed bookUpData = this.getBookUpData(bookConf, this._resetAttkBookListarr[index].bk_lvl);
       // Attack red dots use the overload without messages, which also checks the class-level gate
       // and includes locked placeholder books.
-      bool flag = this.isCanUpSkillLvl(bookUpData, -1, 0U);
-      if (flag)
+      bool canUp = this.isCanUpSkillLvl(bookUpData, -1, 0U);
+      if (canUp)
       {
         this.AttPoint.SetActive(true);
-        return flag;
+        return canUp;
       }
     }
     this.AttPoint.SetActive(false);
