@@ -33,8 +33,7 @@ public class RankData
 	/// </summary>
 	public void setRankData(s2c_get_rank_info_res msgData)
 	{
-		bool flag = msgData.infos.Count == 1 && msgData.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
-		if (flag)
+		if (msgData.infos.Count == 1 && msgData.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid))
 		{
 			GUIManager.PadRank.refreshRank(msgData);
 		}
@@ -43,8 +42,7 @@ public class RankData
 			_curRankData = msgData;
 			// The first response for a type is stored as is. Later ones are merged into it by
 			// absolute position, begin_idx + i.
-			bool flag2 = !_rankData.ContainsKey(msgData.rnk_tp);
-			if (flag2)
+			if (!_rankData.ContainsKey(msgData.rnk_tp))
 			{
 				_rankData[msgData.rnk_tp] = msgData;
 			}
@@ -56,8 +54,7 @@ public class RankData
 					// indexed. With 10 cached entries and begin_idx 20, the new rows land at 10,
 					// 11 and so on, not at 20, so pages must arrive in order to keep positions
 					// true.
-					bool flag3 = _rankData[msgData.rnk_tp].infos.Count <= i + (long)((ulong)msgData.begin_idx);
-					if (flag3)
+					if (_rankData[msgData.rnk_tp].infos.Count <= i + (long)((ulong)msgData.begin_idx))
 					{
 						_rankData[msgData.rnk_tp].infos.Add(msgData.infos[i]);
 					}
@@ -69,8 +66,7 @@ public class RankData
 				s2c_get_rank_info_res cachedData = _rankData[msgData.rnk_tp];
 				// A later page that omits the player's own index keeps the one already cached
 				// instead of clearing it.
-				bool flag4 = msgData.self_idx <= 0 && cachedData.self_idx > 0;
-				if (flag4)
+				if (msgData.self_idx <= 0 && cachedData.self_idx > 0)
 				{
 					msgData.self_idx = cachedData.self_idx;
 				}
@@ -85,8 +81,7 @@ public class RankData
 				cachedData.arenaid = msgData.arenaid;
 			}
 			// Type 27 is cached but never pushed to the ranking panel from here.
-			bool flag5 = msgData.rnk_tp != 27u;
-			if (flag5)
+			if (msgData.rnk_tp != 27u)
 			{
 				GUIManager.PadRank.refreshRank(msgData);
 			}
@@ -106,13 +101,11 @@ public class RankData
 		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
 		c2s_get_rank_info.rnk_tp = rnk_tp;
 		c2s_get_rank_info.begin_idx = begin_idx;
-		bool flag = data.rnk_cnt > 0u;
-		if (flag)
+		if (data.rnk_cnt > 0u)
 		{
 			c2s_get_rank_info.rnk_cnt = data.rnk_cnt;
 		}
-		bool flag2 = needLoadAgain(rnk_tp, begin_idx, end_idx);
-		if (flag2)
+		if (needLoadAgain(rnk_tp, begin_idx, end_idx))
 		{
 			get_rank_info(c2s_get_rank_info);
 		}
@@ -125,15 +118,13 @@ public class RankData
 				s2c_get_rank_info_res.infos.Add(_rankData[rnk_tp].infos[(int)begin_idx + i]);
 			}
 			s2c_get_rank_info_res.self_idx = 0;
-			bool flag3 = _rankData[rnk_tp].self_idx > 0;
-			if (flag3)
+			if (_rankData[rnk_tp].self_idx > 0)
 			{
 				s2c_get_rank_info_res.self_idx = _rankData[rnk_tp].self_idx;
 			}
 			s2c_get_rank_info_res.rnk_tp = rnk_tp;
 			s2c_get_rank_info_res.begin_idx = begin_idx;
-			bool flag4 = rnk_tp != 27u;
-			if (flag4)
+			if (rnk_tp != 27u)
 			{
 				GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
 			}
@@ -179,16 +170,14 @@ public class RankData
 			msg_rank_info.carrlvl = tempMsgData.ldr[i].carrlv;
 			s2c_get_rank_info_res.infos.Add(msg_rank_info);
 		}
-		bool flag = s2c_get_rank_info_res.infos.Count == 1 && s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
-		if (flag)
+		if (s2c_get_rank_info_res.infos.Count == 1 && s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid))
 		{
 			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
 		}
 		else
 		{
 			_curRankData = s2c_get_rank_info_res;
-			bool flag2 = !_rankData.ContainsKey(s2c_get_rank_info_res.rnk_tp);
-			if (flag2)
+			if (!_rankData.ContainsKey(s2c_get_rank_info_res.rnk_tp))
 			{
 				_rankData[s2c_get_rank_info_res.rnk_tp] = s2c_get_rank_info_res;
 			}
@@ -196,8 +185,7 @@ public class RankData
 			{
 				for (int i = 0; i < s2c_get_rank_info_res.infos.Count; i++)
 				{
-					bool flag3 = _rankData[s2c_get_rank_info_res.rnk_tp].infos.Count <= i + (long)((ulong)s2c_get_rank_info_res.begin_idx);
-					if (flag3)
+					if (_rankData[s2c_get_rank_info_res.rnk_tp].infos.Count <= i + (long)((ulong)s2c_get_rank_info_res.begin_idx))
 					{
 						_rankData[s2c_get_rank_info_res.rnk_tp].infos.Add(s2c_get_rank_info_res.infos[i]);
 					}
@@ -219,8 +207,7 @@ public class RankData
 
 	public void refreshOleraneSelfInfo(s2c_olarena_ladder msgdata)
 	{
-		bool flag = msgdata != null;
-		if (flag)
+		if (msgdata != null)
 		{
 			GUIManager.PadRank.SetMyPvpRank(msgdata);
 		}
@@ -244,17 +231,15 @@ public class RankData
 
 	private bool needLoadAgain(uint type, uint begin_idx, uint end_idx)
 	{
-		bool flag = !_rankData.ContainsKey(type);
 		bool result;
-		if (flag)
+		if (!_rankData.ContainsKey(type))
 		{
 			result = true;
 		}
 		else
 		{
 			// The uint comparison reloads when fewer entries are cached than the requested end.
-			bool flag2 = _rankData[type].infos.Count < end_idx;
-			if (flag2)
+			if (_rankData[type].infos.Count < end_idx)
 			{
 				result = true;
 			}
@@ -262,9 +247,9 @@ public class RankData
 			{
 				// expire_tm is scaled from seconds to milliseconds to compare with server time.
 				// The uint product wraps once expire_tm exceeds about 4.29 million seconds.
-				uint num = _rankData[type].expire_tm * 1000u;
-				uint num2 = Convert.ToUInt32(Connection.cur_server_tm);
-				result = (num2 > num);
+				uint expireMs = _rankData[type].expire_tm * 1000u;
+				uint serverTm = Convert.ToUInt32(Connection.cur_server_tm);
+				result = (serverTm > expireMs);
 			}
 		}
 		return result;
@@ -275,8 +260,7 @@ public class RankData
 		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
 		c2s_get_rank_info.rnk_tp = data.rnk_tp;
 		c2s_get_rank_info.begin_idx = data.begin_idx;
-		bool flag = data.rnk_cnt > 0u;
-		if (flag)
+		if (data.rnk_cnt > 0u)
 		{
 			c2s_get_rank_info.rnk_cnt = data.rnk_cnt;
 		}
@@ -312,13 +296,11 @@ public class RankData
 		s2c_get_rank_info_res.begin_idx = tempMsgData.begin_idx;
 		// selfidx takes precedence over self_idx when both are set. If both are 0, self_idx stays
 		// at its default.
-		bool flag = tempMsgData.self_idx > 0u;
-		if (flag)
+		if (tempMsgData.self_idx > 0u)
 		{
 			s2c_get_rank_info_res.self_idx = tempMsgData.self_idx;
 		}
-		bool flag2 = tempMsgData.selfidx > 0u;
-		if (flag2)
+		if (tempMsgData.selfidx > 0u)
 		{
 			s2c_get_rank_info_res.self_idx = tempMsgData.selfidx;
 		}
@@ -336,16 +318,14 @@ public class RankData
 			msg_rank_info.carrlvl = (int)tempMsgData.w_hexp_rnks[i].carr;
 			s2c_get_rank_info_res.infos.Add(msg_rank_info);
 		}
-		bool flag3 = s2c_get_rank_info_res.infos.Count == 1 && s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid);
-		if (flag3)
+		if (s2c_get_rank_info_res.infos.Count == 1 && s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid))
 		{
 			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
 		}
 		else
 		{
 			_curRankData = s2c_get_rank_info_res;
-			bool flag4 = !_rankData.ContainsKey(s2c_get_rank_info_res.rnk_tp);
-			if (flag4)
+			if (!_rankData.ContainsKey(s2c_get_rank_info_res.rnk_tp))
 			{
 				_rankData[s2c_get_rank_info_res.rnk_tp] = s2c_get_rank_info_res;
 			}
@@ -353,8 +333,7 @@ public class RankData
 			{
 				for (int i = 0; i < s2c_get_rank_info_res.infos.Count; i++)
 				{
-					bool flag5 = _rankData[s2c_get_rank_info_res.rnk_tp].infos.Count <= i + (long)((ulong)s2c_get_rank_info_res.begin_idx);
-					if (flag5)
+					if (_rankData[s2c_get_rank_info_res.rnk_tp].infos.Count <= i + (long)((ulong)s2c_get_rank_info_res.begin_idx))
 					{
 						_rankData[s2c_get_rank_info_res.rnk_tp].infos.Add(s2c_get_rank_info_res.infos[i]);
 					}
