@@ -244,7 +244,6 @@ public class TeamScript : PadBase
 		}
 
 		int tmp = levelState;
-		bool flag = true;
 		if (UIPopupList.current.value == SystemManager.database.GetLanguagePark("teampanel", "teampanellab1"))
 		{
 			levelState = 0;
@@ -269,8 +268,7 @@ public class TeamScript : PadBase
 
 		// Target change is applied only if the new category passes its gates; otherwise levelState
 		// and the popup text are put back.
-		flag = SvrLevelData(levelState);
-		if (flag)
+		if (SvrLevelData(levelState))
 		{
 			_yesChanger();
 		}
@@ -359,8 +357,7 @@ public class TeamScript : PadBase
 						int chkOkMax = 0;
 						if (diffLvl.attchk[0].ContainsKey("chkok"))
 						{
-							bool flag = diffLvl.attchk[0].chkok == 2;
-							if (flag)
+							if (diffLvl.attchk[0].chkok == 2)
 							{
 								chkOkMin = diffLvl.attchk[1].min;
 								chkOkMax = diffLvl.attchk[1].max;
@@ -537,12 +534,12 @@ public class TeamScript : PadBase
 	//询问队伍返回信息
 	public void AskTeamBack(s2c_create_team_res data)
 	{
-		bool flag = data.res;
+		bool agreed = data.res;
 		uint cid = data.cid;
 		
 		if (GameDataManager.teamData.team_leader == PlayerManager.characterInfo.cid)
 		{
-			if (flag)
+			if (agreed)
 			{
 				//大家所有人都同意
 				enterLevel();
@@ -566,7 +563,7 @@ public class TeamScript : PadBase
         }
 
 		//显示窗口
-		if (flag == false)
+		if (agreed == false)
 		{
 			GUIManager.TeamConfirm.ShowPad(false);
 			ShowPad(true, 1);
@@ -585,37 +582,35 @@ public class TeamScript : PadBase
 			{
 
 				teamCreat();
-				string text = string.Empty;
+				string announcement = string.Empty;
 				if (levelState == 1)
 				{
-					text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("char", "team_jingyan"), PlayerManager.characterInfo.name);
+					announcement = DebugTrace.Printf(SystemManager.database.GetLanguagePark("char", "team_jingyan"), PlayerManager.characterInfo.name);
 				}
 				else if (levelState == 2)
 				{
-					text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("char", "team_baoshi"), PlayerManager.characterInfo.name);
+					announcement = DebugTrace.Printf(SystemManager.database.GetLanguagePark("char", "team_baoshi"), PlayerManager.characterInfo.name);
 				}
 				else if (levelState == 3)
 				{
-					text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("char", "team_fabao"), PlayerManager.characterInfo.name);
+					announcement = DebugTrace.Printf(SystemManager.database.GetLanguagePark("char", "team_fabao"), PlayerManager.characterInfo.name);
 				}
 				else if (levelState == 4)
 				{
-					text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("char", "team_shizhuang"), PlayerManager.characterInfo.name);
+					announcement = DebugTrace.Printf(SystemManager.database.GetLanguagePark("char", "team_shizhuang"), PlayerManager.characterInfo.name);
 				}
-				// Only the leader announces; for levelState 0 or any other value text stays empty
+				// Only the leader announces; for levelState 0 or any other value announcement stays empty
 				// and an empty message is still sent on channel 7.
-				GameDataManager.chatData.chat_msg(7, text);
+				GameDataManager.chatData.chat_msg(7, announcement);
 			}
 			else
 			{
-				string str = SystemManager.database.GetLanguagePark("lan_panel", "team6");
-                UIToolTipManager.Instance.ShowPopTipMessage(str, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("lan_panel", "team6"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
 			}
 		}
 		else
 		{
-			string str2 = SystemManager.database.GetLanguagePark("lan_panel", "team7");
-            UIToolTipManager.Instance.ShowPopTipMessage(str2, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+            UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("lan_panel", "team7"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
         }
 
 	}
@@ -782,21 +777,21 @@ public class TeamScript : PadBase
                 }
             }
 
-            string str = "";
+            string blockMsg = "";
             cfg_client_general_lvl singlelvl = CfgDatabase.clientGeneralConfig.GetSinglelvlInfos(1)[type - 1];
             // While the server is younger than optm days the goal is blocked; the shown day is
             // optm + 1. With optm 6 and server day 6, the message names day 7.
             if (singlelvl.optm != 0 && singlelvl.optm >= SystemManager.database.GetServerDays())
             {
                 string tmpstr = DebugTrace.Printf(SystemManager.database.GetLanguagePark("singlelvl", "optmstr"), singlelvl.optm + 1 + "");
-                str += tmpstr;
+                blockMsg += tmpstr;
                 if (minlevel.name == "carrlvl")
                 {
-                    str += DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team17"), minlevel.min.ToString());
+                    blockMsg += DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team17"), minlevel.min.ToString());
                 }
                 else if (minlevel.name == "level")
                 {
-                    str += DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team9"), minlevel.min.ToString());
+                    blockMsg += DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team9"), minlevel.min.ToString());
                 }
             }
 
@@ -806,20 +801,20 @@ public class TeamScript : PadBase
             {
                 if (minlevel.min > PlayerManager.characterInfo.carrlvl)
                 {
-                    str = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team17"), minlevel.min.ToString());
+                    blockMsg = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team17"), minlevel.min.ToString());
                 }
             }
             else if (minlevel.name == "level")
             {
                 if (minlevel.min > PlayerManager.characterInfo.level)
                 {
-                    str = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team9"), minlevel.min.ToString());
+                    blockMsg = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team9"), minlevel.min.ToString());
                 }
             }
 
-            if (str != "")
+            if (blockMsg != "")
             {
-                UIToolTipManager.Instance.ShowPopTipMessage(str, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+                UIToolTipManager.Instance.ShowPopTipMessage(blockMsg, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
                 return false;
             }
 
@@ -852,18 +847,18 @@ public class TeamScript : PadBase
                     {
                         CopyTpid = svrLevelLvl1.tpid;
                         minPly = svrLevelLvl1.minply;
-                        string str1 = SystemManager.database.GetLanguagePark("singlelvl", "carrlvlchk");
-                        string str2 = SystemManager.database.GetLanguagePark("singlelvl", "carrlvlchk1");
-                        string str5 = SystemManager.database.GetLanguagePark("transfer", "transfar_" + min);
-                        string str6 = SystemManager.database.GetLanguagePark("transfer", "transfar_" + max);
+                        string rangeFormat = SystemManager.database.GetLanguagePark("singlelvl", "carrlvlchk");
+                        string singleFormat = SystemManager.database.GetLanguagePark("singlelvl", "carrlvlchk1");
+                        string minName = SystemManager.database.GetLanguagePark("transfer", "transfar_" + min);
+                        string maxName = SystemManager.database.GetLanguagePark("transfer", "transfar_" + max);
 
                         if (min != max)
                         {
-                            sendStrmsg = DebugTrace.Printf(str1, str5, str6);
+                            sendStrmsg = DebugTrace.Printf(rangeFormat, minName, maxName);
                         }
                         else
                         {
-                            sendStrmsg = DebugTrace.Printf(str2, str5);
+                            sendStrmsg = DebugTrace.Printf(singleFormat, minName);
                         }
                         break;
                     }
@@ -876,8 +871,7 @@ public class TeamScript : PadBase
                     // hold; other chkok values never match.
                     if (diffLvl.attchk[0].ContainsKey("chkok"))
                     {
-                        bool flag = diffLvl.attchk[0].chkok == 2;
-                        if (flag)
+                        if (diffLvl.attchk[0].chkok == 2)
                         {
                             chkOkMin = diffLvl.attchk[1].min;
                             chkOkMax = diffLvl.attchk[1].max;
@@ -958,11 +952,11 @@ public class TeamScript : PadBase
     #region 组队界面
     teamTeamItem CreatTeamItem()
     {
-        GameObject obj = Instantiate(teamTeamItem);
-        obj.transform.parent = teamTeamLis;
-        obj.transform.localScale = Vector3.one;
+        GameObject teamItemObject = Instantiate(teamTeamItem);
+        teamItemObject.transform.parent = teamTeamLis;
+        teamItemObject.transform.localScale = Vector3.one;
 
-        return obj.GetComponent<teamTeamItem>();
+        return teamItemObject.GetComponent<teamTeamItem>();
     }
     //接受组队界面数据
     public void get_publish_team(NetSocket.Request.s2c_get_pubed_team_res data)
@@ -1269,13 +1263,13 @@ public class TeamScript : PadBase
         team_teammate plyInf;
         RemotePlayerInfo carInfo;
 
-        string str1 = SystemManager.database.GetLanguagePark("UIMUTeaminfo", "teamLeader");
-        string str3 = string.Empty;
+        string leaderLine = SystemManager.database.GetLanguagePark("UIMUTeaminfo", "teamLeader");
+        string leaderName = string.Empty;
         string awayStr;
-        string str2 = SystemManager.database.GetLanguagePark("UIMUTeaminfo", "teamMember");
-        string str4 = string.Empty;
-        string str5 = string.Empty;
-        string str6 = string.Empty;
+        string memberTitle = SystemManager.database.GetLanguagePark("UIMUTeaminfo", "teamMember");
+        string memberName = string.Empty;
+        string memberLines = string.Empty;
+        string memberAway = string.Empty;
         string zaiwaiStr = SystemManager.database.GetLanguagePark("UIMUTeaminfo", "away");
 
         for (int i = 0; i < _selfTeamMates.Count; i++)
@@ -1283,7 +1277,7 @@ public class TeamScript : PadBase
             plyInf = _selfTeamMates[i];
             if (plyInf.cid == GameDataManager.teamData.team_leader)
             {
-                str3 = plyInf.name;
+                leaderName = plyInf.name;
                 // A leader not in the radar list gets the away text appended once per entry
                 // checked before the match, so several suffixes can stack.
                 foreach (KeyValuePair<uint, RemotePlayerInfo> kvp in radar_list)
@@ -1295,36 +1289,36 @@ public class TeamScript : PadBase
                         break;
                     }
                     awayStr = zaiwaiStr;
-                    str3 =  str3 + awayStr;
+                    leaderName =  leaderName + awayStr;
                 }
             }
             else
             {
-                str4 = plyInf.name;
+                memberName = plyInf.name;
                 foreach (KeyValuePair<uint, RemotePlayerInfo> kvp in radar_list)
                 {
                     carInfo = kvp.Value;
                     if(carInfo.cid == plyInf.cid)
                     {
                         
-                        str6 = "";                      
+                        memberAway = "";                      
                         break;
                     }
                     
                     // The away text is overwritten with empty only when a match is found; an empty
                     // radar list leaves the previous member's value.
-                    str6 = zaiwaiStr;
+                    memberAway = zaiwaiStr;
                 }
-                str5 = str5 + str2 + str4 + str6 + "{br}";
+                memberLines = memberLines + memberTitle + memberName + memberAway + "{br}";
             }
         }
-        if (str5 == string.Empty)
+        if (memberLines == string.Empty)
         {
-            str5 = "{br}";
+            memberLines = "{br}";
         }
-        str1 = DebugTrace.Printf(str1, str3);//组队长
-        tipsStr = tipsStr + str1;
-        tipsStr = tipsStr + str5;
+        leaderLine = DebugTrace.Printf(leaderLine, leaderName);//组队长
+        tipsStr = tipsStr + leaderLine;
+        tipsStr = tipsStr + memberLines;
 
         string teamType = SystemManager.database.GetLanguagePark("UIMUTeaminfo", "tips_memnum_" + _selfTeamMates.Count);
         tipsStr = tipsStr + teamType;       
