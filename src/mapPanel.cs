@@ -104,17 +104,17 @@ public class mapPanel : PadBase
     public GuiBagItem[] CreateGuiBagItems(Transform tf, int column, float width)
     {
         GuiBagItem[] guiBagItemArray = new GuiBagItem[column];
-        Vector3 vector3 = Vector3.zero;
+        Vector3 bgPos = Vector3.zero;
         for (int i = 0; i < column; i++)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(this.templateBg.gameObject);
-            gameObject.transform.parent = tf;
-            vector3.x = width * i;
-            gameObject.transform.localPosition = vector3;
-            gameObject.transform.localScale = Vector3.one;
-            gameObject.transform.GetComponent<GuiBagItem>().Maincreat();
-            gameObject.transform.GetComponent<GuiBagItem>().SetIcon(string.Empty);
-            guiBagItemArray[i] = gameObject.transform.GetComponent<GuiBagItem>();
+            GameObject bgObject = UnityEngine.Object.Instantiate(this.templateBg.gameObject);
+            bgObject.transform.parent = tf;
+            bgPos.x = width * i;
+            bgObject.transform.localPosition = bgPos;
+            bgObject.transform.localScale = Vector3.one;
+            bgObject.transform.GetComponent<GuiBagItem>().Maincreat();
+            bgObject.transform.GetComponent<GuiBagItem>().SetIcon(string.Empty);
+            guiBagItemArray[i] = bgObject.transform.GetComponent<GuiBagItem>();
         }
         return guiBagItemArray;
     }
@@ -232,8 +232,7 @@ public class mapPanel : PadBase
                 Vector3 position = PlayController.Instance.GetReadyBc().CacheTrans.position;
                 x[1] = position.x.ToString("F1");
                 x[2] = ",";
-                Vector3 vector3 = PlayController.Instance.GetReadyBc().CacheTrans.position;
-                x[3] = vector3.z.ToString("F1");
+                x[3] = PlayController.Instance.GetReadyBc().CacheTrans.position.z.ToString("F1");
                 x[4] = ")";
                 _mapPo.text = string.Concat(x);
                 this.OnChangeMap(MapManager.Instance.currentId);
@@ -325,19 +324,16 @@ public class mapPanel : PadBase
         }
         // The position is only refreshed while the player is running, attacking or jumping, so an
         // idle player costs nothing per frame.
-        bool flag = (PlayController.Instance.ObState == ObjectState.Run || PlayController.Instance.ObState == ObjectState.Attack || PlayController.Instance.ObState == ObjectState.Jump);
-        if (!flag)
+        if (!(PlayController.Instance.ObState == ObjectState.Run || PlayController.Instance.ObState == ObjectState.Attack || PlayController.Instance.ObState == ObjectState.Jump))
         {
             return;
         }
         this.UpdatePlayerPos();
         UILabel position = this._mapPos;
         object[] x = new object[] { "(", null, null, null, null, null, null };
-        Vector3 vector3 = PlayController.Instance.transform.position;
-        x[1] = vector3.x.ToString("F1");
+        x[1] = PlayController.Instance.transform.position.x.ToString("F1");
         x[2] = ",";
-        Vector3 vector31 = PlayController.Instance.transform.position;
-        x[3] = vector31.z.ToString("F1");
+        x[3] = PlayController.Instance.transform.position.z.ToString("F1");
         x[4] = ")";
         position.text = string.Concat(x);
     }
@@ -397,13 +393,13 @@ public class mapPanel : PadBase
         }
         // The hit point is converted from panel space back to map units by dividing by Scale,
         // which is the reverse of how markers are placed.
-        Vector3 vector3 = go.transform.InverseTransformPoint(UICamera.lastHit.point) / this.Scale;
-        if (!MapManager.Instance.IsWalkAble((int)vector3.x, (int)vector3.y, false))
+        Vector3 hitPoint = go.transform.InverseTransformPoint(UICamera.lastHit.point) / this.Scale;
+        if (!MapManager.Instance.IsWalkAble((int)hitPoint.x, (int)hitPoint.y, false))
         {
             return;
         }
         PlayController.Instance.components.aiMgr.stop();
-        Cross.Variant variant = APP.createGroup(new object[] { "x", vector3.x, "y", vector3.y, "showmount", true });
+        Cross.Variant variant = APP.createGroup(new object[] { "x", hitPoint.x, "y", hitPoint.y, "showmount", true });
         AIActMoveTo aIActMoveTo = new AIActMoveTo(variant);
         PlayController.Instance.components.aiMgr.doAct(aIActMoveTo);
     }
@@ -450,10 +446,8 @@ public class mapPanel : PadBase
         {
             Transform transforms = this.mapPlayer.transform;
             Vector3 position = PlayController.Instance.transform.position;
-            float single = position.x;
-            Vector3 vector3 = PlayController.Instance.transform.position;
             // World x/z is mapped to minimap x/y. Height is dropped.
-            transforms.localPosition = (new Vector3(single, vector3.z, 0f)) * this.Scale;
+            transforms.localPosition = (new Vector3(position.x, PlayController.Instance.transform.position.z, 0f)) * this.Scale;
         }
     }
 
@@ -569,40 +563,40 @@ public class mapPanel : PadBase
         }
         for (int i = 0; i < worldMapByCamp.Count; i++)
         {
-            GameObject gameObject = NGUITools.AddChild(this.lineparent.gameObject, this.linetemplate.gameObject);
-            mapLine component = gameObject.GetComponent<mapLine>();
-            component.index = i;
-            component._data = worldMapByCamp[i];
-            component.btnlabel.text = SystemManager.database.GetLanguagePark("mappanel", "mappanelbtnlab");
-            component.name.text = SystemManager.database.GetLanguagePark("mapName", (string)worldMapByCamp[i]["mapid"]);
+            GameObject lineObject = NGUITools.AddChild(this.lineparent.gameObject, this.linetemplate.gameObject);
+            mapLine mapLineItem = lineObject.GetComponent<mapLine>();
+            mapLineItem.index = i;
+            mapLineItem._data = worldMapByCamp[i];
+            mapLineItem.btnlabel.text = SystemManager.database.GetLanguagePark("mappanel", "mappanelbtnlab");
+            mapLineItem.name.text = SystemManager.database.GetLanguagePark("mapName", (string)worldMapByCamp[i]["mapid"]);
             if (i % 2 == 0)
             {
-                component.background.alpha = 0.4f;
+                mapLineItem.background.alpha = 0.4f;
             }
             else
             {
-                component.background.alpha = 0.2f;
+                mapLineItem.background.alpha = 0.2f;
             }
             if (worldMapByCamp[i].ContainsKey("group"))
             {
-                string str = string.Empty;
+                string campSprite = string.Empty;
                 if ((int)worldMapByCamp[i]["group"] == 0)
                 {
-                    str = "中立";
+                    campSprite = "中立";
                 }
                 else if ((int)worldMapByCamp[i]["group"] == 1)
                 {
-                    str = "正";
+                    campSprite = "正";
                 }
                 else if ((int)worldMapByCamp[i]["group"] == 2)
                 {
-                    str = "邪";
+                    campSprite = "邪";
                 }
-                component.camp.spriteName = str;
+                mapLineItem.camp.spriteName = campSprite;
             }
             else
             {
-                component.noGroup.text = SystemManager.database.GetLanguagePark("mapGroup", "noGroup");
+                mapLineItem.noGroup.text = SystemManager.database.GetLanguagePark("mapGroup", "noGroup");
             }
             // The level is only shown when both carrlvl and lvl are present. With carrlvl alone
             // the level text is left unchanged. Without carrlvl, lvl is assumed to be present.
@@ -611,14 +605,14 @@ public class mapPanel : PadBase
                 if (worldMapByCamp[i].ContainsKey("lvl"))
                 {
                     string[] languagePark = new string[] { SystemManager.database.GetLanguagePark("transfer", string.Concat("transfar_", (string)worldMapByCamp[i]["carrlvl"])), DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), new string[] { (string)worldMapByCamp[i]["lvl"] }) };
-                    component.level.text = string.Concat(languagePark);
+                    mapLineItem.level.text = string.Concat(languagePark);
                 }
             }
             else
             {
-                component.level.text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), new string[] { (string)worldMapByCamp[i]["lvl"] });
+                mapLineItem.level.text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), new string[] { (string)worldMapByCamp[i]["lvl"] });
             }
-            NGUITools.SetActive(component.gameObject, true);
+            NGUITools.SetActive(mapLineItem.gameObject, true);
         }
         this.lineparent.transform.GetComponent<UITable>().repositionNow = true;
     }
