@@ -26,50 +26,50 @@ public class UIToolBuffTip : MonoBehaviour
     public string StartShowDatas(msg_state_par _data)
     {
         _timestr = String.Empty;
-        String str = String.Empty;
+        String tipText = String.Empty;
         if (_data.petSkillId > 0)
         {
-            str += SystemManager.database.GetLanguagePark("buffStateName", "state_" + _data.petSkillId) + "\n";
+            tipText += SystemManager.database.GetLanguagePark("buffStateName", "state_" + _data.petSkillId) + "\n";
             for (int j = 0; j < _data.desc.Count; j++)
             {
-                str += _data.desc[j]._str + "\n";
-                return str;
+                tipText += _data.desc[j]._str + "\n";
+                return tipText;
             }
         }
         else
         {
-            return str = _openbuff(_data);
+            return tipText = _openbuff(_data);
         }
 
         gameObject.SetActive(false);
 
-        return str;
+        return tipText;
     }
 
     /// <summary>
-    /// flag false only hides the tooltip. _timestr is cleared first so a countdown from the
+    /// show false only hides the tooltip. _timestr is cleared first so a countdown from the
     /// previous buff stops unless _openbuff sets it again.
     /// </summary>
-    public void ShowData(bool flag, msg_state_par _data,Transform _pos)
+    public void ShowData(bool show, msg_state_par _data,Transform _pos)
     {
-        if (flag)
+        if (show)
         {
             _timestr = String.Empty;
             pos.position = _pos.position;
-            String str = String.Empty;
+            String tipText = String.Empty;
             if (_data.petSkillId > 0)
             {
-                str += SystemManager.database.GetLanguagePark("buffStateName", "state_" + _data.petSkillId) + "\n";
+                tipText += SystemManager.database.GetLanguagePark("buffStateName", "state_" + _data.petSkillId) + "\n";
                 for (int j = 0; j < _data.desc.Count; j++)
                 {
-                    str += _data.desc[j]._str + "\n";
+                    tipText += _data.desc[j]._str + "\n";
                 }
             }
             else
             {
-                str = _openbuff(_data);
+                tipText = _openbuff(_data);
             }
-            BuffStr.text = str;
+            BuffStr.text = tipText;
 
             gameObject.SetActive(true);
         }
@@ -85,16 +85,16 @@ public class UIToolBuffTip : MonoBehaviour
     /// </summary>
     private string _openbuff(msg_state_par data)
     {
-        String str = String.Empty;
+        String tipText = String.Empty;
         if (data.bless)
         {
             cfg_skill_bstate _cfg = CfgDatabase.svrSkillConfig.get_bless_data((int)data.id);
             if (_cfg != null)
             {
-                str = UIUtility.GetHtmlText("UITileBuff", "buffTip");
-                str = DebugTrace.Printf(str, SystemManager.database.GetLanguagePark("buffStateName", (_cfg.name)));
+                tipText = UIUtility.GetHtmlText("UITileBuff", "buffTip");
+                tipText = DebugTrace.Printf(tipText, SystemManager.database.GetLanguagePark("buffStateName", (_cfg.name)));
                 string desc = UIUtility.GetBlessDesc(data);
-                str += desc;
+                tipText += desc;
                 float timeEnd = data.end_tm;
                 _endtime = timeEnd;
                 // cur_server_tm is divided by 1000 here to compare it with end_tm as seconds; only
@@ -106,7 +106,7 @@ public class UIToolBuffTip : MonoBehaviour
                     string dayStr = SystemManager.database.GetLanguagePark("tool_tip", "t_day");
                     string durationText = SystemManager.database.GetLanguagePark("UITileBuff", "duration");
                     string time = DebugTrace.Printf(dayStr, day.ToString());
-                    str += durationText + "[9cb3ff]" + time + "\n";
+                    tipText += durationText + "[9cb3ff]" + time + "\n";
                 }
                 else
                 {
@@ -115,8 +115,8 @@ public class UIToolBuffTip : MonoBehaviour
                     // Update can rebuild the line each frame. The uint cast assumes end_tm has not
                     // passed yet.
                     string durationTime = UIUtility.get_time((uint)(timeEnd - (NetSocket.Connection.cur_server_tm / 1000)), true, true);
-                    _timestr = str;
-                    str += durationText + "[9cb3ff]" + durationTime + "\n";
+                    _timestr = tipText;
+                    tipText += durationText + "[9cb3ff]" + durationTime + "\n";
                 }
             }
         }
@@ -125,14 +125,14 @@ public class UIToolBuffTip : MonoBehaviour
             uint stateId = data.id;
             var state_desc = CfgDatabase.svrSkillConfig.get_state_desc((int)data.id);
             int i = 0;
-            str = UIUtility.GetHtmlText("UITileBuff", "buffTip");
-            str = DebugTrace.Printf(str, SystemManager.database.GetLanguagePark("buffStateName", (state_desc.name)));
+            tipText = UIUtility.GetHtmlText("UITileBuff", "buffTip");
+            tipText = DebugTrace.Printf(tipText, SystemManager.database.GetLanguagePark("buffStateName", (state_desc.name)));
             List<cfg_skill_s_states> statelist = state_desc.s_states;
             for (i = 0; i < statelist.Count; i++)
             {
                 cfg_skill_s_states t = statelist[i];
                 var content = UIUtility.GetHtmlText("UITileBuff", "stateStr");
-                str += DebugTrace.Printf(content, get_s_state_str(t));
+                tipText += DebugTrace.Printf(content, get_s_state_str(t));
             }
             // This branch uses the millisecond server clock, so the difference is divided by 1000
             // and floored. For example a 12,400 ms gap shows as 12. The state's end_tm is the
@@ -143,17 +143,17 @@ public class UIToolBuffTip : MonoBehaviour
             string time = DebugTrace.Printf(durationTime, Mathf.Abs(fromPresentTime).ToString());
             // The two templates are joined first and then formatted together, filling their
             // placeholders with time and strDesc in that order.
-            str += UIUtility.GetHtmlText("UITileBuff","stateTime")+ UIUtility.GetHtmlText("UITileBuff","stateDesc");
+            tipText += UIUtility.GetHtmlText("UITileBuff","stateTime")+ UIUtility.GetHtmlText("UITileBuff","stateDesc");
             string strDesc =UIUtility.GetHtmlText("UITileBuff","state_desc_" + stateId);
-            str = DebugTrace.Printf(str, time, strDesc);
+            tipText = DebugTrace.Printf(tipText, time, strDesc);
         }
 
         // State 425 alone gets one more language line appended, keyed by its id.
         if (data.id == 425)
         {
-            str += SystemManager.database.GetLanguagePark("UITileBuff", data.id.ToString());
+            tipText += SystemManager.database.GetLanguagePark("UITileBuff", data.id.ToString());
         }
-        return str;
+        return tipText;
     }
 
     public void Update()
@@ -177,52 +177,52 @@ public class UIToolBuffTip : MonoBehaviour
     {
         int val = 0;
         int state = 0;
-        string str = "";
-        string str1 = SystemManager.database.GetLanguagePark("UITileBuff", "cantMove");
-        string str2 = SystemManager.database.GetLanguagePark("UITileBuff", "cantAttack");
-        string str3 = SystemManager.database.GetLanguagePark("UITileBuff", "cantSkills");
-        string str4 = SystemManager.database.GetLanguagePark("UITileBuff", "cantUseItems");
-        string str5 = SystemManager.database.GetLanguagePark("UITileBuff", "recoveryStrengthPerSecond");
-        string str6 = SystemManager.database.GetLanguagePark("UITileBuff", "recoveryPowerPerSecond");
-        string str7 = SystemManager.database.GetLanguagePark("UITileBuff", "immunityMagic");
-        string str8 = SystemManager.database.GetLanguagePark("UITileBuff", "immunityPhysic");
-        string str9 = SystemManager.database.GetLanguagePark("UITileBuff", "hurtTransform");
+        string stateText = "";
+        string cantMove = SystemManager.database.GetLanguagePark("UITileBuff", "cantMove");
+        string cantAttack = SystemManager.database.GetLanguagePark("UITileBuff", "cantAttack");
+        string cantSkills = SystemManager.database.GetLanguagePark("UITileBuff", "cantSkills");
+        string cantUseItems = SystemManager.database.GetLanguagePark("UITileBuff", "cantUseItems");
+        string strengthRegen = SystemManager.database.GetLanguagePark("UITileBuff", "recoveryStrengthPerSecond");
+        string powerRegen = SystemManager.database.GetLanguagePark("UITileBuff", "recoveryPowerPerSecond");
+        string immunityMagic = SystemManager.database.GetLanguagePark("UITileBuff", "immunityMagic");
+        string immunityPhysic = SystemManager.database.GetLanguagePark("UITileBuff", "immunityPhysic");
+        string hurtTransform = SystemManager.database.GetLanguagePark("UITileBuff", "hurtTransform");
         if ((state & 1) == 1)
         {
-            str = str1;
+            stateText = cantMove;
         }
         else if ((state & 2) == 2)
         {
-            str = str2;
+            stateText = cantAttack;
         }
         else if ((state & 4) == 4)
         {
-            str = str3;
+            stateText = cantSkills;
         }
         else if ((state & 8) == 8)
         {
-            str = str4;
+            stateText = cantUseItems;
         }
         else if ((state & 256) == 256)
         {
-            str = str5 + val;
+            stateText = strengthRegen + val;
         }
         else if ((state & 512) == 512)
         {
-            str = str6 + val;
+            stateText = powerRegen + val;
         }
         else if ((state & 1024) == 1024)
         {
-            str = str7;
+            stateText = immunityMagic;
         }
         else if ((state & 2048) == 2048)
         {
-            str = str8;
+            stateText = immunityPhysic;
         }
         else if ((state & 4096) == 4096)
         {
-            str = str9;
+            stateText = hurtTransform;
         }
-        return str;
+        return stateText;
     }
  }
