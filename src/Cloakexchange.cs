@@ -62,10 +62,10 @@ public class Cloakexchange : MonoBehaviour
             firstColor = UIUtility.GetItemColorbyQual(first.GetInt("qual"), false);
             secondColor = UIUtility.GetItemColorbyQual(second.GetInt("qual"), false);
             firstId = cost.itmid;
-            int num = PlayerManager.bagPacks.GetItemCount(firstId);
+            int ownedCount = PlayerManager.bagPacks.GetItemCount(firstId);
             // Number of crafts the bag can pay for. Example: 7 owned at a cost of 3 gives 2. A
             // result of 0 is raised to 1, so the dialog always offers at least one.
-            _curComposeMaxNum = num / cost.cnt;
+            _curComposeMaxNum = ownedCount / cost.cnt;
             if (_curComposeMaxNum == 0)
             {
                 _curComposeMaxNum = 1;
@@ -89,12 +89,12 @@ public class Cloakexchange : MonoBehaviour
             firstName = SystemManager.database.GetLanguagePark("itemname", firstId.ToString());
             firstColor = UIUtility.GetItemColorbyQual(first.GetInt("qual"), false);
 
-            int num = PlayerManager.characterInfo.lotexpt;
+            int pointBalance = PlayerManager.characterInfo.lotexpt;
 
             _curComposeNum = 1;
             // Example: a lotexpt balance of 250 with a price of 100 gives 2. A price of 0 in data
             // would throw on the divide.
-            _curComposeMaxNum = num / data["lotexpt"]._int;
+            _curComposeMaxNum = pointBalance / data["lotexpt"]._int;
             if (_curComposeMaxNum == 0)
             {
                 _curComposeMaxNum = 1;
@@ -117,10 +117,10 @@ public class Cloakexchange : MonoBehaviour
             firstName = SystemManager.database.GetLanguagePark("itemname", firstId.ToString());
             firstColor = UIUtility.GetItemColorbyQual(first.GetInt("qual"), false);
 
-            int num = PlayerManager.characterInfo.tmgxpt;
+            int pointBalance = PlayerManager.characterInfo.tmgxpt;
 
             _curComposeNum = 1;
-            _curComposeMaxNum = num / data["tmgx_pt"]._int;
+            _curComposeMaxNum = pointBalance / data["tmgx_pt"]._int;
             if (_curComposeMaxNum == 0)
             {
                 _curComposeMaxNum = 1;
@@ -147,8 +147,8 @@ public class Cloakexchange : MonoBehaviour
             firstColor = UIUtility.GetItemColorbyQual(first.GetInt("qual"), false);
             secondColor = UIUtility.GetItemColorbyQual(second.GetInt("qual"), false);
             firstId = cost.itmid;
-            int num = PlayerManager.bagPacks.GetItemCount(firstId);
-            _curComposeMaxNum = num / cost.cnt;
+            int ownedCount = PlayerManager.bagPacks.GetItemCount(firstId);
+            _curComposeMaxNum = ownedCount / cost.cnt;
             if (_curComposeMaxNum == 0)
             {
                 _curComposeMaxNum = 1;
@@ -172,7 +172,7 @@ public class Cloakexchange : MonoBehaviour
             secondName = SystemManager.database.GetLanguagePark("itemname", data["itemid"]._str);
             firstColor = string.Empty;
             secondColor = UIUtility.GetItemColorbyQual(second.GetInt("qual"), false);
-            int num = PlayerManager.characterInfo.dmispt;
+            int pointBalance = PlayerManager.characterInfo.dmispt;
 
             cfg_general_dmispt_itm_conf conf = CfgDatabase.svrGeneralConfig.GetActiveShopConf((int)data["itemid"]);
 
@@ -184,7 +184,7 @@ public class Cloakexchange : MonoBehaviour
             
             // The point price comes from the active shop config, not from data, and firstColor
             // stays empty in the description.
-            _curComposeMaxNum = num / tmgxpt;
+            _curComposeMaxNum = pointBalance / tmgxpt;
             if (_curComposeMaxNum == 0)
             {
                 _curComposeMaxNum = 1;
@@ -262,12 +262,12 @@ public class Cloakexchange : MonoBehaviour
         // The typed value is capped at the max but not at 1. A value of 0 or less reaches SendMSG,
         // and the ">= 1" checks there then send nothing. Non-numeric text throws in
         // Convert.ToInt32.
-        int num = Convert.ToInt32(ItemCnt.value);
-        if (num > _curComposeMaxNum)
+        int typedCount = Convert.ToInt32(ItemCnt.value);
+        if (typedCount > _curComposeMaxNum)
         {
-            num = _curComposeMaxNum;
+            typedCount = _curComposeMaxNum;
         }
-        _curComposeNum = num;
+        _curComposeNum = typedCount;
         _setNum(_curComposeNum);
         SendMSG();
         GameManager.audioManager.PlayAndCacheSoundWithName("jm_ty_1");
