@@ -206,7 +206,7 @@ public class PlayerShopPanel : PadBase
     {
         if (inputSeach != null && inputSeach.value.Length > 0)
         {
-            List<string> list = new List<string>();
+            List<string> itemNames = new List<string>();
             List<cfg_var_base> listConfig = CfgDatabase.svrItemConfig.getAllItemData();
             for (int i = 0; i < listConfig.Count; i++)
             {
@@ -214,13 +214,13 @@ public class PlayerShopPanel : PadBase
                 string value = vb_conf.GetStr("name");
                 if (value.IndexOf(inputSeach.value) == 0)
                 {
-                    list.Add(value);
+                    itemNames.Add(value);
                 }
             }
-            if (list.Count > 0)
+            if (itemNames.Count > 0)
             {
                 pouplist.Show();
-                pouplist.items = list;
+                pouplist.items = itemNames;
             }
         }
     }
@@ -309,9 +309,9 @@ public class PlayerShopPanel : PadBase
     private void InitPanelConfig()
     {
         //筛选行列表
-        int num = CfgDatabase.clientGeneralConfig.GetCommonConfInt("cmbExatt");
+        int exattCount = CfgDatabase.clientGeneralConfig.GetCommonConfInt("cmbExatt");
         string strList = SystemManager.database.GetLanguagePark("market", "exatttile");
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < exattCount; i++)
         {
             if (i == 0)
                 strAllQual = UIUtility.GetItemColorbyQual(i) + SystemManager.database.GetLanguagePark("market", "exatt" + i) + " [-]";
@@ -693,8 +693,8 @@ public class PlayerShopPanel : PadBase
     /// </summary>
     public void OnClickBtnSearch()
     {
-        string str = inputSearch.value;
-        if (str == string.Empty)
+        string searchText = inputSearch.value;
+        if (searchText == string.Empty)
         {
             return;
         }
@@ -706,9 +706,9 @@ public class PlayerShopPanel : PadBase
         msg.qual = qual;
         msg.up_odr = up_odr;
         msg.up_total = up_total;
-        if (GameDataManager.marketData.selectAll(msg, str) != null)
+        if (GameDataManager.marketData.selectAll(msg, searchText) != null)
         {
-            msg = GameDataManager.marketData.selectAll(msg, str);
+            msg = GameDataManager.marketData.selectAll(msg, searchText);
             currtpids = msg.tpids;
             get_ply_auc_list(msg);
             GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1");
@@ -1327,8 +1327,8 @@ public class PlayerShopPanel : PadBase
         inputSaleNum.value = "0";
         inputSalePrice.value = "0";
         labSaleAllPrice.text = "0";
-        string str = SystemManager.database.GetLanguagePark("stallPrompt", "promptstalls") + "\n" + SystemManager.database.GetLanguagePark("lan_panel", "plshop4");
-        labSaleRemark.text = DebugTrace.Printf(str, labSaleAllPrice.text);
+        string remarkFormat = SystemManager.database.GetLanguagePark("stallPrompt", "promptstalls") + "\n" + SystemManager.database.GetLanguagePark("lan_panel", "plshop4");
+        labSaleRemark.text = DebugTrace.Printf(remarkFormat, labSaleAllPrice.text);
     }
     int saleMaxPrice = 1;
     public void OnClickMax()
@@ -1492,8 +1492,8 @@ public class PlayerShopPanel : PadBase
             }
         }
         clearBtn.SetActive(true);
-        string str = SystemManager.database.GetLanguagePark("stallPrompt", "promptstalls") + "\n" + SystemManager.database.GetLanguagePark("lan_panel", "plshop4");
-        labSaleRemark.text = DebugTrace.Printf(str, labSaleAllPrice.text);
+        string remarkFormat = SystemManager.database.GetLanguagePark("stallPrompt", "promptstalls") + "\n" + SystemManager.database.GetLanguagePark("lan_panel", "plshop4");
+        labSaleRemark.text = DebugTrace.Printf(remarkFormat, labSaleAllPrice.text);
 
 
     }
@@ -1511,17 +1511,17 @@ public class PlayerShopPanel : PadBase
             return;
         }
         // Add and subtract keep the quantity between 1 and the stack count.
-        int num = Convert.ToInt32(inputSaleNum.value);
-        num++;
-        if (num <= 0)
+        int saleCount = Convert.ToInt32(inputSaleNum.value);
+        saleCount++;
+        if (saleCount <= 0)
         {
-            num = 1;
+            saleCount = 1;
         }
-        else if (num > currentSaleBagitem.info.cnt)
+        else if (saleCount > currentSaleBagitem.info.cnt)
         {
-            num = (int)currentSaleBagitem.info.cnt;
+            saleCount = (int)currentSaleBagitem.info.cnt;
         }
-        inputSaleNum.value = num.ToString();
+        inputSaleNum.value = saleCount.ToString();
     }
     public void OnPress_Add(bool isPressed)
     {
@@ -1557,18 +1557,18 @@ public class PlayerShopPanel : PadBase
         {
             return;
         }
-        int num = Convert.ToInt32(inputSaleNum.value);
-        num--;
+        int saleCount = Convert.ToInt32(inputSaleNum.value);
+        saleCount--;
 
-        if (num <= 0)
+        if (saleCount <= 0)
         {
-            num = 1;
+            saleCount = 1;
         }
-        else if (num > currentSaleBagitem.info.cnt)
+        else if (saleCount > currentSaleBagitem.info.cnt)
         {
-            num = (int)currentSaleBagitem.info.cnt;
+            saleCount = (int)currentSaleBagitem.info.cnt;
         }
-        inputSaleNum.value = num.ToString();
+        inputSaleNum.value = saleCount.ToString();
     }
     /// <summary>
     /// 点击交易物品价格加按钮
@@ -1621,8 +1621,8 @@ public class PlayerShopPanel : PadBase
     {
         // The total is unit price times quantity. For example, 25 times 4 shows 100.
         labSaleAllPrice.text = (Convert.ToInt32(inputSalePrice.value) * Convert.ToInt32(inputSaleNum.value)).ToString();
-        string str = SystemManager.database.GetLanguagePark("stallPrompt", "promptstalls") + "\n" + SystemManager.database.GetLanguagePark("lan_panel", "plshop4");
-        labSaleRemark.text = DebugTrace.Printf(str, labSaleAllPrice.text);
+        string remarkFormat = SystemManager.database.GetLanguagePark("stallPrompt", "promptstalls") + "\n" + SystemManager.database.GetLanguagePark("lan_panel", "plshop4");
+        labSaleRemark.text = DebugTrace.Printf(remarkFormat, labSaleAllPrice.text);
     }
     /// <summary>
     /// 改变个数后赋值
@@ -1633,22 +1633,22 @@ public class PlayerShopPanel : PadBase
         {
             return;
         }
-        int num = 1;
+        int saleCount = 1;
         // Input that cannot be parsed becomes 1 and is then clamped to 1 and the stack count. The
         // total is then recalculated.
-        if (!int.TryParse(inputSaleNum.value, out num))
+        if (!int.TryParse(inputSaleNum.value, out saleCount))
         {
-            num = 1;
+            saleCount = 1;
         }
-        if (num <= 0)
+        if (saleCount <= 0)
         {
-            num = 1;
+            saleCount = 1;
         }
-        else if (num > currentSaleBagitem.info.cnt)
+        else if (saleCount > currentSaleBagitem.info.cnt)
         {
-            num = (int)currentSaleBagitem.info.cnt;
+            saleCount = (int)currentSaleBagitem.info.cnt;
         }
-        inputSaleNum.value = num.ToString();
+        inputSaleNum.value = saleCount.ToString();
         UpdateSaleAllPrice();
     }
     /// <summary>
