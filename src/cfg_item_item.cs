@@ -203,10 +203,10 @@ public class cfg_item_item : cfg_var_base
 				dictionary.Add("tp", 45);
 				cfg_item_item.intKeyIndex = dictionary;
 			}
-			int num;
-			if (cfg_item_item.intKeyIndex.TryGetValue(key, out num))
+			int keyIndex;
+			if (cfg_item_item.intKeyIndex.TryGetValue(key, out keyIndex))
 			{
-				switch (num)
+				switch (keyIndex)
 				{
 				case 0:
 					return this.type;
@@ -330,10 +330,10 @@ public class cfg_item_item : cfg_var_base
 				dictionary.Add("name", 3);
 				cfg_item_item.strKeyIndex = dictionary;
 			}
-			int num;
-			if (cfg_item_item.strKeyIndex.TryGetValue(key, out num))
+			int keyIndex;
+			if (cfg_item_item.strKeyIndex.TryGetValue(key, out keyIndex))
 			{
-				switch (num)
+				switch (keyIndex)
 				{
 				case 0:
 					return this.itemname;
@@ -371,9 +371,9 @@ public class cfg_item_item : cfg_var_base
 				dictionary.Add("source", 0);
 				cfg_item_item.intListKeyIndex = dictionary;
 			}
-			int num;
-			// The num == 0 test is needed because this index holds a single key.
-			if (cfg_item_item.intListKeyIndex.TryGetValue(key, out num) && num == 0)
+			int keyIndex;
+			// The keyIndex == 0 test is needed because this index holds a single key.
+			if (cfg_item_item.intListKeyIndex.TryGetValue(key, out keyIndex) && keyIndex == 0)
 			{
 				return this.source;
 			}
@@ -453,10 +453,10 @@ public class cfg_item_item : cfg_var_base
 				dictionary.Add("tp", 52);
 				cfg_item_item.memberKeyIndex = dictionary;
 			}
-			int num;
-			if (cfg_item_item.memberKeyIndex.TryGetValue(key, out num))
+			int keyIndex;
+			if (cfg_item_item.memberKeyIndex.TryGetValue(key, out keyIndex))
 			{
-				switch (num)
+				switch (keyIndex)
 				{
 				case 0:
 					// The set/unset rule lives entirely in cfg_root_base.ContainsValue, with an
@@ -648,10 +648,10 @@ public class cfg_item_item : cfg_var_base
 				dictionary.Add("tp", 52);
 				cfg_item_item.objKeyIndex = dictionary;
 			}
-			int num;
-			if (cfg_item_item.objKeyIndex.TryGetValue(key, out num))
+			int keyIndex;
+			if (cfg_item_item.objKeyIndex.TryGetValue(key, out keyIndex))
 			{
-				switch (num)
+				switch (keyIndex)
 				{
 				case 0:
 					return this.type;
@@ -776,220 +776,220 @@ public class cfg_item_item : cfg_var_base
 			return cfg_item_item.__Hotfix0_GetAllMemberNames(this);
 		}
 		// Each call builds a new list, so callers may change it freely.
-		List<string> list = new List<string>();
+		List<string> names = new List<string>();
 		if (this.ContainsKey("type"))
 		{
-			list.Add("type");
+			names.Add("type");
 		}
 		if (this.ContainsKey("mul"))
 		{
-			list.Add("mul");
+			names.Add("mul");
 		}
 		if (this.ContainsKey("id"))
 		{
-			list.Add("id");
+			names.Add("id");
 		}
 		if (this.ContainsKey("itemname"))
 		{
-			list.Add("itemname");
+			names.Add("itemname");
 		}
 		if (this.ContainsKey("sellprice"))
 		{
-			list.Add("sellprice");
+			names.Add("sellprice");
 		}
 		if (this.ContainsKey("wlog"))
 		{
-			list.Add("wlog");
+			names.Add("wlog");
 		}
 		if (this.ContainsKey("spritename"))
 		{
-			list.Add("spritename");
+			names.Add("spritename");
 		}
 		if (this.ContainsKey("yb"))
 		{
-			list.Add("yb");
+			names.Add("yb");
 		}
 		if (this.ContainsKey("cate"))
 		{
-			list.Add("cate");
+			names.Add("cate");
 		}
 		if (this.ContainsKey("atlas"))
 		{
-			list.Add("atlas");
+			names.Add("atlas");
 		}
 		if (this.ContainsKey("desc"))
 		{
-			list.Add("desc");
+			names.Add("desc");
 		}
 		if (this.ContainsKey("qual"))
 		{
-			list.Add("qual");
+			names.Add("qual");
 		}
 		if (this.ContainsKey("attchk"))
 		{
-			list.Add("attchk");
+			names.Add("attchk");
 		}
 		if (this.ContainsKey("sellable"))
 		{
-			list.Add("sellable");
+			names.Add("sellable");
 		}
 		if (this.ContainsKey("broadcast"))
 		{
-			list.Add("broadcast");
+			names.Add("broadcast");
 		}
 		if (this.ContainsKey("sex"))
 		{
-			list.Add("sex");
+			names.Add("sex");
 		}
 		if (this.ContainsKey("star"))
 		{
-			list.Add("star");
+			names.Add("star");
 		}
 		if (this.ContainsKey("modelid"))
 		{
-			list.Add("modelid");
+			names.Add("modelid");
 		}
 		if (this.ContainsKey("needModel"))
 		{
-			list.Add("needModel");
+			names.Add("needModel");
 		}
 		if (this.ContainsKey("limit_max"))
 		{
-			list.Add("limit_max");
+			names.Add("limit_max");
 		}
 		if (this.ContainsKey("limit_min"))
 		{
-			list.Add("limit_min");
+			names.Add("limit_min");
 		}
 		if (this.ContainsKey("limit_max_price"))
 		{
-			list.Add("limit_max_price");
+			names.Add("limit_max_price");
 		}
 		if (this.ContainsKey("limit_price"))
 		{
-			list.Add("limit_price");
+			names.Add("limit_price");
 		}
 		if (this.ContainsKey("resolve"))
 		{
-			list.Add("resolve");
+			names.Add("resolve");
 		}
 		if (this.ContainsKey("job"))
 		{
-			list.Add("job");
+			names.Add("job");
 		}
 		if (this.ContainsKey("suipian"))
 		{
-			list.Add("suipian");
+			names.Add("suipian");
 		}
 		if (this.ContainsKey("trans"))
 		{
-			list.Add("trans");
+			names.Add("trans");
 		}
 		if (this.ContainsKey("bind"))
 		{
-			list.Add("bind");
+			names.Add("bind");
 		}
 		if (this.ContainsKey("gold"))
 		{
-			list.Add("gold");
+			names.Add("gold");
 		}
 		if (this.ContainsKey("live"))
 		{
-			list.Add("live");
+			names.Add("live");
 		}
 		if (this.ContainsKey("source"))
 		{
-			list.Add("source");
+			names.Add("source");
 		}
 		if (this.ContainsKey("crtclan"))
 		{
-			list.Add("crtclan");
+			names.Add("crtclan");
 		}
 		if (this.ContainsKey("cclanl"))
 		{
-			list.Add("cclanl");
+			names.Add("cclanl");
 		}
 		if (this.ContainsKey("clan_yba"))
 		{
-			list.Add("clan_yba");
+			names.Add("clan_yba");
 		}
 		if (this.ContainsKey("btncomp"))
 		{
-			list.Add("btncomp");
+			names.Add("btncomp");
 		}
 		if (this.ContainsKey("composetype"))
 		{
-			list.Add("composetype");
+			names.Add("composetype");
 		}
 		if (this.ContainsKey("item_type"))
 		{
-			list.Add("item_type");
+			names.Add("item_type");
 		}
 		if (this.ContainsKey("addmatesweetpt"))
 		{
-			list.Add("addmatesweetpt");
+			names.Add("addmatesweetpt");
 		}
 		if (this.ContainsKey("ignoremate"))
 		{
-			list.Add("ignoremate");
+			names.Add("ignoremate");
 		}
 		if (this.ContainsKey("addsweetpt"))
 		{
-			list.Add("addsweetpt");
+			names.Add("addsweetpt");
 		}
 		if (this.ContainsKey("sweeteff"))
 		{
-			list.Add("sweeteff");
+			names.Add("sweeteff");
 		}
 		if (this.ContainsKey("dropable"))
 		{
-			list.Add("dropable");
+			names.Add("dropable");
 		}
 		if (this.ContainsKey("count"))
 		{
-			list.Add("count");
+			names.Add("count");
 		}
 		if (this.ContainsKey("shield_pt"))
 		{
-			list.Add("shield_pt");
+			names.Add("shield_pt");
 		}
 		if (this.ContainsKey("expend"))
 		{
-			list.Add("expend");
+			names.Add("expend");
 		}
 		if (this.ContainsKey("iron_shield_pt"))
 		{
-			list.Add("iron_shield_pt");
+			names.Add("iron_shield_pt");
 		}
 		if (this.ContainsKey("bndyb"))
 		{
-			list.Add("bndyb");
+			names.Add("bndyb");
 		}
 		if (this.ContainsKey("marrylvl"))
 		{
-			list.Add("marrylvl");
+			names.Add("marrylvl");
 		}
 		if (this.ContainsKey("lv"))
 		{
-			list.Add("lv");
+			names.Add("lv");
 		}
 		if (this.ContainsKey("rnkv"))
 		{
-			list.Add("rnkv");
+			names.Add("rnkv");
 		}
 		if (this.ContainsKey("flvl_exp_double"))
 		{
-			list.Add("flvl_exp_double");
+			names.Add("flvl_exp_double");
 		}
 		if (this.ContainsKey("name"))
 		{
-			list.Add("name");
+			names.Add("name");
 		}
 		if (this.ContainsKey("tp"))
 		{
-			list.Add("tp");
+			names.Add("tp");
 		}
-		return list;
+		return names;
 	}
 	/// <summary>
 	/// Each entry pairs by position with GetAllMemberNames. A skipped field shifts every later
@@ -1001,220 +1001,220 @@ public class cfg_item_item : cfg_var_base
 		{
 			return cfg_item_item.__Hotfix0_GetAllMemberObjs(this);
 		}
-		List<object> list = new List<object>();
+		List<object> values = new List<object>();
 		if (this.ContainsKey("type"))
 		{
-			list.Add(this.type);
+			values.Add(this.type);
 		}
 		if (this.ContainsKey("mul"))
 		{
-			list.Add(this.mul);
+			values.Add(this.mul);
 		}
 		if (this.ContainsKey("id"))
 		{
-			list.Add(this.id);
+			values.Add(this.id);
 		}
 		if (this.ContainsKey("itemname"))
 		{
-			list.Add(this.itemname);
+			values.Add(this.itemname);
 		}
 		if (this.ContainsKey("sellprice"))
 		{
-			list.Add(this.sellprice);
+			values.Add(this.sellprice);
 		}
 		if (this.ContainsKey("wlog"))
 		{
-			list.Add(this.wlog);
+			values.Add(this.wlog);
 		}
 		if (this.ContainsKey("spritename"))
 		{
-			list.Add(this.spritename);
+			values.Add(this.spritename);
 		}
 		if (this.ContainsKey("yb"))
 		{
-			list.Add(this.yb);
+			values.Add(this.yb);
 		}
 		if (this.ContainsKey("cate"))
 		{
-			list.Add(this.cate);
+			values.Add(this.cate);
 		}
 		if (this.ContainsKey("atlas"))
 		{
-			list.Add(this.atlas);
+			values.Add(this.atlas);
 		}
 		if (this.ContainsKey("desc"))
 		{
-			list.Add(this.desc);
+			values.Add(this.desc);
 		}
 		if (this.ContainsKey("qual"))
 		{
-			list.Add(this.qual);
+			values.Add(this.qual);
 		}
 		if (this.ContainsKey("attchk"))
 		{
-			list.Add(this.attchk);
+			values.Add(this.attchk);
 		}
 		if (this.ContainsKey("sellable"))
 		{
-			list.Add(this.sellable);
+			values.Add(this.sellable);
 		}
 		if (this.ContainsKey("broadcast"))
 		{
-			list.Add(this.broadcast);
+			values.Add(this.broadcast);
 		}
 		if (this.ContainsKey("sex"))
 		{
-			list.Add(this.sex);
+			values.Add(this.sex);
 		}
 		if (this.ContainsKey("star"))
 		{
-			list.Add(this.star);
+			values.Add(this.star);
 		}
 		if (this.ContainsKey("modelid"))
 		{
-			list.Add(this.modelid);
+			values.Add(this.modelid);
 		}
 		if (this.ContainsKey("needModel"))
 		{
-			list.Add(this.needModel);
+			values.Add(this.needModel);
 		}
 		if (this.ContainsKey("limit_max"))
 		{
-			list.Add(this.limit_max);
+			values.Add(this.limit_max);
 		}
 		if (this.ContainsKey("limit_min"))
 		{
-			list.Add(this.limit_min);
+			values.Add(this.limit_min);
 		}
 		if (this.ContainsKey("limit_max_price"))
 		{
-			list.Add(this.limit_max_price);
+			values.Add(this.limit_max_price);
 		}
 		if (this.ContainsKey("limit_price"))
 		{
-			list.Add(this.limit_price);
+			values.Add(this.limit_price);
 		}
 		if (this.ContainsKey("resolve"))
 		{
-			list.Add(this.resolve);
+			values.Add(this.resolve);
 		}
 		if (this.ContainsKey("job"))
 		{
-			list.Add(this.job);
+			values.Add(this.job);
 		}
 		if (this.ContainsKey("suipian"))
 		{
-			list.Add(this.suipian);
+			values.Add(this.suipian);
 		}
 		if (this.ContainsKey("trans"))
 		{
-			list.Add(this.trans);
+			values.Add(this.trans);
 		}
 		if (this.ContainsKey("bind"))
 		{
-			list.Add(this.bind);
+			values.Add(this.bind);
 		}
 		if (this.ContainsKey("gold"))
 		{
-			list.Add(this.gold);
+			values.Add(this.gold);
 		}
 		if (this.ContainsKey("live"))
 		{
-			list.Add(this.live);
+			values.Add(this.live);
 		}
 		if (this.ContainsKey("source"))
 		{
-			list.Add(this.source);
+			values.Add(this.source);
 		}
 		if (this.ContainsKey("crtclan"))
 		{
-			list.Add(this.crtclan);
+			values.Add(this.crtclan);
 		}
 		if (this.ContainsKey("cclanl"))
 		{
-			list.Add(this.cclanl);
+			values.Add(this.cclanl);
 		}
 		if (this.ContainsKey("clan_yba"))
 		{
-			list.Add(this.clan_yba);
+			values.Add(this.clan_yba);
 		}
 		if (this.ContainsKey("btncomp"))
 		{
-			list.Add(this.btncomp);
+			values.Add(this.btncomp);
 		}
 		if (this.ContainsKey("composetype"))
 		{
-			list.Add(this.composetype);
+			values.Add(this.composetype);
 		}
 		if (this.ContainsKey("item_type"))
 		{
-			list.Add(this.item_type);
+			values.Add(this.item_type);
 		}
 		if (this.ContainsKey("addmatesweetpt"))
 		{
-			list.Add(this.addmatesweetpt);
+			values.Add(this.addmatesweetpt);
 		}
 		if (this.ContainsKey("ignoremate"))
 		{
-			list.Add(this.ignoremate);
+			values.Add(this.ignoremate);
 		}
 		if (this.ContainsKey("addsweetpt"))
 		{
-			list.Add(this.addsweetpt);
+			values.Add(this.addsweetpt);
 		}
 		if (this.ContainsKey("sweeteff"))
 		{
-			list.Add(this.sweeteff);
+			values.Add(this.sweeteff);
 		}
 		if (this.ContainsKey("dropable"))
 		{
-			list.Add(this.dropable);
+			values.Add(this.dropable);
 		}
 		if (this.ContainsKey("count"))
 		{
-			list.Add(this.count);
+			values.Add(this.count);
 		}
 		if (this.ContainsKey("shield_pt"))
 		{
-			list.Add(this.shield_pt);
+			values.Add(this.shield_pt);
 		}
 		if (this.ContainsKey("expend"))
 		{
-			list.Add(this.expend);
+			values.Add(this.expend);
 		}
 		if (this.ContainsKey("iron_shield_pt"))
 		{
-			list.Add(this.iron_shield_pt);
+			values.Add(this.iron_shield_pt);
 		}
 		if (this.ContainsKey("bndyb"))
 		{
-			list.Add(this.bndyb);
+			values.Add(this.bndyb);
 		}
 		if (this.ContainsKey("marrylvl"))
 		{
-			list.Add(this.marrylvl);
+			values.Add(this.marrylvl);
 		}
 		if (this.ContainsKey("lv"))
 		{
-			list.Add(this.lv);
+			values.Add(this.lv);
 		}
 		if (this.ContainsKey("rnkv"))
 		{
-			list.Add(this.rnkv);
+			values.Add(this.rnkv);
 		}
 		if (this.ContainsKey("flvl_exp_double"))
 		{
-			list.Add(this.flvl_exp_double);
+			values.Add(this.flvl_exp_double);
 		}
 		if (this.ContainsKey("name"))
 		{
-			list.Add(this.name);
+			values.Add(this.name);
 		}
 		if (this.ContainsKey("tp"))
 		{
-			list.Add(this.tp);
+			values.Add(this.tp);
 		}
-		return list;
+		return values;
 	}
 	/// <summary>
 	/// Without a hotfix delegate this always returns null, whatever the key.
@@ -1245,8 +1245,8 @@ public class cfg_item_item : cfg_var_base
 				dictionary.Add("attchk", 0);
 				cfg_item_item.attchkKeyIndex = dictionary;
 			}
-			int num;
-			if (cfg_item_item.attchkKeyIndex.TryGetValue(key, out num) && num == 0)
+			int keyIndex;
+			if (cfg_item_item.attchkKeyIndex.TryGetValue(key, out keyIndex) && keyIndex == 0)
 			{
 				return this.attchk;
 			}
