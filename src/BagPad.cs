@@ -821,15 +821,15 @@ public partial class BagPad : PadBase
         if (cardlvl != null)
         {
             cfg_general_att cardlvlatt = cardlvl.att[0];
-            string str1 = "";
+            string nowAttText = "";
             for (int i = 0; i < cardlvlatt.datas.Count; i++)
             {
                 cfg_att_base.TypeValue tvd = cardlvlatt.datas[i];
                 string aid = tvd.tpStr;
-                str1 += DebugTrace.Printf("[ffffff]" + SystemManager.database.GetLanguagePark("att_mod", aid) + "[-]", "  [00ff00]" + cardlvl.att[0].datas[i].val + "[-]") + "\n\n";
+                nowAttText += DebugTrace.Printf("[ffffff]" + SystemManager.database.GetLanguagePark("att_mod", aid) + "[-]", "  [00ff00]" + cardlvl.att[0].datas[i].val + "[-]") + "\n\n";
             }
 
-            LBNowTransData.text = str1;
+            LBNowTransData.text = nowAttText;
             minLable.SetActive(false);
         }
 
@@ -841,16 +841,16 @@ public partial class BagPad : PadBase
         if (carlvl2 != null)
         {
             cfg_general_att carlvl2Att = carlvl2.att[0];
-            string str2 = "";
+            string nextAttText = "";
             for (int i = 0; i < carlvl2Att.datas.Count; i++)
             {
 
                 cfg_att_base.TypeValue tvd = carlvl2Att.datas[i];
                 string aid = tvd.tpStr;
-                str2 += DebugTrace.Printf("[ffffff]" + SystemManager.database.GetLanguagePark("att_mod", aid) + "[-]", "  [00ff00]" + carlvl2.att[0].datas[i].val + "[-]") + "\n\n";
+                nextAttText += DebugTrace.Printf("[ffffff]" + SystemManager.database.GetLanguagePark("att_mod", aid) + "[-]", "  [00ff00]" + carlvl2.att[0].datas[i].val + "[-]") + "\n\n";
             }
-            str2 += SystemManager.database.GetLanguagePark("newpanel", "bagpad2");
-            LBNextTransData.text = str2;
+            nextAttText += SystemManager.database.GetLanguagePark("newpanel", "bagpad2");
+            LBNextTransData.text = nextAttText;
 
             LBnowLvMax.text = SystemManager.database.GetLanguagePark("newpanel", "bagpad1") + carlvl2.cutlvl + SystemManager.database.GetLanguagePark("newpanel", "level") + "[-]"; ;
             // The next tier's cap text uses cutlvl minus sublvl.
@@ -862,7 +862,7 @@ public partial class BagPad : PadBase
                 string key = attchkbase.name;
                 if (key == "level")
                 {
-                    string str = "[00ff00]";
+                    string needColor = "[00ff00]";
                     // Each unmet requirement turns its text red and sets _isGr, which swaps the
                     // active rebirth button for the greyed-out one at the end.
                     if (attchkbase.min > PlayerManager.characterInfo.level_)
@@ -871,14 +871,14 @@ public partial class BagPad : PadBase
                         {
                             _isGr = true;
                         }
-                        str = "[ff0000]";
+                        needColor = "[ff0000]";
                     }
-                    LBNeedLvl.text = str + carlvl2.attchk[i].min;
+                    LBNeedLvl.text = needColor + carlvl2.attchk[i].min;
                 }
 
                 else if (key == "carrlvl")
                 {
-                    string str = "[00ff00]";
+                    string needColor = "[00ff00]";
                     string strcarlvl = "";
                     if (attchkbase.equal > PlayerManager.characterInfo.carrlvl)
                     {
@@ -886,7 +886,7 @@ public partial class BagPad : PadBase
                         {
                             _isGr = true;
                         }
-                        str = "[ff0000]";
+                        needColor = "[ff0000]";
                     }
                     // Maps a required carrlvl to its display name from strname; the six values
                     // match the six "fly" language entries loaded in Setstrname, and any other
@@ -916,22 +916,22 @@ public partial class BagPad : PadBase
                         strcarlvl = strname[5];
                     }
 
-                    LBNeedCarrLvl.text = str + strcarlvl;
+                    LBNeedCarrLvl.text = needColor + strcarlvl;
                 }
             }
 
             if (carlvl2.up_skexp > 0)
             {
-                string str = "[00ff00]";
+                string needColor = "[00ff00]";
                 if (carlvl2.up_skexp > PlayerManager.characterInfo.skexp)
                 {
                     if (!_isGr)
                     {
                         _isGr = true;
                     }
-                    str = "[ff0000]";
+                    needColor = "[ff0000]";
                 }
-                LBNeedPropNum.text = str + PlayerManager.characterInfo.skexp + "/" + carlvl2.up_skexp;
+                LBNeedPropNum.text = needColor + PlayerManager.characterInfo.skexp + "/" + carlvl2.up_skexp;
             }
         }
 
@@ -2824,7 +2824,7 @@ public partial class BagPad : PadBase
                 }
                 if (attchk != null)
                 {
-                    bool flag = false;
+                    bool owned = false;
                     foreach (var item1 in title_st.ValueList)
                     {
                         if (item1.id != item.id)
@@ -2832,11 +2832,11 @@ public partial class BagPad : PadBase
                             continue;
                         }
 
-                        flag = true;
+                        owned = true;
                         break;
                     }
 
-                    if (!flag)
+                    if (!owned)
                     {
                         continue;
                     }
@@ -3007,7 +3007,7 @@ public partial class BagPad : PadBase
         int att_sorts_max_index = att_sorts.Count;//记录当前排序数组里的最大索引，如果有不存在的属性直接放在最末尾
         int index = 0;
 
-        string name_pinyin, str;
+        string name_pinyin, attValue;
         int power_value = 0;
 
         foreach (cfg_general_achive item in title_st.ValueList)
@@ -3070,7 +3070,7 @@ public partial class BagPad : PadBase
                 index = att_sorts_max_index = att_sorts_max_index + 1;
             }
 
-            str = "[5bff2f]" + CfgDatabase.clientGeneralConfig.ChangeThousandToHundred(name_pinyin, attKey[name_pinyin]).ToString();
+            attValue = "[5bff2f]" + CfgDatabase.clientGeneralConfig.ChangeThousandToHundred(name_pinyin, attKey[name_pinyin]).ToString();
 
             //后台增加属性，如果客户端未加，则直接略过，不显示此属性相关信息
             string name_chinese = SystemManager.database.GetLanguagePark("wuxun_att_name", name_pinyin);
@@ -3083,11 +3083,11 @@ public partial class BagPad : PadBase
             // value 5 becomes "X[5bff2f]5%".
             if (name_chinese.Substring(name_chinese.Length - 1, 1) == "%")
             {
-                name_chinese = name_chinese.Substring(0, name_chinese.Length - 1) + str + "%";
+                name_chinese = name_chinese.Substring(0, name_chinese.Length - 1) + attValue + "%";
             }
             else
             {
-                name_chinese = name_chinese + str;
+                name_chinese = name_chinese + attValue;
             }
 
             listStr.Add(name_chinese);
