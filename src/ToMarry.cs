@@ -109,7 +109,7 @@ public class ToMarry : MonoBehaviour
     {
         //刷新获得戒指状态
         List<int> commonGenProtId = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("MarryRing");
-        int num = 0;
+        int shownCount = 0;
         for (int i = 0; i < commonGenProtId.Count; i++)
         {
             int id = commonGenProtId[i];
@@ -136,14 +136,14 @@ public class ToMarry : MonoBehaviour
                 ChangeRingList.GetChild(i).gameObject.SetActive(true);
                 ChangeRingList.GetChild(i + 2).gameObject.SetActive(true);
                 ChangeRingList.GetChild(i).GetComponent<GuiBagItem>().SetValue(id);
-                num++;
+                shownCount++;
             }
         }
 
-        // num counts the rings still shown; widths and SwitchBgpos only hold entries for one or
-        // two, so num of zero (best ring already equipped) or above two indexes out of range.
-        SwitchBg.width = widths[num - 1];
-        SwitchBg.transform.localPosition = SwitchBgpos[num - 1];
+        // shownCount counts the rings still shown; widths and SwitchBgpos only hold entries for one or
+        // two, so shownCount of zero (best ring already equipped) or above two indexes out of range.
+        SwitchBg.width = widths[shownCount - 1];
+        SwitchBg.transform.localPosition = SwitchBgpos[shownCount - 1];
     }
 
     //设置头像
@@ -495,9 +495,9 @@ public class ToMarry : MonoBehaviour
     }
     private void openhandPlan()
     {
-        string text = SystemManager.database.GetLanguagePark("marry", "dokiss2");
+        string confirmText = SystemManager.database.GetLanguagePark("marry", "dokiss2");
 
-        text = DebugTrace.Printf(text, new string[] { _curhandNeedgold.ToString() });
+        confirmText = DebugTrace.Printf(confirmText, new string[] { _curhandNeedgold.ToString() });
         // The check uses >=, so having exactly the required gold is still rejected; the same holds
         // for bound yb and yb below.
         if (_curhandNeedgold >= PlayerManager.characterInfo.gold)
@@ -505,7 +505,7 @@ public class ToMarry : MonoBehaviour
             UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("mail", "mail_4"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
         }
         else
-            UIToolTipManager.Instance.ShowDialogTip(text, openhandbox, null, false, SystemManager.database.GetLanguagePark("ui_text", "mb_itemusebox_1"), SystemManager.database.GetLanguagePark("ui_text", "mb_itemusebox_0"));
+            UIToolTipManager.Instance.ShowDialogTip(confirmText, openhandbox, null, false, SystemManager.database.GetLanguagePark("ui_text", "mb_itemusebox_1"), SystemManager.database.GetLanguagePark("ui_text", "mb_itemusebox_0"));
     }
     private void openhandbox()
     {
@@ -515,14 +515,14 @@ public class ToMarry : MonoBehaviour
     }
     private void openhugPlane()
     {
-        string text = SystemManager.database.GetLanguagePark("marry", "dokiss1");
-        text = DebugTrace.Printf(text, new string[] { _curhugNeedbndYB.ToString() });
+        string confirmText = SystemManager.database.GetLanguagePark("marry", "dokiss1");
+        confirmText = DebugTrace.Printf(confirmText, new string[] { _curhugNeedbndYB.ToString() });
         if (_curhugNeedbndYB >= PlayerManager.characterInfo.bndyb)
         {
             UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("newpanel", "tool56"), PopTipMsgType.SYSMSG_TYPE_MIDMSG);
         }
         else
-            UIToolTipManager.Instance.ShowDialogTip(text, openhugbox, null, false, SystemManager.database.GetLanguagePark("ui_text", "mb_itemusebox_1"), SystemManager.database.GetLanguagePark("ui_text", "mb_itemusebox_0"));
+            UIToolTipManager.Instance.ShowDialogTip(confirmText, openhugbox, null, false, SystemManager.database.GetLanguagePark("ui_text", "mb_itemusebox_1"), SystemManager.database.GetLanguagePark("ui_text", "mb_itemusebox_0"));
     }
     private void openhugbox()
     {
@@ -531,9 +531,9 @@ public class ToMarry : MonoBehaviour
     }
     private void openkissPlane()
     {
-        string text = SystemManager.database.GetLanguagePark("marry", "dokiss");
+        string confirmText = SystemManager.database.GetLanguagePark("marry", "dokiss");
 
-        text = DebugTrace.Printf(text, new string[] { _curKissNeedYB.ToString() });
+        confirmText = DebugTrace.Printf(confirmText, new string[] { _curKissNeedYB.ToString() });
 
         if (_curKissNeedYB >= PlayerManager.characterInfo.yb)
         {
@@ -546,21 +546,21 @@ public class ToMarry : MonoBehaviour
             }, null, true, string.Empty, string.Empty);
         }
         else
-            UIToolTipManager.Instance.ShowDialogTip(text, openkissbox, null, false, SystemManager.database.GetLanguagePark("UIMBCheck", "ok"), SystemManager.database.GetLanguagePark("UIMBCheck", "cancel"));
+            UIToolTipManager.Instance.ShowDialogTip(confirmText, openkissbox, null, false, SystemManager.database.GetLanguagePark("UIMBCheck", "ok"), SystemManager.database.GetLanguagePark("UIMBCheck", "cancel"));
     }
     private void openkissbox()
     {
         var againcreateData = CfgDatabase.svrGeneralConfig.GetMarrydlg().ValueList;
         GameDataManager.marryData.LoversInteract((uint)againcreateData[2].id);
     }
-    public void SetRingShow(bool flag, int tpid)
+    public void SetRingShow(bool isWife, int tpid)
     {
         if (tpid == 46003) { }
         Ringitem.SetValue(tpid);
     }
 
     //设置材料
-    public void setMarryStone(string item, string lvl, bool flag = false)
+    public void setMarryStone(string item, string lvl, bool levelReached = false)
     {
         if (string.IsNullOrEmpty(item))
         {
@@ -568,7 +568,7 @@ public class ToMarry : MonoBehaviour
             canbuystone = false;
             AddNeedItem.SetActive(false);
             // With no material needed, the upgrade effect depends only on a full progress bar;
-            // with a material it also needs flag.
+            // with a material it also needs levelReached.
             if (pt)
             {
                 SetBtnEff(true);
@@ -581,7 +581,7 @@ public class ToMarry : MonoBehaviour
             NeedItem.text = item;
             canbuystone = true;
             AddNeedItem.SetActive(true);
-            if (flag && pt)
+            if (levelReached && pt)
             {
                 SetBtnEff(true);
             }
@@ -592,9 +592,9 @@ public class ToMarry : MonoBehaviour
         NeedLevel.text = lvl;
     }
 
-    public void SetBtnEff(bool flag)
+    public void SetBtnEff(bool show)
     {
-        UpdateEff.SetActive(flag);
+        UpdateEff.SetActive(show);
     }
 
     /// <summary>
