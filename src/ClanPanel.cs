@@ -1220,14 +1220,14 @@ public class ClanPanel : PadBase
         {
             this._offlineArr.Clear();
         }
-        List<clan_plysC> array = this.selfClanMbListArr();
-        if (array == null)
+        List<clan_plysC> members = this.selfClanMbListArr();
+        if (members == null)
         {
             return;
         }
-        for (int index = 0; index < array.Count; index++)
+        for (int index = 0; index < members.Count; index++)
         {
-            clan_plysC data = array[index];
+            clan_plysC data = members[index];
             // A non-zero lastlogoff puts the member in the offline group. Zero counts as online.
             if (data.lastlogoff > 0)
             {
@@ -1443,7 +1443,7 @@ public class ClanPanel : PadBase
     {
         if (logs != null)
         {
-            bool flag;
+            bool canManage;
             if (this.ApplyPage.transform.Find("list").childCount == 0)
             {
                 for (int i = 0; i < logs.Count; i++)
@@ -1479,15 +1479,15 @@ public class ClanPanel : PadBase
             if (this._selfDataInClan != null
                 && this._selfDataInClan.clanc != ClanData.MEMBER)
             {
-                flag = true;
+                canManage = true;
             }
             else
             {
-                flag = false;
+                canManage = false;
             }
             for (int j = 0; j < logs.Count; j++)
             {
-                this.ApplyPage.transform.Find("list").GetChild(j).GetComponent<applyListprefab>().Setdata(logs[j], flag);
+                this.ApplyPage.transform.Find("list").GetChild(j).GetComponent<applyListprefab>().Setdata(logs[j], canManage);
             }
         }
     }
@@ -1540,11 +1540,11 @@ public class ClanPanel : PadBase
             clan_base_info temp = GameDataManager.clanData.GetClanBaseInfo();
             uint pid = PlayerManager.characterInfo.clanid;
             uint ptid = temp.direct_join;
-            string str = applyNotice.value;
+            string notice = applyNotice.value;
             // The chat link carries the clan id and the direct_join value as
             // JoinClan_<clanid>_<direct_join>. Whatever parses chat links has to read this same
             // layout.
-            string mString = str + "[url=JoinClan_" + pid + "_" + ptid + "][u]" + SystemManager.database.GetLanguagePark("LGUIClanImpl", "join") + "[/u][/url]";
+            string mString = notice + "[url=JoinClan_" + pid + "_" + ptid + "][u]" + SystemManager.database.GetLanguagePark("LGUIClanImpl", "join") + "[/u][/url]";
             GUIManager.chattingroomPanel.sendChatMsg(10, mString, PlayerManager.characterInfo.cid, false, 0, null);
             GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
         }
