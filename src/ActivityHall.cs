@@ -273,11 +273,11 @@ public class ActivityHall : PadBase
     public LogTemplate CreateGuiLogItems()
     {
         LogTemplate item = null;
-        GameObject obj = GameObject.Instantiate(logPvp);
-        obj.transform.parent = logPvpParent.transform;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
-        item = obj.transform.GetComponent<LogTemplate>();
+        GameObject logObject = GameObject.Instantiate(logPvp);
+        logObject.transform.parent = logPvpParent.transform;
+        logObject.transform.localPosition = Vector3.zero;
+        logObject.transform.localScale = Vector3.one;
+        item = logObject.transform.GetComponent<LogTemplate>();
         return item;
     }
 
@@ -288,12 +288,12 @@ public class ActivityHall : PadBase
     public TemplateReward CreateGuiRewardItems()
     {
         TemplateReward item = null;
-        GameObject obj = GameObject.Instantiate(rewardItem);
-        obj.transform.parent = rewardParent;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
-        obj.SetActive(true);
-        item = obj.transform.GetComponent<TemplateReward>();
+        GameObject rewardObject = GameObject.Instantiate(rewardItem);
+        rewardObject.transform.parent = rewardParent;
+        rewardObject.transform.localPosition = Vector3.zero;
+        rewardObject.transform.localScale = Vector3.one;
+        rewardObject.SetActive(true);
+        item = rewardObject.transform.GetComponent<TemplateReward>();
         return item;
     }
 
@@ -1044,13 +1044,13 @@ public class ActivityHall : PadBase
                 {
                     // Only the first difficulty entry's first attribute check is used.
                     bool attachk = layer_cfg.diff_lvl.ValueList[0].attchk.Count > 0;
-                    bool flag = false;
+                    bool passed = false;
                     if (attachk)
                     {
-                        flag = PlayerManager.chks.attchk(PlayerManager.characterInfo, layer_cfg.diff_lvl.ValueList[0].attchk[0]);//检查玩家是否通过关卡权重检查
+                        passed = PlayerManager.chks.attchk(PlayerManager.characterInfo, layer_cfg.diff_lvl.ValueList[0].attchk[0]);//检查玩家是否通过关卡权重检查
                     }
 
-                    if (attachk == false || flag == true)
+                    if (attachk == false || passed == true)
                     {
                         if(lyaerId > 100 && lyaerId < 2000)
                             _curLtpId = lyaerId;
@@ -2417,7 +2417,7 @@ public class ActivityHall : PadBase
     /// </summary>
     /// <param name="str"></param>
     /// <param name="isLock"></param>
-    public void ShowCdTime(string str, bool isLock)
+    public void ShowCdTime(string cdText, bool isLock)
     {
         string setcolor = string.Empty;
         if (isLock)
@@ -2436,7 +2436,7 @@ public class ActivityHall : PadBase
             }
             setcolor = "[00ff00]";
         }
-        pvpTime.text = SystemManager.database.GetLanguagePark("newpanel", "challenge") + setcolor + str;
+        pvpTime.text = SystemManager.database.GetLanguagePark("newpanel", "challenge") + setcolor + cdText;
     }
 
     //点击增加挑战次数的回调方法
