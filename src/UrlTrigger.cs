@@ -85,8 +85,7 @@ public class UrlTrigger : MonoBehaviour
                     // localized tip is shown instead.
                     if (GameDataManager.levelData.in_level)
                     {
-                        string str = SystemManager.database.GetLanguagePark("common", "lvltrans");
-                        UIToolTipManager.Instance.ShowPopTipMessage(str);
+                        UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("common", "lvltrans"));
                     }
                     else
                     {
@@ -263,8 +262,7 @@ public class UrlTrigger : MonoBehaviour
                                         {
                                             if (PlayerManager.characterInfo.level < item.lvl)
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                                 continue;
                                             }
                                             // While the mail panel is open, the cached pad is
@@ -349,8 +347,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -413,8 +410,7 @@ public class UrlTrigger : MonoBehaviour
                                     }
                                     else
                                     {
-                                        string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                        UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                        UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                     }
                                 }
 
@@ -469,8 +465,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -557,8 +552,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -678,8 +672,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -713,8 +706,7 @@ public class UrlTrigger : MonoBehaviour
                                 }
                                 else
                                 {
-                                    string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                    UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                    UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
 
                                 }
                                 break;
@@ -759,8 +751,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -792,8 +783,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -867,8 +857,7 @@ public class UrlTrigger : MonoBehaviour
                                 }
                                 else
                                 {
-                                    string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                    UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                    UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                 }
                                 break;
                             case "PetChange":
@@ -894,8 +883,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -1118,8 +1106,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -1161,8 +1148,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -1227,8 +1213,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -1300,8 +1285,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -1388,8 +1372,7 @@ public class UrlTrigger : MonoBehaviour
                                 }
                                 else
                                 {
-                                    string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                    UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                    UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                 }
                                 break;
                             case "activity":
@@ -1416,8 +1399,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -1439,8 +1421,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -1476,8 +1457,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -1537,8 +1517,7 @@ public class UrlTrigger : MonoBehaviour
                                             }
                                             else
                                             {
-                                                string str = SystemManager.database.GetLanguagePark("ui_text", "transstr");
-                                                UIToolTipManager.Instance.ShowPopTipMessage(str);
+                                                UIToolTipManager.Instance.ShowPopTipMessage(SystemManager.database.GetLanguagePark("ui_text", "transstr"));
                                             }
                                         }
                                     }
@@ -1603,9 +1582,9 @@ public class UrlTrigger : MonoBehaviour
                 lvldata_max = _leveldata.diff_lvl.ValueList[0].showlvl[0].max;
             }
             uint diff = (uint)_leveldata.diff_lvl.ValueList[0].lv;
-            // hasTimes_global and num are read but not used in any decision below.
+            // hasTimes_global and freeCnt are read but not used in any decision below.
             Variant hasTimes_global = GameDataManager.playerEnterData.GetLevelCntInfo(tpid, (int)diff);
-            int num = hasTimes_global["free_cnt"]._int;
+            int freeCnt = hasTimes_global["free_cnt"]._int;
 
             uint mylvl = PlayerManager.characterInfo.level;
 
