@@ -102,10 +102,10 @@ public class SystemClass: MonoBehaviour
 		// object named "_System".
 		if (ReferenceEquals(s_instance, null))
 		{
-			GameObject obj = GameObject.Find("_System");
-			if (obj)
+			GameObject systemObject = GameObject.Find("_System");
+			if (systemObject)
 			{
-				s_instance = obj.GetComponent<SystemClass>();
+				s_instance = systemObject.GetComponent<SystemClass>();
 			}
 		}
 
@@ -211,8 +211,8 @@ public class SystemClass: MonoBehaviour
 			foreach (var item in list)
 			{
 				string tempStr = (string)item;
-				bool flag = true;
-				while (flag)
+				bool searching = true;
+				while (searching)
 				{
 					int index = tempStr.IndexOf(refFirstChar);
 					if (index != -1)
@@ -221,7 +221,7 @@ public class SystemClass: MonoBehaviour
 						if (reference == tempRefStr)
 						{
 							newList.Add(item);
-							flag = false;
+							searching = false;
 						}
 						else if (index < (tempStr.Length - 1))
 						{
@@ -231,12 +231,12 @@ public class SystemClass: MonoBehaviour
 						}
 						else
 						{
-							flag = false;
+							searching = false;
 						}
 					}
 					else
 					{
-						flag = false;
+						searching = false;
 					}
 				}
 				
