@@ -125,9 +125,9 @@ public class FriendPanel : PadBase
 
 	public void setBuddyRedPoint()
 	{
-		bool flag = GUIManager.FriendPanel.IsNeedShowRed() && _showFriendRed;
-		titlefriendred.SetActive(flag);
-		askRedPoint.SetActive(flag);
+		bool showRed = GUIManager.FriendPanel.IsNeedShowRed() && _showFriendRed;
+		titlefriendred.SetActive(showRed);
+		askRedPoint.SetActive(showRed);
 	}
 
 	public void ResetRedPoint()
@@ -511,10 +511,10 @@ public class FriendPanel : PadBase
 		}
 		// Asks the UITable to lay out again next frame, because rows were just shown or hidden.
 		listParent.GetComponent<UITable>().repositionNow = true;
-		int num = 0;
+		int rowIndex = 0;
 		foreach (template_firend item in _list)
 		{
-			if (num < count)
+			if (rowIndex < count)
 			{
 				NGUITools.SetActive(item.gameObject, true);
 			}
@@ -522,7 +522,7 @@ public class FriendPanel : PadBase
 			{
 				NGUITools.SetActive(item.gameObject, false);
 			}
-			num++;
+			rowIndex++;
 		}
 		// Scrolls back to the top so a shorter list is not left scrolled past its end.
 		uiscv.SetDragAmount(0f, 0f, false);
