@@ -277,10 +277,10 @@ public class Pad_QA : PadBase
 	{
 		uint exp = 0;
 		// Adds up the exp of every answer given in the round. An empty round yields 0.
-		List<msg_answer_list> list = GameDataManager.playerFunData.answerdata [type];
-		for (int i = 0; i < list.Count; i++)
+		List<msg_answer_list> answers = GameDataManager.playerFunData.answerdata [type];
+		for (int i = 0; i < answers.Count; i++)
 		{
-			exp += (uint)list[i].exp;
+			exp += (uint)answers[i].exp;
 		}
 		return exp;
 	}
@@ -333,7 +333,7 @@ public class Pad_QA : PadBase
 		// currentQuestion.
 		if (currentQuestion == null) {
 			uint level = PlayerManager.characterInfo.level;
-			List<Questions> list = new List<Questions> ();
+			List<Questions> candidates = new List<Questions> ();
 			Questions[] source;
 			// Every fourth draw comes from the B pool. Other draws pick A or B with even odds.
 			if (index++ % 4 == 0) {
@@ -352,13 +352,13 @@ public class Pad_QA : PadBase
 					// Only questions within the player's level range that have not been asked on
 					// this panel are eligible. If none remain, currentQuestion stays null.
 					if (qs.min <= level && level <= qs.max && !readyanswer.Contains(qs.id)) {
-						list.Add (qs);
+						candidates.Add (qs);
 					}
 				}
 
-				if (list.Count > 0) {
-					int ram = UnityEngine.Random.Range (0, list.Count);
-					currentQuestion = list [ram];
+				if (candidates.Count > 0) {
+					int ram = UnityEngine.Random.Range (0, candidates.Count);
+					currentQuestion = candidates [ram];
 
 					readyanswer.Add (currentQuestion.id);
 				}
@@ -373,16 +373,16 @@ public class Pad_QA : PadBase
 	{
 		// The chosen answer number is taken from the button name after "btn_answer". A button
 		// without a suffix is ignored.
-		string str = UIButton.current.name.Replace("btn_answer", string.Empty);
+		string answerNo = UIButton.current.name.Replace("btn_answer", string.Empty);
 
-		if (!str.IsNullOrEmpty())
+		if (!answerNo.IsNullOrEmpty())
 		{
 			if (currentQuestion != null) {
 				// Answers count toward round 1 until it holds 20, then toward round 2.
 				if (GameDataManager.playerFunData.answerdata [1].Count < 20) {
-					GameDataManager.playerFunData.test_answer_game ((uint)currentQuestion.id, str.ToUint (), 1);
+					GameDataManager.playerFunData.test_answer_game ((uint)currentQuestion.id, answerNo.ToUint (), 1);
 				} else {
-					GameDataManager.playerFunData.test_answer_game ((uint)currentQuestion.id, str.ToUint (), 2);
+					GameDataManager.playerFunData.test_answer_game ((uint)currentQuestion.id, answerNo.ToUint (), 2);
 				}
 
 				currentQuestion = null;
@@ -402,30 +402,30 @@ public class Pad_QA : PadBase
 			return;
 
 		float right = 0;
-		List<msg_answer_list> list;
+		List<msg_answer_list> answers;
 		int answerstep = 0;
 
 		//答完前20题
 		if (GameDataManager.playerFunData.answerdata [1].Count <= 20 && GameDataManager.playerFunData.qaleftTime <= 0 && GameDataManager.playerFunData.answerdata [2].Count == 0) {
 			num.text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel","qa5"), new string[] { (GameDataManager.playerFunData.answerdata [1].Count + 1).ToString () });
-			list = GameDataManager.playerFunData.answerdata [1];
+			answers = GameDataManager.playerFunData.answerdata [1];
 			timeParent.SetActive (false);
 			answerstep = 1;
 		} else {
 			num.text = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel","qa5"), new string[] { (GameDataManager.playerFunData.answerdata [2].Count + 1).ToString () });
-			list = GameDataManager.playerFunData.answerdata [2];
+			answers = GameDataManager.playerFunData.answerdata [2];
 			timeParent.SetActive (true);
 			answerstep = 2;
 		}
 
-		if (list.Count == 0) {
+		if (answers.Count == 0) {
 			getAward.text = "0";
 		}
 
 		//答题信息
 		for (int i = 0; i < 20; i++) {
-			if (i < list.Count) {
-				msg_answer_list data = list [i];
+			if (i < answers.Count) {
+				msg_answer_list data = answers [i];
 				getAward.text = data.exp.ToString ();
 				if (data.flag == 1) {
 					right += 1;
