@@ -10,17 +10,17 @@ public class Wuxunupdate : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        int num = 0;
+        int shownRows = 0;
         // Only active rows count toward the height.
         for (int i = 0; i < rowlist.childCount; i++)
         {
             if (rowlist.GetChild(i).gameObject.activeSelf)
             {
-                num++;
+                shownRows++;
             }
         }
         // Each visible row is taken as 36 units tall.
-        height = num * 36;
+        height = shownRows * 36;
     }
 
 	void control(){
