@@ -30,8 +30,8 @@ public class get_php_item
 			{
 				// A min at or below -9999999 counts as unset, so equal serves as the required
 				// level instead.
-				int num = (attchk.min <= -9999999) ? attchk.equal : attchk.min;
-				if (self.carrlvl >= num)
+				int needCarrlvl = (attchk.min <= -9999999) ? attchk.equal : attchk.min;
+				if (self.carrlvl >= needCarrlvl)
 				{
 					return true;
 				}
