@@ -106,13 +106,13 @@ namespace NetSocket.Request
                         this.succ.stn = new List<msg_eqp_forge_stn>();
                         for (i = 0; i < cnt; i++)
                         {
-                            msg_eqp_forge_stn sss = new msg_eqp_forge_stn();
-                            sss.id = buff.read_uint(32);
-                            sss.tpid = buff.read_uint(16);
-                            sss.bnd = buff.read_bool();
-                            sss.idx = buff.read_uint(3);
-                            sss.is_active = buff.read_bool();
-                            this.succ.stn.Add(sss);
+                            msg_eqp_forge_stn forgeStn = new msg_eqp_forge_stn();
+                            forgeStn.id = buff.read_uint(32);
+                            forgeStn.tpid = buff.read_uint(16);
+                            forgeStn.bnd = buff.read_bool();
+                            forgeStn.idx = buff.read_uint(3);
+                            forgeStn.is_active = buff.read_bool();
+                            this.succ.stn.Add(forgeStn);
                         }
                     }
                 }
@@ -404,10 +404,10 @@ namespace NetSocket.Request
             if (this.modcnts != null)
             {
                 buff.write_uint((uint)this.modcnts.Count, 10);
-                foreach (modcnts kk in this.modcnts)
+                foreach (modcnts modcnt in this.modcnts)
                 {
-                    buff.write_uint(kk.id, 32);
-                    buff.write_uint(kk.cnt, 16);
+                    buff.write_uint(modcnt.id, 32);
+                    buff.write_uint(modcnt.cnt, 16);
                 }
             }
 
@@ -416,11 +416,11 @@ namespace NetSocket.Request
             if (this.modatts != null)
             {
                 buff.write_uint((uint)this.modatts.Count, 10);
-                foreach (modatts kk in this.modatts)
+                foreach (modatts modatt in this.modatts)
                 {
-                    buff.write_uint(kk.id, 32);
-                    buff.write_uint(kk.flvl, 5);
-                    int[] vals = { kk.flvl_exp, kk.usecnt, kk.ins_daycnt_die_tm, kk.ins_daycnt };
+                    buff.write_uint(modatt.id, 32);
+                    buff.write_uint(modatt.flvl, 5);
+                    int[] vals = { modatt.flvl_exp, modatt.usecnt, modatt.ins_daycnt_die_tm, modatt.ins_daycnt };
                     uint[] bits = { 32, 10, 32, 8 };
                     for (i = 0; i < vals.Length; i++)
                     {
@@ -428,7 +428,7 @@ namespace NetSocket.Request
                         if (vals[i] != -9999999)
                             buff.write_uint((uint)vals[i], bits[i]);
                     }
-                    buff.write_uint(kk.fp, 22);
+                    buff.write_uint(modatt.fp, 22);
                 }
             }
 
@@ -710,13 +710,13 @@ namespace NetSocket.Request
                 for (i = 0; i < cnt; i++)
                 {
        
-					modcnts kk = new modcnts();
+					modcnts modcnt = new modcnts();
 					 
-					kk.id = buff.read_uint(32);			
-		            kk.cnt = buff.read_uint(16);   	
+					modcnt.id = buff.read_uint(32);			
+		            modcnt.cnt = buff.read_uint(16);   	
 					        
 
-					this.modcnts.Add(kk);
+					this.modcnts.Add(modcnt);
                 }
             }
 			
@@ -730,25 +730,25 @@ namespace NetSocket.Request
                 for (i = 0; i < cnt; i++)
                 {
        
-					modatts kk = new modatts();
+					modatts modatt = new modatts();
 					 
 					// flvl and fp are read unconditionally, while the four fields between them are
 					// flag-guarded. That makes each entry at least 5 + 4 + 22 + 32 bits long.
-					kk.id = buff.read_uint(32);
-					kk.flvl = buff.read_uint(5);	
+					modatt.id = buff.read_uint(32);
+					modatt.flvl = buff.read_uint(5);	
 					if (buff.read_bits_available() > 1 && buff.read_bool())
-                        kk.flvl_exp = (int)buff.read_uint(32);
+                        modatt.flvl_exp = (int)buff.read_uint(32);
 					if (buff.read_bits_available() > 1 && buff.read_bool())
-					    kk.usecnt = (int)buff.read_uint(10);
+					    modatt.usecnt = (int)buff.read_uint(10);
 					if (buff.read_bits_available() > 1 && buff.read_bool())
-					    kk.ins_daycnt_die_tm = (int)buff.read_uint(32);
+					    modatt.ins_daycnt_die_tm = (int)buff.read_uint(32);
 					if (buff.read_bits_available() > 1 && buff.read_bool())
-					    kk.ins_daycnt = (int)buff.read_uint(8);
-					kk.fp = buff.read_uint(22);   	
+					    modatt.ins_daycnt = (int)buff.read_uint(8);
+					modatt.fp = buff.read_uint(22);   	
 					
 					      
 
-					this.modatts.Add(kk);
+					this.modatts.Add(modatt);
                 }
             }
 			
