@@ -2170,9 +2170,9 @@ public class PlayerSkills : PadBase
       {
         while (enumerator.MoveNext())
         {
-          cfg_skill_bk_lvl current = enumerator.Current;
-          if (current.lvl == lvl)
-            return current.bk_skill;
+          cfg_skill_bk_lvl lvlConf = enumerator.Current;
+          if (lvlConf.lvl == lvl)
+            return lvlConf.bk_skill;
         }
       }
     }
@@ -2253,8 +2253,8 @@ public class PlayerSkills : PadBase
       {
         while (enumerator.MoveNext())
         {
-          Cross.Variant current = enumerator.Current;
-          if (current != null)
+          Cross.Variant bkLvl = enumerator.Current;
+          if (bkLvl != null)
             ++levelCount;
         }
       }
@@ -2390,11 +2390,11 @@ public class PlayerSkills : PadBase
 
     private void Creatcloak_Skills(Transform tf)
   {
-    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.CloakSkillPrefab);
-        gameObject.name = 99.ToString("D10");
-    gameObject.transform.parent = tf;
-    gameObject.transform.localScale = Vector3.one;
-    this.cloakSkill.Add(gameObject.GetComponent<skillCloakprefab>());
+    GameObject cloakSkillObject = UnityEngine.Object.Instantiate<GameObject>(this.CloakSkillPrefab);
+        cloakSkillObject.name = 99.ToString("D10");
+    cloakSkillObject.transform.parent = tf;
+    cloakSkillObject.transform.localScale = Vector3.one;
+    this.cloakSkill.Add(cloakSkillObject.GetComponent<skillCloakprefab>());
   }
 
     public void initCloakSkillData()
