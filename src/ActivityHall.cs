@@ -254,14 +254,14 @@ public class ActivityHall : PadBase
         Vector3 offset = Vector3.zero;
         for (int i = 0; i < column; ++i)
         {
-            GameObject obj = GameObject.Instantiate(templateBg.gameObject);
-            obj.transform.parent = tf;
+            GameObject bgObject = GameObject.Instantiate(templateBg.gameObject);
+            bgObject.transform.parent = tf;
             offset.x = width * i;
-            obj.transform.localPosition = offset;
-            obj.transform.localScale = Vector3.one;
-            obj.transform.GetComponent<GuiBagItem>().Maincreat();
-            obj.transform.GetComponent<GuiBagItem>().SetIcon("");
-            items[i] = obj.transform.GetComponent<GuiBagItem>();
+            bgObject.transform.localPosition = offset;
+            bgObject.transform.localScale = Vector3.one;
+            bgObject.transform.GetComponent<GuiBagItem>().Maincreat();
+            bgObject.transform.GetComponent<GuiBagItem>().SetIcon("");
+            items[i] = bgObject.transform.GetComponent<GuiBagItem>();
         }
         return items;
     }
