@@ -2287,10 +2287,10 @@ public class PlayerSkills : PadBase
     {
         if (UIUtility.GetOpenFlagByName("技能"))
         {
-            bool b = this._canLearnQiSkills();
-            bool c = this._CanlearnSkill();
-            bool d = this._CanLeaNAsss();
-        return b||c||d;
+            bool qiCanLearn = this._canLearnQiSkills();
+            bool attackCanLearn = this._CanlearnSkill();
+            bool assistCanLearn = this._CanLeaNAsss();
+        return qiCanLearn||attackCanLearn||assistCanLearn;
         }
     return false;
   }
