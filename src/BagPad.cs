@@ -335,20 +335,14 @@ public partial class BagPad : PadBase
     {
         if (strname == null || strname.Length <= 0)
         {
-            string s1 = SystemManager.database.GetLanguagePark("newpanel", "fly1");
-            string s2 = SystemManager.database.GetLanguagePark("newpanel", "fly2");
-            string s3 = SystemManager.database.GetLanguagePark("newpanel", "fly3");
-            string s4 = SystemManager.database.GetLanguagePark("newpanel", "fly4");
-            string s5 = SystemManager.database.GetLanguagePark("newpanel", "fly5");
-            string s6 = SystemManager.database.GetLanguagePark("newpanel", "fly6");
             strname = new string[]
         {
-            s1,
-            s2,
-            s3,
-            s4,
-            s5,
-            s6,
+            SystemManager.database.GetLanguagePark("newpanel", "fly1"),
+            SystemManager.database.GetLanguagePark("newpanel", "fly2"),
+            SystemManager.database.GetLanguagePark("newpanel", "fly3"),
+            SystemManager.database.GetLanguagePark("newpanel", "fly4"),
+            SystemManager.database.GetLanguagePark("newpanel", "fly5"),
+            SystemManager.database.GetLanguagePark("newpanel", "fly6"),
         };
         }
     }
