@@ -1435,10 +1435,10 @@ public class PlayerSkills : PadBase
     {
       // The book's current level row must exist in bk_lvl. Its bk_skill list says which skill
       // slots the current level has opened.
-      cfg_skill_bk_lvl cfgSkillBkSkill1 = cfgSkillSkillBook.bk_lvl[(int) bkdata.bk_lvl];
+      cfg_skill_bk_lvl curLvlConf = cfgSkillSkillBook.bk_lvl[(int) bkdata.bk_lvl];
       List<cfg_skill_bk_skill> bkSkill = null;
-      if (cfgSkillBkSkill1 != null && cfgSkillBkSkill1.bk_skill != null)
-        bkSkill = cfgSkillBkSkill1.bk_skill;
+      if (curLvlConf != null && curLvlConf.bk_skill != null)
+        bkSkill = curLvlConf.bk_skill;
       // Every slot listed for the book gets an entry. Slots with no row at the current book level
       // stay unlearned at level 0.
       if (bookSkillForIndex != null)
@@ -1505,12 +1505,12 @@ public class PlayerSkills : PadBase
     // A skill already at its maximum level cannot be raised, so the cost lookup is skipped.
     if ((int) skillData.sklvl == (int) skillData.maxlvl)
       return false;
-    baseSkillInfo skillData1 = new baseSkillInfo();
-    skillData1.skid = skillData.skid;
-    skillData1.sklvl = nextLvl;
+    baseSkillInfo nextSkill = new baseSkillInfo();
+    nextSkill.skid = skillData.skid;
+    nextSkill.sklvl = nextLvl;
     // Finds the book level that unlocks the next skill level, then totals the cost of every book
     // level needed to reach it.
-    int nextSkilllvlBooklvl = this.getNextSKilllvlBooklvl(skillData1, cfgSkillSkillBook);
+    int nextSkilllvlBooklvl = this.getNextSKilllvlBooklvl(nextSkill, cfgSkillSkillBook);
     PlayerSkills.MultiNeed multiBookUpData = this.getMultiBookUpData(bkdata.bk_lvl, nextSkilllvlBooklvl, cfgSkillSkillBook);
     List<string> arrFailedMsg = new List<string>();
     return this.isCanUpSkillLvl(multiBookUpData, out arrFailedMsg, -1, 0U);
@@ -1547,30 +1547,30 @@ public class PlayerSkills : PadBase
   {
         PlayerSkills.MultiNeed multiNeed = new PlayerSkills.MultiNeed();
         List<PlayerSkills.multiNeedItm> multiNeedItmList = new List<PlayerSkills.multiNeedItm>();
-        cfg_skill_bk_lvl bookConfForLvl1 = this.getBookConfForLvl(bookConf, curbooklvl);
+        cfg_skill_bk_lvl curLvlConf = this.getBookConfForLvl(bookConf, curbooklvl);
         multiNeed.plv = curbooklvl;
         // Sums costs over every book level after the current one up to the target level. For
         // example, current level 2 and target 5 add the gold and skill experience of levels 3, 4
         // and 5. up_level keeps only the last level's value and is not summed.
         for (uint index1 = curbooklvl + 1; index1 < nextbookLvl+1; ++index1)
         {
-            cfg_skill_bk_lvl bookConfForLvl2 = this.getBookConfForLvl(bookConf, index1);
-            if (bookConfForLvl2 != null && bookConfForLvl1 != null)
+            cfg_skill_bk_lvl lvlConf = this.getBookConfForLvl(bookConf, index1);
+            if (lvlConf != null && curLvlConf != null)
             {
-                multiNeed.up_level = (uint)bookConfForLvl2.up_level;
+                multiNeed.up_level = (uint)lvlConf.up_level;
                 // The first level assigns and later levels add. Starting from zero, this gives the
                 // same total as adding every time.
                 if (multiNeed.up_skexp > 0U)
-                    multiNeed.up_skexp += (uint)bookConfForLvl2.up_skexp;
+                    multiNeed.up_skexp += (uint)lvlConf.up_skexp;
                 else
-                    multiNeed.up_skexp = (uint)bookConfForLvl2.up_skexp;
+                    multiNeed.up_skexp = (uint)lvlConf.up_skexp;
                 if (multiNeed.gld_cost > 0U)
-                    multiNeed.gld_cost += (uint)bookConfForLvl2.up_gold;
+                    multiNeed.gld_cost += (uint)lvlConf.up_gold;
                 else
-                    multiNeed.gld_cost = (uint)bookConfForLvl2.up_gold;
-                if (bookConfForLvl2.cost_item.Count > 0)
+                    multiNeed.gld_cost = (uint)lvlConf.up_gold;
+                if (lvlConf.cost_item.Count > 0)
                 {
-                    cfg_skill_cost_item costItem = bookConfForLvl2.cost_item[0];
+                    cfg_skill_cost_item costItem = lvlConf.cost_item[0];
                     bool merged = false;
                     // Item costs with the same tpid are merged by adding their counts. Only the
                     // first cost item of each level is counted.
@@ -1804,21 +1804,21 @@ public class PlayerSkills : PadBase
     // Costs come from the current level's row, except the player level requirement, which comes
     // from the next level's row. Both rows must exist, so a null result means the skill has no
     // next level.
-    cfg_skill_lv skillConfForSkillLvl1 = this.getSkillConfForSkillLvl(objSkillConf, (int) uintLvl);
-    cfg_skill_lv skillConfForSkillLvl2 = this.getSkillConfForSkillLvl(objSkillConf, (int) uintLvl + 1);
-    if (skillConfForSkillLvl1 != null && skillConfForSkillLvl2 != null)
+    cfg_skill_lv curLvlConf = this.getSkillConfForSkillLvl(objSkillConf, (int) uintLvl);
+    cfg_skill_lv nextLvlConf = this.getSkillConfForSkillLvl(objSkillConf, (int) uintLvl + 1);
+    if (curLvlConf != null && nextLvlConf != null)
     {
       multiNeed = new PlayerSkills.MultiNeed();
-      multiNeed.plv = (uint) skillConfForSkillLvl2.plv;
-      multiNeed.lvexp = (uint) skillConfForSkillLvl1.lvexp;
-      multiNeed.gld_cost = (uint) skillConfForSkillLvl1.gld_cost;
+      multiNeed.plv = (uint) nextLvlConf.plv;
+      multiNeed.lvexp = (uint) curLvlConf.lvexp;
+      multiNeed.gld_cost = (uint) curLvlConf.gld_cost;
       List<PlayerSkills.multiNeedItm> multiNeedItmList = new List<PlayerSkills.multiNeedItm>();
       PlayerSkills.multiNeedItm multiNeedItm = new PlayerSkills.multiNeedItm();
       multiNeedItm.upitm = 0U;
       multiNeedItm.upitmcnt = 0U;
       multiNeedItmList.Add(multiNeedItm);
       multiNeed.needItm = multiNeedItmList;
-      multiNeed.qexp = (uint) skillConfForSkillLvl1.qexp;
+      multiNeed.qexp = (uint) curLvlConf.qexp;
       multiNeed.need_skill = 0U;
       multiNeed.need_skill = 0U;
     }
@@ -1860,20 +1860,20 @@ public class PlayerSkills : PadBase
   public PlayerSkills.MultiNeed getBookUpData(cfg_skill_skill_book bookConf, uint bookLvl)
   {
     PlayerSkills.MultiNeed multiNeed = null;
-    cfg_skill_bk_lvl bookConfForLvl1 = this.getBookConfForLvl(bookConf, bookLvl);
-    cfg_skill_bk_lvl bookConfForLvl2 = this.getBookConfForLvl(bookConf, bookLvl + 1U);
+    cfg_skill_bk_lvl curLvlConf = this.getBookConfForLvl(bookConf, bookLvl);
+    cfg_skill_bk_lvl nextLvlConf = this.getBookConfForLvl(bookConf, bookLvl + 1U);
     // A null result means the book has no next level. The item requirement is set only when that
     // level lists a cost item, so needItm can stay null.
-    if (bookConfForLvl2 != null && bookConfForLvl1 != null)
+    if (nextLvlConf != null && curLvlConf != null)
     {
       multiNeed = new PlayerSkills.MultiNeed();
-      multiNeed.up_level = (uint) bookConfForLvl2.up_level;
-      multiNeed.up_skexp = (uint) bookConfForLvl2.up_skexp;
+      multiNeed.up_level = (uint) nextLvlConf.up_level;
+      multiNeed.up_skexp = (uint) nextLvlConf.up_skexp;
       multiNeed.needCarrlvl = (uint) bookConf.carr_lvl;
-      multiNeed.gld_cost = (uint) bookConfForLvl2.up_gold;
-      if (bookConfForLvl2.cost_item.Count > 0)
+      multiNeed.gld_cost = (uint) nextLvlConf.up_gold;
+      if (nextLvlConf.cost_item.Count > 0)
       {
-        cfg_skill_cost_item costItem = bookConfForLvl2.cost_item[0];
+        cfg_skill_cost_item costItem = nextLvlConf.cost_item[0];
         List<PlayerSkills.multiNeedItm> multiNeedItmList = new List<PlayerSkills.multiNeedItm>();
         PlayerSkills.multiNeedItm multiNeedItm = new PlayerSkills.multiNeedItm();
         multiNeedItm.upitm = (uint) costItem.tpid;
