@@ -934,15 +934,15 @@ public class ClanPanel : PadBase
         {
             for (int i = 0; i < clans.Count; i++)
             {
-                GameObject info1 = Instantiate(this.ClanListPrefab);
-                info1.transform.parent = this.CnanLIst;
-                info1.transform.localScale = Vector3.one;
-                NGUITools.SetLayer(info1, 23);
-                NGUITools.SetChildLayer(info1.transform, 23);
+                GameObject clanRow = Instantiate(this.ClanListPrefab);
+                clanRow.transform.parent = this.CnanLIst;
+                clanRow.transform.localScale = Vector3.one;
+                NGUITools.SetLayer(clanRow, 23);
+                NGUITools.SetChildLayer(clanRow.transform, 23);
                 if (i == 0)
                 {
-                    info1.transform.GetChild(0).GetComponent<UISprite>().enabled = false;
-                    info1.transform.GetChild(0).transform.GetChild(0).GetComponent<UISprite>().enabled = true;
+                    clanRow.transform.GetChild(0).GetComponent<UISprite>().enabled = false;
+                    clanRow.transform.GetChild(0).transform.GetChild(0).GetComponent<UISprite>().enabled = true;
                 }
             }
         }
@@ -957,11 +957,11 @@ public class ClanPanel : PadBase
                 {
                     for (int i = 0; i < count; i++)
                     {
-                        GameObject info1 = Instantiate(this.ClanListPrefab);
-                        info1.transform.parent = this.CnanLIst;
-                        info1.transform.localScale = Vector3.one;
-                        NGUITools.SetLayer(info1, 23);
-                        NGUITools.SetChildLayer(info1.transform, 23);
+                        GameObject clanRow = Instantiate(this.ClanListPrefab);
+                        clanRow.transform.parent = this.CnanLIst;
+                        clanRow.transform.localScale = Vector3.one;
+                        NGUITools.SetLayer(clanRow, 23);
+                        NGUITools.SetChildLayer(clanRow.transform, 23);
                     }
                 }
                 if (this.CnanLIst.childCount > clans.Count)
@@ -977,37 +977,37 @@ public class ClanPanel : PadBase
 
     public void SetClanListPrefabs(int index)
     {
-        GameObject info1 = Instantiate(this.MemberPrefab);
-        info1.GetComponent<UIDragScrollView>().scrollView = this.ClanMemberPage.transform.Find("list").GetComponent<UIScrollView>();
-        info1.GetComponent<clanMemberinfo>().funpage = this.ClanMemberPage.transform.Find("funbtn").GetComponent<clanmemberfun>();
-        info1.transform.parent = this.ClanMemberPage.transform.Find("list");
-        info1.transform.localScale = Vector3.one;
-        NGUITools.SetLayer(info1, 23);
-        NGUITools.SetChildLayer(info1.transform, 23);
+        GameObject memberRow = Instantiate(this.MemberPrefab);
+        memberRow.GetComponent<UIDragScrollView>().scrollView = this.ClanMemberPage.transform.Find("list").GetComponent<UIScrollView>();
+        memberRow.GetComponent<clanMemberinfo>().funpage = this.ClanMemberPage.transform.Find("funbtn").GetComponent<clanmemberfun>();
+        memberRow.transform.parent = this.ClanMemberPage.transform.Find("list");
+        memberRow.transform.localScale = Vector3.one;
+        NGUITools.SetLayer(memberRow, 23);
+        NGUITools.SetChildLayer(memberRow.transform, 23);
         // Odd rows hide child sprite 1, which gives the list alternating row backgrounds.
         if (index % 2 == 1)
         {
-            info1.transform.GetChild(1).GetComponent<UISprite>().enabled = false;
+            memberRow.transform.GetChild(1).GetComponent<UISprite>().enabled = false;
         }
     }
 
     public void SetApplyListPrefabs()
     {
-        GameObject info1 = Instantiate(this.ApplyPrefab);
-        info1.SetActive(true);
-        info1.GetComponent<UIDragScrollView>().scrollView = this.ApplyPage.transform.Find("list").GetComponent<UIScrollView>();
-        info1.transform.parent = this.ApplyPage.transform.Find("list");
-        info1.transform.localScale = Vector3.one;
+        GameObject applyRow = Instantiate(this.ApplyPrefab);
+        applyRow.SetActive(true);
+        applyRow.GetComponent<UIDragScrollView>().scrollView = this.ApplyPage.transform.Find("list").GetComponent<UIScrollView>();
+        applyRow.transform.parent = this.ApplyPage.transform.Find("list");
+        applyRow.transform.localScale = Vector3.one;
     }
     /// <summary>
     /// SetlogPrefabs
     /// </summary>
     public void SetlogPrefabs()
     {
-        GameObject info1 = Instantiate(Logprefab);
-        info1.GetComponent<UIDragScrollView>().scrollView = this.ClanLogPage.transform.Find("list").GetComponent<UIScrollView>();
-        info1.transform.parent = this.ClanLogPage.transform.Find("list");
-        info1.transform.localScale = Vector3.one;
+        GameObject logRow = Instantiate(Logprefab);
+        logRow.GetComponent<UIDragScrollView>().scrollView = this.ClanLogPage.transform.Find("list").GetComponent<UIScrollView>();
+        logRow.transform.parent = this.ClanLogPage.transform.Find("list");
+        logRow.transform.localScale = Vector3.one;
 
     }
 
