@@ -497,16 +497,16 @@ public class FriendPanel : PadBase
 	{
 		if (count > _list.Count)
 		{
-			int count2 = _list.Count;
+			int pooledCount = _list.Count;
 			// Only the shortfall is created. With 3 pooled rows and count 7, the loop makes 4
 			// clones.
-			for (int i = 0; i < count - count2; i++)
+			for (int i = 0; i < count - pooledCount; i++)
 			{
-				template_firend template_firend2 = UnityEngine.Object.Instantiate(_friend);
-				template_firend2.transform.parent = listParent.transform;
-				template_firend2.transform.localScale = Vector3.one;
-				template_firend2.transform.localPosition = Vector3.zero;
-				_list.Add(template_firend2);
+				template_firend row = UnityEngine.Object.Instantiate(_friend);
+				row.transform.parent = listParent.transform;
+				row.transform.localScale = Vector3.one;
+				row.transform.localPosition = Vector3.zero;
+				_list.Add(row);
 			}
 		}
 		// Asks the UITable to lay out again next frame, because rows were just shown or hidden.
