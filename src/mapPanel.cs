@@ -421,10 +421,10 @@ public class mapPanel : PadBase
         {
             cfg_client_general_pos cfgClientGeneralPo = pos[i];
             Point monsterIcon = new Point(cfgClientGeneralPo.x, cfgClientGeneralPo.y);
-            UISprite monsterIcon1 = UnityEngine.Object.Instantiate<UISprite>(MiniMap.instance.MonsterIcon);
-            monsterIcon1.transform.parent = this.minimapPanel.transform;
-            monsterIcon1.transform.localScale = Vector3.one * 0.5f;
-            monsterIcon1.transform.localPosition = new Vector3(monsterIcon.x, monsterIcon.y, 0f) * this.Scale;
+            UISprite monsterSprite = UnityEngine.Object.Instantiate<UISprite>(MiniMap.instance.MonsterIcon);
+            monsterSprite.transform.parent = this.minimapPanel.transform;
+            monsterSprite.transform.localScale = Vector3.one * 0.5f;
+            monsterSprite.transform.localPosition = new Vector3(monsterIcon.x, monsterIcon.y, 0f) * this.Scale;
         }
     }
 
