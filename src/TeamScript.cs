@@ -318,8 +318,8 @@ public class TeamScript : PadBase
 		for (int j = 0; j < lvlCfgdata.Count; j++)
 		{
 			List<int> lttINDicSec = lvlCfgdata[j].ltpid;
-			cfg_level_lvl svrLevelLvl1 = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[0]);
-			cfg_level_diff_lvl diffLvl = svrLevelLvl1.diff_lvl.ValueList[0];
+			cfg_level_lvl levelConf = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[0]);
+			cfg_level_diff_lvl diffLvl = levelConf.diff_lvl.ValueList[0];
 			int min = diffLvl.attchk[0].min;
 			int max = diffLvl.attchk[0].max;
 			if (diffLvl.showlvl.Count > 0)
@@ -333,8 +333,8 @@ public class TeamScript : PadBase
 			{
 				for (int h = 0; h < lttINDicSec.Count; h++)
 				{
-					svrLevelLvl1 = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[h]);
-					diffLvl = svrLevelLvl1.diff_lvl.ValueList[0];
+					levelConf = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[h]);
+					diffLvl = levelConf.diff_lvl.ValueList[0];
 					min = diffLvl.attchk[0].min;
 					max = diffLvl.attchk[0].max;
 					if (diffLvl.showlvl.Count > 0)
@@ -378,11 +378,11 @@ public class TeamScript : PadBase
 			}
 
 			Variant actoltpid = checks.ChkToObj(diffLvl.attchk[0]);
-			svrLevelLvl1 = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[0]);
-			diffLvl = svrLevelLvl1.diff_lvl.ValueList[0];
+			levelConf = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[0]);
+			diffLvl = levelConf.diff_lvl.ValueList[0];
 
 			List<int> ltpid = CfgDatabase.clientGeneralConfig.GetSinglelvlInfos(1)[1].ltpid;
-			if (ltpid.Contains(svrLevelLvl1.tpid))
+			if (ltpid.Contains(levelConf.tpid))
 			{
 				// The second tier is used only when no match was found and the player is above the
 				// first tier's minimum.
@@ -763,13 +763,13 @@ public class TeamScript : PadBase
 		List<int> lttINDicSec = lvlCfgdata[type-1].ltpid;//列表中id列表
         if (lttINDicSec != null && lttINDicSec.Count > 0)
         {
-            cfg_level_lvl svrLevelLvl1 = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[0]);
-            cfg_level_showlvl minlevel = svrLevelLvl1.diff_lvl.ValueList[0].showlvl[0];
+            cfg_level_lvl levelConf = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[0]);
+            cfg_level_showlvl minlevel = levelConf.diff_lvl.ValueList[0].showlvl[0];
 
             // For dungeons in the second entry of category 1, a player above the first tier's
             // shown max is judged against the second tier (index 1), which must then exist.
             List<int> ltpid = CfgDatabase.clientGeneralConfig.GetSinglelvlInfos(1)[1].ltpid;
-            if (ltpid.Contains(svrLevelLvl1.tpid))
+            if (ltpid.Contains(levelConf.tpid))
             {
                 if (minlevel.name == "level" && PlayerManager.characterInfo.level > minlevel.max || minlevel.name == "carrlvl" && PlayerManager.characterInfo.carrlvl > minlevel.max)
                 {
@@ -824,10 +824,10 @@ public class TeamScript : PadBase
             // tried.
             for (int h = 0; h < lttINDicSec.Count; h++)
             {
-                svrLevelLvl1 = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[h]);
-                cfg_client_general_level cfgClientGeneralLevel1 = CfgDatabase.clientGeneralConfig.GetAutoToLevel((uint)lttINDicSec[h]);
+                levelConf = CfgDatabase.svrLevelConfig.get_level_data((uint)lttINDicSec[h]);
+                cfg_client_general_level autoLevelConf = CfgDatabase.clientGeneralConfig.GetAutoToLevel((uint)lttINDicSec[h]);
 
-                cfg_level_diff_lvl diffLvl = svrLevelLvl1.diff_lvl.ValueList[0];
+                cfg_level_diff_lvl diffLvl = levelConf.diff_lvl.ValueList[0];
                 min = diffLvl.attchk[0].min;
                 max = diffLvl.attchk[0].max;
                 // A showlvl entry overrides the upper bound used for matching and display.
@@ -837,7 +837,7 @@ public class TeamScript : PadBase
                 }
                 diff_lvl = (uint)diffLvl.lv;
                 ctop = diffLvl.cost_ch.tp;//消耗体力
-                uimax = cfgClientGeneralLevel1.maxlvl;
+                uimax = autoLevelConf.maxlvl;
 
                 cfg_attchk_base att_attchk = diffLvl.attchk[0];
                 Variant var = checks.ChkToObj(att_attchk);
@@ -845,8 +845,8 @@ public class TeamScript : PadBase
                 {
                     if (min <= PlayerManager.characterInfo.carrlvl && max >= PlayerManager.characterInfo.carrlvl)
                     {
-                        CopyTpid = svrLevelLvl1.tpid;
-                        minPly = svrLevelLvl1.minply;
+                        CopyTpid = levelConf.tpid;
+                        minPly = levelConf.minply;
                         string rangeFormat = SystemManager.database.GetLanguagePark("singlelvl", "carrlvlchk");
                         string singleFormat = SystemManager.database.GetLanguagePark("singlelvl", "carrlvlchk1");
                         string minName = SystemManager.database.GetLanguagePark("transfer", "transfar_" + min);
@@ -877,8 +877,8 @@ public class TeamScript : PadBase
                             chkOkMax = diffLvl.attchk[1].max;
                             if (min <= PlayerManager.characterInfo.level && max >= PlayerManager.characterInfo.level && chkOkMin <= PlayerManager.characterInfo.carrlvl && chkOkMax >= PlayerManager.characterInfo.carrlvl)
                             {
-                                CopyTpid = svrLevelLvl1.tpid;
-                                minPly = svrLevelLvl1.minply;
+                                CopyTpid = levelConf.tpid;
+                                minPly = levelConf.minply;
 
                                 sendStrmsg = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team10"), min.ToString(), max.ToString());
                                 break;
@@ -887,8 +887,8 @@ public class TeamScript : PadBase
                     }
                     else if (min <= PlayerManager.characterInfo.level && max >= PlayerManager.characterInfo.level && PlayerManager.characterInfo.carrlvl < 4)
                     {
-                        CopyTpid = svrLevelLvl1.tpid;
-                        minPly = svrLevelLvl1.minply;
+                        CopyTpid = levelConf.tpid;
+                        minPly = levelConf.minply;
 
                         sendStrmsg = DebugTrace.Printf(SystemManager.database.GetLanguagePark("lan_panel", "team10"), min.ToString(), max.ToString());
                         break;
@@ -921,8 +921,8 @@ public class TeamScript : PadBase
         {
             if (NowServCopyTpid == lttINDicSec1[j])
             {
-                cfg_level_lvl svrLevelLvl1 = CfgDatabase.svrLevelConfig.get_level_data((uint)NowServCopyTpid);
-                cfg_level_diff_lvl diffLvl = svrLevelLvl1.diff_lvl.ValueList[0];
+                cfg_level_lvl levelConf = CfgDatabase.svrLevelConfig.get_level_data((uint)NowServCopyTpid);
+                cfg_level_diff_lvl diffLvl = levelConf.diff_lvl.ValueList[0];
 
                 ctop = diffLvl.cost_ch.tp;//消耗体力
                 diff_lvl = (uint)diffLvl.lv;
@@ -937,8 +937,8 @@ public class TeamScript : PadBase
         {
             if (NowServCopyTpid == lttINDicSec[j])
             {
-                cfg_level_lvl svrLevelLvl1 = CfgDatabase.svrLevelConfig.get_level_data((uint)NowServCopyTpid);
-                cfg_level_diff_lvl diffLvl = svrLevelLvl1.diff_lvl.ValueList[0];
+                cfg_level_lvl levelConf = CfgDatabase.svrLevelConfig.get_level_data((uint)NowServCopyTpid);
+                cfg_level_diff_lvl diffLvl = levelConf.diff_lvl.ValueList[0];
 
                 ctop = diffLvl.cost_ch.tp;//消耗体力
                 diff_lvl = (uint)diffLvl.lv;
