@@ -1192,7 +1192,7 @@ public class ClanPanel : PadBase
         uint ptid = baseInfo.direct_join;
         // This builds the same JoinClan link format as OnClickSendInvitation.
         string mString = temp + "[url=JoinClan_" + pid + "_" + ptid + "][u]" + SystemManager.database.GetLanguagePark("LGUIClanImpl", "join") + "[/u][/url]";
-        GUIManager.chattingroomPanel.sendChatMsg(10, mString, PlayerManager.characterInfo.cid, false, 0, null);
+        GUIManager.chattingroomPanel.sendChatMsg(ChatRoom.TP_CAMP, mString, PlayerManager.characterInfo.cid, false, 0, null);
     }
 
     public void Reflash()
@@ -1545,7 +1545,7 @@ public class ClanPanel : PadBase
             // JoinClan_<clanid>_<direct_join>. Whatever parses chat links has to read this same
             // layout.
             string mString = notice + "[url=JoinClan_" + pid + "_" + ptid + "][u]" + SystemManager.database.GetLanguagePark("LGUIClanImpl", "join") + "[/u][/url]";
-            GUIManager.chattingroomPanel.sendChatMsg(10, mString, PlayerManager.characterInfo.cid, false, 0, null);
+            GUIManager.chattingroomPanel.sendChatMsg(ChatRoom.TP_CAMP, mString, PlayerManager.characterInfo.cid, false, 0, null);
             GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
         }
         else
