@@ -233,22 +233,22 @@ public class PlayerSkills : PadBase
             this.PopWindowlab1.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab-1");
         if (PopWindowlab2 != null)
             this.PopWindowlab2.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab-2");
-        UILabel uiLabel1 = this.leftLabel[0];
+        UILabel qigongLabel = this.leftLabel[0];
         string qigongTitle = SystemManager.database.GetLanguagePark("skill", "qigong_skill");
         this.leftLabel[1].text = qigongTitle;
-        uiLabel1.text = qigongTitle;
-        UILabel uiLabel2 = this.leftLabel[2];
+        qigongLabel.text = qigongTitle;
+        UILabel attackLabel = this.leftLabel[2];
         string attackTitle = SystemManager.database.GetLanguagePark("skill", "attk_skill");
         this.leftLabel[3].text = attackTitle;
-        uiLabel2.text = attackTitle;
-        UILabel uiLabel3 = this.leftLabel[4];
+        attackLabel.text = attackTitle;
+        UILabel assistLabel = this.leftLabel[4];
         string assistTitle = SystemManager.database.GetLanguagePark("skill", "assistant_skill");
         this.leftLabel[5].text = assistTitle;
-        uiLabel3.text = assistTitle;
-        UILabel uiLabel4 = this.leftLabel[6];
+        assistLabel.text = assistTitle;
+        UILabel cloakLabel = this.leftLabel[6];
         string cloakTitle = SystemManager.database.GetLanguagePark("skill", "cloak_skill");
         this.leftLabel[7].text = cloakTitle;
-        uiLabel4.text = cloakTitle;
+        cloakLabel.text = cloakTitle;
         this.btnName.text = SystemManager.database.GetLanguagePark("uiskill", "uiskil_lab3");
 
         AdjustForIpx(anchorFit);
@@ -1659,14 +1659,14 @@ public class PlayerSkills : PadBase
   {
     bool canUp = true;
     string format = SystemManager.database.GetLanguagePark("skillPanel", "unableToUpgrade");
-    List<string> stringList = new List<string>();
+    List<string> failedMsgs = new List<string>();
     // A maxlvl of -1 skips the level cap check. Otherwise a current level at or above the cap ends
     // the check at once, with only the "no next level" message.
     if (maxlvl != -1 && maxlvl <= (int) CurSkillLvl)
     {
       format = SystemManager.database.GetLanguagePark("skillPanel", "noNextLvl");
-      stringList.Add(format);
-      arrFailedMsg = stringList;
+      failedMsgs.Add(format);
+      arrFailedMsg = failedMsgs;
       canUp = false;
       return canUp;
     }
@@ -1675,8 +1675,8 @@ public class PlayerSkills : PadBase
     if (objSkillUpRequire == null)
     {
       format = SystemManager.database.GetLanguagePark("skillPanel", "noNextLvl");
-      stringList.Add(format);
-      arrFailedMsg = stringList;
+      failedMsgs.Add(format);
+      arrFailedMsg = failedMsgs;
       canUp = false;
       return canUp;
     }
@@ -1685,19 +1685,19 @@ public class PlayerSkills : PadBase
       // format is replaced by each formatted message in turn, so each later message is built from
       // the one before it, not from the base template.
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerLvl"));
-      stringList.Add(format);
+      failedMsgs.Add(format);
       canUp = false;
     }
     if (PlayerManager.characterInfo.skexp < objSkillUpRequire.up_skexp)
     {
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerSkilExp"));
-      stringList.Add(format);
+      failedMsgs.Add(format);
       canUp = false;
     }
     if (PlayerManager.characterInfo.gold < (long) objSkillUpRequire.gld_cost)
     {
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerGold"));
-      stringList.Add(format);
+      failedMsgs.Add(format);
       canUp = false;
     }
     // _showEff records whether a missing upgrade item caused the failure. upLvlBook reads it
@@ -1711,7 +1711,7 @@ public class PlayerSkills : PadBase
         if (PlayerManager.bagPacks.GetItemCount((int) multiNeedItm.upitm) < (int) multiNeedItm.upitmcnt)
         {
           format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerItem"));
-          stringList.Add(format);
+          failedMsgs.Add(format);
           canUp = false;
           this._showEff = true;
           break;
@@ -1727,12 +1727,12 @@ public class PlayerSkills : PadBase
     if (PlayerManager.characterInfo.qexp < objSkillUpRequire.qexp)
     {
       format = DebugTrace.Printf(format, SystemManager.database.GetLanguagePark("skillPanel", "playerQexp"));
-      stringList.Add(format);
+      failedMsgs.Add(format);
       canUp = false;
     }
     // The failure list can be empty while the result is still true. Callers show msg[0] only after
     // a false result, which always has an entry.
-    arrFailedMsg = stringList;
+    arrFailedMsg = failedMsgs;
     return canUp;
   }
 
@@ -2246,10 +2246,10 @@ public class PlayerSkills : PadBase
   protected uint getLevelTxt(Cross.Variant objSkillConf)
   {
     uint levelCount = 0;
-    Cross.Variant variant = objSkillConf["bk_lvl"];
-    if (variant != null)
+    Cross.Variant bkLvls = objSkillConf["bk_lvl"];
+    if (bkLvls != null)
     {
-      using (List<Cross.Variant>.Enumerator enumerator = variant._intDct.GetEnumerator())
+      using (List<Cross.Variant>.Enumerator enumerator = bkLvls._intDct.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
