@@ -399,8 +399,8 @@ public class mapPanel : PadBase
             return;
         }
         PlayController.Instance.components.aiMgr.stop();
-        Cross.Variant variant = APP.createGroup(new object[] { "x", hitPoint.x, "y", hitPoint.y, "showmount", true });
-        AIActMoveTo aIActMoveTo = new AIActMoveTo(variant);
+        Cross.Variant moveParams = APP.createGroup(new object[] { "x", hitPoint.x, "y", hitPoint.y, "showmount", true });
+        AIActMoveTo aIActMoveTo = new AIActMoveTo(moveParams);
         PlayController.Instance.components.aiMgr.doAct(aIActMoveTo);
     }
 
@@ -604,8 +604,8 @@ public class mapPanel : PadBase
             {
                 if (worldMapByCamp[i].ContainsKey("lvl"))
                 {
-                    string[] languagePark = new string[] { SystemManager.database.GetLanguagePark("transfer", string.Concat("transfar_", (string)worldMapByCamp[i]["carrlvl"])), DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), new string[] { (string)worldMapByCamp[i]["lvl"] }) };
-                    mapLineItem.level.text = string.Concat(languagePark);
+                    string[] levelParts = new string[] { SystemManager.database.GetLanguagePark("transfer", string.Concat("transfar_", (string)worldMapByCamp[i]["carrlvl"])), DebugTrace.Printf(SystemManager.database.GetLanguagePark("ui_text", "fatallvl"), new string[] { (string)worldMapByCamp[i]["lvl"] }) };
+                    mapLineItem.level.text = string.Concat(levelParts);
                 }
             }
             else
@@ -659,8 +659,8 @@ public class mapPanel : PadBase
         for (int j = 0; j < wDropConf.Count; j++)
         {
             cfg_client_general_worldDrop item = wDropConf[j];
-            string languagePark = SystemManager.database.GetLanguagePark("mapName", item.mapid.ToString());
-            this.WorldTrusteeshipChild[j].InitTrusteeship(j, item.tpid, item.mapid, languagePark, (uint)item.x, (uint)item.y, item.lvl);
+            string mapName = SystemManager.database.GetLanguagePark("mapName", item.mapid.ToString());
+            this.WorldTrusteeshipChild[j].InitTrusteeship(j, item.tpid, item.mapid, mapName, (uint)item.x, (uint)item.y, item.lvl);
         }
         // Turning the grid on makes it lay out the newly activated children.
         this.grid.enabled = true;
