@@ -2016,24 +2016,23 @@ public class PlayerShopPanel : PadBase
     /// fills the rows, and paging is ignored while it is set. While a wait is running, only the
     /// newest request is kept and older ones are dropped.
     /// </summary>
-    public void get_ply_auc_list(NetSocket.Request.c2s_get_ply_auc_list obj)
+    public void get_ply_auc_list(NetSocket.Request.c2s_get_ply_auc_list request)
     {
         isLoading = true;
         // Only the first 20 template ids are sent. A search that matches 30 ids queries ids 0 to
         // 19 only. The list is trimmed in place, so currtpids, which refers to the same list after
         // a search, shrinks with it.
-        if (obj.tpids != null && obj.tpids.Count > 20)
+        if (request.tpids != null && request.tpids.Count > 20)
         {
-            int i = obj.tpids.Count;
-            obj.tpids.RemoveRange(20, i - 20);
+            request.tpids.RemoveRange(20, request.tpids.Count - 20);
         }
         if (isWait)
         {
-            needAcpListMsg = obj;
+            needAcpListMsg = request;
         }
         else
         {
-            NetworkManager.ClientHandle.Send(obj);
+            NetworkManager.ClientHandle.Send(request);
             // The wait coroutine is started only while the panel is active, because a coroutine
             // cannot start on an inactive object.
             if (GUIManager.PlayerShopPanel.gameObject.activeInHierarchy)
