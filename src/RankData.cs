@@ -98,35 +98,35 @@ public class RankData
 		uint rnk_tp = data.rnk_tp;
 		uint begin_idx = data.begin_idx;
 		uint end_idx = begin_idx + data.rnk_cnt;
-		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
-		c2s_get_rank_info.rnk_tp = rnk_tp;
-		c2s_get_rank_info.begin_idx = begin_idx;
+		c2s_get_rank_info request = new c2s_get_rank_info();
+		request.rnk_tp = rnk_tp;
+		request.begin_idx = begin_idx;
 		if (data.rnk_cnt > 0u)
 		{
-			c2s_get_rank_info.rnk_cnt = data.rnk_cnt;
+			request.rnk_cnt = data.rnk_cnt;
 		}
 		if (needLoadAgain(rnk_tp, begin_idx, end_idx))
 		{
-			get_rank_info(c2s_get_rank_info);
+			get_rank_info(request);
 		}
 		else
 		{
-			s2c_get_rank_info_res s2c_get_rank_info_res = new s2c_get_rank_info_res();
-			s2c_get_rank_info_res.infos = new List<msg_rank_info>();
+			s2c_get_rank_info_res res = new s2c_get_rank_info_res();
+			res.infos = new List<msg_rank_info>();
 			for (int i = 0; i < (int)(end_idx - begin_idx); i++)
 			{
-				s2c_get_rank_info_res.infos.Add(_rankData[rnk_tp].infos[(int)begin_idx + i]);
+				res.infos.Add(_rankData[rnk_tp].infos[(int)begin_idx + i]);
 			}
-			s2c_get_rank_info_res.self_idx = 0;
+			res.self_idx = 0;
 			if (_rankData[rnk_tp].self_idx > 0)
 			{
-				s2c_get_rank_info_res.self_idx = _rankData[rnk_tp].self_idx;
+				res.self_idx = _rankData[rnk_tp].self_idx;
 			}
-			s2c_get_rank_info_res.rnk_tp = rnk_tp;
-			s2c_get_rank_info_res.begin_idx = begin_idx;
+			res.rnk_tp = rnk_tp;
+			res.begin_idx = begin_idx;
 			if (rnk_tp != 27u)
 			{
-				GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+				GUIManager.PadRank.refreshRank(res);
 			}
 		}
 	}
@@ -148,54 +148,54 @@ public class RankData
 	/// </summary>
 	public void refreshOleraneInfo(s2c_olarena_ladder tempMsgData)
 	{
-		s2c_get_rank_info_res s2c_get_rank_info_res = new s2c_get_rank_info_res();
-		s2c_get_rank_info_res.rnk_tp = tempMsgData.tp;
-		s2c_get_rank_info_res.begin_idx = tempMsgData.begin_idx;
-		s2c_get_rank_info_res.infos = new List<msg_rank_info>();
+		s2c_get_rank_info_res res = new s2c_get_rank_info_res();
+		res.rnk_tp = tempMsgData.tp;
+		res.begin_idx = tempMsgData.begin_idx;
+		res.infos = new List<msg_rank_info>();
 		for (int i = 0; i < tempMsgData.ldr.Count; i++)
 		{
-			msg_rank_info msg_rank_info = new msg_rank_info();
-			msg_rank_info.cid = (int)tempMsgData.ldr[i].id;
-			msg_rank_info.rnkv = (uint)tempMsgData.ldr[i].combpt;
-			msg_rank_info.name = tempMsgData.ldr[i].name;
+			msg_rank_info info = new msg_rank_info();
+			info.cid = (int)tempMsgData.ldr[i].id;
+			info.rnkv = (uint)tempMsgData.ldr[i].combpt;
+			info.name = tempMsgData.ldr[i].name;
 			bool ismon = tempMsgData.ldr[i].ismon;
 			if (ismon)
 			{
 				// For monsters the name comes from the localized table, keyed by the ldr id.
-				msg_rank_info.name = SystemManager.database.GetLanguagePark("monName", tempMsgData.ldr[i].id.ToString());
+				info.name = SystemManager.database.GetLanguagePark("monName", tempMsgData.ldr[i].id.ToString());
 			}
-			msg_rank_info.carr = tempMsgData.ldr[i].carr;
-			msg_rank_info.camp = tempMsgData.ldr[i].camp;
-			msg_rank_info.isMon = tempMsgData.ldr[i].ismon;
-			msg_rank_info.carrlvl = tempMsgData.ldr[i].carrlv;
-			s2c_get_rank_info_res.infos.Add(msg_rank_info);
+			info.carr = tempMsgData.ldr[i].carr;
+			info.camp = tempMsgData.ldr[i].camp;
+			info.isMon = tempMsgData.ldr[i].ismon;
+			info.carrlvl = tempMsgData.ldr[i].carrlv;
+			res.infos.Add(info);
 		}
-		if (s2c_get_rank_info_res.infos.Count == 1 && s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid))
+		if (res.infos.Count == 1 && res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid))
 		{
-			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+			GUIManager.PadRank.refreshRank(res);
 		}
 		else
 		{
-			_curRankData = s2c_get_rank_info_res;
-			if (!_rankData.ContainsKey(s2c_get_rank_info_res.rnk_tp))
+			_curRankData = res;
+			if (!_rankData.ContainsKey(res.rnk_tp))
 			{
-				_rankData[s2c_get_rank_info_res.rnk_tp] = s2c_get_rank_info_res;
+				_rankData[res.rnk_tp] = res;
 			}
 			else
 			{
-				for (int i = 0; i < s2c_get_rank_info_res.infos.Count; i++)
+				for (int i = 0; i < res.infos.Count; i++)
 				{
-					if (_rankData[s2c_get_rank_info_res.rnk_tp].infos.Count <= i + (long)((ulong)s2c_get_rank_info_res.begin_idx))
+					if (_rankData[res.rnk_tp].infos.Count <= i + (long)((ulong)res.begin_idx))
 					{
-						_rankData[s2c_get_rank_info_res.rnk_tp].infos.Add(s2c_get_rank_info_res.infos[i]);
+						_rankData[res.rnk_tp].infos.Add(res.infos[i]);
 					}
 					else
 					{
-						_rankData[s2c_get_rank_info_res.rnk_tp].infos[i + (int)s2c_get_rank_info_res.begin_idx] = s2c_get_rank_info_res.infos[i];
+						_rankData[res.rnk_tp].infos[i + (int)res.begin_idx] = res.infos[i];
 					}
 				}
 			}
-			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+			GUIManager.PadRank.refreshRank(res);
 		}
 	}
 
@@ -257,95 +257,95 @@ public class RankData
 
 	public void get_rank_info(c2s_get_rank_info data)
 	{
-		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
-		c2s_get_rank_info.rnk_tp = data.rnk_tp;
-		c2s_get_rank_info.begin_idx = data.begin_idx;
+		c2s_get_rank_info request = new c2s_get_rank_info();
+		request.rnk_tp = data.rnk_tp;
+		request.begin_idx = data.begin_idx;
 		if (data.rnk_cnt > 0u)
 		{
-			c2s_get_rank_info.rnk_cnt = data.rnk_cnt;
+			request.rnk_cnt = data.rnk_cnt;
 		}
-		NetworkManager.ClientHandle.Send(c2s_get_rank_info);
+		NetworkManager.ClientHandle.Send(request);
 	}
 
 	public void get_rank_info_by_tp(uint tp, uint begin_index, uint cnt)
 	{
-		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
-		c2s_get_rank_info.rnk_tp = tp;
-		c2s_get_rank_info.begin_idx = begin_index;
-		c2s_get_rank_info.rnk_cnt = cnt;
-		NetworkManager.ClientHandle.Send(c2s_get_rank_info);
+		c2s_get_rank_info request = new c2s_get_rank_info();
+		request.rnk_tp = tp;
+		request.begin_idx = begin_index;
+		request.rnk_cnt = cnt;
+		NetworkManager.ClientHandle.Send(request);
 	}
 
 	public void get_rank_info_with_carr(uint tp, uint begin_idx, uint end_idx, uint rnk_carr)
 	{
-		c2s_get_rank_info c2s_get_rank_info = new c2s_get_rank_info();
-		c2s_get_rank_info.rnk_tp = tp;
-		c2s_get_rank_info.begin_idx = begin_idx;
+		c2s_get_rank_info request = new c2s_get_rank_info();
+		request.rnk_tp = tp;
+		request.begin_idx = begin_idx;
 		// The count is derived as end minus begin. For example, 0..20 asks for 20 entries. An end
 		// below begin wraps around.
-		c2s_get_rank_info.rnk_cnt = end_idx - begin_idx;
-		c2s_get_rank_info.condition = new msg_condition();
-		c2s_get_rank_info.condition.carr = (int)rnk_carr;
-		NetworkManager.ClientHandle.Send(c2s_get_rank_info);
+		request.rnk_cnt = end_idx - begin_idx;
+		request.condition = new msg_condition();
+		request.condition.carr = (int)rnk_carr;
+		NetworkManager.ClientHandle.Send(request);
 	}
 
 	public void refreshCrossHallData(s2c_award_res tempMsgData)
 	{
-		s2c_get_rank_info_res s2c_get_rank_info_res = new s2c_get_rank_info_res();
-		s2c_get_rank_info_res.rnk_tp = tempMsgData.tp;
-		s2c_get_rank_info_res.begin_idx = tempMsgData.begin_idx;
+		s2c_get_rank_info_res res = new s2c_get_rank_info_res();
+		res.rnk_tp = tempMsgData.tp;
+		res.begin_idx = tempMsgData.begin_idx;
 		// selfidx takes precedence over self_idx when both are set. If both are 0, self_idx stays
 		// at its default.
 		if (tempMsgData.self_idx > 0u)
 		{
-			s2c_get_rank_info_res.self_idx = tempMsgData.self_idx;
+			res.self_idx = tempMsgData.self_idx;
 		}
 		if (tempMsgData.selfidx > 0u)
 		{
-			s2c_get_rank_info_res.self_idx = tempMsgData.selfidx;
+			res.self_idx = tempMsgData.selfidx;
 		}
-		s2c_get_rank_info_res.infos = new List<msg_rank_info>();
+		res.infos = new List<msg_rank_info>();
 		for (int i = 0; i < tempMsgData.w_hexp_rnks.Count; i++)
 		{
-			msg_rank_info msg_rank_info = new msg_rank_info();
-			msg_rank_info.cid = (int)tempMsgData.w_hexp_rnks[i].cid;
-			msg_rank_info.rnkv = tempMsgData.w_hexp_rnks[i].hexpt;
-			msg_rank_info.name = tempMsgData.w_hexp_rnks[i].nm;
-			msg_rank_info.carr = (int)tempMsgData.w_hexp_rnks[i].carr;
-			msg_rank_info.camp = (int)tempMsgData.w_hexp_rnks[i].camp;
-			msg_rank_info.isMon = false;
+			msg_rank_info info = new msg_rank_info();
+			info.cid = (int)tempMsgData.w_hexp_rnks[i].cid;
+			info.rnkv = tempMsgData.w_hexp_rnks[i].hexpt;
+			info.name = tempMsgData.w_hexp_rnks[i].nm;
+			info.carr = (int)tempMsgData.w_hexp_rnks[i].carr;
+			info.camp = (int)tempMsgData.w_hexp_rnks[i].camp;
+			info.isMon = false;
 			// carrlvl takes the same carr value, because hall rows carry no separate level.
-			msg_rank_info.carrlvl = (int)tempMsgData.w_hexp_rnks[i].carr;
-			s2c_get_rank_info_res.infos.Add(msg_rank_info);
+			info.carrlvl = (int)tempMsgData.w_hexp_rnks[i].carr;
+			res.infos.Add(info);
 		}
-		if (s2c_get_rank_info_res.infos.Count == 1 && s2c_get_rank_info_res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid))
+		if (res.infos.Count == 1 && res.infos[0].cid == (long)((ulong)PlayerManager.characterInfo.cid))
 		{
-			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+			GUIManager.PadRank.refreshRank(res);
 		}
 		else
 		{
-			_curRankData = s2c_get_rank_info_res;
-			if (!_rankData.ContainsKey(s2c_get_rank_info_res.rnk_tp))
+			_curRankData = res;
+			if (!_rankData.ContainsKey(res.rnk_tp))
 			{
-				_rankData[s2c_get_rank_info_res.rnk_tp] = s2c_get_rank_info_res;
+				_rankData[res.rnk_tp] = res;
 			}
 			else
 			{
-				for (int i = 0; i < s2c_get_rank_info_res.infos.Count; i++)
+				for (int i = 0; i < res.infos.Count; i++)
 				{
-					if (_rankData[s2c_get_rank_info_res.rnk_tp].infos.Count <= i + (long)((ulong)s2c_get_rank_info_res.begin_idx))
+					if (_rankData[res.rnk_tp].infos.Count <= i + (long)((ulong)res.begin_idx))
 					{
-						_rankData[s2c_get_rank_info_res.rnk_tp].infos.Add(s2c_get_rank_info_res.infos[i]);
+						_rankData[res.rnk_tp].infos.Add(res.infos[i]);
 					}
 					else
 					{
-						_rankData[s2c_get_rank_info_res.rnk_tp].infos[i + (int)s2c_get_rank_info_res.begin_idx] = s2c_get_rank_info_res.infos[i];
+						_rankData[res.rnk_tp].infos[i + (int)res.begin_idx] = res.infos[i];
 					}
 				}
 			}
-			GUIManager.PadRank.refreshRank(s2c_get_rank_info_res);
+			GUIManager.PadRank.refreshRank(res);
 			// Only cross-hall data also refreshes the player's own info panel.
-			GUIManager.PadRank.refreshMyInfo(s2c_get_rank_info_res);
+			GUIManager.PadRank.refreshMyInfo(res);
 		}
 	}
 }
