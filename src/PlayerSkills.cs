@@ -1058,20 +1058,20 @@ public class PlayerSkills : PadBase
     Dictionary<uint, skillsInfo> skillList = GameDataManager.skillData.get_skill_list();
     for (int index = 0; index < this._skillArr.Count; ++index)
     {
-      skillsInfo skillsInfo = this._skillArr[index];
+      skillsInfo skill = this._skillArr[index];
       // The indexer throws when the skid is not a key, so every skid in _skillArr must exist in
       // the skill data's skill list.
-      if (skillList[skillsInfo.skid] != null)
-        skillsInfo.islearn = true;
+      if (skillList[skill.skid] != null)
+        skill.islearn = true;
       else
-        skillsInfo.islearn = false;
+        skill.islearn = false;
         }
     for (int index = 0; index < this._skillArr.Count; ++index)
     {
-      skillsInfo skillsInfo = this._skillArr[index];
+      skillsInfo skill = this._skillArr[index];
       // Skills marked "general" are left out of the displayed technique list.
-      if (skillsInfo.mark != "general")
-        this._resetSkillListarr.Add(skillsInfo);
+      if (skill.mark != "general")
+        this._resetSkillListarr.Add(skill);
     }
     this.initQiGongSkillData(this._resetSkillListarr);
   }
@@ -1141,10 +1141,10 @@ public class PlayerSkills : PadBase
     List<int> generalConfIntListForce = CfgDatabase.clientGeneralConfig.GetCommonConfIntListForce("need_hide_bkid");
     for (int index = 0; index < this._atkBookArr.Count; ++index)
     {
-      skillbooks skillbooks = this._atkBookArr[index];
+      skillbooks book = this._atkBookArr[index];
       // Every book the server sent counts as learned. Only placeholders created below are
       // unlearned.
-      skillbooks.islearn = true;
+      book.islearn = true;
     }
     bool owned = false;
     // With no camp book list, the displayed attack list stays empty.
@@ -1159,11 +1159,11 @@ public class PlayerSkills : PadBase
         owned = false;
         for (int index2 = 0; index2 < this._atkBookArr.Count; ++index2)
         {
-          skillbooks skillbooks = this._atkBookArr[index2];
-          if (System.Convert.ToUInt32(bookId) == skillbooks.bkid)
+          skillbooks book = this._atkBookArr[index2];
+          if (System.Convert.ToUInt32(bookId) == book.bkid)
           {
             owned = true;
-            this._resetAttkBookListarr.Add(skillbooks);
+            this._resetAttkBookListarr.Add(book);
             break;
           }
         }
@@ -1172,13 +1172,13 @@ public class PlayerSkills : PadBase
         if (!owned)
         {
           cfg_skill_skill_book cfgSkillSkillBook = CfgDatabase.svrSkillConfig.get_book_conf(System.Convert.ToInt32(bookId));
-          skillbooks skillbooks = new skillbooks();
-          skillbooks.bkid = System.Convert.ToUInt32(bookId);
-          skillbooks.bk_lvl = 0U;
-          skillbooks.islearn = false;
+          skillbooks book = new skillbooks();
+          book.bkid = System.Convert.ToUInt32(bookId);
+          book.bk_lvl = 0U;
+          book.islearn = false;
           if (cfgSkillSkillBook != null)
-              skillbooks.carr_lvl = (uint)cfgSkillSkillBook.carr_lvl;
-          this._resetAttkBookListarr.Add(skillbooks);
+              book.carr_lvl = (uint)cfgSkillSkillBook.carr_lvl;
+          this._resetAttkBookListarr.Add(book);
         }
       }
     }
@@ -1193,8 +1193,8 @@ public class PlayerSkills : PadBase
     List<int> generalConfIntList = CfgDatabase.clientGeneralConfig.GetCommonConfIntList("need_hide_bkid");
     for (int index = 0; index < this._assisBookArr.Count; ++index)
     {
-      skillbooks skillbooks = this._assisBookArr[index];
-      skillbooks.islearn = true;
+      skillbooks book = this._assisBookArr[index];
+      book.islearn = true;
     }
     bool owned = false;
     if (bookListCampId != null)
@@ -1231,12 +1231,12 @@ public class PlayerSkills : PadBase
                 // skipped, and the sort at the end does not run.
                 if (cfgSkillSkillBook == null)
                   return;
-                skillbooks skillbooks = new skillbooks();
-                skillbooks.bkid = System.Convert.ToUInt32(campBookId);
-                skillbooks.bk_lvl = 0U;
-                skillbooks.islearn = false;
-                skillbooks.carr_lvl = (uint) cfgSkillSkillBook.carr_lvl;
-                this._resetAssisBookListArr.Add(skillbooks);
+                skillbooks book = new skillbooks();
+                book.bkid = System.Convert.ToUInt32(campBookId);
+                book.bk_lvl = 0U;
+                book.islearn = false;
+                book.carr_lvl = (uint) cfgSkillSkillBook.carr_lvl;
+                this._resetAssisBookListArr.Add(book);
               }
             }
           }
@@ -1252,14 +1252,14 @@ public class PlayerSkills : PadBase
     this._resetAttkSkillList = new List<skillsInfo>();
     for (int index = 0; index < this._attkSkillArr.Count; ++index)
     {
-      skillsInfo skillsInfo = this._attkSkillArr[index];
-      skillsInfo.islearn = true;
+      skillsInfo skill = this._attkSkillArr[index];
+      skill.islearn = true;
     }
     for (int index = 0; index < this._attkSkillArr.Count; ++index)
     {
-      skillsInfo skillsInfo = this._attkSkillArr[index];
-      if (skillsInfo.mark != "general")
-        this._resetAttkSkillList.Add(skillsInfo);
+      skillsInfo skill = this._attkSkillArr[index];
+      if (skill.mark != "general")
+        this._resetAttkSkillList.Add(skill);
     }
   }
 
@@ -1268,14 +1268,14 @@ public class PlayerSkills : PadBase
     this._resetAssisSkillList = new List<skillsInfo>();
     for (int index = 0; index < this._assisSkillArr.Count; ++index)
     {
-      skillsInfo skillsInfo = this._assisSkillArr[index];
-      skillsInfo.islearn = true;
+      skillsInfo skill = this._assisSkillArr[index];
+      skill.islearn = true;
     }
     for (int index = 0; index < this._assisSkillArr.Count; ++index)
     {
-      skillsInfo skillsInfo = this._assisSkillArr[index];
-      if (skillsInfo.mark != "general")
-        this._resetAssisSkillList.Add(skillsInfo);
+      skillsInfo skill = this._assisSkillArr[index];
+      if (skill.mark != "general")
+        this._resetAssisSkillList.Add(skill);
     }
   }
 
@@ -2138,16 +2138,16 @@ public class PlayerSkills : PadBase
       cfgSkillBkSkill = bkSkillForBkLvl[bkSkillForBkLvl.Count - 1];
     for (int index = 0; index < arr.Count; ++index)
     {
-      skillsInfo skillsInfo = arr[index];
+      skillsInfo skill = arr[index];
       // When several skills are learned, the current skill shown is the last one in the list.
-      if (skillsInfo.islearn)
+      if (skill.islearn)
       {
-        string skillName = SystemManager.database.GetLanguagePark("skillName", skillsInfo.skid.ToString());
+        string skillName = SystemManager.database.GetLanguagePark("skillName", skill.skid.ToString());
         // Here fatallvl is appended as plain text. The next level line below uses it as a format
         // string.
-        tipDatas.curSkillName = skillName + skillsInfo.sklvl.ToString() + SystemManager.database.GetLanguagePark("ui_text", "fatallvl");
-        tipDatas.curSkillTips = UIUtility.GetContentSkill(skillsInfo, (int) skillsInfo.sklvl);
-        tipDatas.curIdx = skillsInfo.idx;
+        tipDatas.curSkillName = skillName + skill.sklvl.ToString() + SystemManager.database.GetLanguagePark("ui_text", "fatallvl");
+        tipDatas.curSkillTips = UIUtility.GetContentSkill(skill, (int) skill.sklvl);
+        tipDatas.curIdx = skill.idx;
       }
       if (cfgSkillBkSkill != null)
       {
