@@ -215,18 +215,18 @@ public class RankData
 
 	public void sendGetchallengePlayerMsg(uint tp, uint begin_idx, uint end_idx)
 	{
-		c2s_olarena_ladder c2s_olarena_ladder = new c2s_olarena_ladder();
-		c2s_olarena_ladder.tp = (int)tp;
-		c2s_olarena_ladder.begin_idx = begin_idx;
-		c2s_olarena_ladder.end_idx = end_idx;
-		NetworkManager.ClientHandle.Send(c2s_olarena_ladder);
+		c2s_olarena_ladder request = new c2s_olarena_ladder();
+		request.tp = (int)tp;
+		request.begin_idx = begin_idx;
+		request.end_idx = end_idx;
+		NetworkManager.ClientHandle.Send(request);
 	}
 
 	public void sendSelfChallengeInfoMsg(int tp)
 	{
-		c2s_olarena_ladder c2s_olarena_ladder = new c2s_olarena_ladder();
-		c2s_olarena_ladder.tp = tp;
-		NetworkManager.ClientHandle.Send(c2s_olarena_ladder);
+		c2s_olarena_ladder request = new c2s_olarena_ladder();
+		request.tp = tp;
+		NetworkManager.ClientHandle.Send(request);
 	}
 
 	private bool needLoadAgain(uint type, uint begin_idx, uint end_idx)
