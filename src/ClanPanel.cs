@@ -1029,12 +1029,12 @@ public class ClanPanel : PadBase
             // For players outside camp 1 the rows are filled bottom-up, so clans[0] lands in the
             // last row and the order shown is reversed. This relies on the child count already
             // equalling clans.Count.
-            int temp = 0;
+            int clanIndex = 0;
             for (int i = (clans.Count - 1); i >= 0; i--)
             {
                 clanlist a = this.CnanLIst.GetChild(i).GetComponent<clanlist>();
-                a.SetClanList(clans[temp]);
-                temp++;
+                a.SetClanList(clans[clanIndex]);
+                clanIndex++;
             }
         }
     }
@@ -1185,13 +1185,13 @@ public class ClanPanel : PadBase
 
     public void onCreateClan(s2c_create_clan_res data)
     {
-        string temp = SystemManager.database.GetLanguagePark("faction", "clanInvite_desc_toall");
-        temp = DebugTrace.Printf(temp, new string[] { _selfClanBaseData.clname });
+        string inviteText = SystemManager.database.GetLanguagePark("faction", "clanInvite_desc_toall");
+        inviteText = DebugTrace.Printf(inviteText, new string[] { _selfClanBaseData.clname });
         clan_base_info baseInfo = GameDataManager.clanData.GetClanBaseInfo();
         uint pid = PlayerManager.characterInfo.clanid;
         uint ptid = baseInfo.direct_join;
         // This builds the same JoinClan link format as OnClickSendInvitation.
-        string mString = temp + "[url=JoinClan_" + pid + "_" + ptid + "][u]" + SystemManager.database.GetLanguagePark("LGUIClanImpl", "join") + "[/u][/url]";
+        string mString = inviteText + "[url=JoinClan_" + pid + "_" + ptid + "][u]" + SystemManager.database.GetLanguagePark("LGUIClanImpl", "join") + "[/u][/url]";
         GUIManager.chattingroomPanel.sendChatMsg(ChatRoom.TP_CAMP, mString, PlayerManager.characterInfo.cid, false, 0, null);
     }
 
@@ -1386,13 +1386,13 @@ public class ClanPanel : PadBase
 
     private void SetMemberData(List<clan_plysC> data)
     {
-        List<uint> temp = new List<uint>();
+        List<uint> memberCids = new List<uint>();
         for (int i = 0; i < data.Count; i++)
         {
             Transform info = this.ClanMemberPage.transform.Find("list");
             clanMemberinfo child = info.GetChild(i).GetComponent<clanMemberinfo>();
             child.SetInfo(data[i]);
-            temp.Add(data[i].cid);
+            memberCids.Add(data[i].cid);
         }
     }
 
@@ -1537,9 +1537,9 @@ public class ClanPanel : PadBase
         if (Time.realtimeSinceStartup - cache > 60)
         {
             cache = Time.realtimeSinceStartup;
-            clan_base_info temp = GameDataManager.clanData.GetClanBaseInfo();
+            clan_base_info baseInfo = GameDataManager.clanData.GetClanBaseInfo();
             uint pid = PlayerManager.characterInfo.clanid;
-            uint ptid = temp.direct_join;
+            uint ptid = baseInfo.direct_join;
             string notice = applyNotice.value;
             // The chat link carries the clan id and the direct_join value as
             // JoinClan_<clanid>_<direct_join>. Whatever parses chat links has to read this same
@@ -1558,9 +1558,9 @@ public class ClanPanel : PadBase
     /// </summary>
     public void sendInvitation()
     {
-        string temp = SystemManager.database.GetLanguagePark("faction", "clanInvite_desc_toall");
-        temp = DebugTrace.Printf(temp, new string[] { _selfClanBaseData.clname });
-        applyNotice.value = temp;
+        string inviteText = SystemManager.database.GetLanguagePark("faction", "clanInvite_desc_toall");
+        inviteText = DebugTrace.Printf(inviteText, new string[] { _selfClanBaseData.clname });
+        applyNotice.value = inviteText;
         // supportEncoding lets the label render the NGUI markup inside the invitation text.
         this.applyNotice.gameObject.GetComponentInChildren<UILabel>().supportEncoding = true;
         GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
