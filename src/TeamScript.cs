@@ -243,7 +243,7 @@ public class TeamScript : PadBase
 			return;
 		}
 
-		int tmp = levelState;
+		int previousLevelState = levelState;
 		if (UIPopupList.current.value == SystemManager.database.GetLanguagePark("teampanel", "teampanellab1"))
 		{
 			levelState = 0;
@@ -274,7 +274,7 @@ public class TeamScript : PadBase
 		}
 		else
 		{
-			levelState = tmp;
+			levelState = previousLevelState;
 			targetSwitch.value = CopyTpid == 0 ? SystemManager.database.GetLanguagePark("teampanel", "teampanellab1") : SystemManager.database.GetLanguagePark("zuduifuben", "zuduifuben_" + CopyTpid);
 		}		
 	}
