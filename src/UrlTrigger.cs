@@ -831,16 +831,16 @@ public class UrlTrigger : MonoBehaviour
                                 // logged.
                                 if (strs.Length == 4)
                                 {
-                                    TempShop tmp = new TempShop();
-                                    tmp.buyType = strs[2];
-                                    tmp.tpid = strs[3].ToUint();
-                                    tmp.npcid = 0;
-                                    tmp.usegold = false;
-                                    tmp.gift_cid = -1;
-                                    tmp.cnt = 1;
-                                    tmp.mktp = 1;
-                                    tmp.buydata = null;
-                                    UIToolTipManager.Instance.ShowShopSecondPad(true, tmp);
+                                    TempShop shopOrder = new TempShop();
+                                    shopOrder.buyType = strs[2];
+                                    shopOrder.tpid = strs[3].ToUint();
+                                    shopOrder.npcid = 0;
+                                    shopOrder.usegold = false;
+                                    shopOrder.gift_cid = -1;
+                                    shopOrder.cnt = 1;
+                                    shopOrder.mktp = 1;
+                                    shopOrder.buydata = null;
+                                    UIToolTipManager.Instance.ShowShopSecondPad(true, shopOrder);
                                 }
                                 else
                                 {
@@ -1475,16 +1475,16 @@ public class UrlTrigger : MonoBehaviour
                             case "BuyItem":
                                 if (strs.Length == 4)
                                 {
-                                    TempShop tmp = new TempShop();
-                                    tmp.buyType = strs[2];
-                                    tmp.tpid = strs[3].ToUint();
-                                    tmp.npcid = 0;
-                                    tmp.usegold = false;
-                                    tmp.gift_cid = -1;
-                                    tmp.cnt = 1;
-                                    tmp.mktp = 1;
-                                    tmp.buydata = null;
-                                    UIToolTipManager.Instance.ShowShopSecondPad(true, tmp);
+                                    TempShop shopOrder = new TempShop();
+                                    shopOrder.buyType = strs[2];
+                                    shopOrder.tpid = strs[3].ToUint();
+                                    shopOrder.npcid = 0;
+                                    shopOrder.usegold = false;
+                                    shopOrder.gift_cid = -1;
+                                    shopOrder.cnt = 1;
+                                    shopOrder.mktp = 1;
+                                    shopOrder.buydata = null;
+                                    UIToolTipManager.Instance.ShowShopSecondPad(true, shopOrder);
                                 }
                                 else
                                 {
