@@ -1383,11 +1383,11 @@ public class ActivityHall : PadBase
             {
                 dropAry.pushBack(APP.createGroup("tpid", dropItem._arr[i]._int));
             }
-            Cross.Variant tmp = new Cross.Variant();
-            tmp.useDct();
-            using (var it = drop._udct.GetEnumerator()) { while (it.MoveNext()) tmp[it.Current.Key] = (string)it.Current.Value; }
-            tmp["itm"] = dropAry;
-            newData["itms"] = UIUtility.GetAwardItems(tmp);
+            Cross.Variant awardData = new Cross.Variant();
+            awardData.useDct();
+            using (var it = drop._udct.GetEnumerator()) { while (it.MoveNext()) awardData[it.Current.Key] = (string)it.Current.Value; }
+            awardData["itm"] = dropAry;
+            newData["itms"] = UIUtility.GetAwardItems(awardData);
         }
 
         newData["prize"] = SystemManager.database.GetLanguagePark("activity_view_xml", data["prize"]);
