@@ -688,11 +688,11 @@ public class CfgDatabase : MonoBehaviour
         yield return request;
 
         var dObj = request.asset;
-        dataObj = Instantiate(dObj) as GameObject;
+        dataObj = dObj != null ? Instantiate(dObj) as GameObject : null;
         if (dataObj == null)
         {
             dObj = www.assetBundle.mainAsset;
-            dataObj = Instantiate(dObj) as GameObject;
+            dataObj = dObj != null ? Instantiate(dObj) as GameObject : null;
         }
 
 
