@@ -64,6 +64,7 @@ public class DLManager : MonoBehaviour
     {
         isStart = false;
         DownLoadList.Clear();
+        QueueCount = 0;
     }
 
     public int Count

@@ -93,6 +93,35 @@ public class ConfigTests
         }
     }
 
+    /// <summary>
+    /// The downloader stopped while its downloads run (LoadFromLocal stops it before its batch) still starts the
+    /// next batch's file.
+    /// </summary>
+    [Fact]
+    public void ABatchAfterAStopDuringDownloadsStarts()
+    {
+        EngineHost.Reset();
+        try
+        {
+            DLManager dl = new GameObject("GameManager").AddComponent<DLManager>();
+            string url = "file:///" + Path.Combine(RepoRoot(), "StreamingAssets", "DataBase", "LanguagePack.csv");
+            for (int i = 0; i < 5; i++)
+                dl.Add(new DownLoadFile(null) { isConfig = true, url = url });
+            dl.StartDownLoad();
+            EngineHost.RunFrame();
+            dl.StopDownLoad();
+            DownLoadFile next = new DownLoadFile(null) { isConfig = true, url = url };
+            dl.Add(next);
+            dl.StartDownLoad();
+            EngineHost.RunFrame();
+            Assert.Equal(DownloadState.Downloading, next.state);
+        }
+        finally
+        {
+            EngineHost.Reset();
+        }
+    }
+
     static IEnumerator Run(LoadConfigManager loader, Action done)
     {
         yield return loader.StartCoroutine(loader.LoadFromLocal());
