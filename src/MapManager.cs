@@ -511,10 +511,9 @@ public class MapManager : MonoBehaviour
 		while (Open_Grids.Count > 0)
 		{
 			MapNode current = pop_priority_queue(Open_Grids);
-			// Open, closed and collision keys pack a tile as (y << 8) | (x & 0xFF), so x is only
-			// distinct below 256; on a wider map, tiles 256 apart in x share a key. Example: x=3,
-			// y=2 gives 515.
-			int currentKey = (current.y << 8) | (current.x & 0xFF);
+			// Open, closed and collision keys pack a tile as (y << 16) | (x & 0xFFFF), so x is
+			// distinct below 65536. Example: x=3, y=2 gives 131075.
+			int currentKey = (current.y << 16) | (current.x & 0xFFFF);
 			if (Grids_hex_mark.ContainsKey(currentKey))
 			{
 				Grids_hex_mark[currentKey] = 1;
@@ -529,14 +528,14 @@ public class MapManager : MonoBehaviour
 				int y = current.y + dy - 1;
 				if (y >= 0 && y < height)
 				{
-					int rowKey = y << 8;
+					int rowKey = y << 16;
 					dx = 0;
 					while (dx < 3)
 					{
 						int x = current.x + dx - 1;
 						if (x >= 0 && x < width)
 						{
-							int tileKey = rowKey | (x & 0xFF);
+							int tileKey = rowKey | (x & 0xFFFF);
 							if (Grids_hex_mark.ContainsKey(tileKey))
 							{
 								dx++;
@@ -708,8 +707,8 @@ public class MapManager : MonoBehaviour
 					// Bits 12 and up of a grid entry are flags: bit 0 of that field (value 1)
 					// marks collision, bit 1 (value 2) marks cover. Tiles outside gridData get no
 					// entry and count as walkable in IsWalkAble.
-					_CollideInfoEx.Add((j << 8) | (i & 0xFF), flags & 1);
-					_CoverInfoEx.Add((j << 8) | (i & 0xFF), flags & 2);
+					_CollideInfoEx.Add((j << 16) | (i & 0xFFFF), flags & 1);
+					_CoverInfoEx.Add((j << 16) | (i & 0xFFFF), flags & 2);
 				}
 			}
 		}
@@ -737,15 +736,15 @@ public class MapManager : MonoBehaviour
 		{
 			return false;
 		}
-		if (_CollideInfoEx.ContainsKey((y << 8) | (x & 0xFF)))
+		if (_CollideInfoEx.ContainsKey((y << 16) | (x & 0xFFFF)))
 		{
-			int collide = _CollideInfoEx[(y << 8) | (x & 0xFF)];
+			int collide = _CollideInfoEx[(y << 16) | (x & 0xFFFF)];
 			if (collide == 1)
 			{
 				return false;
 			}
 		}
-		if (_BlockZoneInfo.ContainsKey((y << 8) | (x & 0xFF)) && _BlockZoneInfo[(y << 8) | (x & 0xFF)] > 0)
+		if (_BlockZoneInfo.ContainsKey((y << 16) | (x & 0xFFFF)) && _BlockZoneInfo[(y << 16) | (x & 0xFFFF)] > 0)
 		{
 			return false;
 		}
@@ -788,9 +787,9 @@ public class MapManager : MonoBehaviour
 			{
 				for (int j = value.top; j < value.bottom; j++)
 				{
-					if (!_BlockZoneInfo.ContainsKey((j << 8) | (i & 0xFF)))
+					if (!_BlockZoneInfo.ContainsKey((j << 16) | (i & 0xFFFF)))
 					{
-						_BlockZoneInfo.Add((j << 8) | (i & 0xFF), 1);
+						_BlockZoneInfo.Add((j << 16) | (i & 0xFFFF), 1);
 					}
 				}
 			}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -30,6 +31,29 @@ public class GroundTests
         finally
         {
             role.level = level;
+            EngineHost.Reset();
+        }
+    }
+
+    /// <summary>
+    /// A map wider than 256 tiles: its collision is read per tile, not shared with the tile 256 columns away.
+    /// </summary>
+    [Fact]
+    public void AMapWiderThan256TilesKeepsEachTilesCollision()
+    {
+        EngineHost.Reset();
+        try
+        {
+            MapManager map = new GameObject("MapManager").AddComponent<MapManager>();
+            map._mapInfo = new mapInfo { param = new mapInfo.paramC { width = 300, height = 2 }, gridData = new List<ushort>(new ushort[600]) };
+            // Row 0, column 260 collides (bit 12 of the tile's entry).
+            map._mapInfo.gridData[260] = 0x1000;
+            map._initCollide();
+            Assert.False(map.IsWalkAble(260, 0));
+            Assert.True(map.IsWalkAble(4, 0));
+        }
+        finally
+        {
             EngineHost.Reset();
         }
     }
