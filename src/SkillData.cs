@@ -169,10 +169,8 @@ public class SkillData
 
         foreach (KeyValuePair<uint, skillsInfo> item in _skill_list)
         {
-            // _all_skill_list holds the same skillsInfo objects as _skill_list, so this write also
-            // changes the base level stored in _skill_list. Each rebuild then adds the bonus on
-            // top of the previous total, e.g. base 3 with bonus 2 reads 5 after one rebuild and 7
-            // after the next.
+            // _all_skill_list holds the same skillsInfo objects as _skill_list; a skill given a
+            // bonus below gets a copy, so the base level stored in _skill_list stays as it is.
             _all_skill_list[item.Key] = item.Value;
             if(!eqpAndstone_add_skil_data.ContainsKey(item.Value.skid))
             {
@@ -184,13 +182,14 @@ public class SkillData
             }
             // Skills at level 0 keep no bonus. A learned skill at level 3 with equipment +1 and
             // gem +1 reads 5.
+            _all_skill_list[item.Value.skid] = item.Value.Clone();
             _all_skill_list[item.Value.skid].sklvl = item.Value.sklvl + eqpAndstone_add_skil_data[item.Value.skid].sklvl;
         }
 	}
 
     /// <summary>
-    /// This rebuilds the whole list but applies the bonus only to skill id. Every other entry keeps
-    /// its current _skill_list level as it stands.
+    /// This rebuilds the whole list as RefreshAllSkillList does, each skill's bonus on a copy of
+    /// its _skill_list entry, but leaves cloakSkillList as it is.
     /// </summary>
     void RefreshQgSkillList(uint id)
     {
@@ -200,7 +199,7 @@ public class SkillData
         foreach (KeyValuePair<uint, skillsInfo> item in _skill_list)
         {
             _all_skill_list[item.Key] = item.Value;
-            if (!eqpAndstone_add_skil_data.ContainsKey(item.Value.skid)||id!=item.Value.skid)
+            if (!eqpAndstone_add_skil_data.ContainsKey(item.Value.skid))
             {
                 continue;
             }
@@ -208,6 +207,7 @@ public class SkillData
             {
                 continue;
             }
+            _all_skill_list[item.Value.skid] = item.Value.Clone();
             _all_skill_list[item.Value.skid].sklvl = item.Value.sklvl + eqpAndstone_add_skil_data[item.Value.skid].sklvl;
         }
     }

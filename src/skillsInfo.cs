@@ -32,6 +32,11 @@ public class skillsInfo : baseSkillInfo
     public string color = string.Empty;
     public string getskill = string.Empty;
     public int index;
+
+    public skillsInfo Clone()
+    {
+        return this.MemberwiseClone() as skillsInfo;
+    }
 }
 public class skillbooks
 {
