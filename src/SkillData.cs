@@ -229,11 +229,10 @@ public class SkillData
         {
             if (eqpAndstone_add.ContainsKey(stoneitem.Value.skid))
             {
-                // When a skill has both equipment and gem bonuses, the gem level is added onto the
-                // equipment entry object itself, so the stored _eqp_add_list item grows on every
-                // call. For example, equipment +1 and gem +2 give 3 the first time and 5 the
-                // second time.
-                eqpAndstone_add[stoneitem.Value.skid].sklvl += stoneitem.Value.sklvl;
+                // When a skill has both equipment and gem bonuses, the sum goes into a new entry,
+                // so the stored _eqp_add_list item keeps its level. For example, equipment +1 and
+                // gem +2 give 3 on every call.
+                eqpAndstone_add[stoneitem.Value.skid] = new baseSkillInfo { skid = stoneitem.Value.skid, sklvl = eqpAndstone_add[stoneitem.Value.skid].sklvl + stoneitem.Value.sklvl };
             }
             else
             {

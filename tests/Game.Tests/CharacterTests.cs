@@ -494,4 +494,26 @@ public class CharacterTests : IClassFixture<CharacterTests.Run>, IClassFixture<C
             Assert.Equal(bare, world.Attack(carl));
         }
     }
+
+    /// <summary>
+    /// A skill's equipment and gem bonus (the skill info's eqp_add_skill_lvl and stone_add_skill_lvl) is added once to
+    /// its learned level however often the list is refreshed: level 3 with +1 and +2 reads 6 each time and stays 3.
+    /// </summary>
+    [Fact]
+    public void ASkillsEquipmentAndGemBonusIsAddedOnceAtEveryRefresh()
+    {
+        SkillData skills = new SkillData();
+        skills.set_skill_list(new s2c_get_skill_info_res
+        {
+            skills = new System.Collections.Generic.List<skillsInfo> { new skillsInfo { skid = 101, sklvl = 3 } },
+            eqp_add_skill_lvl = new System.Collections.Generic.List<eqp_add_skill_lvl> { new eqp_add_skill_lvl { skid = 101, sklvl = 1 } },
+            stone_add_skill_lvl = new System.Collections.Generic.List<stone_add_skill_lvl> { new stone_add_skill_lvl { skid = 101, sklvl = 2 } }
+        });
+        for (int i = 0; i < 3; i++)
+        {
+            Assert.Equal(6u, skills.get_all_skill_list()[101].sklvl);
+            skills.RefreshSkillListAndSkillBtn();
+        }
+        Assert.Equal(3u, skills.get_skill_list()[101].sklvl);
+    }
 }
