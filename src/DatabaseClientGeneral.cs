@@ -799,9 +799,8 @@ public class DatabaseClientGeneral : MonoBehaviour
     }
 
     /// <summary>
-    /// For a name listed in thousand_Str, val/10 uses integer division before the conversion to
-    /// double: val=125 gives 12, not 12.5. Other names return val unchanged; with no list
-    /// configured the result is 0.
+    /// For a name listed in thousand_Str, val/10 keeps its fraction: val=125 gives 12.5. Other
+    /// names return val unchanged; with no list configured the result is 0.
     /// </summary>
     public double ChangeThousandToHundred(string name, int val)
     {
@@ -815,7 +814,7 @@ public class DatabaseClientGeneral : MonoBehaviour
         {
             if (name == thousand_Str[i])
             {
-                ret = val / 10;
+                ret = val / 10.0;
                 return ret;
             }
         }

@@ -122,6 +122,28 @@ public class ConfigTests
         }
     }
 
+    /// <summary>
+    /// A per-thousand attribute (named in general.xml's thousand_Str list) is given in hundredths with its fraction.
+    /// </summary>
+    [Fact]
+    public void APerThousandValueComesInHundredthsWithItsFraction()
+    {
+        EngineHost.Reset();
+        try
+        {
+            GameObject obj = new GameObject("client_general");
+            DatabaseClientGeneral general = obj.AddComponent<DatabaseClientGeneral>();
+            byte[] xml = System.Text.Encoding.UTF8.GetBytes("<root><common><cfg id=\"thousand_Str\" val=\"crit_rate,dodge_rate\"/></common></root>");
+            new GameObject("GameManager").AddComponent<CfgDatabase>().LoadClientCfgByData("general", xml, false, true, obj);
+            cfg_root_base.DeserializeAll(general.data);
+            Assert.Equal(12.5, general.ChangeThousandToHundred("crit_rate", 125));
+        }
+        finally
+        {
+            EngineHost.Reset();
+        }
+    }
+
     static IEnumerator Run(LoadConfigManager loader, Action done)
     {
         yield return loader.StartCoroutine(loader.LoadFromLocal());
