@@ -169,22 +169,20 @@ public class DatabaseGeneral:MonoBehaviour{
 		{
 			return 0;
 		}
-		// Returns 0 when carrlvl is not below the level count. After that check it scans all
-		// levels, not just carrlvl, and returns the first "finmis" requirement found.
+		// Returns 0 when carrlvl is not below the level count. Else it reads the level row at
+		// carrlvl (0 is the first row, the one a role of class level 0 moves up to) and returns
+		// its "finmis" requirement, or 0 when it has none.
 		if(carrInfo.carrlvl.Count <= carrlvl)
 		{
 			return 0;
 		}
-		for(int i = 0; i < carrInfo.carrlvl.ValueList.Count; i++)
+		List<cfg_attchk_base> attchk = carrInfo.carrlvl.ValueList[(int)carrlvl].attchk;
+		for (int j = 0; j < attchk.Count; j++)
 		{
-			List<cfg_attchk_base> attchk = carrInfo.carrlvl.ValueList[i].attchk;
-			for (int j = 0; j < attchk.Count; j++)
+			cfg_attchk_base attbase = attchk[j];
+			if (attbase.name == "finmis")
 			{
-				cfg_attchk_base attbase = attchk[j];
-				if (attbase.name == "finmis")
-				{
-					return (uint)attbase.equal;
-				}
+				return (uint)attbase.equal;
 			}
 		}
 		

@@ -144,6 +144,36 @@ public class ConfigTests
         }
     }
 
+    /// <summary>
+    /// The mission that a class's next level asks (general.cxml carr's carrlvl rows, attchk "finmis") comes from the
+    /// row of the level asked: a role of class level 1 is asked the second row's, not the first's.
+    /// </summary>
+    [Fact]
+    public void AClassLevelsMissionIsReadFromItsOwnRow()
+    {
+        EngineHost.Reset();
+        try
+        {
+            DatabaseGeneral general = new GameObject("general").AddComponent<DatabaseGeneral>();
+            cfg_general_carr carr = new cfg_general_carr { id = 1 };
+            for (int lvl = 1; lvl <= 2; lvl++)
+            {
+                cfg_general_carrlvl row = new cfg_general_carrlvl { lvl = lvl };
+                row.attchk.Add(new cfg_attchk_base { name = "level", min = 50 * lvl });
+                row.attchk.Add(new cfg_attchk_base { name = "finmis", equal = 49 + lvl });
+                carr.carrlvl.AddToList(lvl, row);
+            }
+            carr.carrlvl.OnAfterDeserialize();
+            general.data.carr[1] = carr;
+            Assert.Equal(50u, general.GetCarrlvlNeedMis(1, 0));
+            Assert.Equal(51u, general.GetCarrlvlNeedMis(1, 1));
+        }
+        finally
+        {
+            EngineHost.Reset();
+        }
+    }
+
     static IEnumerator Run(LoadConfigManager loader, Action done)
     {
         yield return loader.StartCoroutine(loader.LoadFromLocal());
