@@ -530,8 +530,8 @@ public class GodWingBase : MonoBehaviour
     protected virtual bool GetLevelCanUp(List<WingAttchk> attchk)
     {
         var canUp = false;
-        // Each condition overwrites canUp, so only the last entry in attchk decides the result; an
-        // empty list gives false.
+        // Every condition must hold: the first one that fails ends the check with false. An empty
+        // list gives false.
         for (int i = 0; i < attchk.Count; i++)
         {
             var curVationLvl = PlayerManager.characterInfo.get_value(attchk[i].name);
@@ -548,6 +548,10 @@ public class GodWingBase : MonoBehaviour
             else if (attchk[i].condition == "max")
             {
                 canUp = attchk[i].value >= curVationLvl;
+            }
+            if (!canUp && attchk[i].condition != null)
+            {
+                break;
             }
         }
 

@@ -452,6 +452,37 @@ public class EquipmentTests : IClassFixture<EquipmentTests.Run>, IClassFixture<E
             Assert.Equal((2u, 1u, 0u, 5u), (titus.feathers["wing"].line, titus.feathers["wing"].lvl, titus.feathers["wing"].auto, titus.yb));
         }
     }
+
+    /// <summary>
+    /// The wings screen's raise asks each requirement of its row: a role of level 5 meets a last "level min 1" but not
+    /// a first "level min 10", and may not raise; at level 10 it may.
+    /// </summary>
+    [Fact]
+    public void AWingRaiseAsksEachRequirementOfItsRowNotTheLastAlone()
+    {
+        RoleInfo role = PlayerManager.characterInfo;
+        try
+        {
+            List<WingAttchk> attchk = new List<WingAttchk> { new WingAttchk { name = "level", condition = "min", value = 10 }, new WingAttchk { name = "level", condition = "min", value = 1 } };
+            WingRequirements wing = new UnityEngine.GameObject("Wing").AddComponent<WingRequirements>();
+            PlayerManager.characterInfo = new RoleInfo { level = 5 };
+            Assert.False(wing.LevelCanUp(attchk));
+            PlayerManager.characterInfo.level = 10;
+            Assert.True(wing.LevelCanUp(attchk));
+        }
+        finally
+        {
+            PlayerManager.characterInfo = role;
+        }
+    }
+
+    class WingRequirements : GodWingBase
+    {
+        public bool LevelCanUp(List<WingAttchk> attchk)
+        {
+            return GetLevelCanUp(attchk);
+        }
+    }
 }
 
 namespace ServerStandIn
