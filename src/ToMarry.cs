@@ -141,9 +141,14 @@ public class ToMarry : MonoBehaviour
         }
 
         // shownCount counts the rings still shown; widths and SwitchBgpos only hold entries for one or
-        // two, so shownCount of zero (best ring already equipped) or above two indexes out of range.
-        SwitchBg.width = widths[shownCount - 1];
-        SwitchBg.transform.localPosition = SwitchBgpos[shownCount - 1];
+        // two, so shownCount above two indexes out of range. With none (best ring already equipped)
+        // the background is hidden.
+        SwitchBg.gameObject.SetActive(shownCount > 0);
+        if (shownCount > 0)
+        {
+            SwitchBg.width = widths[shownCount - 1];
+            SwitchBg.transform.localPosition = SwitchBgpos[shownCount - 1];
+        }
     }
 
     //设置头像

@@ -907,6 +907,33 @@ public class SocialTests : IClassFixture<SocialTests.Run>, IClassFixture<SocialT
         clans.Passed(29);
     }
 
+    /// <summary>
+    /// The ring page of a couple that wears the highest ring of general.xml MarryRing (the Jade Ring) offers no ring: its
+    /// cells and their background are hidden.
+    /// </summary>
+    [Fact]
+    public void TheRingPageOfACoupleWearingTheHighestRingOffersNone()
+    {
+        using (new ModelTests.GameWorld())
+        {
+            UnityEngine.GameObject page = new UnityEngine.GameObject("_toMarry");
+            page.SetActive(false);
+            ToMarry couple = page.AddComponent<ToMarry>();
+            couple.ChangeRingList = new UnityEngine.GameObject("ChangeRingList").transform;
+            for (int i = 0; i < 4; i++)
+            {
+                UnityEngine.GameObject cell = new UnityEngine.GameObject("cell_" + i);
+                cell.transform.parent = couple.ChangeRingList;
+                new UnityEngine.GameObject("Label").AddComponent<UILabel>().transform.parent = cell.transform;
+            }
+            couple.SwitchBg = new UnityEngine.GameObject("SwitchBg").AddComponent<UISprite>();
+            GameDataManager.marryData.marryeqp = new List<msg_marry_marryeqp> { new msg_marry_marryeqp { tpid = 46003 } };
+            couple.OpenRingPlaneState();
+            Assert.False(couple.ChangeRingList.GetChild(0).gameObject.activeSelf || couple.ChangeRingList.GetChild(1).gameObject.activeSelf);
+            Assert.False(couple.SwitchBg.gameObject.activeSelf);
+        }
+    }
+
     [Fact]
     public void TheMarriedViewsPrivatePanelTellsOfTheCouplesTeamAndLogShowsTheSpouseAndAddressesAWhisper()
     {
