@@ -311,7 +311,7 @@ namespace Nordarix
 
         /// <summary>
         /// Setting the same id again is a no-op; when the new cloth has no related part, the
-        /// current wing is removed unless a wing is active or flagged as worn in the player's data.
+        /// current wing is removed unless a wing is active or flagged as worn in the owner's data.
         /// </summary>
         public void ChangeBodyCloth(int clothid, bool isfashion)
         {
@@ -343,7 +343,7 @@ namespace Nordarix
                 }
                 ChangeEquipPart(relateModel.bindPoint, model.relatedEquip, false, false);
             }
-            else if (currentWingId != 0 && PlayerManager.characterInfo.edu_wing.is_active == false && PlayerManager.characterInfo.wing_info.wear_flag!=1)
+            else if (currentWingId != 0 && (inst.components.attr.mBaseAttrib.edu_wing == null || inst.components.attr.mBaseAttrib.edu_wing.is_active == false) && (inst.components.attr.mBaseAttrib.wing_info == null || inst.components.attr.mBaseAttrib.wing_info.wear_flag != 1))
             {
                 RemoveEquipPart("addon_wing", currentWingId);
             }
