@@ -624,6 +624,13 @@ public class Pad_FestivalActive : PadBase
 
     public void Content3GetBtnClick(int index)
     {
+        // The growth fund's tab (8) shows its rows on the recharge tab's: a row claims its own place's award of the
+        // fund's ybract 2 (awdid the row's, from 1), whose answer asks the fund's state again.
+        if (CurrentFesIndex == 8)
+        {
+            GameDataManager.lguiNewKfActivityData._onEvtBack("clkGetRankAwdyb", "2," + (index + 1));
+            return;
+        }
         GameDataManager.lguiNewKfActivityData.evtCallBack("get", (int)(Content3Msg[index].tp), -1, -1);
         // The state is requested again after a short delay so the list shows the claimed state
         // once the server has handled the claim.
