@@ -624,11 +624,11 @@ public class Pad_FestivalActive : PadBase
 
     public void Content3GetBtnClick(int index)
     {
-        // The growth fund's tab (8) shows its rows on the recharge tab's: a row claims its own place's award of the
-        // fund's ybract 2 (awdid the row's, from 1), whose answer asks the fund's state again.
+        // The growth fund's tab (8) shows its rows on the recharge tab's: a row claims its own award (its table
+        // row's index id) of the fund's ybract 2, whose answer asks the fund's state again.
         if (CurrentFesIndex == 8)
         {
-            GameDataManager.lguiNewKfActivityData._onEvtBack("clkGetRankAwdyb", "2," + (index + 1));
+            GameDataManager.lguiNewKfActivityData._onEvtBack("clkGetRankAwdyb", "2," + SystemManager.database.getFestivalActiveDatasbyType(8)[index].index);
             return;
         }
         GameDataManager.lguiNewKfActivityData.evtCallBack("get", (int)(Content3Msg[index].tp), -1, -1);
