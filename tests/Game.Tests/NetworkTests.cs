@@ -276,6 +276,30 @@ public class NetworkTests : IDisposable
     }
 
     /// <summary>
+    /// The cross-server guild list (s2c_bsserver_msg_res tp 9): each entry keeps the server name sent with it.
+    /// </summary>
+    [Fact]
+    public void EachGuildOfTheCrossServerListKeepsItsOwnServerName()
+    {
+        BitsArray ba = new BitsArray();
+        ba.write_uint(9, 4);
+        ba.write_uint(2, 6);
+        foreach (string svr in new[] { "North", "South" })
+        {
+            ba.write_uint(1, 24);
+            ba.write_uint(2, 24);
+            ba.write_str("Clan of " + svr);
+            ba.write_uint(3, 32);
+            ba.write_bool(true);
+            ba.write_str(svr);
+        }
+        BitsArray bits = new BitsArray();
+        bits.set_byte_ary(ba.byte_ary.AsSpan(0, (int)ba.get_byte_size()).ToArray());
+        s2c_bsserver_msg_res got = (s2c_bsserver_msg_res)new s2c_bsserver_msg_res().readbyte(bits);
+        Assert.Equal(new[] { "North", "South" }, got.clanlist.ConvertAll(c => c.svrname));
+    }
+
+    /// <summary>
     /// Queues what is posted until the test runs it, as a frame loop does.
     /// </summary>
     private class FrameContext : SynchronizationContext

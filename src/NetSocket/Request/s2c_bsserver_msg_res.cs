@@ -160,9 +160,7 @@ namespace NetSocket.Request {
 						o_clanlist.tm=buff.read_uint(32);
 
 						if(buff.read_bits_available()>1 && buff.read_bool()) {
-							// Each entry's optional server name goes into the shared svrname
-							// field, so only the last one that is sent remains.
-							svrname=buff.read_str();
+							o_clanlist.svrname=buff.read_str();
 						}
 						clanlist.Add(o_clanlist);
 					}
