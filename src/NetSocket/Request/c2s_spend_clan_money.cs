@@ -17,7 +17,7 @@ namespace NetSocket.Request
         public const UInt16 t_msg_type = 60215;
         public UInt32 tartp;//花费方式类型
 		public UInt32 id; //[技能ID]/[FBID]
-		msg_techproc techproc; //科技体系
+		public msg_techproc techproc; //科技体系
 		public UInt32 cid;
         public c2s_spend_clan_money()
         {
