@@ -16,10 +16,10 @@ namespace NetSocket
 			// -9999999 leaves tp absent, and the whole body then shrinks to one false bit.
 			tp = -9999999;
 		}
-		private int tp;
-		private List<uint> active_skil;
-		private uint activ_skil_id;
-		private uint deactiv_skil_id;
+		public int tp;
+		public List<uint> active_skil;
+		public uint activ_skil_id;
+		public uint deactiv_skil_id;
 		public override Byte[] writebyte()
 		{
 			base.writebyte();
