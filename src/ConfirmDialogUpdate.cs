@@ -54,8 +54,8 @@ public class ConfirmDialogUpdate : MonoBehaviour
 
     public void ShowNetworkTip(Action action)
     {
-            // The retry action runs after the dialog is closed, and OnConfirm then closes it
-            // again. A null action throws here.
+            // The retry action runs after the dialog is closed (OnConfirm has closed it already),
+            // so a retry that fails shows the tip again. A null action throws here.
             ShowConfirm(UpdateManager.Instance.GetLangueTxtValue("TS"), UpdateManager.Instance.GetLangueTxtValue("WLBGL"), UpdateManager.Instance.GetLangueTxtValue("CS"), () =>
             {
                 CloseDialog();
@@ -193,20 +193,20 @@ public class ConfirmDialogUpdate : MonoBehaviour
     public void OnConfirm()
     {
 
-        // The action runs before the dialog closes, so an action that opens a new dialog on this
-        // panel has it hidden right away.
+        // The dialog closes before the action runs, so an action that opens a new dialog on this
+        // panel keeps it shown.
+        CloseDialog();
+
         if (confirmButtonAction != null)
             confirmButtonAction.Invoke();
-
-        CloseDialog();
     }
 
     public void OnCancel()
     {
+        CloseDialog();
+
         if (cancelButtonAction != null)
             cancelButtonAction.Invoke();
-
-        CloseDialog();
     }
    
     #endregion

@@ -75,6 +75,28 @@ public class StartTests
     }
 
     [Fact]
+    public void ARetryOfTheNetworkTipThatFailsAtOnceShowsTheTipAgain()
+    {
+        try
+        {
+            Started(new HostOptions(), host =>
+            {
+                host.RunFrame();
+                ConfirmDialogUpdate dialog = ConfirmDialogUpdate.Instance;
+                // The network tip's retry fails at once and shows the tip again: it stays shown.
+                dialog.ShowNetworkTip(() => dialog.ShowNetworkTip(() => { }));
+                dialog.OnConfirm();
+                Assert.True(dialog.transform.Find("go_root").gameObject.activeSelf);
+            });
+        }
+        finally
+        {
+            // The announcement shows once a process (a static flag); the start's script expects it.
+            LoginPanel.AnouncementShowed = false;
+        }
+    }
+
+    [Fact]
     public void AnUpdatedFileWrittenOverALongerOneKeepsNoneOfItsTail()
     {
         string path = Path.GetTempFileName();
