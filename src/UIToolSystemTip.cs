@@ -31,16 +31,16 @@ public class UIToolSystemTip : MonoBehaviour
         labTitle.text = title;
         SureBtnLab.text = surelabel;
         CanelBtnLab.text = cancellabel;
-        // A null callback leaves the previous handler in place, so a later Show without one still
-        // fires the earlier action.
+        // A null callback clears the previous handler, so a later Show without one does not fire
+        // the earlier action.
+        ActionOnSure = null;
         if (sure != null)
         {
-            ActionOnSure = null;
             ActionOnSure += sure;
         }
+        ActionOnCancel = null;
         if (cancel != null)
         {
-            ActionOnCancel = null;
             ActionOnCancel += cancel;
         }
     }

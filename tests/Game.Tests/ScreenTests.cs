@@ -18,6 +18,22 @@ public class ScreenTests : IClassFixture<ModelTests.GameWorld>
     }
 
     [Fact]
+    public void TheConfirmTipShownWithoutACancelRunsNoCancelOfAnEarlierTip()
+    {
+        UIToolTipManager tips = Object.Instantiate(Resources.Load<UIToolTipManager>("ToolTipsManager").gameObject, GameObject.Find("UI Root/Camera").transform).GetComponent<UIToolTipManager>();
+        // The invite tip's tabs (a tip hidden with the others) carry their label as their second child.
+        foreach (UIToggle tab in new[] { tips.ToolInvitePanelTip.togFriend, tips.ToolInvitePanelTip.togNearby })
+            new GameObject("Label").AddComponent<UILabel>().transform.parent = tab.transform;
+        EngineHost.RunFrame();
+        int cancelled = 0;
+        tips.ShowSystemTip("Delete all mail?", () => { }, () => cancelled++);
+        tips.ToolSystemTip.OnClickSure();
+        tips.ShowSystemTip("Change the frame rate?", () => { });
+        tips.ToolSystemTip.OnClickCancel();
+        Assert.Equal(0, cancelled);
+    }
+
+    [Fact]
     public void TheBagListsTheRolesItemsAClickPutsOneUpForSaleAndHidingItBringsBackTheScreenBefore()
     {
         // The scene's parts that the screens draw on: the item cells' maker with its cell prefab,
