@@ -71,7 +71,7 @@ public class UIToolRightBottonTip : MonoBehaviour
 			lastReturnTrue = false;
 
 			// The entry is removed from the queue before the null check, so a null entry is
-			// dropped without being shown.
+			// dropped without being shown, and the gate opens again for the next one.
 			var _data = Sisterdata[0];
 			_SisterNoticeData = _data;
 			Sisterdata.RemoveAt(0);
@@ -127,6 +127,12 @@ public class UIToolRightBottonTip : MonoBehaviour
 				this.gameObject.SetActive(true);
                 GameManager.audioManager.PlayPeristSoundWithName("jm_ty_1", "jm_ty_1", false, true);
             }
+			else
+			{
+				lastReturnTrue = true;
+				SetShowData();
+				yield break;
+			}
         }
 	}
 

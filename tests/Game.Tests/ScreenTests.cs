@@ -17,14 +17,41 @@ public class ScreenTests : IClassFixture<ModelTests.GameWorld>
         new MsgProcesser().ProceedMsg(msg.msg_type_, msg);
     }
 
-    [Fact]
-    public void TheConfirmTipShownWithoutACancelRunsNoCancelOfAnEarlierTip()
+    /// <summary>
+    /// The tips' layer (its prefab) under the screens' camera, awake.
+    /// </summary>
+    private static UIToolTipManager Tips()
     {
         UIToolTipManager tips = Object.Instantiate(Resources.Load<UIToolTipManager>("ToolTipsManager").gameObject, GameObject.Find("UI Root/Camera").transform).GetComponent<UIToolTipManager>();
         // The invite tip's tabs (a tip hidden with the others) carry their label as their second child.
         foreach (UIToggle tab in new[] { tips.ToolInvitePanelTip.togFriend, tips.ToolInvitePanelTip.togNearby })
             new GameObject("Label").AddComponent<UILabel>().transform.parent = tab.transform;
         EngineHost.RunFrame();
+        return tips;
+    }
+
+    [Fact]
+    public void TheCornerNoticeSkipsANullNotice()
+    {
+        UIToolRightBottonTip tip = Tips().ToolRightBottonTip;
+        // The app's timers, which the notice counts down with.
+        new GameObject("APP").AddComponent<APP>();
+        SisterNoticeData notice = new SisterNoticeData { type = "batchuse", label = "btn_use" };
+        notice.data.data = new EquipInfo { id = 11, tpid = 1001, cnt = 5 };
+        // A null notice ahead of a new stack's (5 Healing Potions to use): the stack's shows.
+        tip.Sisterdata.Add(null);
+        tip.Sisterdata.Add(notice);
+        tip.SetShowData();
+        EngineHost.RunFrame();
+        EngineHost.RunFrame();
+        Assert.Same(notice, tip._SisterNoticeData);
+        Assert.Equal("5", tip.Num.value);
+    }
+
+    [Fact]
+    public void TheConfirmTipShownWithoutACancelRunsNoCancelOfAnEarlierTip()
+    {
+        UIToolTipManager tips = Tips();
         int cancelled = 0;
         tips.ShowSystemTip("Delete all mail?", () => { }, () => cancelled++);
         tips.ToolSystemTip.OnClickSure();
