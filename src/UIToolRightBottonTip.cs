@@ -241,11 +241,16 @@ public class UIToolRightBottonTip : MonoBehaviour
 		
 		if(_type == "batchuse")
 		{
-			// Typed amounts above curMaxNum are clamped; text that is not a number makes
-			// Convert.ToInt32 throw.
-			if(Convert.ToInt32(Num.value) <= curMaxNum)
+			// Typed amounts above curMaxNum are clamped; text that is not a number, or none,
+			// keeps the count the notice and its buttons set.
+			int typed;
+			if(!int.TryParse(Num.value, out typed))
 			{
-				curNum = Convert.ToInt32(Num.value);
+				typed = curNum;
+			}
+			if(typed <= curMaxNum)
+			{
+				curNum = typed;
 			}
 			else
 			{

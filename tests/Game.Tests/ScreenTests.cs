@@ -31,7 +31,7 @@ public class ScreenTests : IClassFixture<ModelTests.GameWorld>
     }
 
     [Fact]
-    public void TheCornerNoticeSkipsANullNotice()
+    public void TheCornerNoticeSkipsANullNoticeAndUsesItsStackWithTheCountFieldCleared()
     {
         UIToolRightBottonTip tip = Tips().ToolRightBottonTip;
         // The app's timers, which the notice counts down with.
@@ -46,6 +46,10 @@ public class ScreenTests : IClassFixture<ModelTests.GameWorld>
         EngineHost.RunFrame();
         Assert.Same(notice, tip._SisterNoticeData);
         Assert.Equal("5", tip.Num.value);
+        // Its count field cleared, its button uses the stack and closes the notice.
+        tip.Num.value = "";
+        tip.OnClickBtn();
+        Assert.False(tip.gameObject.activeSelf);
     }
 
     [Fact]
