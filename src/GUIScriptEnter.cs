@@ -7,7 +7,8 @@ using NetSocket;
 
 /// <summary>
 /// Entry dialog flow for a level. Checks run in order: difficulty, paid entry, required items,
-/// purchase, team, difficulty items. The first check that shows a prompt ends the attempt.
+/// purchase, team, difficulty items. The first check that shows a prompt ends the attempt, but
+/// for a team leader's tip that the level is to be created.
 /// </summary>
 public class GUIScriptEnter : PadBase
 {
@@ -120,20 +121,21 @@ public class GUIScriptEnter : PadBase
             }
             msg_lvls tplvl = GameDataManager.levelData.get_lvl_llid(ltpid);
             // There is no instance of this level yet. A non-leader is told it has not been
-            // created, and a leader is told to create it. Both stop here.
+            // created and stops here; a leader is told it is to be created and goes on to create
+            // it (to_lvl).
             if ( tplvl == null )
             {
                 if ( !GameDataManager.teamData.isLeader )
                 {
                     var show_str = SystemManager.database.GetLanguagePark("scriptenter", "not_created");
                     UIToolTipManager.Instance.ShowPopTipMessage(show_str, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
+                    return;
                 }
                 else
                 {
                     var show_str =  SystemManager.database.GetLanguagePark("scriptenter", "to_created");
                     UIToolTipManager.Instance.ShowPopTipMessage(show_str, PopTipMsgType.SYSMSG_TYPE_MIDMSG);
                 }
-                return;
             }
         }
 
