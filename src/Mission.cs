@@ -942,9 +942,9 @@ public class Mission
                         sb.Append("[-]");
                     }
                     // The book-learning path opens the skill UI only while bookInfo reports that
-                    // the book level is too low; otherwise it falls through to the normal accept
-                    // link. bookInfo may be null here, and needBook is set regardless.
-                    if (needBook && !(bool)bookInfo["isCanAcept"])
+                    // the book level is too low; otherwise, or when no book config was found
+                    // (bookInfo null), it falls through to the normal accept link.
+                    if (needBook && bookInfo != null && !(bool)bookInfo["isCanAcept"])
                     {
                         sb.Append(dailyOpenUIColor);
                         sb.Append("[url=openui_skill_2]");
@@ -2580,7 +2580,7 @@ public class Mission
             RoleInfo roleInfo = PlayerManager.characterInfo;
             string t_str = SystemManager.database.GetLanguagePark("transfer", "spneedSkill");
             List<int> bookids = CfgDatabase.clientGeneralConfig.getBookListCampId(1, roleInfo.carr, (int)roleInfo.camp);
-            for (int i = 0; i < bookids.Count; i++)
+            for (int i = 0; bookids != null && i < bookids.Count; i++)
             {
                 skillbookid = bookids[i];
                 skill_book = CfgDatabase.svrSkillConfig.get_book_conf(skillbookid);

@@ -1075,7 +1075,7 @@ public class Pad_Transfer : PadBase
 			List<int> skillbook = CfgDatabase.clientGeneralConfig.getBookListCampId(1, heroAttrib.carr, (int)heroAttrib.camp);
 			int subId = 0;
 		    cfg_skill_skill_book sc = new cfg_skill_skill_book();
-            foreach (var i in skillbook)
+            foreach (var i in skillbook ?? new List<int>())
             {
                 cfg_skill_skill_book bookConf = CfgDatabase.svrSkillConfig.get_book_conf(i);
                 if (bookConf == null)
