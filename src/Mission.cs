@@ -2648,9 +2648,8 @@ public class Mission
             }
             //乾岚塬界面的权限开启标题
             string ownLevel_ttl = SystemManager.database.GetLanguagePark("UI_Class_mission_track", "misTitle_type_6");//[b373d8]每日推荐
-            // dstr is never reset, so every level that qualifies appends the text built for
-            // earlier ones again.
-            dstr = DebugTrace.Printf(dstr, ownLevel_ttl);
+            // Each level that qualifies starts its own text afresh: its title, then its link.
+            dstr = DebugTrace.Printf(string.Empty, ownLevel_ttl);
             //引导达成条件
             string lvlname = SystemManager.database.GetLanguagePark("leveldesc", matTtl.id.ToString());
             //副本剩余挑战次数
