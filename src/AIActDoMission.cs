@@ -351,9 +351,9 @@ public class AIActDoMission : BaseMultiActAI
                 if (misData != null && misData["data"] != null)
                 {
                     List<Variant> _misKm = misData["data"]["km"];
-                    // A missing "km" list skips this monster entirely, leaving curcnt unused.
+                    // A missing "km" list (no kills sent yet) counts as no kills, as an empty list does.
                     if (_misKm == null)
-                        continue;
+                        _misKm = new List<Variant>();
                     for (int j = 0; j < _misKm.Count; j++)
                     {
                         Variant kmData = _misKm[j];

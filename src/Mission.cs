@@ -1834,11 +1834,10 @@ public class Mission
                 realKmCnt = kilmon.cnt;
                 if (acceptInfo != null && acceptInfo.ContainsKey("data") && isaccept)
                 {
-                    // Missing kill records skip this monster entirely, so it adds no step and does
-                    // not change completion.
+                    // Missing kill records (none sent yet) count as no kills, as an empty list does.
                     List<Variant> kms = acceptInfo["data"]["km"]._arr;
                     if (kms == null)
-                        continue;
+                        kms = new List<Variant>();
                     for (int k = 0; k < kms.Count; k++)
                     {
                         if (kms[k]["monid"]._int == kilmon.monid)

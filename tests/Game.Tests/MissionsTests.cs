@@ -690,6 +690,19 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         missions.set_accepted_mis(null);
     }
 
+    /// <summary>
+    /// A kill mission taken with no kill records yet (a server that records kills only from the first) shows its goal
+    /// not met, not complete.
+    /// </summary>
+    [Fact]
+    public void AKillMissionTakenWithNoKillRecordsYetIsNotComplete()
+    {
+        Receive(new s2c_accept_mis_res { res = 1, mis = new misacept { misid = 2, cntleft = 2 } });
+        Cross.Variant detail = PlayerManager.Instance.mission.get_goal_detail(CfgDatabase.svrMissionConfig.get_mission_conf(2));
+        GameDataManager.missionData.set_accepted_mis(null);
+        Assert.False((bool)detail["complete"]);
+    }
+
     [Fact]
     public void HandingInAMissionBringsItsLineThatFarAndOpensTheNext()
     {
