@@ -2657,12 +2657,12 @@ public class Mission
             string look_tip_str1 = SystemManager.database.GetLanguagePark("scriptenter", "vipbuycnt");//vip可购买次数
             string cntStr = SystemManager.database.GetLanguagePark("LGUIMission", "cntStr");//[FF00FF]剩余%s次
             string leftstr = string.Empty;
-            if ((int)cnt_info["vip_cnt"] > 0)
-                leftstr = (string)cnt_info["free_cnt"] + "+" + (string)cnt_info["vip_cnt"];
+            if ((int)cnt_info["buy_cnt"] > 0)
+                leftstr = (string)cnt_info["free_cnt"] + "+" + (string)cnt_info["buy_cnt"];
             else
                 leftstr = (string)cnt_info["free_cnt"];
-            // A level is listed only while free plus VIP attempts remain above zero.
-            if (cnt_info["free_cnt"]._int + cnt_info["vip_cnt"]._int > 0)
+            // A level is listed only while free plus buyable attempts remain above zero.
+            if (cnt_info["free_cnt"]._int + cnt_info["buy_cnt"]._int > 0)
             {
                 cntStr = DebugTrace.Printf(cntStr, leftstr);
                 lvlname += cntStr;

@@ -703,6 +703,30 @@ public class MissionRulesTests : IClassFixture<ModelTests.GameWorld>
         Assert.False((bool)detail["complete"]);
     }
 
+    /// <summary>
+    /// Two recommended levels on the track (the general table's misTrackShowLevel), each with entries left, show each its
+    /// title and link once.
+    /// </summary>
+    [Fact]
+    public void EachRecommendedLevelOnTheTrackShowsItsLinkOnce()
+    {
+        List<cfg_client_general_mission> levels = CfgDatabase.clientGeneralConfig.GetMisTrackShowLevel().mission;
+        levels.Add(new cfg_client_general_mission { id = 101, openui = "first" });
+        levels.Add(new cfg_client_general_mission { id = 110, openui = "second" });
+        GameDataManager.levelData.SetLvlShare(new List<msg_lvlshare> { new msg_lvlshare { tp = 1, cntleft = 2 }, new msg_lvlshare { tp = 2, cntleft = 1 } });
+        try
+        {
+            string track = (string)PlayerManager.Instance.mission.getMissionContent().Find(item => item["type"]._int == 12)["str"];
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(track, "url=first"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(track, "url=second"));
+        }
+        finally
+        {
+            levels.Clear();
+            GameDataManager.levelData.SetLvlShare(null);
+        }
+    }
+
     [Fact]
     public void HandingInAMissionBringsItsLineThatFarAndOpensTheNext()
     {
