@@ -63,6 +63,8 @@ namespace AssetBundles
         static Dictionary<string, string[]> m_Dependencies = new Dictionary<string, string[]>();
         //当前获取的ab列表
         static List<string> m_curABLoadInfoList = new List<string>();
+        //bundles released by every request while downloading, freed by Update after they land
+        static List<string> m_UnreferencedBundles = new List<string>();
         //动态加载释放资源相关
         static List<LoadedGoInfo> curMapRelDyUnloadAbInfos = new List<LoadedGoInfo>();
         //已经动态释放的东西个数
@@ -1062,9 +1064,9 @@ namespace AssetBundles
 
         /// <summary>
         /// Whitelisted shaders and the shared atlases are only released with force. A bundle that
-        /// is not in the loaded table, because it never loaded or its download failed, counts as
-        /// released and returns true. Otherwise each call removes one reference, and the bundle is
-        /// freed at zero or when forced.
+        /// is neither loaded nor downloading, because it never loaded or its download failed,
+        /// counts as released and returns true. Otherwise each call removes one reference, and the
+        /// bundle is freed at zero or when forced (one still downloading once it has landed).
         /// </summary>
         protected static bool UnloadAssetBundleInternal(string assetBundleName, bool force = false)
         {
@@ -1080,6 +1082,19 @@ namespace AssetBundles
             // Passing true here skips the dependency check, so a bundle can be released even while
             // its dependencies are still downloading.
             LoadedAssetBundle bundle = GetLoadedAssetBundle(assetBundleName, true, out error);
+            LoadingWWW lwww = null;
+            if (bundle == null && m_DownloadingWWWs.TryGetValue(assetBundleName, out lwww))
+            {
+                // Still downloading: the reference comes off the download, whose count Update
+                // carries into the loaded table; one landing with none left is freed there.
+                if (--lwww.m_ReferencedCount > 0 && !force)
+                {
+                    return false;
+                }
+                lwww.m_ReferencedCount = 0;
+                m_curABLoadInfoList.Remove(assetBundleName);
+                return true;
+            }
             if (bundle == null) return true;
 
 
@@ -1145,9 +1160,14 @@ namespace AssetBundles
                     }
                     LoadedAssetBundle lab = new LoadedAssetBundle(w.assetBundle);
                     // Each request made while the download was pending raised the LoadingWWW
-                    // count. Carrying that count over keeps one reference per request, so the
-                    // matching number of unloads frees the bundle.
+                    // count and each unload meanwhile lowered it. Carrying that count over keeps
+                    // one reference per request still held, so the matching number of unloads
+                    // frees the bundle; one landing with none is freed after the operations below.
                     lab.m_ReferencedCount = enumer.Current.Value.m_ReferencedCount;
+                    if (lab.m_ReferencedCount == 0)
+                    {
+                        m_UnreferencedBundles.Add(enumer.Current.Key);
+                    }
 
                     //store assetBundle in AssetBundleDictionary
                     m_LoadedAssetBundles.Add(enumer.Current.Key, lab);
@@ -1179,6 +1199,23 @@ namespace AssetBundles
                 }
                 else
                     i++;
+            }
+            // A bundle whose every request was released while it downloaded stays loaded until no
+            // operation in progress still waits on it, itself or as a dependency, then is freed.
+            for (int i = 0; i < m_UnreferencedBundles.Count; )
+            {
+                string abName = m_UnreferencedBundles[i];
+                if (m_InProgressOperations.Exists(op => op.ABName() == abName || m_Dependencies.ContainsKey(op.ABName()) && System.Array.IndexOf(m_Dependencies[op.ABName()], abName) >= 0))
+                {
+                    i++;
+                    continue;
+                }
+                LoadedAssetBundle lab;
+                if (m_LoadedAssetBundles.TryGetValue(abName, out lab) && lab.m_ReferencedCount == 0)
+                {
+                    UnloadAssetBundleInternal(abName, true);
+                }
+                m_UnreferencedBundles.RemoveAt(i);
             }
 
         }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using AssetBundles;
 using ServerStandIn;
 using UnityEngine;
 using Xunit;
@@ -171,6 +172,42 @@ public class ConfigTests
         finally
         {
             EngineHost.Reset();
+        }
+    }
+
+    /// <summary>
+    /// A screen's bundle released (ReleaseUIAssetbundle) while it still downloads is unloaded once it lands, and the
+    /// request waiting on it still finishes.
+    /// </summary>
+    [Fact]
+    public void AScreenBundleReleasedWhileDownloadingIsUnloadedOnceItLands()
+    {
+        EngineHost.Reset();
+        string dir = Path.Combine(Path.GetTempPath(), "bundles-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir + AssetBundleManagerNew.AssetBundleDir);
+        File.WriteAllText(dir + AssetBundleManagerNew.AssetBundleDir + AssetBundleManagerNew.GetManifestName(AssetType.UI), string.Empty);
+        EngineHost.PersistentDataPath = dir;
+        try
+        {
+            AssetBundleManagerNew.LoadAssetbundleFromPersistPath = true;
+            AssetBundleManagerNew.SetSourceAssetBundleDirectory();
+            AssetBundleManagerNew bundles = new GameObject("GameManager").AddComponent<AssetBundleManagerNew>();
+            AssetBundleLoadManifestOperation manifest = AssetBundleManagerNew.Initialize(AssetType.UI);
+            for (int i = 0; i < 100 && !manifest.IsDone(); i++)
+                EngineHost.RunFrame();
+            ABLoadInfo info = bundles.CreatUIAB("releasedpanel", true);
+            AssetBundleManagerNew.ReleaseUIAssetbundle("releasedpanel");
+            for (int i = 0; i < 100 && !info.IsDone; i++)
+                EngineHost.RunFrame();
+            Assert.True(info.IsDone);
+            string error;
+            Assert.Null(AssetBundleManagerNew.GetLoadedAssetBundle(info.AssetbundleName, true, out error));
+        }
+        finally
+        {
+            AssetBundleManagerNew.ReleaseAllAssetbundles();
+            EngineHost.Reset();
+            Directory.Delete(dir, true);
         }
     }
 
