@@ -492,9 +492,8 @@ public class mapPanel : PadBase
                 monsterIcon.transform.localScale = Vector3.one * 0.5f;
                 this.mList.Add(id, monsterIcon);
             }
-            // This sets the world position, not the local position, unlike the other markers, so
-            // the result depends on where minimapPanel sits.
-            this.mList[id].transform.position = (new Vector3(pos.x, pos.z, 0f)) * this.Scale;
+            // Placed within minimapPanel, as the other markers are.
+            this.mList[id].transform.localPosition = (new Vector3(pos.x, pos.z, 0f)) * this.Scale;
         }
     }
 

@@ -148,6 +148,36 @@ public class CombatTests : IClassFixture<CombatTests.Run>
         Assert.DoesNotContain("at mapPanel.", run.log);
     }
 
+    /// <summary>
+    /// A monster and a remote player reported while the world map shows the current map are marked in its map panel, as
+    /// its other markers, at their map x and z times the scale, wherever the panel sits.
+    /// </summary>
+    [Fact]
+    public void TheWorldMapMarksMonstersAndRemotePlayersWithinItsMapPanel()
+    {
+        UnityEngine.EngineHost.Reset();
+        try
+        {
+            new UnityEngine.GameObject("MapManager").AddComponent<MapManager>();
+            MiniMap mini = new UnityEngine.GameObject("MiniMap").AddComponent<MiniMap>();
+            mini.MonsterIcon = new UnityEngine.GameObject("monster").AddComponent<UISprite>();
+            mini.RemoteIcon = new UnityEngine.GameObject("remote").AddComponent<UISprite>();
+            UnityEngine.GameObject pad = new UnityEngine.GameObject("mapPanel");
+            pad.SetActive(false);
+            mapPanel map = pad.AddComponent<mapPanel>();
+            map.minimapPanel = new UnityEngine.GameObject("minimapPanel");
+            map.minimapPanel.transform.localPosition = new UnityEngine.Vector3(100f, 50f, 0f);
+            typeof(mapPanel).GetField("Scale", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(map, 0.5f);
+            map.UpdateMonsterPos(1, new UnityEngine.Vector3(40f, 7f, 20f));
+            map.UpdateRemoterPos(2, new UnityEngine.Vector3(60f, 7f, 80f));
+            Assert.Equal(new UnityEngine.Vector3(20f, 10f, 0f), map.minimapPanel.transform.GetChild(0).localPosition);
+        }
+        finally
+        {
+            UnityEngine.EngineHost.Reset();
+        }
+    }
+
     [Fact]
     public void ThePkButtonRefusesBelowLevelFifty()
     {
