@@ -508,7 +508,7 @@ public class mapPanel : PadBase
                 remoteIcon.transform.localScale = Vector3.one * 0.5f;
                 this.mList.Add(id, remoteIcon);
             }
-            this.mList[id].transform.position = (new Vector3(pos.x, pos.z, 0f)) * this.Scale;
+            this.mList[id].transform.localPosition = (new Vector3(pos.x, pos.z, 0f)) * this.Scale;
         }
     }
 

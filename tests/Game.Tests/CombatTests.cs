@@ -171,6 +171,7 @@ public class CombatTests : IClassFixture<CombatTests.Run>
             map.UpdateMonsterPos(1, new UnityEngine.Vector3(40f, 7f, 20f));
             map.UpdateRemoterPos(2, new UnityEngine.Vector3(60f, 7f, 80f));
             Assert.Equal(new UnityEngine.Vector3(20f, 10f, 0f), map.minimapPanel.transform.GetChild(0).localPosition);
+            Assert.Equal(new UnityEngine.Vector3(30f, 40f, 0f), map.minimapPanel.transform.GetChild(1).localPosition);
         }
         finally
         {
